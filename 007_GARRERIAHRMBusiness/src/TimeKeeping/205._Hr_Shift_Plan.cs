@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     )
                 {
                     //tìm dòng của hr_shift_plan theo sys_employee
-                    DataRow[] drs_hr_item_sp = DataTable.Select("Pr_org_id ='" + stb + "'" + " AND employee_id ='" + "'");
+                    DataRow[] drs_hr_item_sp = DataTable.Select("Pr_org_id ='" + stb + "'" + " AND employee_id ='" + drv_hr[str_empl_id].ToString().Trim().Replace("'", "''") + "'");
                     foreach (DataRow drv_hr_item_sp in drs_hr_item_sp)
                     {
                         if (drv_hr[str_empl_id].ToString().Trim().Equals(drv_hr_item_sp[Employee_id].ToString()))
@@ -88,16 +88,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     int length = dc_item_sp.ColumnName.Length;
                                     foreach (DataColumn dc in tbl_sou.Columns)
                                     {
-                                        // The part before "_Hr_shift_" must be at least two
-                                        // characters long. A source column that starts with
-                                        // "_Hr_shift_" is never matched.
-                                        if (dc.ColumnName.IndexOf("_Hr_shift_") > 1)
+                                        // A source column that starts with "_Hr_shift_" is
+                                        // never matched.
+                                        if (dc.ColumnName.IndexOf("_Hr_shift_") > 0)
                                         {
                                             // The day key is the text before "_Hr_shift_" in the
                                             // source column. It is compared with the target column
-                                            // name from index 9 onward, so both naming schemes
+                                            // name from index 8 onward, so both naming schemes
                                             // must line up for that offset.
-                                            if (dc.ColumnName.Substring(0, dc.ColumnName.IndexOf("_Hr_shift_")).Equals(dc_item_sp.ColumnName.Substring(9)))
+                                            if (dc.ColumnName.Substring(0, dc.ColumnName.IndexOf("_Hr_shift_")).Equals(dc_item_sp.ColumnName.Substring(8)))
                                             {
                                                 if (drv_hr[dc.ColumnName] != null)
                                                 {
@@ -158,7 +157,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string stb = GetListChildOrg(cc90128dac88f8dc34074cc89f920ab87);
                 if (!string.IsNullOrEmpty(stb))
                 {
-                    DataRow[] dra_rowAll = DataTable.Select("Pr_org_id ='" + stb + "'" + " AND employee_id ='" + "'");
+                    DataRow[] dra_rowAll = DataTable.Select("Pr_org_id ='" + stb + "'" + " AND employee_id <>'" + "'");
                     // Counting takes two passes over the same rows. First every code column is
                     // reset to zero, then the day cells are tallied. Doing it in one pass would
                     // add to stale totals.
