@@ -216,15 +216,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             try
             {
                 string[] allData;
-                // Records are separated by carriage return (13). A following line feed stays at
-                // the start of the next record and is passed on to UploadAttLog.
-                allData = this.MainStream.Split((Char)13);
+                // Records are separated by carriage return (13) or line feed (10).
+                allData = this.MainStream.Split((Char)13, (Char)10);
              
-                // The loop stops one short of the last segment, so whatever follows the final
-                // carriage return is never processed. That tail is empty when the body ends with
-                // CR, or a partial line otherwise. Example: "a\rb\r" splits into "a", "b", "" and
-                // only indexes 0 and 1 are uploaded.
-                for (int index = 0; index <= allData.Count() - 2; index++)
+                // Every segment is visited, including whatever follows the final separator.
+                // Example: "a\rb\r" splits into "a", "b", "" and the empty tail is skipped below.
+                for (int index = 0; index <= allData.Count() - 1; index++)
                 {
                     // Blank segments, such as those from consecutive CRs, are skipped rather than
                     // uploaded.
