@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             try
             {
                 m_garreriaMain = garreriaMain;
-                var t = Start();
+                var t = Start().ContinueWith(task => m_garreriaMain.ExceptionManager.LogError("Err_Device_Remote_Connections" + task.Exception.ToString()), TaskContinuationOptions.OnlyOnFaulted);
             }
             catch (GARRERIAException fex)
             {
