@@ -209,7 +209,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
             if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
                 DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
-            DataSet.Tables.Add(GARRERIAMain.TableDm_Organization.Copy());
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TableDm_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TableDm_Organization.Copy());
         }
         public override void AddNewData()
         {
