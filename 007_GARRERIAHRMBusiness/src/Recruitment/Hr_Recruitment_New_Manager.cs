@@ -248,7 +248,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
             if (DataSet.Tables.IndexOf(GARRERIAMain.TablePr_Hr_Organization.TableName) < 0)
                 DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
-            DataSet.Tables.Add(GARRERIAMain.TableDm_Organization.Copy());
+            if (DataSet.Tables.IndexOf(GARRERIAMain.TableDm_Organization.TableName) < 0)
+                DataSet.Tables.Add(GARRERIAMain.TableDm_Organization.Copy());
 
             //dm_employee
             DataTable dtemployee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Employee.__TABLE, Dm_Employee.Fields.FState, Dm_Employee.Fields.Display_Name);
