@@ -66,6 +66,7 @@ namespace GARRERIA.HRMBusiness.Recruitment {
 				// Defaults and configuration are reloaded for the new transaction id. This is
 				// skipped before the master exists.
 				hr_master.LoadDefaultValue(TranId);
+				hr_detail.LoadDefaultValue(TranId);
 				RegisterDefaultValues();
 				LoadConfigValue();
 			}
