@@ -54,7 +54,7 @@ namespace GARRERIA.HRMBusiness.Rendara
             string tmp = getNextPrimaryId();
             if (tmp!= string.Empty)
             {
-                row["strEventID"] = tmp;
+                row["strEventID"] = Dm_Configuration.NextUnusedId(row, "strEventID", tmp, true);
             }
             row.EndEdit();
             return row;
