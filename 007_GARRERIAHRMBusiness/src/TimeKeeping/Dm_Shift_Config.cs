@@ -58,9 +58,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override DataRow AddNew()
         {
             DataRow dr = base.AddNew();
-            // The transaction id string is written into the date column; the caller must set
+            // The transaction id string is written into the id column; the caller must set
             // TranId before adding rows.
-            dr[fields_tran_days] = TranId;
+            dr[fields_ID] = TranId;
             // EndEdit commits the default value so it is in the row before the caller starts its
             // own edit.
             dr.EndEdit();
