@@ -29,10 +29,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         }
 
         /// <summary>
-        /// The ds argument is not passed to the base constructor here.
+        /// The ds argument is passed to the base constructor here.
         /// </summary>
         public Dm_Shift_Meal_Time(GARRERIAMain ftsmain, DataSet ds)
-            : base(ftsmain, "dm_shift_meal_time")
+            : base(ftsmain, ds, "dm_shift_meal_time", "dm_shift_meal_time")
         {
             LoadFields();
         }
