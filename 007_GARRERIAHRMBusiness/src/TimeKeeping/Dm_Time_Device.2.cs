@@ -165,6 +165,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                        out iPrivilege,//pointer to the user privilege
                                        out enabledflag)) // pointer to the enabled flag
                     {
+                        bool bl_Idcard = Device.GetStrCardNumber(out idcard);
                         // This branch reads templates whether or not IS_GET_TEMPLATE is set.
                         // Photos are never read here, so sBioPhoto stays empty.
                         sTemplateData = "";
