@@ -251,7 +251,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 											// fails to parse is ignored and the loop moves on.
 											int finger_idx = Convert.ToInt32(strArray[idx].Substring(0, 1));
 
-											bool setUserTmp = Device.SetUserTmpExStr(machine_id, item["user_name"].ToString(), finger_idx, 1, strArray[idx].Substring(2));
+											bool setUserTmp = Device.SetUserTmpExStr(machine_id, item["user_name"].ToString(), finger_idx, 1, strArray[idx].Substring(1));
 										}
 										catch
 										{
@@ -324,7 +324,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 															catch
 															{
 															}
-															bool setUserTmp = Device.SetUserTmpExStr(machine_id, item["user_name"].ToString(), toInt, 1, strArray[idx].Substring(2));
+															bool setUserTmp = Device.SetUserTmpExStr(machine_id, item["user_name"].ToString(), toInt, 1, strArray[idx].Substring(1));
 														}
 													}
 												}
