@@ -21,8 +21,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 bool Result;
 
                 // The terminal is disabled before deleting and re-enabled afterwards. If an
-                // exception is thrown in between, the catch only shows the message, so the
-                // terminal stays disabled.
+                // exception is thrown in between, the catch shows the message and re-enables
+                // the terminal.
                 Result = Device.EnableDevice(device_id, false);
 
                 for (int i = 0; i < DataSet.Tables["Dm_Time_Device_Sub"].Rows.Count; i++)
@@ -66,6 +66,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             catch (Exception ex)
             {
                 GARRERIAMessageBox.ShowErrorMessage(ex.Message);
+                Device.EnableDevice(device_id, true);
             }
         }
 
