@@ -76,6 +76,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         {
                             //!Note: before get data from device, the communication device and pc should disabled
                             bool bool_EnableDevice_start = Device.EnableDevice(Machine_Id, false);
+                            try
+                            {
                             //!Note: get data if data exist
                             if (Device.ReadGeneralLogData(Machine_Id))
                             {
@@ -129,10 +131,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     }
                                 }
                             }
+                            }
+                            finally
+                            {
                             // The device is enabled again after reading, whether or not there was
-                            // log data. It is skipped if an exception happens after it was
-                            // disabled.
+                            // log data or an exception.
                             bool bool_EnableDevice_end = Device.EnableDevice(Machine_Id, true);
+                            }
                         }
                         else
                         {
@@ -160,6 +165,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 if (ConnectToDevice(working_ip, port, selectMachineNo))
                                 {
                                     bool bool_EnableDevice_start = Device.EnableDevice(Machine_Id, false);
+                                    try
+                                    {
                                     //!Note: get data if data exist
                                     if (Device.ReadGeneralLogData(Machine_Id))
                                     {
@@ -197,10 +204,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                             }
                                         }
                                     }
+                                    }
+                                    finally
+                                    {
                                     bool bool_EnableDevice_end = Device.EnableDevice(Machine_Id, true);
                                     // Disconnects only after the device is enabled again, so the
                                     // device is not left disabled when the session ends.
                                     DisConnectToDevice();
+                                    }
                                 }
                             }
                         }
@@ -208,6 +219,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     else if (cd53113b0adafbf0db63dc702d5c4b051)
                     {
                         bool bool_EnableDevice_start = Device.EnableDevice(Machine_Id, false);
+                        try
+                        {
                         if (Device.ReadGeneralLogData(Machine_Id))
                         {
                             DateTime datetime_now_replace = Functions.GetDateTimeServer(GARRERIAMain);
@@ -247,7 +260,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 }
                             }
                         }
+                        }
+                        finally
+                        {
                         bool bool_EnableDevice_end = Device.EnableDevice(Machine_Id, true);
+                        }
                     }
                     else if (dr[FieldName.CONNECT_TYPE].ToString() == Device_Connect_Type.LAN)
                     {
@@ -269,6 +286,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         if (ConnectToDevice(working_ip, port, selectMachineNo))
                         {
                             bool bool_EnableDevice_start = Device.EnableDevice(Machine_Id, false);
+                            try
+                            {
                             //!Note: get data if data exist
                             if (Device.ReadGeneralLogData(Machine_Id))
                             {
@@ -306,8 +325,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     }
                                 }
                             }
+                            }
+                            finally
+                            {
                             bool bool_EnableDevice_end = Device.EnableDevice(Machine_Id, true);
                             DisConnectToDevice();
+                            }
                         }
                     }
                     // Returns the stored rows for the range plus the new rows added in this pass.
