@@ -175,10 +175,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                         // Once the cached table passes 70000 rows it is
                                                         // emptied. From then on, FindTimeLog only sees rows
                                                         // added after the clear, and rows that were added
-                                                        // but not yet saved are dropped from the table
-                                                        // before UpdateData runs.
+                                                        // but not yet saved are written by UpdateData
+                                                        // before the clear.
                                                         if (rows.Count > 70000)
                                                         {
+                                                            dmTimeCheckInout.UpdateData();
                                                             rows.Clear();
                                                         }
                                                         // A record counts as a duplicate by enroll number,
@@ -340,6 +341,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                     var rows = dmTimeCheckInout.DataTable.Rows;
                                                                     if (rows.Count > 70000)
                                                                     {
+                                                                        dmTimeCheckInout.UpdateData();
                                                                         rows.Clear();
                                                                     }
                                                                     // Duplicate check by the string enroll number,
@@ -481,6 +483,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                     var rows = dmTimeCheckInout.DataTable.Rows;
                                                                     if (rows.Count > 70000)
                                                                     {
+                                                                        dmTimeCheckInout.UpdateData();
                                                                         rows.Clear();
                                                                     }
                                                                     if (this.FindTimeLog(rows, sql, Machine_Id, dateTime) == null)
@@ -603,6 +606,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                         var rows = dmTimeCheckInout.DataTable.Rows;
                                                         if (rows.Count > 70000)
                                                         {
+                                                            dmTimeCheckInout.UpdateData();
                                                             rows.Clear();
                                                         }
                                                         if (this.FindTimeLog(rows,idwEnrollNumber,Machine_Id,dateTime)==null)
@@ -723,7 +727,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                 // Like the other exits after a connection, this calls EnableDevice
                                 // before DisConnectToDevice.
-                                bool b_enable = Device.EnableDevice(Machine_Id, false);
+                                b_enable = Device.EnableDevice(Machine_Id, true);
                                 DisConnectToDevice();
                                 return false;
                         }
@@ -739,7 +743,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 status = GARRERIAMain.ResourceManager.GetLocalizedText("TimeKeeping.Machines.msgDateTimeMachineNotSynced", null);
                             }
 
-                            bool b_enable_off = Device.EnableDevice(Machine_Id, false);
+                            bool b_enable_off = Device.EnableDevice(Machine_Id, true);
                         // Disconnects before the rows are saved, so a database error in UpdateData
                         // does not leave the device connected.
                         DisConnectToDevice();
@@ -799,7 +803,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 // Any error, from the device or the database, ends here. The exception message
                 // becomes the status, and rows not yet saved are lost.
-                bool b_enable_error = Device.EnableDevice(Machine_Id, false);
+                bool b_enable_error = Device.EnableDevice(Machine_Id, true);
                 DisConnectToDevice();
                 status = ex.Message;
                 return false;
