@@ -237,6 +237,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // change the data mid-read. It must be re-enabled afterwards, or the terminal
                     // stays unusable.
                     bool vtmp3 = Device.EnableDevice(device_id, false);//Disable The Device
+                    try
+                    {
                     bool vTmp = Device.ReadAllUserID(device_id);//read all the user information to the memory
                     bool vVerify=Device.ReadAllTemplate(device_id);//read all the users' fingerprint templates to the memory
                     foreach (DataRow dr in dt_emp.Rows)
@@ -316,7 +318,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // The refresh runs before re-enabling so the terminal works from its current
                     // data once users can use it again.
                     bool refresh = Device.RefreshData(device_id);//the data in the device should be refreshed
+                    }
+                    finally
+                    {
                     bool vtmp = Device.EnableDevice(device_id, true);//enable the device
+                    }
 
                 }
                 else
@@ -325,6 +331,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         if (ConnectToDevice(drDevice["IP"].ToString(), Convert.ToInt32(drDevice["Port"]), Convert.ToInt32(drDevice["Comm_Pass"])))
                         {
+                            try
+                            {
                             bool vtmp3 = Device.EnableDevice(device_id, false);//Disable The Device
                             bool vTmp = Device.ReadAllUserID(device_id);//read all the user information to the memory
                             bool vVerify = Device.ReadAllTemplate(device_id);//read all the users' fingerprint templates to the memory
@@ -388,8 +396,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 }
                             }
                             bool refresh = Device.RefreshData(device_id);//the data in the device should be refreshed
+                            }
+                            finally
+                            {
                             bool vtmp = Device.EnableDevice(device_id, true);//enable the device
                             DisConnectToDevice();
+                            }
                         }
                     }
                     
