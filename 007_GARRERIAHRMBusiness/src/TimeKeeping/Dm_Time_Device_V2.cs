@@ -144,10 +144,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             DataRow drNew = base.AddNew();
 
-            // The next ID is the current database maximum plus one. Rows added in memory but not
-            // yet saved are not counted, so two AddNew calls before a save both get the same ID.
-            // That clashes with the Device_ID primary key set in LoadData.
-            drNew["Device_ID"] = Get_No_Order(GARRERIAMain) + 1;
+            // The next ID is the larger of the database maximum and the in-memory maximum, plus
+            // one, so rows added but not yet saved do not share an ID.
+            int maxId = Get_No_Order(GARRERIAMain);
+            foreach (DataRow dr in DataTable.Rows)
+            {
+                if (dr != drNew && dr.RowState != DataRowState.Deleted && !DBNull.Value.Equals(dr["Device_ID"]))
+                {
+                    maxId = Math.Max(maxId, Convert.ToInt32(dr["Device_ID"]));
+                }
+            }
+            drNew["Device_ID"] = maxId + 1;
             // SQLDateNull marks the audit dates as unset until the save fills them.
             drNew["Modified_Date"] = TKConstants.SQLDateNull;
             drNew["Created_Date"] = TKConstants.SQLDateNull;
