@@ -174,7 +174,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 GARRERIAMain.DbMain.AddInParameter(commandObj, "USER_ID", DbType.String, GARRERIAMain.UserInfo.UserID);
                 GARRERIAMain.DbMain.AddOutParameter(commandObj, "@PRI_ERROR", DbType.String, 50);
                 int rowAffect = GARRERIAMain.DbMain.ExecuteNonQuery(commandObj);
-
+                string priError = commandObj.Parameters["@PRI_ERROR"].Value.ToString();
+                if (priError != string.Empty)
+                {
+                    throw new Exception(string.Format(GARRERIAAppMsg.ExceptionWhenAction, priError));
+                }
             }
             catch (GARRERIAException ex)
             {
@@ -321,6 +325,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 string sqlCommand = "SP_HR_OVERTIME_TMP_LOADEMPTY_DATA";
                 DbCommand commandObj = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+                commandObj.CommandType = CommandType.StoredProcedure;
                 GARRERIAMain.DbMain.AddInParameter(commandObj, "TIME_WORK_TYPE_ID", DbType.String, TimeWorkTypeId);
                 GARRERIAMain.DbMain.AddInParameter(commandObj, "FROM_DATE", DbType.DateTime, Day_Start);
                 GARRERIAMain.DbMain.AddInParameter(commandObj, "TO_DATE", DbType.DateTime, Day_End);
@@ -390,10 +395,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
 
                 //Just to be sure we're not in any kind inifinite loop.
-                if (!result.Any(x => x < TotalMinutes && x != 0) && totalMinutes > 0)
+                if (!result.Any(x => otValueSteps.Any(v => v != 0 && v + x <= TotalMinutes && v <= totalMinutes)) && totalMinutes > 0)
                 {
-                    // Stops the outer loop when a whole pass left budget over but no slot sits
-                    // strictly between zero and the daily maximum.
+                    // Stops the outer loop when a whole pass left budget over but no slot can
+                    // take another step.
                     throw new InvalidOperationException($"[Overflow]: Mỗi nhân viên tối đa {this.TotalMinutes} phút. Vui lòng sửa cấu hình hệ thống để có thể OT nhiều hơn");
                 }
             }
@@ -604,6 +609,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 // explicitly.
                                 otherLst[p]["IS_OVER_TIME"] = 1;
                             }
+                            // The weekday budget is what remains after the Sunday hours. Example:
+                            // 1200 − 180 = 1020 minutes.
+                            numberOT -= SNumHours;
+                        }
 
                             otherLst = tblUpdate.AsEnumerable()
                                 .Where(c => c["HR_EMPLOYEE_ID"].ToString() == fullName
@@ -614,22 +623,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                             && c.Field<Int16>("IS_OVER_TIME") == 0
                                             && c.Field<decimal>("HOUR_TOTAL") != decimal.Zero)
                                 .ToList();
-                            // The weekday budget is what remains after the Sunday hours. Example:
-                            // 1200 − 180 = 1020 minutes.
-                            numberOT -= SNumHours;
                             if (otherLst.Count > 0 && numberOT > 0)
                             {
                                 // Weekday slots get 0 or between 60 and TotalMinutes minutes each,
                                 // and any minute amount is allowed. This path does not require
                                 // multiples of 60, unlike the step-based overload.
-                                randomLst = GenerateRandomDistribution(otherLst.Count, numberOT, 60, TotalMinutes);
+                                var randomLst = GenerateRandomDistribution(otherLst.Count, numberOT, 60, TotalMinutes);
                                 for (int p = 0; p < otherLst.Count; p++)
                                 {
                                     otherLst[p]["OVER_TIME_VALID"] = randomLst[p];
                                     otherLst[p]["IS_OVER_TIME"] = 1;
                                 }
                             }
-                        }
                     }
                     else
                     {
