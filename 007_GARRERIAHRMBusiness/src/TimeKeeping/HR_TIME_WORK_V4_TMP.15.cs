@@ -75,9 +75,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         if (time_Show_Inout[0].CompareTo(GARRERIAMain.DATETIME_MIN) > 0 &&
                             time_Show_Inout[0].CompareTo(time_Of_LOT[1]) <= 0)
                         {
-                            time_Show_Inout[0] = time_Of_LOT[1];
-                            time_Show_Inout[1] = time_Of_LOT[2];
-                            time_Show_Inout[2] = time_Of_LOT[3];
+                            time_Show_Inout[0] = time_Of_LOT[0];
+                            time_Show_Inout[1] = time_Of_LOT[1];
+                            time_Show_Inout[2] = time_Of_LOT[2];
 
                             rowUpdate[Hr_Timework_TmpFields.Braccheckin.FieldName] = time_Show_Inout[0];
                             rowUpdate[Hr_Timework_TmpFields.Birestbeginin.FieldName] = time_Show_Inout[1];
@@ -575,7 +575,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             }
                             else
                             {
-                                if (workTimeLimited >= minFullWork && workTimeLimited < limitedMinute)
+                                if (workTimeLimited >= minFullWork && workTimeLimited <= limitedMinute - reduce_time)
                                     rowUpdate[Hr_Timework_TmpFields.Korienlotworktimetype.FieldName] = fullWorkValue;
                                 else if (workTimeLimited >= minHalfWork && workTimeLimited < minFullWork - reduce_time)
                                     rowUpdate[Hr_Timework_TmpFields.Korienlotworktimetype.FieldName] = halfWorkValue;
