@@ -29,9 +29,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // throws at 51.
             for (int i = arrInOut.Length - 1; i > 0; i += -1)
             {
-                // A punch is copied only when it falls less than timeSpan minutes after the punch
-                // before it. With timeSpan 5, 08:03 after 08:00 is copied, but 08:10 is not.
-                if (Convert.ToDateTime(arrInOut[i]).Subtract(Convert.ToDateTime(arrInOut[i - 1])).CompareTo(ts).Equals(-1))
+                // A punch is copied only when it falls at least timeSpan minutes after the punch
+                // before it. With timeSpan 5, 08:10 after 08:00 is copied, but 08:03 is not.
+                if (Convert.ToDateTime(arrInOut[i]).Subtract(Convert.ToDateTime(arrInOut[i - 1])).CompareTo(ts) >= 0)
                 {
                     if (isTimeIO == false || bo == false)
                     {
