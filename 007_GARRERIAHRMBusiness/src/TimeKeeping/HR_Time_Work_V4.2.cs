@@ -40,7 +40,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // dtHrTimeChk is shared by the class and reused from call to call. The first
                     // call loads its schema from the database; later calls only empty it, so rows
                     // generated for the previous employee are never written again for this one.
-                    if ((int)garreriaMain.Customer == 70)
+                    if ((int)garreriaMain.Customer == 54)
                     {
                         if (dtHrTimeChk == null)
                         {
@@ -176,7 +176,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             {
                                 // For the OT-N shift, a late punch is either clamped to
                                 // ShiftDayout (480 minutes or more after it) or, when it falls
-                                // before ShiftDayout plus 240 minutes, replaced by ShiftDayout
+                                // after ShiftDayout and before ShiftDayout plus 240 minutes, replaced by ShiftDayout
                                 // plus 270 minutes. A punch between 240 and 480 minutes after
                                 // ShiftDayout is left unchanged.
                                 if (rowShiftInfo["Shift_Code"].ToString().Equals("OT-N"))
@@ -222,10 +222,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     else
                                     {
                                         shiftOut = Convert.ToDateTime(rowShiftInfo["ShiftDayout"]);
-                                        // This condition is true for every punch earlier than
-                                        // ShiftDayout plus 4 hours, including punches well before
-                                        // the shift end.
-                                        if (shiftOut.AddMinutes(240) > allTimeCheckEmp[i])// trong voong nua dem
+                                        // This condition is true for a punch after ShiftDayout,
+                                        // and the check below limits it to ShiftDayout plus 4
+                                        // hours.
+                                        if (shiftOut < allTimeCheckEmp[i])// trong voong nua dem
                                         {
                                             shiftOut = Convert.ToDateTime(rowShiftInfo["ShiftDayout"]);
                                             if (shiftOut.AddMinutes(240) > allTimeCheckEmp[i])
@@ -355,7 +355,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 {
                                     if (lot2_to != DateTime.MinValue)
                                     {
-                                        AddRowToDataTable(dtWSLotConfig, "HCM*1", lot2_from, lot2_to, DateTime.MinValue, DateTime.MinValue, isPlusOutOffice);
+                                        AddRowToDataTable(dtWSLotConfig, "CHM*1", lot2_from, lot2_to, DateTime.MinValue, DateTime.MinValue, isPlusOutOffice);
                                     }
                                 }
 
@@ -365,7 +365,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     {
                                         if (lot2_to != DateTime.MinValue)
                                         {
-                                            AddRowToDataTable(dtWSLotConfig, "HCM*2", lot2_from, lot2_to, DateTime.MinValue, DateTime.MinValue, isPlusOutOffice);
+                                            AddRowToDataTable(dtWSLotConfig, "CHM*2", lot2_from, lot2_to, DateTime.MinValue, DateTime.MinValue, isPlusOutOffice);
                                         }
                                     }
                                 }
@@ -373,8 +373,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
 
                         // The rows are sorted so that the first matching window wins in the loop
-                        // below. Field<int> is applied to a column declared as string.
-                        List<DataRow> dtWSLotCfgOrderBy = dtWSLotConfig.AsEnumerable().OrderBy(row => row.Field<int>("LeaveCode_Sub")).ThenBy(p => p.Field<DateTime>("Lot1_From")).ToList();
+                        // below. Field<string> reads the column declared as string.
+                        List<DataRow> dtWSLotCfgOrderBy = dtWSLotConfig.AsEnumerable().OrderBy(row => row.Field<string>("LeaveCode_Sub")).ThenBy(p => p.Field<DateTime>("Lot1_From")).ToList();
 
                         DateTime max_Checkinout = time_Show_Inout[1];
                         
@@ -403,10 +403,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         for (int i = 0; i < count_time_check; i++)
                         {
                             isGotMaxTime = false;
-                            // rowTCO is either null or a row whose Chk_IO is 0, so this condition
-                            // is always true and the else branch below never runs.
-                            DataRow rowTCO = rowTimeCheckInOut.FirstOrDefault(p => Convert.ToInt32(p["Chk_IO"]) == 0);
-                            if (rowTCO == null || Convert.ToInt32(rowTCO["Chk_IO"]) == 0)
+                            // rowTCO is the stored row of this punch. A punch with no Chk_IO or
+                            // with Chk_IO 0 fills an in slot; any other value fills an out slot.
+                            DataRow rowTCO = rowTimeCheckInOut[i];
+                            if (rowTCO["Chk_IO"] == DBNull.Value || Convert.ToInt32(rowTCO["Chk_IO"]) == 0)
                             {
                                 foreach (DataRow rowConfigIO in dtWSLotCfgOrderBy)
                                 {
@@ -679,9 +679,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             }
                         }
 
-                        // For customer 54, the first stored row with a non-null Chk_IO decides a
-                        // single slot, because every matched case breaks out of the loop. Later
-                        // rows are never read.
+                        // For customer 54, each stored row with a non-null Chk_IO fills the slot
+                        // of its mark, and a matched row moves on to the next row.
                         if ((int)garreriaMain.Customer == 54)
                         {
                             foreach (DataRow rowTimeCheck in rowTimeCheckInOut)
@@ -691,7 +690,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     if (Convert.ToInt32(rowTimeCheck["Chk_IO"]) == Convert.ToInt32(TypeTimeCheckInOut.IN1))
                                     {
                                         time_Show_Inout[1] = Convert.ToDateTime(rowTimeCheck["Checkinout"]);
-                                        break;
+                                        continue;
                                     }
                                 }
 
@@ -700,7 +699,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     if (Convert.ToInt32(rowTimeCheck["Chk_IO"]) == Convert.ToInt32(TypeTimeCheckInOut.IN2))
                                     {
                                         time_Show_Inout[3] = Convert.ToDateTime(rowTimeCheck["Checkinout"]);
-                                        break;
+                                        continue;
                                     }
                                 }
 
@@ -709,7 +708,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     if (Convert.ToInt32(rowTimeCheck["Chk_IO"]) == Convert.ToInt32(TypeTimeCheckInOut.IN3))
                                     {
                                         time_Show_Inout[5] = Convert.ToDateTime(rowTimeCheck["Checkinout"]);
-                                        break;
+                                        continue;
                                     }
                                 }
 
@@ -718,7 +717,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     if (Convert.ToInt32(rowTimeCheck["Chk_IO"]) == Convert.ToInt32(TypeTimeCheckInOut.OUT1))
                                     {
                                         time_Show_Inout[2] = Convert.ToDateTime(rowTimeCheck["Checkinout"]);
-                                        break;
+                                        continue;
                                     }
                                 }
 
@@ -727,7 +726,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     if (Convert.ToInt32(rowTimeCheck["Chk_IO"]) == Convert.ToInt32(TypeTimeCheckInOut.OUT2))
                                     {
                                         time_Show_Inout[4] = Convert.ToDateTime(rowTimeCheck["Checkinout"]);
-                                        break;
+                                        continue;
                                     }
                                 }
 
@@ -736,7 +735,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     if (Convert.ToInt32(rowTimeCheck["Chk_IO"]) == Convert.ToInt32(TypeTimeCheckInOut.OUT3))
                                     {
                                         time_Show_Inout[6] = Convert.ToDateTime(rowTimeCheck["Checkinout"]);
-                                        break;
+                                        continue;
                                     }
                                 }
                             }
@@ -953,7 +952,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     if (time_Show_Inout[0].CompareTo(time_Of_Lot[0]) <= 0)
                                     {
                                         time_Show_Inout[0] = lstTimeIn_Out[0];
-                                        // With an odd punch count, the second-to-last punch is
+                                        // With an odd punch count of three or more, the second-to-last punch is
                                         // used as out, unless leave2 is set and time_Of_Lot[8] is
                                         // noon or later. For example, with punches 08:00, 12:00
                                         // and 12:05, out is 12:00.
@@ -963,7 +962,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         }
                                         else
                                         {
-                                            if ((int)garreriaMain.Customer != 54)
+                                            if ((int)garreriaMain.Customer != 54 && lstTimeIn_Out.Length >= 2)
                                             {
                                                 time_Show_Inout[1] = lstTimeIn_Out[lstTimeIn_Out.Length - 2];
 
@@ -996,7 +995,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         }
                                         else
                                         {
-                                            if ((int)garreriaMain.Customer != 54)
+                                            if ((int)garreriaMain.Customer != 54 && lstTimeIn_Out.Length >= 2)
                                             {
                                                 time_Show_Inout[1] = lstTimeIn_Out[lstTimeIn_Out.Length - 2];
                                             }
@@ -1198,9 +1197,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         else
                                         {
                                             // count_time_check2 counts the punches at or before
-                                            // the out slot. The pairs are read starting at offset
-                                            // count_time_check, so the total of both counts must
-                                            // stay within lstTimeIn_Out.
+                                            // the out slot. The pairs are read from the start of
+                                            // lstTimeIn_Out.
                                             int count_time_check2 = 0;
                                             for (int i = 0; i < lstTimeIn_Out.Length; i++)
                                             {
@@ -1219,8 +1217,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                         {
                                                             if (i % 2 == 0)
                                                             {
-                                                                work_time += Cal_WT_In_Lot(lstTimeIn_Out[i + count_time_check], // thinhan
-                                                                                     lstTimeIn_Out[i + 1 + count_time_check],// thian
+                                                                work_time += Cal_WT_In_Lot(lstTimeIn_Out[i], // thinhan
+                                                                                     lstTimeIn_Out[i + 1],// thian
                                                                                      time_Of_Lot[2],// tbd
                                                                                      time_Of_Lot[3],// ktd
                                                                                      time_Of_Lot[4],// tbc
@@ -1354,7 +1352,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                         if ((int)garreriaMain.Customer == 54)
                                         {
-                                            for (int i = 0; i < count_time_check - 1; i += 2)
+                                            for (int i = 0; i < count_time_check - 3; i += 2)
                                             {
                                                 if (i % 2 == 0)
                                                 {
@@ -1501,10 +1499,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     else
                                     {
                                         time_Show_Inout[0] = lstTimeIn__Out[0];
-                                        // TrongLot1 is used as an index, so it must be smaller
-                                        // than the punch count. When every punch falls in lot 1,
-                                        // this reads past the end of the array.
-                                        time_Show_Inout[1] = lstTimeIn__Out[TrongLot1];
+                                        // TrongLot1 is used as an index, capped at the last
+                                        // punch. When every punch falls in lot 1, the last punch
+                                        // is used.
+                                        time_Show_Inout[1] = lstTimeIn__Out[Math.Min(TrongLot1, lstTimeIn__Out.Length - 1)];
                                         if (TrongLot1 > 0)
                                         {
                                             time_Show_Inout[0] = lstTimeIn__Out[0];
@@ -1536,7 +1534,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     {
                                         if (leave2.Equals(string.Empty) && TrongLot1 >= 0)
                                         {
-                                            time_Show_Inout[1] = lstTimeIn__Out[TrongLot1];
+                                            time_Show_Inout[1] = lstTimeIn__Out[Math.Min(TrongLot1, lstTimeIn__Out.Length - 1)];
                                         }
                                         else
                                         {
@@ -1553,7 +1551,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                             }
                                             else
                                             {
-                                                time_Show_Inout[1] = lstTimeIn__Out[TrongLot1];
+                                                time_Show_Inout[1] = lstTimeIn__Out[Math.Min(TrongLot1, lstTimeIn__Out.Length - 1)];
                                             }
                                         }
                                     }
@@ -1584,7 +1582,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     }
                                     else if (TrongLot2 == 0)
                                     {
-                                        if (TrongLot1.CompareTo(time_Of_Lot[1]) <= 0)
+                                        if (lstTimeIn__Out[TrongLot1].CompareTo(time_Of_Lot[1]) <= 0)
                                         {
                                             time_Show_Inout[1] = lstTimeIn__Out[TrongLot1];
                                         }
