@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             LoadFields();
         }
 
-        public Hr_Actual_Shift_Meal(GARRERIAMain ftsmain, DataSet ds) : base(ftsmain, "Hr_Actual_Shift_Meal")
+        public Hr_Actual_Shift_Meal(GARRERIAMain ftsmain, DataSet ds) : base(ftsmain, ds, "Hr_Actual_Shift_Meal", "Hr_Actual_Shift_Meal")
         {
             LoadFields();
         }
