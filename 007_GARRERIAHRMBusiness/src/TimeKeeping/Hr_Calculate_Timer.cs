@@ -272,16 +272,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				// sorts every candidate by IN1, newest first.
 				string sqlCommand = @"  SELECT * FROM (
 										SELECT IN1, OUT1 FROM HR_CALCULATETIMELOG WHERE STATUSID = 10 AND IN1 IS NOT NULL AND IN1 <> '' 
-										ORDER BY IN3 DESC, IN2 DESC, IN1 DESC
 										UNION
 										SELECT OUT3 AS IN1, DATEADD(MINUTE, 1, OUT3) AS OUT1 FROM HR_CALCULATETIMELOG WHERE STATUSID = 10 AND OUT3 IS NOT NULL AND OUT3 <> ''
-										ORDER BY OUT3 DESC
 										UNION
 										SELECT OUT2, DATEADD(MINUTE, 1, OUT2) FROM HR_CALCULATETIMELOG WHERE STATUSID = 10 AND OUT2 IS NOT NULL AND OUT2 <> ''
-										ORDER BY OUT2 DESC
 										UNION
 										SELECT OUT1, DATEADD(MINUTE, 1, OUT1) FROM HR_CALCULATETIMELOG WHERE STATUSID = 10 AND OUT1 IS NOT NULL AND OUT1 <> ''
-										ORDER BY OUT1 DESC) DA ORDER BY DA.IN1 DESC";
+										) DA ORDER BY DA.IN1 DESC";
 
 				DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 				// ExecuteScalar reads only the first column of the first row, so the result is the
