@@ -402,8 +402,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string strSql = "insert into Hr_Calculate_Timer_Log(time_on,time_completion,computer,computer_ip,status,status_getLog,status_Timekeeping,status_sent_email)" +
                                 "values(@time_on,@time_completion,@computer,@computer_ip,@status,@status_getLog,@status_Timekeeping,@status_sent_email)";
                 DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(strSql);
-                garreriaMain.DbMain.AddInParameter(dbCommand, "time_on", DbType.Date, time_on);
-                garreriaMain.DbMain.AddInParameter(dbCommand, "time_completion", DbType.Date, time_completion);
+                garreriaMain.DbMain.AddInParameter(dbCommand, "time_on", DbType.DateTime, time_on);
+                garreriaMain.DbMain.AddInParameter(dbCommand, "time_completion", DbType.DateTime, time_completion);
                 garreriaMain.DbMain.AddInParameter(dbCommand, "computer", DbType.String, computer);
                 garreriaMain.DbMain.AddInParameter(dbCommand, "computer_ip", DbType.String, computer_ip);
                 garreriaMain.DbMain.AddInParameter(dbCommand, "status", DbType.String, status);
