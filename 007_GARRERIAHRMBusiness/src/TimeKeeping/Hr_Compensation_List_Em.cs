@@ -27,6 +27,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             if (!isempty)
             {
+                this.f_Day_Start = DateTime.Today;
                 LoadData();
             }
             LoadFields();
