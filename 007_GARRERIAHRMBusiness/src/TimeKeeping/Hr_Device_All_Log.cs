@@ -195,7 +195,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             try
             {
                 string stringCommand = @"SELECT * from " + ftsmain.GetTableName("Hr_Device_All_Log")
-                    + " WHERE date_card_id = @date_card_id ";
+                    + " WHERE e_date = @date_card_id ";
                 DbCommand command = ftsmain.DbMain.GetSqlStringCommand(stringCommand);
                 ftsmain.DbMain.AddInParameter(command, "date_card_id", DbType.DateTime, dateCheck);
                 DataTable dt = ftsmain.DbMain.LoadDataTable(command,"Hr_Device_All_Log");
