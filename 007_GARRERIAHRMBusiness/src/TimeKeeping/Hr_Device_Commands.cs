@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public Hr_Device_Commands(GARRERIAMain ftsmain, DataSet ds) : base(ftsmain, ds, "hr_device_commands") { this.LoadFields(); }
         public Hr_Device_Commands(GARRERIAMain ftsmain, DataSet ds, string tablename) : base(ftsmain, ds, tablename, "hr_device_commands") { this.LoadFields(); }
-        public Hr_Device_Commands(GARRERIAMain ftsmain, string employee_id, DateTime date_eff, DateTime start_date, DateTime end_date) : base(ftsmain, "hr_device_commands") { this.LoadData(); this.LoadFields(); }
+        public Hr_Device_Commands(GARRERIAMain ftsmain, string employee_id, DateTime date_eff, DateTime start_date, DateTime end_date) : base(ftsmain, "hr_device_commands") { this.mStart_day = start_date; this.mEnd_day = end_date; this.LoadData(); this.LoadFields(); }
 
         #region Property's... ( Trường dữ liệu)
         // property SerialNumber kieu varchar(52)
@@ -327,12 +327,21 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 cmdSQL.CommandTimeout = 300;
                                 cmdSQL.CommandText = deleteQry;
                                 int result = cmdSQL.ExecuteNonQuery();
+                                foreach (DataRow dr in this.DataTable.Rows)
+                                {
+                                    if (dr.RowState != DataRowState.Deleted && dr.RowState != DataRowState.Modified) continue;
+                                    using (SqlCommand cmdDel = new SqlCommand("DELETE FROM {databaseName}.dbo.hr_device_commands WHERE device_commands_id = @id", conn, transaction))
+                                    {
+                                        cmdDel.Parameters.AddWithValue("@id", dr["device_commands_id", DataRowVersion.Original]);
+                                        cmdDel.ExecuteNonQuery();
+                                    }
+                                }
                                 using (SqlBulkCopy bulkCopy = new SqlBulkCopy(conn, SqlBulkCopyOptions.Default, transaction))
                                 {
                                     bulkCopy.BatchSize = 1000;
                                     bulkCopy.DestinationTableName = "{databaseName}.[dbo].[hr_device_commands]";
-                                    DataTable tb = this.DataTable.Copy();
-                                    bulkCopy.WriteToServer(tb);
+                                    DataTable tb = this.DataTable.GetChanges(DataRowState.Added | DataRowState.Modified);
+                                    if (tb != null) bulkCopy.WriteToServer(tb);
                                     bulkCopy.Close();
                                 }
                                 deleteQry = @"DELETE FROM {databaseName}.dbo.hr_device_commands where hr_device_commands.CommitTime < '2020-08-01' ";
