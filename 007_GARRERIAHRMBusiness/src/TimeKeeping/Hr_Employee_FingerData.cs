@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             #endregion
             // Columns filled by the procedure or computed in LoadData, such as Pr_Ogar_Code and
             // Date_Attendance, are listed here.
-            ExcludedFieldList = "Time_Event,Event_Attendance,Employee_Status,Group_Time_Name,Pr_Ogar,TUID,Machine_Name,Machine_Number,Event_Time_Name,Event_Time_Code,Shift_Group_Name,Shift_Group_Code,Date_Attendance,Working_Day_Name,Number_Day_Work,Working_Time,Pr_Ogar_Code,Employee_Status_Delete,Employee_Name_Delete,Employee_Gender_Delete,Employee_Gender_Name_Delete";
+            ExcludedFieldList = "Time_Event,Event_Attendance,Employee_Status,Group_Time_Name,TUID,Machine_Name,Machine_Number,Event_Time_Name,Event_Time_Code,Shift_Group_Name,Shift_Group_Code,Date_Attendance,Working_Day_Name,Number_Day_Work,Working_Time,Pr_Ogar_Code,Employee_Status_Delete,Employee_Name_Delete,Employee_Gender_Delete,Employee_Gender_Name_Delete";
 
         }
 
@@ -279,7 +279,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                    
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                 cmd.CommandType = CommandType.StoredProcedure;
-                GARRERIAMain.DbMain.AddInParameter(cmd, "Day_End", DbType.DateTime, (object)(_Day_End));
                 GARRERIAMain.DbMain.AddInParameter(cmd, "Employee_Status", DbType.String, (object)(_Employee_Startus));
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@Day_Start", DbType.DateTime, (object)(_Day_Start));
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@Day_End", DbType.DateTime, (object)(_Day_End));
@@ -412,7 +411,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             string str_err = string.Empty;
             if (DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
             {
-                string query = "SELECT Employee_code ,Full_Name ,Employee_Status FROM Hr_Employee WHERE Enroll = @Enroll";
+                string query = "SELECT Enroll ,Employee_code ,Full_Name ,Employee_Status FROM Hr_Employee WHERE Enroll IN (SELECT Enroll FROM Hr_Employee WHERE Isnull(Enroll,'') <> '' GROUP BY Enroll HAVING COUNT(*) > 1)";
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                 foreach (DataRow row in (GARRERIAMain.DbMain.LoadDataTable(cmd, "Hr_Employee_Finger_Temp")).Rows)
                 {
@@ -619,10 +618,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         {
                             finger_id_string = string.Empty;
                             // The detail rows are read in table order. Matches for an employee
-                            // must sit next to each other: the gathered value is written only when
-                            // a non-matching row follows a run of matches, and the loop then stops
-                            // for that employee. A run that ends at the last detail row is not
-                            // written.
+                            // must sit next to each other: the loop stops at the first
+                            // non-matching row after a run of matches, and the gathered value is
+                            // then written.
                             foreach (DataRow row_finger in dt_dm_pr_detail_finger.Rows)
                             {
                                 if (row["Employee_id"].ToString().Trim().Equals(row_finger["Employee_Code"].ToString().Trim()))
@@ -631,16 +629,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 }
                                 else if (finger_id_string.Length > 0)
                                 {
-                                    row["Pr_Ogar"] = finger_id_string;
-                                    row["Date_Important"] = DateTime.Now;
-                                    row.EndEdit();
-                                    // Every updated employee id is added with a trailing ", ". The
-                                    // caller gets this list and not an error text; it is empty
-                                    // when nothing changed.
-                                    str_err = str_err + row["Employee_id"].ToString() + ", ";
                                     break;
                                 }
                             }                           
+                            if (finger_id_string.Length > 0)
+                            {
+                                row["Pr_Ogar"] = finger_id_string;
+                                row["Date_Important"] = DateTime.Now;
+                                row.EndEdit();
+                                // Every updated employee id is added with a trailing ", ". The
+                                // caller gets this list and not an error text; it is empty
+                                // when nothing changed.
+                                str_err = str_err + row["Employee_id"].ToString() + ", ";
+                            }
                         }
                     }
                 }
