@@ -426,8 +426,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         if (string.Compare(base64String, string.Empty) != 0)
                                         {
                                             using (MemoryStream memoryStream = new MemoryStream(Convert.FromBase64String(base64String)))
+                                            using (System.Drawing.Image faceImage = System.Drawing.Image.FromStream(memoryStream))
                                             {
-                                                dr["Face_Image_display"] = System.Drawing.Image.FromStream(memoryStream);
+                                                dr["Face_Image_display"] = new System.Drawing.Bitmap(faceImage);
                                             }
                                         }
                                     }
@@ -489,7 +490,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         //
         public override void LoadEmptyData()
         {
-            string strSQL = "Select Pr_Ogar_AKL = cast('','') where 1=0";
+            string strSQL = "Select Pr_Ogar_AKL = cast('' as nvarchar(max)), Employee_id = cast('' as nvarchar(max)) where 1=0";
             DbCommand dcm = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
 
             GARRERIAMain.DbMain.LoadDataSet(dcm, this.DataSet, TableName);
@@ -526,7 +527,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             foreach (DataRow dr in DataTable.Rows)
             {
-                if (String.Compare(dr["Enroll"].ToString().Trim(), string.Empty) != 0)
+                if (dr.RowState != DataRowState.Deleted && String.Compare(dr["Enroll"].ToString().Trim(), string.Empty) != 0)
                 {
                     if (System.String.Compare(dr["Enroll"].ToString().Trim(), strEnroll) == 0)
                     {
@@ -549,7 +550,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             if (DataSet.Tables.IndexOf("Hr_Finger_Image") < 0)
             {
-                string strsql = "SELECT * FROM Hr_Employee WHERE Isnull(Enroll,'') <> '' ";
+                string strsql = "SELECT * FROM Hr_Employee WHERE Isnull(Enroll,'') <> '' AND Enroll IN (SELECT Enroll FROM Hr_Employee WHERE Isnull(Enroll,'') <> '' GROUP BY Enroll HAVING COUNT(*) > 1) ";
                 DbCommand dcm = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
 
                 DataTable dtTemp = GARRERIAMain.DbMain.LoadDataTable(dcm, "Hr_Employee");
