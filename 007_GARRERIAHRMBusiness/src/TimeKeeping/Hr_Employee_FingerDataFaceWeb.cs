@@ -387,7 +387,10 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 								// row.
 								using (var ms = new MemoryStream(Convert.FromBase64String(imgData)))
 								{
-									row["Face_Image"] = System.Drawing.Image.FromStream(ms);
+									using (var img = System.Drawing.Image.FromStream(ms))
+									{
+										row["Face_Image"] = new System.Drawing.Bitmap(img);
+									}
 								}
 							}
 						}
@@ -440,7 +443,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 		base.DataTable.PrimaryKey = new DataColumn[1] { base.DataTable.Columns["Employee_Id"] };
 		if (!base.DataTable.Columns.Contains("Face_Image"))
 		{
-			var dataColumn = new DataColumn("Face_Image", Type.GetType("System.Image"));
+			var dataColumn = new DataColumn("Face_Image", typeof(System.Drawing.Image));
 			dataColumn.DefaultValue = null;
 			base.DataTable.Columns.Add(dataColumn);
 		}
@@ -460,7 +463,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 	{
 		foreach (DataRow row in base.DataTable.Rows)
 		{
-			if (row["Pr_Detail_Finger"].ToString().Trim() != string.Empty
+			if (row.RowState != DataRowState.Deleted && row["Pr_Detail_Finger"].ToString().Trim() != string.Empty
 				&& row["Pr_Detail_Finger"].ToString().Trim() == Finger)
 			{
 				drBio = row;
@@ -736,7 +739,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 				{
 					text3 = string.Empty;
 					// Parts are gathered while User_Id matches. They are written when a row of
-					// another user follows and more than 10 characters were collected. This relies
+					// another user follows, or after the last row, if more than 10 characters were collected. This relies
 					// on each user's rows coming one after another.
 					foreach (DataRow row2 in dataTable.Rows)
 					{
@@ -756,6 +759,13 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 							strRoot += row["Employee_id"].ToString() + ",";
 							break;
 						}
+					}
+					if (text3.Length > 10 && row["Pr_Detail_Finger"].ToString() == "29")
+					{
+						row["Pr_Detail_Finger"] = text3;
+						row["Finger_Changed"] = DateTime.Now;
+						row.EndEdit();
+						strRoot += row["Employee_id"].ToString() + ",";
 					}
 				}
 			}
@@ -815,7 +825,10 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 							{
 								using (var ms = new MemoryStream(Convert.FromBase64String(imgData)))
 								{
-									row["Face_Image"] = System.Drawing.Image.FromStream(ms);
+									using (var img = System.Drawing.Image.FromStream(ms))
+									{
+										row["Face_Image"] = new System.Drawing.Bitmap(img);
+									}
 								}
 							}
 						}
