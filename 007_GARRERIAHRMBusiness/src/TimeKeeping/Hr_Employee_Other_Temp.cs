@@ -57,6 +57,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 		public Hr_Employee_Other_Temp (GARRERIAMain ftsmain, DataSet ds) 
 			: base (ftsmain, GARRERIAObjectList.HR_EMPLOYEE_OTHER_TEMP)
 		{
+			this.DataSet = ds;
 			// Must call before calling class functions
 			LoadFields();
 		}// end 1215 - Hr_Employee_Other_Temp class
