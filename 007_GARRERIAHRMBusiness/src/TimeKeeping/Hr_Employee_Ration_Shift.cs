@@ -433,7 +433,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             sqlString = string.Concat(sqlString, A.Sql_And_Organization, org_Branch.Replace(A.Organization_Id, A.Emp_Organization_Id));
                             sqlString = string.Concat(sqlString, A.Sql_Employee_Order);
                             myCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
-                            GARRERIAMain.DbMain.AddInParameter(myCmd, A.Accept_Status, DbType.String, Hr_Employee_Accept_Status.Approved);
+                            GARRERIAMain.DbMain.AddInParameter(myCmd, A.AcceptStatus, DbType.String, Hr_Employee_Accept_Status.Approved);
                             GARRERIAMain.DbMain.AddInParameter(myCmd, A.Hr_Employee_Status_Id, DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
                             GARRERIAMain.DbMain.AddInParameter(myCmd, A.Date, DbType.Date, day_now);
                         }
@@ -528,10 +528,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     totalNightShift = 0;
                     totalShift = 0;
                     // The period length sets how many day indexes are summed. For example, a start
-                    // of the 1st and an end of the 30th gives 29 days, so indexes 0 to 29 are
+                    // of the 1st and an end of the 30th gives 29 days, so columns 1 to 30 are
                     // visited.
                     TimeSpan t = day_end - day_start;
-                    for (int i = 0; i <= t.Days; i++)
+                    for (int i = day_start.Day; i <= day_start.Day + t.Days; i++)
                     {
                         // The Contains guard skips any day index that has no matching column, so a
                         // short range never reads a missing column.
@@ -663,7 +663,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     // leave always overrides the plan's ration; when the employee
                                     // has no leave row for that date, the lookup returns zero and
                                     // the plan default is used.
-                                    if (GetLeaveDay(row[A.Hr_Pr_Org_Id].ToString(), check_DateStart.AddDays(i)) != 0)
+                                    if (GetLeaveDay(row[A.Hr_Pr_Org_Id].ToString(), check_DateStart.AddDays(i - day_start.Day)) != 0)
                                     {
                                         row[A.C_RemainShift + i] = 0;
                                         row[A.C_OddShift + i] = 0;
@@ -705,7 +705,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 rowRation_Default = Hr_Ration_Shift.GetRation_Of_Shift(DataSet.Tables[A.tb_Hr_Ration_Shift], row[A.PrDepartment_Id].ToString(), rowRation[A.C_Detail + i].ToString());
                                 if (rowRation_Default != null)
                                 {
-                                    if (GetLeaveDay(row[A.Hr_Pr_Org_Id].ToString(), check_DateStart.AddDays(i)) != 0)
+                                    if (GetLeaveDay(row[A.Hr_Pr_Org_Id].ToString(), check_DateStart.AddDays(i - day_start.Day)) != 0)
                                     {
                                         row[A.C_RemainShift + i] = 0;
                                         row[A.C_OddShift + i] = 0;
@@ -809,6 +809,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         TimeSpan t = day_end - day_start;
                         foreach (DataRow row in DataTable.Rows)
                         {
+                            if (row.RowState == DataRowState.Deleted)
+                            {
+                                continue;
+                            }
                             DateTime dt = day_start;
                             for (int i = 0; i <= t.Days; i++)
                             {
