@@ -471,7 +471,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     #region Tính ngày phép còn lại
                     // Derived only after both leave totals are summed for this row. For example,
                     // Cp_Satisfied 20 and Va_SatisfiedTimeInMonth 16 give 4.
-                    dr[Hr_Employee_Situation_Month.Hr_PublicDayOff] = Convert.ToInt16(dr[Hr_Employee_Situation_Month.Cp_Satisfied]) - Convert.ToInt16(dr[Hr_Employee_Situation_Month.Va_SatisfiedTimeInMonth]);
+                    dr[Hr_Employee_Situation_Month.Hr_Va_RemainDayOff] = Convert.ToInt16(dr[Hr_Employee_Situation_Month.Cp_Satisfied]) - Convert.ToInt16(dr[Hr_Employee_Situation_Month.Va_SatisfiedTimeInMonth]);
                     // For example, Cp_Satisfied 20, WorkOnDayOff 3 and WorkOnDayOff_Real 2 give
                     // 15. The result can be negative.
                     dr[Hr_Employee_Situation_Month.Hr_Va_WorkOnDayOff_Allowance] = Convert.ToInt16(dr[Hr_Employee_Situation_Month.Cp_Satisfied]) - Convert.ToInt16(dr[Hr_Employee_Situation_Month.Hr_Va_WorkOnDayOff]) - Convert.ToInt16(dr[Hr_Employee_Situation_Month.Hr_Va_WorkOnDayOff_Real]);
