@@ -163,7 +163,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 };
 
 
-                var sql = string.Concat(dataselectstring);
+                var sql = string.Join(" ", dataselectstring);
 
                 // The organisation filter is appended only when the user has no organisation list.
                 // The "|" placeholder in the returned filter is replaced with the column it should
@@ -376,7 +376,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 sql = string.Concat(
 
                     "Select * from (" + sql + ") AS temp " +
-                    "Where (EMPLOYEE_ID = @EMPLOYEE_ID) ",
+                    "Where 1 = 1 ",
 
                     " And TO_DATE >= @Fromdate ",
 
@@ -531,7 +531,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     if (totalTimeType > 0 || numberDayOff > 0)
                     {
                         #region Kiểm tra đã đi muộn đi sớm nháp chưa
-                        var sqlQuery2 = " SELECT Hr_Employee_Leave_Forget_Check_Inout.* FROM Hr_Employee_Leave_Forget_Check_Inout ";
+                        var sqlQuery2 = " SELECT Hr_Employee_Leave_Forget_Check_Inout.* FROM Hr_Employee_Leave_Forget_Check_Inout " +
+                                        " WHERE Hr_Employee_Leave_Forget_Check_Inout.EMPLOYEE_ID = @EMPLOYEE_ID " +
+                                        " AND Hr_Employee_Leave_Forget_Check_Inout.DATE BETWEEN @DayFrom AND @DayTo ";
 
                         DbCommand cmd2 = GARRERIAMain.DbMain.GetSqlStringCommand(sqlQuery2);
 
