@@ -218,7 +218,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 System.Data.Common.DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(dbCommand, "shift_id", DbType.String, shift_id);
-                ftsmain.DbMain.AddInParameter(dbCommand, "workday_type", DbType.String, time_start);
+                ftsmain.DbMain.AddInParameter(dbCommand, "workday_type", DbType.String, workday_type);
 
                 // Each frame adds at most once: the first matching case ends with continue.
                 foreach (DataRow dr in ftsmain.DbMain.LoadDataTable(dbCommand, "hr_frames_time_work").Rows)
@@ -240,9 +240,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     decimal minute = 0;
                     minute.setDefaultValue();
 
-                    // When cn_next_day is set, both ends of the frame move to the following day,
-                    // since time_range reads the same column.
-                    if (cn_next_day)
+                    // When cn_next_day is set, the end moves to the following day, and the start
+                    // moves too unless the frame crosses midnight.
+                    if (cn_next_day && s < e)
                     {
                         s = s.AddDays(1);
                     }
@@ -331,7 +331,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 System.Data.Common.DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(dbCommand, "shift_id", DbType.String, shift_id);
-                ftsmain.DbMain.AddInParameter(dbCommand, "workday_type", DbType.String, time_start);
+                ftsmain.DbMain.AddInParameter(dbCommand, "workday_type", DbType.String, workday_type);
 
                 foreach (DataRow dr in ftsmain.DbMain.LoadDataTable(dbCommand, "hr_frames_time_work").Rows)
                 {
@@ -350,7 +350,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     decimal minute = 0;
                     minute.setDefaultValue();
 
-                    if (cn_next_day)
+                    if (cn_next_day && s < e)
                     {
                         s = s.AddDays(1);
                     }
