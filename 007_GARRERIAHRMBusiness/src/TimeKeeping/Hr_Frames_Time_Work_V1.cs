@@ -309,6 +309,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 var dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(dbCommand, GARRERIA.ShareBusiness.Settings.TableNameCollection.HR_SHIFT, DbType.String, shift_id);
                 ftsmain.DbMain.AddInParameter(dbCommand, StringUtils.ConcatString(Fields.TIME_START, 0), DbType.DateTime, time_start);
+                ftsmain.DbMain.AddInParameter(dbCommand, StringUtils.ConcatString(Fields.TIME_START, 1), DbType.DateTime, time_end);
                 foreach (DataRow dr in ftsmain.DbMain.LoadDataTable(dbCommand, TableNameCollection.HR_FRAMES_TIME_WORK).Rows)
                 {
                     DateTime frame_time_start = Convert.ToDateTime(dr[Fields.TIME_START]);
@@ -426,6 +427,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 var dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(dbCommand, GARRERIA.ShareBusiness.Settings.TableNameCollection.HR_SHIFT, DbType.String, shift_id);
                 ftsmain.DbMain.AddInParameter(dbCommand, StringUtils.ConcatString(Fields.TIME_START, 0), DbType.DateTime, time_start);
+                ftsmain.DbMain.AddInParameter(dbCommand, StringUtils.ConcatString(Fields.TIME_START, 1), DbType.DateTime, time_end);
                 foreach (DataRow dr in ftsmain.DbMain.LoadDataTable(dbCommand, TableNameCollection.HR_FRAMES_TIME_WORK).Rows)
                 {
                     DateTime frame_time_start = Convert.ToDateTime(dr[Fields.TIME_START]);
