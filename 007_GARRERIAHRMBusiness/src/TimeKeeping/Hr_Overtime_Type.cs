@@ -224,10 +224,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 //Kiểm tra xem loại dữ liệu có thuộc dạng số không
 
-                if (dt.Columns[2].DataType == System.Type.GetType("System.Int32")
+                if (dt.Columns.Count > 2 && (dt.Columns[2].DataType == System.Type.GetType("System.Int32")
                     || dt.Columns[2].DataType == System.Type.GetType("System.Double")
                     || dt.Columns[2].DataType == System.Type.GetType("System.Decimal")
-                    || dt.Columns[2].DataType == System.Type.GetType("System.Int64"))
+                    || dt.Columns[2].DataType == System.Type.GetType("System.Int64")))
                 {
                     return dt;
                 }
