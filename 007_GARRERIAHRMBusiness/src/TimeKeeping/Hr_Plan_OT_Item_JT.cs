@@ -148,9 +148,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override DataRow AddNew()
         {
             DataRow row = base.AddNew();
-            // The same Define.HR_PLAN_OT_ITEM_ID value is passed to GetManager below as the
+            // Define.HR_PLAN_OT_ITEM_ID is passed to GetManager below as the
             // process key. The step lookup therefore resolves against this item type.
-            row["HR_Employee_Id"] = Define.HR_PLAN_OT_ITEM_ID;
+            row["HR_Employee_Id"] = GARRERIAMain.UserInfo.EmployeeId;
             row["STATUS"] = Job_Tran_Status.DRAFT;
             // The current user becomes the requester, and the same employee id drives the
             // next-step lookup. A new entry always starts from the logged-in user's approval
