@@ -30,7 +30,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			var session_key = Guid.NewGuid();
 			foreach (DataRow oData in dt.Rows)
 			{
-				// Deleted rows are not staged and do not use up a line number.
+				// Deleted rows are not staged, but they still use up a line number.
 				if (oData.RowState != DataRowState.Deleted)
 				{
 					dtblockedtime.Rows.Add(
@@ -39,8 +39,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 						 , oData["EMPLOYEE_ID"].ToString()
 						 , Convert.ToDateTime(oData["BLOCKED_DATE"])
 						);
-					line_num += 1;
 				}
+				line_num += 1;
 			}
 
 			using (SqlConnection conn = new SqlConnection(GARRERIAMain.DbMain.GetConnectionString()))
