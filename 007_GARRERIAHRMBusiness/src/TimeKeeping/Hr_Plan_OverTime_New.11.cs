@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
@@ -75,7 +76,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                     }
                     strDayOff = strDayOff ?? string.Empty;
-                    strDayOff = strDayOff.Replace("T", "Tuesday");
+                    strDayOff = Regex.Replace(strDayOff, @"\bT\b", "Tuesday");
                     // The setting is matched against the English DayOfWeek name of the date.
                     if (Functions.InList(ngay.DayOfWeek.ToString().Trim(), strDayOff)) return true;
                 }
@@ -149,7 +150,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             {
                                 row[HrVariable.Hr_Plan_OverTime.GIO_CHUAN] = this.c727a8c4568e65945ee8da0d192fbae88;
                             }
-                            DataRow[] drs = dt.Select(string.Format("{0}={1}", row[HrVariable.NGAY], row[HrVariable.Hr_Plan_OverTime.MA]));
+                            DataRow[] drs = dt.Select(string.Format("{0}='{1}'", HrVariable.Hr_Plan_OverTime.MA, row[HrVariable.Hr_Plan_OverTime.MA].ToString().Replace("'", "''")));
                             if (drs.Length > 0)
                             {
                                 if (row.Table.Columns.Contains(HrVariable.Hr_Plan_OverTime.HESOLUONG))
