@@ -62,8 +62,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     new string[][] { lstEmployee, arrEmployeefunction });
 
                 var whereStringDm = string.IsNullOrEmpty(lstEmpAndManager) ? string.Empty
-                    : string.Concat("AND A.EMPLOYEE_ID IN (",
-                    Functions.PopulateString(lstEmpAndManager), ")");
+                    : string.Concat("AND A.EMPLOYEE_ID IN ",
+                    Functions.PopulateString(lstEmpAndManager));
 
 
                 // Employees for the limits query are taken only from rows that carry
@@ -89,7 +89,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 FROM			HR_PLAN_OVERTIME A
                                 INNER JOIN		HR_EMPLOYEE B ON A.EMPLOYEE_ID = B.EMPLOYEE_ID 
                                 WHERE			1 = 1 
-                                                AND A.EMPLOYEE_ID IN ( @QueryDynamic )
+                                                AND A.EMPLOYEE_ID IN " + Functions.PopulateString(lstEmployeeOt) + @"
                                                 ";
 
                 var command = GARRERIAMain.DbMain.GetSqlStringCommand(strSQLSum);
@@ -127,10 +127,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 row["MONTH_VIEW"] = endformWhereOt.Month;
                             }
                             var startPeriodWhereOt = startFormWhereOt.ToString("yyyyMMdd");
-                            // The limit row is matched by comparing YEAR with the period start
-                            // written as yyyyMMdd. With no match, the row keeps the limit values
-                            // it already had.
-                            var dr_sum = dt_sum.Select($"EMPLOYEE_ID = '{row["EMPLOYEE_ID"]}' AND [YEAR] = '{startPeriodWhereOt}'");
+                            // The limit row is matched on the year and month of the period end,
+                            // as for YEAR_VIEW and MONTH_VIEW. With no match, the row keeps the
+                            // limit values it already had.
+                            var dr_sum = dt_sum.Select($"EMPLOYEE_ID = '{row["EMPLOYEE_ID"]}' AND YEAR = {endformWhereOt.Year} AND MONTH = {endformWhereOt.Month}");
                             if (dr_sum.Length != 0)
                             {
                                 if (row.Table.Columns.Contains("WORK_SHIFT_CAL"))
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 							,A.IS_FROM_BTHAI
 							,A.EMPLOYEE_MANAGE_ID
 				FROM		HR_PLAN_OVERTIME A
-				WHERE		A.YEAR IN (@WhereStringYear)
+				WHERE		A.YEAR IN ", Functions.PopulateString(whereStringYear), @"
 							", whereStringDm, @"
 				ORDER BY	A.EMPLOYEE_ID");
 
@@ -192,7 +192,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 							,A.IS_FROM_BTHAI
 							,A.EMPLOYEE_MANAGE_ID
 				FROM		HR_PLAN_OVERTIME A
-				WHERE		MONTH IN (@whereStringMonth)
+				WHERE		MONTH IN ", Functions.PopulateString(whereStringMonth), @"
 							", whereStringDm, @"
 				ORDER BY	A.EMPLOYEE_ID");
                 }
