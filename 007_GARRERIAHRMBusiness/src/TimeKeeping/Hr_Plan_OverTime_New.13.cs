@@ -194,26 +194,26 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
                         // OT_Time later than PlanTimeEnd is recorded against PlanTimeEnd, not
                         // OT_Time.
-                        if (Convert.ToDateTime(dr["OT_Time"]).CompareTo(Convert.ToDateTime(dr["PlanTimeEnd"])) > 0)
+                        if (dr["OT_Time"] != DBNull.Value && dr["PlanTimeEnd"] != DBNull.Value && Convert.ToDateTime(dr["OT_Time"]).CompareTo(Convert.ToDateTime(dr["PlanTimeEnd"])) > 0)
                         {
                             dicJson.TryAdd("PlanTimeEnd", new List<string>()).Add("notethai");
                         }
                         // OT_Time and PlanTimeEnd must each fall within two days either side of
                         // ApprovedTime; with ApprovedTime 10/05 00:00 the allowed span is 08/05
                         // 00:00 to 12/05 00:00, ends included.
-                        if (Convert.ToDateTime(dr["OT_Time"]) > Convert.ToDateTime(dr["ApprovedTime"]).AddDays(2))
+                        if (dr["OT_Time"] != DBNull.Value && dr["ApprovedTime"] != DBNull.Value && Convert.ToDateTime(dr["OT_Time"]) > Convert.ToDateTime(dr["ApprovedTime"]).AddDays(2))
                         {
                             dicJson.TryAdd("OT_Time", new List<string>()).Add("exceededtime");
                         }
-                        if (Convert.ToDateTime(dr["OT_Time"]) < Convert.ToDateTime(dr["ApprovedTime"]).AddDays(-2))
+                        if (dr["OT_Time"] != DBNull.Value && dr["ApprovedTime"] != DBNull.Value && Convert.ToDateTime(dr["OT_Time"]) < Convert.ToDateTime(dr["ApprovedTime"]).AddDays(-2))
                         {
                             dicJson.TryAdd("OT_Time", new List<string>()).Add("exceededtimeny");
                         }
-                        if (Convert.ToDateTime(dr["PlanTimeEnd"]) > Convert.ToDateTime(dr["ApprovedTime"]).AddDays(2))
+                        if (dr["PlanTimeEnd"] != DBNull.Value && dr["ApprovedTime"] != DBNull.Value && Convert.ToDateTime(dr["PlanTimeEnd"]) > Convert.ToDateTime(dr["ApprovedTime"]).AddDays(2))
                         {
                             dicJson.TryAdd("PlanTimeEnd", new List<string>()).Add("exceededtimesoti");
                         }
-                        if (Convert.ToDateTime(dr["PlanTimeEnd"]) < Convert.ToDateTime(dr["ApprovedTime"]).AddDays(-2))
+                        if (dr["PlanTimeEnd"] != DBNull.Value && dr["ApprovedTime"] != DBNull.Value && Convert.ToDateTime(dr["PlanTimeEnd"]) < Convert.ToDateTime(dr["ApprovedTime"]).AddDays(-2))
                         {
                             dicJson.TryAdd("PlanTimeEnd", new List<string>()).Add("exceededtimesotiny");
                         }
