@@ -26,12 +26,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             dt = excelData.Clone();
             foreach (DataRow modifyRow in invalidRows)
             {
-                // Copy before Delete, since a deleted row's current values can no longer be read.
+                // Copy before removing the row from excelData, so its values are kept in dt.
                 dt.ImportRow(modifyRow);
-                modifyRow.Delete();
+                excelData.Rows.Remove(modifyRow);
             }
 
-            base.ImportData(dt, dm_template_detail, is_modify);
+            base.ImportData(excelData, dm_template_detail, is_modify);
         }
     }
 }
