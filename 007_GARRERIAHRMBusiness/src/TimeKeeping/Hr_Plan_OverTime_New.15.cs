@@ -47,7 +47,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				// Each code gets its own numbered parameter (@Employee_Code0, @Employee_Code1,
 				// ...) instead of being written into the SQL text. The parameters below must be
 				// added in the same order.
-				string Sql_Email = Functions.PopulateString(@"Select Distinct Email,Full_Name From HR_Employee 
+				string Sql_Email = Functions.PopulateString(@"Select Distinct Email,Full_Name,Employee_Code,Useractive,Deleted From HR_Employee 
 														Where  Employee_Code in ({Employee_Code}) ".Replace("{Employee_Code}", string.Join(",", employeeCodes.Select((c, i) => "@Employee_Code" + i))));
 				DbCommand cmdEmail = GarreriaMain.DbMain.GetSqlStringCommand(Sql_Email);
 				for (int i = 0; i < employeeCodes.Length; i++)
