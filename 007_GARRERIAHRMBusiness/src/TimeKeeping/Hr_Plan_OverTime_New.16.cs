@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             string body = string.Empty;
             try
             {
-                DataRow[] fRows = GarreriaMain.TablePr_Hr_Organization.Select("Pr_Garreria_Organization_Code IN ("+ Functions.PopulateString(Job_Tran_Config.GetPrOrganizationMailAll(GarreriaMain, RowJob["Job_Tran_Code"].ToString(), Row["Hr_Plan_OverTime_CodeTmp"].ToString())));
+                DataRow[] fRows = GarreriaMain.TablePr_Hr_Organization.Select("Pr_Garreria_Organization_Code IN "+ Functions.PopulateString(Job_Tran_Config.GetPrOrganizationMailAll(GarreriaMain, RowJob["Job_Tran_Code"].ToString(), Row["Hr_Plan_OverTime_CodeTmp"].ToString())));
                 if (fRows.Length > 0)
                 {
                     foreach (DataRow row in fRows)
