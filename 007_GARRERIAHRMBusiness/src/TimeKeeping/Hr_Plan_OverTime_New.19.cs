@@ -202,9 +202,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     DateTime startDate = Convert.ToDateTime(rows.First()[SQLString.StartDate]);
                     // The query window runs from the earliest start to the end taken from the
-                    // OUT1-descending order's last row. With several rows this is the smallest
-                    // OUT1, not the largest.
-                    DateTime endDate = Convert.ToDateTime(bottomRows.Last()[SQLString.OUT1]);
+                    // OUT1-descending order's first row, which is the largest OUT1.
+                    DateTime endDate = Convert.ToDateTime(bottomRows.First()[SQLString.OUT1]);
                     // Deleted rows are excluded here because reading their fields would throw.
                     // Empty ids are dropped and duplicates are removed before joining with ";".
                     var employeeID = dt.AsEnumerable().Where(x => x.RowState != DataRowState.Deleted).Select(x => x.Field<string>(SQLString.IDEmployee)).Distinct().Where(x => !string.IsNullOrEmpty(x)).ToArray();
