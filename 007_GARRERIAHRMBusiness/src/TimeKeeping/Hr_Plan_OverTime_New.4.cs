@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             if (mDay_End.Year != 1 || !GARRERIAMain.IsWeb || is_Register)
             {
-                GARRERIAMain.DbMain.AddInParameter(objCmd, "Day_End", DbType.Date, mDay_End);
+                GARRERIAMain.DbMain.AddInParameter(objCmd, "Day_End", DbType.Date, mDay_End.Year != 1 ? (object)mDay_End : DBNull.Value);
             }
             if (!String.IsNullOrEmpty(c17bf8dceebb46002f8bc93ad70dc5fb0))
             {
