@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     cdn = SqlCommand.AND
                     (
                                    cdn,
-                                   SqlCommand.INN(Constant.Job_Tran.STATUS, Job_Tran_Status.WITHDRAW,Job_Tran_Status.DRAFT),
+                                   SqlCommand.NOTIN(Constant.Job_Tran.STATUS, Job_Tran_Status.WITHDRAW,Job_Tran_Status.DRAFT),
                                    SqlCommand.INN(Constant.HR_Employee.ORGANIZATION_STRUCTURE_ID, Functions.PopulateString(List_job_Step.listPrOrg))
                     );
                     if(!string.IsNullOrEmpty(Org_Id))
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (!string.IsNullOrEmpty(List_job_Step.EmployeeSpecial))
                 {
                     cdn = SqlCommand.AND(cdn,
-                                                SqlCommand.INN(Constant.Job_Tran.STATUS, Job_Tran_Status.WITHDRAW,Job_Tran_Status.DRAFT)
+                                                SqlCommand.NOTIN(Constant.Job_Tran.STATUS, Job_Tran_Status.WITHDRAW,Job_Tran_Status.DRAFT)
                                                 );
                     if (!string.IsNullOrEmpty(Org_Id))
                     {
