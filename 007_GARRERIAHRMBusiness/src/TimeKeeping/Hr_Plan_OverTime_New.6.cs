@@ -29,7 +29,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             "HrTM_Plan_OverTime a (NOLOCK) inner join HrTM_Plan hr (NOLOCK) on a.Plan_Id = hr.Plan_Id inner join HrTM_Plan_Type pl (NOLOCK) on a.Plan_Type_Id = pl.Type_Plan_Id inner join " +
             "HrTM_Reg_TypeLv l (NOLOCK) on a.TypeLv_Id = l.TypeLv_Id inner join HrOr_Organization_Tree org (NOLOCK) on a.Org_Id = org.Org_Id join HrOr_Department d (NOLOCK) " +
             "on org.Department_Id = d.Department_Id left join HrOr_Position p (NOLOCK) on a.Position_Id = p.Position_Id left join HrEm_Employee e (NOLOCK) on a.Employee_Id = e.Employee_Id " +
-            "left join HrEm_Employee_Poten ep (NOLOCK) on e.Employee_Id = ep.Employee_Id left join HrEm_Employee_Default default on ep.EmpPoten_Id = default.EmpPoten_Id LEFT JOIN " +
+            "left join HrEm_Employee_Poten ep (NOLOCK) on e.Employee_Id = ep.Employee_Id left join HrEm_Employee_Default [default] on ep.EmpPoten_Id = [default].EmpPoten_Id LEFT JOIN " +
             "HrEm_Employee cancel (NOLOCK) ON cancel.Employee_Id = a.Cpay_ID left join HRJOB_Tran_Config co (NOLOCK) ON co.Trancode = hr.Job_Tran_Id " +
             "WHERE Language = @Language " +
             "  And (Year(Day_Plan) = @Plan_Year OR @Plan_Year = 0) " +
@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 if (!string.IsNullOrEmpty(Group_Position_Id))
                 {
-                    strSQL = strSQL + "AND (default.Group_Position_Id = @Group_Position_Id) ";
+                    strSQL = strSQL + "AND ([default].Group_Position_Id = @Group_Position_Id) ";
                 }
                 if (!string.IsNullOrEmpty(Org_Id))
                 {
