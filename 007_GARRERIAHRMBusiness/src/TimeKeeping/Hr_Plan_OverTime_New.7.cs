@@ -23,21 +23,21 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     "select 'raw' status, count(1) num_of_row FROM (",
                        "    select * from " + Constant.Owner + ".hr_work_shift a where 0 = 0",
                        "    and (a.created_by = ", ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CommonViewProperty.REPLACE_EMPLOYEE_CODE),
-                       "         or exists(select 1 from " + Constant.Owner+ ".HR_WORKFLOW_STEP_EMPLOYEE st where st.status = ", Job_Tran_Status.REJECT, " and st.tran_id = a.hr_work_shift_id))",
+                       "         or exists(select 1 from " + Constant.Owner+ ".HR_WORKFLOW_STEP_EMPLOYEE st where st.status = ", GetNormalLiteral(Job_Tran_Status.REJECT), " and st.tran_id = a.hr_work_shift_id))",
                     "    UNION",
                     "    select a.* from " + Constant.Owner + ".hr_work_shift a, " + Constant.Owner + ".HR_WORKFLOW_STEP_EMPLOYEE b where 0 = 0",
-                    "     and a.hr_work_shift_id = b.tran_id and b.status = ", Job_Tran_Status.CANCEL,
+                    "     and a.hr_work_shift_id = b.tran_id and b.status = ", GetNormalLiteral(Job_Tran_Status.CANCEL),
                     "    UNION",
                     "    select * from " + Constant.Owner + ".hr_work_shift a where 0=0",
                     "    and exists ( select * from " + Constant.Owner + ".hr_workflow_message t where t.tran_id = a.hr_work_shift_id)",
                     "    and a.approved_id = ", GetNormalLiteral("RAW"),
                  ") ",
-                 "UNION",
+                 "UNION ",
             };
             NewAllDatas = string.Join(string.Empty, spraw);
-            if(!string.IsNullOrEmpty(strOS))
+            if(!string.IsNullOrEmpty(strOS) && !NewAllDatas.TrimEnd().EndsWith("UNION"))
             { 
-                NewAllDatas = NewAllDatas + " UNION";
+                NewAllDatas = NewAllDatas + " UNION ";
             }
 
             if(IsManage)
@@ -45,19 +45,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string[] info =
                 {
                     "select 'only_manage' status, count(1) num_of_row FROM ( select * from " + Constant.Owner + ".hr_work_shift a where a.approved_id not in (",
-                    Job_Tran_Status.WITHDRAW,
+                    GetNormalLiteral(Job_Tran_Status.WITHDRAW),
                     ", ",
-                    Job_Tran_Status.DRAFT,
+                    GetNormalLiteral(Job_Tran_Status.DRAFT),
                     ")) UNION",
                 };
                 NewAllDatas = NewAllDatas + string.Join(string.Empty, info);
                 if(diff_cancel)
                 {
-                    NewAllDatas = NewAllDatas + "select 'only_manage' status, count(1) num_of_row FROM ( select * from " + Constant.Owner + ".hr_work_shift a where a.approved_id not in (" + Job_Tran_Status.CANCEL + ")) UNION";
+                    NewAllDatas = NewAllDatas + " select 'only_manage' status, count(1) num_of_row FROM ( select * from " + Constant.Owner + ".hr_work_shift a where a.approved_id not in (" + GetNormalLiteral(Job_Tran_Status.CANCEL) + ")) UNION";
                 }    
                 if(diff_approved)
                 {
-                    NewAllDatas = NewAllDatas + "select 'only_manage' status, count(1) num_of_row FROM ( select * from " + Constant.Owner + ".hr_work_shift a where a.approved_id not in (" + Job_Tran_Status.APPROVED + ")) UNION";
+                    NewAllDatas = NewAllDatas + " select 'only_manage' status, count(1) num_of_row FROM ( select * from " + Constant.Owner + ".hr_work_shift a where a.approved_id not in (" + GetNormalLiteral(Job_Tran_Status.APPROVED) + ")) UNION";
                 }    
 
             }    
@@ -100,6 +100,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     string[] sp =
                     {
+                       (NewAllDatas.TrimEnd().EndsWith("UNION") ? " " : " UNION "),
+                       "select 'in_date' status, count(1) num_of_row FROM (",
                        " SELECT * FROM " + Constant.Owner + ".HR_WORK_SHIFT WHERE FROM_DATE <= ",
                        Functions.ParseDate(mDay_Start),
                        " AND TO_DATE >= ",
@@ -110,6 +112,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }    
             }    
 
+            NewAllDatas = NewAllDatas.TrimEnd();
+            if (NewAllDatas.EndsWith("UNION"))
+            {
+                NewAllDatas = NewAllDatas.Substring(0, NewAllDatas.Length - "UNION".Length);
+            }
             NewAllDatas += " GROUP BY status ";
 
             p_objDbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(NewAllDatas);
