@@ -129,7 +129,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // could not be read. Otherwise _DiemDanh stays null.
             if(iCodeApproveBy2 == 0)
             {
-                var sSQL = string.Format("Z_EmployeesDiDanhExport_ByUserType", Functions.PopulateString(string.Join(",", iCodeFilterUserNames)));
+                var sSQL = string.Format("Z_EmployeesDiDanhExport_ByUserType", Functions.PopulateString(string.Join(",", iCodeFilterUserNames ?? new string[0])));
                 var cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
                 DataTable dtDiemDanh = GARRERIAMain.DbMain.LoadDataTable(cmd, "DiemDanh");
                 // Keyed by Employee_Id with the A_C28 value. ToDictionary throws if the same
