@@ -401,7 +401,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 if (insertedRows.Count() != 0)
                 {
-                    employee_ids = insertedRows.Select(c => c.Field<string>(Hr_Plan_OverTime_New_V1_DetailTable.Employee_ID)).Distinct().ToArray();
+                    employee_ids = insertedRows.Select(c => Convert.ToString(c[Hr_Plan_OverTime_New_V1_DetailTable.Employee_ID])).Distinct().ToArray();
                 }
 
                 string _sql = @"SELECT * FROM dbo.Hr_Employee_Of_Manager_List
