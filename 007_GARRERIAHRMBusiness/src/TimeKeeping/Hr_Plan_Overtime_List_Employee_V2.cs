@@ -340,7 +340,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                 if (DataTable != null)
                     DataTable.Clear();
-                GARRERIAMain.DbMain.AddInParameter(cmd, TableEmployee.FIELD_ID, DbType.String, employee_id);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Fld_Employee_ID", DbType.String, employee_id);
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
                 DataTable = DataSet.Tables[TableName];
             }
@@ -349,10 +349,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 // The blank-field columns are added so emp_info carries the attendance code and
                 // comeback-late columns that are copied into each row.
-                string query = string.Format(@"SELECT {0}, {1}
+                string query = string.Format(@"SELECT {0}, {1}" + QueryBuilderBlankField(Hr_Plan_Overtime_List_Employee_V2Info.sFLD_ATTEN_CODE, ",")
+                                                                                + QueryBuilderBlankField(Hr_Plan_Overtime_List_Employee_V2Info.sFLD_TIME_COMEBACK_LATE, ",") + @"
                                         FROM {2}
-                                        WHERE {3} = @Fld_ID" + QueryBuilderBlankField(Hr_Plan_Overtime_List_Employee_V2Info.sFLD_ATTEN_CODE, ",")
-                                                                                + QueryBuilderBlankField(Hr_Plan_Overtime_List_Employee_V2Info.sFLD_TIME_COMEBACK_LATE, ",")
+                                        WHERE {3} = @Fld_ID"
                                                                              , TableEmployee.FIELD_CODE
                                                                              , TableEmployee.FIELD_NAME
                                                                              , TableEmployee.TableName
@@ -431,14 +431,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             TimeSpan span;
             if (DateTime.Compare(Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_START_TIME]), Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_FINISH_TIME])) < 0)
             {
-                span = Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_START_TIME]) - Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_FINISH_TIME]);
+                span = Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_FINISH_TIME]) - Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_START_TIME]);
                 // Only the Hours and Minutes parts of the span are used, so whole days and seconds
                 // are dropped: a span of 25 hours 30 seconds gives 60 minutes.
                 row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_OVERTIME_BY_MINUTE] = Functions.Round(Convert.ToDecimal(span.Hours * 60 + span.Minutes), 5);
             }
             else
             {
-                span = Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_START_TIME]).AddDays(1) - Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_FINISH_TIME]);
+                span = Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_FINISH_TIME]).AddDays(1) - Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_START_TIME]);
                 row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_OVERTIME_BY_MINUTE] = Functions.Round(Convert.ToDecimal(span.Hours * 60 + span.Minutes), 5);
             }
         }
@@ -453,14 +453,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             if (DateTime.Compare(Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_START_TIME_OUT]), Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_FINISH_TIME_OUT])) < 0)
             {
-                TimeSpan span = Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_START_TIME_OUT]) - Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_FINISH_TIME_OUT]);
+                TimeSpan span = Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_FINISH_TIME_OUT]) - Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_START_TIME_OUT]);
                 row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_OVERTIME_BY_MINUTE_RQ] = Functions.Round(Convert.ToDecimal(span.Hours * 60 + span.Minutes), 5);
             }
             else
             {
                 TimeSpan span;
-                DateTime new_day = Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_START_TIME_OUT]);
-                span = new_day.AddDays(1) - Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_FINISH_TIME_OUT]);
+                DateTime new_day = Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_FINISH_TIME_OUT]);
+                span = new_day.AddDays(1) - Convert.ToDateTime(row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_START_TIME_OUT]);
                 // As above, days and seconds of the span are dropped; only Hours times 60 plus
                 // Minutes is stored.
                 row[Hr_Plan_Overtime_List_Employee_V2Info.sFLD_OVERTIME_BY_MINUTE_RQ] = Functions.Round(Convert.ToDecimal(span.Hours * 60 + span.Minutes), 5);
