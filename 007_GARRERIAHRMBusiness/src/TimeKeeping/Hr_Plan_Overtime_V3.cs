@@ -531,7 +531,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                         if (drow_find != null)
                                                         {
                                                             decimal ot = Convert.ToDecimal(drow_find["Overtime"]);
-                                                            if ((Functions.IsEqual(ot, time_holiday)))
+                                                            if (!Functions.IsEqual(ot, time_holiday))
                                                             {
                                                                 drow_find["Overtime"] = time_holiday;
                                                                 drow_find["Employee_Accept_Status"] = "Approved";
