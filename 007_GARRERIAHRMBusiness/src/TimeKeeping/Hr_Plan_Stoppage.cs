@@ -146,13 +146,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
         }
         /// <summary>
-        /// The new row takes the current Employee_ID, which may still be an empty string, and a
-        /// server-side MODIFY_DATE.
+        /// The new row takes the current Employee_ID when one is set, and a server-side
+        /// MODIFY_DATE.
         /// </summary>
         public override DataRow AddNew()
         {
             DataRow row = base.AddNew();
-            row[FieldNameList.EMPLOYEE_ID] = this.Employee_ID;
+            if (this.Employee_ID != string.Empty)
+                row[FieldNameList.EMPLOYEE_ID] = this.Employee_ID;
             row[FieldNameList.MODIFY_DATE] = Functions.GetDateTimeServer(GARRERIAMain);
             return row;
         }
@@ -299,7 +300,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             else if (DateTime.Compare(Convert.ToDateTime(row[FieldNameList.HOUR_START_DATE]), Convert.ToDateTime(row[FieldNameList.HOUR_END_DATE])) > 0)
             {
                 DateTime hour_start = Convert.ToDateTime(row[FieldNameList.HOUR_START_DATE]);
-                TimeSpan temp = Functions.GetTimeSpans(hour_start.AddDays(1), Convert.ToDateTime(row[FieldNameList.HOUR_END_DATE]));
+                TimeSpan temp = Functions.GetTimeSpans(hour_start, Convert.ToDateTime(row[FieldNameList.HOUR_END_DATE]).AddDays(1));
                 row[FieldNameList.DURATION_ACTUAL] = Functions.Round(GARRERIAMath.Div(Convert.ToDecimal(temp.Hours * 60 + temp.Minutes), new decimal(60)), 2);
             }
             else
@@ -542,7 +543,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 // The loop bound is inclusive, so both end days get a row. Example: when ts.Days
                 // is 2, three rows are made, for start_date, start_date + 1 and start_date + 2.
-                TimeSpan ts = Functions.GetTimeSpans(end_date, start_date);
+                TimeSpan ts = Functions.GetTimeSpans(start_date, end_date);
                 for (int i = 0; i <= ts.Days; i++)
                 {
                     try
