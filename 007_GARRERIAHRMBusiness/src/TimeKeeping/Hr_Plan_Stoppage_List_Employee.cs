@@ -336,19 +336,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public void Calculate_Overtime(DataRow row)
         {
-            // When From is later than To, the hours are From minus To. Otherwise they are From
-            // plus one day, minus To. Both values must be convertible to DateTime, and DBNull
+            // When To is later than From, the hours are To minus From. Otherwise they are To
+            // plus one day, minus From. Both values must be convertible to DateTime, and DBNull
             // throws here.
-            if (Convert.ToDateTime(row["OverTimeFrom"]) > Convert.ToDateTime(row["OverTimeTo"]))
+            if (Convert.ToDateTime(row["OverTimeTo"]) > Convert.ToDateTime(row["OverTimeFrom"]))
             {
-                TimeSpan ts = Convert.ToDateTime(row["OverTimeFrom"]) - Convert.ToDateTime(row["OverTimeTo"]);
+                TimeSpan ts = Convert.ToDateTime(row["OverTimeTo"]) - Convert.ToDateTime(row["OverTimeFrom"]);
                 row["OverTimeHours"] = Functions.Round(Convert.ToDecimal(ts.Hours * 60 + ts.Minutes) / 60, 1);
                 return;
             }
-            DateTime dt = Convert.ToDateTime(row["OverTimeFrom"]);
-            // In this branch the span is taken against From shifted one day ahead. With From and
+            DateTime dt = Convert.ToDateTime(row["OverTimeTo"]);
+            // In this branch the span is taken against To shifted one day ahead. With From and
             // To at the same instant, that is 24h; Hours wraps to 0, so the stored value is 0.
-            TimeSpan ts1 = dt.AddDays(1) - Convert.ToDateTime(row["OverTimeTo"]);
+            TimeSpan ts1 = dt.AddDays(1) - Convert.ToDateTime(row["OverTimeFrom"]);
             row["OverTimeHours"] = Functions.Round(Convert.ToDecimal(ts1.Hours * 60 + ts1.Minutes) / 60, 1);
         }
 
@@ -358,15 +358,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public void Calculate_Overtime_RQ(DataRow row)
         {
-            if (Convert.ToDateTime(row["OverTimeFrom_RQ"]) > Convert.ToDateTime(row["OverTimeTo_RQ"]))
+            if (Convert.ToDateTime(row["OverTimeTo_RQ"]) > Convert.ToDateTime(row["OverTimeFrom_RQ"]))
             {
-                TimeSpan ts = Convert.ToDateTime(row["OverTimeFrom_RQ"]) - Convert.ToDateTime(row["OverTimeTo_RQ"]);
+                TimeSpan ts = Convert.ToDateTime(row["OverTimeTo_RQ"]) - Convert.ToDateTime(row["OverTimeFrom_RQ"]);
                 row["OverTimeHours_RQ"] = Functions.Round(Convert.ToDecimal(ts.Hours * 60 + ts.Minutes) / 60, 1);
             }
             else
             {
-                DateTime dt = Convert.ToDateTime(row["OverTimeFrom_RQ"]);
-                TimeSpan ts1 = dt.AddDays(1) - Convert.ToDateTime(row["OverTimeTo_RQ"]);
+                DateTime dt = Convert.ToDateTime(row["OverTimeTo_RQ"]);
+                TimeSpan ts1 = dt.AddDays(1) - Convert.ToDateTime(row["OverTimeFrom_RQ"]);
                 row["OverTimeHours_RQ"] = Functions.Round(Convert.ToDecimal(ts1.Hours * 60 + ts1.Minutes) / 60, 1);
             }
             // DecidesComputingTime 0 means the actual overtime follows the request. This runs
