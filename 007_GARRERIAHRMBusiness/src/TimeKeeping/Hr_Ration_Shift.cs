@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     this.DataTable.Clear();
                 }
 
-                string sql = "select {0} from( Select rt.*,t1.Pr_org_code,t1.pr_org_name Team_name,t1.Pr_organization_id,t1.pr_org_parent_id,t2.pr_org_code Definition_code,t2.pr_org_name Definition_name ";
+                string sql = "select * from( Select rt.*,t1.Pr_org_code,t1.pr_org_name Team_name,t1.Pr_organization_id,t1.pr_org_parent_id,t2.pr_org_code Definition_code,t2.pr_org_name Definition_name,{0} ";
                 // In multi-organisation mode the organisation parameter is matched against the
                 // parent (t2) organisation. Otherwise it is matched against the team's own (t1)
                 // organisation.
@@ -198,7 +198,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         sum_Corresponding_ratio = Convert.ToInt16(row["hn_time_hour"]) + Convert.ToInt16(row["hcm_time_hour"]) + Convert.ToInt16(row["dn_time_hour"]) + Convert.ToInt16(row["other_time_hour"]);
                         // The ratio is written only when it differs, which keeps rows that already
                         // agree from changing.
-                        if (Convert.ToInt32(row["Corresponding_ratio"]) != sum_Corresponding_ratio)
+                        if (row["Corresponding_ratio"] == DBNull.Value || Convert.ToInt32(row["Corresponding_ratio"]) != sum_Corresponding_ratio)
                         { 
                             row["Corresponding_ratio"] = sum_Corresponding_ratio;
                             row.EndEdit();
@@ -221,10 +221,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (list_parent_pr_org_id != null && list_parent_pr_org_id.Length > 0)
                 {
                     string[] arr_org_id = list_parent_pr_org_id.Split(',');
-                    // The loop stops one short of the array length, so the entry after the last
-                    // comma is never searched. A list with a single id and no comma always yields
-                    // null.
-                    for (int index = 0; index < arr_org_id.Length - 1; index++)
+                    // Every entry is searched, including the one after the last comma, so a
+                    // list with a single id and no comma is also matched.
+                    for (int index = 0; index < arr_org_id.Length; index++)
                     { 
                         tem = new DataView(hr_ration_shift);
                         // The filter names Is_delete, so the passed table must have that column or
