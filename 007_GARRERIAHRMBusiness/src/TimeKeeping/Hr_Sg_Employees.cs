@@ -225,7 +225,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // This keeps workplaces whose path, with '#' replaced by spaces, contains the
                     // path of the workplace with the given id. Only rows that are not deleted in
                     // both PR_WORKPLACE and Hr_Sg_Employees are kept.
-                    strSql = ("select distinct {0}.* from PR_WORKPLACE inner join [dbo].[Hr_Sg_Employees] on [dbo].[PR_WORKPLACE].[ID] = Workplace_id {1} and PR_WORKPLACE.Workplace_path like '% ' + (select top 1 replace(Workplace_Path,'#',' ') from PR_WORKPLACE workplace2 where workplace2.id = '{2}') + ' %' and PR_WORKPLACE.deleted = {3} and PR_WORKPLACE.Workplace_Path like '% ' + (select top 1 replace(Workplace_Path,'#',' ') from PR_WORKPLACE workplace2 where workplace2.id = '{4}') + ' %' and [dbo].[Hr_Sg_Employees].[Deleted] = {5} {6} {7}");
+                    strSql = ("select distinct {0}.* from PR_WORKPLACE inner join [dbo].[Hr_Sg_Employees] on [dbo].[PR_WORKPLACE].[ID] = Workplace_id {1} and PR_WORKPLACE.Workplace_path like '% ' + (select top 1 replace(Workplace_Path,'#',' ') from PR_WORKPLACE workplace2 where workplace2.id = '{2}') + ' %' and PR_WORKPLACE.deleted = {3} and PR_WORKPLACE.Workplace_Path like '% ' + (select top 1 replace(Workplace_Path,'#',' ') from PR_WORKPLACE workplace2 where workplace2.id = '{4}') + ' %' and [dbo].[Hr_Sg_Employees].[Deleted] = {5} {6}");
                     strSql = string.Format(strSql,
                         GARRERIAMain.BuildParameterName("PR_WORKPLACE"),
                         " and PR_WORKPLACE.ORGANIZATION_ID in " + GetOrganizationFilter(), GARRERIAMain.BuildParameterName(Guid.Empty),
