@@ -197,7 +197,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("WarningRequireFields", "Tên"), TableName, IdField, i);
                     }
-                    else if (dr["starttime_make"] == null)
+                    else if (dr["starttime_make"] == null || dr["starttime_make"] == DBNull.Value)
                     {
                         throw new GARRERIAException(null, GARRERIAMain.ResourceManager.GetLocalizedText("WarningRequireFields", "Ngày tạo"), TableName, IdField, i);
                     }
