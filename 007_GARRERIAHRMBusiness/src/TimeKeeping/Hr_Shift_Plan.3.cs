@@ -573,10 +573,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         {
                             if (dr["EmployeeId"].ToString() != string.Empty)
                             {
-                                bool IsWorking = false;
-                                // Only an employee with a DateOff can be kept: either the status
-                                // equals the default employee status, or DateOff falls after
-                                // TKDate_From. Rows with no DateOff are deleted, and unit rows
+                                bool IsWorking = dr["DateOff"] == DBNull.Value;
+                                // An employee with a DateOff is kept only if the status equals
+                                // the default employee status, or DateOff falls after
+                                // TKDate_From. Rows with no DateOff are kept, and unit rows
                                 // with an empty EmployeeId are never deleted here.
                                 if (dr["DateOff"] != null)
                                     if (dr["DateOff"] != DBNull.Value)
