@@ -313,7 +313,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
                                 drH.EndEdit();
                                 // Accepting here keeps the merged reason and time fields from
                                 // being saved as edits.
-                                drH.AcceptChanges();
+                                if (drH.RowState != DataRowState.Added) {
+                                    drH.AcceptChanges();
+                                }
                             }
                         }
                     }
@@ -345,7 +347,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
                                             drFind["Reason_ID"] = String.Concat(fromDate.ToString(REASON_DATE_FORMAT), REASON_DATE_RANGE_SEPARATOR, toDate.ToString(REASON_DATE_FORMAT));
                                         }
                                         drFind.EndEdit();
-                                        drFind.AcceptChanges();
+                                        if (drFind.RowState != DataRowState.Added) {
+                                            drFind.AcceptChanges();
+                                        }
                                     }
                                 }
                             }
