@@ -67,7 +67,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             sqlupdate = Tools.Tools.MergeStr(sqlupdate, Sql_Variable.FinishPara);
 
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlupdate);
-            GARRERIAMain.DbMain.AddInParameter(cmd, HRM_CONSTANTS.Day_work, DbType.DateTime, workday.AddMinutes(-60));
+            GARRERIAMain.DbMain.AddInParameter(cmd, HRM_CONSTANTS.Day_work, DbType.DateTime, workday);
             GARRERIAMain.DbMain.AddInParameter(cmd, HRM_CONSTANTS.Working_Day_Code_V2, DbType.DateTime, daylunch);
 
             // Parameters are added under the same names and skip rule as the placeholders built
