@@ -450,7 +450,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // Load chi tiet ngay nghi
                     Query_Holiday = StringUtils.Concat(
                     " SELECT [Holiday_Date],[Holiday_Name],[Holiday_Id], [Holiday_Coefficient] FROM ", TABLE.Hr_Holiday,
-                    " WHERE 1=0 AND year([Holiday_Date])=@year");
+                    " WHERE year([Holiday_Date])=@year");
                     DbCommand dbCommandHoliday = GARRERIAMain.DbMain.GetSqlStringCommand(Query_Holiday);
                     GARRERIAMain.DbMain.AddInParameter(dbCommandHoliday, "year", DbType.Int32, Day_Start.Year);
                     GARRERIAMain.DbMain.LoadDataSet(dbCommandHoliday, this.DataSet, TABLE.Hr_Holiday);
@@ -464,9 +464,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             DataView dataview = new DataView(this.DataSet.Tables[TABLE.Hr_Holiday]);
                             while (Day_End.CompareTo(date_temp) >= 0)
                             {
-                                // The date is advanced before it is tested, so the first date
-                                // checked is Day_Start + 1 and the last is Day_End + 1.
-                                date_temp = date_temp.AddDays(1);
+                                // The date is tested before it is advanced, so the first date
+                                // checked is Day_Start and the last is Day_End.
                                 if (!this.hashHoliday.ContainsKey(date_temp.ToString("yyyy-MM-dd")))
                                 {
                                     dataview.RowFilter = StringUtils.Concat("Holiday_Date>='", date_temp.ToString("yyyy-MM-dd"),
@@ -476,6 +475,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         this.hashHoliday.Add(date_temp.ToString("yyyy-MM-dd"), date_temp.ToString("yyyy-MM-dd"));
 
                                 }
+                                date_temp = date_temp.AddDays(1);
 
                             }
                         }
@@ -699,8 +699,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     }
                     else
                     {
-                        string[] arQuery = { "List_Pr_OrganizationID = '", this.GetOrganizationFilter(),
-                                                   "' UNION List_Organization_ID = '", this.GetPrOrganizationFilter(),
+                        string[] arQuery = { "List_Pr_OrganizationID = '", this.GetPrOrganizationFilter(),
+                                                   "' UNION List_Organization_ID = '", this.GetOrganizationFilter(),
                                                    "'",
                             };
                         string Query_Pr_Organization = StringUtils.Concat(arQuery);
@@ -754,8 +754,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 return;
             }
 
-            string[] arQuery = { "List_Pr_OrganizationID = '", this.GetOrganizationFilter(),
-                                       "' UNION List_Organization_ID = '", this.GetPrOrganizationFilter(),
+            string[] arQuery = { "List_Pr_OrganizationID = '", this.GetPrOrganizationFilter(),
+                                       "' UNION List_Organization_ID = '", this.GetOrganizationFilter(),
                                        "'",
                 };
             string Query_Pr_Organization = StringUtils.Concat(arQuery);
