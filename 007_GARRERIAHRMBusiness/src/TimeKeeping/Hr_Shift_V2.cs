@@ -469,7 +469,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             times[4] = times[4].AddDays(1);
                         // times.Length - 1 is limit_end here (index 5), and index 6 in
                         // GetTime_Of_LOT.
-                        if (Convert.ToBoolean(row_hr_shift_v2["is_next_day"]))
+                        if (Convert.ToBoolean(row_hr_shift_v2["date_in_k"]))
                             times[times.Length - 1] = times[times.Length - 1].AddDays(1);
                     }
 
