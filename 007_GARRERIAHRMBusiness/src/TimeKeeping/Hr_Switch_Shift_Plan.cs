@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             // The extra empty column zz is added to every loaded row; cancelled requests are left
             // out, while rows with no status are kept.
-            string strSql = "select *,'' zz from " + TableName + " where (job_tran_status_id is null or job_tran_status_id <> " + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CANCEL + ") ";
+            string strSql = "select " + TableName + ".*,'' zz from " + TableName + " where (job_tran_status_id is null or job_tran_status_id <> " + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CANCEL + ") ";
             DbCommand comm = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             GARRERIAMain.DbMain.LoadDataSet(comm, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
@@ -286,14 +286,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // whole subtree below it. The clause starts with " and " and must follow an
                 // existing WHERE.
                 return " and " + HRM_HR_WORK_SHIFT_FN.ORGANIZATION_ID + " in ("
-                    + " select " + HRM_HR_ORGANIZATION_FN.ORGANIZATION_ID
-                    + " from " + HRM_HR_ORGANIZATION_FN.TABLENAME
-                    + " where " + HRM_HR_ORGANIZATION_FN.PATH
-                    + " like "
-                    + " (select " + HRM_HR_ORGANIZATION_FN.PATH + " || '%'"
-                    + " from " + HRM_HR_ORGANIZATION_FN.TABLENAME
-                    + " where " + HRM_HR_ORGANIZATION_FN.ORGANIZATION_PARENT_ID + " = :" + PR_KEY_PARAM + " "
-                    + "                    or " + HRM_HR_ORGANIZATION_FN.ORGANIZATION_ID + " = :" + PR_KEY_PARAM + ") "
+                    + " select o." + HRM_HR_ORGANIZATION_FN.ORGANIZATION_ID
+                    + " from " + HRM_HR_ORGANIZATION_FN.TABLENAME + " o"
+                    + " where exists "
+                    + " (select 1"
+                    + " from " + HRM_HR_ORGANIZATION_FN.TABLENAME + " p"
+                    + " where (p." + HRM_HR_ORGANIZATION_FN.ORGANIZATION_PARENT_ID + " = :" + PR_KEY_PARAM + " "
+                    + "                    or p." + HRM_HR_ORGANIZATION_FN.ORGANIZATION_ID + " = :" + PR_KEY_PARAM + ") "
+                    + " and o." + HRM_HR_ORGANIZATION_FN.PATH + " like p." + HRM_HR_ORGANIZATION_FN.PATH + " || '%')"
                     + " )";
             }
             return string.Empty;
