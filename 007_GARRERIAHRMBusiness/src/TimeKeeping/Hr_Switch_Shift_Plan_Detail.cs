@@ -178,7 +178,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 
                 // The Fr_Key parameter is added even when the query text does not use it, and it
                 // is declared as Decimal while the field holds a string.
-                GARRERIAMain.DbMain.AddInParameter(cmd, FN.Fr_Key, DbType.Decimal, Fr_Key);
+                GARRERIAMain.DbMain.AddInParameter(cmd, FN.Fr_Key, DbType.Decimal, String.IsNullOrEmpty(Fr_Key) ? (object)DBNull.Value : Fr_Key);
             }
             else {
 
@@ -204,7 +204,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // can filter by period.
                 GARRERIAMain.DbMain.AddInParameter(cmd, FN.Day_Start, DbType.DateTime, Day_Start);
                 GARRERIAMain.DbMain.AddInParameter(cmd, FN.Day_End, DbType.DateTime, Day_End);
-                GARRERIAMain.DbMain.AddInParameter(cmd, FN.Fr_Key, DbType.Decimal, Fr_Key);
+                GARRERIAMain.DbMain.AddInParameter(cmd, FN.Fr_Key, DbType.Decimal, String.IsNullOrEmpty(Fr_Key) ? (object)DBNull.Value : Fr_Key);
 
             }
 
