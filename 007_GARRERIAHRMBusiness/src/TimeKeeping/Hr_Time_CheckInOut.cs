@@ -8,6 +8,7 @@ using GARRERIA.Base.Security;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
@@ -143,7 +144,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
         public void GetDataIntoCheckInout(DateTime fromDate, DateTime toDate)
         {
-            var select = String.Concat(SR.Hr_Time_CheckInOut_GetData_In_CheckInOut(), fromDate.ToString(), " AND ", toDate.ToString());
+            var select = String.Concat(SR.Hr_Time_CheckInOut_GetData_In_CheckInOut(), "'", fromDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), "' AND '", toDate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), "'");
             DataTable dtbl = this.GARRERIAMain.GetDataTableInMySQL(select);
             if (dtbl.Rows.Count > 0)
             {
@@ -269,7 +270,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 ExceptionManager.SaveLogError(SR.Error(), ex);
                 msg = ex.Message;
             }
-            return 0 != 1;
+            return 0 == 1;
         }
     }
     
