@@ -308,7 +308,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             int row_order = 0;
             foreach (DataRow foundRow in DataTable.Rows)
             {
-                if(foundRow.RowState != DataRowState.Unchanged )
+                if(foundRow.RowState != DataRowState.Unchanged && foundRow.RowState != DataRowState.Deleted)
                 {
                     if (foundRow["form_name"].ToString().Trim() == "")
                     {
@@ -480,7 +480,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 // Unchanged rows are skipped. Only rows already edited in this session are
                 // rewritten.
-                if (dr.RowState != DataRowState.Unchanged)
+                if (dr.RowState != DataRowState.Unchanged && dr.RowState != DataRowState.Deleted)
                 {
                     try
                     {
