@@ -57,6 +57,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
        {
            if (isempty == false)
             {
+                this._pr_organization_filter = this.GetOrganizationFilter();
                 LoadData();
             }
             LoadFields();
@@ -284,8 +285,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // stay together.
                 string sql_order = " ORDER BY hr_time_work.date_time_in ASC,hr_time_work.employee_id ASC";
                 // Every filtered query below requires the start day to be today or earlier. A
-                // start day after today falls through to the final else, which loads the whole
-                // table with no date, employee or organisation condition.
+                // start day after today falls through to the final else, which applies the same
+                // date, employee and organisation conditions.
                 bool is_not_future = _day_timekeeping.CompareTo(System.DateTime.Today) <= 0;
                 // This is the organisation-unit branch. It only runs when no employee is given; if
                 // both are set, the employee branch wins and org_id is ignored.
@@ -332,10 +333,35 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 else
                 {
-                    // This branch has no WHERE clause and no parameters, so it returns every row
-                    // in hr_time_work.
-                    sql = "SELECT tab.col_key AS org_col_key,hr_time_work.* FROM hr_time_work LEFT JOIN sa_organization tab ON tab.organization_id=hr_time_work.organization_id ORDER BY hr_time_work.date_time_in ASC";
+                    // This branch keeps the same date, employee and organisation conditions as
+                    // the branches above.
+                    sql = sql_select;
+                    if (_employee_id != string.Empty)
+                    {
+                        sql = sql + " AND hr_time_work.employee_id = @empid";
+                    }
+                    else
+                    {
+                        if (this.GARRERIAMain.UserInfo.OrganizationID != "03df3ca3-869c-41c0-a13c-97ca59c0cb56")
+                        {
+                            sql = sql + " AND " + this._pr_organization_filter.Replace("tab", "hr_time_work");
+                        }
+                        if (_org_id != string.Empty)
+                        {
+                            sql = sql + " AND tab.col_key LIKE @org_id";
+                        }
+                    }
+                    sql = sql + sql_order;
                     cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                    this.GARRERIAMain.DbMain.AddInParameter(cmd, "start_date", DbType.DateTime, this._day_timekeeping);
+                    if (_employee_id != string.Empty)
+                    {
+                        this.GARRERIAMain.DbMain.AddInParameter(cmd, "empid", DbType.String, this._employee_id);
+                    }
+                    else if (_org_id != string.Empty)
+                    {
+                        this.GARRERIAMain.DbMain.AddInParameter(cmd, "org_id", DbType.String, "%" + this._org_id + "%");
+                    }
                 }
                 // Loaded rows go into this.DataSet under TableName, and DataTable is then pointed
                 // at that table.
