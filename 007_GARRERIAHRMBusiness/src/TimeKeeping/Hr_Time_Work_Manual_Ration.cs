@@ -701,6 +701,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 + Hr_Procedure_Name.HR_SQL_EFFECTIVE_STATUS + "@" + Hr_Employee_Manual_Work.EFFECTIVE_STATUS;
                             if (!list_organization_parent.Equals(string.Empty))
                                 sSql = sSql + Hr_Procedure_Name.HR_SQL_ORGANIZATION_IN + list_organization_parent + Constant.SQL_CLOSE;
+                            else
+                                sSql = sSql + Hr_Procedure_Name.HR_SQL_ORGANIZATION_NONE;
                             sSql = sSql + Hr_Procedure_Name.HR_SQL_ORDER_BY_EMPLOYEE;
                             cmdd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                             GARRERIAMain.DbMain.AddInParameter(cmdd, Hr_Employee_Manual_Work.EFFECTIVE_STATUS, DbType.String, Hr_Employee_Accept_Status.Approved);
