@@ -264,7 +264,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public void LoadDataByEmp()
         {
             string query = @"usp_Hr_Time_Work_Ot_Max_LoadData_By_Emp";
-            if (GARRERIAUtility.CheckStringIsEmptyNew(employee_id))
+            if (!GARRERIAUtility.CheckStringIsEmptyNew(employee_id))
             {
                 query = string.Concat(query, " AND A.EMPLOYEE_ID = @EMP  ");
             }
