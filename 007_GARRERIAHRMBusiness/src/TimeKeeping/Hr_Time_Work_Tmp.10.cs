@@ -118,8 +118,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     string[] date = day.Split(',');
                     // The step of 2 means odd-position entries are never compared. With an odd
-                    // count, the last entry is never reached.
-                    for (int i = 0; i < date.Length - 1; i += 2)
+                    // count, the last entry is still compared.
+                    for (int i = 0; i < date.Length; i += 2)
                     {
                         foreach (DataRow dr in DataSet.Tables["Hr_Workdayoff"].Rows)
                         {
