@@ -340,13 +340,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     }
                                     else if (x.CompareTo(NoMeaning) == 0)
                                     {
-                                        arrShift2[2] = arrShift1[2];
-                                        arrShift2[3] = arrShift1[3];
+                                        arrShift2[0] = arrShift1[0];
+                                        arrShift2[1] = arrShift1[1];
                                     }
                                     else
                                     {
-                                        arrShift2[4] = arrShift1[4];
-                                        arrShift2[5] = arrShift1[5];
+                                        arrShift2[2] = arrShift1[2];
+                                        arrShift2[3] = arrShift1[3];
                                     }
 
                                     saveDataLogTime(dr, drShift, arrShift2, arrType, arrShift1, hsct_Cong_Gio, x, y, register);
