@@ -39,11 +39,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 eCode = masterWorkRow[MM.EMP_CODE].ToString().Trim();
                 managerCode = masterWorkRow[MM.MANAGER].ToString().Trim();
                 ConvertTool.IsNull(ref penalize);
-                // shiftCode starts empty and forceReloadShift is zero, so this branch runs on
-                // every call unless the row's shift code is itself empty. With an empty shift
-                // code, shiftRow and timeOfLot stay null and later steps that index timeOfLot will
-                // throw.
-                if (forceReloadShift != 0 || shiftCode != masterWorkRow[MM.SHIFT_CODE].ToString())
+                // timeOfLot starts null, so this branch runs on every call, including when the
+                // row's shift code is empty; a shift that cannot be found is reported below.
+                if (forceReloadShift != 0 || timeOfLot == null || shiftCode != masterWorkRow[MM.SHIFT_CODE].ToString())
                 {
                     shiftCode = masterWorkRow[MM.SHIFT_CODE].ToString();
                     shiftRow = Hr_Shift_V2.GetShiftRow_3(base.DataSet.Tables[BBD.HR_SHIFT_WORK], shiftCode);
