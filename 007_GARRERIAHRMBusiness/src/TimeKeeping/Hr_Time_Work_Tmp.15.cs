@@ -333,7 +333,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             // late flag needs more than shift_early_com minutes and a short day,
                             // so a day credited in full is never flagged. The afternoon-only
                             // branch below skips the short-day test.
-                            int lateIn = GetMinutes(shift[0] - TIMEINOUT[0]);
+                            int lateIn = GetMinutes(TIMEINOUT[0] - shift[0]);
                             if (lateIn > 0)
                             {
                                 drMon[Hr_Time_Work_Tmp.fldLATE_IN_MINUTES] = lateIn;
@@ -349,7 +349,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
                         else if (shift[2].CompareTo(DB_MIN_TIME) != 0)
                         {
-                            int lateIn2 = GetMinutes(shift[2] - TIMEINOUT[2]);
+                            int lateIn2 = GetMinutes(TIMEINOUT[2] - shift[2]);
                             if (lateIn2 > 0)
                             {
                                 drMon[Hr_Time_Work_Tmp.fldLATE_IN_MINUTES] = lateIn2;
@@ -369,10 +369,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         drMon[Hr_Time_Work_Tmp.fldEARLY_STATUS] = 0;
                         if (shift[3].CompareTo(DB_MIN_TIME) != 0)
                         {
-                            // Positive means the employee left before shift end; negative means
-                            // they stayed late. LATE_OUT and EARLY_OUT are set from this
+                            // Positive means the employee stayed past shift end; negative means
+                            // they left early. LATE_OUT and EARLY_OUT are set from this
                             // difference as shown.
-                            int lateOut = GetMinutes(shift[3] - TIMEINOUT[3]);
+                            int lateOut = GetMinutes(TIMEINOUT[3] - shift[3]);
                             if (lateOut > 0)
                             {
                                 drMon[Hr_Time_Work_Tmp.fldLATE_OUT_MINUTES] = lateOut;
@@ -388,7 +388,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
                         else if (shift[1].CompareTo(DB_MIN_TIME) != 0)
                         {
-                            int lateOut2 = GetMinutes(shift[1] - TIMEINOUT[1]);
+                            int lateOut2 = GetMinutes(TIMEINOUT[1] - shift[1]);
                             if (lateOut2 <= 0)
                             {
                                 drMon[Hr_Time_Work_Tmp.fldEARLY_OUT_MINUTES] = -lateOut2;
