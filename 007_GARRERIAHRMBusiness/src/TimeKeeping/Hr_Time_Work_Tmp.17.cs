@@ -40,8 +40,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public void Refresh_Leave()
         {
-            // Any failure is swallowed, so a failed load leaves the leave tables cleared or partly
-            // filled with no error reported to the caller.
+            // Any failure is passed on to the caller, so a failed load is not taken as valid leave
+            // data.
             try
             {
                 string sql = string.Empty;
@@ -80,7 +80,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 #endregion
 
             }
-            catch { }
+            catch (Exception)
+            {
+                throw;
+            }
         }
         /// <summary>
         /// nếu tìm thấy thì trả về type còn không tìm thấy thì trả về empty
@@ -172,9 +175,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         even = Convert.ToInt32(row["EVEN"]);
                         morning = Convert.ToInt32(row["MORNING"]);
-                        // Integer division: even + morning is an int sum halved before widening to
-                        // decimal, so 1 + 0 gives 0, not 0.5; only 1 + 1 gives 1.
-                        diligence = (even + morning) / 2;
+                        // Decimal division: 1 + 0 gives 0.5 and 1 + 1 gives 1.
+                        diligence = (even + morning) / 2m;
                         // True means no half-day leave is recorded for the shift; it is also
                         // returned when no row matches the id and shift code.
                         if (even == 0 && morning == 0)
@@ -221,7 +223,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             {
                                 foreach (DataRow row in DataSet.Tables[Hr_Enums_Utils.HR_EMPLOYEE_LEAVE_TIME].Rows)
                                     if (row[HR_Enums_Columns.ID].ToString() == "")
-                                        if (row["TYPE"].ToString() == ano_type)
+                                        if (row["TYPE"].ToString() == list_values[j])
                                         {
                                             if (work_day_type == row["REASON_CODE"].ToString())
                                             {
