@@ -354,6 +354,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         dt_TimeWork_Filter.PrimaryKey = new DataColumn[1] { dt_TimeWork_Filter.Columns[Hr_Constant.EMPLOYEE_ID] };
 
                         var workType = Hr_Workday_Type.DayOfWork;
+                        var orgWorkType = workType;
                         string shift_type = string.Empty;
                         string workType_line = string.Empty;
                         string lastOrganizationId = string.Empty;
@@ -407,6 +408,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                             workType = Hr_Workday_Type.DayOff;
                                         }
                                     }
+                                    orgWorkType = workType;
+                                }
+                                workType = orgWorkType;
+
+                                if (DataSet.Tables[Hr_Constant.TABLE_HR_SHIFT_ASSIGN].Rows.Count > 0)
+                                {
+                                    shift_id = Get_TypeOfOvertime(drdt[Hr_Constant.EMPLOYEE_ID].ToString());
+                                }
+                                else
+                                {
+                                    shift_id = defaultShiftId;
                                 }
 
                                 // 3. Loại ngày phép theo nhân viên
@@ -425,15 +437,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         if (shift_type != Hr_Workday_Type.AllDay)
                                             workType = shift_type;
                                     }
-                                }
-
-                                if (DataSet.Tables[Hr_Constant.TABLE_HR_SHIFT_ASSIGN].Rows.Count > 0)
-                                {
-                                    shift_id = Get_TypeOfOvertime(drdt[Hr_Constant.EMPLOYEE_ID].ToString());
-                                }
-                                else
-                                {
-                                    shift_id = defaultShiftId;
                                 }
 
                                 if (shift_id.Length < 1)
