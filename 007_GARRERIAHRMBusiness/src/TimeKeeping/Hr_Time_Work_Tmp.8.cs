@@ -46,9 +46,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     string[] fields = new string[6];
                     fields[0] = "DELETE FROM ";
                     fields[1] = TableName;
-                    fields[2] = " WHERE ";
+                    fields[2] = " WHERE PersonnelID IN (";
                     fields[3] = keys.Substring(0, keys.Length - 1);
-                    fields[4] = " IN (PersonnelID)";
+                    fields[4] = ")";
                     string sqlString = string.Concat(fields);
 
                     DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
@@ -86,10 +86,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 DateTime running_time = DateTime.Now;
                 var randominterval = time_lot.AddMinutes(time_lot_earling) - time_lot.AddMinutes(-time_averagin);
 
-                // TimeSpan.Minutes is only the minutes component, so a span of 1 h 10 min yields
-                // 10, not 70; an exact whole-hour span yields 0 and Next(1, 0) throws
-                // ArgumentOutOfRangeException.
-                int randomminute = random.Next(1, randominterval.Minutes);
+                // TimeSpan.TotalMinutes covers the whole span, so a span of 1 h 10 min yields
+                // 70.
+                int randomminute = random.Next(1, (int)randominterval.TotalMinutes);
                 // Result lies strictly after the window start, e.g. time_lot 08:00, margins 15 and
                 // 10 give a span of 25, so the result is 07:46 to 08:09.
                 return time_lot.AddMinutes(-time_averagin).AddMinutes(randomminute);
@@ -115,9 +114,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 DateTime running_time = DateTime.Now;
                 var randominterval = time_lot.AddMinutes(add_time_percent_work) - time_lot.AddMinutes(-add_time_work_out);
 
-                // Same rule as the clock-in case: only the minutes component of the span is used,
-                // and a zero component makes Random.Next throw.
-                int randomminute = random.Next(1, randominterval.Minutes);
+                // Same rule as the clock-in case: the total minutes of the span are used.
+                int randomminute = random.Next(1, (int)randominterval.TotalMinutes);
                 return time_lot.AddMinutes(-add_time_work_out).AddMinutes(randomminute);
             }
             catch (Exception exc)
