@@ -134,6 +134,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 								});
 								// The organization filter and the user's organization list narrow
 								// the status query to the employees this user may see.
+								if (organizationFilter.Length < 1)
+								{
+									organizationFilter = this.GetOrganizationFilter();
+								}
 								strSQL = strSQL + " and " + organizationFilter.Replace("V_Hr_Employee", "hr_employee.prOrganization_id");
 								if (this.GARRERIAMain.UserInfo.ListPrOrganizationID.Length > 0)
 								{
