@@ -25,10 +25,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 hrm_employee = dr["HRM_Employee_ID"].ToString().Trim();
                 bool isChangeShift = Adratec.isMissValue(CODE, ts["workday"]);
 
-                // REASON_TIME is always 0 and shift_ID is empty at this point, so this block runs
-                // for every row whose original shift id is not empty; when the id is empty,
-                // shiftRow and timeShift stay null.
-                if (REASON_TIME != 0 || shift_ID != dr[ts["hrm_shift_id_or"]].ToString())
+                // timeShift is null at this point, so this block runs for every row, including
+                // one whose original shift id is empty; a shift that cannot be found is reported.
+                if (REASON_TIME != 0 || timeShift == null || shift_ID != dr[ts["hrm_shift_id_or"]].ToString())
                 {
                     //xử lý riêng tính shift_or
                     shift_ID = dr[ts["hrm_shift_id_or"]].ToString();
