@@ -42,13 +42,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 #region Update Total Custom
                                 // Plan columns are named "C" plus the day of the month without
                                 // padding, so day 7 writes column "C7".
+                                object oldPlanShift = drPlan["C" + cb8d368a79b7aad7e47559a9683fcd4d0.Day.ToString()];
                                 drPlan["C" + cb8d368a79b7aad7e47559a9683fcd4d0.Day.ToString()] = dr[Hr_Time_Work_V3_Fields.Shift_Id];
                                 dr[Hr_Time_Work_V3_Fields.Emp_Shift_Id] = dr[Hr_Time_Work_V3_Fields.Shift_Id];
 
                                 // The shift is written to both the row and the plan column before
                                 // recalculating, so the recalculation reads the new shift. If it
                                 // returns false or sets any message, the row's Shift_Id and
-                                // Emp_Shift_Id are both reset to the Emp_Shift_Id read on entry.
+                                // Emp_Shift_Id are both reset to the Emp_Shift_Id read on entry,
+                                // and the plan column is reset to its previous value.
                                 // The plan is then not saved, because UpdateData is never reached.
                                 temp = GetAllDataLogTimeAndCalculate(cd16997980e3ede52ca7e85bd307c0cc1, dr, ref msgError);
 
@@ -56,6 +58,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 {
                                     dr[Hr_Time_Work_V3_Fields.Shift_Id] = oldEmp_Shift_Id;
                                     dr[Hr_Time_Work_V3_Fields.Emp_Shift_Id] = oldEmp_Shift_Id;
+                                    drPlan["C" + cb8d368a79b7aad7e47559a9683fcd4d0.Day.ToString()] = oldPlanShift;
                                     return msgError;
                                 }
                                 #endregion
@@ -98,6 +101,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         {
                             continue;
                         }
+                    }
+                    else
+                    {
+                        continue;
                     }
 
                     // An existing plan row gets only its cost, amount and user fields refreshed.
