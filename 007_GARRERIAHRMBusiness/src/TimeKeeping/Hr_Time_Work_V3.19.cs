@@ -96,8 +96,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         timeIn = Convert.ToInt32(row["start_hour"]);
                         timeOut = Convert.ToInt32(row["end_hour"]);
                         // Integer division happens before the conversion, so any remainder is
-                        // dropped: start 480 and end 1020 give 1500 / 60 = 25.
-                        ot_time = Utils.ObjToInt32(((timeIn + timeOut) / 60));
+                        // dropped: start 480 and end 1020 give 540 / 60 = 9.
+                        ot_time = Utils.ObjToInt32(((timeOut - timeIn) / 60));
                         // A matching row whose start and end are both 0 counts as having no time,
                         // and the search stops there without trying other rows.
                         if (timeIn == 0 && timeOut == 0)
@@ -145,9 +145,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 }
                             }
                         }
-                        // The split pieces only control how many times the Shift_List scan
-                        // repeats. The match itself uses device_id and shift_id, so the same row
-                        // wins on every pass.
+                        // Each split piece is compared with the shift row's device_id, together
+                        // with shift_id, in list order. The first hit wins.
                         if (shift.Length > 0)
                         {
                             string[] shiGarreria = shift.Split('|');
@@ -160,7 +159,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         // Both overloads read start_hour and end_hour with
                                         // Convert.ToInt32, so a DBNull value throws rather than
                                         // giving 0.
-                                        if (row["ID"].ToString() == string.Empty && row["device_id"].ToString() == device_id && shift_id == row["MA_CA"].ToString())
+                                        if (row["ID"].ToString() == string.Empty && row["device_id"].ToString() == shiGarreria[j] && shift_id == row["MA_CA"].ToString())
                                         {
                                             timeIn = Convert.ToInt32(row["start_hour"]);
                                             timeOut = Convert.ToInt32(row["end_hour"]);
