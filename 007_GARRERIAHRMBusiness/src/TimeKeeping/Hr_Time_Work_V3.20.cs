@@ -244,7 +244,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                         // Marking the row and calling EndEdit only changes the
                                         // in-memory table; nothing is persisted until UpdateData
-                                        // runs after the loop.
+                                        // runs.
                                         dr["is_email_sent"] = 1;
                                         dr.EndEdit();
 
@@ -252,9 +252,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     catch (System.Net.Mail.SmtpException ex)
                                     {
                                         // An SMTP failure aborts the whole run: rows already
-                                        // marked as sent in memory are not saved, because
-                                        // UpdateData below is never reached, so those employees
-                                        // will be mailed again on the next run.
+                                        // marked as sent in memory are saved first, so those
+                                        // employees are not mailed again on the next run.
+                                        if (num_em_sent > 0)
+                                        {
+                                            UpdateData();
+                                        }
                                         throw new System.ApplicationException("Gửi mail thất bại: " + ex.Message);
                                     }
                                     catch (Exception ex)
