@@ -522,6 +522,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     // An error here is recorded and the loop goes on, so later
                                     // employees are still processed.
                                     error = ex.ToString();
+                                    continue;
                                 }
 
                                 if (sShiftID.Length > 0)
