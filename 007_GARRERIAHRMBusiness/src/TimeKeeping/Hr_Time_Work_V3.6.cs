@@ -56,7 +56,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             this.LoadOtherDm();
 
-            if (DataSet.Tables.IndexOf("Hr_Timekeeping_LeaveHoliday") < 0)
+            if (DataSet != null)
             {
                 string[] cmd_TealH = new string[15];
                 cmd_TealH[0] = "SELECT * FROM Hr_Timekeeping_LeaveHoliday WHERE Convert(Date,FromDate) = ";
