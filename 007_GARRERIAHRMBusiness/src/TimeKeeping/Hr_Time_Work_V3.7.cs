@@ -299,9 +299,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // pair is kept.
                 if ((datetimes[i] - datetimes[i - 1]) >= minimumTimeSpan)
                 {
-                    if ((late && take_out) == false)
+                    if (late || take_out)
                     {
-                        if (late)
+                        if (late && take_out)
                         {
                             if (datetimes[i].CompareTo(time_out) <= 0)
                             {
