@@ -256,7 +256,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             _strserialnumber = _strserialnumber + " ORDER BY Hr_Time_Work.Form_Date";
             dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(_strserialnumber);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "FormDate", DbType.DateTime, FromDate.AddMinutes(20000));
+            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "FormDate", DbType.DateTime, FromDate);
             ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "ToDate", DbType.DateTime, ToDate);
             if (str.Length > 1)
             {
