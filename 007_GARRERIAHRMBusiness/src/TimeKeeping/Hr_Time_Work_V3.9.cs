@@ -39,6 +39,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             TimeSpan tsOTTimeSubTract = TimeSpan.Zero;
             decimal OTTimeB = 0;
             decimal OTAmountC = 0;
+            decimal[] arrOTHours = new decimal[32];
 
             if (DataSet.Tables[_.Hr_Shift].Rows.Count > 0)
             {
@@ -490,7 +491,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     {
                                         OTAmountB = 0;
                                     }
-                                    dr["HR_OT_IN_" + iDay.ToString()] = OTAmountB;
+                                    arrOTHours[iDay] = OTAmountB;
+                                    dr["HR_OT_IN_" + iDay.ToString()] = 0;
                                 }
                             }
                         }
@@ -653,8 +655,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
 
                 // Final HR_OT_IN rounding, skipped when any interval enabled block rounding. When
-                // a confirmed pair ran, the loop can run a second time over values that the pair
-                // pass has already converted to hours.
+                // a confirmed pair ran, the hours from the first pair are held aside and added
+                // back after this loop.
                 if (!bAllowCOF)
                 {
                     for (int iDay = 1; iDay <= 31; iDay++)
@@ -687,6 +689,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                             dr["HR_OT_IN_" + iDay.ToString()] = OTAmountC;
                         }
+                    }
+                }
+                for (int iDay = 1; iDay <= 31; iDay++)
+                {
+                    if (arrOTHours[iDay] != decimal.Zero)
+                    {
+                        dr["HR_OT_IN_" + iDay.ToString()] = Convert.ToDecimal(dr["HR_OT_IN_" + iDay.ToString()]) + arrOTHours[iDay];
                     }
                 }
                 // Commits the row after all passes have run.
