@@ -132,9 +132,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         all_timecheck.GetUpperBound(0)+1 == 1)
                     {
                         rowUpdate["Time_Check_01"] = all_timecheck[0];
-                        rowUpdate["Time_Check_02"] = all_timecheck[1];
-                        rowUpdate["Time_Check_03"] = all_timecheck[2];
-                        rowUpdate["Time_Check_04"] = all_timecheck[3];
+                        rowUpdate["Time_Check_02"] = time_Show_Inout[1];
+                        rowUpdate["Time_Check_03"] = time_Show_Inout[2];
+                        rowUpdate["Time_Check_04"] = time_Show_Inout[3];
                         time_Show_Inout[0] = all_timecheck[0];
                     }
                     else
@@ -492,7 +492,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     if (time_Show_Inout[1].CompareTo(Day_Work) != 0)
                                     {
                                         out_first = Get_Total_Minutes(time_Show_Inout[1] -
-                                            (late_in >= 0 ? time_Of_LOT[1] : time_Of_LOT[1].AddMinutes(-overtimes_out)));
+                                            (overtimes_out >= 0 ? time_Of_LOT[1] : time_Of_LOT[1].AddMinutes(-overtimes_out)));
                                     }
                                     if (out_first >= number_hour_of_step)
                                     {
@@ -553,7 +553,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 else
                                 {
                                     out_morning = Get_Total_Minutes(time_Of_LOT[2] -
-                                        (late_in >= 0 ? time_Of_LOT[3] : time_Of_LOT[3].AddMinutes(-overtimes_out)));
+                                        (overtimes_out >= 0 ? time_Of_LOT[3] : time_Of_LOT[3].AddMinutes(-overtimes_out)));
                                 }
                                 if (out_morning < 0)
                                 {
@@ -580,7 +580,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             if (is_lot && time_Show_Inout[1].CompareTo(Day_Work) != 0)
                             {
                                 over_time_lot = Get_Total_Minutes(time_Show_Inout[1] -
-                                    (late_in >= 0 ? time_Of_LOT[1] : time_Of_LOT[1].AddMinutes(-overtimes_out)));
+                                    (overtimes_out >= 0 ? time_Of_LOT[1] : time_Of_LOT[1].AddMinutes(-overtimes_out)));
                             }
                             if (over_time_lot >= decimal.Zero)
                             {
@@ -605,7 +605,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 }
                                 // Work time is in hours, and the overtime figures are in minutes,
                                 // hence the * 60.
-                                over_minutes = over_minutes + work_time * 60;
+                                over_minutes = over_minutes + (reduce_time > decimal.Zero && work_time > (minutes_late_in - reduce_time) ? (minutes_late_in - reduce_time) : work_time) * 60;
                                 if (over_minutes >= number_hour_of_step)
                                 {
                                     // A zero step size would divide by zero, so it falls back to
@@ -857,7 +857,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 else
                                 {
                                     out_morning = Get_Total_Minutes(time_Of_LOT[2] -
-                                        (late_in >= 0 ? time_Of_LOT[3] : time_Of_LOT[3].AddMinutes(-overtimes_out)));
+                                        (overtimes_out >= 0 ? time_Of_LOT[3] : time_Of_LOT[3].AddMinutes(-overtimes_out)));
                                 }
                                 if (out_morning < 0)
                                 {
