@@ -310,9 +310,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                 if ((num_before >= 1) && (num_before % 2 == 0))
                                 {
-                                    // The bound num_before - 2 leaves out the last pair, so
-                                    // num_before equal to 2 adds nothing.
-                                    for (int j = 0; j < (num_before - 2); j = j + 2)
+                                    // Every pair up to num_before is summed, including the last
+                                    // one.
+                                    for (int j = 0; j < (num_before - 1); j = j + 2)
                                     {
                                         if (j % 2 == 0)
                                         {
@@ -355,9 +355,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 }
                                 if ((num_after >= 1) && (num_after % 2 == 0))
                                 {
-                                    // The same bound applies: the final pair after the split is
-                                    // never summed, and num_after equal to 2 adds nothing.
-                                    for (int j = 0; j < (num_after - 2); j = j + 2)
+                                    // Every pair after the split is summed, including the final
+                                    // one.
+                                    for (int j = 0; j < (num_after - 1); j = j + 2)
                                     {
                                         if (j % 2 == 0)
                                         {
