@@ -56,12 +56,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // save below see the computed values.
                     ForUpdateEmloyee(dtLV, garreriaMain, dataSet, dv, startDate, ref msg);
 
-                    // The script and save results are not checked, so once rows exist the method
-                    // returns true even if a script or the save reports a failure in msg.
+                    // Only the save result is checked: Run_SQL_Scripts is given no config table
+                    // here, so it always returns false.
                     bool isScript = Run_SQL_Scripts(garreriaMain, dataSet.Tables[TABLE_HR_TIME_WORK], null, startDate, startDate,
                         listEmployee, ref msg);
 
                     bool isSuccess = UpdateData(garreriaMain, dataSet.Tables[TABLE_HR_TIME_WORK], ref msg);
+                    if (!isSuccess)
+                    {
+                        return false;
+                    }
                 }
                 else
                 {
