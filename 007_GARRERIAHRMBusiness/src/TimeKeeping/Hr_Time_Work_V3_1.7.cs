@@ -81,7 +81,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     if (error != string.Empty)
                         throw new Exception(String.Format("Proc {0} ", sql) + error);
 
-                    DataSet.AcceptChanges();
+                    foreach (DataRow sentRow in DataTable.Rows)
+                    {
+                        if (sentRow.RowState == DataRowState.Modified)
+                            sentRow.AcceptChanges();
+                    }
                 }
                 catch (Exception ex)
                 {
