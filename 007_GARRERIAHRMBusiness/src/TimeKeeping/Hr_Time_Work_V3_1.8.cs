@@ -20,9 +20,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (Cms.Tables["T_HR_WORKSHEET_DATA"].Rows.Count > 0)
             {
                 //Gán giá trị bằng 0 cho các cột R_
-                for (int indexCol = 30; indexCol <= 40; indexCol = indexCol + 6)
+                for (int indexCol = 30; indexCol <= 60; indexCol = indexCol + 6)
                 {
-                    // Only R_30 and R_36 are zeroed before accumulating.
+                    // R_30 to R_60, in steps of 6, are zeroed before accumulating.
                     Dr_WorkSheet["R_" + indexCol.ToString()] = 0;
                 }
                 //Biểu thị có sử dụng tính nhiều ca
