@@ -183,6 +183,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     _total_WT_Autoshift = Hr_Time_Work_V3_1.Cal_WT_In_Lot(arrDatetimeOtherLeaveOther[Hr_TimeWork.IdxLI], arrDatetimeOtherLeaveOther[Hr_TimeWork.IdxLO], timeShift[Hr_ShiftDetail.IdxSI], timeShift[Hr_ShiftDetail.IdxSO],
                                        cf8704336d15a45f7de7a603718d2001b);
                                 }
+                                UpdateTimeWorkEmployee(dataSet, rowUpdate, drShift, null, arrDatetimeOtherLeaveOther,
+                                    _total_WT_Autoshift, decimal.Zero
+                                    , timeShift, _total_ATAllWorkDay, _reasonUse_Day_Off,
+                                    _reasonBeLate_Leave_Soon, _reasonPA, today, ref msg);
                             }
                             else
                             {
