@@ -49,7 +49,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                     foreach (var r in listObj)
                     {
-                        if (!Convert.ToBoolean(r[CommonColumnName.sDelete]))
+                        if (r.RowState != DataRowState.Deleted && !Convert.ToBoolean(r[CommonColumnName.sDelete]))
                         {
                             try
                             {
@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                     return false;
                 }
-                if (tbl.Columns.Count < 2 || tbl.PrimaryKey.Length != 1)
+                if (tbl.Columns.Count < 2 || tbl.PrimaryKey.Length != 2)
                 {
                     msg = String.Format(GARRERIA.Global.GlobalInfo.Message.Error.MSG70186, columnName, SQL_CAU_LENH_1, tbl.Columns.Count + " column(s)" + ", need 2 columns");
                     return false;
@@ -185,7 +185,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             }
                             else
                             {
-                                if (TypeUpdate.Equals("System.String"))
+                                if (TypeUpdate.Equals("String"))
                                 {
                                     if (Convert.ToString(dr[columnName]) != string.Empty)
                                     {
@@ -194,16 +194,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 }
                                 if (TypeUpdate.Equals("Decimal"))
                                 {
-                                    if (Convert.ToDecimal(dr[columnName]) != decimal.Zero)
+                                    if (!Convert.IsDBNull(dr[columnName]) && Convert.ToDecimal(dr[columnName]) != decimal.Zero)
                                     {
                                         dr[columnName] = 0;
                                     }
                                 }
                                 if (TypeUpdate.Equals("DateTime"))
                                 {
-                                    if (dr[columnName] != null)
+                                    if (!Convert.IsDBNull(dr[columnName]))
                                     {
-                                        dr[columnName] = null;
+                                        dr[columnName] = DBNull.Value;
                                     }
                                 }
                             }
@@ -238,6 +238,43 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
                     DataTable tblSrc = garreriaMain.DbMain.LoadDataTable(cmd, "DataTable");
 
+                    foreach (DataRow r in tblUpdate.Rows)
+                    {
+                        
+                        if (r.RowState.Equals(DataRowState.Added))
+                        {
+                            if (Convert.ToInt32(r["Effective"]) == 1 && Convert.ToInt32(r["Process_Flag"]) == 1)
+                            {
+                                if (Convert.ToInt32(r["HR_Type_Scan_ID"]) == 801 && !Convert.IsDBNull(r["Time_Out"]))
+                                {
+                                    using (TimeKeepingEntities context = new TimeKeepingEntities())
+                                    {
+                                        DateTime? timeout = Convert.ToDateTime(r["Time_Out"]);
+                                        HrTimeWorkViewModel param = new HrTimeWorkViewModel();
+                                        param.Hr_Collaborator_Id = r["Hr_Collaborator_ID"].ToString().Trim();
+                                        param.Time_Scan = Convert.ToDateTime(Convert.ToDateTime(timeout).ToString("s"));
+                                        var _timekeepingtime = _hr_Timesheet_Configs_V5.GetTimeKeepingDate(context, param);
+                                        var workdate = _timekeepingtime.time_keeping_date;
+
+                                        var confightid = _timekeepingtime.Hr_Timesheet_Config_ID;
+                                        var _item = _hr_Timesheet_Configs_V5.GetItemv4(context, confightid);
+                                        if(_item == null)
+                                        {
+                                            _item = _hr_Timesheet_Configs_V5.GetItem(context, confightid);
+                                        }
+                                        DateTime afternoonouttime = DateTime.ParseExact((workdate.Value.ToString("dd/MM/yyyy") + " " + _item.Afternoon_Out_Time.Value.ToString("HH:mm:ss")), "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+                                        DateTime sbtime = (TimeSpan.Compare(_item.Afternoon_Out_Time.Value.TimeOfDay, TimeSpan.Parse("00:00:00")) == -1) ? afternoonouttime.AddDays(1) : afternoonouttime;
+
+                                        if (sbtime> timeout)
+                                        {
+                                            r["Time_Out"] = DBNull.Value;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                     }
+
                     //COPY ROW
                     foreach (DataRow r in tblUpdate.Rows)
                     {
@@ -271,43 +308,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
 
                     }
-
-                    foreach (DataRow r in tblUpdate.Rows)
-                    {
-                        
-                        if (r.RowState.Equals(DataRowState.Added))
-                        {
-                            if (Convert.ToInt32(r["Effective"]) == 1 && Convert.ToInt32(r["Process_Flag"]) == 1)
-                            {
-                                if (Convert.ToInt32(r["HR_Type_Scan_ID"]) == 801)
-                                {
-                                    using (TimeKeepingEntities context = new TimeKeepingEntities())
-                                    {
-                                        DateTime? timeout = Convert.ToDateTime(r["Time_Out"]);
-                                        HrTimeWorkViewModel param = new HrTimeWorkViewModel();
-                                        param.Hr_Collaborator_Id = r["Hr_Collaborator_ID"].ToString().Trim();
-                                        param.Time_Scan = Convert.ToDateTime(Convert.ToDateTime(timeout).ToString("s"));
-                                        var _timekeepingtime = _hr_Timesheet_Configs_V5.GetTimeKeepingDate(context, param);
-                                        var workdate = _timekeepingtime.time_keeping_date;
-
-                                        var confightid = _timekeepingtime.Hr_Timesheet_Config_ID;
-                                        var _item = _hr_Timesheet_Configs_V5.GetItemv4(context, confightid);
-                                        if(_item == null)
-                                        {
-                                            _item = _hr_Timesheet_Configs_V5.GetItem(context, confightid);
-                                        }
-                                        DateTime afternoonouttime = DateTime.ParseExact((workdate.Value.ToString("dd/MM/yyyy") + " " + _item.Afternoon_Out_Time.Value.ToString("HH:mm:ss")), "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
-                                        DateTime sbtime = (TimeSpan.Compare(_item.Afternoon_Out_Time.Value.TimeOfDay, TimeSpan.Parse("00:00:00")) == -1) ? afternoonouttime.AddDays(1) : afternoonouttime;
-
-                                        if (sbtime> timeout)
-                                        {
-                                            r["Time_Out"] = null;
-                                        }
-                                    }
-                                }
-                            }
-                        }
-                     }
 
                         //SAVED CLIENT
                         try
