@@ -731,7 +731,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             }
                             else
                             {
-                                if (MathUtils.GreaterThanOrEqual(cong_ngay, Shift_Work_2) && MathUtils.LessThan(cong_ngay, der_hour))
+                                if (MathUtils.GreaterThanOrEqual(cong_ngay, Shift_Work_2) && MathUtils.LessThanOrEqual(cong_ngay, MathUtils.Sub(der_hour, reduce_time)))
                                 {
                                     rowUpdate["NGAY_CONG"] = Wtime2;
                                 }
