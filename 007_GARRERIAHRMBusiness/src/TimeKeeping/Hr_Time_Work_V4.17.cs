@@ -44,7 +44,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // The column name is the fixed prefix plus the upper-cased employee code, so
                     // each employee code needs its own column in the row list.
                     string colSummary = dr1["Column_Name_Summary1" + emplCode.ToUpper()].ToString().ToUpper();
-                    colSummary = colSummary.Replace("Attendance_", "Num_");
+                    colSummary = colSummary.Replace("ATTENDANCE_", "NUM_");
                     if (colSummary != string.Empty)
                     {
                         if (dr.Table.Columns.Contains(colSummary))
@@ -101,8 +101,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         continue;
                     }
                 }
-                DateTime time = Convert.ToDateTime(drShift[i]["TimeTo"]);
-                DateTime time2 = Convert.ToDateTime(drShift[i]["TimeFrom"]);
+                DateTime time = Convert.ToDateTime(drShift[i]["TimeFrom"]);
+                DateTime time2 = Convert.ToDateTime(drShift[i]["TimeTo"]);
                 // The counters are added once per shift row, before and independent of the
                 // schedule rows that follow.
                 dr["Num_Shift"] = Convert.ToInt32(dr["Num_Shift"]) + Convert.ToInt32(drShift[i]["Num_Shift"]);
@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         date2 = date2.AddDays(-1);
                     }
                     string str = drWorkSchedule["Column_Name_Summary1" + emplCode.ToUpper()].ToString().ToUpper();
-                    str = str.Replace("Attendance_", "Num_");
+                    str = str.Replace("ATTENDANCE_", "NUM_");
 
                     // Same filters as the first pass: no name, no such column, or "TRUE" means
                     // this row is skipped.
@@ -161,7 +161,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     }
 
                     int decimalPlaceCol = GetDecimalPlaces(str, true, dsParam.Tables["DecimalsTimeWork"]);
-                    // These four branches take the overlap between the shift's TimeTo/TimeFrom
+                    // These four branches take the overlap between the shift's TimeFrom/TimeTo
                     // pair and the schedule window from date to date2. If none matches, t1 stays
                     // zero from line 115, and the row adds nothing.
                     if (time.CompareTo(date) <= 0 && time2.CompareTo(date2) >= 0)
