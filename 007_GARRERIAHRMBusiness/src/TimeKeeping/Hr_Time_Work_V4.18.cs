@@ -69,9 +69,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             {
                                 ftodatetime = Convert.ToDateTime(drdetail[tbHRS_HR_EMP_SET_TIMEKEEPING.TO_TIME]);
                             }
-                            // The loop starts at 1, so drs[0] never contributes minutes. The same
-                            // start index is used by the other two loops in this method.
-                            for (int irow = Constant.INTEGER_ONE; irow < drs.Length; irow++)
+                            // The loop starts at 0, so every row, drs[0] included, contributes
+                            // minutes. The same start index is used by the other two loops in this method.
+                            for (int irow = Constant.INTEGER_ZERO; irow < drs.Length; irow++)
                             {
                                 caphu = drdetail[tbHRS_HR_EMP_SET_TIMEKEEPING.SHIFT_TYPE_ID].ToString();
                                 DateTime gio_vao = Convert.ToDateTime(drs[irow][tbHRS_HR_TIME_WORK.TIME_IN]);
@@ -283,7 +283,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 DateTime to_time = Convert.ToDateTime(drdetail[tbHRS_HR_EMP_SET_TIMEKEEPING.TO_TIME]);
                                 DateTime from_time = Convert.ToDateTime(drdetail[tbHRS_HR_EMP_SET_TIMEKEEPING.FROM_TIME]);
                                 DateTime to_kh = Convert.ToDateTime(drdetail[tbHRS_HR_EMP_SET_TIMEKEEPING.TO_TIME_KHACH_HANG]);
-                                for (int irow = Constant.INTEGER_ONE; irow < drs.Length; irow++)
+                                for (int irow = Constant.INTEGER_ZERO; irow < drs.Length; irow++)
                                 {
                                     DataRow drRow = drs[irow];
                                     // Reading fields of a deleted DataRow throws
@@ -521,7 +521,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     }
                 }
             }
-            for (int irow = Constant.INTEGER_ONE; irow < drs.Length; irow++)
+            for (int irow = Constant.INTEGER_ZERO; irow < drs.Length; irow++)
             {
                 caphu = drdetail[tbHRS_HR_EMP_SET_TIMEKEEPING.SHIFT_TYPE_ID].ToString();
                 DateTime gio_vao = Convert.ToDateTime(drs[irow][tbHRS_HR_TIME_WORK.TIME_IN]);
