@@ -205,13 +205,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             try
             {
-                // For a negative count, power ends as 10 raised to that count, e.g. -2 gives 0.01.
-                // Then 1.2345 / 0.01 = 123.45, which rounds to 123 and gives 1.23 again.
+                // For a negative count, power ends as 10 raised to the count's magnitude, e.g. -2 gives 100.
+                // Then 1234.5 / 100 = 12.345, which rounds to 12 and gives 1200.
                 if (decimal_places < 0)
                 {
                     decimal power = Decimal.One;
                     for (int i = 0; i > (int)decimal_places; i--)
-                        power = power / 10;
+                        power = power * 10;
 
                     // AwayFromZero makes a midpoint round outward, e.g. 2.5 becomes 3 and -2.5
                     // becomes -3.
