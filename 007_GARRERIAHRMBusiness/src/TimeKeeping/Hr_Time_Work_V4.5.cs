@@ -232,9 +232,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (dr.RowState != DataRowState.Deleted)
                 {
-                    // A row matches when its Is_Unknow value equals the constant's own text, and
+                    // A row matches when its Is_Unknow flag is set, and
                     // the first such row wins.
-                    if (dr[Hr_Reason_Type.Is_Unknow].ToString() == Hr_Reason_Type.Is_Unknow)
+                    if (!Convert.IsDBNull(dr[Hr_Reason_Type.Is_Unknow]) && Convert.ToBoolean(dr[Hr_Reason_Type.Is_Unknow]))
                     {
                         return dr[Hr_Reason_Type.Reason_Type_Id].ToString();
                     }
@@ -276,10 +276,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                         if (!string.IsNullOrEmpty(ArrWork[i]))
                         {
-                            // Each requested payroll unit must appear in the user's allowed list.
-                            // IndexOf is a substring test, so an id that is part of a longer
-                            // allowed id also passes.
-                            if (_strPrOrg.IndexOf(ArrWork[i]) < 0)
+                            // Each requested payroll unit must appear as a whole item in the
+                            // user's allowed list.
+                            if (!GARRERIA.Base.Utilities.Functions.InListAbsolute(ArrWork[i], _strPrOrg))
                             {
                                 throw new Exception(string.Format(Hr_Payroll.PR_ORG_INFO_E004, ListPrOrg, GARRERIAMain.UserInfo.ListPrOrganizationName));
                             }
@@ -348,7 +347,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                         if (!string.IsNullOrEmpty(ArrWork[i]))
                         {
-                            if (_strPrOrg.IndexOf(ArrWork[i]) < 0)
+                            if (!GARRERIA.Base.Utilities.Functions.InListAbsolute(ArrWork[i], _strPrOrg))
                             {
                                 throw new Exception(string.Format(Hr_Payroll.PR_ORG_INFO_E004, ListPrOrg, GARRERIAMain.UserInfo.ListPrOrganizationName));
                             }
