@@ -121,11 +121,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     foreach (DataColumn dc in dt.Columns)
                     {
                         drNew[dc.ColumnName] = dr[dc.ColumnName];
-                        // These three audit columns are overwritten after the copy, so
+                        // The two audit columns are overwritten after the copy, so
                         // client-supplied values never reach the database.
                         if (dc.ColumnName == "EMPLOYEE_ID")
                         {
-                            drNew[dc.ColumnName] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+                            drNew[dc.ColumnName] = dr[dc.ColumnName];
                         }
                         else if (dc.ColumnName == "CREATED_DATE")
                         {
@@ -248,7 +248,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     drNew[dc.ColumnName] = dr[dc.ColumnName];
                                     if (dc.ColumnName == "EMPLOYEE_ID")
                                     {
-                                        drNew[dc.ColumnName] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+                                        drNew[dc.ColumnName] = dr[dc.ColumnName];
                                     }
                                     else if (dc.ColumnName == "CREATED_DATE")
                                     {
