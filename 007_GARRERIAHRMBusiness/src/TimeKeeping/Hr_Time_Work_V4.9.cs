@@ -63,7 +63,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             DataColumn column = new DataColumn(ARR_LIST_COLUMN_TMP[j])
                             {
                                 DataType = Type.GetType("System.Decimal"),
-                                DefaultValue = string.Empty
+                                DefaultValue = DBNull.Value
                             };
 
                             dataTable.Columns.Add(column);
