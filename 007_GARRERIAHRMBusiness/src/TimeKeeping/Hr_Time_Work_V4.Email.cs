@@ -52,7 +52,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // Rebuilt as "|id1|id2|". Each successful SMTP send appends the employee id
                     // followed by "|".
                     list_sent = "|";
-                    // Reset to zero here. It counts only successful SmtpClient sends.
+                    // Reset to zero here. It counts only successful sends.
                     num_em_sent = 0;// bien nay tra ve so email gui di
                     string smtpServer = GARRERIAMain.SystemVars["SmtpServer"].ToString();
                     string UserName = GARRERIAMain.SystemVars["UserName"].ToString();
@@ -304,9 +304,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                 var IsHTML = true;
                                 // On this path the message built above is not sent. num_em_sent,
-                                // list_sent and body_Internal change only on the SmtpClient path,
-                                // so sends made here are not counted and are logged with an empty
-                                // body.
+                                // list_sent and body_Internal change only when the send succeeds.
                                 if (UseMailkit)
                                 {
                                     string email_test = GARRERIAMain.SystemVars["EmailTest"] != null ? GARRERIAMain.SystemVars["EmailTest"].ToString().Trim() : string.Empty;
@@ -315,6 +313,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                    // is present and non-empty, even if it is not a valid single
                                    // address. That differs from the To rule above.
                                    bool IsSent= new Sys_SendMail(GARRERIAMain, send_to, EmailTemplate.ShowSubject("HR_TIMEKEEPING"), email_content) { list_cc = list_cc_send_to_emp }.Send_MailKit();
+                                   if (IsSent)
+                                   {
+                                       num_em_sent = num_em_sent + 1;
+                                       list_sent = (Convert.ToString(list_sent) + (dtrHR_Timekeeping["employee_id"] + "|"));
+                                       body_Internal = EmailTemplate.Body_Mail_Loging(EmailTemplate.ShowSubject("HR_TIMEKEEPING"), to_email, "", email_content) + (IsHTML ? "<br>" : "; ");
+                                   }
+                                   else
+                                   {
+                                       content_result = content_result +
+                                           EmailTemplate.Result_Mail_Loging("", to_email, list_cc, "Email was not sent");
+                                   }
                                 }
                                 else
                                 {
@@ -336,8 +345,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                         list_sent = (Convert.ToString(list_sent) + (dtrHR_Timekeeping["employee_id"] + "|"));
 
-                                        // Set only after a successful send, so failed rows are
-                                        // logged with an empty body.
+                                        // Set only after a successful send; only then is the row
+                                        // logged below.
                                         body_Internal = EmailTemplate.Body_Mail_Loging(EmailTemplate.ShowSubject("HR_TIMEKEEPING"), to_email, "", email_content)+ (IsHTML ? "<br>" : "; ");
                                     }
                                     catch (SmtpException ex)
@@ -360,6 +369,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 }
 
                                 //add log
+                                if (body_Internal != string.Empty)
                                 obj_log.Logging(work_date_sent, GARRERIAMain.UserInfo.ClientMachineName, GARRERIAMain.UserInfo.ClientIP, dtrHR_Timekeeping["employee_id"].ToString(), dtrHR_Timekeeping["temp_email"].ToString(), Hr_Notifications_Type.TIME_WORK, body_Internal, msg.To.ToList(), msg.CC.ToList(), msg.Bcc.ToList(), (short)3, (short)0, Guid.Parse(dtrHR_Timekeeping["employee_id"].ToString()));
 #endregion send email
                             }
@@ -376,7 +386,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
                     }
 
-                    // The timekeeping table is saved only when at least one SMTP send succeeded.
+                    // The timekeeping table is saved only when at least one send succeeded.
                     if (num_em_sent > 0)
                     {
                         UpdateData();
