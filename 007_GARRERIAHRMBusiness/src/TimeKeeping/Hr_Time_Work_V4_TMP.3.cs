@@ -270,6 +270,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 					}
 					/***Chạy Calculate Giờ Công OT***/
 					bool result_ = Hr_Time_Work_Ot_Max.GetUsp_Usp_CreateTimeSheetHrTimeWorkOTMax(garreriaMain, startDate, timeWorkTypeId, ref msg);
+					if (!result_)
+					{
+						return false;
+					}
 					if (!Functions.CheckSysFormCalculation(garreriaMain, HRMHrTimeWork.SysFormId + timeWorkTypeId, parentColumns, dataSetTw.Tables[HrDB.HrDB.USP_CALCULATE_HR_TIME_WORK_V4], false, false, ref msg))
 					{
 						if (msg != string.Empty)
