@@ -96,14 +96,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     if (drEmployee != null)
                     {
                         // IgnoreLateEarly replaces D_AL with the row's PlanInOut, and IgnoreOnLate
-                        // replaces D_LE with ShiftInOut. A value equal to Is_Working is cleared,
-                        // so an exempt day counts as not exempt on that side.
+                        // replaces D_LE with ShiftInOut. A value equal to Is_Working is kept,
+                        // so the day counts as exempt on that side.
                         if (Convert.ToBoolean(drEmployee["IgnoreLateEarly"]))
                         {
                             D_AL = row[Hr_Employee_Work_Day.PlanInOut].ToString();
                             if (D_AL.Is(Is_Working))
                             {
-                                D_AL = string.Empty;
+                                D_AL = Is_Working;
                             }
                         }
                         if (Convert.ToBoolean(drEmployee["IgnoreOnLate"]))
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             D_LE = row[Hr_Employee_Work_Day.ShiftInOut].ToString();
                             if (D_LE.Is(Is_Working))
                             {
-                                D_LE = string.Empty;
+                                D_LE = Is_Working;
                             }
                         }
                     }
@@ -146,12 +146,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 arr_time[(int)Time_Work.Agent_Time_From] = time[(int)Time_Work.Agent_Time_From];
                                 arr_time[(int)Time_Work.Agent_Time_To] = time[(int)Time_Work.Agent_Time_To];
                                 W_Work = Cal_WT_In_Lot(arr_time_new[(int)Time_Work.Agent_Time_From], arr_time_new[(int)Time_Work.Agent_Time_To], time[(int)Time_Work.Agent_Time_From], time[(int)Time_Work.Agent_Time_To], decimalPlaces);
+                                UpdateTimeWorkEmployee(dataSet, row, drvShift, dr, null, arr_time_new, W_Work, decimalPlaces, time, W_AL_F, D_AL, D_LE, PlanInOut, ServerDate, ref msg);
                             }
                             else if (D_LE.Is(Is_Working))
                             {
                                 arr_time[(int)Time_Work.Diff_Agent_Time_From] = time[(int)Time_Work.Diff_Agent_Time_From];
                                 arr_time[(int)Time_Work.Diff_Agent_Time_To] = time[(int)Time_Work.Diff_Agent_Time_To];
                                 W_Work = Cal_WT_In_Lot(arr_time_new[(int)Time_Work.Diff_Agent_Time_From], arr_time_new[(int)Time_Work.Diff_Agent_Time_To], time[(int)Time_Work.Diff_Agent_Time_From], time[(int)Time_Work.Diff_Agent_Time_To], decimalPlaces);
+                                UpdateTimeWorkEmployee(dataSet, row, drvShift, dr, null, arr_time_new, W_Work, decimalPlaces, time, W_AL_F, D_AL, D_LE, PlanInOut, ServerDate, ref msg);
                             }
                         }
                         else
