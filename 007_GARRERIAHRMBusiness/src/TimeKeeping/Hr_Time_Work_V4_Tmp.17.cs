@@ -155,12 +155,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     dectime = dtpctuseday.Subtract(dttungay);
                                 else if (dttungay.CompareTo(dtpctungay) > 0 && dttuseday.CompareTo(dtpctuseday) < 0)
                                     dectime = dttuseday.Subtract(dttungay);
-                                if (dectime.Hours > 0 || dectime.Minutes > 0)
+                                if (dectime.Days > 0 || dectime.Hours > 0 || dectime.Minutes > 0)
                                 {
-                                    // Only the Hours and Minutes parts of the overlap are counted
+                                    // The Days, Hours and Minutes parts of the overlap are counted
                                     // as minutes. For example, 2 h 30 min adds 150 after rounding
                                     // to the allowance's decimal places.
-                                    decimal decTemp = Functions.Round(Convert.ToDecimal((dectime.Hours * 60 + dectime.Minutes) * 1.0 / 1), intdecimal);
+                                    decimal decTemp = Functions.Round(Convert.ToDecimal((dectime.Days * 1440 + dectime.Hours * 60 + dectime.Minutes) * 1.0 / 1), intdecimal);
                                     drow[strColT] = Convert.ToDecimal(drow[strColT]) + decTemp;
                                 }
                             }
