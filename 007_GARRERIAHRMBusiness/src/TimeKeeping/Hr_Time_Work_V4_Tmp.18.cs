@@ -347,12 +347,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     }
                 }
             }
-            // The impact column is overwritten with this call's total, replacing whatever it held
-            // before the loop. This includes the amounts the loop added to it directly. When the
-            // total is zero, the column keeps its accumulated value.
+            // The impact column keeps whatever it held before the loop plus this call's total,
+            // which the loop already added to it directly. When the total is zero, the column
+            // keeps its accumulated value.
             if (TotalImpack != 0)
             {
-                drCurEmpInfo[ftuEmployeeWorkDataTable.COLUMN_WORK_IMPACT_B] = TotalImpack;
+                drCurEmpInfo[ftuEmployeeWorkDataTable.COLUMN_WORK_IMPACT_B] = Convert.ToDecimal(drCurEmpInfo[ftuEmployeeWorkDataTable.COLUMN_WORK_IMPACT_B]);
             }
             drCurEmpInfo.EndEdit();
         }
