@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             int num2 = (Convert.ToInt32(tempDates.Length) - 2) - 1;
             while (num2 > 0)
             {
-                if ((tempDates[num2].Subtract(Convert.ToDateTime(tempDates[num2 - 1])).CompareTo(span) > 0) && (!confirmPunch || !flag))
+                if ((tempDates[num2].Subtract(Convert.ToDateTime(tempDates[num2 - 1])).CompareTo(span) > 0) && (!confirmPunch || flag))
                 {
                     // With confirmPunch, the first break at or before onDutyTime clears flag.
                     // After that, the flag check above skips every earlier break.
