@@ -485,9 +485,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     else
                                     {
                                         // Counts entries from index 2 up to and including the
-                                        // shown "out". Only an even count of at least 2 is summed.
-                                        // The loop stops two entries short, so flag_Before = 4
-                                        // adds nothing and flag_Before = 6 adds only [2..3].
+                                        // shown "out". Only an even count of at least 2 is summed,
+                                        // so flag_Before = 2 adds [2..3] and flag_Before = 4 adds
+                                        // [2..3] and [4..5].
                                         int flag_Before = 0;
                                         for (int i = 2; i < allLogInOut.Length; i++)
                                         {
@@ -502,7 +502,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                             && ((flag_Before % 2) == 0)
                                            )
                                         {
-                                            for (int i = 2; i < (flag_Before - 2); i += 2)
+                                            for (int i = 2; i < flag_Before + 2; i += 2)
                                             {
                                                 if (i % 2 == 0)
                                                 {
