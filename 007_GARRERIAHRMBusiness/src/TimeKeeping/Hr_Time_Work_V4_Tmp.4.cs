@@ -223,9 +223,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     string[] arrPr_Org = ListPrOrg.Split(',');
                     for (int i = 0; i < arrPr_Org.Length; i++)
                     {
-                        // IndexOf matches substrings, so an id contained inside a longer id in
-                        // filter_pr_org also passes this check.
-                        if (!string.IsNullOrEmpty(arrPr_Org[i]) && filter_pr_org.IndexOf(arrPr_Org[i]) < 0)
+                        // Each id must equal a whole entry of filter_pr_org.
+                        if (!string.IsNullOrEmpty(arrPr_Org[i]) && !GARRERIA.Base.Utilities.Functions.InListAbsolute(arrPr_Org[i], filter_pr_org))
                         {
                             throw new Exception(string.Format("{0} is not in The range of authority {1}", ListPrOrg, "P_PR_LIST_ORGANIZATION_FILTER"));
                         }
@@ -247,10 +246,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sSQL);
 
-                // The command text carries the EXEC statement with named parameters while
-                // CommandType is set to StoredProcedure; keep the text and the parameter names in
+                // The command text carries the EXEC statement with named parameters and
+                // CommandType is set to Text; keep the text and the parameter names in
                 // step if either changes.
-                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.CommandType = CommandType.Text;
                 ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@ORGANIZATION_FILTER", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.ListOrganizationID);
                 ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@PR_ORG_FILTER", DbType.String, filter_pr_org);
                 ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@EMPLOYEE_ID", DbType.String, EmployeeId);
