@@ -78,9 +78,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     bool isSendEmailCC = Convert.ToBoolean(GARRERIAMain.SystemVars[SystemConsts.TIME_SEND_EMAIL_CC]);
                     string empMailCCConfig = GARRERIAMain.SystemVars[SystemConsts.EMP_EMAIL_CC]?.ToString();
 
-                    // A null EMP_EMAIL_CC setting makes Split throw here; an empty one yields a
+                    // A null EMP_EMAIL_CC setting leaves splitted null; an empty one yields a
                     // single blank entry that is filtered out at 210.
-                    var splitted = empMailCCConfig.Split(
+                    var splitted = empMailCCConfig?.Split(
                      new char[]
                      {
                         Constants.COMMA
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     Constants.DIV_END
                                  });
                             }
-                            else if (is_forget && Convert.ToInt16(dr[Hr_Work_Rule.fields.is_forget]) % 3 == 0)
+                            else if (is_forget && Convert.ToInt16(dr[Hr_Work_Rule.fields.is_forget]) != 0 && Convert.ToInt16(dr[Hr_Work_Rule.fields.is_forget]) % 3 == 0)
                             {
                                 //ngay vi pham
                                 updated = Convert.ToDateTime(dr[Hr_Work_Rule.fields.chk_date]);
@@ -195,12 +195,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             {
                                 //---Create address
                                 MailMessage msg;
+                                cc = string.Empty;
+                                empNameCC = string.Empty;
+                                sentStatus = string.Empty;
                                 if (isSendEmailCC)
                                 {
                                     if (tableEmailEmp != null)
                                     {
-                                        // When no row matches, cc and empNameCC keep whatever
-                                        // values they held before.
+                                        // When no row matches, cc and empNameCC stay empty.
                                         DataRow drr = tableEmailEmp.Rows.Find(new object[] { ttu });
                                         if (drr != null)
                                         {
@@ -250,8 +252,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 msg.Body = mailBody;
                                 // On this path the message goes out through Sys_SendMail with the
                                 // forward address, or the employee's address when no forward is
-                                // set, plus cc. The configured CC list, num_em_sent, list_sent and
-                                // sentStatus are not touched here.
+                                // set, plus cc. The configured CC list is not added here.
                                 if (useMailKit)
                                 {
                                     string mailForward = string.IsNullOrEmpty(sendMailForward) ? tab : sendMailForward;
@@ -260,6 +261,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     {
                                         list_cc = cc
                                     }.Send_MailKit(useMailKit ? true : false);
+                                    if (isSent)
+                                    {
+                                        num_em_sent = num_em_sent + 1;
+                                        list_sent = string.Concat(new string[] { list_sent, ttu, Constants.COMMA.ToString(), tab, Constants.COMMA.ToString() });
+                                        sentStatus = "Sent";
+                                    }
+                                    else
+                                    {
+                                        ERROR_SENDING_MAIL = string.Concat(new string[] { ERROR_SENDING_MAIL, ttu, Constants.DASH, tte, Constants.COMMA.ToString(), tab, Constants.COMMA.ToString() });
+                                    }
                                 }
                                 else
                                 {
@@ -309,8 +320,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                 , Constants.COMMA.ToString() });
                                     }
                                 }
-                                // The log entry is written after the send attempt on both paths,
-                                // with the recipients collected in msg at that point.
+                                // The log entry is written only after a successful send on either
+                                // path, with the recipients collected in msg at that point.
+                                if (sentStatus == "Sent")
                                 notifications.Logging(for_date, GARRERIAMain.UserInfo.ClientMachineName, GARRERIAMain.UserInfo.ClientIP, dr[Hr_Work_Rule.fields.emp_code].ToString(), dr[Hr_Work_Rule.fields.emp_name].ToString(), Hr_Notifications_Type.TIME_WORK,
                                     string.Concat(sentStatus, Constants.DOUBLE_VERTICAL_BAR, msg.Subject), msg.To.ToList(), msg.CC.ToList(), msg.Bcc.ToList(), Convert.ToInt16(Hr_Notifications_Status.IS_SUCCESS), Convert.ToInt16(Hr_Notifications_Status.NONE), new Guid(dr[Hr_Work_Rule.fields.emp_id].ToString()));
                             }
@@ -332,8 +344,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                     if (num_em_sent > 0)
                     {
-                        // The working table is saved only when at least one mail went out through
-                        // SmtpClient.
+                        // The working table is saved only when at least one mail went out.
                         this.UpdateData();
                     }
                     if (ERROR_SENDING_MAIL.Length > 0)
