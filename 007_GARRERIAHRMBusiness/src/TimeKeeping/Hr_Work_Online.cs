@@ -293,7 +293,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public override void LoadEmptyData()
         {
-            string sqlStr = "Select * from " + DataName.VIEW_HR_WORKONLINE + " where " + DataName.COL_FR_ID + " = '-1'";
+            string sqlStr = "Select * from " + DataName.VIEW_HR_WORKONLINE + " where 1 = 0";
             DbCommand obcom = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlStr);
             this.GARRERIAMain.DbMain.LoadDataSet(obcom, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
@@ -577,6 +577,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
 
             this.GARRERIAMain.DbMain.LoadDataSet(obcom, this.DataSet, this.TableName);
+            this.DataTable = this.DataSet.Tables[this.TableName];
 
         }
     }
