@@ -92,6 +92,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             where Emplt_Id = @emp_id and Hr_Work_Online_Detail.status!='" + JobOfferManagement.Job_Tran_Status.CANCEL + "'";
 
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "emp_id", DbType.String, System.DBNull.Value);
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
 
