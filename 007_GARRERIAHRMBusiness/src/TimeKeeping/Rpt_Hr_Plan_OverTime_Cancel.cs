@@ -90,7 +90,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // The Employee parameter is always added, even when the prkey query names no
             // @Employee.
-            GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.Employee, DbType.Guid, EMPLOYEE);
+            GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.Employee, DbType.Guid, GARRERIAMain.SystemVars[FieldName.Worker].ToString().Trim());
             GARRERIAMain.DbMain.LoadDataSet(cmd, ds1, tablename);
         }
 
