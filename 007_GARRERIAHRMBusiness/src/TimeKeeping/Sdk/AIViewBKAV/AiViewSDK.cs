@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk.AIViewBKAV
     {
         #region Fields
 
-        private static RestClient CLIENT;
+        private RestClient CLIENT;
 
         private LoginTokenRespone LoginTokenRespone;
 
@@ -30,8 +30,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk.AIViewBKAV
 
         public AiViewSDK(string ip, int port, bool isHttps)
         {
-            System.Net.ServicePointManager.ServerCertificateValidationCallback +=
-                (o, certificate, chain, errors) => true;
             var scheme = string.Empty;
             System.Net.ServicePointManager.Expect100Continue = true;
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
@@ -43,7 +41,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk.AIViewBKAV
             {
                 scheme = $"http://{ip}:{port}";
             }
-            CLIENT = new RestClient(new Uri(scheme));
+            CLIENT = new RestClient(new RestClientOptions(new Uri(scheme)) { RemoteCertificateValidationCallback = (o, certificate, chain, errors) => true });
         }
 
         /// <param name="isHttps">Default Https</param>
@@ -54,8 +52,6 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk.AIViewBKAV
             var pass = string.Empty;
             var port = 8000;
             GetInforAPI(ftsmain, deviceID, out ip, out port, out userName, out pass);
-            System.Net.ServicePointManager.ServerCertificateValidationCallback +=
-                (o, certificate, chain, errors) => true;
             var scheme = string.Empty;
             System.Net.ServicePointManager.Expect100Continue = true;
             System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
@@ -67,7 +63,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk.AIViewBKAV
             {
                 scheme = $"http://{ip}:{port}";
             }
-            CLIENT = new RestClient(new Uri(scheme));
+            CLIENT = new RestClient(new RestClientOptions(new Uri(scheme)) { RemoteCertificateValidationCallback = (o, certificate, chain, errors) => true });
             var res = GetToken(userName, pass);
         }
 
