@@ -42,8 +42,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk.AIViewBKAV
 
         /// <summary>
         /// Re-encodes as JPEG from quality 100 down in steps of 5 until the result fits
-        /// MaxPhotoSizeInBytes (1 MB by default); the photo is always re-encoded, even when already
-        /// small.
+        /// MaxPhotoSizeInBytes (1 MB by default) or quality 0 has been tried; the photo is always
+        /// re-encoded, even when already small.
         /// </summary>
         public static Image DownscaleImage(Image photo, long MaxPhotoSizeInBytes = 1024 * 1024 * 1)
         {
@@ -59,11 +59,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk.AIViewBKAV
                 var jpgEncoder = GetEncoder("image/jpeg");
                 photo.Save(b, jpgEncoder, ep);
                 photoSize = b.Length;
-                // Drops after each try, e.g. 100, 95, 90; if quality 0 is still too large the next
-                // value is negative.
+                // Drops after each try, e.g. 100, 95, 90; the loop stops once quality 0 has been
+                // tried.
                 photoQuality -= 5;
             }
-            while (photoSize > MaxPhotoSizeInBytes);
+            while (photoSize > MaxPhotoSizeInBytes && photoQuality >= 0);
             // Rewinds so Image.FromStream reads from the start; the stream must stay open while
             // the image is used.
             b.Seek(0, SeekOrigin.Begin);
