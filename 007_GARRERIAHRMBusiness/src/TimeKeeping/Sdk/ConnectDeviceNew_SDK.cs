@@ -89,7 +89,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 
             if (String.Equals(protocol, string.Empty) || String.Equals(protocol, Device_Sdk_Type.ZK))
             {
-                dt = zkGetAttLogPeriod(garreriaMain, rowTimeDevice, startDate, endDate, ref msg, isClearLog);
+                dt = zkGetAttLogPeriod(garreriaMain, rowTimeDevice, startDate, endDate, ref msg);
             }
             else if (String.Equals(protocol, Device_Sdk_Type.PL))
             {
@@ -101,13 +101,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
             }
 
             string err = string.Empty;
-            // The save result decides only what is added to msg; both branches return true, so a
-            // caller cannot tell a failed save from the return value.
+            // The save result decides what is added to msg and whether the device log is cleared;
+            // both branches return true, so a caller cannot tell a failed save from the return value.
             if (!Dm_Time_CheckInOut.UpdateData(garreriaMain, dt, ref err, true))
             {
                 msg = msg + err;
 
                 return true;
+            }
+
+            // The ZK device log is cleared only after a successful read has been saved.
+            if (isClearLog && dt != Dm_Time_CheckInOut.dt_CheckInOut && (String.Equals(protocol, string.Empty) || String.Equals(protocol, Device_Sdk_Type.ZK)))
+            {
+                sdk_Zk.DeleteAllAttLog(Convert.ToInt32(rowTimeDevice[Column.DevicceId]), out msg);
             }
 
             return true;
@@ -266,8 +272,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 if (sdk_Zk.ReadAttLogPeriod(deviceId, startDate, endDate, garreriaMain.UserInfo.UserID, ref dt, out msg) == 1)
                 {
                     // The device log is cleared only after a successful read, and before anything
-                    // is saved to the database. The DeleteAllAttLog result replaces the read
-                    // message in msg.
+                    // is saved to the database, so GetAttLogPeriod does not pass isClearLog and
+                    // clears after its save. The DeleteAllAttLog result replaces the read message.
                     if (isClearLog)
                     {
                         int xx = sdk_Zk.DeleteAllAttLog(deviceId, out msg);
