@@ -170,7 +170,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 			{
 				try
 				{
-					return "/registry";
+					return "/rtdata";
 				}
 				finally
 				{
@@ -982,7 +982,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 			{
 				try
 				{
-					return @"DATA DELETE FINGERTMP PIN={0}|\tFID={1}\t";
+					return "DATA DELETE FINGERTMP PIN={0}|\tFID={1}\t";
 				}
 				finally
 				{
@@ -996,7 +996,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 			{
 				try
 				{
-					return @"DATA QUERY FINGERTMP PIN={0}\tFID={1}";
+					return "DATA QUERY FINGERTMP PIN={0}\tFID={1}";
 				}
 				finally
 				{
@@ -1025,7 +1025,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 				try
 				{
 					// Matches every PIN and every FID. It has no placeholders.
-					return @"DATA QUERY FINGERTMP PIN=*\tFID=*";
+					return "DATA QUERY FINGERTMP PIN=*\tFID=*";
 				}
 				finally
 				{
@@ -1817,7 +1817,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 				try
 				{
 					// INFO query forms, each naming the counters to request after INFO.
-					return @"INFO\tTransactionCount";
+					return "INFO\tTransactionCount";
 				}
 				finally
 				{
@@ -1831,7 +1831,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 			{
 				try
 				{
-					return @"INFO\tFPCount=0\tFreeSpace";
+					return "INFO\tFPCount=0\tFreeSpace";
 				}
 				finally
 				{
@@ -1845,7 +1845,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 			{
 				try
 				{
-					return @"INFO\tFPCount=0\tTransactionCount";
+					return "INFO\tFPCount=0\tTransactionCount";
 				}
 				finally
 				{
@@ -2479,7 +2479,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 			{
 				try
 				{
-					return @"DATA QUERY ATTLOG StartTime={0}\tEndTime={1}";
+					return "DATA QUERY ATTLOG StartTime={0}\tEndTime={1}";
 				}
 				finally
 				{
@@ -2583,7 +2583,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 				try
 				{
 					return
-						@"DATA DELETE USERINFO USERID={0}\tDeptIDt\Privilege\tPassword\tCardNumbert\tGroupID\tTimeZones\tVerifyStyle\tFaceGroup\tAccGroup\tTimezone";
+						"DATA DELETE USERINFO USERID={0}\tDeptID\tPrivilege\tPassword\tCardNumber\tGroupID\tTimeZones\tVerifyStyle\tFaceGroup\tAccGroup\tTimezone";
 				}
 				finally
 				{
@@ -3379,7 +3379,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 				try
 				{
 					return
-						"DATA UPDATE ADV ID=* Idx={0} No={1} Type={1} ConferenceID={2} Param1={3}  Param2={4} Param3={5} Param4={6} Param5={7} Param6={8] Param7={9} Param8={0}";
+						"DATA UPDATE ADV ID=* Idx={0} No={1} Type={1} ConferenceID={2} Param1={3}  Param2={4} Param3={5} Param4={6} Param5={7} Param6={8} Param7={9} Param8={0}";
 				}
 				finally
 				{
@@ -3394,7 +3394,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 				try
 				{
 					return
-						"DATA DELETE ADV ID=* Idx={0} No={1} Type={1} ConferenceID={2} Param1={3}  Param2={4} Param3={5} Param4={6} Param5={7} Param6={8] Param7={9} Param8={0}";
+						"DATA DELETE ADV ID=* Idx={0} No={1} Type={1} ConferenceID={2} Param1={3}  Param2={4} Param3={5} Param4={6} Param5={7} Param6={8} Param7={9} Param8={0}";
 				}
 				finally
 				{
