@@ -47,7 +47,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 string TMPData = "";
                 int iTmpLength = 0;
                 // The terminal is disabled while its user list is read and enabled again only
-                // after the loop; an exception inside the loop skips the re-enable.
+                // after the loop; if an exception occurs, the catch block enables it again.
                 bool enables = c93ec996f4d67ad14295762db19fec6a3.EnableDevice(MachineNumber, false);
                 bool loads = c93ec996f4d67ad14295762db19fec6a3.ReadAllUserID(MachineNumber);//read all the user information to the memory
                 while (c93ec996f4d67ad14295762db19fec6a3.SSR_GetAllUserInfo(MachineNumber, out sdwEnrollNumber, out sName, out sPassword, out iPrivilege, out bEnabled))
@@ -78,6 +78,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
             catch (Exception er)
             {
                 ExceptionManager.SaveLogError("Get Mearsger", er);
+                c93ec996f4d67ad14295762db19fec6a3.EnableDevice(MachineNumber, true);
                 msg = er.Message;
                 return 0;
 
@@ -177,8 +178,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                     }
                 }
 
-                // The method returns 1 whether or not this upload succeeds; success or the device
-                // error code is reported only through msg.
+                // The method returns 0 when this upload fails; success or the device
+                // error code is reported through msg.
+                int iResult = 1;
                 if (c93ec996f4d67ad14295762db19fec6a3.SSR_SetUserInfo(machineID, sdwEnrollNumber, sName, sPassword, Privilege, bEnabled))//upload the user's information(including its fingerprint)
                 {
                     msg = "Số thuê bao này đã được khởi tạo mới thành công trên thiết bị chấm công !";
@@ -187,12 +189,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 {
                     c93ec996f4d67ad14295762db19fec6a3.GetLastError(ref idwErrorCode);
                     msg = "Operation failed,ErrorCode=" + idwErrorCode.ToString();
+                    iResult = 0;
                 }
                 // RefreshData runs before the device is enabled again so that the terminal works
                 // from the updated user list.
                 bool b = c93ec996f4d67ad14295762db19fec6a3.RefreshData(machineID);//the data in the device should be refreshed
                 bool enables = c93ec996f4d67ad14295762db19fec6a3.EnableDevice(machineID, true);
-                return 1;
+                return iResult;
             }
             catch (Exception er)
             {
@@ -337,9 +340,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 
                     c93ec996f4d67ad14295762db19fec6a3.GetLastError(ref idwErrorCode);
                     msg = "Operation failed,ErrorCode=" + idwErrorCode.ToString();
+                    return 0;
 
                 }
-                // The method returns 1 even when StartEnrollEx fails; the error code is given only
+                // When StartEnrollEx fails the method returns 0; the error code is given
                 // in msg.
                 return 1;
             }
@@ -379,14 +383,22 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 if (FP_DATA != "")
                 {
                     // The non-Ex path converts the enroll number to an integer, so a non-numeric
-                    // ID throws here and leaves the device disabled.
+                    // ID throws here after the device is enabled again.
                     if (isEx == true)
                     {
                         bool enables1 = c93ec996f4d67ad14295762db19fec6a3.SetUserTmpExStr(machineID, Enroll_number, FP_index, flag, FP_DATA);
                     }
                     else
                     {
-                        bool enables1 = c93ec996f4d67ad14295762db19fec6a3.SetUserTmpStr(machineID, Convert.ToInt32(Enroll_number), FP_index, FP_DATA);
+                        try
+                        {
+                            bool enables1 = c93ec996f4d67ad14295762db19fec6a3.SetUserTmpStr(machineID, Convert.ToInt32(Enroll_number), FP_index, FP_DATA);
+                        }
+                        catch
+                        {
+                            c93ec996f4d67ad14295762db19fec6a3.EnableDevice(machineID, true);
+                            throw;
+                        }
                     }
                     // The upload's own result is not checked, so 1 does not confirm that the
                     // template was stored.
