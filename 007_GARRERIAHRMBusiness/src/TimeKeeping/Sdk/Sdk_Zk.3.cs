@@ -137,6 +137,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                         }
 
                     }
+                    else
+                    {
+                        c93ec996f4d67ad14295762db19fec6a3.GetLastError(ref idwErrorCode);
+                        msg = string.Format("Thiết bị failed, error = {0}", idwErrorCode.ToString());
+                        c93ec996f4d67ad14295762db19fec6a3.EnableDevice(MachineID, true);
+                        return 0;
+                    }
                     // BatchUpdate commits the buffered writes. RefreshData then makes the device
                     // reload its user data before it is re-enabled.
                     c93ec996f4d67ad14295762db19fec6a3.BatchUpdate(MachineID);
@@ -196,6 +203,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
             catch (Exception ex)
             {
                 // The error is logged and then rethrown, so callers still see the exception.
+                c93ec996f4d67ad14295762db19fec6a3.EnableDevice(BatchMode ? MachineID : MachineNumber, true);
                 ExceptionManager.SaveLogError("SetAllUserFP::", ex);
                 throw;
             }
@@ -242,10 +250,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                     card = dr["KV_SoThe"].ToString().Trim();
                     privilege = Convert.ToInt32(dr["KV_MaQuyen"].ToString().Trim());
                     string aa = dr["KV_NguoiDungFaceID"].ToString().Trim();
-                    // Every row must hold face data as "flag;;template". A value without ";;"
+                    // A non-empty value must hold face data as "flag;;template". A value without ";;"
                     // leaves only one part, and indexing [1] throws an IndexOutOfRangeException.
-                    FlagID = Convert.ToInt32(aa.Split(new[] { ";;" }, StringSplitOptions.RemoveEmptyEntries)[0]);
-                    AnotheryID = dr["KV_NguoiDungFaceID"].ToString().Trim().Split(new[] { ";;" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                    AnotheryID = "";
+                    if (aa != string.Empty)
+                    {
+                        FlagID = Convert.ToInt32(aa.Split(new[] { ";;" }, StringSplitOptions.RemoveEmptyEntries)[0]);
+                        AnotheryID = dr["KV_NguoiDungFaceID"].ToString().Trim().Split(new[] { ";;" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                    }
 
                     // The card is staged before SSR_SetUserInfo so it is stored with this user.
                     if (card != string.Empty)
@@ -255,7 +267,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                     {
                         // The face template is written only after the user record exists on the
                         // device.
-                        c93ec996f4d67ad14295762db19fec6a3.SetUserFaceStr(MachineID, UserID, FlagID, AnotheryID, 0);
+                        if (AnotheryID != string.Empty)
+                            c93ec996f4d67ad14295762db19fec6a3.SetUserFaceStr(MachineID, UserID, FlagID, AnotheryID, 0);
                         cnt_error = cnt_error + 1;
                     }
                     else
@@ -277,6 +290,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
             }
             catch (Exception ex)
             {
+                c93ec996f4d67ad14295762db19fec6a3.EnableDevice(MachineID, true);
                 ExceptionManager.SaveLogError("SetAllUserFace::", ex);
                 throw;
             }
