@@ -126,6 +126,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
             catch (Exception exception1)
             {
                 ExceptionManager.SaveLogError("SetAllUserFPAndFace", exception1);
+                c93ec996f4d67ad14295762db19fec6a3.EnableDevice(machineNumber, true);
                 throw;
             }
 
