@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                     return -2;
                 }
                 // The device is disabled so its log does not change while it is read. Every
-                // non-throwing path after this point re-enables it, but an exception does not.
+                // path after this point re-enables it, including an exception.
                 bool EnRet = c93ec996f4d67ad14295762db19fec6a3.EnableDevice(MachineID, false);
                 int dwErrorCode = 0;
                 string strEnrollNumber = "";
@@ -116,6 +116,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
             catch (Exception ex)
             {
                 ExceptionManager.SaveLogError("Lỗi khi lấy dữ liệu từ máy chấm công!", ex);
+                c93ec996f4d67ad14295762db19fec6a3.EnableDevice(MachineID, true);
                 // The exception is logged, then rethrown to the caller with its stack intact.
                 throw;
             }
