@@ -27,8 +27,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                     return -3;
                 }
                 // The device stays disabled while the log is read. Each branch below re-enables
-                // it, but an exception thrown after this point skips that and is only logged and
-                // rethrown.
+                // it, and an exception thrown after this point re-enables it in the catch block
+                // before being logged and rethrown.
                 axCZKEM1.EnableDevice(MachineID, false);
                 int idwErrorCode = 0;
                 string dwEnrollNumber = "";
@@ -36,9 +36,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 int idwWorkcode = 0, Count = 0, getSece = 0;
                 // This row is never added. Each record replaces it with a fresh row.
                 DataRow dr = tblCheckInOut.NewRow();
-                // The range goes to the device as dd/MM/yyyy strings. If this call fails, the
+                // The range goes to the device as yyyy-MM-dd strings. If this call fails, the
                 // whole log is read instead and filtered in code.
-                if (axCZKEM1.ReadTimeGLogData(MachineID, DayStart.ToString("dd/MM/yyyy HH:mm:ss"), DayEnd.ToString("dd/MM/yyyy HH:mm:ss")))
+                if (axCZKEM1.ReadTimeGLogData(MachineID, DayStart.ToString("yyyy-MM-dd HH:mm:ss"), DayEnd.ToString("yyyy-MM-dd HH:mm:ss")))
                 {
                     while (axCZKEM1.SSR_GetGeneralLogDataWithMask(MachineID, out dwEnrollNumber, out idwVerifyMode, out idwInOutMode, out idwYear, out idwMonth, out idwDay, out idwHour, out idwMinute, out idwSecond, out idwWorkcode, out getSece, out var byState))
                     {
@@ -117,6 +117,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
             }
             catch (Exception ex)
             {
+                axCZKEM1.EnableDevice(MachineID, true);
                 ExceptionManager.SaveLogError("Sdk_Zk.ReadAttLogPeriodFace", ex);
                 throw;
             }
