@@ -98,9 +98,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 // Overwrites the error or NO_DATA message set above, so callers only ever see this
                 // summary. Example: "Col: 'LOG',Row: '42',Code: '0',Exec: '...'" for 42 records.
                 msg = String.Join("", result);
-                // Always returns 0 once connected, even when the device read failed; the device
-                // error code appears only in msg as Code. ReadNewAttLog returns that code instead.
-                return 0;
+                // A nonzero value here is the device error code taken in the else branch, as in
+                // ReadNewAttLog; it also appears in msg as Code.
+                return ret;
 
             }
             catch (Exception ex)
@@ -112,7 +112,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
         }
 
         /// <summary>
-        /// Same as ReadAttLogAll but reads only records not yet fetched, and returns the device
+        /// Same as ReadAttLogAll but reads only records not yet fetched. Like it, returns the device
         /// error code, 0 on success or -1 when not connected.
         /// </summary>
         public int ReadNewAttLog(int machine_Id, out DataTable dt, out string msg)
