@@ -83,10 +83,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 int Length = 10;
                 string lValue = "";
                 // The maximum user ID length comes from the device option "~PIN2Width".
-                // Convert.ToInt32 throws if the option comes back empty or non-numeric, so the
-                // user sees the exception message instead of a length check.
+                // If the option cannot be read or comes back empty or non-numeric, the default
+                // length above is kept.
                 bool bRet0 = c93ec996f4d67ad14295762db19fec6a3.GetSysOption(MachineID, "~PIN2Width", ref lValue);
-                Length = Convert.ToInt32(lValue);
+                int parsedLength;
+                if (bRet0 && int.TryParse(lValue, out parsedLength))
+                {
+                    Length = parsedLength;
+                }
                 if (EnrollNumber.Length > Length)
                 {
                     msg = string.Format("Mã nhân viên không được vượt quá {0} ký tự.", Length);
