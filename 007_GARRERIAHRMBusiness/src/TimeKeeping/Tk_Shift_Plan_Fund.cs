@@ -208,10 +208,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     foreach (DataRow row in dt.Rows)
                     {
-                        // The lookup key takes the source row's own dates and work type, so it
-                        // finds only rows in this table that carry those same values. It does not
-                        // find rows already moved into the current period.
-                        DataRow r = this.DataTable.Rows.Find(new string[] { row["HR_EMPLOYEE_ID"].ToString(),row["START_DATE"].ToString(),row["END_DATE"].ToString(),row["TIME_WORK_TYPE_ID"].ToString() });
+                        // The lookup key takes the source row's employee with the current period's
+                        // dates and work type, so it finds the row already in the current period.
+                        DataRow r = this.DataTable.Rows.Find(new object[] { row["HR_EMPLOYEE_ID"], mStart_Date, mEnd_Date, mTime_Work_Type_Id });
                         if (r == null)
                         {
                             // AddNew stamps the current period first, but the column-by-column
@@ -230,10 +229,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
                         else
                         {
-                            // An existing row takes every source column, including its key
-                            // columns, so it keeps the source period's dates.
+                            // An existing row takes every source column except its date and work
+                            // type key columns, so it keeps the current period's values.
                             foreach (DataColumn dtc in dt.Columns)
                             {
+                                if (dtc.ColumnName == "START_DATE" || dtc.ColumnName == "END_DATE" || dtc.ColumnName == "TIME_WORK_TYPE_ID")
+                                    continue;
                                 r[dtc.ColumnName] = row[dtc.ColumnName];
                             }
 
