@@ -38,14 +38,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 int __VerifyType = Conversions.ToInteger(_ArrayStrForSql[9]);
                 int __InOut = Conversions.ToInteger(_ArrayStrForSql[11]);
 
-                if (_ArrayStrForSql.Length > 10)
+                if (_ArrayStrForSql.Length > 15)
                 {
                     // A non-numeric value falls back to verify type 16.
                     __VerifyType = Conversions.ToInteger(Interaction.IIf(!Versioned.IsNumeric(_ArrayStrForSql[15]), short.Parse("16"), _ArrayStrForSql[15]));
                 }
 
-                // Insert failures are swallowed here without logging, so a rejected punch leaves
-                // no trace; only parsing failures reach the outer log.
+                // Insert failures are logged here and not thrown again; parsing failures reach the
+                // outer log.
                 try
                 {
                     // Twenty-five pieces: the column list, then twelve parameter names joined by
@@ -106,9 +106,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                     int _Af1 = this.GARRERIAMain.DbMain.ExecuteNonQuery(_Cmd);
                 }
-                catch (System.Exception)
+                catch (System.Exception ex)
                 {
-
+                    this.cf21f16a9cc598330f22e380fc8945cfd.ExceptionManager.LogError("Update User Insert :" + ex.ToString());
                 }
             }
             catch (System.Exception exx)
