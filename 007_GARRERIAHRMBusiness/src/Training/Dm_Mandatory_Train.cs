@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.Training
             // base SELECT unchanged.
             if (GARRERIAMain.UserInfo.UserGroupID == "2")
             {
-                sqlStatement = sqlStatement + string.Format("  Pr_OrganizationID in ({0}) AND TransactionKind = '04' ORDER BY UpdatedDate ", Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID));
+                sqlStatement = sqlStatement + string.Format(" WHERE Pr_OrganizationID in ({0}) AND TransactionKind = '04' ORDER BY UpdatedDate ", Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID));
             }
 
             System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlStatement);
