@@ -115,11 +115,15 @@ namespace GARRERIA.HRMBusiness.Training
         {
             string exupdate = GetSqlLoadBaseData();
             // Only when sassign returns true for the user's group is the role filter applied;
-            // otherwise the filter placeholder is left unfilled.
+            // otherwise the placeholder gets the no-row filter of LoadEmptyData.
             if (Common.sassign(GARRERIAMain.UserInfo.UserGroupID, "ADMIN"))
             {
                 // The organization list fills the inner {0}, the role check against USERID.
                 exupdate = Common.StringFormat(exupdate, "PH.ID IN (SELECT RoleID FROM PRLOAD.rolealloc WHERE USERID = {0})", Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID));
+            }
+            else
+            {
+                exupdate = Common.StringFormat(exupdate, "PH.ID = NULL");
             }
 
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(exupdate);
