@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.Training
                          PR_ODP_NAME, 
                          PR_GENDER, 
                          ROUND(EXTRACT (DAY FROM (sysdate - BIRTH_DATE)) /365,0) AGE,
-                         ROUND(EXTRACT (DAY FROM (sysdate - BIRTH_DATE) / 365),2) REAL_AGE,
+                         ROUND(EXTRACT (DAY FROM (sysdate - BIRTH_DATE)) / 365,2) REAL_AGE,
                          ROUND(EXTRACT (DAY FROM (sysdate - CONTRACT_EFFECTIVE_DATE)),0) SENIOR,
                          EDUCATIONAL_LEVEL_ID,
                          PR_SKILL_LEVEL_ID, 
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.Training
                     sqlCmd = SQLString.AddCondition(sqlCmd, "PR_KEY", Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID));
             }
             else
-                sqlCmd = SQLString.AddCondition(sqlCmd, "WHERE EFF_END_DATE = TO_DATE('9999', 'YYYY')");
+                sqlCmd = SQLString.AddCondition(sqlCmd, "WHERE EFF_END_DATE = TO_DATE('31/12/9999', 'DD/MM/YYYY')");
 
             // The ORDER BY is appended after every WHERE condition so that it ends the statement.
             sqlCmd = SQLString.AddCondition(sqlCmd, "ORDER BY DEPARTMENT_SER_NUM, FULLNAME, PR_CODE");
