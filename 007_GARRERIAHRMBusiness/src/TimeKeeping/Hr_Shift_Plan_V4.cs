@@ -205,6 +205,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string sql = string.Concat("Select * From Hr_Shift Where (End_Date Is Null Or End_Date>=@End_Date) And Start_Date<=", GARRERIAMain.BuildParameterName("Start_Date"), " and Pr_Organization_Id = ", GARRERIAMain.BuildParameterName("Pr_Organization_Id"));
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "Start_Date", DbType.DateTime, date_start_select);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "End_Date", DbType.DateTime, date_start_select);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "Pr_Organization_Id", DbType.String, prOrg);
 
                 DataTable table = GARRERIAMain.DbMain.LoadDataTable(cmd, "Hr_Shift");
@@ -425,7 +426,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     sql = string.Concat("Select Holiday_Date,Description From Hr_Holiday Where Holiday_Date >= ", GARRERIAMain.BuildParameterName("@Start_Year"));
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                    GARRERIAMain.DbMain.AddInParameter(cmd, "@Start_Year", DbType.DateTime, Day_Start.Year);
+                    GARRERIAMain.DbMain.AddInParameter(cmd, "@Start_Year", DbType.DateTime, new DateTime(Day_Start.Year, 1, 1));
                     GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Hr_Holiday");
                     if (ht_holiday == null)
                     {
@@ -434,23 +435,22 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         {
                             DateTime d_start = new DateTime(Day_Start.Year, Day_Start.Month, Day_Start.Day);
                             DataView dv = new DataView(DataSet.Tables["Hr_Holiday"]);
-                            // The date is moved forward before it is tested, so the days checked
-                            // run from the day after Day_Start up to and including the day after
-                            // Day_End.
+                            // The date is tested before it is moved forward, so the days checked
+                            // run from Day_Start up to and including Day_End.
                             while (Day_End.CompareTo(d_start) >= 0)
                             {
-                                d_start = d_start.AddDays(1);
                                 if (!ht_holiday.ContainsKey(d_start.ToString("dd/MM/yyyy")))
                                 {
                                     // Only Sundays are put in the map. They are recognised by a
                                     // holiday description in the form "Chủ Nhật dd/MM/yyyy" or
                                     // "Sunday dd/MM/yyyy". Other holiday rows are not used here.
-                                    dv.RowFilter = string.Concat("Name_Holiday_VN = \'Chủ Nhật ", d_start.ToString("dd/MM/yyyy"), "\' or Name_Holiday_EN = \'Sunday ", d_start.ToString("dd/MM/yyyy"), "\'");
+                                    dv.RowFilter = string.Concat("Description = \'Chủ Nhật ", d_start.ToString("dd/MM/yyyy"), "\' or Description = \'Sunday ", d_start.ToString("dd/MM/yyyy"), "\'");
                                     if (dv.Count > 0)
                                     {
                                         ht_holiday.Add(d_start.ToString("dd/MM/yyyy"), d_start.ToString("dd/MM/yyyy"));
                                     }
                                 }
+                                d_start = d_start.AddDays(1);
                             }
                         }
                     }
@@ -784,10 +784,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             else
             {
-                // Otherwise the list goes from the day number 30 days after Day_Start down to
-                // Day_Start's own day number. With Day_Start on 1 March this gives DAY31 down to
-                // DAY1. Each name starts with ", " so the list can be put straight into a call.
-                for (int i = Day_Start.AddDays(30).Day; i >= Day_Start.AddDays(1).Day - 1; i = i - 1)
+                // Otherwise the list goes from DAY31 down to DAY1, whatever the month length.
+                // Each name starts with ", ", so callers trim the leading comma.
+                for (int i = 31; i >= 1; i = i - 1)
                 {
                     ColCopy = string.Concat(ColCopy, ", DAY", i.ToString());
                 }
@@ -878,9 +877,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (Convert.ToBoolean(GARRERIAMain.SystemVars["TUDONG_TOT_VE"]))
                 {
-                    _sql = string.Concat(ConstantTable.PROCEDURE + "_LOAD_HR_SHIFT_PLAN_WITH_DAY_EX_MANUAL_CHECKIN ", GetDayColumns(0 != 0), ", Employee_Id");
+                    _sql = string.Concat(ConstantTable.PROCEDURE + "_LOAD_HR_SHIFT_PLAN_WITH_DAY_EX_MANUAL_CHECKIN ", GetDayColumns(0 != 0).TrimStart(','), ", Employee_Id");
                     DataTable _tbl_manualchekin = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(_sql), "Usp_Timekeeping_Get_Manual_Checkin_Filter");
-                    string sql_phep = string.Concat(ConstantTable.PROCEDURE + "_LOAD_HR_SHIFT_PLAN_WITH_DAY_EX_LEAVE ", GetDayColumns(0 != 0), ",Employee_Id, Start_Date,End_Date,Creator_Organization");
+                    string sql_phep = string.Concat(ConstantTable.PROCEDURE + "_LOAD_HR_SHIFT_PLAN_WITH_DAY_EX_LEAVE ", GetDayColumns(0 != 0).TrimStart(','), ",Employee_Id, Start_Date,End_Date,Creator_Organization");
                     DbCommand phep = GARRERIAMain.DbMain.GetSqlStringCommand(sql_phep);
                     GARRERIAMain.DbMain.AddInParameter(phep, "Start_Date", DbType.DateTime, Day_Start.AddMonths(-1));
                     GARRERIAMain.DbMain.AddInParameter(phep, "End_Date", DbType.DateTime, Day_Start.AddDays(30));
@@ -896,7 +895,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         // ascending order starting at position 1. The check below relies on
                         // reading the days by position.
                         _tbl_manualchekin.Merge(_tbl);
-                        for (int dd = Day_Start.AddDays(30).Day; dd >= Day_Start.AddDays(1).Day - 1; dd = dd - 1)
+                        for (int dd = 31; dd >= 1; dd = dd - 1)
                         {
                             DataColumn dc_ = new DataColumn(string.Concat("DAY", dd.ToString()), Type.GetType("System.String"));
                             dc_.DefaultValue = string.Empty;
