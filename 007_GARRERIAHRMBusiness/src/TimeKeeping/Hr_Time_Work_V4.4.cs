@@ -163,10 +163,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 					return false;
 				}
 
-				// The return value is not checked, so a failure here does not stop the run by
-				// itself.
-				Hr_Time_Work_Ot_Max.GetUsp_Usp_CreateTimeSheetHrTimeWorkOTMax(garreriaMain, startDate,
-																			  timeWorkTypeId, ref msg, listEmployee, listOrganizationID, listPrOrganizationID);
+				if (!Hr_Time_Work_Ot_Max.GetUsp_Usp_CreateTimeSheetHrTimeWorkOTMax(garreriaMain, startDate,
+																			  timeWorkTypeId, ref msg, listEmployee, listOrganizationID, listPrOrganizationID))
+				{
+					return false;
+				}
 				// Xử lý Ot
 				if (garreriaMain.Customer == CustomerEnum.TCTY)
 				{
