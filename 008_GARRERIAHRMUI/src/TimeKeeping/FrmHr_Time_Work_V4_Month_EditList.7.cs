@@ -177,10 +177,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         return false;
                     }
 
-                    // The result of this call is not checked. Any text it writes to strReturn is
-                    // cleared at the reset after the second calculation check, unless that check
-                    // fails first and returns it.
-                    Hr_Time_Work_Ot_Max.GetUsp_Usp_CreateTimeSheetHrTimeWorkOTMax(GARRERIAMain, dtmDate, timeWorkTypeId, ref strReturn, strCon, string.Empty, string.Empty);
+                    if (!Hr_Time_Work_Ot_Max.GetUsp_Usp_CreateTimeSheetHrTimeWorkOTMax(GARRERIAMain, dtmDate, timeWorkTypeId, ref strReturn, strCon, string.Empty, string.Empty))
+                    {
+                        return false;
+                    }
                     // This extra overtime copy runs only for this one customer value. Every other
                     // installation skips it.
                     if ((int)GARRERIAMain.Customer == 6212)
@@ -257,8 +257,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                     }
 
-                    // Messages left by the overtime step are cleared here so they do not fail the
-                    // update.
+                    // Messages left by the overtime data load are cleared here so they do not fail
+                    // the update.
                     strReturn = string.Empty;
                     WaitDialogSetCaption(string.Concat(strTemp, Environment.NewLine, CultureManager.CultureString.HRMUI.GetString(306983)));//Cập nhật
 
