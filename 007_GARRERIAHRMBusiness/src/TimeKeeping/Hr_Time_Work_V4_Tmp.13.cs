@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 if (formula.StartsWith("ChangeListValue:"))
                 {
-                    string[] val = formula.Split(new char[] { ',' });
+                    string[] val = formula.Substring("ChangeListValue:".Length).Split(new char[] { ',' });
                     if (val.Length != 2)
                     {
                         msg = string.Format("{0} =>Cú pháp của {1}={2} bị sai.Viết lại theo cú pháp ChangeListValue:SourceColumn,FindColumn", columnName, "Formula", formula);
@@ -197,7 +197,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             {
                                 if (typeDestination.Equals("Int32"))
                                 {
-                                    if (Convert.ToDecimal(dr[columnName]).Equals(decimal.Zero))
+                                    if (dr[columnName] != DBNull.Value && Convert.ToDecimal(dr[columnName]).Equals(decimal.Zero))
                                         dr[columnName] = DBNull.Value;
                                 }
                                 else if (typeDestination.Equals("DateTime"))
@@ -227,7 +227,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     DateTime dateTimeServer = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(garreriaMain);
 
-                    string sqlMain = "Select * From dbo.Hr_Time_Work";
+                    string sqlMain = "Select * From dbo.Hr_Time_Work Where 1 = 0";
 
                     DbCommand cmdMain = garreriaMain.DbMain.GetSqlStringCommand(sqlMain);
 
