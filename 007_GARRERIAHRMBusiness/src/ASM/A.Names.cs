@@ -1,5 +1,5 @@
 // Column names and flags that ASM, ASSETS_MANAGER ... files read as A.X.Y: they reach the class
-// GARRERIA.HRMBusiness.A (see 015_GARRERIABase/src/App/Input/Hidden007_g3.cs), so these nested classes
+// GARRERIA.HRMBusiness.A (see 015_GARRERIABase/src/App/Input/Hidden007_proxies.cs), so these nested classes
 // are another piece of it.
 namespace GARRERIA.HRMBusiness
 {

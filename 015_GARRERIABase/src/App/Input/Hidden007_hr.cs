@@ -21,7 +21,7 @@ namespace GARRERIA.HRMBusiness
 			internal static double c048cb5b97ae9090757790eb9bcf1289a(int index) { return 0d; }
 		}
 
-		// Call proxies of the HR and Common classes. As in Hidden007_g3.cs, the ones whose target
+		// Call proxies of the HR and Common classes. As in Hidden007_proxies.cs, the ones whose target
 		// the payload names (comparisons, arithmetic, counts) give the default value; the ones whose
 		// work the call shows (converting a value, making an array) do it.
 		internal static partial class cf6252b9d07875390432af5c6c8bbca6b

@@ -7,7 +7,7 @@
 // (comparisons and arithmetic) give the default value; only the ones whose work the call itself shows
 // (joining texts, converting a value) do it.
 // Files in the GARRERIA.HRMBusiness namespaces reach A.x through the partial class
-// GARRERIA.HRMBusiness.A (Hidden007_g1.cs holds its string and number tables; this file adds the call
+// GARRERIA.HRMBusiness.A (Hidden007_hr.cs holds its string and number tables; this file adds the call
 // proxies); the files with `using global::A;` reach the namespace A below.
 using System;
 using System.Data;
