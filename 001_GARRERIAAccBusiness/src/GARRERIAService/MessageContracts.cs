@@ -1,4 +1,4 @@
-// Message contracts of the ServiceSoap proxy that ServiceSoap.cs and Reference.2.cs name but no file of the
+// Message contracts of the ServiceSoap proxy that ServiceSoap.cs and Reference.ServiceSoapClient.cs name but no file of the
 // first commit defines (the credential header, the Ready/GetCompanyInfo/transaction requests and the responses).
 // Written from the client's own use of them; the server they talk to is an outside host.
 namespace GARRERIA.AccBusiness.GARRERIAService {

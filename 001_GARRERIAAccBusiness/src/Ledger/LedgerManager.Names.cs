@@ -1,4 +1,4 @@
-// View and column names that LedgerManager.9.cs puts into its SQL; _BALANCEVIEW and _LEDGERSUMMARYVIEW are the
+// View and column names that LedgerManager.OrgBalanceAndRateAdjustment.cs puts into its SQL; _BALANCEVIEW and _LEDGERSUMMARYVIEW are the
 // views BALANCE_VIEW and LEDGER_SUMMARY_VIEW that the other pieces name directly.
 namespace GARRERIA.AccBusiness.Ledger
 {

@@ -1,4 +1,4 @@
-// Table names WarehouseManager.9.cs reads through DataName.
+// Table names WarehouseManager.AverageCostDeleteInData.cs reads through DataName.
 namespace GARRERIA.AccBusiness.Warehouse
 {
     public partial class WarehouseManager
