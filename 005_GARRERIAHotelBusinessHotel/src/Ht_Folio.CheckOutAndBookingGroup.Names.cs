@@ -1,4 +1,4 @@
-// Names that Ht_Folio.9.cs reads.
+// Names that Ht_Folio.CheckOutAndBookingGroup.cs reads.
 namespace GARRERIA.HotelBusiness.Hotel
 {
     /// <summary>

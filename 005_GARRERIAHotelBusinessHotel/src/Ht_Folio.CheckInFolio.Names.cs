@@ -1,4 +1,4 @@
-// Names that Ht_Folio.6.cs reads.
+// Names that Ht_Folio.CheckInFolio.cs reads.
 namespace GARRERIA.Global.Class
 {
     /// <summary>
