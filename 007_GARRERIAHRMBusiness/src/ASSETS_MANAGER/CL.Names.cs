@@ -1,4 +1,4 @@
-// Names that Asm_Assets.2.cs read as CL.X.
+// Names that Asm_Assets.LoadFields.cs read as CL.X.
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class CL

@@ -1,4 +1,4 @@
-// Names that Hr_Tech_Inspect_Assets.2.cs read as Controlvariables.X.
+// Names that Hr_Tech_Inspect_Assets.LoadDataQueries.cs read as Controlvariables.X.
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class Controlvariables

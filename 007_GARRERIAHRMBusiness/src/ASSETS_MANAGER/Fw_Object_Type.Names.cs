@@ -1,4 +1,4 @@
-// Names that Asm_Assets.7.cs read as Fw_Object_Type.X.
+// Names that Asm_Assets.LoadAssetBlance.cs read as Fw_Object_Type.X.
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class Fw_Object_Type

@@ -1,4 +1,4 @@
-// Names that Hr_Tech_Inspect_Assets.8.cs read as HRM_TASK_DEF.X.
+// Names that Hr_Tech_Inspect_Assets.RecordsAndCheckItems.cs read as HRM_TASK_DEF.X.
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class HRM_TASK_DEF

@@ -1,4 +1,4 @@
-// Names that Hr_Tech_Inspect_Assets.8.cs read as HRM_TECH_INSPECT_ASSETS.X.
+// Names that Hr_Tech_Inspect_Assets.RecordsAndCheckItems.cs read as HRM_TECH_INSPECT_ASSETS.X.
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class HRM_TECH_INSPECT_ASSETS

@@ -1,4 +1,4 @@
-// Names that Asm_Assets.7.cs read as IndentityName.X.
+// Names that Asm_Assets.LoadAssetBlance.cs read as IndentityName.X.
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class IndentityName

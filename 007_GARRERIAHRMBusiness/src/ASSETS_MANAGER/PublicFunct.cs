@@ -1,6 +1,6 @@
 using System;
 
-// The key maker that Hr_Tech_Inspect_Assets.8.cs calls as PublicFunct.CreateGuid_Char32_Upper32(out guid).
+// The key maker that Hr_Tech_Inspect_Assets.RecordsAndCheckItems.cs calls as PublicFunct.CreateGuid_Char32_Upper32(out guid).
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static class PublicFunct

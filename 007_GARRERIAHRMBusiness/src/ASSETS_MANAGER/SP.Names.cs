@@ -1,4 +1,4 @@
-// Names that Hr_Tech_Inspect_Assets.3.cs read as SP.X.
+// Names that Hr_Tech_Inspect_Assets.GetAssetByInputMonth.cs read as SP.X.
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class SP

@@ -1,4 +1,4 @@
-// Names that Asm_Assets.7.cs, Asm_Purchase_Request.cs read as TableNames.X.
+// Names that Asm_Assets.LoadAssetBlance.cs, Asm_Purchase_Request.cs read as TableNames.X.
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class TableNames

@@ -1,4 +1,4 @@
-// Names that Asm_Assets.9.cs, Asm_Assets_Component.cs read as Tables.X.
+// Names that Asm_Assets.GetDataByKeys.cs, Asm_Assets_Component.cs read as Tables.X.
 namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 {
 	internal static partial class Tables

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Checkinout_Map.12.cs read as Business_Partner.X.
+// Names that Hr_Time_Checkinout_Map.AutoApproval.cs read as Business_Partner.X.
 namespace GARRERIA.HRMBusiness.CheckInOut
 {
     internal static partial class Business_Partner

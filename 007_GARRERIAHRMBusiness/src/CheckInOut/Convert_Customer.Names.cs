@@ -1,4 +1,4 @@
-// Names that Hr_Time_Checkinout_Map.11.cs read as Convert_Customer.X.
+// Names that Hr_Time_Checkinout_Map.SendMail.cs read as Convert_Customer.X.
 namespace GARRERIA.HRMBusiness.CheckInOut
 {
     internal static partial class Convert_Customer

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Checkinout_Map.12.cs read as Entities.X.
+// Names that Hr_Time_Checkinout_Map.AutoApproval.cs read as Entities.X.
 namespace GARRERIA.HRMBusiness.CheckInOut
 {
     internal static partial class Entities

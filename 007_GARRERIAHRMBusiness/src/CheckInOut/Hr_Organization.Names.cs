@@ -1,4 +1,4 @@
-// Names that Hr_Time_Checkinout_Map.3.cs read as Hr_Organization.X.
+// Names that Hr_Time_Checkinout_Map.LoadData.cs read as Hr_Organization.X.
 namespace GARRERIA.HRMBusiness.CheckInOut
 {
     internal static partial class Hr_Organization

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Checkinout_Map.11.cs read as Hr_Time_Checkinout_Group_Job.X.
+// Names that Hr_Time_Checkinout_Map.SendMail.cs read as Hr_Time_Checkinout_Group_Job.X.
 namespace GARRERIA.HRMBusiness.CheckInOut
 {
     internal static partial class Hr_Time_Checkinout_Group_Job

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Checkinout_Map.12.cs read as Job_Tran_Employee.X.
+// Names that Hr_Time_Checkinout_Map.AutoApproval.cs read as Job_Tran_Employee.X.
 namespace GARRERIA.HRMBusiness.CheckInOut
 {
     internal static partial class Job_Tran_Employee

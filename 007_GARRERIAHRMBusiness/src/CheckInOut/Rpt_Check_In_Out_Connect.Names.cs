@@ -1,4 +1,4 @@
-// Names that Hr_Time_Checkinout_Map.11.cs read as Rpt_Check_In_Out_Connect.X.
+// Names that Hr_Time_Checkinout_Map.SendMail.cs read as Rpt_Check_In_Out_Connect.X.
 namespace GARRERIA.HRMBusiness.CheckInOut
 {
     internal static partial class Rpt_Check_In_Out_Connect

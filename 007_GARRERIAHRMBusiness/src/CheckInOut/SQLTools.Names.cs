@@ -1,4 +1,4 @@
-// Names that Hr_Time_Checkinout_Map.12.cs read as GARRERIA.Base.SQLTools.X.
+// Names that Hr_Time_Checkinout_Map.AutoApproval.cs read as GARRERIA.Base.SQLTools.X.
 namespace GARRERIA.Base
 {
     internal static partial class SQLTools

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Checkinout_Map.3.cs read as Sys_Changestatus.X.
+// Names that Hr_Time_Checkinout_Map.LoadData.cs read as Sys_Changestatus.X.
 namespace GARRERIA.HRMBusiness.CheckInOut
 {
     internal static partial class Sys_Changestatus

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Checkinout_Map.11.cs read as TemplateDictionaryConfig.X.
+// Names that Hr_Time_Checkinout_Map.SendMail.cs read as TemplateDictionaryConfig.X.
 namespace GARRERIA.HRMBusiness.CheckInOut
 {
     internal static partial class TemplateDictionaryConfig

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Checkinout_Map.7.cs read as WeekTemp.X.
+// Names that Hr_Time_Checkinout_Map.SaveAllAndSetManager.cs read as WeekTemp.X.
 namespace GARRERIA.HRMBusiness.CheckInOut
 {
     internal static partial class WeekTemp

@@ -1,4 +1,4 @@
-// Names that Json_Data.7.cs reads as Actions.X.
+// Names that Json_Data.GetListTableName.cs reads as Actions.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class Actions

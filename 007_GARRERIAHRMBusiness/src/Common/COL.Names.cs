@@ -1,4 +1,4 @@
-// Names that BI_Data.7.cs reads as COL.X.
+// Names that BI_Data.RecruitmentData.cs reads as COL.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class COL

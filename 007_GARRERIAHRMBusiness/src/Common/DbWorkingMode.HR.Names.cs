@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Infor.5.cs reads as DbWorkingMode.X.
+// Names that Hr_Employee_Infor.UpdateData.cs reads as DbWorkingMode.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class DbWorkingMode

@@ -1,5 +1,5 @@
-// Names that Json_Data.5.cs reads as DbWorkingMode.X: ERP is the mode whose transaction runs on a
-// local connection (Json_Data.5.cs:38), the stand-in database's local mode.
+// Names that Json_Data.UpdateToTargetTable.cs reads as DbWorkingMode.X: ERP is the mode whose transaction runs on a
+// local connection (Json_Data.UpdateToTargetTable.cs:38), the stand-in database's local mode.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class DbWorkingMode

@@ -1,7 +1,7 @@
 using System;
 using GARRERIA.Base.Systems;
 
-// Json_Data.8.cs asks DebugFunction.CheckSendMail whether the step mail is sent: the program's
+// Json_Data.MailAndUserPermission.cs asks DebugFunction.CheckSendMail whether the step mail is sent: the program's
 // system variable CheckSendMail (the setting FrmHr_Warning_Contract_Exp_Print reads and writes).
 namespace GARRERIA.HRMBusiness.Common
 {

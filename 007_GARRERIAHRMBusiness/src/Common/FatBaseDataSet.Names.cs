@@ -1,4 +1,4 @@
-// Names that Json_Data.5.cs reads as FatBaseDataSet.X.
+// Names that Json_Data.UpdateToTargetTable.cs reads as FatBaseDataSet.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class FatBaseDataSet

@@ -1,4 +1,4 @@
-// Names that Json_Data.5.cs reads as FatMsgConstants.X.
+// Names that Json_Data.UpdateToTargetTable.cs reads as FatMsgConstants.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class FatMsgConstants

@@ -1,4 +1,4 @@
-// The system variable ids BI_Data.2.cs reads as Global.GARRERIASession.X (GARRERIAMain.SystemVars[...]).
+// The system variable ids BI_Data.LoadDataBiHrmSummary.cs reads as Global.GARRERIASession.X (GARRERIAMain.SystemVars[...]).
 namespace GARRERIA.Global
 {
     internal static class GARRERIASession

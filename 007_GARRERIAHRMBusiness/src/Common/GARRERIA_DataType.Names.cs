@@ -1,4 +1,4 @@
-// Names that Json_Data.3.cs reads as GARRERIA_DataType.X.
+// Names that Json_Data.ObjectBaseConversion.cs reads as GARRERIA_DataType.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class GARRERIA_DataType

@@ -1,4 +1,4 @@
-// Names that BI_Data.2.cs reads as HrLocations.X.
+// Names that BI_Data.LoadDataBiHrmSummary.cs reads as HrLocations.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class HrLocations

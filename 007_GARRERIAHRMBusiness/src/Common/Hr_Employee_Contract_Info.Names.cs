@@ -1,4 +1,4 @@
-// Names that BI_Data.2.cs reads as Hr_Employee_Contract_Info.X.
+// Names that BI_Data.LoadDataBiHrmSummary.cs reads as Hr_Employee_Contract_Info.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class Hr_Employee_Contract_Info

@@ -1,4 +1,4 @@
-// Names that BI_Data.2.cs reads as Hrm_TypeCategories.X.
+// Names that BI_Data.LoadDataBiHrmSummary.cs reads as Hrm_TypeCategories.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class Hrm_TypeCategories

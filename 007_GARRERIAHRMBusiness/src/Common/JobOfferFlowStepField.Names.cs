@@ -1,4 +1,4 @@
-// Names that Json_Data.3.cs reads as JobOfferFlowStepField.X.
+// Names that Json_Data.ObjectBaseConversion.cs reads as JobOfferFlowStepField.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class JobOfferFlowStepField

@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.Common
             LoadFields();
         }
 
-        /// <summary>As above; NoDanhmuc goes to the base (JobOfferManagement/Job_Tran_Message.4.cs).</summary>
+        /// <summary>As above; NoDanhmuc goes to the base (JobOfferManagement/Job_Tran_Message.ObjectSwitch.cs).</summary>
         public Json_Data(GARRERIAMain ftsmain, bool isempty, bool NoDanhmuc)
             : base(ftsmain, "HRMJson_Data", NoDanhmuc)
         {

@@ -1,4 +1,4 @@
-// Names that Json_Data.3.cs reads as ObjectField.X.
+// Names that Json_Data.ObjectBaseConversion.cs reads as ObjectField.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class ObjectField

@@ -1,4 +1,4 @@
-// Names that BI_Data.2.cs reads as Organization.X.
+// Names that BI_Data.LoadDataBiHrmSummary.cs reads as Organization.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class Organization

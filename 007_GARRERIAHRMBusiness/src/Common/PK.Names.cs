@@ -1,4 +1,4 @@
-// Names that Bi_Data_V2.2.cs reads as PK.X.
+// Names that Bi_Data_V2.Mes_Performance_Emp_V3.cs reads as PK.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class PK

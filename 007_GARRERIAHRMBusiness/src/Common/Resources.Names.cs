@@ -1,4 +1,4 @@
-// Label ids and parameter names that BI_Data.cs and Json_Data.6.cs read as Resources.X; each reads as its own name (no label texts are in the tree).
+// Label ids and parameter names that BI_Data.cs and Json_Data.CountAllData.cs read as Resources.X; each reads as its own name (no label texts are in the tree).
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class Resources

@@ -1,4 +1,4 @@
-// Names that Bi_Data_V2.7.cs reads as SalaryEmployee.X.
+// Names that Bi_Data_V2.MonthlyIndicatorUpdates.cs reads as SalaryEmployee.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class SalaryEmployee

@@ -1,4 +1,4 @@
-// Names that BI_Data.7.cs reads as SqlUserContext.X.
+// Names that BI_Data.RecruitmentData.cs reads as SqlUserContext.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class SqlUserContext

@@ -1,4 +1,4 @@
-// Names that Bi_Data_V2.5.cs reads as SystemProperty.X.
+// Names that Bi_Data_V2.GetDataSet_Public_VipheamThuyet.cs reads as SystemProperty.X.
 namespace GARRERIA.HRMBusiness.Common
 {
     internal static class SystemProperty

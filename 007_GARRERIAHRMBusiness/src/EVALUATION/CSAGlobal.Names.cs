@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Kpi_Summary.10.cs read as CSAGlobal.X.
+// Names that Hr_Employee_Kpi_Summary.GetEmployeePosition.cs read as CSAGlobal.X.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class CSAGlobal

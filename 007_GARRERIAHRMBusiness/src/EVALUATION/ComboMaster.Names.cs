@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Kpi_Summary.5.cs read as ComboMaster.X.
+// Names that Hr_Employee_Kpi_Summary.EditAndKpiPoints.cs read as ComboMaster.X.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class ComboMaster

@@ -1,4 +1,4 @@
-// Names that Evaluation_Plan_Ins_Emp.cs, Evaluation_Plan_Org_Detail.cs, Hr_Emp_Kpi_New.2.cs ... read as Constants.X.
+// Names that Evaluation_Plan_Ins_Emp.cs, Evaluation_Plan_Org_Detail.cs, Hr_Emp_Kpi_New.LoadFields.cs ... read as Constants.X.
 // The flags passed as FieldManager.GetFieldInfo's last (nullable) argument are bool, true as its default.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {

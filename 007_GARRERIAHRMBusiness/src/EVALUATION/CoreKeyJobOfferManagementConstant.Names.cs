@@ -1,4 +1,4 @@
-// Names that Hr_EmployeeContract_EvaluationNew.9.cs read as CoreKeyJobOfferManagementConstant.X.
+// Names that Hr_EmployeeContract_EvaluationNew.SendMailSync.cs read as CoreKeyJobOfferManagementConstant.X.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class CoreKeyJobOfferManagementConstant

@@ -1,4 +1,4 @@
-// Names that Hr_EmployeeContract_EvaluationNew.3.cs read as Dm_search_status.X.
+// Names that Hr_EmployeeContract_EvaluationNew.LoadAndAddNew.cs read as Dm_search_status.X.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Dm_search_status

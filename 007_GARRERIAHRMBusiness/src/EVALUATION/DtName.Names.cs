@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Kpi_Summary.5.cs read as DtName.X.
+// Names that Hr_Employee_Kpi_Summary.EditAndKpiPoints.cs read as DtName.X.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class DtName

@@ -1,4 +1,4 @@
-// Names that Hr_Emp_Kpi_New.3.cs read as Emp_Kpi_Log_New.X.
+// Names that Hr_Emp_Kpi_New.LoadEmptyData.cs read as Emp_Kpi_Log_New.X.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Emp_Kpi_Log_New

@@ -1,4 +1,4 @@
-// GARRERIA.Tools.Crypto.Encrypt, which Hr_Employee_Kpi_Summary.2.cs passes its column names through.
+// GARRERIA.Tools.Crypto.Encrypt, which Hr_Employee_Kpi_Summary.LoadFields.cs passes its column names through.
 // The names must stay those of the stored columns (the piece says so), so they are given back as they are.
 namespace GARRERIA.Tools
 {

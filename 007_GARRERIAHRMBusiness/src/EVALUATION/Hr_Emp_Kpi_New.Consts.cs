@@ -1,4 +1,4 @@
-// Names that Hr_Emp_Kpi_New.10.cs read as Hr_Emp_Kpi_New.X.Y.
+// Names that Hr_Emp_Kpi_New.UtilityMethods.cs read as Hr_Emp_Kpi_New.X.Y.
 using System;
 using System.Data;
 namespace GARRERIA.HRMBusiness.EVALUATION

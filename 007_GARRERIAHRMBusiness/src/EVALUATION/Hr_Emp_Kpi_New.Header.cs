@@ -1,4 +1,4 @@
-// What Hr_Emp_Kpi_New.3.cs (LoadEmptyData) reads and no file declares: TABLE_NAME (the prefix of its resource
+// What Hr_Emp_Kpi_New.LoadEmptyData.cs (LoadEmptyData) reads and no file declares: TABLE_NAME (the prefix of its resource
 // keys) and SQLUtil, which turns the default values it collects into a one-row statement.
 using System.Collections.Generic;
 using System.Text;

@@ -1,4 +1,4 @@
-// Names that Hr_EmployeeContract_EvaluationNew.3.cs ... read as Hr_Employee.X.
+// Names that Hr_EmployeeContract_EvaluationNew.LoadAndAddNew.cs ... read as Hr_Employee.X.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Hr_Employee

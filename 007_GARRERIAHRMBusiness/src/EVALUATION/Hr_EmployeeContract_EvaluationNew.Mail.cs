@@ -1,4 +1,4 @@
-// Steps Hr_EmployeeContract_EvaluationNew.9.cs calls when it sends its mails: Hr_CommonFunction.StringCompareNotNull,
+// Steps Hr_EmployeeContract_EvaluationNew.SendMailSync.cs calls when it sends its mails: Hr_CommonFunction.StringCompareNotNull,
 // StaticMain.ConvertDataTable (the recipient list a row carries as JSON) and Sys_Language.GetLanguageText.
 using System.Data;
 

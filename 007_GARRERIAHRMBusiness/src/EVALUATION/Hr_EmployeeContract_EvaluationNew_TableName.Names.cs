@@ -1,4 +1,4 @@
-// Names that Hr_EmployeeContract_EvaluationNew.5.cs read as Hr_EmployeeContract_EvaluationNew_TableName.X.
+// Names that Hr_EmployeeContract_EvaluationNew.CalculateAndSubmit.cs read as Hr_EmployeeContract_EvaluationNew_TableName.X.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Hr_EmployeeContract_EvaluationNew_TableName

@@ -1,4 +1,4 @@
-// Names that Hr_EmployeeContract_EvaluationNew.3.cs read as Job_Tran_Config_Step.X.
+// Names that Hr_EmployeeContract_EvaluationNew.LoadAndAddNew.cs read as Job_Tran_Config_Step.X.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Job_Tran_Config_Step

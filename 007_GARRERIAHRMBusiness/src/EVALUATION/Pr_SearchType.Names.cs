@@ -1,4 +1,4 @@
-// Names that Hr_EmployeeContract_EvaluationNew.3.cs read as Pr_SearchType.X.
+// Names that Hr_EmployeeContract_EvaluationNew.LoadAndAddNew.cs read as Pr_SearchType.X.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Pr_SearchType

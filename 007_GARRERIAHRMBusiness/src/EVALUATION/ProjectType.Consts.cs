@@ -1,4 +1,4 @@
-// Names that Dm_Project.cs, Hr_Employee_Task_Assign.2.cs, Hr_Employee_Task_Assign_Gantt.cs read as ProjectType.X.Y.
+// Names that Dm_Project.cs, Hr_Employee_Task_Assign.LoadOtherDm.cs, Hr_Employee_Task_Assign_Gantt.cs read as ProjectType.X.Y.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	public partial class ProjectType

@@ -1,4 +1,4 @@
-// Names that Hr_Emp_Kpi_New.5.cs read as Resources.X.
+// Names that Hr_Emp_Kpi_New.LoadData.cs read as Resources.X.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Resources

@@ -1,4 +1,4 @@
-// SQLHr.sp_Hr_EmployeeKpi_Calc_Results, which Hr_Employee_Kpi_Summary.9.cs loads its result tables with: the call
+// SQLHr.sp_Hr_EmployeeKpi_Calc_Results, which Hr_Employee_Kpi_Summary.CalcEvaluation.cs loads its result tables with: the call
 // of that stored procedure for the result set named (SQL Server only, as the piece's other procedures).
 namespace GARRERIA.HRMBusiness.EVALUATION
 {

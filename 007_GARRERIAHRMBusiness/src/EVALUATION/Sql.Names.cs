@@ -1,4 +1,4 @@
-// Names that Hr_Emp_Kpi_New.8.cs, Hr_Employee_Kpi_Summary.5.cs, Hr_Evaluation_Profile.cs read as Sql.X.
+// Names that Hr_Emp_Kpi_New.ListEmpUnenvaluated.cs, Hr_Employee_Kpi_Summary.EditAndKpiPoints.cs, Hr_Evaluation_Profile.cs read as Sql.X.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
 	internal static partial class Sql

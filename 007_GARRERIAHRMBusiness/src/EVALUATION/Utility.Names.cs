@@ -1,5 +1,5 @@
-// Text steps that Hr_Emp_Kpi_New.10.cs, Hr_Employee_Qualification.cs and
-// Hr_EmployeeContract_EvaluationNew.11.cs call as Utility.X, ObjectUtils.X and StringUtil.X, and the query steps of
+// Text steps that Hr_Emp_Kpi_New.UtilityMethods.cs, Hr_Employee_Qualification.cs and
+// Hr_EmployeeContract_EvaluationNew.CountAllData.cs call as Utility.X, ObjectUtils.X and StringUtil.X, and the query steps of
 // Hr_Employee_Contract_Evaluation_Detail.cs (sql.AddWhere, SQLAutoString.Trim).
 namespace GARRERIA.HRMBusiness.EVALUATION
 {

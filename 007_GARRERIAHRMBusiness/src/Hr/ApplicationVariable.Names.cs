@@ -1,4 +1,4 @@
-// Names that Hr_Notifications_Config.3.cs reads as ApplicationVariable.X.
+// Names that Hr_Notifications_Config.Send_Notification.cs reads as ApplicationVariable.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ApplicationVariable

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.6.cs reads as GARRERIA.Base.Business.Hr_Employee_Other.X.
+// Names that Hr_Employee_Temp_Import.Import_CV_New.cs reads as GARRERIA.Base.Business.Hr_Employee_Other.X.
 namespace GARRERIA.Base.Business
 {
     internal static class Hr_Employee_Other

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Info_View_Now.4.cs reads as BusinessMessages.X.
+// Names that Hr_Employee_Info_View_Now.CheckBusinessRules.cs reads as BusinessMessages.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class BusinessMessages

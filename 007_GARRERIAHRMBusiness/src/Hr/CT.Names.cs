@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Contract.4.cs reads as CT.X.
+// Names that Hr_Employee_Contract.AddAndUpdate.cs reads as CT.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class CT

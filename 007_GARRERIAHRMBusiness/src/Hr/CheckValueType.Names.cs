@@ -1,4 +1,4 @@
-// Names that Dm_Timesheet_Year_Sabbatical_New.4.cs reads as CheckValueType.X.
+// Names that Dm_Timesheet_Year_Sabbatical_New.CalcSabbaticalService.cs reads as CheckValueType.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class CheckValueType

@@ -1,4 +1,4 @@
-// Names that Dm_Timesheet_Year_Sabbatical.2.cs reads as Cl_Dm_Timesheet_Year_Sabbatical.X.
+// Names that Dm_Timesheet_Year_Sabbatical.LoadFields.cs reads as Cl_Dm_Timesheet_Year_Sabbatical.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Cl_Dm_Timesheet_Year_Sabbatical

@@ -1,4 +1,4 @@
-// Names that Dm_Timesheet_Year_Sabbatical.4.cs reads as ColItems.X.
+// Names that Dm_Timesheet_Year_Sabbatical.UpdateData.cs reads as ColItems.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ColItems

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Info_View_Now.4.cs reads as ColumnName.X.
+// Names that Hr_Employee_Info_View_Now.CheckBusinessRules.cs reads as ColumnName.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ColumnName

@@ -1,4 +1,4 @@
-// Import_Dm_From_Excel.11.cs tests its cells with CommonFunc.IsNumeric.
+// Import_Dm_From_Excel.Import_Update_hr_employee_contract.cs tests its cells with CommonFunc.IsNumeric.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class CommonFunc

@@ -1,4 +1,4 @@
-// Hr_Employee_View_Quick.2.cs names its numbered columns with CommonUti.ConcatString(name, number).
+// Hr_Employee_View_Quick.LoadFields.cs names its numbered columns with CommonUti.ConcatString(name, number).
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class CommonUti

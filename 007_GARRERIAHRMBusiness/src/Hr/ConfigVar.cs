@@ -1,7 +1,7 @@
-// Hr_Employee_Leave_About_V1.4.cs builds the condition it hands to Dm_Timesheet_Year_Sabbatical.Calc_Sabbatical
+// Hr_Employee_Leave_About_V1.OnRowValidating.cs builds the condition it hands to Dm_Timesheet_Year_Sabbatical.Calc_Sabbatical
 // with ConfigVar.GARRERIAConfigArgs(ConstConfigArgs.BONSABBATICALHR, employee id, ConstConfigScope.USER):
 // the yearly leave balance of that one employee. Calc_Sabbatical takes an SQL condition on employee_id
-// (as Hr_Employee_Leave_About_Web.12.cs passes it).
+// (as Hr_Employee_Leave_About_Web.CheckSabbatical.cs passes it).
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ConfigVar

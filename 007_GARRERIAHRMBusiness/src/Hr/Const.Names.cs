@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.11.cs reads as Const.X.
+// Names that Hr_Employee_Leave_About_Web.CheckIsUploaded.cs reads as Const.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Const

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.6.cs reads as ConstDbWorking.X.
+// Names that Hr_Employee_Temp_Import.Import_CV_New.cs reads as ConstDbWorking.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ConstDbWorking

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.11.cs, Hr_Employee_Training.cs read as ConstTable.X.
+// Names that Hr_Employee_Leave_About_Web.CheckIsUploaded.cs, Hr_Employee_Training.cs read as ConstTable.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ConstTable

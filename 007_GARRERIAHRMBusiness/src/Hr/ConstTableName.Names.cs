@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.13.cs reads as ConstTableName.X.
+// Names that Hr_Employee_Leave_About_Web.CheckSabbaticalNew.cs reads as ConstTableName.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ConstTableName

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.9.cs reads as ConstantValues.X.
+// Names that Hr_Employee_Temp_Import.Import_CV_Json.cs reads as ConstantValues.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ConstantValues

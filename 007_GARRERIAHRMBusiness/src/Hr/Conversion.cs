@@ -1,4 +1,4 @@
-// Hr_Employee_Leave_About_V1.4.cs converts its amounts with Conversion.ToInt32; FrmHr_Document_Filestream_EditList.cs
+// Hr_Employee_Leave_About_V1.OnRowValidating.cs converts its amounts with Conversion.ToInt32; FrmHr_Document_Filestream_EditList.cs
 // reads its paths with Conversion.cStr, the one of GARRERIA.Tools.
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,4 +1,4 @@
-// Names that Dm_Timesheet_Year_Sabbatical_New.4.cs, Hr_Employee_Contract_Appendix.cs, Hr_Employee_Info_Temp_Web.cs ... read as Customer.X.
+// Names that Dm_Timesheet_Year_Sabbatical_New.CalcSabbaticalService.cs, Hr_Employee_Contract_Appendix.cs, Hr_Employee_Info_Temp_Web.cs ... read as Customer.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Customer

@@ -1,4 +1,4 @@
-// Names that Dm_Timesheet_Year_Sabbatical_Tmp.cs, Hr_Employee_Manager_Temp.cs, Hr_Employee_Temp_Import.3.cs read as CustomerCollection.X.
+// Names that Dm_Timesheet_Year_Sabbatical_Tmp.cs, Hr_Employee_Manager_Temp.cs, Hr_Employee_Temp_Import.DataRulesImport.cs read as CustomerCollection.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class CustomerCollection

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Infor.5.cs reads as CustomerType.X.
+// Names that Hr_Employee_Infor.UpdateData.cs reads as CustomerType.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class CustomerType

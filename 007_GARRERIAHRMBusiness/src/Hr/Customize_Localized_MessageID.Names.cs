@@ -1,4 +1,4 @@
-// Names that HR_Notifications_Config.4.cs reads as Customize_Localized_MessageID.X.
+// Names that HR_Notifications_Config.SendEmailSms.cs reads as Customize_Localized_MessageID.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Customize_Localized_MessageID

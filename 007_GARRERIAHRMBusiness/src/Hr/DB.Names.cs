@@ -1,4 +1,4 @@
-// Names that Import_Dm_From_Excel.12.cs reads as DB.X.
+// Names that Import_Dm_From_Excel.ImportEmp.cs reads as DB.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class DB

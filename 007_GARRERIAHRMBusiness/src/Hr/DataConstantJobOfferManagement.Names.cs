@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.19.cs reads as DataConstantJobOfferManagement.X.
+// Names that Hr_Employee_Leave_About_Web.LoadDataByPosition.cs reads as DataConstantJobOfferManagement.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class DataConstantJobOfferManagement

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.5.cs reads as DataDictionaryExtensions.X.
+// Names that Hr_Employee_Temp_Import.Import_CV.cs reads as DataDictionaryExtensions.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class DataDictionaryExtensions

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.5.cs reads as DataSetConstant.X.
+// Names that Hr_Employee_Leave_About_Web.LoadDataByID.cs reads as DataSetConstant.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class DataSetConstant

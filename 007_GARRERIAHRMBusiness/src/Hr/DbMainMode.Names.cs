@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.8.cs reads as DbMainMode.X.
+// Names that Hr_Employee_Temp_Import.Import_CV_Temp.cs reads as DbMainMode.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class DbMainMode

@@ -1,4 +1,4 @@
-// Parameter and table names that Hr_Employee_Leave_About_New.7.cs reads as DbParameterCollection.X.
+// Parameter and table names that Hr_Employee_Leave_About_New.SetRole.cs reads as DbParameterCollection.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class DbParameterCollection

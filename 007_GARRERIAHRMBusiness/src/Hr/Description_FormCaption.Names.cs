@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.15.cs reads as Description_FormCaption.X.
+// Names that Hr_Employee_Leave_About_Web.SendEmail.cs reads as Description_FormCaption.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Description_FormCaption

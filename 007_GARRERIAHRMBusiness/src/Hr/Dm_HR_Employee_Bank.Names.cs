@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.7.cs reads as Dm_HR_Employee_Bank.X.
+// Names that Hr_Employee_Temp_Import.Import_CV_New_Scan.cs reads as Dm_HR_Employee_Bank.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Dm_HR_Employee_Bank

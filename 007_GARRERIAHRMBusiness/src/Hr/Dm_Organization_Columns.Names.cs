@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.4.cs reads as Dm_Organization_Columns.X.
+// Names that Hr_Employee_Leave_About_Web.LoadDataByStep.cs reads as Dm_Organization_Columns.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Dm_Organization_Columns

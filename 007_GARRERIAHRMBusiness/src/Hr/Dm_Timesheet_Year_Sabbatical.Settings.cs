@@ -1,5 +1,5 @@
-// The timesheet screen settings that LoadData (Dm_Timesheet_Year_Sabbatical.3.cs) reads from the system variables,
-// and the form name and start day that LoadDataConfig (DM_Timesheet_Year_Sabbatical.8.cs) keeps for the salary
+// The timesheet screen settings that LoadData (Dm_Timesheet_Year_Sabbatical.LoadData.cs) reads from the system variables,
+// and the form name and start day that LoadDataConfig (DM_Timesheet_Year_Sabbatical.LastYearCancelConfig.cs) keeps for the salary
 // column configuration.
 namespace GARRERIA.HRMBusiness.HR
 {
@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.HR
         private string c7cf66d81fa2ed8227f4f28985b6bbcf7 = string.Empty;
         private System.DateTime cb8d368a79b7aad7e47559a9683fcd4d0;
 
-        // The yearly-leave calculation settings of Dm_Timesheet_Year_Sabbatical.6.cs, beside XDayInMonth and
+        // The yearly-leave calculation settings of Dm_Timesheet_Year_Sabbatical.Re_Calc_Sabbatical.cs, beside XDayInMonth and
         // XMaxYearWorked.
         private decimal XSabaticalDirect;
         private decimal XSabaticalIndirect;

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_V1.4.cs reads as Dm_Timesheet_Year_Sabbatical_Info.X.
+// Names that Hr_Employee_Leave_About_V1.OnRowValidating.cs reads as Dm_Timesheet_Year_Sabbatical_Info.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Dm_Timesheet_Year_Sabbatical_Info

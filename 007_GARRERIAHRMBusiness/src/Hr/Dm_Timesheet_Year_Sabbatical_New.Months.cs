@@ -1,4 +1,4 @@
-// The month count and the names that the yearly-leave calculation of Dm_Timesheet_Year_Sabbatical_New.3.cs / .4.cs
+// The month count and the names that the yearly-leave calculation of Dm_Timesheet_Year_Sabbatical_New.CalcSabbatical.cs / .4.cs
 // uses beside its own pieces.
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,4 +1,4 @@
-// Names that Dm_Timesheet_Year_Sabbatical.7.cs reads as Dm_Timesheet_Year_Sabbatical_Row.X.
+// Names that Dm_Timesheet_Year_Sabbatical.Calc_Sabbatical.cs reads as Dm_Timesheet_Year_Sabbatical_Row.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Dm_Timesheet_Year_Sabbatical_Row

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Priority.10.cs reads as E.X.
+// Names that Hr_Employee_Priority.SetManager.cs reads as E.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class E

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Contract.7.cs reads as Econtract_End_Status.X.
+// Names that Hr_Employee_Contract.ContractPeriodAndLookups.cs reads as Econtract_End_Status.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Econtract_End_Status

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.15.cs reads as Enum_PeriodTran.X (an index list).
+// Names that Hr_Employee_Leave_About_Web.SendEmail.cs reads as Enum_PeriodTran.X (an index list).
 namespace GARRERIA.HRMBusiness.HR
 {
     internal enum Enum_PeriodTran

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_New.13.cs reads as EproVariable.X.
+// Names that Hr_Employee_Leave_About_New.LoadDataByOrg.cs reads as EproVariable.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class EproVariable

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_New.7.cs reads as FETableHrEmployeeLeave.X.
+// Names that Hr_Employee_Leave_About_New.SetRole.cs reads as FETableHrEmployeeLeave.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class FETableHrEmployeeLeave

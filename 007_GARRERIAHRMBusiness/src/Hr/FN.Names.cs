@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Contract.4.cs, Hr_Employee_Leave_About_Web.12.cs read as FN.X.
+// Names that Hr_Employee_Contract.AddAndUpdate.cs, Hr_Employee_Leave_About_Web.CheckSabbatical.cs read as FN.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class FN

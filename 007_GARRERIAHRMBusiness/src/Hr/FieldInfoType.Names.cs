@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.3.cs reads as FieldInfoType.X.
+// Names that Hr_Employee_Temp_Import.DataRulesImport.cs reads as FieldInfoType.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class FieldInfoType

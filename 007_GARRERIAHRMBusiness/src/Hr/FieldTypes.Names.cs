@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.10.cs reads as FieldTypes.X.
+// Names that Hr_Employee_Temp_Import.ObjectListSave.cs reads as FieldTypes.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class FieldTypes

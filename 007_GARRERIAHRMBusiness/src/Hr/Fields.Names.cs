@@ -1,4 +1,4 @@
-// Column names that Dm_Timesheet_Year_Sabbatical_New.4.cs and Rpt_Hr_Employee_Priority.cs read as Fields.X.
+// Column names that Dm_Timesheet_Year_Sabbatical_New.CalcSabbaticalService.cs and Rpt_Hr_Employee_Priority.cs read as Fields.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Fields

@@ -1,4 +1,4 @@
-// Names that Hr_Notifications_Config.3.cs reads as FileType.X.
+// Names that Hr_Notifications_Config.Send_Notification.cs reads as FileType.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class FileType

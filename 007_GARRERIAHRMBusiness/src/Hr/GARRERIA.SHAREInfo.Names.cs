@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_V1.4.cs reads as GARRERIA.SHAREInfo.X.
+// Names that Hr_Employee_Leave_About_V1.OnRowValidating.cs reads as GARRERIA.SHAREInfo.X.
 namespace GARRERIA
 {
     internal static class SHAREInfo

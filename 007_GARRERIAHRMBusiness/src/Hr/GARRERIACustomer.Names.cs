@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Contract_Appendix_Full.cs, Hr_Employee_Images.cs, Hr_Employee_Infor.4.cs ... read as GARRERIACustomer.X.
+// Names that Hr_Employee_Contract_Appendix_Full.cs, Hr_Employee_Images.cs, Hr_Employee_Infor.CheckBusinessRules.cs ... read as GARRERIACustomer.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GARRERIACustomer

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.7.cs reads as GARRERIACustomerType.X.
+// Names that Hr_Employee_Temp_Import.Import_CV_New_Scan.cs reads as GARRERIACustomerType.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GARRERIACustomerType

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.3.cs reads as GARRERIAFieldType.X.
+// Names that Hr_Employee_Temp_Import.DataRulesImport.cs reads as GARRERIAFieldType.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GARRERIAFieldType

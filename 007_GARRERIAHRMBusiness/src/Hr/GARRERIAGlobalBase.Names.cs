@@ -1,4 +1,4 @@
-// Names that Import_Dm_From_Excel.4.cs reads as GARRERIAGlobalBase.X.
+// Names that Import_Dm_From_Excel.Import_From_Table.cs reads as GARRERIAGlobalBase.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GARRERIAGlobalBase

@@ -1,4 +1,4 @@
-// Names that Hr_Notifications_Config.5.cs reads as GARRERIAGlobalKey.X.
+// Names that Hr_Notifications_Config.SendEmail_Status.cs reads as GARRERIAGlobalKey.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GARRERIAGlobalKey

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_V1.4.cs reads as GARRERIAMessage.X.
+// Names that Hr_Employee_Leave_About_V1.OnRowValidating.cs reads as GARRERIAMessage.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GARRERIAMessage

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Infor.4.cs reads as GARRERIASystemVariable.X.
+// Names that Hr_Employee_Infor.CheckBusinessRules.cs reads as GARRERIASystemVariable.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GARRERIASystemVariable

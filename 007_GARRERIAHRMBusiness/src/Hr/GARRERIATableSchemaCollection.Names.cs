@@ -1,4 +1,4 @@
-// Names that DM_Timesheet_Year_Sabbatical.8.cs reads as GARRERIATableSchemaCollection.X.
+// Names that DM_Timesheet_Year_Sabbatical.LastYearCancelConfig.cs reads as GARRERIATableSchemaCollection.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GARRERIATableSchemaCollection

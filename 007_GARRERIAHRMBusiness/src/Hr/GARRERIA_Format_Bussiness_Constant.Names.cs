@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Info_View_Now.4.cs reads as GARRERIA_Format_Bussiness_Constant.X.
+// Names that Hr_Employee_Info_View_Now.CheckBusinessRules.cs reads as GARRERIA_Format_Bussiness_Constant.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GARRERIA_Format_Bussiness_Constant

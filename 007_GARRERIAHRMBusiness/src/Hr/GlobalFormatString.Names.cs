@@ -1,4 +1,4 @@
-// Names that Hr_Employee_View_Quick.2.cs reads as GlobalFormatString.X.
+// Names that Hr_Employee_View_Quick.LoadFields.cs reads as GlobalFormatString.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class GlobalFormatString

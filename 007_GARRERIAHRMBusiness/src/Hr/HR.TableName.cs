@@ -1,4 +1,4 @@
-// Table names that Dm_Inout_Map.cs, Dm_Job_Content.cs, Dm_Job_Description.cs and Hr_Employee_Info_View_Now.4.cs
+// Table names that Dm_Inout_Map.cs, Dm_Job_Content.cs, Dm_Job_Description.cs and Hr_Employee_Info_View_Now.CheckBusinessRules.cs
 // read as TableName.X (qualified there as HR.TableName.X, since ObjectBase's TableName property hides the simple name).
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_New.2.cs reads as HRAlias.X.
+// Names that Hr_Employee_Leave_About_New.LoadFields.cs reads as HRAlias.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class HRAlias

@@ -1,4 +1,4 @@
-// Names that Dm_Timesheet_Year_Sabbatical.5.cs reads as GARRERIA.HRMBusiness.BusinessDefaultValue.X.
+// Names that Dm_Timesheet_Year_Sabbatical.UpdateListEm.cs reads as GARRERIA.HRMBusiness.BusinessDefaultValue.X.
 namespace GARRERIA.HRMBusiness
 {
     internal static class BusinessDefaultValue

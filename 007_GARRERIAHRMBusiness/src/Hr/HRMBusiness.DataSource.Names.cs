@@ -1,4 +1,4 @@
-// Names and statements that Hr_Employee_Contract.7.cs reads as GARRERIA.HRMBusiness.DataSource.X.
+// Names and statements that Hr_Employee_Contract.ContractPeriodAndLookups.cs reads as GARRERIA.HRMBusiness.DataSource.X.
 namespace GARRERIA.HRMBusiness
 {
     internal static class DataSource
@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness
             {
                 public const string List_Separate = "List_Separate";
 
-                // The contract statements of Hr_Employee_Contract.7.cs. Their text is not in the source tree:
+                // The contract statements of Hr_Employee_Contract.ContractPeriodAndLookups.cs. Their text is not in the source tree:
                 // each reads as empty, so the statements built from them find nothing.
                 internal static string Employee_Contract_Econtract_By_Id(GARRERIA.Base.Systems.GARRERIAMain garreriaMain) { return string.Empty; }
                 internal static string Hr_Contract_Econtract_By_Id(GARRERIA.Base.Systems.GARRERIAMain garreriaMain) { return string.Empty; }

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_New.6.cs reads as GARRERIA.HRMBusiness.Time.X.
+// Names that Hr_Employee_Leave_About_New.CheckSabbaticalNew.cs reads as GARRERIA.HRMBusiness.Time.X.
 namespace GARRERIA.HRMBusiness
 {
     internal static class Time

@@ -1,4 +1,4 @@
-// Names that HR_Notifications_Config.4.cs reads as HRMCatalogTable.X.
+// Names that HR_Notifications_Config.SendEmailSms.cs reads as HRMCatalogTable.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class HRMCatalogTable

@@ -1,4 +1,4 @@
-// Names that Import_Dm_From_Excel.2.cs reads as HRMData.X.
+// Names that Import_Dm_From_Excel.FileImportAndEmployeeTemp.cs reads as HRMData.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class HRMData

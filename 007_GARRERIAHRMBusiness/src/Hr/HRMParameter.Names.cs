@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_New.4.cs reads as HRMParameter.X.
+// Names that Hr_Employee_Leave_About_New.CheckBusinessRules.cs reads as HRMParameter.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class HRMParameter

@@ -1,4 +1,4 @@
-// Names that DM_Timesheet_Year_Sabbatical.8.cs reads as HR_SABBATICAL_LEAVE_CONFIG_TABLE.X.
+// Names that DM_Timesheet_Year_Sabbatical.LastYearCancelConfig.cs reads as HR_SABBATICAL_LEAVE_CONFIG_TABLE.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class HR_SABBATICAL_LEAVE_CONFIG_TABLE

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.13.cs reads as HrLeave.X.
+// Names that Hr_Employee_Leave_About_Web.CheckSabbaticalNew.cs reads as HrLeave.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class HrLeave

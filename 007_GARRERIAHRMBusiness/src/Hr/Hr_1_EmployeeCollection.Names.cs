@@ -1,4 +1,4 @@
-// Names that Hr_Employee_View_Quick.6.cs reads as Hr_1_EmployeeCollection.X.
+// Names that Hr_Employee_View_Quick.LoadEmptyData.cs reads as Hr_1_EmployeeCollection.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_1_EmployeeCollection

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.8.cs reads as Hr_Defines.X.
+// Names that Hr_Employee_Temp_Import.Import_CV_Temp.cs reads as Hr_Defines.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Defines

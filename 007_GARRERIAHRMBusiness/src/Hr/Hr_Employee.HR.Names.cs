@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_New.13.cs, Hr_Employee_Temp_Import.3.cs, Hr_Employee_View_Quick.6.cs read as Hr_Employee.X.
+// Names that Hr_Employee_Leave_About_New.LoadDataByOrg.cs, Hr_Employee_Temp_Import.DataRulesImport.cs, Hr_Employee_View_Quick.LoadEmptyData.cs read as Hr_Employee.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Employee

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.15.cs reads as Hr_EmployeeLeaveConstants.X.
+// Names that Hr_Employee_Leave_About_Web.SendEmail.cs reads as Hr_EmployeeLeaveConstants.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_EmployeeLeaveConstants

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.4.cs reads as Hr_Employee_Columns.X.
+// Names that Hr_Employee_Leave_About_Web.LoadDataByStep.cs reads as Hr_Employee_Columns.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Employee_Columns

@@ -2,7 +2,7 @@ using System.Data;
 using System.Data.Common;
 using GARRERIA.Base.Systems;
 
-// The counters that AutoContractNo (Hr_Employee_Contract.2.cs) numbers contracts with, and the e-contract step of
+// The counters that AutoContractNo (Hr_Employee_Contract.AutoContractNo.cs) numbers contracts with, and the e-contract step of
 // CheckBusinessRules (Hr_Employee_Contract.cs).
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -35,7 +35,7 @@ namespace GARRERIA.HRMBusiness.HR
             LoadFields();
         }
 
-        /// <summary>The rows of one employee, in a data set of their own (Import_Dm_From_Excel.11.cs).</summary>
+        /// <summary>The rows of one employee, in a data set of their own (Import_Dm_From_Excel.Import_Update_hr_employee_contract.cs).</summary>
         public Hr_Employee_Contract(GARRERIAMain ftsmain, string employee_id)
             : base(ftsmain, "HR_EMPLOYEE_CONTRACT")
         {

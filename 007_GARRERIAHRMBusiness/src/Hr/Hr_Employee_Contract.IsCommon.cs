@@ -1,4 +1,4 @@
-// The list step that Hr_Employee_Contract.4.cs calls as IsCommon.CheckAndAdd: an employee id added to the
+// The list step that Hr_Employee_Contract.AddAndUpdate.cs calls as IsCommon.CheckAndAdd: an employee id added to the
 // separated list of the ids already collected, once.
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Contract.7.cs reads as Hr_Employee_Contract_Type.X.
+// Names that Hr_Employee_Contract.ContractPeriodAndLookups.cs reads as Hr_Employee_Contract_Type.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Employee_Contract_Type

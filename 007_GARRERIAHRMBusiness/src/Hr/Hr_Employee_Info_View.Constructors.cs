@@ -1,4 +1,4 @@
-// The constructor Hr_Employee_Info_View.6.cs uses beside the one-argument constructor of the first commit:
+// The constructor Hr_Employee_Info_View.EmployeeLookups.cs uses beside the one-argument constructor of the first commit:
 // the same view, holding the row of one employee.
 using GARRERIA.Base.Systems;
 

@@ -1,4 +1,4 @@
-// The constructors Json_Data.5.cs and Hr_Employee_Main.cs use beside the one-argument constructor of the first
+// The constructors Json_Data.UpdateToTargetTable.cs and Hr_Employee_Main.cs use beside the one-argument constructor of the first
 // commit: the same table and steps, with the base's flag that leaves the lookup tables out (nodanhmuc), or in
 // the caller's DataSet holding the row of one employee.
 using GARRERIA.Base.Systems;

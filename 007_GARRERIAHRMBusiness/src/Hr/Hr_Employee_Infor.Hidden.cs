@@ -1,4 +1,4 @@
-// The packed-text reader that Hr_Employee_Infor.8.cs calls as l(key, index). As PackedStringTable.cs
+// The packed-text reader that Hr_Employee_Infor.EmployeeLookups.cs calls as l(key, index). As PackedStringTable.cs
 // (015_GARRERIABase/src/App/Input): the payload is not in the source tree, so every text reads as empty.
 namespace GARRERIA.HRMBusiness.HR
 {

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.7.cs reads as Hr_Employee_Leave_About_Field.X.
+// Names that Hr_Employee_Leave_About_Web.SetJobTran.cs reads as Hr_Employee_Leave_About_Field.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Employee_Leave_About_Field

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.7.cs, Rpt_Hr_Employee_Leave_About_Print.cs read as Hr_Employee_Leave_About_Table.X.
+// Names that Hr_Employee_Leave_About_Web.SetJobTran.cs, Rpt_Hr_Employee_Leave_About_Print.cs read as Hr_Employee_Leave_About_Table.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Employee_Leave_About_Table

@@ -1,4 +1,4 @@
-// Column names that Hr_Employee_Leave_About_V1.4.cs reads as FieldInfo.Fieldname.X (a names class of its own,
+// Column names that Hr_Employee_Leave_About_V1.OnRowValidating.cs reads as FieldInfo.Fieldname.X (a names class of its own,
 // not GARRERIA.Base.Systems.FieldInfo; the file names it through a using alias).
 namespace GARRERIA.HRMBusiness.HR.LeaveAboutV1Names
 {

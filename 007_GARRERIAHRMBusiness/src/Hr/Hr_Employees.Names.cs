@@ -1,4 +1,4 @@
-// Names that Import_Dm_From_Excel.12.cs reads as Hr_Employees.X.
+// Names that Import_Dm_From_Excel.ImportEmp.cs reads as Hr_Employees.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Employees

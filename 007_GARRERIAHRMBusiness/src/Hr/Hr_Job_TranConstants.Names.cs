@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.15.cs reads as Hr_Job_TranConstants.X.
+// Names that Hr_Employee_Leave_About_Web.SendEmail.cs reads as Hr_Job_TranConstants.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Job_TranConstants

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.3.cs reads as Hr_List_Fee_Allowance_Info.X.
+// Names that Hr_Employee_Temp_Import.DataRulesImport.cs reads as Hr_List_Fee_Allowance_Info.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_List_Fee_Allowance_Info

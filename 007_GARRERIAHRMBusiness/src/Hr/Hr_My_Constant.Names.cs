@@ -1,4 +1,4 @@
-// Names that Hr_List_Import.2.cs, Hr_Manager_Organization.cs read as Hr_My_Constant.X.
+// Names that Hr_List_Import.DmAndStatusLists.cs, Hr_Manager_Organization.cs read as Hr_My_Constant.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_My_Constant

@@ -1,4 +1,4 @@
-// Names that HR_Notifications_Config.4.cs reads as Hr_NotificationSatus.X.
+// Names that HR_Notifications_Config.SendEmailSms.cs reads as Hr_NotificationSatus.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_NotificationSatus

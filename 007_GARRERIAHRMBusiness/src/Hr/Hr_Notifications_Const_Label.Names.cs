@@ -1,4 +1,4 @@
-// Names that Hr_Notifications_Config.3.cs reads as Hr_Notifications_Const_Label.X.
+// Names that Hr_Notifications_Config.Send_Notification.cs reads as Hr_Notifications_Const_Label.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Notifications_Const_Label

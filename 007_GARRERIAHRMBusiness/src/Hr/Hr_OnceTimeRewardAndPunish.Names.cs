@@ -1,4 +1,4 @@
-// Names that Import_Dm_From_Excel.9.cs reads as Hr_OnceTimeRewardAndPunish.X.
+// Names that Import_Dm_From_Excel.Import_Excel.cs reads as Hr_OnceTimeRewardAndPunish.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_OnceTimeRewardAndPunish

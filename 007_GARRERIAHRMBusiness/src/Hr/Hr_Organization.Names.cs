@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_New.13.cs reads as Hr_Organization.X.
+// Names that Hr_Employee_Leave_About_New.LoadDataByOrg.cs reads as Hr_Organization.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_Organization

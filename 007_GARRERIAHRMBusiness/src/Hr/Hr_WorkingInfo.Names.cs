@@ -1,4 +1,4 @@
-// Names that Import_Dm_From_Excel.7.cs reads as Hr_WorkingInfo.X.
+// Names that Import_Dm_From_Excel.ImportEmployeeHistory.cs reads as Hr_WorkingInfo.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Hr_WorkingInfo

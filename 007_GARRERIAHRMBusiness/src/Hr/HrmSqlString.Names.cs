@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.16.cs reads as HrmSqlString.X.
+// Names that Hr_Employee_Leave_About_Web.SendEmailToAll.cs reads as HrmSqlString.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class HrmSqlString

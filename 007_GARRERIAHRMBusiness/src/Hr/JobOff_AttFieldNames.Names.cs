@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.4.cs reads as JobOff_AttFieldNames.X.
+// Names that Hr_Employee_Leave_About_Web.LoadDataByStep.cs reads as JobOff_AttFieldNames.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class JobOff_AttFieldNames

@@ -1,4 +1,4 @@
-// Names that Import_Dm_From_Excel.2.cs reads as LanguageProvider.X.
+// Names that Import_Dm_From_Excel.FileImportAndEmployeeTemp.cs reads as LanguageProvider.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class LanguageProvider

@@ -1,4 +1,4 @@
-// Table and column names that Import_Dm_From_Excel.10.cs reads as LibDms.X.Y.
+// Table and column names that Import_Dm_From_Excel.ImportFromExcelBase.cs reads as LibDms.X.Y.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class LibDms

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Contract.2.cs reads as MenuItems.X.
+// Names that Hr_Employee_Contract.AutoContractNo.cs reads as MenuItems.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class MenuItems

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.20.cs reads as NameTable.X.
+// Names that Hr_Employee_Leave_About_Web.LoadDataByOrg.cs reads as NameTable.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class NameTable

@@ -1,4 +1,4 @@
-// Numbers that Hr_Certification_View.9.cs reads as Number.X.
+// Numbers that Hr_Certification_View.LoopIndicator.cs reads as Number.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Number

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.10.cs reads as OJ_PostedJob_FieldName.X.
+// Names that Hr_Employee_Leave_About_Web.CheckReasonSetup.cs reads as OJ_PostedJob_FieldName.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class OJ_PostedJob_FieldName

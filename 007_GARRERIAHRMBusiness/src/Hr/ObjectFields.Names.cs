@@ -1,4 +1,4 @@
-// Names that Hr_Notifications_Config.5.cs reads as ObjectFields.X.
+// Names that Hr_Notifications_Config.SendEmail_Status.cs reads as ObjectFields.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ObjectFields

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Politics.cs and Hr_Employee_Priority.9.cs read as ObjectNames.X.
+// Names that Hr_Employee_Politics.cs and Hr_Employee_Priority.ReasonAcpEmailService.cs read as ObjectNames.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ObjectNames

@@ -1,4 +1,4 @@
-// Names that DM_Timesheet_Year_Sabbatical.8.cs reads as PR_ATTENDANCE_TABLE.X.
+// Names that DM_Timesheet_Year_Sabbatical.LastYearCancelConfig.cs reads as PR_ATTENDANCE_TABLE.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class PR_ATTENDANCE_TABLE

@@ -1,4 +1,4 @@
-// Names that DM_Timesheet_Year_Sabbatical.8.cs reads as PR_HR_ORGANIZATION_TABLE.X.
+// Names that DM_Timesheet_Year_Sabbatical.LastYearCancelConfig.cs reads as PR_HR_ORGANIZATION_TABLE.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class PR_HR_ORGANIZATION_TABLE

@@ -1,4 +1,4 @@
-// Names that Dm_Timesheet_Year_Sabbatical_New.4.cs reads as Parameters.X.
+// Names that Dm_Timesheet_Year_Sabbatical_New.CalcSabbaticalService.cs reads as Parameters.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Parameters

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Temp_Import.4.cs reads as Properties.X.
+// Names that Hr_Employee_Temp_Import.Check_Rows_Import.cs reads as Properties.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Properties

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.4.cs reads as PublicParameterFieldNames.X.
+// Names that Hr_Employee_Leave_About_Web.LoadDataByStep.cs reads as PublicParameterFieldNames.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class PublicParameterFieldNames

@@ -1,4 +1,4 @@
-// Names that Import_CV_Employee.3.cs reads as ResHR.X.
+// Names that Import_CV_Employee.ObjectBaseOverrides.cs reads as ResHR.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ResHR

@@ -1,4 +1,4 @@
-// Names that Dm_Timesheet_Year_Sabbatical_New.4.cs, Hr_Notification.cs read as SQL.X.
+// Names that Dm_Timesheet_Year_Sabbatical_New.CalcSabbaticalService.cs, Hr_Notification.cs read as SQL.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SQL

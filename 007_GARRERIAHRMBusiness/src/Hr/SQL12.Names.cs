@@ -1,4 +1,4 @@
-// Names that Hr_Notifications_Config.5.cs reads as SQL12.X.
+// Names that Hr_Notifications_Config.SendEmail_Status.cs reads as SQL12.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SQL12

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.5.cs reads as SQLCommon.X.
+// Names that Hr_Employee_Leave_About_Web.LoadDataByID.cs reads as SQLCommon.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SQLCommon

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Priority.6.cs reads as SQLHelperBase.X.
+// Names that Hr_Employee_Priority.LoadDataNextStep.cs reads as SQLHelperBase.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SQLHelperBase

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Contract.4.cs reads as ST.X.
+// Names that Hr_Employee_Contract.AddAndUpdate.cs reads as ST.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class ST

@@ -1,4 +1,4 @@
-// Names that Import_Dm_From_Excel.16.cs reads as STAtus.X.
+// Names that Import_Dm_From_Excel.EmployeeLevelAndCareer.cs reads as STAtus.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class STAtus

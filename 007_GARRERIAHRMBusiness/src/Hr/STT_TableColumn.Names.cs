@@ -1,4 +1,4 @@
-// Names that Import_Dm_From_Excel.11.cs reads as STT_TableColumn.X.
+// Names that Import_Dm_From_Excel.Import_Update_hr_employee_contract.cs reads as STT_TableColumn.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class STT_TableColumn

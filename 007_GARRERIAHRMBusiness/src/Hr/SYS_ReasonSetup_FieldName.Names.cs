@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.10.cs reads as SYS_ReasonSetup_FieldName.X.
+// Names that Hr_Employee_Leave_About_Web.CheckReasonSetup.cs reads as SYS_ReasonSetup_FieldName.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SYS_ReasonSetup_FieldName

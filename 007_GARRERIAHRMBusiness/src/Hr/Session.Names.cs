@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.10.cs, Import_Dm_From_Excel.11.cs read as Session.X.
+// Names that Hr_Employee_Leave_About_Web.CheckReasonSetup.cs, Import_Dm_From_Excel.Import_Update_hr_employee_contract.cs read as Session.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Session

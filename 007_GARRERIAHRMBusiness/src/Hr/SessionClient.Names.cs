@@ -1,4 +1,4 @@
-// Names that Import_Dm_From_Excel.15.cs reads as SessionClient.X.
+// Names that Import_Dm_From_Excel.HrPositionImports.cs reads as SessionClient.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SessionClient

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.6.cs reads as SubjectCommon.X.
+// Names that Hr_Employee_Leave_About_Web.LoadOtherDm.cs reads as SubjectCommon.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SubjectCommon

@@ -1,4 +1,4 @@
-// Names that Dm_Timesheet_Year_Sabbatical_New.4.cs reads as SysFormCalculation.X.
+// Names that Dm_Timesheet_Year_Sabbatical_New.CalcSabbaticalService.cs reads as SysFormCalculation.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SysFormCalculation

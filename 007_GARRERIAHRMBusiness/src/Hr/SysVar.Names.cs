@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Priority.7.cs reads as SysVar.X.
+// Names that Hr_Employee_Priority.AddNewCheckRules.cs reads as SysVar.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SysVar

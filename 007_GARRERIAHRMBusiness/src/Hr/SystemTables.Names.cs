@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Contract_Appendix.cs, Hr_Employee_Leave_About_Web.16.cs, Hr_Employee_Manager.cs ... read as SystemTables.X.
+// Names that Hr_Employee_Contract_Appendix.cs, Hr_Employee_Leave_About_Web.SendEmailToAll.cs, Hr_Employee_Manager.cs ... read as SystemTables.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SystemTables

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_View_Quick.6.cs reads as SystemVariableCollection.X.
+// Names that Hr_Employee_View_Quick.LoadEmptyData.cs reads as SystemVariableCollection.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SystemVariableCollection

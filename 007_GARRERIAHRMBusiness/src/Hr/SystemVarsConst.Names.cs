@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.7.cs reads as SystemVarsConst.X.
+// Names that Hr_Employee_Leave_About_Web.SetJobTran.cs reads as SystemVarsConst.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class SystemVarsConst

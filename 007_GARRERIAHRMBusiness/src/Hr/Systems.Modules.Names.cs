@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Info_View.5.cs reads as GARRERIA.Base.Systems.Modules.X.
+// Names that Hr_Employee_Info_View.UpdateData.cs reads as GARRERIA.Base.Systems.Modules.X.
 namespace GARRERIA.Base.Systems
 {
     internal static class Modules

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Leave_About_Web.7.cs reads as TASK_Leave_Type_Field.X.
+// Names that Hr_Employee_Leave_About_Web.SetJobTran.cs reads as TASK_Leave_Type_Field.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class TASK_Leave_Type_Field

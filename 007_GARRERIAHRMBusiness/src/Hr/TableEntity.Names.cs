@@ -1,4 +1,4 @@
-// Names that Hr_Notifications_Config.2.cs reads as TableEntity.X.
+// Names that Hr_Notifications_Config.LogEachChanges.cs reads as TableEntity.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class TableEntity

@@ -1,6 +1,6 @@
 namespace GARRERIA.HRMBusiness.HR
 {
-    /// <summary>Column names Hr_Employee_Temp_Import.12.cs reads as TableFields.X.GetFields().</summary>
+    /// <summary>Column names Hr_Employee_Temp_Import.TreeStructureImportType.cs reads as TableFields.X.GetFields().</summary>
     internal static class TableFields
     {
         internal static class ProvinceID { public static string GetFields() { return "ProvinceID"; } }

@@ -1,4 +1,4 @@
-// Names that Dm_Timesheet_Year_Sabbatical_New.4.cs, Hr_Employee_Contract_Appendix_V2.cs, Hr_Employee_Training.cs read as Tables.X.
+// Names that Dm_Timesheet_Year_Sabbatical_New.CalcSabbaticalService.cs, Hr_Employee_Contract_Appendix_V2.cs, Hr_Employee_Training.cs read as Tables.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Tables

@@ -1,4 +1,4 @@
-// Names that Import_Dm_From_Excel.17.cs reads as TranslateConsts.X.
+// Names that Import_Dm_From_Excel.ContractTypeAndUniversitys.cs reads as TranslateConsts.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class TranslateConsts

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Contract.4.cs reads as UpdateString.X (an index list).
+// Names that Hr_Employee_Contract.AddAndUpdate.cs reads as UpdateString.X (an index list).
 namespace GARRERIA.HRMBusiness.HR
 {
     internal enum UpdateString

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Contract.6.cs reads as UpdateType.X.
+// Names that Hr_Employee_Contract.OfficialDateAndColumnChange.cs reads as UpdateType.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class UpdateType

@@ -1,4 +1,4 @@
-// Value tests that Hr_Employee_Infor.9.cs and Hr_Employee_Politics.cs call as Utils.X.
+// Value tests that Hr_Employee_Infor.Update_EmployeeNow.cs and Hr_Employee_Politics.cs call as Utils.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class Utils

@@ -1,4 +1,4 @@
-// Names that Hr_Certification_View.3.cs reads as colConfigParameters.X.
+// Names that Hr_Certification_View.GetTableHeaderEmp.cs reads as colConfigParameters.X.
 namespace GARRERIA.HRMBusiness.HR
 {
     internal static class colConfigParameters

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Task_Assign.5.cs read as C.X.
+// Names that Hr_Employee_Task_Assign.CreateAutoTasks.cs read as C.X.
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
 	internal static partial class C

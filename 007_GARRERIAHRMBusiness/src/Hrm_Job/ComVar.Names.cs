@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Task_Assign.11.cs read as ComVar.X.
+// Names that Hr_Employee_Task_Assign.ZaloAndReminders.cs read as ComVar.X.
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
 	internal static partial class ComVar

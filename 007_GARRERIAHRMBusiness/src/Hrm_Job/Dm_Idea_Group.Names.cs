@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Task_Assign.2.cs read as Dm_Idea_Group.X.
+// Names that Hr_Employee_Task_Assign.LoadOtherDm.cs read as Dm_Idea_Group.X.
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
 	internal static partial class Dm_Idea_Group

@@ -1,4 +1,4 @@
-// Names that GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran.cs, Hr_EmployeeContract_EvaluationNew.3.cs read as Dm_Job_Tran.X.Y.
+// Names that GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran.cs, Hr_EmployeeContract_EvaluationNew.LoadAndAddNew.cs read as Dm_Job_Tran.X.Y.
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
 	public static partial class Dm_Job_Tran

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Task_Assign.2.cs read as Hr_Employee.X.
+// Names that Hr_Employee_Task_Assign.LoadOtherDm.cs read as Hr_Employee.X.
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
 	internal static partial class Hr_Employee

@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 		public Hr_Employee_Task_Assign_Detail _Hr_Employee_Task_Assign_Detail;
 		public Job_Tran_File_Attach _Job_Tran_File_Attach;
 		public Job_Transaction _Job_Transaction;
-		// Hr_Employee_Task_Assign.8.cs reads the Gantt object under this name: the one held in m_Hr_Employee_Task_Assign_Gantt.
+		// Hr_Employee_Task_Assign.DeleteDetail.cs reads the Gantt object under this name: the one held in m_Hr_Employee_Task_Assign_Gantt.
 		Hr_Employee_Task_Assign_Gantt _Hr_Employee_Task_Assign_Gantt { get { return m_Hr_Employee_Task_Assign_Gantt; } }
 	}
 }

@@ -1,5 +1,5 @@
 // Small helpers that the Hrm_Job classes call by these names (Hrm_Job.Hr_Employee_Task_Assign.cs,
-// Hr_Employee_Task_Assign.3.cs); written from their callers.
+// Hr_Employee_Task_Assign.ProjectNamesAndLoadById.cs); written from their callers.
 using System;
 
 namespace GARRERIA.HRMBusiness.Hrm_Job

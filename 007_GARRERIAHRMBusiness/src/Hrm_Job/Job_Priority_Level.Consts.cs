@@ -1,4 +1,4 @@
-// Names that Dm_Project.cs, Hr_Employee_Task_Assign.2.cs read as Job_Priority_Level.X.Y.
+// Names that Dm_Project.cs, Hr_Employee_Task_Assign.LoadOtherDm.cs read as Job_Priority_Level.X.Y.
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
 	public static partial class Job_Priority_Level

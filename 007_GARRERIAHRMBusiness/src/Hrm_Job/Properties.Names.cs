@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Task_Assign.9.cs read as Properties.X.
+// Names that Hr_Employee_Task_Assign.SendEmail.cs read as Properties.X.
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
 	internal static partial class Properties

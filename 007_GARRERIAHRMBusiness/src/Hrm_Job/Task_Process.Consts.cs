@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Task_Assign.2.cs, Hr_Employee_Task_Assign.3.cs, Hr_Employee_Task_Assign.7.cs read as Task_Process.X.Y.
+// Names that Hr_Employee_Task_Assign.LoadOtherDm.cs, Hr_Employee_Task_Assign.ProjectNamesAndLoadById.cs, Hr_Employee_Task_Assign.UpdateGantt.cs read as Task_Process.X.Y.
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
 	public partial class Task_Process

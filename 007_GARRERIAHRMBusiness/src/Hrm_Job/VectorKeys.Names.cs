@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Task_Assign.11.cs read as GARRERIA.Global.VectorKeys.X.
+// Names that Hr_Employee_Task_Assign.ZaloAndReminders.cs read as GARRERIA.Global.VectorKeys.X.
 namespace GARRERIA.Global
 {
 	internal static partial class VectorKeys

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Task_Assign.8.cs read as m_str_key_reference.X.
+// Names that Hr_Employee_Task_Assign.DeleteDetail.cs read as m_str_key_reference.X.
 namespace GARRERIA.HRMBusiness.Hrm_Job
 {
 	internal static partial class m_str_key_reference

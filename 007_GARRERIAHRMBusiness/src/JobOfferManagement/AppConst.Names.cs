@@ -1,4 +1,4 @@
-// Names that Job_Tran_Message.4.cs read as AppConst.X.
+// Names that Job_Tran_Message.ObjectSwitch.cs read as AppConst.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class AppConst

@@ -1,4 +1,4 @@
-// Names that Job_Transaction.4.cs read as AppModuleNotification_TransactionProperties.X.
+// Names that Job_Transaction.UpdateGlobalBellWhenUpdateTran.cs read as AppModuleNotification_TransactionProperties.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class AppModuleNotification_TransactionProperties

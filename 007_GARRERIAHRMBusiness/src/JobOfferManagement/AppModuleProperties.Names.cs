@@ -1,4 +1,4 @@
-// Names that Job_Transaction.4.cs read as AppModuleProperties.X.
+// Names that Job_Transaction.UpdateGlobalBellWhenUpdateTran.cs read as AppModuleProperties.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class AppModuleProperties

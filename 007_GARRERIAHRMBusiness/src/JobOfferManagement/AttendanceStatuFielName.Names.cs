@@ -1,4 +1,4 @@
-// Names that Job_Transaction.14.cs read as AttendanceStatuFielName.X.
+// Names that Job_Transaction.SycnApproved.cs read as AttendanceStatuFielName.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class AttendanceStatuFielName

@@ -1,4 +1,4 @@
-// Names that Job_Transaction.8.cs read as CN.X.
+// Names that Job_Transaction.SycnDraft.cs read as CN.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class CN

@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config.4.cs read as Code.X.
+// Names that Job_Tran_Config.GetReverseOrg.cs read as Code.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Code

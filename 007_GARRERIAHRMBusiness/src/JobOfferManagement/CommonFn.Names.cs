@@ -1,4 +1,4 @@
-// Names that Job_Transaction.2.cs read as CommonFn.X.
+// Names that Job_Transaction.LoadData.cs read as CommonFn.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class CommonFn

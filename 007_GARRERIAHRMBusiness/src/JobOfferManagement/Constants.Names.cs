@@ -1,4 +1,4 @@
-// Names that Job_Request.cs, Job_Tran_Config.6.cs, Job_Tran_Delegation.cs ... read as Constants.X.
+// Names that Job_Request.cs, Job_Tran_Config.GetListEmailCC.cs, Job_Tran_Delegation.cs ... read as Constants.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Constants

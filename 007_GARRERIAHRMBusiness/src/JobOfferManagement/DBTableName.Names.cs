@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config_Employee_Step.11.cs read as DBTableName.X.
+// Names that Job_Tran_Config_Employee_Step.GetManager_2.cs read as DBTableName.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class DBTableName

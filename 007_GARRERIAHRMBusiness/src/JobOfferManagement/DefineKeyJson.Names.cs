@@ -1,4 +1,4 @@
-// Names that Job_Transaction.5.cs read as DefineKeyJson.X.
+// Names that Job_Transaction.EmployeeListsCheckFirst.cs read as DefineKeyJson.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class DefineKeyJson

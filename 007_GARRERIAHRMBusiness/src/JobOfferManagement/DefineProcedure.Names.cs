@@ -1,4 +1,4 @@
-// Names that Job_Transaction.5.cs read as DefineProcedure.X.
+// Names that Job_Transaction.EmployeeListsCheckFirst.cs read as DefineProcedure.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class DefineProcedure

@@ -1,4 +1,4 @@
-// Names that Job_Transaction.5.cs read as Dm_Category_List.X.
+// Names that Job_Transaction.EmployeeListsCheckFirst.cs read as Dm_Category_List.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Dm_Category_List

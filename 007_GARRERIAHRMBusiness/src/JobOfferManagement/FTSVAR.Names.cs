@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config_Employee_Step.10.cs read as FTSVAR.X.
+// Names that Job_Tran_Config_Employee_Step.MergeTableData.cs read as FTSVAR.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class FTSVAR

@@ -1,4 +1,4 @@
-// Names that Job_Request.cs, Job_Tran_Config.5.cs read as FieldName.X.
+// Names that Job_Request.cs, Job_Tran_Config.GetManager.cs read as FieldName.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class FieldName

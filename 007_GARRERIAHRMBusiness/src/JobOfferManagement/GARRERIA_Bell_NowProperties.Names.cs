@@ -1,4 +1,4 @@
-// Names that Job_Transaction.4.cs read as GARRERIA_Bell_NowProperties.X.
+// Names that Job_Transaction.UpdateGlobalBellWhenUpdateTran.cs read as GARRERIA_Bell_NowProperties.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class GARRERIA_Bell_NowProperties

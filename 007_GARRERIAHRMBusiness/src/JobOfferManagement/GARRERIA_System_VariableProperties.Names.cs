@@ -1,4 +1,4 @@
-// Names that Job_Transaction.4.cs read as GARRERIA_System_VariableProperties.X.
+// Names that Job_Transaction.UpdateGlobalBellWhenUpdateTran.cs read as GARRERIA_System_VariableProperties.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class GARRERIA_System_VariableProperties

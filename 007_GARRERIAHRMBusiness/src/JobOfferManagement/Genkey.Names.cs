@@ -1,4 +1,4 @@
-// Names that Job_Tran_Message.6.cs read as Genkey.X.
+// Names that Job_Tran_Message.ZaloVer2.cs read as Genkey.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Genkey

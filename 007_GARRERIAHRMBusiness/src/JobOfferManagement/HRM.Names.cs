@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config.12.cs read as HRM.X.
+// Names that Job_Tran_Config.SendEmail_Service.cs read as HRM.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class HRM

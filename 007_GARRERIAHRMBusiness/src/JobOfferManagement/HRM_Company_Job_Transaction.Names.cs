@@ -1,4 +1,4 @@
-// Names that Job_Transaction.9.cs read as HRM_Company_Job_Transaction.X.
+// Names that Job_Transaction.SycnCheck.cs read as HRM_Company_Job_Transaction.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class HRM_Company_Job_Transaction

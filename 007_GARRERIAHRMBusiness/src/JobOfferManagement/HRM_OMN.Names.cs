@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config.12.cs read as HRM_OMN.X.
+// Names that Job_Tran_Config.SendEmail_Service.cs read as HRM_OMN.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class HRM_OMN

@@ -1,4 +1,4 @@
-// Names that Job_Tran_Message.4.cs read as HR_Common_Info.X.
+// Names that Job_Tran_Message.ObjectSwitch.cs read as HR_Common_Info.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class HR_Common_Info

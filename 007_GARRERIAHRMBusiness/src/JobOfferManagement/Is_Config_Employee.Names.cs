@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config_Employee_Step.4.cs read as Is_Config_Employee.X.
+// Names that Job_Tran_Config_Employee_Step.SendEmailSkipLogin.cs read as Is_Config_Employee.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Is_Config_Employee

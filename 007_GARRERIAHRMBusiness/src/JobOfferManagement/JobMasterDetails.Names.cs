@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config.13.cs read as JobMasterDetails.X.
+// Names that Job_Tran_Config.GetTemplateService.cs read as JobMasterDetails.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class JobMasterDetails

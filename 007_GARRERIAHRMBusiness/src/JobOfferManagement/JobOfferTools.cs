@@ -1,4 +1,4 @@
-// Key helpers that Job_Transaction.9.cs, .11.cs and .16.cs call as Utils.X, GuidTool.X and
+// Key helpers that Job_Transaction.SycnCheck.cs, .11.cs and .16.cs call as Utils.X, GuidTool.X and
 // FunctionBase.X; written from their callers.
 using System;
 

@@ -1,4 +1,4 @@
-// Names that Job_Transaction.14.cs read as JobTransactionFieldName.X.
+// Names that Job_Transaction.SycnApproved.cs read as JobTransactionFieldName.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class JobTransactionFieldName

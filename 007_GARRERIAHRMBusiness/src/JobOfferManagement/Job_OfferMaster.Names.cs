@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config.13.cs read as Job_OfferMaster.X.
+// Names that Job_Tran_Config.GetTemplateService.cs read as Job_OfferMaster.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Job_OfferMaster

@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config.10.cs read as Job_Signature_Config.X.
+// Names that Job_Tran_Config.SendEmail_TaskService.cs read as Job_Signature_Config.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Job_Signature_Config

@@ -1,4 +1,4 @@
-// Names that As_Asset_Warranty.cs, Job_Tran_Step.2.cs read as Job_Tran.X.Y.
+// Names that As_Asset_Warranty.cs, Job_Tran_Step.LoadDataAndManage.cs read as Job_Tran.X.Y.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	public partial class Job_Tran

@@ -1,4 +1,4 @@
-// Names that Hr_Recruitment_Request.cs, Job_Tran_Config.10.cs read as Job_Tran_Config.X.Y.
+// Names that Hr_Recruitment_Request.cs, Job_Tran_Config.SendEmail_TaskService.cs read as Job_Tran_Config.X.Y.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	public partial class Job_Tran_Config

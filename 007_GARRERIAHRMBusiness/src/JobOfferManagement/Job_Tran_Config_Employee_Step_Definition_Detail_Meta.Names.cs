@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config_Employee_Step.7.cs read as Job_Tran_Config_Employee_Step_Definition_Detail_Meta.X.
+// Names that Job_Tran_Config_Employee_Step.BuildListAssignNoEvaluation.cs read as Job_Tran_Config_Employee_Step_Definition_Detail_Meta.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Job_Tran_Config_Employee_Step_Definition_Detail_Meta

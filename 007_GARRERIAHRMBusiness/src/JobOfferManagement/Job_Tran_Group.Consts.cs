@@ -1,4 +1,4 @@
-// Names that GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran.cs, Job_Tran_Message.4.cs read as Job_Tran_Group.X.Y.
+// Names that GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran.cs, Job_Tran_Message.ObjectSwitch.cs read as Job_Tran_Group.X.Y.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	public partial class Job_Tran_Group

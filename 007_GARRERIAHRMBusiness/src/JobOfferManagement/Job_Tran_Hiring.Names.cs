@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config_Employee_Step.6.cs read as Job_Tran_Hiring.X.
+// Names that Job_Tran_Config_Employee_Step.GetDataInformation.cs read as Job_Tran_Hiring.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Job_Tran_Hiring

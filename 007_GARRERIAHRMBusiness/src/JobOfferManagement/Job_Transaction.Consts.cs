@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Task_Assign.11.cs, Job_Tran_Config.10.cs, Job_Transaction.13.cs read as Job_Transaction.X.Y.
+// Names that Hr_Employee_Task_Assign.ZaloAndReminders.cs, Job_Tran_Config.SendEmail_TaskService.cs, Job_Transaction.SycnCancel.cs read as Job_Transaction.X.Y.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	public partial class Job_Transaction
@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		public const string ReviewTextField = "ReviewTextField";
 		public readonly string StatusField = "StatusField";
 		public const string SubmitTextField = "SubmitTextField";
-		// The object's own DataSet and DataTable, as Job_Transaction.6.cs loads into them.
+		// The object's own DataSet and DataTable, as Job_Transaction.CheckFinalLoadByFrKey.cs loads into them.
 		private System.Data.DataSet _dataSet { get { return DataSet; } }
 		private System.Data.DataTable _dataTable { get { return DataTable; } set { DataTable = value; } }
 	}

@@ -1,4 +1,4 @@
-// Names that Job_Transaction.10.cs read as Job_TransactionAux.X.
+// Names that Job_Transaction.SycnChecked.cs read as Job_TransactionAux.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Job_TransactionAux

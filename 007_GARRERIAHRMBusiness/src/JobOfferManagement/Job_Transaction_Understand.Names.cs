@@ -1,4 +1,4 @@
-// Names that Job_Transaction.5.cs read as Job_Transaction_Understand.X.
+// Names that Job_Transaction.EmployeeListsCheckFirst.cs read as Job_Transaction_Understand.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Job_Transaction_Understand

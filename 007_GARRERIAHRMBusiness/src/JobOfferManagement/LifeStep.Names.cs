@@ -1,4 +1,4 @@
-// Names that Job_Transaction.15.cs read as LifeStep.X.
+// Names that Job_Transaction.SycnMsgAndAddChecked.cs read as LifeStep.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class LifeStep

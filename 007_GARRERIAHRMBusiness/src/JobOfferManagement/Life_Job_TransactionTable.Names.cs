@@ -1,4 +1,4 @@
-// Names that Job_Transaction.15.cs read as Life_Job_TransactionTable.X.
+// Names that Job_Transaction.SycnMsgAndAddChecked.cs read as Life_Job_TransactionTable.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Life_Job_TransactionTable

@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config.3.cs read as MEnumCollection.X.
+// Names that Job_Tran_Config.LoadAndSendFlags.cs read as MEnumCollection.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class MEnumCollection

@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config_Employee_Step.2.cs read as Organization_Constant.X.
+// Names that Job_Tran_Config_Employee_Step.StepPermissions.cs read as Organization_Constant.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Organization_Constant

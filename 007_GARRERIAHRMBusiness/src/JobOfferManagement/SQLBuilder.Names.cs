@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config_Employee_Step.6.cs read as SQLBuilder.X.
+// Names that Job_Tran_Config_Employee_Step.GetDataInformation.cs read as SQLBuilder.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class SQLBuilder

@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config_Employee_Step.7.cs read as SQLDef.X.
+// Names that Job_Tran_Config_Employee_Step.BuildListAssignNoEvaluation.cs read as SQLDef.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class SQLDef

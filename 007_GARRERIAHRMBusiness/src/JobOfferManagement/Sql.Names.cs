@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config.5.cs read as Sql.X.
+// Names that Job_Tran_Config.GetManager.cs read as Sql.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Sql

@@ -1,4 +1,4 @@
-// What Job_Tran_Config.10.cs calls as StringHelper.X: the statement text formatted with its
+// What Job_Tran_Config.SendEmail_TaskService.cs calls as StringHelper.X: the statement text formatted with its
 // arguments, and the separator of the comma lists of ids it builds.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {

@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config_Employee_Step.10.cs read as StringTemplate.X.
+// Names that Job_Tran_Config_Employee_Step.MergeTableData.cs read as StringTemplate.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class StringTemplate

@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config.12.cs read as Sys_ModuleCollections.X.
+// Names that Job_Tran_Config.SendEmail_Service.cs read as Sys_ModuleCollections.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Sys_ModuleCollections

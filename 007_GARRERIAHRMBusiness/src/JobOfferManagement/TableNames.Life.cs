@@ -1,4 +1,4 @@
-// Names that Job_Transaction.15.cs (CheckStatusCondition) reads as TableNames.X: the steps that are table names.
+// Names that Job_Transaction.SycnMsgAndAddChecked.cs (CheckStatusCondition) reads as TableNames.X: the steps that are table names.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class TableNames

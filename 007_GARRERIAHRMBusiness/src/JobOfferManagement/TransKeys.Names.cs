@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config_Employee_Step.8.cs read as TransKeys.X.
+// Names that Job_Tran_Config_Employee_Step.GetStepHasRunDK.cs read as TransKeys.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class TransKeys

@@ -1,4 +1,4 @@
-// Names that Job_Transaction.16.cs read as Vacation_Type.X.
+// Names that Job_Transaction.ShowHideAndSyncWithoutId.cs read as Vacation_Type.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class Vacation_Type

@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config_Employee_Step.2.cs read as WAH_Table.X.
+// Names that Job_Tran_Config_Employee_Step.StepPermissions.cs read as WAH_Table.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class WAH_Table

@@ -1,4 +1,4 @@
-// Names that Job_Tran_Config_Employee_Step.12.cs read as _.X.
+// Names that Job_Tran_Config_Employee_Step.UpdateTransaction.cs read as _.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class _

@@ -1,4 +1,4 @@
-// Names that Job_Transaction.16.cs read as clsColumn.X.
+// Names that Job_Transaction.ShowHideAndSyncWithoutId.cs read as clsColumn.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement
 {
 	internal static partial class clsColumn

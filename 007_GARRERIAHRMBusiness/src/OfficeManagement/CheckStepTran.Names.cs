@@ -1,4 +1,4 @@
-// Names that Ofm_Meeting_Room_Register.11.cs read as CheckStepTran.X.
+// Names that Ofm_Meeting_Room_Register.CountAndSetManager.cs read as CheckStepTran.X.
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	internal static partial class CheckStepTran

@@ -1,4 +1,4 @@
-// The column name that Ofm_Meeting_Room_Register.3.cs reads as GARRERIA.Base.Systems.CommonConst.CommonColumns.X
+// The column name that Ofm_Meeting_Room_Register.RenderHolidayAndUpdate.cs reads as GARRERIA.Base.Systems.CommonConst.CommonColumns.X
 // (cot_X names column X).
 namespace GARRERIA.Base.Systems
 {

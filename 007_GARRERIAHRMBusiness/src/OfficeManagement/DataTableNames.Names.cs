@@ -1,4 +1,4 @@
-// Names that Ofm_Meeting_Room_Register.2.cs read as System.Data.DataTableNames.X.
+// Names that Ofm_Meeting_Room_Register.LoadData.cs read as System.Data.DataTableNames.X.
 namespace System.Data
 {
 	internal static partial class DataTableNames

@@ -1,4 +1,4 @@
-// Names that Ofm_Meeting_Room_Register.3.cs read as Dm_Holiday.X.
+// Names that Ofm_Meeting_Room_Register.RenderHolidayAndUpdate.cs read as Dm_Holiday.X.
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	internal static partial class Dm_Holiday

@@ -1,4 +1,4 @@
-// Names that Ofm_Meeting_Room_Register.3.cs read as Dm_Ofm_Status.X.Y.
+// Names that Ofm_Meeting_Room_Register.RenderHolidayAndUpdate.cs read as Dm_Ofm_Status.X.Y.
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	public static partial class Dm_Ofm_Status

@@ -1,4 +1,4 @@
-// Names that Ofm_Meeting_Room_Register.10.cs read as GARRERIA_Constant.X.
+// Names that Ofm_Meeting_Room_Register.ChangingAndHistory.cs read as GARRERIA_Constant.X.
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	internal static partial class GARRERIA_Constant

@@ -1,4 +1,4 @@
-// The statement maker that Ofm_Meeting_Room_Register.6.cs calls as Libs.String.Methods.BuildSqlExec_StrParam(values).
+// The statement maker that Ofm_Meeting_Room_Register.SyncStatus.cs calls as Libs.String.Methods.BuildSqlExec_StrParam(values).
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	internal static class Libs

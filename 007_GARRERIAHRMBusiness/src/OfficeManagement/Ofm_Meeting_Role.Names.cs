@@ -1,4 +1,4 @@
-// Names that Ofm_Meeting_Room_Register.3.cs read as Ofm_Meeting_Role.X.
+// Names that Ofm_Meeting_Room_Register.RenderHolidayAndUpdate.cs read as Ofm_Meeting_Role.X.
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	internal static partial class Ofm_Meeting_Role

@@ -1,4 +1,4 @@
-// Names that Ofm_Meeting_Room_Register.3.cs, Ofm_Meeting_Room_Register.5.cs read as Ofm_Meeting_Room_Register.X.Y.
+// Names that Ofm_Meeting_Room_Register.RenderHolidayAndUpdate.cs, Ofm_Meeting_Room_Register.ConfirmMail.cs read as Ofm_Meeting_Room_Register.X.Y.
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	public partial class Ofm_Meeting_Room_Register

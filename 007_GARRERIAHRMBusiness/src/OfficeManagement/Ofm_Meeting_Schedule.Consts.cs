@@ -1,4 +1,4 @@
-// Names that Ofm_Meeting_Room_Register.5.cs, Ofm_Meeting_Schedule_Manager.cs read as Ofm_Meeting_Schedule.X.Y.
+// Names that Ofm_Meeting_Room_Register.ConfirmMail.cs, Ofm_Meeting_Schedule_Manager.cs read as Ofm_Meeting_Schedule.X.Y.
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	public partial class Ofm_Meeting_Schedule

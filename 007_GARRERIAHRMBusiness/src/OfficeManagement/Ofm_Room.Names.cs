@@ -1,4 +1,4 @@
-// Names that Ofm_Meeting_Room_Register.5.cs read as Ofm_Room.X.
+// Names that Ofm_Meeting_Room_Register.ConfirmMail.cs read as Ofm_Room.X.
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	internal static partial class Ofm_Room

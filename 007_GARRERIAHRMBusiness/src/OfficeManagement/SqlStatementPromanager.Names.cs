@@ -1,4 +1,4 @@
-// Names that Ofm_Meeting_Room_Register.2.cs read as SqlStatementPromanager.X.
+// Names that Ofm_Meeting_Room_Register.LoadData.cs read as SqlStatementPromanager.X.
 namespace GARRERIA.HRMBusiness.OfficeManagement
 {
 	internal static partial class SqlStatementPromanager

@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Detail.7.cs read as DBParameter.X.
+// Names that Pr_Pit_Detail.PitReduction.cs read as DBParameter.X.
 namespace GARRERIA.HRMBusiness.PIT
 {
     internal static partial class DBParameter

@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Detail.4.cs read as NewDataInfo.X.
+// Names that Pr_Pit_Detail.CreateData.cs read as NewDataInfo.X.
 namespace GARRERIA.HRMBusiness.PIT
 {
     internal static partial class NewDataInfo

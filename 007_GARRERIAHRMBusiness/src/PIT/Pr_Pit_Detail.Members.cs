@@ -1,4 +1,4 @@
-// Members of Pr_Pit_Detail that Pr_Pit_Detail.3.cs and Pr_Pit_Detail.4.cs use and none of its pieces declares.
+// Members of Pr_Pit_Detail that Pr_Pit_Detail.LoadAndAddNew.cs and Pr_Pit_Detail.CreateData.cs use and none of its pieces declares.
 using GARRERIA.HRMBusiness.PR;
 
 namespace GARRERIA.HRMBusiness.PIT

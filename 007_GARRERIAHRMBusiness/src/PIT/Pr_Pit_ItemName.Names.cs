@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Detail.6.cs read as Pr_Pit_ItemName.X.
+// Names that Pr_Pit_Detail.SalaryAmount.cs read as Pr_Pit_ItemName.X.
 namespace GARRERIA.HRMBusiness.PIT
 {
     internal static partial class Pr_Pit_ItemName

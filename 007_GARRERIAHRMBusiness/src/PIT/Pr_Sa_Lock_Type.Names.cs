@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Detail.3.cs read as Pr_Sa_Lock_Type.X.
+// Names that Pr_Pit_Detail.LoadAndAddNew.cs read as Pr_Sa_Lock_Type.X.
 namespace GARRERIA.HRMBusiness.PIT
 {
     internal static partial class Pr_Sa_Lock_Type

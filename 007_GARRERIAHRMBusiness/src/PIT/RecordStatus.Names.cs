@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Detail.2.cs read as RecordStatus.X.
+// Names that Pr_Pit_Detail.LoadFields.cs read as RecordStatus.X.
 namespace GARRERIA.HRMBusiness.PIT
 {
     internal static partial class RecordStatus

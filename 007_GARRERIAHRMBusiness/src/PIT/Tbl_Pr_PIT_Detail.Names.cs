@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Detail.4.cs read as Tbl_Pr_PIT_Detail.X.
+// Names that Pr_Pit_Detail.CreateData.cs read as Tbl_Pr_PIT_Detail.X.
 namespace GARRERIA.HRMBusiness.PIT
 {
     internal static partial class Tbl_Pr_PIT_Detail

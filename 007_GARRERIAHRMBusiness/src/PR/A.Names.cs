@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_V1_1.cs, Pr_Employee_Salary.6.cs, Pr_Employee_Salary_V1.12.cs ... read as A.X.
+// Names that Pr_Employee_Salary_V1_1.cs, Pr_Employee_Salary.CreateTimeSheet_TP.cs, Pr_Employee_Salary_V1.TimeSheets.cs ... read as A.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class A

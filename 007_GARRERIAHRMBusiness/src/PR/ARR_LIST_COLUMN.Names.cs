@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Data.2.cs read as ARR_LIST_COLUMN.X.
+// Names that Pr_Pit_Data.LoadFields.cs read as ARR_LIST_COLUMN.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class ARR_LIST_COLUMN

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_V1.11.cs read as At_shift_Group_FieldName.X.
+// Names that Pr_Employee_Salary_V1.UpdateData.cs read as At_shift_Group_FieldName.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class At_shift_Group_FieldName

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New_Day.11.cs read as C_PR_EMPLOYEE_SALARY_NEW.X.
+// Names that Pr_Employee_Salary_New_Day.TransferDataToACC.cs read as C_PR_EMPLOYEE_SALARY_NEW.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class C_PR_EMPLOYEE_SALARY_NEW

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Year.10.cs read as Column_Name_Const.X.
+// Names that Pr_Employee_Salary_Year.UpdateAllColumn.cs read as Column_Name_Const.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Column_Name_Const

@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Data.9.cs read as Config.X.
+// Names that Pr_Pit_Data.ReCalculationDependent.cs read as Config.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Config

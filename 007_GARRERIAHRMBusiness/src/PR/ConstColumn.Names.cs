@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New.10.cs read as ConstColumn.X.
+// Names that Pr_Employee_Salary_New.UpdateData.cs read as ConstColumn.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class ConstColumn

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New.10.cs read as ConstTable.X.
+// Names that Pr_Employee_Salary_New.UpdateData.cs read as ConstTable.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class ConstTable

@@ -1,4 +1,4 @@
-// Names that Pr_Salary_Column_Config.cs, Pr_Employee_Salary_Eva_N.6.cs, Pr_Employee_Salary_Eva_NS.10.cs read as Constant.X.
+// Names that Pr_Salary_Column_Config.cs, Pr_Employee_Salary_Eva_N.AddNew.cs, Pr_Employee_Salary_Eva_NS.LockAndCopyRecord.cs read as Constant.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Constant

@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Data.7.cs read as ConstantDB.X.
+// Names that Pr_Pit_Data.CreateDataPit.cs read as ConstantDB.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class ConstantDB

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New.13.cs read as ConstantDb.X.
+// Names that Pr_Employee_Salary_New.ZaloNoticeAndOtp.cs read as ConstantDb.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class ConstantDb

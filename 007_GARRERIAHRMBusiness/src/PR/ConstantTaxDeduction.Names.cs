@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Data.5.cs read as ConstantTaxDeduction.X.
+// Names that Pr_Pit_Data.AddNewUpdateData.cs read as ConstantTaxDeduction.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class ConstantTaxDeduction

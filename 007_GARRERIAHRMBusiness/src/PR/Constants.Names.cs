@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_12_Month.cs, Pr_Employee_Salary_Import.cs, Pr_Employee_Salary_Eva_N.13.cs read as Constants.X.
+// Names that Pr_Employee_Salary_12_Month.cs, Pr_Employee_Salary_Import.cs, Pr_Employee_Salary_Eva_N.UpdateAllColumn.cs read as Constants.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Constants

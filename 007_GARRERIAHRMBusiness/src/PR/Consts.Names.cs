@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_V1.5.cs, Pr_Pit_Data.6.cs read as Consts.X. The date formats are not
+// Names that Pr_Employee_Salary_V1.ImportData.cs, Pr_Pit_Data.ImportData.cs read as Consts.X. The date formats are not
 // in the tree and read as empty.
 namespace GARRERIA.HRMBusiness.PR
 {

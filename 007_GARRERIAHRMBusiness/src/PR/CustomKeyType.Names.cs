@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Data.6.cs read as CustomKeyType.X.
+// Names that Pr_Pit_Data.ImportData.cs read as CustomKeyType.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class CustomKeyType

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Eva.3.cs read as DM_Employee_Key.X.
+// Names that Pr_Employee_Salary_Eva.LoadDataAndConfig.cs read as DM_Employee_Key.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class DM_Employee_Key

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Year.4.cs read as DataFieldType.X.
+// Names that Pr_Employee_Salary_Year.DeleteUpdateData.cs read as DataFieldType.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class DataFieldType

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.4.cs read as DataSetMaster.X.
+// Names that Pr_Employee_Salary_NS.UpdateAndDelete.cs read as DataSetMaster.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class DataSetMaster

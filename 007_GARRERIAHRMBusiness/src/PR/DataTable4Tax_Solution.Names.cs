@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.4.cs read as DataTable4Tax_Solution.X.
+// Names that Pr_Employee_Salary_NS.UpdateAndDelete.cs read as DataTable4Tax_Solution.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class DataTable4Tax_Solution

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New.7.cs read as Dm_Pr_Employee_Personal_Info.X.
+// Names that Pr_Employee_Salary_New.LoadOtherDm.cs read as Dm_Pr_Employee_Personal_Info.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Dm_Pr_Employee_Personal_Info

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.6.cs read as Employee_Salary_Column.X.
+// Names that Pr_Employee_Salary_NS.CreateTimeSheet_TP.cs read as Employee_Salary_Column.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Employee_Salary_Column

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_V1.11.cs read as Enums.X.
+// Names that Pr_Employee_Salary_V1.UpdateData.cs read as Enums.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Enums

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary.12.cs read as FDataType.X.
+// Names that Pr_Employee_Salary.UpdateAllColumn.cs read as FDataType.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class FDataType

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Eva_N.6.cs read as FieldName.X.
+// Names that Pr_Employee_Salary_Eva_N.AddNew.cs read as FieldName.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class FieldName

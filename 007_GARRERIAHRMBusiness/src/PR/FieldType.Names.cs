@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New.cs, Pr_Employee_Salary_Base.cs, Pr_Employee_Salary_12_Month.4.cs ... read as FieldType.X.
+// Names that Pr_Employee_Salary_New.cs, Pr_Employee_Salary_Base.cs, Pr_Employee_Salary_12_Month.UpdateAndAddNew.cs ... read as FieldType.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class FieldType

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Eva.4.cs read as FieldTypeEnum.X.
+// Names that Pr_Employee_Salary_Eva.UpdateAndAddNew.cs read as FieldTypeEnum.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class FieldTypeEnum

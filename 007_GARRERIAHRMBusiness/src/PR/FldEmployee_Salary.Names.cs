@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Year.10.cs read as FldEmployee_Salary.X.
+// Names that Pr_Employee_Salary_Year.UpdateAllColumn.cs read as FldEmployee_Salary.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class FldEmployee_Salary

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New_Day.9.cs read as FormEdit_Default.X.
+// Names that Pr_Employee_Salary_New_Day.UpdateAllColumn.cs read as FormEdit_Default.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class FormEdit_Default

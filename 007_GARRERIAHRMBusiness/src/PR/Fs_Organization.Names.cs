@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Year.3.cs read as Fs_Organization.X.
+// Names that Pr_Employee_Salary_Year.LoadDataAndConfig.cs read as Fs_Organization.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Fs_Organization

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.14.cs read as Fw_Gridview_Column_Config.X.
+// Names that Pr_Employee_Salary_NS.ExpressionsAndConfig.cs read as Fw_Gridview_Column_Config.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Fw_Gridview_Column_Config

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New_Day.4.cs read as GARRERIADataType.X.
+// Names that Pr_Employee_Salary_New_Day.ImportData.cs read as GARRERIADataType.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class GARRERIADataType

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary.4.cs read as GARRERIA.Base.Systems.GARRERIADbType.X.
+// Names that Pr_Employee_Salary.AddNewAndImport.cs read as GARRERIA.Base.Systems.GARRERIADbType.X.
 namespace GARRERIA.Base.Systems
 {
     internal static partial class GARRERIADbType

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New_Day.3.cs read as GARRERIAQuery.X.
+// Names that Pr_Employee_Salary_New_Day.GetValue_Insurance.cs read as GARRERIAQuery.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class GARRERIAQuery

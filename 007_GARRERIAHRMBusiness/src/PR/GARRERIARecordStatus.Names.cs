@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary.4.cs read as GARRERIARecordStatus.X.
+// Names that Pr_Employee_Salary.AddNewAndImport.cs read as GARRERIARecordStatus.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class GARRERIARecordStatus

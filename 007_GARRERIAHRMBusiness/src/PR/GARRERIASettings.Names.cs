@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Eva_N.3.cs read as GARRERIASettings.X.
+// Names that Pr_Employee_Salary_Eva_N.LoadDataConfig.cs read as GARRERIASettings.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class GARRERIASettings

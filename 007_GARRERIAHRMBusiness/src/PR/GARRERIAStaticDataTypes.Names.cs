@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.6.cs read as GARRERIAStaticDataTypes.X.
+// Names that Pr_Employee_Salary_NS.CreateTimeSheet_TP.cs read as GARRERIAStaticDataTypes.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class GARRERIAStaticDataTypes

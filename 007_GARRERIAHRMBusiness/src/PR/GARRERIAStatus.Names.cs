@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_V1.3.cs read as GARRERIAStatus.X.
+// Names that Pr_Employee_Salary_V1.CreateTimeSheetAndChecks.cs read as GARRERIAStatus.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class GARRERIAStatus

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New.3.cs read as GARRERIAZero.X.
+// Names that Pr_Employee_Salary_New.GetValue_Insurance.cs read as GARRERIAZero.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class GARRERIAZero

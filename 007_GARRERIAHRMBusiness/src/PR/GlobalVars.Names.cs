@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_V1.5.cs, Pr_Employee_Salary_New_Day.8.cs read as GlobalVars.X.
+// Names that Pr_Employee_Salary_V1.ImportData.cs, Pr_Employee_Salary_New_Day.ColumnExpressions.cs read as GlobalVars.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class GlobalVars

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.5.cs read as HRMFieldNames.X.
+// Names that Pr_Employee_Salary_NS.AddNew.cs read as HRMFieldNames.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class HRMFieldNames

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.15.cs read as HRMLinkApp.X.
+// Names that Pr_Employee_Salary_NS.SalaryLockAndCopy.cs read as HRMLinkApp.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class HRMLinkApp

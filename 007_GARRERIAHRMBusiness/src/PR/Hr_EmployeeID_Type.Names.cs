@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_V1.12.cs read as Hr_EmployeeID_Type.X.
+// Names that Pr_Employee_Salary_V1.TimeSheets.cs read as Hr_EmployeeID_Type.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Hr_EmployeeID_Type

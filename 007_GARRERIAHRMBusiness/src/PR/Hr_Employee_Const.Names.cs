@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.3.cs read as Hr_Employee_Const.X.
+// Names that Pr_Employee_Salary_NS.DataLoading.cs read as Hr_Employee_Const.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Hr_Employee_Const

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.13.cs read as IDC.X.
+// Names that Pr_Employee_Salary_NS.ColumnUpdates.cs read as IDC.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class IDC

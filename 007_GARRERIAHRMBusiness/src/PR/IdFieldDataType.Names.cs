@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary.5.cs read as IdFieldDataType.X.
+// Names that Pr_Employee_Salary.ImportModifyAndConfig.cs read as IdFieldDataType.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class IdFieldDataType

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_salary_New.4.cs read as ImportStatus.X.
+// Names that Pr_Employee_salary_New.ImportData.cs read as ImportStatus.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class ImportStatus

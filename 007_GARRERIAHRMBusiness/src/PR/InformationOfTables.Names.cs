@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New.7.cs read as InformationOfTables.X.
+// Names that Pr_Employee_Salary_New.LoadOtherDm.cs read as InformationOfTables.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class InformationOfTables

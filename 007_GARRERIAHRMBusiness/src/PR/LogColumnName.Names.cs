@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Eva_NS.10.cs read as LogColumnName.X.
+// Names that Pr_Employee_Salary_Eva_NS.LockAndCopyRecord.cs read as LogColumnName.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class LogColumnName

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.12.cs read as MSG.X.
+// Names that Pr_Employee_Salary_NS.DefaultsPitAndImport.cs read as MSG.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class MSG

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New_Day.11.cs read as PRAppKeys.X.
+// Names that Pr_Employee_Salary_New_Day.TransferDataToACC.cs read as PRAppKeys.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class PRAppKeys

@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Data.5.cs read as PRIMARY_KEY_TYPE.X.
+// Names that Pr_Pit_Data.AddNewUpdateData.cs read as PRIMARY_KEY_TYPE.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class PRIMARY_KEY_TYPE

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.12.cs read as PR_Pr_Employee_Salary.X.
+// Names that Pr_Employee_Salary_NS.DefaultsPitAndImport.cs read as PR_Pr_Employee_Salary.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class PR_Pr_Employee_Salary

@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Data.5.cs read as Payroll.X.
+// Names that Pr_Pit_Data.AddNewUpdateData.cs read as Payroll.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Payroll

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_V1.9.cs, Pr_Employee_Salary_Eva_N.9.cs read as PrConst.X.
+// Names that Pr_Employee_Salary_V1.UpdateAllColumn.cs, Pr_Employee_Salary_Eva_N.SalaryLookups.cs read as PrConst.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class PrConst

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary.12.cs read as PrEmployeeSalaryConfigConstant.X.
+// Names that Pr_Employee_Salary.UpdateAllColumn.cs read as PrEmployeeSalaryConfigConstant.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class PrEmployeeSalaryConfigConstant

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_V1.9.cs read as PrEmployeeSalaryV1.X.
+// Names that Pr_Employee_Salary_V1.UpdateAllColumn.cs read as PrEmployeeSalaryV1.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class PrEmployeeSalaryV1

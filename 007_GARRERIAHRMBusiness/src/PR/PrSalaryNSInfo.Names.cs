@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.15.cs read as PrSalaryNSInfo.X.
+// Names that Pr_Employee_Salary_NS.SalaryLockAndCopy.cs read as PrSalaryNSInfo.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class PrSalaryNSInfo

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.3.cs read as Pr_Boc_Date_Const.X.
+// Names that Pr_Employee_Salary_NS.DataLoading.cs read as Pr_Boc_Date_Const.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Pr_Boc_Date_Const

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Eva.3.cs read as Pr_Calculate_Config_Key.X.
+// Names that Pr_Employee_Salary_Eva.LoadDataAndConfig.cs read as Pr_Calculate_Config_Key.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Pr_Calculate_Config_Key

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.6.cs, Pr_Employee_Salary_Eva.7.cs, Pr_Employee_Salary_Year.7.cs ... read as Pr_Employee.X.
+// Names that Pr_Employee_Salary_NS.CreateTimeSheet_TP.cs, Pr_Employee_Salary_Eva.ColumnUpdates.cs, Pr_Employee_Salary_Year.Get_BeginOut_FromTo_ByEmpID.cs ... read as Pr_Employee.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Pr_Employee

@@ -1,4 +1,4 @@
-// Members of Pr_Employee_Salary_Eva_N that its timesheet load (Pr_Employee_Salary_Eva_N.8.cs) uses and
+// Members of Pr_Employee_Salary_Eva_N that its timesheet load (Pr_Employee_Salary_Eva_N.Calc_TimeSheet.cs) uses and
 // none of its pieces declares: the parameter and DataSet table names (each holds its own name) and
 // the statement pieces around the parameters (their text is not in the tree, so they are empty,
 // like the other statement constants of this folder).

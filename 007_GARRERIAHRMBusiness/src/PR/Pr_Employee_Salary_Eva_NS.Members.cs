@@ -1,4 +1,4 @@
-// State of Pr_Employee_Salary_Eva_NS that its expression pass (Pr_Employee_Salary_Eva_NS.9.cs) uses and
+// State of Pr_Employee_Salary_Eva_NS that its expression pass (Pr_Employee_Salary_Eva_NS.ColumnIndexRounding.cs) uses and
 // none of its pieces declares: the expressions still to resolve, by column, and the formulas met
 // while one is resolved.
 namespace GARRERIA.HRMBusiness.PR

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Eva.7.cs read as Pr_Employee_Salary_Expressions.X.
+// Names that Pr_Employee_Salary_Eva.ColumnUpdates.cs read as Pr_Employee_Salary_Expressions.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Pr_Employee_Salary_Expressions

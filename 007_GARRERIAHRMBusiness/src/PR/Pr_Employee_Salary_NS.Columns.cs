@@ -1,6 +1,6 @@
 // The columns of Pr_Employee_Salary_NS that LoadFields names as X.ToField(); no piece of the
 // class declares them. Each holds the column name as the class spells it in its
-// ExcludedFieldList (Pr_Employee_Salary_NS.2.cs); the few that list omits are written the same way.
+// ExcludedFieldList (Pr_Employee_Salary_NS.LoadFields.cs); the few that list omits are written the same way.
 namespace GARRERIA.HRMBusiness.PR
 {
     public partial class Pr_Employee_Salary_NS

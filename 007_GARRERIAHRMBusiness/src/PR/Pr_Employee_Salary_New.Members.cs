@@ -1,6 +1,6 @@
 // Members of Pr_Employee_Salary_New that its pieces call and none of them declares; each does what
-// the member of the same name does in the sibling payroll classes (Pr_Employee_Salary.5.cs,
-// Pr_Employee_Salary_New_Day.3.cs), over this class's own Column_Pos_Type and database.
+// the member of the same name does in the sibling payroll classes (Pr_Employee_Salary.ImportModifyAndConfig.cs,
+// Pr_Employee_Salary_New_Day.GetValue_Insurance.cs), over this class's own Column_Pos_Type and database.
 using System.Data;
 
 namespace GARRERIA.HRMBusiness.PR

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary.14.cs, Pr_Employee_Salary_12_Month.10.cs, Pr_Sa_Lock.cs ... read as Pr_Sa_Lock_Type.X.
+// Names that Pr_Employee_Salary.ColumnIndexAndLock.cs, Pr_Employee_Salary_12_Month.FormulaConfigLeaveReason.cs, Pr_Sa_Lock.cs ... read as Pr_Sa_Lock_Type.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Pr_Sa_Lock_Type

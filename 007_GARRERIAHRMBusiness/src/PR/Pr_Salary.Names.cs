@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Year.9.cs read as Pr_Salary.X.
+// Names that Pr_Employee_Salary_Year.ColumnUpdates.cs read as Pr_Salary.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Pr_Salary

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_12_Month.9.cs read as Pr_Salary_Date_Type.X.
+// Names that Pr_Employee_Salary_12_Month.SumNumAndRounding.cs read as Pr_Salary_Date_Type.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Pr_Salary_Date_Type

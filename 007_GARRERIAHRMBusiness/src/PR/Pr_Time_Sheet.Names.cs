@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New.7.cs read as Pr_Time_Sheet.X.
+// Names that Pr_Employee_Salary_New.LoadOtherDm.cs read as Pr_Time_Sheet.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Pr_Time_Sheet

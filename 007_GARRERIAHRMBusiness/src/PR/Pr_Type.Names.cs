@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary.7.cs read as Pr_Type.X.
+// Names that Pr_Employee_Salary.Calc_TimeSheet.cs read as Pr_Type.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Pr_Type

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary.15.cs read as ProgressReturnCode.X.
+// Names that Pr_Employee_Salary.TransferDataToACC.cs read as ProgressReturnCode.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class ProgressReturnCode

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_V1.8.cs read as SBase.X.
+// Names that Pr_Employee_Salary_V1.TransferDataToACC.cs read as SBase.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class SBase

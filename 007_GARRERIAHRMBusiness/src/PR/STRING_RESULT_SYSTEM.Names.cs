@@ -1,4 +1,4 @@
-// Names that Pr_Pit_Data.6.cs read as STRING_RESULT_SYSTEM.X.
+// Names that Pr_Pit_Data.ImportData.cs read as STRING_RESULT_SYSTEM.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class STRING_RESULT_SYSTEM

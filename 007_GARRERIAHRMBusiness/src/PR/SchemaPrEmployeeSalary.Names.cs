@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New.9.cs read as SchemaPrEmployeeSalary.X.
+// Names that Pr_Employee_Salary_New.UpdateAllColumn.cs read as SchemaPrEmployeeSalary.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class SchemaPrEmployeeSalary

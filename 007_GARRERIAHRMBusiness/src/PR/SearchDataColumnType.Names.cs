@@ -1,4 +1,4 @@
-// The kind of value Pr_Employee_Salary_V1.5.cs reads as SearchDataColumnType.X.
+// The kind of value Pr_Employee_Salary_V1.ImportData.cs reads as SearchDataColumnType.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal enum SearchDataColumnType

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Eva_NS.10.cs read as SmartTypeCode.X.
+// Names that Pr_Employee_Salary_Eva_NS.LockAndCopyRecord.cs read as SmartTypeCode.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class SmartTypeCode

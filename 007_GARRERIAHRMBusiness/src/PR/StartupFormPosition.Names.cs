@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New_Day.8.cs read as StartupFormPosition.X.
+// Names that Pr_Employee_Salary_New_Day.ColumnExpressions.cs read as StartupFormPosition.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class StartupFormPosition

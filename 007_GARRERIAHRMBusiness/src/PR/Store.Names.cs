@@ -1,4 +1,4 @@
-// Names that Pr_OverTime_Column_Config.cs, Pr_Employee_Salary_Year.11.cs read as Store.X.
+// Names that Pr_OverTime_Column_Config.cs, Pr_Employee_Salary_Year.GroupCalculationRounding.cs read as Store.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Store

@@ -1,5 +1,5 @@
 // The text test that Pr_Employee_Salary_Base_V1.cs calls as Strings.IsNullOrEmptyOrTrim, and the
-// Visual Basic StrComp that Pr_Employee_Salary_Year.3.cs calls through the same name.
+// Visual Basic StrComp that Pr_Employee_Salary_Year.LoadDataAndConfig.cs calls through the same name.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static class Strings

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New.7.cs read as Sys_Dm_Insurance_List.X.
+// Names that Pr_Employee_Salary_New.LoadOtherDm.cs read as Sys_Dm_Insurance_List.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Sys_Dm_Insurance_List

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.11.cs read as SystemVariableConstant.X.
+// Names that Pr_Employee_Salary_NS.Select.cs read as SystemVariableConstant.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class SystemVariableConstant

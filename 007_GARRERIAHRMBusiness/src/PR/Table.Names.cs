@@ -1,4 +1,4 @@
-// Names that Pr_Salary_Advance_Rq_Detail.cs, Pr_Employee_Salary_Year.3.cs read as Table.X.
+// Names that Pr_Salary_Advance_Rq_Detail.cs, Pr_Employee_Salary_Year.LoadDataAndConfig.cs read as Table.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Table

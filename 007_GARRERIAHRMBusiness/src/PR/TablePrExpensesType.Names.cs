@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_V1.7.cs read as TablePrExpensesType.X.
+// Names that Pr_Employee_Salary_V1.ExpressionsAndDefaults.cs read as TablePrExpensesType.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class TablePrExpensesType

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary.10.cs read as Table_PKColumn.X.
+// Names that Pr_Employee_Salary.DayTotalAndPIT.cs read as Table_PKColumn.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class Table_PKColumn

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_12_Month.4.cs read as GARRERIA.TextField.X.
+// Names that Pr_Employee_Salary_12_Month.UpdateAndAddNew.cs read as GARRERIA.TextField.X.
 namespace GARRERIA
 {
     internal static partial class TextField

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Eva.3.cs read as TransactionKey.X.
+// Names that Pr_Employee_Salary_Eva.LoadDataAndConfig.cs read as TransactionKey.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class TransactionKey

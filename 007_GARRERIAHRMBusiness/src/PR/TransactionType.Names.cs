@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_New.13.cs read as TransactionType.X.
+// Names that Pr_Employee_Salary_New.ZaloNoticeAndOtp.cs read as TransactionType.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class TransactionType

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.12.cs read as V_HR_EMPLOYEE.X.
+// Names that Pr_Employee_Salary_NS.DefaultsPitAndImport.cs read as V_HR_EMPLOYEE.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class V_HR_EMPLOYEE

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_Eva_NS.3.cs read as WorkingModuleScreen.X.
+// Names that Pr_Employee_Salary_Eva_NS.LoadData.cs read as WorkingModuleScreen.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class WorkingModuleScreen

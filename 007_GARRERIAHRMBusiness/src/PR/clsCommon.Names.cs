@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary_NS.7.cs read as clsCommon.X.
+// Names that Pr_Employee_Salary_NS.CreateTimeSheet_NS.cs read as clsCommon.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class clsCommon

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary.11.cs read as fd.X.
+// Names that Pr_Employee_Salary.UpdateColumnIndex.cs read as fd.X.
 namespace GARRERIA.HRMBusiness.PR
 {
     internal static partial class fd

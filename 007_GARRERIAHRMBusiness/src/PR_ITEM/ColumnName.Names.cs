@@ -1,4 +1,4 @@
-// Names that Pr_Item_Output.7.cs read as ColumnName.X.
+// Names that Pr_Item_Output.CalculateNewSalary.cs read as ColumnName.X.
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {
     internal static partial class ColumnName

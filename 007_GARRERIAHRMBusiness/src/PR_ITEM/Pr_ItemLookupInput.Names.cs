@@ -1,4 +1,4 @@
-// Names that Pr_Item_Output.2.cs read as Pr_ItemLookupInput.X.
+// Names that Pr_Item_Output.LoadData.cs read as Pr_ItemLookupInput.X.
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {
     internal static partial class Pr_ItemLookupInput

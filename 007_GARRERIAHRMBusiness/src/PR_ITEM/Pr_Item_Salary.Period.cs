@@ -1,4 +1,4 @@
-// The constructor Pr_Item_Output.6.cs calls: the salary rows of a period narrowed by a condition.
+// The constructor Pr_Item_Output.UnitPriceTransferSalary.cs calls: the salary rows of a period narrowed by a condition.
 using System;
 using GARRERIA.Base.Systems;
 

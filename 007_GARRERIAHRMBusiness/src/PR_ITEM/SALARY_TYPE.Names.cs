@@ -1,4 +1,4 @@
-// Names that Pr_Item_Output.7.cs read as SALARY_TYPE.X.
+// Names that Pr_Item_Output.CalculateNewSalary.cs read as SALARY_TYPE.X.
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {
     internal static partial class SALARY_TYPE

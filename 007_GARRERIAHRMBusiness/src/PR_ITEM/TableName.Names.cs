@@ -1,4 +1,4 @@
-// Table and parameter names that Pr_Item_Organization_List.cs, Pr_Item_Output_New.cs and Pr_Item_Output.7.cs
+// Table and parameter names that Pr_Item_Organization_List.cs, Pr_Item_Output_New.cs and Pr_Item_Output.CalculateNewSalary.cs
 // read as TableName.X (qualified there as PR_ITEM.TableName.X, since ObjectBase's TableName property hides the simple name).
 namespace GARRERIA.HRMBusiness.PR_ITEM
 {

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Info_New_Temp.6.cs, Rpt_Hr_Re_Request_Print.cs, TypePlan.cs read as Constant.X. FrmHr_Candidates_Rec_EditDetail.cs (008) reads Constant.Hr_Candidates.COL_CANDIDATE_ID as a column of its filter.
+// Names that Hr_Candidates_Info_New_Temp.AddressAndUpdate.cs, Rpt_Hr_Re_Request_Print.cs, TypePlan.cs read as Constant.X. FrmHr_Candidates_Rec_EditDetail.cs (008) reads Constant.Hr_Candidates.COL_CANDIDATE_ID as a column of its filter.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Constant

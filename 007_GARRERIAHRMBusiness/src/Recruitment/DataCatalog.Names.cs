@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Info_New_Temp.2.cs read as DataCatalog.X.
+// Names that Hr_Candidates_Info_New_Temp.LoadFields.cs read as DataCatalog.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class DataCatalog

@@ -1,4 +1,4 @@
-// Names that Hr_Recruitment_Round.3.cs read as DataConstantsHRM.X.
+// Names that Hr_Recruitment_Round.DataAndRoundFilters.cs read as DataConstantsHRM.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class DataConstantsHRM

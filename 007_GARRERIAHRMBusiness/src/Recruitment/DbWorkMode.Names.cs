@@ -1,4 +1,4 @@
-// Names that Hr_Recruitment_Round.6.cs read as DbWorkMode.X.
+// Names that Hr_Recruitment_Round.CandidatesAndEmployeeId.cs read as DbWorkMode.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class DbWorkMode

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Info_New.9.cs read as GARRERIA.Base.EnumStructureWorkingMode.X.
+// Names that Hr_Candidates_Info_New.AddNew.cs read as GARRERIA.Base.EnumStructureWorkingMode.X.
 namespace GARRERIA.Base
 {
 	internal static partial class EnumStructureWorkingMode

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Info_New.10.cs read as FNames.X.
+// Names that Hr_Candidates_Info_New.UpdateData.cs read as FNames.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class FNames

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Document_Detail.cs, Hr_Candidates_Info_New.6.cs, Hr_Candidates_Info_New_Temp.7.cs read as GARRERIAConstant.X.
+// Names that Hr_Candidates_Document_Detail.cs, Hr_Candidates_Info_New.LoadDataByOrg.cs, Hr_Candidates_Info_New_Temp.IdentityAndRowChecks.cs read as GARRERIAConstant.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class GARRERIAConstant

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Info_New_Temp.5.cs read as GlobalVars.X.
+// Names that Hr_Candidates_Info_New_Temp.CheckBusinessRules.cs read as GlobalVars.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class GlobalVars

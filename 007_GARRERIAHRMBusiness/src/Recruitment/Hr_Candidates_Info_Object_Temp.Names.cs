@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Info_New_Temp.6.cs read as Hr_Candidates_Info_Object_Temp.X.
+// Names that Hr_Candidates_Info_New_Temp.AddressAndUpdate.cs read as Hr_Candidates_Info_Object_Temp.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Hr_Candidates_Info_Object_Temp

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Position_View.4.cs, Hr_Candidates_Position_View.cs read as Hr_Candidates_Position_View.X.Y.
+// Names that Hr_Candidates_Position_View.LoadData.cs, Hr_Candidates_Position_View.cs read as Hr_Candidates_Position_View.X.Y.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	public partial class Hr_Candidates_Position_View

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Position_View.4.cs read as Hr_Candidates_Rec_Status.X.Y.
+// Names that Hr_Candidates_Position_View.LoadData.cs read as Hr_Candidates_Rec_Status.X.Y.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	public partial class Hr_Candidates_Rec_Status

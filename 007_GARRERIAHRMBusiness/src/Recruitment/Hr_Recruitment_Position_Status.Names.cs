@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Position_View.4.cs read as Hr_Recruitment_Position_Status.X.
+// Names that Hr_Candidates_Position_View.LoadData.cs read as Hr_Recruitment_Position_Status.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Hr_Recruitment_Position_Status

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Info_New_Temp.6.cs read as Inv_Area_Codes_Object.X.
+// Names that Hr_Candidates_Info_New_Temp.AddressAndUpdate.cs read as Inv_Area_Codes_Object.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Inv_Area_Codes_Object

@@ -1,4 +1,4 @@
-// Names that Hr_Recruitment_Round.5.cs read as MultiLanguageResource.X.
+// Names that Hr_Recruitment_Round.RoundRulesAndRestore.cs read as MultiLanguageResource.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class MultiLanguageResource

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Info_New.6.cs read as Rec_Candidates_Position.X.
+// Names that Hr_Candidates_Info_New.LoadDataByOrg.cs read as Rec_Candidates_Position.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Rec_Candidates_Position

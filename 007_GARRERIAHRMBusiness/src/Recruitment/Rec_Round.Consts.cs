@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Position_View.6.cs read as Rec_Round.X.Y.
+// Names that Hr_Candidates_Position_View.LoadEmptyData.cs read as Rec_Round.X.Y.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	public partial class Rec_Round

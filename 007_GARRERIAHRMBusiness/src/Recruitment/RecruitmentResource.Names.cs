@@ -1,4 +1,4 @@
-// Names that Hr_Recruitment_Round.3.cs read as RecruitmentResource.X.
+// Names that Hr_Recruitment_Round.DataAndRoundFilters.cs read as RecruitmentResource.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class RecruitmentResource

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Certification.cs, Hr_Candidates_Info_New_Temp.5.cs read as StringConstants.X.
+// Names that Hr_Candidates_Certification.cs, Hr_Candidates_Info_New_Temp.CheckBusinessRules.cs read as StringConstants.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class StringConstants

@@ -1,6 +1,6 @@
 using System;
 
-// The key check that Hr_Candidates_Info_New.7.cs calls as StringHelper.IsGuid.
+// The key check that Hr_Candidates_Info_New.LoadDataByOrgWithApproval.cs calls as StringHelper.IsGuid.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static class StringHelper

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Info_New.10.cs read as TName.X.
+// Names that Hr_Candidates_Info_New.UpdateData.cs read as TName.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class TName

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Info_New_Temp.6.cs, Hr_Candidates_Position_Manager.cs read as Table.X.
+// Names that Hr_Candidates_Info_New_Temp.AddressAndUpdate.cs, Hr_Candidates_Position_Manager.cs read as Table.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class Table

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Position_View.4.cs read as VisibleMessages.X.
+// Names that Hr_Candidates_Position_View.LoadData.cs read as VisibleMessages.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class VisibleMessages

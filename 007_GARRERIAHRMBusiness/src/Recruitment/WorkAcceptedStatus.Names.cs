@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Position_View.4.cs read as WorkAcceptedStatus.X.
+// Names that Hr_Candidates_Position_View.LoadData.cs read as WorkAcceptedStatus.X.
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	internal static partial class WorkAcceptedStatus

@@ -1,4 +1,4 @@
-// Names that Hr_Candidates_Info_New.11.cs compares Database.WorkingMode with as WorkingModeDTO.X:
+// Names that Hr_Candidates_Info_New.TransactionUpdate.cs compares Database.WorkingMode with as WorkingModeDTO.X:
 // SQL, the straight database connection, is the stand-in's local (Offline) mode.
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

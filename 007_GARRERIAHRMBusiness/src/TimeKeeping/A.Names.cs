@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.6.cs, Hr_Plan_Stoppage_List_Employee.cs, Hr_Time_Work_V3.cs ... read as A.X.
+// Names that Hr_Time_Work_Tmp.LoadEmployeeImportData.cs, Hr_Plan_Stoppage_List_Employee.cs, Hr_Time_Work_V3.cs ... read as A.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class A

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3_1.12.cs read as APP.X.
+// Names that Hr_Time_Work_V3_1.OverTimeFormulas.cs read as APP.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class APP

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.14.cs read as AppData.X.
+// Names that Hr_Time_Work_V3.UpdateInput.cs read as AppData.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class AppData

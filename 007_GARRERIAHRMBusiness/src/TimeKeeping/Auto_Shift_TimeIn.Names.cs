@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3_1.9.cs read as Auto_Shift_TimeIn.X.
+// Names that Hr_Time_Work_V3_1.ForUpdateEmloyee.cs read as Auto_Shift_TimeIn.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Auto_Shift_TimeIn

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.9.cs read as C.X.
+// Names that Hr_Time_Work_V3.CalculateShiftWorkTime.cs read as C.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class C

@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.19.cs read as CMConstant.X.
+// Names that Hr_Plan_OverTime_New.EmailServices.cs read as CMConstant.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class CMConstant

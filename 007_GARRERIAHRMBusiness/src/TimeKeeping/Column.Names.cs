@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.12.cs read as Column.X.
+// Names that Hr_Time_Work_Tmp.GetAllDataLogTimeAndCalculate.cs read as Column.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Column

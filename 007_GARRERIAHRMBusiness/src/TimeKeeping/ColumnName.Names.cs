@@ -1,4 +1,4 @@
-// Names that Hr_Plan_Overtime.cs, Hr_Time_Work_Tmp.7.cs read as ColumnName.X.
+// Names that Hr_Plan_Overtime.cs, Hr_Time_Work_Tmp.UpdateData.cs read as ColumnName.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class ColumnName

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Manual_Ration.cs, Hr_Time_Work_V4.13.cs read as CommonColumnName.X.
+// Names that Hr_Time_Work_Manual_Ration.cs, Hr_Time_Work_V4.ScriptsAndUpdateData.cs read as CommonColumnName.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class CommonColumnName

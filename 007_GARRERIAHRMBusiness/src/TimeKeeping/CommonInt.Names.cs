@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.14.cs read as CommonInt.X.
+// Names that Hr_Time_Work_V4.ShiftPlanUpdates.cs read as CommonInt.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class CommonInt

@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.7.cs read as CommonViewProperty.X.
+// Names that Hr_Plan_OverTime_New.CountAllData.cs read as CommonViewProperty.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class CommonViewProperty

@@ -1,4 +1,4 @@
-// Names that Dm_Time_Device.5.cs read as Connection.X.
+// Names that Dm_Time_Device.GetEnrollTimeLog.cs read as Connection.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Connection

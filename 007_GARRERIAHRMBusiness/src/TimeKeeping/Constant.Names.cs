@@ -1,4 +1,4 @@
-// Names that Hr_Plan_Overtime.cs, Hr_Plan_OverTime_New.5.cs, Hr_Time_Work_V4.18.cs ... read as Constant.X.
+// Names that Hr_Plan_Overtime.cs, Hr_Plan_OverTime_New.TranDuyetAndSpecialOT.cs, Hr_Time_Work_V4.CalcDayMinus.cs ... read as Constant.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Constant

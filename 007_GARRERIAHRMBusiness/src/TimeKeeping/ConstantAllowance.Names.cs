@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.19.cs read as ConstantAllowance.X.
+// Names that Hr_Plan_OverTime_New.EmailServices.cs read as ConstantAllowance.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class ConstantAllowance

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.10.cs read as ConstantStr.X.
+// Names that Hr_Time_Work_Tmp.CalcWorking.cs read as ConstantStr.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class ConstantStr

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.6.cs, Dm_Time_CheckInOut.cs, Hr_Time_Work_V4_Tmp.7.cs ... read as Constants.X.
+// Names that Hr_Time_Work_Tmp.LoadEmployeeImportData.cs, Dm_Time_CheckInOut.cs, Hr_Time_Work_V4_Tmp.Sent_Email.cs ... read as Constants.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Constants

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_Tmp.10.cs read as CultureInfoName.X.
+// Names that Hr_Time_Work_V4_Tmp.ForUpdateEmloyee.cs read as CultureInfoName.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class CultureInfoName

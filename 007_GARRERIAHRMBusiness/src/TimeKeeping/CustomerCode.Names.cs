@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.15.cs read as CustomerCode.X.
+// Names that Hr_Time_Work_V4.UpdateTimeWorkEmployee.cs read as CustomerCode.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class CustomerCode

@@ -1,4 +1,4 @@
-// Names that Device_Remote_Connections_New.12.cs read as GARRERIA.Dac.X.
+// Names that Device_Remote_Connections_New.ListeningContext.cs read as GARRERIA.Dac.X.
 namespace GARRERIA
 {
     internal static partial class Dac

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.11.cs read as DataMemoryName.X.
+// Names that Hr_Time_Work_Tmp.FieldDay.cs read as DataMemoryName.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class DataMemoryName

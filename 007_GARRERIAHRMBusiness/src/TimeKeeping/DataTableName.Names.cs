@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Tardiness_Leave_Early.cs, Hr_Time_Work_V3.15.cs read as DataTableName.X.
+// Names that Hr_Employee_Tardiness_Leave_Early.cs, Hr_Time_Work_V3.TinhBangCongNgay.cs read as DataTableName.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class DataTableName

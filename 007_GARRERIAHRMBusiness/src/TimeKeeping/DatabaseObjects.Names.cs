@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.4.cs read as DatabaseObjects.X.
+// Names that Hr_Time_Work_V3.LoadData.cs read as DatabaseObjects.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class DatabaseObjects

@@ -1,4 +1,4 @@
-// Names that Dm_Time_Device.5.cs read as Device_Connect_Type.X.
+// Names that Dm_Time_Device.GetEnrollTimeLog.cs read as Device_Connect_Type.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Device_Connect_Type

@@ -1,4 +1,4 @@
-// Names that Dm_Time_Device.7.cs read as Dialog_Result.X.
+// Names that Dm_Time_Device.EnrollTimeLogFromDate.cs read as Dialog_Result.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Dialog_Result

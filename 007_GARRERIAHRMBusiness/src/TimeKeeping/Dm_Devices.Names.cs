@@ -1,4 +1,4 @@
-// Names that Dm_Time_Device.2.cs read as Dm_Devices.X.
+// Names that Dm_Time_Device.UpdateHrEmployeeOtherTemp.cs read as Dm_Devices.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Dm_Devices

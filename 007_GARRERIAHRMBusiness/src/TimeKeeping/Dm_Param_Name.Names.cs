@@ -1,4 +1,4 @@
-// Names that Dm_Time_Device.8.cs read as Dm_Param_Name.X.
+// Names that Dm_Time_Device.Get_ALl_TimeLog_Lastest.cs read as Dm_Param_Name.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Dm_Param_Name

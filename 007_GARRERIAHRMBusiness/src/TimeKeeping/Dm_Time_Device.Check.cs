@@ -1,4 +1,4 @@
-// Whether a terminal keeps finger templates or faces, as Dm_Time_Device.cs and Dm_Time_Device.3.cs
+// Whether a terminal keeps finger templates or faces, as Dm_Time_Device.cs and Dm_Time_Device.DownAllUserInfo.cs
 // ask it; the same lookup as Device_Remote_Connections_New.Check_Is_Finger/Check_Is_Face (that
 // class's copy needs a running device server), here on this object's database.
 using System;

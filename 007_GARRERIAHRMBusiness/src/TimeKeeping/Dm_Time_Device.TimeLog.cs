@@ -1,4 +1,4 @@
-// The name of the DataSet table Dm_Time_Device.5.cs reads the terminal's time log into.
+// The name of the DataSet table Dm_Time_Device.GetEnrollTimeLog.cs reads the terminal's time log into.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     public partial class Dm_Time_Device

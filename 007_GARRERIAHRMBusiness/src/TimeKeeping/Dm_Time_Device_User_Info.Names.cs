@@ -1,4 +1,4 @@
-// Names that Dm_Time_Device.3.cs read as Dm_Time_Device_User_Info.X.
+// Names that Dm_Time_Device.DownAllUserInfo.cs read as Dm_Time_Device_User_Info.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Dm_Time_Device_User_Info

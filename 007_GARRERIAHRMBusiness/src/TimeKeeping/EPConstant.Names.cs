@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.4.cs read as EPConstant.X.
+// Names that Hr_Plan_OverTime_New.LoadData.cs read as EPConstant.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class EPConstant

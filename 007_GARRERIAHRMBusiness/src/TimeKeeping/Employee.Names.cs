@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_Tmp.11.cs, Hr_Plan_OverTime_New.8.cs read as Employee.X.
+// Names that Hr_Time_Work_V4_Tmp.GetUsp_CalculateHrTimeWorkV4.cs, Hr_Plan_OverTime_New.LoadDataByOrg.cs read as Employee.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Employee

@@ -1,4 +1,4 @@
-// Names that Dm_Time_Device.2.cs read as EmployeeTemp.X.
+// Names that Dm_Time_Device.UpdateHrEmployeeOtherTemp.cs read as EmployeeTemp.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class EmployeeTemp

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3_1.9.cs read as EmployeeView.X.
+// Names that Hr_Time_Work_V3_1.ForUpdateEmloyee.cs read as EmployeeView.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class EmployeeView

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.10.cs read as EntitiesHr.X.
+// Names that Hr_Time_Work_Tmp.CalcWorking.cs read as EntitiesHr.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class EntitiesHr

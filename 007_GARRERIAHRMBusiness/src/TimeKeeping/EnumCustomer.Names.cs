@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_Tmp.2.cs read as EnumCustomer.X.
+// Names that Hr_Time_Work_V4_Tmp.CalculateTimeLogEmployee.cs read as EnumCustomer.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class EnumCustomer

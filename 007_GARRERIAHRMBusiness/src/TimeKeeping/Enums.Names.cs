@@ -1,4 +1,4 @@
-// Names that Dm_Time_Device.9.cs read as Enums.X.
+// Names that Dm_Time_Device.DeviceControl.cs read as Enums.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Enums

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_Tmp.5.cs read as FieldConst.X.
+// Names that Hr_Time_Work_V4_Tmp.LoadFields.cs read as FieldConst.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class FieldConst

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.4.cs read as FunctionString.X.
+// Names that Hr_Time_Work_V4.ServiceCalculateTimeWork.cs read as FunctionString.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class FunctionString

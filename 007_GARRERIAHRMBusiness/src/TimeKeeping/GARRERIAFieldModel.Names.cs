@@ -1,4 +1,4 @@
-// Names that Device_Remote_Connections_New.10.cs read as GARRERIAFieldModel.X.
+// Names that Device_Remote_Connections_New.Insert.cs read as GARRERIAFieldModel.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class GARRERIAFieldModel

@@ -1,4 +1,4 @@
-// Names that Device_Remote_Connections.5.cs read as GARRERIAGeneral.X.
+// Names that Device_Remote_Connections.StartProcessGetData.cs read as GARRERIAGeneral.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class GARRERIAGeneral

@@ -1,4 +1,4 @@
-// Names that Device_Remote_Connections_New.10.cs read as GARRERIAKeywordModel.X.
+// Names that Device_Remote_Connections_New.Insert.cs read as GARRERIAKeywordModel.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class GARRERIAKeywordModel

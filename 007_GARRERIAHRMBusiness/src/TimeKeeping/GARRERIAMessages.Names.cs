@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.12.cs read as GARRERIAMessages.X.
+// Names that Hr_Plan_OverTime_New.CheckMaxOTData.cs read as GARRERIAMessages.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class GARRERIAMessages

@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.12.cs read as GARRERIAParameters.X.
+// Names that Hr_Plan_OverTime_New.CheckMaxOTData.cs read as GARRERIAParameters.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class GARRERIAParameters

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.6.cs read as GARRERIAResources.X.
+// Names that Hr_Time_Work_V4.LoadFields.cs read as GARRERIAResources.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class GARRERIAResources

@@ -1,4 +1,4 @@
-// Names that Dm_Time_Device.2.cs read as GARRERIATableName.X.
+// Names that Dm_Time_Device.UpdateHrEmployeeOtherTemp.cs read as GARRERIATableName.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class GARRERIATableName

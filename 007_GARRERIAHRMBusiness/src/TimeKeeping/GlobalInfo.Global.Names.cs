@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.13.cs read as GARRERIA.Global.GlobalInfo.X.
+// Names that Hr_Time_Work_V4.ScriptsAndUpdateData.cs read as GARRERIA.Global.GlobalInfo.X.
 namespace GARRERIA.Global
 {
     internal static partial class GlobalInfo

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.13.cs read as GlobalInfo.X.
+// Names that Hr_Time_Work_V4.ScriptsAndUpdateData.cs read as GlobalInfo.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class GlobalInfo

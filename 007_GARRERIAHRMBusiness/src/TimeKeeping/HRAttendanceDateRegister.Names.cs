@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.11.cs read as HRAttendanceDateRegister.X.
+// Names that Hr_Time_Work_V4.GetUsp_CalculateHrTimeWorkV4.cs read as HRAttendanceDateRegister.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class HRAttendanceDateRegister

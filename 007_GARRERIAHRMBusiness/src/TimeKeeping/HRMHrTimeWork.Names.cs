@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_TMP.3.cs read as HRMHrTimeWork.X.
+// Names that Hr_Time_Work_V4_TMP.ServiceCalculateTimeWork.cs read as HRMHrTimeWork.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class HRMHrTimeWork

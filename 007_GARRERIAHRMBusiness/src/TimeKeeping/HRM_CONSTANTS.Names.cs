@@ -1,4 +1,4 @@
-// Names that Hr_Shift_Plan_V2.5.cs read as HRM_CONSTANTS.X.
+// Names that Hr_Shift_Plan_V2.ShiftUpdateAndImport.cs read as HRM_CONSTANTS.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class HRM_CONSTANTS

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.17.cs read as HR_Enums_Columns.X.
+// Names that Hr_Time_Work_Tmp.LeaveDiligenceLock.cs read as HR_Enums_Columns.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class HR_Enums_Columns

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.4.cs read as Hms_Time_Register_OT_Column.X.
+// Names that Hr_Time_Work_V4.ServiceCalculateTimeWork.cs read as Hms_Time_Register_OT_Column.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hms_Time_Register_OT_Column

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_TMP.3.cs read as HrDB.HrDB.X.
+// Names that Hr_Time_Work_V4_TMP.ServiceCalculateTimeWork.cs read as HrDB.HrDB.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping.HrDB
 {
     internal static partial class HrDB

@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.11.cs read as HrVariable.X.
+// Names that Hr_Plan_OverTime_New.DayOffAndTotalTime.cs read as HrVariable.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class HrVariable

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.14.cs read as Hr_Config_HRM.X.
+// Names that Hr_Time_Work_V3.UpdateInput.cs read as Hr_Config_HRM.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Config_HRM

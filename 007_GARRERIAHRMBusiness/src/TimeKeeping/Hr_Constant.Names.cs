@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.4.cs read as Hr_Constant.X.
+// Names that Hr_Time_Work_Tmp.LoadData.cs read as Hr_Constant.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Constant

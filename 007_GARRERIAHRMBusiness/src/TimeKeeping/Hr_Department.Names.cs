@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Manual_Ration.cs, Hr_Time_Work_V3.3.cs read as Hr_Department.X.
+// Names that Hr_Time_Work_Manual_Ration.cs, Hr_Time_Work_V3.LoadOtherDm.cs read as Hr_Department.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Department

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.5.cs, Hr_Time_Work_Manual_Ration.cs, Hr_Time_Work_V4_Tmp.10.cs ... read as Hr_Employee.X.
+// Names that Hr_Time_Work_V4.UpdateAndLoadData.cs, Hr_Time_Work_Manual_Ration.cs, Hr_Time_Work_V4_Tmp.ForUpdateEmloyee.cs ... read as Hr_Employee.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Employee

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.10.cs read as GARRERIA.ShareBusiness.Hr_Employee_Reason_Code.X.
+// Names that Hr_Time_Work_V4.ForUpdateEmloyee.cs read as GARRERIA.ShareBusiness.Hr_Employee_Reason_Code.X.
 namespace GARRERIA.ShareBusiness
 {
     internal static partial class Hr_Employee_Reason_Code

@@ -1,4 +1,4 @@
-// The first row of the month's situation, as Common/BI_Data.9.cs reads it (the same member as
+// The first row of the month's situation, as Common/BI_Data.EmployeeNewQuit.cs reads it (the same member as
 // Sale_Detail.GetFirstRow in part 001).
 using System.Data;
 

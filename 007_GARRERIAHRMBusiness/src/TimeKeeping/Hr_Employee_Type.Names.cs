@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.3.cs read as Hr_Employee_Type.X.
+// Names that Hr_Time_Work_V3.LoadOtherDm.cs read as Hr_Employee_Type.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Employee_Type

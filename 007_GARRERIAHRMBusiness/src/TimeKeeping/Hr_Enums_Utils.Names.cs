@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.17.cs read as Hr_Enums_Utils.X.
+// Names that Hr_Time_Work_Tmp.LeaveDiligenceLock.cs read as Hr_Enums_Utils.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Enums_Utils

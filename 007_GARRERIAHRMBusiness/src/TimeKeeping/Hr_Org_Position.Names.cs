@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.8.cs read as Hr_Org_Position.X.
+// Names that Hr_Plan_OverTime_New.LoadDataByOrg.cs read as Hr_Org_Position.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Org_Position

@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.17.cs read as Hr_OverTimeRecord_Entity.X.
+// Names that Hr_Plan_OverTime_New.CheckOTMax.cs read as Hr_OverTimeRecord_Entity.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_OverTimeRecord_Entity

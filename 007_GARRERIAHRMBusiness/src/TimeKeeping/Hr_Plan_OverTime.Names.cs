@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.9.cs, Hr_Plan_OverTime_New.10.cs, Hr_Plan_OverTime_New.8.cs read as Hr_Plan_OverTime.X.
+// Names that Hr_Plan_OverTime_New.LoadDataByOrg_API.cs, Hr_Plan_OverTime_New.AddNewAndSetManager.cs, Hr_Plan_OverTime_New.LoadDataByOrg.cs read as Hr_Plan_OverTime.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Plan_OverTime

@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.19.cs read as Hr_Plan_OverTimeConstant.X.
+// Names that Hr_Plan_OverTime_New.EmailServices.cs read as Hr_Plan_OverTimeConstant.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Plan_OverTimeConstant

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.3.cs, Hr_Compensation_List_Em.cs read as Hr_Position.X.
+// Names that Hr_Time_Work_V3.LoadOtherDm.cs, Hr_Compensation_List_Em.cs read as Hr_Position.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Position

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_Tmp.11.cs, Hr_Time_Work_V3_1.12.cs read as Hr_Reason.X.
+// Names that Hr_Time_Work_V4_Tmp.GetUsp_CalculateHrTimeWorkV4.cs, Hr_Time_Work_V3_1.OverTimeFormulas.cs read as Hr_Reason.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Reason

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.10.cs read as Hr_ShiftChangeEmployeeBooks.X.
+// Names that Hr_Time_Work_V4.ForUpdateEmloyee.cs read as Hr_ShiftChangeEmployeeBooks.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_ShiftChangeEmployeeBooks

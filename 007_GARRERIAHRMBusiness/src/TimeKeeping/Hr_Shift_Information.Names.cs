@@ -1,4 +1,4 @@
-// Names that HR_TIME_WORK_V4_TMP.15.cs read as Hr_Shift_Information.X.
+// Names that HR_TIME_WORK_V4_TMP.UpdateTimeWorkEmployee.cs read as Hr_Shift_Information.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Shift_Information

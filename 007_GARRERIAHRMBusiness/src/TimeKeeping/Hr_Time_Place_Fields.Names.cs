@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_Tmp.6.cs read as Hr_Time_Place_Fields.X.
+// Names that Hr_Time_Work_V4_Tmp.LoadOtherDm.cs read as Hr_Time_Place_Fields.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Time_Place_Fields

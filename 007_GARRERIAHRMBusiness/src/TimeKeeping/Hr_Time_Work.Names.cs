@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.8.cs, Hr_Time_Work_V3.4.cs, Hr_Time_Work_V3_1.9.cs read as Hr_Time_Work.X.
+// Names that Hr_Time_Work_V3.TinhThoiGianLamViec.cs, Hr_Time_Work_V3.LoadData.cs, Hr_Time_Work_V3_1.ForUpdateEmloyee.cs read as Hr_Time_Work.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Time_Work

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.12.cs read as Hr_Time_Work_Query.X.
+// Names that Hr_Time_Work_Tmp.GetAllDataLogTimeAndCalculate.cs read as Hr_Time_Work_Query.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Time_Work_Query

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.4.cs read as Hr_Time_Work_Roster.X.
+// Names that Hr_Time_Work_V3.LoadData.cs read as Hr_Time_Work_Roster.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Time_Work_Roster

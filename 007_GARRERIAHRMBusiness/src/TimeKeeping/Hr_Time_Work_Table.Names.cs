@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.19.cs read as Hr_Time_Work_Table.X.
+// Names that Hr_Time_Work_V3.ShiftTimeAndLock.cs read as Hr_Time_Work_Table.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Time_Work_Table

@@ -1,4 +1,4 @@
-// The rounding of worked hours that Hr_Time_Work_Tmp.10.cs calls TimeSpanToDecimal: the same
+// The rounding of worked hours that Hr_Time_Work_Tmp.CalcWorking.cs calls TimeSpanToDecimal: the same
 // work as Hr_Time_Work_V3_1.Cal_Time, which it calls.
 using System;
 

@@ -1,4 +1,4 @@
-// The rounding of worked time that Hr_Time_Work_V3.8.cs calls CalcRound: the same work as
+// The rounding of worked time that Hr_Time_Work_V3.TinhThoiGianLamViec.cs calls CalcRound: the same work as
 // Hr_Time_Work_V3_1.Cal_Time, which it calls.
 using System;
 

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.16.cs read as Hr_Time_Work_V3_Fields.X.
+// Names that Hr_Time_Work_V3.UpdateHrPlans.cs read as Hr_Time_Work_V3_Fields.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Time_Work_V3_Fields

@@ -1,6 +1,6 @@
 // Worked hours helpers that pieces of Hr_Time_Work_V4 call and none declares:
-// Cal_WT_DecimalPlace (Hr_Time_Work_V4.9.cs) rounds worked hours as Hr_Time_Work_V3_1.Cal_Time
-// does, by calling it; Cal_WT_In_Lot with two spans (HR_Time_Work_V4.2.cs: punch in and out,
+// Cal_WT_DecimalPlace (Hr_Time_Work_V4.ColumnTableT.cs) rounds worked hours as Hr_Time_Work_V3_1.Cal_Time
+// does, by calling it; Cal_WT_In_Lot with two spans (HR_Time_Work_V4.CalculateTimeLogEmployee.cs: punch in and out,
 // then the start and end of the lot's first and second part) adds the time worked inside each
 // part, each counted by the one-span Cal_WT_In_Lot.
 using System;

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_Tmp.11.cs read as Hr_Time_Work_V4_Cls.X.
+// Names that Hr_Time_Work_V4_Tmp.GetUsp_CalculateHrTimeWorkV4.cs read as Hr_Time_Work_V4_Cls.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Time_Work_V4_Cls

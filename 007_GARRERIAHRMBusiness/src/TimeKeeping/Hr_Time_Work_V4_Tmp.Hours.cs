@@ -1,4 +1,4 @@
-// Helpers Hr_Time_Work_V4_Tmp.9.cs calls: Calculator_For_Hour rounds worked hours as
+// Helpers Hr_Time_Work_V4_Tmp.CompareEmpAndColumns.cs calls: Calculator_For_Hour rounds worked hours as
 // Hr_Time_Work_V3_1.Cal_Time does (it calls it), Set_Decimal_Empty clears an amount.
 using System;
 

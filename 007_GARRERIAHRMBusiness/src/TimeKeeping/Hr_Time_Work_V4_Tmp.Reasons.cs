@@ -1,4 +1,4 @@
-// The shared settings that Hr_Time_Work_V4_Tmp.LoadVariablesStatic (Hr_Time_Work_V4_Tmp.12.cs)
+// The shared settings that Hr_Time_Work_V4_Tmp.LoadVariablesStatic (Hr_Time_Work_V4_Tmp.UspWrappers.cs)
 // fills from the system variables and the reason table, next to Is_Working: static, so every
 // later scoring run reads the values of the last load.
 namespace GARRERIA.HRMBusiness.TimeKeeping

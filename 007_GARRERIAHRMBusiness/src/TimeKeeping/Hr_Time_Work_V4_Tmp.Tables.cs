@@ -1,4 +1,4 @@
-// The lookup tables Hr_Time_Work_V4_Tmp.6.cs loads into its DataSet, named as their constants
+// The lookup tables Hr_Time_Work_V4_Tmp.LoadOtherDm.cs loads into its DataSet, named as their constants
 // state.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

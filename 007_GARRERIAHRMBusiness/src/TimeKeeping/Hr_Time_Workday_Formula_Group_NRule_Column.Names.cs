@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.4.cs read as Hr_Time_Workday_Formula_Group_NRule_Column.X.
+// Names that Hr_Time_Work_V4.ServiceCalculateTimeWork.cs read as Hr_Time_Workday_Formula_Group_NRule_Column.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Time_Workday_Formula_Group_NRule_Column

@@ -1,4 +1,4 @@
-// Names that Device_Remote_Connections.5.cs read as Hr_Timer_Device_Log_DETAIL.X.
+// Names that Device_Remote_Connections.StartProcessGetData.cs read as Hr_Timer_Device_Log_DETAIL.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Timer_Device_Log_DETAIL

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_Tmp.10.cs read as Hr_Voucher.X.
+// Names that Hr_Time_Work_V4_Tmp.ForUpdateEmloyee.cs read as Hr_Voucher.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Voucher

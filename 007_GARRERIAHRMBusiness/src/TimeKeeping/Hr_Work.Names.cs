@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3_1.12.cs read as Hr_Work.X.
+// Names that Hr_Time_Work_V3_1.OverTimeFormulas.cs read as Hr_Work.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Work

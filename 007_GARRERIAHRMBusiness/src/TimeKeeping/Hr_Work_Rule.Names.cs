@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_Tmp.7.cs read as Hr_Work_Rule.X.
+// Names that Hr_Time_Work_V4_Tmp.Sent_Email.cs read as Hr_Work_Rule.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Hr_Work_Rule

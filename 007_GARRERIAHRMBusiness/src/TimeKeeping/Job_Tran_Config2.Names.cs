@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.19.cs read as Job_Tran_Config2.X.
+// Names that Hr_Plan_OverTime_New.EmailServices.cs read as Job_Tran_Config2.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Job_Tran_Config2

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.18.cs read as LanguageCommon.X.
+// Names that Hr_Time_Work_Tmp.Run_SQL_Scripts.cs read as LanguageCommon.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class LanguageCommon

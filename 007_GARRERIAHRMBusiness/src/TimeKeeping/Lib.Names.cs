@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.11.cs, HR_Plan_Overtime_New_Tmp.cs, Hr_Shift_Slot_Config.cs read as Lib.X.
+// Names that Hr_Time_Work_V4.GetUsp_CalculateHrTimeWorkV4.cs, HR_Plan_Overtime_New_Tmp.cs, Hr_Shift_Slot_Config.cs read as Lib.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Lib

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.13.cs read as M.X.
+// Names that Hr_Time_Work_Tmp.FillData_Of_An_Employee_In_MonthPeriod.cs read as M.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class M

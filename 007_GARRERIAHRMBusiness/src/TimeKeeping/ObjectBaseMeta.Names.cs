@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.17.cs read as ObjectBaseMeta.X.
+// Names that Hr_Time_Work_Tmp.LeaveDiligenceLock.cs read as ObjectBaseMeta.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class ObjectBaseMeta

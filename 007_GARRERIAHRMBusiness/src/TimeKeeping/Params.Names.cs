@@ -1,4 +1,4 @@
-// Names that Device_Remote_Connections.9.cs read as Params.X.
+// Names that Device_Remote_Connections.InsertDevice.cs read as Params.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Params

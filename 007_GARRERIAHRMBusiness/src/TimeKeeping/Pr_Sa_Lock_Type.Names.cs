@@ -1,4 +1,4 @@
-// Names that Hr_Plan_Overtime.cs, Hr_Time_Work_Edit.cs, Hr_Time_Work_V3_1.3.cs ... (and 008 FrmHr_Time_Work_Manual_Ration.6.cs) read as Pr_Sa_Lock_Type.X.
+// Names that Hr_Plan_Overtime.cs, Hr_Time_Work_Edit.cs, Hr_Time_Work_V3_1.ServiceCalculateTimeWork.cs ... (and 008 FrmHr_Time_Work_Manual_Ration.GridSettingsAndToolbar.cs) read as Pr_Sa_Lock_Type.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Pr_Sa_Lock_Type

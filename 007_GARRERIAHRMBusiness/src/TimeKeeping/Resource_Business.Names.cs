@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_Tmp.8.cs read as Resource_Business.X.
+// Names that Hr_Time_Work_V4_Tmp.UpdateDataAndMonth.cs read as Resource_Business.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Resource_Business

@@ -1,4 +1,4 @@
-// Names that Device_Remote_Connections_New.12.cs read as Run_Type.X.
+// Names that Device_Remote_Connections_New.ListeningContext.cs read as Run_Type.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Run_Type

@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Finger_Temp.cs, Hr_Employee_Other_Temp.cs, Hr_Time_Work_Tmp.18.cs read as SQL.X.
+// Names that Hr_Employee_Finger_Temp.cs, Hr_Employee_Other_Temp.cs, Hr_Time_Work_Tmp.Run_SQL_Scripts.cs read as SQL.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class SQL

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.4.cs read as SQLText.X.
+// Names that Hr_Time_Work_Tmp.LoadData.cs read as SQLText.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class SQLText

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.3.cs read as Settings.X.
+// Names that Hr_Time_Work_V4.WorkValueHelpers.cs read as Settings.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Settings

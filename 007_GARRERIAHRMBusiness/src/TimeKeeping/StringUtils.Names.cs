@@ -1,4 +1,4 @@
-// Names that Hr_Frames_Time_Work_V1.cs, Dm_Time_Device.3.cs, Dm_Time_Device.7.cs ... read as StringUtils.X.
+// Names that Hr_Frames_Time_Work_V1.cs, Dm_Time_Device.DownAllUserInfo.cs, Dm_Time_Device.EnrollTimeLogFromDate.cs ... read as StringUtils.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class StringUtils

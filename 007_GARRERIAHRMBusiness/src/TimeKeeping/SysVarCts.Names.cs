@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_Tmp.12.cs read as SysVarCts.X.
+// Names that Hr_Time_Work_V4_Tmp.UspWrappers.cs read as SysVarCts.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class SysVarCts

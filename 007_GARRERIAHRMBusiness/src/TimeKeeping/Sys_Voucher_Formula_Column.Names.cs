@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.4.cs read as Sys_Voucher_Formula_Column.X.
+// Names that Hr_Time_Work_V4.ServiceCalculateTimeWork.cs read as Sys_Voucher_Formula_Column.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Sys_Voucher_Formula_Column

@@ -1,4 +1,4 @@
-// Names that HR_Time_Work_V4.19.cs read as SystemLanguage.X.
+// Names that HR_Time_Work_V4.SmoothAndCheckTimeWork.cs read as SystemLanguage.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class SystemLanguage

@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OT_Item_JT.cs, Hr_Time_Work_V3.5.cs read as SystemTables.X.
+// Names that Hr_Plan_OT_Item_JT.cs, Hr_Time_Work_V3.LoadEmptyData.cs read as SystemTables.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class SystemTables

@@ -1,4 +1,4 @@
-// Names that Hr_Shift_Plan_V2.4.cs read as TableFields.X.
+// Names that Hr_Shift_Plan_V2.LoadData.cs read as TableFields.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class TableFields

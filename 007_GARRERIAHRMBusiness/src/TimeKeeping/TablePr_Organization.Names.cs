@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.10.cs read as TablePr_Organization.X.
+// Names that Hr_Plan_OverTime_New.AddNewAndSetManager.cs read as TablePr_Organization.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class TablePr_Organization

@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.10.cs read as TablePr_Portal_Employee_Attach.X.
+// Names that Hr_Plan_OverTime_New.AddNewAndSetManager.cs read as TablePr_Portal_Employee_Attach.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class TablePr_Portal_Employee_Attach

@@ -1,4 +1,4 @@
-// Names that Dm_Time_CheckInOut.cs, Dm_Time_Device.9.cs, Hr_Employee_Situation_Month.cs read as Tables.X.
+// Names that Dm_Time_CheckInOut.cs, Dm_Time_Device.DeviceControl.cs, Hr_Employee_Situation_Month.cs read as Tables.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class Tables

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.13.cs read as TimekeepingImportTable.X.
+// Names that Hr_Time_Work_V3.ProcessMeasureTime.cs read as TimekeepingImportTable.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class TimekeepingImportTable

@@ -1,4 +1,4 @@
-// Names that Hr_Shift_Plan_V2.4.cs read as TypeWork.X.
+// Names that Hr_Shift_Plan_V2.LoadData.cs read as TypeWork.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class TypeWork

@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.8.cs read as User.X.
+// Names that Hr_Plan_OverTime_New.LoadDataByOrg.cs read as User.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class User

@@ -1,4 +1,4 @@
-// Names that Hr_Plan_OverTime_New.4.cs read as VwHrPrOrganization.X.
+// Names that Hr_Plan_OverTime_New.LoadData.cs read as VwHrPrOrganization.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class VwHrPrOrganization

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.9.cs read as _.X. Nested in Hr_Time_Work_V3 so that the name '_'
+// Names that Hr_Time_Work_V3.CalculateShiftWorkTime.cs read as _.X. Nested in Hr_Time_Work_V3 so that the name '_'
 // does not stand as a type for the rest of the namespace, where '_ = ...' is a discard.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.4.cs read as _DataTempOriginal.X.
+// Names that Hr_Time_Work_V3.LoadData.cs read as _DataTempOriginal.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class _DataTempOriginal

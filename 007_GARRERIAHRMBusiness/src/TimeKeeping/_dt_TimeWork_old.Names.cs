@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.4.cs read as _dt_TimeWork_old.X.
+// Names that Hr_Time_Work_Tmp.LoadData.cs read as _dt_TimeWork_old.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class _dt_TimeWork_old

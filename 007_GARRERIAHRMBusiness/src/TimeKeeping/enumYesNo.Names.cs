@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_Tmp.16.cs read as enumYesNo.X.
+// Names that Hr_Time_Work_Tmp.LeaveAndWorkingIds.cs read as enumYesNo.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class enumYesNo

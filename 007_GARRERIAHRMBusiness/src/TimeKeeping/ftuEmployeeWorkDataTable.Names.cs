@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4_Tmp.18.cs read as ftuEmployeeWorkDataTable.X.
+// Names that Hr_Time_Work_V4_Tmp.CalculatorEmpWorkDataRows.cs read as ftuEmployeeWorkDataTable.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class ftuEmployeeWorkDataTable

@@ -1,4 +1,4 @@
-// Names that Device_Remote_Connections.10.cs read as myConstants.X.
+// Names that Device_Remote_Connections.RemoteMachineRegister.cs read as myConstants.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class myConstants

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.18.cs read as tbHRS_HR_EMP_SET_TIMEKEEPING.X.
+// Names that Hr_Time_Work_V4.CalcDayMinus.cs read as tbHRS_HR_EMP_SET_TIMEKEEPING.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class tbHRS_HR_EMP_SET_TIMEKEEPING

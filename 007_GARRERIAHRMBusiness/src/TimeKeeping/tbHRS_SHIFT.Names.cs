@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V4.18.cs read as tbHRS_SHIFT.X.
+// Names that Hr_Time_Work_V4.CalcDayMinus.cs read as tbHRS_SHIFT.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class tbHRS_SHIFT

@@ -1,4 +1,4 @@
-// Names that Hr_Time_Work_V3.15.cs read as tks_workday.X.
+// Names that Hr_Time_Work_V3.TinhBangCongNgay.cs read as tks_workday.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping
 {
     internal static partial class tks_workday

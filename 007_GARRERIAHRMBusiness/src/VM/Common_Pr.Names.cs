@@ -1,4 +1,4 @@
-// Names that Hr_Vm_Register.3.cs read as Common_Pr.X.
+// Names that Hr_Vm_Register.LoadData.cs read as Common_Pr.X.
 namespace GARRERIA.HRMBusiness.VM
 {
 	internal static partial class Common_Pr

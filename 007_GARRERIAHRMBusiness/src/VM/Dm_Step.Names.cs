@@ -1,4 +1,4 @@
-// Names that Hr_Vm_Register.4.cs read as Dm_Step.X.
+// Names that Hr_Vm_Register.LoadDataByOrg.cs read as Dm_Step.X.
 namespace GARRERIA.HRMBusiness.VM
 {
 	internal static partial class Dm_Step

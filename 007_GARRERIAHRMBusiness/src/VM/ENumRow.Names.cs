@@ -1,4 +1,4 @@
-// Names that Hr_VM_Register.6.cs read as ENumRow.X.
+// Names that Hr_VM_Register.CheckBusinessRules.cs read as ENumRow.X.
 namespace GARRERIA.HRMBusiness.VM
 {
 	internal static partial class ENumRow

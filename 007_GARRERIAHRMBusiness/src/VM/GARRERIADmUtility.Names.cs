@@ -1,4 +1,4 @@
-// Names that Hr_Vm_Register.5.cs read as GARRERIADmUtility.X.
+// Names that Hr_Vm_Register.LoadOtherDm.cs read as GARRERIADmUtility.X.
 namespace GARRERIA.HRMBusiness.VM
 {
 	internal static partial class GARRERIADmUtility

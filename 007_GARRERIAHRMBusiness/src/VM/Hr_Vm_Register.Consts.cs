@@ -1,4 +1,4 @@
-// Names that Hr_VM_Register.6.cs read as Hr_Vm_Register.X.Y.
+// Names that Hr_VM_Register.CheckBusinessRules.cs read as Hr_Vm_Register.X.Y.
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.Base.Utilities;

@@ -1,4 +1,4 @@
-// Names that Hr_Vm_Register.9.cs read as Hr_Vm_Register_Cols_Name.X.
+// Names that Hr_Vm_Register.GetAllVm_Register.cs read as Hr_Vm_Register_Cols_Name.X.
 namespace GARRERIA.HRMBusiness.VM
 {
 	internal static partial class Hr_Vm_Register_Cols_Name

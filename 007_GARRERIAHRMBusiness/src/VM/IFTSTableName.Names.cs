@@ -1,4 +1,4 @@
-// Names that Hr_Vm_Register.5.cs read as IFTSTableName.X.
+// Names that Hr_Vm_Register.LoadOtherDm.cs read as IFTSTableName.X.
 namespace GARRERIA.HRMBusiness.VM
 {
 	internal static partial class IFTSTableName

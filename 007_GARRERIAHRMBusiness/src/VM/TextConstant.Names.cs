@@ -1,4 +1,4 @@
-// Names that Hr_Vm_Register.10.cs read as TextConstant.X.
+// Names that Hr_Vm_Register.SendMail.cs read as TextConstant.X.
 namespace GARRERIA.HRMBusiness.VM
 {
 	internal static partial class TextConstant

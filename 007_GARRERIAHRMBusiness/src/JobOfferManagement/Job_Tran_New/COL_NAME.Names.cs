@@ -1,4 +1,4 @@
-// Names that Job_Tran_Step.5.cs read as GARRERIA.ShareBusiness.COL_NAME.X.
+// Names that Job_Tran_Step.ObjectDataSubCondition.cs read as GARRERIA.ShareBusiness.COL_NAME.X.
 namespace GARRERIA.ShareBusiness
 {
 	internal static partial class COL_NAME

@@ -1,4 +1,4 @@
-// Names that Job_Tran_Step.2.cs read as Constants.X.
+// Names that Job_Tran_Step.LoadDataAndManage.cs read as Constants.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
 {
 	internal static partial class Constants

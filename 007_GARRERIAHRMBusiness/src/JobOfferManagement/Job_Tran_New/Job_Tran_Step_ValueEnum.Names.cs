@@ -1,4 +1,4 @@
-// Names that Job_Tran_Step.5.cs read as Job_Tran_Step_ValueEnum.X.
+// Names that Job_Tran_Step.ObjectDataSubCondition.cs read as Job_Tran_Step_ValueEnum.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
 {
 	internal static partial class Job_Tran_Step_ValueEnum

@@ -1,4 +1,4 @@
-// Names that Job_Tran_Step.3.cs read as SysUserConstants.X.
+// Names that Job_Tran_Step.GetDmStep.cs read as SysUserConstants.X.
 namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
 {
 	internal static partial class SysUserConstants

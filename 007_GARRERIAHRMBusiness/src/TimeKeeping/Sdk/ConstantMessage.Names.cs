@@ -1,4 +1,4 @@
-// Names that Sdk_Zk.7.cs read as ConstantMessage.X.
+// Names that Sdk_Zk.ReadAllAndNewAttLog.cs read as ConstantMessage.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 {
     internal static partial class ConstantMessage

@@ -1,4 +1,4 @@
-// Names that Sdk_Zk.6.cs read as DataConstant.X.
+// Names that Sdk_Zk.ReadAttLogPeriodFace.cs read as DataConstant.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 {
     internal static partial class DataConstant

@@ -1,4 +1,4 @@
-// Names that Sdk_Zk.8.cs read as HRMGlobalHelper.X.
+// Names that Sdk_Zk.AttLogAndDeviceControl.cs read as HRMGlobalHelper.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 {
     internal static partial class HRMGlobalHelper

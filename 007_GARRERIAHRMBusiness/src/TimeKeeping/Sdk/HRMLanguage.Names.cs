@@ -1,4 +1,4 @@
-// Names that Sdk_Zk.8.cs read as HRMLanguage.X.
+// Names that Sdk_Zk.AttLogAndDeviceControl.cs read as HRMLanguage.X.
 namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 {
     internal static partial class HRMLanguage

@@ -1,4 +1,4 @@
-// The column names that Send_Mail_Leave (HR_Employee_Leave_About_V1.5.cs) reads the leave row with, as
+// The column names that Send_Mail_Leave (HR_Employee_Leave_About_V1.OneEmployeeUpdate.cs) reads the leave row with, as
 // <Table>BO.Columns.X; each holds the column its name states.
 namespace GARRERIA.HRMBusiness.HR
 {

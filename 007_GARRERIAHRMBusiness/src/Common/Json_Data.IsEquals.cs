@@ -1,4 +1,4 @@
-// Json_Data.2.cs compares its texts with IsEquals; no piece of the first commit declares it.
+// Json_Data.LoadDataStep.cs compares its texts with IsEquals; no piece of the first commit declares it.
 namespace GARRERIA.HRMBusiness.Common
 {
     partial class Json_Data

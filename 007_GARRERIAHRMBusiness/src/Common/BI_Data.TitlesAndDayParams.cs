@@ -1,12 +1,12 @@
 using GARRERIA.Base.Utilities;
 
-// More members the pieces of BI_Data use and no piece of the first commit declares (BI_Data.2.cs read
+// More members the pieces of BI_Data use and no piece of the first commit declares (BI_Data.LoadDataBiHrmSummary.cs read
 // PopulateString and its row titles through two `using static` classes that no file defines).
 namespace GARRERIA.HRMBusiness.Common
 {
     partial class BI_Data
     {
-        // The parameter names the queries of BI_Data.7.cs bind (@DayStart, @DayEnd in their text).
+        // The parameter names the queries of BI_Data.RecruitmentData.cs bind (@DayStart, @DayEnd in their text).
         private const string _DayStart = "DayStart";
         private const string _DayEnd = "DayEnd";
 
