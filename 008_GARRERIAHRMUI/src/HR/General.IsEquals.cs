@@ -1,7 +1,7 @@
 namespace GARRERIA.HRMUI.HR
 {
     /// <summary>
-    /// Comparison helper the HR screens call as General.IsEquals (FrmDm_Timesheet_Year_Sabbatical_New.5.cs).
+    /// Comparison helper the HR screens call as General.IsEquals (FrmDm_Timesheet_Year_Sabbatical_New.HandleGridEdit.cs).
     /// </summary>
     internal static class General
     {
