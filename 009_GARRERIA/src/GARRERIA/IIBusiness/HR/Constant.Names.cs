@@ -1,4 +1,4 @@
-// Names that Hr_Employee_Status.cs and Dm_Timesheet_Year_Sabbatical.3.cs read as Constant.X: columns, each the
+// Names that Hr_Employee_Status.cs and Dm_Timesheet_Year_Sabbatical.UpdateData.cs read as Constant.X: columns, each the
 // name it stands for, and the SQL keywords the *_CLAUSE names state.
 namespace GARRERIA.IIBusiness.HR
 {

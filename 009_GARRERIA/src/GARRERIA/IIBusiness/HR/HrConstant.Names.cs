@@ -1,4 +1,4 @@
-// Names that Dm_Timesheet_Year_Sabbatical.4.cs reads as HrConstant.COLUMN.X and HrConstant.TABLE.X; each is the name it stands for.
+// Names that Dm_Timesheet_Year_Sabbatical.UpdateListEm.cs reads as HrConstant.COLUMN.X and HrConstant.TABLE.X; each is the name it stands for.
 namespace GARRERIA.IIBusiness.HR
 {
     internal static class HrConstant

@@ -1,4 +1,4 @@
-// Names that Pr_Employee_Salary.CreateTimeSheet_TP (Pr_Employee_Salary.5.cs) reads: tables, columns and
+// Names that Pr_Employee_Salary.CreateTimeSheet_TP (Pr_Employee_Salary.CreateTimeSheet_TP.cs) reads: tables, columns and
 // parameter names are the names they stand for. The SQL pieces of that job (Sql*, ThoiGianDauKyTrenCon,
 // NgayGioCong) are not in the tree (the twin job in 007 has them as empty literals too): they are empty here,
 // so the job runs through the code but its queries carry no text. SqlAnd and SqlSeparator are what their

@@ -1,4 +1,4 @@
-// The names Dm_Timesheet_Year_Sabbatical.Calc_Sabbatical (Dm_Timesheet_Year_Sabbatical.6.cs) reads through
+// The names Dm_Timesheet_Year_Sabbatical.Calc_Sabbatical (Dm_Timesheet_Year_Sabbatical.Calc_Sabbatical.cs) reads through
 // ConstantBase.GetName(f_..._string): its SQL pieces, parameter, column and table names. Their texts are not in
 // the source tree and are not made up here: each is empty, so the job runs through the code with empty names.
 namespace GARRERIA.IIBusiness.HR
