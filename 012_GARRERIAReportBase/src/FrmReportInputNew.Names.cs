@@ -1,4 +1,4 @@
-// Names FrmReportInputNew.4.cs reads as SystemConstant.X: a system variable and the organization tables the
+// Names FrmReportInputNew.FillReportTable.cs reads as SystemConstant.X: a system variable and the organization tables the
 // report parameters name, each the name it states.
 namespace GARRERIA.ReportBase
 {

@@ -13,7 +13,7 @@ namespace GARRERIA.ReportBase
             pageHeaderBand.PrintOnPage += new PrintOnPageEventHandler(OnPagePrintPlaceholder);
         }
 
-        // Names GARRERIAReportViewer.15.cs reads: columns of the report fields (the value is the
+        // Names GARRERIAReportViewer.BindTableCells.cs reads: columns of the report fields (the value is the
         // column the name states) and the header controls and cells it looks up by name.
         private static class Constants
         {
