@@ -2,7 +2,7 @@ using GARRERIA.Base.Systems;
 
 namespace GARRERIA.ShareUI.Common
 {
-    // The piece of FrmOptionAcc that declares the controls InitializeComponent (FrmOptionAcc.3.cs)
+    // The piece of FrmOptionAcc that declares the controls InitializeComponent (FrmOptionAcc.InitializeComponent.cs)
     // creates, and the constructor that builds the form and shows the stored options.
     public partial class FrmOptionAcc
     {
