@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness
 			internal static void c839b8047b53d169f481139df1b7bc515<T>(ref T value) { }
 		}
 
-		// The group keys of the BI classes (Common/Bi_Data_V2.6.cs): a pair of values under the names the
+		// The group keys of the BI classes (Common/Bi_Data_V2.RowBuilderClasses.cs): a pair of values under the names the
 		// callers read.
 		internal sealed class cba9db5dcf97b50223fdbcc4ea479e6b5<T1, T2>
 		{

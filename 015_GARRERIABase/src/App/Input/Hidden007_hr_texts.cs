@@ -21,7 +21,7 @@ namespace GARRERIA.HRMBusiness.HR
 
 namespace GARRERIA.HRMBusiness.HR
 {
-	// The statements and parameter kinds that Hr_Certification_View.6.cs reads by number.
+	// The statements and parameter kinds that Hr_Certification_View.ByTimeSheet.cs reads by number.
 	internal static class ObjectGlobal
 	{
 		internal static string SqlManagement_GetSql(int index) { return string.Empty; }

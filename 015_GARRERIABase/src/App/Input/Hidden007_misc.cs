@@ -55,7 +55,7 @@ namespace GARRERIA.HRMBusiness.Common
 namespace GARRERIA.HRMBusiness.Common
 {
 	/// <summary>
-	/// BI_Data.7.cs: the organization filter pieces of its queries (the query texts are not in the
+	/// BI_Data.RecruitmentData.cs: the organization filter pieces of its queries (the query texts are not in the
 	/// tree: the hidden pieces read as empty and the query stays as given).
 	/// </summary>
 	internal static class Sql

@@ -3,7 +3,7 @@
 // tree and this class holds none of it: a text reads as empty.
 namespace GARRERIA.HRMBusiness.EVALUATION
 {
-	/// <summary>Hr_Emp_Kpi_New.6.cs: its statement text by namespace and number.</summary>
+	/// <summary>Hr_Emp_Kpi_New.LoadDataByID.cs: its statement text by namespace and number.</summary>
 	internal static class I
 	{
 		internal static string f(string nameSpace, int index)

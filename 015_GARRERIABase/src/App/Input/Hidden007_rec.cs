@@ -13,7 +13,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 		}
 	}
 
-	/// <summary>The statement Job_Tran_Message.5.cs reads as Business_Tran_SQL.cmd_Get_Position(): not in the tree.</summary>
+	/// <summary>The statement Job_Tran_Message.ColumnFormatHelpers.cs reads as Business_Tran_SQL.cmd_Get_Position(): not in the tree.</summary>
 	internal static class Business_Tran_SQL
 	{
 		internal static string cmd_Get_Position()
@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 	}
 
 	/// <summary>
-	/// Job_Transaction.6.cs takes a statement's record template by its (hidden) key, fills its slots
+	/// Job_Transaction.CheckFinalLoadByFrKey.cs takes a statement's record template by its (hidden) key, fills its slots
 	/// (Constants.JobTransactionApproval.IColX, hidden numbers, all zero here) and joins them into
 	/// the statement. No template is in the tree: one empty slot, joined as it is.
 	/// </summary>
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.Question
 namespace GARRERIA.HRMBusiness.Recruitment
 {
 	/// <summary>
-	/// The statements Hr_Recruitment_Round.3.cs reads from its resources (RecruitmentResource.GetData,
+	/// The statements Hr_Recruitment_Round.DataAndRoundFilters.cs reads from its resources (RecruitmentResource.GetData,
 	/// GetData_Empty); the resource file is not in the tree: no text.
 	/// </summary>
 	internal static partial class RecruitmentResource

@@ -1,5 +1,5 @@
 // Cast helpers of the packed-resource kind (as PackedStringTable.cs and Hidden008_*.cs) that part 008's
-// HR screens (FrmHr_Employee_Info_Temp_New_EditDetail.2.cs) call through namespace Lookups. No payload,
+// HR screens (FrmHr_Employee_Info_Temp_New_EditDetail.HighlightMismatchedControls.cs) call through namespace Lookups. No payload,
 // nothing decoded: As*/TryCast give the control as the named control type or null, Cast casts to it.
 // The number, free-combo and MRU-edit names stand for the controls of those kinds in GARRERIA.Base.Controls
 // (GARRERIANumericCom, GARRERIAComboCom, FTSMRUEditCom).
