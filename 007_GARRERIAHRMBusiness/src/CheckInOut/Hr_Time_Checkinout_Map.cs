@@ -100,10 +100,10 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             var duration = (GARRERIAMain.SystemVars["TIME_ONLINE"] ?? "0");
             // A missing TIME_ONLINE setting falls back to "0" and parses to 0; only a value that
             // is present but not an integer (e.g. "abc") gives the default of 5.
-            mduration = int.TryParse(duration.ToString(), out int num1) ? num1 : 5;
+            mduration = int.TryParse(duration.ToString(), out int parsedDuration) ? parsedDuration : 5;
             // Same rule as the window: a missing TIME_ONLINE_SHIFT gives 0, a non-integer value
             // gives 2.
-            var shift = int.TryParse((GARRERIAMain.SystemVars["TIME_ONLINE_SHIFT"] ?? "0").ToString(), out int num2) ? num2 : 2;
+            var shift = int.TryParse((GARRERIAMain.SystemVars["TIME_ONLINE_SHIFT"] ?? "0").ToString(), out int parsedShift) ? parsedShift : 2;
             mshiftstart = shift;
         }
         #endregion
