@@ -20,11 +20,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             base.CheckBusinessRules();
             if (base.DataSet.Tables.IndexOf("obj_grade") < 0)
             {
-                DataTable dataTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "obj_grade", "evaluation_id", "type_id");
-                DataTable dataTable2 = base.DataSet.Tables["obj_grade"];
-                DataColumn[] array = new DataColumn[1];
-                array[0] = base.DataSet.Tables["obj_grade"].Columns["evaluation_id"];
-                dataTable2.PrimaryKey = array;
+                DataTable loadedGradeTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "obj_grade", "evaluation_id", "type_id");
+                DataTable gradeTable = base.DataSet.Tables["obj_grade"];
+                DataColumn[] primaryKeyColumns = new DataColumn[1];
+                primaryKeyColumns[0] = base.DataSet.Tables["obj_grade"].Columns["evaluation_id"];
+                gradeTable.PrimaryKey = primaryKeyColumns;
             }
             bool boolean_ = false;
             try
@@ -34,33 +34,33 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             catch
             {
             }
-            IEnumerator enumerator = base.DataTable.Rows.GetEnumerator();
+            IEnumerator rowEnumerator = base.DataTable.Rows.GetEnumerator();
             try
             {
-                while (enumerator.MoveNext())
+                while (rowEnumerator.MoveNext())
                 {
-                    DataRow dataRow2 = (DataRow)enumerator.Current;
-                    if (dataRow2.RowState != DataRowState.Deleted)
+                    DataRow evaluationRow = (DataRow)rowEnumerator.Current;
+                    if (evaluationRow.RowState != DataRowState.Deleted)
                     {
-                        if (dataRow2["evaluation_state_id"].ToString().Equals("3"))
+                        if (evaluationRow["evaluation_state_id"].ToString().Equals("3"))
                         {
-                            DataRow dataRow = null;
+                            DataRow gradeRow = null;
                             if (boolean_)
                             {
-                                dataRow = base.DataSet.Tables["obj_grade"].Rows.Find(dataRow2["evaluation_id"]);
+                                gradeRow = base.DataSet.Tables["obj_grade"].Rows.Find(evaluationRow["evaluation_id"]);
                             }
                             string logName = string.Concat(DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"), DateTime.Now.ToString("dd"));
-                            DataRow dataRow3 = dataRow2;
+                            DataRow targetRow = evaluationRow;
                             string columnName = "evaluation_state_id";
-                            string[] array = new string[5];
-                            array[0] = ((dataRow == null) ? string.Empty : dataRow["application_info"]?.ToString());
-                            int num = 1;
+                            string[] stateParts = new string[5];
+                            stateParts[0] = ((gradeRow == null) ? string.Empty : gradeRow["application_info"]?.ToString());
+                            int prKeyIndex = 1;
                             decimal pr_key = GARRERIA.Base.Utilities.Functions.GetPr_key(logName, base.GARRERIAMain, "hr_review_manager_log");
-                            array[num] = pr_key.ToString();
-                            array[2] = DateTime.Now.ToString("yyyy");
-                            array[3] = DateTime.Now.ToString("MM");
-                            array[4] = DateTime.Now.ToString("dd");
-                            dataRow3[columnName] = string.Concat(array);
+                            stateParts[prKeyIndex] = pr_key.ToString();
+                            stateParts[2] = DateTime.Now.ToString("yyyy");
+                            stateParts[3] = DateTime.Now.ToString("MM");
+                            stateParts[4] = DateTime.Now.ToString("dd");
+                            targetRow[columnName] = string.Concat(stateParts);
                         }
                     }
 
@@ -68,7 +68,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             }
             finally
             {
-                IDisposable disposable = enumerator as IDisposable;
+                IDisposable disposable = rowEnumerator as IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
