@@ -102,7 +102,7 @@ namespace GARRERIA.HRMBusiness.HR
                         queryCommand = queryCommand + " and " + filter;
                     }
                     queryCommand += " OPTION (MAXRECURSION 1000)";
-                    DataTable value = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "view_timesheet", "employee_id", "office_day_type_leader_oads", queryCommand);
+                    DataTable timesheetTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "view_timesheet", "employee_id", "office_day_type_leader_oads", queryCommand);
                 }
                 else
                 {
@@ -112,7 +112,7 @@ namespace GARRERIA.HRMBusiness.HR
                         queryCommand2 = queryCommand2 + " and " + filter;
                     }
                     queryCommand2 = queryCommand2 + " OPTION (MAXRECURSION 1000)";
-                    DataTable value2 = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "view_timesheet", "employee_id", "office_day_type_leader_oads", queryCommand2);
+                    DataTable timesheetTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "view_timesheet", "employee_id", "office_day_type_leader_oads", queryCommand2);
                 }
             }
         }
