@@ -88,15 +88,15 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 			}
 			if (base.DataSet.Tables.IndexOf("HR_ORG_UNIT_L1") < 0)
 			{
-				DataTable dataTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_ORG_UNIT_L1", "CO_ORG_UNIT", "ORG_UNIT_KEY");
+				DataTable orgUnitTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_ORG_UNIT_L1", "CO_ORG_UNIT", "ORG_UNIT_KEY");
 			}
 			if (base.DataSet.Tables.IndexOf("HR_EVALUATION_SUMMARY_L1") < 0)
 			{
-				DataTable dataTable2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_EVALUATION_SUMMARY_L1", "HR_TITLE", "ORG_UNIT_KEY");
+				DataTable evaluationSummaryTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_EVALUATION_SUMMARY_L1", "HR_TITLE", "ORG_UNIT_KEY");
 			}
 			if (base.DataSet.Tables.IndexOf("HR_RESULT_STATUS_L1") < 0)
 			{
-				DataTable dataTable3 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_RESULT_STATUS_L1", "HR_TITLE", "TITLE_KEY");
+				DataTable resultStatusTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_RESULT_STATUS_L1", "HR_TITLE", "TITLE_KEY");
 			}
 			if (base.DataSet.Tables.IndexOf("DM_RESULT_STATUS") < 0)
 			{
@@ -104,7 +104,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 			}
 			if (base.DataSet.Tables.IndexOf("HR_EMPLOYEE_L1") < 0)
 			{
-				DataTable dataTable4 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_EMPLOYEE_L1", "HR_EMPLOYEE", "EMPLOYEE_KEY");
+				DataTable employeeTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_EMPLOYEE_L1", "HR_EMPLOYEE", "EMPLOYEE_KEY");
 			}
 		}
 
