@@ -311,7 +311,7 @@ namespace GARRERIA.HRMBusiness.PR
                                     // The result is not read afterwards; the call is made for each
                                     // employee over that row's own time_start to time_end range,
                                     // ahead of the absence check.
-                                    bool flag2 = this.Check_WorkDay_Is_DayOff(grp_hr_emp_day_id_tmp, 
+                                    bool isEmployeeDayOff = this.Check_WorkDay_Is_DayOff(grp_hr_emp_day_id_tmp, 
                                                                               Convert.ToDateTime(row3["time_start"]), 
                                                                               Convert.ToDateTime(row3["time_end"]), 
                                                                               hr_time_type_tmp);
@@ -348,11 +348,11 @@ namespace GARRERIA.HRMBusiness.PR
 
                                     // This compares the id with the literal text "hr_emp_id", and
                                     // the result is not read afterwards.
-                                    bool flag3 = row3["hr_emp_id"].ToString().Equals("hr_emp_id");
+                                    bool idEqualsColumnName = row3["hr_emp_id"].ToString().Equals("hr_emp_id");
                                     // Fills Leave_Num_Day on each shared leave_reason for this
                                     // employee and period; the return value is not read
                                     // afterwards.
-                                    bool flag4 = this.Check_WorkDay_Is_ABSEND(row3["hr_emp_id"].ToString(), 
+                                    bool isAbsent = this.Check_WorkDay_Is_ABSEND(row3["hr_emp_id"].ToString(), 
                                                                               Convert.ToDateTime(row3["time_start"]), 
                                                                               Convert.ToDateTime(row3["time_end"]), 
                                                                               ref list_leave_reason);
@@ -383,14 +383,14 @@ namespace GARRERIA.HRMBusiness.PR
                                     // Unlike the first pass, these columns are not zeroed here, so
                                     // an employee with no V_hr_select_pay_WS_HD row keeps the
                                     // zeros written in the first pass.
-                                    bool flag5 = false;
+                                    bool employeeRowFound = false;
                                     foreach (DataRow row4 in this.DataSet.Tables["V_hr_select_pay_WS_HD"].Rows)
                                     {
                                         if (row4.RowState != DataRowState.Added)
                                         {
                                             if (row3["hr_emp_id"].ToString().Equals(row4["hr_emp_id"].ToString()))
                                             {
-                                                flag5 = true;
+                                                employeeRowFound = true;
                                                 row3["timework_con_DTPT_Day"] = row4["change_day_off"];
 
                                                 if (Convert.ToBoolean(row4["isInOT"]))
@@ -437,7 +437,7 @@ namespace GARRERIA.HRMBusiness.PR
                                         }
                                         // The early stop works the same way as in the first pass:
                                         // it relies on the rows being grouped by hr_emp_id.
-                                        if (flag5)
+                                        if (employeeRowFound)
                                         {
                                             break;
                                         }
