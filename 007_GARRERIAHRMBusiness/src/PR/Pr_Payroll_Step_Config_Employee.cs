@@ -360,33 +360,33 @@ namespace GARRERIA.HRMBusiness.PR
                 // order, employee, status, required flag, current flag and finish flag; the first
                 // mismatch saves the whole new step list again instead of returning the stored
                 // rows.
-                DataRow[] array = pr_Payroll_Step_Config_Employee.DataTable.Select("Timekeeping_Type_Id = '" + step["Timekeeping_Type_Id"].ToString() + "' and Job_Tran_Id = '" + step["Job_Tran_Id"].ToString() + "'");
-                if (array.Length == 0)
+                DataRow[] sameTranRows = pr_Payroll_Step_Config_Employee.DataTable.Select("Timekeeping_Type_Id = '" + step["Timekeeping_Type_Id"].ToString() + "' and Job_Tran_Id = '" + step["Job_Tran_Id"].ToString() + "'");
+                if (sameTranRows.Length == 0)
                 {
                     return SaveSteps(pr_Payroll_Step_Config_Employee, steps, true);
                 }
                 // Convert.ToInt32 on the string form throws if Order1 is empty in the new step.
-                DataRow[] array2 = array.Where(p => p.Field<int>("Order1") == Convert.ToInt32(step["Order1"].ToString()) && p.Field<string>("Employee_Id") == step["Employee_Id"].ToString()).ToArray<DataRow>();
-                if (array2.Length == 0)
+                DataRow[] sameEmployeeRows = sameTranRows.Where(p => p.Field<int>("Order1") == Convert.ToInt32(step["Order1"].ToString()) && p.Field<string>("Employee_Id") == step["Employee_Id"].ToString()).ToArray<DataRow>();
+                if (sameEmployeeRows.Length == 0)
                 {
                     return SaveSteps(pr_Payroll_Step_Config_Employee, steps, true);
                 }
-                DataRow[] array3 = array2.Where(p => p.Field<string>("Job_Tran_Status") == step["Job_Tran_Status"].ToString()).ToArray<DataRow>();
-                if (array3.Length == 0)
+                DataRow[] sameStatusRows = sameEmployeeRows.Where(p => p.Field<string>("Job_Tran_Status") == step["Job_Tran_Status"].ToString()).ToArray<DataRow>();
+                if (sameStatusRows.Length == 0)
                 {
                     return SaveSteps(pr_Payroll_Step_Config_Employee, steps, true);
                 }
-                DataRow[] array4 = array3.Where(p => p.Field<bool>("Is_Required") == Convert.ToBoolean(step["Is_Required"])).ToArray<DataRow>();
-                if (array4.Length == 0)
+                DataRow[] sameRequiredRows = sameStatusRows.Where(p => p.Field<bool>("Is_Required") == Convert.ToBoolean(step["Is_Required"])).ToArray<DataRow>();
+                if (sameRequiredRows.Length == 0)
                 {
                     return SaveSteps(pr_Payroll_Step_Config_Employee, steps, true);
                 }
-                DataRow[] array5 = array4.Where(p => p.Field<bool>("Current_Step") == Convert.ToBoolean(step["Current_Step"])).ToArray<DataRow>();
-                if (array5.Length == 0)
+                DataRow[] sameCurrentRows = sameRequiredRows.Where(p => p.Field<bool>("Current_Step") == Convert.ToBoolean(step["Current_Step"])).ToArray<DataRow>();
+                if (sameCurrentRows.Length == 0)
                 {
                     return SaveSteps(pr_Payroll_Step_Config_Employee, steps, true);
                 }
-                if (array5.Where(p => p.Field<bool>("Is_Finish") == Convert.ToBoolean(step["Is_Finish"])).ToArray<DataRow>().Length == 0)
+                if (sameCurrentRows.Where(p => p.Field<bool>("Is_Finish") == Convert.ToBoolean(step["Is_Finish"])).ToArray<DataRow>().Length == 0)
                 {
                     return SaveSteps(pr_Payroll_Step_Config_Employee, steps, true);
                 }
