@@ -534,7 +534,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             #endregion
             // The indicator column width follows the row count, so the widest row number fits.
             this.grid.SetIndicatorWidth(this.grid.ViewAdv.RowCount);
-            bool flag1 = this.grid.Focus();
+            bool gridFocused = this.grid.Focus();
             this.ConfigStepColumns();
             #region Band
             //Hide cột empty field
