@@ -91,8 +91,8 @@ namespace GARRERIA.HRMUI.Recruitment
 				// On the first call this only creates the business object and sets DataObject.
 				// Candidate rows are loaded on a later call, and only when Candidates_ID is not
 				// empty.
-				bool flag = this.mHr_Candidates_Education == null;
-				if (flag)
+				bool isEducationMissing = this.mHr_Candidates_Education == null;
+				if (isEducationMissing)
 				{
 					this.DataObject = new GARRERIA.HRMBusiness.Recruitment.Hr_Candidates_Education(this.GARRERIAMain);
 					this.mHr_Candidates_Education = (GARRERIA.HRMBusiness.Recruitment.Hr_Candidates_Education)this.DataObject;
@@ -101,8 +101,8 @@ namespace GARRERIA.HRMUI.Recruitment
 				{
 					// With an empty ID nothing is reloaded, and rows already held stay as they
 					// are.
-					bool flag2 = this._Candidates_ID != string.Empty;
-					if (flag2)
+					bool hasCandidateId = this._Candidates_ID != string.Empty;
+					if (hasCandidateId)
 					{
 						this.mHr_Candidates_Education.Candidates_id = this._Candidates_ID;
 						this.mHr_Candidates_Education.LoadData();
@@ -154,18 +154,18 @@ namespace GARRERIA.HRMUI.Recruitment
 			// applied, so a saved layout cannot override it.
 			this.grid.ViewGrid.Columns["Candidates_id"].OptionsColumn.AllowEdit = (IntConstants.ReadInt(385556) != 0);
 			this.grid.ViewGrid.Columns["Lang_Code"].OptionsColumn.AllowEdit = (IntConstants.ReadInt(385560) != 0);
-			bool flag = this._IS_Tab;
+			bool isTab = this._IS_Tab;
 			// As a tab inside the candidate record, the close buttons take their visibility from
 			// configured values.
-			if (flag)
+			if (isTab)
 			{
 				this.ToolBar.CloseVisible = (BarItemVisibility)IntConstants.ReadInt(385564);
 				this.ToolBar.SaveCloseVisible = (BarItemVisibility)IntConstants.ReadInt(385568);
 			}
 			// The candidate name goes into the caption only when it is longer than the configured
 			// length. Each call appends it to the current Text again.
-			bool flag2 = this._Candidates_Name.Length > IntConstants.ReadInt(385572);
-			if (flag2)
+			bool isNameLong = this._Candidates_Name.Length > IntConstants.ReadInt(385572);
+			if (isNameLong)
 			{
 				this.Text = this.Text.Trim() + ": " + this._Candidates_Name;
 			}
