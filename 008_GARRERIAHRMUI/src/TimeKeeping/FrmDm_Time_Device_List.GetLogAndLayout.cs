@@ -23,13 +23,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             Hr_Calculate_Timer_Log hr_Calculate_Timer_Log = new Hr_Calculate_Timer_Log(base.GARRERIAMain, form.IsGetDay);
             string objFP_Employee = string.Empty;
-            string value2 = string.Empty;
+            string statusMessage = string.Empty;
             bool isClean = form.IsClean;
             WaitDialogForm waitDialogForm = new WaitDialogForm("Đang lấy dữ liệu từ máy chấm công...", base.GARRERIAMain.ResourceManager.GetString("HRM.Common.TitleProcessingForm"), new Size(350, 50));
             try
             {
-                string value = string.Empty;
-                string text = string.Empty;
+                string failedDeviceTitles = string.Empty;
+                string deviceTitle = string.Empty;
                 DateTime dateTimeServer = Functions.GetDateTimeServer(base.GARRERIAMain);
                 // Only the server's date part is used, so the log date is midnight of the server
                 // day regardless of the client clock.
@@ -48,32 +48,32 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // read; new unsaved rows have no stored device id to query.
                             if (rowPro.RowState != DataRowState.Added && Convert.ToInt16(rowPro["Is_Local"]) == 0)
                             {
-                                int num = Convert.ToInt32(rowPro["Device_Sysid"]);
-                                text = rowPro["Device_Title"].ToString();
-                                waitDialogForm.SetCaption(string.Concat(base.GARRERIAMain.ResourceManager.GetString("HRM.Hr_Device_All_Log.LogGet"), "...", text));
-                                int num2 = 0;
+                                int deviceSysId = Convert.ToInt32(rowPro["Device_Sysid"]);
+                                deviceTitle = rowPro["Device_Title"].ToString();
+                                waitDialogForm.SetCaption(string.Concat(base.GARRERIAMain.ResourceManager.GetString("HRM.Hr_Device_All_Log.LogGet"), "...", deviceTitle));
+                                int errorCode = 0;
                                 int fromYearMonth = 0;
                                 // Passing 0 as the starting year-month; item receives the device's
-                                // result text and num2 its error code.
-                                timeDevice.Get_ALl_TimeLog_Lastest(num, fromYearMonth, isClean, ref item, ref num2);
-                                string[] array = new string[11];
-                                array[0] = objFP_Employee;
-                                array[1] = base.GARRERIAMain.ResourceManager.GetString("HRM.Dm_Device.FingerDevice");
-                                array[2] = num.ToString();
-                                array[3] = " - ";
-                                array[4] = text;
-                                array[5] = ": ";
-                                array[6] = item;
-                                array[7] = base.GARRERIAMain.ResourceManager.GetString("HRM.Hr_Calculate_Timer_Log.ErrorCode");
-                                array[8] = ": ";
-                                array[9] = num2.ToString();
-                                array[10] = ";\r\n";
+                                // result text and errorCode its error code.
+                                timeDevice.Get_ALl_TimeLog_Lastest(deviceSysId, fromYearMonth, isClean, ref item, ref errorCode);
+                                string[] summaryParts = new string[11];
+                                summaryParts[0] = objFP_Employee;
+                                summaryParts[1] = base.GARRERIAMain.ResourceManager.GetString("HRM.Dm_Device.FingerDevice");
+                                summaryParts[2] = deviceSysId.ToString();
+                                summaryParts[3] = " - ";
+                                summaryParts[4] = deviceTitle;
+                                summaryParts[5] = ": ";
+                                summaryParts[6] = item;
+                                summaryParts[7] = base.GARRERIAMain.ResourceManager.GetString("HRM.Hr_Calculate_Timer_Log.ErrorCode");
+                                summaryParts[8] = ": ";
+                                summaryParts[9] = errorCode.ToString();
+                                summaryParts[10] = ";\r\n";
                                 // Each device appends one line to the running summary that is
                                 // later stored as the detail of the log entry.
-                                objFP_Employee = string.Concat(array);
+                                objFP_Employee = string.Concat(summaryParts);
                                 // With the clean option, a nonzero code adds the days-error note
                                 // instead of a blank separator.
-                                if (isClean && num2 > 0)
+                                if (isClean && errorCode > 0)
                                 {
                                     objFP_Employee = string.Concat(objFP_Employee, base.GARRERIAMain.ResourceManager.GetString("HRM.Hr_Calculate_Timer_Log.DaysError"), ";\r\n");
                                 }
@@ -94,13 +94,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // The row keeps whatever message the device call had already written
                             // into item before it failed.
                             rowPro["Description"] = string.Concat(base.GARRERIAMain.ResourceManager.GetString("HRM.Hr_Calculate_Timer_Log.ErrorConnectByFPID"), 0.ToString(), item);
-                            value = string.Concat(value, " - ", text);
+                            failedDeviceTitles = string.Concat(failedDeviceTitles, " - ", deviceTitle);
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    value2 = ex.Message;
+                    statusMessage = ex.Message;
                 }
                 finally
                 {
@@ -110,13 +110,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     // An empty message here means no exception escaped the loop; per-device
                     // failures do not change it, so the run is still logged as successful.
-                    if (value2 == "")
+                    if (statusMessage == "")
                     {
-                        value2 = ((!isClean) ? base.GARRERIAMain.ResourceManager.GetString("HRM.Device.SuccessGetData") : base.GARRERIAMain.ResourceManager.GetString("HRM.Device.SuccessGetDataByClean"));
+                        statusMessage = ((!isClean) ? base.GARRERIAMain.ResourceManager.GetString("HRM.Device.SuccessGetData") : base.GARRERIAMain.ResourceManager.GetString("HRM.Device.SuccessGetDataByClean"));
                     }
                     // Logging and saving sit in finally so a run is recorded with machine name and
                     // IP even when the loop throws.
-                    hr_Calculate_Timer_Log.Logging(date, DateTime.Now, base.GARRERIAMain.UserInfo.ClientMachineName, base.GARRERIAMain.UserInfo.ClientIP, value2, objFP_Employee, "", "");
+                    hr_Calculate_Timer_Log.Logging(date, DateTime.Now, base.GARRERIAMain.UserInfo.ClientMachineName, base.GARRERIAMain.UserInfo.ClientIP, statusMessage, objFP_Employee, "", "");
                     hr_Calculate_Timer_Log.UpdateData();
                 }
             }
@@ -128,9 +128,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 // Errors from the server time lookup or the first-run check end the run here
                 // without recording it in the timer log.
-                value2 = ex2.Message;
+                statusMessage = ex2.Message;
                 ExceptionManager.SaveLogError("Error when getting log data from the machine", ex2);
-                GARRERIAMessageBox.ShowErrorMessage(value2);
+                GARRERIAMessageBox.ShowErrorMessage(statusMessage);
             }
         }
 
