@@ -473,16 +473,16 @@ namespace GARRERIA.HRMUI.Uniform
                 // reloads on OK. Focus goes back to the same row handle afterwards, which may be a
                 // different row once the data has been reloaded.
                 string criteria_Group_ID = this.grid.ViewGrid.GetFocusedRowCellValue("CriteriaGroup_ID").ToString();
-                string text = this.grid.ViewGrid.GetFocusedRowCellValue("CriteriaGroup_Display_Name").ToString();
+                string groupDisplayName = this.grid.ViewGrid.GetFocusedRowCellValue("CriteriaGroup_Display_Name").ToString();
                 int focusedRowHandle = this.grid.ViewGrid.FocusedRowHandle;
                 FrmHr_Criteria_Result_Editlist frmHr_Criteria_Result_Editlist = new FrmHr_Criteria_Result_Editlist(base.GARRERIAMain, (int.Parse("1") != 0), criteria_Group_ID);
-                string text2 = frmHr_Criteria_Result_Editlist.Text;
-                frmHr_Criteria_Result_Editlist.Text = string.Concat(text2, " : ", criteria_Group_ID, " / ", text);
+                string originalCaption = frmHr_Criteria_Result_Editlist.Text;
+                frmHr_Criteria_Result_Editlist.Text = string.Concat(originalCaption, " : ", criteria_Group_ID, " / ", groupDisplayName);
                 if (frmHr_Criteria_Result_Editlist.ShowDialog() == DialogResult.OK)
                 {
                     this.LoadData();
                 }
-                frmHr_Criteria_Result_Editlist.Text = text2;
+                frmHr_Criteria_Result_Editlist.Text = originalCaption;
                 this.grid.ViewGrid.FocusedRowHandle = focusedRowHandle;
             }
             catch (Exception ex)
@@ -510,61 +510,61 @@ namespace GARRERIA.HRMUI.Uniform
             try
             {
                 string criteria_Group_ID = string.Empty;
-                string text = string.Empty;
+                string groupDisplayName = string.Empty;
                 int focusedRowHandle = this.grid.ViewGrid.FocusedRowHandle;
                 if (this.grid.ViewGrid.FocusedRowHandle >= int.Parse("0"))
                 {
                     criteria_Group_ID = this.grid.ViewGrid.GetFocusedRowCellValue("CriteriaGroup_ID").ToString();
-                    text = this.grid.ViewGrid.GetFocusedRowCellValue("CriteriaGroup_Display_Name").ToString();
+                    groupDisplayName = this.grid.ViewGrid.GetFocusedRowCellValue("CriteriaGroup_Display_Name").ToString();
                 }
                 // Nothing happens when no data row is focused, or when the row has an empty
                 // criteria group.
                 if (!Functions.EqualString(criteria_Group_ID, string.Empty))
                 {
                     FrmHr_Criteria_Result_New frmHr_Criteria_Result_New;
-                    string text3;
+                    string originalCaption;
                     switch (((ToolStripMenuItem)sender).Name)
                     {
                         case "toolStripMenuItem_ChangeStatusToNotCheck":
                             frmHr_Criteria_Result_New = new FrmHr_Criteria_Result_New(base.GARRERIAMain, (int.Parse("1") != 0), criteria_Group_ID, Hr_Criteria_Result_Status.Not_Check);
-                            text3 = frmHr_Criteria_Result_New.Text;
-                            frmHr_Criteria_Result_New.Text = string.Concat(text3, " : ", criteria_Group_ID, " / ", text);
+                            originalCaption = frmHr_Criteria_Result_New.Text;
+                            frmHr_Criteria_Result_New.Text = string.Concat(originalCaption, " : ", criteria_Group_ID, " / ", groupDisplayName);
                             if (frmHr_Criteria_Result_New.ShowDialog() == DialogResult.OK)
                             {
                                 this.LoadData();
                             }
-                            frmHr_Criteria_Result_New.Text = text3;
+                            frmHr_Criteria_Result_New.Text = originalCaption;
                             break;
                         case "toolStripMenuItem_ChangeStatusToExpired":
                             frmHr_Criteria_Result_New = new FrmHr_Criteria_Result_New(base.GARRERIAMain, (int.Parse("1") != 0), criteria_Group_ID, Hr_Criteria_Result_Status.Expired);
-                            text3 = frmHr_Criteria_Result_New.Text;
-                            frmHr_Criteria_Result_New.Text = string.Concat(text3, " : ", criteria_Group_ID, " / ", text);
+                            originalCaption = frmHr_Criteria_Result_New.Text;
+                            frmHr_Criteria_Result_New.Text = string.Concat(originalCaption, " : ", criteria_Group_ID, " / ", groupDisplayName);
                             if (frmHr_Criteria_Result_New.ShowDialog() == DialogResult.OK)
                             {
                                 this.LoadData();
                             }
-                            frmHr_Criteria_Result_New.Text = text3;
+                            frmHr_Criteria_Result_New.Text = originalCaption;
                             break;
                         case "toolStripMenuItem_ChangeStatusToChecked":
                             frmHr_Criteria_Result_New = new FrmHr_Criteria_Result_New(base.GARRERIAMain, (int.Parse("1") != 0), criteria_Group_ID, Hr_Criteria_Result_Status.Checked);
-                            text3 = frmHr_Criteria_Result_New.Text;
-                            frmHr_Criteria_Result_New.Text = string.Concat(text3, " : ", criteria_Group_ID, " / ", text);
+                            originalCaption = frmHr_Criteria_Result_New.Text;
+                            frmHr_Criteria_Result_New.Text = string.Concat(originalCaption, " : ", criteria_Group_ID, " / ", groupDisplayName);
                             if (frmHr_Criteria_Result_New.ShowDialog() == DialogResult.OK)
                             {
                                 this.LoadData();
                             }
-                            frmHr_Criteria_Result_New.Text = text3;
+                            frmHr_Criteria_Result_New.Text = originalCaption;
                             break;
                         case "toolStripMenuItem_ChangeStatusToNoCheck":
                             // The NoCheck item passes an empty status instead of a named constant.
                             frmHr_Criteria_Result_New = new FrmHr_Criteria_Result_New(base.GARRERIAMain, (int.Parse("1") != 0), criteria_Group_ID, "");
-                            text3 = frmHr_Criteria_Result_New.Text;
-                            frmHr_Criteria_Result_New.Text = string.Concat(text3, " : ", criteria_Group_ID, " / ", text);
+                            originalCaption = frmHr_Criteria_Result_New.Text;
+                            frmHr_Criteria_Result_New.Text = string.Concat(originalCaption, " : ", criteria_Group_ID, " / ", groupDisplayName);
                             if (frmHr_Criteria_Result_New.ShowDialog() == DialogResult.OK)
                             {
                                 this.LoadData();
                             }
-                            frmHr_Criteria_Result_New.Text = text3;
+                            frmHr_Criteria_Result_New.Text = originalCaption;
                             break;
                     }
                     // Focus goes back by row handle, not by key, after the possible reload.
