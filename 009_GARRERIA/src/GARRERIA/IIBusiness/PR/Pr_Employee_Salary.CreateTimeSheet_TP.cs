@@ -343,7 +343,7 @@ namespace GARRERIA.IIBusiness.PR
                 table.PrimaryKey = new DataColumn[] { table.Columns[GARRERIA_Names.EmployeeID] };
 
                 string culuoc = string.Empty;
-                int num2 = 0;
+                int employeeRowNumber = 0;
 
 
                 // Numbers each employee's rows 1, 2, 3 and so on into STT_ThuCong_LK. The count
@@ -356,22 +356,22 @@ namespace GARRERIA.IIBusiness.PR
 
                         // The counter is increased before the same-employee check. When a new
                         // employee starts, it is reset to 1 below.
-                        num2++;
+                        employeeRowNumber++;
                     if (culuoc == row6[GARRERIA_Names.EmployeeID].ToString())
                         {
-                        row6[GARRERIA_Names.STT_ThuCong_LK] = num2;
+                        row6[GARRERIA_Names.STT_ThuCong_LK] = employeeRowNumber;
                         row6.EndEdit();
                         continue;
                         }
 
-                    num2 = 1;
+                    employeeRowNumber = 1;
                     culuoc = row6[GARRERIA_Names.EmployeeID].ToString();
                     row2 = table.NewRow();
 
                     row2[GARRERIA_Names.EmployeeID] = row6[GARRERIA_Names.EmployeeID];
                     row2[GARRERIA_Names.STT_ngay_CD] = 0;
                     row2[GARRERIA_Names.NgayTinhCong] = row6[GARRERIA_Names.NgayTinhCong];
-                    row6[GARRERIA_Names.STT_ThuCong_LK] = num2;
+                    row6[GARRERIA_Names.STT_ThuCong_LK] = employeeRowNumber;
                     table.Rows.Add(row2);
 
                     row6.EndEdit();
@@ -609,17 +609,17 @@ namespace GARRERIA.IIBusiness.PR
                     // example, joining on the 10th counts days 1 to 9 less any Sundays.
                     if (joinDate.CompareTo(startDate) > 0 && joinDate.CompareTo(endDate) <= 0)
                         {
-                        int num9 = 0;
+                        int workdaysBeforeJoin = 0;
                         for (int i = 0; i < (joinDate.Date - startDate.Date).Days; i++)
                             {
 
                             if (startDate.AddDays(i).DayOfWeek != DayOfWeek.Sunday)
-                                num9 = num9 + 1;
+                                workdaysBeforeJoin = workdaysBeforeJoin + 1;
                             }
 
-                        if ((Convert.ToInt32(row12[GARRERIA_Names.Luong_thucte_tru_con])) != num9)
+                        if ((Convert.ToInt32(row12[GARRERIA_Names.Luong_thucte_tru_con])) != workdaysBeforeJoin)
                             {
-                            row12[GARRERIA_Names.Luong_thucte_tru_con] = num9;
+                            row12[GARRERIA_Names.Luong_thucte_tru_con] = workdaysBeforeJoin;
                             row12.EndEdit();
                             }
                         }
@@ -628,7 +628,7 @@ namespace GARRERIA.IIBusiness.PR
                         (terminatedDate.CompareTo(startDate) > 0 &&
                         terminatedDate.CompareTo(endDate) <= 0))
                         {
-                        int num11 = 0;
+                        int workdaysAfterLeaving = 0;
 
                         // Counts the non-Sunday days from the termination date through endDate,
                         // inclusive. For example, leaving on the 25th with an endDate of the 31st
@@ -637,12 +637,12 @@ namespace GARRERIA.IIBusiness.PR
                             {
 
                             if (terminatedDate.AddDays(i).DayOfWeek != DayOfWeek.Sunday)
-                                num11 = num11 + 1;
+                                workdaysAfterLeaving = workdaysAfterLeaving + 1;
                             }
 
-                        if ((Convert.ToInt32(row12[GARRERIA_Names.Luong_thoai_viec_tru_con])) != num11)
+                        if ((Convert.ToInt32(row12[GARRERIA_Names.Luong_thoai_viec_tru_con])) != workdaysAfterLeaving)
                             {
-                            row12[GARRERIA_Names.Luong_thoai_viec_tru_con] = num11;
+                            row12[GARRERIA_Names.Luong_thoai_viec_tru_con] = workdaysAfterLeaving;
                             row12.EndEdit();
                             }
                         }
