@@ -89,28 +89,28 @@ namespace GARRERIA.ReportBase
 				// Rows are only read while enumerating, because changing fieldTable during the
 				// loop would invalidate the enumerator. The table is cleared after the loop
 				// instead.
-				IEnumerator enumerator = this.fieldTable.Rows.GetEnumerator();
+				IEnumerator paraFieldEnumerator = this.fieldTable.Rows.GetEnumerator();
 				try
 				{
-					while (enumerator.MoveNext())
+					while (paraFieldEnumerator.MoveNext())
 					{
-						DataRow current = (DataRow)enumerator.Current;
+						DataRow current = (DataRow)paraFieldEnumerator.Current;
 						if (current["Filter_Value"].ToString().Trim() == filterValue)
 						{
 							this.resultTable.Rows.Add(new object[] { current["Filter_ID"], current["Filter_Name"] });
 						}
-						object[] objArray2 = new object[5];
+						object[] primaryKey = new object[5];
 						if (this.currentReport != null)
 						{
-							objArray2[0] = this.currentReport.Report_ID;
+							primaryKey[0] = this.currentReport.Report_ID;
 						}
 						else
 						{
-							objArray2[0] = this.reportId;
+							primaryKey[0] = this.reportId;
 						}
-						objArray2[1] = current["Filter_Value"];
-						objArray2[2] = current["Filter_ID"];
-						DataRow row4 = this.mSys_Report_Para.DataTable.Rows.Find(objArray2);
+						primaryKey[1] = current["Filter_Value"];
+						primaryKey[2] = current["Filter_ID"];
+						DataRow row4 = this.mSys_Report_Para.DataTable.Rows.Find(primaryKey);
 						if (row4 != null)
 						{
 							row4.Delete();
@@ -119,9 +119,9 @@ namespace GARRERIA.ReportBase
 				}
 				finally
 				{
-					if (enumerator is IDisposable)
+					if (paraFieldEnumerator is IDisposable)
 					{
-						(enumerator as IDisposable).Dispose();
+						(paraFieldEnumerator as IDisposable).Dispose();
 					}
 				}
 				this.fieldTable.Rows.Clear();
@@ -143,18 +143,18 @@ namespace GARRERIA.ReportBase
 				{
 					this.resultTable.Rows.Add(new object[] { row5["Filter_ID"], row5["Filter_Name"] });
 				}
-				object[] objArray3 = new object[5];
+				object[] primaryKey = new object[5];
 				if (this.currentReport != null)
 				{
-					objArray3[0] = this.currentReport.Report_ID;
+					primaryKey[0] = this.currentReport.Report_ID;
 				}
 				else
 				{
-					objArray3[0] = this.reportId;
+					primaryKey[0] = this.reportId;
 				}
-				objArray3[1] = row5["Filter_Value"];
-				objArray3[2] = row5["Filter_ID"];
-				DataRow row6 = table.Rows.Find(objArray3);
+				primaryKey[1] = row5["Filter_Value"];
+				primaryKey[2] = row5["Filter_ID"];
+				DataRow row6 = table.Rows.Find(primaryKey);
 				if (row6 != null)
 				{
 					row6.Delete();
@@ -164,28 +164,28 @@ namespace GARRERIA.ReportBase
 				this.fieldTable.AcceptChanges();
 				return;
 			}
-			IEnumerator enumerator2 = this.fieldTable.Rows.GetEnumerator();
+			IEnumerator userReportFieldEnumerator = this.fieldTable.Rows.GetEnumerator();
 			try
 			{
-				while (enumerator2.MoveNext())
+				while (userReportFieldEnumerator.MoveNext())
 				{
-					DataRow row7 = (DataRow)enumerator2.Current;
+					DataRow row7 = (DataRow)userReportFieldEnumerator.Current;
 					if (row7["Filter_Value"].ToString().Trim() == filterValue)
 					{
 						this.resultTable.Rows.Add(new object[] { row7["Filter_ID"], row7["Filter_Name"] });
 					}
-					object[] objArray4 = new object[5];
+					object[] primaryKey = new object[5];
 					if (this.currentReport != null)
 					{
-						objArray4[0] = this.currentReport.Report_ID;
+						primaryKey[0] = this.currentReport.Report_ID;
 					}
 					else
 					{
-						objArray4[0] = this.reportId;
+						primaryKey[0] = this.reportId;
 					}
-					objArray4[1] = row7["Filter_Value"];
-					objArray4[2] = row7["Filter_ID"];
-					DataRow row9 = table.Rows.Find(objArray4);
+					primaryKey[1] = row7["Filter_Value"];
+					primaryKey[2] = row7["Filter_ID"];
+					DataRow row9 = table.Rows.Find(primaryKey);
 					if (row9 != null)
 					{
 						row9.Delete();
@@ -194,9 +194,9 @@ namespace GARRERIA.ReportBase
 			}
 			finally
 			{
-				if (enumerator2 is IDisposable)
+				if (userReportFieldEnumerator is IDisposable)
 				{
-					(enumerator2 as IDisposable).Dispose();
+					(userReportFieldEnumerator as IDisposable).Dispose();
 				}
 			}
 			this.fieldTable.Rows.Clear();
