@@ -63,8 +63,8 @@ namespace GARRERIA.ShareUI.HRM
             }
             else
             {
-                ArrayList list2 = ReportPeriod.LoadReportPeriod(base.GARRERIAMain);
-                this.txtListPeriod.Set(list2);
+                ArrayList periods = ReportPeriod.LoadReportPeriod(base.GARRERIAMain);
+                this.txtListPeriod.Set(periods);
                 this.txtListPeriod.ComboBox.SelectedIndex = 0;
             }
         }
@@ -81,8 +81,8 @@ namespace GARRERIA.ShareUI.HRM
             }
             else
             {
-                ArrayList list2 = ReportPeriod.LoadReportPeriod(base.GARRERIAMain);
-                this.txtListPeriod.Set(list2);
+                ArrayList periods = ReportPeriod.LoadReportPeriod(base.GARRERIAMain);
+                this.txtListPeriod.Set(periods);
                 this.txtListPeriod.ComboBox.SelectedIndex = 0;
             }
             // Selects the first period whose start month equals month_value. Without a match,
@@ -110,8 +110,8 @@ namespace GARRERIA.ShareUI.HRM
             }
             else
             {
-                ArrayList list2 = ReportPeriod.LoadReportPeriod(base.GARRERIAMain);
-                this.txtListPeriod.Set(list2);
+                ArrayList periods = ReportPeriod.LoadReportPeriod(base.GARRERIAMain);
+                this.txtListPeriod.Set(periods);
                 this.txtListPeriod.ComboBox.SelectedIndex = 0;
             }
             for (int i = 0; i < this.txtListPeriod.ComboBox.Properties.Items.Count; i++)
@@ -141,14 +141,14 @@ namespace GARRERIA.ShareUI.HRM
             this.LoadLayout(base.GARRERIAMain);
             if (bymonth)
             {
-                ArrayList list = ReportPeriod.LoadReportPeriodByMonth(base.GARRERIAMain, tuyyrow);
-                this.txtListPeriod.Set(list);
+                ArrayList monthPeriods = ReportPeriod.LoadReportPeriodByMonth(base.GARRERIAMain, tuyyrow);
+                this.txtListPeriod.Set(monthPeriods);
                 this.txtListPeriod.ComboBox.SelectedIndex = 0;
             }
             else
             {
-                ArrayList list2 = ReportPeriod.LoadReportPeriod(base.GARRERIAMain, tuyyrow);
-                this.txtListPeriod.Set(list2);
+                ArrayList periods = ReportPeriod.LoadReportPeriod(base.GARRERIAMain, tuyyrow);
+                this.txtListPeriod.Set(periods);
                 this.txtListPeriod.ComboBox.SelectedIndex = 0;
             }
             for (int i = 0; i < this.txtListPeriod.ComboBox.Properties.Items.Count; i++)
@@ -183,8 +183,8 @@ namespace GARRERIA.ShareUI.HRM
             {
                 // With bymonth false the period list is always loaded with true, whatever yearOld
                 // is.
-                ArrayList list2 = ReportPeriod.LoadReportPeriod(base.GARRERIAMain, true);
-                this.txtListPeriod.Set(list2);
+                ArrayList periods = ReportPeriod.LoadReportPeriod(base.GARRERIAMain, true);
+                this.txtListPeriod.Set(periods);
                 this.txtListPeriod.ComboBox.SelectedIndex = 0;
             }
             for (int i = 0; i < this.txtListPeriod.ComboBox.Properties.Items.Count; i++)
