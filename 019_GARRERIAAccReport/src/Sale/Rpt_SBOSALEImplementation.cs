@@ -21,7 +21,7 @@ namespace GARRERIA.AccReport.Sale
                             " and TRAN_DATE <= " + Functions.ParseDate(base.ReportPeriod.DayEnd);
             var sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText);
             base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, Template_Table_Tmp);
-            string text2 = "select SBO_TRAN_ID,SBO_TRAN_NO,PR_DETAIL_ID," +
+            string beginningCommandText = "select SBO_TRAN_ID,SBO_TRAN_NO,PR_DETAIL_ID," +
                 " PR_DETAIL_NAME,ITEM_ID,ITEM_NAME,UNIT_ID,0*QUANTITY,0*QUANTITY_WH,0*QUANTITY_EXTRA,0*AMOUNT_ORIG" +
                 ",0*AMOUNT,0*AMOUNT_EXTRA,0*VAT_TAX_AMOUNT_ORIG,0*VAT_TAX_AMOUNT,0*VAT_TAX_AMOUNT_EXTRA,0*TOTAL_AMOUNT_ORIG,0*TOTAL_AMOUNT,0*TOTAL_AMOUNT_EXTRA" +
                 ", (-1)*QUANTITY as QUANTITY_BEGINNING,(-1)*QUANTITY_WH as QUANTITY_WH_BEGINNING,(-1)*QUANTITY_EXTRA as QUANTITY_EXTRA_BEGINNING" +
@@ -31,9 +31,9 @@ namespace GARRERIA.AccReport.Sale
                 ", 0*QUANTITY as QUANTITY_IMPLE,0*QUANTITY_WH as QUANTITY_WH_IMPLE,0*QUANTITY_EXTRA as QUANTITY_EXTRA_IMPLE,0*AMOUNT_ORIG as AMOUNT_ORIG_IMPLE,0*AMOUNT as AMOUNT_IMPLE,0*AMOUNT_EXTRA as AMOUNT_EXTRA_IMPLE,0*VAT_TAX_AMOUNT_ORIG as VAT_TAX_AMOUNT_ORIG_IMPLE,0*VAT_TAX_AMOUNT as VAT_TAX_AMOUNT_IMPLE,0*VAT_TAX_AMOUNT_EXTRA as VAT_TAX_AMOUNT_EXTRA_IMPLE,0*TOTAL_AMOUNT_ORIG as TOTAL_AMOUNT_ORIG_IMPLE,0*TOTAL_AMOUNT as TOTAL_AMOUNT_IMPLE,0*TOTAL_AMOUNT_EXTRA as TOTAL_AMOUNT_EXTRA_IMPLE " +
                 "from SALE_VIEW where SBO_TRAN_NO <> '' AND " + FilterString + 
                 " and TRAN_DATE < " + Functions.ParseDate(base.ReportPeriod.DayStart);
-            sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text2);
+            sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(beginningCommandText);
             base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, Template_Table_Tmp);
-            string text3 = "select SBO_TRAN_ID,SBO_TRAN_NO,PR_DETAIL_ID, PR_DETAIL_NAME, " +
+            string implementationCommandText = "select SBO_TRAN_ID,SBO_TRAN_NO,PR_DETAIL_ID, PR_DETAIL_NAME, " +
                 "ITEM_ID,ITEM_NAME,UNIT_ID,0*QUANTITY,0*QUANTITY_WH,0*QUANTITY_EXTRA,0*AMOUNT_ORIG,0*AMOUNT,0*AMOUNT_EXTRA," +
                 "0*VAT_TAX_AMOUNT_ORIG,0*VAT_TAX_AMOUNT,0*VAT_TAX_AMOUNT_EXTRA,0*TOTAL_AMOUNT_ORIG,0*TOTAL_AMOUNT,0*TOTAL_AMOUNT_EXTRA, " +
                 "0*QUANTITY as QUANTITY_BEGINNING,0*QUANTITY_WH as QUANTITY_WH_BEGINNING,0*QUANTITY_EXTRA as QUANTITY_EXTRA_BEGINNING,0*AMOUNT_ORIG as AMOUNT_ORIG_BEGINNING,0*AMOUNT as AMOUNT_BEGINNING,0*AMOUNT_EXTRA as AMOUNT_EXTRA_BEGINNING" +
@@ -45,7 +45,7 @@ namespace GARRERIA.AccReport.Sale
                 ",TOTAL_AMOUNT_ORIG as TOTAL_AMOUNT_ORIG_IMPLE,TOTAL_AMOUNT as TOTAL_AMOUNT_IMPLE,TOTAL_AMOUNT_EXTRA as TOTAL_AMOUNT_EXTRA_IMPLE " +
                 "from SALE_VIEW where SBO_TRAN_NO <> '' AND TRAN_DATE >= " + Functions.ParseDate(base.ReportPeriod.DayStart) + 
                 " and " + FilterString + " and TRAN_DATE <= " + Functions.ParseDate(base.ReportPeriod.DayEnd);
-            sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text3);
+            sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(implementationCommandText);
             base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, Template_Table_Tmp);
             GARRERIA.Base.Utilities.Functions.GroupTable(base.DataSet, Template_Table_Tmp, Template_Table_Tmp, "SBO_TRAN_NO,PR_DETAIL_ID,ITEM_ID,UNIT_ID", "QUANTITY,QUANTITY_WH,QUANTITY_EXTRA,AMOUNT_ORIG,AMOUNT,AMOUNT_EXTRA,VAT_TAX_AMOUNT_ORIG" +
                 ",VAT_TAX_AMOUNT,VAT_TAX_AMOUNT_EXTRA,TOTAL_AMOUNT_ORIG,TOTAL_AMOUNT,TOTAL_AMOUNT_EXTRA" +
