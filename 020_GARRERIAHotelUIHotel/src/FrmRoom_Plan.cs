@@ -208,9 +208,9 @@ namespace GARRERIA.HotelUI.Hotel
 
                 // Adjacent rows of the same floor merge into one floor cell, which relies on the
                 // data arriving sorted by floor.
-                string text1 = (grid.ViewGrid.GetRowCellValue(e.RowHandle1, e.Column)).ToString();
-                string text2 = (grid.ViewGrid.GetRowCellValue(e.RowHandle2, e.Column)).ToString();
-                if (text1 == text2)
+                string firstFloorName = (grid.ViewGrid.GetRowCellValue(e.RowHandle1, e.Column)).ToString();
+                string secondFloorName = (grid.ViewGrid.GetRowCellValue(e.RowHandle2, e.Column)).ToString();
+                if (firstFloorName == secondFloorName)
                 {
                     e.Merge = true;
                     e.Handled = true;
