@@ -39,7 +39,7 @@ namespace GARRERIA.Base.TransferData
         public void Run()
         {
 
-            bool flag;
+            bool hasMoreData;
             // Process.Start returns without waiting, so the script runs at the same time as the
             // download that follows.
             if (System.IO.File.Exists(Base.Utilities.Functions.GetPathName()+ "\\GARRERIATransferData.bat"))
@@ -49,7 +49,7 @@ namespace GARRERIA.Base.TransferData
                 Process cmd = Process.Start(p);
             }
 
-            flag = false;
+            hasMoreData = false;
             try
             {
                 // If OutletCode is missing from AppSettings, this throws. The empty outer catch
@@ -61,17 +61,17 @@ namespace GARRERIA.Base.TransferData
                     // ends the loop and is logged, and the upload still runs.
                     do
                     {
-                        flag = this.communicate.DownLoadData();
+                        hasMoreData = this.communicate.DownLoadData();
                     }
-                    while (flag);
+                    while (hasMoreData);
                 }
-                catch (Exception exception1)
+                catch (Exception downloadException)
                 {
-                    this.garreRiaMain.ExceptionManager.LogError(exception1.Message);
+                    this.garreRiaMain.ExceptionManager.LogError(downloadException.Message);
                 }
                 // The flag is set back to true so the upload loop is entered even when the
                 // download ended on false.
-                flag = true;
+                hasMoreData = true;
                 try
                 {
                     do
@@ -102,7 +102,7 @@ namespace GARRERIA.Base.TransferData
                         strSQL.Condition = strSQL.Condition.Substring(0, strSQL.Condition.Length - 2) + ")";
                         if (strSQL.Rows.Count > 0)
                         {
-                            flag = true;
+                            hasMoreData = true;
                             communicate.UpLoadData(strSQL, strXML);
                             string spRun;
                             // The child-site statement and the server statement differ. Both rely
@@ -119,13 +119,13 @@ namespace GARRERIA.Base.TransferData
                         }
                         else
                         {
-                            flag = false;
+                            hasMoreData = false;
                         }
-                    } while (flag);
+                    } while (hasMoreData);
                 }
-                catch (Exception exception3)
+                catch (Exception uploadException)
                 {
-                    this.garreRiaMain.ExceptionManager.LogError(exception3.Message);
+                    this.garreRiaMain.ExceptionManager.LogError(uploadException.Message);
                 }
                 // This runs after the upload loop whether or not it failed, because the inner
                 // catch has already handled upload errors.
@@ -151,14 +151,14 @@ namespace GARRERIA.Base.TransferData
                 int nameCacheVersion = this.communicate.GetCacheVersion();
                 string str = "SELECT VALUE FROM sysConfiguration WHERE Parameter='CacheVersion'";
 
-                object obj = this.garreRiaMain.DbMain.ExecuteScalar(this.garreRiaMain.DbMain.GetSqlStringCommand(str));
+                object storedVersion = this.garreRiaMain.DbMain.ExecuteScalar(this.garreRiaMain.DbMain.GetSqlStringCommand(str));
                 // A null or DBNull value leaves cacheVersionLocal as it was, and a value that does
                 // not convert is ignored silently.
-                if (obj != null && obj != DBNull.Value)
+                if (storedVersion != null && storedVersion != DBNull.Value)
                 {
                     try
                     {
-                        this.cacheVersionLocal = Convert.ToInt32(obj);
+                        this.cacheVersionLocal = Convert.ToInt32(storedVersion);
                     }
                     catch
                     {
@@ -166,62 +166,62 @@ namespace GARRERIA.Base.TransferData
                 }
                 if (nameCacheVersion != this.cacheVersionLocal)
                 {
-                    DataTable dataTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select * From sysConfiguration"), "sysConfiguration");
+                    DataTable configTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select * From sysConfiguration"), "sysConfiguration");
                     // The key on Parameter is what lets Rows.Find look up rows by parameter name
                     // further down. Without it, Find throws.
-                    dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["Parameter"] };
-                    DataTable dataTable1 = this.communicate.DoLoadDataTable("Select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1", "sysColumnSys");
-                    foreach (DataRow row in dataTable1.Rows)
+                    configTable.PrimaryKey = new DataColumn[] { configTable.Columns["Parameter"] };
+                    DataTable columnSysTable = this.communicate.DoLoadDataTable("Select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1", "sysColumnSys");
+                    foreach (DataRow row in columnSysTable.Rows)
                     {
                         // Rows loaded from the server are Unchanged, and an adapter update skips
                         // Unchanged rows. Marking them Added makes UpdateTable insert them.
                         row.SetAdded();
                     }
-                    DataTable dataTable2 = this.communicate.DoLoadDataTable("Select Id_Col,Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key],Data_Seed From sysColumn where Id_Sys=1", "sysColumnCol");
+                    DataTable columnColTable = this.communicate.DoLoadDataTable("Select Id_Col,Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key],Data_Seed From sysColumn where Id_Sys=1", "sysColumnCol");
                     // After the loop, item holds the Data_Seed of the last row, and the next free
                     // seed is stored as item + 1. A last seed of 41 stores 42. An empty table
                     // leaves item at 0 and stores 1.
                     decimal item = new decimal();
-                    foreach (DataRow dataRow in dataTable2.Rows)
+                    foreach (DataRow columnColRow in columnColTable.Rows)
                     {
-                        item = Convert.ToDecimal(dataRow["Data_Seed"]);
-                        dataRow.SetAdded();
+                        item = Convert.ToDecimal(columnColRow["Data_Seed"]);
+                        columnColRow.SetAdded();
                     }
-                    DataRow dataRow1 = dataTable.Rows.Find("sysColumnCol");
+                    DataRow configRow = configTable.Rows.Find("sysColumnCol");
                     // If there is no configuration row for this table, the seed counter is simply
                     // not updated.
-                    if (dataRow1 != null)
+                    if (configRow != null)
                     {
-                        dataRow1["DefaultValue"] = item + 1;
+                        configRow["DefaultValue"] = item + 1;
                     }
-                    DataTable dataTable3 = this.communicate.DoLoadDataTable("Select Id_Group,Caption,Data_Seed From sysGroup where Id_Group=1", "sysGroupCaption");
+                    DataTable groupCaptionTable = this.communicate.DoLoadDataTable("Select Id_Group,Caption,Data_Seed From sysGroup where Id_Group=1", "sysGroupCaption");
                     item = new decimal();
-                    foreach (DataRow row1 in dataTable3.Rows)
+                    foreach (DataRow row1 in groupCaptionTable.Rows)
                     {
                         item = Convert.ToDecimal(row1["Data_Seed"]);
                         row1.SetAdded();
                     }
-                    dataRow1 = dataTable.Rows.Find("sysGroupCaption");
-                    if (dataRow1 != null)
+                    configRow = configTable.Rows.Find("sysGroupCaption");
+                    if (configRow != null)
                     {
-                        dataRow1["DefaultValue"] = item + 1;
+                        configRow["DefaultValue"] = item + 1;
                     }
-                    DataTable dataTable4 = this.communicate.DoLoadDataTable("Select Data_Seed,IsSys From sys_Sys WHERE IsSys=1", "sys_Sys");
+                    DataTable sysSysTable = this.communicate.DoLoadDataTable("Select Data_Seed,IsSys From sys_Sys WHERE IsSys=1", "sys_Sys");
                     item = new decimal();
-                    foreach (DataRow row2 in dataTable4.Rows)
+                    foreach (DataRow row2 in sysSysTable.Rows)
                     {
                         item = Convert.ToDecimal(row2["Data_Seed"]);
                         row2.SetAdded();
                     }
-                    dataRow1 = dataTable.Rows.Find("sys_Sys");
-                    if (dataRow1 != null)
+                    configRow = configTable.Rows.Find("sys_Sys");
+                    if (configRow != null)
                     {
-                        dataRow1["DefaultValue"] = item + 1;
+                        configRow["DefaultValue"] = item + 1;
                     }
-                    DataTable dataTable5 = this.communicate.DoLoadDataTable("Select  QueryStatement ,Name_Query ,TableName  from sysQueryCommon where Name_Query like \'SQ_Report%\'", "sysQueryCommon");
-                    foreach (DataRow dataRow2 in dataTable5.Rows)
+                    DataTable reportQueryTable = this.communicate.DoLoadDataTable("Select  QueryStatement ,Name_Query ,TableName  from sysQueryCommon where Name_Query like \'SQ_Report%\'", "sysQueryCommon");
+                    foreach (DataRow reportQueryRow in reportQueryTable.Rows)
                     {
-                        dataRow2.SetAdded();
+                        reportQueryRow.SetAdded();
                     }
 
 
@@ -237,41 +237,41 @@ namespace GARRERIA.Base.TransferData
                             str1 = "sysColumnSys";
                             // Each delete and its insert share one transaction, so a failure rolls
                             // back every table together rather than leaving one emptied.
-                            int num = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sysColumn where Id_Sys=1"), transaction);
-                            int num1 = this.garreRiaMain.DbMain.UpdateTable(dataTable1, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnSys", dataTable1), null, null, transaction);
+                            int deletedColumnSysRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sysColumn where Id_Sys=1"), transaction);
+                            int insertedColumnSysRows = this.garreRiaMain.DbMain.UpdateTable(columnSysTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnSys", columnSysTable), null, null, transaction);
                             str1 = "sysColumnCol";
-                            int num2 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sysColumn where Id_Sys=1"), transaction);
-                            int num3 = this.garreRiaMain.DbMain.UpdateTable(dataTable2, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnCol", dataTable2), null, null, transaction);
+                            int deletedColumnColRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sysColumn where Id_Sys=1"), transaction);
+                            int insertedColumnColRows = this.garreRiaMain.DbMain.UpdateTable(columnColTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnCol", columnColTable), null, null, transaction);
                             str1 = "sysGroupCaption";
-                            int num4 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sysGroup where Id_Group=1"), transaction);
-                            int num5 = this.garreRiaMain.DbMain.UpdateTable(dataTable3, this.garreRiaMain.DbMain.CreateInsertCommand("sysGroupCaption", dataTable3), null, null, transaction);
+                            int deletedGroupCaptionRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sysGroup where Id_Group=1"), transaction);
+                            int insertedGroupCaptionRows = this.garreRiaMain.DbMain.UpdateTable(groupCaptionTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysGroupCaption", groupCaptionTable), null, null, transaction);
                             str1 = "sys_Sys";
-                            int num6 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sys_Sys WHERE IsSys=1"), transaction);
-                            int num7 = this.garreRiaMain.DbMain.UpdateTable(dataTable4, this.garreRiaMain.DbMain.CreateInsertCommand("sys_Sys", dataTable4), null, null, transaction);
+                            int deletedSysSysRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sys_Sys WHERE IsSys=1"), transaction);
+                            int insertedSysSysRows = this.garreRiaMain.DbMain.UpdateTable(sysSysTable, this.garreRiaMain.DbMain.CreateInsertCommand("sys_Sys", sysSysTable), null, null, transaction);
                             str1 = "sysQueryCommon";
-                            int num8 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sysQueryCommon where Name_Query like 'SQ_Report%'"), transaction);
-                            int num9 = this.garreRiaMain.DbMain.UpdateTable(dataTable5, this.garreRiaMain.DbMain.CreateInsertCommand("sysQueryCommon", dataTable5), null, null, transaction);
+                            int deletedReportQueryRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("DELETE from sysQueryCommon where Name_Query like 'SQ_Report%'"), transaction);
+                            int insertedReportQueryRows = this.garreRiaMain.DbMain.UpdateTable(reportQueryTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysQueryCommon", reportQueryTable), null, null, transaction);
                             // Configuration rows are inserted or updated by Parameter, which saves
                             // the DefaultValue seeds set above.
-                            int num10 = this.garreRiaMain.DbMain.UpdateTable(dataTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysConfiguration", dataTable), this.garreRiaMain.DbMain.CreateUpdateCommand("sysConfiguration", dataTable, "Parameter"), null, transaction);
+                            int savedConfigRows = this.garreRiaMain.DbMain.UpdateTable(configTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysConfiguration", configTable), this.garreRiaMain.DbMain.CreateUpdateCommand("sysConfiguration", configTable, "Parameter"), null, transaction);
                             // The version is written last, just before Commit, so it only changes
                             // when every table was replaced.
-                            int num11 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand(String.Concat("UPDATE sysConfiguration SET VALUE=", nameCacheVersion.ToString(), " WHERE Parameter='CacheVersion'")), transaction);
+                            int updatedVersionRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand(String.Concat("UPDATE sysConfiguration SET VALUE=", nameCacheVersion.ToString(), " WHERE Parameter='CacheVersion'")), transaction);
                             transaction.Commit();
                             // The in-memory version is updated only after a successful commit.
                             this.cacheVersionLocal = nameCacheVersion;
-                            dataTable1.Clear();
-                            dataTable2.Clear();
-                            dataTable3.Clear();
-                            dataTable4.Clear();
-                            dataTable5.Clear();
-                            dataTable.Clear();
+                            columnSysTable.Clear();
+                            columnColTable.Clear();
+                            groupCaptionTable.Clear();
+                            sysSysTable.Clear();
+                            reportQueryTable.Clear();
+                            configTable.Clear();
                         }
                     }
-                    catch (Exception exception)
+                    catch (Exception saveException)
                     {
-                        this.communicate.LogExceptions(String.Concat("CheckCacheDataCommon", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", exception.Message, str1));
-                        this.garreRiaMain.ExceptionManager.LogError(exception.Message + str1);
+                        this.communicate.LogExceptions(String.Concat("CheckCacheDataCommon", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", saveException.Message, str1));
+                        this.garreRiaMain.ExceptionManager.LogError(saveException.Message + str1);
                         try
                         {
                             // If the connection fails before BeginTransaction, transaction is
@@ -283,10 +283,10 @@ namespace GARRERIA.Base.TransferData
                     }
                 }
             }
-            catch (Exception exception2)
+            catch (Exception checkException)
             {
-                this.communicate.LogExceptions(String.Concat("CheckCacheDataCommon", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", exception2.Message));
-                this.garreRiaMain.ExceptionManager.LogError(exception2.Message);
+                this.communicate.LogExceptions(String.Concat("CheckCacheDataCommon", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", checkException.Message));
+                this.garreRiaMain.ExceptionManager.LogError(checkException.Message);
             }
         }
 
@@ -300,12 +300,12 @@ namespace GARRERIA.Base.TransferData
             {
                 int nameCacheVersion = this.communicate.GetNameCacheVersion("Local");
                 string str = "SELECT VALUE FROM sysConfiguration WHERE Parameter='NameCacheVersionNew'";
-                object obj = this.garreRiaMain.DbMain.ExecuteScalar(this.garreRiaMain.DbMain.GetSqlStringCommand(str));
-                if (obj != null && obj != DBNull.Value)
+                object storedVersion = this.garreRiaMain.DbMain.ExecuteScalar(this.garreRiaMain.DbMain.GetSqlStringCommand(str));
+                if (storedVersion != null && storedVersion != DBNull.Value)
                 {
                     try
                     {
-                        this.cacheVersionLocal = Convert.ToInt32(obj);
+                        this.cacheVersionLocal = Convert.ToInt32(storedVersion);
                     }
                     catch
                     {
@@ -313,64 +313,64 @@ namespace GARRERIA.Base.TransferData
                 }
                 if (nameCacheVersion != this.cacheVersionLocal)
                 {
-                    DataTable dataTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select * From sysConfiguration"), "sysConfiguration");
-                    dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["Parameter"] };
-                    DataTable dataTable1 = this.communicate.DoLoadDataTable("select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1", "sysColumnSys");
-                    foreach (DataRow row in dataTable1.Rows)
+                    DataTable configTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select * From sysConfiguration"), "sysConfiguration");
+                    configTable.PrimaryKey = new DataColumn[] { configTable.Columns["Parameter"] };
+                    DataTable columnSysTable = this.communicate.DoLoadDataTable("select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1", "sysColumnSys");
+                    foreach (DataRow row in columnSysTable.Rows)
                     {
                         row.SetAdded();
                     }
-                    DataTable dataTable2 = this.communicate.DoLoadDataTable("select Id_Col,Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1", "sysColumnCol");
-                    foreach (DataRow dataRow in dataTable2.Rows)
+                    DataTable columnColTable = this.communicate.DoLoadDataTable("select Id_Col,Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key] From sysColumn where Id_Sys=1", "sysColumnCol");
+                    foreach (DataRow columnColRow in columnColTable.Rows)
                     {
-                        dataRow.SetAdded();
+                        columnColRow.SetAdded();
                     }
-                    DataTable dataTable3 = this.communicate.DoLoadDataTable("select Id_Group,Caption,Data_Seed From sysGroup where Id_Group=1", "sysGroupCaption");
+                    DataTable groupCaptionTable = this.communicate.DoLoadDataTable("select Id_Group,Caption,Data_Seed From sysGroup where Id_Group=1", "sysGroupCaption");
                     // Each table resets the seed to 0, so an empty server table stores 1 as the
                     // next seed.
                     decimal seed = new decimal();
-                    foreach (DataRow row1 in dataTable3.Rows)
+                    foreach (DataRow row1 in groupCaptionTable.Rows)
                     {
                         seed = Convert.ToDecimal(row1["Data_Seed"]);
                         row1.SetAdded();
                     }
-                    DataRow configRow = dataTable.Rows.Find("sysGroupCaption");
+                    DataRow configRow = configTable.Rows.Find("sysGroupCaption");
                     if (configRow != null)
                     {
                         configRow["DefaultValue"] = seed + 1;
                     }
-                    DataTable dataTable4 = this.communicate.DoLoadDataTable("select Data_Seed,IsSys From sys_Sys WHERE IsSys=1", "sys_Sys");
+                    DataTable sysSysTable = this.communicate.DoLoadDataTable("select Data_Seed,IsSys From sys_Sys WHERE IsSys=1", "sys_Sys");
                     seed = new decimal();
-                    foreach (DataRow row2 in dataTable4.Rows)
+                    foreach (DataRow row2 in sysSysTable.Rows)
                     {
                         seed = Convert.ToDecimal(row2["Data_Seed"]);
                         row2.SetAdded();
                     }
-                    configRow = dataTable.Rows.Find("sys_Sys");
+                    configRow = configTable.Rows.Find("sys_Sys");
                     if (configRow != null)
                     {
                         configRow["DefaultValue"] = seed + 1;
                     }
-                    DataTable dataTable5 = this.communicate.DoLoadDataTable("Select  QueryStatement ,Name_Query ,TableName ,Data_Seed  From sysQueryCommon where Name_Query like \'SQ_Report%\'", "sysQueryCommon");
+                    DataTable reportQueryTable = this.communicate.DoLoadDataTable("Select  QueryStatement ,Name_Query ,TableName ,Data_Seed  From sysQueryCommon where Name_Query like \'SQ_Report%\'", "sysQueryCommon");
                     seed = new decimal();
-                    foreach (DataRow dataRow2 in dataTable5.Rows)
+                    foreach (DataRow reportQueryRow in reportQueryTable.Rows)
                     {
-                        seed = Convert.ToDecimal(dataRow2["Data_Seed"]);
-                        dataRow2.SetAdded();
+                        seed = Convert.ToDecimal(reportQueryRow["Data_Seed"]);
+                        reportQueryRow.SetAdded();
                     }
-                    configRow = dataTable.Rows.Find("sysQueryCommon");
+                    configRow = configTable.Rows.Find("sysQueryCommon");
                     if (configRow != null)
                     {
                         configRow["DefaultValue"] = seed + 1;
                     }
-                    DataTable dataTable6 = this.communicate.DoLoadDataTable("select Id_Col,Caption,Data_Seed From sysColumnCaption where Id_Sys=1", "sysColumnCaption");
+                    DataTable columnCaptionTable = this.communicate.DoLoadDataTable("select Id_Col,Caption,Data_Seed From sysColumnCaption where Id_Sys=1", "sysColumnCaption");
                     seed = new decimal();
-                    foreach (DataRow dataRow3 in dataTable6.Rows)
+                    foreach (DataRow columnCaptionRow in columnCaptionTable.Rows)
                     {
-                        seed = Convert.ToDecimal(dataRow3["Data_Seed"]);
-                        dataRow3.SetAdded();
+                        seed = Convert.ToDecimal(columnCaptionRow["Data_Seed"]);
+                        columnCaptionRow.SetAdded();
                     }
-                    configRow = dataTable.Rows.Find("sysColumnCaption");
+                    configRow = configTable.Rows.Find("sysColumnCaption");
                     if (configRow != null)
                     {
                         configRow["DefaultValue"] = seed + 1;
@@ -384,41 +384,41 @@ namespace GARRERIA.Base.TransferData
                             dbConnection.Open();
                             dbTransaction = dbConnection.BeginTransaction();
                             item = "sysColumnSys";
-                            int num = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysColumn where  Id_Sys=1"), dbTransaction);
-                            int num1 = this.garreRiaMain.DbMain.UpdateTable(dataTable1, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnSys", dataTable1), null, null, dbTransaction);
+                            int deletedColumnSysRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysColumn where  Id_Sys=1"), dbTransaction);
+                            int insertedColumnSysRows = this.garreRiaMain.DbMain.UpdateTable(columnSysTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnSys", columnSysTable), null, null, dbTransaction);
                             item = "sysColumnCol";
-                            int num2 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysColumn where Id_Sys=1"), dbTransaction);
-                            int num3 = this.garreRiaMain.DbMain.UpdateTable(dataTable2, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnCol", dataTable2), null, null, dbTransaction);
+                            int deletedColumnColRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysColumn where Id_Sys=1"), dbTransaction);
+                            int insertedColumnColRows = this.garreRiaMain.DbMain.UpdateTable(columnColTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnCol", columnColTable), null, null, dbTransaction);
                             item = "sysGroupCaption";
-                            int num4 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysGroup where Id_Group=1"), dbTransaction);
-                            int num5 = this.garreRiaMain.DbMain.UpdateTable(dataTable3, this.garreRiaMain.DbMain.CreateInsertCommand("sysGroupCaption", dataTable3), null, null, dbTransaction);
+                            int deletedGroupCaptionRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysGroup where Id_Group=1"), dbTransaction);
+                            int insertedGroupCaptionRows = this.garreRiaMain.DbMain.UpdateTable(groupCaptionTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysGroupCaption", groupCaptionTable), null, null, dbTransaction);
                             item = "sys_Sys";
-                            int num6 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sys_Sys WHERE IsSys=1"), dbTransaction);
-                            int num7 = this.garreRiaMain.DbMain.UpdateTable(dataTable4, this.garreRiaMain.DbMain.CreateInsertCommand("sys_Sys", dataTable4), null, null, dbTransaction);
+                            int deletedSysSysRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sys_Sys WHERE IsSys=1"), dbTransaction);
+                            int insertedSysSysRows = this.garreRiaMain.DbMain.UpdateTable(sysSysTable, this.garreRiaMain.DbMain.CreateInsertCommand("sys_Sys", sysSysTable), null, null, dbTransaction);
                             item = "sysQueryCommon";
-                            int num8 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysQueryCommon where Name_Query like 'SQ_Report%'"), dbTransaction);
-                            int num9 = this.garreRiaMain.DbMain.UpdateTable(dataTable5, this.garreRiaMain.DbMain.CreateInsertCommand("sysQueryCommon", dataTable5), null, null, dbTransaction);
+                            int deletedReportQueryRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysQueryCommon where Name_Query like 'SQ_Report%'"), dbTransaction);
+                            int insertedReportQueryRows = this.garreRiaMain.DbMain.UpdateTable(reportQueryTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysQueryCommon", reportQueryTable), null, null, dbTransaction);
                             item = "sysColumnCaption";
-                            int num10 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysColumnCaption where Id_Sys=1"), dbTransaction);
-                            int num11 = this.garreRiaMain.DbMain.UpdateTable(dataTable6, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnCaption", dataTable6), null, null, dbTransaction);
-                            int num12 = this.garreRiaMain.DbMain.UpdateTable(dataTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysConfiguration", dataTable), this.garreRiaMain.DbMain.CreateUpdateCommand("sysConfiguration", dataTable, "Parameter"), null, dbTransaction);
-                            int num13 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand(String.Concat("UPDATE sysConfiguration SET VALUE=", nameCacheVersion.ToString(), " WHERE Parameter='NameCacheVersionNew'")), dbTransaction);
+                            int deletedColumnCaptionRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysColumnCaption where Id_Sys=1"), dbTransaction);
+                            int insertedColumnCaptionRows = this.garreRiaMain.DbMain.UpdateTable(columnCaptionTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnCaption", columnCaptionTable), null, null, dbTransaction);
+                            int savedConfigRows = this.garreRiaMain.DbMain.UpdateTable(configTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysConfiguration", configTable), this.garreRiaMain.DbMain.CreateUpdateCommand("sysConfiguration", configTable, "Parameter"), null, dbTransaction);
+                            int updatedVersionRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand(String.Concat("UPDATE sysConfiguration SET VALUE=", nameCacheVersion.ToString(), " WHERE Parameter='NameCacheVersionNew'")), dbTransaction);
                             dbTransaction.Commit();
                             // The in-memory version is updated only after Commit, as in
                             // CheckCacheDataCommon.
                             this.cacheVersionLocal = nameCacheVersion;
-                            dataTable1.Clear();
-                            dataTable3.Clear();
-                            dataTable4.Clear();
-                            dataTable5.Clear();
-                            dataTable6.Clear();
-                            dataTable.Clear();
+                            columnSysTable.Clear();
+                            groupCaptionTable.Clear();
+                            sysSysTable.Clear();
+                            reportQueryTable.Clear();
+                            columnCaptionTable.Clear();
+                            configTable.Clear();
                         }
                     }
-                    catch (Exception exception)
+                    catch (Exception saveException)
                     {
-                        this.communicate.LogExceptions(String.Concat("CheckCacheDataName", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", exception.Message, item));
-                        this.garreRiaMain.ExceptionManager.LogError(exception.Message + item);
+                        this.communicate.LogExceptions(String.Concat("CheckCacheDataName", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", saveException.Message, item));
+                        this.garreRiaMain.ExceptionManager.LogError(saveException.Message + item);
                         try
                         {
                             dbTransaction.Rollback();
@@ -427,10 +427,10 @@ namespace GARRERIA.Base.TransferData
                     }
                 }
             }
-            catch (Exception exception1)
+            catch (Exception checkException)
             {
-                this.communicate.LogExceptions(String.Concat("CheckCacheDataName", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", exception1.Message));
-                this.garreRiaMain.ExceptionManager.LogError(exception1.Message);
+                this.communicate.LogExceptions(String.Concat("CheckCacheDataName", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", checkException.Message));
+                this.garreRiaMain.ExceptionManager.LogError(checkException.Message);
             }
         }
 
@@ -445,12 +445,12 @@ namespace GARRERIA.Base.TransferData
             {
                 int nameCacheVersion = this.communicate.GetNameCacheVersion("Worksation");
                 string str = "SELECT VALUE FROM sysConfiguration WHERE Parameter='WorksationNameCacheVersionNew'";
-                object obj = this.garreRiaMain.DbMain.ExecuteScalar(this.garreRiaMain.DbMain.GetSqlStringCommand(str));
-                if (obj != null && obj != DBNull.Value)
+                object storedVersion = this.garreRiaMain.DbMain.ExecuteScalar(this.garreRiaMain.DbMain.GetSqlStringCommand(str));
+                if (storedVersion != null && storedVersion != DBNull.Value)
                 {
                     try
                     {
-                        this.cacheVersionLocal = Convert.ToInt32(obj);
+                        this.cacheVersionLocal = Convert.ToInt32(storedVersion);
                     }
                     catch
                     {
@@ -458,59 +458,59 @@ namespace GARRERIA.Base.TransferData
                 }
                 if (nameCacheVersion != this.cacheVersionLocal)
                 {
-                    DataTable dataTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select * From sysConfiguration"), "sysConfiguration");
-                    dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["Parameter"] };
-                    DataTable dataTable5 = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select  QueryStatement ,Name_Query ,TableName  From sysQueryCommon where Name_Query like \'SQ_Report%\'"), "sysQueryCommon");
+                    DataTable configTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select * From sysConfiguration"), "sysConfiguration");
+                    configTable.PrimaryKey = new DataColumn[] { configTable.Columns["Parameter"] };
+                    DataTable reportQueryTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select  QueryStatement ,Name_Query ,TableName  From sysQueryCommon where Name_Query like \'SQ_Report%\'"), "sysQueryCommon");
                     // The key on Name_Query lets server rows be matched to local ones by query
                     // name.
-                    dataTable5.PrimaryKey = new DataColumn[] { dataTable5.Columns["Name_Query"] };
-                    DataTable dataTable6 = this.communicate.DoLoadDataTable("Select  QueryStatement ,Name_Query ,TableName  From sysQueryCommon where Name_Query like \'SQ_Report%\'", "sysQueryCommon");
-                    foreach (DataRow dataRow2 in dataTable6.Rows)
+                    reportQueryTable.PrimaryKey = new DataColumn[] { reportQueryTable.Columns["Name_Query"] };
+                    DataTable serverReportQueryTable = this.communicate.DoLoadDataTable("Select  QueryStatement ,Name_Query ,TableName  From sysQueryCommon where Name_Query like \'SQ_Report%\'", "sysQueryCommon");
+                    foreach (DataRow serverQueryRow in serverReportQueryTable.Rows)
                     {
                         // Matching local rows are overwritten and missing ones are added. Local
                         // queries that the server lacks are kept.
-                        DataRow dataRow3 = dataTable5.Rows.Find(dataRow2["Name_Query"]);
-                        if (dataRow3 != null)
+                        DataRow localQueryRow = reportQueryTable.Rows.Find(serverQueryRow["Name_Query"]);
+                        if (localQueryRow != null)
                         {
-                            dataRow3.ItemArray = dataRow2.ItemArray;
+                            localQueryRow.ItemArray = serverQueryRow.ItemArray;
                         }
                         else
                         {
-                            dataTable5.Rows.Add(dataRow2.ItemArray);
+                            reportQueryTable.Rows.Add(serverQueryRow.ItemArray);
                         }
                     }
-                    DataTable dataTable4 = this.communicate.DoLoadDataTable("select Data_Seed,IsSys From sys_Sys WHERE IsSys=1", "sys_Sys");
+                    DataTable sysSysTable = this.communicate.DoLoadDataTable("select Data_Seed,IsSys From sys_Sys WHERE IsSys=1", "sys_Sys");
                     decimal seed = new decimal();
-                    foreach (DataRow row2 in dataTable4.Rows)
+                    foreach (DataRow row2 in sysSysTable.Rows)
                     {
                         seed = Convert.ToDecimal(row2["Data_Seed"]);
                         row2.SetAdded();
                     }
-                    DataRow configRow = dataTable.Rows.Find("sys_Sys");
+                    DataRow configRow = configTable.Rows.Find("sys_Sys");
                     if (configRow != null)
                     {
                         configRow["DefaultValue"] = seed + 1;
                     }
-                    DataTable dataTable1 = this.communicate.DoLoadDataTable("select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key],Data_Seed From sysColumn where Id_Sys=1", "sysColumnSys");
+                    DataTable columnSysTable = this.communicate.DoLoadDataTable("select Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key],Data_Seed From sysColumn where Id_Sys=1", "sysColumnSys");
                     seed = new decimal();
-                    foreach (DataRow row in dataTable1.Rows)
+                    foreach (DataRow row in columnSysTable.Rows)
                     {
                         seed = Convert.ToDecimal(row["Data_Seed"]);
                         row.SetAdded();
                     }
-                    configRow = dataTable.Rows.Find("sysColumnSys");
+                    configRow = configTable.Rows.Find("sysColumnSys");
                     if (configRow != null)
                     {
                         configRow["DefaultValue"] = seed + 1;
                     }
-                    DataTable dataTable2 = this.communicate.DoLoadDataTable("select Id_Col,Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key],Data_Seed From sysColumn where Id_Sys=1", "sysColumnCol");
+                    DataTable columnColTable = this.communicate.DoLoadDataTable("select Id_Col,Id_Sys,Id_Group,DB_Column,Data_Type,DefaultValue,Caption,[Key],Data_Seed From sysColumn where Id_Sys=1", "sysColumnCol");
                     seed = new decimal();
-                    foreach (DataRow dataRow in dataTable2.Rows)
+                    foreach (DataRow columnColRow in columnColTable.Rows)
                     {
-                        seed = Convert.ToDecimal(dataRow["Data_Seed"]);
-                        dataRow.SetAdded();
+                        seed = Convert.ToDecimal(columnColRow["Data_Seed"]);
+                        columnColRow.SetAdded();
                     }
-                    configRow = dataTable.Rows.Find("sysColumnCol");
+                    configRow = configTable.Rows.Find("sysColumnCol");
                     if (configRow != null)
                     {
                         configRow["DefaultValue"] = seed + 1;
@@ -526,32 +526,32 @@ namespace GARRERIA.Base.TransferData
                             item = "sysQueryCommon";
                             // Updates are keyed on Name_Query, and there is no delete for this
                             // table, so the merge above decides the result.
-                            int num = this.garreRiaMain.DbMain.UpdateTable(dataTable5, this.garreRiaMain.DbMain.CreateInsertCommand("sysQueryCommon", dataTable5), this.garreRiaMain.DbMain.CreateUpdateCommand("sysQueryCommon", dataTable5, "Name_Query"), null, dbTransaction);
+                            int savedReportQueryRows = this.garreRiaMain.DbMain.UpdateTable(reportQueryTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysQueryCommon", reportQueryTable), this.garreRiaMain.DbMain.CreateUpdateCommand("sysQueryCommon", reportQueryTable, "Name_Query"), null, dbTransaction);
                             item = "sys_Sys";
-                            int num2 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sys_Sys WHERE IsSys=1"), dbTransaction);
-                            int num3 = this.garreRiaMain.DbMain.UpdateTable(dataTable4, this.garreRiaMain.DbMain.CreateInsertCommand("sys_Sys", dataTable4), null, null, dbTransaction);
+                            int deletedSysSysRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sys_Sys WHERE IsSys=1"), dbTransaction);
+                            int insertedSysSysRows = this.garreRiaMain.DbMain.UpdateTable(sysSysTable, this.garreRiaMain.DbMain.CreateInsertCommand("sys_Sys", sysSysTable), null, null, dbTransaction);
                             item = "sysColumnSys";
-                            int num4 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysColumn where Id_Sys=1"), dbTransaction);
-                            int num5 = this.garreRiaMain.DbMain.UpdateTable(dataTable1, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnSys", dataTable1), null, null, dbTransaction);
+                            int deletedColumnSysRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysColumn where Id_Sys=1"), dbTransaction);
+                            int insertedColumnSysRows = this.garreRiaMain.DbMain.UpdateTable(columnSysTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnSys", columnSysTable), null, null, dbTransaction);
                             item = "sysColumnCol";
-                            int num6 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysColumn where Id_Sys=1"), dbTransaction);
-                            int num7 = this.garreRiaMain.DbMain.UpdateTable(dataTable2, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnCol", dataTable2), null, null, dbTransaction);
-                            int num10 = this.garreRiaMain.DbMain.UpdateTable(dataTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysConfiguration", dataTable), this.garreRiaMain.DbMain.CreateUpdateCommand("sysConfiguration", dataTable, "Parameter"), null, dbTransaction);
-                            int num11 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand(String.Concat("UPDATE sysConfiguration SET VALUE=", nameCacheVersion.ToString(), " WHERE Parameter='WorksationNameCacheVersionNew'")), dbTransaction);
+                            int deletedColumnColRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand("Delete from sysColumn where Id_Sys=1"), dbTransaction);
+                            int insertedColumnColRows = this.garreRiaMain.DbMain.UpdateTable(columnColTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysColumnCol", columnColTable), null, null, dbTransaction);
+                            int savedConfigRows = this.garreRiaMain.DbMain.UpdateTable(configTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysConfiguration", configTable), this.garreRiaMain.DbMain.CreateUpdateCommand("sysConfiguration", configTable, "Parameter"), null, dbTransaction);
+                            int updatedVersionRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand(String.Concat("UPDATE sysConfiguration SET VALUE=", nameCacheVersion.ToString(), " WHERE Parameter='WorksationNameCacheVersionNew'")), dbTransaction);
                             dbTransaction.Commit();
                             this.cacheVersionLocal = nameCacheVersion;
-                            dataTable5.Clear();
-                            dataTable6.Clear();
-                            dataTable4.Clear();
-                            dataTable1.Clear();
-                            dataTable2.Clear();
-                            dataTable.Clear();
+                            reportQueryTable.Clear();
+                            serverReportQueryTable.Clear();
+                            sysSysTable.Clear();
+                            columnSysTable.Clear();
+                            columnColTable.Clear();
+                            configTable.Clear();
                         }
                     }
-                    catch (Exception exception)
+                    catch (Exception saveException)
                     {
-                        this.communicate.LogExceptions(String.Concat("CheckCacheDataName", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", exception.Message, item));
-                        this.garreRiaMain.ExceptionManager.LogError(exception.Message + item);
+                        this.communicate.LogExceptions(String.Concat("CheckCacheDataName", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", saveException.Message, item));
+                        this.garreRiaMain.ExceptionManager.LogError(saveException.Message + item);
                         try
                         {
                             dbTransaction.Rollback();
@@ -560,10 +560,10 @@ namespace GARRERIA.Base.TransferData
                     }
                 }
             }
-            catch (Exception exception1)
+            catch (Exception checkException)
             {
-                this.communicate.LogExceptions(String.Concat("CheckCacheDataName", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", exception1.Message));
-                this.garreRiaMain.ExceptionManager.LogError(exception1.Message);
+                this.communicate.LogExceptions(String.Concat("CheckCacheDataName", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", checkException.Message));
+                this.garreRiaMain.ExceptionManager.LogError(checkException.Message);
             }
         }
 
@@ -578,12 +578,12 @@ namespace GARRERIA.Base.TransferData
             {
                 int nameCacheVersion = this.communicate.GetNameCacheVersion("Trigger");
                 string str = "SELECT VALUE FROM sysConfiguration WHERE Parameter='TriggerService'";
-                object obj = this.garreRiaMain.DbMain.ExecuteScalar(this.garreRiaMain.DbMain.GetSqlStringCommand(str));
-                if (obj != null && obj != DBNull.Value)
+                object storedVersion = this.garreRiaMain.DbMain.ExecuteScalar(this.garreRiaMain.DbMain.GetSqlStringCommand(str));
+                if (storedVersion != null && storedVersion != DBNull.Value)
                 {
                     try
                     {
-                        this.cacheVersionLocal = Convert.ToInt32(obj);
+                        this.cacheVersionLocal = Convert.ToInt32(storedVersion);
                     }
                     catch
                     {
@@ -591,21 +591,21 @@ namespace GARRERIA.Base.TransferData
                 }
                 if (nameCacheVersion != this.cacheVersionLocal)
                 {
-                    DataTable dataTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select * From sysConfiguration"), "sysConfiguration");
-                    dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["Parameter"] };
-                    DataTable dataTable1 = this.communicate.DoLoadDataTable("select Id_Group,Caption From sysGroup where Id_Group=1", "sysGroupCaption");
-                    DataTable dataTable2 = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("select Id_Group,Caption,Data_Seed From sysGroup where Id_Group=1"), "sysGroupCaption");
-                    dataTable2.PrimaryKey = new DataColumn[] { dataTable2.Columns["Id_Group"] };
+                    DataTable configTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("Select * From sysConfiguration"), "sysConfiguration");
+                    configTable.PrimaryKey = new DataColumn[] { configTable.Columns["Parameter"] };
+                    DataTable serverGroupTable = this.communicate.DoLoadDataTable("select Id_Group,Caption From sysGroup where Id_Group=1", "sysGroupCaption");
+                    DataTable groupCaptionTable = this.garreRiaMain.DbMain.LoadDataTable(this.garreRiaMain.DbMain.GetSqlStringCommand("select Id_Group,Caption,Data_Seed From sysGroup where Id_Group=1"), "sysGroupCaption");
+                    groupCaptionTable.PrimaryKey = new DataColumn[] { groupCaptionTable.Columns["Id_Group"] };
                     // The seed starts at 1 when no configuration row exists.
                     decimal seed = 1;
-                    DataRow configRow = dataTable.Rows.Find("sysGroupCaption");
+                    DataRow configRow = configTable.Rows.Find("sysGroupCaption");
                     if (configRow != null)
                     {
                         seed = Convert.ToDecimal(configRow["DefaultValue"]);
                     }
-                    foreach (DataRow row in dataTable1.Rows)
+                    foreach (DataRow row in serverGroupTable.Rows)
                     {
-                        DataRow localRow = dataTable2.Rows.Find(row["Id_Group"]);
+                        DataRow localRow = groupCaptionTable.Rows.Find(row["Id_Group"]);
                         if (localRow != null)
                         {
                             // A caption is only assigned when it differs, so unchanged rows stay
@@ -617,7 +617,7 @@ namespace GARRERIA.Base.TransferData
                         }
                         else
                         {
-                            localRow = dataTable2.NewRow();
+                            localRow = groupCaptionTable.NewRow();
                             localRow["Caption"] = row["Caption"];
                             localRow["Id_Group"] = row["Id_Group"];
                             // Each new group takes the next seed. With a DefaultValue of 10, two
@@ -625,13 +625,13 @@ namespace GARRERIA.Base.TransferData
                             // step.
                             localRow["Data_Seed"] = seed + 1;
                             seed = seed + 1;
-                            dataTable2.Rows.Add(localRow);
+                            groupCaptionTable.Rows.Add(localRow);
                         }
                         try
                         {
                             // This saves after every server row without a transaction, and errors
                             // are ignored. The transactional save below writes the table again.
-                            int num = this.garreRiaMain.DbMain.UpdateTable(dataTable2, this.garreRiaMain.DbMain.CreateInsertCommand("sysGroupCaption", dataTable2), this.garreRiaMain.DbMain.CreateUpdateCommand("sysGroupCaption", dataTable2, "Id_Group"), null, UpdateBehavior.Standard);
+                            int savedGroupRows = this.garreRiaMain.DbMain.UpdateTable(groupCaptionTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysGroupCaption", groupCaptionTable), this.garreRiaMain.DbMain.CreateUpdateCommand("sysGroupCaption", groupCaptionTable, "Id_Group"), null, UpdateBehavior.Standard);
                         }
                         catch (Exception)
                         {
@@ -654,21 +654,21 @@ namespace GARRERIA.Base.TransferData
                             item = "sysGroupCaption";
                             // Updates to the group table are keyed on Data_Seed here, while the
                             // per-row save above keys on Id_Group.
-                            int num1 = this.garreRiaMain.DbMain.UpdateTable(dataTable2, this.garreRiaMain.DbMain.CreateInsertCommand("sysGroupCaption", dataTable2), this.garreRiaMain.DbMain.CreateUpdateCommand("sysGroupCaption", dataTable2, "Data_Seed"), null, dbTransaction);
-                            int num2 = this.garreRiaMain.DbMain.UpdateTable(dataTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysConfiguration", dataTable), this.garreRiaMain.DbMain.CreateUpdateCommand("sysConfiguration", dataTable, "Parameter"), null, dbTransaction);
-                            int num3 = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand(String.Concat("UPDATE sysConfiguration SET VALUE=", nameCacheVersion.ToString(), " WHERE Parameter='TriggerService'")), dbTransaction);
+                            int savedGroupCaptionRows = this.garreRiaMain.DbMain.UpdateTable(groupCaptionTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysGroupCaption", groupCaptionTable), this.garreRiaMain.DbMain.CreateUpdateCommand("sysGroupCaption", groupCaptionTable, "Data_Seed"), null, dbTransaction);
+                            int savedConfigRows = this.garreRiaMain.DbMain.UpdateTable(configTable, this.garreRiaMain.DbMain.CreateInsertCommand("sysConfiguration", configTable), this.garreRiaMain.DbMain.CreateUpdateCommand("sysConfiguration", configTable, "Parameter"), null, dbTransaction);
+                            int updatedVersionRows = this.garreRiaMain.DbMain.ExecuteNonQuery(this.garreRiaMain.DbMain.GetSqlStringCommand(String.Concat("UPDATE sysConfiguration SET VALUE=", nameCacheVersion.ToString(), " WHERE Parameter='TriggerService'")), dbTransaction);
                             dbTransaction.Commit();
                             // The version changes in memory only after Commit, so a failed save is
                             // retried on the next check.
                             this.cacheVersionLocal = nameCacheVersion;
-                            dataTable2.Clear();
-                            dataTable.Clear();
+                            groupCaptionTable.Clear();
+                            configTable.Clear();
                         }
                     }
-                    catch (Exception exception)
+                    catch (Exception saveException)
                     {
-                        this.communicate.LogExceptions(String.Concat("CheckCacheDataName", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", exception.Message, item));
-                        this.garreRiaMain.ExceptionManager.LogError(exception.Message + item);
+                        this.communicate.LogExceptions(String.Concat("CheckCacheDataName", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", saveException.Message, item));
+                        this.garreRiaMain.ExceptionManager.LogError(saveException.Message + item);
                         try
                         {
                             dbTransaction.Rollback();
@@ -677,10 +677,10 @@ namespace GARRERIA.Base.TransferData
                     }
                 }
             }
-            catch (Exception exception1)
+            catch (Exception checkException)
             {
-                this.communicate.LogExceptions(String.Concat("CheckCacheDataName", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", exception1.Message));
-                this.garreRiaMain.ExceptionManager.LogError(exception1.Message);
+                this.communicate.LogExceptions(String.Concat("CheckCacheDataName", this.communicate.Worksation_Id.ToString(), "GARRERIATransferDataClient.ClientProcess", checkException.Message));
+                this.garreRiaMain.ExceptionManager.LogError(checkException.Message);
             }
         }
 
