@@ -480,46 +480,46 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         /// </summary>
         public override DataRow AddNew()
         {
-            DataRow dataRow = this.DataTable.NewRow();
+            DataRow newRow = this.DataTable.NewRow();
             // Two separate sequential IDs are drawn, one for FILE_GUID and one for ROW_GUID, so
             // the two never share a value.
-            dataRow[UtilityList.ROW_ID] = Guid.NewGuid();
-            DataRow dataRow2 = dataRow;
+            newRow[UtilityList.ROW_ID] = Guid.NewGuid();
+            DataRow fileGuidRow = newRow;
             string fILE_GUID = UtilityList.FILE_GUID;
             Guid guid;
             UtilityList.NewSequentialid(out guid);
-            dataRow2[fILE_GUID] = guid;
-            dataRow[AssetsManager.EMPLOYEE_ID] = "";
-            dataRow[AssetsManager.ASSETS_ID] = string.Empty;
-            dataRow[AssetsManager.TICKET_CONTENT] = "";
-            dataRow[AssetsManager.TICKET_DATE] = DateTime.Today;
-            DataRow dataRow3 = dataRow;
+            fileGuidRow[fILE_GUID] = guid;
+            newRow[AssetsManager.EMPLOYEE_ID] = "";
+            newRow[AssetsManager.ASSETS_ID] = string.Empty;
+            newRow[AssetsManager.TICKET_CONTENT] = "";
+            newRow[AssetsManager.TICKET_DATE] = DateTime.Today;
+            DataRow lastDateRow = newRow;
             string rOP = AssetsManager.LAST_DATE;
             DateTime today = DateTime.Today;
-            dataRow3[rOP] = today.AddDays(1.0);
-            dataRow[AssetsManager.COST] = "";
-            dataRow[AssetsManager.IS_DAMAGE] = "";
-            dataRow[AssetsManager.IS_LOST] = "";
-            dataRow[AssetsManager.START_DATE_TIME] = DateTime.Today;
-            dataRow[AssetsManager.ESTIMATED_FINISH_TIME] = DateTime.Today;
-            dataRow[AssetsManager.FINISH_TIME] = DateTime.Today;
-            dataRow[AssetsManager.ASSIGN_DATE] = DateTime.Today;
-            dataRow[AssetsManager.ACCEPT_DATE] = DateTime.Today;
-            dataRow[AssetsManager.PR_ORG] = string.Empty;
+            lastDateRow[rOP] = today.AddDays(1.0);
+            newRow[AssetsManager.COST] = "";
+            newRow[AssetsManager.IS_DAMAGE] = "";
+            newRow[AssetsManager.IS_LOST] = "";
+            newRow[AssetsManager.START_DATE_TIME] = DateTime.Today;
+            newRow[AssetsManager.ESTIMATED_FINISH_TIME] = DateTime.Today;
+            newRow[AssetsManager.FINISH_TIME] = DateTime.Today;
+            newRow[AssetsManager.ASSIGN_DATE] = DateTime.Today;
+            newRow[AssetsManager.ACCEPT_DATE] = DateTime.Today;
+            newRow[AssetsManager.PR_ORG] = string.Empty;
             // The creation and update dates start equal.
-            dataRow[AssetsManager.CREATE_DATE] = (dataRow[AssetsManager.UPDATE_DATE] = DateTime.Today);
-            dataRow[AssetsManager.STATUS] = Job_Tran_Status.DRAFT;
-            dataRow[AssetsManager.CREATOR] = this.GARRERIAMain.UserInfo.UserID;
-            dataRow[AssetsManager.JOB_TRAN_ID] = Job_Tran_Id;
-            dataRow[AssetsManager.STATUS_ID] = Job_Tran_Config_Employee_Step.EMPLOYEE_STEP[Job_Tran_Status.DRAFT];
-            dataRow[AssetsManager.CREATOR_NAME] = GARRERIAMain.ResourceManager.GetLocalizedText(CBO_MODULE.HRM, "N_THE_HE_THONG");
-            dataRow[AssetsManager.HANDLE_TYPE] = string.Empty;
-            dataRow[AssetsManager.PRIORITY_ID] = string.Empty;
-            dataRow[AssetsManager.PRIORITY_DESCRIPTION] = string.Empty;
-            dataRow[AssetsManager.HANDLER] = string.Empty;
-            dataRow[AssetsManager.ASSETS_TYPE] = "TRANSACTION";
+            newRow[AssetsManager.CREATE_DATE] = (newRow[AssetsManager.UPDATE_DATE] = DateTime.Today);
+            newRow[AssetsManager.STATUS] = Job_Tran_Status.DRAFT;
+            newRow[AssetsManager.CREATOR] = this.GARRERIAMain.UserInfo.UserID;
+            newRow[AssetsManager.JOB_TRAN_ID] = Job_Tran_Id;
+            newRow[AssetsManager.STATUS_ID] = Job_Tran_Config_Employee_Step.EMPLOYEE_STEP[Job_Tran_Status.DRAFT];
+            newRow[AssetsManager.CREATOR_NAME] = GARRERIAMain.ResourceManager.GetLocalizedText(CBO_MODULE.HRM, "N_THE_HE_THONG");
+            newRow[AssetsManager.HANDLE_TYPE] = string.Empty;
+            newRow[AssetsManager.PRIORITY_ID] = string.Empty;
+            newRow[AssetsManager.PRIORITY_DESCRIPTION] = string.Empty;
+            newRow[AssetsManager.HANDLER] = string.Empty;
+            newRow[AssetsManager.ASSETS_TYPE] = "TRANSACTION";
             UtilityList.NewSequentialid(out guid);
-            dataRow[AssetsManager.ROW_GUID] = guid;
+            newRow[AssetsManager.ROW_GUID] = guid;
             // When the manager is requested, the first row of the configured step list replaces
             // the default handler, step, priority, handle type and status ID. If the list is
             // empty, the defaults stay.
@@ -529,16 +529,16 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 if (listManager.Tables["ListEmp"].Rows.Count > 0)
                 {
                     DataRow rowMain = listManager.Tables["ListEmp"].Rows[0];
-                    dataRow["HANDLER"] = rowMain["HANDLER"];
-                    dataRow["STEP_NAME"] = rowMain["STEP_NAME"];
-                    dataRow["PRIORITY_DESCRIPTION"] = rowMain["PRIORITY_DESCRIPTION"];
-                    dataRow["PRIORITY_ID"] = rowMain["PRIORITY_ID"];
-                    dataRow["HANDLE_TYPE"] = rowMain["HANDLE_TYPE"];
-                    dataRow["STATUS_ID"] = rowMain["STATUS_ID"];
+                    newRow["HANDLER"] = rowMain["HANDLER"];
+                    newRow["STEP_NAME"] = rowMain["STEP_NAME"];
+                    newRow["PRIORITY_DESCRIPTION"] = rowMain["PRIORITY_DESCRIPTION"];
+                    newRow["PRIORITY_ID"] = rowMain["PRIORITY_ID"];
+                    newRow["HANDLE_TYPE"] = rowMain["HANDLE_TYPE"];
+                    newRow["STATUS_ID"] = rowMain["STATUS_ID"];
                 }
             }
-            this.DataTable.Rows.Add(dataRow);
-            return dataRow;
+            this.DataTable.Rows.Add(newRow);
+            return newRow;
         }
         /// <summary>
         /// Uses the same key-list and date filter as LoadData. It does not add the viewer status
