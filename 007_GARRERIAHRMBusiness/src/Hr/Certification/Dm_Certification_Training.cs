@@ -124,18 +124,18 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         /// </summary>
         public override System.Data.DataRow AddNew()
         {
-            System.Data.DataRow dataRow1 = this.DataTable.NewRow();
+            System.Data.DataRow newRow = this.DataTable.NewRow();
 
-            dataRow1["Training_Id"] = System.Guid.NewGuid();
-            dataRow1["Training_Name_Vi"] = string.Empty;
-            dataRow1["Training_Name_EN"] = string.Empty;
-            dataRow1["Training_Position"] = string.Empty;
-            dataRow1["Dm_Unit_Id"] = string.Empty; 
-            dataRow1["Created_Date"] = System.DateTime.Now;
-            dataRow1["Modified_Date"] = System.DateTime.Now;
-            dataRow1["Modified_Id"] = this.GARRERIAMain.UserInfo.EmployeeId;
-            this.DataTable.Rows.Add(dataRow1);
-            return dataRow1;
+            newRow["Training_Id"] = System.Guid.NewGuid();
+            newRow["Training_Name_Vi"] = string.Empty;
+            newRow["Training_Name_EN"] = string.Empty;
+            newRow["Training_Position"] = string.Empty;
+            newRow["Dm_Unit_Id"] = string.Empty; 
+            newRow["Created_Date"] = System.DateTime.Now;
+            newRow["Modified_Date"] = System.DateTime.Now;
+            newRow["Modified_Id"] = this.GARRERIAMain.UserInfo.EmployeeId;
+            this.DataTable.Rows.Add(newRow);
+            return newRow;
         }
     }
 }
