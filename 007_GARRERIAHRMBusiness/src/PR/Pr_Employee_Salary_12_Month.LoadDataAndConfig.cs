@@ -245,7 +245,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 // transaction variable stays null.
                                 GARRERIAMain.DbMain.BeginTransactionOnline();
                             }
-                            int num = GARRERIAMain.DbMain.ExecuteNonQuery(cmdDelete, transaction);
+                            int deletedCount = GARRERIAMain.DbMain.ExecuteNonQuery(cmdDelete, transaction);
                             if (GARRERIAMain.DbMain.WorkingMode == DatabaseWorkingMode.OFFLINE)
                             {
                                 transaction.Commit();
@@ -258,12 +258,12 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     else
                     {
-                        int num2 = GARRERIAMain.DbMain.ExecuteNonQuery(cmdDelete);
+                        int deletedCountSingleSite = GARRERIAMain.DbMain.ExecuteNonQuery(cmdDelete);
                     }
                 }
                 else
                 {
-                    int num3 = GARRERIAMain.DbMain.ExecuteNonQuery(cmdDelete);
+                    int deletedCountNoLog = GARRERIAMain.DbMain.ExecuteNonQuery(cmdDelete);
                 }
                 // Reloading after the delete keeps DataTable in line with the database.
                 LoadData();
