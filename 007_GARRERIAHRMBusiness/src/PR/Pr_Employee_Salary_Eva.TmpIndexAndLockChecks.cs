@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.PR
                             ca7d025f98da4c9e7d51ccb0575b990a8.Add(ARR_LIST_COLUMN_TMP[index], rowPr_Employee_Salary_Config["expression_formula"].ToString());
                             continue;
                         }
-                        int num = ARR_COLUMN_TMP_NOT_EXPRESSION.Add(ARR_LIST_COLUMN_TMP[index]);
+                        int notExpressionIndex = ARR_COLUMN_TMP_NOT_EXPRESSION.Add(ARR_LIST_COLUMN_TMP[index]);
                         hashList_All_Column_Tmp.Add(ARR_LIST_COLUMN_TMP[index], rowPr_Employee_Salary_Config["expression_formula"].ToString());
                     }
                 }
@@ -106,13 +106,13 @@ namespace GARRERIA.HRMBusiness.PR
                     {
                         c5d62ca8eda2187be72673369db5185d5 = ca7d025f98da4c9e7d51ccb0575b990a8.GetKey(0).ToString();
                         c318e2605cf4450f6575fc6c4c9f4918e.Add(c5d62ca8eda2187be72673369db5185d5.Substring(11, c5d62ca8eda2187be72673369db5185d5.Length - 11), ca7d025f98da4c9e7d51ccb0575b990a8[c5d62ca8eda2187be72673369db5185d5].ToString());
-                        int num2 = ARR_COLUMN_CHECK_EXPRESSION.Add(c5d62ca8eda2187be72673369db5185d5.Substring(11, c5d62ca8eda2187be72673369db5185d5.Length - 11));
+                        int chainIndex = ARR_COLUMN_CHECK_EXPRESSION.Add(c5d62ca8eda2187be72673369db5185d5.Substring(11, c5d62ca8eda2187be72673369db5185d5.Length - 11));
                         Check_Expression_Dependency(ca7d025f98da4c9e7d51ccb0575b990a8.GetByIndex(0).ToString());
                         // The recursive walk may already have placed this column. This check
                         // avoids adding it twice.
                         if (!hashList_All_Column_Tmp.ContainsKey(c5d62ca8eda2187be72673369db5185d5))
                         {
-                            int num3 = ARR_COLUMN_TMP_EXPRESSION_INDEX.Add(c5d62ca8eda2187be72673369db5185d5);
+                            int expressionIndex = ARR_COLUMN_TMP_EXPRESSION_INDEX.Add(c5d62ca8eda2187be72673369db5185d5);
                             hashList_All_Column_Tmp.Add(c5d62ca8eda2187be72673369db5185d5, ca7d025f98da4c9e7d51ccb0575b990a8[c5d62ca8eda2187be72673369db5185d5].ToString());
                             ca7d025f98da4c9e7d51ccb0575b990a8.Remove(c5d62ca8eda2187be72673369db5185d5);
                         }
@@ -136,33 +136,33 @@ namespace GARRERIA.HRMBusiness.PR
                 string str = string.Empty;
                 if (strExpress.IndexOf("#") >= 0)
                 {
-                    string text = strExpress.Substring(0, strExpress.IndexOf("#"));
-                    string text2 = strExpress.Substring(strExpress.IndexOf("#") + 12, strExpress.IndexOf("]") - strExpress.IndexOf("#") - 12);
-                    string text3 = text2 + "]";
+                    string beforeReference = strExpress.Substring(0, strExpress.IndexOf("#"));
+                    string referencedColumn = strExpress.Substring(strExpress.IndexOf("#") + 12, strExpress.IndexOf("]") - strExpress.IndexOf("#") - 12);
+                    string referencedKey = referencedColumn + "]";
                     // A reference is followed only if it is still waiting in the pending list and
                     // not yet placed. References to placed or fixed columns need no ordering and
                     // are skipped.
-                    if (((text2.StartsWith("_TMP_[") && !text2.EndsWith("]")) || (text2.StartsWith("_=_TMP_[") && !text2.EndsWith("]"))) && !hashList_All_Column_Tmp.ContainsKey(text3) && ca7d025f98da4c9e7d51ccb0575b990a8.ContainsKey(text3))
+                    if (((referencedColumn.StartsWith("_TMP_[") && !referencedColumn.EndsWith("]")) || (referencedColumn.StartsWith("_=_TMP_[") && !referencedColumn.EndsWith("]"))) && !hashList_All_Column_Tmp.ContainsKey(referencedKey) && ca7d025f98da4c9e7d51ccb0575b990a8.ContainsKey(referencedKey))
                     {
                         // If the referenced column is already in the current chain, the formulas
                         // form a loop. The exception lists every chain column with its formula, in
                         // visit order.
-                        if (c318e2605cf4450f6575fc6c4c9f4918e.ContainsKey(text2))
+                        if (c318e2605cf4450f6575fc6c4c9f4918e.ContainsKey(referencedColumn))
                         {
-                            string text4 = "SẢY RA LẶP VÒNG KHI TÍNH TOÁN NEXPRESSION :";
+                            string loopMessage = "SẢY RA LẶP VÒNG KHI TÍNH TOÁN NEXPRESSION :";
                             ICollection keys = c318e2605cf4450f6575fc6c4c9f4918e.Keys;
                             for (int index = 0; index < ARR_COLUMN_CHECK_EXPRESSION.Count; index += 1)
                             {
-                                text4 = text4 + Environment.NewLine + "[" + ARR_COLUMN_CHECK_EXPRESSION[index] + "]     " + c318e2605cf4450f6575fc6c4c9f4918e[ARR_COLUMN_CHECK_EXPRESSION[index]].ToString();
+                                loopMessage = loopMessage + Environment.NewLine + "[" + ARR_COLUMN_CHECK_EXPRESSION[index] + "]     " + c318e2605cf4450f6575fc6c4c9f4918e[ARR_COLUMN_CHECK_EXPRESSION[index]].ToString();
                             }
-                            throw new Exception(text4);
+                            throw new Exception(loopMessage);
                         }
                         // The dependency joins the chain and becomes the current column before
                         // recursing. This places it, and its own dependencies, ahead of the column
                         // that referenced it.
-                        c318e2605cf4450f6575fc6c4c9f4918e.Add(text2, ca7d025f98da4c9e7d51ccb0575b990a8[text3].ToString());
-                        int num = ARR_COLUMN_CHECK_EXPRESSION.Add(text2);
-                        c5d62ca8eda2187be72673369db5185d5 = text3;
+                        c318e2605cf4450f6575fc6c4c9f4918e.Add(referencedColumn, ca7d025f98da4c9e7d51ccb0575b990a8[referencedKey].ToString());
+                        int chainIndex = ARR_COLUMN_CHECK_EXPRESSION.Add(referencedColumn);
+                        c5d62ca8eda2187be72673369db5185d5 = referencedKey;
                         Check_Expression_Dependency(ca7d025f98da4c9e7d51ccb0575b990a8[c5d62ca8eda2187be72673369db5185d5].ToString());
                     }
                     else
@@ -178,7 +178,7 @@ namespace GARRERIA.HRMBusiness.PR
                 }
                 else if (!hashList_All_Column_Tmp.ContainsKey(c5d62ca8eda2187be72673369db5185d5))
                 {
-                    int num3 = ARR_COLUMN_TMP_EXPRESSION_INDEX.Add(c5d62ca8eda2187be72673369db5185d5);
+                    int expressionIndex = ARR_COLUMN_TMP_EXPRESSION_INDEX.Add(c5d62ca8eda2187be72673369db5185d5);
                     hashList_All_Column_Tmp.Add(c5d62ca8eda2187be72673369db5185d5, ca7d025f98da4c9e7d51ccb0575b990a8[c5d62ca8eda2187be72673369db5185d5].ToString());
                     ca7d025f98da4c9e7d51ccb0575b990a8.Remove(c5d62ca8eda2187be72673369db5185d5);
                 }
