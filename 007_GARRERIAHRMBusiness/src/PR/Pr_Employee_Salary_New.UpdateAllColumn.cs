@@ -26,44 +26,44 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     return;
                 }
-                // index is the 1-based position of the current row; num2 is the 1-based position
-                // of the first row of the current group; num3 is how many rows after that start
+                // index is the 1-based position of the current row; groupStart is the 1-based position
+                // of the first row of the current group; rowsAfterStart is how many rows after that start
                 // belong to the group so far.
                 int index = 0;
-                int num2 = 0;
-                int num3 = 0;
+                int groupStart = 0;
+                int rowsAfterStart = 0;
                 string val = string.Empty;
                 string columnName = string.Empty;
                 string str5 = string.Empty;
-                bool flag = false;
+                bool isRowChanged = false;
                 // Sets up the working-column lists read below, so it has to run before the row
                 // loop.
                 Add_List_Column_Tmp_Index();
                 for (int i = 0; i < this.View_DataTable.Count; i++)
                 {
-                    flag = false;
+                    isRowChanged = false;
                     // Positions are 1-based. With groups A,A,B, the rows get index 1,2,3 and group
-                    // B starts with num2=3, num3=0.
+                    // B starts with groupStart=3, rowsAfterStart=0.
                     index++;
                     // The first row starts the first group. A row whose PR_GROUP_CODE is itself
                     // empty keeps val empty, so the next row is treated as a new group again.
                     if (val.Equals(string.Empty))
                     {
                         val = this.View_DataTable[i]["PR_GROUP_CODE"].ToString();
-                        num2 = index;
-                        num3 = 0;
+                        groupStart = index;
+                        rowsAfterStart = 0;
                     }
                     else if (!val.Equals(this.View_DataTable[i]["PR_GROUP_CODE"].ToString()))
                     {
                         val = this.View_DataTable[i]["PR_GROUP_CODE"].ToString();
-                        num2 = index;
-                        num3 = 0;
+                        groupStart = index;
+                        rowsAfterStart = 0;
                     }
                     else
                     {
                         // Same group, so the window passed to the evaluators grows. The third row
                         // of a group that starts at 5 gives the range 5..7.
-                        num3++;
+                        rowsAfterStart++;
                     }
 
                     if (update_column_pos_type)
@@ -74,13 +74,13 @@ namespace GARRERIA.HRMBusiness.PR
                         {
                             if (Convert.ToDecimal(this.View_DataTable[i]["RECORD_COUNT"]).Equals(1M))
                             {
-                                System.Collections.IEnumerator enumerator;
-                                enumerator = this.Column_Pos_Type.Keys.GetEnumerator();
+                                System.Collections.IEnumerator keyEnumerator;
+                                keyEnumerator = this.Column_Pos_Type.Keys.GetEnumerator();
                                 try
                                 {
-                                    while (enumerator.MoveNext())
+                                    while (keyEnumerator.MoveNext())
                                     {
-                                        string str2 = Convert.ToString(enumerator.Current);
+                                        string str2 = Convert.ToString(keyEnumerator.Current);
                                         columnName = str2;
                                         // String columns, SWITCH columns and imported CHECKBOX
                                         // columns are never recalculated here.
@@ -99,20 +99,20 @@ namespace GARRERIA.HRMBusiness.PR
                                                         // leaves the stored value as it was.
                                                         if (columnName.StartsWith(Pr_Calculate_Position_Type.SWITCH_EX))
                                                         {
-                                                            if (this.MathRoundDecimal(Convert.ToDecimal(this.EvaluateOracleNew(str5, columnName, num2, num2 + num3)), decimalPlaces) != -1M)
+                                                            if (this.MathRoundDecimal(Convert.ToDecimal(this.EvaluateOracleNew(str5, columnName, groupStart, groupStart + rowsAfterStart)), decimalPlaces) != -1M)
                                                             {
                                                                 // The continue skips the general EvalDataTable write
                                                                 // below, so SWITCH_EX decimals never reach it.
                                                                 continue;
                                                             }
-                                                            MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.EvaluateOracleNew(str5, columnName, num2, num2 + num3), false, decimalPlaces);
+                                                            MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.EvaluateOracleNew(str5, columnName, groupStart, groupStart + rowsAfterStart), false, decimalPlaces);
                                                             continue;
                                                         }
                                                     }
-                                                    // The range num2..num2+num3 covers only the rows of
+                                                    // The range groupStart..groupStart+rowsAfterStart covers only the rows of
                                                     // this group seen so far, up to the current row, not
                                                     // the whole group.
-                                                    MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.EvalDataTable(str5, columnName, num2, num2 + num3), false, decimalPlaces);
+                                                    MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.EvalDataTable(str5, columnName, groupStart, groupStart + rowsAfterStart), false, decimalPlaces);
                                                 }
                                             }
                                         }
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 {
                                     // Disposes the enumerator only when it implements IDisposable,
                                     // the same as a foreach loop would.
-                                    IDisposable disposable = enumerator as IDisposable;
+                                    IDisposable disposable = keyEnumerator as IDisposable;
                                     if (disposable != null)
                                     {
                                         disposable.Dispose();
@@ -149,11 +149,11 @@ namespace GARRERIA.HRMBusiness.PR
                         {
                             // EXPRESSION columns are copied as strings only when no expression is
                             // defined for them and the text differs. This is the only path that
-                            // sets flag.
+                            // sets isRowChanged.
                             if (!(this.CheckColumnIsExpressionNew(columnName) != string.Empty) && (this.View_DataTable[i][columnName].ToString() != this.View_DataTable[i][this.ARR_COLUMN_TMP_NOT_EXPRESSION[j].ToString()].ToString()))
                             {
                                 this.View_DataTable[i][columnName] = this.View_DataTable[i][this.ARR_COLUMN_TMP_NOT_EXPRESSION[j].ToString()].ToString();
-                                flag = true;
+                                isRowChanged = true;
                             }
                             continue;
                         }
@@ -168,13 +168,13 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 if (!str5.Equals(Pr_Calculate_Position_Type.NONE))
                                 {
-                                    MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.EvalDataTable(str5, columnName, num2, num2 + num3), false, @decimal);
+                                    MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.EvalDataTable(str5, columnName, groupStart, groupStart + rowsAfterStart), false, @decimal);
                                     continue;
                                 }
                             }
                             if (string.IsNullOrEmpty(this.CheckColumnIsExpressionNew(columnName)))
                             {
-                                // Values written through SetValue do not set flag, so these writes
+                                // Values written through SetValue do not set isRowChanged, so these writes
                                 // alone never mark the row as changed.
                                 MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.View_DataTable[i][this.ARR_COLUMN_TMP_NOT_EXPRESSION[j].ToString()], false, @decimal);
                             }
@@ -196,11 +196,11 @@ namespace GARRERIA.HRMBusiness.PR
                             if ((this.View_DataTable[i][columnName].ToString() != this.View_DataTable[i][this.ARR_COLUMN_TMP_EXPRESSION_INDEX[k].ToString()].ToString()) && !(this.CheckColumnIsExpressionNew(columnName) != string.Empty))
                             {
                                 this.View_DataTable[i][columnName] = this.View_DataTable[i][this.ARR_COLUMN_TMP_EXPRESSION_INDEX[k].ToString()].ToString();
-                                flag = true;
+                                isRowChanged = true;
                             }
                             continue;
                         }
-                        short num6 = this.GetDecimalPlaces(columnName, false);
+                        short columnDecimalPlaces = this.GetDecimalPlaces(columnName, false);
                         if (Convert.ToBoolean(this.View_DataTable[i][SchemaPrEmployeeSalary.SAL_IS_CHANGEC]) && Convert.ToDecimal(this.View_DataTable[i]["RECORD_COUNT"]).Equals(1M))
                         {
                             str5 = this.Get_Cal_Pos_Type(columnName);
@@ -208,21 +208,21 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 if (!str5.Equals(Pr_Calculate_Position_Type.NONE))
                                 {
-                                    MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.EvalDataTable(str5, columnName, num2, num2 + num3), false, num6);
+                                    MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.EvalDataTable(str5, columnName, groupStart, groupStart + rowsAfterStart), false, columnDecimalPlaces);
                                     continue;
                                 }
                             }
                             if (string.IsNullOrEmpty(this.CheckColumnIsExpressionNew(columnName)))
                             {
-                                MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.View_DataTable[i][this.ARR_COLUMN_TMP_EXPRESSION_INDEX[k].ToString()], false, num6);
+                                MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.View_DataTable[i][this.ARR_COLUMN_TMP_EXPRESSION_INDEX[k].ToString()], false, columnDecimalPlaces);
                             }
                         }
                         else if (string.IsNullOrEmpty(this.CheckColumnIsExpressionNew(columnName)))
                         {
-                            MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.View_DataTable[i][this.ARR_COLUMN_TMP_EXPRESSION_INDEX[k].ToString()], false, num6);
+                            MiroRiaFormulaColumn.SetValue(this.View_DataTable[i].Row, columnName, this.View_DataTable[i][this.ARR_COLUMN_TMP_EXPRESSION_INDEX[k].ToString()], false, columnDecimalPlaces);
                         }
                     }
-                    if (flag)
+                    if (isRowChanged)
                     {
                         // Marks the row as changed only after an EXPRESSION text copy, then
                         // commits the pending edit.
@@ -245,9 +245,9 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         private void UpdateAllColumn_ForFunctionSum()
         {
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
+            int rowPosition = 0;
+            int groupStart = 0;
+            int rowsAfterStart = 0;
             string val = string.Empty;
             DataRow row = null;
             // The table must already exist in the DataSet. The rows below add to it without
@@ -258,55 +258,55 @@ namespace GARRERIA.HRMBusiness.PR
             }
             for (int i = 0; i < this.View_DataTable.Count; i++)
             {
-                num++;
+                rowPosition++;
                 if (val.Equals(string.Empty))
                 {
                     val = this.View_DataTable[i]["PR_GROUP_CODE"].ToString();
-                    num2 = num;
-                    num3 = 0;
+                    groupStart = rowPosition;
+                    rowsAfterStart = 0;
                 }
                 else if (!val.Equals(this.View_DataTable[i]["PR_GROUP_CODE"].ToString()))
                 {
-                    // num3 starts at 0 and only goes up, so the negative branch is never taken. A
-                    // finished group records num3+1 rows.
-                    if (num3 < 0)
+                    // rowsAfterStart starts at 0 and only goes up, so the negative branch is never taken. A
+                    // finished group records rowsAfterStart+1 rows.
+                    if (rowsAfterStart < 0)
                     {
-                        num3 = 1;
+                        rowsAfterStart = 1;
                     }
                     else
                     {
-                        num3++;
+                        rowsAfterStart++;
                     }
                     // A group is written out when the next code differs. For A,A,B, A gets
                     // CAL_POS=1 and RECORD_COUNT=2.
                     row = base.DataSet.Tables["TABLE_TMP_SUM_GROUPCODE"].NewRow();
                     row["PR_GROUP_CODE"] = val;
-                    row["CAL_POS"] = num2;
-                    row["RECORD_COUNT"] = num3;
+                    row["CAL_POS"] = groupStart;
+                    row["RECORD_COUNT"] = rowsAfterStart;
                     row.EndEdit();
                     base.DataSet.Tables["TABLE_TMP_SUM_GROUPCODE"].Rows.Add(row);
                     val = this.View_DataTable[i]["PR_GROUP_CODE"].ToString();
-                    num2 = num;
-                    num3 = 0;
+                    groupStart = rowPosition;
+                    rowsAfterStart = 0;
                 }
                 else
                 {
-                    num3++;
+                    rowsAfterStart++;
                 }
                 // The last group has no following row to close it, so it is written here with
-                // num3+1 rows. In the same example, B gets CAL_POS=3 and RECORD_COUNT=1.
+                // rowsAfterStart+1 rows. In the same example, B gets CAL_POS=3 and RECORD_COUNT=1.
                 if (i == (this.View_DataTable.Count - 1))
                 {
                     row = base.DataSet.Tables["TABLE_TMP_SUM_GROUPCODE"].NewRow();
                     row["PR_GROUP_CODE"] = val;
-                    row["CAL_POS"] = num2;
-                    if (num3 < 0)
+                    row["CAL_POS"] = groupStart;
+                    if (rowsAfterStart < 0)
                     {
                         row["RECORD_COUNT"] = 0;
                     }
                     else
                     {
-                        row["RECORD_COUNT"] = num3 + 1;
+                        row["RECORD_COUNT"] = rowsAfterStart + 1;
                     }
                     row.EndEdit();
                     base.DataSet.Tables["TABLE_TMP_SUM_GROUPCODE"].Rows.Add(row);
