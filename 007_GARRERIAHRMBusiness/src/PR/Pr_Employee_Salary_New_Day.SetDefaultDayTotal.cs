@@ -67,14 +67,14 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public void SetDefaultDayTotal(string column_ncc, DataTable tblworkingDays)
         {
-            decimal num = 0M;
+            decimal shiftTime = 0M;
             try
             {
                 if (tblworkingDays != null)
                 {
                     if (tblworkingDays.Rows.Count > 0)
                     {
-                        num = 0M;
+                        shiftTime = 0M;
                         string s = string.Empty;
                         string filter = string.Empty;
                         DataView view = new DataView(tblworkingDays) {
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 // that InListAbsolute checks in the tree branch.
                                 filter = "DeptId=" + s + "  or IdNode" + Dm_Pr_Organization.GetIdNodeChild(base.GARRERIAMain, s);
                                 filter = filter.Replace("DeptId=", "");
-                                num = Convert.ToDecimal(current["ShiftTime"]);
+                                shiftTime = Convert.ToDecimal(current["ShiftTime"]);
                                 // A setting with a DeptId only updates rows with exactly that
                                 // DeptId. A setting without one goes through the list check below
                                 // instead.
@@ -104,7 +104,7 @@ namespace GARRERIA.HRMBusiness.PR
                                         // values throws.
                                         if ((row.RowState != DataRowState.Deleted) && Functions.IsEqual(current["DeptId"].ToString(), row["DeptId"].ToString()))
                                         {
-                                            row[column_ncc] = num;
+                                            row[column_ncc] = shiftTime;
                                             row["Stt"] = 1;
                                             row.EndEdit();
                                         }
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMBusiness.PR
                                         {
                                             if (Functions.InListAbsolute(row2["DeptId"].ToString(), filter))
                                             {
-                                                row2[column_ncc] = num;
+                                                row2[column_ncc] = shiftTime;
                                                 row2["Stt"] = 10;
                                                 row2.EndEdit();
                                             }
@@ -140,14 +140,14 @@ namespace GARRERIA.HRMBusiness.PR
                             s = view3["DeptId"].ToString();
                             filter = "DeptId=" + s + "  or IdNode" + Dm_Pr_Organization.GetIdNodeChild(base.GARRERIAMain, s);
                             filter = filter.Replace("DeptId=", "");
-                            num = Convert.ToDecimal(view3["ShiftTime"]);
+                            shiftTime = Convert.ToDecimal(view3["ShiftTime"]);
                             if (view3["DeptId"].ToString().Length > 0)
                             {
                                 foreach (DataRow row3 in base.DataSet.Tables[base.TableName].Rows)
                                 {
                                     if ((row3.RowState != DataRowState.Deleted) && Functions.IsEqual(view3["DeptId"].ToString(), row3["DeptId"].ToString()))
                                     {
-                                        row3[column_ncc] = num;
+                                        row3[column_ncc] = shiftTime;
                                         row3["Stt"] = 1;
                                         row3.EndEdit();
                                     }
@@ -161,7 +161,7 @@ namespace GARRERIA.HRMBusiness.PR
                                     {
                                         if (Functions.InListAbsolute(row4["DeptId"].ToString(), filter))
                                         {
-                                            row4[column_ncc] = num;
+                                            row4[column_ncc] = shiftTime;
                                             row4["Stt"] = 10;
                                             row4.EndEdit();
                                         }
@@ -186,30 +186,30 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public static decimal MathRoundDecimal(decimal valueNumber, short decimal_places)
         {
-            decimal num = 0M;
+            decimal roundedValue = 0M;
             try
             {
-                num = 0M;
+                roundedValue = 0M;
                 // A negative count rounds to the left of the point. For example, 1250 at -2 uses a
                 // divisor of 100, so 12.5 rounds to 13, and the result is 1300.
                 if (decimal_places < 0)
                 {
-                    decimal num2 = 1M;
+                    decimal divisor = 1M;
                     for (int i = 0; i > decimal_places; i -= 1)
                     {
                         // A very negative count makes this multiplication overflow decimal, which
                         // the catch turns into 0.
-                        num2 *= 10M;
+                        divisor *= 10M;
                     }
-                    num = Math.Round((valueNumber / num2), 0, MidpointRounding.AwayFromZero) * num2;
+                    roundedValue = Math.Round((valueNumber / divisor), 0, MidpointRounding.AwayFromZero) * divisor;
                 }
                 else
                 {
                     // Math.Round accepts 0 to 28 places. A larger count throws, and the catch
                     // returns 0.
-                    num = Math.Round(valueNumber, (int) decimal_places, MidpointRounding.AwayFromZero);
+                    roundedValue = Math.Round(valueNumber, (int) decimal_places, MidpointRounding.AwayFromZero);
                 }
-                return num;
+                return roundedValue;
             }
             catch (Exception exception)
             {
