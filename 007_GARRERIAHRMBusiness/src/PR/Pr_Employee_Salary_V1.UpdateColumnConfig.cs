@@ -19,11 +19,11 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         private void CreateTableNumberSend()
         {
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
-            string text = string.Empty;
-            DataRow dataRow = null;
+            int rowPosition = 0;
+            int runStart = 0;
+            int runCount = 0;
+            string runEmpId = string.Empty;
+            DataRow runRow = null;
             // The table is emptied before it is rebuilt. With an empty view nothing is added, so
             // it stays empty.
             if (base.DataSet.Tables["Table"] != null)
@@ -33,61 +33,61 @@ namespace GARRERIA.HRMBusiness.PR
             int i = 0;
             while (i < this.View_DataTable.Count)
             {
-                // num is the 1-based position of the current row in the view.
-                num += 1;
-                // An empty text marks the first row. Its count starts at 0, while later runs start
+                // rowPosition is the 1-based position of the current row in the view.
+                rowPosition += 1;
+                // An empty runEmpId marks the first row. Its count starts at 0, while later runs start
                 // at 1.
-                if (Operators.ConditionalCompareObjectEqual(text, string.Empty, false))
+                if (Operators.ConditionalCompareObjectEqual(runEmpId, string.Empty, false))
                 {
-                    text = this.View_DataTable[i]["Emp_id"].ToString();
-                    num2 = num;
-                    num3 = 0;
+                    runEmpId = this.View_DataTable[i]["Emp_id"].ToString();
+                    runStart = rowPosition;
+                    runCount = 0;
                 }
-                else if (Operators.ConditionalCompareObjectNotEqual(text, this.View_DataTable[i]["Emp_id"].ToString(), false))
+                else if (Operators.ConditionalCompareObjectNotEqual(runEmpId, this.View_DataTable[i]["Emp_id"].ToString(), false))
                 {
                     // The Emp_id changed, so the finished run is written with its first position
                     // and its count. For rows A,A,B, the A row gets Error_Position 1 and
                     // Number_Send 2.
-                    if (num3 < 1)
+                    if (runCount < 1)
                     {
-                        num3 = 1;
+                        runCount = 1;
                     }
                     else
                     {
-                        num3++;
+                        runCount++;
                     }
-                    dataRow = base.DataSet.Tables["Table"].NewRow();
-                    dataRow["Emp_id"] = text;
-                    dataRow["Error_Position"] = num2;
-                    dataRow["Number_Send"] = num3;
-                    dataRow.EndEdit();
-                    base.DataSet.Tables["Table"].Rows.Add(dataRow);
+                    runRow = base.DataSet.Tables["Table"].NewRow();
+                    runRow["Emp_id"] = runEmpId;
+                    runRow["Error_Position"] = runStart;
+                    runRow["Number_Send"] = runCount;
+                    runRow.EndEdit();
+                    base.DataSet.Tables["Table"].Rows.Add(runRow);
                     // The new run starts at this row, with a count of 1.
-                    text = this.View_DataTable[i]["Emp_id"].ToString();
-                    num2 = num;
-                    num3 = 1;
+                    runEmpId = this.View_DataTable[i]["Emp_id"].ToString();
+                    runStart = rowPosition;
+                    runCount = 1;
                 }
                 else
                 {
-                    num3++;
+                    runCount++;
                 }
                 // The last run is never closed by a change of Emp_id, so it is written here. For
                 // rows A,A,B, the B row gets Error_Position 3 and Number_Send 2.
                 if (i == this.View_DataTable.Count - 1)
                 {
-                    dataRow = base.DataSet.Tables["Table"].NewRow();
-                    dataRow["Emp_id"] = text;
-                    dataRow["Error_Position"] = num2;
-                    if (num3 < 1)
+                    runRow = base.DataSet.Tables["Table"].NewRow();
+                    runRow["Emp_id"] = runEmpId;
+                    runRow["Error_Position"] = runStart;
+                    if (runCount < 1)
                     {
-                        dataRow["Number_Send"] = 2;
+                        runRow["Number_Send"] = 2;
                     }
                     else
                     {
-                        dataRow["Number_Send"] = num3 + 1;
+                        runRow["Number_Send"] = runCount + 1;
                     }
-                    dataRow.EndEdit();
-                    base.DataSet.Tables["Table"].Rows.Add(dataRow);
+                    runRow.EndEdit();
+                    base.DataSet.Tables["Table"].Rows.Add(runRow);
                 }
                 i++;
             }
@@ -100,12 +100,12 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public void UpdateColumnIndex(string column_name, int index_start, int index_end)
         {
-            decimal num = default;
+            decimal roundedValue = default;
             try
             {
-                string text = string.Empty;
+                string calPosType = string.Empty;
                 short decimalPlaces = 0;
-                num = decimal.Zero;
+                roundedValue = decimal.Zero;
 
                 var loopTo = index_end;
                 for (int j = index_start; j <= loopTo; j++)
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.PR
                             continue;
                         }
                         decimalPlaces = this.GetDecimalPlaces(column_name, true);
-                        num = this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][this.ARR_COLUMN_TMP_NOT_EXPRESSION[i].ToString()]), decimalPlaces);
+                        roundedValue = this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][this.ARR_COLUMN_TMP_NOT_EXPRESSION[i].ToString()]), decimalPlaces);
 
                         // For an employee with a balance row whose Number_Send is 1, the value
                         // comes from the column's position type over index_start..index_end-1
@@ -132,25 +132,25 @@ namespace GARRERIA.HRMBusiness.PR
                         {
                             if (Convert.ToDecimal(this.View_DataTable[j]["Number_Send"]) == decimal.One)
                             {
-                                text = this.Get_Cal_Pos_Type(column_name);
+                                calPosType = this.Get_Cal_Pos_Type(column_name);
                                 // With no position type, or NONE, the column is left untouched for
                                 // this row.
-                                if (Operators.ConditionalCompareObjectEqual(text, string.Empty, false) || Operators.ConditionalCompareObjectEqual(text, Pr_Calculate_Position_Type.NONE, false))
+                                if (Operators.ConditionalCompareObjectEqual(calPosType, string.Empty, false) || Operators.ConditionalCompareObjectEqual(calPosType, Pr_Calculate_Position_Type.NONE, false))
                                 {
                                     continue;
                                 }
-                                num = this.MathRoundDecimal(Convert.ToDecimal(this.Calculate_Position_Value(text, column_name, index_start, index_end - 1)), decimalPlaces);
-                                if (this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][column_name]), decimalPlaces) != num)
+                                roundedValue = this.MathRoundDecimal(Convert.ToDecimal(this.Calculate_Position_Value(calPosType, column_name, index_start, index_end - 1)), decimalPlaces);
+                                if (this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][column_name]), decimalPlaces) != roundedValue)
                                 {
-                                    this.View_DataTable[j][column_name] = num;
+                                    this.View_DataTable[j][column_name] = roundedValue;
                                     this.View_DataTable[j]["Is_Editting"] = 1;
                                 }
                                 continue;
                             }
                         }
-                        if (this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][column_name]), decimalPlaces) != num)
+                        if (this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][column_name]), decimalPlaces) != roundedValue)
                         {
-                            this.View_DataTable[j][column_name] = num;
+                            this.View_DataTable[j][column_name] = roundedValue;
                             this.View_DataTable[j]["Is_Editting"] = 1;
                         }
                     }
@@ -163,7 +163,7 @@ namespace GARRERIA.HRMBusiness.PR
                         if (!column_name.StartsWith("Result") || !this.Check_Column_IsImport(column_name))
                         {
                             decimalPlaces = this.GetDecimalPlaces(column_name, true);
-                            num = this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i2].ToString()]), decimalPlaces);
+                            roundedValue = this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i2].ToString()]), decimalPlaces);
                             if (Convert.ToBoolean(this.View_DataTable[j]["Emp_is_has_balancefor"]))
                             {
                                 if (Convert.ToDecimal(this.View_DataTable[j]["Number_Send"]) == decimal.One)
@@ -172,36 +172,36 @@ namespace GARRERIA.HRMBusiness.PR
                                     // column just long enough to read this row's value. The
                                     // column's own expression is then put back, so other rows keep
                                     // seeing the original formula.
-                                    string expression = base.DataTable.Columns[this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i2].ToString()].Expression;
-                                    string expression2 = this.HashList_All_Column_Tmp[this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i2].ToString()].ToString();
+                                    string columnExpression = base.DataTable.Columns[this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i2].ToString()].Expression;
+                                    string storedExpression = this.HashList_All_Column_Tmp[this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i2].ToString()].ToString();
                                     // Without an expression, or when both formulas match, the cell
                                     // value read above is used as it is.
-                                    if (Operators.ConditionalCompareObjectNotEqual(expression, string.Empty, false))
+                                    if (Operators.ConditionalCompareObjectNotEqual(columnExpression, string.Empty, false))
                                     {
-                                        if (Operators.ConditionalCompareObjectNotEqual(expression, expression2, false))
+                                        if (Operators.ConditionalCompareObjectNotEqual(columnExpression, storedExpression, false))
                                         {
-                                            base.DataTable.Columns[this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i2].ToString()].Expression = expression2;
-                                            num = this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i2].ToString()]), decimalPlaces);
-                                            if (this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][column_name]), decimalPlaces) != num)
+                                            base.DataTable.Columns[this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i2].ToString()].Expression = storedExpression;
+                                            roundedValue = this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i2].ToString()]), decimalPlaces);
+                                            if (this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][column_name]), decimalPlaces) != roundedValue)
                                             {
-                                                this.View_DataTable[j][column_name] = num;
+                                                this.View_DataTable[j][column_name] = roundedValue;
                                                 this.View_DataTable[j]["Is_Editting"] = 1;
                                             }
-                                            base.DataTable.Columns[this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i2].ToString()].Expression = expression;
+                                            base.DataTable.Columns[this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i2].ToString()].Expression = columnExpression;
                                             continue;
                                         }
                                     }
-                                    if (this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][column_name]), decimalPlaces) != num)
+                                    if (this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][column_name]), decimalPlaces) != roundedValue)
                                     {
-                                        this.View_DataTable[j][column_name] = num;
+                                        this.View_DataTable[j][column_name] = roundedValue;
                                         this.View_DataTable[j]["Is_Editting"] = 1;
                                     }
                                     continue;
                                 }
                             }
-                            if (this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][column_name]), decimalPlaces) != num)
+                            if (this.MathRoundDecimal(Convert.ToDecimal(this.View_DataTable[j][column_name]), decimalPlaces) != roundedValue)
                             {
-                                this.View_DataTable[j][column_name] = num;
+                                this.View_DataTable[j][column_name] = roundedValue;
                                 this.View_DataTable[j]["Is_Editting"] = 1;
                             }
                         }
