@@ -33,10 +33,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping {
             if (DataSet.Tables.IndexOf("Hr_Time_Work_DM") < 0) {
                 if (GARRERIAMain.IsMultiOrganization && this.GARRERIAMain.UserInfo.OrganizationID == "GARRERIA") {
                     var where2 = "" + GetOrganizationFilter() + " AND Valid=0";
-                    DataTable dataTable2 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Time_Work_DM", "EmployeeID", GetOrganizationFilter(), where2);
+                    DataTable timeWorkDmTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Time_Work_DM", "EmployeeID", GetOrganizationFilter(), where2);
                 } else {
                     var where = "Valid=0";
-                    DataTable dataTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Time_Work_DM", "EmployeeID",
+                    DataTable timeWorkDmTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hr_Time_Work_DM", "EmployeeID",
                         "Valid", where);
                 }
             }
