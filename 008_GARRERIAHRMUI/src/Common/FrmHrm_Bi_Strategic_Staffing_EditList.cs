@@ -307,8 +307,8 @@ namespace GARRERIA.HRMUI.Common
 				// saw when opening the menu.
 				int rowHandle = grid.ViewGrid.FocusedRowHandle;
 				int[] selectedRows = grid.ViewGrid.GetSelectedRows();
-				string text = grid.CurrentColumnName;
-                bool allowEdit = grid.ViewGrid.Columns[text].OptionsColumn.AllowEdit;
+				string columnName = grid.CurrentColumnName;
+                bool allowEdit = grid.ViewGrid.Columns[columnName].OptionsColumn.AllowEdit;
                 // The edit-permission check runs before any value is written to a row.
                 CheckSecurityBussiess(GARRERIA.Base.Classes.DataAction.EditAction);
                 // The pending cell edit is committed first, so its value is not later written over
@@ -320,7 +320,7 @@ namespace GARRERIA.HRMUI.Common
 					// replaced.
 					if (rowHandle >= IntConstants.Get(405336))
 					{
-						DevExpress.XtraGrid.Columns.GridColumn column = grid.ViewGrid.Columns[text];
+						DevExpress.XtraGrid.Columns.GridColumn column = grid.ViewGrid.Columns[columnName];
                         var frmAdd_Value_Column_Permission = new GARRERIA.Base.Forms.FrmAdd_Value_Column_Permission(GARRERIAMain, column);
                         var dialogResult = frmAdd_Value_Column_Permission.ShowDialog();
                         // Values are applied only when the dialog ends with the result this
@@ -333,29 +333,29 @@ namespace GARRERIA.HRMUI.Common
                                 // Writing a value can re-sort or regroup the view, which changes
                                 // row handles, while the DataRow references stay valid.
                                 ArrayList arrayList = new ArrayList();
-                                int num2 = IntConstants.Get(405344);
-                                while (num2 < grid.ViewGrid.SelectedRowsCount)
+                                int selectedIndex = IntConstants.Get(405344);
+                                while (selectedIndex < grid.ViewGrid.SelectedRowsCount)
                                 {
                                     // Negative handles are group rows with no DataRow behind them,
                                     // so they are skipped.
-                                    if (selectedRows[num2] >= IntConstants.Get(405348))
+                                    if (selectedRows[selectedIndex] >= IntConstants.Get(405348))
                                     {
-                                        arrayList.Add(grid.ViewGrid.GetDataRow(selectedRows[num2]));
+                                        arrayList.Add(grid.ViewGrid.GetDataRow(selectedRows[selectedIndex]));
                                     }
-                                    num2 += IntConstants.Get(405352);
+                                    selectedIndex += IntConstants.Get(405352);
                                 }
                                 // BeginUpdate stops a repaint after every row. The finally block
                                 // makes sure EndUpdate runs even if a write throws.
                                 grid.ViewGrid.BeginUpdate();
-                                int num3 = IntConstants.Get(405356);
-                                while (num3 < arrayList.Count)
+                                int rowIndex = IntConstants.Get(405356);
+                                while (rowIndex < arrayList.Count)
                                 {
-                                    DataRow dataRow = arrayList[num3] as DataRow;
+                                    DataRow selectedRow = arrayList[rowIndex] as DataRow;
                                     // Every collected row gets the same dialog value in the column
                                     // that was current when the menu opened.
-                                    dataRow[text] = frmAdd_Value_Column_Permission.value;
-                                    dataRow.EndEdit();
-                                    num3 += IntConstants.Get(405360);
+                                    selectedRow[columnName] = frmAdd_Value_Column_Permission.value;
+                                    selectedRow.EndEdit();
+                                    rowIndex += IntConstants.Get(405360);
                                 }
                             }
                             finally
