@@ -144,14 +144,14 @@ namespace GARRERIA.HRMUI.EVALUATION
                     // it. A primary key on DEPARTMENT_ID is set because Rows.Find below needs one.
                     if (this.dtbasesource.Tables.IndexOf(StringTable.Get(285635)) < IntConstants.Get(472668))
                     {
-                        DataTable dataTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.dtbasesource, StringTable.Get(285635), StringTable.Get(1421864), StringTable.Get(8117));
+                        DataTable departmentTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.dtbasesource, StringTable.Get(285635), StringTable.Get(1421864), StringTable.Get(8117));
                         DataTable expr_16C = this.dtbasesource.Tables[StringTable.Get(285635)];
                         DataColumn[] arg_177_0 = new DataColumn[IntConstants.Get(472672)];
                         arg_177_0[IntConstants.Get(472676)] = this.dtbasesource.Tables[StringTable.Get(285635)].Columns["DEPARTMENT_ID"];
                         expr_16C.PrimaryKey = arg_177_0;
                     }
-                    DataTable dataTable2 = this.dtbasesource.Tables[StringTable.Get(285635)].Clone();
-                    dataTable2.TableName = StringTable.Get(1344354);
+                    DataTable selectedDepartmentTable = this.dtbasesource.Tables[StringTable.Get(285635)].Clone();
+                    selectedDepartmentTable.TableName = StringTable.Get(1344354);
                     // DEPARTMENT_ID may hold several ids separated by commas, e.g. "3,7" gives two
                     // lookups. Ids with no matching row are skipped, and an empty value matches
                     // nothing.
@@ -168,11 +168,11 @@ namespace GARRERIA.HRMUI.EVALUATION
                         {
                             // ImportRow copies the row, so the original department table stays
                             // unchanged.
-                            dataTable2.ImportRow(drFindId);
+                            selectedDepartmentTable.ImportRow(drFindId);
                         }
                     }
 
-                    this.dtbasesource.Tables.Add(dataTable2);
+                    this.dtbasesource.Tables.Add(selectedDepartmentTable);
                 }
             }
             else
@@ -225,14 +225,14 @@ namespace GARRERIA.HRMUI.EVALUATION
                     base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, this.dtbasesource, StringTable.Get(1272889));
                     if (this.dtbasesource.Tables.IndexOf(StringTable.Get(285635)) < IntConstants.Get(472776))
                     {
-                        DataTable dataTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.dtbasesource, StringTable.Get(285635), StringTable.Get(1421864), StringTable.Get(8117));
+                        DataTable departmentTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(this.dtbasesource, StringTable.Get(285635), StringTable.Get(1421864), StringTable.Get(8117));
                         DataTable expr_16C = this.dtbasesource.Tables[StringTable.Get(285635)];
                         DataColumn[] arg_177_0 = new DataColumn[IntConstants.Get(472780)];
                         arg_177_0[IntConstants.Get(472784)] = this.dtbasesource.Tables[StringTable.Get(285635)].Columns["DEPARTMENT_ID"];
                         expr_16C.PrimaryKey = arg_177_0;
                     }
-                    DataTable dataTable2 = this.dtbasesource.Tables[StringTable.Get(285635)].Clone();
-                    dataTable2.TableName = StringTable.Get(1344354);
+                    DataTable selectedDepartmentTable = this.dtbasesource.Tables[StringTable.Get(285635)].Clone();
+                    selectedDepartmentTable.TableName = StringTable.Get(1344354);
                     string s = dr["DEPARTMENT_ID"].ToString();
                     char[] arg_27F_0 = new char[IntConstants.Get(472788)];
                     arg_27F_0[IntConstants.Get(472792)] = ',';
@@ -244,10 +244,10 @@ namespace GARRERIA.HRMUI.EVALUATION
                         var drFindId = dtbasesource.Tables[StringTable.Get(285635)].Rows.Find(e);
                         if (drFindId != null)
                         {
-                            dataTable2.ImportRow(drFindId);
+                            selectedDepartmentTable.ImportRow(drFindId);
                         }
                     }
-                    this.dtbasesource.Tables.Add(dataTable2);
+                    this.dtbasesource.Tables.Add(selectedDepartmentTable);
                 }
             }
 
@@ -259,12 +259,12 @@ namespace GARRERIA.HRMUI.EVALUATION
             {
                 var dtConcat = new DataTable(StringTable.Get(1435928));
                 DataColumn column = dtConcat.Columns.Add(StringTable.Get(5781));
-                DataColumn column2 = dtConcat.Columns.Add(StringTable.Get(1251248));
+                DataColumn groupColumn = dtConcat.Columns.Add(StringTable.Get(1251248));
                 DataColumn column3 = dtConcat.Columns.Add(StringTable.Get(1079540));
-                DataColumn column4 = dtConcat.Columns.Add(StringTable.Get(1252095));
-                DataColumn column5 = dtConcat.Columns.Add(StringTable.Get(1251346));
-                DataColumn column6 = dtConcat.Columns.Add(StringTable.Get(1265421));
-                DataColumn column7 = dtConcat.Columns.Add(StringTable.Get(1435981));
+                DataColumn nameColumn = dtConcat.Columns.Add(StringTable.Get(1252095));
+                DataColumn firstScoreColumn = dtConcat.Columns.Add(StringTable.Get(1251346));
+                DataColumn secondScoreColumn = dtConcat.Columns.Add(StringTable.Get(1265421));
+                DataColumn sortColumn = dtConcat.Columns.Add(StringTable.Get(1435981));
                 // Convert.ToDecimal throws on a null or non-numeric sort value. That stops
                 // LoadData, because this step is not inside the try.
                 this.dtbasesource.Tables[StringTable.Get(1273169)].AsEnumerable().OrderBy((DataRow x) => Convert.ToDecimal(x[StringTable.Get(1435981)])).ToList().ForEach(delegate (DataRow x)
@@ -273,43 +273,43 @@ namespace GARRERIA.HRMUI.EVALUATION
                     // group go to the else branch and are appended to that row.
                     if (dtConcat.Select(string.Format(StringTable.Get(2420519), x[StringTable.Get(1251248)])).Length == 0)
                     {
-                        DataRow dataRow = dtConcat.NewRow();
-                        dataRow[StringTable.Get(1251248)] = x[StringTable.Get(1251248)];
-                        dataRow[StringTable.Get(1079540)] = x[StringTable.Get(1079540)];
-                        dataRow[StringTable.Get(1252095)] = string.Format(StringTable.Get(2420582), x[StringTable.Get(1251295)] == DBNull.Value ? x[StringTable.Get(1252095)] : string.Format(StringTable.Get(2420589), x[StringTable.Get(1251295)], x[StringTable.Get(1252095)]));
-                        decimal num;
+                        DataRow summaryRow = dtConcat.NewRow();
+                        summaryRow[StringTable.Get(1251248)] = x[StringTable.Get(1251248)];
+                        summaryRow[StringTable.Get(1079540)] = x[StringTable.Get(1079540)];
+                        summaryRow[StringTable.Get(1252095)] = string.Format(StringTable.Get(2420582), x[StringTable.Get(1251295)] == DBNull.Value ? x[StringTable.Get(1252095)] : string.Format(StringTable.Get(2420589), x[StringTable.Get(1251295)], x[StringTable.Get(1252095)]));
+                        decimal firstScore;
                         // One character is swapped before parsing, and parsing uses the invariant
                         // culture, so the result does not depend on the user's locale. A parsed
                         // value is reformatted with the fixed format.
-                        if (decimal.TryParse(x[StringTable.Get(1251346)].ToString().Replace((char)IntConstants.Get(749368), (char)IntConstants.Get(749372)), NumberStyles.Float, CultureInfo.InvariantCulture, out num))
+                        if (decimal.TryParse(x[StringTable.Get(1251346)].ToString().Replace((char)IntConstants.Get(749368), (char)IntConstants.Get(749372)), NumberStyles.Float, CultureInfo.InvariantCulture, out firstScore))
                         {
-                            string text = num.ToString(StringTable.Get(2420612), CultureInfo.InvariantCulture);
-                            dataRow[StringTable.Get(1251346)] = text;
+                            string firstScoreText = firstScore.ToString(StringTable.Get(2420612), CultureInfo.InvariantCulture);
+                            summaryRow[StringTable.Get(1251346)] = firstScoreText;
                         }
                         else
                         {
                             // If parsing fails, the raw text is split on two characters and one
                             // piece is kept. Text with no separator is kept whole.
-                            char[] separator = new char[IntConstants.Get(749380)];
-                            separator[IntConstants.Get(749384)] = (char)IntConstants.Get(749388);
-                            separator[IntConstants.Get(749392)] = (char)IntConstants.Get(749396);
-                            dataRow[StringTable.Get(1251346)] = x[StringTable.Get(1251346)].ToString().Split(separator)[IntConstants.Get(749400)];
+                            char[] firstScoreSeparators = new char[IntConstants.Get(749380)];
+                            firstScoreSeparators[IntConstants.Get(749384)] = (char)IntConstants.Get(749388);
+                            firstScoreSeparators[IntConstants.Get(749392)] = (char)IntConstants.Get(749396);
+                            summaryRow[StringTable.Get(1251346)] = x[StringTable.Get(1251346)].ToString().Split(firstScoreSeparators)[IntConstants.Get(749400)];
                         }
-                        decimal num2;
-                        if (decimal.TryParse(x[StringTable.Get(1265421)].ToString().Replace((char)IntConstants.Get(749404), (char)IntConstants.Get(749408)), NumberStyles.Float, CultureInfo.InvariantCulture, out num2))
+                        decimal secondScore;
+                        if (decimal.TryParse(x[StringTable.Get(1265421)].ToString().Replace((char)IntConstants.Get(749404), (char)IntConstants.Get(749408)), NumberStyles.Float, CultureInfo.InvariantCulture, out secondScore))
                         {
-                            string text2 = num2.ToString(StringTable.Get(2420612), CultureInfo.InvariantCulture);
-                            dataRow[StringTable.Get(1265421)] = text2;
+                            string secondScoreText = secondScore.ToString(StringTable.Get(2420612), CultureInfo.InvariantCulture);
+                            summaryRow[StringTable.Get(1265421)] = secondScoreText;
                         }
                         else
                         {
-                            char[] separator2 = new char[IntConstants.Get(749416)];
-                            separator2[IntConstants.Get(749420)] = (char)IntConstants.Get(749424);
-                            separator2[IntConstants.Get(749428)] = (char)IntConstants.Get(749432);
-                            dataRow[StringTable.Get(1265421)] = x[StringTable.Get(1265421)].ToString().Split(separator2)[IntConstants.Get(749436)];
+                            char[] secondScoreSeparators = new char[IntConstants.Get(749416)];
+                            secondScoreSeparators[IntConstants.Get(749420)] = (char)IntConstants.Get(749424);
+                            secondScoreSeparators[IntConstants.Get(749428)] = (char)IntConstants.Get(749432);
+                            summaryRow[StringTable.Get(1265421)] = x[StringTable.Get(1265421)].ToString().Split(secondScoreSeparators)[IntConstants.Get(749436)];
                         }
-                        dataRow[StringTable.Get(1435981)] = x[StringTable.Get(1435981)];
-                        dtConcat.Rows.Add(dataRow);
+                        summaryRow[StringTable.Get(1435981)] = x[StringTable.Get(1435981)];
+                        dtConcat.Rows.Add(summaryRow);
                     }
                     else
                     {
@@ -319,31 +319,31 @@ namespace GARRERIA.HRMUI.EVALUATION
                         dtConcat.Select(string.Format(StringTable.Get(2420519), x[StringTable.Get(1251248)])).ToList().ForEach(delegate (DataRow y)
                         {
                             y[StringTable.Get(1252095)] = string.Concat(y[StringTable.Get(1252095)]?.ToString(), string.Format(StringTable.Get(2420582), x[StringTable.Get(1251295)] == DBNull.Value ? x[StringTable.Get(1252095)] : string.Format(StringTable.Get(2420621), x[StringTable.Get(1252095)])));
-                            decimal num3;
-                            if (decimal.TryParse(x[StringTable.Get(1251346)].ToString().Replace((char)IntConstants.Get(749440), (char)IntConstants.Get(749444)), NumberStyles.Float, CultureInfo.InvariantCulture, out num3))
+                            decimal firstScore;
+                            if (decimal.TryParse(x[StringTable.Get(1251346)].ToString().Replace((char)IntConstants.Get(749440), (char)IntConstants.Get(749444)), NumberStyles.Float, CultureInfo.InvariantCulture, out firstScore))
                             {
-                                string text3 = num3.ToString(StringTable.Get(2420612), CultureInfo.InvariantCulture);
-                                y[StringTable.Get(1251346)] = string.Concat(y[StringTable.Get(1251346)].ToString(), StringTable.Get(2420638), text3);
+                                string firstScoreText = firstScore.ToString(StringTable.Get(2420612), CultureInfo.InvariantCulture);
+                                y[StringTable.Get(1251346)] = string.Concat(y[StringTable.Get(1251346)].ToString(), StringTable.Get(2420638), firstScoreText);
                             }
                             else
                             {
-                                char[] separator3 = new char[IntConstants.Get(749452)];
-                                separator3[IntConstants.Get(749456)] = (char)IntConstants.Get(749460);
-                                separator3[IntConstants.Get(749464)] = (char)IntConstants.Get(749468);
-                                y[StringTable.Get(1251346)] = string.Concat(y[StringTable.Get(1251346)].ToString(), StringTable.Get(2420638), x[StringTable.Get(1251346)].ToString().Split(separator3)[IntConstants.Get(749472)]);
+                                char[] firstScoreSeparators = new char[IntConstants.Get(749452)];
+                                firstScoreSeparators[IntConstants.Get(749456)] = (char)IntConstants.Get(749460);
+                                firstScoreSeparators[IntConstants.Get(749464)] = (char)IntConstants.Get(749468);
+                                y[StringTable.Get(1251346)] = string.Concat(y[StringTable.Get(1251346)].ToString(), StringTable.Get(2420638), x[StringTable.Get(1251346)].ToString().Split(firstScoreSeparators)[IntConstants.Get(749472)]);
                             }
-                            decimal num4;
-                            if (decimal.TryParse(x[StringTable.Get(1265421)].ToString().Replace((char)IntConstants.Get(749476), (char)IntConstants.Get(749480)), NumberStyles.Float, CultureInfo.InvariantCulture, out num4))
+                            decimal secondScore;
+                            if (decimal.TryParse(x[StringTable.Get(1265421)].ToString().Replace((char)IntConstants.Get(749476), (char)IntConstants.Get(749480)), NumberStyles.Float, CultureInfo.InvariantCulture, out secondScore))
                             {
-                                string text4 = num4.ToString(StringTable.Get(2420612), CultureInfo.InvariantCulture);
-                                y[StringTable.Get(1265421)] = string.Concat(y[StringTable.Get(1265421)].ToString(), StringTable.Get(2420638), text4);
+                                string secondScoreText = secondScore.ToString(StringTable.Get(2420612), CultureInfo.InvariantCulture);
+                                y[StringTable.Get(1265421)] = string.Concat(y[StringTable.Get(1265421)].ToString(), StringTable.Get(2420638), secondScoreText);
                             }
                             else
                             {
-                                char[] separator4 = new char[IntConstants.Get(749488)];
-                                separator4[IntConstants.Get(749492)] = (char)IntConstants.Get(749496);
-                                separator4[IntConstants.Get(749500)] = (char)IntConstants.Get(749504);
-                                y[StringTable.Get(1265421)] = string.Concat(y[StringTable.Get(1265421)].ToString(), StringTable.Get(2420638), x[StringTable.Get(1265421)].ToString().Split(separator4)[IntConstants.Get(749508)]);
+                                char[] secondScoreSeparators = new char[IntConstants.Get(749488)];
+                                secondScoreSeparators[IntConstants.Get(749492)] = (char)IntConstants.Get(749496);
+                                secondScoreSeparators[IntConstants.Get(749500)] = (char)IntConstants.Get(749504);
+                                y[StringTable.Get(1265421)] = string.Concat(y[StringTable.Get(1265421)].ToString(), StringTable.Get(2420638), x[StringTable.Get(1265421)].ToString().Split(secondScoreSeparators)[IntConstants.Get(749508)]);
                             }
                         });
                     }
@@ -403,12 +403,12 @@ namespace GARRERIA.HRMUI.EVALUATION
                         .Where((DataRow x) => x[StringTable.Get(1378640)].ToString() == string.Empty)
                         .ToList().ForEach(delegate (DataRow x)
                         {
-                            DataRow dataRow = resultTable.NewRow();
+                            DataRow treeRow = resultTable.NewRow();
                             foreach (DataColumn dataColumn in resultTable.Columns)
                             {
-                                dataRow[dataColumn.ColumnName] = x[dataColumn.ColumnName];
+                                treeRow[dataColumn.ColumnName] = x[dataColumn.ColumnName];
                             }
-                            resultTable.Rows.Add(dataRow);
+                            resultTable.Rows.Add(treeRow);
 
                             EnumerableRowCollection<DataRow> enumerableRowCollection = dtbasesource.Tables[StringTable.Get(1273169)].AsEnumerable()
                                         .OrderBy((DataRow y) => y[StringTable.Get(1435981)])
@@ -444,27 +444,27 @@ namespace GARRERIA.HRMUI.EVALUATION
                     DataRow[] rows = resultTable.Select(StringTable.Get(1436372));
                     for (int i = IntConstants.Get(472968); i < rows.Length; i += IntConstants.Get(472996))
                     {
-                        DataRow dataRow = rows[i];
-                        if (dataRow[StringTable.Get(1379341)].ToString() != string.Empty)
+                        DataRow filteredRow = rows[i];
+                        if (filteredRow[StringTable.Get(1379341)].ToString() != string.Empty)
                         {
                             char[] arg_687_0 = new char[IntConstants.Get(472972)];
                             arg_687_0[IntConstants.Get(472976)] = (char)IntConstants.Get(472980);
-                            // list2 is a separate copy, so removing from it while looping over a
+                            // keptKeys is a separate copy, so removing from it while looping over a
                             // fresh split is allowed.
-                            List<string> list2 = dataRow[StringTable.Get(1379341)].ToString().Split(arg_687_0).ToList();
+                            List<string> keptKeys = filteredRow[StringTable.Get(1379341)].ToString().Split(arg_687_0).ToList();
                             char[] arg_63C_1 = new char[IntConstants.Get(472984)];
                             arg_63C_1[IntConstants.Get(472988)] = (char)IntConstants.Get(472992);
-                            foreach (string value2 in dataRow[StringTable.Get(1379341)].ToString().Split(arg_63C_1).ToList())
+                            foreach (string childKey in filteredRow[StringTable.Get(1379341)].ToString().Split(arg_63C_1).ToList())
                             {
-                                DataRow dataRow2 = resultTable.Rows.Find(value2);
-                                if (Convert.ToInt32(dataRow2[StringTable.Get(203436)]) == 0
-                                    && Convert.ToInt32(dataRow2[StringTable.Get(203447)]) == 0
-                                    && Convert.ToInt32(dataRow2[StringTable.Get(203458)]) == 0)
+                                DataRow childRow = resultTable.Rows.Find(childKey);
+                                if (Convert.ToInt32(childRow[StringTable.Get(203436)]) == 0
+                                    && Convert.ToInt32(childRow[StringTable.Get(203447)]) == 0
+                                    && Convert.ToInt32(childRow[StringTable.Get(203458)]) == 0)
                                 {
-                                    list2.Remove(value2);
+                                    keptKeys.Remove(childKey);
                                 }
                             }
-                            dataRow[StringTable.Get(1379341)] = string.Join(StringTable.Get(11829), list2);
+                            filteredRow[StringTable.Get(1379341)] = string.Join(StringTable.Get(11829), keptKeys);
                         }
                     }
                     this.dtbasesource.Tables.Add(resultTable);
