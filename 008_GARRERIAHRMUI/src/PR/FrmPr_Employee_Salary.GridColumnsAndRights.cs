@@ -29,7 +29,7 @@ namespace GARRERIA.HRMUI.PR
         {
             DataRow drColumnConfig = null;
             // This holds the column names that are hidden for this user.
-            string text = currentDataRow[StringTable.Get(384325)].ToString();
+            string hiddenColumnNames = currentDataRow[StringTable.Get(384325)].ToString();
             // When the user's rights row denies editing, the tools are disabled and the grid
             // becomes read-only before the columns are configured.
             if (!Convert.ToBoolean(currentDataRow[StringTable.Get(384364)]))
@@ -58,37 +58,37 @@ namespace GARRERIA.HRMUI.PR
                 });
                 if (drColumnConfig != null)
                 {
-                    string text2 = gridColumn.FieldName + StringTable.Get(8584) + gridColumn.Caption;
+                    string toolTipText = gridColumn.FieldName + StringTable.Get(8584) + gridColumn.Caption;
                     // Only a note longer than two characters after trimming is added to the
                     // tooltip.
                     if (drColumnConfig[StringTable.Get(307930)].ToString().Trim().Length > 2)
                     {
-                        text2 = text2 + StringTable.Get(384387) + drColumnConfig[StringTable.Get(307930)].ToString() + StringTable.Get(384416);
+                        toolTipText = toolTipText + StringTable.Get(384387) + drColumnConfig[StringTable.Get(307930)].ToString() + StringTable.Get(384416);
                     }
                     if (!(string.Empty == gridColumn.UnboundExpression.ToString()))
                     {
-                        string text3 = gridColumn.UnboundExpression.ToString();
-                        foreach (GridColumn gridColumn2 in grid.ViewGrid.Columns)
+                        string readableExpression = gridColumn.UnboundExpression.ToString();
+                        foreach (GridColumn otherColumn in grid.ViewGrid.Columns)
                         {
                            // Every wrapped field reference in the expression is swapped for that
                            // column's caption, so the tooltip shows a readable formula.
-                           text3 = text3.Replace(StringTable.Get(384423) + gridColumn2.FieldName + StringTable.Get(26857), gridColumn2.Caption);
+                           readableExpression = readableExpression.Replace(StringTable.Get(384423) + otherColumn.FieldName + StringTable.Get(26857), otherColumn.Caption);
                         }
-                        text2 = text2 + StringTable.Get(384426) + text3 + StringTable.Get(384416);
+                        toolTipText = toolTipText + StringTable.Get(384426) + readableExpression + StringTable.Get(384416);
                     }
                     if (drColumnConfig[StringTable.Get(384467)].ToString().Trim().Length > 0)
                     {
-                        text2 = text2 + StringTable.Get(384498) + drColumnConfig[StringTable.Get(384467)].ToString();
+                        toolTipText = toolTipText + StringTable.Get(384498) + drColumnConfig[StringTable.Get(384467)].ToString();
                     }
-                    gridColumn.ToolTip = text2;
+                    gridColumn.ToolTip = toolTipText;
                     if (!(drColumnConfig[StringTable.Get(384525)].ToString() == string.Empty))
                     {
-                        int value = 0;
+                        int argbValue = 0;
                         // A numeric value is read as a packed ARGB integer. Any other text is
                         // passed to String2Color as a colour name.
-                        if (int.TryParse(drColumnConfig[StringTable.Get(384525)].ToString(), out value))
+                        if (int.TryParse(drColumnConfig[StringTable.Get(384525)].ToString(), out argbValue))
                         {
-                            Color backColor = Color.FromArgb(Convert.ToInt32(value));
+                            Color backColor = Color.FromArgb(Convert.ToInt32(argbValue));
                             gridColumn.AppearanceCell.BackColor = backColor;
                         }
                         else
@@ -148,27 +148,27 @@ namespace GARRERIA.HRMUI.PR
                     }
                     if (gridColumn.ColumnEdit.DisplayFormat.FormatType == FormatType.Numeric)
                     {
-                        decimal num = 0;
+                        decimal decimalPlaces = 0;
                         // Zero or negative decimals fall back to 0. A value of 2 gives the format
                         // prefix followed by "2". A DBNull or out-of-range value makes
                         // Convert.ToInt16 throw.
                         if (Convert.ToInt16(drColumnConfig[StringTable.Get(384594)]) > 0)
                         {
-                            num = Convert.ToInt16(drColumnConfig[StringTable.Get(384594)]);
+                            decimalPlaces = Convert.ToInt16(drColumnConfig[StringTable.Get(384594)]);
                         }
                         RepositoryItemTextEdit repositoryItemTextEdit = gridColumn.ColumnEdit as RepositoryItemTextEdit;
                         // BeginInit/EndInit group the display format, edit format and mask changes
                         // so the editor applies them together.
                         repositoryItemTextEdit.BeginInit();
-                        repositoryItemTextEdit.DisplayFormat.FormatString = StringTable.Get(384623) + num.ToString();
-                        repositoryItemTextEdit.EditFormat.FormatString = StringTable.Get(384623) + num.ToString();
-                        repositoryItemTextEdit.Mask.EditMask = StringTable.Get(384623) + num.ToString();
+                        repositoryItemTextEdit.DisplayFormat.FormatString = StringTable.Get(384623) + decimalPlaces.ToString();
+                        repositoryItemTextEdit.EditFormat.FormatString = StringTable.Get(384623) + decimalPlaces.ToString();
+                        repositoryItemTextEdit.Mask.EditMask = StringTable.Get(384623) + decimalPlaces.ToString();
                         repositoryItemTextEdit.EndInit();
                     }
                 }
                 // Hiding applies whether or not the column has a config row, and hidden columns
                 // are also kept out of the customization form.
-                if (Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(gridColumn.Name, text))
+                if (Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(gridColumn.Name, hiddenColumnNames))
                 {
                     gridColumn.Visible = false;
                     gridColumn.OptionsColumn.ShowInCustomizationForm = false;
