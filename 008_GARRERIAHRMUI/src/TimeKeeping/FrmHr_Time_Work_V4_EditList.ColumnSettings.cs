@@ -20,71 +20,71 @@ namespace GARRERIA.HRMUI.TimeKeeping
     {
         private void ApplyColumnSettings()
         {
-            IEnumerator enumerator = ((System.Collections.CollectionBase)((DevExpress.XtraGrid.Views.Base.ColumnView)this.grid.ViewGrid).Columns).GetEnumerator();
+            IEnumerator columnEnumerator = ((System.Collections.CollectionBase)((DevExpress.XtraGrid.Views.Base.ColumnView)this.grid.ViewGrid).Columns).GetEnumerator();
             DevExpress.XtraGrid.Columns.GridColumn gridColumn;
             try
             {
-                while (enumerator.MoveNext())
+                while (columnEnumerator.MoveNext())
                 {
-                    gridColumn = (DevExpress.XtraGrid.Columns.GridColumn)enumerator.Current;
+                    gridColumn = (DevExpress.XtraGrid.Columns.GridColumn)columnEnumerator.Current;
                     // Find needs the config table's primary key to be two columns matching ("NO",
                     // field name) in that order. Columns without a matching row keep their current
                     // tooltip, colour, edit flag and format, even after a reload.
-                    DataRow dataRow = timeWork.mHr_Time_Work_Config.DataTable.Rows.Find(new object[] { "NO", gridColumn.FieldName });
-                    if (dataRow != null)
+                    DataRow configRow = timeWork.mHr_Time_Work_Config.DataTable.Rows.Find(new object[] { "NO", gridColumn.FieldName });
+                    if (configRow != null)
                     {
-                        string text = gridColumn.FieldName + "Tên cột" + gridColumn.Caption;
-                        if (dataRow["SORT_NO"].ToString().Trim().Length > 0)
+                        string toolTipText = gridColumn.FieldName + "Tên cột" + gridColumn.Caption;
+                        if (configRow["SORT_NO"].ToString().Trim().Length > 0)
                         {
-                            text = text + "Thứ tự" + dataRow["SORT_NO"].ToString() + ". ";
+                            toolTipText = toolTipText + "Thứ tự" + configRow["SORT_NO"].ToString() + ". ";
                         }
                         if (gridColumn.UnboundExpression.ToString() != string.Empty)
                         {
-                            string obj = gridColumn.UnboundExpression.ToString();
-                            IEnumerator enumerator2 = ((System.Collections.CollectionBase)((DevExpress.XtraGrid.Views.Base.ColumnView)this.grid.ViewGrid).Columns).GetEnumerator();
+                            string readableExpression = gridColumn.UnboundExpression.ToString();
+                            IEnumerator otherColumnEnumerator = ((System.Collections.CollectionBase)((DevExpress.XtraGrid.Views.Base.ColumnView)this.grid.ViewGrid).Columns).GetEnumerator();
                             try
                             {
-                                while (enumerator2.MoveNext())
+                                while (otherColumnEnumerator.MoveNext())
                                 {
-                                    DevExpress.XtraGrid.Columns.GridColumn gridColumn2 = (DevExpress.XtraGrid.Columns.GridColumn)enumerator2.Current;
+                                    DevExpress.XtraGrid.Columns.GridColumn otherColumn = (DevExpress.XtraGrid.Columns.GridColumn)otherColumnEnumerator.Current;
                                     // Every column's field reference of the form "Cột <field> " is
                                     // replaced by its caption, so the tooltip shows readable
                                     // names. The pattern includes a trailing space, so a reference
                                     // at the very end of the expression without one stays as
                                     // written.
-                                    obj = obj.Replace("Cột " + gridColumn2.FieldName + " ", gridColumn2.Caption);
+                                    readableExpression = readableExpression.Replace("Cột " + otherColumn.FieldName + " ", otherColumn.Caption);
                                 }
                             }
                             finally
                             {
-                                IDisposable disposable = enumerator2 as System.IDisposable;
+                                IDisposable disposable = otherColumnEnumerator as System.IDisposable;
                                 if (disposable != null)
                                 {
                                     disposable.Dispose();
                                 }
                             }
 
-                            text = text + "Diễn giải" + obj + ". ";
+                            toolTipText = toolTipText + "Diễn giải" + readableExpression + ". ";
                         }
-                        if (dataRow["DESCRIPTION"].ToString().Trim().Length > 0)
+                        if (configRow["DESCRIPTION"].ToString().Trim().Length > 0)
                         {
-                            text = text + "Hướng dẫn sử dụng thông tin báo cáo" + dataRow["DESCRIPTION"].ToString();
+                            toolTipText = toolTipText + "Hướng dẫn sử dụng thông tin báo cáo" + configRow["DESCRIPTION"].ToString();
                         }
-                        gridColumn.ToolTip = text;
-                        if (dataRow["BACK_COLOR"].ToString() != string.Empty)
+                        gridColumn.ToolTip = toolTipText;
+                        if (configRow["BACK_COLOR"].ToString() != string.Empty)
                         {
                             int BackColor;
                             // A numeric BACK_COLOR is taken as a packed ARGB value, alpha in the
                             // top byte. For example, 16711680 (0x00FF0000) has alpha 0 and gives a
                             // fully transparent red. Any other text is passed to String2Color.
-                            if (int.TryParse(dataRow["BACK_COLOR"].ToString(), out BackColor))
+                            if (int.TryParse(configRow["BACK_COLOR"].ToString(), out BackColor))
                             {
                                 Color clClolor = System.Drawing.Color.FromArgb(System.Convert.ToInt32(BackColor));
                                 gridColumn.AppearanceCell.BackColor = clClolor;
                             }
                             else
                             {
-                                gridColumn.AppearanceCell.BackColor = Functions.String2Color((string)dataRow["BACK_COLOR"]);
+                                gridColumn.AppearanceCell.BackColor = Functions.String2Color((string)configRow["BACK_COLOR"]);
                             }
                         }
 
@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         {
                             // Convert.ToBoolean throws on DBNull, so WORKDAY_OPTION must hold a
                             // value for C_D columns.
-                            if (System.Convert.ToBoolean(dataRow["WORKDAY_OPTION"]))
+                            if (System.Convert.ToBoolean(configRow["WORKDAY_OPTION"]))
                             {
                                 gridColumn.OptionsColumn.AllowEdit = true;
                             }
@@ -117,9 +117,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             decimal Decimals = new decimal();
                             // DECIMALS of 0 or below leaves Decimals at 0. For example, 2 gives
                             // "n2" and -1 gives "n0".
-                            if (System.Convert.ToInt16(dataRow["DECIMALS"]) > 0)
+                            if (System.Convert.ToInt16(configRow["DECIMALS"]) > 0)
                             {
-                                Decimals = System.Convert.ToInt16(dataRow["DECIMALS"]);
+                                Decimals = System.Convert.ToInt16(configRow["DECIMALS"]);
                             }
                             DevExpress.XtraEditors.Repository.RepositoryItemTextEdit riTextEdit = gridColumn.ColumnEdit as DevExpress.XtraEditors.Repository.RepositoryItemTextEdit;
                             // Display, edit and mask get the same pattern so editing shows the
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             finally
             {
-                IDisposable disposable = enumerator as System.IDisposable;
+                IDisposable disposable = columnEnumerator as System.IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
