@@ -114,7 +114,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private bool RecalculateWorkTime(DateTime pDay, string pFormType, bool pisSave, ref string mThongBao, SortedList pListDay = null, bool pIsShowMessage = true)
         {
-            bool flag = true;
+            bool isSuccess = true;
             DateTime now = DateTime.Now;
             // Starts at about zero; each progress text shows the elapsed time since entry, e.g. 65
             // seconds reads "0 Hours 1 Minutes 5 Seconds".
@@ -137,11 +137,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             DateTime date = Convert.ToDateTime(current.Value);
                             timeSpan = DateTime.Now - now;
                             string str = string.Concat(new string[] { "Process: ", date.ToString("dd/MM/yyyy"), ". Time: ", timeSpan.Hours.ToString(), " Hours ", timeSpan.Minutes.ToString(), " Minutes ", timeSpan.Seconds.ToString(), " Seconds." });
-                            flag = this.SaveMonthTimeWork(date, pFormType, str, pisSave, ref mThongBao);
+                            isSuccess = this.SaveMonthTimeWork(date, pFormType, str, pisSave, ref mThongBao);
                             // After a failure the user chooses to go on or stop; answering No
                             // returns false straight away and skips the reload and the summary
                             // message.
-                            if (!flag)
+                            if (!isSuccess)
                             {
                                 string str1 = string.Concat(new string[] { "Process: ",
                                     date.ToString("dd/MM/yyyy"), @" vã 
@@ -151,8 +151,8 @@ Cím ùñ öðã ä", mThongBao, " ëi tùõng Ư." });
                                 if (GARRERIAMessageBox.ShowYesNoMessage(str1) == System.Windows.Forms.DialogResult.No)
                                 {
                                     this.Cursor = System.Windows.Forms.Cursors.Default;
-                                    bool flag1 = false;
-                                    return flag1;
+                                    bool stoppedResult = false;
+                                    return stoppedResult;
                                 }
                             }
                         }
@@ -168,18 +168,18 @@ Cím ùñ öðã ä", mThongBao, " ëi tùõng Ư." });
                 else
                 {
                     timeSpan = DateTime.Now - now;
-                    string[] strArrays = new string[] { "Process: ", pDay.ToString("dd/MM/yyyy"), ". Time: ", timeSpan.Hours.ToString(), " Hours ", timeSpan.Minutes.ToString(), " Minutes ",
+                    string[] progressParts = new string[] { "Process: ", pDay.ToString("dd/MM/yyyy"), ". Time: ", timeSpan.Hours.ToString(), " Hours ", timeSpan.Minutes.ToString(), " Minutes ",
                             timeSpan.Seconds.ToString(), " Seconds." };
-                    string str2 = string.Concat(strArrays);
-                    flag = this.SaveMonthTimeWork(pDay, pFormType, str2, pisSave, ref mThongBao);
-                    if (!flag)
+                    string str2 = string.Concat(progressParts);
+                    isSuccess = this.SaveMonthTimeWork(pDay, pFormType, str2, pisSave, ref mThongBao);
+                    if (!isSuccess)
                     {
-                        string[] strArrays1 = new string[] { "Process: ",
+                        string[] failureQuestionParts = new string[] { "Process: ",
                             pDay.ToString("dd/MM/yyyy"), @" vã 
 ô nä qän ÷á æ 29 4Ư  # ,  <k-^öäÿ®Ç?ÿÿ> Äönö  @{ mö Mô Ý}Ö. 
 
 Cím ùñ öðã ä", mThongBao, " ëi tùõng Ư." };
-                        if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(strArrays1)) == System.Windows.Forms.DialogResult.No)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(failureQuestionParts)) == System.Windows.Forms.DialogResult.No)
                         {
                             this.Cursor = System.Windows.Forms.Cursors.Default;
                             return false;
@@ -190,7 +190,7 @@ Cím ùñ öðã ä", mThongBao, " ëi tùõng Ư." };
                 // The grid is reloaded and the elapsed time shown only when the final result
                 // succeeded and no message was collected. Any collected message is shown as an
                 // error instead, even if the last day succeeded.
-                if (flag && mThongBao == string.Empty)
+                if (isSuccess && mThongBao == string.Empty)
                 {
                     if (pFormType == string.Empty)
                     {
@@ -199,9 +199,9 @@ Cím ùñ öðã ä", mThongBao, " ëi tùõng Ư." };
                     }
                     if (pIsShowMessage)
                     {
-                        string[] strArrays2 = new string[] { this.GARRERIAMain.ResourceManager.GetLocalizedText("Hrm_TimeKeeping", "19"), " : ", timeSpan.Hours.ToString(), " Hours ", timeSpan.Minutes.ToString(), " Minutes ",
+                        string[] elapsedMessageParts = new string[] { this.GARRERIAMain.ResourceManager.GetLocalizedText("Hrm_TimeKeeping", "19"), " : ", timeSpan.Hours.ToString(), " Hours ", timeSpan.Minutes.ToString(), " Minutes ",
                             timeSpan.Seconds.ToString(), " Seconds." };
-                        GARRERIAMessageBox.ShowInfoMessage(string.Concat(strArrays2));
+                        GARRERIAMessageBox.ShowInfoMessage(string.Concat(elapsedMessageParts));
                     }
                 }
                 else if (mThongBao != string.Empty)
@@ -211,7 +211,7 @@ Cím ùñ öðã ä", mThongBao, " ëi tùõng Ư." };
             }
             catch (Exception exception)
             {
-                // On an exception the error text is added to mThongBao and logged, and flag keeps
+                // On an exception the error text is added to mThongBao and logged, and isSuccess keeps
                 // its last value. So the caller can get true while mThongBao holds an error.
                 mThongBao = string.Concat(mThongBao, exception.Message);
                 ExceptionManager.SaveLogError("Hbi_Tinh_ngay_cong", exception);
@@ -219,7 +219,7 @@ Cím ùñ öðã ä", mThongBao, " ëi tùõng Ư." };
             // The cursor is reset here for normal and caught-exception exits; the early returns
             // reset it themselves.
             this.Cursor = System.Windows.Forms.Cursors.Default;
-            return flag;
+            return isSuccess;
         }
     }
 }
