@@ -155,10 +155,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     m_dataSet.Tables[tableLookup1].Clear();
                 }
                 GARRERIAMain.DbMain.LoadDataSet(query, m_dataSet, tableLookup1);
-                var dataTable = m_dataSet.Tables[tableLookup1];
-                var array = DataColumnArrayFactory.Create(IntConstants.Get(328592));
-                array[IntConstants.Get(328596)] = m_dataSet.Tables[tableLookup1].Columns[colKey];
-                dataTable.PrimaryKey = array;
+                var firstLookupTable = m_dataSet.Tables[tableLookup1];
+                var firstLookupKey = DataColumnArrayFactory.Create(IntConstants.Get(328592));
+                firstLookupKey[IntConstants.Get(328596)] = m_dataSet.Tables[tableLookup1].Columns[colKey];
+                firstLookupTable.PrimaryKey = firstLookupKey;
 
                 var tableLookup2 = StringTable.Get(140691);
                 sql = StringJoiner.Concat(StringTable.Get(830462), GARRERIAMain.BuildParameterName(colDate));
@@ -177,10 +177,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     m_dataSet.Tables[tableLookup2].Clear();
                 }
                 GARRERIAMain.DbMain.LoadDataSet(query, m_dataSet, tableLookup2);
-                var dataTable2 = m_dataSet.Tables[tableLookup2];
-                var array2 = DataColumnArrayFactory.Create(IntConstants.Get(328612));
-                array2[IntConstants.Get(328616)] = m_dataSet.Tables[tableLookup2].Columns[colKey];
-                dataTable2.PrimaryKey = array2;
+                var secondLookupTable = m_dataSet.Tables[tableLookup2];
+                var secondLookupKey = DataColumnArrayFactory.Create(IntConstants.Get(328612));
+                secondLookupKey[IntConstants.Get(328616)] = m_dataSet.Tables[tableLookup2].Columns[colKey];
+                secondLookupTable.PrimaryKey = secondLookupKey;
 
                 var colInLookup = StringTable.Get(831819);
                 var colOutLookup = StringTable.Get(831877);
@@ -319,26 +319,26 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     try
                     {
-                        var item = m_dataSet.Tables[tableLookup1].Rows.Find(oDataRow3[colTimeIn]);
-                        var item2 = m_dataSet.Tables[tableLookup2].Rows.Find(oDataRow3[colTimeIn]);
-                        if (item != null)
+                        var inFirstLookupRow = m_dataSet.Tables[tableLookup1].Rows.Find(oDataRow3[colTimeIn]);
+                        var inSecondLookupRow = m_dataSet.Tables[tableLookup2].Rows.Find(oDataRow3[colTimeIn]);
+                        if (inFirstLookupRow != null)
                         {
-                            oDataRow3[colInLookup] = item[colLookupName1].ToString();
+                            oDataRow3[colInLookup] = inFirstLookupRow[colLookupName1].ToString();
                         }
-                        else if (item2 != null)
+                        else if (inSecondLookupRow != null)
                         {
-                            oDataRow3[colInLookup] = item2[colLookupName2].ToString();
+                            oDataRow3[colInLookup] = inSecondLookupRow[colLookupName2].ToString();
                         }
 
-                        var item3 = m_dataSet.Tables[tableLookup1].Rows.Find(oDataRow3[colTimeOut]);
-                        var item4 = m_dataSet.Tables[tableLookup2].Rows.Find(oDataRow3[colTimeOut]);
-                        if (item3 != null)
+                        var outFirstLookupRow = m_dataSet.Tables[tableLookup1].Rows.Find(oDataRow3[colTimeOut]);
+                        var outSecondLookupRow = m_dataSet.Tables[tableLookup2].Rows.Find(oDataRow3[colTimeOut]);
+                        if (outFirstLookupRow != null)
                         {
-                            oDataRow3[colOutLookup] = item3[colLookupName1].ToString();
+                            oDataRow3[colOutLookup] = outFirstLookupRow[colLookupName1].ToString();
                         }
-                        else if (item4 != null)
+                        else if (outSecondLookupRow != null)
                         {
-                            oDataRow3[colOutLookup] = item4[colLookupName2].ToString();
+                            oDataRow3[colOutLookup] = outSecondLookupRow[colLookupName2].ToString();
                         }
                     }
                     catch
@@ -350,19 +350,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 var paramForget = StringTable.Get(702269);
                 var paramUnknown = StringTable.Get(827656);
-                var array3 = StringArrayFactory.CreateStringArray(IntConstants.Get(328648));
-                array3[IntConstants.Get(328652)] = StringTable.Get(831910);
-                array3[IntConstants.Get(328656)] = GARRERIAMain.BuildParameterName(colDate);
-                array3[IntConstants.Get(328660)] = StringTable.Get(833398);
-                array3[IntConstants.Get(328664)] = GARRERIAMain.BuildParameterName(paramForget);
-                array3[IntConstants.Get(328668)] = StringTable.Get(827560);
-                array3[IntConstants.Get(328672)] = GARRERIAMain.BuildParameterName(paramForget);
-                array3[IntConstants.Get(328676)] = StringTable.Get(827607);
-                array3[IntConstants.Get(328680)] = GARRERIAMain.BuildParameterName(paramUnknown);
-                array3[IntConstants.Get(328684)] = StringTable.Get(827560);
-                array3[IntConstants.Get(328688)] = GARRERIAMain.BuildParameterName(paramUnknown);
-                array3[IntConstants.Get(328692)] = StringTable.Get(32813);
-                sql = StringConcatenator.Concatenate(array3);
+                var sqlParts = StringArrayFactory.CreateStringArray(IntConstants.Get(328648));
+                sqlParts[IntConstants.Get(328652)] = StringTable.Get(831910);
+                sqlParts[IntConstants.Get(328656)] = GARRERIAMain.BuildParameterName(colDate);
+                sqlParts[IntConstants.Get(328660)] = StringTable.Get(833398);
+                sqlParts[IntConstants.Get(328664)] = GARRERIAMain.BuildParameterName(paramForget);
+                sqlParts[IntConstants.Get(328668)] = StringTable.Get(827560);
+                sqlParts[IntConstants.Get(328672)] = GARRERIAMain.BuildParameterName(paramForget);
+                sqlParts[IntConstants.Get(328676)] = StringTable.Get(827607);
+                sqlParts[IntConstants.Get(328680)] = GARRERIAMain.BuildParameterName(paramUnknown);
+                sqlParts[IntConstants.Get(328684)] = StringTable.Get(827560);
+                sqlParts[IntConstants.Get(328688)] = GARRERIAMain.BuildParameterName(paramUnknown);
+                sqlParts[IntConstants.Get(328692)] = StringTable.Get(32813);
+                sql = StringConcatenator.Concatenate(sqlParts);
                 query = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(query, colDate, (DbType) IntConstants.Get(328696), _date_send);
                 GARRERIAMain.DbMain.AddInParameter(query, paramForget, (DbType) IntConstants.Get(328700), reasonForget);
