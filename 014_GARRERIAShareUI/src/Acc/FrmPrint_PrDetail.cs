@@ -458,18 +458,18 @@ namespace GARRERIA.ShareUI.Acc
             string typesql = "select ADDFILE1 from ST_INCFILE WHERE pr_key =" + DbMain.BuildParameterName("pr_key");
             DbCommand dbCmd = DbMain.GetSqlStringCommand(typesql);
             DbMain.AddInParameter(dbCmd, "pr_key", DbType.Decimal, pr_key);
-            object obj1 = DbMain.ExecuteScalar(dbCmd);
-            if (obj1 != null)
+            object fileContent = DbMain.ExecuteScalar(dbCmd);
+            if (fileContent != null)
             {
-                if (obj1 != DBNull.Value)
+                if (fileContent != DBNull.Value)
                 {
-                    byte[] buffer = (byte[])obj1;
+                    byte[] buffer = (byte[])fileContent;
                     string str = Functions.GetTempFilePathWithExtension("prn");
                     // OpenOrCreate does not truncate, so a longer existing file would keep
                     // trailing bytes; the temp path is expected to be new.
-                    FileStream stream1 = new FileStream(str, FileMode.OpenOrCreate, FileAccess.Write);
-                    stream1.Write(buffer, 0, buffer.Length);
-                    stream1.Close();
+                    FileStream fileStream = new FileStream(str, FileMode.OpenOrCreate, FileAccess.Write);
+                    fileStream.Write(buffer, 0, buffer.Length);
+                    fileStream.Close();
                     return str;
                 }
             }
@@ -486,16 +486,16 @@ namespace GARRERIA.ShareUI.Acc
             DbCommand dbCmd = DbMain.GetSqlStringCommand(typesql);
 
             DbMain.AddInParameter(dbCmd, "pr_key", DbType.Decimal, pr_key);
-            object obj1 = DbMain.ExecuteScalar(dbCmd);
-            if (obj1 != null)
+            object fileContent = DbMain.ExecuteScalar(dbCmd);
+            if (fileContent != null)
             {
-                if (obj1 != DBNull.Value)
+                if (fileContent != DBNull.Value)
                 {
 
-                    byte[] buffer = (byte[])obj1;
-                    FileStream stream1 = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write);
-                    stream1.Write(buffer, 0, buffer.Length);
-                    stream1.Close();
+                    byte[] buffer = (byte[])fileContent;
+                    FileStream fileStream = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write);
+                    fileStream.Write(buffer, 0, buffer.Length);
+                    fileStream.Close();
                 }
             }
         }
