@@ -28,14 +28,14 @@ namespace GARRERIA.AccReport.Sale
         {
             string sqlString;
             DbCommand sqlStringCommand;
-            DataColumn column;
+            DataColumn creditLimitColumn;
             string str2;
-            DataTable table;
-            DataColumn column2;
-            DataTable table2;
+            DataTable creditLimitTable;
+            DataColumn addedColumn;
+            DataTable refDetailTable;
             string str4;
             string info;
-            int num;
+            int maxChainLength;
             // When manualgroup is set, the caller has already provided fieldlist, and the grouping
             // is taken exactly as given.
             if (!this.manualgroup)
@@ -164,9 +164,9 @@ namespace GARRERIA.AccReport.Sale
             Functions.GroupTable(base.DataSet, this.Template_Table_Tmp, this.Template_Table_Tmp, this.fieldlist, "AMOUNT_DEBIT_BEGINNING,AMOUNT_DEBIT_BEGINNING_EXTRA,AMOUNT_DEBIT_BEGINNING_ORIG,QUANTITY_DEBIT_BEGINNING,AMOUNT_CREDIT_BEGINNING,AMOUNT_CREDIT_BEGINNING_EXTRA,AMOUNT_CREDIT_BEGINNING_ORIG,QUANTITY_CREDIT_BEGINNING,AMOUNT_DEBIT,AMOUNT_DEBIT_EXTRA,AMOUNT_DEBIT_ORIG,AMOUNT_CREDIT,AMOUNT_CREDIT_EXTRA,AMOUNT_CREDIT_ORIG,QUANTITY_DEBIT,QUANTITY_CREDIT,AMOUNT_DEBIT_ACCU,AMOUNT_DEBIT_ACCU_EXTRA,AMOUNT_DEBIT_ACCU_ORIG,AMOUNT_CREDIT_ACCU,AMOUNT_CREDIT_ACCU_EXTRA,AMOUNT_CREDIT_ACCU_ORIG,QUANTITY_DEBIT_ACCU,QUANTITY_CREDIT_ACCU");
             // CREDIT_LIMIT defaults to 0, so rows with no matching limit show zero instead of
             // null.
-            column = new DataColumn("CREDIT_LIMIT", Type.GetType("System.Decimal"));
-            column.DefaultValue = 0;
-            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column);
+            creditLimitColumn = new DataColumn("CREDIT_LIMIT", Type.GetType("System.Decimal"));
+            creditLimitColumn.DefaultValue = 0;
+            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(creditLimitColumn);
             str2 = string.Empty;
             // Credit limits are looked up only when the report is grouped by PR_DETAIL_ID. ITEM_ID
             // joins the key only together with it, so the limit key always matches part of the
@@ -179,76 +179,76 @@ namespace GARRERIA.AccReport.Sale
                     str2 = str2 + ",ITEM_ID";
                 }
             }
-            table = null;
+            creditLimitTable = null;
             if (str2 != string.Empty)
             {
                 // Only limits in force on the report end date are counted: approved on or before
                 // it and released on or after it. Several active limits for the same key are
                 // summed.
                 sqlString = "select " + str2 + ",SUM(CREDIT_LIMIT) AS CREDIT_LIMIT from SBO_VIEW WHERE APPROVE_DATE <= " + Functions.ParseDate(base.ReportPeriod.DayEnd) + " AND RELEASE_DATE >= " + Functions.ParseDate(base.ReportPeriod.DayEnd) + " GROUP BY " + str2;
-                table = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlString), "CREDIT_LIMIT");
+                creditLimitTable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlString), "CREDIT_LIMIT");
                 if (GlobalFunctions.InList("PR_DETAIL_ID", this.fieldlist))
                 {
                     if (GlobalFunctions.InList("ITEM_ID", this.fieldlist))
                     {
                         // The primary key matches the columns used by Find at 233 and 237. The
                         // number and order of the key values must stay in step with it.
-                        table.PrimaryKey = new DataColumn[] { table.Columns["PR_DETAIL_ID"], table.Columns["ITEM_ID"] };
+                        creditLimitTable.PrimaryKey = new DataColumn[] { creditLimitTable.Columns["PR_DETAIL_ID"], creditLimitTable.Columns["ITEM_ID"] };
                     }
                     else
                     {
-                        table.PrimaryKey = new DataColumn[] { table.Columns["PR_DETAIL_ID"] };
+                        creditLimitTable.PrimaryKey = new DataColumn[] { creditLimitTable.Columns["PR_DETAIL_ID"] };
                     }
                 }
             }
-            column2 = new DataColumn("AMOUNT_DEBIT_ENDING", Type.GetType("System.Decimal"));
-            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
-            column2 = new DataColumn("AMOUNT_DEBIT_ENDING_EXTRA", Type.GetType("System.Decimal"));
-            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
-            column2 = new DataColumn("AMOUNT_DEBIT_ENDING_ORIG", Type.GetType("System.Decimal"));
-            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
-            column2 = new DataColumn("AMOUNT_CREDIT_ENDING", Type.GetType("System.Decimal"));
-            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
-            column2 = new DataColumn("AMOUNT_CREDIT_ENDING_EXTRA", Type.GetType("System.Decimal"));
-            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
-            column2 = new DataColumn("AMOUNT_CREDIT_ENDING_ORIG", Type.GetType("System.Decimal"));
-            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
-            column2 = new DataColumn("QUANTITY_DEBIT_ENDING", Type.GetType("System.Decimal"));
-            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
-            column2 = new DataColumn("QUANTITY_CREDIT_ENDING", Type.GetType("System.Decimal"));
-            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
-            column2 = new DataColumn("REF_PR_DETAIL_ID", Type.GetType("System.String"));
-            column2.DefaultValue = string.Empty;
-            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
+            addedColumn = new DataColumn("AMOUNT_DEBIT_ENDING", Type.GetType("System.Decimal"));
+            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
+            addedColumn = new DataColumn("AMOUNT_DEBIT_ENDING_EXTRA", Type.GetType("System.Decimal"));
+            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
+            addedColumn = new DataColumn("AMOUNT_DEBIT_ENDING_ORIG", Type.GetType("System.Decimal"));
+            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
+            addedColumn = new DataColumn("AMOUNT_CREDIT_ENDING", Type.GetType("System.Decimal"));
+            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
+            addedColumn = new DataColumn("AMOUNT_CREDIT_ENDING_EXTRA", Type.GetType("System.Decimal"));
+            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
+            addedColumn = new DataColumn("AMOUNT_CREDIT_ENDING_ORIG", Type.GetType("System.Decimal"));
+            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
+            addedColumn = new DataColumn("QUANTITY_DEBIT_ENDING", Type.GetType("System.Decimal"));
+            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
+            addedColumn = new DataColumn("QUANTITY_CREDIT_ENDING", Type.GetType("System.Decimal"));
+            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
+            addedColumn = new DataColumn("REF_PR_DETAIL_ID", Type.GetType("System.String"));
+            addedColumn.DefaultValue = string.Empty;
+            base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
             // ORGANIZATION_ID is added empty when it is not part of the grouping, because the
             // hierarchy loop reads it on every row.
             if (base.DataSet.Tables[this.Template_Table_Tmp].Columns.IndexOf("ORGANIZATION_ID") < 0)
             {
-                column2 = new DataColumn("ORGANIZATION_ID", Type.GetType("System.String"));
-                column2.DefaultValue = string.Empty;
-                base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
+                addedColumn = new DataColumn("ORGANIZATION_ID", Type.GetType("System.String"));
+                addedColumn.DefaultValue = string.Empty;
+                base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
             }
             for (int i = 1; i <= 5; i++)
             {
-                column2 = new DataColumn("ORGANIZATION_ID_" + i, Type.GetType("System.String"));
-                column2.DefaultValue = string.Empty;
-                base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
+                addedColumn = new DataColumn("ORGANIZATION_ID_" + i, Type.GetType("System.String"));
+                addedColumn.DefaultValue = string.Empty;
+                base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
             }
-            table2 = null;
+            refDetailTable = null;
             // The REF_PR_DETAIL_ID lookup is loaded only when the rows carry PR_DETAIL_ID.
             // Otherwise REF_PR_DETAIL_ID keeps its empty default.
             if (base.DataSet.Tables[this.Template_Table_Tmp].Columns.IndexOf("PR_DETAIL_ID") >= 0)
             {
-                table2 = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand("SELECT PR_DETAIL_ID,REF_PR_DETAIL_ID FROM DM_PR_DETAIL"), "DM_PR_DETAIL");
-                table2.PrimaryKey = new DataColumn[] { table2.Columns["PR_DETAIL_ID"] };
+                refDetailTable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand("SELECT PR_DETAIL_ID,REF_PR_DETAIL_ID FROM DM_PR_DETAIL"), "DM_PR_DETAIL");
+                refDetailTable.PrimaryKey = new DataColumn[] { refDetailTable.Columns["PR_DETAIL_ID"] };
             }
             str4 = string.Empty;
             List<string> item = new List<string>();
-            DataTable table4 = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "1=1");
+            DataTable organizationTable = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "1=1");
             // The organizations start limited to those reachable from the user's own organization.
             // The organizations picked in the report selection are joined with OR and added as
             // one AND condition, so the set is narrowed to the union of their subtrees.
-            info = Dm_Organization.GetOrganizationFilter(base.GARRERIAMain, table4, base.GARRERIAMain.UserInfo.OrganizationID);
+            info = Dm_Organization.GetOrganizationFilter(base.GARRERIAMain, organizationTable, base.GARRERIAMain.UserInfo.OrganizationID);
             string selectedValue = base.GetSelectedValues("ORGANIZATION_ID");
             if (selectedValue != string.Empty)
             {
@@ -256,45 +256,45 @@ namespace GARRERIA.AccReport.Sale
                 string str5 = string.Empty;
                 for (int j = 0; j < strArray.Length; j++)
                 {
-                    str5 = str5 + ((str5 == string.Empty) ? string.Empty : " OR ") + "(" + Dm_Organization.GetOrganizationFilter(base.GARRERIAMain, table4, strArray[j]) + ")";
+                    str5 = str5 + ((str5 == string.Empty) ? string.Empty : " OR ") + "(" + Dm_Organization.GetOrganizationFilter(base.GARRERIAMain, organizationTable, strArray[j]) + ")";
                 }
                 if (str5 != string.Empty)
                 {
                     info = info + " AND (" + str5 + ")";
                 }
             }
-            DataTable table5 = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", info);
+            DataTable filteredOrganizationTable = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", info);
             // A parent that falls outside the filtered organization set is blanked, so that
             // organization is treated as a top-level entry when the chain is built.
-            foreach (DataRow row in table5.Rows)
+            foreach (DataRow row in filteredOrganizationTable.Rows)
             {
-                if (table5.Rows.Find(row["PARENT_ORGANIZATION_ID"]) == null)
+                if (filteredOrganizationTable.Rows.Find(row["PARENT_ORGANIZATION_ID"]) == null)
                 {
                     row["PARENT_ORGANIZATION_ID"] = string.Empty;
                 }
             }
-            num = 0;
+            maxChainLength = 0;
             foreach (DataRow row2 in base.DataSet.Tables[this.Template_Table_Tmp].Rows)
             {
                 DataRow row3 = null;
-                if (GlobalFunctions.InList("PR_DETAIL_ID", this.fieldlist) && (table != null))
+                if (GlobalFunctions.InList("PR_DETAIL_ID", this.fieldlist) && (creditLimitTable != null))
                 {
                     if (GlobalFunctions.InList("ITEM_ID", this.fieldlist))
                     {
-                        row3 = table.Rows.Find(new object[] { row2["PR_DETAIL_ID"], row2["ITEM_ID"] });
+                        row3 = creditLimitTable.Rows.Find(new object[] { row2["PR_DETAIL_ID"], row2["ITEM_ID"] });
                     }
                     else
                     {
-                        row3 = table.Rows.Find(new object[] { row2["PR_DETAIL_ID"] });
+                        row3 = creditLimitTable.Rows.Find(new object[] { row2["PR_DETAIL_ID"] });
                     }
                 }
                 if (row3 != null)
                 {
                     row2["CREDIT_LIMIT"] = row3["CREDIT_LIMIT"];
                 }
-                if ((base.DataSet.Tables[this.Template_Table_Tmp].Columns.IndexOf("PR_DETAIL_ID") >= 0) && (table2 != null))
+                if ((base.DataSet.Tables[this.Template_Table_Tmp].Columns.IndexOf("PR_DETAIL_ID") >= 0) && (refDetailTable != null))
                 {
-                    DataRow row4 = table2.Rows.Find(row2["PR_DETAIL_ID"]);
+                    DataRow row4 = refDetailTable.Rows.Find(row2["PR_DETAIL_ID"]);
                     if (row4 != null)
                     {
                         row2["REF_PR_DETAIL_ID"] = row4["REF_PR_DETAIL_ID"];
@@ -303,77 +303,77 @@ namespace GARRERIA.AccReport.Sale
                 // The opening debit and credit are netted into one signed figure, and the result
                 // is shown on one side only. Example: debit 500 and credit 300 give debit 200 and
                 // credit 0. Debit 100 and credit 400 give debit 0 and credit 300.
-                decimal num2 = ((decimal) row2["AMOUNT_DEBIT_BEGINNING"]) - ((decimal) row2["AMOUNT_CREDIT_BEGINNING"]);
-                decimal num3 = ((decimal) row2["AMOUNT_DEBIT_BEGINNING_EXTRA"]) - ((decimal) row2["AMOUNT_CREDIT_BEGINNING_EXTRA"]);
-                decimal num4 = ((decimal) row2["AMOUNT_DEBIT_BEGINNING_ORIG"]) - ((decimal) row2["AMOUNT_CREDIT_BEGINNING_ORIG"]);
-                decimal num5 = ((decimal) row2["QUANTITY_DEBIT_BEGINNING"]) - ((decimal) row2["QUANTITY_CREDIT_BEGINNING"]);
+                decimal openingAmount = ((decimal) row2["AMOUNT_DEBIT_BEGINNING"]) - ((decimal) row2["AMOUNT_CREDIT_BEGINNING"]);
+                decimal openingAmountExtra = ((decimal) row2["AMOUNT_DEBIT_BEGINNING_EXTRA"]) - ((decimal) row2["AMOUNT_CREDIT_BEGINNING_EXTRA"]);
+                decimal openingAmountOrig = ((decimal) row2["AMOUNT_DEBIT_BEGINNING_ORIG"]) - ((decimal) row2["AMOUNT_CREDIT_BEGINNING_ORIG"]);
+                decimal openingQuantity = ((decimal) row2["QUANTITY_DEBIT_BEGINNING"]) - ((decimal) row2["QUANTITY_CREDIT_BEGINNING"]);
                 // The amount decides the side for all four measures. The quantity, extra and
                 // original-currency figures follow the sign of AMOUNT, not their own. A net of
                 // exactly zero takes the credit branch and leaves both sides at 0.
-                if (num2 > 0M)
+                if (openingAmount > 0M)
                 {
-                    row2["QUANTITY_DEBIT_BEGINNING"] = num5;
+                    row2["QUANTITY_DEBIT_BEGINNING"] = openingQuantity;
                     row2["QUANTITY_CREDIT_BEGINNING"] = 0;
-                    row2["AMOUNT_DEBIT_BEGINNING"] = num2;
+                    row2["AMOUNT_DEBIT_BEGINNING"] = openingAmount;
                     row2["AMOUNT_CREDIT_BEGINNING"] = 0;
-                    row2["AMOUNT_DEBIT_BEGINNING_EXTRA"] = num3;
+                    row2["AMOUNT_DEBIT_BEGINNING_EXTRA"] = openingAmountExtra;
                     row2["AMOUNT_CREDIT_BEGINNING_EXTRA"] = 0;
-                    row2["AMOUNT_DEBIT_BEGINNING_ORIG"] = num4;
+                    row2["AMOUNT_DEBIT_BEGINNING_ORIG"] = openingAmountOrig;
                     row2["AMOUNT_CREDIT_BEGINNING_ORIG"] = 0;
                 }
                 else
                 {
                     row2["QUANTITY_DEBIT_BEGINNING"] = 0;
-                    row2["QUANTITY_CREDIT_BEGINNING"] = num5 * -1M;
+                    row2["QUANTITY_CREDIT_BEGINNING"] = openingQuantity * -1M;
                     row2["AMOUNT_DEBIT_BEGINNING"] = 0;
-                    row2["AMOUNT_CREDIT_BEGINNING"] = num2 * -1M;
+                    row2["AMOUNT_CREDIT_BEGINNING"] = openingAmount * -1M;
                     row2["AMOUNT_DEBIT_BEGINNING_EXTRA"] = 0;
-                    row2["AMOUNT_CREDIT_BEGINNING_EXTRA"] = num3 * -1M;
+                    row2["AMOUNT_CREDIT_BEGINNING_EXTRA"] = openingAmountExtra * -1M;
                     row2["AMOUNT_DEBIT_BEGINNING_ORIG"] = 0;
-                    row2["AMOUNT_CREDIT_BEGINNING_ORIG"] = num4 * -1M;
+                    row2["AMOUNT_CREDIT_BEGINNING_ORIG"] = openingAmountOrig * -1M;
                 }
                 // Closing = the netted opening + the period debit − the period credit.
                 // Year-to-date columns take no part. Example: an opening debit of 200, a period
                 // debit of 50 and a period credit of 400 give −150, shown as a closing credit of
                 // 150.
-                decimal num6 = ((((decimal) row2["AMOUNT_DEBIT_BEGINNING"]) - ((decimal) row2["AMOUNT_CREDIT_BEGINNING"])) + ((decimal) row2["AMOUNT_DEBIT"])) - ((decimal) row2["AMOUNT_CREDIT"]);
-                decimal num7 = ((((decimal) row2["AMOUNT_DEBIT_BEGINNING_EXTRA"]) - ((decimal) row2["AMOUNT_CREDIT_BEGINNING_EXTRA"])) + ((decimal) row2["AMOUNT_DEBIT_EXTRA"])) - ((decimal) row2["AMOUNT_CREDIT_EXTRA"]);
-                decimal num8 = ((((decimal) row2["AMOUNT_DEBIT_BEGINNING_ORIG"]) - ((decimal) row2["AMOUNT_CREDIT_BEGINNING_ORIG"])) + ((decimal) row2["AMOUNT_DEBIT_ORIG"])) - ((decimal) row2["AMOUNT_CREDIT_ORIG"]);
-                decimal num9 = ((((decimal) row2["QUANTITY_DEBIT_BEGINNING"]) - ((decimal) row2["QUANTITY_CREDIT_BEGINNING"])) + ((decimal) row2["QUANTITY_DEBIT"])) - ((decimal) row2["QUANTITY_CREDIT"]);
-                if (num6 > 0M)
+                decimal closingAmount = ((((decimal) row2["AMOUNT_DEBIT_BEGINNING"]) - ((decimal) row2["AMOUNT_CREDIT_BEGINNING"])) + ((decimal) row2["AMOUNT_DEBIT"])) - ((decimal) row2["AMOUNT_CREDIT"]);
+                decimal closingAmountExtra = ((((decimal) row2["AMOUNT_DEBIT_BEGINNING_EXTRA"]) - ((decimal) row2["AMOUNT_CREDIT_BEGINNING_EXTRA"])) + ((decimal) row2["AMOUNT_DEBIT_EXTRA"])) - ((decimal) row2["AMOUNT_CREDIT_EXTRA"]);
+                decimal closingAmountOrig = ((((decimal) row2["AMOUNT_DEBIT_BEGINNING_ORIG"]) - ((decimal) row2["AMOUNT_CREDIT_BEGINNING_ORIG"])) + ((decimal) row2["AMOUNT_DEBIT_ORIG"])) - ((decimal) row2["AMOUNT_CREDIT_ORIG"]);
+                decimal closingQuantity = ((((decimal) row2["QUANTITY_DEBIT_BEGINNING"]) - ((decimal) row2["QUANTITY_CREDIT_BEGINNING"])) + ((decimal) row2["QUANTITY_DEBIT"])) - ((decimal) row2["QUANTITY_CREDIT"]);
+                if (closingAmount > 0M)
                 {
-                    row2["QUANTITY_DEBIT_ENDING"] = num9;
+                    row2["QUANTITY_DEBIT_ENDING"] = closingQuantity;
                     // DataRow column lookup ignores case when the name is unique, so "_ending"
                     // reaches the "_ENDING" columns added above.
                     row2["QUANTITY_CREDIT_ending"] = 0;
-                    row2["AMOUNT_DEBIT_ending"] = num6;
+                    row2["AMOUNT_DEBIT_ending"] = closingAmount;
                     row2["AMOUNT_CREDIT_ending"] = 0;
-                    row2["AMOUNT_DEBIT_ending_EXTRA"] = num7;
+                    row2["AMOUNT_DEBIT_ending_EXTRA"] = closingAmountExtra;
                     row2["AMOUNT_CREDIT_ending_EXTRA"] = 0;
-                    row2["AMOUNT_DEBIT_ending_ORIG"] = num8;
+                    row2["AMOUNT_DEBIT_ending_ORIG"] = closingAmountOrig;
                     row2["AMOUNT_CREDIT_ending_ORIG"] = 0;
                 }
                 else
                 {
                     row2["QUANTITY_DEBIT_ending"] = 0;
-                    row2["QUANTITY_CREDIT_ending"] = num9 * -1M;
+                    row2["QUANTITY_CREDIT_ending"] = closingQuantity * -1M;
                     row2["AMOUNT_DEBIT_ending"] = 0;
-                    row2["AMOUNT_CREDIT_ending"] = num6 * -1M;
+                    row2["AMOUNT_CREDIT_ending"] = closingAmount * -1M;
                     row2["AMOUNT_DEBIT_ending_EXTRA"] = 0;
-                    row2["AMOUNT_CREDIT_ending_EXTRA"] = num7 * -1M;
+                    row2["AMOUNT_CREDIT_ending_EXTRA"] = closingAmountExtra * -1M;
                     row2["AMOUNT_DEBIT_ending_ORIG"] = 0;
-                    row2["AMOUNT_CREDIT_ending_ORIG"] = num8 * -1M;
+                    row2["AMOUNT_CREDIT_ending_ORIG"] = closingAmountOrig * -1M;
                 }
                 // The parent chain is reloaded only when the organization differs from the
                 // previous row's. Rows for the same organization reuse the list only while they
                 // are adjacent.
                 if (row2["ORGANIZATION_ID"].ToString().Trim() != str4)
                 {
-                    item = Dm_Organization.GetParentOrganizationList(table5, row2["ORGANIZATION_ID"].ToString());
+                    item = Dm_Organization.GetParentOrganizationList(filteredOrganizationTable, row2["ORGANIZATION_ID"].ToString());
                 }
-                if (item.Count > num)
+                if (item.Count > maxChainLength)
                 {
-                    num = item.Count;
+                    maxChainLength = item.Count;
                 }
                 // The parent list is written in the order GetParentOrganizationList returns it.
                 // Level k + 1 receives item k.
@@ -399,27 +399,27 @@ namespace GARRERIA.AccReport.Sale
             // not grouped. The layout can then refer to them whichever grouping was chosen.
             if (base.DataSet.Tables[this.Template_Table_Tmp].Columns.IndexOf("JOB_ID") < 0)
             {
-                column2 = new DataColumn("JOB_ID", Type.GetType("System.String"));
-                column2.DefaultValue = string.Empty;
-                base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
+                addedColumn = new DataColumn("JOB_ID", Type.GetType("System.String"));
+                addedColumn.DefaultValue = string.Empty;
+                base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
             }
             if (base.DataSet.Tables[this.Template_Table_Tmp].Columns.IndexOf("JOB_CLASS_ID") < 0)
             {
-                column2 = new DataColumn("JOB_CLASS_ID", Type.GetType("System.String"));
-                column2.DefaultValue = string.Empty;
-                base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
+                addedColumn = new DataColumn("JOB_CLASS_ID", Type.GetType("System.String"));
+                addedColumn.DefaultValue = string.Empty;
+                base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
             }
             if (base.DataSet.Tables[this.Template_Table_Tmp].Columns.IndexOf("EXPENSE_ID") < 0)
             {
-                column2 = new DataColumn("EXPENSE_ID", Type.GetType("System.String"));
-                column2.DefaultValue = string.Empty;
-                base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
+                addedColumn = new DataColumn("EXPENSE_ID", Type.GetType("System.String"));
+                addedColumn.DefaultValue = string.Empty;
+                base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
             }
             if (base.DataSet.Tables[this.Template_Table_Tmp].Columns.IndexOf("EXPENSE_CLASS_ID") < 0)
             {
-                column2 = new DataColumn("EXPENSE_CLASS_ID", Type.GetType("System.String"));
-                column2.DefaultValue = string.Empty;
-                base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(column2);
+                addedColumn = new DataColumn("EXPENSE_CLASS_ID", Type.GetType("System.String"));
+                addedColumn.DefaultValue = string.Empty;
+                base.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(addedColumn);
             }
             base.DataSet.Tables[this.Template_Table_Tmp].AcceptChanges();
         }
@@ -439,22 +439,22 @@ namespace GARRERIA.AccReport.Sale
                     string str2 = row["PR_DETAIL_ID"].ToString();
                     if (str2 != string.Empty)
                     {
-                        DataTable table = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
-                        DataTable table2 = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
+                        DataTable accountTable = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
+                        DataTable detailTable = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "1=1");
                         string mA_BAOCAO = "RPT_PRJOURNALDETAIL";
-                        GARRERIAReport report2 = new GARRERIA.AccReport.Voucher.Rpt_PRJournalDetail(mA_BAOCAO, base.GARRERIAMain) {
+                        GARRERIAReport journalReport = new GARRERIA.AccReport.Voucher.Rpt_PRJournalDetail(mA_BAOCAO, base.GARRERIAMain) {
                             ReportPeriod = base.ReportPeriod
                         };
-                        report2.SetSelectedValue("DM_ACCOUNT", "ACCOUNT_ID", selectedValue, selectedValue);
+                        journalReport.SetSelectedValue("DM_ACCOUNT", "ACCOUNT_ID", selectedValue, selectedValue);
                         // The filter covers the selected account and its sub-accounts, keeps this
                         // report's own filter, and pins the detail. Single quotes in the detail id
                         // are doubled so that the value stays inside the N'...' literal.
-                        report2.FilterString = "ACCOUNT_ID in " + Functions.GetSubAccount(base.GARRERIAMain, selectedValue) + " AND " + base.FilterString + " AND PR_DETAIL_ID=N'" + str2.Replace("'", "''") + "'";
+                        journalReport.FilterString = "ACCOUNT_ID in " + Functions.GetSubAccount(base.GARRERIAMain, selectedValue) + " AND " + base.FilterString + " AND PR_DETAIL_ID=N'" + str2.Replace("'", "''") + "'";
                         // The subtitles show the code and name of the account and of the detail,
                         // so the opened report states what it was narrowed to.
-                        report2.SubtitleString[0] = base.GARRERIAMain.TableManager.GetMessage("DM_ACCOUNT") + ": " + selectedValue + " - " + base.GARRERIAMain.TableManager.GetRowValue(table, "DM_ACCOUNT", selectedValue);
-                        report2.SubtitleString[1] = base.GARRERIAMain.TableManager.GetMessage("DM_PR_DETAIL") + ": " + str2 + " - " + base.GARRERIAMain.TableManager.GetRowValue(table2, "DM_PR_DETAIL", str2);
-                        new ReportManager(report2, base.GARRERIAMain).RunWithoutPrompt();
+                        journalReport.SubtitleString[0] = base.GARRERIAMain.TableManager.GetMessage("DM_ACCOUNT") + ": " + selectedValue + " - " + base.GARRERIAMain.TableManager.GetRowValue(accountTable, "DM_ACCOUNT", selectedValue);
+                        journalReport.SubtitleString[1] = base.GARRERIAMain.TableManager.GetMessage("DM_PR_DETAIL") + ": " + str2 + " - " + base.GARRERIAMain.TableManager.GetRowValue(detailTable, "DM_PR_DETAIL", str2);
+                        new ReportManager(journalReport, base.GARRERIAMain).RunWithoutPrompt();
                     }
                 }
             }
@@ -471,8 +471,8 @@ namespace GARRERIA.AccReport.Sale
             // The system variables are cast straight to int, so DECIMAL_AMOUNT, DECIMAL_QTY and
             // DECIMAL_AMOUNT_ORIG must be stored as integers.
             int systemVars = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
-            int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
-            int num3 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int quantityDecimals = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int origAmountDecimals = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             string str = string.Empty;
             DataRow row = base.sys_reportfield.GetRow("AMOUNT_DEBIT_BEGINNING");
             if (row != null)
@@ -551,7 +551,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_DEBIT_BEGINNING_ORIG");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_DEBIT_BEGINNING_ORIG <> 0 or ";
@@ -560,7 +560,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_CREDIT_BEGINNING_ORIG");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_CREDIT_BEGINNING_ORIG <> 0 or ";
@@ -569,7 +569,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_DEBIT_ORIG");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_DEBIT_ORIG <> 0 or ";
@@ -578,7 +578,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_CREDIT_ORIG");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_CREDIT_ORIG <> 0 or ";
@@ -587,7 +587,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_DEBIT_ACCU_ORIG");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_DEBIT_ACCU_ORIG <> 0 or ";
@@ -596,7 +596,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_CREDIT_ACCU_ORIG");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_CREDIT_ACCU_ORIG <> 0 or ";
@@ -605,7 +605,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_DEBIT_ENDING_ORIG");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_DEBIT_ENDING_ORIG <> 0 or ";
@@ -614,7 +614,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_CREDIT_ENDING_ORIG");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_CREDIT_ENDING_ORIG <> 0 or ";
@@ -623,7 +623,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_DEBIT_BEGINNING_EXTRA");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_DEBIT_BEGINNING_EXTRA <> 0 or ";
@@ -632,7 +632,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_CREDIT_BEGINNING_EXTRA");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_CREDIT_BEGINNING_EXTRA <> 0 or ";
@@ -641,7 +641,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_DEBIT_EXTRA");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_DEBIT_EXTRA <> 0 or ";
@@ -650,7 +650,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_CREDIT_EXTRA");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_CREDIT_EXTRA <> 0 or ";
@@ -659,7 +659,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_DEBIT_ACCU_EXTRA");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_DEBIT_ACCU_EXTRA <> 0 or ";
@@ -668,7 +668,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_CREDIT_ACCU_EXTRA");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_CREDIT_ACCU_EXTRA <> 0 or ";
@@ -677,7 +677,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_DEBIT_ENDING_EXTRA");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_DEBIT_ENDING_EXTRA <> 0 or ";
@@ -686,7 +686,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("AMOUNT_CREDIT_ENDING_EXTRA");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num3;
+                row["DECIMAL_DIGIT"] = origAmountDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "AMOUNT_CREDIT_ENDING_EXTRA <> 0 or ";
@@ -749,7 +749,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("QUANTITY_DEBIT_ENDING");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num2;
+                row["DECIMAL_DIGIT"] = quantityDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "QUANTITY_DEBIT_ENDING <> 0 or ";
@@ -758,7 +758,7 @@ namespace GARRERIA.AccReport.Sale
             row = base.sys_reportfield.GetRow("QUANTITY_CREDIT_ENDING");
             if (row != null)
             {
-                row["DECIMAL_DIGIT"] = num2;
+                row["DECIMAL_DIGIT"] = quantityDecimals;
                 if (((short) row["VISIBLE"]) == 1)
                 {
                     str = str + "QUANTITY_CREDIT_ENDING <> 0 or ";
