@@ -380,7 +380,7 @@ namespace GARRERIA.AccReport.Sale
 
             }
 
-            int num5 = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int origAmountDecimals = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
 
             // An empty cross-tab name or "DAY" skips the pivot, so no QUANTITY_WH_CURRENT_ columns
