@@ -376,19 +376,19 @@ namespace GARRERIA.Base.Forms
             }
             else if (isCheckedPopupContainerEdit)
             {
-                string value1 = popupContainerControlCom_txsTotalCreditLimitN.PopupEdit.EditValue.ToString();
+                string checkedValues = popupContainerControlCom_txsTotalCreditLimitN.PopupEdit.EditValue.ToString();
                 // Any non-empty text is taken to carry 3 leading and 4 trailing characters around
                 // the checked items. Those are cut, and the ", " separators are joined. For
                 // example, "abcX, Ydefg" becomes "X, Y" and then "X,Y". Empty text is passed
                 // through as is.
-                if (value1.Length > 0)
+                if (checkedValues.Length > 0)
                 {
-                    value1 = value1.Remove(0, 3);
-                    value1 = value1.Remove(value1.Length - 4, 4);
-                    value1 = value1.Replace(", ", ",");
+                    checkedValues = checkedValues.Remove(0, 3);
+                    checkedValues = checkedValues.Remove(checkedValues.Length - 4, 4);
+                    checkedValues = checkedValues.Replace(", ", ",");
                 }
 
-                value = value1;
+                value = checkedValues;
                 this.DialogResult = DialogResult.OK;
             }
             else if (isCheckCombo)
