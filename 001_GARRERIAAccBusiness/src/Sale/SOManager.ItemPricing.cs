@@ -213,24 +213,24 @@ namespace GARRERIA.AccBusiness.Sale
         /// </summary>
         public void ItemChanged(DataRow row)
         {
-            DataRow dataRow = this.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
+            DataRow itemRow = this.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
 
-            if (dataRow != null)
+            if (itemRow != null)
             {
-                row["DESCRIPTION"] = dataRow["ITEM_NAME"];
-                row["DESCRIPTION_ULS"] = dataRow["ITEM_NAME"];
-                row["UNIT_ID"] = dataRow["UNIT_ID"];
-                row["UNIT_ID_WH"] = dataRow["UNIT_ID"];
-                row["UNIT_ID_EXTRA"] = dataRow["UNIT_ID_EXTRA"];
-                row["VAT_TAX_ID"] = dataRow["VAT_TAX_ID"];
+                row["DESCRIPTION"] = itemRow["ITEM_NAME"];
+                row["DESCRIPTION_ULS"] = itemRow["ITEM_NAME"];
+                row["UNIT_ID"] = itemRow["UNIT_ID"];
+                row["UNIT_ID_WH"] = itemRow["UNIT_ID"];
+                row["UNIT_ID_EXTRA"] = itemRow["UNIT_ID_EXTRA"];
+                row["VAT_TAX_ID"] = itemRow["VAT_TAX_ID"];
 
                 // The rate is looked up from the item's VAT code. If the code is not in
                 // DM_VAT_TAX, the row keeps its previous VAT_TAX_RATE.
-                DataRow dataRow1 = this.GetDm("DM_VAT_TAX").Rows.Find(dataRow["VAT_TAX_ID"]);
+                DataRow vatTaxRow = this.GetDm("DM_VAT_TAX").Rows.Find(itemRow["VAT_TAX_ID"]);
 
-                if (dataRow1 != null)
+                if (vatTaxRow != null)
                 {
-                    row["VAT_TAX_RATE"] = dataRow1["VAT_TAX_RATE"];
+                    row["VAT_TAX_RATE"] = vatTaxRow["VAT_TAX_RATE"];
                 }
 
                 // This runs after the VAT lookup, so the fixed price level overrides the item's
