@@ -20,13 +20,13 @@ namespace GARRERIA.Base.Business
 		/// </summary>
 		private static bool ApplyColumnFormat(GARRERIAMain f, DataRow r, string aggregateOperation, string formula, string column, ref string error, int currentRow = -1)
 		{
-			string[] array = formula.Split(new char[]
+			string[] formulaParts = formula.Split(new char[]
 			{
 				','
 			});
 			// The formula must split into exactly two parts on commas. A literal that contains a
 			// comma gives more than two parts and is rejected.
-			if (array.Length != 2)
+			if (formulaParts.Length != 2)
 			{
 				error = string.Concat(new string[]
 				{
@@ -39,22 +39,22 @@ namespace GARRERIA.Base.Business
 				return false;
 			}
 			string name = r.Table.Columns[column].DataType.Name;
-			string text = string.Empty;
-			string text2 = string.Empty;
-			object obj = string.Empty;
+			string sourceTypeName = string.Empty;
+			string sourceColumn = string.Empty;
+			object cellValue = string.Empty;
 			// A first part wrapped in braces names a source column. Any other first part,
 			// including one with only an opening brace, makes the second part the literal value,
 			// uppercased and with every "@" removed.
-			bool flag3 = array[0].Trim().StartsWith("{");
-			if (flag3)
+			bool isColumnReference = formulaParts[0].Trim().StartsWith("{");
+			if (isColumnReference)
 			{
-				bool flag4 = array[0].Trim().EndsWith("}");
-				if (flag4)
+				bool endsWithBrace = formulaParts[0].Trim().EndsWith("}");
+				if (endsWithBrace)
 				{
 					// The column name is uppercased before the lookup, so "{qty}" looks up "QTY".
-					text2 = array[0].Trim().ToUpper().Replace("}", "").Replace("{", "");
-					bool flag5 = !r.Table.Columns.Contains(text2);
-					if (flag5)
+					sourceColumn = formulaParts[0].Trim().ToUpper().Replace("}", "").Replace("{", "");
+					bool isUnknownColumn = !r.Table.Columns.Contains(sourceColumn);
+					if (isUnknownColumn)
 					{
 						error = string.Concat(new string[]
 						{
@@ -64,28 +64,28 @@ namespace GARRERIA.Base.Business
 							"}",
 							f.ResourceManager.GetLocalizedText("STR_INVALID_COLUMN", "Invalid column"),
 							":{",
-							text2
+							sourceColumn
 						});
 						return false;
 					}
-					text = r.Table.Columns[text2].DataType.Name;
+					sourceTypeName = r.Table.Columns[sourceColumn].DataType.Name;
 				}
 				else
 				{
-					obj = array[1].Trim().ToUpper().Replace("@", "");
+					cellValue = formulaParts[1].Trim().ToUpper().Replace("@", "");
 				}
 			}
 			else
 			{
-				obj = array[1].Trim().ToUpper().Replace("@", "");
+				cellValue = formulaParts[1].Trim().ToUpper().Replace("@", "");
 			}
 			switch (aggregateOperation)
 			{
 			case "AND":
 				// AND copies a column only when its type name matches the target column's type
 				// name exactly. A literal value skips this check.
-				bool flag7 = !string.IsNullOrEmpty(text) && !string.Equals(name, text);
-				if (flag7)
+				bool andTypeRejected = !string.IsNullOrEmpty(sourceTypeName) && !string.Equals(name, sourceTypeName);
+				if (andTypeRejected)
 				{
 					error = string.Concat(new string[]
 					{
@@ -99,30 +99,30 @@ namespace GARRERIA.Base.Business
 						"}",
 						name,
 						" <> {",
-						text2,
+						sourceColumn,
 						"}",
-						text
+						sourceTypeName
 					});
 					return false;
 				}
-				bool flag10 = !string.IsNullOrEmpty(text);
-				if (flag10)
+				bool andHasSourceColumn = !string.IsNullOrEmpty(sourceTypeName);
+				if (andHasSourceColumn)
 				{
-					obj = r[text2];
+					cellValue = r[sourceColumn];
 				}
 				bool includeErrorRow = true;
 				// This compares object references rather than string contents, so only a value
 				// that is the very same empty-string instance turns includeErrorRow off.
-				bool flag11 = obj == "";
-				if (flag11)
+				bool andValueIsEmpty = cellValue == "";
+				if (andValueIsEmpty)
 				{
 					includeErrorRow = false;
 				}
-				SetValue(r, column, obj, includeErrorRow, currentRow);
+				SetValue(r, column, cellValue, includeErrorRow, currentRow);
 				break;
 			case "AVG":
-				bool flag24 = !string.IsNullOrEmpty(text) && !string.Equals(text, "Decimal") && !string.Equals(text, "DateTime");
-				if (flag24)
+				bool avgTypeRejected = !string.IsNullOrEmpty(sourceTypeName) && !string.Equals(sourceTypeName, "Decimal") && !string.Equals(sourceTypeName, "DateTime");
+				if (avgTypeRejected)
 				{
 					error = string.Concat(new string[]
 					{
@@ -132,30 +132,30 @@ namespace GARRERIA.Base.Business
 						"}",
 						f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
 						":{",
-						text2,
+						sourceColumn,
 						"}",
-						text
+						sourceTypeName
 					});
 					return false;
 				}
-				bool flag29 = !string.IsNullOrEmpty(text);
-				if (flag29)
+				bool avgHasSourceColumn = !string.IsNullOrEmpty(sourceTypeName);
+				if (avgHasSourceColumn)
 				{
-					obj = r[text2];
+					cellValue = r[sourceColumn];
 				}
 				// A null, DBNull or empty value becomes the number 0 instead of a formatted date.
-				bool flag30 = string.IsNullOrEmpty(Convert.ToString(obj));
-				if (flag30)
+				bool avgValueIsEmpty = string.IsNullOrEmpty(Convert.ToString(cellValue));
+				if (avgValueIsEmpty)
 				{
-					obj = 0;
+					cellValue = 0;
 				}
 				else
 				{
-					DateTime now = DateTime.Now;
+					DateTime parsedDate = DateTime.Now;
 					// TryParse uses the current culture, so the same text can parse differently on
 					// machines with different regional settings.
-					bool flag31 = !DateTime.TryParse(Convert.ToString(obj), out now);
-					if (flag31)
+					bool avgNotParsed = !DateTime.TryParse(Convert.ToString(cellValue), out parsedDate);
+					if (avgNotParsed)
 					{
 						error = string.Concat(new string[]
 						{
@@ -165,20 +165,20 @@ namespace GARRERIA.Base.Business
 							"}",
 							f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
 							":{",
-							Convert.ToString(obj)
+							Convert.ToString(cellValue)
 						});
 						return false;
 					}
 					// AVG formats the value as day/month/year, while DATE below formats it as
 					// year-month-day, e.g. 5 March 2024 gives "05/03/2024" here and "2024-03-05"
 					// there.
-					obj = now.ToString("dd/MM/yyyy");
+					cellValue = parsedDate.ToString("dd/MM/yyyy");
 				}
-				SetValue(r, column, obj);
+				SetValue(r, column, cellValue);
 				break;
 			case "DATE":
-				bool flag33 = !string.IsNullOrEmpty(text) && !string.Equals(text, "Decimal") && !string.Equals(text, "DateTime");
-				if (flag33)
+				bool dateTypeRejected = !string.IsNullOrEmpty(sourceTypeName) && !string.Equals(sourceTypeName, "Decimal") && !string.Equals(sourceTypeName, "DateTime");
+				if (dateTypeRejected)
 				{
 					error = string.Concat(new string[]
 					{
@@ -188,27 +188,27 @@ namespace GARRERIA.Base.Business
 						"}",
 						f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
 						":{",
-						text2,
+						sourceColumn,
 						"}",
-						text
+						sourceTypeName
 					});
 					return false;
 				}
-				bool flag38 = !string.IsNullOrEmpty(text);
-				if (flag38)
+				bool dateHasSourceColumn = !string.IsNullOrEmpty(sourceTypeName);
+				if (dateHasSourceColumn)
 				{
-					obj = r[text2];
+					cellValue = r[sourceColumn];
 				}
-				bool flag39 = string.IsNullOrEmpty(Convert.ToString(obj));
-				if (flag39)
+				bool dateValueIsEmpty = string.IsNullOrEmpty(Convert.ToString(cellValue));
+				if (dateValueIsEmpty)
 				{
-					obj = 0;
+					cellValue = 0;
 				}
 				else
 				{
-					DateTime now2 = DateTime.Now;
-					bool flag40 = !DateTime.TryParse(Convert.ToString(obj), out now2);
-					if (flag40)
+					DateTime parsedDate = DateTime.Now;
+					bool dateNotParsed = !DateTime.TryParse(Convert.ToString(cellValue), out parsedDate);
+					if (dateNotParsed)
 					{
 						error = string.Concat(new string[]
 						{
@@ -218,17 +218,17 @@ namespace GARRERIA.Base.Business
 							"}",
 							f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
 							":{",
-							Convert.ToString(obj)
+							Convert.ToString(cellValue)
 						});
 						return false;
 					}
-					obj = now2.ToString("yyyy-MM-dd");
+					cellValue = parsedDate.ToString("yyyy-MM-dd");
 				}
-				SetValue(r, column, obj);
+				SetValue(r, column, cellValue);
 				break;
 			case "TIME":
-				bool flag42 = !string.IsNullOrEmpty(text) && !string.Equals(text, "Decimal") && !string.Equals(text, "DateTime");
-				if (flag42)
+				bool timeTypeRejected = !string.IsNullOrEmpty(sourceTypeName) && !string.Equals(sourceTypeName, "Decimal") && !string.Equals(sourceTypeName, "DateTime");
+				if (timeTypeRejected)
 				{
 					error = string.Concat(new string[]
 					{
@@ -238,27 +238,27 @@ namespace GARRERIA.Base.Business
 						"}",
 						f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
 						":{",
-						text2,
+						sourceColumn,
 						"}",
-						text
+						sourceTypeName
 					});
 					return false;
 				}
-				bool flag47 = !string.IsNullOrEmpty(text);
-				if (flag47)
+				bool timeHasSourceColumn = !string.IsNullOrEmpty(sourceTypeName);
+				if (timeHasSourceColumn)
 				{
-					obj = r[text2];
+					cellValue = r[sourceColumn];
 				}
-				bool flag48 = string.IsNullOrEmpty(Convert.ToString(obj));
-				if (flag48)
+				bool timeValueIsEmpty = string.IsNullOrEmpty(Convert.ToString(cellValue));
+				if (timeValueIsEmpty)
 				{
-					obj = 0;
+					cellValue = 0;
 				}
 				else
 				{
-					DateTime now3 = DateTime.Now;
-					bool flag49 = !DateTime.TryParse(Convert.ToString(obj), out now3);
-					if (flag49)
+					DateTime parsedDate = DateTime.Now;
+					bool timeNotParsed = !DateTime.TryParse(Convert.ToString(cellValue), out parsedDate);
+					if (timeNotParsed)
 					{
 						error = string.Concat(new string[]
 						{
@@ -268,15 +268,15 @@ namespace GARRERIA.Base.Business
 							"}",
 							f.ResourceManager.GetLocalizedText("STR_INVALID_DATATYPE_FOR_DATE_FORMAT", "Invalid data type for date format"),
 							":{",
-							Convert.ToString(obj)
+							Convert.ToString(cellValue)
 						});
 						return false;
 					}
 					// The date part is dropped and only the 24-hour time is kept, e.g. 2:05:09 PM
 					// gives "14:05:09".
-					obj = now3.ToString("HH:mm:ss");
+					cellValue = parsedDate.ToString("HH:mm:ss");
 				}
-				SetValue(r, column, obj);
+				SetValue(r, column, cellValue);
 				break;
 			}
 			return true;
