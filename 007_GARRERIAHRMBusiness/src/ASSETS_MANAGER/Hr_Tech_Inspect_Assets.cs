@@ -140,19 +140,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			{
 				// The query skips rows whose DataStatus is 8 or 9, so assets in those states never
 				// reach the lookup table.
-				string text = "       \r\n  \t\t\t\t\tselect \r\n\r\n  Pr_Tech_Assets.Pr_Tech_Assets_Id,\r\n  Pr_Tech_Assets.Pr_Tech_Type_Id,\r\n  Pr_Tech_Assets.Pr_Tech_Group_Id,\r\n  \t\t\t\t\tPr_Tech_Assets.Pr_Tech_Room_Id,\r\n  \t\t\t\t\tPr_Tech_Assets.Pr_Su_Block_Id,\r\n        \t\t\tPr_Tech_Assets.Pr_Tech_Working_List_Id\r\n\r\n \r\n  \t\t\t\t\tfrom Pr_Tech_Assets\r\n \r\n \r\n  \t\t\t\t\twhere \r\n  \t\t\t\t\tPr_Tech_Assets.DataStatus not in (8,9)";
+				string assetsQuery = "       \r\n  \t\t\t\t\tselect \r\n\r\n  Pr_Tech_Assets.Pr_Tech_Assets_Id,\r\n  Pr_Tech_Assets.Pr_Tech_Type_Id,\r\n  Pr_Tech_Assets.Pr_Tech_Group_Id,\r\n  \t\t\t\t\tPr_Tech_Assets.Pr_Tech_Room_Id,\r\n  \t\t\t\t\tPr_Tech_Assets.Pr_Su_Block_Id,\r\n        \t\t\tPr_Tech_Assets.Pr_Tech_Working_List_Id\r\n\r\n \r\n  \t\t\t\t\tfrom Pr_Tech_Assets\r\n \r\n \r\n  \t\t\t\t\twhere \r\n  \t\t\t\t\tPr_Tech_Assets.DataStatus not in (8,9)";
 				// The command runs on DbMain. LoadDataSet fills a table named DATA_ASSETS, and
 				// that name is what the IndexOf check looks for on the next call.
-				System.Data.Common.DbCommand sqlStringCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(text);
-				((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, "DATA_ASSETS");
+				System.Data.Common.DbCommand assetsCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(assetsQuery);
+				((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(assetsCommand, base.DataSet, "DATA_ASSETS");
 			}
 			if (base.DataSet.Tables.IndexOf("WORK_TYPE") < 0)
 			{
 				// Uses the same DataStatus filter as DATA_ASSETS, so both tables leave out rows
 				// with status 8 or 9.
-				string text2 = "\r\n  \t\t\t\t\t\r\n  \t\t\t\t\tselect Pr_Tech_Type_Id,Pr_Organization_Id from Pr_Tech_Type where datastatus not in (8,9) \r\n ";
-				System.Data.Common.DbCommand sqlStringCommand2 = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(text2);
-				((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand2, base.DataSet, "WORK_TYPE");
+				string workTypeQuery = "\r\n  \t\t\t\t\t\r\n  \t\t\t\t\tselect Pr_Tech_Type_Id,Pr_Organization_Id from Pr_Tech_Type where datastatus not in (8,9) \r\n ";
+				System.Data.Common.DbCommand workTypeCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(workTypeQuery);
+				((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(workTypeCommand, base.DataSet, "WORK_TYPE");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Organization") < 0)
 			{
