@@ -170,20 +170,20 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         public override void CheckBusinessRules()
         {
             base.CheckBusinessRules();
-            foreach (DataRow dataRow in this.DataTable.Rows)
+            foreach (DataRow row in this.DataTable.Rows)
             {
-                DataRow dataRow2 = dataRow;
-                if (dataRow2.RowState != DataRowState.Deleted)
+                DataRow assetRow = row;
+                if (assetRow.RowState != DataRowState.Deleted)
                 {
-                    if (Convert.ToString(dataRow2["ASSET_ID"]).Trim() == string.Empty)
+                    if (Convert.ToString(assetRow["ASSET_ID"]).Trim() == string.Empty)
                     {
                         throw new GARRERIAException("VVNN", this.TableName, "ASSET_ID", true);
                     }
-                    if (Convert.ToString(dataRow2["SERIAL_NO"]).Trim() == string.Empty)
+                    if (Convert.ToString(assetRow["SERIAL_NO"]).Trim() == string.Empty)
                     {
                         throw new GARRERIAException("VVNN", this.TableName, "SERIAL_NO", true);
                     }
-                    if (Convert.ToString(dataRow2["ASSET_NAME"]).Trim() == string.Empty)
+                    if (Convert.ToString(assetRow["ASSET_NAME"]).Trim() == string.Empty)
                     {
                         throw new GARRERIAException("VVNN", this.TableName, "ASSET_NAME", true);
                     }
@@ -196,182 +196,182 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         {
             if (is_modify)
             {
-                object[] array;
-                string text = string.Empty;
-                int num = 0;
-                foreach (DataRow dataRow in dm_template_detail.Rows)
+                object[] keyValues;
+                string keyFieldNames = string.Empty;
+                int keyCount = 0;
+                foreach (DataRow row in dm_template_detail.Rows)
                 {
-                    DataRow dataRow2 = dataRow;
-                    if (Convert.ToBoolean(dataRow2["PRIMARY_KEY"]) && Convert.ToString(dataRow2["FIELD_NAME"]) != string.Empty)
+                    DataRow templateRow = row;
+                    if (Convert.ToBoolean(templateRow["PRIMARY_KEY"]) && Convert.ToString(templateRow["FIELD_NAME"]) != string.Empty)
                     {
-                        num++;
-                        if (Convert.ToString(text) == string.Empty)
+                        keyCount++;
+                        if (Convert.ToString(keyFieldNames) == string.Empty)
                         {
-                            text = Convert.ToString(dataRow2["FIELD_NAME"]);
+                            keyFieldNames = Convert.ToString(templateRow["FIELD_NAME"]);
                         }
                         else
                         {
-                            text = text + "|" + Convert.ToString(dataRow2["FIELD_NAME"]);
+                            keyFieldNames = keyFieldNames + "|" + Convert.ToString(templateRow["FIELD_NAME"]);
                         }
                     }
                 }
-                if (num < 1)
+                if (keyCount < 1)
                 {
                     return;
                 }
-                DataColumn[] primaryKey = new DataColumn[num];
-                array = new object[num];
-                string[] array3 = text.Split('|');
-                if (base.DataTable.Columns.IndexOf(array3[0]) < 0)
+                DataColumn[] primaryKey = new DataColumn[keyCount];
+                keyValues = new object[keyCount];
+                string[] keyFields = keyFieldNames.Split('|');
+                if (base.DataTable.Columns.IndexOf(keyFields[0]) < 0)
                 {
                     return;
                 }
-                int num2 = 0;
-                while (num2 < array3.Length)
+                int keyColumnIndex = 0;
+                while (keyColumnIndex < keyFields.Length)
                 {
-                    primaryKey[num2] = base.DataTable.Columns[array3[num2]];
-                    num2++;
+                    primaryKey[keyColumnIndex] = base.DataTable.Columns[keyFields[keyColumnIndex]];
+                    keyColumnIndex++;
                 }
-                List<DataRow> list = new List<DataRow>();
-                string text2 = string.Empty;
-                foreach (DataRow dataRow3 in excelData.Rows)
+                List<DataRow> appliedExcelRows = new List<DataRow>();
+                string keyValueList = string.Empty;
+                foreach (DataRow row in excelData.Rows)
                 {
-                    DataRow dataRow4 = dataRow3;
-                    if (dataRow4[array3[0]] != null && dataRow4[array3[0]] != DBNull.Value && base.IsValidExcelData(dataRow4, dm_template_detail))
+                    DataRow excelRow = row;
+                    if (excelRow[keyFields[0]] != null && excelRow[keyFields[0]] != DBNull.Value && base.IsValidExcelData(excelRow, dm_template_detail))
                     {
-                        text2 = text2 + "','" + ((dataRow4[array3[0]] != null) ? dataRow4[array3[0]].ToString().Replace("'", "''") : null);
+                        keyValueList = keyValueList + "','" + ((excelRow[keyFields[0]] != null) ? excelRow[keyFields[0]].ToString().Replace("'", "''") : null);
                     }
                 }
-                if (text2.Length > 3)
+                if (keyValueList.Length > 3)
                 {
-                    text2 = text2.Substring(3, text2.Length - 3);
+                    keyValueList = keyValueList.Substring(3, keyValueList.Length - 3);
                 }
-                string text3 = string.Format(" SELECT * FROM {0} WHERE {1} IN ('{2}')", new object[]
+                string selectQuery = string.Format(" SELECT * FROM {0} WHERE {1} IN ('{2}')", new object[]
                 {
                     this.TableName,
-                    array3[0],
-                    text2
+                    keyFields[0],
+                    keyValueList
                 });
-                DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text3);
+                DbCommand selectCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(selectQuery);
                 if (base.DataTable != null)
                 {
                     this.UpdateData();
                     base.DataTable.Clear();
                 }
-                base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, this.TableName);
+                base.GARRERIAMain.DbMain.LoadDataSet(selectCommand, base.DataSet, this.TableName);
                 base.DataTable = base.DataSet.Tables[this.TableName];
                 DataColumn[] primaryKey0 = base.DataTable.PrimaryKey;
                 base.DataTable.PrimaryKey = primaryKey;
-                foreach (DataRow dataRow5 in excelData.Rows)
+                foreach (DataRow row in excelData.Rows)
                 {
-                    DataRow dataRow6 = dataRow5;
-                    if (dataRow6[array3[0]] != null && dataRow6[array3[0]] != DBNull.Value && base.IsValidExcelData(dataRow6, dm_template_detail))
+                    DataRow excelRow = row;
+                    if (excelRow[keyFields[0]] != null && excelRow[keyFields[0]] != DBNull.Value && base.IsValidExcelData(excelRow, dm_template_detail))
                     {
-                        int num3 = 0;
-                        while (num3 < array3.Length)
+                        int keyValueIndex = 0;
+                        while (keyValueIndex < keyFields.Length)
                         {
-                            if (excelData.Columns.IndexOf(array3[num3]) < 0)
+                            if (excelData.Columns.IndexOf(keyFields[keyValueIndex]) < 0)
                             {
                                 base.DataTable.PrimaryKey = primaryKey0;
                                 return;
                             }
-                            array[num3] = dataRow6[array3[num3]];
-                            num3++;
+                            keyValues[keyValueIndex] = excelRow[keyFields[keyValueIndex]];
+                            keyValueIndex++;
                         }
-                        DataRow dataRow7 = base.DataTable.Rows.Find(array);
-                        if (dataRow7 != null)
+                        DataRow existingRow = base.DataTable.Rows.Find(keyValues);
+                        if (existingRow != null)
                         {
-                            foreach (DataColumn dataColumn in excelData.Columns)
+                            foreach (DataColumn column in excelData.Columns)
                             {
-                                DataColumn dataColumn2 = dataColumn;
-                                if (base.DataTable.Columns.IndexOf(dataColumn2.ColumnName) >= 0)
+                                DataColumn excelColumn = column;
+                                if (base.DataTable.Columns.IndexOf(excelColumn.ColumnName) >= 0)
                                 {
-                                    if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(dataColumn2.ColumnName, text))
+                                    if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(excelColumn.ColumnName, keyFieldNames))
                                     {
-                                        if (dataRow6[dataColumn2.ColumnName] != null)
+                                        if (excelRow[excelColumn.ColumnName] != null)
                                         {
-                                            if (dataRow6[dataColumn2.ColumnName] != DBNull.Value)
+                                            if (excelRow[excelColumn.ColumnName] != DBNull.Value)
                                             {
-                                                if (base.DataTable.Columns[dataColumn2.ColumnName].DataType == Type.GetType("System.String"))
+                                                if (base.DataTable.Columns[excelColumn.ColumnName].DataType == Type.GetType("System.String"))
                                                 {
-                                                    dataRow7[dataColumn2.ColumnName] = Convert.ToString(dataRow6[dataColumn2.ColumnName]).Trim();
+                                                    existingRow[excelColumn.ColumnName] = Convert.ToString(excelRow[excelColumn.ColumnName]).Trim();
                                                 }
                                                 else
                                                 {
-                                                    dataRow7[dataColumn2.ColumnName] = dataRow6[dataColumn2.ColumnName];
+                                                    existingRow[excelColumn.ColumnName] = excelRow[excelColumn.ColumnName];
                                                 }
                                             }
                                         }
                                     }
                                 }
                             }
-                            dataRow7.EndEdit();
-                            list.Add(dataRow6);
+                            existingRow.EndEdit();
+                            appliedExcelRows.Add(excelRow);
                         }
                     }
                 }
-                foreach (DataRow dataRow8 in list)
+                foreach (DataRow appliedExcelRow in appliedExcelRows)
                 {
-                    dataRow8.Delete();
+                    appliedExcelRow.Delete();
                 }
                 excelData.AcceptChanges();
                 base.DataTable.PrimaryKey = primaryKey0;
                 return;
             }
-            DataColumn[] primaryKey2 = base.DataTable.PrimaryKey;
+            DataColumn[] originalPrimaryKey = base.DataTable.PrimaryKey;
             base.DataTable.PrimaryKey = new DataColumn[]
             {
                 base.DataTable.Columns[this.IdField]
             };
-            List<DataRow> list2 = new List<DataRow>();
-            string text4 = string.Empty;
-            foreach (DataRow dataRow9 in excelData.Rows)
+            List<DataRow> addedExcelRows = new List<DataRow>();
+            string idValueList = string.Empty;
+            foreach (DataRow row in excelData.Rows)
             {
-                DataRow dataRow10 = dataRow9;
-                if (dataRow10[this.IdField] != null && dataRow10[this.IdField] != DBNull.Value && base.IsValidExcelData(dataRow10, dm_template_detail))
+                DataRow excelRow = row;
+                if (excelRow[this.IdField] != null && excelRow[this.IdField] != DBNull.Value && base.IsValidExcelData(excelRow, dm_template_detail))
                 {
-                    text4 = text4 + "','" + ((dataRow10[this.IdField] != null) ? dataRow10[this.IdField].ToString().Replace("'", "''") : null);
+                    idValueList = idValueList + "','" + ((excelRow[this.IdField] != null) ? excelRow[this.IdField].ToString().Replace("'", "''") : null);
                 }
             }
-            if (text4.Length > 3)
+            if (idValueList.Length > 3)
             {
-                text4 = text4.Substring(3, text4.Length - 3);
+                idValueList = idValueList.Substring(3, idValueList.Length - 3);
             }
-            string text5 = string.Format(" SELECT * FROM {0} WHERE {1} IN ('{2}')", this.TableName, this.IdField, text4);
-            DbCommand sqlStringCommand2 = base.GARRERIAMain.DbMain.GetSqlStringCommand(text5);
+            string selectByIdQuery = string.Format(" SELECT * FROM {0} WHERE {1} IN ('{2}')", this.TableName, this.IdField, idValueList);
+            DbCommand selectByIdCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(selectByIdQuery);
             if (base.DataTable != null)
             {
                 this.UpdateData();
                 base.DataTable.Clear();
             }
-            base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand2, base.DataSet, this.TableName);
+            base.GARRERIAMain.DbMain.LoadDataSet(selectByIdCommand, base.DataSet, this.TableName);
             base.DataTable = base.DataSet.Tables[this.TableName];
-            foreach (DataRow dataRow11 in excelData.Rows)
+            foreach (DataRow row in excelData.Rows)
             {
-                DataRow dataRow12 = dataRow11;
-                if (dataRow12[this.IdField] != null && dataRow12[this.IdField] != DBNull.Value && base.IsValidExcelData(dataRow12, dm_template_detail))
+                DataRow excelRow = row;
+                if (excelRow[this.IdField] != null && excelRow[this.IdField] != DBNull.Value && base.IsValidExcelData(excelRow, dm_template_detail))
                 {
                     if (excelData.Columns.IndexOf(this.IdField) >= 0)
                     {
-                        if (base.DataTable.Rows.Find(this.IdFieldType == DbType.String ? (object)dataRow12[this.IdField].ToString().ToUpper().Trim() : dataRow12[this.IdField]) == null)
+                        if (base.DataTable.Rows.Find(this.IdFieldType == DbType.String ? (object)excelRow[this.IdField].ToString().ToUpper().Trim() : excelRow[this.IdField]) == null)
                         {
-                            DataRow dataRow13 = this.AddNew();
-                            foreach (DataColumn dataColumn3 in excelData.Columns)
+                            DataRow newRow = this.AddNew();
+                            foreach (DataColumn column in excelData.Columns)
                             {
-                                DataColumn dataColumn4 = dataColumn3;
-                                if (base.DataTable.Columns.IndexOf(dataColumn4.ColumnName) >= 0)
+                                DataColumn excelColumn = column;
+                                if (base.DataTable.Columns.IndexOf(excelColumn.ColumnName) >= 0)
                                 {
-                                    if (dataRow12[dataColumn4.ColumnName] != null)
+                                    if (excelRow[excelColumn.ColumnName] != null)
                                     {
-                                        if (dataRow12[dataColumn4.ColumnName] != DBNull.Value)
+                                        if (excelRow[excelColumn.ColumnName] != DBNull.Value)
                                         {
-                                            if (base.DataTable.Columns[dataColumn4.ColumnName].DataType == Type.GetType("System.String"))
+                                            if (base.DataTable.Columns[excelColumn.ColumnName].DataType == Type.GetType("System.String"))
                                             {
-                                                dataRow13[dataColumn4.ColumnName] = Convert.ToString(dataRow12[dataColumn4.ColumnName]).Trim();
+                                                newRow[excelColumn.ColumnName] = Convert.ToString(excelRow[excelColumn.ColumnName]).Trim();
                                             }
                                             else
                                             {
-                                                dataRow13[dataColumn4.ColumnName] = dataRow12[dataColumn4.ColumnName];
+                                                newRow[excelColumn.ColumnName] = excelRow[excelColumn.ColumnName];
                                             }
                                         }
                                     }
@@ -379,80 +379,80 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                             }
                             if (this.IdFieldType == DbType.String)
                             {
-                                dataRow13[this.IdField] = dataRow13[this.IdField].ToString().ToUpper().Trim();
+                                newRow[this.IdField] = newRow[this.IdField].ToString().ToUpper().Trim();
                             }
-                            dataRow13.EndEdit();
-                            list2.Add(dataRow12);
+                            newRow.EndEdit();
+                            addedExcelRows.Add(excelRow);
                         }
                     }
                     else
                     {
-                        DataRow dataRow14 = this.AddNew();
-                        foreach (DataColumn dataColumn5 in excelData.Columns)
+                        DataRow newRow = this.AddNew();
+                        foreach (DataColumn column in excelData.Columns)
                         {
-                            DataColumn dataColumn6 = dataColumn5;
-                            if (base.DataTable.Columns.IndexOf(dataColumn6.ColumnName) >= 0)
+                            DataColumn excelColumn = column;
+                            if (base.DataTable.Columns.IndexOf(excelColumn.ColumnName) >= 0)
                             {
-                                if (dataRow12[dataColumn6.ColumnName] != null)
+                                if (excelRow[excelColumn.ColumnName] != null)
                                 {
-                                    if (dataRow12[dataColumn6.ColumnName] != DBNull.Value)
+                                    if (excelRow[excelColumn.ColumnName] != DBNull.Value)
                                     {
-                                        if (base.DataTable.Columns[dataColumn6.ColumnName].DataType == Type.GetType("System.String"))
+                                        if (base.DataTable.Columns[excelColumn.ColumnName].DataType == Type.GetType("System.String"))
                                         {
-                                            dataRow14[dataColumn6.ColumnName] = Convert.ToString(dataRow12[dataColumn6.ColumnName]).Trim();
+                                            newRow[excelColumn.ColumnName] = Convert.ToString(excelRow[excelColumn.ColumnName]).Trim();
                                         }
                                         else
                                         {
-                                            dataRow14[dataColumn6.ColumnName] = dataRow12[dataColumn6.ColumnName];
+                                            newRow[excelColumn.ColumnName] = excelRow[excelColumn.ColumnName];
                                         }
                                     }
                                 }
                             }
                         }
-                        dataRow14.EndEdit();
-                        list2.Add(dataRow12);
+                        newRow.EndEdit();
+                        addedExcelRows.Add(excelRow);
                     }
                 }
             }
-            foreach (DataRow dataRow15 in list2)
+            foreach (DataRow addedExcelRow in addedExcelRows)
             {
-                dataRow15.Delete();
+                addedExcelRow.Delete();
             }
             excelData.AcceptChanges();
-            base.DataTable.PrimaryKey = primaryKey2;
+            base.DataTable.PrimaryKey = originalPrimaryKey;
         }
 
 
         public override void UpdateData()
         {
-            string text = string.Empty;
-            string text2 = "SELECT ASSET_ID FROM HR_ASSETS_V2 WHERE ASSET_ID LIKE 'TS_____'";
-            DataTable dataTable = this.GARRERIAMain.DbMain.LoadDataTable(this.GARRERIAMain.DbMain.GetSqlStringCommand(text2), "ALL");
-            dataTable.PrimaryKey = new DataColumn[]
+            string serialNo = string.Empty;
+            string assetIdQuery = "SELECT ASSET_ID FROM HR_ASSETS_V2 WHERE ASSET_ID LIKE 'TS_____'";
+            DataTable assetIdTable = this.GARRERIAMain.DbMain.LoadDataTable(this.GARRERIAMain.DbMain.GetSqlStringCommand(assetIdQuery), "ALL");
+            assetIdTable.PrimaryKey = new DataColumn[]
             {
-                dataTable.Columns["ASSET_ID"]
+                assetIdTable.Columns["ASSET_ID"]
             };
-            foreach (DataRow dataRow in base.DataTable.Rows)
+            foreach (DataRow row in base.DataTable.Rows)
             {
-                DataRow dataRow2 = dataRow;
-                if (dataRow2.RowState == DataRowState.Added || dataRow2.RowState == DataRowState.Modified)
+                DataRow assetRow = row;
+                if (assetRow.RowState == DataRowState.Added || assetRow.RowState == DataRowState.Modified)
                 {
-                    if (Convert.ToString(dataRow2["ASSET_ID"]) == "-1")
+                    if (Convert.ToString(assetRow["ASSET_ID"]) == "-1")
                     {
                         decimal pr_key = Functions.GetPr_key("ASSET_ID", this.GARRERIAMain);
-                        string text3 = "TS" + pr_key.ToString("00000");
-                        while (!this.Check_Asset_ID(dataTable, text3))
+                        string newAssetId = "TS" + pr_key.ToString("00000");
+                        while (!this.Check_Asset_ID(assetIdTable, newAssetId))
                         {
                             pr_key = Functions.GetPr_key("ASSET_ID", this.GARRERIAMain);
-                            text3 = "TS" + pr_key.ToString("00000");
+                            newAssetId = "TS" + pr_key.ToString("00000");
                         }
-                        dataRow2["ASSET_ID"] = text3;
+                        assetRow["ASSET_ID"] = newAssetId;
                     }
-                    text = Functions.ConvertStringVNtoEN(Convert.ToString(dataRow2["SERIAL_NO"]));
-                    if (Convert.ToString(dataRow2["SERIAL_NO"]) != text)
+                    serialNo = Functions.ConvertStringVNtoEN(Convert.ToString(assetRow["SERIAL_NO"]));
+                    if (Convert.ToString(assetRow["SERIAL_NO"]) != serialNo)
                     {
-                        dataRow2["SERIAL_NO"] = text;
-                        dataRow2.EndEdit();
+                        assetRow["SERIAL_NO"] = serialNo;
+                        assetRow.EndEdit();
                     }
                 }
             }
