@@ -166,9 +166,9 @@ namespace GARRERIA.HRMBusiness.HR
 					}
 					else
 					{
-						foreach (DataColumn column2 in tblLeaveAbout.Columns)
+						foreach (DataColumn column in tblLeaveAbout.Columns)
 						{
-							rowAbout[column2.ColumnName] = rowLeaveAbout[column2.ColumnName];
+							rowAbout[column.ColumnName] = rowLeaveAbout[column.ColumnName];
 						}
 						rowAbout.EndEdit();
 						tblLeaveAbout.Rows.Add(rowAbout);
@@ -206,9 +206,9 @@ namespace GARRERIA.HRMBusiness.HR
 			{
 				throw ex;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				throw ex2;
+				throw ex;
 			}
 		}
 
@@ -224,11 +224,11 @@ namespace GARRERIA.HRMBusiness.HR
 				dbCommand.CommandType = CommandType.StoredProcedure;
 				// Both tables are sent as table-valued parameters, so their columns must match the
 				// procedure's table types in order and type.
-				int num = dbCommand.Parameters.Add(new SqlParameter("@Leave_About", tblLeaveAbout)
+				int leaveAboutParamIndex = dbCommand.Parameters.Add(new SqlParameter("@Leave_About", tblLeaveAbout)
 				{
 					SqlDbType = SqlDbType.Structured
 				});
-				int num2 = dbCommand.Parameters.Add(new SqlParameter("@Leave", tblLeave)
+				int leaveParamIndex = dbCommand.Parameters.Add(new SqlParameter("@Leave", tblLeave)
 				{
 					SqlDbType = SqlDbType.Structured
 				});
