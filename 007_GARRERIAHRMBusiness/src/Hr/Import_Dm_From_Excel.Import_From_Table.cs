@@ -23,11 +23,11 @@ namespace GARRERIA.HRMBusiness.HR
             string strMaNv = GARRERIAGlobalBase.MaNvColumName;
             string strNgayApDung = GARRERIAGlobalBase.NgayApDungColumName;
             Hr_Employee_Status table_source = new Hr_Employee_Status(cba4b49730de401a0c4073afab4cecdad, "Table_Dependent");
-            DataTable dataTable = table_source.DataTable;
+            DataTable employeeStatusTable = table_source.DataTable;
             // The composite key on employee code and effective date is what lets Rows.Find locate
             // an existing record in one lookup. If the source table has two records with the same
             // pair, setting this key throws.
-            dataTable.PrimaryKey = new DataColumn[]
+            employeeStatusTable.PrimaryKey = new DataColumn[]
             {
               table_source.DataTable.Columns[strMaNv],
               table_source.DataTable.Columns[strNgayApDung]
@@ -38,20 +38,20 @@ namespace GARRERIA.HRMBusiness.HR
             // All employees are loaded once so each spreadsheet row can be checked with an
             // in-memory Find, not one query per row.
             DataTable table = cba4b49730de401a0c4073afab4cecdad.DbMain.LoadDataTable(sqlStringCommand, "Emp");
-            DataTable dataTable2 = table;
+            DataTable employeeTable = table;
             // Keyed on employee code alone; the per-row check passes the trimmed code, so "  NV01
             // " finds "NV01".
-            dataTable2.PrimaryKey = new DataColumn[]
+            employeeTable.PrimaryKey = new DataColumn[]
             {
                 table.Columns[GARRERIAGlobalBase.MaNvColumName]
             };
-            IEnumerator enumerator = temp.Rows.GetEnumerator();
+            IEnumerator rowEnumerator = temp.Rows.GetEnumerator();
             try
             {
                 DataRow current;
-                while (enumerator.MoveNext())
+                while (rowEnumerator.MoveNext())
                 {
-                    current = ((DataRow)(enumerator.Current));
+                    current = ((DataRow)(rowEnumerator.Current));
                     //Check danh sach tung dong
                     if (current.RowState != DataRowState.Deleted)
                     {
@@ -68,64 +68,64 @@ namespace GARRERIA.HRMBusiness.HR
                             // The lookup passes the date as trimmed text while the key column may
                             // hold a DateTime. The match therefore depends on how the DataTable
                             // converts that text to the column type.
-                            DataRow dataRow = table_source.DataTable.Rows.Find(new object[] {current[strMaNv].ToString().Trim(), current[strNgayApDung].ToString().Trim() });
-                            if (dataRow == null)
+                            DataRow existingRow = table_source.DataTable.Rows.Find(new object[] {current[strMaNv].ToString().Trim(), current[strNgayApDung].ToString().Trim() });
+                            if (existingRow == null)
                             {
-                                DataRow dataRow2 = table_source.AddNew();
-                                IEnumerator enumerator2 = table_source.DataTable.Columns.GetEnumerator();
+                                DataRow newRow = table_source.AddNew();
+                                IEnumerator columnEnumerator = table_source.DataTable.Columns.GetEnumerator();
                                 try
                                 {
-                                    while (enumerator2.MoveNext())
+                                    while (columnEnumerator.MoveNext())
                                     {
-                                        DataColumn dataColumn = (DataColumn)(enumerator2.Current);
+                                        DataColumn column = (DataColumn)(columnEnumerator.Current);
                                         try
                                         {
                                             // A cell that is null, DBNull, empty after trimming,
                                             // or exactly two single quotes is treated as having no
                                             // value, and the column is left at its default in the
                                             // new row.
-                                            if (temp.Columns.Contains(dataColumn.ColumnName) 
-                                                && current[dataColumn.ColumnName] != null && current[dataColumn.ColumnName] != DBNull.Value 
-                                                && current[dataColumn.ColumnName].ToString().Trim() != ""
-                                                && current[dataColumn.ColumnName].ToString().Trim() != "''")
+                                            if (temp.Columns.Contains(column.ColumnName) 
+                                                && current[column.ColumnName] != null && current[column.ColumnName] != DBNull.Value 
+                                                && current[column.ColumnName].ToString().Trim() != ""
+                                                && current[column.ColumnName].ToString().Trim() != "''")
                                             {
                                                 // Only string, DateTime, decimal, int and short
                                                 // columns are copied. Columns of any other type are
                                                 // skipped. A value that fails to parse is dropped
                                                 // silently, and the row is still added.
-                                                if (dataColumn.DataType == typeof(string))
+                                                if (column.DataType == typeof(string))
                                                 {
-                                                    dataRow2[dataColumn.ColumnName] = current[dataColumn.ColumnName].ToString().Trim();
+                                                    newRow[column.ColumnName] = current[column.ColumnName].ToString().Trim();
                                                 }
-                                                else if (dataColumn.DataType == typeof(DateTime))
+                                                else if (column.DataType == typeof(DateTime))
                                                 {
                                                     // Dates are parsed with '/' as the separator. The
                                                     // field order comes from Import_Excel_Base, not from
                                                     // the machine culture.
-                                                    if (Import_Excel_Base.Convert_Datetime_Form_Text(current[dataColumn.ColumnName].ToString(), '/', out ce2075305a4c29e4be64b70fe9e26a39e))
+                                                    if (Import_Excel_Base.Convert_Datetime_Form_Text(current[column.ColumnName].ToString(), '/', out ce2075305a4c29e4be64b70fe9e26a39e))
                                                     {
-                                                        dataRow2[dataColumn.ColumnName] = ce2075305a4c29e4be64b70fe9e26a39e;
+                                                        newRow[column.ColumnName] = ce2075305a4c29e4be64b70fe9e26a39e;
                                                     }
                                                 }
-                                                else if (dataColumn.DataType == typeof(decimal))
+                                                else if (column.DataType == typeof(decimal))
                                                 {
-                                                    if (Import_Excel_Base.Convert_Decimal_From_Text(current[dataColumn.ColumnName].ToString(), out c9800d4b12654aaa66dd8ae3b1e4297a3))
+                                                    if (Import_Excel_Base.Convert_Decimal_From_Text(current[column.ColumnName].ToString(), out c9800d4b12654aaa66dd8ae3b1e4297a3))
                                                     {
-                                                        dataRow2[dataColumn.ColumnName] = c9800d4b12654aaa66dd8ae3b1e4297a3;
+                                                        newRow[column.ColumnName] = c9800d4b12654aaa66dd8ae3b1e4297a3;
                                                     }
                                                 }
-                                                else if (dataColumn.DataType == typeof(int))
+                                                else if (column.DataType == typeof(int))
                                                 {
-                                                    if (Import_Excel_Base.Convert_Int_From_Text(current[dataColumn.ColumnName].ToString(), out cdb8f2580d6ec8cb7bc1d25fd206fd853))
+                                                    if (Import_Excel_Base.Convert_Int_From_Text(current[column.ColumnName].ToString(), out cdb8f2580d6ec8cb7bc1d25fd206fd853))
                                                     {
-                                                        dataRow2[dataColumn.ColumnName] = cdb8f2580d6ec8cb7bc1d25fd206fd853;
+                                                        newRow[column.ColumnName] = cdb8f2580d6ec8cb7bc1d25fd206fd853;
                                                     }
                                                 }
-                                                else if (dataColumn.DataType == typeof(short))
+                                                else if (column.DataType == typeof(short))
                                                 {
-                                                    if (Import_Excel_Base.Convert_Int16_From_Text(current[dataColumn.ColumnName].ToString(), out c212db79137bbc2a90b81c555a919d1c8))
+                                                    if (Import_Excel_Base.Convert_Int16_From_Text(current[column.ColumnName].ToString(), out c212db79137bbc2a90b81c555a919d1c8))
                                                     {
-                                                        dataRow2[dataColumn.ColumnName] = c212db79137bbc2a90b81c555a919d1c8;
+                                                        newRow[column.ColumnName] = c212db79137bbc2a90b81c555a919d1c8;
                                                     }
                                                 }
                                                 else
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.HR
                                 finally
                                 {
                                     IDisposable disposable;
-                                    if ((disposable = (enumerator2 as IDisposable)) != null)
+                                    if ((disposable = (columnEnumerator as IDisposable)) != null)
                                     {
                                         disposable.Dispose();
                                     }
@@ -167,82 +167,82 @@ namespace GARRERIA.HRMBusiness.HR
                                 // and are counted nowhere.
                                 if (InsertNew)
                                 {
-                                    IEnumerator enumerator2 = table_source.DataTable.Columns.GetEnumerator();
+                                    IEnumerator columnEnumerator = table_source.DataTable.Columns.GetEnumerator();
                                     try
                                     {
-                                        while (enumerator2.MoveNext())
+                                        while (columnEnumerator.MoveNext())
                                         {
-                                            DataColumn dataColumn = (DataColumn)enumerator2.Current;
+                                            DataColumn column = (DataColumn)columnEnumerator.Current;
                                             try
                                             {
-                                                if (temp.Columns.Contains(dataColumn.ColumnName) && current[dataColumn.ColumnName] != null 
-                                                    && current[dataColumn.ColumnName] != DBNull.Value && current[dataColumn.ColumnName].ToString().Trim() != ""
-                                                    && current[dataColumn.ColumnName].ToString().Trim() != "''")
+                                                if (temp.Columns.Contains(column.ColumnName) && current[column.ColumnName] != null 
+                                                    && current[column.ColumnName] != DBNull.Value && current[column.ColumnName].ToString().Trim() != ""
+                                                    && current[column.ColumnName].ToString().Trim() != "''")
                                                 {
                                                     // The key columns are never overwritten, so an
                                                     // update can never move a record to a different
                                                     // employee or date.
-                                                    if (dataColumn.ColumnName != strMaNv && dataColumn.ColumnName != strNgayApDung)
+                                                    if (column.ColumnName != strMaNv && column.ColumnName != strNgayApDung)
                                                     {
-                                                        if (dataColumn.DataType == typeof(string))
+                                                        if (column.DataType == typeof(string))
                                                         {
                                                             // Each value is assigned only when it differs from
                                                             // the stored one. That way RowState turns Modified
                                                             // only on a real change, and the modified count is
                                                             // not inflated by identical rows.
-                                                            if (dataRow[dataColumn.ColumnName].ToString() != current[dataColumn.ColumnName].ToString().Trim())
+                                                            if (existingRow[column.ColumnName].ToString() != current[column.ColumnName].ToString().Trim())
                                                             {
-                                                                dataRow[dataColumn.ColumnName] = current[dataColumn.ColumnName].ToString().Trim();
+                                                                existingRow[column.ColumnName] = current[column.ColumnName].ToString().Trim();
                                                             }
                                                         }
-                                                        else if (dataColumn.DataType == typeof(DateTime))
+                                                        else if (column.DataType == typeof(DateTime))
                                                         {
-                                                            if (Import_Excel_Base.Convert_Datetime_Form_Text(current[dataColumn.ColumnName].ToString(), '/', out ce2075305a4c29e4be64b70fe9e26a39e))
+                                                            if (Import_Excel_Base.Convert_Datetime_Form_Text(current[column.ColumnName].ToString(), '/', out ce2075305a4c29e4be64b70fe9e26a39e))
                                                             {
                                                                 // A DateTime column that is currently null in the
                                                                 // database is never filled by an update. Only an
                                                                 // existing date can be replaced.
-                                                                if (dataRow[dataColumn.ColumnName] != null && dataRow[dataColumn.ColumnName] != DBNull.Value)
+                                                                if (existingRow[column.ColumnName] != null && existingRow[column.ColumnName] != DBNull.Value)
                                                                 {
-                                                                    if (Convert.ToDateTime(dataRow[dataColumn.ColumnName]).CompareTo(ce2075305a4c29e4be64b70fe9e26a39e) != 0)
+                                                                    if (Convert.ToDateTime(existingRow[column.ColumnName]).CompareTo(ce2075305a4c29e4be64b70fe9e26a39e) != 0)
                                                                     {
-                                                                        dataRow[dataColumn.ColumnName] = ce2075305a4c29e4be64b70fe9e26a39e;
+                                                                        existingRow[column.ColumnName] = ce2075305a4c29e4be64b70fe9e26a39e;
                                                                     }
                                                                 }
                                                             }
                                                         }
-                                                        else if (dataColumn.DataType == typeof(decimal))
+                                                        else if (column.DataType == typeof(decimal))
                                                         {
-                                                            if (Import_Excel_Base.Convert_Decimal_From_Text(current[dataColumn.ColumnName].ToString(), out c9800d4b12654aaa66dd8ae3b1e4297a3))
+                                                            if (Import_Excel_Base.Convert_Decimal_From_Text(current[column.ColumnName].ToString(), out c9800d4b12654aaa66dd8ae3b1e4297a3))
                                                             {
                                                                 // Convert.ToDecimal, ToInt32 and ToInt16 are called
                                                                 // on the stored value without a null check. If that
                                                                 // value is DBNull, they throw an
                                                                 // InvalidCastException, and the rethrow below aborts
                                                                 // the import.
-                                                                if (Convert.ToDecimal(dataRow[dataColumn.ColumnName]) != c9800d4b12654aaa66dd8ae3b1e4297a3)
+                                                                if (Convert.ToDecimal(existingRow[column.ColumnName]) != c9800d4b12654aaa66dd8ae3b1e4297a3)
                                                                 {
-                                                                    dataRow[dataColumn.ColumnName] = c9800d4b12654aaa66dd8ae3b1e4297a3;
+                                                                    existingRow[column.ColumnName] = c9800d4b12654aaa66dd8ae3b1e4297a3;
                                                                 }
                                                             }
                                                         }
-                                                        else if (dataColumn.DataType == typeof(int))
+                                                        else if (column.DataType == typeof(int))
                                                         {
-                                                            if (Import_Excel_Base.Convert_Int_From_Text(current[dataColumn.ColumnName].ToString(), out cdb8f2580d6ec8cb7bc1d25fd206fd853))
+                                                            if (Import_Excel_Base.Convert_Int_From_Text(current[column.ColumnName].ToString(), out cdb8f2580d6ec8cb7bc1d25fd206fd853))
                                                             {
-                                                                if (Convert.ToInt32(dataRow[dataColumn.ColumnName]) != cdb8f2580d6ec8cb7bc1d25fd206fd853)
+                                                                if (Convert.ToInt32(existingRow[column.ColumnName]) != cdb8f2580d6ec8cb7bc1d25fd206fd853)
                                                                 {
-                                                                    dataRow[dataColumn.ColumnName] = cdb8f2580d6ec8cb7bc1d25fd206fd853;
+                                                                    existingRow[column.ColumnName] = cdb8f2580d6ec8cb7bc1d25fd206fd853;
                                                                 }
                                                             }
                                                         }
-                                                        else if (dataColumn.DataType == typeof(short))
+                                                        else if (column.DataType == typeof(short))
                                                         {
-                                                            if (Import_Excel_Base.Convert_Int16_From_Text(current[dataColumn.ColumnName].ToString(), out c212db79137bbc2a90b81c555a919d1c8))
+                                                            if (Import_Excel_Base.Convert_Int16_From_Text(current[column.ColumnName].ToString(), out c212db79137bbc2a90b81c555a919d1c8))
                                                             {
-                                                                if (Convert.ToInt16(dataRow[dataColumn.ColumnName]) != c212db79137bbc2a90b81c555a919d1c8)
+                                                                if (Convert.ToInt16(existingRow[column.ColumnName]) != c212db79137bbc2a90b81c555a919d1c8)
                                                                 {
-                                                                    dataRow[dataColumn.ColumnName] = c212db79137bbc2a90b81c555a919d1c8;
+                                                                    existingRow[column.ColumnName] = c212db79137bbc2a90b81c555a919d1c8;
                                                                 }
                                                             }
                                                         }
@@ -259,7 +259,7 @@ namespace GARRERIA.HRMBusiness.HR
                                     finally
                                     {
                                         IDisposable disposable;
-                                        if ((disposable = (enumerator2 as IDisposable)) != null)
+                                        if ((disposable = (columnEnumerator as IDisposable)) != null)
                                         {
                                             disposable.Dispose();
                                         }
@@ -267,7 +267,7 @@ namespace GARRERIA.HRMBusiness.HR
                                     // A freshly loaded row moves from Unchanged to Modified only
                                     // when one of the guarded assignments above actually ran. This
                                     // is why the comparisons come before each write.
-                                    if (dataRow.RowState == DataRowState.Modified)
+                                    if (existingRow.RowState == DataRowState.Modified)
                                     {
                                         current["NguoiTao"] = cdb98deaeadb389acb6ab40e420e67d66;
                                         current.EndEdit();
@@ -276,7 +276,7 @@ namespace GARRERIA.HRMBusiness.HR
                                     // EndEdit is called on every matched row, whether it changed
                                     // or not. It does not accept the changes, so Modified rows are
                                     // still picked up by UpdateData.
-                                    dataRow.EndEdit();
+                                    existingRow.EndEdit();
                                 }
                             }
                         }
@@ -293,7 +293,7 @@ namespace GARRERIA.HRMBusiness.HR
             finally
             {
                 IDisposable disposable;
-                if ((disposable = (enumerator as IDisposable)) != null)
+                if ((disposable = (rowEnumerator as IDisposable)) != null)
                 {
                     disposable.Dispose();
                 }
