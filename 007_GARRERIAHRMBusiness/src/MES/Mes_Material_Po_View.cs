@@ -88,11 +88,11 @@ namespace GARRERIA.HRMBusiness.MES
 			// name, so repeated calls do not reload or duplicate tables.
 			if (base.DataSet.Tables.IndexOf("vi_list_po_with_mtl") < 0)
 			{
-				DataTable dataTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "vi_list_po_with_mtl", "po_with_mtl_key", "po_with_mtl_order");
+				DataTable poWithMaterialTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "vi_list_po_with_mtl", "po_with_mtl_key", "po_with_mtl_order");
 			}
 			if (base.DataSet.Tables.IndexOf("vi_list_wo_for_mtl") < 0)
 			{
-				DataTable dataTable2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "vi_list_wo_for_mtl", "wo_mtrs_key", "mtcate_order");
+				DataTable woForMaterialTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "vi_list_wo_for_mtl", "wo_mtrs_key", "mtcate_order");
 			}
 			if (base.DataSet.Tables.IndexOf("Mes_Material_Po") < 0)
 			{
@@ -104,23 +104,23 @@ namespace GARRERIA.HRMBusiness.MES
 			}
 			if (base.DataSet.Tables.IndexOf("Mes_Group_Po") < 0)
 			{
-				DataTable dataTable3 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Mes_Group_Po", "mtct_key", "mtcate_order");
+				DataTable materialGroupTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Mes_Group_Po", "mtct_key", "mtcate_order");
 			}
 			if (base.DataSet.Tables.IndexOf("Mes_Department_Po") < 0)
 			{
-				DataTable dataTable4 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Mes_Department_Po", "mtcate_key", "mtcate_order");
+				DataTable departmentTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Mes_Department_Po", "mtcate_key", "mtcate_order");
 			}
 			if (base.DataSet.Tables.IndexOf("Mes_Worder") < 0)
 			{
-				DataTable dataTable7 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Mes_Worder", "wo_key", "mtcate_order");
+				DataTable workOrderTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Mes_Worder", "wo_key", "mtcate_order");
 			}
 			if (base.DataSet.Tables.IndexOf("vi_list_wo_stage") < 0)
 			{
-				DataTable dataTable8 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "vi_list_wo_stage", "wstp_key", "mtcate_order");
+				DataTable woStageTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "vi_list_wo_stage", "wstp_key", "mtcate_order");
 			}
 			if (base.DataSet.Tables.IndexOf("Mes_Tag_Po") < 0)
 			{
-				DataTable dataTable9 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Mes_Tag_Po", "po_with_mtl_key", "mtcate_order");
+				DataTable tagTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Mes_Tag_Po", "po_with_mtl_key", "mtcate_order");
 			}
 		}
 
