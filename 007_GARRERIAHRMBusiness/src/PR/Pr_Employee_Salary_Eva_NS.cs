@@ -154,14 +154,14 @@ namespace GARRERIA.HRMBusiness.PR
             }
             if (DataSet.Tables.IndexOf("Pr_Employee_Salary_Config") < 0)
             {
-                DataTable dataTable = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "pr_employee_salary_config");
+                DataTable loadedConfigTable = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "pr_employee_salary_config");
                 // This lookup assumes GetTableNoData has just added a table named
-                // "Pr_Employee_Salary_Config" to DataSet; if it did not, dataTable2 is null and
+                // "Pr_Employee_Salary_Config" to DataSet; if it did not, salaryConfigTable is null and
                 // setting PrimaryKey throws.
-                DataTable dataTable2 = DataSet.Tables["Pr_Employee_Salary_Config"];
+                DataTable salaryConfigTable = DataSet.Tables["Pr_Employee_Salary_Config"];
                 // A single-column key on Pr_Employee_Salary_Config_ID lets rows be found with
                 // Rows.Find and rejects a second row with the same ID.
-                dataTable2.PrimaryKey = new DataColumn[1]
+                salaryConfigTable.PrimaryKey = new DataColumn[1]
                 {
                     DataSet.Tables["Pr_Employee_Salary_Config"].Columns["Pr_Employee_Salary_Config_ID"]
                 };
@@ -170,29 +170,29 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 // The extra arguments after the table name are passed as column names for the
                 // empty table; the evaluation log is keyed by eva id and tmp id.
-                DataTable dataTable3 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_employee_salary_eva_log", "pr_employee_salary_eva_id", "pr_employee_salary_eva_tmp_id");
+                DataTable evaLogTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_employee_salary_eva_log", "pr_employee_salary_eva_id", "pr_employee_salary_eva_tmp_id");
             }
             if (DataSet.Tables.IndexOf("pr_employee_salary_eva_tmp") < 0)
             {
-                DataTable dataTable4 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_employee_salary_eva_tmp", "pr_list_id", "pr_employee_salary_eva_id");
+                DataTable evaTmpTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_employee_salary_eva_tmp", "pr_list_id", "pr_employee_salary_eva_id");
             }
             if (DataSet.Tables.IndexOf("Pr_Employee_Salary_Eva_Selection") < 0)
             {
-                DataTable dataTable5 = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "pr_employee_salary_eva_selection");
+                DataTable evaSelectionTable = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "pr_employee_salary_eva_selection");
             }
             if (DataSet.Tables.IndexOf("fw_e_expression_set_lock") < 0)
             {
-                DataTable dataTable6 = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "fw_e_expression_set_lock");
+                DataTable expressionSetLockTable = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "fw_e_expression_set_lock");
             }
             if (DataSet.Tables.IndexOf("TABLE_NAME") < 0)
             {
-                DataTable dataTable8 = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "TABLE_NAME");
+                DataTable tableNameTable = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, "TABLE_NAME");
             }
             if (DataSet.Tables.IndexOf("pr_bonus_kpi") < 0)
             {
                 // The KPI bonus table is requested with pr_time_workmonth_id and v_key as its
                 // extra columns.
-                DataTable dataTable7 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_bonus_kpi", "pr_time_workmonth_id", "v_key");
+                DataTable bonusKpiTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "pr_bonus_kpi", "pr_time_workmonth_id", "v_key");
             }
         }
     }
