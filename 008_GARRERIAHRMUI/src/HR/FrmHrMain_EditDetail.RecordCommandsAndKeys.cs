@@ -20,11 +20,11 @@ namespace GARRERIA.HRMUI.HR
                 string accountCode = "2.1.01.13.00";
                 string groupName2 = "HR075";
                 string yNCode = "N";
-                object obj2 = this.filterCombo.ComboBox.EditValue;
+                object filterValue = this.filterCombo.ComboBox.EditValue;
                 // The key passed is "N", the filter combo's value, then "Value"; e.g. a value of 3
                 // gives "N3Value". The last argument is the value as text, and an empty string
                 // when nothing is selected.
-                this.ReplaceFilteredTable(set, accountCode, groupName2, yNCode + ((obj2 != null) ? obj2.ToString() : null) + "Value", Convert.ToString(obj2));
+                this.ReplaceFilteredTable(set, accountCode, groupName2, yNCode + ((filterValue != null) ? filterValue.ToString() : null) + "Value", Convert.ToString(filterValue));
                 this.listCombo.Set(base.GARRERIAMain, "2.1.01.13.00", this.DataObject.DataSet, "HR142", "HR142", GARRERIA.Base.Controls.ComboComType.NameOnly, true);
             }
             catch (GARRERIA.Base.Systems.GARRERIAException exception)
@@ -91,9 +91,9 @@ namespace GARRERIA.HRMUI.HR
                 base.GARRERIAMain.ExceptionManager.ProcessException(exception);
                 this.OnError(exception);
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                base.GARRERIAMain.ExceptionManager.ProcessException(exception2);
+                base.GARRERIAMain.ExceptionManager.ProcessException(exception);
             }
             // The base call runs on every path, even after Close or a caught exception, so
             // standard dialog keys keep working.
