@@ -77,12 +77,12 @@ namespace GARRERIA.HRMUI.HR
             // The main grid's order starts at 1, set by the increment just after. Setting
             // VisibleIndex in the order of the Columns collection makes the displayed order match
             // the order columns were added. For example, with three columns they get 1, 2 and 3.
-            int num2 = 0;
-            num2++;
+            int visibleIndex = 0;
+            visibleIndex++;
             foreach (GridColumn column in this.grid.ViewGrid.Columns)
             {
-                column.VisibleIndex = num2;
-                num2++;
+                column.VisibleIndex = visibleIndex;
+                visibleIndex++;
             }
 
             // Each linked grid is built in its own try block. If one of the request tables is
@@ -108,11 +108,11 @@ namespace GARRERIA.HRMUI.HR
 
                 // The column counter is reset to 1 for each grid. Column order in one grid never
                 // depends on how many columns another grid has.
-                num2 = 1;
+                visibleIndex = 1;
                 foreach (GridColumn column in this.columnGridTwo.ViewGrid.Columns)
                 {
-                    column.VisibleIndex = num2;
-                    num2++;
+                    column.VisibleIndex = visibleIndex;
+                    visibleIndex++;
                 }
             }
             catch (Exception ex)
@@ -133,11 +133,11 @@ namespace GARRERIA.HRMUI.HR
                 this.auxiliaryGrid.BindData();
                 this.auxiliaryGrid.ViewGrid.RowCellStyle += new RowCellStyleEventHandler(this.ColorSecondGridCells);
 
-                num2 = 1;
+                visibleIndex = 1;
                 foreach (GridColumn column in this.auxiliaryGrid.ViewGrid.Columns)
                 {
-                    column.VisibleIndex = num2;
-                    num2++;
+                    column.VisibleIndex = visibleIndex;
+                    visibleIndex++;
                 }
             }
             catch (Exception ex)
@@ -157,11 +157,11 @@ namespace GARRERIA.HRMUI.HR
                 this.columnGridFour.BindData();
                 this.columnGridFour.ViewGrid.RowCellStyle += new RowCellStyleEventHandler(this.ApplyRowCellColors);
 
-                num2 = 1;
+                visibleIndex = 1;
                 foreach (GridColumn column in this.columnGridFour.ViewGrid.Columns)
                 {
-                    column.VisibleIndex = num2;
-                    num2++;
+                    column.VisibleIndex = visibleIndex;
+                    visibleIndex++;
                 }
             }
             catch (Exception ex)
