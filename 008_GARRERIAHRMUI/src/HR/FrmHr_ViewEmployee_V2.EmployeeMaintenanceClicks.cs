@@ -32,8 +32,8 @@ namespace GARRERIA.HRMUI.HR
 				employeeViewQuick.Refresh_Data = false;
 				employeeViewQuick.Check_Future = false;
 				employeeViewQuick.LoadData();
-				string text = string.Empty;
-				bool bdata = Functions.CheckSysFormCalculation(base.GARRERIAMain, base.Name, null, employeeViewQuick.DataTable, isprefix: false, isauto_calc: false, ref text);
+				string calculationMessage = string.Empty;
+				bool bdata = Functions.CheckSysFormCalculation(base.GARRERIAMain, base.Name, null, employeeViewQuick.DataTable, isprefix: false, isauto_calc: false, ref calculationMessage);
 				waitDialog.Hide();
 				// The payroll sync is offered only for the QUALALIO customer and only after the
 				// local refresh has finished and its wait dialog is closed.
@@ -42,20 +42,20 @@ namespace GARRERIA.HRMUI.HR
 					waitDialog = new WaitDialogForm(GARRERIAUtils.BUSY_WAIT_CAPTION.GetText(), (base.GARRERIAMain as GARRERIAMainBase).ResourceManager.GetString("AppFTSHRM_SyncDepartment"), new Size(360, 50));
 					// The sync needs the Org_ALMA_PAY setting. When it is empty, the user gets an
 					// error and nothing is sent.
-					string text2 = (base.GARRERIAMain as GARRERIAMainBase).SystemVars["Org_ALMA_PAY"].ToString();
-					if (text2.Length == 0)
+					string orgAlmaPay = (base.GARRERIAMain as GARRERIAMainBase).SystemVars["Org_ALMA_PAY"].ToString();
+					if (orgAlmaPay.Length == 0)
 					{
 						GARRERIAMessageBox.ShowErrorMessage((base.GARRERIAMain as GARRERIAMainBase).ResourceManager.GetString("MessageBox_AppFTSHRM_OrgUpdateInfo"), (base.GARRERIAMain as GARRERIAMainBase).ResourceManager.GetString("MessageBox_AppFTSHRM_OrgUpdateInfoDescriptions"));
 					}
 					else
 					{
 						DateTime now = DateTime.Today;
-						string text3 = (base.GARRERIAMain as GARRERIAMainBase).SystemVars["Org_ALMA_SETUP"].ToString();
-						string text4 = (base.GARRERIAMain as GARRERIAMainBase).SystemVars["Org_SI_ORG"].ToString();
+						string orgAlmaSetup = (base.GARRERIAMain as GARRERIAMainBase).SystemVars["Org_ALMA_SETUP"].ToString();
+						string orgSi = (base.GARRERIAMain as GARRERIAMainBase).SystemVars["Org_SI_ORG"].ToString();
 						// A return value of 0 counts as success; any other value is reported as an
 						// error. Both branches close the second wait dialog before showing the
 						// message.
-						if (Hr_Employee_Infor.RunSyncEmployeeInfo(base.GARRERIAMain, now, text2, text3, text4) == 0)
+						if (Hr_Employee_Infor.RunSyncEmployeeInfo(base.GARRERIAMain, now, orgAlmaPay, orgAlmaSetup, orgSi) == 0)
 						{
 							waitDialog.Hide();
 							GARRERIAMessageBox.ShowInfoMessage((base.GARRERIAMain as GARRERIAMainBase).ResourceManager.GetString("MessageBox_AppFTSHRM_OrgUpdateInfo"), (base.GARRERIAMain as GARRERIAMainBase).ResourceManager.GetString("MessageBox_AppFTSHRM_OrgUpdateInfoDescriptions"));
@@ -142,23 +142,23 @@ namespace GARRERIA.HRMUI.HR
 			try
 			{
 				Hr_Employee_Position hr_Employee_Position = new Hr_Employee_Position(base.GARRERIAMain, "1");
-				foreach (DataRow row in hr_Employee_Position.DataTable.Rows)
+				foreach (DataRow positionRow in hr_Employee_Position.DataTable.Rows)
 				{
-					foreach (DataRow row2 in employeeViewQuick.DataSet.Tables["DataEmp"].Rows)
+					foreach (DataRow employeeRow in employeeViewQuick.DataSet.Tables["DataEmp"].Rows)
 					{
 						// The inner loop stops at the first employee with the same code. Any later
 						// duplicate codes in DataEmp are never consulted.
-						if (object.Equals(row["Emp_Code"].ToString(), row2["Emp_Code"].ToString()))
+						if (object.Equals(positionRow["Emp_Code"].ToString(), employeeRow["Emp_Code"].ToString()))
 						{
 							// Rows are compared as strings. When the start dates already match,
 							// the row is left unmodified so UpdateData has nothing to write for
 							// it.
-							if (string.Equals(row["Emp_StartWorkDate"].ToString(), row2["Emp_StartWorkDate"].ToString()))
+							if (string.Equals(positionRow["Emp_StartWorkDate"].ToString(), employeeRow["Emp_StartWorkDate"].ToString()))
 							{
 								break;
 							}
-							row["Emp_StartWorkDate"] = row2["Emp_StartWorkDate"];
-							row.EndEdit();
+							positionRow["Emp_StartWorkDate"] = employeeRow["Emp_StartWorkDate"];
+							positionRow.EndEdit();
 							break;
 						}
 					}
@@ -223,9 +223,9 @@ namespace GARRERIA.HRMUI.HR
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				base.GARRERIAMain.ExceptionManager.ProcessException(ex2);
+				base.GARRERIAMain.ExceptionManager.ProcessException(ex);
 			}
 		}
 
