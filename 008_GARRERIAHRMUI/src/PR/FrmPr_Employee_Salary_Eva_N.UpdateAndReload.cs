@@ -31,69 +31,69 @@ namespace GARRERIA.HRMUI.PR
                 this.waitDialog = new WaitDialogForm("Please wait...", base.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Employee_TaxGeneral_New005", "Annual tax generation"), new Size(0x150, 0x14E));
                 Stopwatch stopwatch = new Stopwatch();
                 stopwatch.Start();
-                DataRow row = null;
-                IEnumerator enumerator2 = this.salaryEvaBusiness.mPr_Employee_Salary_Config.DataTable.Rows.GetEnumerator();
+                DataRow resultRow = null;
+                IEnumerator configEnumerator = this.salaryEvaBusiness.mPr_Employee_Salary_Config.DataTable.Rows.GetEnumerator();
                 try
                 {
-                    while (enumerator2.MoveNext())
+                    while (configEnumerator.MoveNext())
                     {
-                        string str;
-                        string[] strArray2;
-                        DataTable table2;
-                        DataRow current = (DataRow)enumerator2.Current;
+                        string fieldFormula;
+                        string[] formulaParts;
+                        DataTable searchTable;
+                        DataRow configRow = (DataRow)configEnumerator.Current;
                         // Only fields whose code starts with "Exec:" or "HMAC:" and that have a
                         // non-empty formula are refreshed; system fields (Is_system not 0) are
                         // never touched here.
-                        if ((current["Field_Code"].ToString().StartsWith("Exec:") || current["Field_Code"].ToString().StartsWith("HMAC:")) && (current["Formula"].ToString().Length > 0))
+                        if ((configRow["Field_Code"].ToString().StartsWith("Exec:") || configRow["Field_Code"].ToString().StartsWith("HMAC:")) && (configRow["Formula"].ToString().Length > 0))
                         {
-                            if (Convert.ToInt16(current["Is_system"]) == 0)
+                            if (Convert.ToInt16(configRow["Is_system"]) == 0)
                             {
-                                str = current["Formula"].ToString().Trim();
+                                fieldFormula = configRow["Formula"].ToString().Trim();
                                 // A formula of the form "HMAC:Column" copies another column of the
                                 // same row instead of running a query; it must split into exactly
                                 // two parts and name an existing column, otherwise an error is
                                 // shown and the loop moves on to the next field.
-                                if (str.StartsWith("HMAC:"))
+                                if (fieldFormula.StartsWith("HMAC:"))
                                 {
-                                    string formula = str;
+                                    string formula = fieldFormula;
                                     char[] separator = new char[1];
                                     separator[0] = ':';
-                                    strArray2 = formula.Split(separator);
-                                    if (strArray2.Length == 2)
+                                    formulaParts = formula.Split(separator);
+                                    if (formulaParts.Length == 2)
                                     {
-                                        if (this.salaryEvaBusiness.DataTable.Columns.Contains(strArray2[1].Trim()))
+                                        if (this.salaryEvaBusiness.DataTable.Columns.Contains(formulaParts[1].Trim()))
                                         {
-                                            IEnumerator enumerator5 = this.salaryEvaBusiness.DataTable.Rows.GetEnumerator();
+                                            IEnumerator copyEnumerator = this.salaryEvaBusiness.DataTable.Rows.GetEnumerator();
                                             try
                                             {
-                                                while (enumerator5.MoveNext())
+                                                while (copyEnumerator.MoveNext())
                                                 {
-                                                    DataRow row4 = (DataRow)enumerator5.Current;
-                                                    if (row4.RowState == DataRowState.Deleted)
+                                                    DataRow salaryRow = (DataRow)copyEnumerator.Current;
+                                                    if (salaryRow.RowState == DataRowState.Deleted)
                                                     {
                                                         continue;
                                                     }
                                                     // Copies the value as it stands, with no type check,
                                                     // so the source column must hold values the target
                                                     // column can accept.
-                                                    row4[current["Field_Code"].ToString()] = row4[strArray2[1].Trim()];
-                                                    row4.EndEdit();
+                                                    salaryRow[configRow["Field_Code"].ToString()] = salaryRow[formulaParts[1].Trim()];
+                                                    salaryRow.EndEdit();
                                                 }
                                             }
                                             finally
                                             {
-                                                IDisposable disposable2 = enumerator5 as IDisposable;
-                                                if (disposable2 != null)
+                                                IDisposable disposable = copyEnumerator as IDisposable;
+                                                if (disposable != null)
                                                 {
-                                                    disposable2.Dispose();
+                                                    disposable.Dispose();
                                                 }
                                             }
                                             continue;
                                         }
-                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " chưa đúng cấu hình ", str));
+                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(configRow["Field_Code"].ToString(), " chưa đúng cấu hình ", fieldFormula));
                                         continue;
                                     }
-                                    GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " chưa đúng cấu hình ", str));
+                                    GARRERIAMessageBox.ShowErrorMessage(string.Concat(configRow["Field_Code"].ToString(), " chưa đúng cấu hình ", fieldFormula));
                                     continue;
                                 }
                                 // The "@Company_id" placeholder is replaced with the period end
@@ -101,16 +101,16 @@ namespace GARRERIA.HRMUI.PR
                                 // yyyyMMdd; for a period ending 31 March 2024 the first becomes
                                 // 20240331. Configured queries depend on this mapping, not on the
                                 // placeholder names.
-                                str = str.Replace("@Company_id", this.dayEnd.ToString("yyyyMMdd"));
-                                str = str.Replace("@Division_list", this.dayStart.ToString("yyyyMMdd"));
+                                fieldFormula = fieldFormula.Replace("@Company_id", this.dayEnd.ToString("yyyyMMdd"));
+                                fieldFormula = fieldFormula.Replace("@Division_list", this.dayStart.ToString("yyyyMMdd"));
                                 string messageCode = string.Empty;
-                                DataTable table = Pr_Employee_Salary_Config.Execute_SQl_Column(base.GARRERIAMain, str, ref messageCode);
+                                DataTable resultTable = Pr_Employee_Salary_Config.Execute_SQl_Column(base.GARRERIAMain, fieldFormula, ref messageCode);
                                 // A query that fails or returns no rows only reports this field;
                                 // the remaining fields still run and earlier fields keep their new
                                 // values.
-                                if ((table == null) || (table.Rows.Count == 0))
+                                if ((resultTable == null) || (resultTable.Rows.Count == 0))
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
+                                    GARRERIAMessageBox.ShowErrorMessage(string.Concat(configRow["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
                                     continue;
                                 }
                                 // The result's first column must be assignable to the target
@@ -118,64 +118,64 @@ namespace GARRERIA.HRMUI.PR
                                 // or double, doubles only double, Int32 accepts Int32 or Int64.
                                 // Other target types pass unchecked, and a mismatch skips only
                                 // this field.
-                                if (this.salaryEvaBusiness.DataTable.Columns[current["Field_Code"].ToString()].DataType == Type.GetType("System.String"))
+                                if (this.salaryEvaBusiness.DataTable.Columns[configRow["Field_Code"].ToString()].DataType == Type.GetType("System.String"))
                                 {
-                                    if (((table.Columns[0].DataType != Type.GetType("System.String")) && (table.Columns[0].DataType != Type.GetType("System.Char"))) && ((table.Columns[0].DataType != Type.GetType("System.Decimal")) && (table.Columns[0].DataType != Type.GetType("System.Double"))))
+                                    if (((resultTable.Columns[0].DataType != Type.GetType("System.String")) && (resultTable.Columns[0].DataType != Type.GetType("System.Char"))) && ((resultTable.Columns[0].DataType != Type.GetType("System.Decimal")) && (resultTable.Columns[0].DataType != Type.GetType("System.Double"))))
                                     {
-                                        messageCode = string.Concat("Dữ liệu cột [Return] không hợp lệ: ", str);
-                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
+                                        messageCode = string.Concat("Dữ liệu cột [Return] không hợp lệ: ", fieldFormula);
+                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(configRow["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
                                         continue;
                                     }
                                 }
-                                else if (this.salaryEvaBusiness.DataTable.Columns[current["Field_Code"].ToString()].DataType == Type.GetType("System.Decimal"))
+                                else if (this.salaryEvaBusiness.DataTable.Columns[configRow["Field_Code"].ToString()].DataType == Type.GetType("System.Decimal"))
                                 {
-                                    if ((table.Columns[0].DataType != Type.GetType("System.Decimal")) && (table.Columns[0].DataType != Type.GetType("System.Double")))
+                                    if ((resultTable.Columns[0].DataType != Type.GetType("System.Decimal")) && (resultTable.Columns[0].DataType != Type.GetType("System.Double")))
                                     {
-                                        messageCode = string.Concat("Dữ liệu cột [Return] không hợp lý: ", str);
-                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
+                                        messageCode = string.Concat("Dữ liệu cột [Return] không hợp lý: ", fieldFormula);
+                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(configRow["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
                                         continue;
                                     }
                                 }
-                                else if (this.salaryEvaBusiness.DataTable.Columns[current["Field_Code"].ToString()].DataType == Type.GetType("System.Double"))
+                                else if (this.salaryEvaBusiness.DataTable.Columns[configRow["Field_Code"].ToString()].DataType == Type.GetType("System.Double"))
                                 {
-                                    if (table.Columns[0].DataType != Type.GetType("System.Double"))
+                                    if (resultTable.Columns[0].DataType != Type.GetType("System.Double"))
                                     {
-                                        messageCode = string.Concat("Dữ liệu cột [Return] không hợp: ", str);
-                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
+                                        messageCode = string.Concat("Dữ liệu cột [Return] không hợp: ", fieldFormula);
+                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(configRow["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
                                         continue;
                                     }
                                 }
-                                else if (this.salaryEvaBusiness.DataTable.Columns[current["Field_Code"].ToString()].DataType == Type.GetType("System.Int32"))
+                                else if (this.salaryEvaBusiness.DataTable.Columns[configRow["Field_Code"].ToString()].DataType == Type.GetType("System.Int32"))
                                 {
-                                    if ((table.Columns[0].DataType != Type.GetType("System.Int32")) && (table.Columns[0].DataType != Type.GetType("System.Int64")))
+                                    if ((resultTable.Columns[0].DataType != Type.GetType("System.Int32")) && (resultTable.Columns[0].DataType != Type.GetType("System.Int64")))
                                     {
-                                        messageCode = string.Concat("Dữ liệu cột [Return ] không hợp lệ: ", str);
-                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(current["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
+                                        messageCode = string.Concat("Dữ liệu cột [Return ] không hợp lệ: ", fieldFormula);
+                                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(configRow["Field_Code"].ToString(), " Lỗi thi hành ", messageCode));
                                         continue;
                                     }
                                 }
-                                IEnumerator enumerator3 = this.salaryEvaBusiness.DataTable.Rows.GetEnumerator();
+                                IEnumerator salaryRowEnumerator = this.salaryEvaBusiness.DataTable.Rows.GetEnumerator();
                                 try
                                 {
-                                    while (enumerator3.MoveNext())
+                                    while (salaryRowEnumerator.MoveNext())
                                     {
-                                        DataRow row2 = (DataRow)enumerator3.Current;
+                                        DataRow salaryRow = (DataRow)salaryRowEnumerator.Current;
                                         // Deleted rows are skipped because reading a column of a
                                         // deleted DataRow throws, as in the HMAC copy loop
                                         // above.
-                                        if (row2.RowState != DataRowState.Deleted)
+                                        if (salaryRow.RowState != DataRowState.Deleted)
                                         {
-                                            table2 = table;
+                                            searchTable = resultTable;
                                             object[] keys = new object[1];
-                                            keys[0] = row2["Employee_IDNumber"];
+                                            keys[0] = salaryRow["Employee_IDNumber"];
                                             // Rows.Find needs a primary key on the returned table,
                                             // so the query result is expected to be keyed by
                                             // Employee_IDNumber; the first column, not the key,
                                             // supplies the value.
-                                            row = table2.Rows.Find(keys);
-                                            if (row != null)
+                                            resultRow = searchTable.Rows.Find(keys);
+                                            if (resultRow != null)
                                             {
-                                                row2[current["Field_Code"].ToString()] = row[0];
+                                                salaryRow[configRow["Field_Code"].ToString()] = resultRow[0];
                                             }
                                             else
                                             {
@@ -183,18 +183,18 @@ namespace GARRERIA.HRMUI.PR
                                                 // even when the target column is a string, so an
                                                 // absent match never leaves the previous value in
                                                 // place.
-                                                row2[current["Field_Code"].ToString()] = 0;
+                                                salaryRow[configRow["Field_Code"].ToString()] = 0;
                                             }
-                                            row2.EndEdit();
+                                            salaryRow.EndEdit();
                                         }
                                     }
                                 }
                                 finally
                                 {
-                                    IDisposable disposable3 = enumerator3 as IDisposable;
-                                    if (disposable3 != null)
+                                    IDisposable disposable = salaryRowEnumerator as IDisposable;
+                                    if (disposable != null)
                                     {
-                                        disposable3.Dispose();
+                                        disposable.Dispose();
                                     }
                                 }
                             }
@@ -203,7 +203,7 @@ namespace GARRERIA.HRMUI.PR
                 }
                 finally
                 {
-                    IDisposable disposable = enumerator2 as IDisposable;
+                    IDisposable disposable = configEnumerator as IDisposable;
                     if (disposable != null)
                     {
                         disposable.Dispose();
@@ -215,12 +215,12 @@ namespace GARRERIA.HRMUI.PR
                 this.waitDialog.Hide();
                 this.waitDialog.Dispose();
                 stopwatch.Stop();
-                string str2 = base.GARRERIAMain.ResourceManager.GetLocalizedText("M247", "Thi hành thành công ");
-                string str3 = "Execute time: ";
+                string successMessage = base.GARRERIAMain.ResourceManager.GetLocalizedText("M247", "Thi hành thành công ");
+                string timeLabel = "Execute time: ";
                 TimeSpan elapsed = stopwatch.Elapsed;
                 // The elapsed time is shown as hh:mm:ss, so a run of 75 seconds reads 00:01:15;
                 // the hours field wraps after a day.
-                GARRERIAMessageBox.ShowInfoMessage(string.Concat(str2, str3, elapsed.ToString(@"hh\:mm\:ss")));
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(successMessage, timeLabel, elapsed.ToString(@"hh\:mm\:ss")));
             }
             catch (Exception exception)
             {
@@ -250,10 +250,10 @@ namespace GARRERIA.HRMUI.PR
                     this.waitDialog.Hide();
                     this.waitDialog.Dispose();
                     stopwatch.Stop();
-                    string str = base.GARRERIAMain.ResourceManager.GetLocalizedText("M247", "Thi hành thành công ");
-                    string str2 = "Execute time: ";
+                    string successMessage = base.GARRERIAMain.ResourceManager.GetLocalizedText("M247", "Thi hành thành công ");
+                    string timeLabel = "Execute time: ";
                     TimeSpan elapsed = stopwatch.Elapsed;
-                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(str, str2, elapsed.ToString(@"hh\:mm\:ss")));
+                    GARRERIAMessageBox.ShowInfoMessage(string.Concat(successMessage, timeLabel, elapsed.ToString(@"hh\:mm\:ss")));
                 }
                 catch (Exception exception)
                 {
