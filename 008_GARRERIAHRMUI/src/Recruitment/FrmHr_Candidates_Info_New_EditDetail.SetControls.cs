@@ -45,24 +45,24 @@ namespace GARRERIA.HRMUI.Recruitment
 			// rows and schema, so working on one picker's table does not touch the source or the
 			// other copies. Three sources are copied twice each, giving two independent sets of
 			// three tables.
-			DataTable dataTable = DataObject.DataSet.Tables[StringTable.Get(136460)].Copy();
-			dataTable.TableName = StringTable.Get(915367);
-			DataObject.DataSet.Tables.Add(dataTable);
-			DataTable dataTable2 = DataObject.DataSet.Tables[StringTable.Get(136572)].Copy();
-			dataTable2.TableName = StringTable.Get(915396);
-			DataObject.DataSet.Tables.Add(dataTable2);
-			DataTable dataTable3 = DataObject.DataSet.Tables[StringTable.Get(136485)].Copy();
-			dataTable3.TableName = StringTable.Get(915425);
-			DataObject.DataSet.Tables.Add(dataTable3);
-			DataTable dataTable4 = DataObject.DataSet.Tables[StringTable.Get(136460)].Copy();
-			dataTable4.TableName = StringTable.Get(915452);
-			DataObject.DataSet.Tables.Add(dataTable4);
-			DataTable dataTable5 = DataObject.DataSet.Tables[StringTable.Get(136572)].Copy();
-			dataTable5.TableName = StringTable.Get(915481);
-			DataObject.DataSet.Tables.Add(dataTable5);
-			DataTable dataTable6 = DataObject.DataSet.Tables[StringTable.Get(136485)].Copy();
-			dataTable6.TableName = StringTable.Get(915510);
-			DataObject.DataSet.Tables.Add(dataTable6);
+			DataTable channelTable = DataObject.DataSet.Tables[StringTable.Get(136460)].Copy();
+			channelTable.TableName = StringTable.Get(915367);
+			DataObject.DataSet.Tables.Add(channelTable);
+			DataTable subChannelTable = DataObject.DataSet.Tables[StringTable.Get(136572)].Copy();
+			subChannelTable.TableName = StringTable.Get(915396);
+			DataObject.DataSet.Tables.Add(subChannelTable);
+			DataTable typeTable = DataObject.DataSet.Tables[StringTable.Get(136485)].Copy();
+			typeTable.TableName = StringTable.Get(915425);
+			DataObject.DataSet.Tables.Add(typeTable);
+			DataTable provinceTable = DataObject.DataSet.Tables[StringTable.Get(136460)].Copy();
+			provinceTable.TableName = StringTable.Get(915452);
+			DataObject.DataSet.Tables.Add(provinceTable);
+			DataTable cityTable = DataObject.DataSet.Tables[StringTable.Get(136572)].Copy();
+			cityTable.TableName = StringTable.Get(915481);
+			DataObject.DataSet.Tables.Add(cityTable);
+			DataTable districtTable = DataObject.DataSet.Tables[StringTable.Get(136485)].Copy();
+			districtTable.TableName = StringTable.Get(915510);
+			DataObject.DataSet.Tables.Add(districtTable);
 			// The primary keys are set only after the copies above were taken, so those copies
 			// keep whatever key their source had before this point. Moving this block above the
 			// copies changes the schema the copies receive.
@@ -113,8 +113,8 @@ namespace GARRERIA.HRMUI.Recruitment
 				// must stay before them.
 				while (enumerator.MoveNext())
 				{
-					DataColumn dataColumn = (DataColumn)enumerator.Current;
-					((LookUpEdit)lookUpBox2).Properties.Columns[dataColumn.ColumnName].Visible = IntConstants.ReadInt(337848) != 0;
+					DataColumn column = (DataColumn)enumerator.Current;
+					((LookUpEdit)lookUpBox2).Properties.Columns[column.ColumnName].Visible = IntConstants.ReadInt(337848) != 0;
 				}
 			}
 			finally {
@@ -148,16 +148,16 @@ namespace GARRERIA.HRMUI.Recruitment
 			{
 				while (enumerator.MoveNext())
 				{
-					DataColumn dataColumn2 = (DataColumn)enumerator.Current;
-					((LookUpEdit)lookUpBox1).Properties.Columns[dataColumn2.ColumnName].Visible = IntConstants.ReadInt(337880) != 0;
+					DataColumn column = (DataColumn)enumerator.Current;
+					((LookUpEdit)lookUpBox1).Properties.Columns[column.ColumnName].Visible = IntConstants.ReadInt(337880) != 0;
 				}
 			}
 			finally
 			{
-				IDisposable disposable2;
-				if ((disposable2 = enumerator as IDisposable) != null)
+				IDisposable disposable;
+				if ((disposable = enumerator as IDisposable) != null)
 				{
-					disposable2.Dispose();
+					disposable.Dispose();
 				}
 			}
 			((LookUpEdit)lookUpBox1).Properties.Columns[StringTable.Get(189320)].Visible = IntConstants.ReadInt(337884) != 0;
@@ -206,18 +206,18 @@ namespace GARRERIA.HRMUI.Recruitment
 			// Second round of copies for the four pickers below. ComboFirst and ComboThird each
 			// get their own copy of one source, and ComboSecond and ComboFourth each get their own
 			// copy of the other. These names must not clash with the copy names added earlier.
-			DataTable dataTable9 = DataObject.DataSet.Tables[StringTable.Get(136508)].Copy();
-			dataTable9.TableName = StringTable.Get(915694);
-			DataObject.DataSet.Tables.Add(dataTable9);
-			DataTable dataTable10 = DataObject.DataSet.Tables[StringTable.Get(136541)].Copy();
-			dataTable10.TableName = StringTable.Get(915731);
-			DataObject.DataSet.Tables.Add(dataTable10);
-			DataTable dataTable11 = DataObject.DataSet.Tables[StringTable.Get(136508)].Copy();
-			dataTable11.TableName = StringTable.Get(915766);
-			DataObject.DataSet.Tables.Add(dataTable11);
-			DataTable dataTable12 = DataObject.DataSet.Tables[StringTable.Get(136541)].Copy();
-			dataTable12.TableName = StringTable.Get(915803);
-			DataObject.DataSet.Tables.Add(dataTable12);
+			DataTable comboThirdTable = DataObject.DataSet.Tables[StringTable.Get(136508)].Copy();
+			comboThirdTable.TableName = StringTable.Get(915694);
+			DataObject.DataSet.Tables.Add(comboThirdTable);
+			DataTable comboFourthTable = DataObject.DataSet.Tables[StringTable.Get(136541)].Copy();
+			comboFourthTable.TableName = StringTable.Get(915731);
+			DataObject.DataSet.Tables.Add(comboFourthTable);
+			DataTable comboFirstTable = DataObject.DataSet.Tables[StringTable.Get(136508)].Copy();
+			comboFirstTable.TableName = StringTable.Get(915766);
+			DataObject.DataSet.Tables.Add(comboFirstTable);
+			DataTable comboSecondTable = DataObject.DataSet.Tables[StringTable.Get(136541)].Copy();
+			comboSecondTable.TableName = StringTable.Get(915803);
+			DataObject.DataSet.Tables.Add(comboSecondTable);
 			
 			// The Set calls must follow the Tables.Add calls, because they look the copies up by
 			// name in the DataSet.
