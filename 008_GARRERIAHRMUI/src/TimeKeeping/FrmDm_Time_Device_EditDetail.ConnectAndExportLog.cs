@@ -117,14 +117,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // The device is disabled while product data is read and then enabled
                             // again. If a call in between throws, the catch block sends ENABLE
                             // using the same static handle.
-                            int value1 = FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.DISABLE);
-                            int value2 = FKAttendDLL.FK_GetProductData(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.FK_SERIALNUMBER, ref Serial_);
+                            int disableResult = FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.DISABLE);
+                            int serialNumberResult = FKAttendDLL.FK_GetProductData(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.FK_SERIALNUMBER, ref Serial_);
 
-                            int value5 = FKAttendDLL.FK_GetProductData(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.FK_MACHINENAME, ref Product_);
+                            int machineNameResult = FKAttendDLL.FK_GetProductData(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.FK_MACHINENAME, ref Product_);
                             this.SerialText.Textbox.EditValue = Serial_;
 
                             this.LocationText.Textbox.EditValue = Product_;
-                            int value9 = FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.ENABLE);
+                            int enableResult = FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.ENABLE);
                         }
                         else
                         {
@@ -249,15 +249,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         {
                             this.StatusLabel.Text = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnect_Reset, Base.Systems.ConstAPP.sConnect_Reset29334);
 
-                            int value1 = FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.DISABLE);
-                            int value2 = FKAttendDLL.FK_GetProductData(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.FK_SERIALNUMBER, ref Serial_);
+                            int disableResult = FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.DISABLE);
+                            int serialNumberResult = FKAttendDLL.FK_GetProductData(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.FK_SERIALNUMBER, ref Serial_);
 
-                            int value5 = FKAttendDLL.FK_GetProductData(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.FK_MACHINENAME, ref Product_);
+                            int machineNameResult = FKAttendDLL.FK_GetProductData(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.FK_MACHINENAME, ref Product_);
 
                             this.SerialText.Textbox.EditValue = Serial_;
                             this.LocationText.Textbox.EditValue = Product_;
 
-                            int value9 = FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.ENABLE);
+                            int enableResult = FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.ENABLE);
                         }
                         else
                         {
@@ -294,11 +294,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // disabled during reads. For FK it uses whatever static handle is current.
                 if (this.SdkTypeCombo.ComboBox.EditValue.ToString() == Device_Sdk_Type.ZK)
                 {
-                    var value3 = this.DeviceBusiness.Device.EnableDevice(machine, true);
+                    var enableResult = this.DeviceBusiness.Device.EnableDevice(machine, true);
                 }
                 else if (this.SdkTypeCombo.ComboBox.EditValue.ToString() == Device_Sdk_Type.FK)
                 {
-                    int value5 = FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.ENABLE);
+                    int enableResult = FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.ENABLE);
                 }
                 this.GARRERIAMain.ExceptionManager.BackgroundProcessException(ex);
             }
