@@ -263,15 +263,15 @@ namespace GARRERIA.POSBusiness.Sale
         {
             string cmdText = "select TOP 1 pr_key from SALE_ADJUST_INFO WHERE FR_KEY='" + this.mPos_Sale.GetValue("PR_KEY") + "'";
 
-            object obj2 = this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText));
+            object adjustInfoKey = this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText));
 
             // A missing row makes ExecuteScalar return null, which passes through unchanged; only
             // a NULL column value is turned into null here.
-            if (obj2 == System.DBNull.Value)
+            if (adjustInfoKey == System.DBNull.Value)
             {
                 return null;
             }
-            return obj2;
+            return adjustInfoKey;
         }
         public void Approve()
         {
