@@ -98,12 +98,12 @@ namespace GARRERIA.Base.Layout
         {
             if (disposing)
             {
-                IDesignerHost service = (IDesignerHost) base.GetService(typeof(IDesignerHost));
+                IDesignerHost designerHost = (IDesignerHost) base.GetService(typeof(IDesignerHost));
                 // Each service may be gone during teardown, so each one is checked for null before
                 // use.
-                if (service != null)
+                if (designerHost != null)
                 {
-                    IEnumerator c = service.Container.Components.GetEnumerator();
+                    IEnumerator c = designerHost.Container.Components.GetEnumerator();
                     try
                     {
                         while (c.MoveNext())
@@ -127,11 +127,11 @@ namespace GARRERIA.Base.Layout
                         }
                     }
                 }
-                IComponentChangeService service2 = (IComponentChangeService) base.GetService(typeof(IComponentChangeService));
-                if (service2 != null)
+                IComponentChangeService changeService = (IComponentChangeService) base.GetService(typeof(IComponentChangeService));
+                if (changeService != null)
                 {
-                    service2.ComponentAdded -= new ComponentEventHandler(this.OnComponentAdded);
-                    service2.ComponentRemoved -= new ComponentEventHandler(this.OnComponentRemoved);
+                    changeService.ComponentAdded -= new ComponentEventHandler(this.OnComponentAdded);
+                    changeService.ComponentRemoved -= new ComponentEventHandler(this.OnComponentRemoved);
                 }
                 IDesignerSerializationManager manager = (IDesignerSerializationManager) base.GetService(typeof(IDesignerSerializationManager));
                 if (manager != null)
@@ -158,32 +158,32 @@ namespace GARRERIA.Base.Layout
             // shown.
             if (!host.Loading)
             {
-                ISelectionService service = (ISelectionService) base.GetService(typeof(ISelectionService));
-                if (service != null)
+                ISelectionService selectionService = (ISelectionService) base.GetService(typeof(ISelectionService));
+                if (selectionService != null)
                 {
-                    ICollection selectedComponents = service.GetSelectedComponents();
+                    ICollection selectedComponents = selectionService.GetSelectedComponents();
                     if (selectedComponents != null)
                     {
-                        IEnumerator enumerator2 = selectedComponents.GetEnumerator();
-                        if (enumerator2 != null)
+                        IEnumerator selectionEnumerator = selectedComponents.GetEnumerator();
+                        if (selectionEnumerator != null)
                         {
                             // Only the first selected component is considered; an empty selection
                             // leaves the container control null.
-                            if (enumerator2.MoveNext())
+                            if (selectionEnumerator.MoveNext())
                             {
-                                IComponent component2 = (IComponent) enumerator2.Current;
-                                if (component2 != null)
+                                IComponent selectedComponent = (IComponent) selectionEnumerator.Current;
+                                if (selectedComponent != null)
                                 {
-                                    if ((component2 as Control) != null)
+                                    if ((selectedComponent as Control) != null)
                                     {
-                                        Control control2 = (Control) component2;
-                                        if ((control2 != null) && (manager != null))
+                                        Control selectedControl = (Control) selectedComponent;
+                                        if ((selectedControl != null) && (manager != null))
                                         {
                                             // Answering No leaves the container control null, so
                                             // the manager is not tied to the control.
-                                            if (MessageBox.Show(string.Concat("Restrict auto-discovery of Layout objects to ", control2.Name, "?"), "Layout", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                                            if (MessageBox.Show(string.Concat("Restrict auto-discovery of Layout objects to ", selectedControl.Name, "?"), "Layout", MessageBoxButtons.YesNo) == DialogResult.Yes)
                                             {
-                                                containerControl = control2;
+                                                containerControl = selectedControl;
                                             }
                                         }
                                     }
@@ -193,21 +193,21 @@ namespace GARRERIA.Base.Layout
                     }
                 }
             }
-            IExtenderListService service2 = (IExtenderListService) base.GetService(typeof(IExtenderListService));
+            IExtenderListService extenderListService = (IExtenderListService) base.GetService(typeof(IExtenderListService));
             // The duplicate check runs only when a control was chosen.
-            if ((service2 != null) && (containerControl != null))
+            if ((extenderListService != null) && (containerControl != null))
             {
-                IExtenderProvider[] extenderProviders = service2.GetExtenderProviders();
+                IExtenderProvider[] extenderProviders = extenderListService.GetExtenderProviders();
                 for (int i = 0; i < extenderProviders.Length; i += 1)
                 {
-                    LayoutManager manager2 = extenderProviders[i] as LayoutManager;
+                    LayoutManager otherManager = extenderProviders[i] as LayoutManager;
                     // The manager itself is also listed among the providers and must not count as
                     // a conflict.
-                    if ((manager2 != null) && !(manager == manager2))
+                    if ((otherManager != null) && !(manager == otherManager))
                     {
-                        if (manager2.ContainerControl != null)
+                        if (otherManager.ContainerControl != null)
                         {
-                            if (manager2.ContainerControl == containerControl)
+                            if (otherManager.ContainerControl == containerControl)
                             {
                                 DialogResult result = MessageBox.Show("This &Control is managed by another Layout object.",
                                     "Layout already exists!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
