@@ -665,18 +665,18 @@ namespace GARRERIA.TransferData
             }
             else if (head.DataState == DataState.Edit)
             {
-                bool flag = false;
+                bool newIdFound = false;
 				if (! head.IdValue.Equals(newidvalue))
                 {
 					foreach (DataRow r in table.Rows) {
 						if (IsEqual(r[clsInfo.IdField], newidvalue, clsInfo.IdType))
                         {
-							flag = true;
+							newIdFound = true;
 						}
 					}
 				}
 				
-                if (flag)
+                if (newIdFound)
                 {
                     List<DataRow> lst = new List<DataRow>();
                     foreach (DataRow r in table.Rows)
@@ -701,18 +701,18 @@ namespace GARRERIA.TransferData
                 }
                 else
                 {
-                    bool flag1 = false;
+                    bool rowUpdated = false;
 
                     foreach (DataRow r in table.Rows)
                     {
                         if (IsEqual(r[clsInfo.IdField], head.IdValue, clsInfo.IdType)) {
                             Functions.CopyObjectToDataRow(r, obj);
                             r.EndEdit();
-                            flag1 = true;
+                            rowUpdated = true;
                         }
                     }
 
-                    if (!flag1)
+                    if (!rowUpdated)
                     {
                         DataRow r1 = table.NewRow();
                         Functions.CopyObjectToDataRow(r1, obj);
@@ -758,31 +758,31 @@ namespace GARRERIA.TransferData
             }
             else if (head.DataState == DataState.Edit)
             {
-				bool flag = false;
-				bool flag1 = false;
+				bool newKeyRowFound = false;
+				bool oldIdFound = false;
 				DataRow dr = null;
                 foreach (DataRow r in table.Rows) {
                     if (IsEqual(r, clsInfo, lstnewidvalue)) {
 						Functions.CopyObjectToDataRow(r, obj);
                         r.EndEdit();
-                        flag = true;
+                        newKeyRowFound = true;
 						dr = r;
 					}
 					if (IsEqual(r[clsInfo.IdField], head.IdValue, clsInfo.IdType)) {
-						flag1 = true;	
+						oldIdFound = true;	
 					}
 				}
 				
-				if (!flag) {
+				if (!newKeyRowFound) {
 					DataRow r1 = table.NewRow();
                     Functions.CopyObjectToDataRow(r1, obj);
-					if (flag1 && clsInfo.IdType != System.Data.DbType.String && clsInfo.IdType == System.Data.DbType.Guid) {
+					if (oldIdFound && clsInfo.IdType != System.Data.DbType.String && clsInfo.IdType == System.Data.DbType.Guid) {
 						r1[clsInfo.IdField] = System.Guid.NewGuid();						
 					}
                     r1.EndEdit();
                     table.Rows.Add(r1);
 				} else {
-					if (flag1 && dr != null) {
+					if (oldIdFound && dr != null) {
 						if (clsInfo.IdType == System.Data.DbType.String) {
 							return;
 						} else if (clsInfo.IdType == System.Data.DbType.Guid) {
