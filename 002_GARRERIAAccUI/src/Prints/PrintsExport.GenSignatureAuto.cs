@@ -331,10 +331,10 @@ namespace GARRERIA.AccUI.Prints
                     GARRERIA.Base.Utilities.Functions.GroupTableAllowZero(IS_SYNTHETIC, rptSales.TableName, "TBL_VAT", "VAT_TAX_ID, VAT_TAX_RATE,ITEM_CLASS_ID", "QUANTITY,QUANTITY_WH,QUANTITY_ISSUE,QUANTITY_RECEIPT,QUANTITY_BALANCE,QUANTITY_EXTRA,AMOUNT,AMOUNT_ORIG,VAT_TAX_AMOUNT,VAT_TAX_AMOUNT_ORIG,SALE_COST,SALE_COST_ORIG,TOTAL_AMOUNT,TOTAL_AMOUNT_ORIG,COG_AMOUNT,COG_AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_ORIG");
                     // Phiếu xuất
                     GARRERIA.ShareBusiness.Prints.HD.HHDVu hhdVu = null;
-                    int num = 0;
-                    int num1 = 0;
-                    int num2 = 0;
-                    int num3 = 0;
+                    int goodsLineNo = 0;
+                    int goodsRowCount = 0;
+                    int containerRowCount = 0;
+                    int containerLineNo = 0;
                     int soTrang = 0;
                     int soTrang2 = 0;
                     int tongSoTrang = 0;
@@ -367,10 +367,10 @@ namespace GARRERIA.AccUI.Prints
                             }
                             // Only rows with an amount or a description get a running STT. A row
                             // with zero amount and an empty description gets STT 0 and does not
-                            // advance num.
+                            // advance goodsLineNo.
                             if (Convert.ToDecimal(row["AMOUNT"]) != 0 || row["DESCRIPTION"].ToString() != string.Empty)
                             {
-                                num++;
+                                goodsLineNo++;
                             }
                             if (Convert.ToDecimal(row["AMOUNT"]) == 0 && row["DESCRIPTION"].ToString() == string.Empty)
                             {
@@ -378,7 +378,7 @@ namespace GARRERIA.AccUI.Prints
                             }
                             else
                             {
-                                hhdVu.STT = num;
+                                hhdVu.STT = goodsLineNo;
                             }
                             hhdVu.MHHDVu = row["ITEM_ID"].ToString();
                             if (checkReferVatNo.Rows.Count > 0)
@@ -411,17 +411,17 @@ namespace GARRERIA.AccUI.Prints
                                     // This converts a description length into printed lines. For
                                     // example, with intCharBrk 40 a 95-character text adds 95/40 +
                                     // 1 = 3 lines. A length that is an exact multiple adds one
-                                    // line. When intCharBrk is 0, num1 never grows and every row
+                                    // line. When intCharBrk is 0, goodsRowCount never grows and every row
                                     // stays on page 1.
-                                    num1 += Convert.ToInt16(thisnote.Length / intCharBrk) + 1;
+                                    goodsRowCount += Convert.ToInt16(thisnote.Length / intCharBrk) + 1;
                                 }
                                 else
                                 {
-                                    num1++;
+                                    goodsRowCount++;
                                 }
                             }
                             //Tính tổng số trang hàng hóa
-                            if (num1 <= intMultiPage)
+                            if (goodsRowCount <= intMultiPage)
                             {
                                 soTrang = 1;
                             }
@@ -429,9 +429,9 @@ namespace GARRERIA.AccUI.Prints
                             {
                                 // soTrang moves forward by at most one page per row. A single long
                                 // description therefore cannot push a row two pages ahead. For
-                                // example, with intMultiPage 20 and num1 going from 18 to 45 on
+                                // example, with intMultiPage 20 and goodsRowCount going from 18 to 45 on
                                 // one row, soTrang goes from 1 to 2 only.
-                                if (num1 > (intMultiPage * soTrang))
+                                if (goodsRowCount > (intMultiPage * soTrang))
                                 {
                                     soTrang++;
                                 }
@@ -511,21 +511,21 @@ namespace GARRERIA.AccUI.Prints
                             {
                                 if (thisnote.Length % intCharBrkVB > 0)
                                 {
-                                    num2 += Convert.ToInt16(thisnote.Length / intCharBrkVB) + 1;
+                                    containerRowCount += Convert.ToInt16(thisnote.Length / intCharBrkVB) + 1;
                                 }
                                 else
                                 {
-                                    num2++;
+                                    containerRowCount++;
                                 }
                             }
                             //Tính tổng số trang vật phẩm
-                            if (num2 <= intMultiPageVB)
+                            if (containerRowCount <= intMultiPageVB)
                             {
                                 soTrang2 = 1;
                             }
                             else
                             {
-                                if (num2 > (intMultiPageVB * soTrang2))
+                                if (containerRowCount > (intMultiPageVB * soTrang2))
                                 {
                                     soTrang2++;
                                 }
@@ -552,12 +552,12 @@ namespace GARRERIA.AccUI.Prints
                             hhdVu.TLCKhau = decimal.Zero;
                             //Bổ sung các trường vào hóa đơn vật phẩm
                             ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
-                            // The special-container section keeps its own numbering in num3,
+                            // The special-container section keeps its own numbering in containerLineNo,
                             // written as the "STT" extra field rather than hhdVu.STT, which stays
                             // 0.
                             if ((decimal)row["AMOUNT"] != 0 || row["DESCRIPTION"].ToString() != string.Empty)
                             {
-                                num3++;
+                                containerLineNo++;
                             }
                             if ((decimal)row["AMOUNT"] == decimal.Zero && row["DESCRIPTION"].ToString() == string.Empty)
                             {
@@ -572,7 +572,7 @@ namespace GARRERIA.AccUI.Prints
                                 ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                                 ADDrownum.TTruong = "STT";
                                 ADDrownum.KDLieu = "numeric";
-                                ADDrownum.DLieu = Functions.ConvertToString(num3, decimal_symbol, thousand_symbol);
+                                ADDrownum.DLieu = Functions.ConvertToString(containerLineNo, decimal_symbol, thousand_symbol);
                                 TrtKhac.Add(ADDrownum);
                             }
                             ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
@@ -846,27 +846,27 @@ namespace GARRERIA.AccUI.Prints
                     // Nếu số dòng < 2 => 1 trang chính
                     // Nếu 2 < số dòng <= 6 (multipage) => 2 trang
                     // else { if (numRow % soTrangDong == 0) soTrangAn = numRow / soTrangDong; ...}
-                    if (num1 <= intOnePage)
+                    if (goodsRowCount <= intOnePage)
                     {
                         tongSoTrang = 1;
                     }
-                    else if (num1 <= intMultiPage)
+                    else if (goodsRowCount <= intMultiPage)
                     {
                         tongSoTrang = 2;
                     }
-                    else if (num1 > intMultiPage && intMultiPage != 0)
+                    else if (goodsRowCount > intMultiPage && intMultiPage != 0)
                     {
-                        if (num1 % intMultiPage == 0)
+                        if (goodsRowCount % intMultiPage == 0)
                         {
-                            tongSoTrang = Convert.ToInt16(num1 / intMultiPage);
+                            tongSoTrang = Convert.ToInt16(goodsRowCount / intMultiPage);
                         }
-                        else if (num1 % intMultiPage <= intOnePage)
+                        else if (goodsRowCount % intMultiPage <= intOnePage)
                         {
-                            tongSoTrang = Convert.ToInt16(num1 / intMultiPage) + 1;
+                            tongSoTrang = Convert.ToInt16(goodsRowCount / intMultiPage) + 1;
                         }
                         else
                         {
-                            tongSoTrang = Convert.ToInt16(num1 / intMultiPage) + 2;
+                            tongSoTrang = Convert.ToInt16(goodsRowCount / intMultiPage) + 2;
                         }
                     }
 
@@ -890,29 +890,29 @@ namespace GARRERIA.AccUI.Prints
 
                     }
                     // Same page formula as for goods, using the special-container counters. For
-                    // example, with intOnePageVB 5 and intMultiPageVB 12, num2 30 leaves 6, which
+                    // example, with intOnePageVB 5 and intMultiPageVB 12, containerRowCount 30 leaves 6, which
                     // is more than 5, so 30/12 + 2 = 4 pages.
-                    if (num2 <= intOnePageVB)
+                    if (containerRowCount <= intOnePageVB)
                     {
                         soTrang3 = 1;
                     }
-                    else if (num2 <= intMultiPageVB)
+                    else if (containerRowCount <= intMultiPageVB)
                     {
                         soTrang3 = 2;
                     }
-                    else if (num2 > intMultiPageVB && intMultiPageVB != 0)
+                    else if (containerRowCount > intMultiPageVB && intMultiPageVB != 0)
                     {
-                        if (num2 % intMultiPageVB == 0)
+                        if (containerRowCount % intMultiPageVB == 0)
                         {
-                            soTrang3 = Convert.ToInt16(num2 / intMultiPageVB);
+                            soTrang3 = Convert.ToInt16(containerRowCount / intMultiPageVB);
                         }
-                        else if (num2 % intMultiPageVB <= intOnePageVB)
+                        else if (containerRowCount % intMultiPageVB <= intOnePageVB)
                         {
-                            soTrang3 = Convert.ToInt16(num2 / intMultiPageVB) + 1;
+                            soTrang3 = Convert.ToInt16(containerRowCount / intMultiPageVB) + 1;
                         }
                         else
                         {
-                            soTrang3 = Convert.ToInt16(num2 / intMultiPageVB) + 2;
+                            soTrang3 = Convert.ToInt16(containerRowCount / intMultiPageVB) + 2;
                         }
                     }
                     /*End*/
@@ -970,12 +970,12 @@ namespace GARRERIA.AccUI.Prints
                     ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                     ADDrownum.TTruong = "SumRowNum";
                     ADDrownum.KDLieu = "numeric";
-                    ADDrownum.DLieu = Functions.ConvertToString(num1, decimal_symbol, thousand_symbol);
+                    ADDrownum.DLieu = Functions.ConvertToString(goodsRowCount, decimal_symbol, thousand_symbol);
                     AddInfo.Add(ADDrownum);
                     ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                     ADDrownum.TTruong = "SumRowNumVB";
                     ADDrownum.KDLieu = "numeric";
-                    ADDrownum.DLieu = Functions.ConvertToString(num2, decimal_symbol, thousand_symbol);
+                    ADDrownum.DLieu = Functions.ConvertToString(containerRowCount, decimal_symbol, thousand_symbol);
                     AddInfo.Add(ADDrownum);
                     ADDrownum = new GARRERIA.ShareBusiness.Prints.HD.TTin();
                     ADDrownum.TTruong = "NumRow";
