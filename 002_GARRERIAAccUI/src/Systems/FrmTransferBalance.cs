@@ -70,21 +70,21 @@ namespace GARRERIA.AccUI.Systems
                 // it can't end the quote early. For example, a name of a]b gives [a]]b].dbo.
                 this.mNewDatabaseFullName = "[" + this.mNewDatabaseName.Replace("]", "]]") + "].dbo";
                 this.mDbNew = DatabaseFactory.CreateDatabase("MainCNN");
-                string value = base.GARRERIAMain.Config.AppSettings.Settings["SERVERNAME"].Value;
-                if (value == string.Empty)
+                string serverName = base.GARRERIAMain.Config.AppSettings.Settings["SERVERNAME"].Value;
+                if (serverName == string.Empty)
                 {
-                    value = "(local)";
+                    serverName = "(local)";
                 }
-                string value2 = base.GARRERIAMain.Config.AppSettings.Settings["USERID"].Value;
-                if (value2 == string.Empty)
+                string userId = base.GARRERIAMain.Config.AppSettings.Settings["USERID"].Value;
+                if (userId == string.Empty)
                 {
-                    value2 = "sa";
+                    userId = "sa";
                 }
-                string value3 = base.GARRERIAMain.Config.AppSettings.Settings["PASSWORD"].Value;
+                string encryptedPassword = base.GARRERIAMain.Config.AppSettings.Settings["PASSWORD"].Value;
                 // The new database is reached on the same server with the same login as the main
                 // connection; only the Database part differs. A blank SERVERNAME falls back to
                 // "(local)" and a blank USERID falls back to "sa".
-                this.mDbNew.SetConnectionString("Database=" + this.mNewDatabaseName + ";Server=" + value + ";User ID=" + value2 + ";Password=" + Functions.Decrypt(value3) + ";");
+                this.mDbNew.SetConnectionString("Database=" + this.mNewDatabaseName + ";Server=" + serverName + ";User ID=" + userId + ";Password=" + Functions.Decrypt(encryptedPassword) + ";");
                 // The connection is opened here so that a wrong database name fails before any
                 // transfer step runs.
                 this.mDbNew.CreateConnection();
@@ -243,39 +243,39 @@ namespace GARRERIA.AccUI.Systems
                 Dm_Account dm_Account = new Dm_Account(base.GARRERIAMain);
                 Dm_Currency dm_Currency = new Dm_Currency(base.GARRERIAMain);
                 Dm_Organization dm_Organization = new Dm_Organization(base.GARRERIAMain);
-                foreach (DataRow dataRow in dm_Account.DataTable.Rows)
+                foreach (DataRow accountRow in dm_Account.DataTable.Rows)
                 {
                     // IS_PR_DETAIL marks accounts that keep balances per partner; it decides
                     // whether BALANCE_DETAIL rows are written.
-                    bool flag = (short)dataRow["IS_PR_DETAIL"] == 1;
+                    bool isPrDetail = (short)accountRow["IS_PR_DETAIL"] == 1;
                     // Parent accounts are skipped because their balances come from their children;
                     // carrying them over as well would count the same amounts twice.
-                    if ((short)dataRow["IS_PARENT"] == 0)
+                    if ((short)accountRow["IS_PARENT"] == 0)
                     {
                         // With several organisations, every leaf account gets one balance call per
                         // organisation. An account with no fixed currency is summed across
                         // currencies and stored under the main currency.
                         if (base.GARRERIAMain.IsMultiOrganization)
                         {
-                            foreach (DataRow dataRow2 in dm_Organization.DataTable.Rows)
+                            foreach (DataRow organizationRow in dm_Organization.DataTable.Rows)
                             {
-                                if (dataRow["CURRENCY_ID"].ToString() != string.Empty)
+                                if (accountRow["CURRENCY_ID"].ToString() != string.Empty)
                                 {
-                                    this.TransferAccount(dataRow2["ORGANIZATION_ID"].ToString(), dataRow["ACCOUNT_ID"].ToString(), dataRow["CURRENCY_ID"].ToString(), flag);
+                                    this.TransferAccount(organizationRow["ORGANIZATION_ID"].ToString(), accountRow["ACCOUNT_ID"].ToString(), accountRow["CURRENCY_ID"].ToString(), isPrDetail);
                                 }
                                 else
                                 {
-                                    this.TransferAccount(dataRow2["ORGANIZATION_ID"].ToString(), dataRow["ACCOUNT_ID"].ToString(), string.Empty, flag);
+                                    this.TransferAccount(organizationRow["ORGANIZATION_ID"].ToString(), accountRow["ACCOUNT_ID"].ToString(), string.Empty, isPrDetail);
                                 }
                             }
                         }
-                        else if (dataRow["CURRENCY_ID"].ToString() != string.Empty)
+                        else if (accountRow["CURRENCY_ID"].ToString() != string.Empty)
                         {
-                            this.TransferAccount(string.Empty, dataRow["ACCOUNT_ID"].ToString(), dataRow["CURRENCY_ID"].ToString(), flag);
+                            this.TransferAccount(string.Empty, accountRow["ACCOUNT_ID"].ToString(), accountRow["CURRENCY_ID"].ToString(), isPrDetail);
                         }
                         else
                         {
-                            this.TransferAccount(string.Empty, dataRow["ACCOUNT_ID"].ToString(), string.Empty, flag);
+                            this.TransferAccount(string.Empty, accountRow["ACCOUNT_ID"].ToString(), string.Empty, isPrDetail);
                         }
                     }
                 }
@@ -291,8 +291,8 @@ namespace GARRERIA.AccUI.Systems
                 };
                 Dm_Currency dm_Currency2 = new Dm_Currency(base.GARRERIAMain);
                 Dm_Organization dm_Organization2 = new Dm_Organization(base.GARRERIAMain);
-                DataRow dataRow3 = dm_Account2.DataTable.Rows.Find(this.txtAccount_ID.ComboBox.EditValue);
-                if (dataRow3 == null)
+                DataRow selectedAccountRow = dm_Account2.DataTable.Rows.Find(this.txtAccount_ID.ComboBox.EditValue);
+                if (selectedAccountRow == null)
                 {
                     throw new GARRERIAException("MSG_INVALID_ACCOUNT_ID");
                 }
@@ -302,30 +302,30 @@ namespace GARRERIA.AccUI.Systems
                 // Removes the BALANCE_DETAIL rows whose parent BALANCE row was just deleted, so
                 // that the account's partner lines are rebuilt rather than stacked.
                 this.mDbNew.ExecuteNonQuery(this.mDbNew.GetSqlStringCommand("delete from BALANCE_DETAIL where not exists(SELECT 'TRUE' FROM BALANCE WHERE BALANCE.PR_KEY=BALANCE_DETAIL.FR_KEY)"));
-                bool flag2 = (short)dataRow3["IS_PR_DETAIL"] == 1;
-                if ((short)dataRow3["IS_PARENT"] == 0)
+                bool isPrDetail = (short)selectedAccountRow["IS_PR_DETAIL"] == 1;
+                if ((short)selectedAccountRow["IS_PARENT"] == 0)
                 {
                     if (base.GARRERIAMain.IsMultiOrganization)
                     {
-                        foreach (DataRow dataRow4 in dm_Organization2.DataTable.Rows)
+                        foreach (DataRow organizationRow in dm_Organization2.DataTable.Rows)
                         {
-                            if (dataRow3["CURRENCY_ID"].ToString() != string.Empty)
+                            if (selectedAccountRow["CURRENCY_ID"].ToString() != string.Empty)
                             {
-                                this.TransferAccount(dataRow4["ORGANIZATION_ID"].ToString(), dataRow3["ACCOUNT_ID"].ToString(), dataRow3["CURRENCY_ID"].ToString(), flag2);
+                                this.TransferAccount(organizationRow["ORGANIZATION_ID"].ToString(), selectedAccountRow["ACCOUNT_ID"].ToString(), selectedAccountRow["CURRENCY_ID"].ToString(), isPrDetail);
                             }
                             else
                             {
-                                this.TransferAccount(dataRow4["ORGANIZATION_ID"].ToString(), dataRow3["ACCOUNT_ID"].ToString(), string.Empty, flag2);
+                                this.TransferAccount(organizationRow["ORGANIZATION_ID"].ToString(), selectedAccountRow["ACCOUNT_ID"].ToString(), string.Empty, isPrDetail);
                             }
                         }
                     }
-                    else if (dataRow3["CURRENCY_ID"].ToString() != string.Empty)
+                    else if (selectedAccountRow["CURRENCY_ID"].ToString() != string.Empty)
                     {
-                        this.TransferAccount(string.Empty, dataRow3["ACCOUNT_ID"].ToString(), dataRow3["CURRENCY_ID"].ToString(), flag2);
+                        this.TransferAccount(string.Empty, selectedAccountRow["ACCOUNT_ID"].ToString(), selectedAccountRow["CURRENCY_ID"].ToString(), isPrDetail);
                     }
                     else
                     {
-                        this.TransferAccount(string.Empty, dataRow3["ACCOUNT_ID"].ToString(), string.Empty, flag2);
+                        this.TransferAccount(string.Empty, selectedAccountRow["ACCOUNT_ID"].ToString(), string.Empty, isPrDetail);
                     }
                 }
             }
@@ -346,78 +346,78 @@ namespace GARRERIA.AccUI.Systems
             // another owed 200 give one 500 debit row and one 200 credit row, not a single 300.
             if (balanceType == DebitCredit.DEBCRD && isprdetail)
             {
-                // array[0..2] hold the debit side and array[3..5] the credit side. Within each
+                // prBalances[0..2] hold the debit side and prBalances[3..5] the credit side. Within each
                 // side the three values are base amount, original currency amount and extra
                 // amount, in that order.
-                decimal[] array;
+                decimal[] prBalances;
                 if (base.GARRERIAMain.IsMultiOrganization)
                 {
-                    array = ledgerManager.GetPRAccountBalance(organizationid, accountid, currencyid, "1=1", base.GARRERIAMain.DayEndOfCurrentYear.AddDays(1.0));
+                    prBalances = ledgerManager.GetPRAccountBalance(organizationid, accountid, currencyid, "1=1", base.GARRERIAMain.DayEndOfCurrentYear.AddDays(1.0));
                 }
                 else
                 {
-                    array = ledgerManager.GetPRAccountBalance(string.Empty, accountid, currencyid, "1=1", base.GARRERIAMain.DayEndOfCurrentYear.AddDays(1.0));
+                    prBalances = ledgerManager.GetPRAccountBalance(string.Empty, accountid, currencyid, "1=1", base.GARRERIAMain.DayEndOfCurrentYear.AddDays(1.0));
                 }
-                string commandText = "insert into " + this.mNewDatabaseFullName + ".BALANCE(PR_KEY,TRAN_ID,TRAN_DATE,ACCOUNT_ID,CURRENCY_ID,ORGANIZATION_ID,AMOUNT_DEBIT,AMOUNT_CREDIT,AMOUNT_DEBIT_ORIG,AMOUNT_CREDIT_ORIG,AMOUNT_DEBIT_EXTRA,AMOUNT_CREDIT_EXTRA) values(@PR_KEY,@TRAN_ID,@TRAN_DATE,@ACCOUNT_ID,@CURRENCY_ID,@ORGANIZATION_ID,@AMOUNT_DEBIT,@AMOUNT_CREDIT,@AMOUNT_DEBIT_ORIG,@AMOUNT_CREDIT_ORIG,@AMOUNT_DEBIT_EXTRA,@AMOUNT_CREDIT_EXTRA)";
+                string insertSql = "insert into " + this.mNewDatabaseFullName + ".BALANCE(PR_KEY,TRAN_ID,TRAN_DATE,ACCOUNT_ID,CURRENCY_ID,ORGANIZATION_ID,AMOUNT_DEBIT,AMOUNT_CREDIT,AMOUNT_DEBIT_ORIG,AMOUNT_CREDIT_ORIG,AMOUNT_DEBIT_EXTRA,AMOUNT_CREDIT_EXTRA) values(@PR_KEY,@TRAN_ID,@TRAN_DATE,@ACCOUNT_ID,@CURRENCY_ID,@ORGANIZATION_ID,@AMOUNT_DEBIT,@AMOUNT_CREDIT,@AMOUNT_DEBIT_ORIG,@AMOUNT_CREDIT_ORIG,@AMOUNT_DEBIT_EXTRA,@AMOUNT_CREDIT_EXTRA)";
                 // A side is written only if one of its three amounts is nonzero, so that accounts
                 // with nothing on that side leave no empty opening rows.
-                if (array[0] != 0m || array[1] != 0m || array[2] != 0m)
+                if (prBalances[0] != 0m || prBalances[1] != 0m || prBalances[2] != 0m)
                 {
-                    DbCommand sqlStringCommand = this.mDbNew.GetSqlStringCommand(commandText);
-                    System.Guid value = System.Guid.NewGuid();
-                    this.mDbNew.AddInParameter(sqlStringCommand, "PR_KEY", DbType.Guid, value);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "TRAN_ID", DbType.String, TranIDType.Balance);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "TRAN_DATE", DbType.Date, this.txtNewStartDate.DateTime.EditValue);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "ACCOUNT_ID", DbType.String, accountid);
+                    DbCommand debitCommand = this.mDbNew.GetSqlStringCommand(insertSql);
+                    System.Guid debitPrKey = System.Guid.NewGuid();
+                    this.mDbNew.AddInParameter(debitCommand, "PR_KEY", DbType.Guid, debitPrKey);
+                    this.mDbNew.AddInParameter(debitCommand, "TRAN_ID", DbType.String, TranIDType.Balance);
+                    this.mDbNew.AddInParameter(debitCommand, "TRAN_DATE", DbType.Date, this.txtNewStartDate.DateTime.EditValue);
+                    this.mDbNew.AddInParameter(debitCommand, "ACCOUNT_ID", DbType.String, accountid);
                     if (currencyid != string.Empty)
                     {
-                        this.mDbNew.AddInParameter(sqlStringCommand, "CURRENCY_ID", DbType.String, currencyid);
+                        this.mDbNew.AddInParameter(debitCommand, "CURRENCY_ID", DbType.String, currencyid);
                     }
                     else
                     {
                         // When the account has no fixed currency, the row is stored under the main
                         // currency.
-                        this.mDbNew.AddInParameter(sqlStringCommand, "CURRENCY_ID", DbType.String, base.GARRERIAMain.MainCurrency);
+                        this.mDbNew.AddInParameter(debitCommand, "CURRENCY_ID", DbType.String, base.GARRERIAMain.MainCurrency);
                     }
-                    this.mDbNew.AddInParameter(sqlStringCommand, "ORGANIZATION_ID", DbType.String, organizationid);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT_DEBIT", DbType.Currency, array[0]);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT_CREDIT", DbType.Currency, 0);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT_DEBIT_ORIG", DbType.Currency, array[1]);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT_CREDIT_ORIG", DbType.Currency, 0);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT_DEBIT_EXTRA", DbType.Currency, array[2]);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT_CREDIT_EXTRA", DbType.Currency, 0);
-                    this.mDbNew.ExecuteNonQuery(sqlStringCommand);
+                    this.mDbNew.AddInParameter(debitCommand, "ORGANIZATION_ID", DbType.String, organizationid);
+                    this.mDbNew.AddInParameter(debitCommand, "AMOUNT_DEBIT", DbType.Currency, prBalances[0]);
+                    this.mDbNew.AddInParameter(debitCommand, "AMOUNT_CREDIT", DbType.Currency, 0);
+                    this.mDbNew.AddInParameter(debitCommand, "AMOUNT_DEBIT_ORIG", DbType.Currency, prBalances[1]);
+                    this.mDbNew.AddInParameter(debitCommand, "AMOUNT_CREDIT_ORIG", DbType.Currency, 0);
+                    this.mDbNew.AddInParameter(debitCommand, "AMOUNT_DEBIT_EXTRA", DbType.Currency, prBalances[2]);
+                    this.mDbNew.AddInParameter(debitCommand, "AMOUNT_CREDIT_EXTRA", DbType.Currency, 0);
+                    this.mDbNew.ExecuteNonQuery(debitCommand);
                     // The partner lines hang off this row through FR_KEY, using the PR_KEY
                     // generated just above.
                     if (isprdetail)
                     {
-                        this.TransferPRAccount(organizationid, accountid, currencyid, DebitCredit.DEB, value);
+                        this.TransferPRAccount(organizationid, accountid, currencyid, DebitCredit.DEB, debitPrKey);
                     }
                 }
-                if (array[3] != 0m || array[4] != 0m || array[5] != 0m)
+                if (prBalances[3] != 0m || prBalances[4] != 0m || prBalances[5] != 0m)
                 {
-                    DbCommand sqlStringCommand2 = this.mDbNew.GetSqlStringCommand(commandText);
+                    DbCommand creditCommand = this.mDbNew.GetSqlStringCommand(insertSql);
                     System.Guid guid = System.Guid.NewGuid();
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "PR_KEY", DbType.Guid, guid);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "TRAN_ID", DbType.String, TranIDType.Balance);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "TRAN_DATE", DbType.Date, this.txtNewStartDate.DateTime.EditValue);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "ACCOUNT_ID", DbType.String, accountid);
+                    this.mDbNew.AddInParameter(creditCommand, "PR_KEY", DbType.Guid, guid);
+                    this.mDbNew.AddInParameter(creditCommand, "TRAN_ID", DbType.String, TranIDType.Balance);
+                    this.mDbNew.AddInParameter(creditCommand, "TRAN_DATE", DbType.Date, this.txtNewStartDate.DateTime.EditValue);
+                    this.mDbNew.AddInParameter(creditCommand, "ACCOUNT_ID", DbType.String, accountid);
                     if (currencyid != string.Empty)
                     {
-                        this.mDbNew.AddInParameter(sqlStringCommand2, "CURRENCY_ID", DbType.String, currencyid);
+                        this.mDbNew.AddInParameter(creditCommand, "CURRENCY_ID", DbType.String, currencyid);
                     }
                     else
                     {
-                        this.mDbNew.AddInParameter(sqlStringCommand2, "CURRENCY_ID", DbType.String, base.GARRERIAMain.MainCurrency);
+                        this.mDbNew.AddInParameter(creditCommand, "CURRENCY_ID", DbType.String, base.GARRERIAMain.MainCurrency);
                     }
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "ORGANIZATION_ID", DbType.String, organizationid);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "AMOUNT_DEBIT", DbType.Currency, 0);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "AMOUNT_CREDIT", DbType.Currency, array[3]);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "AMOUNT_DEBIT_ORIG", DbType.Currency, 0);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "AMOUNT_CREDIT_ORIG", DbType.Currency, array[4]);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "AMOUNT_DEBIT_EXTRA", DbType.Currency, 0);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "AMOUNT_CREDIT_EXTRA", DbType.Currency, array[5]);
-                    this.mDbNew.ExecuteNonQuery(sqlStringCommand2);
+                    this.mDbNew.AddInParameter(creditCommand, "ORGANIZATION_ID", DbType.String, organizationid);
+                    this.mDbNew.AddInParameter(creditCommand, "AMOUNT_DEBIT", DbType.Currency, 0);
+                    this.mDbNew.AddInParameter(creditCommand, "AMOUNT_CREDIT", DbType.Currency, prBalances[3]);
+                    this.mDbNew.AddInParameter(creditCommand, "AMOUNT_DEBIT_ORIG", DbType.Currency, 0);
+                    this.mDbNew.AddInParameter(creditCommand, "AMOUNT_CREDIT_ORIG", DbType.Currency, prBalances[4]);
+                    this.mDbNew.AddInParameter(creditCommand, "AMOUNT_DEBIT_EXTRA", DbType.Currency, 0);
+                    this.mDbNew.AddInParameter(creditCommand, "AMOUNT_CREDIT_EXTRA", DbType.Currency, prBalances[5]);
+                    this.mDbNew.ExecuteNonQuery(creditCommand);
                     if (isprdetail)
                     {
                         this.TransferPRAccount(organizationid, accountid, currencyid, DebitCredit.CRD, guid);
@@ -451,50 +451,50 @@ namespace GARRERIA.AccUI.Systems
                 // A net zero in all three amounts writes no row.
                 if (balance[0] != 0m || balance[1] != 0m || balance[2] != 0m)
                 {
-                    string commandText2 = "insert into " + this.mNewDatabaseFullName + ".BALANCE(PR_KEY,TRAN_ID,TRAN_DATE,ACCOUNT_ID,CURRENCY_ID,ORGANIZATION_ID,AMOUNT_DEBIT,AMOUNT_CREDIT,AMOUNT_DEBIT_ORIG,AMOUNT_CREDIT_ORIG,AMOUNT_DEBIT_EXTRA,AMOUNT_CREDIT_EXTRA) values(@PR_KEY,@TRAN_ID,@TRAN_DATE,@ACCOUNT_ID,@CURRENCY_ID,@ORGANIZATION_ID,@AMOUNT_DEBIT,@AMOUNT_CREDIT,@AMOUNT_DEBIT_ORIG,@AMOUNT_CREDIT_ORIG,@AMOUNT_DEBIT_EXTRA,@AMOUNT_CREDIT_EXTRA)";
-                    DbCommand sqlStringCommand3 = this.mDbNew.GetSqlStringCommand(commandText2);
-                    System.Guid value2 = System.Guid.NewGuid();
-                    this.mDbNew.AddInParameter(sqlStringCommand3, "PR_KEY", DbType.Guid, value2);
-                    this.mDbNew.AddInParameter(sqlStringCommand3, "TRAN_ID", DbType.String, TranIDType.Balance);
-                    this.mDbNew.AddInParameter(sqlStringCommand3, "TRAN_DATE", DbType.Date, this.txtNewStartDate.DateTime.EditValue);
-                    this.mDbNew.AddInParameter(sqlStringCommand3, "ACCOUNT_ID", DbType.String, accountid);
+                    string netInsertSql = "insert into " + this.mNewDatabaseFullName + ".BALANCE(PR_KEY,TRAN_ID,TRAN_DATE,ACCOUNT_ID,CURRENCY_ID,ORGANIZATION_ID,AMOUNT_DEBIT,AMOUNT_CREDIT,AMOUNT_DEBIT_ORIG,AMOUNT_CREDIT_ORIG,AMOUNT_DEBIT_EXTRA,AMOUNT_CREDIT_EXTRA) values(@PR_KEY,@TRAN_ID,@TRAN_DATE,@ACCOUNT_ID,@CURRENCY_ID,@ORGANIZATION_ID,@AMOUNT_DEBIT,@AMOUNT_CREDIT,@AMOUNT_DEBIT_ORIG,@AMOUNT_CREDIT_ORIG,@AMOUNT_DEBIT_EXTRA,@AMOUNT_CREDIT_EXTRA)";
+                    DbCommand balanceCommand = this.mDbNew.GetSqlStringCommand(netInsertSql);
+                    System.Guid balancePrKey = System.Guid.NewGuid();
+                    this.mDbNew.AddInParameter(balanceCommand, "PR_KEY", DbType.Guid, balancePrKey);
+                    this.mDbNew.AddInParameter(balanceCommand, "TRAN_ID", DbType.String, TranIDType.Balance);
+                    this.mDbNew.AddInParameter(balanceCommand, "TRAN_DATE", DbType.Date, this.txtNewStartDate.DateTime.EditValue);
+                    this.mDbNew.AddInParameter(balanceCommand, "ACCOUNT_ID", DbType.String, accountid);
                     if (currencyid != string.Empty)
                     {
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "CURRENCY_ID", DbType.String, currencyid);
+                        this.mDbNew.AddInParameter(balanceCommand, "CURRENCY_ID", DbType.String, currencyid);
                     }
                     else
                     {
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "CURRENCY_ID", DbType.String, base.GARRERIAMain.MainCurrency);
+                        this.mDbNew.AddInParameter(balanceCommand, "CURRENCY_ID", DbType.String, base.GARRERIAMain.MainCurrency);
                     }
-                    this.mDbNew.AddInParameter(sqlStringCommand3, "ORGANIZATION_ID", DbType.String, organizationid);
+                    this.mDbNew.AddInParameter(balanceCommand, "ORGANIZATION_ID", DbType.String, organizationid);
                     if (balanceType == DebitCredit.DEB)
                     {
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_DEBIT", DbType.Currency, balance[0]);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_CREDIT", DbType.Currency, 0);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_DEBIT_ORIG", DbType.Currency, balance[1]);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_CREDIT_ORIG", DbType.Currency, 0);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_DEBIT_EXTRA", DbType.Currency, balance[2]);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_CREDIT_EXTRA", DbType.Currency, 0);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_DEBIT", DbType.Currency, balance[0]);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_CREDIT", DbType.Currency, 0);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_DEBIT_ORIG", DbType.Currency, balance[1]);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_CREDIT_ORIG", DbType.Currency, 0);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_DEBIT_EXTRA", DbType.Currency, balance[2]);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_CREDIT_EXTRA", DbType.Currency, 0);
                     }
                     else if (balanceType == DebitCredit.CRD)
                     {
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_DEBIT", DbType.Currency, 0);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_CREDIT", DbType.Currency, balance[0] * -1m);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_DEBIT_ORIG", DbType.Currency, 0);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_CREDIT_ORIG", DbType.Currency, balance[1] * -1m);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_DEBIT_EXTRA", DbType.Currency, 0);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_CREDIT_EXTRA", DbType.Currency, balance[2] * -1m);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_DEBIT", DbType.Currency, 0);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_CREDIT", DbType.Currency, balance[0] * -1m);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_DEBIT_ORIG", DbType.Currency, 0);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_CREDIT_ORIG", DbType.Currency, balance[1] * -1m);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_DEBIT_EXTRA", DbType.Currency, 0);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_CREDIT_EXTRA", DbType.Currency, balance[2] * -1m);
                     }
                     else
                     {
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_DEBIT", DbType.Currency, (balance[0] >= 0m) ? balance[0] : 0m);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_CREDIT", DbType.Currency, (balance[0] >= 0m) ? 0m : (balance[0] * -1m));
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_DEBIT_ORIG", DbType.Currency, (balance[1] >= 0m) ? balance[1] : 0m);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_CREDIT_ORIG", DbType.Currency, (balance[1] >= 0m) ? 0m : (balance[1] * -1m));
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_DEBIT_EXTRA", DbType.Currency, (balance[2] >= 0m) ? balance[2] : 0m);
-                        this.mDbNew.AddInParameter(sqlStringCommand3, "AMOUNT_CREDIT_EXTRA", DbType.Currency, (balance[2] >= 0m) ? 0m : (balance[2] * -1m));
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_DEBIT", DbType.Currency, (balance[0] >= 0m) ? balance[0] : 0m);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_CREDIT", DbType.Currency, (balance[0] >= 0m) ? 0m : (balance[0] * -1m));
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_DEBIT_ORIG", DbType.Currency, (balance[1] >= 0m) ? balance[1] : 0m);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_CREDIT_ORIG", DbType.Currency, (balance[1] >= 0m) ? 0m : (balance[1] * -1m));
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_DEBIT_EXTRA", DbType.Currency, (balance[2] >= 0m) ? balance[2] : 0m);
+                        this.mDbNew.AddInParameter(balanceCommand, "AMOUNT_CREDIT_EXTRA", DbType.Currency, (balance[2] >= 0m) ? 0m : (balance[2] * -1m));
                     }
-                    this.mDbNew.ExecuteNonQuery(sqlStringCommand3);
+                    this.mDbNew.ExecuteNonQuery(balanceCommand);
                 }
             }
         }
@@ -505,58 +505,58 @@ namespace GARRERIA.AccUI.Systems
         /// </summary>
         private void TransferPRAccount(string organizationid, string accountid, string currencyid, string debitcredit, System.Guid pr_key)
         {
-            DataTable dataTable = new LedgerManager(base.GARRERIAMain, null, null, null).GetPRAccountBalanceList(organizationid, accountid, currencyid, base.GARRERIAMain.DayEndOfCurrentYear.AddDays(1.0), "1=1");
-            foreach (DataRow dataRow in dataTable.Rows)
+            DataTable prBalanceTable = new LedgerManager(base.GARRERIAMain, null, null, null).GetPRAccountBalanceList(organizationid, accountid, currencyid, base.GARRERIAMain.DayEndOfCurrentYear.AddDays(1.0), "1=1");
+            foreach (DataRow prBalanceRow in prBalanceTable.Rows)
             {
-                if (debitcredit == DebitCredit.DEB && (decimal)dataRow["AMOUNT"] > 0m)
+                if (debitcredit == DebitCredit.DEB && (decimal)prBalanceRow["AMOUNT"] > 0m)
                 {
-                    string commandText = "insert into " + this.mNewDatabaseFullName + ".BALANCE_DETAIL(PR_KEY,FR_KEY,PR_DETAIL_ID,EXPENSE_ID,JOB_ID,WAREHOUSE_ID,ITEM_ID,LOT_NO,RECEIVE_DATE,MANU_DATE,EXPIRE_DATE,QUANTITY,QUANTITY_EXTRA,UNIT_PRICE,AMOUNT,AMOUNT_ORIG,AMOUNT_EXTRA) values(@PR_KEY,@FR_KEY,@PR_DETAIL_ID,@EXPENSE_ID,@JOB_ID,@WAREHOUSE_ID,@ITEM_ID,@LOT_NO,@RECEIVE_DATE,@MANU_DATE,@EXPIRE_DATE,@QUANTITY,@QUANTITY_EXTRA,@UNIT_PRICE,@AMOUNT,@AMOUNT_ORIG,@AMOUNT_EXTRA)";
-                    DbCommand sqlStringCommand = this.mDbNew.GetSqlStringCommand(commandText);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "PR_KEY", DbType.Guid, System.Guid.NewGuid());
-                    this.mDbNew.AddInParameter(sqlStringCommand, "FR_KEY", DbType.Guid, pr_key);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "PR_DETAIL_ID", DbType.String, dataRow["PR_DETAIL_ID"]);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "EXPENSE_ID", DbType.String, string.Empty);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "JOB_ID", DbType.String, string.Empty);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "WAREHOUSE_ID", DbType.String, string.Empty);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "ITEM_ID", DbType.String, string.Empty);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "LOT_NO", DbType.String, string.Empty);
+                    string debitDetailSql = "insert into " + this.mNewDatabaseFullName + ".BALANCE_DETAIL(PR_KEY,FR_KEY,PR_DETAIL_ID,EXPENSE_ID,JOB_ID,WAREHOUSE_ID,ITEM_ID,LOT_NO,RECEIVE_DATE,MANU_DATE,EXPIRE_DATE,QUANTITY,QUANTITY_EXTRA,UNIT_PRICE,AMOUNT,AMOUNT_ORIG,AMOUNT_EXTRA) values(@PR_KEY,@FR_KEY,@PR_DETAIL_ID,@EXPENSE_ID,@JOB_ID,@WAREHOUSE_ID,@ITEM_ID,@LOT_NO,@RECEIVE_DATE,@MANU_DATE,@EXPIRE_DATE,@QUANTITY,@QUANTITY_EXTRA,@UNIT_PRICE,@AMOUNT,@AMOUNT_ORIG,@AMOUNT_EXTRA)";
+                    DbCommand debitDetailCommand = this.mDbNew.GetSqlStringCommand(debitDetailSql);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "PR_KEY", DbType.Guid, System.Guid.NewGuid());
+                    this.mDbNew.AddInParameter(debitDetailCommand, "FR_KEY", DbType.Guid, pr_key);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "PR_DETAIL_ID", DbType.String, prBalanceRow["PR_DETAIL_ID"]);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "EXPENSE_ID", DbType.String, string.Empty);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "JOB_ID", DbType.String, string.Empty);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "WAREHOUSE_ID", DbType.String, string.Empty);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "ITEM_ID", DbType.String, string.Empty);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "LOT_NO", DbType.String, string.Empty);
                     // The detail lines carry no stock data. The item fields are blank, quantities
                     // and price are zero, and the three date columns are filled with today's date.
-                    this.mDbNew.AddInParameter(sqlStringCommand, "RECEIVE_DATE", DbType.Date, System.DateTime.Today);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "MANU_DATE", DbType.Date, System.DateTime.Today);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "EXPIRE_DATE", DbType.Date, System.DateTime.Today);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "QUANTITY", DbType.Currency, 0);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "QUANTITY_EXTRA", DbType.Currency, 0);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "UNIT_PRICE", DbType.Currency, 0);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT", DbType.Currency, dataRow["AMOUNT"]);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT_ORIG", DbType.Currency, dataRow["AMOUNT_ORIG"]);
-                    this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT_EXTRA", DbType.Currency, dataRow["AMOUNT_EXTRA"]);
-                    this.mDbNew.ExecuteNonQuery(sqlStringCommand);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "RECEIVE_DATE", DbType.Date, System.DateTime.Today);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "MANU_DATE", DbType.Date, System.DateTime.Today);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "EXPIRE_DATE", DbType.Date, System.DateTime.Today);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "QUANTITY", DbType.Currency, 0);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "QUANTITY_EXTRA", DbType.Currency, 0);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "UNIT_PRICE", DbType.Currency, 0);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "AMOUNT", DbType.Currency, prBalanceRow["AMOUNT"]);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "AMOUNT_ORIG", DbType.Currency, prBalanceRow["AMOUNT_ORIG"]);
+                    this.mDbNew.AddInParameter(debitDetailCommand, "AMOUNT_EXTRA", DbType.Currency, prBalanceRow["AMOUNT_EXTRA"]);
+                    this.mDbNew.ExecuteNonQuery(debitDetailCommand);
                 }
-                if (debitcredit == DebitCredit.CRD && (decimal)dataRow["AMOUNT"] < 0m)
+                if (debitcredit == DebitCredit.CRD && (decimal)prBalanceRow["AMOUNT"] < 0m)
                 {
-                    string commandText2 = "insert into " + this.mNewDatabaseFullName + ".BALANCE_DETAIL(PR_KEY,FR_KEY,PR_DETAIL_ID,EXPENSE_ID,JOB_ID,WAREHOUSE_ID,ITEM_ID,LOT_NO,RECEIVE_DATE,MANU_DATE,EXPIRE_DATE,QUANTITY,QUANTITY_EXTRA,UNIT_PRICE,AMOUNT,AMOUNT_ORIG,AMOUNT_EXTRA) values(@PR_KEY,@FR_KEY,@PR_DETAIL_ID,@EXPENSE_ID,@JOB_ID,@WAREHOUSE_ID,@ITEM_ID,@LOT_NO,@RECEIVE_DATE,@MANU_DATE,@EXPIRE_DATE,@QUANTITY,@QUANTITY_EXTRA,@UNIT_PRICE,@AMOUNT,@AMOUNT_ORIG,@AMOUNT_EXTRA)";
-                    DbCommand sqlStringCommand2 = this.mDbNew.GetSqlStringCommand(commandText2);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "PR_KEY", DbType.Guid, System.Guid.NewGuid());
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "FR_KEY", DbType.Guid, pr_key);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "PR_DETAIL_ID", DbType.String, dataRow["PR_DETAIL_ID"]);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "EXPENSE_ID", DbType.String, string.Empty);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "JOB_ID", DbType.String, string.Empty);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "WAREHOUSE_ID", DbType.String, string.Empty);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "ITEM_ID", DbType.String, string.Empty);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "LOT_NO", DbType.String, string.Empty);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "RECEIVE_DATE", DbType.Date, System.DateTime.Today);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "MANU_DATE", DbType.Date, System.DateTime.Today);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "EXPIRE_DATE", DbType.Date, System.DateTime.Today);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "QUANTITY", DbType.Currency, 0);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "QUANTITY_EXTRA", DbType.Currency, 0);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "UNIT_PRICE", DbType.Currency, 0);
+                    string creditDetailSql = "insert into " + this.mNewDatabaseFullName + ".BALANCE_DETAIL(PR_KEY,FR_KEY,PR_DETAIL_ID,EXPENSE_ID,JOB_ID,WAREHOUSE_ID,ITEM_ID,LOT_NO,RECEIVE_DATE,MANU_DATE,EXPIRE_DATE,QUANTITY,QUANTITY_EXTRA,UNIT_PRICE,AMOUNT,AMOUNT_ORIG,AMOUNT_EXTRA) values(@PR_KEY,@FR_KEY,@PR_DETAIL_ID,@EXPENSE_ID,@JOB_ID,@WAREHOUSE_ID,@ITEM_ID,@LOT_NO,@RECEIVE_DATE,@MANU_DATE,@EXPIRE_DATE,@QUANTITY,@QUANTITY_EXTRA,@UNIT_PRICE,@AMOUNT,@AMOUNT_ORIG,@AMOUNT_EXTRA)";
+                    DbCommand creditDetailCommand = this.mDbNew.GetSqlStringCommand(creditDetailSql);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "PR_KEY", DbType.Guid, System.Guid.NewGuid());
+                    this.mDbNew.AddInParameter(creditDetailCommand, "FR_KEY", DbType.Guid, pr_key);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "PR_DETAIL_ID", DbType.String, prBalanceRow["PR_DETAIL_ID"]);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "EXPENSE_ID", DbType.String, string.Empty);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "JOB_ID", DbType.String, string.Empty);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "WAREHOUSE_ID", DbType.String, string.Empty);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "ITEM_ID", DbType.String, string.Empty);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "LOT_NO", DbType.String, string.Empty);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "RECEIVE_DATE", DbType.Date, System.DateTime.Today);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "MANU_DATE", DbType.Date, System.DateTime.Today);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "EXPIRE_DATE", DbType.Date, System.DateTime.Today);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "QUANTITY", DbType.Currency, 0);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "QUANTITY_EXTRA", DbType.Currency, 0);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "UNIT_PRICE", DbType.Currency, 0);
                     // All three amounts are negated based on the sign of AMOUNT alone. For
                     // example, AMOUNT -300 with AMOUNT_ORIG -12 is stored as 300 and 12.
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "AMOUNT", DbType.Currency, (decimal)dataRow["AMOUNT"] * -1m);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "AMOUNT_ORIG", DbType.Currency, (decimal)dataRow["AMOUNT_ORIG"] * -1m);
-                    this.mDbNew.AddInParameter(sqlStringCommand2, "AMOUNT_EXTRA", DbType.Currency, (decimal)dataRow["AMOUNT_EXTRA"] * -1m);
-                    this.mDbNew.ExecuteNonQuery(sqlStringCommand2);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "AMOUNT", DbType.Currency, (decimal)prBalanceRow["AMOUNT"] * -1m);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "AMOUNT_ORIG", DbType.Currency, (decimal)prBalanceRow["AMOUNT_ORIG"] * -1m);
+                    this.mDbNew.AddInParameter(creditDetailCommand, "AMOUNT_EXTRA", DbType.Currency, (decimal)prBalanceRow["AMOUNT_EXTRA"] * -1m);
+                    this.mDbNew.ExecuteNonQuery(creditDetailCommand);
                 }
             }
         }
@@ -630,34 +630,34 @@ namespace GARRERIA.AccUI.Systems
             // ParseDate produces the date as SQL literal text; the new database is cleared before
             // these rows are read.
             string commandText = "select * from CA_BEGINNING_QUANTITY WHERE DAY_START=" + Functions.ParseDate(base.GARRERIAMain.DayEndOfCurrentYear.AddDays(1.0));
-            DataTable dataTable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText), "CA_BEGINNING_QUANTITY");
-            foreach (DataRow dataRow in dataTable.Rows)
+            DataTable quantityTable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText), "CA_BEGINNING_QUANTITY");
+            foreach (DataRow quantityRow in quantityTable.Rows)
             {
                 commandText = "insert into " + this.mNewDatabaseFullName + ".CA_BEGINNING_QUANTITY(PR_KEY,DAY_START,JOB_ID,ITEM_ID,QUANTITY,FINISHED_PERCENTAGE) values(@PR_KEY,@DAY_START,@JOB_ID,@ITEM_ID,@QUANTITY,@FINISHED_PERCENTAGE)";
-                DbCommand sqlStringCommand = this.mDbNew.GetSqlStringCommand(commandText);
-                System.Guid value = System.Guid.NewGuid();
-                this.mDbNew.AddInParameter(sqlStringCommand, "PR_KEY", DbType.Guid, value);
-                this.mDbNew.AddInParameter(sqlStringCommand, "DAY_START", DbType.Date, this.txtNewStartDate.DateTime.EditValue);
-                this.mDbNew.AddInParameter(sqlStringCommand, "JOB_ID", DbType.String, dataRow["JOB_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "ITEM_ID", DbType.String, dataRow["ITEM_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "QUANTITY", DbType.Currency, dataRow["QUANTITY"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "FINISHED_PERCENTAGE", DbType.Currency, dataRow["FINISHED_PERCENTAGE"]);
-                this.mDbNew.ExecuteNonQuery(sqlStringCommand);
+                DbCommand quantityCommand = this.mDbNew.GetSqlStringCommand(commandText);
+                System.Guid quantityPrKey = System.Guid.NewGuid();
+                this.mDbNew.AddInParameter(quantityCommand, "PR_KEY", DbType.Guid, quantityPrKey);
+                this.mDbNew.AddInParameter(quantityCommand, "DAY_START", DbType.Date, this.txtNewStartDate.DateTime.EditValue);
+                this.mDbNew.AddInParameter(quantityCommand, "JOB_ID", DbType.String, quantityRow["JOB_ID"]);
+                this.mDbNew.AddInParameter(quantityCommand, "ITEM_ID", DbType.String, quantityRow["ITEM_ID"]);
+                this.mDbNew.AddInParameter(quantityCommand, "QUANTITY", DbType.Currency, quantityRow["QUANTITY"]);
+                this.mDbNew.AddInParameter(quantityCommand, "FINISHED_PERCENTAGE", DbType.Currency, quantityRow["FINISHED_PERCENTAGE"]);
+                this.mDbNew.ExecuteNonQuery(quantityCommand);
             }
             commandText = "select * from CA_BEGINNING_AMOUNT WHERE DAY_START=" + Functions.ParseDate(base.GARRERIAMain.DayEndOfCurrentYear.AddDays(1.0));
-            DataTable dataTable2 = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText), "CA_BEGINNING_AMOUNT");
-            foreach (DataRow dataRow2 in dataTable2.Rows)
+            DataTable amountTable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText), "CA_BEGINNING_AMOUNT");
+            foreach (DataRow amountRow in amountTable.Rows)
             {
                 commandText = "insert into " + this.mNewDatabaseFullName + ".CA_BEGINNING_AMOUNT(PR_KEY,DAY_START,JOB_ID,EXPENSE_CLASS_ID,AMOUNT,AMOUNT_EXTRA) values(@PR_KEY,@DAY_START,@JOB_ID,@EXPENSE_CLASS_ID,@AMOUNT,@AMOUNT_EXTRA)";
-                DbCommand sqlStringCommand2 = this.mDbNew.GetSqlStringCommand(commandText);
-                System.Guid value2 = System.Guid.NewGuid();
-                this.mDbNew.AddInParameter(sqlStringCommand2, "PR_KEY", DbType.Guid, value2);
-                this.mDbNew.AddInParameter(sqlStringCommand2, "DAY_START", DbType.Date, this.txtNewStartDate.DateTime.EditValue);
-                this.mDbNew.AddInParameter(sqlStringCommand2, "JOB_ID", DbType.String, dataRow2["JOB_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand2, "EXPENSE_CLASS_ID", DbType.String, dataRow2["EXPENSE_CLASS_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand2, "AMOUNT", DbType.Currency, dataRow2["AMOUNT"]);
-                this.mDbNew.AddInParameter(sqlStringCommand2, "AMOUNT_EXTRA", DbType.Currency, dataRow2["AMOUNT_EXTRA"]);
-                this.mDbNew.ExecuteNonQuery(sqlStringCommand2);
+                DbCommand amountCommand = this.mDbNew.GetSqlStringCommand(commandText);
+                System.Guid amountPrKey = System.Guid.NewGuid();
+                this.mDbNew.AddInParameter(amountCommand, "PR_KEY", DbType.Guid, amountPrKey);
+                this.mDbNew.AddInParameter(amountCommand, "DAY_START", DbType.Date, this.txtNewStartDate.DateTime.EditValue);
+                this.mDbNew.AddInParameter(amountCommand, "JOB_ID", DbType.String, amountRow["JOB_ID"]);
+                this.mDbNew.AddInParameter(amountCommand, "EXPENSE_CLASS_ID", DbType.String, amountRow["EXPENSE_CLASS_ID"]);
+                this.mDbNew.AddInParameter(amountCommand, "AMOUNT", DbType.Currency, amountRow["AMOUNT"]);
+                this.mDbNew.AddInParameter(amountCommand, "AMOUNT_EXTRA", DbType.Currency, amountRow["AMOUNT_EXTRA"]);
+                this.mDbNew.ExecuteNonQuery(amountCommand);
             }
         }
         private void TransferTool()
@@ -667,7 +667,7 @@ namespace GARRERIA.AccUI.Systems
             this.mDbNew.ExecuteNonQuery(this.mDbNew.GetSqlStringCommand("delete from TOOL_ALLOCATION WHERE TRAN_DATE <=" + Functions.ParseDate(base.GARRERIAMain.DayEndOfCurrentYear)));
             // DECIMAL_AMOUNT is read from the system settings and must be stored as an int, or the
             // cast throws.
-            int value = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int amountDecimals = (int)base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             Tool_Allocation tool_Allocation = new Tool_Allocation(base.GARRERIAMain)
             {
                 DataPeriod = new Base.Systems.ReportPeriod(string.Empty, base.GARRERIAMain.DayStartOfFirstYear, base.GARRERIAMain.DayStartOfCurrentYear, base.GARRERIAMain.DayEndOfCurrentYear, base.GARRERIAMain.DayStartOfCurrentYear)
@@ -675,36 +675,36 @@ namespace GARRERIA.AccUI.Systems
             // The allocation list is computed over the span from the first year's start to the
             // current year's end. Each row carries the cost still unallocated at year end.
             tool_Allocation.LoadData();
-            foreach (DataRow dataRow in tool_Allocation.DataTable.Rows)
+            foreach (DataRow allocationRow in tool_Allocation.DataTable.Rows)
             {
                 string commandText = "insert into " + this.mNewDatabaseFullName + ".TOOL_ALLOCATION(PR_KEY,PR_KEY_CTU,TRAN_ID,TRAN_DATE,TRAN_NO,DESCRIPTION,ITEM_ID,QUANTITY,COST_AMOUNT,COST_AMOUNT_EXTRA,ORIG_COST_AMOUNT,ORIG_COST_AMOUNT_EXTRA,ALLOCATION_METHOD,ALLOCATION_RATE,ACCOUNT_ID,ACCOUNT_ID_CONTRA,EXPENSE_ACCOUNT_ID,PR_DETAIL_ID,EXPENSE_ID,JOB_ID,ORGANIZATION_ID) values(@PR_KEY,@PR_KEY_CTU,@TRAN_ID,@TRAN_DATE,@TRAN_NO,@DESCRIPTION,@ITEM_ID,@QUANTITY,@COST_AMOUNT,@COST_AMOUNT_EXTRA,@ORIG_COST_AMOUNT,@ORIG_COST_AMOUNT_EXTRA,@ALLOCATION_METHOD,@ALLOCATION_RATE,@ACCOUNT_ID,@ACCOUNT_ID_CONTRA,@EXPENSE_ACCOUNT_ID,@PR_DETAIL_ID,@EXPENSE_ID,@JOB_ID,@ORGANIZATION_ID)";
                 DbCommand sqlStringCommand = this.mDbNew.GetSqlStringCommand(commandText);
-                System.Guid value2 = System.Guid.NewGuid();
-                this.mDbNew.AddInParameter(sqlStringCommand, "PR_KEY", DbType.Guid, value2);
-                this.mDbNew.AddInParameter(sqlStringCommand, "PR_KEY_CTU", DbType.Guid, dataRow["PR_KEY_CTU"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "TRAN_ID", DbType.String, dataRow["TRAN_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "TRAN_DATE", DbType.Date, dataRow["TRAN_DATE"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "TRAN_NO", DbType.String, dataRow["TRAN_NO"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "DESCRIPTION", DbType.String, dataRow["DESCRIPTION"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "ITEM_ID", DbType.String, dataRow["ITEM_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "QUANTITY", DbType.Currency, dataRow["QUANTITY"]);
+                System.Guid allocationPrKey = System.Guid.NewGuid();
+                this.mDbNew.AddInParameter(sqlStringCommand, "PR_KEY", DbType.Guid, allocationPrKey);
+                this.mDbNew.AddInParameter(sqlStringCommand, "PR_KEY_CTU", DbType.Guid, allocationRow["PR_KEY_CTU"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "TRAN_ID", DbType.String, allocationRow["TRAN_ID"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "TRAN_DATE", DbType.Date, allocationRow["TRAN_DATE"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "TRAN_NO", DbType.String, allocationRow["TRAN_NO"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "DESCRIPTION", DbType.String, allocationRow["DESCRIPTION"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "ITEM_ID", DbType.String, allocationRow["ITEM_ID"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "QUANTITY", DbType.Currency, allocationRow["QUANTITY"]);
                 // The remaining amount becomes the cost to allocate in the new year, and the
                 // original full cost is kept in the ORIG_ columns. For example, a cost of 1200
                 // with 900 already allocated is carried as COST_AMOUNT 300 and ORIG_COST_AMOUNT
                 // 1200.
-                this.mDbNew.AddInParameter(sqlStringCommand, "COST_AMOUNT", DbType.Currency, dataRow["REMAIN_AMOUNT"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "COST_AMOUNT_EXTRA", DbType.Currency, dataRow["REMAIN_AMOUNT_EXTRA"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "ORIG_COST_AMOUNT", DbType.Currency, dataRow["COST_AMOUNT"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "ORIG_COST_AMOUNT_EXTRA", DbType.Currency, dataRow["COST_AMOUNT_EXTRA"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "ALLOCATION_METHOD", DbType.String, dataRow["ALLOCATION_METHOD"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "ALLOCATION_RATE", DbType.Currency, dataRow["ALLOCATION_RATE"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "ACCOUNT_ID", DbType.String, dataRow["ACCOUNT_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "ACCOUNT_ID_CONTRA", DbType.String, dataRow["ACCOUNT_ID_CONTRA"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "EXPENSE_ACCOUNT_ID", DbType.String, dataRow["EXPENSE_ACCOUNT_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "PR_DETAIL_ID", DbType.String, dataRow["PR_DETAIL_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "EXPENSE_ID", DbType.String, dataRow["EXPENSE_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "JOB_ID", DbType.String, dataRow["JOB_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "ORGANIZATION_ID", DbType.String, dataRow["ORGANIZATION_ID"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "COST_AMOUNT", DbType.Currency, allocationRow["REMAIN_AMOUNT"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "COST_AMOUNT_EXTRA", DbType.Currency, allocationRow["REMAIN_AMOUNT_EXTRA"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "ORIG_COST_AMOUNT", DbType.Currency, allocationRow["COST_AMOUNT"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "ORIG_COST_AMOUNT_EXTRA", DbType.Currency, allocationRow["COST_AMOUNT_EXTRA"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "ALLOCATION_METHOD", DbType.String, allocationRow["ALLOCATION_METHOD"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "ALLOCATION_RATE", DbType.Currency, allocationRow["ALLOCATION_RATE"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "ACCOUNT_ID", DbType.String, allocationRow["ACCOUNT_ID"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "ACCOUNT_ID_CONTRA", DbType.String, allocationRow["ACCOUNT_ID_CONTRA"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "EXPENSE_ACCOUNT_ID", DbType.String, allocationRow["EXPENSE_ACCOUNT_ID"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "PR_DETAIL_ID", DbType.String, allocationRow["PR_DETAIL_ID"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "EXPENSE_ID", DbType.String, allocationRow["EXPENSE_ID"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "JOB_ID", DbType.String, allocationRow["JOB_ID"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "ORGANIZATION_ID", DbType.String, allocationRow["ORGANIZATION_ID"]);
                 this.mDbNew.ExecuteNonQuery(sqlStringCommand);
             }
         }
@@ -740,48 +740,48 @@ namespace GARRERIA.AccUI.Systems
             // line.
             if (saleManager.sale.DataTable.Rows.Count > 0 && saleManager.sale_detail.DataTable.Rows.Count > 0)
             {
-                DataRow dataRow = dataSet.Tables["SALE"].NewRow();
-                dataRow["TRAN_ID"] = TranIDType.SaleBalance;
-                dataSet.Tables["SALE"].Rows.Add(dataRow);
+                DataRow saleRow = dataSet.Tables["SALE"].NewRow();
+                saleRow["TRAN_ID"] = TranIDType.SaleBalance;
+                dataSet.Tables["SALE"].Rows.Add(saleRow);
                 // CopyRow overwrites TRAN_ID along with the other columns, so the value set before
                 // it does not survive; the final TRAN_ID is assigned below.
-                this.CopyRow(saleManager.sale.DataTable.Rows[0], dataRow);
-                DataRow row2 = dataSet.Tables["SALE_DETAIL"].NewRow();
-                dataSet.Tables["SALE_DETAIL"].Rows.Add(row2);
-                this.ProcessNewRow(row2);
-                DataRow row3 = dataSet.Tables["LEDGER"].NewRow();
-                dataSet.Tables["LEDGER"].Rows.Add(row3);
-                this.ProcessNewRow(row3);
-                dataRow["TRAN_ID"] = TranIDType.Pthuk;
+                this.CopyRow(saleManager.sale.DataTable.Rows[0], saleRow);
+                DataRow saleDetailRow = dataSet.Tables["SALE_DETAIL"].NewRow();
+                dataSet.Tables["SALE_DETAIL"].Rows.Add(saleDetailRow);
+                this.ProcessNewRow(saleDetailRow);
+                DataRow ledgerRow = dataSet.Tables["LEDGER"].NewRow();
+                dataSet.Tables["LEDGER"].Rows.Add(ledgerRow);
+                this.ProcessNewRow(ledgerRow);
+                saleRow["TRAN_ID"] = TranIDType.Pthuk;
                 // The header, the single detail line and the ledger line are linked by fresh keys.
                 // The detail's FR_KEY and the ledger's PR_KEY both equal the new header PR_KEY.
                 // The ledger's PR_KEY_DETAIL points to the detail line.
-                dataRow["PR_KEY"] = System.Guid.NewGuid();
-                row2["PR_KEY"] = System.Guid.NewGuid();
-                row2["FR_KEY"] = dataRow["PR_KEY"];
-                row2["ITEM_ID"] = string.Empty;
-                row2["DESCRIPTION"] = dataRow["COMMENTS"];
-                row2["DESCRIPTION_ULS"] = dataRow["COMMENTS"];
+                saleRow["PR_KEY"] = System.Guid.NewGuid();
+                saleDetailRow["PR_KEY"] = System.Guid.NewGuid();
+                saleDetailRow["FR_KEY"] = saleRow["PR_KEY"];
+                saleDetailRow["ITEM_ID"] = string.Empty;
+                saleDetailRow["DESCRIPTION"] = saleRow["COMMENTS"];
+                saleDetailRow["DESCRIPTION_ULS"] = saleRow["COMMENTS"];
                 // The open remainder replaces the document's lines with one summary line whose
                 // item is blank.
-                row2["AMOUNT"] = row["REMAIN_AMOUNT"];
-                row2["AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
-                row2["TOTAL_AMOUNT"] = row["REMAIN_AMOUNT"];
-                row2["TOTAL_AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
-                row3["TRAN_ID"] = TranIDType.Pthuk;
-                row3["PR_KEY"] = dataRow["PR_KEY"];
-                row3["PR_KEY_DETAIL"] = row2["PR_KEY"];
-                row3["DEBIT_CREDIT"] = DebitCredit.DEB;
-                row3["TRAN_DATE"] = dataRow["TRAN_DATE"];
-                row3["TRAN_NO"] = dataRow["TRAN_NO"];
-                row3["DESCRIPTION"] = dataRow["COMMENTS"];
-                row3["ACCOUNT_ID"] = dataRow["ACCOUNT_ID_PR"];
-                row3["CURRENCY_ID"] = dataRow["CURRENCY_ID"];
-                row3["EXCHANGE_RATE"] = dataRow["EXCHANGE_RATE"];
-                row3["EXCHANGE_RATE_EXTRA"] = dataRow["EXCHANGE_RATE_EXTRA"];
-                row3["AMOUNT"] = row["REMAIN_AMOUNT"];
-                row3["AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
-                row3["AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, row3["CURRENCY_ID"].ToString(), row3["AMOUNT_ORIG"], row3["AMOUNT"], row3["EXCHANGE_RATE_EXTRA"]);
+                saleDetailRow["AMOUNT"] = row["REMAIN_AMOUNT"];
+                saleDetailRow["AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
+                saleDetailRow["TOTAL_AMOUNT"] = row["REMAIN_AMOUNT"];
+                saleDetailRow["TOTAL_AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
+                ledgerRow["TRAN_ID"] = TranIDType.Pthuk;
+                ledgerRow["PR_KEY"] = saleRow["PR_KEY"];
+                ledgerRow["PR_KEY_DETAIL"] = saleDetailRow["PR_KEY"];
+                ledgerRow["DEBIT_CREDIT"] = DebitCredit.DEB;
+                ledgerRow["TRAN_DATE"] = saleRow["TRAN_DATE"];
+                ledgerRow["TRAN_NO"] = saleRow["TRAN_NO"];
+                ledgerRow["DESCRIPTION"] = saleRow["COMMENTS"];
+                ledgerRow["ACCOUNT_ID"] = saleRow["ACCOUNT_ID_PR"];
+                ledgerRow["CURRENCY_ID"] = saleRow["CURRENCY_ID"];
+                ledgerRow["EXCHANGE_RATE"] = saleRow["EXCHANGE_RATE"];
+                ledgerRow["EXCHANGE_RATE_EXTRA"] = saleRow["EXCHANGE_RATE_EXTRA"];
+                ledgerRow["AMOUNT"] = row["REMAIN_AMOUNT"];
+                ledgerRow["AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
+                ledgerRow["AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, ledgerRow["CURRENCY_ID"].ToString(), ledgerRow["AMOUNT_ORIG"], ledgerRow["AMOUNT"], ledgerRow["EXCHANGE_RATE_EXTRA"]);
                 this.mDbNew.UpdateDataSet(dataSet, "SALE", this.mDbNew.CreateInsertCommand("SALE", dataSet.Tables["SALE"]), null, null, UpdateBehavior.Standard);
                 this.mDbNew.UpdateDataSet(dataSet, "SALE_DETAIL", this.mDbNew.CreateInsertCommand("SALE_DETAIL", dataSet.Tables["SALE_DETAIL"]), null, null, UpdateBehavior.Standard);
                 this.mDbNew.UpdateDataSet(dataSet, "LEDGER", this.mDbNew.CreateInsertCommand("LEDGER", dataSet.Tables["LEDGER"]), null, null, UpdateBehavior.Standard);
@@ -832,43 +832,43 @@ namespace GARRERIA.AccUI.Systems
             this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from PURCHASE_DETAIL WHERE 1=0"), dataSet, "PURCHASE_DETAIL");
             if (purchaseManager.purchase.DataTable.Rows.Count > 0 && purchaseManager.purchase_detail.DataTable.Rows.Count > 0)
             {
-                DataRow dataRow = dataSet.Tables["PURCHASE"].NewRow();
-                dataSet.Tables["PURCHASE"].Rows.Add(dataRow);
-                dataRow["TRAN_ID"] = TranIDType.PurchaseBalance;
-                this.CopyRow(purchaseManager.purchase.DataTable.Rows[0], dataRow);
-                DataRow row2 = dataSet.Tables["PURCHASE_DETAIL"].NewRow();
-                dataSet.Tables["PURCHASE_DETAIL"].Rows.Add(row2);
-                this.ProcessNewRow(row2);
-                DataRow row3 = dataSet.Tables["LEDGER"].NewRow();
-                dataSet.Tables["LEDGER"].Rows.Add(row3);
-                this.ProcessNewRow(row3);
+                DataRow purchaseRow = dataSet.Tables["PURCHASE"].NewRow();
+                dataSet.Tables["PURCHASE"].Rows.Add(purchaseRow);
+                purchaseRow["TRAN_ID"] = TranIDType.PurchaseBalance;
+                this.CopyRow(purchaseManager.purchase.DataTable.Rows[0], purchaseRow);
+                DataRow purchaseDetailRow = dataSet.Tables["PURCHASE_DETAIL"].NewRow();
+                dataSet.Tables["PURCHASE_DETAIL"].Rows.Add(purchaseDetailRow);
+                this.ProcessNewRow(purchaseDetailRow);
+                DataRow ledgerRow = dataSet.Tables["LEDGER"].NewRow();
+                dataSet.Tables["LEDGER"].Rows.Add(ledgerRow);
+                this.ProcessNewRow(ledgerRow);
                 // The carried document is stored as TranIDType.Ptk, whatever its source type, with
                 // a single debit ledger line against ACCOUNT_ID_PR.
-                dataRow["TRAN_ID"] = TranIDType.Ptk;
-                dataRow["PR_KEY"] = System.Guid.NewGuid();
-                row2["PR_KEY"] = System.Guid.NewGuid();
-                row2["FR_KEY"] = dataRow["PR_KEY"];
-                row2["ITEM_ID"] = string.Empty;
-                row2["DESCRIPTION"] = dataRow["COMMENTS"];
-                row2["DESCRIPTION_ULS"] = dataRow["COMMENTS"];
-                row2["AMOUNT"] = row["REMAIN_AMOUNT"];
-                row2["AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
-                row2["TOTAL_AMOUNT"] = row["REMAIN_AMOUNT"];
-                row2["TOTAL_AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
-                row3["TRAN_ID"] = TranIDType.Ptk;
-                row3["PR_KEY"] = dataRow["PR_KEY"];
-                row3["PR_KEY_DETAIL"] = row2["PR_KEY"];
-                row3["DEBIT_CREDIT"] = DebitCredit.DEB;
-                row3["TRAN_DATE"] = dataRow["TRAN_DATE"];
-                row3["TRAN_NO"] = dataRow["TRAN_NO"];
-                row3["DESCRIPTION"] = dataRow["COMMENTS"];
-                row3["ACCOUNT_ID"] = dataRow["ACCOUNT_ID_PR"];
-                row3["CURRENCY_ID"] = dataRow["CURRENCY_ID"];
-                row3["EXCHANGE_RATE"] = dataRow["EXCHANGE_RATE"];
-                row3["EXCHANGE_RATE_EXTRA"] = dataRow["EXCHANGE_RATE_EXTRA"];
-                row3["AMOUNT"] = row["REMAIN_AMOUNT"];
-                row3["AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
-                row3["AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, row3["CURRENCY_ID"].ToString(), row3["AMOUNT"], row3["AMOUNT_ORIG"], row3["EXCHANGE_RATE_EXTRA"]);
+                purchaseRow["TRAN_ID"] = TranIDType.Ptk;
+                purchaseRow["PR_KEY"] = System.Guid.NewGuid();
+                purchaseDetailRow["PR_KEY"] = System.Guid.NewGuid();
+                purchaseDetailRow["FR_KEY"] = purchaseRow["PR_KEY"];
+                purchaseDetailRow["ITEM_ID"] = string.Empty;
+                purchaseDetailRow["DESCRIPTION"] = purchaseRow["COMMENTS"];
+                purchaseDetailRow["DESCRIPTION_ULS"] = purchaseRow["COMMENTS"];
+                purchaseDetailRow["AMOUNT"] = row["REMAIN_AMOUNT"];
+                purchaseDetailRow["AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
+                purchaseDetailRow["TOTAL_AMOUNT"] = row["REMAIN_AMOUNT"];
+                purchaseDetailRow["TOTAL_AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
+                ledgerRow["TRAN_ID"] = TranIDType.Ptk;
+                ledgerRow["PR_KEY"] = purchaseRow["PR_KEY"];
+                ledgerRow["PR_KEY_DETAIL"] = purchaseDetailRow["PR_KEY"];
+                ledgerRow["DEBIT_CREDIT"] = DebitCredit.DEB;
+                ledgerRow["TRAN_DATE"] = purchaseRow["TRAN_DATE"];
+                ledgerRow["TRAN_NO"] = purchaseRow["TRAN_NO"];
+                ledgerRow["DESCRIPTION"] = purchaseRow["COMMENTS"];
+                ledgerRow["ACCOUNT_ID"] = purchaseRow["ACCOUNT_ID_PR"];
+                ledgerRow["CURRENCY_ID"] = purchaseRow["CURRENCY_ID"];
+                ledgerRow["EXCHANGE_RATE"] = purchaseRow["EXCHANGE_RATE"];
+                ledgerRow["EXCHANGE_RATE_EXTRA"] = purchaseRow["EXCHANGE_RATE_EXTRA"];
+                ledgerRow["AMOUNT"] = row["REMAIN_AMOUNT"];
+                ledgerRow["AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
+                ledgerRow["AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, ledgerRow["CURRENCY_ID"].ToString(), ledgerRow["AMOUNT"], ledgerRow["AMOUNT_ORIG"], ledgerRow["EXCHANGE_RATE_EXTRA"]);
                 this.mDbNew.UpdateDataSet(dataSet, "PURCHASE", this.mDbNew.CreateInsertCommand("PURCHASE", dataSet.Tables["PURCHASE"]), null, null, UpdateBehavior.Standard);
                 this.mDbNew.UpdateDataSet(dataSet, "PURCHASE_DETAIL", this.mDbNew.CreateInsertCommand("PURCHASE_DETAIL", dataSet.Tables["PURCHASE_DETAIL"]), null, null, UpdateBehavior.Standard);
                 this.mDbNew.UpdateDataSet(dataSet, "LEDGER", this.mDbNew.CreateInsertCommand("LEDGER", dataSet.Tables["LEDGER"]), null, null, UpdateBehavior.Standard);
@@ -883,52 +883,52 @@ namespace GARRERIA.AccUI.Systems
             this.mDbNew.ExecuteNonQuery(this.mDbNew.GetSqlStringCommand("delete from ASSET"));
             this.mDbNew.ExecuteNonQuery(this.mDbNew.GetSqlStringCommand("delete from ASSET_DETAIL"));
             string commandText = "select PR_KEY FROM ASSET";
-            DataTable dataTable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText), "ASSET");
+            DataTable assetKeyTable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText), "ASSET");
             AssetManager assetManager = new AssetManager(base.GARRERIAMain, TranIDType.Asset);
             DataSet dataSet = new DataSet();
             // The target tables are loaded with 1=0 so that only their schema is read; the rows
             // added later become inserts.
             this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from ASSET WHERE 1=0"), dataSet, "ASSET");
             this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from ASSET_DETAIL WHERE 1=0"), dataSet, "ASSET_DETAIL");
-            foreach (DataRow dataRow in dataTable.Rows)
+            foreach (DataRow assetKeyRow in assetKeyTable.Rows)
             {
-                assetManager.LoadRecordWithPrkey(dataRow["PR_KEY"]);
+                assetManager.LoadRecordWithPrkey(assetKeyRow["PR_KEY"]);
                 // Liquidated assets, those with liquid_date set, are left behind, as are assets
                 // with no detail rows.
                 if (assetManager.asset.DataTable.Rows.Count > 0 && assetManager.asset_detail.DataTable.Rows.Count > 0 && assetManager.asset.DataTable.Rows[0]["liquid_date"] == System.DBNull.Value)
                 {
-                    DataRow dataRow2 = dataSet.Tables["ASSET"].NewRow();
-                    dataSet.Tables["ASSET"].Rows.Add(dataRow2);
-                    this.CopyRow(assetManager.asset.DataTable.Rows[0], dataRow2);
-                    dataRow2["PR_KEY"] = System.Guid.NewGuid();
+                    DataRow assetRow = dataSet.Tables["ASSET"].NewRow();
+                    dataSet.Tables["ASSET"].Rows.Add(assetRow);
+                    this.CopyRow(assetManager.asset.DataTable.Rows[0], assetRow);
+                    assetRow["PR_KEY"] = System.Guid.NewGuid();
                     foreach (DataRow detailRow in assetManager.asset_detail.DataTable.Rows)
                     {
                         // Only detail periods still open, with no END_DATE, carry over.
                         if (detailRow["END_DATE"] == System.DBNull.Value)
                         {
-                            DataRow dataRow3 = dataSet.Tables["ASSET_DETAIL"].NewRow();
-                            dataSet.Tables["ASSET_DETAIL"].Rows.Add(dataRow3);
-                            this.CopyRow(detailRow, dataRow3);
-                            dataRow3["PR_KEY"] = System.Guid.NewGuid();
-                            dataRow3["FR_KEY"] = dataRow2["PR_KEY"];
+                            DataRow assetDetailRow = dataSet.Tables["ASSET_DETAIL"].NewRow();
+                            dataSet.Tables["ASSET_DETAIL"].Rows.Add(assetDetailRow);
+                            this.CopyRow(detailRow, assetDetailRow);
+                            assetDetailRow["PR_KEY"] = System.Guid.NewGuid();
+                            assetDetailRow["FR_KEY"] = assetRow["PR_KEY"];
                             // The current year's closing figures become the new year's starting
                             // values. Current depreciation moves into the DEP_VALUE_ORIG columns,
                             // accumulated and previous depreciation restart at zero, and the
                             // current remaining value becomes the original remaining value. The
                             // _EXTRA columns follow the same rule.
-                            dataRow3["VALUE_INCREASE"] = dataRow3["VALUE_ORIG"];
-                            dataRow3["DEP_VALUE_PREVIOUS"] = 0;
-                            dataRow3["DEP_VALUE_ORIG"] = dataRow3["DEP_VALUE_CURRENT"];
-                            dataRow3["DEP_VALUE_INCREASE"] = dataRow3["DEP_VALUE_ORIG"];
-                            dataRow3["DEP_VALUE_ACCU"] = 0;
-                            dataRow3["REMAIN_VALUE_ORIG"] = dataRow3["REMAIN_VALUE_CURRENT"];
-                            dataRow3["VALUE_INCREASE_EXTRA"] = dataRow3["VALUE_ORIG_EXTRA"];
-                            dataRow3["DEP_VALUE_PREVIOUS_EXTRA"] = 0;
-                            dataRow3["DEP_VALUE_ORIG_EXTRA"] = dataRow3["DEP_VALUE_CURRENT_EXTRA"];
-                            dataRow3["DEP_VALUE_INCREASE_EXTRA"] = dataRow3["DEP_VALUE_ORIG_EXTRA"];
-                            dataRow3["DEP_VALUE_ACCU_EXTRA"] = 0;
-                            dataRow3["REMAIN_VALUE_ORIG_EXTRA"] = dataRow3["REMAIN_VALUE_CURRENT_EXTRA"];
-                            dataRow3.EndEdit();
+                            assetDetailRow["VALUE_INCREASE"] = assetDetailRow["VALUE_ORIG"];
+                            assetDetailRow["DEP_VALUE_PREVIOUS"] = 0;
+                            assetDetailRow["DEP_VALUE_ORIG"] = assetDetailRow["DEP_VALUE_CURRENT"];
+                            assetDetailRow["DEP_VALUE_INCREASE"] = assetDetailRow["DEP_VALUE_ORIG"];
+                            assetDetailRow["DEP_VALUE_ACCU"] = 0;
+                            assetDetailRow["REMAIN_VALUE_ORIG"] = assetDetailRow["REMAIN_VALUE_CURRENT"];
+                            assetDetailRow["VALUE_INCREASE_EXTRA"] = assetDetailRow["VALUE_ORIG_EXTRA"];
+                            assetDetailRow["DEP_VALUE_PREVIOUS_EXTRA"] = 0;
+                            assetDetailRow["DEP_VALUE_ORIG_EXTRA"] = assetDetailRow["DEP_VALUE_CURRENT_EXTRA"];
+                            assetDetailRow["DEP_VALUE_INCREASE_EXTRA"] = assetDetailRow["DEP_VALUE_ORIG_EXTRA"];
+                            assetDetailRow["DEP_VALUE_ACCU_EXTRA"] = 0;
+                            assetDetailRow["REMAIN_VALUE_ORIG_EXTRA"] = assetDetailRow["REMAIN_VALUE_CURRENT_EXTRA"];
+                            assetDetailRow.EndEdit();
                         }
                     }
                     // The dataset is shared across the whole loop. After each UpdateDataSet the
