@@ -9,21 +9,21 @@ namespace GARRERIA.Base.Business
     {
         public static bool RunFormulaColumnRow(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, DataRow rowUpdate, DataView viewConfig, ref string msg, int decimalPlaces = -1)
         {
-            bool flag;
+            bool succeeded;
             try
             {
                 // An empty configuration is treated as success with nothing to apply.
                 if (viewConfig.Count == 0)
                 {
-                    flag = true;
-                    return flag;
+                    succeeded = true;
+                    return succeeded;
                 }
                 string column_Cal_Name = string.Empty;
-                string str2 = string.Empty;
+                string calCondition = string.Empty;
                 for (int i = 0; i < viewConfig.Count; i++)
                 {
                     column_Cal_Name = viewConfig[i]["Column_Cal_Name"].ToString().Trim();
-                    str2 = viewConfig[i]["Column_Cal_Condition"].ToString().Trim();
+                    calCondition = viewConfig[i]["Column_Cal_Condition"].ToString().Trim();
                     // Only configured columns whose name starts with CONDITION, in any case, are
                     // dispatched; other entries are ignored.
                     if (column_Cal_Name.Trim().ToUpper().StartsWith("CONDITION"))
@@ -34,31 +34,31 @@ namespace GARRERIA.Base.Business
                         // false.
                         if (source.Length != 0x10)
                         {
-                            msg = str2 + " : " + column_Cal_Name + " : " + garreriaMain.ResourceManager.GetLocalizedText("lb_FormulaFormatNotCorrect", "คอลัมน์นี้ต้องใช้ Keyword ในการคำนวณ : ({0}) Formula ({1})");
-                            flag = false;
-                            return flag;
+                            msg = calCondition + " : " + column_Cal_Name + " : " + garreriaMain.ResourceManager.GetLocalizedText("lb_FormulaFormatNotCorrect", "คอลัมน์นี้ต้องใช้ Keyword ในการคำนวณ : ({0}) Formula ({1})");
+                            succeeded = false;
+                            return succeeded;
                         }
                         // The keyword sits in the ninth part and is matched in upper case; an
                         // unknown keyword is skipped without a message.
-                        string str6 = source[8].Trim().ToUpper();
-                        switch (str6)
+                        string keyword = source[8].Trim().ToUpper();
+                        switch (keyword)
                         {
                             case "SUM":
-                                ApplyColumnFormat(garreriaMain, rowUpdate, "SUM", column_Cal_Name, str2, ref msg, decimalPlaces);
+                                ApplyColumnFormat(garreriaMain, rowUpdate, "SUM", column_Cal_Name, calCondition, ref msg, decimalPlaces);
                                 break;
 
                             case "COUNT":
                                 // COUNT always rounds to zero decimals, and the AVERAGE keywords
                                 // pass -1 rather than the caller's decimalPlaces.
-                                ApplyColumnFormat(garreriaMain, rowUpdate, "COUNT", column_Cal_Name, str2, ref msg, 0);
+                                ApplyColumnFormat(garreriaMain, rowUpdate, "COUNT", column_Cal_Name, calCondition, ref msg, 0);
                                 break;
 
                             case "AVERAGE":
-                                ApplyColumnFormat(garreriaMain, rowUpdate, "AVERAGE", column_Cal_Name, str2, ref msg, -1);
+                                ApplyColumnFormat(garreriaMain, rowUpdate, "AVERAGE", column_Cal_Name, calCondition, ref msg, -1);
                                 break;
 
                             case "AVERAGEIF":
-                                ApplyColumnFormat(garreriaMain, rowUpdate, "AVERAGEIF", column_Cal_Name, str2, ref msg, -1);
+                                ApplyColumnFormat(garreriaMain, rowUpdate, "AVERAGEIF", column_Cal_Name, calCondition, ref msg, -1);
                                 break;
 
                             case "SUMIF":
@@ -68,7 +68,7 @@ namespace GARRERIA.Base.Business
                             case "COUNTIFS":
                             case "COUNTIFSTEXT":
                             case "AVERAGEIFS":
-                                ApplyColumnFormula(garreriaMain, rowUpdate, str6, column_Cal_Name, str2, ref msg);
+                                ApplyColumnFormula(garreriaMain, rowUpdate, keyword, column_Cal_Name, calCondition, ref msg);
                                 break;
                         }
                     }
@@ -77,8 +77,8 @@ namespace GARRERIA.Base.Business
             catch (Exception exception)
             {
                 msg = exception.Message;
-                flag = false;
-                return flag;
+                succeeded = false;
+                return succeeded;
             }
             // Success depends on msg being empty after all entries, so a message left by any
             // keyword handler turns the result into false.
@@ -93,12 +93,12 @@ namespace GARRERIA.Base.Business
             // The temporary column name is the target name plus "Calculate_", so for target
             // "Amount" it is "AmountCalculate_"; every exit path removes it so the table keeps its
             // original schema.
-            string str = columnName + "Calculate_";
+            string tempColumnName = columnName + "Calculate_";
             DataColumn column;
-            string str2;
+            string posType;
             try
             {
-                column = new DataColumn(str, dataTable.Columns[columnName].DataType);
+                column = new DataColumn(tempColumnName, dataTable.Columns[columnName].DataType);
                 column.DefaultValue = dataTable.Columns[columnName].DefaultValue;
                 dataTable.Columns.Add(column);
                 try
@@ -106,14 +106,14 @@ namespace GARRERIA.Base.Business
                     // Setting the expression can throw when the formula does not parse or names
                     // unknown columns; the temporary column is then dropped and the error text is
                     // returned together with the formula.
-                    dataTable.Columns[str].Expression = formula;
+                    dataTable.Columns[tempColumnName].Expression = formula;
                 }                
                 catch (Exception exception)
                 {
-                    if (dataTable.Columns.Contains(str))
+                    if (dataTable.Columns.Contains(tempColumnName))
                     {
                        
-                                dataTable.Columns.Remove(str);
+                                dataTable.Columns.Remove(tempColumnName);
                            
                     }
                     msg = garreriaMain.ResourceManager.GetLocalizedText("lb_FormulaExpressionNotCorrect", "Expression ไม่ถูกต้อง") + formula + " -> " + exception.Message;
@@ -130,55 +130,55 @@ namespace GARRERIA.Base.Business
                             // The computed value is read from the expression column and copied
                             // into the real target column, so the target keeps no expression after
                             // the temporary column is removed.
-                            SetValue(row, columnName, row[str], true, decimalPlaces);
+                            SetValue(row, columnName, row[tempColumnName], true, decimalPlaces);
                         }
                     }
                 }
                  
-                    str2 = string.Empty;
+                    posType = string.Empty;
                     if ((Column_Pos_Type != null) && Column_Pos_Type.ContainsKey(columnName))
                     {
-                        str2 = Column_Pos_Type[columnName].ToString();
+                        posType = Column_Pos_Type[columnName].ToString();
                     }
-                    if (str2 != string.Empty)
+                    if (posType != string.Empty)
                     {
                         // Position type "R" and an empty type skip the running recomputation; any
                         // other type is passed on as calPosType.
-                        if (str2 != "R")
+                        if (posType != "R")
                         {
-                            UpdateColumnPosType(dataTable, columnName, ref msg, str2, decimalPlaces);
+                            UpdateColumnPosType(dataTable, columnName, ref msg, posType, decimalPlaces);
                       
                        }
                     }
-                    if (dataTable.Columns.Contains(str))
+                    if (dataTable.Columns.Contains(tempColumnName))
                     {
-                       dataTable.Columns.Remove(str);
+                       dataTable.Columns.Remove(tempColumnName);
                 }
 
                     return true;
               }
-            catch (Exception exception2)
+            catch (Exception error)
             {
-                if (dataTable.Columns.Contains(str))
+                if (dataTable.Columns.Contains(tempColumnName))
                 {
-                    dataTable.Columns.Remove(str);
+                    dataTable.Columns.Remove(tempColumnName);
                 }
-                msg = exception2.Message;
+                msg = error.Message;
                 return false;
                }
         }
         public static void UpdateColumnPosType(System.Data.DataTable dataTable, string columnName, ref string msg, string calPosType, int decimalPlaces)
         {
-            decimal num5;
+            decimal calculatedValue;
             try
             {
-                int num = 0;
-                int num2 = 0;
+                int rowCounter = 0;
+                int groupStartCounter = 0;
                 int iPos = 0;
                 string column_Cal_Name = string.Empty;
                 bool isChange = false;
                 
-                decimal.TryParse("0", out num5);
+                decimal.TryParse("0", out calculatedValue);
                 DataView defaultView = dataTable.DefaultView;
                 defaultView.RowFilter = "Column_IsCalculate = true";
                 // Rows are walked in row position order, then by the column position and
@@ -189,17 +189,17 @@ namespace GARRERIA.Base.Business
                     isChange = false;
                     // Each visited row advances the counter by 1000, so the third row of the view
                     // gets 3000.
-                    num += 1000;
+                    rowCounter += 1000;
                     if(column_Cal_Name == string.Empty) 
                     {
                         column_Cal_Name = defaultView[i]["Column_Cal_Name"].ToString();
-                        num2 = num;
+                        groupStartCounter = rowCounter;
                         iPos = 0;
                     }
                     else if (column_Cal_Name != defaultView[i]["Column_Cal_Name"].ToString() )
                   {
                         column_Cal_Name = defaultView[i]["Column_Cal_Name"].ToString();
-                        num2 = num;
+                        groupStartCounter = rowCounter;
                         iPos = 0;
                     }
                  else
@@ -216,28 +216,28 @@ namespace GARRERIA.Base.Business
                         {
                             if (dataTable.Columns[columnName].DataType.Name == "Decimal")
                             {
-                                num5 = decimal.Zero;
+                                calculatedValue = decimal.Zero;
                                 if (dataTable.Columns[columnName].DataType.Name == "Decimal" && columnName.StartsWith("Calculate_"))
                                 {
-                                    num5 = MathRoundDecimal(Convert.ToDecimal(ResolveSpecialValue(defaultView, calPosType, columnName, num2, num2 + iPos)), decimalPlaces);
+                                    calculatedValue = MathRoundDecimal(Convert.ToDecimal(ResolveSpecialValue(defaultView, calPosType, columnName, groupStartCounter, groupStartCounter + iPos)), decimalPlaces);
                                     // A result of minus one is recorded in msg with the column and
                                     // position type instead of being written.
-                                    if (decimal.Compare(num5, decimal.MinusOne) == 0)
+                                    if (decimal.Compare(calculatedValue, decimal.MinusOne) == 0)
                                     {
                                         msg = msg + "." + columnName + "." + calPosType + ".";
                                     }
-                                    else if (!decimal.Equals(Convert.ToDecimal(defaultView[i][columnName]), num5) || !decimal.Equals(MathRoundDecimal(Convert.ToDecimal(defaultView[i][columnName]), decimalPlaces), num5))
+                                    else if (!decimal.Equals(Convert.ToDecimal(defaultView[i][columnName]), calculatedValue) || !decimal.Equals(MathRoundDecimal(Convert.ToDecimal(defaultView[i][columnName]), decimalPlaces), calculatedValue))
                                     {
-                                        defaultView[i][columnName] = num5;
+                                        defaultView[i][columnName] = calculatedValue;
                                         isChange = true;
                                     }
                                 }
                                 else
                                 {
-                                    num5 = MathRoundDecimal(Convert.ToDecimal(EvaluateColumnFormula(defaultView, calPosType, columnName, num2, num2 + iPos)), decimalPlaces);
-                                    if (!decimal.Equals(Convert.ToDecimal(defaultView[i][columnName]), num5) || !decimal.Equals(MathRoundDecimal(Convert.ToDecimal(defaultView[i][columnName]), decimalPlaces), num5))
+                                    calculatedValue = MathRoundDecimal(Convert.ToDecimal(EvaluateColumnFormula(defaultView, calPosType, columnName, groupStartCounter, groupStartCounter + iPos)), decimalPlaces);
+                                    if (!decimal.Equals(Convert.ToDecimal(defaultView[i][columnName]), calculatedValue) || !decimal.Equals(MathRoundDecimal(Convert.ToDecimal(defaultView[i][columnName]), decimalPlaces), calculatedValue))
                                     {
-                                        defaultView[i][columnName] = num5;
+                                        defaultView[i][columnName] = calculatedValue;
                                         isChange = true;
                                     }
                                 }
