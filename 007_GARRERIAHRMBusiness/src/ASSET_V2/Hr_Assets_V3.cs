@@ -345,50 +345,50 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 
         public override void ImportData(DataTable excelData, DataTable dm_template_detail, bool is_modify)
         {
-            List<DataRow> list = new List<DataRow>();
+            List<DataRow> handledExcelRows = new List<DataRow>();
             if (excelData.Columns.IndexOf("asset_code") >= 0 && excelData.PrimaryKey != null)
             {
-                string text = string.Empty;
-                foreach (DataRow dataRow in excelData.Rows)
+                string quotedCodes = string.Empty;
+                foreach (DataRow excelRow in excelData.Rows)
                 {
-                    if (dataRow["asset_code"] != null && dataRow["asset_code"] != DBNull.Value && base.IsValidExcelData(dataRow, dm_template_detail))
+                    if (excelRow["asset_code"] != null && excelRow["asset_code"] != DBNull.Value && base.IsValidExcelData(excelRow, dm_template_detail))
                     {
                         // Codes are upper-cased, trimmed and have single quotes doubled before
                         // being quoted into a list; for codes A and O'K the text becomes
                         // ",'A','O''K'".
-                        text = text + ",'" + dataRow["asset_code"].ToString().ToUpper().Trim().Replace("'", "''") + "'";
+                        quotedCodes = quotedCodes + ",'" + excelRow["asset_code"].ToString().ToUpper().Trim().Replace("'", "''") + "'";
                     }
                 }
-                if (text.Length > 0)
+                if (quotedCodes.Length > 0)
                 {
                     // Substring(1) drops the leading comma, so ",'A','B'" becomes "'A','B'"; only
                     // rows that are not deleted are matched.
-                    string text2 = "Select * from HR_ASSETS_V3 where  asset_code in (" + text.Substring(1, text.Length - 1) + ") and (deleted = 0 or deleted is null)";
-                    DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text2);
+                    string existingCodesSql = "Select * from HR_ASSETS_V3 where  asset_code in (" + quotedCodes.Substring(1, quotedCodes.Length - 1) + ") and (deleted = 0 or deleted is null)";
+                    DbCommand existingCodesCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(existingCodesSql);
                     if (base.DataSet.Tables.IndexOf("TBL_DATA_TEMP") >= 0)
                     {
                         base.DataSet.Tables["TBL_DATA_TEMP"].Clear();
                     }
-                    ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, "TBL_DATA_TEMP");
+                    ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(existingCodesCommand, base.DataSet, "TBL_DATA_TEMP");
                     DataTable datatable = base.DataSet.Tables["TBL_DATA_TEMP"];
-                    DataColumn[] array = new DataColumn[1];
-                    array[0] = base.DataSet.Tables["TBL_DATA_TEMP"].Columns["asset_code"];
-                    datatable.PrimaryKey = array;
+                    DataColumn[] tempKeyColumns = new DataColumn[1];
+                    tempKeyColumns[0] = base.DataSet.Tables["TBL_DATA_TEMP"].Columns["asset_code"];
+                    datatable.PrimaryKey = tempKeyColumns;
                     // Each code already in the database is removed from the list, leaving only
                     // codes that are new; the same upper-case, trim and quote-doubling must be
                     // used here as above or the text will not match.
-                    foreach (DataRow dataRow2 in base.DataSet.Tables["TBL_DATA_TEMP"].Rows)
+                    foreach (DataRow existingRow in base.DataSet.Tables["TBL_DATA_TEMP"].Rows)
                     {
-                        text = text.Replace(",'" + dataRow2["asset_code"].ToString().ToUpper().Trim().Replace("'", "''") + "'", "");
+                        quotedCodes = quotedCodes.Replace(",'" + existingRow["asset_code"].ToString().ToUpper().Trim().Replace("'", "''") + "'", "");
                     }
-                    if (text.Length > 0)
+                    if (quotedCodes.Length > 0)
                     {
-                        text = text.Substring(1, text.Length - 1);
+                        quotedCodes = quotedCodes.Substring(1, quotedCodes.Length - 1);
                     }
                     // When every code already exists the list is empty, and "''" keeps the NOT IN
                     // clause valid SQL.
-                    string text4 = "Select * from HR_ASSETS_V3 where  (deleted = 0 or deleted is null)  and job_name not in (" + (text.Length > 0 ? text : "''") + ")";
-                    DbCommand sqlStringCommand2 = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text4);
+                    string reloadSql = "Select * from HR_ASSETS_V3 where  (deleted = 0 or deleted is null)  and job_name not in (" + (quotedCodes.Length > 0 ? quotedCodes : "''") + ")";
+                    DbCommand reloadCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(reloadSql);
                     // Pending edits are saved before the table is cleared, otherwise they would be
                     // lost when the rows are reloaded.
                     if (base.DataTable != null)
@@ -401,7 +401,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                     // only to detect codes that already exist.
                     if (is_modify)
                     {
-                        ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand2, base.DataSet, base.TableName);
+                        ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(reloadCommand, base.DataSet, base.TableName);
                         base.DataTable = base.DataSet.Tables[base.TableName];
                     }
                     else
@@ -410,26 +410,26 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                         {
                             base.DataSet.Tables["TBL_DATA_TEMP_01"].Clear();
                         }
-                        ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand2, base.DataSet, "TBL_DATA_TEMP_01");
+                        ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(reloadCommand, base.DataSet, "TBL_DATA_TEMP_01");
                         DataTable datatable2 = base.DataSet.Tables["TBL_DATA_TEMP_01"];
-                        DataColumn[] array2 = new DataColumn[1];
-                        array2[0] = base.DataSet.Tables["TBL_DATA_TEMP_01"].Columns["asset_code"];
-                        datatable2.PrimaryKey = array2;
+                        DataColumn[] temp01KeyColumns = new DataColumn[1];
+                        temp01KeyColumns[0] = base.DataSet.Tables["TBL_DATA_TEMP_01"].Columns["asset_code"];
+                        datatable2.PrimaryKey = temp01KeyColumns;
                     }
                     // The key is switched to asset_code for the Find calls below and restored
                     // afterwards, so callers keep the table's usual key.
                     DataColumn[] primaryKey = base.DataTable.PrimaryKey;
-                    DataTable dataTable = base.DataTable;
-                    DataColumn[] array3 = new DataColumn[1];
-                    array3[0] = base.DataTable.Columns["asset_code"];
-                    dataTable.PrimaryKey = array3;
-                    DataRow dataRow3 = null;
+                    DataTable workingTable = base.DataTable;
+                    DataColumn[] codeKeyColumns = new DataColumn[1];
+                    codeKeyColumns[0] = base.DataTable.Columns["asset_code"];
+                    workingTable.PrimaryKey = codeKeyColumns;
+                    DataRow matchedRow = null;
                     // Running numbers start at 1 for each import and are given only to rows whose
                     // row_counter is empty or zero; three such rows get 1, 2 and 3.
                     int rowCounter = 1;
-                    foreach (DataRow dataRow4 in excelData.Rows)
+                    foreach (DataRow excelRow in excelData.Rows)
                     {
-                        if (dataRow4["asset_code"] != null && dataRow4["asset_code"] != DBNull.Value && base.IsValidExcelData(dataRow4, dm_template_detail))
+                        if (excelRow["asset_code"] != null && excelRow["asset_code"] != DBNull.Value && base.IsValidExcelData(excelRow, dm_template_detail))
                         {
                             if (is_modify)
                             {
@@ -437,78 +437,78 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                                 // below looks up the upper-cased, trimmed code, so a code
                                 // differing only in case or spaces is matched in one mode and not
                                 // the other.
-                                dataRow3 = base.DataTable.Rows.Find(dataRow4["asset_code"]);
-                                if (dataRow3 != null)
+                                matchedRow = base.DataTable.Rows.Find(excelRow["asset_code"]);
+                                if (matchedRow != null)
                                 {
                                     foreach (DataColumn datacolumn in excelData.Columns)
                                     {
                                         // Only columns present in both tables and holding a value
                                         // are copied; a blank Excel cell leaves the stored value
                                         // as it is.
-                                        if (base.DataTable.Columns.IndexOf(datacolumn.ColumnName) >= 0 && dataRow4[datacolumn.ColumnName] != null && dataRow4[datacolumn.ColumnName] != DBNull.Value)
+                                        if (base.DataTable.Columns.IndexOf(datacolumn.ColumnName) >= 0 && excelRow[datacolumn.ColumnName] != null && excelRow[datacolumn.ColumnName] != DBNull.Value)
                                         {
                                             if (base.DataTable.Columns[datacolumn.ColumnName].DataType == Type.GetType("System.String"))
                                             {
-                                                dataRow3[datacolumn.ColumnName] = dataRow4[datacolumn.ColumnName].ToString().Trim();
+                                                matchedRow[datacolumn.ColumnName] = excelRow[datacolumn.ColumnName].ToString().Trim();
                                             }
                                             else
                                             {
-                                                dataRow3[datacolumn.ColumnName] = dataRow4[datacolumn.ColumnName];
+                                                matchedRow[datacolumn.ColumnName] = excelRow[datacolumn.ColumnName];
                                             }
                                         }
                                     }
                                     // Convert.ToInt16 throws for values above 32767, so
                                     // row_counter must stay in that range.
-                                    if (dataRow3["row_counter"] == DBNull.Value || Convert.ToInt16(dataRow3["row_counter"]) == 0)
+                                    if (matchedRow["row_counter"] == DBNull.Value || Convert.ToInt16(matchedRow["row_counter"]) == 0)
                                     {
-                                        dataRow3["row_counter"] = rowCounter;
+                                        matchedRow["row_counter"] = rowCounter;
                                         rowCounter += 1;
                                     }
-                                    dataRow3.EndEdit();
+                                    matchedRow.EndEdit();
                                     // Rows handled here are collected and deleted from excelData
                                     // at the end; the rows left there are the ones that were not
                                     // imported.
-                                    list.Add(dataRow4);
+                                    handledExcelRows.Add(excelRow);
                                 }
                             }
                             else
                             {
                                 // A new asset is added only when its code is found in none of the
                                 // working table, the reloaded rows and the existing-code table.
-                                dataRow3 = base.DataTable.Rows.Find(dataRow4["asset_code"].ToString().ToUpper().Trim());
-                                if (dataRow3 == null)
+                                matchedRow = base.DataTable.Rows.Find(excelRow["asset_code"].ToString().ToUpper().Trim());
+                                if (matchedRow == null)
                                 {
-                                    dataRow3 = base.DataSet.Tables["TBL_DATA_TEMP_01"].Rows.Find(dataRow4["asset_code"].ToString().ToUpper().Trim());
-                                    if (dataRow3 == null)
+                                    matchedRow = base.DataSet.Tables["TBL_DATA_TEMP_01"].Rows.Find(excelRow["asset_code"].ToString().ToUpper().Trim());
+                                    if (matchedRow == null)
                                     {
-                                        dataRow3 = base.DataSet.Tables["TBL_DATA_TEMP"].Rows.Find(dataRow4["asset_code"].ToString().ToUpper().Trim());
-                                        if (dataRow3 == null)
+                                        matchedRow = base.DataSet.Tables["TBL_DATA_TEMP"].Rows.Find(excelRow["asset_code"].ToString().ToUpper().Trim());
+                                        if (matchedRow == null)
                                         {
-                                            DataRow dataRow5 = this.AddNew();
+                                            DataRow newAssetRow = this.AddNew();
                                             foreach (DataColumn datacolumn2 in excelData.Columns)
                                             {
-                                                if (base.DataTable.Columns.IndexOf(datacolumn2.ColumnName) >= 0 && dataRow4[datacolumn2.ColumnName] != null && dataRow4[datacolumn2.ColumnName] != DBNull.Value)
+                                                if (base.DataTable.Columns.IndexOf(datacolumn2.ColumnName) >= 0 && excelRow[datacolumn2.ColumnName] != null && excelRow[datacolumn2.ColumnName] != DBNull.Value)
                                                 {
                                                     if (base.DataTable.Columns[datacolumn2.ColumnName].DataType == Type.GetType("System.String"))
                                                     {
-                                                        dataRow5[datacolumn2.ColumnName] = dataRow4[datacolumn2.ColumnName].ToString().Trim();
+                                                        newAssetRow[datacolumn2.ColumnName] = excelRow[datacolumn2.ColumnName].ToString().Trim();
                                                     }
                                                     else if (base.DataTable.Columns[datacolumn2.ColumnName].DataType == Type.GetType("System.Nullable`1[System.Int32]"))
                                                     {
                                                         if (excelData.Columns[datacolumn2.ColumnName].DataType == Type.GetType("System.Nullable`1[System.Int32]"))
                                                         {
-                                                            dataRow5[datacolumn2.ColumnName] = dataRow4[datacolumn2.ColumnName];
+                                                            newAssetRow[datacolumn2.ColumnName] = excelRow[datacolumn2.ColumnName];
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        dataRow5[datacolumn2.ColumnName] = dataRow4[datacolumn2.ColumnName];
+                                                        newAssetRow[datacolumn2.ColumnName] = excelRow[datacolumn2.ColumnName];
                                                     }
                                                 }
                                             }
-                                            if (dataRow4["row_counter"] == null || dataRow4["row_counter"] == DBNull.Value || Convert.ToInt16(dataRow4["row_counter"]) == 0)
+                                            if (excelRow["row_counter"] == null || excelRow["row_counter"] == DBNull.Value || Convert.ToInt16(excelRow["row_counter"]) == 0)
                                             {
-                                                dataRow5["row_counter"] = rowCounter;
+                                                newAssetRow["row_counter"] = rowCounter;
                                                 rowCounter += 1;
                                             }
                                             if (base.IdFieldType == DbType.String)
@@ -516,10 +516,10 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                                                 // With string ids the code is stored upper-cased and
                                                 // trimmed, matching the form used for the lookups
                                                 // above.
-                                                dataRow5["asset_code"] = dataRow5["asset_code"].ToString().ToUpper().Trim();
+                                                newAssetRow["asset_code"] = newAssetRow["asset_code"].ToString().ToUpper().Trim();
                                             }
-                                            dataRow5.EndEdit();
-                                            list.Add(dataRow4);
+                                            newAssetRow.EndEdit();
+                                            handledExcelRows.Add(excelRow);
                                         }
                                     }
                                 }
@@ -534,37 +534,37 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 // Without an asset_code column or an Excel primary key only one new row is made,
                 // and each Excel row writes over it in turn, so the last non-empty value of each
                 // column wins.
-                DataRow dataRow6 = this.AddNew();
-                foreach (DataRow dataRow7 in excelData.Rows)
+                DataRow mergedRow = this.AddNew();
+                foreach (DataRow excelRow in excelData.Rows)
                 {
                     foreach (DataColumn datacolumn3 in excelData.Columns)
                     {
-                        if (base.DataTable.Columns.IndexOf(datacolumn3.ColumnName) >= 0 && dataRow7[datacolumn3.ColumnName] != null && dataRow7[datacolumn3.ColumnName] != DBNull.Value)
+                        if (base.DataTable.Columns.IndexOf(datacolumn3.ColumnName) >= 0 && excelRow[datacolumn3.ColumnName] != null && excelRow[datacolumn3.ColumnName] != DBNull.Value)
                         {
                             if (base.DataTable.Columns[datacolumn3.ColumnName].DataType == Type.GetType("System.String"))
                             {
-                                dataRow6[datacolumn3.ColumnName] = dataRow7[datacolumn3.ColumnName].ToString().Trim();
+                                mergedRow[datacolumn3.ColumnName] = excelRow[datacolumn3.ColumnName].ToString().Trim();
                             }
                             else if (base.DataTable.Columns[datacolumn3.ColumnName].DataType == Type.GetType("System.Nullable`1[System.Int32]"))
                             {
                                 if (excelData.Columns[datacolumn3.ColumnName].DataType == Type.GetType("System.Nullable`1[System.Int32]"))
                                 {
-                                    dataRow6[datacolumn3.ColumnName] = dataRow7[datacolumn3.ColumnName];
+                                    mergedRow[datacolumn3.ColumnName] = excelRow[datacolumn3.ColumnName];
                                 }
                             }
                             else
                             {
-                                dataRow6[datacolumn3.ColumnName] = dataRow7[datacolumn3.ColumnName];
+                                mergedRow[datacolumn3.ColumnName] = excelRow[datacolumn3.ColumnName];
                             }
                         }
                     }
-                    dataRow6.EndEdit();
-                    list.Add(dataRow7);
+                    mergedRow.EndEdit();
+                    handledExcelRows.Add(excelRow);
                 }
             }
-            foreach (DataRow dataRow8 in list)
+            foreach (DataRow handledRow in handledExcelRows)
             {
-                dataRow8.Delete();
+                handledRow.Delete();
             }
             // AcceptChanges removes the deleted rows from excelData for good.
             excelData.AcceptChanges();
