@@ -100,18 +100,18 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 					// Status_Small_Info is built in memory from MELTETIX_Status rather than loaded
 					// through TableManager. Its Id and Name columns are untyped string columns.
 					List<ItemCombobox> allStatus = MELTETIX_Status.GetAllStatus(base.GARRERIAMain);
-					DataTable dataTable = new DataTable();
-					dataTable.TableName = "Status_Small_Info";
-					DataColumn column = dataTable.Columns.Add("Id");
-					DataColumn column2 = dataTable.Columns.Add("Name");
+					DataTable statusTable = new DataTable();
+					statusTable.TableName = "Status_Small_Info";
+					DataColumn idColumn = statusTable.Columns.Add("Id");
+					DataColumn nameColumn = statusTable.Columns.Add("Name");
 					foreach (ItemCombobox itemCombobox in allStatus)
 					{
-						DataRow dataRow = dataTable.NewRow();
-						dataRow["Id"] = itemCombobox.Id;
-						dataRow["Name"] = itemCombobox.Name;
-						dataTable.Rows.Add(dataRow);
+						DataRow statusRow = statusTable.NewRow();
+						statusRow["Id"] = itemCombobox.Id;
+						statusRow["Name"] = itemCombobox.Name;
+						statusTable.Rows.Add(statusRow);
 					}
-					base.DataSet.Tables.Add(dataTable);
+					base.DataSet.Tables.Add(statusTable);
 				}
 				if (base.DataSet.Tables.IndexOf("Employee_Info") < 0)
 				{
@@ -153,16 +153,16 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 
 		public override void LoadData()
 		{
-			string text = Functions.GetSqlStringCommand(Procedures.Get_Data_Tym_Table, base.TableName, "MELTETIX_Book_Ticket_Flight");
+			string commandText = Functions.GetSqlStringCommand(Procedures.Get_Data_Tym_Table, base.TableName, "MELTETIX_Book_Ticket_Flight");
 			if (!Functions.StringIsEmpty(base.Condittion))
 			{
 				// The date filter keeps requests whose Day_Start..Day_End span overlaps the chosen
 				// span. For example, a chosen span of 1–10 keeps a request running 8–15, because
 				// its end (15) is on or after 1 and its start (8) is on or before 10. This filter,
 				// and the status filter below, apply only when Condittion is non-empty.
-				text = string.Concat(new string[]
+				commandText = string.Concat(new string[]
 				{
-					text,
+					commandText,
 					" where (",
 					base.Condittion,
 					") and (Day_End>=convert(datetime, ",
@@ -173,16 +173,16 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 				});
 				if (!Functions.StringIsEmpty(this.Status_Id))
 				{
-					text += " and (Status_Id=@Status_Id)";
+					commandText += " and (Status_Id=@Status_Id)";
 					if (this.Status_Id == MELTETIX_Status.WAITTING || this.Status_Id == MELTETIX_Status.CHECK)
 					{
 						// For WAITTING and CHECK, the text built above is replaced whole by this
 						// command, so the where clause assembled above is not part of what runs.
-						text = Functions.GetSqlStringCommand(Procedures.Get_Total_Green_In_Table, base.TableName, "MELTETIX_Book_Ticket_Flight");
+						commandText = Functions.GetSqlStringCommand(Procedures.Get_Total_Green_In_Table, base.TableName, "MELTETIX_Book_Ticket_Flight");
 					}
 				}
 			}
-			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText);
 			// The Status_Id parameter is always attached, including when the command text has no
 			// @Status_Id in it.
 			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Status_Id", DbType.String, this.Status_Id);
@@ -192,98 +192,98 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 			// row.
 			if (this.Status_Id == MELTETIX_Status.WAITTING || this.Status_Id == MELTETIX_Status.CHECK)
 			{
-				foreach (DataRow dataRow in base.DataSet.Tables[base.TableName].Rows)
+				foreach (DataRow requestRow in base.DataSet.Tables[base.TableName].Rows)
 				{
 					// The value goes through ToString before Convert.ToDecimal. A DBNull value
 					// therefore arrives as an empty string, which Convert.ToDecimal rejects with a
 					// FormatException, so every loaded row must carry a numeric
 					// Bank_Fund_Tranfer_Id.
-					if (Functions.CompareValue(Convert.ToDecimal(dataRow["Bank_Fund_Tranfer_Id"].ToString()), decimal.Zero))
+					if (Functions.CompareValue(Convert.ToDecimal(requestRow["Bank_Fund_Tranfer_Id"].ToString()), decimal.Zero))
 					{
-						dataRow["Is_Green"] = "N";
+						requestRow["Is_Green"] = "N";
 					}
-					if (Functions.CompareValue(decimal.Zero, Convert.ToDecimal(dataRow["Bank_Fund_Tranfer_Id"].ToString())) && Functions.CompareValue(Convert.ToDecimal(dataRow["Bank_Fund_Tranfer_Id"].ToString()), 1m))
+					if (Functions.CompareValue(decimal.Zero, Convert.ToDecimal(requestRow["Bank_Fund_Tranfer_Id"].ToString())) && Functions.CompareValue(Convert.ToDecimal(requestRow["Bank_Fund_Tranfer_Id"].ToString()), 1m))
 					{
-						dataRow["Is_Green"] = "NA";
+						requestRow["Is_Green"] = "NA";
 					}
-					if (Functions.CompareValue(Convert.ToDecimal(dataRow["Bank_Fund_Tranfer_Id"].ToString()), 2m))
+					if (Functions.CompareValue(Convert.ToDecimal(requestRow["Bank_Fund_Tranfer_Id"].ToString()), 2m))
 					{
-						if (dataRow["Status_Id"].ToString() == MELTETIX_Status.CHECK)
+						if (requestRow["Status_Id"].ToString() == MELTETIX_Status.CHECK)
 						{
-							dataRow["Is_Green"] = "V";
+							requestRow["Is_Green"] = "V";
 						}
 						else
 						{
-							dataRow["Is_Green"] = "X";
+							requestRow["Is_Green"] = "X";
 						}
 					}
 					// Note_Cancel is decrypted in place on the loaded row. It happens only in the
 					// three status branches of this method, so a row loaded under any other
 					// Status_Id keeps the stored text. Running the same row through a branch twice
 					// would decrypt it twice.
-					dataRow["Note_Cancel"] = Functions.Decrypt(dataRow["Note_Cancel"].ToString());
+					requestRow["Note_Cancel"] = Functions.Decrypt(requestRow["Note_Cancel"].ToString());
 				}
 			}
 			if (this.Status_Id == MELTETIX_Status.APPROVED || this.Status_Id == MELTETIX_Status.CANCEL || this.Status_Id == MELTETIX_Status.USER_CHECK)
 			{
-				foreach (DataRow dataRow2 in base.DataSet.Tables[base.TableName].Rows)
+				foreach (DataRow requestRow in base.DataSet.Tables[base.TableName].Rows)
 				{
-					if (dataRow2["Status_Id"].ToString() == MELTETIX_Status.APPROVED)
+					if (requestRow["Status_Id"].ToString() == MELTETIX_Status.APPROVED)
 					{
-						dataRow2["Is_Green"] = "N-2";
+						requestRow["Is_Green"] = "N-2";
 					}
-					else if (dataRow2["Status_Id"].ToString() == MELTETIX_Status.CANCEL)
+					else if (requestRow["Status_Id"].ToString() == MELTETIX_Status.CANCEL)
 					{
-						dataRow2["Is_Green"] = "Z-A";
+						requestRow["Is_Green"] = "Z-A";
 					}
-					else if (dataRow2["Status_Id"].ToString() == MELTETIX_Status.USER_CHECK)
+					else if (requestRow["Status_Id"].ToString() == MELTETIX_Status.USER_CHECK)
 					{
-						dataRow2["Is_Green"] = "B";
+						requestRow["Is_Green"] = "B";
 					}
-					dataRow2["Note_Cancel"] = Functions.Decrypt(dataRow2["Note_Cancel"].ToString());
+					requestRow["Note_Cancel"] = Functions.Decrypt(requestRow["Note_Cancel"].ToString());
 				}
 			}
 			// The comparison is with string.Empty exactly. This branch therefore runs for the
 			// default value and does not run for null.
 			if (this.Status_Id == string.Empty)
 			{
-				foreach (DataRow dataRow3 in base.DataSet.Tables[base.TableName].Rows)
+				foreach (DataRow requestRow in base.DataSet.Tables[base.TableName].Rows)
 				{
-					if (Functions.CompareValue(Convert.ToDecimal(dataRow3["Bank_Fund_Tranfer_Id"].ToString()), decimal.Zero))
+					if (Functions.CompareValue(Convert.ToDecimal(requestRow["Bank_Fund_Tranfer_Id"].ToString()), decimal.Zero))
 					{
-						dataRow3["Is_Green"] = "N";
+						requestRow["Is_Green"] = "N";
 					}
-					if (Functions.CompareValue(decimal.Zero, Convert.ToDecimal(dataRow3["Bank_Fund_Tranfer_Id"].ToString())) && Functions.CompareValue(Convert.ToDecimal(dataRow3["Bank_Fund_Tranfer_Id"].ToString()), 1m))
+					if (Functions.CompareValue(decimal.Zero, Convert.ToDecimal(requestRow["Bank_Fund_Tranfer_Id"].ToString())) && Functions.CompareValue(Convert.ToDecimal(requestRow["Bank_Fund_Tranfer_Id"].ToString()), 1m))
 					{
-						dataRow3["Is_Green"] = "NA";
+						requestRow["Is_Green"] = "NA";
 					}
-					if (Functions.CompareValue(Convert.ToDecimal(dataRow3["Bank_Fund_Tranfer_Id"].ToString()), 2m))
+					if (Functions.CompareValue(Convert.ToDecimal(requestRow["Bank_Fund_Tranfer_Id"].ToString()), 2m))
 					{
-						if (dataRow3["Status_Id"].ToString() == MELTETIX_Status.CHECK)
+						if (requestRow["Status_Id"].ToString() == MELTETIX_Status.CHECK)
 						{
-							dataRow3["Is_Green"] = "V";
+							requestRow["Is_Green"] = "V";
 						}
 						else
 						{
-							dataRow3["Is_Green"] = "X";
+							requestRow["Is_Green"] = "X";
 						}
 					}
 					// The status marks run after the payment marks. For APPROVED, CANCEL and
 					// USER_CHECK rows they overwrite any Is_Green value set from
 					// Bank_Fund_Tranfer_Id. Rows with any other status keep their payment mark.
-					if (dataRow3["Status_Id"].ToString() == MELTETIX_Status.APPROVED)
+					if (requestRow["Status_Id"].ToString() == MELTETIX_Status.APPROVED)
 					{
-						dataRow3["Is_Green"] = "N-2";
+						requestRow["Is_Green"] = "N-2";
 					}
-					else if (dataRow3["Status_Id"].ToString() == MELTETIX_Status.CANCEL)
+					else if (requestRow["Status_Id"].ToString() == MELTETIX_Status.CANCEL)
 					{
-						dataRow3["Is_Green"] = "Z-A";
+						requestRow["Is_Green"] = "Z-A";
 					}
-					else if (dataRow3["Status_Id"].ToString() == MELTETIX_Status.USER_CHECK)
+					else if (requestRow["Status_Id"].ToString() == MELTETIX_Status.USER_CHECK)
 					{
-						dataRow3["Is_Green"] = "B";
+						requestRow["Is_Green"] = "B";
 					}
-					dataRow3["Note_Cancel"] = Functions.Decrypt(dataRow3["Note_Cancel"].ToString());
+					requestRow["Note_Cancel"] = Functions.Decrypt(requestRow["Note_Cancel"].ToString());
 				}
 			}
 			// DataTable is reassigned only after all rows have been marked and decrypted, so it
