@@ -23,9 +23,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		private void FillSlot(DataRow row, DataTable registerTable, string meetingRoomNo, DateTime date, int power, int mintminute)
 		{
 			string arg = ((mintminute == 0) ? ("." ?? "") : ("_30" ?? ""));
-			string text = string.Format("D{0}_Start_Time{1}", power, arg);
-			string text2 = string.Format("D{0}_End_Time{1}", power, arg);
-			string text3 = string.Format("D{0}_Note{1}", power, arg);
+			string startTimeColumn = string.Format("D{0}_Start_Time{1}", power, arg);
+			string endTimeColumn = string.Format("D{0}_End_Time{1}", power, arg);
+			string noteColumn = string.Format("D{0}_Note{1}", power, arg);
 			// power is an hour offset from date, so the slot starts at date + power hours +
 			// mintminute minutes.
 			DateTime slotStart = date.AddHours((double)power).AddMinutes((double)mintminute);
@@ -40,44 +40,44 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 			{
 				// A booking in the requested room wins. Otherwise the first covering booking from
 				// any room is used.
-				DataRow dataRow = (from d in enumerableRowCollection
+				DataRow bookingRow = (from d in enumerableRowCollection
 				where d.Field<string>("Meeting_Room_No") == meetingRoomNo
 				select d).FirstOrDefault() ?? enumerableRowCollection.First();
-				string text4 = dataRow["Result_Status"].ToString();
-				string text5 = dataRow["Meeting_Room_Register_No"].ToString();
+				string resultStatus = bookingRow["Result_Status"].ToString();
+				string registerNo = bookingRow["Meeting_Room_Register_No"].ToString();
 				// The register number goes into the Note-named column, and the built text into the
 				// End_Time-named column.
-				row[text3] = dataRow["Meeting_Room_Register_No"];
-				row[text] = text4;
-				string text6 = string.Concat("REGISTER", dataRow["Meeting_Title"].ToString(), ")");
-				text6 = string.Concat(text6, " / ", dataRow["Requester_Name"].ToString(), ")");
-				string[] array = new string[6];
-				array[0] = text6;
-				array[1] = "(";
-				array[2] = Convert.ToDateTime(dataRow["Start_Time"]).ToString("yyyyMMdd HH:mm");
-				array[3] = " ~ ";
-				array[4] = Convert.ToDateTime(dataRow["End_Time"]).ToString("yyyyMMdd HH:mm");
-				array[5] = ")";
-				text6 = string.Concat(array);
-				if (!string.IsNullOrWhiteSpace(dataRow["Remark"].ToString()))
+				row[noteColumn] = bookingRow["Meeting_Room_Register_No"];
+				row[startTimeColumn] = resultStatus;
+				string bookingText = string.Concat("REGISTER", bookingRow["Meeting_Title"].ToString(), ")");
+				bookingText = string.Concat(bookingText, " / ", bookingRow["Requester_Name"].ToString(), ")");
+				string[] bookingTextParts = new string[6];
+				bookingTextParts[0] = bookingText;
+				bookingTextParts[1] = "(";
+				bookingTextParts[2] = Convert.ToDateTime(bookingRow["Start_Time"]).ToString("yyyyMMdd HH:mm");
+				bookingTextParts[3] = " ~ ";
+				bookingTextParts[4] = Convert.ToDateTime(bookingRow["End_Time"]).ToString("yyyyMMdd HH:mm");
+				bookingTextParts[5] = ")";
+				bookingText = string.Concat(bookingTextParts);
+				if (!string.IsNullOrWhiteSpace(bookingRow["Remark"].ToString()))
 				{
-					text6 = string.Concat(text6, " / ", dataRow["Remark"].ToString(), ")");
+					bookingText = string.Concat(bookingText, " / ", bookingRow["Remark"].ToString(), ")");
 				}
-				if (!string.IsNullOrWhiteSpace(dataRow["Participant"].ToString()))
+				if (!string.IsNullOrWhiteSpace(bookingRow["Participant"].ToString()))
 				{
-					text6 = string.Concat(text6, " / ", dataRow["Participant"].ToString(), ")");
+					bookingText = string.Concat(bookingText, " / ", bookingRow["Participant"].ToString(), ")");
 				}
-				if (!string.IsNullOrWhiteSpace(dataRow["Supplement_Note"].ToString()))
+				if (!string.IsNullOrWhiteSpace(bookingRow["Supplement_Note"].ToString()))
 				{
-					text6 = string.Concat(text6, "\r", dataRow["Supplement_Note"].ToString());
+					bookingText = string.Concat(bookingText, "\r", bookingRow["Supplement_Note"].ToString());
 				}
-				row[text2] = text6;
+				row[endTimeColumn] = bookingText;
 			}
 			else
 			{
 				// A free slot leaves the Note-named column unchanged.
-				row[text] = "N";
-				row[text2] = "";
+				row[startTimeColumn] = "N";
+				row[endTimeColumn] = "";
 			}
 		}
 	}
