@@ -104,74 +104,74 @@ namespace GARRERIA.HRMBusiness.PR
             // columns as TableName. Rows copied into it become the bulk-insert batch.
             string a = "Select * From " + TableName + " where 1=2";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(a);
-            DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, TableName);
-            dataTable.PrimaryKey = new DataColumn[1] { dataTable.Columns["ID"] };
+            DataTable bulkInsertTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, TableName);
+            bulkInsertTable.PrimaryKey = new DataColumn[1] { bulkInsertTable.Columns["ID"] };
             DateTime dateTimeServer = Functions.GetDateTimeServer(GARRERIAMain);
 
-            IEnumerator enumerator = DataTable.Rows.GetEnumerator();
+            IEnumerator rowEnumerator = DataTable.Rows.GetEnumerator();
             try
             {
-                while (enumerator.MoveNext())
+                while (rowEnumerator.MoveNext())
                 {
-                    DataRow dataRow = (DataRow)enumerator.Current;
-                    if (dataRow.RowState == DataRowState.Deleted)
+                    DataRow sourceRow = (DataRow)rowEnumerator.Current;
+                    if (sourceRow.RowState == DataRowState.Deleted)
                     {
                         // A deleted row's current values cannot be read, so its ID comes from the
                         // Original version. It is added to the comma-separated list that is
                         // soft-deleted later.
-                        sql = sql + dataRow["ID", DataRowVersion.Original].ToString() + ",";
+                        sql = sql + sourceRow["ID", DataRowVersion.Original].ToString() + ",";
                     }
-                    else if (Convert.ToInt16(dataRow["IsDeleted"]) == 1)
+                    else if (Convert.ToInt16(sourceRow["IsDeleted"]) == 1)
                     {
-                        if (dataRow.RowState == DataRowState.Modified)
+                        if (sourceRow.RowState == DataRowState.Modified)
                         {
                             // The modified row's ID joins the soft-delete list, and a copy of it
                             // is inserted below. The stored row is marked deleted and a new row
                             // carries the values.
-                            sql = sql + dataRow["ID"].ToString() + ",";
-                            dataRow["DeletedTime"] = dateTimeServer;
+                            sql = sql + sourceRow["ID"].ToString() + ",";
+                            sourceRow["DeletedTime"] = dateTimeServer;
                             string sData = string.Concat(GARRERIAMain.UserInfo.UserID, " - ", GARRERIAMain.UserInfo.ClientIP, " - ", GARRERIAMain.UserInfo.ClientMachineName);
                             // DeleteBy is cut to 50 characters. For example, a 62-character "user
                             // - ip - machine" text keeps only its first 50.
-                            dataRow["DeleteBy"] = (sData.Length > 50) ? sData.Substring(0, 50) : sData;
+                            sourceRow["DeleteBy"] = (sData.Length > 50) ? sData.Substring(0, 50) : sData;
                         }
-                        if (dataRow.RowState == DataRowState.Added || dataRow.RowState == DataRowState.Modified)
+                        if (sourceRow.RowState == DataRowState.Added || sourceRow.RowState == DataRowState.Modified)
                         {
-                            DataRow dataRow2 = dataTable.NewRow();
-                            IEnumerator enumerator2 = dataTable.Columns.GetEnumerator();
+                            DataRow copyRow = bulkInsertTable.NewRow();
+                            IEnumerator columnEnumerator = bulkInsertTable.Columns.GetEnumerator();
                             try
                             {
-                                while (enumerator2.MoveNext())
+                                while (columnEnumerator.MoveNext())
                                 {
-                                    DataColumn dataColumn = (DataColumn)enumerator2.Current;
+                                    DataColumn dataColumn = (DataColumn)columnEnumerator.Current;
                                     // Values are copied by column name, so every column of
                                     // TableName must also exist in DataTable.
-                                    dataRow2[dataColumn.ColumnName] = dataRow[dataColumn.ColumnName];
+                                    copyRow[dataColumn.ColumnName] = sourceRow[dataColumn.ColumnName];
                                 }
                             }
                             finally
                             {
-                                IDisposable disposable = enumerator2 as IDisposable;
-                                if (disposable != null)
+                                IDisposable columnEnumeratorDisposable = columnEnumerator as IDisposable;
+                                if (columnEnumeratorDisposable != null)
                                 {
-                                    disposable.Dispose();
+                                    columnEnumeratorDisposable.Dispose();
                                 }
                             }
-                            dataTable.Rows.Add(dataRow2);
+                            bulkInsertTable.Rows.Add(copyRow);
                             // The in-memory row is reset to IsDeleted=0 after its copy is queued,
                             // so it still shows as a live row once AcceptChanges runs.
-                            dataRow["IsDeleted"] = 0;
-                            dataRow.EndEdit();
+                            sourceRow["IsDeleted"] = 0;
+                            sourceRow.EndEdit();
                         }
                     }
                 }
             }
             finally
             {
-                IDisposable disposable2 = enumerator as IDisposable;
-                if (disposable2 != null)
+                IDisposable rowEnumeratorDisposable = rowEnumerator as IDisposable;
+                if (rowEnumeratorDisposable != null)
                 {
-                    disposable2.Dispose();
+                    rowEnumeratorDisposable.Dispose();
                 }
             }
             #endregion
@@ -206,7 +206,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 using (System.Data.SqlClient.SqlBulkCopy bulk = new System.Data.SqlClient.SqlBulkCopy(sqlConnection, System.Data.SqlClient.SqlBulkCopyOptions.Default, sqlTran))
                                 {
                                     bulk.DestinationTableName = TableName;
-                                    bulk.WriteToServer(dataTable);
+                                    bulk.WriteToServer(bulkInsertTable);
                                 }
                                 sqlTran.Commit();
                                 // AcceptChanges runs only after the commit, so on failure the row
