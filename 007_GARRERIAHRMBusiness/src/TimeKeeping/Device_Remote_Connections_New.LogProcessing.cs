@@ -35,16 +35,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         try
                         {
-                            string text = string.Empty;
+                            string commandText = string.Empty;
                             using (SqlCommand sqlCommand = new SqlCommand("", sqlConnection))
                             {
-                                text = ProtectedStrings.Get(1745891);
+                                commandText = ProtectedStrings.Get(1745891);
                                 sqlCommand.Transaction = sqlTransaction;
                                 sqlCommand.CommandTimeout = ProtectedNumbers.GetInt32(107140);
-                                sqlCommand.CommandText = text;
+                                sqlCommand.CommandText = commandText;
                                 // Runs before the copy inside the same transaction; a failure here
                                 // rolls back and no rows are copied.
-                                int num = sqlCommand.ExecuteNonQuery();
+                                int rowsAffectedBefore = sqlCommand.ExecuteNonQuery();
                                 // The bulk copy must be handed the same transaction as the
                                 // command, or SqlClient rejects it on a connection that has an
                                 // open transaction.
@@ -54,15 +54,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     sqlBulkCopy.DestinationTableName = ProtectedStrings.Get(1746809);
                                     // The copy is sent to the server, so the caller's DataTable is
                                     // left as it was.
-                                    DataTable dataTable = dt.Copy();
-                                    sqlBulkCopy.WriteToServer(dataTable);
+                                    DataTable tableCopy = dt.Copy();
+                                    sqlBulkCopy.WriteToServer(tableCopy);
                                     sqlBulkCopy.Close();
                                 }
-                                text = ProtectedStrings.Get(1746856);
-                                sqlCommand.CommandText = text;
+                                commandText = ProtectedStrings.Get(1746856);
+                                sqlCommand.CommandText = commandText;
                                 // Runs after the copy and sees the copied rows only because it
                                 // shares the open transaction.
-                                int num2 = sqlCommand.ExecuteNonQuery();
+                                int rowsAffectedAfter = sqlCommand.ExecuteNonQuery();
                             }
                             sqlTransaction.Commit();
                         }
@@ -160,47 +160,47 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             try
             {
                 string message = "";
-                int num = ProtectedNumbers.GetInt32(107172);
+                int startIndex = ProtectedNumbers.GetInt32(107172);
                 // Walks indices from the start index up to Length minus the offset; with an empty
                 // array and an offset of one, the end index is negative and the loop body never
                 // runs.
-                int num2 = checked((int)arrLogs.LongLength - ProtectedNumbers.GetInt32(107176));
-                int num3 = num;
+                int endIndex = checked((int)arrLogs.LongLength - ProtectedNumbers.GetInt32(107176));
+                int lineIndex = startIndex;
                 for (;;)
                 {
-                    int num4 = num3;
-                    int num5 = num2;
-                    if (num4 > num5)
+                    int loopIndex = lineIndex;
+                    int loopEnd = endIndex;
+                    if (loopIndex > loopEnd)
                     {
                         break;
                     }
-                    // The emptiness test reads one fixed element rather than arrLogs[num3], so a
+                    // The emptiness test reads one fixed element rather than arrLogs[lineIndex], so a
                     // single check decides whether every line in the pass is parsed or all are
                     // skipped.
                     if ((uint)Operators.CompareString(arrLogs[ProtectedNumbers.GetInt32(107180)], "", ProtectedNumbers.GetInt32(107184) != 0) > (uint)ProtectedNumbers.GetInt32(107188))
                     {
-                        string text = arrLogs[num3];
+                        string logLine = arrLogs[lineIndex];
                         char[] separator = new char[ProtectedNumbers.GetInt32(107192)];
                         separator[ProtectedNumbers.GetInt32(107196)] = (char)ProtectedNumbers.GetInt32(107200);
                         // Each line is split on one separator character; the first field is the
                         // lower-cased key and another field holds the value, so a line lacking the
                         // separator may throw an index error caught below.
-                        string[] array = text.Split(separator);
-                        string text2 = array[ProtectedNumbers.GetInt32(107204)].ToLower();
-                        if (Operators.CompareString(text2, ProtectedStrings.Get(1731200), ProtectedNumbers.GetInt32(107208) != 0) == ProtectedNumbers.GetInt32(107212))
+                        string[] fields = logLine.Split(separator);
+                        string fieldKey = fields[ProtectedNumbers.GetInt32(107204)].ToLower();
+                        if (Operators.CompareString(fieldKey, ProtectedStrings.Get(1731200), ProtectedNumbers.GetInt32(107208) != 0) == ProtectedNumbers.GetInt32(107212))
                         {
                             // Matching this key overwrites the message instead of appending, so
                             // anything gathered from earlier lines is discarded and the summary
                             // begins again at this line.
-                            message = string.Concat(ProtectedStrings.Get(1734625), array[ProtectedNumbers.GetInt32(107216)], ProtectedStrings.Get(1730946));
+                            message = string.Concat(ProtectedStrings.Get(1734625), fields[ProtectedNumbers.GetInt32(107216)], ProtectedStrings.Get(1730946));
                         }
-                        else if (Operators.CompareString(text2, ProtectedStrings.Get(1731217), ProtectedNumbers.GetInt32(107220) != 0) == ProtectedNumbers.GetInt32(107224))
+                        else if (Operators.CompareString(fieldKey, ProtectedStrings.Get(1731217), ProtectedNumbers.GetInt32(107220) != 0) == ProtectedNumbers.GetInt32(107224))
                         {
-                            message = string.Concat(message, ProtectedStrings.Get(1734652), array[ProtectedNumbers.GetInt32(107228)], ProtectedStrings.Get(1730946));
+                            message = string.Concat(message, ProtectedStrings.Get(1734652), fields[ProtectedNumbers.GetInt32(107228)], ProtectedStrings.Get(1730946));
                         }
-                        else if (Operators.CompareString(text2, ProtectedStrings.Get(1731226), ProtectedNumbers.GetInt32(107232) != 0) == ProtectedNumbers.GetInt32(107236))
+                        else if (Operators.CompareString(fieldKey, ProtectedStrings.Get(1731226), ProtectedNumbers.GetInt32(107232) != 0) == ProtectedNumbers.GetInt32(107236))
                         {
-                            if (Conversions.ToDouble(array[ProtectedNumbers.GetInt32(107240)]) == ProtectedNumbers.GetDouble(107244))
+                            if (Conversions.ToDouble(fields[ProtectedNumbers.GetInt32(107240)]) == ProtectedNumbers.GetDouble(107244))
                             {
                                 message = string.Concat(message, ProtectedStrings.Get(1734681));
                             }
@@ -209,17 +209,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 message = string.Concat(message, ProtectedStrings.Get(1734714));
                             }
                         }
-                        else if (Operators.CompareString(text2, ProtectedStrings.Get(1731233), ProtectedNumbers.GetInt32(107252) != 0) == ProtectedNumbers.GetInt32(107256))
+                        else if (Operators.CompareString(fieldKey, ProtectedStrings.Get(1731233), ProtectedNumbers.GetInt32(107252) != 0) == ProtectedNumbers.GetInt32(107256))
                         {
-                            message = string.Concat(message, ProtectedStrings.Get(1734743), array[ProtectedNumbers.GetInt32(107260)], ProtectedStrings.Get(1730946));
+                            message = string.Concat(message, ProtectedStrings.Get(1734743), fields[ProtectedNumbers.GetInt32(107260)], ProtectedStrings.Get(1730946));
                         }
                     }
-                    num3 = checked(num3 + ProtectedNumbers.GetInt32(107272));
+                    lineIndex = checked(lineIndex + ProtectedNumbers.GetInt32(107272));
                 }
                 // The server clock, not the local one, is passed as both start and end time so
                 // that log rows agree with the database time.
                 DateTime dateTimeServer = Functions.GetDateTimeServer(garreriaMain);
-                bool flag = Hr_Calculate_Timer_Log.Logging(garreriaMain, dateTimeServer, dateTimeServer, garreriaMain.UserInfo.ClientMachineName, garreriaMain.UserInfo.ClientIP, ProtectedStrings.Get(1725916), string.Concat(ProtectedStrings.Get(1734767), message), ProtectedStrings.Get(1734788), Service_Type.Get_Data_Log);
+                bool isLogged = Hr_Calculate_Timer_Log.Logging(garreriaMain, dateTimeServer, dateTimeServer, garreriaMain.UserInfo.ClientMachineName, garreriaMain.UserInfo.ClientIP, ProtectedStrings.Get(1725916), string.Concat(ProtectedStrings.Get(1734767), message), ProtectedStrings.Get(1734788), Service_Type.Get_Data_Log);
             }
             catch (Exception ex)
             {
@@ -247,38 +247,38 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     char[] trimChars = new char[ProtectedNumbers.GetInt32(107276)];
                     trimChars[ProtectedNumbers.GetInt32(107280)] = (char)ProtectedNumbers.GetInt32(107284);
                     trimChars[ProtectedNumbers.GetInt32(107288)] = (char)ProtectedNumbers.GetInt32(107292);
-                    string text = Timestamp.Trim(trimChars);
+                    string trimmedTimestamp = Timestamp.Trim(trimChars);
                     // A fixed length is required before slicing so the Substring calls below
                     // cannot go past the end.
-                    if (text.Length != ProtectedNumbers.GetInt32(107296))
+                    if (trimmedTimestamp.Length != ProtectedNumbers.GetInt32(107296))
                     {
                         return string.Empty;
                     }
-                    string text2 = "";
+                    string reorderedDigits = "";
                     for (int i = ProtectedNumbers.GetInt32(107300); i < ProtectedNumbers.GetInt32(107312); i += ProtectedNumbers.GetInt32(107308))
                     {
                         // Each slice is put in front of the ones already taken, which reverses the
                         // chunk order before parsing.
-                        text2 = string.Concat(text.Substring(i, ProtectedNumbers.GetInt32(107304)), text2);
+                        reorderedDigits = string.Concat(trimmedTimestamp.Substring(i, ProtectedNumbers.GetInt32(107304)), reorderedDigits);
                     }
                     try
                     {
                         // Convert.ToInt64 with a base throws FormatException on bad digits;
                         // overflow goes to the outer catch, which logs the error.
-                        long num = Convert.ToInt64(text2, ProtectedNumbers.GetInt32(107316));
-                        return num.ToString(ProtectedStrings.Get(1748440));
+                        long decodedValue = Convert.ToInt64(reorderedDigits, ProtectedNumbers.GetInt32(107316));
+                        return decodedValue.ToString(ProtectedStrings.Get(1748440));
                     }
                     catch (FormatException)
                     {
                         return string.Empty;
                     }
                 }
-                long num2 = 0L;
+                long plainValue = 0L;
                 // Plain numeric input is parsed as a long; non-numeric text falls through to the
                 // empty-string return below.
-                if (long.TryParse(Timestamp, out num2))
+                if (long.TryParse(Timestamp, out plainValue))
                 {
-                    return num2.ToString(ProtectedStrings.Get(1748440));
+                    return plainValue.ToString(ProtectedStrings.Get(1748440));
                 }
             }
             catch (Exception ex)
