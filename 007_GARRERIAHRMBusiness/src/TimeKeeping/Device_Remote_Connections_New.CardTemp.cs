@@ -93,8 +93,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 					// is caught and logged below.
 					if (face_template.Length > A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107816))
 					{
-						string c = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1749016);
-						DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(c);
+						string commandText = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1749016);
+						DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(commandText);
 						garreriaMain.DbMain.AddInParameter(sqlStringCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(421424), (System.Data.DbType)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107820), device_id);
 						garreriaMain.DbMain.AddInParameter(sqlStringCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1731810), (System.Data.DbType)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107824), enroll_number);
 						// This is the only parameter name not used by the card insert. The other
@@ -112,9 +112,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			catch (Exception ex)
 			{
 				GARRERIAMain garreRiaMain = garreriaMain;
-				string c2 = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1749346);
+				string logPrefix = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1749346);
 				string message = ex.ToString();
-				garreRiaMain.ExceptionManager.LogError(A.c7ae5afb85991c330910345eeb68b8c92.c324b81e19024e7536cd92dffc5038cd9(c2, message));
+				garreRiaMain.ExceptionManager.LogError(A.c7ae5afb85991c330910345eeb68b8c92.c324b81e19024e7536cd92dffc5038cd9(logPrefix, message));
 			}
 		}
 
@@ -126,8 +126,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 		{
 			try
 			{
-				string c = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1749429);
-				DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(c);
+				string commandText = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1749429);
+				DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(commandText);
 				garreriaMain.DbMain.AddInParameter(sqlStringCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1731810), (System.Data.DbType)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107840), enrollNumber);
 				object obj = garreriaMain.DbMain.ExecuteScalar(sqlStringCommand);
 				// Both a null result and DBNull mean that no row was returned. Only a real value
@@ -146,9 +146,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			catch (Exception ex)
 			{
 				GARRERIAMain garreRiaMain = garreriaMain;
-				string c2 = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1749589);
+				string logPrefix = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1749589);
 				string message = ex.ToString();
-				garreRiaMain.ExceptionManager.LogError(A.c7ae5afb85991c330910345eeb68b8c92.c324b81e19024e7536cd92dffc5038cd9(c2, message));
+				garreRiaMain.ExceptionManager.LogError(A.c7ae5afb85991c330910345eeb68b8c92.c324b81e19024e7536cd92dffc5038cd9(logPrefix, message));
 				// On a database error a fixed value is returned after logging, so callers cannot
 				// tell a failed lookup from a real answer.
 				bool result = A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107852) != 0;
@@ -170,31 +170,31 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 					// Microsoft.VisualBasic Strings.Split is used, and its limit and compare-mode
 					// arguments come from stored constants. Splitting an empty or null stream
 					// still yields an array, so the loop below runs without a special case.
-					string[] array = Strings.Split(mainStream, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4986), A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107856), (Microsoft.VisualBasic.CompareMethod)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107860));
-					int num = A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107864);
+					string[] records = Strings.Split(mainStream, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4986), A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107856), (Microsoft.VisualBasic.CompareMethod)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107860));
+					int recordIndex = A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107864);
 					// The upper bound is computed once before the loop. Records added to the array
 					// afterwards would not be visited.
-					int num2 = checked(unchecked((int)A.c78010a05e7728c441ea4c1456bea3cc9.cf1dc33f296ed734e002699be0a078b57(array)) - A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107868));
+					int lastIndex = checked(unchecked((int)A.c78010a05e7728c441ea4c1456bea3cc9.cf1dc33f296ed734e002699be0a078b57(records)) - A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107868));
 					while (true)
 					{
-						int num3 = num;
-						int num4 = num2;
-						if (num3 > num4)
+						int loopIndex = recordIndex;
+						int loopEnd = lastIndex;
+						if (loopIndex > loopEnd)
 						{
 							break;
 						}
 						// Empty records, for example the one left after a trailing separator, are
 						// skipped rather than passed on with no fields.
-						if (unchecked((uint)Operators.CompareString(array[num], "", A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107872) != 0) > (uint)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107876)))
+						if (unchecked((uint)Operators.CompareString(records[recordIndex], "", A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107872) != 0) > (uint)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107876)))
 						{
-							string[] fields = Strings.Split(array[num], A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1730740), A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107880), (Microsoft.VisualBasic.CompareMethod)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107884));
+							string[] fields = Strings.Split(records[recordIndex], A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1730740), A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107880), (Microsoft.VisualBasic.CompareMethod)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107884));
 							// The handler receives the fields as split, with no count check here.
 							// It must cope with short or extra fields.
 							ca862655b43c1a46c2f0c2f44d1273cce(fields);
 						}
 						// The step comes from a stored constant. It must be positive, or the loop
 						// never reaches its bound.
-						num += A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107888);
+						recordIndex += A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107888);
 					}
 				}
 				catch (Exception ex)
