@@ -166,17 +166,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // that differ only in the last two key columns would collide under 257.
             if ((int)GARRERIAMain.Customer == 257)
             {
-                DataTable dataTable = DataTable;
+                DataTable loadedTable = DataTable;
                 DataColumn[] primaryKey = new DataColumn[2]
                 {
                 DataTable.Columns[GARRERIAMain.GetResource(36984)],
                 DataTable.Columns[GARRERIAMain.GetResource(2038966)]
                 };
-                dataTable.PrimaryKey = primaryKey;
+                loadedTable.PrimaryKey = primaryKey;
             }
             else
             {
-                DataTable dataTable2 = DataTable;
+                DataTable loadedTable = DataTable;
                 DataColumn[] primaryKey = new DataColumn[4]
                 {
                 DataTable.Columns[GARRERIAMain.GetResource(36984)],
@@ -184,7 +184,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 DataTable.Columns[GARRERIAMain.GetResource(2038949)],
                 DataTable.Columns[GARRERIAMain.GetResource(2089738)]
                 };
-                dataTable2.PrimaryKey = primaryKey;
+                loadedTable.PrimaryKey = primaryKey;
             }
             LoadOtherDm();
             // The mail sender is only created here, so code that sends notices needs LoadEmptyData
