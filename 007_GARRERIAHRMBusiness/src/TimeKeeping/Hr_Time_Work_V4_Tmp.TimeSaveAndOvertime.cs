@@ -38,39 +38,39 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             DateTime[] timeArray = new DateTime[Convert.ToInt32(tempDates.Length)];
             TimeSpan span = new TimeSpan(12, onDutyAfter, 0);
-            int num = 0;
-            bool flag = true;
+            int shiftIndex = 0;
+            bool checkEarlierBreaks = true;
             // Starts at index Length-3 and steps back by two, so only every other punch is tested.
             // With fewer than three punches the loop never runs and the result holds just
             // tempDates[0]. An empty array throws at tempDates[0].
-            int num2 = (Convert.ToInt32(tempDates.Length) - 2) - 1;
-            while (num2 > 0)
+            int punchIndex = (Convert.ToInt32(tempDates.Length) - 2) - 1;
+            while (punchIndex > 0)
             {
-                if ((tempDates[num2].Subtract(Convert.ToDateTime(tempDates[num2 - 1])).CompareTo(span) > 0) && (!confirmPunch || flag))
+                if ((tempDates[punchIndex].Subtract(Convert.ToDateTime(tempDates[punchIndex - 1])).CompareTo(span) > 0) && (!confirmPunch || checkEarlierBreaks))
                 {
-                    // With confirmPunch, the first break at or before onDutyTime clears flag.
-                    // After that, the flag check above skips every earlier break.
-                    if (confirmPunch && (tempDates[num2].CompareTo(onDutyTime) <= 0))
+                    // With confirmPunch, the first break at or before onDutyTime clears checkEarlierBreaks.
+                    // After that, the checkEarlierBreaks check above skips every earlier break.
+                    if (confirmPunch && (tempDates[punchIndex].CompareTo(onDutyTime) <= 0))
                     {
-                        flag = false;
+                        checkEarlierBreaks = false;
                     }
                     else
                     {
-                        timeArray[num] = tempDates[num2];
-                        num += 1;
+                        timeArray[shiftIndex] = tempDates[punchIndex];
+                        shiftIndex += 1;
                     }
                 }
-                num2 -= 2;
+                punchIndex -= 2;
             }
             // Breaks were gathered newest-first, so the first punch goes last and the copy below
             // reverses the order.
-            timeArray[num] = tempDates[0];
-            int num3 = num;
-            DateTime[] resultArray = new DateTime[num + 1];
-            for (int i = 0; i <= num3; i++)
+            timeArray[shiftIndex] = tempDates[0];
+            int lastShiftIndex = shiftIndex;
+            DateTime[] resultArray = new DateTime[shiftIndex + 1];
+            for (int i = 0; i <= lastShiftIndex; i++)
             {
-                resultArray[i] = timeArray[num];
-                num--;
+                resultArray[i] = timeArray[shiftIndex];
+                shiftIndex--;
             }
             return resultArray;
         }
