@@ -63,34 +63,34 @@ namespace GARRERIA.HRMUI.ASM
 			{
 				openFileDialog.Title = StringTable.Get(2292314);
 				ImageCodecInfo[] imageEncoders = ImageCodecInfo.GetImageEncoders();
-				string str = string.Empty;
-				ImageCodecInfo[] array = imageEncoders;
-				int num = IntConstants.Get(721364);
-				while (num < (int)ImageCodecArrayLength.GetLength(array))
+				string separator = string.Empty;
+				ImageCodecInfo[] encoders = imageEncoders;
+				int encoderIndex = IntConstants.Get(721364);
+				while (encoderIndex < (int)ImageCodecArrayLength.GetLength(encoders))
 				{
-					ImageCodecInfo imageCodecInfo = array[num];
-					string text = imageCodecInfo.CodecName.Substring(IntConstants.Get(721368)).Replace(StringTable.Get(636978), StringTable.Get(636989)).Trim();
-					OpenFileDialog openFileDialog2 = openFileDialog;
-					string format = StringTable.Get(637000);
-					object[] args = ObjectArrayFactory.Create(IntConstants.Get(721372));
-					args[IntConstants.Get(721376)] = openFileDialog.Filter;
-					args[IntConstants.Get(721380)] = str;
-					args[IntConstants.Get(721384)] = text;
-					args[IntConstants.Get(721388)] = imageCodecInfo.FilenameExtension;
-					openFileDialog2.Filter = string.Format(format, args);
-					// str is empty only for the first entry. Every later entry gets this separator
+					ImageCodecInfo imageCodecInfo = encoders[encoderIndex];
+					string codecName = imageCodecInfo.CodecName.Substring(IntConstants.Get(721368)).Replace(StringTable.Get(636978), StringTable.Get(636989)).Trim();
+					OpenFileDialog encoderFilterDialog = openFileDialog;
+					string encoderEntryFormat = StringTable.Get(637000);
+					object[] encoderEntryArgs = ObjectArrayFactory.Create(IntConstants.Get(721372));
+					encoderEntryArgs[IntConstants.Get(721376)] = openFileDialog.Filter;
+					encoderEntryArgs[IntConstants.Get(721380)] = separator;
+					encoderEntryArgs[IntConstants.Get(721384)] = codecName;
+					encoderEntryArgs[IntConstants.Get(721388)] = imageCodecInfo.FilenameExtension;
+					encoderFilterDialog.Filter = string.Format(encoderEntryFormat, encoderEntryArgs);
+					// separator is empty only for the first entry. Every later entry gets this separator
 					// placed in front of it.
-					str = StringTable.Get(366816);
-					num += IntConstants.Get(721392);
+					separator = StringTable.Get(366816);
+					encoderIndex += IntConstants.Get(721392);
 				}
-				OpenFileDialog openFileDialog3 = openFileDialog;
-				string format2 = StringTable.Get(637000);
-				object[] args2 = ObjectArrayFactory.Create(IntConstants.Get(721396));
-				args2[IntConstants.Get(721400)] = openFileDialog.Filter;
-				args2[IntConstants.Get(721404)] = str;
-				args2[IntConstants.Get(721408)] = StringTable.Get(637039);
-				args2[IntConstants.Get(721412)] = StringTable.Get(637058);
-				openFileDialog3.Filter = string.Format(format2, args2);
+				OpenFileDialog finalFilterDialog = openFileDialog;
+				string finalEntryFormat = StringTable.Get(637000);
+				object[] finalEntryArgs = ObjectArrayFactory.Create(IntConstants.Get(721396));
+				finalEntryArgs[IntConstants.Get(721400)] = openFileDialog.Filter;
+				finalEntryArgs[IntConstants.Get(721404)] = separator;
+				finalEntryArgs[IntConstants.Get(721408)] = StringTable.Get(637039);
+				finalEntryArgs[IntConstants.Get(721412)] = StringTable.Get(637058);
+				finalFilterDialog.Filter = string.Format(finalEntryFormat, finalEntryArgs);
 				if (openFileDialog.ShowDialog() == DialogResult.OK)
 				{
 					LoadPhotoFile(openFileDialog.FileName);
@@ -164,39 +164,39 @@ namespace GARRERIA.HRMUI.ASM
 				// none.
 				if ((int)DataColumnArrayCounter.CountColumns(base.DataObject.DataSet.Tables[StringTable.Get(154069)].PrimaryKey) == 0)
 				{
-					System.Data.DataTable dataTable = base.DataObject.DataSet.Tables[StringTable.Get(154069)];
+					System.Data.DataTable categoryTable = base.DataObject.DataSet.Tables[StringTable.Get(154069)];
 					System.Data.DataColumn[] primaryKey = DataColumnArrayFactory.Create(IntConstants.Get(721436));
 					primaryKey[IntConstants.Get(721440)] = base.DataObject.DataSet.Tables[StringTable.Get(154069)].Columns[StringTable.Get(1213069)];
-					dataTable.PrimaryKey = primaryKey;
+					categoryTable.PrimaryKey = primaryKey;
 				}
 				System.DateTime t = Convert.ToDateTime(DateField88.DateTime.EditValue);
 				string edit = ComboField14.ComboBox.EditValue.ToString();
-				object obj = base.DataObject.DataSet.Tables[StringTable.Get(154069)]?.Rows.Find(edit)?[StringTable.Get(1519686)];
+				object countValue = base.DataObject.DataSet.Tables[StringTable.Get(154069)]?.Rows.Find(edit)?[StringTable.Get(1519686)];
 				// With no matching row the count falls back to a constant, and the check below
 				// then decides whether anything is written.
-				int num = Convert.ToInt32(obj ?? IntConstants.Get(721444));
-				string obj2 = base.DataObject.DataSet.Tables[StringTable.Get(154069)]?.Rows.Find(edit)?[StringTable.Get(668524)].ToString() ?? string.Empty;
-				if (num > IntConstants.Get(721448) && StringComparer2.NotEqual(obj2, string.Empty))
+				int periodCount = Convert.ToInt32(countValue ?? IntConstants.Get(721444));
+				string periodUnit = base.DataObject.DataSet.Tables[StringTable.Get(154069)]?.Rows.Find(edit)?[StringTable.Get(668524)].ToString() ?? string.Empty;
+				if (periodCount > IntConstants.Get(721448) && StringComparer2.NotEqual(periodUnit, string.Empty))
 				{
 					// The count and unit are written before the date. Those controls have their
 					// own change handlers, and they recompute the same date from the same inputs.
-					NumericField85.NumericTextBox.EditValue = num;
-					ComboField86.ComboBox.EditValue = obj2;
-					if (StringComparer.AreEqual(obj2, StringTable.Get(2290446)))
+					NumericField85.NumericTextBox.EditValue = periodCount;
+					ComboField86.ComboBox.EditValue = periodUnit;
+					if (StringComparer.AreEqual(periodUnit, StringTable.Get(2290446)))
 					{
 						// Each unit is tested on its own rather than with else-if, so a unit
 						// matching none of the three leaves the due date as it was.
-						DateField87.DateTime.EditValue = t.AddDays(num);
+						DateField87.DateTime.EditValue = t.AddDays(periodCount);
 					}
-					if (StringComparer.AreEqual(obj2, StringTable.Get(6458)))
+					if (StringComparer.AreEqual(periodUnit, StringTable.Get(6458)))
 					{
 						// AddMonths clamps to the end of the month. For example, 31 January plus 1
 						// month gives 28 or 29 February.
-						DateField87.DateTime.EditValue = t.AddMonths(num);
+						DateField87.DateTime.EditValue = t.AddMonths(periodCount);
 					}
-					if (StringComparer.AreEqual(obj2, StringTable.Get(1513983)))
+					if (StringComparer.AreEqual(periodUnit, StringTable.Get(1513983)))
 					{
-						DateField87.DateTime.EditValue = t.AddYears(num);
+						DateField87.DateTime.EditValue = t.AddYears(periodCount);
 					}
 				}
 			}
