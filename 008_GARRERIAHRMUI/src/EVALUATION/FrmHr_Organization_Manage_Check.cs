@@ -207,16 +207,16 @@ namespace GARRERIA.HRMUI.EVALUATION
         {
             try
             {
-                string text = grid.GetValue(nrow, StringTable.Get(3162)).ToString();
-                string text2 = Hr_Employee_Infor.GetList_Employee_ID(base.GARRERIAMain, text);
+                string organizationId = grid.GetValue(nrow, StringTable.Get(3162)).ToString();
+                string employeeIds = Hr_Employee_Infor.GetList_Employee_ID(base.GARRERIAMain, organizationId);
 
                 // FieldName is upper-cased, so the compared names must be upper case too.
-                string text5 = ncol.FieldName.ToUpper();
-                if (!(text5 == StringTable.Get(4996)))
+                string fieldName = ncol.FieldName.ToUpper();
+                if (!(fieldName == StringTable.Get(4996)))
                 {
-                    if (!(text5 == StringTable.Get(1262134)))
+                    if (!(fieldName == StringTable.Get(1262134)))
                     {
-                        if (text5 == StringTable.Get(1262192))
+                        if (fieldName == StringTable.Get(1262192))
                         {
                             // The source and target arrays must be the same length, because
                             // entries are paired by index.
