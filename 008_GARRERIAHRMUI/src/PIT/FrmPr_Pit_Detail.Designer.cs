@@ -272,29 +272,29 @@ namespace GARRERIA.HRMUI.PIT
 		}
 		protected override void LayoutGrid()
 		{
-			IEnumerator enumerator = ((System.Collections.CollectionBase)this.grid.ViewGrid.Columns).GetEnumerator();
+			IEnumerator indexColumnEnumerator = ((System.Collections.CollectionBase)this.grid.ViewGrid.Columns).GetEnumerator();
 			try
 			{
-				while (enumerator.MoveNext())
+				while (indexColumnEnumerator.MoveNext())
 				{
-					GridColumn gridColumn = (GridColumn)enumerator.Current;
+					GridColumn gridColumn = (GridColumn)indexColumnEnumerator.Current;
 					gridColumn.VisibleIndex = base.GARRERIAMain.GridManager.GetGridStyle(base.Name, StringTable.Get(24628), gridColumn.FieldName, gridColumn.AbsoluteIndex);
 				}
 			}
 			finally
 			{
-				IDisposable disposable = enumerator as IDisposable;
-				if (disposable != null)
+				IDisposable indexEnumeratorDisposable = indexColumnEnumerator as IDisposable;
+				if (indexEnumeratorDisposable != null)
 				{
-					disposable.Dispose();
+					indexEnumeratorDisposable.Dispose();
 				}
 			}
-			IEnumerator enumerator2 = ((System.Collections.CollectionBase)this.grid.ViewGrid.Columns).GetEnumerator();
+			IEnumerator styleColumnEnumerator = ((System.Collections.CollectionBase)this.grid.ViewGrid.Columns).GetEnumerator();
 			try
 			{
-				while (enumerator2.MoveNext())
+				while (styleColumnEnumerator.MoveNext())
 				{
-					GridColumn gridColumn = (GridColumn)enumerator2.Current;
+					GridColumn gridColumn = (GridColumn)styleColumnEnumerator.Current;
 					GARRERIAGridColumnInfo garreRiaGridColumnInfo = base.GARRERIAMain.GridManager.GetGridStyleEx(base.Name, StringTable.Get(24628), gridColumn.FieldName);
 					gridColumn.VisibleIndex = garreRiaGridColumnInfo.VisibleIndex;
 					gridColumn.Width = garreRiaGridColumnInfo.Width;
@@ -320,10 +320,10 @@ namespace GARRERIA.HRMUI.PIT
 			}
 			finally
 			{
-				IDisposable disposable2 = enumerator2 as IDisposable;
-				if (disposable2 != null)
+				IDisposable styleEnumeratorDisposable = styleColumnEnumerator as IDisposable;
+				if (styleEnumeratorDisposable != null)
 				{
-					disposable2.Dispose();
+					styleEnumeratorDisposable.Dispose();
 				}
 			}
 			if (base.GARRERIAMain.Language == Language.JP)
@@ -559,52 +559,52 @@ namespace GARRERIA.HRMUI.PIT
 		}
 		public string GetQuaterName(DateTime day_sart)
 		{
-			int num = IntConstants.Get(202844);
-			int num2 = day_sart.Month;
+			int quarterNumber = IntConstants.Get(202844);
+			int startMonth = day_sart.Month;
 			if (day_sart.Month == IntConstants.Get(202852))
 			{
-				num += IntConstants.Get(202856);
+				quarterNumber += IntConstants.Get(202856);
 			}
 			if (day_sart.Month == IntConstants.Get(202860))
 			{
-				num += IntConstants.Get(202864);
+				quarterNumber += IntConstants.Get(202864);
 			}
 			if (day_sart.Month == IntConstants.Get(202868))
 			{
-				num += IntConstants.Get(202872);
+				quarterNumber += IntConstants.Get(202872);
 			}
-			return num.ToString(StringTable.Get(29728));
+			return quarterNumber.ToString(StringTable.Get(29728));
 		}
 		private void fileout_tax()
 		{
 			if (this.typeData.Length > IntConstants.Get(202876))
 			{
-				string text = string.Empty;
+				string outputFilePath = string.Empty;
 				string arg = string.Empty;
 				DbCommand sqlStringCommand;
 				if (this.typeData == StringTable.Get(6458))
 				{
-					string[] array = new string[IntConstants.Get(202880)];
-					array[IntConstants.Get(202884)] = this.documentfolder;
-					array[IntConstants.Get(202888)] = StringTable.Get(596245);
-					array[IntConstants.Get(202892)] = base.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim().Replace(StringTable.Get(4915), "");
-					array[IntConstants.Get(202896)] = StringTable.Get(596268);
-					array[IntConstants.Get(202900)] = this.day_start.Month.ToString(StringTable.Get(29728));
-					array[IntConstants.Get(202904)] = this.day_start.Year.ToString(StringTable.Get(29728));
-					array[IntConstants.Get(202908)] = StringTable.Get(596293);
-					text = string.Concat(array);
+					string[] monthlyFileNameParts = new string[IntConstants.Get(202880)];
+					monthlyFileNameParts[IntConstants.Get(202884)] = this.documentfolder;
+					monthlyFileNameParts[IntConstants.Get(202888)] = StringTable.Get(596245);
+					monthlyFileNameParts[IntConstants.Get(202892)] = base.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim().Replace(StringTable.Get(4915), "");
+					monthlyFileNameParts[IntConstants.Get(202896)] = StringTable.Get(596268);
+					monthlyFileNameParts[IntConstants.Get(202900)] = this.day_start.Month.ToString(StringTable.Get(29728));
+					monthlyFileNameParts[IntConstants.Get(202904)] = this.day_start.Year.ToString(StringTable.Get(29728));
+					monthlyFileNameParts[IntConstants.Get(202908)] = StringTable.Get(596293);
+					outputFilePath = string.Concat(monthlyFileNameParts);
 				}
 				else if (this.typeData == StringTable.Get(596302))
 				{
-					string[] array2 = new string[IntConstants.Get(202912)];
-					array2[IntConstants.Get(202916)] = this.documentfolder;
-					array2[IntConstants.Get(202920)] = StringTable.Get(596245);
-					array2[IntConstants.Get(202924)] = base.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim().Replace(StringTable.Get(4915), "");
-					array2[IntConstants.Get(202928)] = StringTable.Get(596315);
-					array2[IntConstants.Get(202932)] = this.GetQuaterName(this.day_start);
-					array2[IntConstants.Get(202936)] = this.day_start.Year.ToString(StringTable.Get(29728));
-					array2[IntConstants.Get(202940)] = StringTable.Get(596293);
-					text = string.Concat(array2);
+					string[] quarterlyFileNameParts = new string[IntConstants.Get(202912)];
+					quarterlyFileNameParts[IntConstants.Get(202916)] = this.documentfolder;
+					quarterlyFileNameParts[IntConstants.Get(202920)] = StringTable.Get(596245);
+					quarterlyFileNameParts[IntConstants.Get(202924)] = base.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim().Replace(StringTable.Get(4915), "");
+					quarterlyFileNameParts[IntConstants.Get(202928)] = StringTable.Get(596315);
+					quarterlyFileNameParts[IntConstants.Get(202932)] = this.GetQuaterName(this.day_start);
+					quarterlyFileNameParts[IntConstants.Get(202936)] = this.day_start.Year.ToString(StringTable.Get(29728));
+					quarterlyFileNameParts[IntConstants.Get(202940)] = StringTable.Get(596293);
+					outputFilePath = string.Concat(quarterlyFileNameParts);
 				}
 				decimal num = decimal.Zero;
 				decimal num2 = decimal.Zero;
@@ -656,9 +656,9 @@ namespace GARRERIA.HRMUI.PIT
 						}
 					}
 				}
-				if (text.Length > IntConstants.Get(202984))
+				if (outputFilePath.Length > IntConstants.Get(202984))
 				{
-					FileStream fileStream = new FileStream(text, (FileMode)IntConstants.Get(202988), (FileAccess)IntConstants.Get(202992));
+					FileStream fileStream = new FileStream(outputFilePath, (FileMode)IntConstants.Get(202988), (FileAccess)IntConstants.Get(202992));
 					StreamWriter streamWriter = new StreamWriter(fileStream);
 					streamWriter.WriteLine(StringTable.Get(596997));
 					streamWriter.WriteLine(StringTable.Get(597127));
