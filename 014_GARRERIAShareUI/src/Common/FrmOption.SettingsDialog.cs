@@ -172,11 +172,11 @@ namespace GARRERIA.ShareUI.Common
                 if (this.CleanCodeText.Textbox.EditValue == null || this.CleanCodeText.Textbox.EditValue.ToString() == string.Empty)
                 {
                     GARRERIAMessageBox.ShowErrorMessage("Chọn tên cơ sở dữ liệu");
-                    bool flag = this.CleanCodeText.Focus();
+                    bool focused = this.CleanCodeText.Focus();
                     return;
                 }
-                string text = this.CleanCodeText.Textbox.EditValue.ToString();
-                string text2 = string.Empty;
+                string cleanCode = this.CleanCodeText.Textbox.EditValue.ToString();
+                string errorMessage = string.Empty;
                 // Only users in group ADMIN whose user ID is ADMIN or LOCALADMIN may clean data.
                 // Any other combination, including a non-admin user in the ADMIN group, falls
                 // through to the refusal message.
@@ -186,13 +186,13 @@ namespace GARRERIA.ShareUI.Common
                     {
                         // The wait dialog stays visible while CleanData runs.
                         base.GARRERIAMain.WaitDialogShow("", "", 0, 0);
-                        bool flag2 = CleanDataSQL.CleanData(base.GARRERIAMain, text, out text2);
+                        bool cleaned = CleanDataSQL.CleanData(base.GARRERIAMain, cleanCode, out errorMessage);
                         base.GARRERIAMain.WaitDialogHide();
                         // The outcome is judged by the message text that CleanData returns, not by
                         // its bool result. Any non-empty text is shown as an error.
-                        if (text2 != string.Empty)
+                        if (errorMessage != string.Empty)
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(text2);
+                            GARRERIAMessageBox.ShowErrorMessage(errorMessage);
                         }
                         else
                         {
