@@ -111,15 +111,15 @@ namespace GARRERIA.AccReport.Asset
 
             table = GARRERIAMain.TableManager.LoadTableDefinition(tablename);
             table2 = GARRERIAMain.TableManager.LoadTableDefinition(tablename2); 
-            string[] array;
-            string[] array2;
-            array = colname.Split(',');
-            array2 = colname2.Split(',');
+            string[] operationIds;
+            string[] statusIds;
+            operationIds = colname.Split(',');
+            statusIds = colname2.Split(',');
             short inc_tranid = 0;
 
             string filed_tmp = "";
 
-            foreach (var item in array)
+            foreach (var item in operationIds)
             {
                 sql = @"SELECT INC_DEC FROM DM_FA_OPERATION where FA_OPERATION_ID = '" + SqlLiteral(item) + "'";
 
@@ -202,7 +202,7 @@ namespace GARRERIA.AccReport.Asset
                 row["BOOK_QUANTITY_ENDING"] = (decimal)row["BOOK_QUANTITY_BEGINNING"] + (decimal)row["BOOK_QUANTITY_INCREASE"] - (decimal)row["BOOK_QUANTITY_DECREASE"];
             }
 
-            foreach (var item in array2)
+            foreach (var item in statusIds)
             {
 
                 DataColumn columnQuan = new DataColumn("ACTUAL_QUANTITY_ENDING_" + item, System.Type.GetType("System.Decimal"));
@@ -240,9 +240,9 @@ namespace GARRERIA.AccReport.Asset
             // this method.
             sys_reportfield.DataTable.PrimaryKey = new DataColumn[] { sys_reportfield.DataTable.Columns["field_id"] };
 
-            string[] array = colname.Split(new char[] { ',' });
+            string[] operationIds = colname.Split(new char[] { ',' });
 
-            foreach (string element in array)
+            foreach (string element in operationIds)
             {
 
                 DataRow row_field = sys_reportfield.DataTable.Rows.Find("QTY_ASC_" + element);
@@ -255,8 +255,8 @@ namespace GARRERIA.AccReport.Asset
                     GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, row_field["field_id"], GARRERIAMain.TableManager.GetRowValue(table, tablename, element));
             }
 
-            string[] array2 = colname2.Split(new char[] { ',' });
-            foreach (string element in array2)
+            string[] statusIds = colname2.Split(new char[] { ',' });
+            foreach (string element in statusIds)
             {
                 DataRow row_field = sys_reportfield.DataTable.Rows.Find("ACTUAL_QUANTITY_ENDING_" + element);
                 if (row_field != null)
