@@ -82,16 +82,16 @@ namespace GARRERIA.AccReport.Warehouse
                 if ((decimal)rdata["QTY_BEGINNING"] != 0)
                 {
                     decimal total = (decimal)rdata["QTY_BEGINNING"];
-                    string text = FilterString;
+                    string reportFilter = FilterString;
                     String _query = "";
-                    string text4 = "";
-                    if (text.IndexOf("(ORGANIZATION_ID ") >= 0)
+                    string organizationFilter = "";
+                    if (reportFilter.IndexOf("(ORGANIZATION_ID ") >= 0)
                     {
-                        _query = text.Substring(text.IndexOf("(ORGANIZATION_ID "));
+                        _query = reportFilter.Substring(reportFilter.IndexOf("(ORGANIZATION_ID "));
                     }
                     if (_query.IndexOf(")") >= 0)
                     {
-                        text4 = _query.Substring(0, _query.IndexOf(")") + 1);
+                        organizationFilter = _query.Substring(0, _query.IndexOf(")") + 1);
                     }
                     oSQL = @"
                         SELECT ITEM_ID,TRAN_NO,TRAN_DATE,QUANTITY,COG_UNIT_PRICE,UNIT_PRICE,QUANTITY_WH,WAREHOUSE_ID
@@ -102,9 +102,9 @@ namespace GARRERIA.AccReport.Warehouse
                     if (ITEM_OP_ID.Length != 0) {
                         oSQL += "and ITEM_OP_ID in " + Functions.PopulateString(ITEM_OP_ID);
                     }
-                    if (text4.Trim().Length > 0)
+                    if (organizationFilter.Trim().Length > 0)
                     {
-                        oSQL = oSQL + " and " + text4 + ")";
+                        oSQL = oSQL + " and " + organizationFilter + ")";
                     }
                     if (shePermission.Trim().Length > 0)
                     {
@@ -128,15 +128,15 @@ namespace GARRERIA.AccReport.Warehouse
                         decimal dvalue1 = total;
                         foreach (DataRow idRow in DataSet.Tables["PURCHASE_VIEW"].Rows)
                         {
-                            decimal num2 = (decimal)idRow["QUANTITY_WH"];
+                            decimal purchaseQuantity = (decimal)idRow["QUANTITY_WH"];
                             decimal unitPrice = (decimal)idRow["COG_UNIT_PRICE"];
-                            if (sumScreenedOut > num2)
+                            if (sumScreenedOut > purchaseQuantity)
                             {
-                                sumScreenedOut -= num2;
+                                sumScreenedOut -= purchaseQuantity;
                             }
                             else
                             {
-                                num2 -= sumScreenedOut;
+                                purchaseQuantity -= sumScreenedOut;
                                 sumScreenedOut = decimal.Zero;
                                 DataRow row2 = DataSet.Tables[Template_Table_Tmp].NewRow();
                                 row2["ORGANIZATION_ID"] = rdata["ORGANIZATION_ID"];
@@ -144,14 +144,14 @@ namespace GARRERIA.AccReport.Warehouse
                                 row2["ITEM_ID"] = rdata["ITEM_ID"];
                                 row2["ITEM_NAME"] = rdata["ITEM_NAME"];
                                 row2["UNIT_ID"] = rdata["UNIT_ID"];
-                                row2["QTY_ENDDING"] = dvalue1 <= num2 ? (decimal)dvalue1 : (decimal)num2;
+                                row2["QTY_ENDDING"] = dvalue1 <= purchaseQuantity ? (decimal)dvalue1 : (decimal)purchaseQuantity;
                                 row2["UNIT_PRICE"] = rdata["UNIT_PRICE"];
                                 row2["COG_UNIT_PRICE"] = idRow["COG_UNIT_PRICE"];
                                 row2["WH_PARENT"] = rdata["WAREHOUSE_ID"];
 
 
                                 DataSet.Tables[Template_Table_Tmp].Rows.Add(row2);
-                                 dvalue1 -= num2;
+                                 dvalue1 -= purchaseQuantity;
                                
                                 if (dvalue1 <= decimal.Zero)
                                 {
