@@ -50,9 +50,9 @@ namespace GARRERIA.AccUI.Cost
         {
             // These three decimal settings are read but not used; only the two amount settings
             // feed the columns below.
-            int num = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
-            int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
-            int num3 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            int decimalsQty = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimalsPrice = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decimalsPriceOrig = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
             int mDecimalsAmount = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             int mDecimalsAmountExtra = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             this.grid.CreateGrid(this.mCA_Beginning_Amount.DataSet, this.mCA_Beginning_Amount.DataTable, this.mCA_Beginning_Amount.TableName);
