@@ -46,14 +46,14 @@ namespace GARRERIA.Base.Security
                 keys[0] = DataObject.DataSet.Tables[GARRERIATableType.SECUSER_PERMISSION].Columns["User_Id"];
                 dt.PrimaryKey = keys;
 
-                DataRow dataRow = DataObject.DataSet.Tables[GARRERIATableType.SECUSER_PERMISSION].Rows.Find(funcID);
-                if (dataRow != null)
+                DataRow permissionRow = DataObject.DataSet.Tables[GARRERIATableType.SECUSER_PERMISSION].Rows.Find(funcID);
+                if (permissionRow != null)
                 {
-                    FrmAdminUser_New frm = new FrmAdminUser_New(this.GARRERIAMain, dataRow[GARRERIATableType.COL_User_Id].ToString(), dataRow[GARRERIATableType.COL_User_Name].ToString(),
-                        dataRow[GARRERIATableType.COL_UserGroup].ToString(),
-                        dataRow[GARRERIATableType.COL_Org_Id].ToString(),
-                        dataRow[GARRERIATableType.OACOL_EMPLOYEE_ID].ToString(), dataRow[GARRERIATableType.COL_Email].ToString(), Utilities.Functions.Decrypt(dataRow[GARRERIATableType.COL_Password].ToString()),
-                        Convert.ToBoolean(dataRow[GARRERIATableType.COL_Active]), isChecked, DataObject.DataSet.Tables[GARRERIATableType.SECUSER_PERMISSION]);
+                    FrmAdminUser_New frm = new FrmAdminUser_New(this.GARRERIAMain, permissionRow[GARRERIATableType.COL_User_Id].ToString(), permissionRow[GARRERIATableType.COL_User_Name].ToString(),
+                        permissionRow[GARRERIATableType.COL_UserGroup].ToString(),
+                        permissionRow[GARRERIATableType.COL_Org_Id].ToString(),
+                        permissionRow[GARRERIATableType.OACOL_EMPLOYEE_ID].ToString(), permissionRow[GARRERIATableType.COL_Email].ToString(), Utilities.Functions.Decrypt(permissionRow[GARRERIATableType.COL_Password].ToString()),
+                        Convert.ToBoolean(permissionRow[GARRERIATableType.COL_Active]), isChecked, DataObject.DataSet.Tables[GARRERIATableType.SECUSER_PERMISSION]);
 
                     DialogResult result = frm.ShowDialog();
                     if (frm.DialogResult == DialogResult.OK)
@@ -65,21 +65,21 @@ namespace GARRERIA.Base.Security
                         keys2[0] = user.DataTable.Columns["User_Id"];
                         dt2.PrimaryKey = keys2;
 
-                        DataRow dataRow2 = user.DataTable.Rows.Find(funcID);
+                        DataRow userRow = user.DataTable.Rows.Find(funcID);
 
-                        if (dataRow2 != null)
+                        if (userRow != null)
                         {
-                            dataRow2["User_Name"] = frm.UserName;
-                            dataRow2["UserGroup"] = frm.UserGroup;
-                            dataRow2["Org_Id"] = frm.OrganizationID;
-                            dataRow2["EMPLOYEE_ID"] = frm.EmployeeID;
-                            dataRow2["Password"] = Utilities.Functions.Encrypt(frm.PassWord);
-                            dataRow2["Active"] = frm.Active;
-                            dataRow2["FIRST_USER"] = frm.FirstLogin;
-                            dataRow2["CHANGE_PASS_DATE"] = frm.ChangePassDate;
-                            dataRow2["List_GroupUser"] = frm.List_GroupUser;
-                            dataRow2["List_PrOrganization"] = frm.List_PrOrganization;
-                            dataRow2["RoleID"] = frm.RoleID;
+                            userRow["User_Name"] = frm.UserName;
+                            userRow["UserGroup"] = frm.UserGroup;
+                            userRow["Org_Id"] = frm.OrganizationID;
+                            userRow["EMPLOYEE_ID"] = frm.EmployeeID;
+                            userRow["Password"] = Utilities.Functions.Encrypt(frm.PassWord);
+                            userRow["Active"] = frm.Active;
+                            userRow["FIRST_USER"] = frm.FirstLogin;
+                            userRow["CHANGE_PASS_DATE"] = frm.ChangePassDate;
+                            userRow["List_GroupUser"] = frm.List_GroupUser;
+                            userRow["List_PrOrganization"] = frm.List_PrOrganization;
+                            userRow["RoleID"] = frm.RoleID;
 
                             user.UpdateData();
                         }
@@ -228,9 +228,9 @@ namespace GARRERIA.Base.Security
                                             this.FunctionGrid.ViewGrid.BeginUpdate();
                                             for (int i = 0; i < drArray.Count; i++)
                                             {
-                                                DataRow dataRow2 = (DataRow)drArray[i];
-                                                dataRow2[focusedColumnName] = frmAddValue_Column.value;
-                                                dataRow2.EndEdit();
+                                                DataRow row = (DataRow)drArray[i];
+                                                row[focusedColumnName] = frmAddValue_Column.value;
+                                                row.EndEdit();
                                             }
                                         }
                                         finally
