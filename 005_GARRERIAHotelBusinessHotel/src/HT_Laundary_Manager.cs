@@ -108,9 +108,9 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // Each field just written may itself feed other formulas, so the change is
                 // propagated recursively; a formula chain that refers back to its own field would
                 // recurse without end.
-                foreach (object obj2 in list)
+                foreach (object fieldId in list)
                 {
-                    this.ColumnValueChanged(row, obj2.ToString());
+                    this.ColumnValueChanged(row, fieldId.ToString());
                 }
             }
         }
@@ -141,9 +141,9 @@ namespace GARRERIA.HotelBusiness.Hotel
                     }
                     this.mHt_Laundary_Detail.DataTable.Columns.Remove(column);
                 }
-                foreach (object obj2 in list)
+                foreach (object fieldId in list)
                 {
-                    this.ColumnValueChanged(obj2.ToString());
+                    this.ColumnValueChanged(fieldId.ToString());
                 }
             }
         }
@@ -155,30 +155,30 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public void ColumnValueChanged(DataRow row)
         {
-            decimal num;
+            decimal exchangeRate;
             if (this.mHt_Laundary.DataTable.Rows.Count != 0)
             {
                 // An exchange rate that is null or not a decimal makes the cast throw, and the row
                 // is then left untouched rather than converted with a bad rate.
                 try
                 {
-                    num = (decimal) this.mHt_Laundary.DataTable.Rows[0]["EXCHANGE_RATE"];
+                    exchangeRate = (decimal) this.mHt_Laundary.DataTable.Rows[0]["EXCHANGE_RATE"];
                 }
                 catch
                 {
                     return;
                 }
                 string str = this.mHt_Laundary.DataTable.Rows[0]["currency_id"].ToString();
-                int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+                int decimalsAmount = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
                 if (str != base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                 {
                     if (row.RowState != DataRowState.Deleted)
                     {
-                        this.SetFieldValue(row, "AMOUNT", Functions.GetAmount(base.GARRERIAMain, row["AMOUNT_ORIG"], num));
-                        this.SetFieldValue(row, "DISCOUNT_AMOUNT", Functions.GetAmount(base.GARRERIAMain, row["DISCOUNT_AMOUNT_ORIG"], num));
-                        this.SetFieldValue(row, "VAT_TAX_AMOUNT", Functions.GetAmount(base.GARRERIAMain, row["VAT_TAX_AMOUNT_ORIG"], num));
-                        this.SetFieldValue(row, "TOTAL_AMOUNT", Functions.GetAmount(base.GARRERIAMain, row["TOTAL_AMOUNT_ORIG"], num));
-                        this.SetFieldValue(row, "UNIT_PRICE", Functions.GetAmount(base.GARRERIAMain, row["UNIT_PRICE_ORIG"], num));
+                        this.SetFieldValue(row, "AMOUNT", Functions.GetAmount(base.GARRERIAMain, row["AMOUNT_ORIG"], exchangeRate));
+                        this.SetFieldValue(row, "DISCOUNT_AMOUNT", Functions.GetAmount(base.GARRERIAMain, row["DISCOUNT_AMOUNT_ORIG"], exchangeRate));
+                        this.SetFieldValue(row, "VAT_TAX_AMOUNT", Functions.GetAmount(base.GARRERIAMain, row["VAT_TAX_AMOUNT_ORIG"], exchangeRate));
+                        this.SetFieldValue(row, "TOTAL_AMOUNT", Functions.GetAmount(base.GARRERIAMain, row["TOTAL_AMOUNT_ORIG"], exchangeRate));
+                        this.SetFieldValue(row, "UNIT_PRICE", Functions.GetAmount(base.GARRERIAMain, row["UNIT_PRICE_ORIG"], exchangeRate));
                     }
                 }
                 else if (row.RowState != DataRowState.Deleted)
@@ -199,11 +199,11 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public static bool IsExists(GARRERIAMain ftsmain, object pr_key_item)
         {
-            string text = "select PR_KEY from HT_LAUNDARY_DETAIL where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
-            DbCommand sqlStringCommand = ftsmain.DbMain.GetSqlStringCommand(text);
+            string sql = "select PR_KEY from HT_LAUNDARY_DETAIL where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
+            DbCommand sqlStringCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(sqlStringCommand, "PR_KEY", DbType.Guid, pr_key_item);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(sqlStringCommand);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object existingKey = ftsmain.DbMain.ExecuteScalar(sqlStringCommand);
+            if ((existingKey != null) && (existingKey != DBNull.Value))
             {
                 return true;
             }
@@ -447,17 +447,17 @@ namespace GARRERIA.HotelBusiness.Hotel
             if (this.mHt_Laundary.IsValidRow(0))
             {
                 DateTime tranDate = (DateTime) base.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
-                string str = string.Empty;
+                string prDetailId = string.Empty;
                 DataRow row = base.DataSet.Tables["DM_PR_KEY_LINK"].Rows.Find(base.ObjectList[0].DataTable.Rows[0]["PR_KEY_LINK"]);
                 if (row != null)
                 {
-                    str = row["PR_DETAIL_ID"].ToString();
+                    prDetailId = row["PR_DETAIL_ID"].ToString();
                 }
-                row = base.DataSet.Tables["DM_PR_DETAIL"].Rows.Find(str);
-                string str2 = string.Empty;
+                row = base.DataSet.Tables["DM_PR_DETAIL"].Rows.Find(prDetailId);
+                string priceLevelId = string.Empty;
                 if (row != null)
                 {
-                    str2 = row["PRICE_LEVEL_ID"].ToString();
+                    priceLevelId = row["PRICE_LEVEL_ID"].ToString();
                 }
                 // The price calculator is created once and reused; it is excluded from
                 // serialization and rebuilt on first use after deserialization.
@@ -465,7 +465,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 {
                     this.salepricediscount = new SalePriceDiscount(base.GARRERIAMain, IssueReceive.ISSUE, true);
                 }
-                return this.salepricediscount.GetSalePrice(base.DataSet.Tables["DM_ORGANIZATION"], str, itemid, string.Empty, str2, base.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), tranDate);
+                return this.salepricediscount.GetSalePrice(base.DataSet.Tables["DM_ORGANIZATION"], prDetailId, itemid, string.Empty, priceLevelId, base.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), tranDate);
             }
             return 0M;
         }
