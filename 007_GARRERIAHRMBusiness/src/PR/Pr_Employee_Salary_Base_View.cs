@@ -370,23 +370,23 @@ namespace GARRERIA.HRMBusiness.PR
 			{
 				// The results of these GetDataTableDM calls are not used here. The calls are made
 				// for the tables they place into DataSet.
-				DataTable dataTableDM = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Benefit_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+				DataTable benefitFormulaTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Benefit_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 			}
 			if (base.DataSet.Tables.IndexOf(Pr_Organization_Department.__TableName) < 0)
 			{
-				DataTable dataTableDM2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Department.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+				DataTable departmentTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Department.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 			}
 			if (base.DataSet.Tables.IndexOf(Pr_Organization_Position.__TableName) < 0)
 			{
-				DataTable dataTableDM3 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Position.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+				DataTable positionTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Position.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 			}
 			if (base.DataSet.Tables.IndexOf(Pr_Category_Sal_Level.__TableName) < 0)
 			{
-				DataTable dataTableDM4 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Category_Sal_Level.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+				DataTable categorySalLevelTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Category_Sal_Level.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 			}
 			if (base.DataSet.Tables.IndexOf(Pr_Vacation_Formula.__TableName) < 0)
 			{
-				DataTable dataTableDM5 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Vacation_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+				DataTable vacationFormulaTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Vacation_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 			}
 		}
 
@@ -402,22 +402,22 @@ namespace GARRERIA.HRMBusiness.PR
 			}
 			else if (StringUtils.IsStringSameText(tablename, Pr_Benefit_Formula.__TableName))
 			{
-				DataTable dataTableDM = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Benefit_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+				DataTable benefitFormulaTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Benefit_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 			}
 			else if (StringUtils.IsStringSameText(tablename, Pr_Organization_Department.__TableName))
 			{
-				DataTable dataTableDM2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Department.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Base.Utilities.Constants.CODE);
+				DataTable departmentTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Department.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Base.Utilities.Constants.CODE);
 			}
 		}
 
 		public override void RefreshDm()
 		{
-			DataTable dataTableDM = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Hr_Organization.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Base.Utilities.Constants.Bank_CODE);
-			DataTable dataTableDM2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Benefit_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
-			DataTable dataTableDM3 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Position.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
-			DataTable dataTableDM4 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Department.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
-			DataTable dataTableDM5 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Category_Sal_Level.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
-			DataTable dataTableDM6 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Vacation_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+			DataTable hrOrganizationTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Hr_Organization.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Base.Utilities.Constants.Bank_CODE);
+			DataTable benefitFormulaTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Benefit_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+			DataTable positionTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Position.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+			DataTable departmentTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Organization_Department.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+			DataTable categorySalLevelTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Category_Sal_Level.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
+			DataTable vacationFormulaTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, Pr_Vacation_Formula.__TableName, Base.Utilities.Constants.ACCESS_RIGHT_KEY, Pr_Benefit_Formula.ORGANIZATION_ID);
 		}
 
 		/// <summary>
@@ -426,13 +426,13 @@ namespace GARRERIA.HRMBusiness.PR
 		/// </summary>
 		private void LoadDataBankOrg(string keyField)
 		{
-			string text = "BANK.CODE, BANK.NAME, BANK.NAME_EN";
+			string bankColumns = "BANK.CODE, BANK.NAME, BANK.NAME_EN";
 			// In English the NAME_EN column is selected in the NAME slot as well. This keeps the
 			// column count and order the same for both languages while showing English text in the
 			// display column.
 			if (base.GARRERIAMain.Language.Equals(Language.EN))
 			{
-				text = "BANK.CODE, BANK.NAME_EN, BANK.NAME_EN";
+				bankColumns = "BANK.CODE, BANK.NAME_EN, BANK.NAME_EN";
 			}
 			// The bank table's old rows are cleared before the refill, so rows from a different
 			// TypeData do not remain.
@@ -443,26 +443,26 @@ namespace GARRERIA.HRMBusiness.PR
 			// With IS_NS set, the organization's NS name is used instead of its normal name. The
 			// same expression fills both the ORGANIZATION_NAME and ORGANIZATION_NS_NAME aliases,
 			// so either column shows the chosen name.
-			string text2 = "ORGANIZATION.NAME ";
+			string organizationNameColumn = "ORGANIZATION.NAME ";
 			if (IS_NS)
 			{
-				text2 = "ORGANIZATION.ORGANIZATION_NS_NAME ";
+				organizationNameColumn = "ORGANIZATION.ORGANIZATION_NS_NAME ";
 			}
 			string typeData = EscapeSqlValue(TypeData);
 			string selectStatement = string.Concat(new string[10]
 			{
 				"SELECT ORGANIZATION.ID, ",
-				text,
+				bankColumns,
 				", ",
-				text2,
+				organizationNameColumn,
 				" AS ORGANIZATION_NAME, ",
-				text2,
+				organizationNameColumn,
 				" AS ORGANIZATION_NS_NAME FROM BANK, ORGANIZATION WHERE BANK.ORGANIZATION_ID = ORGANIZATION.ID AND BANK.TYPE_DATA = '",
 				typeData,
 				"' ORDER BY ",
 				keyField
 			});
-			DataTable dataTableDM = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, Base.Utilities.Constants.Bank, Base.Utilities.Constants.ACCESS_RIGHT_KEY, keyField, selectStatement);
+			DataTable bankLookupTable = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, Base.Utilities.Constants.Bank, Base.Utilities.Constants.ACCESS_RIGHT_KEY, keyField, selectStatement);
 			DataTable table = base.DataSet.Tables[Base.Utilities.Constants.Bank];
 			// The bank lookup is keyed on the organization ID. Each organization must appear at
 			// most once for the current TypeData, or setting the key throws.
