@@ -48,14 +48,14 @@ namespace GARRERIA.HRMBusiness.PR
                             DataRow r = null;
                             foreach (DataRow dr in DataSet.Tables["dt"].Rows)
                             {
-                                object[] obj = new object[]
+                                object[] keyValues = new object[]
                                 {
                                     dr["Employee_ID"],
                                     c70d6f5559b639748edaab1992ccf65d2,
                                     cb8d368a79b7aad7e47559a9683fcd4d0,
                                     c8243badc6a5905726e2f04ab7b07a33a
                                 };
-                                r = this.DataTable.Rows.Find(obj);
+                                r = this.DataTable.Rows.Find(keyValues);
                                 if (r != null)
                                 {
                                     r["Total_Salary_Value"] = dr["Total_Salary_Value"];
@@ -83,8 +83,8 @@ namespace GARRERIA.HRMBusiness.PR
                                 else
                                 {
                                     DataRow newRow = AddNew();
-                                    object obj2 = dr["Employee_ID"];
-                                    newRow["Employee_ID"] = obj2;
+                                    object employeeId = dr["Employee_ID"];
+                                    newRow["Employee_ID"] = employeeId;
                                     newRow["Total_Salary_Value"] = dr["Total_Salary_Value"];
                                     newRow["Total_Salary_Not_Insurance"] = dr["Total_Salary_Not_Insurance"];
                                     newRow["Total_KH_Entertainment"] = dr["Total_KH_Entertainment"];
