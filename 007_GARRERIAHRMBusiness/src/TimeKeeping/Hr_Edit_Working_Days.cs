@@ -633,10 +633,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             cmd = ftsmain.DbMain.GetSqlStringCommand(strProc);
                             ftsmain.DbMain.AddInParameter(cmd, "ORGANIZATION_ID", DbType.String, lstParentOrgPrID[i]);
                             ftsmain.DbMain.AddInParameter(cmd, "DATE_WORK", DbType.DateTime, date_work);
-                            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-                            if (obj2 != null && obj2 != DBNull.Value)
+                            object workDayTypeId = ftsmain.DbMain.ExecuteScalar(cmd);
+                            if (workDayTypeId != null && workDayTypeId != DBNull.Value)
                             {
-                                return obj2.ToString();
+                                return workDayTypeId.ToString();
                             }
                         }
 
