@@ -207,7 +207,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 	{
 		base.CheckBusinessRules();
 		DataRow drBio = null;
-		string text = string.Empty;
+		string conflictMessages = string.Empty;
 		foreach (DataRow row in base.DataTable.Rows)
 		{
 			// Deleted rows and rows without a template are not compared.
@@ -219,13 +219,13 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 			{
 				if (drBio["Employee_Id"].ToString() != row["Employee_Id"].ToString())
 				{
-					string text2 = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(base._hr_Isnot_Info, "lbl_Employee_Enroll_Number");
-					text2 = text2 + ":" + row["Employee_id"].ToString() + "; " + drBio["Employee_id"].ToString() + "; " + ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("Pr_Detail_Finger_Name", "lbl_Organization_name") + row["Pr_Detail_Finger"].ToString() + ".";
+					string conflictMessage = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(base._hr_Isnot_Info, "lbl_Employee_Enroll_Number");
+					conflictMessage = conflictMessage + ":" + row["Employee_id"].ToString() + "; " + drBio["Employee_id"].ToString() + "; " + ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("Pr_Detail_Finger_Name", "lbl_Organization_name") + row["Pr_Detail_Finger"].ToString() + ".";
 					// Clearing the template means the shared value is not saved for this employee.
 					// The reason is kept in Pr_Detail_Finger_Name.
 					row["Pr_Detail_Finger"] = "";
-					row["Pr_Detail_Finger_Name"] = text2;
-					text = text + text2;
+					row["Pr_Detail_Finger_Name"] = conflictMessage;
+					conflictMessages = conflictMessages + conflictMessage;
 				}
 			}
 			else
@@ -233,9 +233,9 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 				continue;
 			}
 		}
-		if (text != string.Empty)
+		if (conflictMessages != string.Empty)
 		{
-			GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(text);
+			GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(conflictMessages);
 		}
 	}
 
@@ -267,34 +267,34 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 		}
 		if (base.DataSet.Tables.IndexOf("DmDmDevice_commands_id") < 0)
 		{
-			DataTable dataTable = new DataTable("DmDmDevice_commands_id");
-			DataColumn column = dataTable.Columns.Add("EncodeValue", typeof(string));
-			DataColumn column2 = dataTable.Columns.Add("Description", typeof(string));
+			DataTable driverCommandTable = new DataTable("DmDmDevice_commands_id");
+			DataColumn driverEncodeValueColumn = driverCommandTable.Columns.Add("EncodeValue", typeof(string));
+			DataColumn driverDescriptionColumn = driverCommandTable.Columns.Add("Description", typeof(string));
 			foreach (ItemCombobox conmands_Driver in Dm_Conmands_List.GetConmands_Driver(base.GARRERIAMain))
 			{
-				DataRow dataRow = dataTable.NewRow();
-				dataRow["EncodeValue"] = conmands_Driver.Id;
-				dataRow["Description"] = conmands_Driver.Name;
-				dataTable.Rows.Add(dataRow);
+				DataRow driverCommandRow = driverCommandTable.NewRow();
+				driverCommandRow["EncodeValue"] = conmands_Driver.Id;
+				driverCommandRow["Description"] = conmands_Driver.Name;
+				driverCommandTable.Rows.Add(driverCommandRow);
 			}
-			base.DataSet.Tables.Add(dataTable);
+			base.DataSet.Tables.Add(driverCommandTable);
 		}
 		// Both command lists are built from Dm_Conmands_List. This one is skipped once it exists.
 		if (base.DataSet.Tables.IndexOf("DmDmDevice_commands_id_new") >= 0)
 		{
 			return;
 		}
-		DataTable dataTable2 = new DataTable("DmDmDevice_commands_id_new");
-		DataColumn column3 = dataTable2.Columns.Add("EncodeValue", typeof(string));
-		DataColumn column4 = dataTable2.Columns.Add("Description", typeof(string));
+		DataTable commandTable = new DataTable("DmDmDevice_commands_id_new");
+		DataColumn commandEncodeValueColumn = commandTable.Columns.Add("EncodeValue", typeof(string));
+		DataColumn commandDescriptionColumn = commandTable.Columns.Add("Description", typeof(string));
 		foreach (ItemCombobox conmand in Dm_Conmands_List.GetConmands(base.GARRERIAMain))
 		{
-			DataRow dataRow2 = dataTable2.NewRow();
-			dataRow2["EncodeValue"] = conmand.Id;
-			dataRow2["Description"] = conmand.Name;
-			dataTable2.Rows.Add(dataRow2);
+			DataRow commandRow = commandTable.NewRow();
+			commandRow["EncodeValue"] = conmand.Id;
+			commandRow["Description"] = conmand.Name;
+			commandTable.Rows.Add(commandRow);
 		}
-		base.DataSet.Tables.Add(dataTable2);
+		base.DataSet.Tables.Add(commandTable);
 	}
 
 	/// <summary>
@@ -327,9 +327,9 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 
 	public override void RefreshDm()
 	{
-		DataTable dataTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_z_Org", "Data_Main_Hr_Employee");
-		DataTable dataTable2 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_Organization", "Data_Main_Hr_Employee_DM_Pr_Employee_Temp");
-		DataTable dataTable3 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_Employee_DM_Pr_Bank_Account_Type", "Data_Main_Hr_Employee_DM_Pr_Employee_Temp");
+		DataTable zOrgTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_z_Org", "Data_Main_Hr_Employee");
+		DataTable organizationTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_Organization", "Data_Main_Hr_Employee_DM_Pr_Employee_Temp");
+		DataTable bankAccountTypeTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_Employee_DM_Pr_Bank_Account_Type", "Data_Main_Hr_Employee_DM_Pr_Employee_Temp");
 	}
 
 	/// <summary>
@@ -436,8 +436,8 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 
 	public override void LoadEmptyData()
 	{
-		string empty2 = "SELECT * FROM Data_Main_Hr_Employee_Finger_Face_Web WHERE 1 = 0";
-		DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(empty2);
+		string sql = "SELECT * FROM Data_Main_Hr_Employee_Finger_Face_Web WHERE 1 = 0";
+		DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
 		((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, "Data_Main_Hr_Employee_Finger_Face_Web");
 		base.DataTable = base.DataSet.Tables["Data_Main_Hr_Employee_Finger_Face_Web"];
 		base.DataTable.PrimaryKey = new DataColumn[1] { base.DataTable.Columns["Employee_Id"] };
@@ -476,18 +476,18 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 
 	public string Check_Enroll_Duplicate()
 	{
-		string empty = string.Empty;
+		string duplicateEnrolls = string.Empty;
 		if (base.DataSet.Tables.IndexOf("DM_PR_ORGANIZATION") < 0)
 		{
-			string empty2 = string.Empty;
-			empty2 = "SELECT Enroll, Pr_Organization_name, Employee_id FROM Data_Main_Hr_Employee_Finger_Face_Web WHERE Enroll IN (    SELECT Enroll     FROM dbo.Data_Main_Hr_Employee_Finger_Face_Web     GROUP BY Enroll     HAVING COUNT(1) > 1   )";
-			DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(empty2);
+			string sql = string.Empty;
+			sql = "SELECT Enroll, Pr_Organization_name, Employee_id FROM Data_Main_Hr_Employee_Finger_Face_Web WHERE Enroll IN (    SELECT Enroll     FROM dbo.Data_Main_Hr_Employee_Finger_Face_Web     GROUP BY Enroll     HAVING COUNT(1) > 1   )";
+			DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
 			foreach (DataRow row in ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(sqlStringCommand, "Enroll_Duplicate").Rows)
 			{
-				empty = empty + "" + row["Enroll"].ToString() + ", " + row["Pr_Organization_name"].ToString() + "; ";
+				duplicateEnrolls = duplicateEnrolls + "" + row["Enroll"].ToString() + ", " + row["Pr_Organization_name"].ToString() + "; ";
 			}
 		}
-		return empty;
+		return duplicateEnrolls;
 	}
 
 	/// <summary>
@@ -557,14 +557,14 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 		// makes this assignment throw.
 		dtAllFinger.PrimaryKey = new DataColumn[1] { dtAllFinger.Columns["Enroll"] };
 
-		foreach (DataRowView item3 in vHr_Finger)
+		foreach (DataRowView employeeView in vHr_Finger)
 		{
 			string value = string.Empty;
 			for (int fingerIndex = 0; fingerIndex <= 9; fingerIndex++)
 			{
 				// Finger rows are found by the pair (Enroll, finger index), so the temp table's
 				// key must be those two columns in that order.
-				DataRow fingerRow = hr_Temp.DataTable.Rows.Find(new object[2] { item3["Enroll"], fingerIndex });
+				DataRow fingerRow = hr_Temp.DataTable.Rows.Find(new object[2] { employeeView["Enroll"], fingerIndex });
 				if (fingerRow != null && fingerRow["Pr_Detail_Finger"].ToString() != string.Empty)
 				{
 					value = value + fingerRow["FingerTemp"].ToString() + fingerRow["Pr_Detail_Finger"].ToString() + "\t";
@@ -574,20 +574,20 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 			}
 			// Rows with no finger parts keep their current template. It is only replaced when the
 			// rebuilt text actually differs.
-			if (value != string.Empty && item3["Pr_Detail_Finger"].ToString() != value)
+			if (value != string.Empty && employeeView["Pr_Detail_Finger"].ToString() != value)
 			{
-				item3["Pr_Detail_Finger"] = value;
-				item3.EndEdit();
+				employeeView["Pr_Detail_Finger"] = value;
+				employeeView.EndEdit();
 			}
-			DataRow dataRow2 = dtAllFinger.Rows.Find(item3["Enroll"]);
-			if (dataRow2 != null)
+			DataRow storedRow = dtAllFinger.Rows.Find(employeeView["Enroll"]);
+			if (storedRow != null)
 			{
 				// The stored row is applied after the rebuilt text, so it takes precedence when
 				// both exist.
-				if (item3["Pr_Detail_Finger"].ToString() != dataRow2["Pr_Detail_Finger"].ToString())
+				if (employeeView["Pr_Detail_Finger"].ToString() != storedRow["Pr_Detail_Finger"].ToString())
 				{
-					item3["Pr_Detail_Finger"] = dataRow2["Pr_Detail_Finger"];
-					item3.EndEdit();
+					employeeView["Pr_Detail_Finger"] = storedRow["Pr_Detail_Finger"];
+					employeeView.EndEdit();
 				}
 			}
 		}
@@ -727,42 +727,42 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 		string strRoot = string.Empty;
 		try
 		{
-			string text = "[HRM].[Get_RemoveTextFinger_InRange]  '[TFinger]','' ,[Value_start],@Value_end";
-			string text2 = mGARRERIAMain.SystemVars[CTS.IS_ID_EMPLOYEE_BIO_USE_FLOAT].ToString();
-			text =text.Replace("[Value_start]", text2);
-			DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text);
-			DataTable dataTable = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(sqlStringCommand, "Data_Main_Hr_Employee_Finger_Face_Web");
-			string text3 = string.Empty;
+			string sql = "[HRM].[Get_RemoveTextFinger_InRange]  '[TFinger]','' ,[Value_start],@Value_end";
+			string valueStart = mGARRERIAMain.SystemVars[CTS.IS_ID_EMPLOYEE_BIO_USE_FLOAT].ToString();
+			sql =sql.Replace("[Value_start]", valueStart);
+			DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+			DataTable fingerTable = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(sqlStringCommand, "Data_Main_Hr_Employee_Finger_Face_Web");
+			string fingerTemplate = string.Empty;
 			foreach (DataRow row in base.DataTable.Rows)
 			{
 				if (row.RowState != DataRowState.Deleted && row["Pr_Detail_Finger"].ToString() == "29" )
 				{
-					text3 = string.Empty;
+					fingerTemplate = string.Empty;
 					// Parts are gathered while User_Id matches. They are written when a row of
 					// another user follows, or after the last row, if more than 10 characters were collected. This relies
 					// on each user's rows coming one after another.
-					foreach (DataRow row2 in dataTable.Rows)
+					foreach (DataRow fingerRow in fingerTable.Rows)
 					{
-						if (row["Employee_id"].ToString().Trim() == row2["User_Id"].ToString().Trim())
+						if (row["Employee_id"].ToString().Trim() == fingerRow["User_Id"].ToString().Trim())
 						{
-							text3 = text3 + row2["FingerTemp"].ToString() + row2["Pr_Detail_Finger"].ToString() + "\t";
+							fingerTemplate = fingerTemplate + fingerRow["FingerTemp"].ToString() + fingerRow["Pr_Detail_Finger"].ToString() + "\t";
 						}
 						else
 						{
-							if (text3.Length <= 10)
+							if (fingerTemplate.Length <= 10)
 							{
 								continue;
 							}
-							row["Pr_Detail_Finger"] = text3;
+							row["Pr_Detail_Finger"] = fingerTemplate;
 							row["Finger_Changed"] = DateTime.Now;
 							row.EndEdit();
 							strRoot += row["Employee_id"].ToString() + ",";
 							break;
 						}
 					}
-					if (text3.Length > 10 && row["Pr_Detail_Finger"].ToString() == "29")
+					if (fingerTemplate.Length > 10 && row["Pr_Detail_Finger"].ToString() == "29")
 					{
-						row["Pr_Detail_Finger"] = text3;
+						row["Pr_Detail_Finger"] = fingerTemplate;
 						row["Finger_Changed"] = DateTime.Now;
 						row.EndEdit();
 						strRoot += row["Employee_id"].ToString() + ",";
@@ -850,7 +850,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 	/// <summary>
 	/// Queues one command row per step for each selected device, but only for devices with the AUTO
 	/// connect type. Each row takes a new id chained from the previous one through
-	/// Load_Device_commands_id(num2). The rows for a device are saved after all employees are
+	/// Load_Device_commands_id(nextCommandId). The rows for a device are saved after all employees are
 	/// processed.
 	/// </summary>
 	public ExecuteCommandResponse ExecuteDeviceCommand(List<int> selectedDeviceIds, string commandType, string commandDescription, List<EmployeeInfo> selectedEmployees)
@@ -909,7 +909,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 						DataRow drTime_Device = dmTime_Device.DataTable.Rows.Find(selectedDeviceIds[j]);
 						commands = commandType;
 						hr_Device_Commands.Description = commandDescription;
-						int num2 = hr_Device_Commands.Load_Device_commands_id(0);
+						int nextCommandId = hr_Device_Commands.Load_Device_commands_id(0);
 						if (drTime_Device != null)
 						{
 							//1. Check CommandType
@@ -949,8 +949,8 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 								if (Dm_Conmands_List.UPDATE_USERINFO == commandType)
 								{
 									
-									hr_Device_Commands.Device_commands_id = num2;
-									num2 = hr_Device_Commands.Load_Device_commands_id(num2);
+									hr_Device_Commands.Device_commands_id = nextCommandId;
+									nextCommandId = hr_Device_Commands.Load_Device_commands_id(nextCommandId);
 
 									hr_Device_Commands.SerialNumber = drTime_Device["SerialNumber"].ToString();
 
@@ -964,13 +964,13 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 										privilege,
 										password,
 										card);
-                                    DataRow obj = hr_Device_Commands.AddNew();
+                                    DataRow userInfoRow = hr_Device_Commands.AddNew();
 								}
 								else if (Dm_Conmands_List.UPDATE_FINGERTMP == commandType)
 								{
 									
-									hr_Device_Commands.Device_commands_id = num2;
-									num2 = hr_Device_Commands.Load_Device_commands_id(num2);
+									hr_Device_Commands.Device_commands_id = nextCommandId;
+									nextCommandId = hr_Device_Commands.Load_Device_commands_id(nextCommandId);
 									hr_Device_Commands.SerialNumber = drTime_Device["SerialNumber"].ToString();
 
 
@@ -987,7 +987,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 										password,
 										card);
 									Hr_Device_Commands hr_Device_Commands2 = this.hr_Device_Commands;
-									DataRow obj2 = hr_Device_Commands2.AddNew();
+									DataRow fingerUserInfoRow = hr_Device_Commands2.AddNew();
 
 
 									//Finter tmp
@@ -995,8 +995,8 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 									{
 										if (fingerTempArray[i].ToString() != string.Empty)
 										{
-											hr_Device_Commands.Device_commands_id = num2;
-											num2 = hr_Device_Commands.Load_Device_commands_id(num2);
+											hr_Device_Commands.Device_commands_id = nextCommandId;
+											nextCommandId = hr_Device_Commands.Load_Device_commands_id(nextCommandId);
 											hr_Device_Commands.SerialNumber = drTime_Device["SerialNumber"].ToString();
 
 											hr_Device_Commands.Commands = hr_Device_Commands.Command_Str(commandType,
@@ -1010,7 +1010,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 												password,
 												card);
 											Hr_Device_Commands hr_Device_Commands3 = this.hr_Device_Commands;
-											DataRow obj3 = hr_Device_Commands3.AddNew();
+											DataRow fingerTemplateRow = hr_Device_Commands3.AddNew();
 										}
 									}
 								}
@@ -1018,8 +1018,8 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 								else if (Dm_Conmands_List.DELETE_USERINFO == commandType)
 								{
 									//9.4	COMMAND FROM SERVER TO DEVICE – DELETE USER INFO 
-									hr_Device_Commands.Device_commands_id = num2;
-									num2 = hr_Device_Commands.Load_Device_commands_id(num2);
+									hr_Device_Commands.Device_commands_id = nextCommandId;
+									nextCommandId = hr_Device_Commands.Load_Device_commands_id(nextCommandId);
 									hr_Device_Commands.SerialNumber = drTime_Device["SerialNumber"].ToString();
 
 
@@ -1034,15 +1034,15 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 										password,
 										card);
 									Hr_Device_Commands hr_Device_Commands4 = this.hr_Device_Commands;
-									DataRow obj4 = hr_Device_Commands4.AddNew();
+									DataRow deleteUserRow = hr_Device_Commands4.AddNew();
 								}
 								else if (Dm_Conmands_List.UPDATE_FACETMP == commandType)
 								{
 									//9.18	COMMAND FROM THE SERVER TO THE CLOCK – UPDATE FACE TEMPLATE 
 									try
 									{
-										hr_Device_Commands.Device_commands_id = num2;
-										num2 = hr_Device_Commands.Load_Device_commands_id(num2);
+										hr_Device_Commands.Device_commands_id = nextCommandId;
+										nextCommandId = hr_Device_Commands.Load_Device_commands_id(nextCommandId);
 										hr_Device_Commands.SerialNumber = drTime_Device["SerialNumber"].ToString();
 
 										hr_Device_Commands.Commands = hr_Device_Commands.Command_Str(Dm_Conmands_List.UPDATE_USERINFO,
@@ -1056,13 +1056,13 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 											password,
 											card);
 										Hr_Device_Commands hr_Device_Commands5 = this.hr_Device_Commands;
-										DataRow obj5 = hr_Device_Commands5.AddNew();
+										DataRow faceUserInfoRow = hr_Device_Commands5.AddNew();
 										// Face templates of 100 characters or fewer are not sent.
 										// The user record is still queued in that case.
 										if (faceTemp != string.Empty && faceTemp.Length > 100)
 										{
-											hr_Device_Commands.Device_commands_id = num2;
-											num2 = hr_Device_Commands.Load_Device_commands_id(num2);
+											hr_Device_Commands.Device_commands_id = nextCommandId;
+											nextCommandId = hr_Device_Commands.Load_Device_commands_id(nextCommandId);
 											// IsFaceIMG chooses between sending the face as an
 											// image, which includes its length, and sending it as
 											// a template with the ID settings.
@@ -1081,7 +1081,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 													enrollNumber, IS_ENCODE_ID_EMPLOYEE_USE_FLOAT, faceTemp, CHECK_FINGER_AS_LONG);
 											}
 
-											DataRow obj6 = hr_Device_Commands.AddNew();
+											DataRow faceTemplateRow = hr_Device_Commands.AddNew();
 
 										}
 									}
@@ -1101,8 +1101,8 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
                                         hr_Device_Commands.SerialNumber = drTime_Device["SerialNumber"].ToString();
 										if (faceTemp != string.Empty && faceTemp.Length > 100)
 										{
-											hr_Device_Commands.Device_commands_id = num2;
-											num2 = hr_Device_Commands.Load_Device_commands_id(num2);
+											hr_Device_Commands.Device_commands_id = nextCommandId;
+											nextCommandId = hr_Device_Commands.Load_Device_commands_id(nextCommandId);
 											if (IsFaceIMG)
 											{
 												hr_Device_Commands.Commands = string.Format(
@@ -1117,7 +1117,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 													Sdk_Cloud_Command.CMD_DATA_UPDATE_FACE,
 													enrollNumber, IS_ENCODE_ID_EMPLOYEE_USE_FLOAT, faceTemp, CHECK_FINGER_AS_LONG);
 											}
-											DataRow obj6 = hr_Device_Commands.AddNew();
+											DataRow faceTemplateRow = hr_Device_Commands.AddNew();
 										}
 									}
 									catch (Exception ex)
@@ -1129,12 +1129,12 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
                                 {
 									try
                                     {
-                                        hr_Device_Commands.Device_commands_id = num2;
-										num2 = hr_Device_Commands.Load_Device_commands_id(num2);
+                                        hr_Device_Commands.Device_commands_id = nextCommandId;
+										nextCommandId = hr_Device_Commands.Load_Device_commands_id(nextCommandId);
 										hr_Device_Commands.SerialNumber = drTime_Device["SerialNumber"].ToString();
 										hr_Device_Commands.Commands = string.Format(Sdk_Cloud_Command.CMD_INFO_GET_FACETMP_USER, enrollNumber);
 
-										DataRow obj6 = hr_Device_Commands.AddNew();
+										DataRow getFaceCommandRow = hr_Device_Commands.AddNew();
 									}
 									catch (Exception ex)
 									{
