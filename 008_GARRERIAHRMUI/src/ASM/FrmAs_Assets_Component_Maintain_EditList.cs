@@ -180,34 +180,34 @@ namespace GARRERIA.HRMUI.ASM
             // without recalculating.
             if (e.Column.FieldName == "Assets_Type_ID" || e.Column.FieldName == "DateDue" || e.Column.FieldName == "DateStart")
             {
-                var obj = grid.ViewGrid.GetRowCellValue(e.RowHandle, "Assets_Type_ID");
-                string str = obj != null ? obj.ToString() : string.Empty;
-                object obj2 = grid.ViewGrid.GetRowCellValue(e.RowHandle, "DateDue");
-                string str2 = obj2 != null ? obj2.ToString() : string.Empty;
-                var num = str2 != string.Empty ? Convert.ToInt32(str2) : 0;
-                object obj3 = grid.ViewGrid.GetRowCellValue(e.RowHandle, "DateStart");
-                if (obj3 == null || obj3 == DBNull.Value)
+                var assetsTypeValue = grid.ViewGrid.GetRowCellValue(e.RowHandle, "Assets_Type_ID");
+                string assetsTypeId = assetsTypeValue != null ? assetsTypeValue.ToString() : string.Empty;
+                object dateDueValue = grid.ViewGrid.GetRowCellValue(e.RowHandle, "DateDue");
+                string dateDueText = dateDueValue != null ? dateDueValue.ToString() : string.Empty;
+                var dueCount = dateDueText != string.Empty ? Convert.ToInt32(dateDueText) : 0;
+                object dateStartValue = grid.ViewGrid.GetRowCellValue(e.RowHandle, "DateStart");
+                if (dateStartValue == null || dateStartValue == DBNull.Value)
                 {
                     return;
                 }
-                var dateTime = Convert.ToDateTime(obj3);
+                var dateStart = Convert.ToDateTime(dateStartValue);
                 // The end date is worked out only when a type is chosen and the due count is
                 // positive. Otherwise DateEnd keeps whatever it held.
-                if (str != string.Empty && num > 0)
+                if (assetsTypeId != string.Empty && dueCount > 0)
                 {
                     // Type ASSETS_000002 adds the due count as days. For example, a start of 10
                     // Jan with a due count of 10 gives 20 Jan.
-                    if (str == "ASSETS_000002")
+                    if (assetsTypeId == "ASSETS_000002")
                     {
-                        grid.ViewGrid.SetRowCellValue(e.RowHandle, "DateEnd", dateTime.AddDays(num));
+                        grid.ViewGrid.SetRowCellValue(e.RowHandle, "DateEnd", dateStart.AddDays(dueCount));
                     }
-                    else if (str == "ASSETS_000004")
+                    else if (assetsTypeId == "ASSETS_000004")
                     {
-                        grid.ViewGrid.SetRowCellValue(e.RowHandle, "DateEnd", dateTime.AddMonths(num));
+                        grid.ViewGrid.SetRowCellValue(e.RowHandle, "DateEnd", dateStart.AddMonths(dueCount));
                     }
                     else
                     {
-                        grid.ViewGrid.SetRowCellValue(e.RowHandle, "DateEnd", dateTime.AddYears(num));
+                        grid.ViewGrid.SetRowCellValue(e.RowHandle, "DateEnd", dateStart.AddYears(dueCount));
                     }
                 }
             }
