@@ -92,19 +92,19 @@ namespace GARRERIA.HRMUI.HR
                                                 // backslash, lastIndex is -1 and the substring
                                                 // starts at 0.
                                                 strFileName = fileName.Substring(lastIndex + 1, fileName.Length - strExtension.Length - lastIndex - 1);
-                                                string[] array3;
-                                                string[] arrInfor = (array3 = strFileName.Split('_'));
+                                                string[] nameParts;
+                                                string[] arrInfor = (nameParts = strFileName.Split('_'));
                                                 // With two parts or more, the identifier is always
                                                 // the first segment. A name with no underscore gives
                                                 // a single part, matches neither test, and leaves
                                                 // the identifier empty. For 1025_A the identifier is
                                                 // 1025.
-                                                if (array3.Length == 2)
+                                                if (nameParts.Length == 2)
                                                 {
                                                     strIsEnrollNumber = arrInfor[0];
                                                     _ = arrInfor[1];
                                                 }
-                                                else if (array3.Length >= 2)
+                                                else if (nameParts.Length >= 2)
                                                 {
                                                     strIsEnrollNumber = arrInfor[0];
                                                 }
@@ -214,19 +214,19 @@ namespace GARRERIA.HRMUI.HR
                                                 string extension1 = string.Empty;
                                                 int lastIndex3 = fileName3.LastIndexOf("\\");
                                                 strFileName3 = fileName3.Substring(lastIndex3 + 1, fileName3.Length - strExtension3.Length - lastIndex3 - 1);
-                                                string[] array5;
-                                                string[] arrInfor3 = (array5 = strFileName3.Split('_'));
+                                                string[] nameParts;
+                                                string[] arrInfor3 = (nameParts = strFileName3.Split('_'));
                                                 // Exactly three parts are read as identifier,
                                                 // ignored segment and format text. Two parts, or
                                                 // four or more, take the second segment as the
                                                 // format text, so 77_a_b_c gives a.
-                                                if (array5.Length == 3)
+                                                if (nameParts.Length == 3)
                                                 {
                                                     strIsEnrollNumber3 = arrInfor3[0];
                                                     _ = arrInfor3[1];
                                                     extension1 = arrInfor3[2];
                                                 }
-                                                else if (array5.Length >= 2)
+                                                else if (nameParts.Length >= 2)
                                                 {
                                                     strIsEnrollNumber3 = arrInfor3[0];
                                                     extension1 = arrInfor3[1];
@@ -324,9 +324,9 @@ namespace GARRERIA.HRMUI.HR
                                             string strIsIdentityNo4 = string.Empty;
                                             int lastIndex4 = fileName4.LastIndexOf("\\");
                                             strFileName4 = fileName4.Substring(lastIndex4 + 1, fileName4.Length - strExtension4.Length - lastIndex4 - 1);
-                                            string[] array7;
-                                            string[] arrInfor4 = (array7 = strFileName4.Split('_'));
-                                            if (array7.Length == 2)
+                                            string[] nameParts;
+                                            string[] arrInfor4 = (nameParts = strFileName4.Split('_'));
+                                            if (nameParts.Length == 2)
                                             {
                                                 // Employee photos by ID take the first segment as
                                                 // the ID with no numeric check or row lookup.
@@ -335,7 +335,7 @@ namespace GARRERIA.HRMUI.HR
                                                 strIsEmployeeId = arrInfor4[0];
                                                 _ = arrInfor4[1];
                                             }
-                                            else if (array7.Length >= 2)
+                                            else if (nameParts.Length >= 2)
                                             {
                                                 strIsEmployeeId = arrInfor4[0];
                                             }
@@ -401,15 +401,15 @@ namespace GARRERIA.HRMUI.HR
                                             string strIsIdentityNo5 = string.Empty;
                                             int lastIndex5 = fileName5.LastIndexOf("\\");
                                             strFileName5 = fileName5.Substring(lastIndex5 + 1, fileName5.Length - strExtension5.Length - lastIndex5 - 1);
-                                            string[] array9;
-                                            string[] arrInfor5 = (array9 = strFileName5.Split('_'));
+                                            string[] nameParts;
+                                            string[] arrInfor5 = (nameParts = strFileName5.Split('_'));
                                             // Both branches take the same two segments.
-                                            if (array9.Length == 2)
+                                            if (nameParts.Length == 2)
                                             {
                                                 strIsEnrollNumber4 = arrInfor5[0];
                                                 strIsIdentityNo5 = arrInfor5[1];
                                             }
-                                            else if (array9.Length >= 2)
+                                            else if (nameParts.Length >= 2)
                                             {
                                                 strIsEnrollNumber4 = arrInfor5[0];
                                                 strIsIdentityNo5 = arrInfor5[1];
@@ -477,19 +477,19 @@ namespace GARRERIA.HRMUI.HR
                                             string extension = string.Empty;
                                             int lastIndex6 = fileName6.LastIndexOf("\\");
                                             strFileName6 = fileName6.Substring(lastIndex6 + 1, fileName6.Length - strExtension6.Length - lastIndex6 - 1);
-                                            string[] array11;
-                                            string[] arrInfor6 = (array11 = strFileName6.Split('_'));
+                                            string[] nameParts;
+                                            string[] arrInfor6 = (nameParts = strFileName6.Split('_'));
                                             // The splitting is the same as at 157. The first
                                             // segment is the card key; the format text comes from
                                             // the third part when there are exactly three parts,
                                             // otherwise from the second.
-                                            if (array11.Length == 3)
+                                            if (nameParts.Length == 3)
                                             {
                                                 strIsEmployeeCard = arrInfor6[0];
                                                 _ = arrInfor6[1];
                                                 extension = arrInfor6[2];
                                             }
-                                            else if (array11.Length >= 2)
+                                            else if (nameParts.Length >= 2)
                                             {
                                                 strIsEmployeeCard = arrInfor6[0];
                                                 extension = arrInfor6[1];
@@ -571,15 +571,15 @@ namespace GARRERIA.HRMUI.HR
                                             string extension3 = string.Empty;
                                             int lastIndex7 = fileName7.LastIndexOf("\\");
                                             strFileName7 = fileName7.Substring(lastIndex7 + 1, fileName7.Length - strExtension7.Length - lastIndex7 - 1);
-                                            string[] array13;
-                                            string[] arrInfor7 = (array13 = strFileName7.Split('_'));
-                                            if (array13.Length == 3)
+                                            string[] nameParts;
+                                            string[] arrInfor7 = (nameParts = strFileName7.Split('_'));
+                                            if (nameParts.Length == 3)
                                             {
                                                 strIsEmployeeId2 = arrInfor7[0];
                                                 _ = arrInfor7[1];
                                                 extension3 = arrInfor7[2];
                                             }
-                                            else if (array13.Length >= 2)
+                                            else if (nameParts.Length >= 2)
                                             {
                                                 strIsEmployeeId2 = arrInfor7[0];
                                                 extension3 = arrInfor7[1];
