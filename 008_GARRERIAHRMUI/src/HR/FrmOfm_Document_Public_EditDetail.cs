@@ -257,22 +257,22 @@ namespace GARRERIA.HRMUI.HR
 		/// </summary>
 		public override void BinControls()
 		{
-			Binding value = textComNgayVB.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764533));
-			Binding value2 = textComSoVB.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764578));
-			Binding value3 = staffIDReserCom.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1457477));
-			Binding value4 = staffComImplement.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764615));
-			Binding value5 = staffComSerCom.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(448343));
-			Binding value6 = staffComSend.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764640));
-			Binding value7 = unitComReceive.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(7938));
-			Binding value8 = symbolTextCom.Textbox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764675));
-			Binding value9 = filePathCom.Textbox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764706));
-			Binding value10 = closeDateCom.DateTime.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764753));
-			Binding value11 = subjectCom.Textbox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764788));
-			Binding value12 = otherDateCom.DateTime.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764823));
-			Binding value13 = dateCom.DateTime.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764872));
-			Binding value14 = isMatterCom.CheckBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(7898));
-			Binding value15 = isImplementCom.CheckBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764915));
-			Binding value16 = isBookComVB.CheckBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764940));
+			Binding textComNgayVBBinding = textComNgayVB.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764533));
+			Binding textComSoVBBinding = textComSoVB.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764578));
+			Binding staffIDReserComBinding = staffIDReserCom.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1457477));
+			Binding staffComImplementBinding = staffComImplement.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764615));
+			Binding staffComSerComBinding = staffComSerCom.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(448343));
+			Binding staffComSendBinding = staffComSend.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764640));
+			Binding unitComReceiveBinding = unitComReceive.ComboBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(7938));
+			Binding symbolTextComBinding = symbolTextCom.Textbox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764675));
+			Binding filePathComBinding = filePathCom.Textbox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764706));
+			Binding closeDateComBinding = closeDateCom.DateTime.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764753));
+			Binding subjectComBinding = subjectCom.Textbox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764788));
+			Binding otherDateComBinding = otherDateCom.DateTime.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764823));
+			Binding dateComBinding = dateCom.DateTime.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764872));
+			Binding isMatterComBinding = isMatterCom.CheckBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(7898));
+			Binding isImplementComBinding = isImplementCom.CheckBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764915));
+			Binding isBookComVBBinding = isBookComVB.CheckBox.DataBindings.Add(StringTable.Get(535), base.DataObject.DataSet, base.DataObject.TableName + StringTable.Get(1764940));
 		}
 
 		#endregion
@@ -383,26 +383,26 @@ namespace GARRERIA.HRMUI.HR
 					// discarded, so btnFile.Text keeps its previous value on this route.
 					if (useDocumentApi && documentApi != null)
 					{
-						string empty = string.Empty;
-						documentApi.UploadFile(openFileDialog.FileName, this.GetUploadFolder(), out empty, string.Empty);
+						string uploadedPath = string.Empty;
+						documentApi.UploadFile(openFileDialog.FileName, this.GetUploadFolder(), out uploadedPath, string.Empty);
 					}
 					else if (useFtp)
 					{
-						string text2 = string.Empty;
+						string storedPath = string.Empty;
 						string format = StringTable.Get(447640);
 						string pathName = Functions.GetPathName() + StringTable.Get(447663);
 						DateTime now = DateTime.Now;
-						string text3 = string.Format(format, pathName, now.ToString(StringTable.Get(447668)), this.GetUploadFolder());
+						string localFolder = string.Format(format, pathName, now.ToString(StringTable.Get(447668)), this.GetUploadFolder());
 						// A local dated folder is created before the upload; CreateDirectory does
 						// nothing if it already exists, so choosing a file twice on the same day
 						// does not fail here.
-						Directory.CreateDirectory(text3);
+						Directory.CreateDirectory(localFolder);
 						Guid guid = Guid.NewGuid();
 						// Only the FTP route writes the returned stored path into btnFile.Text,
 						// and CheckFormRequire later copies that text into every row, so this is
 						// the value saved with the record on this route.
-						text2 = FTP_ManagerBase.Upload(string.Format(StringTable.Get(447687), this.GetServerPath(), this.GetUploadFolder()), openFileDialog.FileName, this.GetServerUser(), this.GetServerPassword(), this.GetServerOption(), guid, string.Empty);
-						btnFile.Text = text2;
+						storedPath = FTP_ManagerBase.Upload(string.Format(StringTable.Get(447687), this.GetServerPath(), this.GetUploadFolder()), openFileDialog.FileName, this.GetServerUser(), this.GetServerPassword(), this.GetServerOption(), guid, string.Empty);
+						btnFile.Text = storedPath;
 					}
 					else if (!useFtp)
 					{
