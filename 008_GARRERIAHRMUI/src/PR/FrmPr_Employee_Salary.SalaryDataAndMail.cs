@@ -39,13 +39,13 @@ namespace GARRERIA.HRMUI.PR
 				// lockEnd by ref. Otherwise the user gets an error and nothing is written.
 				if (Pr_Sa_Lock.Check_Day_TimeSheet(base.GARRERIAMain, salaryDate, dayEnd, ref lockStart, ref lockEnd, Pr_Sa_Lock_Type.PR_SALARY + currentUserCode))
 				{
-					foreach (DataRow row2 in salaryBusiness.mPr_Employee_Salary_Config.DataTable.Rows)
+					foreach (DataRow configRow in salaryBusiness.mPr_Employee_Salary_Config.DataTable.Rows)
 					{
-						if (row2["Macolumn"].ToString().Trim().Length > 0 && row2["NameColumn"].ToString().Trim().Length > 0)
+						if (configRow["Macolumn"].ToString().Trim().Length > 0 && configRow["NameColumn"].ToString().Trim().Length > 0)
 						{
 							// Hashtable.Add throws if two config rows share a Macolumn. The outer
 							// catch then reports it before any rows change.
-							hashtable.Add(row2["Macolumn"], row2["NameColumn"]);
+							hashtable.Add(configRow["Macolumn"], configRow["NameColumn"]);
 						}
 					}
 					Pr_Employee_Salary_Update_Day pr_Employee_Salary_Update_Day = new Pr_Employee_Salary_Update_Day(base.GARRERIAMain, IsUnicode: true);
@@ -58,161 +58,161 @@ namespace GARRERIA.HRMUI.PR
 						pr_Employee_Salary_Update_Day.LoadDataCondition(lockStart, lockEnd, currentUserCode);
 						// Clone copies the schema and the column set of the bound table, with no
 						// rows. Every column copied below must also exist in the view's source.
-						DataTable dataTable = base.DataObject.DataTable.Clone();
+						DataTable filteredTable = base.DataObject.DataTable.Clone();
 						DataView dataView = new DataView(salaryBusiness.DataTable);
 						// Only lines with a non-zero TotalFee are copied. Stored rows for pairs
 						// that drop out here get deleted below.
 						dataView.RowFilter = "TotalFee<>0";
-						DataTable dataTable2 = dataTable;
+						DataTable keyedFilteredTable = filteredTable;
 						// The key is Datetime_Work plus Pr_Sa_Lock_Code. If the filtered view
 						// holds two rows with the same pair, Rows.Add throws, the inner catch
 						// reports it, and nothing is saved.
-						DataColumn[] primaryKey = new DataColumn[2]
+						DataColumn[] filteredKeyColumns = new DataColumn[2]
 						{
-							dataTable.Columns["Datetime_Work"],
-							dataTable.Columns["Pr_Sa_Lock_Code"]
+							filteredTable.Columns["Datetime_Work"],
+							filteredTable.Columns["Pr_Sa_Lock_Code"]
 						};
-						dataTable2.PrimaryKey = primaryKey;
-						IEnumerator enumerator = dataView.GetEnumerator();
+						keyedFilteredTable.PrimaryKey = filteredKeyColumns;
+						IEnumerator viewEnumerator = dataView.GetEnumerator();
 						try
 						{
-							while (enumerator.MoveNext())
+							while (viewEnumerator.MoveNext())
 							{
-								DataRowView dataRowView = (DataRowView)enumerator.Current;
-								DataRow dataRow = dataTable.NewRow();
-								foreach (DataColumn column in dataTable.Columns)
+								DataRowView dataRowView = (DataRowView)viewEnumerator.Current;
+								DataRow newFilteredRow = filteredTable.NewRow();
+								foreach (DataColumn column in filteredTable.Columns)
 								{
-									dataRow[column.ColumnName] = dataRowView[column.ColumnName];
+									newFilteredRow[column.ColumnName] = dataRowView[column.ColumnName];
 								}
-								dataRow.EndEdit();
-								dataTable.Rows.Add(dataRow);
+								newFilteredRow.EndEdit();
+								filteredTable.Rows.Add(newFilteredRow);
 							}
 						}
 						finally
 						{
-							if (enumerator is IDisposable disposable)
+							if (viewEnumerator is IDisposable viewDisposable)
 							{
-								disposable.Dispose();
+								viewDisposable.Dispose();
 							}
 						}
-						DataTable dataTable3 = pr_Employee_Salary_Update_Day.DataTable;
-						DataColumn[] primaryKey2 = new DataColumn[2]
+						DataTable keyedDailyTable = pr_Employee_Salary_Update_Day.DataTable;
+						DataColumn[] dailyKeyColumns = new DataColumn[2]
 						{
 							pr_Employee_Salary_Update_Day.DataTable.Columns["Datetime_Work"],
 							pr_Employee_Salary_Update_Day.DataTable.Columns["Pr_Sa_Lock_Code"]
 						};
 						// Rows.Find needs this key set on the target table. The key is the same
-						// pair used on dataTable, so the two sides match row for row.
-						dataTable3.PrimaryKey = primaryKey2;
-						IEnumerator enumerator2 = dataTable.Rows.GetEnumerator();
+						// pair used on filteredTable, so the two sides match row for row.
+						keyedDailyTable.PrimaryKey = dailyKeyColumns;
+						IEnumerator rowEnumerator = filteredTable.Rows.GetEnumerator();
 						try
 						{
-							while (enumerator2.MoveNext())
+							while (rowEnumerator.MoveNext())
 							{
-								DataRow dataRow2 = (DataRow)enumerator2.Current;
-								DataRow dataRow3 = pr_Employee_Salary_Update_Day.DataTable.Rows.Find(new object[2]
+								DataRow filteredRow = (DataRow)rowEnumerator.Current;
+								DataRow dailyRow = pr_Employee_Salary_Update_Day.DataTable.Rows.Find(new object[2]
 								{
-									dataRow2["Datetime_Work"],
-									dataRow2["Pr_Sa_Lock_Code"]
+									filteredRow["Datetime_Work"],
+									filteredRow["Pr_Sa_Lock_Code"]
 								});
-								if (dataRow3 == null)
+								if (dailyRow == null)
 								{
-									DataRow dataRow4 = pr_Employee_Salary_Update_Day.AddNew();
-									dataRow4["Datetime_Work"] = dataRow2["Datetime_Work"].ToString();
-									dataRow4[StringTable.Get(1110)] = dataRow2[StringTable.Get(1110)].ToString();
-									dataRow4["Hr_Employee_ID"] = dataRow2["Hr_Employee_ID"].ToString();
-									dataRow4[StringTable.Get(3463)] = dataRow2[StringTable.Get(3463)].ToString();
-									dataRow4[StringTable.Get(3536)] = dataRow2[StringTable.Get(3536)].ToString();
-									dataRow4[StringTable.Get(1110)] = dataRow2[StringTable.Get(1110)].ToString();
+									DataRow newDailyRow = pr_Employee_Salary_Update_Day.AddNew();
+									newDailyRow["Datetime_Work"] = filteredRow["Datetime_Work"].ToString();
+									newDailyRow[StringTable.Get(1110)] = filteredRow[StringTable.Get(1110)].ToString();
+									newDailyRow["Hr_Employee_ID"] = filteredRow["Hr_Employee_ID"].ToString();
+									newDailyRow[StringTable.Get(3463)] = filteredRow[StringTable.Get(3463)].ToString();
+									newDailyRow[StringTable.Get(3536)] = filteredRow[StringTable.Get(3536)].ToString();
+									newDailyRow[StringTable.Get(1110)] = filteredRow[StringTable.Get(1110)].ToString();
 									// Salary_Day and Salary_Updated both take the start of the
 									// locked period, not the row's own work date.
-									dataRow4["Salary_Day"] = month_From;
-									dataRow4["Salary_Updated"] = month_From;
-									dataRow4["Pr_Sa_Lock_Code"] = dataRow2["Pr_Sa_Lock_Code"].ToString();
-									IEnumerator enumerator3 = keys.GetEnumerator();
+									newDailyRow["Salary_Day"] = month_From;
+									newDailyRow["Salary_Updated"] = month_From;
+									newDailyRow["Pr_Sa_Lock_Code"] = filteredRow["Pr_Sa_Lock_Code"].ToString();
+									IEnumerator addColumnEnumerator = keys.GetEnumerator();
 									try
 									{
-										while (enumerator3.MoveNext())
+										while (addColumnEnumerator.MoveNext())
 										{
-											object current = enumerator3.Current;
+											object addTargetColumn = addColumnEnumerator.Current;
 											// The hashtable keys are target column names in the
 											// daily table, and its values are source column names
 											// in the grid.
-											dataRow4[(string)current] = dataRow2[hashtable[current].ToString()];
+											newDailyRow[(string)addTargetColumn] = filteredRow[hashtable[addTargetColumn].ToString()];
 										}
 									}
 									finally
 									{
-										if (enumerator3 is IDisposable disposable2)
+										if (addColumnEnumerator is IDisposable addColumnDisposable)
 										{
-											disposable2.Dispose();
+											addColumnDisposable.Dispose();
 										}
 									}
-									dataRow2.EndEdit();
+									filteredRow.EndEdit();
 								}
 								else
 								{
-									dataRow3["Datetime_Work"] = dataRow2["Datetime_Work"].ToString();
-									dataRow3[StringTable.Get(1110)] = dataRow2[StringTable.Get(1110)].ToString();
-									dataRow3["Hr_Employee_ID"] = dataRow2["Hr_Employee_ID"].ToString();
-									dataRow3[StringTable.Get(3463)] = dataRow2[StringTable.Get(3463)].ToString();
-									dataRow3[StringTable.Get(3536)] = dataRow2[StringTable.Get(3536)].ToString();
-									dataRow3[StringTable.Get(1110)] = dataRow2[StringTable.Get(1110)].ToString();
-									dataRow3["Salary_Day"] = month_From;
-									dataRow3["Salary_Updated"] = month_From;
-									dataRow3["Pr_Sa_Lock_Code"] = dataRow2["Pr_Sa_Lock_Code"].ToString();
-									IEnumerator enumerator4 = keys.GetEnumerator();
+									dailyRow["Datetime_Work"] = filteredRow["Datetime_Work"].ToString();
+									dailyRow[StringTable.Get(1110)] = filteredRow[StringTable.Get(1110)].ToString();
+									dailyRow["Hr_Employee_ID"] = filteredRow["Hr_Employee_ID"].ToString();
+									dailyRow[StringTable.Get(3463)] = filteredRow[StringTable.Get(3463)].ToString();
+									dailyRow[StringTable.Get(3536)] = filteredRow[StringTable.Get(3536)].ToString();
+									dailyRow[StringTable.Get(1110)] = filteredRow[StringTable.Get(1110)].ToString();
+									dailyRow["Salary_Day"] = month_From;
+									dailyRow["Salary_Updated"] = month_From;
+									dailyRow["Pr_Sa_Lock_Code"] = filteredRow["Pr_Sa_Lock_Code"].ToString();
+									IEnumerator updateColumnEnumerator = keys.GetEnumerator();
 									try
 									{
-										while (enumerator4.MoveNext())
+										while (updateColumnEnumerator.MoveNext())
 										{
-											object current2 = enumerator4.Current;
-											dataRow3[(string)current2] = dataRow2[hashtable[current2].ToString()];
+											object updateTargetColumn = updateColumnEnumerator.Current;
+											dailyRow[(string)updateTargetColumn] = filteredRow[hashtable[updateTargetColumn].ToString()];
 										}
 									}
 									finally
 									{
-										if (enumerator4 is IDisposable disposable3)
+										if (updateColumnEnumerator is IDisposable updateColumnDisposable)
 										{
-											disposable3.Dispose();
+											updateColumnDisposable.Dispose();
 										}
 									}
-									dataRow3.EndEdit();
+									dailyRow.EndEdit();
 								}
 							}
 						}
 						finally
 						{
-							if (enumerator2 is IDisposable disposable4)
+							if (rowEnumerator is IDisposable rowDisposable)
 							{
-								disposable4.Dispose();
+								rowDisposable.Dispose();
 							}
 						}
-						enumerator2 = pr_Employee_Salary_Update_Day.DataTable.Rows.GetEnumerator();
+						rowEnumerator = pr_Employee_Salary_Update_Day.DataTable.Rows.GetEnumerator();
 						try
 						{
-							while (enumerator2.MoveNext())
+							while (rowEnumerator.MoveNext())
 							{
-								DataRow dataRow5 = (DataRow)enumerator2.Current;
-								if (dataTable.Rows.Find(new object[2]
+								DataRow storedDailyRow = (DataRow)rowEnumerator.Current;
+								if (filteredTable.Rows.Find(new object[2]
 								{
-									dataRow5["Datetime_Work"],
-									dataRow5["Pr_Sa_Lock_Code"]
+									storedDailyRow["Datetime_Work"],
+									storedDailyRow["Pr_Sa_Lock_Code"]
 								}) == null)
 								{
 									// Only rows loaded from the store can reach this point,
-									// because rows added above all have a match in dataTable.
+									// because rows added above all have a match in filteredTable.
 									// Delete just marks those rows, so they stay in the collection
 									// and this loop keeps working.
-									dataRow5.Delete();
+									storedDailyRow.Delete();
 								}
 							}
 						}
 						finally
 						{
-							if (enumerator2 is IDisposable disposable5)
+							if (rowEnumerator is IDisposable dailyRowDisposable)
 							{
-								disposable5.Dispose();
+								dailyRowDisposable.Dispose();
 							}
 						}
 						// One save writes all the adds, updates and deletes made above. A failure
