@@ -536,29 +536,29 @@ namespace GARRERIA.HRMUI.PR
                 case "ADDRESSLINE3":
                     return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
                 case "REPORT_DATE":
-                    string[] value = new string[13];
-                    value[0] = GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
-                    value[1] = StringTable.Get(244480);
-                    value[2] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19532));
-                    value[3] = StringTable.Get(4915);
-                    value[4] = DateTime.Today.Day.ToString().PadLeft(2, '0');
-                    value[5] = StringTable.Get(4915);
-                    value[6] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
-                    value[7] = StringTable.Get(4915);
-                    value[8] = DateTime.Today.Month.ToString().PadLeft(2, '0');
-                    value[9] = StringTable.Get(4915);
-                    value[10] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19566));
-                    value[11] = StringTable.Get(4915);
-                    value[12] = DateTime.Today.Year.ToString();
-                    return string.Concat(value);
+                    string[] reportDateParts = new string[13];
+                    reportDateParts[0] = GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
+                    reportDateParts[1] = StringTable.Get(244480);
+                    reportDateParts[2] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19532));
+                    reportDateParts[3] = StringTable.Get(4915);
+                    reportDateParts[4] = DateTime.Today.Day.ToString().PadLeft(2, '0');
+                    reportDateParts[5] = StringTable.Get(4915);
+                    reportDateParts[6] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
+                    reportDateParts[7] = StringTable.Get(4915);
+                    reportDateParts[8] = DateTime.Today.Month.ToString().PadLeft(2, '0');
+                    reportDateParts[9] = StringTable.Get(4915);
+                    reportDateParts[10] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19566));
+                    reportDateParts[11] = StringTable.Get(4915);
+                    reportDateParts[12] = DateTime.Today.Year.ToString();
+                    return string.Concat(reportDateParts);
                 case "PAGE":
-                    string[] value1 = new string[5];
-                    value1[0] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
-                    value1[1] = StringTable.Get(4915);
-                    value1[2] = base.ReportPeriod.DayStart.Month.ToString();
-                    value1[3] = StringTable.Get(93624);
-                    value1[4] = base.ReportPeriod.DayStart.Year.ToString();
-                    return string.Concat(value1);
+                    string[] periodParts = new string[5];
+                    periodParts[0] = GARRERIAMain.MsgManager.Localize(StringTable.Get(19547));
+                    periodParts[1] = StringTable.Get(4915);
+                    periodParts[2] = base.ReportPeriod.DayStart.Month.ToString();
+                    periodParts[3] = StringTable.Get(93624);
+                    periodParts[4] = base.ReportPeriod.DayStart.Year.ToString();
+                    return string.Concat(periodParts);
             }
             return "";
         }
