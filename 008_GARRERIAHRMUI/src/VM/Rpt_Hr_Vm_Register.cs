@@ -312,18 +312,18 @@ namespace GARRERIA.HRMUI.VM
         public override ArrayList GetPrarameterList()
         {
             ArrayList prarameterList = new ArrayList();
-            int num = prarameterList.Add("Company_TH");
-            int num2 = prarameterList.Add("Company_EN");
-            int num3 = prarameterList.Add("Bank_Name_ENG");
-            int num4 = prarameterList.Add("Bank_Name");
-            int num5 = prarameterList.Add("Account_No_Label");
-            int num6 = prarameterList.Add("Parameter_Title");
-            int num7 = prarameterList.Add("Create_Date_Label");
-            int num8 = prarameterList.Add("From_Date_Label");
-            int num9 = prarameterList.Add("Header_Text");
-            int num10 = prarameterList.Add("Header_Text_Attr");
-            int num11 = prarameterList.Add("Header1_Text");
-            int num12 = prarameterList.Add("Header2_Text");
+            int companyThIndex = prarameterList.Add("Company_TH");
+            int companyEnIndex = prarameterList.Add("Company_EN");
+            int bankNameEngIndex = prarameterList.Add("Bank_Name_ENG");
+            int bankNameIndex = prarameterList.Add("Bank_Name");
+            int accountNoLabelIndex = prarameterList.Add("Account_No_Label");
+            int parameterTitleIndex = prarameterList.Add("Parameter_Title");
+            int createDateLabelIndex = prarameterList.Add("Create_Date_Label");
+            int fromDateLabelIndex = prarameterList.Add("From_Date_Label");
+            int headerTextIndex = prarameterList.Add("Header_Text");
+            int headerTextAttrIndex = prarameterList.Add("Header_Text_Attr");
+            int header1TextIndex = prarameterList.Add("Header1_Text");
+            int header2TextIndex = prarameterList.Add("Header2_Text");
             return prarameterList;
         }
 
