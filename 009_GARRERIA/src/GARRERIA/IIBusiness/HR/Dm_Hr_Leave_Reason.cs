@@ -248,10 +248,10 @@ namespace GARRERIA.IIBusiness.HR
             string query = "SELECT DM_HR_LEAVE_REASON.WORKING_DAY_TMP FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object workingDayTmp = ftsmain.DbMain.ExecuteScalar(cmd);
+            if ((workingDayTmp != null) && (workingDayTmp != DBNull.Value))
             {
-                return obj2.ToString();
+                return workingDayTmp.ToString();
             }
             return string.Empty;
         }
@@ -265,10 +265,10 @@ namespace GARRERIA.IIBusiness.HR
             string query = "SELECT DM_HR_LEAVE_REASON.WORKING_DAY FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object workingDay = ftsmain.DbMain.ExecuteScalar(cmd);
+            if ((workingDay != null) && (workingDay != DBNull.Value))
             {
-                return obj2.ToString();
+                return workingDay.ToString();
             }
             return string.Empty;
         }
@@ -291,11 +291,11 @@ namespace GARRERIA.IIBusiness.HR
             }
             else
             {
-                foreach (DataRow row2 in dm_hr_leave_reason.Rows)
+                foreach (DataRow reasonRow in dm_hr_leave_reason.Rows)
                 {
-                    if ((row2.RowState != DataRowState.Deleted) && (row2["REASON_ID"].ToString() == leave_reason_id))
+                    if ((reasonRow.RowState != DataRowState.Deleted) && (reasonRow["REASON_ID"].ToString() == leave_reason_id))
                     {
-                        return row2["WORKING_DAY"].ToString();
+                        return reasonRow["WORKING_DAY"].ToString();
                     }
                 }
             }
@@ -463,10 +463,10 @@ namespace GARRERIA.IIBusiness.HR
             string query = "SELECT DM_HR_LEAVE_REASON.MAX_OF_BREAK_MINUTE FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object maxBreakMinute = ftsmain.DbMain.ExecuteScalar(cmd);
+            if ((maxBreakMinute != null) && (maxBreakMinute != DBNull.Value))
             {
-                return Convert.ToDecimal(obj2);
+                return Convert.ToDecimal(maxBreakMinute);
             }
             return 0M;
         }
@@ -479,10 +479,10 @@ namespace GARRERIA.IIBusiness.HR
             string query = "SELECT DM_HR_LEAVE_REASON.MIN_OF_BREAK_TIME FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object minBreakTime = ftsmain.DbMain.ExecuteScalar(cmd);
+            if ((minBreakTime != null) && (minBreakTime != DBNull.Value))
             {
-                return Convert.ToDecimal(obj2);
+                return Convert.ToDecimal(minBreakTime);
             }
             return 0M;
         }
@@ -496,8 +496,8 @@ namespace GARRERIA.IIBusiness.HR
             string query = "SELECT DM_HR_LEAVE_REASON.IS_PAID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID") + " AND DM_HR_LEAVE_REASON.IS_PAID = 1";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object isPaid = ftsmain.DbMain.ExecuteScalar(cmd);
+            if ((isPaid != null) && (isPaid != DBNull.Value))
             {
                 return true;
             }
@@ -514,8 +514,8 @@ namespace GARRERIA.IIBusiness.HR
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_Work);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object overrideShift = ftsmain.DbMain.ExecuteScalar(cmd);
+            if ((overrideShift != null) && (overrideShift != DBNull.Value))
             {
                 return true;
             }
@@ -532,10 +532,10 @@ namespace GARRERIA.IIBusiness.HR
             string query = "SELECT DM_HR_LEAVE_REASON.MAX_OF_BREAK_MINUTE FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID") + " AND DM_HR_LEAVE_REASON.OVERRIDE_SHIFT = 'PRIORITY' ";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object maxBreakMinute = ftsmain.DbMain.ExecuteScalar(cmd);
+            if ((maxBreakMinute != null) && (maxBreakMinute != DBNull.Value))
             {
-                BreakTime = Convert.ToDecimal(obj2);
+                BreakTime = Convert.ToDecimal(maxBreakMinute);
                 return true;
             }
             return false;
@@ -549,8 +549,8 @@ namespace GARRERIA.IIBusiness.HR
             string query = "SELECT DM_HR_LEAVE_REASON.OVERRIDE_SHIFT FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID") + " AND DM_HR_LEAVE_REASON.OVERRIDE_SHIFT = 'PRIORITY' ";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object overrideShift = ftsmain.DbMain.ExecuteScalar(cmd);
+            if ((overrideShift != null) && (overrideShift != DBNull.Value))
             {
                 return true;
             }
@@ -565,8 +565,8 @@ namespace GARRERIA.IIBusiness.HR
             string query = "SELECT DM_HR_LEAVE_REASON.OVERRIDE_SHIFT FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID") + " AND DM_HR_LEAVE_REASON.OVERRIDE_SHIFT = 'PRIORITY' AND DM_HR_LEAVE_REASON.IS_OVERTIME = 1";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object overrideShift = ftsmain.DbMain.ExecuteScalar(cmd);
+            if ((overrideShift != null) && (overrideShift != DBNull.Value))
             {
                 return true;
             }
@@ -620,8 +620,8 @@ namespace GARRERIA.IIBusiness.HR
             string query = "SELECT DM_HR_LEAVE_REASON.IS_PAID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.REASON_ID = " + ftsmain.BuildParameterName("REASON_ID") + " AND DM_HR_LEAVE_REASON.IS_COMP = 1";
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object isPaid = ftsmain.DbMain.ExecuteScalar(cmd);
+            if ((isPaid != null) && (isPaid != DBNull.Value))
             {
                 return true;
             }
@@ -637,8 +637,8 @@ namespace GARRERIA.IIBusiness.HR
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "REASON_ID", DbType.String, leave_reason_id);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, Hr_Reason_Type.Is_Unknow);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object overrideShift = ftsmain.DbMain.ExecuteScalar(cmd);
+            if ((overrideShift != null) && (overrideShift != DBNull.Value))
             {
                 return true;
             }
@@ -653,10 +653,10 @@ namespace GARRERIA.IIBusiness.HR
             string query = "SELECT DM_HR_LEAVE_REASON.REASON_ID FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, hr_reason_type);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if ((obj2 != null) && (obj2 != DBNull.Value))
+            object reasonId = ftsmain.DbMain.ExecuteScalar(cmd);
+            if ((reasonId != null) && (reasonId != DBNull.Value))
             {
-                return obj2.ToString();
+                return reasonId.ToString();
             }
             return string.Empty;
         }
@@ -698,12 +698,12 @@ namespace GARRERIA.IIBusiness.HR
             string query = "SELECT DM_HR_LEAVE_REASON.REASON_SHORT_NAME FROM HR.DM_HR_LEAVE_REASON WHERE DM_HR_LEAVE_REASON.HR_REASON_TYPE = " + ftsmain.BuildParameterName("HR_REASON_TYPE");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "HR_REASON_TYPE", DbType.String, hr_reason_type);
-            object obj2 = ftsmain.DbMain.ExecuteScalar(cmd);
-            if (obj2 != null)
+            object reasonShortName = ftsmain.DbMain.ExecuteScalar(cmd);
+            if (reasonShortName != null)
             {
-                if (obj2 != DBNull.Value)
+                if (reasonShortName != DBNull.Value)
                 {
-                    return obj2.ToString();
+                    return reasonShortName.ToString();
                 }
             }
             return string.Empty;
