@@ -62,153 +62,153 @@ namespace GARRERIA.POSUI.Sale
         public override void SetDataSource()
         {
             base.DataSet = new DataSet();
-            DataTable dataTable = base.ManagerBase.ObjectList[1].DataTable;
+            DataTable detailTable = base.ManagerBase.ObjectList[1].DataTable;
             // The rows are read from a copy, so the manager's detail table is left untouched when
             // the unit ID is swapped for its name below.
-            DataTable table2 = dataTable.Copy();
+            DataTable detailCopy = detailTable.Copy();
             DataSet set = new DataSet();
-            set.Tables.Add(table2);
-            DataTable table3 = dataTable.Clone();
-            table3.TableName = "Rpt_Sale";
-            base.DataSet.Tables.Add(table3);
-            foreach (DataRow row in table2.Rows)
+            set.Tables.Add(detailCopy);
+            DataTable reportTable = detailTable.Clone();
+            reportTable.TableName = "Rpt_Sale";
+            base.DataSet.Tables.Add(reportTable);
+            foreach (DataRow row in detailCopy.Rows)
             {
-                DataRow row2 = table3.NewRow();
+                DataRow newReportRow = reportTable.NewRow();
                 // The clone and the copy have the same schema, so the whole item array can be
                 // moved across position by position. The extra columns are added only after this
                 // loop, for that reason.
-                row2.ItemArray = (object[]) row.ItemArray.Clone();
+                newReportRow.ItemArray = (object[]) row.ItemArray.Clone();
                 // UNIT_ID now holds the unit's display name, not its key. Any later grouping or
                 // lookup on UNIT_ID works on names.
-                row2["UNIT_ID"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", row2["UNIT_ID"].ToString());
-                table3.Rows.Add(row2);
+                newReportRow["UNIT_ID"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", newReportRow["UNIT_ID"].ToString());
+                reportTable.Rows.Add(newReportRow);
             }
             // This is an expression column, so it is never stored. The IIF keeps a zero-quantity
             // line from dividing by zero. For example, AMOUNT 150000 with QUANTITY 10 gives 15000,
             // and QUANTITY 0 gives 0.
             DataColumn column = new DataColumn("UNIT_PRICE_NO_VAT", Type.GetType("System.Decimal"), "IIF(QUANTITY <> 0, AMOUNT/QUANTITY,0)");
-            table3.Columns.Add(column);
-            table3.AcceptChanges();
+            reportTable.Columns.Add(column);
+            reportTable.AcceptChanges();
             column = new DataColumn("ITEM_CLASS_ID", Type.GetType("System.String"));
             column.DefaultValue = string.Empty;
-            table3.Columns.Add(column);
+            reportTable.Columns.Add(column);
             column = new DataColumn("QUANTITY_ISSUE", Type.GetType("System.Decimal"));
             column.DefaultValue = 0;
-            table3.Columns.Add(column);
+            reportTable.Columns.Add(column);
             column = new DataColumn("QUANTITY_RECEIPT", Type.GetType("System.Decimal"));
             column.DefaultValue = 0;
-            table3.Columns.Add(column);
+            reportTable.Columns.Add(column);
             column = new DataColumn("QUANTITY_BALANCE", Type.GetType("System.Decimal"));
             column.DefaultValue = 0;
-            table3.Columns.Add(column);
+            reportTable.Columns.Add(column);
             if (base.ManagerBase != null)
             {
-                foreach (DataRow row3 in table3.Rows)
+                foreach (DataRow reportRow in reportTable.Rows)
                 {
-                    DataRow row4 = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row3["ITEM_ID"]);
-                    if (row4 != null)
+                    DataRow itemRow = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(reportRow["ITEM_ID"]);
+                    if (itemRow != null)
                     {
-                        row3["ITEM_CLASS_ID"] = row4["ITEM_CLASS_ID"];
+                        reportRow["ITEM_CLASS_ID"] = itemRow["ITEM_CLASS_ID"];
                     }
                     // Any class other than "02" becomes "01", and this includes items missing from
                     // DM_ITEM. Later grouping and padding therefore only ever see these two codes.
-                    if (row3["ITEM_CLASS_ID"].ToString() != "02")
+                    if (reportRow["ITEM_CLASS_ID"].ToString() != "02")
                     {
-                        row3["ITEM_CLASS_ID"] = "01";
+                        reportRow["ITEM_CLASS_ID"] = "01";
                     }
-                    DataRow row5 = base.ManagerBase.GetDm("DM_ITEM_OP").Rows.Find(row3["ITEM_OP_ID"]);
+                    DataRow itemOpRow = base.ManagerBase.GetDm("DM_ITEM_OP").Rows.Find(reportRow["ITEM_OP_ID"]);
                     // A receive operation on a sale is printed as a return. QUANTITY_RECEIPT keeps
                     // the positive warehouse quantity. The balance and every amount are negated,
                     // so the column sums net the return against the sales. For example, a sale of
                     // 100 and a return of 30 sum to 70.
-                    if ((row5 != null) && (row5["OP_TYPE"].ToString() == IssueReceive.RECEIVE))
+                    if ((itemOpRow != null) && (itemOpRow["OP_TYPE"].ToString() == IssueReceive.RECEIVE))
                     {
-                        row3["QUANTITY_RECEIPT"] = (decimal) row3["QUANTITY_WH"];
-                        row3["QUANTITY_BALANCE"] = ((decimal) row3["QUANTITY_WH"]) * -1M;
-                        row3["AMOUNT"] = ((decimal) row3["AMOUNT"]) * -1M;
-                        row3["VAT_TAX_AMOUNT"] = ((decimal) row3["VAT_TAX_AMOUNT"]) * -1M;
-                        row3["TOTAL_AMOUNT"] = ((decimal) row3["TOTAL_AMOUNT"]) * -1M;
-                        row3["AMOUNT_ORIG"] = ((decimal) row3["AMOUNT_ORIG"]) * -1M;
-                        row3["VAT_TAX_AMOUNT_ORIG"] = ((decimal) row3["VAT_TAX_AMOUNT_ORIG"]) * -1M;
-                        row3["TOTAL_AMOUNT_ORIG"] = ((decimal) row3["TOTAL_AMOUNT_ORIG"]) * -1M;
-                        row3["DISCOUNT_AMOUNT"] = ((decimal) row3["DISCOUNT_AMOUNT"]) * -1M;
-                        row3["DISCOUNT_AMOUNT_ORIG"] = ((decimal) row3["DISCOUNT_AMOUNT_ORIG"]) * -1M;
-                        row3["SALE_COST"] = ((decimal) row3["SALE_COST"]) * -1M;
-                        row3["SALE_COST_ORIG"] = ((decimal) row3["SALE_COST_ORIG"]) * -1M;
-                        row3["FIXED_AMOUNT"] = ((decimal) row3["FIXED_AMOUNT"]) * -1M;
+                        reportRow["QUANTITY_RECEIPT"] = (decimal) reportRow["QUANTITY_WH"];
+                        reportRow["QUANTITY_BALANCE"] = ((decimal) reportRow["QUANTITY_WH"]) * -1M;
+                        reportRow["AMOUNT"] = ((decimal) reportRow["AMOUNT"]) * -1M;
+                        reportRow["VAT_TAX_AMOUNT"] = ((decimal) reportRow["VAT_TAX_AMOUNT"]) * -1M;
+                        reportRow["TOTAL_AMOUNT"] = ((decimal) reportRow["TOTAL_AMOUNT"]) * -1M;
+                        reportRow["AMOUNT_ORIG"] = ((decimal) reportRow["AMOUNT_ORIG"]) * -1M;
+                        reportRow["VAT_TAX_AMOUNT_ORIG"] = ((decimal) reportRow["VAT_TAX_AMOUNT_ORIG"]) * -1M;
+                        reportRow["TOTAL_AMOUNT_ORIG"] = ((decimal) reportRow["TOTAL_AMOUNT_ORIG"]) * -1M;
+                        reportRow["DISCOUNT_AMOUNT"] = ((decimal) reportRow["DISCOUNT_AMOUNT"]) * -1M;
+                        reportRow["DISCOUNT_AMOUNT_ORIG"] = ((decimal) reportRow["DISCOUNT_AMOUNT_ORIG"]) * -1M;
+                        reportRow["SALE_COST"] = ((decimal) reportRow["SALE_COST"]) * -1M;
+                        reportRow["SALE_COST_ORIG"] = ((decimal) reportRow["SALE_COST_ORIG"]) * -1M;
+                        reportRow["FIXED_AMOUNT"] = ((decimal) reportRow["FIXED_AMOUNT"]) * -1M;
                     }
                     else
                     {
                         // An issue line counts fully as both issue and balance. Its receipt keeps
                         // the default value of 0.
-                        row3["QUANTITY_BALANCE"] = (decimal) row3["QUANTITY_WH"];
-                        row3["QUANTITY_ISSUE"] = (decimal) row3["QUANTITY_WH"];
+                        reportRow["QUANTITY_BALANCE"] = (decimal) reportRow["QUANTITY_WH"];
+                        reportRow["QUANTITY_ISSUE"] = (decimal) reportRow["QUANTITY_WH"];
                     }
                 }
-                table3.AcceptChanges();
+                reportTable.AcceptChanges();
             }
             // The config value is cast straight to bool, so a missing or non-boolean setting
-            // throws here. GroupTable writes back under the same table name, so table3 has to be
+            // throws here. GroupTable writes back under the same table name, so reportTable has to be
             // fetched again to point at the grouped result.
             if (((bool) base.ManagerBase.GetConfigValue("IS_SUM_WAREHOUSE_TRAN_OUTPUT")) && (base.DataSet != null))
             {
-                GARRERIA.Base.Utilities.Functions.GroupTable(base.DataSet, table3.TableName, table3.TableName, "ITEM_CLASS_ID,ITEM_ID,DESCRIPTION,UNIT_ID,UNIT_ID_EXTRA,LOT_NO,UNIT_PRICE,VAT_TAX_ID,VAT_TAX_RATE", "QUANTITY,QUANTITY_WH,QUANTITY_ISSUE,QUANTITY_RECEIPT,QUANTITY_BALANCE,QUANTITY_EXTRA,AMOUNT,AMOUNT_ORIG,VAT_TAX_AMOUNT,VAT_TAX_AMOUNT_ORIG,SALE_COST,SALE_COST_ORIG,TOTAL_AMOUNT,TOTAL_AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_ORIG");
-                table3 = base.DataSet.Tables[table3.TableName];
+                GARRERIA.Base.Utilities.Functions.GroupTable(base.DataSet, reportTable.TableName, reportTable.TableName, "ITEM_CLASS_ID,ITEM_ID,DESCRIPTION,UNIT_ID,UNIT_ID_EXTRA,LOT_NO,UNIT_PRICE,VAT_TAX_ID,VAT_TAX_RATE", "QUANTITY,QUANTITY_WH,QUANTITY_ISSUE,QUANTITY_RECEIPT,QUANTITY_BALANCE,QUANTITY_EXTRA,AMOUNT,AMOUNT_ORIG,VAT_TAX_AMOUNT,VAT_TAX_AMOUNT_ORIG,SALE_COST,SALE_COST_ORIG,TOTAL_AMOUNT,TOTAL_AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_ORIG");
+                reportTable = base.DataSet.Tables[reportTable.TableName];
             }
             // This column is added after grouping, so it works on the summed AMOUNT. DISCOUNT_RATE
             // is not in the group keys, so it is read as whatever the grouped table keeps. For
             // example, AMOUNT 200000 at rate 5 gives 190000.
-            DataColumn column2 = new DataColumn("AMOUNT_AFTER_DISCOUNT", Type.GetType("System.Decimal"), "IIF(AMOUNT <> 0, AMOUNT - ((AMOUNT*DISCOUNT_RATE)/100),0)");
-            table3.Columns.Add(column2);
-            table3.AcceptChanges();
+            DataColumn amountAfterDiscountColumn = new DataColumn("AMOUNT_AFTER_DISCOUNT", Type.GetType("System.Decimal"), "IIF(AMOUNT <> 0, AMOUNT - ((AMOUNT*DISCOUNT_RATE)/100),0)");
+            reportTable.Columns.Add(amountAfterDiscountColumn);
+            reportTable.AcceptChanges();
             if (!this.mPrintAll)
             {
-                int num = 0;
-                foreach (DataRow row6 in table3.Rows)
+                int fuelLineCount = 0;
+                foreach (DataRow reportRow in reportTable.Rows)
                 {
                     // A line counts as fuel when its class differs from the system's
                     // VB_ITEM_CLASS. Only fuel lines count toward the padding target.
-                    if (row6["ITEM_CLASS_ID"].ToString() != base.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString().Trim())
+                    if (reportRow["ITEM_CLASS_ID"].ToString() != base.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString().Trim())
                     {
-                        num++;
+                        fuelLineCount++;
                     }
                 }
-                DataRow row8 = null;
-                int num2 = (int) base.ManagerBase.GetConfigValue("TOTAL_GAS_LINE");
+                DataRow blankRow = null;
+                int totalGasLines = (int) base.ManagerBase.GetConfigValue("TOTAL_GAS_LINE");
                 // Blank fuel rows are added so the printed fuel section always has at least
                 // TOTAL_GAS_LINE lines. For example, a target of 5 with 2 fuel lines adds 3
                 // blanks. If there are already 5 or more lines, nothing is added.
-                if (num < num2)
+                if (fuelLineCount < totalGasLines)
                 {
-                    for (int i = 1; i <= (num2 - num); i++)
+                    for (int i = 1; i <= (totalGasLines - fuelLineCount); i++)
                     {
-                        row8 = table3.NewRow();
+                        blankRow = reportTable.NewRow();
                         // Blank rows need zero amounts, not DBNull, so SumColumn and the report
                         // totals treat them as zero.
-                        row8["ITEM_CLASS_ID"] = "01";
-                        row8["QUANTITY"] = 0;
-                        row8["AMOUNT"] = 0;
-                        row8["VAT_TAX_AMOUNT"] = 0;
-                        row8["TOTAL_AMOUNT"] = 0;
-                        row8["AMOUNT_ORIG"] = 0;
-                        row8["VAT_TAX_AMOUNT_ORIG"] = 0;
-                        row8["TOTAL_AMOUNT_ORIG"] = 0;
-                        row8["DISCOUNT_AMOUNT"] = 0;
-                        row8["DISCOUNT_AMOUNT_ORIG"] = 0;
-                        row8.EndEdit();
-                        table3.Rows.Add(row8);
-                        table3.AcceptChanges();
+                        blankRow["ITEM_CLASS_ID"] = "01";
+                        blankRow["QUANTITY"] = 0;
+                        blankRow["AMOUNT"] = 0;
+                        blankRow["VAT_TAX_AMOUNT"] = 0;
+                        blankRow["TOTAL_AMOUNT"] = 0;
+                        blankRow["AMOUNT_ORIG"] = 0;
+                        blankRow["VAT_TAX_AMOUNT_ORIG"] = 0;
+                        blankRow["TOTAL_AMOUNT_ORIG"] = 0;
+                        blankRow["DISCOUNT_AMOUNT"] = 0;
+                        blankRow["DISCOUNT_AMOUNT_ORIG"] = 0;
+                        blankRow.EndEdit();
+                        reportTable.Rows.Add(blankRow);
+                        reportTable.AcceptChanges();
                     }
                 }
             }
             // Rows[0] is the sale header. An empty header table throws here.
-            DataRow row7 = ((GARRERIA.POSBusiness.Sale.Pos_SaleManager) base.ManagerBase).Pos_Sale.DataTable.Rows[0];
+            DataRow saleHeaderRow = ((GARRERIA.POSBusiness.Sale.Pos_SaleManager) base.ManagerBase).Pos_Sale.DataTable.Rows[0];
             // Any correction record for this sale is loaded into SALE_ADJUST_INFO. The
             // COMMENTS_ADJUST and CONTENT_ADJUST parameters depend on this table being present,
             // even when it holds no rows.
             string cmdText = "SELECT * FROM SALE_ADJUST_INFO WHERE FR_KEY = " + base.GARRERIAMain.DbMain.BuildParameterName("FR_KEY");
             DbCommand command = base.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
-            base.GARRERIAMain.DbMain.AddInParameter(command, "FR_KEY", DbType.String, row7["PR_KEY"].ToString().Trim());
+            base.GARRERIAMain.DbMain.AddInParameter(command, "FR_KEY", DbType.String, saleHeaderRow["PR_KEY"].ToString().Trim());
             base.GARRERIAMain.DbMain.LoadDataSet(command, base.DataSet, "SALE_ADJUST_INFO");
             // The DataMember must match the table name given above. SumColumn, SumGas and SumShell
             // read their rows through it.
@@ -224,19 +224,19 @@ namespace GARRERIA.POSUI.Sale
                 DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
                 base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "PR_KEY", DbType.Guid, base.ManagerBase.ObjectList[0].DataTable.Rows[0]["PR_KEY"]);
                 DataTable table1 = base.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, "PROMOTION");
-                foreach (DataRow row2 in table1.Rows)
+                foreach (DataRow promotionRow in table1.Rows)
                 {
-                    string str = row2["ITEM_ID"].ToString();
+                    string itemId = promotionRow["ITEM_ID"].ToString();
                     // The item ID is concatenated into the filter text, so an ID containing a
                     // quote breaks the filter expression.
-                    DataView view = new DataView(base.DataSet.Tables["RPT_SALE"], "PROMOTION_ITEM_ID='" + str + "'", "", DataViewRowState.CurrentRows);
+                    DataView view = new DataView(base.DataSet.Tables["RPT_SALE"], "PROMOTION_ITEM_ID='" + itemId + "'", "", DataViewRowState.CurrentRows);
                     if (view.Count > 0)
                     {
-                        view[0].Row["PROMOTION_ITEM_ID"] = row2["ITEM_ID"];
-                        view[0].Row["PROMOTION_ITEM_NAME"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_ITEM"), "DM_ITEM", row2["ITEM_ID"].ToString());
+                        view[0].Row["PROMOTION_ITEM_ID"] = promotionRow["ITEM_ID"];
+                        view[0].Row["PROMOTION_ITEM_NAME"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_ITEM"), "DM_ITEM", promotionRow["ITEM_ID"].ToString());
                         // PROMOTION_QUANTITY is cast to decimal, so this throws if the matched row
                         // holds DBNull.
-                        view[0].Row["PROMOTION_QUANTITY"] = ((decimal) view[0].Row["PROMOTION_QUANTITY"]) + ((decimal) row2["QUANTITY"]);
+                        view[0].Row["PROMOTION_QUANTITY"] = ((decimal) view[0].Row["PROMOTION_QUANTITY"]) + ((decimal) promotionRow["QUANTITY"]);
                         view[0].Row.EndEdit();
                     }
                 }
@@ -250,10 +250,10 @@ namespace GARRERIA.POSUI.Sale
                 if (row.RowState != DataRowState.Deleted)
                 {
                     row["JOB_NAME"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_JOB"), "DM_JOB", row["JOB_ID"].ToString());
-                    DataRow row2 = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
-                    if (row2 != null)
+                    DataRow itemRow = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
+                    if (itemRow != null)
                     {
-                        row["ORIGIN"] = row2["ORIGIN"];
+                        row["ORIGIN"] = itemRow["ORIGIN"];
                     }
                     // Each edited row is accepted straight away, so these lookup fills do not show
                     // as pending changes.
@@ -270,12 +270,12 @@ namespace GARRERIA.POSUI.Sale
         protected override string GetParameter(string paraname)
         {
             int decimalAmount = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
-            int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int decimalAmountOrig = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             GARRERIA.POSBusiness.Sale.Pos_SaleManager manager = (GARRERIA.POSBusiness.Sale.Pos_SaleManager) base.ManagerBase;
             // This can be null when the customer is not found. The PHONE and FAX cases check for
             // that and return an empty string.
             DataRow rowByID = GARRERIA.Base.Classes.ObjectBase.GetRowByID(base.GARRERIAMain, "DM_PR_DETAIL", "PR_DETAIL_ID", manager.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
-            DataRow row2 = GARRERIA.Base.Classes.ObjectBase.GetRowByID(base.GARRERIAMain, "DM_PRINTS", "PRINTS_ID", manager.ObjectList[0].DataTable.Rows[0]["PRINTS_ID"].ToString());
+            DataRow printsRow = GARRERIA.Base.Classes.ObjectBase.GetRowByID(base.GARRERIAMain, "DM_PRINTS", "PRINTS_ID", manager.ObjectList[0].DataTable.Rows[0]["PRINTS_ID"].ToString());
             switch (paraname)
             {
                 case "PARENT_COMPANY_NAME":
@@ -443,7 +443,7 @@ namespace GARRERIA.POSUI.Sale
                     return new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(this.SumColumn("AMOUNT"), base.GARRERIAMain.MainCurrency, decimalAmount);
 
                 case "STRING_AMOUNT_ORIG":
-                    return new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(this.SumColumn("AMOUNT_ORIG"), manager.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), num2);
+                    return new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(this.SumColumn("AMOUNT_ORIG"), manager.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), decimalAmountOrig);
 
                 case "STRING_FIXED_AMOUNT":
                     return new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(this.SumColumn("FIXED_AMOUNT"), base.GARRERIAMain.MainCurrency, decimalAmount);
@@ -452,7 +452,7 @@ namespace GARRERIA.POSUI.Sale
                     return new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(this.SumColumn("TOTAL_AMOUNT"), base.GARRERIAMain.MainCurrency, decimalAmount);
 
                 case "STRING_TOTAL_AMOUNT_ORIG":
-                    return new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(this.SumColumn("TOTAL_AMOUNT_ORIG"), manager.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), num2);
+                    return new GARRERIA.Base.Utilities.GARRERIAReadNumberVN().DocRenbevan(this.SumColumn("TOTAL_AMOUNT_ORIG"), manager.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), decimalAmountOrig);
 
                 case "STRING_AMOUNT_EN":
                     // The decimal sum is converted to double for the word conversion, so very
@@ -509,18 +509,18 @@ namespace GARRERIA.POSUI.Sale
 
                 case "COMMENTS_ADJUST":
                 {
-                    string str = string.Empty;
+                    string adjustComments = string.Empty;
                     // With no correction record the result is an empty string. The indexer expects
                     // SALE_ADJUST_INFO to exist, and SetDataSource always loads it.
                     if (base.DataSet.Tables["SALE_ADJUST_INFO"].Rows.Count > 0)
                     {
-                        str = base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["COMMENTS"].ToString();
+                        adjustComments = base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["COMMENTS"].ToString();
                     }
-                    return str;
+                    return adjustComments;
                 }
                 case "CONTENT_ADJUST":
                 {
-                    string str2 = string.Empty;
+                    string adjustContent = string.Empty;
                     if (base.DataSet.Tables["SALE_ADJUST_INFO"].Rows.Count > 0)
                     {
                         // Only fields that were corrected are listed. Each one shows the value
@@ -528,59 +528,59 @@ namespace GARRERIA.POSUI.Sale
                         // field means no change to that field.
                         if (base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["PR_DETAIL_NAME"].ToString() != string.Empty)
                         {
-                            str2 = str2 + "- Tên đơn vị trước ghi là : " + manager.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_NAME"].ToString() + Environment.NewLine;
-                            str2 = str2 + "  Nay điều chỉnh là : " + base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["PR_DETAIL_NAME"].ToString() + Environment.NewLine;
+                            adjustContent = adjustContent + "- Tên đơn vị trước ghi là : " + manager.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_NAME"].ToString() + Environment.NewLine;
+                            adjustContent = adjustContent + "  Nay điều chỉnh là : " + base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["PR_DETAIL_NAME"].ToString() + Environment.NewLine;
                         }
                         if (base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["ADDRESS"].ToString() != string.Empty)
                         {
-                            str2 = str2 + "- Địa chỉ trước ghi là : " + manager.ObjectList[0].DataTable.Rows[0]["ADDRESS"].ToString() + Environment.NewLine;
-                            str2 = str2 + "  Nay điều chỉnh là : " + base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["ADDRESS"].ToString() + Environment.NewLine;
+                            adjustContent = adjustContent + "- Địa chỉ trước ghi là : " + manager.ObjectList[0].DataTable.Rows[0]["ADDRESS"].ToString() + Environment.NewLine;
+                            adjustContent = adjustContent + "  Nay điều chỉnh là : " + base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["ADDRESS"].ToString() + Environment.NewLine;
                         }
                         if (base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["CONTACT_PERSON"].ToString() != string.Empty)
                         {
-                            str2 = str2 + "- Người nhận trước ghi là : " + manager.ObjectList[0].DataTable.Rows[0]["CONTACT_PERSON"].ToString() + Environment.NewLine;
-                            str2 = str2 + "  Nay điều chỉnh là : " + base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["CONTACT_PERSON"].ToString() + Environment.NewLine;
+                            adjustContent = adjustContent + "- Người nhận trước ghi là : " + manager.ObjectList[0].DataTable.Rows[0]["CONTACT_PERSON"].ToString() + Environment.NewLine;
+                            adjustContent = adjustContent + "  Nay điều chỉnh là : " + base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["CONTACT_PERSON"].ToString() + Environment.NewLine;
                         }
                         if (base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["PAYMENT_METHOD_ID"].ToString() != string.Empty)
                         {
-                            str2 = str2 + "- Phương thức thanh toán trước là : " + manager.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString() + Environment.NewLine;
-                            str2 = str2 + "  Nay điều chỉnh là : " + base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["PAYMENT_METHOD_ID"].ToString() + Environment.NewLine;
+                            adjustContent = adjustContent + "- Phương thức thanh toán trước là : " + manager.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString() + Environment.NewLine;
+                            adjustContent = adjustContent + "  Nay điều chỉnh là : " + base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["PAYMENT_METHOD_ID"].ToString() + Environment.NewLine;
                         }
                     }
-                    return str2;
+                    return adjustContent;
                 }
                 case "PRINTS_PR_DETAIL_NAME":
-                    if (row2 != null)
+                    if (printsRow != null)
                     {
-                        return row2["PR_DETAIL_NAME"].ToString();
+                        return printsRow["PR_DETAIL_NAME"].ToString();
                     }
                     return string.Empty;
 
                 case "PRINTS_PR_DETAIL_NAME2":
-                    if (row2 != null)
+                    if (printsRow != null)
                     {
-                        return row2["PR_DETAIL_NAME2"].ToString();
+                        return printsRow["PR_DETAIL_NAME2"].ToString();
                     }
                     return string.Empty;
 
                 case "PRINTS_ADDRESS":
-                    if (row2 != null)
+                    if (printsRow != null)
                     {
-                        return row2["ADDRESS"].ToString();
+                        return printsRow["ADDRESS"].ToString();
                     }
                     return string.Empty;
 
                 case "PRINTS_PHONE":
-                    if (row2 != null)
+                    if (printsRow != null)
                     {
-                        return row2["PHONE"].ToString();
+                        return printsRow["PHONE"].ToString();
                     }
                     return string.Empty;
 
                 case "PRINTS_FAX":
-                    if (row2 != null)
+                    if (printsRow != null)
                     {
-                        return row2["FAX"].ToString();
+                        return printsRow["FAX"].ToString();
                     }
                     return string.Empty;
 
@@ -589,17 +589,17 @@ namespace GARRERIA.POSUI.Sale
 
                 case "VERIFICATION_CODE":
                 {
-                    string str3 = string.Empty;
+                    string verificationCode = string.Empty;
                     string cmdText = "SELECT TOP 1 VERIFICATION_CODE FROM PDF_FILE WHERE PR_KEY = " + base.GARRERIAMain.DbMain.BuildParameterName("PR_KEY");
                     DbCommand command = base.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
                     base.GARRERIAMain.DbMain.AddInParameter(command, "PR_KEY", DbType.String, ((GARRERIA.POSBusiness.Sale.Pos_Sale) manager.ObjectList[0]).DataTable.Rows[0]["PR_KEY"].ToString());
-                    object obj2 = base.GARRERIAMain.DbMain.ExecuteScalar(command);
+                    object verificationCodeValue = base.GARRERIAMain.DbMain.ExecuteScalar(command);
                     // Returns an empty string when no PDF row exists or the code is NULL.
-                    if ((obj2 != null) && (obj2 != DBNull.Value))
+                    if ((verificationCodeValue != null) && (verificationCodeValue != DBNull.Value))
                     {
-                        str3 = obj2.ToString();
+                        verificationCode = verificationCodeValue.ToString();
                     }
-                    return str3;
+                    return verificationCode;
                 }
             }
             if (!this.hashexpara.ContainsKey(paraname))
@@ -656,39 +656,39 @@ namespace GARRERIA.POSUI.Sale
 
         private decimal SumGas(string fieldname)
         {
-            decimal num = 0M;
+            decimal total = 0M;
             foreach (DataRow row in base.DataSet.Tables[base.DataMember].Rows)
             {
-                DataRow row2 = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
+                DataRow itemRow = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
                 // This test is the inverse of the one in SumShell, so every row whose item is
                 // found is counted by exactly one of the two. Unlike the padding count,
                 // VB_ITEM_CLASS is not trimmed here.
-                if ((row2 != null) && (row2["ITEM_CLASS_ID"].ToString() != base.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString()))
+                if ((itemRow != null) && (itemRow["ITEM_CLASS_ID"].ToString() != base.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString()))
                 {
                     if (row[fieldname] != DBNull.Value)
                     {
-                        num += (decimal) row[fieldname];
+                        total += (decimal) row[fieldname];
                     }
                 }
             }
-            return num;
+            return total;
         }
 
         private decimal SumShell(string fieldname)
         {
-            decimal num = 0M;
+            decimal total = 0M;
             foreach (DataRow row in base.DataSet.Tables[base.DataMember].Rows)
             {
-                DataRow row2 = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
-                if ((row2 != null) && (row2["ITEM_CLASS_ID"].ToString() == base.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString()))
+                DataRow itemRow = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
+                if ((itemRow != null) && (itemRow["ITEM_CLASS_ID"].ToString() == base.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString()))
                 {
                     if (row[fieldname] != DBNull.Value)
                     {
-                        num += (decimal) row[fieldname];
+                        total += (decimal) row[fieldname];
                     }
                 }
             }
-            return num;
+            return total;
         }
 
         private void InitializeComponent()
