@@ -468,14 +468,14 @@ namespace GARRERIA.ReportBase
 
                 
                 // Add table for header report.
-                int num = pageHeaderBand.Controls.Add(tableReportHeader);
+                int headerTableIndex = pageHeaderBand.Controls.Add(tableReportHeader);
                 
                 //Aumentando sitio para Formato de Encabezado de Reporte.
                 tableOne.Top = tableReportHeader.Bottom;
 
                 //Creado Columnas para Header Report
                 XRTableRow tableReportRow = new XRTableRow();
-                int num2 = tableReportHeader.Rows.Add(tableReportRow);
+                int headerRowIndex = tableReportHeader.Rows.Add(tableReportRow);
 
                 string strOldHeader = string.Empty;
                 string strGroup = string.Empty;
@@ -554,7 +554,7 @@ namespace GARRERIA.ReportBase
                 if (report.Show_Order)
                 {
                     newCellOrder = new XRTableCell();
-                    int num3 = tableReportRow.Cells.Add(newCellOrder);
+                    int orderCellIndex = tableReportRow.Cells.Add(newCellOrder);
                     newCellOrder.Name = "xtraNoOrderRow0";
                     newCellOrder.Text = string.Empty;
                     ApplyLabelLayout(newCellOrder, "Order");
@@ -631,7 +631,7 @@ namespace GARRERIA.ReportBase
                         newCellHeaderTmp.Name = "xtrTableHeader" + strHeader;
                         newCellHeaderTmp.Text = strHeaderTitle2;
 
-                        int num5 = tableReportRow.Cells.Add(newCellHeaderTmp);
+                        int headerCellIndex = tableReportRow.Cells.Add(newCellHeaderTmp);
                         strOldHeader = strHeaderTitle;
 
                         if (newCellHeaderTmp.Text.Trim() != string.Empty)
@@ -760,7 +760,7 @@ namespace GARRERIA.ReportBase
                                     }
 
                                     xtraLabelOrderTmp.Width = NoOrderRow_order.Width;
-                                    int num3 = pageHeaderBand.Controls.Add(xtraLabelOrderTmp);
+                                    int orderLabelIndex = pageHeaderBand.Controls.Add(xtraLabelOrderTmp);
                                     ApplyHeaderStyle(xtraLabelOrderTmp);
                                     xtraLabelOrderTmp.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
                                 }
@@ -801,7 +801,7 @@ namespace GARRERIA.ReportBase
                                         }
 
                                         xtraLabel.Width = tableCellTmp.Width;
-                                        int num4 = pageHeaderBand.Controls.Add(xtraLabel);
+                                        int captionLabelIndex = pageHeaderBand.Controls.Add(xtraLabel);
                                         ApplyHeaderStyle(xtraLabel);
                                         xtraLabel.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight;
                                     }
