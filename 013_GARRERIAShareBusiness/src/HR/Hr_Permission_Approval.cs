@@ -125,20 +125,20 @@ namespace GARRERIA.ShareBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_PERMISSION_APPROVAL_TYPE", "FUNCTION_TYPE");
+            System.Data.DataTable approvalTypeTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_PERMISSION_APPROVAL_TYPE", "FUNCTION_TYPE");
             // With multiple organizations the organization list is filtered through
             // GetOrganizationFilter; otherwise it is loaded with "FUNCTION_TYPE" as the extra
             // argument.
             if (this.GARRERIAMain.IsMultiOrganization)
             {
-                System.Data.DataTable dataTable3 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION_STRUCTURE", "ORGANIZATION_STRUCTURE_ID", GetOrganizationFilter());
+                System.Data.DataTable organizationStructureTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION_STRUCTURE", "ORGANIZATION_STRUCTURE_ID", GetOrganizationFilter());
             }
             else
             {
-                System.Data.DataTable dataTable31 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION_STRUCTURE", "ORGANIZATION_STRUCTURE_ID", "FUNCTION_TYPE");
+                System.Data.DataTable organizationStructureTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION_STRUCTURE", "ORGANIZATION_STRUCTURE_ID", "FUNCTION_TYPE");
             }
-            System.Data.DataTable dataTable1 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_POSITION", "POSITION_ID", "FUNCTION_TYPE");
-            System.Data.DataTable dataTable2 = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_EMPLOYEE_ALL_INFO", "EMPLOYEE_ID");
+            System.Data.DataTable positionTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_POSITION", "POSITION_ID", "FUNCTION_TYPE");
+            System.Data.DataTable employeeInfoTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_EMPLOYEE_ALL_INFO", "EMPLOYEE_ID");
         }
 
         public override void SetRole()
