@@ -20,66 +20,66 @@ namespace GARRERIA.ShareUI.Acc
         /// </summary>
         public override void LayoutItems()
         {
-            GARRERIA.Base.Layout.FlowLayout flowLayout = new GARRERIA.Base.Layout.FlowLayout();
-            flowLayout.ContainerControl = this.HeaderPanel;
-            flowLayout.HorzNearMargin = 8;
-            flowLayout.TopMargin = 8;
-            flowLayout.BottomMargin = 8;
-            flowLayout.VGap = 8;
-            flowLayout.HGap = 8;
-            flowLayout.AutoLayout = false;
-            flowLayout.AutoHeight = false;
-            flowLayout.Alignment = FlowAlignment.ChildList;
-            GARRERIA.Base.Layout.FlowLayout flowLayout2 = new GARRERIA.Base.Layout.FlowLayout();
-            flowLayout2.ContainerControl = this.MainPanel;
-            flowLayout2.HorzNearMargin = 0;
-            flowLayout2.TopMargin = 0;
-            flowLayout2.BottomMargin = 0;
-            flowLayout2.VGap = 0;
-            flowLayout2.HGap = 0;
-            flowLayout2.AutoLayout = true;
-            flowLayout2.AutoHeight = false;
-            flowLayout2.Alignment = FlowAlignment.RightToLeft;
-            GARRERIA.Base.Layout.FlowLayout flowLayout3 = new GARRERIA.Base.Layout.FlowLayout();
-            flowLayout3.ContainerControl = this.panelItem;
-            flowLayout3.HorzNearMargin = 8;
-            flowLayout3.TopMargin = 8;
-            flowLayout3.BottomMargin = 8;
-            flowLayout3.VGap = 8;
-            flowLayout3.HGap = 8;
-            flowLayout3.AutoLayout = false;
-            flowLayout3.AutoHeight = false;
-            flowLayout3.Alignment = FlowAlignment.ChildList;
-            GARRERIA.Base.Layout.FlowLayout flowLayout4 = new GARRERIA.Base.Layout.FlowLayout();
-            flowLayout4.ContainerControl = this.FooterPanel;
-            flowLayout4.HorzNearMargin = 8;
-            flowLayout4.TopMargin = 8;
-            flowLayout4.BottomMargin = 8;
-            flowLayout4.VGap = 8;
-            flowLayout4.HGap = 8;
-            flowLayout4.AutoLayout = false;
-            flowLayout4.AutoHeight = false;
-            flowLayout4.Alignment = FlowAlignment.ChildList;
-            GARRERIA.Base.Layout.FlowLayout flowLayout5 = new GARRERIA.Base.Layout.FlowLayout();
-            flowLayout5.ContainerControl = this.SidePanel;
-            flowLayout5.HorzNearMargin = 8;
-            flowLayout5.TopMargin = 8;
-            flowLayout5.BottomMargin = 8;
-            flowLayout5.VGap = 8;
-            flowLayout5.HGap = 8;
-            flowLayout5.AutoLayout = false;
-            flowLayout5.AutoHeight = false;
-            flowLayout5.Alignment = FlowAlignment.ChildList;
-            GARRERIA.Base.Layout.FlowLayout flowLayout6 = new GARRERIA.Base.Layout.FlowLayout();
-            flowLayout6.ContainerControl = this.BottomPanel;
-            flowLayout6.HorzNearMargin = 8;
-            flowLayout6.TopMargin = 8;
-            flowLayout6.BottomMargin = 8;
-            flowLayout6.VGap = 8;
-            flowLayout6.HGap = 8;
-            flowLayout6.AutoLayout = false;
-            flowLayout6.AutoHeight = false;
-            flowLayout6.Alignment = FlowAlignment.ChildList;
+            GARRERIA.Base.Layout.FlowLayout headerLayout = new GARRERIA.Base.Layout.FlowLayout();
+            headerLayout.ContainerControl = this.HeaderPanel;
+            headerLayout.HorzNearMargin = 8;
+            headerLayout.TopMargin = 8;
+            headerLayout.BottomMargin = 8;
+            headerLayout.VGap = 8;
+            headerLayout.HGap = 8;
+            headerLayout.AutoLayout = false;
+            headerLayout.AutoHeight = false;
+            headerLayout.Alignment = FlowAlignment.ChildList;
+            GARRERIA.Base.Layout.FlowLayout mainLayout = new GARRERIA.Base.Layout.FlowLayout();
+            mainLayout.ContainerControl = this.MainPanel;
+            mainLayout.HorzNearMargin = 0;
+            mainLayout.TopMargin = 0;
+            mainLayout.BottomMargin = 0;
+            mainLayout.VGap = 0;
+            mainLayout.HGap = 0;
+            mainLayout.AutoLayout = true;
+            mainLayout.AutoHeight = false;
+            mainLayout.Alignment = FlowAlignment.RightToLeft;
+            GARRERIA.Base.Layout.FlowLayout itemLayout = new GARRERIA.Base.Layout.FlowLayout();
+            itemLayout.ContainerControl = this.panelItem;
+            itemLayout.HorzNearMargin = 8;
+            itemLayout.TopMargin = 8;
+            itemLayout.BottomMargin = 8;
+            itemLayout.VGap = 8;
+            itemLayout.HGap = 8;
+            itemLayout.AutoLayout = false;
+            itemLayout.AutoHeight = false;
+            itemLayout.Alignment = FlowAlignment.ChildList;
+            GARRERIA.Base.Layout.FlowLayout footerLayout = new GARRERIA.Base.Layout.FlowLayout();
+            footerLayout.ContainerControl = this.FooterPanel;
+            footerLayout.HorzNearMargin = 8;
+            footerLayout.TopMargin = 8;
+            footerLayout.BottomMargin = 8;
+            footerLayout.VGap = 8;
+            footerLayout.HGap = 8;
+            footerLayout.AutoLayout = false;
+            footerLayout.AutoHeight = false;
+            footerLayout.Alignment = FlowAlignment.ChildList;
+            GARRERIA.Base.Layout.FlowLayout sideLayout = new GARRERIA.Base.Layout.FlowLayout();
+            sideLayout.ContainerControl = this.SidePanel;
+            sideLayout.HorzNearMargin = 8;
+            sideLayout.TopMargin = 8;
+            sideLayout.BottomMargin = 8;
+            sideLayout.VGap = 8;
+            sideLayout.HGap = 8;
+            sideLayout.AutoLayout = false;
+            sideLayout.AutoHeight = false;
+            sideLayout.Alignment = FlowAlignment.ChildList;
+            GARRERIA.Base.Layout.FlowLayout bottomLayout = new GARRERIA.Base.Layout.FlowLayout();
+            bottomLayout.ContainerControl = this.BottomPanel;
+            bottomLayout.HorzNearMargin = 8;
+            bottomLayout.TopMargin = 8;
+            bottomLayout.BottomMargin = 8;
+            bottomLayout.VGap = 8;
+            bottomLayout.HGap = 8;
+            bottomLayout.AutoLayout = false;
+            bottomLayout.AutoHeight = false;
+            bottomLayout.Alignment = FlowAlignment.ChildList;
         }
 
         public override Type GetFrmDicList(string tablename)
@@ -129,12 +129,12 @@ namespace GARRERIA.ShareUI.Acc
             base.LoadLayout(ftsmain);
             // Convert.ToString turns a missing or null EditionType into an empty string instead of
             // throwing. Any value other than "FTSACCT" leaves every field visible.
-            bool flag = Convert.ToString(base.GARRERIAMain.SystemVars["EditionType"]) == "FTSACCT";
+            bool isAccountingEdition = Convert.ToString(base.GARRERIAMain.SystemVars["EditionType"]) == "FTSACCT";
             // In the accounting-only edition this hides the second status combo, the second group
             // combo, the quantity, price, stock and reorder numerics, the active check and the
             // second category combo. Nothing here makes them visible again, so the hiding lasts
             // for the life of the form.
-            if (flag)
+            if (isAccountingEdition)
             {
                 this.ComboStatusB.Visible = false;
                 this.ComboGroupTwo.Visible = false;
@@ -147,8 +147,8 @@ namespace GARRERIA.ShareUI.Acc
             }
             // ComboPrimary is only ever enabled here, when itemClassId is not empty. It is never
             // disabled in this code, so its starting state comes from elsewhere.
-            bool flag2 = this.itemClassId != string.Empty;
-            if (flag2)
+            bool hasItemClass = this.itemClassId != string.Empty;
+            if (hasItemClass)
             {
                 this.ComboPrimary.Enabled = true;
             }
