@@ -276,232 +276,232 @@ namespace GARRERIA.AccReport.Ledger
             colBudget = new DataColumn("DESCRIPTION", Type.GetType("System.String"));
             colBudget.DefaultValue = string.Empty;
             this.DataSet.Tables[Template_Table_Tmp].Columns.Add(colBudget);
-            DataRow newRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow["DESCRIPTION"] = "    Total Income";
-            newRow["TRAN_TYPE"] = "01a";
-            newRow["ACCOUNT_ID"] = string.Empty;
-            newRow["AMOUNT"] = 0;
-            newRow["LAST_AMOUNT"] = 0;
-            newRow["BUDGET"] = 0;
-            newRow["FONT_BOLD"] = 1;
-            newRow["FONT_UNDERLINE"] = 1;
-            DataRow newRow2 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow2["DESCRIPTION"] = "    Total COGS";
-            newRow2["TRAN_TYPE"] = "02a";
-            newRow2["ACCOUNT_ID"] = string.Empty;
-            newRow2["AMOUNT"] = 0;
-            newRow2["LAST_AMOUNT"] = 0;
-            newRow2["BUDGET"] = 0;
-            newRow2["FONT_BOLD"] = 1;
-            newRow2["FONT_UNDERLINE"] = 1;
-            DataRow newRow3 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow3["DESCRIPTION"] = "    Gross Profit";
-            newRow3["TRAN_TYPE"] = "02b";
-            newRow3["ACCOUNT_ID"] = string.Empty;
-            newRow3["AMOUNT"] = 0;
-            newRow3["LAST_AMOUNT"] = 0;
-            newRow3["BUDGET"] = 0;
-            newRow3["FONT_BOLD"] = 1;
-            newRow3["FONT_UNDERLINE"] = 1;
-            DataRow newRow4 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow4["DESCRIPTION"] = "    Total Expense";
-            newRow4["TRAN_TYPE"] = "03a";
-            newRow4["ACCOUNT_ID"] = string.Empty;
-            newRow4["LAST_AMOUNT"] = 0;
-            newRow4["BUDGET"] = 0;
-            newRow4["AMOUNT"] = 0;
-            newRow4["FONT_BOLD"] = 1;
-            newRow4["FONT_UNDERLINE"] = 1;
-            DataRow newRow5 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow5["DESCRIPTION"] = "    Net Ordinary Income";
-            newRow5["TRAN_TYPE"] = "03b";
-            newRow5["ACCOUNT_ID"] = string.Empty;
-            newRow5["LAST_AMOUNT"] = 0;
-            newRow5["BUDGET"] = 0;
-            newRow5["AMOUNT"] = 0;
-            newRow5["FONT_BOLD"] = 1;
-            newRow5["FONT_UNDERLINE"] = 1;
-            DataRow newRow6 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow6["DESCRIPTION"] = "    Total Other Income";
-            newRow6["TRAN_TYPE"] = "04a";
-            newRow6["ACCOUNT_ID"] = string.Empty;
-            newRow6["LAST_AMOUNT"] = 0;
-            newRow6["BUDGET"] = 0;
-            newRow6["AMOUNT"] = 0;
-            newRow6["FONT_BOLD"] = 1;
-            newRow6["FONT_UNDERLINE"] = 1;
-            DataRow newRow7 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow7["DESCRIPTION"] = "    Total Other Expense";
-            newRow7["TRAN_TYPE"] = "05a";
-            newRow7["ACCOUNT_ID"] = string.Empty;
-            newRow7["LAST_AMOUNT"] = 0;
-            newRow7["BUDGET"] = 0;
-            newRow7["AMOUNT"] = 0;
-            newRow7["FONT_BOLD"] = 1;
-            newRow7["FONT_UNDERLINE"] = 1;
-            DataRow newRow8 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow8["DESCRIPTION"] = "    Other Net Income";
-            newRow8["TRAN_TYPE"] = "05b";
-            newRow8["ACCOUNT_ID"] = string.Empty;
-            newRow8["LAST_AMOUNT"] = 0;
-            newRow8["BUDGET"] = 0;
-            newRow8["AMOUNT"] = 0;
-            newRow8["FONT_BOLD"] = 1;
-            newRow8["FONT_UNDERLINE"] = 1;
-            DataRow newRow9 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow9["DESCRIPTION"] = "    Net Income";
-            newRow9["TRAN_TYPE"] = "05c";
-            newRow9["ACCOUNT_ID"] = string.Empty;
-            newRow9["LAST_AMOUNT"] = 0;
-            newRow9["BUDGET"] = 0;
-            newRow9["AMOUNT"] = 0;
-            newRow9["FONT_BOLD"] = 1;
-            newRow9["FONT_UNDERLINE"] = 1;
-            foreach (DataRow row2 in this.DataSet.Tables[Template_Table_Tmp].Rows)
+            DataRow totalIncomeRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            totalIncomeRow["DESCRIPTION"] = "    Total Income";
+            totalIncomeRow["TRAN_TYPE"] = "01a";
+            totalIncomeRow["ACCOUNT_ID"] = string.Empty;
+            totalIncomeRow["AMOUNT"] = 0;
+            totalIncomeRow["LAST_AMOUNT"] = 0;
+            totalIncomeRow["BUDGET"] = 0;
+            totalIncomeRow["FONT_BOLD"] = 1;
+            totalIncomeRow["FONT_UNDERLINE"] = 1;
+            DataRow totalCogsRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            totalCogsRow["DESCRIPTION"] = "    Total COGS";
+            totalCogsRow["TRAN_TYPE"] = "02a";
+            totalCogsRow["ACCOUNT_ID"] = string.Empty;
+            totalCogsRow["AMOUNT"] = 0;
+            totalCogsRow["LAST_AMOUNT"] = 0;
+            totalCogsRow["BUDGET"] = 0;
+            totalCogsRow["FONT_BOLD"] = 1;
+            totalCogsRow["FONT_UNDERLINE"] = 1;
+            DataRow grossProfitRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            grossProfitRow["DESCRIPTION"] = "    Gross Profit";
+            grossProfitRow["TRAN_TYPE"] = "02b";
+            grossProfitRow["ACCOUNT_ID"] = string.Empty;
+            grossProfitRow["AMOUNT"] = 0;
+            grossProfitRow["LAST_AMOUNT"] = 0;
+            grossProfitRow["BUDGET"] = 0;
+            grossProfitRow["FONT_BOLD"] = 1;
+            grossProfitRow["FONT_UNDERLINE"] = 1;
+            DataRow totalExpenseRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            totalExpenseRow["DESCRIPTION"] = "    Total Expense";
+            totalExpenseRow["TRAN_TYPE"] = "03a";
+            totalExpenseRow["ACCOUNT_ID"] = string.Empty;
+            totalExpenseRow["LAST_AMOUNT"] = 0;
+            totalExpenseRow["BUDGET"] = 0;
+            totalExpenseRow["AMOUNT"] = 0;
+            totalExpenseRow["FONT_BOLD"] = 1;
+            totalExpenseRow["FONT_UNDERLINE"] = 1;
+            DataRow netOrdinaryIncomeRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            netOrdinaryIncomeRow["DESCRIPTION"] = "    Net Ordinary Income";
+            netOrdinaryIncomeRow["TRAN_TYPE"] = "03b";
+            netOrdinaryIncomeRow["ACCOUNT_ID"] = string.Empty;
+            netOrdinaryIncomeRow["LAST_AMOUNT"] = 0;
+            netOrdinaryIncomeRow["BUDGET"] = 0;
+            netOrdinaryIncomeRow["AMOUNT"] = 0;
+            netOrdinaryIncomeRow["FONT_BOLD"] = 1;
+            netOrdinaryIncomeRow["FONT_UNDERLINE"] = 1;
+            DataRow totalOtherIncomeRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            totalOtherIncomeRow["DESCRIPTION"] = "    Total Other Income";
+            totalOtherIncomeRow["TRAN_TYPE"] = "04a";
+            totalOtherIncomeRow["ACCOUNT_ID"] = string.Empty;
+            totalOtherIncomeRow["LAST_AMOUNT"] = 0;
+            totalOtherIncomeRow["BUDGET"] = 0;
+            totalOtherIncomeRow["AMOUNT"] = 0;
+            totalOtherIncomeRow["FONT_BOLD"] = 1;
+            totalOtherIncomeRow["FONT_UNDERLINE"] = 1;
+            DataRow totalOtherExpenseRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            totalOtherExpenseRow["DESCRIPTION"] = "    Total Other Expense";
+            totalOtherExpenseRow["TRAN_TYPE"] = "05a";
+            totalOtherExpenseRow["ACCOUNT_ID"] = string.Empty;
+            totalOtherExpenseRow["LAST_AMOUNT"] = 0;
+            totalOtherExpenseRow["BUDGET"] = 0;
+            totalOtherExpenseRow["AMOUNT"] = 0;
+            totalOtherExpenseRow["FONT_BOLD"] = 1;
+            totalOtherExpenseRow["FONT_UNDERLINE"] = 1;
+            DataRow otherNetIncomeRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            otherNetIncomeRow["DESCRIPTION"] = "    Other Net Income";
+            otherNetIncomeRow["TRAN_TYPE"] = "05b";
+            otherNetIncomeRow["ACCOUNT_ID"] = string.Empty;
+            otherNetIncomeRow["LAST_AMOUNT"] = 0;
+            otherNetIncomeRow["BUDGET"] = 0;
+            otherNetIncomeRow["AMOUNT"] = 0;
+            otherNetIncomeRow["FONT_BOLD"] = 1;
+            otherNetIncomeRow["FONT_UNDERLINE"] = 1;
+            DataRow netIncomeRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            netIncomeRow["DESCRIPTION"] = "    Net Income";
+            netIncomeRow["TRAN_TYPE"] = "05c";
+            netIncomeRow["ACCOUNT_ID"] = string.Empty;
+            netIncomeRow["LAST_AMOUNT"] = 0;
+            netIncomeRow["BUDGET"] = 0;
+            netIncomeRow["AMOUNT"] = 0;
+            netIncomeRow["FONT_BOLD"] = 1;
+            netIncomeRow["FONT_UNDERLINE"] = 1;
+            foreach (DataRow sourceRow in this.DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                string left = row2["TRAN_TYPE"].ToString();
+                string left = sourceRow["TRAN_TYPE"].ToString();
 
                 if (@left != null)
                 {
                     if (@left == "010")
                     {
-                        newRow["AMOUNT"] = (decimal)newRow["AMOUNT"] + (decimal)row2["AMOUNT"];
-                        newRow["LAST_AMOUNT"] = (decimal)newRow["LAST_AMOUNT"] + (decimal)row2["LAST_AMOUNT"];
-                        newRow["BUDGET"] = (decimal)newRow["BUDGET"] + (decimal)row2["BUDGET"];
+                        totalIncomeRow["AMOUNT"] = (decimal)totalIncomeRow["AMOUNT"] + (decimal)sourceRow["AMOUNT"];
+                        totalIncomeRow["LAST_AMOUNT"] = (decimal)totalIncomeRow["LAST_AMOUNT"] + (decimal)sourceRow["LAST_AMOUNT"];
+                        totalIncomeRow["BUDGET"] = (decimal)totalIncomeRow["BUDGET"] + (decimal)sourceRow["BUDGET"];
                     }
                     else if (@left == "020")
                     {
-                        newRow2["AMOUNT"] = (decimal)newRow2["AMOUNT"] + (decimal)row2["AMOUNT"];
-                        newRow2["LAST_AMOUNT"] = (decimal)newRow2["LAST_AMOUNT"] + (decimal)row2["LAST_AMOUNT"];
-                        newRow2["BUDGET"] = (decimal)newRow2["BUDGET"] + (decimal)row2["BUDGET"];
+                        totalCogsRow["AMOUNT"] = (decimal)totalCogsRow["AMOUNT"] + (decimal)sourceRow["AMOUNT"];
+                        totalCogsRow["LAST_AMOUNT"] = (decimal)totalCogsRow["LAST_AMOUNT"] + (decimal)sourceRow["LAST_AMOUNT"];
+                        totalCogsRow["BUDGET"] = (decimal)totalCogsRow["BUDGET"] + (decimal)sourceRow["BUDGET"];
                     }
                     else if (@left == "030")
                     {
-                        newRow4["AMOUNT"] = (decimal)newRow4["AMOUNT"] + (decimal)row2["AMOUNT"];
-                        newRow4["LAST_AMOUNT"] = (decimal)newRow4["LAST_AMOUNT"] + (decimal)row2["LAST_AMOUNT"];
-                        newRow4["BUDGET"] = (decimal)newRow4["BUDGET"] + (decimal)row2["BUDGET"];
+                        totalExpenseRow["AMOUNT"] = (decimal)totalExpenseRow["AMOUNT"] + (decimal)sourceRow["AMOUNT"];
+                        totalExpenseRow["LAST_AMOUNT"] = (decimal)totalExpenseRow["LAST_AMOUNT"] + (decimal)sourceRow["LAST_AMOUNT"];
+                        totalExpenseRow["BUDGET"] = (decimal)totalExpenseRow["BUDGET"] + (decimal)sourceRow["BUDGET"];
                     }
                     else if (@left == "040")
                     {
-                        newRow6["AMOUNT"] = (decimal)newRow6["AMOUNT"] + (decimal)row2["AMOUNT"];
-                        newRow6["LAST_AMOUNT"] = (decimal)newRow6["LAST_AMOUNT"] + (decimal)row2["LAST_AMOUNT"];
-                        newRow6["BUDGET"] = (decimal)newRow6["BUDGET"] + (decimal)row2["BUDGET"];
+                        totalOtherIncomeRow["AMOUNT"] = (decimal)totalOtherIncomeRow["AMOUNT"] + (decimal)sourceRow["AMOUNT"];
+                        totalOtherIncomeRow["LAST_AMOUNT"] = (decimal)totalOtherIncomeRow["LAST_AMOUNT"] + (decimal)sourceRow["LAST_AMOUNT"];
+                        totalOtherIncomeRow["BUDGET"] = (decimal)totalOtherIncomeRow["BUDGET"] + (decimal)sourceRow["BUDGET"];
                     }
                     else if (@left == "050")
                     {
-                        newRow7["AMOUNT"] = (decimal)newRow7["AMOUNT"] + (decimal)row2["AMOUNT"];
-                        newRow7["LAST_AMOUNT"] = (decimal)newRow7["LAST_AMOUNT"] + (decimal)row2["LAST_AMOUNT"];
-                        newRow7["BUDGET"] = (decimal)newRow7["BUDGET"] + (decimal)row2["BUDGET"];
+                        totalOtherExpenseRow["AMOUNT"] = (decimal)totalOtherExpenseRow["AMOUNT"] + (decimal)sourceRow["AMOUNT"];
+                        totalOtherExpenseRow["LAST_AMOUNT"] = (decimal)totalOtherExpenseRow["LAST_AMOUNT"] + (decimal)sourceRow["LAST_AMOUNT"];
+                        totalOtherExpenseRow["BUDGET"] = (decimal)totalOtherExpenseRow["BUDGET"] + (decimal)sourceRow["BUDGET"];
                     }
                 }
             }
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow);
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow2);
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow3);
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow4);
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow5);
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow6);
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow7);
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow8);
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow9);
-            newRow3["AMOUNT"] = (decimal)newRow["AMOUNT"] - (decimal)newRow2["AMOUNT"];
-            newRow5["AMOUNT"] = (decimal)newRow3["AMOUNT"] - (decimal)newRow4["AMOUNT"];
-            newRow8["AMOUNT"] = (decimal)newRow6["AMOUNT"] - (decimal)newRow7["AMOUNT"];
-            newRow9["AMOUNT"] = (decimal)newRow8["AMOUNT"] + (decimal)newRow5["AMOUNT"];
-            newRow3["LAST_AMOUNT"] = (decimal)newRow["LAST_AMOUNT"] - (decimal)newRow2["LAST_AMOUNT"];
-            newRow5["LAST_AMOUNT"] = (decimal)newRow3["LAST_AMOUNT"] - (decimal)newRow4["LAST_AMOUNT"];
-            newRow8["LAST_AMOUNT"] = (decimal)newRow6["LAST_AMOUNT"] - (decimal)newRow7["LAST_AMOUNT"];
-            newRow9["LAST_AMOUNT"] = (decimal)newRow8["LAST_AMOUNT"] + (decimal)newRow5["LAST_AMOUNT"];
-            newRow3["BUDGET"] = (decimal)newRow["BUDGET"] - (decimal)newRow2["BUDGET"];
-            newRow5["BUDGET"] = (decimal)newRow3["BUDGET"] - (decimal)newRow4["BUDGET"];
-            newRow8["BUDGET"] = (decimal)newRow6["BUDGET"] - (decimal)newRow7["BUDGET"];
-            newRow9["BUDGET"] = (decimal)newRow8["BUDGET"] + (decimal)newRow5["BUDGET"];
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(totalIncomeRow);
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(totalCogsRow);
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(grossProfitRow);
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(totalExpenseRow);
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(netOrdinaryIncomeRow);
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(totalOtherIncomeRow);
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(totalOtherExpenseRow);
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(otherNetIncomeRow);
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(netIncomeRow);
+            grossProfitRow["AMOUNT"] = (decimal)totalIncomeRow["AMOUNT"] - (decimal)totalCogsRow["AMOUNT"];
+            netOrdinaryIncomeRow["AMOUNT"] = (decimal)grossProfitRow["AMOUNT"] - (decimal)totalExpenseRow["AMOUNT"];
+            otherNetIncomeRow["AMOUNT"] = (decimal)totalOtherIncomeRow["AMOUNT"] - (decimal)totalOtherExpenseRow["AMOUNT"];
+            netIncomeRow["AMOUNT"] = (decimal)otherNetIncomeRow["AMOUNT"] + (decimal)netOrdinaryIncomeRow["AMOUNT"];
+            grossProfitRow["LAST_AMOUNT"] = (decimal)totalIncomeRow["LAST_AMOUNT"] - (decimal)totalCogsRow["LAST_AMOUNT"];
+            netOrdinaryIncomeRow["LAST_AMOUNT"] = (decimal)grossProfitRow["LAST_AMOUNT"] - (decimal)totalExpenseRow["LAST_AMOUNT"];
+            otherNetIncomeRow["LAST_AMOUNT"] = (decimal)totalOtherIncomeRow["LAST_AMOUNT"] - (decimal)totalOtherExpenseRow["LAST_AMOUNT"];
+            netIncomeRow["LAST_AMOUNT"] = (decimal)otherNetIncomeRow["LAST_AMOUNT"] + (decimal)netOrdinaryIncomeRow["LAST_AMOUNT"];
+            grossProfitRow["BUDGET"] = (decimal)totalIncomeRow["BUDGET"] - (decimal)totalCogsRow["BUDGET"];
+            netOrdinaryIncomeRow["BUDGET"] = (decimal)grossProfitRow["BUDGET"] - (decimal)totalExpenseRow["BUDGET"];
+            otherNetIncomeRow["BUDGET"] = (decimal)totalOtherIncomeRow["BUDGET"] - (decimal)totalOtherExpenseRow["BUDGET"];
+            netIncomeRow["BUDGET"] = (decimal)otherNetIncomeRow["BUDGET"] + (decimal)netOrdinaryIncomeRow["BUDGET"];
             DataTable dtAccount = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,PARENT_ACCOUNT_ID", "1=1");
             colBudget = new DataColumn("PARENT_ACCOUNT_ID", Type.GetType("System.String"));
             colBudget.DefaultValue = "";
             this.DataSet.Tables[Template_Table_Tmp].Columns.Add(colBudget);
-            foreach (DataRow row3 in this.DataSet.Tables[Template_Table_Tmp].Rows)
+            foreach (DataRow lineRow in this.DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                DataRow dataRow = dtAccount.Rows.Find(row3["ACCOUNT_ID"]);
-                if (dataRow != null && row3["ACCOUNT_ID"].ToString() != string.Empty)
+                DataRow lineAccountRow = dtAccount.Rows.Find(lineRow["ACCOUNT_ID"]);
+                if (lineAccountRow != null && lineRow["ACCOUNT_ID"].ToString() != string.Empty)
                 {
-                    row3["DESCRIPTION"] = "        " + row3["ACCOUNT_ID"] + " - " + dataRow["ACCOUNT_NAME"];
-                    row3["PARENT_ACCOUNT_ID"] = dataRow["PARENT_ACCOUNT_ID"];
+                    lineRow["DESCRIPTION"] = "        " + lineRow["ACCOUNT_ID"] + " - " + lineAccountRow["ACCOUNT_NAME"];
+                    lineRow["PARENT_ACCOUNT_ID"] = lineAccountRow["PARENT_ACCOUNT_ID"];
                 }
             }
             this.DataSet.Tables[Template_Table_Tmp].AcceptChanges();
-            DataRow newRow10 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow10["DESCRIPTION"] = "    Income";
-            newRow10["TRAN_TYPE"] = "01";
-            newRow10["ACCOUNT_ID"] = string.Empty;
-            newRow10["AMOUNT"] = 0;
-            newRow10["LAST_AMOUNT"] = 0;
-            newRow10["BUDGET"] = 0;
-            newRow10["FONT_BOLD"] = 1;
-            DataRow newRow11 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow11["DESCRIPTION"] = "    COGS";
-            newRow11["TRAN_TYPE"] = "02";
-            newRow11["ACCOUNT_ID"] = string.Empty;
-            newRow11["AMOUNT"] = 0;
-            newRow11["LAST_AMOUNT"] = 0;
-            newRow11["BUDGET"] = 0;
-            newRow11["FONT_BOLD"] = 1;
-            DataRow newRow12 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow12["DESCRIPTION"] = "    Expense";
-            newRow12["TRAN_TYPE"] = "03";
-            newRow12["ACCOUNT_ID"] = string.Empty;
-            newRow12["LAST_AMOUNT"] = 0;
-            newRow12["BUDGET"] = 0;
-            newRow12["AMOUNT"] = 0;
-            newRow12["FONT_BOLD"] = 1;
-            DataRow newRow13 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow13["DESCRIPTION"] = "    Other Income";
-            newRow13["TRAN_TYPE"] = "04";
-            newRow13["ACCOUNT_ID"] = string.Empty;
-            newRow13["LAST_AMOUNT"] = 0;
-            newRow13["BUDGET"] = 0;
-            newRow13["AMOUNT"] = 0;
-            newRow13["FONT_BOLD"] = 1;
-            DataRow newRow14 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-            newRow14["DESCRIPTION"] = "    Other Expense";
-            newRow14["TRAN_TYPE"] = "05";
-            newRow14["ACCOUNT_ID"] = string.Empty;
-            newRow14["LAST_AMOUNT"] = 0;
-            newRow14["BUDGET"] = 0;
-            newRow14["AMOUNT"] = 0;
-            newRow14["FONT_BOLD"] = 1;
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow10);
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow11);
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow12);
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow13);
-            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(newRow14);
-            DataTable dataTable = this.DataSet.Tables[Template_Table_Tmp].Copy();
-            foreach (DataRow row4 in dtAccount.Rows)
+            DataRow incomeHeaderRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            incomeHeaderRow["DESCRIPTION"] = "    Income";
+            incomeHeaderRow["TRAN_TYPE"] = "01";
+            incomeHeaderRow["ACCOUNT_ID"] = string.Empty;
+            incomeHeaderRow["AMOUNT"] = 0;
+            incomeHeaderRow["LAST_AMOUNT"] = 0;
+            incomeHeaderRow["BUDGET"] = 0;
+            incomeHeaderRow["FONT_BOLD"] = 1;
+            DataRow cogsHeaderRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            cogsHeaderRow["DESCRIPTION"] = "    COGS";
+            cogsHeaderRow["TRAN_TYPE"] = "02";
+            cogsHeaderRow["ACCOUNT_ID"] = string.Empty;
+            cogsHeaderRow["AMOUNT"] = 0;
+            cogsHeaderRow["LAST_AMOUNT"] = 0;
+            cogsHeaderRow["BUDGET"] = 0;
+            cogsHeaderRow["FONT_BOLD"] = 1;
+            DataRow expenseHeaderRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            expenseHeaderRow["DESCRIPTION"] = "    Expense";
+            expenseHeaderRow["TRAN_TYPE"] = "03";
+            expenseHeaderRow["ACCOUNT_ID"] = string.Empty;
+            expenseHeaderRow["LAST_AMOUNT"] = 0;
+            expenseHeaderRow["BUDGET"] = 0;
+            expenseHeaderRow["AMOUNT"] = 0;
+            expenseHeaderRow["FONT_BOLD"] = 1;
+            DataRow otherIncomeHeaderRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            otherIncomeHeaderRow["DESCRIPTION"] = "    Other Income";
+            otherIncomeHeaderRow["TRAN_TYPE"] = "04";
+            otherIncomeHeaderRow["ACCOUNT_ID"] = string.Empty;
+            otherIncomeHeaderRow["LAST_AMOUNT"] = 0;
+            otherIncomeHeaderRow["BUDGET"] = 0;
+            otherIncomeHeaderRow["AMOUNT"] = 0;
+            otherIncomeHeaderRow["FONT_BOLD"] = 1;
+            DataRow otherExpenseHeaderRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+            otherExpenseHeaderRow["DESCRIPTION"] = "    Other Expense";
+            otherExpenseHeaderRow["TRAN_TYPE"] = "05";
+            otherExpenseHeaderRow["ACCOUNT_ID"] = string.Empty;
+            otherExpenseHeaderRow["LAST_AMOUNT"] = 0;
+            otherExpenseHeaderRow["BUDGET"] = 0;
+            otherExpenseHeaderRow["AMOUNT"] = 0;
+            otherExpenseHeaderRow["FONT_BOLD"] = 1;
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(incomeHeaderRow);
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(cogsHeaderRow);
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(expenseHeaderRow);
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(otherIncomeHeaderRow);
+            this.DataSet.Tables[Template_Table_Tmp].Rows.Add(otherExpenseHeaderRow);
+            DataTable templateCopy = this.DataSet.Tables[Template_Table_Tmp].Copy();
+            foreach (DataRow accountRow in dtAccount.Rows)
             {
-                DataView viewData = new DataView(dataTable, "PARENT_ACCOUNT_ID = '" + row4["ACCOUNT_ID"] + "'", "ACCOUNT_ID",
+                DataView viewData = new DataView(templateCopy, "PARENT_ACCOUNT_ID = '" + accountRow["ACCOUNT_ID"] + "'", "ACCOUNT_ID",
                                                         DataViewRowState.CurrentRows);
                 if (viewData.Count > 0)
                 {
-                    DataRow dataRow2 = this.DataSet.Tables[Template_Table_Tmp].NewRow();
-                    dataRow2["account_id"] = row4["account_id"];
-                    dataRow2["FONT_BOLD"] = 0;
-                    dataRow2["DESCRIPTION"] = "        " + row4["ACCOUNT_ID"] + " - " + row4["ACCOUNT_NAME"];
-                    dataRow2["AMOUNT"] = 0;
-                    dataRow2["LAST_AMOUNT"] = 0;
-                    dataRow2["BUDGET"] = 0;
-                    foreach (DataRowView dataRowView in viewData)
+                    DataRow parentAccountRow = this.DataSet.Tables[Template_Table_Tmp].NewRow();
+                    parentAccountRow["account_id"] = accountRow["account_id"];
+                    parentAccountRow["FONT_BOLD"] = 0;
+                    parentAccountRow["DESCRIPTION"] = "        " + accountRow["ACCOUNT_ID"] + " - " + accountRow["ACCOUNT_NAME"];
+                    parentAccountRow["AMOUNT"] = 0;
+                    parentAccountRow["LAST_AMOUNT"] = 0;
+                    parentAccountRow["BUDGET"] = 0;
+                    foreach (DataRowView childLineView in viewData)
                     {
-                        dataRow2["TRAN_TYPE"] = dataRowView["TRAN_TYPE"];
-                        dataRow2["AMOUNT"] = (decimal)dataRow2["AMOUNT"] + (decimal)dataRowView["AMOUNT"];
-                        dataRow2["LAST_AMOUNT"] = (decimal)dataRow2["LAST_AMOUNT"] + (decimal)dataRowView["LAST_AMOUNT"];
-                        dataRow2["BUDGET"] = (decimal)dataRow2["BUDGET"] + (decimal)dataRowView["BUDGET"];
-                        DataView dataView = new DataView(this.DataSet.Tables[Template_Table_Tmp], "ACCOUNT_ID='" + dataRowView["ACCOUNT_ID"] + "'", "", DataViewRowState.CurrentRows);
-                        foreach (DataRowView dataRowView2 in dataView)
+                        parentAccountRow["TRAN_TYPE"] = childLineView["TRAN_TYPE"];
+                        parentAccountRow["AMOUNT"] = (decimal)parentAccountRow["AMOUNT"] + (decimal)childLineView["AMOUNT"];
+                        parentAccountRow["LAST_AMOUNT"] = (decimal)parentAccountRow["LAST_AMOUNT"] + (decimal)childLineView["LAST_AMOUNT"];
+                        parentAccountRow["BUDGET"] = (decimal)parentAccountRow["BUDGET"] + (decimal)childLineView["BUDGET"];
+                        DataView childAccountView = new DataView(this.DataSet.Tables[Template_Table_Tmp], "ACCOUNT_ID='" + childLineView["ACCOUNT_ID"] + "'", "", DataViewRowState.CurrentRows);
+                        foreach (DataRowView childAccountLineView in childAccountView)
                         {
-                            dataRowView2.Row["DESCRIPTION"] = "    " + dataRowView2.Row["DESCRIPTION"];
+                            childAccountLineView.Row["DESCRIPTION"] = "    " + childAccountLineView.Row["DESCRIPTION"];
                         }
                     }
-                    this.DataSet.Tables[Template_Table_Tmp].Rows.Add(dataRow2);
+                    this.DataSet.Tables[Template_Table_Tmp].Rows.Add(parentAccountRow);
                 }
             }
             colBudget = new DataColumn("AMOUNT_DIFF", Type.GetType("System.Decimal"));
@@ -516,17 +516,17 @@ namespace GARRERIA.AccReport.Ledger
             colBudget = new DataColumn("BUDGET_PERCENT_DIFF", Type.GetType("System.Decimal"));
             colBudget.DefaultValue = 0;
             this.DataSet.Tables[Template_Table_Tmp].Columns.Add(colBudget);
-            foreach (DataRow row5 in this.DataSet.Tables[Template_Table_Tmp].Rows)
+            foreach (DataRow reportRow in this.DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                row5["AMOUNT_DIFF"] = (decimal)row5["AMOUNT"] - (decimal)row5["LAST_AMOUNT"];
-                if ((decimal)row5["LAST_AMOUNT"] != 0)
+                reportRow["AMOUNT_DIFF"] = (decimal)reportRow["AMOUNT"] - (decimal)reportRow["LAST_AMOUNT"];
+                if ((decimal)reportRow["LAST_AMOUNT"] != 0)
                 {
-                    row5["PERCENT_DIFF"] = Functions.Round((decimal)row5["AMOUNT_DIFF"] / (decimal)row5["LAST_AMOUNT"] * 100, 2);
+                    reportRow["PERCENT_DIFF"] = Functions.Round((decimal)reportRow["AMOUNT_DIFF"] / (decimal)reportRow["LAST_AMOUNT"] * 100, 2);
                 }
-                row5["BUDGET_DIFF"] = (decimal)row5["AMOUNT"] - (decimal)row5["BUDGET"];
-                if ((decimal)row5["BUDGET"] != 0)
+                reportRow["BUDGET_DIFF"] = (decimal)reportRow["AMOUNT"] - (decimal)reportRow["BUDGET"];
+                if ((decimal)reportRow["BUDGET"] != 0)
                 {
-                    row5["BUDGET_PERCENT_DIFF"] = Functions.Round((decimal)row5["BUDGET_DIFF"] / (decimal)row5["BUDGET"] * 100, 2);
+                    reportRow["BUDGET_PERCENT_DIFF"] = Functions.Round((decimal)reportRow["BUDGET_DIFF"] / (decimal)reportRow["BUDGET"] * 100, 2);
                 }
             }
             this.DataSet.Tables[Template_Table_Tmp].AcceptChanges();
