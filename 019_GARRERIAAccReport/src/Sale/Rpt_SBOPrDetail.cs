@@ -23,7 +23,7 @@ namespace GARRERIA.AccReport.Sale
                             " ORDER BY ORGANIZATION_ID,TRAN_ID,TRAN_DATE,TRAN_NO,PR_DETAIL_ID,ITEM_ID,DESCRIPTION";
             var sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText);
             base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, Template_Table_Tmp);
-            string text2 = "select SALE.ORGANIZATION_ID,SALE.SBO_TRAN_ID,SALE.SBO_TRAN_NO,SALE.TRAN_DATE as SBO_TRAN_DATE,LEDGER.PR_DETAIL_ID" +
+            string saleAmountSql = "select SALE.ORGANIZATION_ID,SALE.SBO_TRAN_ID,SALE.SBO_TRAN_NO,SALE.TRAN_DATE as SBO_TRAN_DATE,LEDGER.PR_DETAIL_ID" +
                 ", SALE.PR_DETAIL_NAME,SALE_DETAIL.ITEM_ID,SALE_DETAIL.DESCRIPTION,0*SUM(LEDGER.AMOUNT) as CREDIT_LIMIT" +
                 ", SUM(LEDGER.AMOUNT) AS SALE_AMOUNT, SUM(LEDGER.AMOUNT_ORIG) AS SALE_AMOUNT_ORIG,SUM(LEDGER.AMOUNT*0) as PAYMENT_AMOUNT" +
                 ", SUM(LEDGER.AMOUNT_ORIG*0) as PAYMENT_AMOUNT_ORIG " +
@@ -34,9 +34,9 @@ namespace GARRERIA.AccReport.Sale
                 "AND LEDGER.TRAN_DATE <= " + Functions.ParseDate(base.ReportPeriod.DayEnd) + " AND LEDGER.TRAN_DATE >= " + Functions.ParseDate(base.ReportPeriod.DayStart) +
                 " group by SALE.ORGANIZATION_ID,SALE.SBO_TRAN_ID,SALE.SBO_TRAN_NO,SALE.TRAN_DATE,LEDGER.PR_DETAIL_ID" +
                 ",SALE_DETAIL.ITEM_ID,SALE.PR_DETAIL_NAME,SALE_DETAIL.DESCRIPTION";
-            sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text2);
+            sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(saleAmountSql);
             base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, Template_Table_Tmp);
-            string text3 = "select SALE.ORGANIZATION_ID,SALE.SBO_TRAN_ID,SALE.SBO_TRAN_NO,SALE.TRAN_DATE as SBO_TRAN_DATE,LEDGER.PR_DETAIL_ID,SALE.PR_DETAIL_NAME" +
+            string salePaymentSql = "select SALE.ORGANIZATION_ID,SALE.SBO_TRAN_ID,SALE.SBO_TRAN_NO,SALE.TRAN_DATE as SBO_TRAN_DATE,LEDGER.PR_DETAIL_ID,SALE.PR_DETAIL_NAME" +
                 ", SALE_PAYMENT.SALE_ITEM_ID as ITEM_ID,DM_ITEM.ITEM_NAME as DESCRIPTION,0*SUM(LEDGER.AMOUNT) as CREDIT_LIMIT" +
                 ", SUM(LEDGER.AMOUNT*0) AS SALE_AMOUNT, SUM(LEDGER.AMOUNT_ORIG*0) AS SALE_AMOUNT_ORIG,SUM(SALE_PAYMENT.PAYMENT_AMOUNT) as PAYMENT_AMOUNT" +
                 ", SUM(SALE_PAYMENT.PAYMENT_AMOUNT_ORIG) as PAYMENT_AMOUNT_ORIG " +
@@ -47,9 +47,9 @@ namespace GARRERIA.AccReport.Sale
                 " AND LEDGER.TRAN_DATE <= " + Functions.ParseDate(base.ReportPeriod.DayEnd) + " AND LEDGER.TRAN_DATE >= " + Functions.ParseDate(base.ReportPeriod.DayStart) + 
                 " group by SALE.ORGANIZATION_ID,SALE.SBO_TRAN_ID,SALE.SBO_TRAN_NO,SALE.TRAN_DATE,LEDGER.PR_DETAIL_ID" +
                 ",SALE_PAYMENT.SALE_ITEM_ID,SALE.PR_DETAIL_NAME,DM_ITEM.ITEM_NAME";
-            sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text3);
+            sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(salePaymentSql);
             base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, Template_Table_Tmp);
-            string text4 = "select POS_SALE.ORGANIZATION_ID,'' as SBO_TRAN_ID,'' as SBO_TRAN_NO,POS_SALE.TRAN_DATE as SBO_TRAN_DATE,LEDGER.PR_DETAIL_ID" +
+            string posSaleAmountSql = "select POS_SALE.ORGANIZATION_ID,'' as SBO_TRAN_ID,'' as SBO_TRAN_NO,POS_SALE.TRAN_DATE as SBO_TRAN_DATE,LEDGER.PR_DETAIL_ID" +
                 ", POS_SALE.PR_DETAIL_NAME,POS_SALE_DETAIL.ITEM_ID,POS_SALE_DETAIL.DESCRIPTION,0*SUM(LEDGER.AMOUNT) as CREDIT_LIMIT" +
                 ", SUM(LEDGER.AMOUNT) AS SALE_AMOUNT, SUM(LEDGER.AMOUNT_ORIG) AS SALE_AMOUNT_ORIG,SUM(LEDGER.AMOUNT*0) as PAYMENT_AMOUNT" +
                 ", SUM(LEDGER.AMOUNT_ORIG*0) as PAYMENT_AMOUNT_ORIG " +
@@ -60,9 +60,9 @@ namespace GARRERIA.AccReport.Sale
                 "AND LEDGER.TRAN_DATE <= " + Functions.ParseDate(base.ReportPeriod.DayEnd) + " AND LEDGER.TRAN_DATE >= " + Functions.ParseDate(base.ReportPeriod.DayStart) +
                 " group by POS_SALE.ORGANIZATION_ID,POS_SALE.TRAN_DATE,LEDGER.PR_DETAIL_ID" +
                 ",POS_SALE_DETAIL.ITEM_ID,POS_SALE.PR_DETAIL_NAME,POS_SALE_DETAIL.DESCRIPTION";
-            sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text4);
+            sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(posSaleAmountSql);
             base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, Template_Table_Tmp);
-            string text5 = "select POS_SALE.ORGANIZATION_ID,'' as SBO_TRAN_ID,'' as SBO_TRAN_NO,POS_SALE.TRAN_DATE as SBO_TRAN_DATE,LEDGER.PR_DETAIL_ID" +
+            string posSalePaymentSql = "select POS_SALE.ORGANIZATION_ID,'' as SBO_TRAN_ID,'' as SBO_TRAN_NO,POS_SALE.TRAN_DATE as SBO_TRAN_DATE,LEDGER.PR_DETAIL_ID" +
                 ",POS_SALE.PR_DETAIL_NAME, SALE_PAYMENT.SALE_ITEM_ID as ITEM_ID,DM_ITEM.ITEM_NAME as DESCRIPTION,0*SUM(LEDGER.AMOUNT) as CREDIT_LIMIT" +
                 ", SUM(LEDGER.AMOUNT*0) AS SALE_AMOUNT, SUM(LEDGER.AMOUNT_ORIG*0) AS SALE_AMOUNT_ORIG,SUM(SALE_PAYMENT.PAYMENT_AMOUNT) as PAYMENT_AMOUNT" +
                 ", SUM(SALE_PAYMENT.PAYMENT_AMOUNT_ORIG) as PAYMENT_AMOUNT_ORIG " +
@@ -73,7 +73,7 @@ namespace GARRERIA.AccReport.Sale
                 " AND LEDGER.TRAN_DATE <= " + Functions.ParseDate(base.ReportPeriod.DayEnd) + " AND LEDGER.TRAN_DATE >= " + Functions.ParseDate(base.ReportPeriod.DayStart) + 
                 " group by POS_SALE.ORGANIZATION_ID,POS_SALE.TRAN_DATE,LEDGER.PR_DETAIL_ID" +
                 ",SALE_PAYMENT.SALE_ITEM_ID,POS_SALE.PR_DETAIL_NAME,DM_ITEM.ITEM_NAME";
-            sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text5);
+            sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(posSalePaymentSql);
             base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, Template_Table_Tmp);
             GARRERIA.Base.Utilities.Functions.GroupTable(base.DataSet, Template_Table_Tmp, Template_Table_Tmp, "ORGANIZATION_ID,SBO_TRAN_ID,SBO_TRAN_NO, PR_DETAIL_ID,PR_DETAIL_NAME,ITEM_ID"
                 , "CREDIT_LIMIT,SALE_AMOUNT,SALE_AMOUNT_ORIG,PAYMENT_AMOUNT,PAYMENT_AMOUNT_ORIG");
