@@ -102,20 +102,20 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             if (this.purchase_detail.IsValidRow(detailrow))
             {
-                DataRow row = this.GetDm("DM_ITEM").Rows.Find(detailrow["ITEM_ID"]);
-                if (row != null)
+                DataRow itemRow = this.GetDm("DM_ITEM").Rows.Find(detailrow["ITEM_ID"]);
+                if (itemRow != null)
                 {
-                    detailrow["DESCRIPTION"] = row["ITEM_NAME"];
-                    detailrow["UNIT_ID"] = row["UNIT_ID"];
-                    detailrow["UNIT_ID_WH"] = row["UNIT_ID"];
-                    detailrow["UNIT_ID_EXTRA"] = row["UNIT_ID_EXTRA"];
-                    detailrow["VAT_TAX_ID"] = row["VAT_TAX_ID"];
+                    detailrow["DESCRIPTION"] = itemRow["ITEM_NAME"];
+                    detailrow["UNIT_ID"] = itemRow["UNIT_ID"];
+                    detailrow["UNIT_ID_WH"] = itemRow["UNIT_ID"];
+                    detailrow["UNIT_ID_EXTRA"] = itemRow["UNIT_ID_EXTRA"];
+                    detailrow["VAT_TAX_ID"] = itemRow["VAT_TAX_ID"];
                     // The rate comes from the VAT code just copied from the item. If that code is
                     // not in DM_VAT_TAX, the row keeps its previous VAT_TAX_RATE.
-                    DataRow row2 = this.GetDm("DM_VAT_TAX").Rows.Find(detailrow["vat_tax_id"]);
-                    if (row2 != null)
+                    DataRow vatTaxRow = this.GetDm("DM_VAT_TAX").Rows.Find(detailrow["vat_tax_id"]);
+                    if (vatTaxRow != null)
                     {
-                        detailrow["VAT_TAX_RATE"] = row2["VAT_TAX_RATE"];
+                        detailrow["VAT_TAX_RATE"] = vatTaxRow["VAT_TAX_RATE"];
                     }
                     // This must run after the rate lookup above, so that lines at the fixed price
                     // level always end with no VAT code and a rate of 0.
@@ -124,7 +124,7 @@ namespace GARRERIA.AccBusiness.Purchase
                         detailrow["VAT_TAX_ID"] = string.Empty;
                         detailrow["VAT_TAX_RATE"] = 0;
                     }
-                    detailrow["ACCOUNT_ID_COST"] = row["ACCOUNT_ID_COST"];
+                    detailrow["ACCOUNT_ID_COST"] = itemRow["ACCOUNT_ID_COST"];
                     this.GetFixedPrice(detailrow);
                     if ((bool) base.GARRERIAMain.SystemVars.GetSystemVar("USE_JOB_MAPPING"))
                     {
@@ -150,98 +150,98 @@ namespace GARRERIA.AccBusiness.Purchase
         {
             if (this.purchase.IsValidRow(0))
             {
-                string str = this.purchase.DataTable.Rows[0]["currency_id"].ToString();
+                string currencyId = this.purchase.DataTable.Rows[0]["currency_id"].ToString();
                 // Both rates are unboxed straight to decimal, so a null rate on the header throws
                 // here.
-                decimal num = (decimal) this.purchase.DataTable.Rows[0]["exchange_rate"];
-                decimal num2 = (decimal) this.purchase.DataTable.Rows[0]["exchange_rate_extra"];
+                decimal exchangeRate = (decimal) this.purchase.DataTable.Rows[0]["exchange_rate"];
+                decimal extraExchangeRate = (decimal) this.purchase.DataTable.Rows[0]["exchange_rate_extra"];
                 // For a foreign-currency voucher, original and home amounts are entered
                 // separately, so only the extra-currency column is derived from them. For a
                 // home-currency voucher, the home value is also copied into the original column.
-                if (str != base.GARRERIAMain.MainCurrency)
+                if (currencyId != base.GARRERIAMain.MainCurrency)
                 {
                     switch (fieldname)
                     {
                         case "AMOUNT_ORIG":
-                            row["AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["AMOUNT_ORIG"], row["AMOUNT"], num2);
+                            row["AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["AMOUNT_ORIG"], row["AMOUNT"], extraExchangeRate);
                             return;
 
                         case "VAT_TAX_AMOUNT_ORIG":
-                            row["VAT_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["VAT_TAX_AMOUNT_ORIG"], row["VAT_TAX_AMOUNT"], num2);
+                            row["VAT_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["VAT_TAX_AMOUNT_ORIG"], row["VAT_TAX_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "VAT_TAX_AMOUNT":
-                            row["VAT_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["VAT_TAX_AMOUNT"], row["VAT_TAX_AMOUNT"], num2);
+                            row["VAT_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["VAT_TAX_AMOUNT"], row["VAT_TAX_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "VAT_INCOME_AMOUNT_ORIG":
-                            row["VAT_INCOME_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["VAT_INCOME_AMOUNT_ORIG"], row["VAT_INCOME_AMOUNT"], num2);
+                            row["VAT_INCOME_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["VAT_INCOME_AMOUNT_ORIG"], row["VAT_INCOME_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "VAT_INCOME_AMOUNT":
-                            row["VAT_INCOME_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["VAT_INCOME_AMOUNT"], row["VAT_INCOME_AMOUNT"], num2);
+                            row["VAT_INCOME_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["VAT_INCOME_AMOUNT"], row["VAT_INCOME_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "DISCOUNT_AMOUNT_ORIG":
-                            row["DISCOUNT_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["DISCOUNT_AMOUNT_ORIG"], row["DISCOUNT_AMOUNT"], num2);
+                            row["DISCOUNT_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["DISCOUNT_AMOUNT_ORIG"], row["DISCOUNT_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "DISCOUNT_AMOUNT":
-                            row["DISCOUNT_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["DISCOUNT_AMOUNT"], row["DISCOUNT_AMOUNT"], num2);
+                            row["DISCOUNT_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["DISCOUNT_AMOUNT"], row["DISCOUNT_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "IMPORT_TAX_AMOUNT_ORIG":
-                            row["IMPORT_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["IMPORT_TAX_AMOUNT_ORIG"], row["IMPORT_TAX_AMOUNT"], num2);
+                            row["IMPORT_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["IMPORT_TAX_AMOUNT_ORIG"], row["IMPORT_TAX_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "IMPORT_TAX_AMOUNT":
-                            row["IMPORT_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["IMPORT_TAX_AMOUNT"], row["IMPORT_TAX_AMOUNT"], num2);
+                            row["IMPORT_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["IMPORT_TAX_AMOUNT"], row["IMPORT_TAX_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "EMPLOYEE_COMMISSION_ORIG":
-                            row["EMPLOYEE_COMMISSION_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["EMPLOYEE_COMMISSION_ORIG"], row["EMPLOYEE_COMMISSION"], num2);
+                            row["EMPLOYEE_COMMISSION_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["EMPLOYEE_COMMISSION_ORIG"], row["EMPLOYEE_COMMISSION"], extraExchangeRate);
                             return;
 
                         case "EMPLOYEE_COMMISSION":
-                            row["EMPLOYEE_COMMISSION_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["EMPLOYEE_COMMISSION"], row["EMPLOYEE_COMMISSION"], num2);
+                            row["EMPLOYEE_COMMISSION_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["EMPLOYEE_COMMISSION"], row["EMPLOYEE_COMMISSION"], extraExchangeRate);
                             return;
 
                         case "LUX_TAX_AMOUNT_ORIG":
-                            row["LUX_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["LUX_TAX_AMOUNT_ORIG"], row["LUX_TAX_AMOUNT"], num2);
+                            row["LUX_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["LUX_TAX_AMOUNT_ORIG"], row["LUX_TAX_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "LUX_TAX_AMOUNT":
-                            row["LUX_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["LUX_TAX_AMOUNT"], row["LUX_TAX_AMOUNT"], num2);
+                            row["LUX_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["LUX_TAX_AMOUNT"], row["LUX_TAX_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "COG_AMOUNT_ORIG":
-                            row["COG_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["COG_AMOUNT_ORIG"], row["COG_AMOUNT"], num2);
+                            row["COG_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["COG_AMOUNT_ORIG"], row["COG_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "COG_AMOUNT":
-                            row["COG_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["COG_AMOUNT"], row["COG_AMOUNT"], num2);
+                            row["COG_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["COG_AMOUNT"], row["COG_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "PURCHASE_COST_ORIG":
-                            row["PURCHASE_COST_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["PURCHASE_COST_ORIG"], row["PURCHASE_COST"], num2);
+                            row["PURCHASE_COST_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["PURCHASE_COST_ORIG"], row["PURCHASE_COST"], extraExchangeRate);
                             return;
 
                         case "PURCHASE_COST":
-                            row["PURCHASE_COST_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["PURCHASE_COST"], row["PURCHASE_COST"], num2);
+                            row["PURCHASE_COST_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["PURCHASE_COST"], row["PURCHASE_COST"], extraExchangeRate);
                             return;
 
                         case "TOTAL_AMOUNT_ORIG":
-                            row["TOTAL_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["TOTAL_AMOUNT_ORIG"], row["TOTAL_AMOUNT"], num2);
+                            row["TOTAL_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["TOTAL_AMOUNT_ORIG"], row["TOTAL_AMOUNT"], extraExchangeRate);
                             return;
 
                         // Transport and insurance have no original column in either branch, so the
                         // extra value is derived from the home amount alone.
                         case "TRANSPORT_FEE_AMOUNT":
-                            row["TRANSPORT_FEE_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["TRANSPORT_FEE_AMOUNT"], row["TRANSPORT_FEE_AMOUNT"], num2);
+                            row["TRANSPORT_FEE_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["TRANSPORT_FEE_AMOUNT"], row["TRANSPORT_FEE_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "INSURANCE_AMOUNT":
-                            row["INSURANCE_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["INSURANCE_AMOUNT"], row["INSURANCE_AMOUNT"], num2);
+                            row["INSURANCE_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["INSURANCE_AMOUNT"], row["INSURANCE_AMOUNT"], extraExchangeRate);
                             return;
                     }
                 }
@@ -254,7 +254,7 @@ namespace GARRERIA.AccBusiness.Purchase
                             // example, AMOUNT 1500 sets AMOUNT_ORIG to 1500 before the extra value
                             // is computed from both.
                             row["AMOUNT_ORIG"] = row["AMOUNT"];
-                            row["AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["AMOUNT_ORIG"], row["AMOUNT"], num2);
+                            row["AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["AMOUNT_ORIG"], row["AMOUNT"], extraExchangeRate);
                             return;
 
                         case "UNIT_PRICE":
@@ -265,55 +265,55 @@ namespace GARRERIA.AccBusiness.Purchase
 
                         case "VAT_TAX_AMOUNT":
                             row["VAT_TAX_AMOUNT_ORIG"] = row["VAT_TAX_AMOUNT"];
-                            row["VAT_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["VAT_TAX_AMOUNT_ORIG"], row["VAT_TAX_AMOUNT"], num2);
+                            row["VAT_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["VAT_TAX_AMOUNT_ORIG"], row["VAT_TAX_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "VAT_INCOME_AMOUNT":
                             row["VAT_INCOME_AMOUNT_ORIG"] = row["VAT_INCOME_AMOUNT"];
-                            row["VAT_INCOME_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["VAT_INCOME_AMOUNT_ORIG"], row["VAT_INCOME_AMOUNT"], num2);
+                            row["VAT_INCOME_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["VAT_INCOME_AMOUNT_ORIG"], row["VAT_INCOME_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "DISCOUNT_AMOUNT":
                             row["DISCOUNT_AMOUNT_ORIG"] = row["DISCOUNT_AMOUNT"];
-                            row["DISCOUNT_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["DISCOUNT_AMOUNT_ORIG"], row["DISCOUNT_AMOUNT"], num2);
+                            row["DISCOUNT_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["DISCOUNT_AMOUNT_ORIG"], row["DISCOUNT_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "IMPORT_TAX_AMOUNT":
                             row["IMPORT_TAX_AMOUNT_ORIG"] = row["IMPORT_TAX_AMOUNT"];
-                            row["IMPORT_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["IMPORT_TAX_AMOUNT_ORIG"], row["IMPORT_TAX_AMOUNT"], num2);
+                            row["IMPORT_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["IMPORT_TAX_AMOUNT_ORIG"], row["IMPORT_TAX_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "LUX_TAX_AMOUNT":
                             row["LUX_TAX_AMOUNT_ORIG"] = row["LUX_TAX_AMOUNT"];
-                            row["LUX_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["LUX_TAX_AMOUNT_ORIG"], row["LUX_TAX_AMOUNT"], num2);
+                            row["LUX_TAX_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["LUX_TAX_AMOUNT_ORIG"], row["LUX_TAX_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "EMPLOYEE_COMMISSION":
                             row["EMPLOYEE_COMMISSION_ORIG"] = row["EMPLOYEE_COMMISSION"];
-                            row["EMPLOYEE_COMMISSION_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["EMPLOYEE_COMMISSION_ORIG"], row["EMPLOYEE_COMMISSION"], num2);
+                            row["EMPLOYEE_COMMISSION_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["EMPLOYEE_COMMISSION_ORIG"], row["EMPLOYEE_COMMISSION"], extraExchangeRate);
                             return;
 
                         case "COG_AMOUNT":
                             row["COG_AMOUNT_ORIG"] = row["COG_AMOUNT"];
-                            row["COG_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["COG_AMOUNT_ORIG"], row["COG_AMOUNT"], num2);
+                            row["COG_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["COG_AMOUNT_ORIG"], row["COG_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "PURCHASE_COST":
                             row["PURCHASE_COST_ORIG"] = row["PURCHASE_COST"];
-                            row["PURCHASE_COST_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["PURCHASE_COST_ORIG"], row["PURCHASE_COST"], num2);
+                            row["PURCHASE_COST_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["PURCHASE_COST_ORIG"], row["PURCHASE_COST"], extraExchangeRate);
                             return;
 
                         case "TOTAL_AMOUNT":
                             row["TOTAL_AMOUNT_ORIG"] = row["TOTAL_AMOUNT"];
-                            row["TOTAL_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["TOTAL_AMOUNT_ORIG"], row["TOTAL_AMOUNT"], num2);
+                            row["TOTAL_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["TOTAL_AMOUNT_ORIG"], row["TOTAL_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "TRANSPORT_FEE_AMOUNT":
-                            row["TRANSPORT_FEE_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["TRANSPORT_FEE_AMOUNT"], row["TRANSPORT_FEE_AMOUNT"], num2);
+                            row["TRANSPORT_FEE_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["TRANSPORT_FEE_AMOUNT"], row["TRANSPORT_FEE_AMOUNT"], extraExchangeRate);
                             return;
 
                         case "INSURANCE_AMOUNT":
-                            row["INSURANCE_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, str, row["INSURANCE_AMOUNT"], row["INSURANCE_AMOUNT"], num2);
+                            row["INSURANCE_AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, currencyId, row["INSURANCE_AMOUNT"], row["INSURANCE_AMOUNT"], extraExchangeRate);
                             return;
                     }
                 }
