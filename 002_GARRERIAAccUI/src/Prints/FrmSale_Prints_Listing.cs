@@ -3157,20 +3157,20 @@ namespace GARRERIA.AccUI.Prints
                         break;
 
                     case "ITEMNAME":
-                        string value2 = string.Empty;
+                        string itemName = string.Empty;
 
                         if (isvalue == true)
                         {
-                            value2 = value;
+                            itemName = value;
                         }
                         else
                         {
                             // number is the zero-based detail index worked out in cmdFixXml_Click.
                             // An index past the last detail row throws and the row is skipped.
-                            value2 = voucherManaer.ObjectList[1].DataTable.Rows[number]["DESCRIPTION"].ToString();
+                            itemName = voucherManaer.ObjectList[1].DataTable.Rows[number]["DESCRIPTION"].ToString();
                         }
                         
-                        invoice_desc = value2;
+                        invoice_desc = itemName;
                         
                         break;
                     default:
