@@ -33,13 +33,13 @@ namespace GARRERIA.AccUI.Sale
                     this.UpdateBottom();
                 }
             }
-            catch (GARRERIAException exception)
+            catch (GARRERIAException appException)
             {
-                base.GARRERIAMain.ExceptionManager.ProcessException(exception);
+                base.GARRERIAMain.ExceptionManager.ProcessException(appException);
             }
-            catch (Exception exception2)
+            catch (Exception otherException)
             {
-                base.GARRERIAMain.ExceptionManager.ProcessException(exception2);
+                base.GARRERIAMain.ExceptionManager.ProcessException(otherException);
             }
         }
 
@@ -53,27 +53,27 @@ namespace GARRERIA.AccUI.Sale
                 {
                     // An id missing from DM_VAT_TAX gives a rate of 0, and the id is still written
                     // to the detail rows.
-                    object obj2 = 0;
-                    DataRow row = this.salemanager.GetDm("DM_VAT_TAX").Rows.Find(this.txtVat_Tax.txtID.EditValue);
-                    if (row != null)
+                    object vatTaxRate = 0;
+                    DataRow vatTaxRow = this.salemanager.GetDm("DM_VAT_TAX").Rows.Find(this.txtVat_Tax.txtID.EditValue);
+                    if (vatTaxRow != null)
                     {
-                        obj2 = row["vat_tax_rate"];
+                        vatTaxRate = vatTaxRow["vat_tax_rate"];
                     }
                     this.salemanager.sale_detail.SetValue("VAT_TAX_ID", this.txtVat_Tax.txtID.EditValue);
                     // The rate is set after the id, and then VAT_TAX_RATE is recalculated. The
                     // order matches the lookup handler below.
-                    this.salemanager.sale_detail.SetValue("VAT_TAX_RATE", obj2);
+                    this.salemanager.sale_detail.SetValue("VAT_TAX_RATE", vatTaxRate);
                     this.salemanager.ColumnValueChanged("VAT_TAX_RATE");
                     this.UpdateBottom();
                 }
             }
-            catch (GARRERIAException exception)
+            catch (GARRERIAException appException)
             {
-                base.GARRERIAMain.ExceptionManager.ProcessException(exception);
+                base.GARRERIAMain.ExceptionManager.ProcessException(appException);
             }
-            catch (Exception exception2)
+            catch (Exception otherException)
             {
-                base.GARRERIAMain.ExceptionManager.ProcessException(exception2);
+                base.GARRERIAMain.ExceptionManager.ProcessException(otherException);
             }
         }
 
@@ -86,25 +86,25 @@ namespace GARRERIA.AccUI.Sale
                 this.txtVat_Tax.ProcessLookup();
                 if (this.txtVat_Tax.IsIdChanged)
                 {
-                    object obj2 = 0;
-                    DataRow row = this.salemanager.GetDm("DM_VAT_TAX").Rows.Find(this.txtVat_Tax.txtID.EditValue);
-                    if (row != null)
+                    object vatTaxRate = 0;
+                    DataRow vatTaxRow = this.salemanager.GetDm("DM_VAT_TAX").Rows.Find(this.txtVat_Tax.txtID.EditValue);
+                    if (vatTaxRow != null)
                     {
-                        obj2 = row["vat_tax_rate"];
+                        vatTaxRate = vatTaxRow["vat_tax_rate"];
                     }
                     this.salemanager.sale_detail.SetValue("VAT_TAX_ID", this.txtVat_Tax.txtID.EditValue);
-                    this.salemanager.sale_detail.SetValue("VAT_TAX_RATE", obj2);
+                    this.salemanager.sale_detail.SetValue("VAT_TAX_RATE", vatTaxRate);
                     this.salemanager.ColumnValueChanged("VAT_TAX_RATE");
                     this.UpdateBottom();
                 }
             }
-            catch (GARRERIAException exception)
+            catch (GARRERIAException appException)
             {
-                base.GARRERIAMain.ExceptionManager.ProcessException(exception);
+                base.GARRERIAMain.ExceptionManager.ProcessException(appException);
             }
-            catch (Exception exception2)
+            catch (Exception otherException)
             {
-                base.GARRERIAMain.ExceptionManager.ProcessException(exception2);
+                base.GARRERIAMain.ExceptionManager.ProcessException(otherException);
             }
         }
 
@@ -230,9 +230,9 @@ namespace GARRERIA.AccUI.Sale
                     DataTable remainDataDDSeriNoInvoiceAllItem = new WarehouseManager(base.GARRERIAMain, null, null).GetRemainDataDDSeriNoInvoiceAllItem(this.txtWarehouse_Id.txtID.EditValue.ToString(), (DateTime) this.txtTran_Date.DateTime.EditValue);
                     // IS_SELECTED is an Int16 defaulting to 0. FrmSelectItem sets it to 1 for the
                     // chosen rows, and the loop casts it back to short.
-                    DataColumn column = new DataColumn("IS_SELECTED", Type.GetType("System.Int16"));
-                    column.DefaultValue = 0;
-                    remainDataDDSeriNoInvoiceAllItem.Columns.Add(column);
+                    DataColumn isSelectedColumn = new DataColumn("IS_SELECTED", Type.GetType("System.Int16"));
+                    isSelectedColumn.DefaultValue = 0;
+                    remainDataDDSeriNoInvoiceAllItem.Columns.Add(isSelectedColumn);
                     FrmSelectItem frmSelect = new FrmSelectItem(base.GARRERIAMain, remainDataDDSeriNoInvoiceAllItem, CostMethod.DDSERINO, true);
                     frmSelect.ShowDialog();
                     if (frmSelect.DialogResult == DialogResult.OK)
@@ -240,43 +240,43 @@ namespace GARRERIA.AccUI.Sale
                         // Empty rows are removed before adding, so the new lines are not mixed
                         // with blank placeholders.
                         this.salemanager.RemoveEmptyRows();
-                        foreach (DataRow row in remainDataDDSeriNoInvoiceAllItem.Rows)
+                        foreach (DataRow stockRow in remainDataDDSeriNoInvoiceAllItem.Rows)
                         {
-                            if (((short) row["IS_SELECTED"]) != 1)
+                            if (((short) stockRow["IS_SELECTED"]) != 1)
                             {
                                 continue;
                             }
-                            DataRow row2 = this.salemanager.AddNewDetail(1);
-                            row2["ITEM_ID"] = row["ITEM_ID"];
+                            DataRow detailRow = this.salemanager.AddNewDetail(1);
+                            detailRow["ITEM_ID"] = stockRow["ITEM_ID"];
                             // ItemChanged runs right after ITEM_ID is set and before the stock
                             // values are copied. Anything it fills from the item is then
                             // overwritten by the selected stock's cost, dimensions and serials.
-                            this.salemanager.ItemChanged(row2);
-                            row2["COG_UNIT_PRICE"] = row["unit_price"];
-                            row2["ITEM_WIDTH"] = row["ITEM_WIDTH"];
-                            row2["ITEM_HEIGHT"] = row["ITEM_HEIGHT"];
-                            row2["ITEM_DEPTH"] = row["ITEM_DEPTH"];
-                            row2["ITEM_SIZE"] = row["ITEM_SIZE"];
-                            row2["ITEM_LOCATION"] = row["ITEM_LOCATION"];
-                            row2["ITEM_SERI_NO"] = row["ITEM_SERI_NO"];
-                            row2["ITEM_SERI_NO1"] = row["ITEM_SERI_NO1"];
-                            row2["ITEM_SERI_NO2"] = row["ITEM_SERI_NO2"];
-                            row2["ITEM_GRADE_ID"] = row["ITEM_GRADE_ID"];
-                            row2["ITEM_GRADE1_ID"] = row["ITEM_GRADE1_ID"];
-                            row2["ITEM_STATUS_ID"] = row["ITEM_STATUS_ID"];
-                            row2["JOB_ID"] = row["JOB_ID"];
-                            row2["RECEIVE_DATE"] = row["RECEIVE_DATE"];
-                            row2["QUANTITY"] = row["QUANTITY"];
+                            this.salemanager.ItemChanged(detailRow);
+                            detailRow["COG_UNIT_PRICE"] = stockRow["unit_price"];
+                            detailRow["ITEM_WIDTH"] = stockRow["ITEM_WIDTH"];
+                            detailRow["ITEM_HEIGHT"] = stockRow["ITEM_HEIGHT"];
+                            detailRow["ITEM_DEPTH"] = stockRow["ITEM_DEPTH"];
+                            detailRow["ITEM_SIZE"] = stockRow["ITEM_SIZE"];
+                            detailRow["ITEM_LOCATION"] = stockRow["ITEM_LOCATION"];
+                            detailRow["ITEM_SERI_NO"] = stockRow["ITEM_SERI_NO"];
+                            detailRow["ITEM_SERI_NO1"] = stockRow["ITEM_SERI_NO1"];
+                            detailRow["ITEM_SERI_NO2"] = stockRow["ITEM_SERI_NO2"];
+                            detailRow["ITEM_GRADE_ID"] = stockRow["ITEM_GRADE_ID"];
+                            detailRow["ITEM_GRADE1_ID"] = stockRow["ITEM_GRADE1_ID"];
+                            detailRow["ITEM_STATUS_ID"] = stockRow["ITEM_STATUS_ID"];
+                            detailRow["JOB_ID"] = stockRow["JOB_ID"];
+                            detailRow["RECEIVE_DATE"] = stockRow["RECEIVE_DATE"];
+                            detailRow["QUANTITY"] = stockRow["QUANTITY"];
                             // QUANTITY_WH is derived from QUANTITY, and both recalculations must
                             // run before COG_AMOUNT is set. The selected AMOUNT then overrides any
                             // computed cost amount.
-                            this.salemanager.SetQuantityWH(row2);
-                            this.salemanager.ColumnValueChanged(row2, "QUANTITY");
-                            this.salemanager.ColumnValueChanged(row2, "QUANTITY_WH");
-                            row2["COG_AMOUNT"] = row["AMOUNT"];
-                            this.salemanager.ColumnValueChanged(row2);
-                            this.salemanager.ValidateQuantity(row2);
-                            this.salemanager.UpdateVB(row2);
+                            this.salemanager.SetQuantityWH(detailRow);
+                            this.salemanager.ColumnValueChanged(detailRow, "QUANTITY");
+                            this.salemanager.ColumnValueChanged(detailRow, "QUANTITY_WH");
+                            detailRow["COG_AMOUNT"] = stockRow["AMOUNT"];
+                            this.salemanager.ColumnValueChanged(detailRow);
+                            this.salemanager.ValidateQuantity(detailRow);
+                            this.salemanager.UpdateVB(detailRow);
                         }
                     }
                     frmSelect.Close();
@@ -287,54 +287,54 @@ namespace GARRERIA.AccUI.Sale
                 else
                 {
                     DataTable remainDataDDSeriNoAllItem = new WarehouseManager(base.GARRERIAMain, null, null).GetRemainDataDDSeriNoAllItem(this.txtWarehouse_Id.txtID.EditValue.ToString(), (DateTime) this.txtTran_Date.DateTime.EditValue);
-                    DataColumn column2 = new DataColumn("IS_SELECTED", Type.GetType("System.Int16"));
-                    column2.DefaultValue = 0;
-                    remainDataDDSeriNoAllItem.Columns.Add(column2);
+                    DataColumn isSelectedColumn = new DataColumn("IS_SELECTED", Type.GetType("System.Int16"));
+                    isSelectedColumn.DefaultValue = 0;
+                    remainDataDDSeriNoAllItem.Columns.Add(isSelectedColumn);
                     FrmSelectItem frmSelect2 = new FrmSelectItem(base.GARRERIAMain, remainDataDDSeriNoAllItem, CostMethod.DDSERINO, true);
                     frmSelect2.ShowDialog();
                     if (frmSelect2.DialogResult == DialogResult.OK)
                     {
                         this.salemanager.RemoveEmptyRows();
-                        foreach (DataRow row3 in remainDataDDSeriNoAllItem.Rows)
+                        foreach (DataRow stockRow in remainDataDDSeriNoAllItem.Rows)
                         {
-                            if (((short) row3["IS_SELECTED"]) != 1)
+                            if (((short) stockRow["IS_SELECTED"]) != 1)
                             {
                                 continue;
                             }
-                            DataRow row4 = this.salemanager.AddNewDetail(1);
-                            row4["ITEM_ID"] = row3["ITEM_ID"];
-                            this.salemanager.ItemChanged(row4);
-                            row4["COG_UNIT_PRICE"] = row3["unit_price"];
-                            row4["ITEM_WIDTH"] = row3["ITEM_WIDTH"];
-                            row4["ITEM_HEIGHT"] = row3["ITEM_HEIGHT"];
-                            row4["ITEM_DEPTH"] = row3["ITEM_DEPTH"];
-                            row4["ITEM_SIZE"] = row3["ITEM_SIZE"];
-                            row4["ITEM_LOCATION"] = row3["ITEM_LOCATION"];
-                            row4["ITEM_SERI_NO"] = row3["ITEM_SERI_NO"];
-                            row4["ITEM_SERI_NO1"] = row3["ITEM_SERI_NO1"];
-                            row4["ITEM_SERI_NO2"] = row3["ITEM_SERI_NO2"];
-                            row4["ITEM_GRADE_ID"] = row3["ITEM_GRADE_ID"];
-                            row4["ITEM_GRADE1_ID"] = row3["ITEM_GRADE1_ID"];
-                            row4["ITEM_STATUS_ID"] = row3["ITEM_STATUS_ID"];
-                            row4["JOB_ID"] = row3["JOB_ID"];
-                            row4["RECEIVE_DATE"] = row3["RECEIVE_DATE"];
-                            row4["QUANTITY"] = row3["QUANTITY"];
-                            this.salemanager.SetQuantityWH(row4);
-                            this.salemanager.ColumnValueChanged(row4, "QUANTITY");
-                            this.salemanager.ColumnValueChanged(row4, "QUANTITY_WH");
-                            row4["COG_AMOUNT"] = row3["AMOUNT"];
-                            this.salemanager.ColumnValueChanged(row4);
-                            this.salemanager.ValidateQuantity(row4);
-                            this.salemanager.UpdateVB(row4);
+                            DataRow detailRow = this.salemanager.AddNewDetail(1);
+                            detailRow["ITEM_ID"] = stockRow["ITEM_ID"];
+                            this.salemanager.ItemChanged(detailRow);
+                            detailRow["COG_UNIT_PRICE"] = stockRow["unit_price"];
+                            detailRow["ITEM_WIDTH"] = stockRow["ITEM_WIDTH"];
+                            detailRow["ITEM_HEIGHT"] = stockRow["ITEM_HEIGHT"];
+                            detailRow["ITEM_DEPTH"] = stockRow["ITEM_DEPTH"];
+                            detailRow["ITEM_SIZE"] = stockRow["ITEM_SIZE"];
+                            detailRow["ITEM_LOCATION"] = stockRow["ITEM_LOCATION"];
+                            detailRow["ITEM_SERI_NO"] = stockRow["ITEM_SERI_NO"];
+                            detailRow["ITEM_SERI_NO1"] = stockRow["ITEM_SERI_NO1"];
+                            detailRow["ITEM_SERI_NO2"] = stockRow["ITEM_SERI_NO2"];
+                            detailRow["ITEM_GRADE_ID"] = stockRow["ITEM_GRADE_ID"];
+                            detailRow["ITEM_GRADE1_ID"] = stockRow["ITEM_GRADE1_ID"];
+                            detailRow["ITEM_STATUS_ID"] = stockRow["ITEM_STATUS_ID"];
+                            detailRow["JOB_ID"] = stockRow["JOB_ID"];
+                            detailRow["RECEIVE_DATE"] = stockRow["RECEIVE_DATE"];
+                            detailRow["QUANTITY"] = stockRow["QUANTITY"];
+                            this.salemanager.SetQuantityWH(detailRow);
+                            this.salemanager.ColumnValueChanged(detailRow, "QUANTITY");
+                            this.salemanager.ColumnValueChanged(detailRow, "QUANTITY_WH");
+                            detailRow["COG_AMOUNT"] = stockRow["AMOUNT"];
+                            this.salemanager.ColumnValueChanged(detailRow);
+                            this.salemanager.ValidateQuantity(detailRow);
+                            this.salemanager.UpdateVB(detailRow);
                         }
                     }
                     frmSelect2.Close();
                     Functions.ClearTable(remainDataDDSeriNoAllItem);
                 }
             }
-            catch (Exception exception)
+            catch (Exception selectException)
             {
-                base.GARRERIAMain.ExceptionManager.ProcessException(exception);
+                base.GARRERIAMain.ExceptionManager.ProcessException(selectException);
             }
         }
 
@@ -390,11 +390,11 @@ namespace GARRERIA.AccUI.Sale
                     // this one by PR_KEY.
                     if (!PrintsExport.CheckExitsReplace(base.GARRERIAMain, this.salemanager.sale.GetValue("PR_KEY").ToString()))
                     {
-                        string str2 = this.salemanager.sale.GetValue("REPLACE_PR_KEY").ToString();
+                        string replacePrKey = this.salemanager.sale.GetValue("REPLACE_PR_KEY").ToString();
                         Guid empty = Guid.Empty;
                         // REPLACE_PR_KEY is compared as text with the empty Guid, so only records
                         // that do not themselves replace another invoice continue.
-                        if (str2 == empty.ToString())
+                        if (replacePrKey == empty.ToString())
                         {
                             // The "XMLTT78" print type goes through its own adjustment dialog and
                             // also requires CheckEInvoicePostCQT to succeed before anything opens.
@@ -506,9 +506,9 @@ namespace GARRERIA.AccUI.Sale
                     }
                 }
             }
-            catch (Exception exception)
+            catch (Exception adjustException)
             {
-                base.GARRERIAMain.ExceptionManager.ProcessException(exception);
+                base.GARRERIAMain.ExceptionManager.ProcessException(adjustException);
             }
         }
 
@@ -529,8 +529,8 @@ namespace GARRERIA.AccUI.Sale
                     if (this.chkIs_Attach_Tax.CheckBox.Checked)
                     {
                         object[] evatTranNo = new object[2];
-                        string str = string.Empty;
-                        // Failures while fetching the number are reported here and leave str
+                        string vatTranNo = string.Empty;
+                        // Failures while fetching the number are reported here and leave vatTranNo
                         // empty, so the save step below is skipped rather than aborting the
                         // handler.
                         try
@@ -540,22 +540,22 @@ namespace GARRERIA.AccUI.Sale
                                 evatTranNo = this.salemanager.GetEVATTranNo();
                                 // GetEVATTranNo returns a pair: index 0 is the number and index 1
                                 // is a DateTime that becomes the invoice date.
-                                str = evatTranNo[0].ToString();
+                                vatTranNo = evatTranNo[0].ToString();
                             }
                             else
                             {
                                 throw new GARRERIAException("NOT_EMPTY_PRINTS_ID");
                             }
                         }
-                        catch (Exception exception)
+                        catch (Exception fetchException)
                         {
-                            base.GARRERIAMain.ExceptionManager.ProcessException(exception);
+                            base.GARRERIAMain.ExceptionManager.ProcessException(fetchException);
                         }
-                        if (str != string.Empty)
+                        if (vatTranNo != string.Empty)
                         {
                             try
                             {
-                                this.salemanager.sale.SetValue("VAT_TRAN_NO", str);
+                                this.salemanager.sale.SetValue("VAT_TRAN_NO", vatTranNo);
                                 // If the issued date is the server's date today, the server date
                                 // is used. Otherwise the returned date is used. Only the date part
                                 // is kept in both cases.
@@ -580,41 +580,41 @@ namespace GARRERIA.AccUI.Sale
                                 }
                                 this.salemanager.UpdateData();
                             }
-                            catch (Exception exception2)
+                            catch (Exception saveException)
                             {
                                 // A failed save puts the form into error mode, so it is not
                                 // treated as a clean record.
                                 base.Mode = DataMode.NONE;
-                                base.GARRERIAMain.ExceptionManager.ProcessException(exception2);
+                                base.GARRERIAMain.ExceptionManager.ProcessException(saveException);
                             }
                         }
                     }
                     else if (!((bool) this.salemanager.GetConfigValue("WAREHOUSE_BALANCE")))
                     {
-                        object[] objArray2 = new object[2];
-                        string str2 = string.Empty;
+                        object[] evatTranNo = new object[2];
+                        string vatTranNo = string.Empty;
                         try
                         {
                             if (this.cboPrints_Id.ComboBox.EditValue.ToString() != string.Empty)
                             {
-                                objArray2 = this.salemanager.GetEVATTranNo();
-                                str2 = objArray2[0].ToString();
+                                evatTranNo = this.salemanager.GetEVATTranNo();
+                                vatTranNo = evatTranNo[0].ToString();
                             }
                             else
                             {
                                 throw new GARRERIAException("NOT_EMPTY_PRINTS_ID");
                             }
                         }
-                        catch (Exception exception3)
+                        catch (Exception fetchException)
                         {
-                            base.GARRERIAMain.ExceptionManager.ProcessException(exception3);
+                            base.GARRERIAMain.ExceptionManager.ProcessException(fetchException);
                         }
-                        if (str2 != string.Empty)
+                        if (vatTranNo != string.Empty)
                         {
                             try
                             {
-                                this.salemanager.sale.SetValue("VAT_TRAN_NO", str2);
-                                if (((DateTime) objArray2[1]).Date == Functions.GetDateTimeServer(base.GARRERIAMain).Date)
+                                this.salemanager.sale.SetValue("VAT_TRAN_NO", vatTranNo);
+                                if (((DateTime) evatTranNo[1]).Date == Functions.GetDateTimeServer(base.GARRERIAMain).Date)
                                 {
                                     this.salemanager.sale.SetValue("VAT_TRAN_DATE", Functions.GetDateTimeServer(base.GARRERIAMain).Date);
                                     if (((Guid) this.salemanager.sale.GetValue("REPLACE_PR_KEY")) == Guid.Empty)
@@ -624,18 +624,18 @@ namespace GARRERIA.AccUI.Sale
                                 }
                                 else
                                 {
-                                    this.salemanager.sale.SetValue("VAT_TRAN_DATE", ((DateTime) objArray2[1]).Date);
+                                    this.salemanager.sale.SetValue("VAT_TRAN_DATE", ((DateTime) evatTranNo[1]).Date);
                                     if (((Guid) this.salemanager.sale.GetValue("REPLACE_PR_KEY")) == Guid.Empty)
                                     {
-                                        this.salemanager.sale.SetValue("TRAN_DATE", ((DateTime) objArray2[1]).Date);
+                                        this.salemanager.sale.SetValue("TRAN_DATE", ((DateTime) evatTranNo[1]).Date);
                                     }
                                 }
                                 this.salemanager.UpdateData();
                             }
-                            catch (Exception exception4)
+                            catch (Exception saveException)
                             {
                                 base.Mode = DataMode.NONE;
-                                base.GARRERIAMain.ExceptionManager.ProcessException(exception4);
+                                base.GARRERIAMain.ExceptionManager.ProcessException(saveException);
                             }
                         }
                     }
@@ -646,9 +646,9 @@ namespace GARRERIA.AccUI.Sale
                     this.salemanager.is_cap_so = false;
                 }
             }
-            catch (Exception exception5)
+            catch (Exception numberingException)
             {
-                base.GARRERIAMain.ExceptionManager.ProcessException(exception5);
+                base.GARRERIAMain.ExceptionManager.ProcessException(numberingException);
             }
         }
     }
