@@ -57,32 +57,32 @@ namespace GARRERIA.AccUI.Sale
             base.DataSet = new DataSet();
             DataTable table = ((SO_Detail) base.ManagerBase.ObjectList[1]).DataTable;
             DataTable source = table.Copy();
-            DataSet dataSet = new DataSet();
-            dataSet.Tables.Add((DataTable) source);
+            DataSet groupDataSet = new DataSet();
+            groupDataSet.Tables.Add((DataTable) source);
             // When this system variable is on, lines sharing item, warehouse, operation, partner,
             // description, units and prices are merged into one row. The listed quantity and
             // amount columns are summed.
             if ((bool) base.GARRERIAMain.SystemVars.GetSystemVar("IS_SUM_WAREHOUSE_TRAN_OUTPUT"))
             {
-                Functions.GroupTable(dataSet, source.TableName, source.TableName, "ITEM_ID,WAREHOUSE_ID,ITEM_OP_ID,PR_DETAIL_ID,DESCRIPTION,UNIT_ID,UNIT_ID_EXTRA,UNIT_PRICE,COG_UNIT_PRICE", "QUANTITY,QUANTITY_EXTRA,AMOUNT,AMOUNT_EXTRA,AMOUNT_ORIG,VAT_TAX_AMOUNT,VAT_TAX_AMOUNT_EXTRA,VAT_TAX_AMOUNT_ORIG,TOTAL_AMOUNT,TOTAL_AMOUNT_EXTRA,TOTAL_AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_EXTRA,DISCOUNT_AMOUNT_ORIG");
-                source = dataSet.Tables[source.TableName];
+                Functions.GroupTable(groupDataSet, source.TableName, source.TableName, "ITEM_ID,WAREHOUSE_ID,ITEM_OP_ID,PR_DETAIL_ID,DESCRIPTION,UNIT_ID,UNIT_ID_EXTRA,UNIT_PRICE,COG_UNIT_PRICE", "QUANTITY,QUANTITY_EXTRA,AMOUNT,AMOUNT_EXTRA,AMOUNT_ORIG,VAT_TAX_AMOUNT,VAT_TAX_AMOUNT_EXTRA,VAT_TAX_AMOUNT_ORIG,TOTAL_AMOUNT,TOTAL_AMOUNT_EXTRA,TOTAL_AMOUNT_ORIG,DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_EXTRA,DISCOUNT_AMOUNT_ORIG");
+                source = groupDataSet.Tables[source.TableName];
             }
             // The target takes its schema from the ungrouped detail table. Values from the
             // (possibly grouped) source rows are then copied into it whole by ItemArray.
             DataTable target = table.Clone();
             target.TableName = "Rpt_SO";
             base.DataSet.Tables.Add(target);
-            foreach (DataRow row in source.Rows)
+            foreach (DataRow sourceRow in source.Rows)
             {
-                DataRow row2 = target.NewRow();
-                row2.ItemArray = (object[]) row.ItemArray.Clone();
+                DataRow reportRow = target.NewRow();
+                reportRow.ItemArray = (object[]) sourceRow.ItemArray.Clone();
                 // UNIT_ID and ITEM_OP_ID are overwritten with display text, so the report table no
                 // longer holds the raw unit id.
-                row2["UNIT_ID"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", row2["UNIT_ID"].ToString());
+                reportRow["UNIT_ID"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", reportRow["UNIT_ID"].ToString());
                 // A DBNull operation id becomes an empty string here, so the text then starts with
                 // "-" followed by whatever name lookup returns for an empty id.
-                row2["ITEM_OP_ID"] = row2["ITEM_OP_ID"]?.ToString() + "-" + base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", row2["ITEM_OP_ID"].ToString());
-                target.Rows.Add(row2);
+                reportRow["ITEM_OP_ID"] = reportRow["ITEM_OP_ID"]?.ToString() + "-" + base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", reportRow["ITEM_OP_ID"].ToString());
+                target.Rows.Add(reportRow);
             }
             // JOB_NAME and ORIGIN are added after the rows are copied, because the copied
             // ItemArray values match the cloned schema only. Their empty-string default also shows
@@ -99,8 +99,8 @@ namespace GARRERIA.AccUI.Sale
             target.AcceptChanges();
             // The expression column is added after rows are filled and accepted. Example: AMOUNT
             // 200 with DISCOUNT_RATE 10 gives 200 - 200*10/100 = 180, and AMOUNT 0 gives 0.
-            DataColumn column2 = new DataColumn("AMOUNT_AFTER_DISCOUNT", Type.GetType("System.Decimal"), "IIF(AMOUNT <> 0, AMOUNT - ((AMOUNT*DISCOUNT_RATE)/100),0)");
-            target.Columns.Add(column2);
+            DataColumn amountAfterDiscountColumn = new DataColumn("AMOUNT_AFTER_DISCOUNT", Type.GetType("System.Decimal"), "IIF(AMOUNT <> 0, AMOUNT - ((AMOUNT*DISCOUNT_RATE)/100),0)");
+            target.Columns.Add(amountAfterDiscountColumn);
             // Pads the table with empty rows up to the configured line count. Example: limit 20
             // with 7 lines adds 13 rows. With 20 or more lines, or a limit of 0 or less, nothing
             // is added.
@@ -108,8 +108,8 @@ namespace GARRERIA.AccUI.Sale
             {
                 for (int i = target.Rows.Count; i < ((int) base.ManagerBase.GetConfigValue("TOTAL_PRINT_OUTPUT_LINE")); i++)
                 {
-                    DataRow row3 = target.NewRow();
-                    target.Rows.Add(row3);
+                    DataRow blankRow = target.NewRow();
+                    target.Rows.Add(blankRow);
                 }
             }
             target.AcceptChanges();
@@ -124,21 +124,21 @@ namespace GARRERIA.AccUI.Sale
         /// </summary>
         private void FillJobName()
         {
-            foreach (DataRow row in base.DataSet.Tables["RPT_SO"].Rows)
+            foreach (DataRow reportRow in base.DataSet.Tables["RPT_SO"].Rows)
             {
-                if (row.RowState != DataRowState.Deleted)
+                if (reportRow.RowState != DataRowState.Deleted)
                 {
-                    row["JOB_NAME"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_JOB"), "DM_JOB", row["JOB_ID"].ToString());
-                    row["PR_DETAIL_NAME"] = base.GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", row["PR_DETAIL_ID"].ToString());
+                    reportRow["JOB_NAME"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_JOB"), "DM_JOB", reportRow["JOB_ID"].ToString());
+                    reportRow["PR_DETAIL_NAME"] = base.GARRERIAMain.TableManager.QueryValue("DM_PR_DETAIL", "PR_DETAIL_NAME", "PR_DETAIL_ID", reportRow["PR_DETAIL_ID"].ToString());
                     // ORIGIN stays at its empty default when the item id is not found in DM_ITEM.
-                    DataRow row2 = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
-                    if (row2 != null)
+                    DataRow itemRow = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(reportRow["ITEM_ID"]);
+                    if (itemRow != null)
                     {
-                        row["ORIGIN"] = row2["ORIGIN"];
+                        reportRow["ORIGIN"] = itemRow["ORIGIN"];
                     }
                     // Each row is accepted right away, so the lookups leave no pending changes
                     // behind.
-                    row.AcceptChanges();
+                    reportRow.AcceptChanges();
                 }
             }
         }
@@ -152,17 +152,17 @@ namespace GARRERIA.AccUI.Sale
         {
             // Decimal places for amounts in the main currency. The second value is used for
             // original-currency and second-currency amounts.
-            int num = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
-            int num2 = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int amountDecimals = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int origAmountDecimals = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             SOManager managerBase = (SOManager) base.ManagerBase;
             // Partner row for the header's PR_DETAIL_ID; it feeds PHONE and FAX.
-            DataRow row = ObjectBase.GetRowByID(base.GARRERIAMain, "DM_PR_DETAIL", "PR_DETAIL_ID", managerBase.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
+            DataRow headerPartnerRow = ObjectBase.GetRowByID(base.GARRERIAMain, "DM_PR_DETAIL", "PR_DETAIL_ID", managerBase.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
             // Partner row for the first detail line. It feeds TAX_FILE_NUMBER, PR_DETAIL_NAME and
             // PR_DETAIL_ID when the partner is not kept on the header.
-            DataRow row2 = ObjectBase.GetRowByID(base.GARRERIAMain, "DM_PR_DETAIL", "PR_DETAIL_ID", managerBase.ObjectList[1].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
+            DataRow detailPartnerRow = ObjectBase.GetRowByID(base.GARRERIAMain, "DM_PR_DETAIL", "PR_DETAIL_ID", managerBase.ObjectList[1].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
             // Employee row for the header's EMPLOYEE_ID. It may be null, and each employee field
             // then returns an empty string.
-            DataRow row3 = managerBase.GetDm("HR_EMPLOYEE_INFO").Rows.Find(((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["EMPLOYEE_ID"]);
+            DataRow employeeRow = managerBase.GetDm("HR_EMPLOYEE_INFO").Rows.Find(((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["EMPLOYEE_ID"]);
             GARRERIAReadNumberVN ktien;
             switch (paraname)
             {
@@ -194,57 +194,57 @@ namespace GARRERIA.AccUI.Sale
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["ADDRESS"].ToString();
 
                 case "PHONE":
-                    if (row == null)
+                    if (headerPartnerRow == null)
                     {
                         return string.Empty;
                     }
-                    return row["PHONE"].ToString();
+                    return headerPartnerRow["PHONE"].ToString();
 
                 case "EMPLOYEE_PHONE":
-                    if (row3 == null)
+                    if (employeeRow == null)
                     {
                         return string.Empty;
                     }
-                    return row3["PHONE"].ToString();
+                    return employeeRow["PHONE"].ToString();
 
                 case "EMPLOYEE_EMAIL":
-                    if (row3 == null)
+                    if (employeeRow == null)
                     {
                         return string.Empty;
                     }
-                    return row3["EMAIL"].ToString();
+                    return employeeRow["EMAIL"].ToString();
 
                 case "EMPLOYEE_FAX":
-                    if (row3 == null)
+                    if (employeeRow == null)
                     {
                         return string.Empty;
                     }
-                    return row3["FAX"].ToString();
+                    return employeeRow["FAX"].ToString();
 
                 case "EMPLOYEE_NAME":
-                    if (row3 == null)
+                    if (employeeRow == null)
                     {
                         return string.Empty;
                     }
-                    return row3["EMPLOYEE_NAME"].ToString();
+                    return employeeRow["EMPLOYEE_NAME"].ToString();
 
                 case "FAX":
-                    if (row == null)
+                    if (headerPartnerRow == null)
                     {
                         return string.Empty;
                     }
-                    return row["FAX"].ToString();
+                    return headerPartnerRow["FAX"].ToString();
 
                 case "TAX_FILE_NUMBER":
                     // With PR_DETAIL_ID_ON_HEADER on, the header's own column is printed.
                     // Otherwise the value comes from the first detail line's partner record.
                     if (!((bool) managerBase.GetConfigValue("PR_DETAIL_ID_ON_HEADER")))
                     {
-                        if (row2 == null)
+                        if (detailPartnerRow == null)
                         {
                             return string.Empty;
                         }
-                        return row2["TAX_FILE_NUMBER"].ToString();
+                        return detailPartnerRow["TAX_FILE_NUMBER"].ToString();
                     }
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["TAX_FILE_NUMBER"].ToString();
 
@@ -296,22 +296,22 @@ namespace GARRERIA.AccUI.Sale
                 case "PR_DETAIL_NAME":
                     if (!((bool) managerBase.GetConfigValue("PR_DETAIL_ID_ON_HEADER")))
                     {
-                        if (row2 == null)
+                        if (detailPartnerRow == null)
                         {
                             return string.Empty;
                         }
-                        return row2["PR_DETAIL_NAME"].ToString();
+                        return detailPartnerRow["PR_DETAIL_NAME"].ToString();
                     }
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["PR_DETAIL_NAME"].ToString();
 
                 case "PR_DETAIL_ID":
                     if (!((bool) managerBase.GetConfigValue("PR_DETAIL_ID_ON_HEADER")))
                     {
-                        if (row2 == null)
+                        if (detailPartnerRow == null)
                         {
                             return string.Empty;
                         }
-                        return row2["PR_DETAIL_ID"].ToString();
+                        return detailPartnerRow["PR_DETAIL_ID"].ToString();
                     }
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["PR_DETAIL_ID"].ToString();
 
@@ -343,16 +343,16 @@ namespace GARRERIA.AccUI.Sale
                 case "STRING_TRAN_DATE":
                 {
                     DateTime tranDate = (DateTime) managerBase.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
-                    string str3 = tranDate.Day.ToString().PadLeft(2, '0');
-                    string str4 = tranDate.Month.ToString().PadLeft(2, '0');
-                    return base.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + str3 + " " + base.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + str4 + " " + base.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + tranDate.Year.ToString();
+                    string tranDay = tranDate.Day.ToString().PadLeft(2, '0');
+                    string tranMonth = tranDate.Month.ToString().PadLeft(2, '0');
+                    return base.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + tranDay + " " + base.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + tranMonth + " " + base.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + tranDate.Year.ToString();
                 }
                 case "STRING_PAYMENT_DATE":
                 {
                     DateTime time = managerBase.GetPaymentDate();
-                    string str5 = time.Day.ToString().PadLeft(2, '0');
-                    string str6 = time.Month.ToString().PadLeft(2, '0');
-                    return base.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + str5 + " " + base.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + str6 + " " + base.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + time.Year.ToString();
+                    string paymentDay = time.Day.ToString().PadLeft(2, '0');
+                    string paymentMonth = time.Month.ToString().PadLeft(2, '0');
+                    return base.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + paymentDay + " " + base.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + paymentMonth + " " + base.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + time.Year.ToString();
                 }
                 case "COMMENTS":
                     return ((SO) managerBase.ObjectList[0]).DataTable.Rows[0]["COMMENTS"].ToString();
@@ -393,27 +393,27 @@ namespace GARRERIA.AccUI.Sale
                 // both of these take DECIMAL_AMOUNT_ORIG places.
                 case "STRING_AMOUNT":
                     ktien = new GARRERIAReadNumberVN();
-                    return ktien.DocRenbevan(((SO_Detail) managerBase.ObjectList[1]).SumColumn("AMOUNT"), base.GARRERIAMain.MainCurrency, num);
+                    return ktien.DocRenbevan(((SO_Detail) managerBase.ObjectList[1]).SumColumn("AMOUNT"), base.GARRERIAMain.MainCurrency, amountDecimals);
 
                 case "STRING_AMOUNT_ORIG":
                     ktien = new GARRERIAReadNumberVN();
-                    return ktien.DocRenbevan(((SO_Detail) managerBase.ObjectList[1]).SumColumn("AMOUNT_ORIG"), managerBase.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), num2);
+                    return ktien.DocRenbevan(((SO_Detail) managerBase.ObjectList[1]).SumColumn("AMOUNT_ORIG"), managerBase.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), origAmountDecimals);
 
                 case "STRING_AMOUNT_EXTRA":
                     ktien = new GARRERIAReadNumberVN();
-                    return ktien.DocRenbevan(((SO_Detail) managerBase.ObjectList[1]).SumColumn("AMOUNT_EXTRA"), base.GARRERIAMain.SecondCurrency, num2);
+                    return ktien.DocRenbevan(((SO_Detail) managerBase.ObjectList[1]).SumColumn("AMOUNT_EXTRA"), base.GARRERIAMain.SecondCurrency, origAmountDecimals);
 
                 case "STRING_TOTAL_AMOUNT":
                     ktien = new GARRERIAReadNumberVN();
-                    return ktien.DocRenbevan(((SO_Detail) managerBase.ObjectList[1]).SumColumn("TOTAL_AMOUNT"), base.GARRERIAMain.MainCurrency, num);
+                    return ktien.DocRenbevan(((SO_Detail) managerBase.ObjectList[1]).SumColumn("TOTAL_AMOUNT"), base.GARRERIAMain.MainCurrency, amountDecimals);
 
                 case "STRING_TOTAL_AMOUNT_ORIG":
                     ktien = new GARRERIAReadNumberVN();
-                    return ktien.DocRenbevan(((SO_Detail) managerBase.ObjectList[1]).SumColumn("TOTAL_AMOUNT_ORIG"), managerBase.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), num2);
+                    return ktien.DocRenbevan(((SO_Detail) managerBase.ObjectList[1]).SumColumn("TOTAL_AMOUNT_ORIG"), managerBase.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), origAmountDecimals);
 
                 case "STRING_TOTAL_AMOUNT_EXTRA":
                     ktien = new GARRERIAReadNumberVN();
-                    return ktien.DocRenbevan(((SO_Detail) managerBase.ObjectList[1]).SumColumn("TOTAL_AMOUNT_EXTRA"), base.GARRERIAMain.SecondCurrency, num2);
+                    return ktien.DocRenbevan(((SO_Detail) managerBase.ObjectList[1]).SumColumn("TOTAL_AMOUNT_EXTRA"), base.GARRERIAMain.SecondCurrency, origAmountDecimals);
 
                 // The English wording converts the decimal sum to double before conversion.
                 case "STRING_AMOUNT_EN":
