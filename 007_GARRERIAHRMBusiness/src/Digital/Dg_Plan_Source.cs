@@ -174,8 +174,8 @@ namespace GARRERIA.HRMBusiness.Digital
             }
             if (IsViewer)
             {
-                string[] array2 = { q2, " and a.Job_Tran_Status_Id IN('", Job_Tran_Status.WITHDRAW, "','", Job_Tran_Status.DRAFT, "')" };
-                string query = string.Concat(array2);
+                string[] viewerFilterParts = { q2, " and a.Job_Tran_Status_Id IN('", Job_Tran_Status.WITHDRAW, "','", Job_Tran_Status.DRAFT, "')" };
+                string query = string.Concat(viewerFilterParts);
                 q2 = query;
             }
             if (planEx_Im)
@@ -212,8 +212,8 @@ namespace GARRERIA.HRMBusiness.Digital
             string q = getQuery() + " where 1 = 1";
             // getQueryFilter is called with "Position_Name", so Step_Employee_Id is also compared
             // against that column whenever it is set.
-            string[] array = { " ", getWhere(q), " where 1 = 1 ", getPrKeyFilter(), " and a.Job_Tran_Status_Id <> '", Job_Tran_Status.REJECT, "' ", getQueryFilter("Position_Name"), " " };
-            string q2 = string.Concat(array);
+            string[] queryParts = { " ", getWhere(q), " where 1 = 1 ", getPrKeyFilter(), " and a.Job_Tran_Status_Id <> '", Job_Tran_Status.REJECT, "' ", getQueryFilter("Position_Name"), " " };
+            string q2 = string.Concat(queryParts);
             if (!string.IsNullOrEmpty(employeeId))
             {
                 q2 = q2 + " and a.Employee_Id = @Employee_Id";
@@ -224,13 +224,13 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (IsViewer)
                 {
-                    string[] array3 = { q2, " and a.Job_Tran_Status_Id IN('", Job_Tran_Status.WITHDRAW, "','", Job_Tran_Status.DRAFT, "')" };
-                    q2 = string.Concat(array3);
+                    string[] viewerFilterParts = { q2, " and a.Job_Tran_Status_Id IN('", Job_Tran_Status.WITHDRAW, "','", Job_Tran_Status.DRAFT, "')" };
+                    q2 = string.Concat(viewerFilterParts);
                 }
                 else if (IsManage)
                 {
-                    string[] array4 = { q2, " and a.Job_Tran_Status_Id IN('", Job_Tran_Status.WITHDRAW, "','", Job_Tran_Status.DRAFT, "','", Job_Tran_Status.CANCEL, "')" };
-                    q2 = string.Concat(array4);
+                    string[] managerFilterParts = { q2, " and a.Job_Tran_Status_Id IN('", Job_Tran_Status.WITHDRAW, "','", Job_Tran_Status.DRAFT, "','", Job_Tran_Status.CANCEL, "')" };
+                    q2 = string.Concat(managerFilterParts);
                 }
                 if (!string.IsNullOrEmpty(Status))
                 {
@@ -241,8 +241,8 @@ namespace GARRERIA.HRMBusiness.Digital
                     // A match on any of four columns is enough. The first one is a LIKE against
                     // "%id/%", which finds the id anywhere in a slash-separated list as long as a
                     // "/" follows it.
-                    string[] array2 = { q2, " and (a.Step_Employee_Id like ", GARRERIAMain.BuildParameterName(_Step_Employee_List), " or a.Step_Employee_Id = ", GARRERIAMain.BuildParameterName(_Step_Employee_Id), " or a.Next_Step_Employee_Id = ", GARRERIAMain.BuildParameterName(_Step_Employee_Id), " or a.Current_Step_Employee_Id = ", GARRERIAMain.BuildParameterName(_Step_Employee_Id), ")" };
-                    q2 = string.Concat(array2);
+                    string[] stepEmployeeFilterParts = { q2, " and (a.Step_Employee_Id like ", GARRERIAMain.BuildParameterName(_Step_Employee_List), " or a.Step_Employee_Id = ", GARRERIAMain.BuildParameterName(_Step_Employee_Id), " or a.Next_Step_Employee_Id = ", GARRERIAMain.BuildParameterName(_Step_Employee_Id), " or a.Current_Step_Employee_Id = ", GARRERIAMain.BuildParameterName(_Step_Employee_Id), ")" };
+                    q2 = string.Concat(stepEmployeeFilterParts);
                 }
                 if (Start > new DateTime(0001, 01, 01))
                 {
@@ -285,11 +285,11 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (DataSet.Tables.IndexOf(GARRERIA.Global.TableName.Tbl_Hr_Position) < 0)
                 {
-                    DataTable dataTable7 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Global.TableName.Tbl_Hr_Position, "POSITION_ID", "POSITION_NAME");
+                    DataTable positionTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Global.TableName.Tbl_Hr_Position, "POSITION_ID", "POSITION_NAME");
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.Global.TableName.Hr_Department) < 0)
                 {
-                    DataTable dataTable16 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Global.TableName.Hr_Department, "Dg_Department_ID", "Dg_Department_Name");
+                    DataTable departmentTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Global.TableName.Hr_Department, "Dg_Department_ID", "Dg_Department_Name");
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.Global.TableName.Hr_Organization) < 0)
                 {
@@ -299,7 +299,7 @@ namespace GARRERIA.HRMBusiness.Digital
                 }
                 if (DataSet.Tables.IndexOf(GARRERIA.Global.TableName.Hr_Area) < 0)
                 {
-                    DataTable dataTable8 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Global.TableName.Hr_Area, "AREA_ID", "AREA_NAME");
+                    DataTable areaTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.Global.TableName.Hr_Area, "AREA_ID", "AREA_NAME");
                 }
             }
         }
