@@ -69,149 +69,149 @@ namespace GARRERIA.HRMBusiness.HR
 
 		public override void ImportData(System.Data.DataTable excelData, System.Data.DataTable dm_template_detail, bool is_modify)
 		{
-			System.Collections.Generic.List<System.Data.DataRow> list = new System.Collections.Generic.List<System.Data.DataRow>();
+			System.Collections.Generic.List<System.Data.DataRow> importRows = new System.Collections.Generic.List<System.Data.DataRow>();
 			base.DataSet.Tables["Hr_Lv_Reason"].PrimaryKey = new System.Data.DataColumn[]
 			{
 				base.DataSet.Tables["Hr_Lv_Reason"].Columns["REASON_ID"]
 			};
-			foreach (object obj in excelData.Rows)
+			foreach (object excelItem in excelData.Rows)
 			{
-				System.Data.DataRow dataRow = (System.Data.DataRow)obj;
-				dataRow["REASON_ID"] = dataRow["REASON_ID"].ToString().ToUpper();
-				dataRow.EndEdit();
+				System.Data.DataRow excelRow = (System.Data.DataRow)excelItem;
+				excelRow["REASON_ID"] = excelRow["REASON_ID"].ToString().ToUpper();
+				excelRow.EndEdit();
 				// Only rows whose upper-cased reason is a known leave reason and whose employee is
 				// loaded go on to import; the rest stay in excelData.
-				if (base.DataSet.Tables["Hr_Lv_Reason"].Rows.Find(dataRow["REASON_ID"].ToString()) != null)
+				if (base.DataSet.Tables["Hr_Lv_Reason"].Rows.Find(excelRow["REASON_ID"].ToString()) != null)
 				{
 					// Find needs a primary key already set on Hr_Employee, and that key must be
 					// the employee id.
-					System.Data.DataRow dataRow2 = base.DataSet.Tables["Hr_Employee"].Rows.Find(dataRow["EMPLOYEE_ID"].ToString());
-					if (dataRow2 != null)
+					System.Data.DataRow employeeRow = base.DataSet.Tables["Hr_Employee"].Rows.Find(excelRow["EMPLOYEE_ID"].ToString());
+					if (employeeRow != null)
 					{
-						list.Add(dataRow);
+						importRows.Add(excelRow);
 					}
 				}
 			}
-			System.Data.DataTable dataTable = excelData.Clone();
-			foreach (System.Data.DataRow dataRow in list)
+			System.Data.DataTable importTable = excelData.Clone();
+			foreach (System.Data.DataRow acceptedRow in importRows)
 			{
-				dataTable.ImportRow(dataRow);
+				importTable.ImportRow(acceptedRow);
 				// Accepted rows are removed from the source table, so whatever is left there is
 				// the set of rows that were rejected.
-				dataRow.Delete();
+				acceptedRow.Delete();
 			}
 			if (is_modify)
 			{
 				System.Data.DataColumn[] primaryKey = base.DataTable.PrimaryKey;
-				object[] array;
+				object[] keyValues;
 				string[] keyDmTemplateDetail;
 				string excludeFields;
 				// Updates match sheet rows to existing records on the template's key columns, so
 				// the table key is swapped for the duration of the import and restored afterwards.
-				base.DataTable.PrimaryKey = base.GetKeyDmTemplateDetail(dm_template_detail, out array, out keyDmTemplateDetail, out excludeFields);
-				System.Collections.Generic.List<System.Data.DataRow> list2 = new System.Collections.Generic.List<System.Data.DataRow>();
-				foreach (object obj2 in dataTable.Rows)
+				base.DataTable.PrimaryKey = base.GetKeyDmTemplateDetail(dm_template_detail, out keyValues, out keyDmTemplateDetail, out excludeFields);
+				System.Collections.Generic.List<System.Data.DataRow> updatedRows = new System.Collections.Generic.List<System.Data.DataRow>();
+				foreach (object importItem in importTable.Rows)
 				{
-					System.Data.DataRow dataRow3 = (System.Data.DataRow)obj2;
-					if (base.IsValidExcelData(dataRow3, dm_template_detail))
+					System.Data.DataRow importRow = (System.Data.DataRow)importItem;
+					if (base.IsValidExcelData(importRow, dm_template_detail))
 					{
 						for (int i = 0; i < keyDmTemplateDetail.Length; i++)
 						{
 							// A key column absent from the sheet makes matching impossible, so the
 							// update stops at that point.
-							if (dataTable.Columns.IndexOf(keyDmTemplateDetail[i]) < 0)
+							if (importTable.Columns.IndexOf(keyDmTemplateDetail[i]) < 0)
 							{
 								base.DataTable.PrimaryKey = primaryKey;
 								return;
 							}
-							array[i] = dataRow3[keyDmTemplateDetail[i]];
+							keyValues[i] = importRow[keyDmTemplateDetail[i]];
 						}
-						System.Data.DataRow dataRow4 = base.DataTable.Rows.Find(array);
-						if (dataRow4 != null)
+						System.Data.DataRow existingRow = base.DataTable.Rows.Find(keyValues);
+						if (existingRow != null)
 						{
-							foreach (object obj3 in dataTable.Columns)
+							foreach (object columnItem in importTable.Columns)
 							{
-								System.Data.DataColumn dataColumn = (System.Data.DataColumn)obj3;
+								System.Data.DataColumn importColumn = (System.Data.DataColumn)columnItem;
 								// Excluded template fields and null or DBNull sheet values never
 								// overwrite existing data, so a blank cell keeps the stored value.
-								if (base.DataTable.Columns.IndexOf(dataColumn.ColumnName) >= 0 && !Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(dataColumn.ColumnName, excludeFields) && dataRow3[dataColumn.ColumnName] != null && dataRow3[dataColumn.ColumnName] != System.DBNull.Value)
+								if (base.DataTable.Columns.IndexOf(importColumn.ColumnName) >= 0 && !Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(importColumn.ColumnName, excludeFields) && importRow[importColumn.ColumnName] != null && importRow[importColumn.ColumnName] != System.DBNull.Value)
 								{
 									if (this.IsApprovalWeb)
 									{
-										string text = dataRow4["APPROVAL_STATUS"].ToString();
+										string approvalStatus = existingRow["APPROVAL_STATUS"].ToString();
 										// Under web approval, an approved or cancelled record
 										// takes only IS_ACTIVATED from the sheet, so its approved
 										// content stays as it was.
-										if (text == GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.APPROVED || text == GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CANCEL)
+										if (approvalStatus == GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.APPROVED || approvalStatus == GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CANCEL)
 										{
-											if (dataColumn.ColumnName == "IS_ACTIVATED")
+											if (importColumn.ColumnName == "IS_ACTIVATED")
 											{
-												dataRow4[dataColumn.ColumnName] = dataRow3[dataColumn.ColumnName].ToString().Trim();
-												dataRow3.EndEdit();
+												existingRow[importColumn.ColumnName] = importRow[importColumn.ColumnName].ToString().Trim();
+												importRow.EndEdit();
 											}
 										}
-										else if (text == GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT || dataRow3.RowState == System.Data.DataRowState.Added)
+										else if (approvalStatus == GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT || importRow.RowState == System.Data.DataRowState.Added)
 										{
-											dataRow4[dataColumn.ColumnName] = dataRow3[dataColumn.ColumnName].ToString().Trim();
-											dataRow3.EndEdit();
+											existingRow[importColumn.ColumnName] = importRow[importColumn.ColumnName].ToString().Trim();
+											importRow.EndEdit();
 										}
 									}
-									else if (base.DataTable.Columns[dataColumn.ColumnName].DataType == System.Type.GetType("System.String"))
+									else if (base.DataTable.Columns[importColumn.ColumnName].DataType == System.Type.GetType("System.String"))
 									{
-										dataRow4[dataColumn.ColumnName] = dataRow3[dataColumn.ColumnName].ToString().Trim();
+										existingRow[importColumn.ColumnName] = importRow[importColumn.ColumnName].ToString().Trim();
 									}
 									else
 									{
-										dataRow4[dataColumn.ColumnName] = dataRow3[dataColumn.ColumnName];
+										existingRow[importColumn.ColumnName] = importRow[importColumn.ColumnName];
 									}
 								}
 							}
-							dataRow4.EndEdit();
+							existingRow.EndEdit();
 							// Rows that matched are collected here and deleted after the loop,
 							// because deleting them inside the loop would change the collection
 							// being enumerated.
-							list2.Add(dataRow3);
+							updatedRows.Add(importRow);
 						}
 					}
 				}
-				foreach (System.Data.DataRow dataRow3 in list2)
+				foreach (System.Data.DataRow updatedRow in updatedRows)
 				{
-					dataRow3.Delete();
+					updatedRow.Delete();
 				}
-				dataTable.AcceptChanges();
+				importTable.AcceptChanges();
 				base.DataTable.PrimaryKey = primaryKey;
 				return;
 			}
-			System.Data.DataColumn[] primaryKey2 = base.DataTable.PrimaryKey;
+			System.Data.DataColumn[] savedPrimaryKey = base.DataTable.PrimaryKey;
 			// When adding, the key is the id field, so a sheet row whose id already exists is
 			// skipped rather than duplicated.
 			base.DataTable.PrimaryKey = new System.Data.DataColumn[]
 			{
 				base.DataTable.Columns[base.IdField]
 			};
-			System.Collections.Generic.List<System.Data.DataRow> list3 = new System.Collections.Generic.List<System.Data.DataRow>();
-			foreach (object obj4 in dataTable.Rows)
+			System.Collections.Generic.List<System.Data.DataRow> addedRows = new System.Collections.Generic.List<System.Data.DataRow>();
+			foreach (object importItem in importTable.Rows)
 			{
-				System.Data.DataRow dataRow5 = (System.Data.DataRow)obj4;
-				if (base.IsValidExcelData(dataRow5, dm_template_detail))
+				System.Data.DataRow importRow = (System.Data.DataRow)importItem;
+				if (base.IsValidExcelData(importRow, dm_template_detail))
 				{
-					if (dataTable.Columns.IndexOf(base.IdField) >= 0)
+					if (importTable.Columns.IndexOf(base.IdField) >= 0)
 					{
-						if (base.DataTable.Rows.Find(this.IdFieldType == System.Data.DbType.AnsiString ? (object)dataRow5[base.IdField].ToString().ToUpper().Trim() : dataRow5[base.IdField]) == null)
+						if (base.DataTable.Rows.Find(this.IdFieldType == System.Data.DbType.AnsiString ? (object)importRow[base.IdField].ToString().ToUpper().Trim() : importRow[base.IdField]) == null)
 						{
-							System.Data.DataRow dataRow6 = this.AddNew();
-							foreach (object obj5 in dataTable.Columns)
+							System.Data.DataRow newRow = this.AddNew();
+							foreach (object columnItem in importTable.Columns)
 							{
-								System.Data.DataColumn dataColumn2 = (System.Data.DataColumn)obj5;
-								if (base.DataTable.Columns.IndexOf(dataColumn2.ColumnName) >= 0 && dataRow5[dataColumn2.ColumnName] != null && dataRow5[dataColumn2.ColumnName] != System.DBNull.Value)
+								System.Data.DataColumn importColumn = (System.Data.DataColumn)columnItem;
+								if (base.DataTable.Columns.IndexOf(importColumn.ColumnName) >= 0 && importRow[importColumn.ColumnName] != null && importRow[importColumn.ColumnName] != System.DBNull.Value)
 								{
-									if (base.DataTable.Columns[dataColumn2.ColumnName].DataType == System.Type.GetType("System.String"))
+									if (base.DataTable.Columns[importColumn.ColumnName].DataType == System.Type.GetType("System.String"))
 									{
-										dataRow6[dataColumn2.ColumnName] = dataRow5[dataColumn2.ColumnName].ToString().Trim();
+										newRow[importColumn.ColumnName] = importRow[importColumn.ColumnName].ToString().Trim();
 									}
 									else
 									{
-										dataRow6[dataColumn2.ColumnName] = dataRow5[dataColumn2.ColumnName];
+										newRow[importColumn.ColumnName] = importRow[importColumn.ColumnName];
 									}
 								}
 							}
@@ -219,41 +219,41 @@ namespace GARRERIA.HRMBusiness.HR
 							{
 								// Text ids are stored upper-cased and trimmed; for example, " ab1"
 								// becomes "AB1".
-								dataRow6[base.IdField] = dataRow6[base.IdField].ToString().ToUpper().Trim();
+								newRow[base.IdField] = newRow[base.IdField].ToString().ToUpper().Trim();
 							}
-							dataRow6.EndEdit();
-							list3.Add(dataRow5);
+							newRow.EndEdit();
+							addedRows.Add(importRow);
 						}
 					}
 					else
 					{
-						System.Data.DataRow dataRow6 = this.AddNew();
-						foreach (object obj5 in dataTable.Columns)
+						System.Data.DataRow newRow = this.AddNew();
+						foreach (object columnItem in importTable.Columns)
 						{
-							System.Data.DataColumn dataColumn3 = (System.Data.DataColumn)obj5;
-							if (base.DataTable.Columns.IndexOf(dataColumn3.ColumnName) >= 0 && dataRow5[dataColumn3.ColumnName] != null && dataRow5[dataColumn3.ColumnName] != System.DBNull.Value)
+							System.Data.DataColumn importColumn = (System.Data.DataColumn)columnItem;
+							if (base.DataTable.Columns.IndexOf(importColumn.ColumnName) >= 0 && importRow[importColumn.ColumnName] != null && importRow[importColumn.ColumnName] != System.DBNull.Value)
 							{
-								if (base.DataTable.Columns[dataColumn3.ColumnName].DataType == System.Type.GetType("System.String"))
+								if (base.DataTable.Columns[importColumn.ColumnName].DataType == System.Type.GetType("System.String"))
 								{
-									dataRow6[dataColumn3.ColumnName] = dataRow5[dataColumn3.ColumnName].ToString().Trim();
+									newRow[importColumn.ColumnName] = importRow[importColumn.ColumnName].ToString().Trim();
 								}
 								else
 								{
-									dataRow6[dataColumn3.ColumnName] = dataRow5[dataColumn3.ColumnName];
+									newRow[importColumn.ColumnName] = importRow[importColumn.ColumnName];
 								}
 							}
 						}
-						dataRow6.EndEdit();
-						list3.Add(dataRow5);
+						newRow.EndEdit();
+						addedRows.Add(importRow);
 					}
 				}
 			}
-			foreach (System.Data.DataRow dataRow5 in list3)
+			foreach (System.Data.DataRow addedRow in addedRows)
 			{
-				dataRow5.Delete();
+				addedRow.Delete();
 			}
-			dataTable.AcceptChanges();
-			base.DataTable.PrimaryKey = primaryKey2;
+			importTable.AcceptChanges();
+			base.DataTable.PrimaryKey = savedPrimaryKey;
 		}
 
         public bool ChekInvalidEmployeeId(string employeeId)
