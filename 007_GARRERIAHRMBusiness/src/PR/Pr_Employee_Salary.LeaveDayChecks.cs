@@ -71,48 +71,48 @@ namespace GARRERIA.HRMBusiness.PR
 
         private bool CheckHasEnoughLeaveDayForDeduct(string pstrEmployeeId, DateTime pdtpPayRollPeriodDate, DateTime pdtpPayRollPeriodDateTo, ref List<leave_reason> pslrLeaveReasonInfo)
         {
-            decimal num = default(decimal);
+            decimal totalDaysOff = default(decimal);
             if (Is_lock) return false;
 
-            GARRERIAFuncs.CReplace_DC(ref num);
-            bool flag = false;
-            foreach (leave_reason current in pslrLeaveReasonInfo)
+            GARRERIAFuncs.CReplace_DC(ref totalDaysOff);
+            bool employeeFound = false;
+            foreach (leave_reason leaveReason in pslrLeaveReasonInfo)
             {
                 // Counters are cleared first so that a reused list does not carry totals over from
                 // an earlier call.
-                current.Leave_Num_Day = 0m;
+                leaveReason.Leave_Num_Day = 0m;
             }
-            foreach (DataRow dataRow in base.DataSet.Tables["HRM_LEAVE_DAYS_HISTORY_PD"].Rows)
+            foreach (DataRow historyRow in base.DataSet.Tables["HRM_LEAVE_DAYS_HISTORY_PD"].Rows)
             {
-                if (dataRow.RowState != DataRowState.Deleted)
+                if (historyRow.RowState != DataRowState.Deleted)
                 {
-                    if (StringHelper.IsSame(dataRow["EMPLOYEE_ID"].ToString(), pstrEmployeeId))
+                    if (StringHelper.IsSame(historyRow["EMPLOYEE_ID"].ToString(), pstrEmployeeId))
                     {
-                        flag = true;
+                        employeeFound = true;
                         // Both period ends are inclusive. For a period of 1 to 31 March, a DAY_OFF
                         // of 31 March is counted.
-                        if (Convert.ToDateTime(dataRow["DAY_OFF"]).CompareTo(pdtpPayRollPeriodDate) < 0 || Convert.ToDateTime(dataRow["DAY_OFF"]).CompareTo(pdtpPayRollPeriodDateTo) > 0)
+                        if (Convert.ToDateTime(historyRow["DAY_OFF"]).CompareTo(pdtpPayRollPeriodDate) < 0 || Convert.ToDateTime(historyRow["DAY_OFF"]).CompareTo(pdtpPayRollPeriodDateTo) > 0)
                         {
                             continue;
                         }
-                        using (List<leave_reason>.Enumerator enumerator2 = pslrLeaveReasonInfo.GetEnumerator())
+                        using (List<leave_reason>.Enumerator reasonEnumerator = pslrLeaveReasonInfo.GetEnumerator())
                         {
-                            while (enumerator2.MoveNext())
+                            while (reasonEnumerator.MoveNext())
                             {
-                                leave_reason current2 = enumerator2.Current;
-                                if (StringHelper.IsSame(current2.Leave_ID, dataRow["LEAVE_ID"].ToString()))
+                                leave_reason leaveReason = reasonEnumerator.Current;
+                                if (StringHelper.IsSame(leaveReason.Leave_ID, historyRow["LEAVE_ID"].ToString()))
                                 {
-                                    current2.Leave_Num_Day = current2.Leave_Num_Day + Convert.ToDecimal(dataRow["DAY_OFF_CONSIDER"]);
+                                    leaveReason.Leave_Num_Day = leaveReason.Leave_Num_Day + Convert.ToDecimal(historyRow["DAY_OFF_CONSIDER"]);
                                     break;
                                 }
                             }
                         }
                         // Added even when LEAVE_ID matches no reason in the list, so this total
                         // can exceed the sum of the per-reason figures.
-                        num = num + Convert.ToDecimal(dataRow["DAY_OFF_CONSIDER"]);
+                        totalDaysOff = totalDaysOff + Convert.ToDecimal(historyRow["DAY_OFF_CONSIDER"]);
                         continue;
                     }
-                    if (flag)
+                    if (employeeFound)
                     {
                         break;
                     }
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMBusiness.PR
             }
             // True only when the employee has at least one live history row, even if none falls in
             // the period. It does not compare any total with an entitlement.
-            return flag;
+            return employeeFound;
         }
         #endregion
     }
