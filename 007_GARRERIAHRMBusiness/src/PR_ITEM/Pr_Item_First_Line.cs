@@ -96,11 +96,11 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             if (this.DataSet.Tables.IndexOf("PR_ITEM") < 0)
             {
-                DataTable dataTable = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_ITEM", "HR_ID");
+                DataTable itemTable = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_ITEM", "HR_ID");
             }
             if (this.DataSet.Tables.IndexOf("PR_UNIT") < 0)
             {
-                DataTable dataTable2 = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_UNIT", "HR_ID");
+                DataTable unitTable = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_UNIT", "HR_ID");
             }
         }
         /// <summary>
@@ -184,8 +184,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dataTable = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_ITEM", "HR_ID");
-            DataTable dataTable2 = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_UNIT", "HR_ID");
+            DataTable itemTable = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_ITEM", "HR_ID");
+            DataTable unitTable = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "PR_UNIT", "HR_ID");
         }
 
         public void Item_Change(DataRow row)
@@ -256,27 +256,27 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
             // The source rows go into a separate table, so clearing this DataTable does not lose
             // them before they are copied.
-            DataTable dataTable = this.GARRERIAMain.DbMain.LoadDataTable(dbCommand, "PR_ITEM_FIRST_LINE");
-            if (dataTable.Rows.Count > 0)
+            DataTable sourceTable = this.GARRERIAMain.DbMain.LoadDataTable(dbCommand, "PR_ITEM_FIRST_LINE");
+            if (sourceTable.Rows.Count > 0)
             {
-                foreach (System.Data.DataRow dataRow in dataTable.Rows)
+                foreach (System.Data.DataRow sourceRow in sourceTable.Rows)
                 {
-                    System.Data.DataRow dataRow2 = this.AddNew();
+                    System.Data.DataRow newRow = this.AddNew();
                     // The new key is read before ItemArray is overwritten. The copy brings along
                     // the source row's HR_ID, and it is then put back so that the copied row does
                     // not reuse the source's key.
-                    decimal hr_id = System.Convert.ToDecimal(dataRow2["HR_ID"]);
+                    decimal hr_id = System.Convert.ToDecimal(newRow["HR_ID"]);
                     // The source array is cloned, so the new row never shares an array with the
                     // source row. This only works if the loaded table has the same column order as
                     // this DataTable.
-                    dataRow2.ItemArray = (object[])dataRow.ItemArray.Clone();
-                    dataRow2["HR_ID"] = hr_id;
+                    newRow.ItemArray = (object[])sourceRow.ItemArray.Clone();
+                    newRow["HR_ID"] = hr_id;
                     // Copied rows are moved into this object's period. The day_start and day_end
                     // arguments only choose which period is read, and DATED keeps the source
                     // value.
-                    dataRow2["DAY_START"] = this.day_start;
-                    dataRow2["DAY_END"] = this.day_end;
-                    dataRow2.EndEdit();
+                    newRow["DAY_START"] = this.day_start;
+                    newRow["DAY_END"] = this.day_end;
+                    newRow.EndEdit();
                 }
             }
         }
