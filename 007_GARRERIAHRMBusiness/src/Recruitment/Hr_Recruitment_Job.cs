@@ -316,16 +316,16 @@ namespace GARRERIA.HRMBusiness.Recruitment
             System.Data.Common.DbCommand cmd;
             string sql = GetSqlByReference();
             string sqlCom = sql;
-            string[] value = new string[8];
-            value[0] = "1=1";
-            value[1] = GetWhereClause(partner_id: " ");
-            value[2] = " ";
-            value[3] = GetWhereClauseForCreate();
-            value[4] = " ";
-            value[5] = " ";
-            value[6] = " ";
-            value[7] = " ";
-            sqlCom = string.Format(sql, value);
+            string[] whereArgs = new string[8];
+            whereArgs[0] = "1=1";
+            whereArgs[1] = GetWhereClause(partner_id: " ");
+            whereArgs[2] = " ";
+            whereArgs[3] = GetWhereClauseForCreate();
+            whereArgs[4] = " ";
+            whereArgs[5] = " ";
+            whereArgs[6] = " ";
+            whereArgs[7] = " ";
+            sqlCom = string.Format(sql, whereArgs);
 
             // All the filters below apply only when neither ListPrKey nor Rec_Job_Id is set. A
             // keyed load returns the base query with no status, date or order clauses.
@@ -355,57 +355,57 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         // only requests in progress remain.
                         if (isManage)
                         {
-                            string[] value9 = new string[8];
-                            value9[0] = sqlCom;
-                            value9[1] = "    AND HR_RECRUITMENT_JOB.STATUS NOT IN ('";
-                            value9[2] = Job_Tran_Status.WITHDRAW;
-                            value9[3] = "')    AND HR_RECRUITMENT_JOB.STATUS <> '";
-                            value9[4] = Job_Tran_Status.REJECT;
-                            value9[5] = "'    AND HR_RECRUITMENT_JOB.STATUS <> '";
-                            value9[6] = Job_Tran_Status.DRAFT;
-                            value9[7] = "'   ";
-                            sqlCom = StringManager.Instance.Concat(value9);
+                            string[] manageFilterParts = new string[8];
+                            manageFilterParts[0] = sqlCom;
+                            manageFilterParts[1] = "    AND HR_RECRUITMENT_JOB.STATUS NOT IN ('";
+                            manageFilterParts[2] = Job_Tran_Status.WITHDRAW;
+                            manageFilterParts[3] = "')    AND HR_RECRUITMENT_JOB.STATUS <> '";
+                            manageFilterParts[4] = Job_Tran_Status.REJECT;
+                            manageFilterParts[5] = "'    AND HR_RECRUITMENT_JOB.STATUS <> '";
+                            manageFilterParts[6] = Job_Tran_Status.DRAFT;
+                            manageFilterParts[7] = "'   ";
+                            sqlCom = StringManager.Instance.Concat(manageFilterParts);
                         }
                         if (!string.IsNullOrEmpty(Status))
                         {
-                            string[] value10 = new string[8];
-                            value10[0] = sqlCom;
-                            value10[1] = "	AND HR_RECRUITMENT_JOB.STATUS = ";
-                            value10[2] = GARRERIAMain.BuildParameterName("Status");
-                            value10[3] = " ";
-                            value10[4] = "   ";
-                            value10[5] = "   ";
-                            value10[6] = "   ";
-                            value10[7] = "   ";
-                            sqlCom = StringManager.Instance.Concat(value10);
+                            string[] statusFilterParts = new string[8];
+                            statusFilterParts[0] = sqlCom;
+                            statusFilterParts[1] = "	AND HR_RECRUITMENT_JOB.STATUS = ";
+                            statusFilterParts[2] = GARRERIAMain.BuildParameterName("Status");
+                            statusFilterParts[3] = " ";
+                            statusFilterParts[4] = "   ";
+                            statusFilterParts[5] = "   ";
+                            statusFilterParts[6] = "   ";
+                            statusFilterParts[7] = "   ";
+                            sqlCom = StringManager.Instance.Concat(statusFilterParts);
                         }
                         if (!string.IsNullOrEmpty(Position_Id))
                         {
-                            string[] value11 = new string[8];
-                            value11[0] = sqlCom;
-                            value11[1] = "	AND HR_RECRUITMENT_JOB.POSITION_ID = ";
-                            value11[2] = GARRERIAMain.BuildParameterName("Position_Id");
-                            value11[3] = " ";
-                            value11[4] = "   ";
-                            value11[5] = "   ";
-                            value11[6] = "   ";
-                            value11[7] = "   ";
-                            sqlCom = StringManager.Instance.Concat(value11);
+                            string[] positionFilterParts = new string[8];
+                            positionFilterParts[0] = sqlCom;
+                            positionFilterParts[1] = "	AND HR_RECRUITMENT_JOB.POSITION_ID = ";
+                            positionFilterParts[2] = GARRERIAMain.BuildParameterName("Position_Id");
+                            positionFilterParts[3] = " ";
+                            positionFilterParts[4] = "   ";
+                            positionFilterParts[5] = "   ";
+                            positionFilterParts[6] = "   ";
+                            positionFilterParts[7] = "   ";
+                            sqlCom = StringManager.Instance.Concat(positionFilterParts);
                         }
                         // Users found in PostRecruitment (bIsAccept) skip this restriction. The
                         // reason is given in the comment at the top of the method.
                         if (!string.IsNullOrEmpty(Step_Employee_Id) && !bIsAccept)
                         {
-                            string[] value12 = new string[8];
-                            value12[0] = sqlCom;
-                            value12[1] = "    AND ISNULL(HR_RECRUITMENT_JOB.STATUS,'') IN ('";
-                            value12[2] = Job_Tran_Status.NEW;
-                            value12[3] = "'      , ";
-                            value12[4] = GARRERIAMain.BuildParameterName("Step_Employee_Id");
-                            value12[5] = ") ";
-                            value12[6] = "   ";
-                            value12[7] = "   ";
-                            sqlCom = StringManager.Instance.Concat(value12);
+                            string[] stepEmployeeFilterParts = new string[8];
+                            stepEmployeeFilterParts[0] = sqlCom;
+                            stepEmployeeFilterParts[1] = "    AND ISNULL(HR_RECRUITMENT_JOB.STATUS,'') IN ('";
+                            stepEmployeeFilterParts[2] = Job_Tran_Status.NEW;
+                            stepEmployeeFilterParts[3] = "'      , ";
+                            stepEmployeeFilterParts[4] = GARRERIAMain.BuildParameterName("Step_Employee_Id");
+                            stepEmployeeFilterParts[5] = ") ";
+                            stepEmployeeFilterParts[6] = "   ";
+                            stepEmployeeFilterParts[7] = "   ";
+                            sqlCom = StringManager.Instance.Concat(stepEmployeeFilterParts);
                         }
                         // Both dates must be set for the submit-date filter to apply. If only one
                         // is set, no date filter is used. Both values are compared as dates only,
