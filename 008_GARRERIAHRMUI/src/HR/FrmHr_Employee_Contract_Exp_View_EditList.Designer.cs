@@ -25,18 +25,18 @@ namespace GARRERIA.HRMUI.HR
 				decimal refrence_tranno = Convert.ToDecimal(pr_key_tranno);
 				string arg_FilePrintTemplate = base.GARRERIAMain.GetFilePrintTemplate(refrence_tranno);
 				string pathFileTemp = signSetting.PathFileTemp;
-				string text = Guid.NewGuid().ToString();
+				string tempFileName = Guid.NewGuid().ToString();
 				new Rpt_HrContract();
 				Rpt_HrContract rpt_HrContract = new Rpt_HrContract(base.GARRERIAMain, base.GARRERIAMain.CompanyRecord.Adress_Main, arg_FilePrintTemplate, reportTemplate.Watermark.Text, pr_key_contact, string.Empty, DateTime.Today, reportTemplate.Watermark.TextDirection != DevExpress.XtraPrinting.Drawing.DirectionMode.Forward, reportTemplate.Watermark.PageRange != string.Empty, reportTemplate.Watermark.ImageTiling);
-				string text2 = Functions.CreateFilePath(pathFileTemp, "Watermark", text, "pdf");
-				text = Guid.NewGuid().ToString();
-				string path = Functions.CreateFilePath(pathFileTemp, "Watermark", text, "pdf");
-				rpt_HrContract.ExportToPdf(text2);
-				FileStream fileStream = new FileStream(text2, FileMode.Open, FileAccess.Read);
+				string pdfPath = Functions.CreateFilePath(pathFileTemp, "Watermark", tempFileName, "pdf");
+				tempFileName = Guid.NewGuid().ToString();
+				string path = Functions.CreateFilePath(pathFileTemp, "Watermark", tempFileName, "pdf");
+				rpt_HrContract.ExportToPdf(pdfPath);
+				FileStream fileStream = new FileStream(pdfPath, FileMode.Open, FileAccess.Read);
 				result = new byte[checked((int)fileStream.Length) - 1 + 1];
 				fileStream.Read(result, 0, (int)fileStream.Length);
 				fileStream.Close();
-				Functions.FileDelete(text2);
+				Functions.FileDelete(pdfPath);
 				return result;
 			}
 			catch (Exception exc)
@@ -57,34 +57,34 @@ namespace GARRERIA.HRMUI.HR
 			{
 				contract = new Hr_Employee_Contract(base.GARRERIAMain);
 			}
-			string text = string.Empty;
+			string rowTranNo = string.Empty;
 			string tran_no = string.Empty;
-			string text2 = string.Empty;
-			IEnumerator enumerator = base.DataObject.DataTable.Rows.GetEnumerator();
+			string employeeCodes = string.Empty;
+			IEnumerator rowEnumerator = base.DataObject.DataTable.Rows.GetEnumerator();
 			try
 			{
-				while (enumerator.MoveNext())
+				while (rowEnumerator.MoveNext())
 				{
-					DataRow dataRow = (DataRow)enumerator.Current;
-					if (dataRow.RowState != DataRowState.Deleted && Convert.ToInt16(dataRow["mark"]) == 1)
+					DataRow contractRow = (DataRow)rowEnumerator.Current;
+					if (contractRow.RowState != DataRowState.Deleted && Convert.ToInt16(contractRow["mark"]) == 1)
 					{
-						text = dataRow["tran_no"].ToString().Trim();
-						tran_no = Functions.AddQuote(tran_no, "'", text);
-						text2 = Functions.AddQuote(text2, "'", dataRow["code_emp"].ToString().Trim());
+						rowTranNo = contractRow["tran_no"].ToString().Trim();
+						tran_no = Functions.AddQuote(tran_no, "'", rowTranNo);
+						employeeCodes = Functions.AddQuote(employeeCodes, "'", contractRow["code_emp"].ToString().Trim());
 					}
 				}
 			}
 			finally
 			{
-				if (enumerator is IDisposable disposable)
+				if (rowEnumerator is IDisposable disposable)
 				{
 					disposable.Dispose();
 				}
 			}
-			if (text2.Length > 0)
+			if (employeeCodes.Length > 0)
 			{
 				tran_no = tran_no.Remove(tran_no.Length - 2);
-				text2 = text2.Remove(text2.Length - 2);
+				employeeCodes = employeeCodes.Remove(employeeCodes.Length - 2);
 				new FrmHr_Contract_Print(base.GARRERIAMain, contract, string.Empty, tran_no, DateTime.Today, pr_Is_Appendix: false).ShowDialog();
 			}
 		}
