@@ -132,84 +132,84 @@ namespace GARRERIA.HRMUI.HR
                         "<>''"
                     })
                 }.ToTable();
-                IEnumerator enumerator = table.Rows.GetEnumerator();
+                IEnumerator leaveRowEnumerator = table.Rows.GetEnumerator();
                 try
                 {
-                    while (enumerator.MoveNext())
+                    while (leaveRowEnumerator.MoveNext())
                     {
-                        DataRow dataRow4 = (DataRow)enumerator.Current;
+                        DataRow leaveRow = (DataRow)leaveRowEnumerator.Current;
                         // A status column holding DBNull also gives an empty string here, so it is
                         // skipped the same way as an empty value.
-                        if (dataRow4[Hr_LOT_Status.LOT1].ToString() != string.Empty)
+                        if (leaveRow[Hr_LOT_Status.LOT1].ToString() != string.Empty)
                         {
-                            DataRow row3;
+                            DataRow newSummaryRow;
                             // Find needs the summary table's primary key to be exactly
                             // Employee_ID, LOT_Factory_Code and LOT_Status in this order.
                             // Otherwise it throws instead of returning null.
-                            DataRow row2 = ((ObjectBase)this.employeeLeave).DataSet.Tables["VHr_Employee_Leave_LOT_Summary"].Rows.Find(new object[]
+                            DataRow summaryRow = ((ObjectBase)this.employeeLeave).DataSet.Tables["VHr_Employee_Leave_LOT_Summary"].Rows.Find(new object[]
                             {
-                                dataRow4["Employee_ID"],
-                                dataRow4["LOT_Factory_Code"],
+                                leaveRow["Employee_ID"],
+                                leaveRow["LOT_Factory_Code"],
                                 Hr_LOT_Status.LOT1
                             });
-                            if (row2 == null)
+                            if (summaryRow == null)
                             {
-                                row3 = ((ObjectBase)this.employeeLeave).DataSet.Tables["VHr_Employee_Leave_LOT_Summary"].NewRow();
-                                row3["Employee_ID"] = dataRow4["Employee_ID"];
-                                row3["LOT_Factory_Code"] = dataRow4["LOT_Factory_Code"];
-                                row3["LOT_Status"] = Hr_LOT_Status.LOT1;
+                                newSummaryRow = ((ObjectBase)this.employeeLeave).DataSet.Tables["VHr_Employee_Leave_LOT_Summary"].NewRow();
+                                newSummaryRow["Employee_ID"] = leaveRow["Employee_ID"];
+                                newSummaryRow["LOT_Factory_Code"] = leaveRow["LOT_Factory_Code"];
+                                newSummaryRow["LOT_Status"] = Hr_LOT_Status.LOT1;
                                 // The LOT1 value serves both as a column name on the leave row and
                                 // as the LOT_Status key on the summary row.
-                                row3["Used_Day_Num"] = dataRow4[Hr_LOT_Status.LOT1];
-                                row3["Running_Status"] = HrLeaveRunningStatus.New;
+                                newSummaryRow["Used_Day_Num"] = leaveRow[Hr_LOT_Status.LOT1];
+                                newSummaryRow["Running_Status"] = HrLeaveRunningStatus.New;
                                 // The absent-day column name is built from the status value, so
                                 // the source table needs a column named "Absent_Day_Num" followed
                                 // by the LOT1 value.
-                                row3["Absent_Day_Num"] = dataRow4["Absent_Day_Num" + (object)Hr_LOT_Status.LOT1];
-                                row3["Update_By"] = base.GARRERIAMain.UserInfo.UserID;
-                                DataRow row = row3;
-                                row3.EndEdit();
-                                ((ObjectBase)this.employeeLeave).DataSet.Tables["VHr_Employee_Leave_LOT_Summary"].Rows.Add(row);
+                                newSummaryRow["Absent_Day_Num"] = leaveRow["Absent_Day_Num" + (object)Hr_LOT_Status.LOT1];
+                                newSummaryRow["Update_By"] = base.GARRERIAMain.UserInfo.UserID;
+                                DataRow rowToAdd = newSummaryRow;
+                                newSummaryRow.EndEdit();
+                                ((ObjectBase)this.employeeLeave).DataSet.Tables["VHr_Employee_Leave_LOT_Summary"].Rows.Add(rowToAdd);
                             }
                             else
                             {
-                                row2["Used_Day_Num"] = dataRow4[Hr_LOT_Status.LOT1];
-                                row2["Running_Status"] = HrLeaveRunningStatus.New;
-                                row2["Absent_Day_Num"] = dataRow4["Absent_Day_Num" + (object)Hr_LOT_Status.LOT1];
-                                row2["Update_By"] = base.GARRERIAMain.UserInfo.UserID;
-                                row2.EndEdit();
+                                summaryRow["Used_Day_Num"] = leaveRow[Hr_LOT_Status.LOT1];
+                                summaryRow["Running_Status"] = HrLeaveRunningStatus.New;
+                                summaryRow["Absent_Day_Num"] = leaveRow["Absent_Day_Num" + (object)Hr_LOT_Status.LOT1];
+                                summaryRow["Update_By"] = base.GARRERIAMain.UserInfo.UserID;
+                                summaryRow.EndEdit();
                             }
                         }
                         // This is checked on its own, not as an else. A row with both statuses set
                         // updates two summary rows.
-                        if (dataRow4[Hr_LOT_Status.LOT2].ToString() != string.Empty)
+                        if (leaveRow[Hr_LOT_Status.LOT2].ToString() != string.Empty)
                         {
-                            DataRow row3;
+                            DataRow newSummaryRow;
                             DataRow row3_1 = ((ObjectBase)this.employeeLeave).DataSet.Tables["VHr_Employee_Leave_LOT_Summary"].Rows.Find(new object[]
                             {
-                                dataRow4["Employee_ID"],
-                                dataRow4["LOT_Factory_Code"],
+                                leaveRow["Employee_ID"],
+                                leaveRow["LOT_Factory_Code"],
                                 Hr_LOT_Status.LOT2
                             });
                             if (row3_1 == null)
                             {
-                                row3 = ((ObjectBase)this.employeeLeave).DataSet.Tables["VHr_Employee_Leave_LOT_Summary"].NewRow();
-                                row3["Employee_ID"] = dataRow4["Employee_ID"];
-                                row3["LOT_Factory_Code"] = dataRow4["LOT_Factory_Code"];
-                                row3["LOT_Status"] = Hr_LOT_Status.LOT2;
-                                row3["Used_Day_Num"] = dataRow4[Hr_LOT_Status.LOT2];
-                                row3["Running_Status"] = HrLeaveRunningStatus.New;
-                                row3["Absent_Day_Num"] = dataRow4["Absent_Day_Num" + (object)Hr_LOT_Status.LOT2];
-                                row3["Update_By"] = base.GARRERIAMain.UserInfo.UserID;
-                                DataRow row = row3;
-                                row3.EndEdit();
-                                ((ObjectBase)this.employeeLeave).DataSet.Tables["VHr_Employee_Leave_LOT_Summary"].Rows.Add(row);
+                                newSummaryRow = ((ObjectBase)this.employeeLeave).DataSet.Tables["VHr_Employee_Leave_LOT_Summary"].NewRow();
+                                newSummaryRow["Employee_ID"] = leaveRow["Employee_ID"];
+                                newSummaryRow["LOT_Factory_Code"] = leaveRow["LOT_Factory_Code"];
+                                newSummaryRow["LOT_Status"] = Hr_LOT_Status.LOT2;
+                                newSummaryRow["Used_Day_Num"] = leaveRow[Hr_LOT_Status.LOT2];
+                                newSummaryRow["Running_Status"] = HrLeaveRunningStatus.New;
+                                newSummaryRow["Absent_Day_Num"] = leaveRow["Absent_Day_Num" + (object)Hr_LOT_Status.LOT2];
+                                newSummaryRow["Update_By"] = base.GARRERIAMain.UserInfo.UserID;
+                                DataRow rowToAdd = newSummaryRow;
+                                newSummaryRow.EndEdit();
+                                ((ObjectBase)this.employeeLeave).DataSet.Tables["VHr_Employee_Leave_LOT_Summary"].Rows.Add(rowToAdd);
                             }
                             else
                             {
-                                row3_1["Used_Day_Num"] = dataRow4[Hr_LOT_Status.LOT2];
+                                row3_1["Used_Day_Num"] = leaveRow[Hr_LOT_Status.LOT2];
                                 row3_1["Running_Status"] = HrLeaveRunningStatus.New;
-                                row3_1["Absent_Day_Num"] = dataRow4["Absent_Day_Num" + (object)Hr_LOT_Status.LOT2];
+                                row3_1["Absent_Day_Num"] = leaveRow["Absent_Day_Num" + (object)Hr_LOT_Status.LOT2];
                                 row3_1["Update_By"] = base.GARRERIAMain.UserInfo.UserID;
                                 row3_1.EndEdit();
                             }
@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 finally
                 {
-                    if (enumerator is IDisposable disposable)
+                    if (leaveRowEnumerator is IDisposable disposable)
                     {
                         disposable.Dispose();
                     }
