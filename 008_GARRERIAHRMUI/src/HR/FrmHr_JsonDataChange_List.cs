@@ -52,19 +52,20 @@ namespace GARRERIA.HRMUI.HR
         }
         /// <summary>
         /// Picks the default pay period from the server clock rather than the local one. For a
-        /// server date of 10 March: dateTime1 = 25 March, dateTime2 = 25 February and dateTime3 =
-        /// 26 February. Day 25 exists in every month, so the constructor cannot throw here.
+        /// server date of 10 March: periodEnd = 25 March, previousPeriodEnd = 25 February and
+        /// periodStart = 26 February. Day 25 exists in every month, so the constructor cannot throw
+        /// here.
         /// </summary>
         private void SetReportDate()
         {
             DateTime dateTimeServer = Functions.GetDateTimeServer(this.GARRERIAMain);
-            DateTime dateTime1 = new DateTime(dateTimeServer.Year, dateTimeServer.Month, 25);
-            DateTime dateTime2 = dateTime1.AddMonths(-1);
-            DateTime dateTime3 = dateTime2.AddDays(1.0);
+            DateTime periodEnd = new DateTime(dateTimeServer.Year, dateTimeServer.Month, 25);
+            DateTime previousPeriodEnd = periodEnd.AddMonths(-1);
+            DateTime periodStart = previousPeriodEnd.AddDays(1.0);
             // If no loaded period matches the computed dates, the first period stays selected, but
             // the two date boxes still get the computed dates.
-            ArrayList arrayList = GARRERIA.Base.Systems.ReportPeriod.LoadReportPeriod(this.GARRERIAMain, false);
-            this.garreRiaSingleComboCom1.Set((ICollection)arrayList);
+            ArrayList reportPeriods = GARRERIA.Base.Systems.ReportPeriod.LoadReportPeriod(this.GARRERIAMain, false);
+            this.garreRiaSingleComboCom1.Set((ICollection)reportPeriods);
             this.garreRiaSingleComboCom1.ComboBox.SelectedIndex = 0;
             int index = 0;
             while (index < this.garreRiaSingleComboCom1.ComboBox.Properties.Items.Count)
@@ -72,7 +73,7 @@ namespace GARRERIA.HRMUI.HR
                 GARRERIA.Base.Systems.ReportPeriod comboBoxItem = (GARRERIA.Base.Systems.ReportPeriod)this.garreRiaSingleComboCom1.ComboBox.Properties.Items[index];
                 // A period is chosen only when both bounds match exactly, including the time of
                 // day. The first match wins.
-                if (comboBoxItem.DayStart.CompareTo(dateTime3) == 0 && comboBoxItem.DayEnd.CompareTo(dateTime1) == 0)
+                if (comboBoxItem.DayStart.CompareTo(periodStart) == 0 && comboBoxItem.DayEnd.CompareTo(periodEnd) == 0)
                 {
                     this.garreRiaSingleComboCom1.ComboBox.SelectedIndex = index;
                     break;
@@ -81,8 +82,8 @@ namespace GARRERIA.HRMUI.HR
             }
             // garreRiaDateCom4 supplies Start_Date and garreRiaDateCom3 supplies End_Date in
             // LoadData, so these two assignments decide the queried range.
-            this.garreRiaDateCom4.DateTime.EditValue = (object)dateTime3;
-            this.garreRiaDateCom3.DateTime.EditValue = (object)dateTime1;
+            this.garreRiaDateCom4.DateTime.EditValue = (object)periodStart;
+            this.garreRiaDateCom3.DateTime.EditValue = (object)periodEnd;
         }
         /// <summary>
         /// The first call only creates the data object and returns without querying. odataobj is
