@@ -67,16 +67,16 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         private void Docthongtin(DataTable tblcontract)
         {
-            string text1 = string.Empty;
+            string sqlText = string.Empty;
             // These localized words are spliced into the long history query below, so that query
             // depends on the message manager's current language.
-            string text2 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(StringTable.Get(19547));
-            string text3 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(StringTable.Get(19566));
+            string monthWord = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(StringTable.Get(19547));
+            string yearWord = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(StringTable.Get(19566));
             string text4 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(83968)).ToString();
-            text1 = StringTable.Get(1932926);
+            sqlText = StringTable.Get(1932926);
             // The lookup table must be loaded before either branch, because FindValue reads it for
             // every row.
-            DbCommand sqlStringCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(text1);
+            DbCommand sqlStringCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlText);
             ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, this.dsData, StringTable.Get(3119));
             // The current-record branch always returns at its end, so the history branch below
             // never runs for the same call.
@@ -84,8 +84,8 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (this.emp_id != null)
                 {
-                    text1 = this.EmployeeKeyQuery(StringTable.Get(1933108), StringTable.Get(32813));
-                    sqlStringCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(text1);
+                    sqlText = this.EmployeeKeyQuery(StringTable.Get(1933108), StringTable.Get(32813));
+                    sqlStringCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlText);
                     ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, StringTable.Get(4761), (DbType) IntConstants.Get(714344), this.emp_id);
                     ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, this.dsData, StringTable.Get(783909));
                     // A table passed in is emptied and then replaced by the freshly loaded one.
@@ -95,8 +95,8 @@ namespace GARRERIA.HRMUI.HR
                         tblcontract.Clear();
                     }
                     tblcontract = this.dsData.Tables[StringTable.Get(783909)];
-                    text1 = this.EmployeeKeyQuery(StringTable.Get(1942460), StringTable.Get(32813));
-                    sqlStringCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(text1);
+                    sqlText = this.EmployeeKeyQuery(StringTable.Get(1942460), StringTable.Get(32813));
+                    sqlStringCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlText);
                     ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, StringTable.Get(4761), (DbType) IntConstants.Get(714344), this.emp_id);
                     ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, this.dsData, StringTable.Get(1738911));
                     // The relation links the report's main table to the child table on the shared
@@ -109,12 +109,12 @@ namespace GARRERIA.HRMUI.HR
                     if (tblcontract.Rows.Count > IntConstants.Get(714028))
                     {
                         string text6 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(83968)).ToString();
-                        IEnumerator enumerator = tblcontract.Rows.GetEnumerator();
+                        IEnumerator contractRowEnumerator = tblcontract.Rows.GetEnumerator();
                         try
                         {
-                            while (enumerator.MoveNext())
+                            while (contractRowEnumerator.MoveNext())
                             {
-                                DataRow current = (DataRow) enumerator.Current;
+                                DataRow contractRow = (DataRow) contractRowEnumerator.Current;
                                 // Each column is added only if missing, so running this for a
                                 // second row or a reused table does not throw a duplicate-column
                                 // error.
@@ -133,105 +133,105 @@ namespace GARRERIA.HRMUI.HR
                                 // Only an exact match with the male code, after trimming, gets the
                                 // male wording. Every other value, including blank, falls through
                                 // to the female wording.
-                                if (current[StringTable.Get(3724)].ToString().Trim() == Hr_Employee_Sex.Male)
+                                if (contractRow[StringTable.Get(3724)].ToString().Trim() == Hr_Employee_Sex.Male)
                                 {
-                                    current[StringTable.Get(1942941)] = StringTable.Get(1943022);
+                                    contractRow[StringTable.Get(1942941)] = StringTable.Get(1943022);
                                     // When no resource entry exists for the language,
                                     // ResourceManager returns null and the fallback string is
                                     // used. This is taken to be that call's second argument.
-                                    current[StringTable.Get(1942960)] =
+                                    contractRow[StringTable.Get(1942960)] =
                                         ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                             StringTable.Get(1943029) + Hr_Employee_Sex.Male,
                                             StringTable.Get(1943022));
-                                    current[StringTable.Get(1942991)] =
+                                    contractRow[StringTable.Get(1942991)] =
                                         ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                             StringTable.Get(1943060) + Hr_Employee_Sex.Male,
                                             StringTable.Get(1943091));
                                 }
                                 else
                                 {
-                                    current[StringTable.Get(1942941)] = StringTable.Get(1943098);
-                                    current[StringTable.Get(1942960)] =
+                                    contractRow[StringTable.Get(1942941)] = StringTable.Get(1943098);
+                                    contractRow[StringTable.Get(1942960)] =
                                         ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                             StringTable.Get(1943029) + Hr_Employee_Sex.Female, StringTable.Get(1943098));
-                                    current[StringTable.Get(1942991)] =
+                                    contractRow[StringTable.Get(1942991)] =
                                         ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                             StringTable.Get(1943060) + Hr_Employee_Sex.Female,
                                             StringTable.Get(1943103));
                                 }
                                 // The sex code is overwritten with its display text here. It must
                                 // come after the comparison above, which needs the raw code.
-                                current[StringTable.Get(3724)] =
+                                contractRow[StringTable.Get(3724)] =
                                     ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(
                                         StringTable.Get(78485) +
-                                            current[StringTable.Get(3724)].ToString());
+                                            contractRow[StringTable.Get(3724)].ToString());
                                 // One failed row shows an error and the loop moves on to the next
                                 // row, so a single bad row does not stop the report.
                                 try
                                 {
-                                    string text7 = current[StringTable.Get(10391)].ToString();
+                                    string codeText = contractRow[StringTable.Get(10391)].ToString();
                                     char[] separator = new char[IntConstants.Get(714032)];
                                     separator[IntConstants.Get(714036)] = (char) IntConstants.Get(714040);
                                     // The code column is split on a separator and its last parts
                                     // are looked up by FindValue. When there are too few parts,
                                     // the plain name column is copied instead.
-                                    string[] textArray2 = text7.Split(separator);
-                                    if (textArray2.Length > IntConstants.Get(714044))
+                                    string[] codeParts = codeText.Split(separator);
+                                    if (codeParts.Length > IntConstants.Get(714044))
                                     {
-                                        string text8 = textArray2[textArray2.Length - IntConstants.Get(714048)];
-                                        current[StringTable.Get(381620)] = this.FindValue(text8);
+                                        string lookupKey = codeParts[codeParts.Length - IntConstants.Get(714048)];
+                                        contractRow[StringTable.Get(381620)] = this.FindValue(lookupKey);
                                     }
                                     else
                                     {
-                                        current[StringTable.Get(381620)] = current[StringTable.Get(3199)];
+                                        contractRow[StringTable.Get(381620)] = contractRow[StringTable.Get(3199)];
                                     }
-                                    if (textArray2.Length > IntConstants.Get(714052))
+                                    if (codeParts.Length > IntConstants.Get(714052))
                                     {
-                                        string text9 = textArray2[textArray2.Length - IntConstants.Get(714056)];
-                                        current[StringTable.Get(552375)] = this.FindValue(text9);
+                                        string lookupKey = codeParts[codeParts.Length - IntConstants.Get(714056)];
+                                        contractRow[StringTable.Get(552375)] = this.FindValue(lookupKey);
                                     }
                                     else
                                     {
-                                        current[StringTable.Get(552375)] = current[StringTable.Get(3199)];
+                                        contractRow[StringTable.Get(552375)] = contractRow[StringTable.Get(3199)];
                                     }
                                     // The same split and lookup is done for the second code
                                     // column, which falls back to a different name column.
-                                    string text10 = current[StringTable.Get(1943108)].ToString();
-                                    char[] chArray2 = new char[IntConstants.Get(714060)];
-                                    chArray2[IntConstants.Get(714064)] = (char) IntConstants.Get(714068);
-                                    string[] textArray3 = text10.Split(chArray2);
-                                    if (textArray3.Length > IntConstants.Get(714072))
+                                    string secondCodeText = contractRow[StringTable.Get(1943108)].ToString();
+                                    char[] secondSeparator = new char[IntConstants.Get(714060)];
+                                    secondSeparator[IntConstants.Get(714064)] = (char) IntConstants.Get(714068);
+                                    string[] secondCodeParts = secondCodeText.Split(secondSeparator);
+                                    if (secondCodeParts.Length > IntConstants.Get(714072))
                                     {
-                                        string text11 = textArray3[textArray3.Length - IntConstants.Get(714076)];
-                                        current[StringTable.Get(552766)] = this.FindValue(text11);
+                                        string lookupKey = secondCodeParts[secondCodeParts.Length - IntConstants.Get(714076)];
+                                        contractRow[StringTable.Get(552766)] = this.FindValue(lookupKey);
                                     }
                                     else
                                     {
-                                        current[StringTable.Get(552766)] = current[StringTable.Get(1943167)];
+                                        contractRow[StringTable.Get(552766)] = contractRow[StringTable.Get(1943167)];
                                     }
-                                    if (textArray3.Length > IntConstants.Get(714080))
+                                    if (secondCodeParts.Length > IntConstants.Get(714080))
                                     {
-                                        string text12 = textArray3[textArray3.Length - IntConstants.Get(714084)];
-                                        current[StringTable.Get(552967)] = this.FindValue(text12);
+                                        string lookupKey = secondCodeParts[secondCodeParts.Length - IntConstants.Get(714084)];
+                                        contractRow[StringTable.Get(552967)] = this.FindValue(lookupKey);
                                     }
                                     else
                                     {
-                                        current[StringTable.Get(552967)] = current[StringTable.Get(1943167)];
+                                        contractRow[StringTable.Get(552967)] = contractRow[StringTable.Get(1943167)];
                                     }
-                                    current.EndEdit();
+                                    contractRow.EndEdit();
                                 }
-                                catch (Exception exception1)
+                                catch (Exception rowException)
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(exception1.ToString());
+                                    GARRERIAMessageBox.ShowErrorMessage(rowException.ToString());
                                 }
                             }
                         }
                         finally
                         {
-                            IDisposable disposable = enumerator as IDisposable;
-                            if (disposable != null)
+                            IDisposable disposableEnumerator = contractRowEnumerator as IDisposable;
+                            if (disposableEnumerator != null)
                             {
-                                disposable.Dispose();
+                                disposableEnumerator.Dispose();
                             }
                         }
                     }
@@ -256,27 +256,27 @@ namespace GARRERIA.HRMUI.HR
                         StringTable.Get(1947996),
                         ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(332770),
-                        text3,
+                        yearWord,
                         StringTable.Get(1948248),
                         ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(1948394),
                         ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(332965),
-                        text2,
+                        monthWord,
                         StringTable.Get(1948485),
                         ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(333142),
-                        text3,
+                        yearWord,
                         StringTable.Get(1948663),
                         ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(1948813),
                         ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(332541)),
                         StringTable.Get(333357),
-                        text2,
+                        monthWord,
                         StringTable.Get(1948914),
-                        text3,
+                        yearWord,
                         StringTable.Get(1949208),
-                        text2,
+                        monthWord,
                         StringTable.Get(1949650),
                         ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(4761)),
                         StringTable.Get(1953092),
@@ -312,19 +312,19 @@ namespace GARRERIA.HRMUI.HR
                     // All the user-facing values go in as bound parameters: the key, the employee
                     // id and the start date. The concatenated text contains only parameter names
                     // and localized words.
-                    text1 = string.Concat(values);
-                    text1 = text1 + StringTable.Get(342952);
-                    DbCommand command2 = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text1);
-                    ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(command2, StringTable.Get(4761), (DbType) IntConstants.Get(714344), this.emp_id);
-                    ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(command2, StringTable.Get(4996), (DbType) IntConstants.Get(714348), this._employee_id);
-                    ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(command2, StringTable.Get(332541), (DbType) IntConstants.Get(714352), this._start_date_pos);
-                    ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(command2, this.dsData, StringTable.Get(783909));
+                    sqlText = string.Concat(values);
+                    sqlText = sqlText + StringTable.Get(342952);
+                    DbCommand loadCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlText);
+                    ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(loadCommand, StringTable.Get(4761), (DbType) IntConstants.Get(714344), this.emp_id);
+                    ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(loadCommand, StringTable.Get(4996), (DbType) IntConstants.Get(714348), this._employee_id);
+                    ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(loadCommand, StringTable.Get(332541), (DbType) IntConstants.Get(714352), this._start_date_pos);
+                    ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(loadCommand, this.dsData, StringTable.Get(783909));
                     this.tblRpt = this.dsData.Tables[StringTable.Get(783909)];
                     // The first row's date becomes the cutoff for the contract query below, which
                     // is why the rows must be loaded and non-empty first.
                     if (this.tblRpt.Rows.Count > IntConstants.Get(714356))
                     {
-                        DateTime time1 = Convert.ToDateTime(this.tblRpt.Rows[IntConstants.Get(714360)][StringTable.Get(1210)]);
+                        DateTime cutoffDate = Convert.ToDateTime(this.tblRpt.Rows[IntConstants.Get(714360)][StringTable.Get(1210)]);
                         if (!this.tblRpt.Columns.Contains(StringTable.Get(1968742)))
                         {
                             this.tblRpt.Columns.Add(StringTable.Get(1968742), Type.GetType(StringTable.Get(207441)));
@@ -357,145 +357,145 @@ namespace GARRERIA.HRMUI.HR
                         {
                             this.tblRpt.Columns.Add(StringTable.Get(1942991), Type.GetType(StringTable.Get(207441)));
                         }
-                        string[] textArray2 = new string[] {
+                        string[] contractQueryParts = new string[] {
                             StringTable.Get(1968851),
                             ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(4996)),
                             StringTable.Get(1969881),
                             ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringTable.Get(1210)),
                             StringTable.Get(1924437)
                         };
-                        text1 = string.Concat(textArray2);
-                        DbCommand command3 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(text1);
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(command3, StringTable.Get(4996), (DbType) IntConstants.Get(714388), this._employee_id);
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(command3, StringTable.Get(1210), (DbType) IntConstants.Get(714392), time1);
+                        sqlText = string.Concat(contractQueryParts);
+                        DbCommand contractCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlText);
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(contractCommand, StringTable.Get(4996), (DbType) IntConstants.Get(714388), this._employee_id);
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(contractCommand, StringTable.Get(1210), (DbType) IntConstants.Get(714392), cutoffDate);
                         // The same command is run twice, once as a table and once as a scalar. The
                         // scalar result is not used afterwards.
-                        DataTable table = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataTable(command3, StringTable.Get(1969916));
-                        object obj2 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.ExecuteScalar(command3);
-                        IEnumerator enumerator2 = this.tblRpt.Rows.GetEnumerator();
+                        DataTable contractTable = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataTable(contractCommand, StringTable.Get(1969916));
+                        object contractScalar = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.ExecuteScalar(contractCommand);
+                        IEnumerator reportRowEnumerator = this.tblRpt.Rows.GetEnumerator();
                         try
                         {
-                            while (enumerator2.MoveNext())
+                            while (reportRowEnumerator.MoveNext())
                             {
-                                DataRow row2 = (DataRow) enumerator2.Current;
+                                DataRow reportRow = (DataRow) reportRowEnumerator.Current;
                                 // Rows whose RowState equals the excluded value are left
                                 // untouched.
-                                if ((int) row2.RowState != IntConstants.Get(714396))
+                                if ((int) reportRow.RowState != IntConstants.Get(714396))
                                 {
                                     // When the contract query returns nothing, these columns stay
                                     // empty. The values from the first report row and from the
                                     // first contract row are copied onto every row.
-                                    if (table.Rows.Count > IntConstants.Get(714400))
+                                    if (contractTable.Rows.Count > IntConstants.Get(714400))
                                     {
-                                        row2[StringTable.Get(25966)] = this.tblRpt.Rows[IntConstants.Get(714404)][StringTable.Get(25966)];
-                                        row2[StringTable.Get(1968785)] = table.Rows[IntConstants.Get(714408)][StringTable.Get(3509)];
-                                        row2[StringTable.Get(5304)] = this.tblRpt.Rows[IntConstants.Get(714412)][StringTable.Get(5304)];
-                                        row2[StringTable.Get(1968742)] = table.Rows[IntConstants.Get(714416)][StringTable.Get(5304)];
-                                        row2[StringTable.Get(1943167)] = table.Rows[IntConstants.Get(714420)][StringTable.Get(3199)];
-                                        row2[StringTable.Get(1968820)] = table.Rows[IntConstants.Get(714424)][StringTable.Get(25966)];
+                                        reportRow[StringTable.Get(25966)] = this.tblRpt.Rows[IntConstants.Get(714404)][StringTable.Get(25966)];
+                                        reportRow[StringTable.Get(1968785)] = contractTable.Rows[IntConstants.Get(714408)][StringTable.Get(3509)];
+                                        reportRow[StringTable.Get(5304)] = this.tblRpt.Rows[IntConstants.Get(714412)][StringTable.Get(5304)];
+                                        reportRow[StringTable.Get(1968742)] = contractTable.Rows[IntConstants.Get(714416)][StringTable.Get(5304)];
+                                        reportRow[StringTable.Get(1943167)] = contractTable.Rows[IntConstants.Get(714420)][StringTable.Get(3199)];
+                                        reportRow[StringTable.Get(1968820)] = contractTable.Rows[IntConstants.Get(714424)][StringTable.Get(25966)];
                                     }
                                     // This branch checks for the female code without trimming,
                                     // while the branch above checks for male with a trim. Because
                                     // of that, a padded female code gets the male wording here.
-                                    if (row2[StringTable.Get(3724)].ToString() == Hr_Employee_Sex.Female)
+                                    if (reportRow[StringTable.Get(3724)].ToString() == Hr_Employee_Sex.Female)
                                     {
-                                        row2[StringTable.Get(1942960)] =
+                                        reportRow[StringTable.Get(1942960)] =
                                             ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                                 StringTable.Get(1943029) + Hr_Employee_Sex.Female,
                                                 StringTable.Get(1943098));
-                                        row2[StringTable.Get(1942991)] =
+                                        reportRow[StringTable.Get(1942991)] =
                                             ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                                 StringTable.Get(1943060) + Hr_Employee_Sex.Female,
                                                 StringTable.Get(1943103));
                                     }
                                     else
                                     {
-                                        row2[StringTable.Get(1942960)] =
+                                        reportRow[StringTable.Get(1942960)] =
                                             ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                                 StringTable.Get(1943029) + Hr_Employee_Sex.Male,
                                                 StringTable.Get(1943022));
-                                        row2[StringTable.Get(1942991)] =
+                                        reportRow[StringTable.Get(1942991)] =
                                             ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(
                                                 StringTable.Get(1943060) + Hr_Employee_Sex.Male,
                                                 StringTable.Get(1943091));
                                     }
                                     try
                                     {
-                                        string text4b = row2[StringTable.Get(10391)].ToString();
-                                        char[] chArray3 = new char[IntConstants.Get(714428)];
-                                        chArray3[IntConstants.Get(714432)] = (char) IntConstants.Get(714436);
-                                        string[] textArray3 = text4b.Split(chArray3);
-                                        if (textArray3.Length > IntConstants.Get(714440))
+                                        string codeText = reportRow[StringTable.Get(10391)].ToString();
+                                        char[] separator = new char[IntConstants.Get(714428)];
+                                        separator[IntConstants.Get(714432)] = (char) IntConstants.Get(714436);
+                                        string[] codeParts = codeText.Split(separator);
+                                        if (codeParts.Length > IntConstants.Get(714440))
                                         {
-                                            string text5 =
-                                                textArray3[textArray3.Length - IntConstants.Get(714444)];
-                                            row2[StringTable.Get(381620)] = this.FindValue(text5);
+                                            string lookupKey =
+                                                codeParts[codeParts.Length - IntConstants.Get(714444)];
+                                            reportRow[StringTable.Get(381620)] = this.FindValue(lookupKey);
                                         }
                                         else
                                         {
-                                            row2[StringTable.Get(381620)] = row2[StringTable.Get(3199)];
+                                            reportRow[StringTable.Get(381620)] = reportRow[StringTable.Get(3199)];
                                         }
-                                        if (textArray3.Length > IntConstants.Get(714448))
+                                        if (codeParts.Length > IntConstants.Get(714448))
                                         {
-                                            string text6 =
-                                                textArray3[textArray3.Length - IntConstants.Get(714452)];
-                                            row2[StringTable.Get(552375)] = this.FindValue(text6);
+                                            string lookupKey =
+                                                codeParts[codeParts.Length - IntConstants.Get(714452)];
+                                            reportRow[StringTable.Get(552375)] = this.FindValue(lookupKey);
                                         }
                                         else
                                         {
-                                            row2[StringTable.Get(552375)] = row2[StringTable.Get(3199)];
+                                            reportRow[StringTable.Get(552375)] = reportRow[StringTable.Get(3199)];
                                         }
-                                        string text7 = row2[StringTable.Get(1943108)].ToString();
-                                        char[] chArray4 = new char[IntConstants.Get(714456)];
-                                        chArray4[IntConstants.Get(714460)] = (char) IntConstants.Get(714464);
-                                        string[] textArray4 = text7.Split(chArray4);
-                                        if (textArray4.Length > IntConstants.Get(714468))
+                                        string secondCodeText = reportRow[StringTable.Get(1943108)].ToString();
+                                        char[] secondSeparator = new char[IntConstants.Get(714456)];
+                                        secondSeparator[IntConstants.Get(714460)] = (char) IntConstants.Get(714464);
+                                        string[] secondCodeParts = secondCodeText.Split(secondSeparator);
+                                        if (secondCodeParts.Length > IntConstants.Get(714468))
                                         {
-                                            string text8 =
-                                                textArray4[textArray4.Length - IntConstants.Get(714472)];
-                                            row2[StringTable.Get(552766)] = this.FindValue(text8);
+                                            string lookupKey =
+                                                secondCodeParts[secondCodeParts.Length - IntConstants.Get(714472)];
+                                            reportRow[StringTable.Get(552766)] = this.FindValue(lookupKey);
                                         }
                                         else
                                         {
-                                            row2[StringTable.Get(552766)] = row2[StringTable.Get(1943167)];
+                                            reportRow[StringTable.Get(552766)] = reportRow[StringTable.Get(1943167)];
                                         }
-                                        if (textArray4.Length > IntConstants.Get(714476))
+                                        if (secondCodeParts.Length > IntConstants.Get(714476))
                                         {
-                                            string text9 =
-                                                textArray4[textArray4.Length - IntConstants.Get(714480)];
-                                            row2[StringTable.Get(552967)] = this.FindValue(text9);
+                                            string lookupKey =
+                                                secondCodeParts[secondCodeParts.Length - IntConstants.Get(714480)];
+                                            reportRow[StringTable.Get(552967)] = this.FindValue(lookupKey);
                                         }
                                         else
                                         {
-                                            row2[StringTable.Get(552967)] = row2[StringTable.Get(1943167)];
+                                            reportRow[StringTable.Get(552967)] = reportRow[StringTable.Get(1943167)];
                                         }
-                                        row2.EndEdit();
+                                        reportRow.EndEdit();
                                     }
-                                    catch (Exception exception2)
+                                    catch (Exception rowException)
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(exception2.ToString());
+                                        GARRERIAMessageBox.ShowErrorMessage(rowException.ToString());
                                     }
                                     // EndEdit is called again after the try. It also covers rows
                                     // where the try threw before its own EndEdit.
-                                    row2.EndEdit();
+                                    reportRow.EndEdit();
                                 }
                             }
                         }
                         finally
                         {
-                            IDisposable disposable2 = enumerator2 as IDisposable;
-                            if (disposable2 != null)
+                            IDisposable disposableEnumerator = reportRowEnumerator as IDisposable;
+                            if (disposableEnumerator != null)
                             {
-                                disposable2.Dispose();
+                                disposableEnumerator.Dispose();
                             }
                         }
                         // Loads the child table for the employee id into the name that the
                         // relation above uses. Here, though, no relation is added.
-                        text1 = StringTable.Get(1969949);
-                        text1 = text1 + StringTable.Get(1971929) + ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).BuildParameterName(StringTable.Get(4996));
-                        command2 = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(text1);
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(command2, StringTable.Get(4996), (DbType) IntConstants.Get(714484), this._employee_id);
-                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataSet(command2, this.dsData, StringTable.Get(1738911));
+                        sqlText = StringTable.Get(1969949);
+                        sqlText = sqlText + StringTable.Get(1971929) + ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).BuildParameterName(StringTable.Get(4996));
+                        loadCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlText);
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(loadCommand, StringTable.Get(4996), (DbType) IntConstants.Get(714484), this._employee_id);
+                        ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataSet(loadCommand, this.dsData, StringTable.Get(1738911));
                     }
                 }
             }
@@ -558,7 +558,7 @@ namespace GARRERIA.HRMUI.HR
                 // the month 3 and the year 2024, with no leading zeros.
                 if (paraname == StringTable.Get(19252))
                 {
-                    string[] textArray = new string[] {
+                    string[] todayDateParts = new string[] {
                         ((GARRERIA.Base.Systems.GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(StringTable.Get(19532)),
                         StringTable.Get(4915),
                         DateTime.Today.Day.ToString(),
@@ -571,20 +571,20 @@ namespace GARRERIA.HRMUI.HR
                         StringTable.Get(4915),
                         DateTime.Today.Year.ToString()
                     };
-                    return string.Concat(textArray);
+                    return string.Concat(todayDateParts);
                 }
                 // This reads the date column of the first row of the base DataTable. It throws if
                 // there are no rows or if the value does not parse in the current culture.
                 if (paraname == StringTable.Get(19322))
                 {
-                    string[] textArray2 = new string[] {
+                    string[] firstRowDateParts = new string[] {
                         DateTime.Parse(base.DataTable.Rows[IntConstants.Get(714568)][StringTable.Get(1271)].ToString()).Day.ToString(),
                         StringTable.Get(19583),
                         DateTime.Parse(base.DataTable.Rows[IntConstants.Get(714580)][StringTable.Get(1271)].ToString()).Month.ToString(),
                         StringTable.Get(19598),
                         DateTime.Parse(base.DataTable.Rows[IntConstants.Get(714592)][StringTable.Get(1271)].ToString()).Year.ToString()
                     };
-                    return string.Concat(textArray2);
+                    return string.Concat(firstRowDateParts);
                 }
                 // sotien is never assigned in this class, so this always reads the initial value
                 // 0.
@@ -601,21 +601,21 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
-            int num = list.Add(StringTable.Get(19123));
-            int num2 = list.Add(StringTable.Get(19148));
-            int num3 = list.Add(StringTable.Get(36343));
-            int num4 = list.Add(StringTable.Get(36352));
-            int num6 = list.Add(StringTable.Get(19179));
-            int num9 = list.Add(StringTable.Get(19206));
-            int num13 = list.Add(StringTable.Get(19275));
+            ArrayList parameterNames = new ArrayList();
+            int num = parameterNames.Add(StringTable.Get(19123));
+            int num2 = parameterNames.Add(StringTable.Get(19148));
+            int num3 = parameterNames.Add(StringTable.Get(36343));
+            int num4 = parameterNames.Add(StringTable.Get(36352));
+            int num6 = parameterNames.Add(StringTable.Get(19179));
+            int num9 = parameterNames.Add(StringTable.Get(19206));
+            int num13 = parameterNames.Add(StringTable.Get(19275));
             // This name is listed, but GetParameter has no case for it, so it resolves to an empty
             // string.
-            int num14 = list.Add(StringTable.Get(19229));
-            int num15 = list.Add(StringTable.Get(19252));
-            int num16 = list.Add(StringTable.Get(19322));
-            int num17 = list.Add(StringTable.Get(1016635));
-            return list;
+            int num14 = parameterNames.Add(StringTable.Get(19229));
+            int num15 = parameterNames.Add(StringTable.Get(19252));
+            int num16 = parameterNames.Add(StringTable.Get(19322));
+            int num17 = parameterNames.Add(StringTable.Get(1016635));
+            return parameterNames;
         }
 
         private string EmployeeKeyQuery(string prefix, string suffix)
