@@ -191,38 +191,38 @@ namespace GARRERIA.HRMUI.PR
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("STRATING_DATE"), "", "");
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("PROBATION_SALARY_FROM"), "", "");
             this.grid.SetDateTimeColumn(this.DataObject.GetFieldInfo("TIME_STAMP"), "dd/MM/yyyy HH:mm:ss");
-            DataRow dataRow = (DataRow)null;
-            int num1 = Convert.ToInt32("0");
+            DataRow matchedConfigRow = (DataRow)null;
+            int columnPrecision = Convert.ToInt32("0");
             // Each config row adds one grid column named by its ACTIVE_YN value. The values "Y"
             // and "N" become check columns. Every other value becomes a number column.
-            foreach (DataRow row in this.DataObject.DataSet.Tables["HR_A_SALARY_COLUMN_CONFIG"].Rows)
+            foreach (DataRow configRow in this.DataObject.DataSet.Tables["HR_A_SALARY_COLUMN_CONFIG"].Rows)
             {
-                if ("Y".Equals(row["ACTIVE_YN"].ToString()) || "N".Equals(row["ACTIVE_YN"].ToString()))
+                if ("Y".Equals(configRow["ACTIVE_YN"].ToString()) || "N".Equals(configRow["ACTIVE_YN"].ToString()))
                 {
-                    this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(row["ACTIVE_YN"].ToString()));
-                    if ("Y".Equals(row["ACTIVE_YN"].ToString()))
+                    this.grid.SetCheckColumn(this.DataObject.GetFieldInfo(configRow["ACTIVE_YN"].ToString()));
+                    if ("Y".Equals(configRow["ACTIVE_YN"].ToString()))
                         this.isShowPopup = Convert.ToInt32("1") != 0;
-                    if ("N".Equals(row["ACTIVE_YN"].ToString()))
+                    if ("N".Equals(configRow["ACTIVE_YN"].ToString()))
                         this.is_blocked = Convert.ToInt32("1") != 0;
                     continue;
                 }
                 // The key array has two slots, but only the first is filled. The lookup finds the
                 // config row whose key matches this value, and the second key part stays null.
                 DataRowCollection rows = this.DataObject.DataSet.Tables["HR_A_SALARY_COLUMN_CONFIG"].Rows;
-                object[] objArray = new object[Convert.ToInt32("2")];
-                objArray[Convert.ToInt32("0")] = (object)row["ACTIVE_YN"].ToString();
-                dataRow = rows.Find(objArray);
+                object[] keyValues = new object[Convert.ToInt32("2")];
+                keyValues[Convert.ToInt32("0")] = (object)configRow["ACTIVE_YN"].ToString();
+                matchedConfigRow = rows.Find(keyValues);
                 // -1 is the precision passed when no config row is found. Otherwise SALARY_COLUMN
                 // from that row sets it.
-                num1 = Convert.ToInt32("-1");
-                if (dataRow != null)
-                    num1 = Convert.ToInt32(dataRow["SALARY_COLUMN"]);
-                this.grid.SetNumberColumn(this.DataObject.GetFieldInfo(row["ACTIVE_YN"].ToString()), num1);
+                columnPrecision = Convert.ToInt32("-1");
+                if (matchedConfigRow != null)
+                    columnPrecision = Convert.ToInt32(matchedConfigRow["SALARY_COLUMN"]);
+                this.grid.SetNumberColumn(this.DataObject.GetFieldInfo(configRow["ACTIVE_YN"].ToString()), columnPrecision);
                 // These flags never reset, so once set by any row they stay set until the form
                 // closes.
-                if ("Y".Equals(row["ACTIVE_YN"].ToString()))
+                if ("Y".Equals(configRow["ACTIVE_YN"].ToString()))
                     this.isShowPopup = Convert.ToInt32("1") != 0;
-                if ("N".Equals(row["ACTIVE_YN"].ToString()))
+                if ("N".Equals(configRow["ACTIVE_YN"].ToString()))
                     this.is_blocked = Convert.ToInt32("1") != 0;
             }
             // The remittance and bank columns, and their lookup tables, load only when both flags
@@ -445,9 +445,9 @@ namespace GARRERIA.HRMUI.PR
                     // null SENIORITY_ALIGN converts to 0 and leaves the date unchanged.
                     if ("EFFECT_DATE".Equals(focusedColumn1.FieldName.ToUpper()))
                     {
-                        int num3 = Convert.ToInt32(this.grid.GetValue(focusedRowHandle2, "SENIORITY_ALIGN"));
-                        DateTime dateTime = Convert.ToDateTime(this.grid.GetValue(focusedRowHandle2, "EFFECT_DATE"));
-                        e.Value = (object)dateTime.AddMonths(num3);
+                        int seniorityMonths = Convert.ToInt32(this.grid.GetValue(focusedRowHandle2, "SENIORITY_ALIGN"));
+                        DateTime effectDate = Convert.ToDateTime(this.grid.GetValue(focusedRowHandle2, "EFFECT_DATE"));
+                        e.Value = (object)effectDate.AddMonths(seniorityMonths);
                     }
                 }
                 // Every edited cell is written back and committed to the data object here,
@@ -469,19 +469,19 @@ namespace GARRERIA.HRMUI.PR
             {
                 // GetFocusedRowCellValue returns null when no row is focused, so ToString throws
                 // and the message box below reports it.
-                string focusedRowCellValue1 = ((ColumnView)this.grid.ViewGrid).GetFocusedRowCellValue("EMPLOYEE_ID").ToString();
-                string focusedRowCellValue2 = ((ColumnView)this.grid.ViewGrid).GetFocusedRowCellValue("EMPLOYEE_CODE").ToString();
+                string employeeId = ((ColumnView)this.grid.ViewGrid).GetFocusedRowCellValue("EMPLOYEE_ID").ToString();
+                string employeeCode = ((ColumnView)this.grid.ViewGrid).GetFocusedRowCellValue("EMPLOYEE_CODE").ToString();
                 int focusedRowHandle = ((ColumnView)this.grid.ViewGrid).FocusedRowHandle;
                 // Opens the edit list for this one employee. Its title shows the id and code, and
                 // the original title is restored afterwards.
-                FrmPr_Employee_Salary_Base_EditList frmEditList = new FrmPr_Employee_Salary_Base_EditList(this.GARRERIAMain, Convert.ToInt32("1") != 0, this.reportOptionOne, focusedRowCellValue1, Convert.ToInt32("1") != 0, this.is_Setup_Manner);
-                string text = frmEditList.Text;
-                frmEditList.Text = text + " - [" + focusedRowCellValue1 + "] " + focusedRowCellValue2;
+                FrmPr_Employee_Salary_Base_EditList frmEditList = new FrmPr_Employee_Salary_Base_EditList(this.GARRERIAMain, Convert.ToInt32("1") != 0, this.reportOptionOne, employeeId, Convert.ToInt32("1") != 0, this.is_Setup_Manner);
+                string originalTitle = frmEditList.Text;
+                frmEditList.Text = originalTitle + " - [" + employeeId + "] " + employeeCode;
                 if (frmEditList.ShowDialog() == DialogResult.OK)
                 {
                     this.LoadData();
                 }
-                frmEditList.Text = text;
+                frmEditList.Text = originalTitle;
                 ((ColumnView)this.grid.ViewGrid).FocusedRowHandle = focusedRowHandle;
             }
             catch (Exception ex)
@@ -540,11 +540,11 @@ namespace GARRERIA.HRMUI.PR
         {
             try
             {
-                string focusedRowCellValue1 = ((ColumnView)this.grid.ViewGrid).GetFocusedRowCellValue("EMPLOYEE_ID").ToString();
-                string focusedRowCellValue2 = ((ColumnView)this.grid.ViewGrid).GetFocusedRowCellValue("EMPLOYEE_CODE").ToString();
+                string employeeId = ((ColumnView)this.grid.ViewGrid).GetFocusedRowCellValue("EMPLOYEE_ID").ToString();
+                string employeeCode = ((ColumnView)this.grid.ViewGrid).GetFocusedRowCellValue("EMPLOYEE_CODE").ToString();
                 // The dialog result is not used, so the list is not reloaded after this dialog
                 // closes.
-                DialogResult dialogResult = new FrmHr_Employee_Mapping(this.GARRERIAMain, this.reportOptionOne, focusedRowCellValue1, focusedRowCellValue2).ShowDialog();
+                DialogResult dialogResult = new FrmHr_Employee_Mapping(this.GARRERIAMain, this.reportOptionOne, employeeId, employeeCode).ShowDialog();
             }
             catch (Exception ex)
             {
