@@ -116,8 +116,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         private void AddListColumns()
         {
-            ColumnHeader value = ((ListView)employeeListView).Columns.Add(StringTable.Get(629241), IntConstants.Get(309132), (HorizontalAlignment)IntConstants.Get(309136));
-            ColumnHeader value2 = ((ListView)employeeListView).Columns.Add(StringTable.Get(80933), IntConstants.Get(309140), (HorizontalAlignment)IntConstants.Get(309144));
+            ColumnHeader firstColumnHeader = ((ListView)employeeListView).Columns.Add(StringTable.Get(629241), IntConstants.Get(309132), (HorizontalAlignment)IntConstants.Get(309136));
+            ColumnHeader secondColumnHeader = ((ListView)employeeListView).Columns.Add(StringTable.Get(80933), IntConstants.Get(309140), (HorizontalAlignment)IntConstants.Get(309144));
         }
 
         /// <summary>
@@ -127,13 +127,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void LoadEnrolledItems()
         {
-            foreach (DataRow item in ((ObjectBase)timeDevice).DataTable.Rows)
+            foreach (DataRow deviceRow in ((ObjectBase)timeDevice).DataTable.Rows)
             {
-                if (Convert.ToBoolean(item[StringTable.Get(11042)]))
+                if (Convert.ToBoolean(deviceRow[StringTable.Get(11042)]))
                 {
-                    ListViewItem value = new ListViewItem(item[StringTable.Get(629241)].ToString().Trim());
-                    ListViewItem.ListViewSubItem listViewSubItem = value.SubItems.Add(item[StringTable.Get(80933)].ToString().Trim());
-                    ListViewItem value2 = ((ListView)employeeListView).Items.Add(value);
+                    ListViewItem deviceItem = new ListViewItem(deviceRow[StringTable.Get(629241)].ToString().Trim());
+                    ListViewItem.ListViewSubItem listViewSubItem = deviceItem.SubItems.Add(deviceRow[StringTable.Get(80933)].ToString().Trim());
+                    ListViewItem addedItem = ((ListView)employeeListView).Items.Add(deviceItem);
                 }
             }
         }
