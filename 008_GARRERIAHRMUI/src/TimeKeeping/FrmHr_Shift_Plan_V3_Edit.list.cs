@@ -141,40 +141,40 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			{
 				if (mHr_Shift_Plan_V3.DataSet.Tables["PR_EMPLOYEE"].Rows.Count > 0)
 				{
-					DataTable dataTable = mHr_Shift_Plan_V3.DataSet.Tables["PR_EMPLOYEE"].Copy();
-					dataTable.TableName = "HR_SHIFT_PLAN_V3_VIEW";
+					DataTable shiftPlanViewTable = mHr_Shift_Plan_V3.DataSet.Tables["PR_EMPLOYEE"].Copy();
+					shiftPlanViewTable.TableName = "HR_SHIFT_PLAN_V3_VIEW";
 					// With EMPLOYEE_CODE as primary key, Rows.Find can skip employees already
 					// copied from PR_EMPLOYEE, so each code appears once.
-					dataTable.PrimaryKey = new DataColumn[1]
+					shiftPlanViewTable.PrimaryKey = new DataColumn[1]
 					{
-						dataTable.Columns["EMPLOYEE_CODE"]
+						shiftPlanViewTable.Columns["EMPLOYEE_CODE"]
 					};
 					// Copy() keeps the schema and the rows; Clear drops the rows so only the four
 					// chosen columns are filled again.
-					dataTable.Clear();
-					foreach (DataRow row in mHr_Shift_Plan_V3.DataSet.Tables["PR_EMPLOYEE"].Rows)
+					shiftPlanViewTable.Clear();
+					foreach (DataRow employeeRow in mHr_Shift_Plan_V3.DataSet.Tables["PR_EMPLOYEE"].Rows)
 					{
-						DataRow dataRow = dataTable.NewRow();
-						dataRow["EMPLOYEE_CODE"] = row["EMPLOYEE_CODE"];
-						dataRow["EMPLOYEE_NAME"] = row["EMPLOYEE_NAME"];
-						dataRow["DEPARTMENT_LEVEL_NAME_2"] = row["DEPARTMENT_LEVEL_NAME_2"];
-						dataRow["POS_ID"] = row["POS_ID"].ToString();
-						dataRow.EndEdit();
-						dataTable.Rows.Add(dataRow);
+						DataRow newViewRow = shiftPlanViewTable.NewRow();
+						newViewRow["EMPLOYEE_CODE"] = employeeRow["EMPLOYEE_CODE"];
+						newViewRow["EMPLOYEE_NAME"] = employeeRow["EMPLOYEE_NAME"];
+						newViewRow["DEPARTMENT_LEVEL_NAME_2"] = employeeRow["DEPARTMENT_LEVEL_NAME_2"];
+						newViewRow["POS_ID"] = employeeRow["POS_ID"].ToString();
+						newViewRow.EndEdit();
+						shiftPlanViewTable.Rows.Add(newViewRow);
 					}
 					// Rows in HR_SHIFT_PLAN_V3_ADD whose code is already present are skipped and
 					// do not overwrite the PR_EMPLOYEE values.
-					foreach (DataRow row2 in mHr_Shift_Plan_V3.DataSet.Tables["HR_SHIFT_PLAN_V3_ADD"].Rows)
+					foreach (DataRow addedEmployeeRow in mHr_Shift_Plan_V3.DataSet.Tables["HR_SHIFT_PLAN_V3_ADD"].Rows)
 					{
-						if (dataTable.Rows.Find(row2["EMPLOYEE_CODE"]) == null)
+						if (shiftPlanViewTable.Rows.Find(addedEmployeeRow["EMPLOYEE_CODE"]) == null)
 						{
-							DataRow dataRow2 = dataTable.NewRow();
-							dataRow2["EMPLOYEE_CODE"] = row2["EMPLOYEE_CODE"];
-							dataRow2["EMPLOYEE_NAME"] = row2["EMPLOYEE_NAME"];
-							dataRow2["DEPARTMENT_LEVEL_NAME_2"] = row2["DEPARTMENT_LEVEL_NAME_2"];
-							dataRow2["POS_ID"] = row2["POS_ID"].ToString();
-							dataRow2.EndEdit();
-							dataTable.Rows.Add(dataRow2);
+							DataRow newViewRow = shiftPlanViewTable.NewRow();
+							newViewRow["EMPLOYEE_CODE"] = addedEmployeeRow["EMPLOYEE_CODE"];
+							newViewRow["EMPLOYEE_NAME"] = addedEmployeeRow["EMPLOYEE_NAME"];
+							newViewRow["DEPARTMENT_LEVEL_NAME_2"] = addedEmployeeRow["DEPARTMENT_LEVEL_NAME_2"];
+							newViewRow["POS_ID"] = addedEmployeeRow["POS_ID"].ToString();
+							newViewRow.EndEdit();
+							shiftPlanViewTable.Rows.Add(newViewRow);
 						}
 					}
 				}
@@ -253,16 +253,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
 		private void ApplyShiftToSelectedRows(object sender, EventArgs e)
 		{
-			int num = Convert.ToInt16(StartNumeric.NumericTextBox.EditValue);
-			int num2 = Convert.ToInt16(EndNumeric.NumericTextBox.EditValue);
-			string text = Convert.ToString(ShiftTypeCombo.ComboBox.EditValue);
+			int startDay = Convert.ToInt16(StartNumeric.NumericTextBox.EditValue);
+			int endDay = Convert.ToInt16(EndNumeric.NumericTextBox.EditValue);
+			string shiftCode = Convert.ToString(ShiftTypeCombo.ComboBox.EditValue);
 			// Start and end must both lie in 1..31. When start is greater than end, nothing is
 			// written and no message appears.
-			if (num < 1 || num2 < 1 || num > 31 || num2 > 31)
+			if (startDay < 1 || endDay < 1 || startDay > 31 || endDay > 31)
 			{
 				GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("WRN000090"));
 			}
-			else if (text == string.Empty)
+			else if (shiftCode == string.Empty)
 			{
 				GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("WRN000074"));
 			}
@@ -277,12 +277,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				int[] selectedRows = grid.ViewGrid.GetSelectedRows();
 				for (int i = 0; i < selectedRows.Length; i++)
 				{
-					int num3 = selectedRows[i];
-					for (int j = num; j <= num2; j++)
+					int selectedRowHandle = selectedRows[i];
+					for (int j = startDay; j <= endDay; j++)
 					{
 						// For each selected row the same shift code is put into every day column
 						// from start to end, e.g. 3..5 fills SHIFT3, SHIFT4 and SHIFT5.
-						grid.ViewGrid.SetRowCellValue(num3, "SHIFT" + j.ToString(), text);
+						grid.ViewGrid.SetRowCellValue(selectedRowHandle, "SHIFT" + j.ToString(), shiftCode);
 					}
 				}
 			}
