@@ -156,62 +156,62 @@ public partial class FrmHr_Shift_Plan_V4_Tmp_Editlist : FrmDataEditList {
     }
     protected override void LayoutGrid() {
         grid.ViewGrid.OptionsView.ShowAutoFilterRow = false;
-        int num = 75;
+        int dayColumnWidth = 75;
         // Each column is registered with the stored layout for this form before the second pass
         // reads it back.
         foreach (GridColumn column in grid.ViewGrid.Columns) {
             column.VisibleIndex = base.GARRERIAMain.GridManager.AddGridColumnInfoToDB(Name, "Hr_Shift_Plan_V4_Tmp", column.FieldName, column.AbsoluteIndex);
         }
-        foreach (GridColumn item in grid.ViewGrid.Columns) {
-            GARRERIAGridColumnInfo gridColumnInfo = base.GARRERIAMain.GridManager.LoadColumnInfo(Name, "Hr_Shift_Plan_V4_Tmp", item.FieldName);
-            item.VisibleIndex = gridColumnInfo.VisibleIndex;
-            item.Width = gridColumnInfo.Width;
-            item.OptionsColumn.AllowEdit = gridColumnInfo.Enabled;
-            item.OptionsFilter.AllowFilter = gridColumnInfo.Filtered;
+        foreach (GridColumn gridColumn in grid.ViewGrid.Columns) {
+            GARRERIAGridColumnInfo gridColumnInfo = base.GARRERIAMain.GridManager.LoadColumnInfo(Name, "Hr_Shift_Plan_V4_Tmp", gridColumn.FieldName);
+            gridColumn.VisibleIndex = gridColumnInfo.VisibleIndex;
+            gridColumn.Width = gridColumnInfo.Width;
+            gridColumn.OptionsColumn.AllowEdit = gridColumnInfo.Enabled;
+            gridColumn.OptionsFilter.AllowFilter = gridColumnInfo.Filtered;
             // Field names starting with "Day" are day columns, e.g. "Day_01".Substring(4) gives
             // "01", which is day 1.
-            if (item.FieldName.IndexOf("Day") == 0) {
+            if (gridColumn.FieldName.IndexOf("Day") == 0) {
                 // The stored width of Day_01 is reused for every day column; day columns visited
                 // before Day_01 get the default 75.
-                if (item.FieldName.Equals("Day_01")) {
-                    num = item.Width;
+                if (gridColumn.FieldName.Equals("Day_01")) {
+                    dayColumnWidth = gridColumn.Width;
                 }
-                int num2 = Convert.ToInt32(item.FieldName.Substring(4));
+                int dayNumber = Convert.ToInt32(gridColumn.FieldName.Substring(4));
                 try {
                     // Day numbers past the end of the month, such as Day_31 in a 30-day month,
                     // throw here and that column is hidden.
-                    DateTime date = new DateTime(dayStart.Year, dayStart.Month, num2);
-                    item.Caption = GARRERIA.Base.Utilities.Functions.Get_Weed_Day(base.GARRERIAMain, Name, date);
-                    item.Visible = true;
+                    DateTime date = new DateTime(dayStart.Year, dayStart.Month, dayNumber);
+                    gridColumn.Caption = GARRERIA.Base.Utilities.Functions.Get_Weed_Day(base.GARRERIAMain, Name, date);
+                    gridColumn.Visible = true;
                 } catch {
-                    item.Caption = "Date";
-                    item.Visible = false;
+                    gridColumn.Caption = "Date";
+                    gridColumn.Visible = false;
                 }
             } else {
-                item.Caption = gridColumnInfo.DisplayName;
+                gridColumn.Caption = gridColumnInfo.DisplayName;
             }
-            item.Fixed = (gridColumnInfo.FixColumn ? FixedStyle.Left : FixedStyle.None);
+            gridColumn.Fixed = (gridColumnInfo.FixColumn ? FixedStyle.Left : FixedStyle.None);
             if (gridColumnInfo.IsSum) {
-                grid.SetSummary(item, gridColumnInfo.SumType);
+                grid.SetSummary(gridColumn, gridColumnInfo.SumType);
             }
-            if (item is IRequire require) {
+            if (gridColumn is IRequire require) {
                 require.Require = gridColumnInfo.Require;
                 if (require.Require) {
-                    item.AppearanceCell.BackColor = SystemColors.Info;
-                    item.AppearanceCell.Options.UseBackColor = true;
+                    gridColumn.AppearanceCell.BackColor = SystemColors.Info;
+                    gridColumn.AppearanceCell.Options.UseBackColor = true;
                 }
             }
             // Only day columns get the shared width below.
-            if (item.FieldName.IndexOf("Day") != 0) {
+            if (gridColumn.FieldName.IndexOf("Day") != 0) {
                 continue;
             }
-            if (item.Visible) {
-                int num3 = Convert.ToInt32(item.FieldName.Substring(4));
+            if (gridColumn.Visible) {
+                int dayNumber = Convert.ToInt32(gridColumn.FieldName.Substring(4));
                 try {
-                    _ = new DateTime(dayStart.Year, dayStart.Month, num3);
-                    item.Width = num;
+                    _ = new DateTime(dayStart.Year, dayStart.Month, dayNumber);
+                    gridColumn.Width = dayColumnWidth;
                 } catch {
-                    item.Width = 15;
+                    gridColumn.Width = 15;
                 }
             }
         }
