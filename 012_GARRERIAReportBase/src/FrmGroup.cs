@@ -80,19 +80,19 @@ public class FrmGroup : FrmBaseForm
         // Report_ID goes in as a bound parameter rather than as part of the SQL text. Ordering by
         // Table_Column_ID gives every level the same item order.
         string sqlStatement = "Select * From Table_GroupField Where Report_ID = " + ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Report_ID") + " Order By Table_Column_ID";
-        DataTable dataTable = null;
+        DataTable groupFieldTable = null;
         System.Data.Common.DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlStatement);
         ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Report_ID", DbType.Object, report.Report_ID);
-        dataTable = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(sqlStringCommand, "HistoryFoundGroupField");
+        groupFieldTable = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(sqlStringCommand, "HistoryFoundGroupField");
         // Each row is added to all five field combos in the same order, so one index means the
         // same field at every level.
-        foreach (DataRow row in dataTable.Rows)
+        foreach (DataRow groupFieldRow in groupFieldTable.Rows)
         {
-            int num = cmbGroup1.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, row["Table_Column_ID"])));
-            int value = cmbGroup2.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, row["Table_Column_ID"])));
-            int value2 = cmbGroup3.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, row["Table_Column_ID"])));
-            int value3 = cmbGroup4.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, row["Table_Column_ID"])));
-            int value4 = cmbGroup5.ComboBox.Properties.Items.Add(new ObjectInfo(row["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, row["Table_Column_ID"])));
+            int group1Index = cmbGroup1.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
+            int group2Index = cmbGroup2.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
+            int group3Index = cmbGroup3.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
+            int group4Index = cmbGroup4.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
+            int group5Index = cmbGroup5.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
         }
         // An empty Group_Field entry means the level is off. A non-empty ID that matches no item
         // leaves the box checked with nothing selected, and SaveValue will then store an empty
@@ -179,9 +179,9 @@ public class FrmGroup : FrmBaseForm
         }
         // The ObjectInfo items keep their own ID and text strings, so the field table can be
         // cleared once the combos are filled.
-        Functions.ClearTable(dataTable);
+        Functions.ClearTable(groupFieldTable);
         string sqlStatement2 = "Select * From [Table] Order By Table_ID";
-        DataTable dataTable2 = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlStatement2), "Table");
+        DataTable lookupTableList = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlStatement2), "Table");
         // A leading empty item lets an empty Group_Table entry match index 0, so "no lookup table"
         // is a selectable choice.
         Category_001_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(string.Empty, string.Empty));
@@ -189,13 +189,13 @@ public class FrmGroup : FrmBaseForm
         Category_003_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(string.Empty, string.Empty));
         Category_004_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(string.Empty, string.Empty));
         Category_005_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(string.Empty, string.Empty));
-        foreach (DataRow row2 in dataTable2.Rows)
+        foreach (DataRow lookupTableRow in lookupTableList.Rows)
         {
-            int num2 = Category_001_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(row2["Table_ID"].ToString())));
-            int value5 = Category_002_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(row2["Table_ID"].ToString())));
-            int value6 = Category_003_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(row2["Table_ID"].ToString())));
-            int value7 = Category_004_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(row2["Table_ID"].ToString())));
-            int value8 = Category_005_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(row2["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(row2["Table_ID"].ToString())));
+            int table1Index = Category_001_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
+            int table2Index = Category_002_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
+            int table3Index = Category_003_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
+            int table4Index = Category_004_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
+            int table5Index = Category_005_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
         }
         // The table selection is restored whether or not the level's check box is on. If nothing
         // matches, the combo keeps its prior selection.
@@ -207,40 +207,40 @@ public class FrmGroup : FrmBaseForm
                 break;
             }
         }
-        for (int num3 = 0; num3 < Category_002_Con_2.ComboBox.Properties.Items.Count; num3++)
+        for (int itemIndex = 0; itemIndex < Category_002_Con_2.ComboBox.Properties.Items.Count; itemIndex++)
         {
-            if (((ObjectInfo)Category_002_Con_2.ComboBox.Properties.Items[num3]).ID == report.Group_Table[1])
+            if (((ObjectInfo)Category_002_Con_2.ComboBox.Properties.Items[itemIndex]).ID == report.Group_Table[1])
             {
-                Category_002_Con_2.ComboBox.SelectedIndex = num3;
+                Category_002_Con_2.ComboBox.SelectedIndex = itemIndex;
                 break;
             }
         }
-        for (int num4 = 0; num4 < Category_003_Con_2.ComboBox.Properties.Items.Count; num4++)
+        for (int itemIndex = 0; itemIndex < Category_003_Con_2.ComboBox.Properties.Items.Count; itemIndex++)
         {
-            if (((ObjectInfo)Category_003_Con_2.ComboBox.Properties.Items[num4]).ID == report.Group_Table[2])
+            if (((ObjectInfo)Category_003_Con_2.ComboBox.Properties.Items[itemIndex]).ID == report.Group_Table[2])
             {
-                Category_003_Con_2.ComboBox.SelectedIndex = num4;
+                Category_003_Con_2.ComboBox.SelectedIndex = itemIndex;
                 break;
             }
         }
-        for (int num5 = 0; num5 < Category_004_Con_2.ComboBox.Properties.Items.Count; num5++)
+        for (int itemIndex = 0; itemIndex < Category_004_Con_2.ComboBox.Properties.Items.Count; itemIndex++)
         {
-            if (((ObjectInfo)Category_004_Con_2.ComboBox.Properties.Items[num5]).ID == report.Group_Table[3])
+            if (((ObjectInfo)Category_004_Con_2.ComboBox.Properties.Items[itemIndex]).ID == report.Group_Table[3])
             {
-                Category_004_Con_2.ComboBox.SelectedIndex = num5;
+                Category_004_Con_2.ComboBox.SelectedIndex = itemIndex;
                 break;
             }
         }
-        for (int num6 = 0; num6 < Category_005_Con_2.ComboBox.Properties.Items.Count; num6++)
+        for (int itemIndex = 0; itemIndex < Category_005_Con_2.ComboBox.Properties.Items.Count; itemIndex++)
         {
-            if (((ObjectInfo)Category_005_Con_2.ComboBox.Properties.Items[num6]).ID == report.Group_Table[4])
+            if (((ObjectInfo)Category_005_Con_2.ComboBox.Properties.Items[itemIndex]).ID == report.Group_Table[4])
             {
-                Category_005_Con_2.ComboBox.SelectedIndex = num6;
+                Category_005_Con_2.ComboBox.SelectedIndex = itemIndex;
                 break;
             }
         }
         // Released only after all five table combos are filled and their selections restored.
-        Functions.ClearTable(dataTable2);
+        Functions.ClearTable(lookupTableList);
     }
 
     /// <summary>
