@@ -100,8 +100,8 @@ namespace GARRERIA.AccBusiness.Sale
             try
             {
                 DateTime so_tran_date = DateTime.Today;
-                string so_tran_soure_id = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TRAN_ID_EXPORT_FROM_SO").ToString().Trim();
-                string so_tran_invoice_id = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TRAN_ID_INVOICE_EXPORT_FROM_SO").ToString().Trim();
+                string so_tran_soure_id = this.GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_EXPORT_FROM_SO").ToString().Trim();
+                string so_tran_invoice_id = this.GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_INVOICE_EXPORT_FROM_SO").ToString().Trim();
                 string so_tran_id = string.Empty;
                 string so_tran_no = string.Empty;
                 string stock_id = string.Empty;

@@ -75,36 +75,36 @@ namespace GARRERIA.AccBusiness.Sale
 		{
 			this.FieldCollection =  new List<FieldInfo>();
 			
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.Guid));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PR_KEY_PAYMENT", DbType.Guid));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TRAN_ID", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "EXCHANGE_RATE", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PAYMENT_AMOUNT", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PAYMENT_AMOUNT_ORIG", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PAYMENT_AMOUNT_EXTRA", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PAYMENT_AMOUNT_EQUIVALENT", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ADJUSTED_AMOUNT", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ADJUSTED_AMOUNT_EXTRA", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_TRAN_ID", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_TRAN_NO", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_TRAN_DATE", DbType.Date));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_VAT_TRAN_NO", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_PAYMENT_DATE", DbType.Date));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_CURRENCY_ID", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_ITEM_ID", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_EXCHANGE_RATE", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_EXCHANGE_RATE_EXTRA", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_DESCRIPTION", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_JOB_ID", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_AMOUNT", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_AMOUNT_ORIG", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "SALE_AMOUNT_EXTRA", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "IS_BALANCE", DbType.Boolean));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TT", DbType.Boolean));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_ID_CONTRA", DbType.String));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "REMAIN_AMOUNT", DbType.Currency));
-			this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "REMAIN_AMOUNT_ORIG", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY", DbType.Guid, true));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", DbType.Guid));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PR_KEY_PAYMENT", DbType.Guid));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRAN_ID", DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EXCHANGE_RATE", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAYMENT_AMOUNT", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAYMENT_AMOUNT_ORIG", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAYMENT_AMOUNT_EXTRA", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PAYMENT_AMOUNT_EQUIVALENT", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ADJUSTED_AMOUNT", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ADJUSTED_AMOUNT_EXTRA", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_TRAN_ID", DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_TRAN_NO", DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_TRAN_DATE", DbType.Date));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_VAT_TRAN_NO", DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_PAYMENT_DATE", DbType.Date));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_CURRENCY_ID", DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_ITEM_ID", DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_EXCHANGE_RATE", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_EXCHANGE_RATE_EXTRA", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_DESCRIPTION", DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_JOB_ID", DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_AMOUNT", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_AMOUNT_ORIG", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SALE_AMOUNT_EXTRA", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_BALANCE", DbType.Boolean));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TT", DbType.Boolean));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ACCOUNT_ID_CONTRA", DbType.String));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMAIN_AMOUNT", DbType.Currency));
+			this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMAIN_AMOUNT_ORIG", DbType.Currency));
 			// These columns come from joins or are computed in memory, so they are listed for the
 			// base class to exclude from its field handling. A new display-only column must be
 			// added here too.
