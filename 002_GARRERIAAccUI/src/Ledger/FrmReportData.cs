@@ -47,7 +47,7 @@ namespace GARRERIA.AccUI.Ledger
         {
             // The same number of decimal places from the system setting is used for all thirty
             // amount columns. The cast means the setting must be stored as an int.
-            object decimalamount = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            object decimalamount = this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("ID_FIELD"), false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("LIST_ORDER"), false);
@@ -183,7 +183,7 @@ namespace GARRERIA.AccUI.Ledger
                         // the unboxing throws.
                         objcolumn1.Visible = (short)rowField["VISIBLE"] == 1 ? true : false;
                         objcolumn1.VisibleIndex = fieldindex;
-                        objcolumn1.Caption = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(this.txtReportID.txtID.EditValue.ToString(), objcolumn1.FieldName);
+                        objcolumn1.Caption = this.GARRERIAMain.ResourceManager.GetLocalizedText(this.txtReportID.txtID.EditValue.ToString(), objcolumn1.FieldName);
                         // The unboxing to int means FIELD_WIDTH must arrive as a 32-bit integer,
                         // or it throws.
                         objcolumn1.Width = (int)rowField["FIELD_WIDTH"];

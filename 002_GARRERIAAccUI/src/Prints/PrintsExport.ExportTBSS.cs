@@ -42,7 +42,7 @@ namespace GARRERIA.AccUI.Prints
 
             string b64XML = string.Empty;
             GARRERIA.ShareBusiness.Prints.TBSS.DLTBao dlTBao = new GARRERIA.ShareBusiness.Prints.TBSS.DLTBao();
-            dlTBao.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TBSS").ToString();
+            dlTBao.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TBSS").ToString();
 
             ///Thông tin chung
             dlTBao.MSo = voucherManaer.ObjectList[0].DataTable.Rows[0]["TK_CODE"].ToString();
@@ -141,8 +141,8 @@ namespace GARRERIA.AccUI.Prints
             }
             dlTBao.DSHDon = lstHDon;
             CreateXML(new GARRERIA.ShareBusiness.Prints.TBSS.TBao() { DLTBao = dlTBao }, filename, path, pr_key);
-            string tokenurl = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("TOKEN_URL").ToString();
-            string signurl = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("SIGN_URL").ToString();
+            string tokenurl = GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL").ToString();
+            string signurl = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
             string xmltype = "1";
             DataRow drow = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID,USER_SIGN,PR_DETAIL_NAME_EN,XML_TYPE", "PRINTS_ID", prints_id);
             if (drow != null)
@@ -167,13 +167,13 @@ namespace GARRERIA.AccUI.Prints
 
                     ///TT
                     GARRERIA.ShareBusiness.Prints.TD.TTChung ttChung = new GARRERIA.ShareBusiness.Prints.TD.TTChung();
-                    ttChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_TBSS").ToString();
-                    ttChung.MNGui = "K" + ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "");
+                    ttChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_TBSS").ToString();
+                    ttChung.MNGui = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "");
                     ttChung.MNNhan = "TCT";
                     ttChung.MLTDiep = "300";
                     // The message id is "K" plus MNGUI with its dashes removed, plus a new GUID in
                     // upper case with no dashes. This makes each send unique.
-                    ttChung.MTDiep = "K" + ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
+                    ttChung.MTDiep = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
                     ttChung.MTDTChieu = string.Empty;
                     ttChung.MST = voucherManaer.ObjectList[0].DataTable.Rows[0]["TAX_FILE_NUMBER"].ToString().Trim();
                     ttChung.SLuong = 1;

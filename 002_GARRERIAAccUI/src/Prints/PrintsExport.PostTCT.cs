@@ -185,15 +185,15 @@ namespace GARRERIA.AccUI.Prints
                 // passed every time, so the first match picks the PBan setting.
                 if (GetPrintsType(GARRERIAMain, rowData["PRINTS_ID"].ToString(),rowData["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU1)
                 {
-                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDGTGT").ToString();
+                    _TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDGTGT").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, rowData["PRINTS_ID"].ToString(),rowData["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU2)
                 {
-                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDBH").ToString();
+                    _TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDBH").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, rowData["PRINTS_ID"].ToString(),rowData["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU6)
                 {
-                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_PXK").ToString();
+                    _TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_PXK").ToString();
                 }
                 else
                 {
@@ -203,12 +203,12 @@ namespace GARRERIA.AccUI.Prints
                 
                 // The sender code is the MNGUI setting, trimmed and stripped of dashes, with "K"
                 // in front. For example, "AB-12" gives "KAB12".
-                _TTChung.MNGui = "K"+((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-","");
+                _TTChung.MNGui = "K"+GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-","");
                 _TTChung.MNNhan = "TCT";
                 _TTChung.MLTDiep = "203";
                 // Message id is the sender code plus a new GUID in upper case without dashes. A
                 // call always gets a fresh id, so a resend is a new message.
-                _TTChung.MTDiep = "K" + ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-","");
+                _TTChung.MTDiep = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-","");
                 _TTChung.MTDTChieu = string.Empty;
                 _TTChung.MST = rowData["TAX_FILE_NUMBER"].ToString().Trim();
                 _TTChung.SLuong = 1;
@@ -294,25 +294,25 @@ namespace GARRERIA.AccUI.Prints
 
                 if (GetPrintsType(GARRERIAMain, rowData["PRINTS_ID"].ToString(), rowData["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU1)
                 {
-                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDGTGT").ToString();
+                    _TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDGTGT").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, rowData["PRINTS_ID"].ToString(), rowData["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU2)
                 {
-                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDBH").ToString();
+                    _TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_HDBH").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, rowData["PRINTS_ID"].ToString(), rowData["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU6)
                 {
-                    _TTChung.PBan = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PBAN_XML_TDIEP_PXK").ToString();
+                    _TTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_TDIEP_PXK").ToString();
                 }
                 else
                 {
                     _TTChung.PBan = "2.0.0";
                 }
 
-                _TTChung.MNGui = "K" + ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "");
+                _TTChung.MNGui = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "");
                 _TTChung.MNNhan = "TCT";
                 _TTChung.MLTDiep = "203";
-                _TTChung.MTDiep = "K" + ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
+                _TTChung.MTDiep = "K" + GARRERIAMain.SystemVars.GetSystemVar("MNGUI").ToString().Trim().Replace("-", "") + Guid.NewGuid().ToString().ToUpper().Trim().Replace("-", "");
                 _TTChung.MTDTChieu = string.Empty;
                 _TTChung.MST = rowData["TAX_FILE_NUMBER"].ToString().Trim();
                 _TTChung.SLuong = 1;
@@ -355,12 +355,12 @@ namespace GARRERIA.AccUI.Prints
                                 "CONTENT_TYPE, " +
                                 "DATA,* " +
                                 "FROM PDF_FILE WHERE PR_KEY = @PR_KEY";
-            DbCommand cmd = AddSqlParameter(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand), "@PR_KEY", pr_key);
+            DbCommand cmd = AddSqlParameter(GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand), "@PR_KEY", pr_key);
             // The table and the reader run the same query separately. The table supplies the name
             // parts from row 0, and the reader supplies the file bytes and name from columns 0 and
             // 2.
-            DataTable dt = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(AddSqlParameter(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand), "@PR_KEY", pr_key), "PDF_FILE");
-            IDataReader idr = ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteReader(cmd);
+            DataTable dt = GARRERIAMain.DbMain.LoadDataTable(AddSqlParameter(GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand), "@PR_KEY", pr_key), "PDF_FILE");
+            IDataReader idr = GARRERIAMain.DbMain.ExecuteReader(cmd);
             string forder = string.Empty;
             string fileName = string.Empty;
             if (dt != null)
@@ -419,7 +419,7 @@ namespace GARRERIA.AccUI.Prints
             //Chọn mẫu phát hành
             SQLQuery = " SELECT TOP 1 PRINTS_RECEIPT_DETAIL.METHOD_FORM FROM PRINTS_RECEIPT_DETAIL LEFT JOIN PRINTS_RECEIPT ON PRINTS_RECEIPT_DETAIL.FR_KEY = PRINTS_RECEIPT.PR_KEY "+
                 " WHERE PRINTS_ID = @PRINTS_ID ";
-            object obj = ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteScalar(AddSqlParameter(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SQLQuery), "@PRINTS_ID", printsId));
+            object obj = GARRERIAMain.DbMain.ExecuteScalar(AddSqlParameter(GARRERIAMain.DbMain.GetSqlStringCommand(SQLQuery), "@PRINTS_ID", printsId));
             if (obj != null && obj != DBNull.Value)
             {
                 return obj.ToString();
@@ -675,7 +675,7 @@ namespace GARRERIA.AccUI.Prints
             SQLQuery = " SELECT MA_GDICH FROM PDF_FILE " +
                 " WHERE pr_key = @PR_KEY";
             // Returns empty when there is no row or MA_GDICH is null.
-            object obj = ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteScalar(AddSqlParameter(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SQLQuery), "@PR_KEY", pr_key));
+            object obj = GARRERIAMain.DbMain.ExecuteScalar(AddSqlParameter(GARRERIAMain.DbMain.GetSqlStringCommand(SQLQuery), "@PR_KEY", pr_key));
             if (obj != null && obj != DBNull.Value)
             {
                 return obj.ToString();
@@ -698,12 +698,12 @@ namespace GARRERIA.AccUI.Prints
                " SET STATUS = @STATUS, MA_GDICH = @MA_GDICH, MLTDIEP = @MLTDIEP" +
                " WHERE pr_key = @PR_KEY";
 
-                DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
+                DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 AddSqlParameter(cmd, "@STATUS", status);
                 AddSqlParameter(cmd, "@MA_GDICH", magdich);
                 AddSqlParameter(cmd, "@MLTDIEP", mltdiep);
                 AddSqlParameter(cmd, "@PR_KEY", pr_key);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteNonQuery(cmd);
+                GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
             }
         }
 

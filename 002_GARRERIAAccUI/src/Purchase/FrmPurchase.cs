@@ -146,7 +146,7 @@ namespace GARRERIA.AccUI.Purchase
 
             this.LayoutItems();
 
-            if (((GARRERIAMainBase)this.GARRERIAMain).IsMultiOrganization && txtOrganization_ID.Enabled)
+            if (this.GARRERIAMain.IsMultiOrganization && txtOrganization_ID.Enabled)
             {
                 this.FocusControl = txtOrganization_ID;
             }
@@ -157,11 +157,11 @@ namespace GARRERIA.AccUI.Purchase
 
             // NEW_RECORD_ON_LOAD is checked first and wins when both flags are set. Both values
             // are unboxed to bool, so a missing or non-boolean setting throws here.
-            if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 this.NextRecord();
             }
@@ -190,7 +190,7 @@ namespace GARRERIA.AccUI.Purchase
 
             this.LayoutItems();
 
-            if (((GARRERIAMainBase)this.GARRERIAMain).IsMultiOrganization && txtOrganization_ID.Enabled)
+            if (this.GARRERIAMain.IsMultiOrganization && txtOrganization_ID.Enabled)
             {
                 this.FocusControl = txtOrganization_ID;
             }
@@ -199,11 +199,11 @@ namespace GARRERIA.AccUI.Purchase
                 this.FocusControl = txtTran_No;
             }
 
-            if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 this.NextRecord();
             }
@@ -230,7 +230,7 @@ namespace GARRERIA.AccUI.Purchase
 
             this.LayoutItems();
 
-            if (((GARRERIAMainBase)this.GARRERIAMain).IsMultiOrganization && txtOrganization_ID.Enabled)
+            if (this.GARRERIAMain.IsMultiOrganization && txtOrganization_ID.Enabled)
             {
                 this.FocusControl = txtOrganization_ID;
             }
@@ -246,11 +246,11 @@ namespace GARRERIA.AccUI.Purchase
                 this.MdiParent = null;
             }
 
-            if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
             {
                 this.NewRecord();
             }
-            else if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
+            else if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
             {
                 this.NextRecord();
             }
@@ -286,7 +286,7 @@ namespace GARRERIA.AccUI.Purchase
             // by a new or last record.
             this.Mode = DataMode.READ;
 
-            if (((GARRERIAMainBase)this.GARRERIAMain).IsMultiOrganization && txtOrganization_ID.Enabled)
+            if (this.GARRERIAMain.IsMultiOrganization && txtOrganization_ID.Enabled)
             {
                 this.FocusControl = txtOrganization_ID;
             }

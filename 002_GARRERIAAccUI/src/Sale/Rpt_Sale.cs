@@ -226,8 +226,8 @@ namespace GARRERIA.AccUI.Sale
 
                     // This override applies only when METHOD_IE_SHELL_GAS is set. An empty setting
                     // leaves the class from DM_ITEM in place.
-                    if (((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != string.Empty
-                        && Functions.InListAbsolute(row["ITEM_OP_ID"].ToString(), ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
+                    if (this.GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString() != string.Empty
+                        && Functions.InListAbsolute(row["ITEM_OP_ID"].ToString(), this.GARRERIAMain.SystemVars.GetSystemVar("METHOD_IE_SHELL_GAS").ToString()))
                     {//Tạm xem là hạng mục vì hiện tại ko có cột item_grade1_id
                         row["ITEM_CLASS_ID"] = "01";
                     }
@@ -307,7 +307,7 @@ namespace GARRERIA.AccUI.Sale
             {//chỉ đếm những d dòng hàng ko phải là xăng dầu
                 // Only rows whose class differs from the trimmed VB_ITEM_CLASS count toward the
                 // line limit. Rows of that class take no printed line slot here.
-                if (row["ITEM_CLASS_ID"].ToString() != ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString().Trim())
+                if (row["ITEM_CLASS_ID"].ToString() != this.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString().Trim())
                     countrows++;
             }
             DataRow myRow = null;
@@ -354,10 +354,10 @@ namespace GARRERIA.AccUI.Sale
             // keep their empty defaults.
             if (base.ManagerBase.ObjectList[0].IsValidRow(0))
             {
-                string commandtext = "SELECT * FROM WAREHOUSE WHERE TRAN_ID=N'" + GARRERIA.ShareBusiness.Acc.TranIDType.Promotion + "' and PR_KEY=" + ((GARRERIAMainBase)this.GARRERIAMain).DbMain.BuildParameterName("PR_KEY");
-                DbCommand command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(commandtext);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "PR_KEY", DbType.Guid, base.ManagerBase.ObjectList[0].DataTable.Rows[0]["PR_KEY"]);
-                DataTable dttemp = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(command, "PROMOTION");
+                string commandtext = "SELECT * FROM WAREHOUSE WHERE TRAN_ID=N'" + GARRERIA.ShareBusiness.Acc.TranIDType.Promotion + "' and PR_KEY=" + this.GARRERIAMain.DbMain.BuildParameterName("PR_KEY");
+                DbCommand command = this.GARRERIAMain.DbMain.GetSqlStringCommand(commandtext);
+                this.GARRERIAMain.DbMain.AddInParameter(command, "PR_KEY", DbType.Guid, base.ManagerBase.ObjectList[0].DataTable.Rows[0]["PR_KEY"]);
+                DataTable dttemp = this.GARRERIAMain.DbMain.LoadDataTable(command, "PROMOTION");
                 foreach (DataRow row_proomotion in dttemp.Rows)
                 {
                     string item_id = row_proomotion ["ITEM_ID"].ToString();
@@ -365,7 +365,7 @@ namespace GARRERIA.AccUI.Sale
                     if (dv.Count > 0)
                     {
                         dv[0].Row["PROMOTION_ITEM_ID"] = row_proomotion["ITEM_ID"];
-                        dv[0].Row["PROMOTION_ITEM_NAME"] = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(base.ManagerBase.GetDm("DM_ITEM"), "DM_ITEM",row_proomotion["ITEM_ID"].ToString());
+                        dv[0].Row["PROMOTION_ITEM_NAME"] = this.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_ITEM"), "DM_ITEM",row_proomotion["ITEM_ID"].ToString());
                         // Quantities from several promotion rows with the same item accumulate on
                         // the first matching detail row.
                         dv[0].Row["PROMOTION_QUANTITY"] = (decimal)dv[0].Row["PROMOTION_QUANTITY"] + (decimal)row_proomotion["QUANTITY"];
@@ -383,7 +383,7 @@ namespace GARRERIA.AccUI.Sale
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
-                    row["JOB_NAME"] = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(base.ManagerBase.GetDm("DM_JOB"), "DM_JOB", row["JOB_ID"].ToString());
+                    row["JOB_NAME"] = this.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_JOB"), "DM_JOB", row["JOB_ID"].ToString());
                     DataRow findrow = base.ManagerBase.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
                     if (findrow != null) row["ORIGIN"] = findrow["ORIGIN"];
                     row.AcceptChanges();
@@ -407,7 +407,7 @@ namespace GARRERIA.AccUI.Sale
             // Only debit-side ledger lines are loaded. The line's own account becomes the debit
             // account and its contra account the credit account.
             string commandtext = "select DESCRIPTION,AMOUNT,ACCOUNT_ID,ACCOUNT_ID_CONTRA FROM ledger_total_view WHERE DEBIT_CREDIT='DEB' AND TRAN_ID='" + base.ManagerBase.TranId.Replace("'", "''") + "' and  PR_KEY = '" + base.ManagerBase.ObjectList[0].DataTable.Rows[0]["PR_KEY"].ToString().Replace("'", "''") + "'";
-            DataTable dt = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(commandtext), "LEDGER");
+            DataTable dt = this.GARRERIAMain.DbMain.LoadDataTable(this.GARRERIAMain.DbMain.GetSqlStringCommand(commandtext), "LEDGER");
             foreach (DataRow row in dt.Rows)
             {
                 DataRow newrow = dttemp.NewRow();
@@ -433,9 +433,9 @@ namespace GARRERIA.AccUI.Sale
         {
             // These lookups run on every parameter request, so every call needs a header row at
             // index 0.
-            int decimal_amount = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT");
-            int decimal_amount_orig = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
-            int decimal_qty = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimal_amount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_amount_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int decimal_qty = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
             ManagerBase mb = base.ManagerBase;
             DataRow dr = ObjectBase.GetRowByID(GARRERIAMain,"DM_PR_DETAIL", "PR_DETAIL_ID", mb.ObjectList[0].DataTable.Rows[0]["PR_DETAIL_ID"].ToString());
             DataRow dr_Prints = ObjectBase.GetRowByID(GARRERIAMain, "DM_PRINTS", "PRINTS_ID", mb.ObjectList[0].DataTable.Rows[0]["PRINTS_ID"].ToString());
@@ -456,31 +456,31 @@ namespace GARRERIA.AccUI.Sale
             {
                                 
                 case "COMPANY_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
 
 
                 case "COMPANY_ADDRESS":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("FAX").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "OFFICIAL_PARENT_COMPANY_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("OFFICIAL_PARENT_COMPANY_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_PARENT_COMPANY_NAME").ToString().Trim();
                 case "OFFICIAL_COMPANY_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("OFFICIAL_COMPANY_NAME").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_COMPANY_NAME").ToString().Trim();
                 case "OFFICIAL_ADDRESS":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("OFFICIAL_ADDRESS").ToString();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_ADDRESS").ToString();
                 case "OFFICIAL_PHONE":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("OFFICIAL_PHONE").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_PHONE").ToString().Trim();
                 case "OFFICIAL_FAX":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("OFFICIAL_FAX").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_FAX").ToString().Trim();
                 case "OFFICIAL_TAX_FILE_NUMBER":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("OFFICIAL_TAX_FILE_NUMBER").ToString().Trim();
                 case "ORGANIZATION_ID":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 case "TRAN_NO":
                     return ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["TRAN_NO"].ToString();
                 case "REFERENCE_NO":
@@ -592,11 +592,11 @@ namespace GARRERIA.AccUI.Sale
                 case "PAYMENT_METHOD_ID":
                     return ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString();
                 case "PAYMENT_METHOD_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", mb.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", mb.ObjectList[0].DataTable.Rows[0]["PAYMENT_METHOD_ID"].ToString());
                 case "PAYMENT_TERM_ID":
                     return ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["PAYMENT_TERM_ID"].ToString();
                 case "PAYMENT_TERM_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_PAYMENT_TERM"), "DM_PAYMENT_TERM", mb.ObjectList[0].DataTable.Rows[0]["PAYMENT_TERM_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_PAYMENT_TERM"), "DM_PAYMENT_TERM", mb.ObjectList[0].DataTable.Rows[0]["PAYMENT_TERM_ID"].ToString());
                 case "PR_DETAIL_NAME":
                     return ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["PR_DETAIL_NAME"].ToString();
                 case "PR_DETAIL_ID":
@@ -604,19 +604,19 @@ namespace GARRERIA.AccUI.Sale
                 case "WAREHOUSE_ID":
                     return mb.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString();
                 case "WAREHOUSE_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", mb.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", mb.ObjectList[0].DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 case "ITEM_OP_ID":
                     return mb.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
                 case "ITEM_OP_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", mb.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", mb.ObjectList[0].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
                 case "ITEM_OP_ID_DETAIL_1":
                     return mb.ObjectList[1].DataTable.Rows[0]["ITEM_OP_ID"].ToString();
                 case "ITEM_OP_NAME_DETAIL_1":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", mb.ObjectList[1].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", mb.ObjectList[1].DataTable.Rows[0]["ITEM_OP_ID"].ToString());
                 case "SHIPPING_METHOD_ID":
                     return mb.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString();
                 case "SHIPPING_METHOD_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", mb.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_SHIPPING_METHOD"), "DM_SHIPPING_METHOD", mb.ObjectList[0].DataTable.Rows[0]["SHIPPING_METHOD_ID"].ToString());
                 case "ITEM_SOURCE_ID":
                     if ((bool)mb.GetConfigValue("ITEM_SOURCE_ID_ON_HEADER"))
                         return mb.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString();
@@ -624,11 +624,11 @@ namespace GARRERIA.AccUI.Sale
                         return mb.ObjectList[1].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString();
                 case "ITEM_SOURCE_NAME":
                     if ((bool)mb.GetConfigValue("ITEM_SOURCE_ID_ON_HEADER"))
-                        return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", mb.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
+                        return this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", mb.ObjectList[0].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
                     else
-                        return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", mb.ObjectList[1].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
+                        return this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", mb.ObjectList[1].DataTable.Rows[0]["ITEM_SOURCE_ID"].ToString());
                 case "WAREHOUSE_NAME_RECEIVE":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID_RECEIVE"].ToString());
+                    return this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID_RECEIVE"].ToString());
                 case "VEHICLE_ID":
                     return mb.ObjectList[0].DataTable.Rows[0]["VEHICLE_ID"].ToString();
                 case "DRIVER_NAME":
@@ -662,20 +662,20 @@ namespace GARRERIA.AccUI.Sale
 
                 case "STRING_TRAN_DATE":
                     DateTime date = (DateTime)mb.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
-                    return ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_DAY") + " "
-                            + date.Day.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_MONTH") + " "
-                            + date.Month.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_YEAR") + " " + date.Year.ToString();
+                    return this.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " "
+                            + date.Day.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " "
+                            + date.Month.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + date.Year.ToString();
                 case "STRING_PAYMENT_DATE":
                     DateTime date1 = (DateTime)mb.ObjectList[0].DataTable.Rows[0]["PAYMENT_DATE"];
-                    return ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_DAY") + " "
-                            + date1.Day.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_MONTH") + " "
-                            + date1.Month.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_YEAR") + " " + date1.Year.ToString();
+                    return this.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " "
+                            + date1.Day.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " "
+                            + date1.Month.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + date1.Year.ToString();
 
                 case "STRING_VAT_TRAN_DATE":
                     DateTime date2 = (DateTime)mb.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
-                    return ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_DAY") + " "
-                            + date2.Day.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_MONTH") + " "
-                            + date2.Month.ToString().PadLeft(2, '0') + " " + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_YEAR") + " " + date2.Year.ToString();
+                    return this.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " "
+                            + date2.Day.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " "
+                            + date2.Month.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + date2.Year.ToString();
 
                 case "COMMENTS":
                     return ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["COMMENTS"].ToString();
@@ -712,29 +712,29 @@ namespace GARRERIA.AccUI.Sale
                 case "TOTAL_AMOUNT_ORIG":
                     return ConvertToString(this.SumColumn("TOTAL_AMOUNT_ORIG"));
                 case "STRING_AMOUNT":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("AMOUNT"), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency, decimal_amount);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("AMOUNT"), this.GARRERIAMain.MainCurrency, decimal_amount);
                 case "STRING_AMOUNT_ORIG":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("AMOUNT_ORIG"), mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_CURRENCY"),"DM_CURRENCY", mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), decimal_amount_orig);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("AMOUNT_ORIG"), mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_CURRENCY"),"DM_CURRENCY", mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), decimal_amount_orig);
                 case "STRING_COG_AMOUNT":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("COG_AMOUNT"), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency, decimal_amount);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("COG_AMOUNT"), this.GARRERIAMain.MainCurrency, decimal_amount);
                 case "STRING_COG_AMOUNT_ORIG":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("COG_AMOUNT_ORIG"), mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_CURRENCY"), "DM_CURRENCY", mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), decimal_amount_orig);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("COG_AMOUNT_ORIG"), mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_CURRENCY"), "DM_CURRENCY", mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), decimal_amount_orig);
                 case "STRING_FIXED_AMOUNT":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("FIXED_AMOUNT"), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency, decimal_amount);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("FIXED_AMOUNT"), this.GARRERIAMain.MainCurrency, decimal_amount);
                 case "STRING_TOTAL_AMOUNT":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("TOTAL_AMOUNT"), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency, decimal_amount);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("TOTAL_AMOUNT"), this.GARRERIAMain.MainCurrency, decimal_amount);
                 case "STRING_TOTAL_AMOUNT_ORIG":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("TOTAL_AMOUNT_ORIG"), mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_CURRENCY"), "DM_CURRENCY", mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), decimal_amount_orig);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumColumn("TOTAL_AMOUNT_ORIG"), mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_CURRENCY"), "DM_CURRENCY", mb.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString()), decimal_amount_orig);
                 case "STRING_AMOUNT_EN":
-                    return GARRERIAReadNumber.changeCurrencyToWords(System.Convert.ToDouble(SumColumn("AMOUNT")), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency);
+                    return GARRERIAReadNumber.changeCurrencyToWords(System.Convert.ToDouble(SumColumn("AMOUNT")), this.GARRERIAMain.MainCurrency);
                 case "STRING_AMOUNT_ORIG_EN":
                     return GARRERIAReadNumber.changeCurrencyToWords(System.Convert.ToDouble(SumColumn("AMOUNT_ORIG")), ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["CURRENCY_ID"].ToString());
                 case "STRING_COG_AMOUNT_EN":
-                    return GARRERIAReadNumber.changeCurrencyToWords(System.Convert.ToDouble(SumColumn("COG_AMOUNT")), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency);
+                    return GARRERIAReadNumber.changeCurrencyToWords(System.Convert.ToDouble(SumColumn("COG_AMOUNT")), this.GARRERIAMain.MainCurrency);
                 case "STRING_COG_AMOUNT_ORIG_EN":
                     return GARRERIAReadNumber.changeCurrencyToWords(System.Convert.ToDouble(SumColumn("COG_AMOUNT_ORIG")), ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["CURRENCY_ID"].ToString());
                 case "STRING_TOTAL_AMOUNT_EN":
-                    return GARRERIAReadNumber.changeCurrencyToWords(System.Convert.ToDouble(SumColumn("TOTAL_AMOUNT")), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency);
+                    return GARRERIAReadNumber.changeCurrencyToWords(System.Convert.ToDouble(SumColumn("TOTAL_AMOUNT")), this.GARRERIAMain.MainCurrency);
                 case "STRING_TOTAL_AMOUNT_ORIG_EN":
                     return GARRERIAReadNumber.changeCurrencyToWords(System.Convert.ToDouble(SumColumn("TOTAL_AMOUNT_ORIG")), ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["CURRENCY_ID"].ToString());
                 case "BALANCE_BEFORE":
@@ -774,25 +774,25 @@ namespace GARRERIA.AccUI.Sale
                     return ConvertToString(this.SumGas("FIXED_AMOUNT"));
 
                 case "STRING_TOTAL_AMOUNT_SHELL":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumShell("TOTAL_AMOUNT"), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency, decimal_amount);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumShell("TOTAL_AMOUNT"), this.GARRERIAMain.MainCurrency, decimal_amount);
                 case "STRING_TOTAL_AMOUNT_GAS":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumGas("TOTAL_AMOUNT"), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency, decimal_amount);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumGas("TOTAL_AMOUNT"), this.GARRERIAMain.MainCurrency, decimal_amount);
 
                 case "STRING_FIXED_AMOUNT_SHELL":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumShell("FIXED_AMOUNT"), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency, decimal_amount);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumShell("FIXED_AMOUNT"), this.GARRERIAMain.MainCurrency, decimal_amount);
                 case "STRING_FIXED_AMOUNT_GAS":
-                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumGas("FIXED_AMOUNT"), ((GARRERIAMainBase)this.GARRERIAMain).MainCurrency, decimal_amount);
+                    return (new GARRERIAReadNumberVN()).DocRenbevan(SumGas("FIXED_AMOUNT"), this.GARRERIAMain.MainCurrency, decimal_amount);
 
                 case "STRING_QUANTITY":
                     return (new GARRERIAReadNumberVN()).DocSoLuong(SumColumn("QUANTITY"), decimal_qty);
                 case "QUANTITY_A":
-                    return ConvertToString(this.SumByGrade("A"), (int)((GARRERIAMainBase)this.GARRERIAMain).TPSL);
+                    return ConvertToString(this.SumByGrade("A"), (int)this.GARRERIAMain.TPSL);
                 case "QUANTITY_AB":
-                    return ConvertToString(this.SumByGrade("AB"), (int)((GARRERIAMainBase)this.GARRERIAMain).TPSL);
+                    return ConvertToString(this.SumByGrade("AB"), (int)this.GARRERIAMain.TPSL);
                 case "QUANTITY_B":
-                    return ConvertToString(this.SumByGrade("B"), (int)((GARRERIAMainBase)this.GARRERIAMain).TPSL);
+                    return ConvertToString(this.SumByGrade("B"), (int)this.GARRERIAMain.TPSL);
                 case "QUANTITY_D":
-                    return ConvertToString(this.SumByGrade("D"), (int)((GARRERIAMainBase)this.GARRERIAMain).TPSL);
+                    return ConvertToString(this.SumByGrade("D"), (int)this.GARRERIAMain.TPSL);
                 case "ADDRESS_ADJUST":
                     string addr = string.Empty;
                     // Each adjustment field is empty when no SALE_ADJUST_INFO row exists for this
@@ -828,7 +828,7 @@ namespace GARRERIA.AccUI.Sale
                     if (base.DataSet.Tables["SALE_ADJUST_INFO"].Rows.Count > 0)
                     {
                         payment_method_id = base.DataSet.Tables["SALE_ADJUST_INFO"].Rows[0]["PAYMENT_METHOD_ID"].ToString();
-                        payment_method_name = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.GetRowValue(mb.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", payment_method_id);
+                        payment_method_name = this.GARRERIAMain.TableManager.GetRowValue(mb.GetDm("DM_PAYMENT_METHOD"), "DM_PAYMENT_METHOD", payment_method_id);
                     }
                     return payment_method_name;
                 case "TEMPLATE_SERIE":
@@ -903,7 +903,7 @@ namespace GARRERIA.AccUI.Sale
                 case "VERIFICATION_CODE":
                     string verification_code_result = string.Empty;
                     string commandtextsecure = "SELECT TOP 1 VERIFICATION_CODE FROM PDF_FILE WHERE PR_KEY = '" + ((GARRERIA.AccBusiness.Sale.Sale)mb.ObjectList[0]).DataTable.Rows[0]["PR_KEY"].ToString().Replace("'", "''") + "'";
-                    object temp_secure = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteScalar(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(commandtextsecure));
+                    object temp_secure = this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(commandtextsecure));
                     // A missing row and a NULL value both give an empty code. Only the first row
                     // is read.
                     if (temp_secure != null && temp_secure != DBNull.Value)
@@ -1024,7 +1024,7 @@ namespace GARRERIA.AccUI.Sale
                 // SumGas and SumShell split the rows on VB_ITEM_CLASS without trimming, so
                 // together they cover every row. Blank padding rows have class "01" and fall on
                 // whichever side that class belongs to.
-                if (row["ITEM_CLASS_ID"].ToString()!= ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString())
+                if (row["ITEM_CLASS_ID"].ToString()!= this.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString())
                 {                    
                     if (row[fieldname] != DBNull.Value)
                         result += (decimal)row[fieldname];
@@ -1038,7 +1038,7 @@ namespace GARRERIA.AccUI.Sale
             decimal result = 0;
             foreach (DataRow row in this.DataSet.Tables[this.DataMember].Rows)
             {
-                if (row["ITEM_CLASS_ID"].ToString() == ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString())
+                if (row["ITEM_CLASS_ID"].ToString() == this.GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString())
                 {                    
                     if (row[fieldname] != DBNull.Value)
                         result += (decimal)row[fieldname];
