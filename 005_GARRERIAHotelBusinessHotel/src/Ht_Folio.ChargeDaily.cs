@@ -30,7 +30,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
             // The night-close time as minutes after midnight. A close hour of 22 and minute of 30
             // give 22 * 60 + 30 = 1350.
-            int systemDay = (int)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("HT_CLOSE_HOUR") * 60 + (int)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("HT_CLOSE_MINUTE");
+            int systemDay = (int)GARRERIAMain.SystemVars.GetSystemVar("HT_CLOSE_HOUR") * 60 + (int)GARRERIAMain.SystemVars.GetSystemVar("HT_CLOSE_MINUTE");
             DateTime now = DateTime.Now;
 
             int hour = now.Hour;
@@ -67,8 +67,8 @@ namespace GARRERIA.HotelBusiness.Hotel
             if (tmpDate.CompareTo(DateTime.Today) == 0) // Độ dài thời gian charge, trước ngày hiện tại hoặc đến ngày hiện tại
                 numberOfCharge++;
 
-            string roomServiceId = (string)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM");
-            string roomVatTaxId = (string)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM_VAT_TAX_ID");
+            string roomServiceId = (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM");
+            string roomVatTaxId = (string)GARRERIAMain.SystemVars.GetSystemVar("SERVICE_ID_CHARGE_ROOM_VAT_TAX_ID");
 
             for (int i = 1; i <= numberOfCharge; i++)
             {
@@ -110,11 +110,11 @@ namespace GARRERIA.HotelBusiness.Hotel
                     row["VAT_TAX_ID"] = roomVatTaxId;
                     // The stored tax rate is a percentage and is kept as a fraction, so 10 becomes
                     // 0.10.
-                    row["VAT_TAX_RATE"] = Convert.ToDecimal(((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowValue(DataSet.Tables["DM_VAT_TAX"], roomVatTaxId, "VAT_TAX_RATE")) / 100;
+                    row["VAT_TAX_RATE"] = Convert.ToDecimal(GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_VAT_TAX"], roomVatTaxId, "VAT_TAX_RATE")) / 100;
 
                     // With USE_HT_RATE on, the price comes from the rate schedules. Otherwise it
                     // comes from the folio's own price for the date.
-                    if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("USE_HT_RATE"))
+                    if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                     {
                         // The day-based schedule applies only to the first dayRate nights of this
                         // loop.
@@ -215,13 +215,13 @@ namespace GARRERIA.HotelBusiness.Hotel
                     // variables. A valid one is placed on split 0.
                     if (!Ht_Booking_Detail.CheckPrKeyBookingDetail(GARRERIAMain, pr_key_booking_detail))
                     {
-                        row["SPLIT_NO_ID"] = Convert.ToInt16(((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
-                        row["SPLIT_NO_NAME"] = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
+                        row["SPLIT_NO_ID"] = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_ID_DEFAULT"));
+                        row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_DEFAULT");
                     }
                     else
                     {
                         row["SPLIT_NO_ID"] = 0;
-                        row["SPLIT_NO_NAME"] = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("SPLIT_NO_NAME_ZERO");
+                        row["SPLIT_NO_NAME"] = GARRERIAMain.SystemVars.GetSystemVar("SPLIT_NO_NAME_ZERO");
                     }
 
                     // The final recalculation runs after every field of the line has been set.
@@ -233,7 +233,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     // lines with IS_FIX equal to 0 are repriced.
                     if ((short)row["IS_FIX"] == 0)
                     {
-                        if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("USE_HT_RATE"))
+                        if ((bool)GARRERIAMain.SystemVars.GetSystemVar("USE_HT_RATE"))
                         {
                             if (dayRateType != string.Empty && i <= dayRate)
                             {

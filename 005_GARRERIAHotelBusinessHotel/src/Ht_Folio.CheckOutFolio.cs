@@ -29,16 +29,16 @@ namespace GARRERIA.HotelBusiness.Hotel
         public static void ChargeCheckOutAfter(GARRERIAMain ftsmain, object pr_key_folio, object pr_key_booking_detail, Ht_Folio_Billing ht_folio_billing)
         {
             string sql = "select PR_KEY from HT_FOLIO where PR_KEY = " +  ftsmain.BuildParameterName("PR_KEY") + " and STATUS = '" + FolioStatus.CheeckOut.ToString() + "'";
-            DbCommand dbCommand = ((GARRERIAMainBase)ftsmain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)ftsmain).DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_folio);
-            object isCheckOut = ((GARRERIAMainBase)ftsmain).DbMain.ExecuteScalar(dbCommand);
+            DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
+            ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_folio);
+            object isCheckOut = ftsmain.DbMain.ExecuteScalar(dbCommand);
             if (isCheckOut !=null && isCheckOut != DBNull.Value)
                 return;
             //kiem tra dat gio gio
-            sql = "select PR_KEY from HT_FOLIO where PR_KEY = " + ((GARRERIAMainBase)ftsmain).BuildParameterName("PR_KEY") + " and HOURLY =1 ";
-            dbCommand = ((GARRERIAMainBase)ftsmain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)ftsmain).DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_folio);
-            object hourlyServed = ((GARRERIAMainBase)ftsmain).DbMain.ExecuteScalar(dbCommand);
+            sql = "select PR_KEY from HT_FOLIO where PR_KEY = " + ftsmain.BuildParameterName("PR_KEY") + " and HOURLY =1 ";
+            dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
+            ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_folio);
+            object hourlyServed = ftsmain.DbMain.ExecuteScalar(dbCommand);
             if (hourlyServed != null && hourlyServed != DBNull.Value)
                 return;
 
