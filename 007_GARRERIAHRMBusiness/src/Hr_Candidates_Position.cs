@@ -45,55 +45,55 @@ set{organizationId=value;}
 /// Load cac truong
 /// </summary>
 public override void LoadFields()
-{FieldCollection=new System.Collections.Generic.List<FieldInfo>();FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Hr_Candidates_Position_ID",DbType.String,false));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Candidates_ID",DbType.String,false));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Employee_ID",DbType.String,false));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Org_ID",DbType.String,false));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Designation_ID",DbType.String,false));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Joining_Date",DbType.Date,true));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Task_Description",DbType.String,false));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Status",DbType.String,false));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Notes",DbType.String,true));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Join_Date",DbType.Date,true));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Comments",DbType.String,true));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Fail_Note",DbType.String,true));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Created_Date",DbType.Date,true));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Created_By",DbType.String,true));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Modified_Date",DbType.Date,true));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Modified_By",DbType.String,true));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Plan_Tran_ID",DbType.String,true));
-FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName,"Plan_Join_Date",DbType.Date,true));
+{FieldCollection=new System.Collections.Generic.List<FieldInfo>();FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Hr_Candidates_Position_ID",DbType.String,false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Candidates_ID",DbType.String,false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Employee_ID",DbType.String,false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Org_ID",DbType.String,false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Designation_ID",DbType.String,false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Joining_Date",DbType.Date,true));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Task_Description",DbType.String,false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Status",DbType.String,false));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Notes",DbType.String,true));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Join_Date",DbType.Date,true));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Comments",DbType.String,true));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Fail_Note",DbType.String,true));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Created_Date",DbType.Date,true));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Created_By",DbType.String,true));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Modified_Date",DbType.Date,true));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Modified_By",DbType.String,true));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Plan_Tran_ID",DbType.String,true));
+FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"Plan_Join_Date",DbType.Date,true));
 
 
 ExcludedFieldList="";}
 /// <summary>
 /// Load cac bang phu nguoi dung
 /// </summary>
-public override void LoadOtherDm() {if(DataSet.Tables.IndexOf("Hr_Candidates_Info")<0){DataTable dt=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Info","ID","Name");}
-if(DataSet.Tables.IndexOf("Hr_Employee_Info")<0){DataTable ft=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Employee_Info","Employee_ID","Employee_Name");}
-if(DataSet.Tables.IndexOf("Hr_Bank")<0){string para="";DataTable gf=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet,"Hr_Bank","ID","Name",para);}
-if(DataSet.Tables.IndexOf("Hr_Designation")<0){string para1="";DataTable gr=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet,"Hr_Designation","ID","Name",para1);}
-if(DataSet.Tables.IndexOf("Hr_Recruitment_Position")<0){string para2="";DataTable hd=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet,"Hr_Recruitment_Position","ID","Hr_Recruitment_Position_ID",para2);}
-if(DataSet.Tables.IndexOf("Hr_Position_Grade")<0){DataTable ho=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Position_Grade","ID","Name");}
+public override void LoadOtherDm() {if(DataSet.Tables.IndexOf("Hr_Candidates_Info")<0){DataTable dt=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Info","ID","Name");}
+if(DataSet.Tables.IndexOf("Hr_Employee_Info")<0){DataTable ft=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Employee_Info","Employee_ID","Employee_Name");}
+if(DataSet.Tables.IndexOf("Hr_Bank")<0){string para="";DataTable gf=GARRERIAMain.TableManager.LoadTableByCommand(DataSet,"Hr_Bank","ID","Name",para);}
+if(DataSet.Tables.IndexOf("Hr_Designation")<0){string para1="";DataTable gr=GARRERIAMain.TableManager.LoadTableByCommand(DataSet,"Hr_Designation","ID","Name",para1);}
+if(DataSet.Tables.IndexOf("Hr_Recruitment_Position")<0){string para2="";DataTable hd=GARRERIAMain.TableManager.LoadTableByCommand(DataSet,"Hr_Recruitment_Position","ID","Hr_Recruitment_Position_ID",para2);}
+if(DataSet.Tables.IndexOf("Hr_Position_Grade")<0){DataTable ho=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Position_Grade","ID","Name");}
 // The organization table is copied so that changes in this DataSet do not touch the shared table
 // on GARRERIAMain.
 if(DataSet.Tables.IndexOf("PR_Organization")<0){DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());}
-if(DataSet.Tables.IndexOf("GARRERIA_User")<0){DataTable ih=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet,"GARRERIA_User","User_ID");}
-if(DataSet.Tables.IndexOf("Gender")<0){DataTable ir=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet,"Gender","Gender_ID");}
+if(DataSet.Tables.IndexOf("GARRERIA_User")<0){DataTable ih=GARRERIAMain.TableManager.LoadTableByFilter(DataSet,"GARRERIA_User","User_ID");}
+if(DataSet.Tables.IndexOf("Gender")<0){DataTable ir=GARRERIAMain.TableManager.LoadTableByFilter(DataSet,"Gender","Gender_ID");}
 if(DataSet.Tables.IndexOf("Hr_Candidates_Position_Status")<0){DataSet.Tables.Add(Hr_Candidates_Position_Status.GetStatusTable(GARRERIAMain));}
-if(DataSet.Tables.IndexOf("Src_Emp_Type")<0){DataTable jk=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Src_Emp_Type","ID","Name");}
-if(DataSet.Tables.IndexOf("Hr_Permission_Approval")<0){DataTable jv=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Permission_Approval","ID","Employee_ID");}
+if(DataSet.Tables.IndexOf("Src_Emp_Type")<0){DataTable jk=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Src_Emp_Type","ID","Name");}
+if(DataSet.Tables.IndexOf("Hr_Permission_Approval")<0){DataTable jv=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Permission_Approval","ID","Employee_ID");}
 // The slots at indexes 1 and 3 of the filter parts are replaced with status constants before they
 // are joined into the value passed to AddTable.
 if(DataSet.Tables.IndexOf("Record_Status")<0){string[] ka=new string[]{"ID","Type","Plan","New","Cancel"};ka[1]=Hr_Recruitment_Status.Plan;
-ka[3]=Hr_Recruitment_Status.Cancel;string Valuex=string.Concat(ka);DataTable kr=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet,"Record_Status",
+ka[3]=Hr_Recruitment_Status.Cancel;string Valuex=string.Concat(ka);DataTable kr=GARRERIAMain.TableManager.LoadTableByCommand(DataSet,"Record_Status",
 "ID","Name",Valuex);}
 
 }
 /// <summary>
 /// Refresh cac bang phu
 /// </summary>
-public override void RefreshDm() {System.Data.DataTable dt=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Info","ID","Name");System.Data.DataTable ds=((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Employee_Info","Employee_ID","Name");
+public override void RefreshDm() {System.Data.DataTable dt=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Info","ID","Name");System.Data.DataTable ds=GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Employee_Info","Employee_ID","Name");
 }
 /// <summary>
 /// Ham load data dung chung

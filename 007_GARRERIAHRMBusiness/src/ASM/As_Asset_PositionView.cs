@@ -235,35 +235,35 @@ namespace GARRERIA.HRMBusiness.ASM
                 }
                 if (this.DataSet.Tables.IndexOf("as_expens_allotment") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_expens_allotment", "gl_account", "parent_account");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_expens_allotment", "gl_account", "parent_account");
                 }
                 if (this.DataSet.Tables.IndexOf("ic_location") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "ic_location", "ic_location_id", "ic_location_id");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ic_location", "ic_location_id", "ic_location_id");
                 }
                 if (this.DataSet.Tables.IndexOf("as_organization_view") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_organization_view", "region", "region");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_organization_view", "region", "region");
                 }
                 if (this.DataSet.Tables.IndexOf("as_organization_view2") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_organization_view2", "region", "region");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_organization_view2", "region", "region");
                 }
                 if (this.DataSet.Tables.IndexOf("x_integration_gl_account") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "x_integration_gl_account", "gl_account1", "gl_account1");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "x_integration_gl_account", "gl_account1", "gl_account1");
                 }
                 if (this.DataSet.Tables.IndexOf("as_assets_class") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_assets_class", "Asset_Class_Id", "Asset_Class_Id");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_assets_class", "Asset_Class_Id", "Asset_Class_Id");
                 }
                 if (this.DataSet.Tables.IndexOf("as_assets_source") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_assets_source", "Asset_Source_Id", "Asset_Source_Id");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_assets_source", "Asset_Source_Id", "Asset_Source_Id");
                 }
                 if (this.DataSet.Tables.IndexOf("as_assets_status") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_assets_status", "status", "status");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_assets_status", "status", "status");
                 }
                 if (this.DataSet.Tables.IndexOf("as_organization") < 0)
                 {
@@ -278,37 +278,37 @@ namespace GARRERIA.HRMBusiness.ASM
                         // status=1. Both keep Cap_Don_Vi<=100, so a change to the active-row rule
                         // must be made in both places.
                         strFilter = string.Format("{0} AND {1}", strOrganization, "Cap_Don_Vi<=100 AND Trang_thai=1");
-                        DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "as_organization", "organization_id", "organization_id", strFilter);
+                        DataTable tbl = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "as_organization", "organization_id", "organization_id", strFilter);
                     }
                     else
                     {
                         strFilter = "Cap_Don_Vi<=100 AND status=1";
-                        DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "as_organization", "organization_id", "organization_id", strFilter);
+                        DataTable tbl = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "as_organization", "organization_id", "organization_id", strFilter);
                     }
                 }
                 if (this.DataSet.Tables.IndexOf("org_com_organization_tree") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "org_com_organization_tree", "organization_id", "organization_id");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "org_com_organization_tree", "organization_id", "organization_id");
                 }
                 if (this.DataSet.Tables.IndexOf("as_assets_group") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_assets_group", "Asset_Group_Id", "Asset_Group_Id");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_assets_group", "Asset_Group_Id", "Asset_Group_Id");
                 }
                 if (this.DataSet.Tables.IndexOf("as_holding") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_holding", "assets_no", "assets_no");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_holding", "assets_no", "assets_no");
                 }
                 if (this.DataSet.Tables.IndexOf("as_assets_type") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_assets_type", "Asset_Type_Id", "Asset_Type_Id");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_assets_type", "Asset_Type_Id", "Asset_Type_Id");
                 }
                 if (this.DataSet.Tables.IndexOf("as_product_line") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_product_line", "product_line", "product_line");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_product_line", "product_line", "product_line");
                 }
                 if (this.DataSet.Tables.IndexOf("as_assets_condition") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_assets_condition", "Asset_Condition_Id", "Asset_Condition_Id");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_assets_condition", "Asset_Condition_Id", "Asset_Condition_Id");
                 }
                 if (this.DataSet.Tables.IndexOf("as_reclaim") < 0)
                 {
@@ -317,11 +317,11 @@ namespace GARRERIA.HRMBusiness.ASM
                     // whose name matches that pattern.
                     if (this.GARRERIAMain.Customer == Base.Objects.GARRERIAEnum.Customers.Other)
                     {
-                        DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_reclaim", "asset_status_id", "Status_Name like N'%Thu h_i (XDHD)%'");
+                        DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_reclaim", "asset_status_id", "Status_Name like N'%Thu h_i (XDHD)%'");
                     }
                     else
                     {
-                        DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "as_reclaim", "asset_status_id", "asset_status_id");
+                        DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "as_reclaim", "asset_status_id", "asset_status_id");
                     }
                 }
                 if (this.DataSet.Tables.IndexOf("Xw_Organization") < 0)
@@ -333,7 +333,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 }
                 if (this.DataSet.Tables.IndexOf("gl_cost_center") < 0)
                 {
-                    DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "gl_cost_center", "gl_cost_center", "gl_cost_center");
+                    DataTable tbl = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "gl_cost_center", "gl_cost_center", "gl_cost_center");
                 }
             }
         }

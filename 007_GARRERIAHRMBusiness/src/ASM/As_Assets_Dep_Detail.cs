@@ -41,17 +41,17 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.AS_ASSETS_NO_FIELD, DbType.String));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DEP_AMOUNT_FIELD, DbType.Decimal));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.YEAR_FIELD, DbType.Decimal));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.MONTH_FIELD, DbType.Decimal));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DAY_STAR_FIELD, DbType.DateTime));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DAY_END_FIELD, DbType.DateTime));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DEP_TYPE_FIELD, DbType.Decimal));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.UNIT_SHOW_ID_FIELD, DbType.String));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.STATUS_FIELD, DbType.Decimal));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.USED_FIELD, DbType.String));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DEPAREASURE_DAY_FIELD, DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.AS_ASSETS_NO_FIELD, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DEP_AMOUNT_FIELD, DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.YEAR_FIELD, DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.MONTH_FIELD, DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DAY_STAR_FIELD, DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DAY_END_FIELD, DbType.DateTime));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DEP_TYPE_FIELD, DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.UNIT_SHOW_ID_FIELD, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.STATUS_FIELD, DbType.Decimal));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.USED_FIELD, DbType.String));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ASM.BussinessConstant.DEPAREASURE_DAY_FIELD, DbType.DateTime));
         }
 
         #endregion
@@ -89,11 +89,11 @@ namespace GARRERIA.HRMBusiness.ASM
             // BETWEEN includes both ends and only the period start is tested, so a row starting on
             // Day_End is returned even if its period ends later.
             args[0] = @"SELECT * FROM " + ASM.BussinessConstant.AS_ASSETS_DEP_DETAIL_TABLE + @" where " + ASM.BussinessConstant.DAY_STAR_FIELD + @" between ";
-            args[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(ASM.BussinessConstant.DAY_STAR_FIELD);
+            args[1] = GARRERIAMain.BuildParameterName(ASM.BussinessConstant.DAY_STAR_FIELD);
             args[2] = @" and ";
-            args[3] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(ASM.BussinessConstant.DAY_END_FIELD);
+            args[3] = GARRERIAMain.BuildParameterName(ASM.BussinessConstant.DAY_END_FIELD);
             args[4] = @" and " + ASM.BussinessConstant.AS_ASSETS_NO_FIELD + @" = ";
-            args[5] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(ASM.BussinessConstant.AS_ASSETS_NO_FIELD);
+            args[5] = GARRERIAMain.BuildParameterName(ASM.BussinessConstant.AS_ASSETS_NO_FIELD);
             sql = string.Concat(args);
             aCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // Each parameter name is built from the same field constant as its placeholder in the

@@ -120,10 +120,10 @@ namespace GARRERIA.HRMBusiness.ASM
                 // The organization filter is added only when the installation runs several
                 // organizations and the user's OrganizationID is not "0". A user with "0" gets the
                 // condition alone, with no organization limit.
-                if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization)
+                if (GARRERIAMain.IsMultiOrganization)
                 {
 
-                    if (((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID != "0")
+                    if (GARRERIAMain.UserInfo.OrganizationID != "0")
                     {
                         sql = GARRERIA.Shared.Common.getSQLString(sql, " where ", this.Condittion, " and ", this.GetOrganizationFilter());
                     }
@@ -134,14 +134,14 @@ namespace GARRERIA.HRMBusiness.ASM
                     sql = GARRERIA.Shared.Common.JoinString(sql, " where ", this.Condittion);
 
 
-               var dbcmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+               var dbcmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
                 // Clearing first keeps rows from an earlier load from staying beside the new
                 // result, because LoadDataSet fills the same named table in the shared DataSet.
                 if (this.DataTable != null)
                     this.DataTable.Clear();
 
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbcmd,this.DataSet, this.TableName);
+                GARRERIAMain.DbMain.LoadDataSet(dbcmd,this.DataSet, this.TableName);
 
                 // The table reference is taken again after loading, because the load may have
                 // created the table in the DataSet.
@@ -155,15 +155,15 @@ namespace GARRERIA.HRMBusiness.ASM
                 // expects.
                 sql = GARRERIA.Shared.Common.GetSelectWhereString("*",this.TableName, "Assets_No", GARRERIAMain.BuildParameterName("Assets_No"));
 
-                var dbcmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+                var dbcmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbcmd,"Assets_No",DbType.String, Assets_No);
+                GARRERIAMain.DbMain.AddInParameter(dbcmd,"Assets_No",DbType.String, Assets_No);
 
                 // Clearing first keeps rows from a previous asset out of this asset's result.
                 if(this.DataTable != null)
                     this.DataTable.Clear();
 
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbcmd,this.DataSet,this.TableName);
+                GARRERIAMain.DbMain.LoadDataSet(dbcmd,this.DataSet,this.TableName);
 
                 this.DataTable = this.DataSet.Tables[this.TableName];
             }
@@ -171,12 +171,12 @@ namespace GARRERIA.HRMBusiness.ASM
             {
                 sql = GARRERIA.Shared.Common.JoinString(GARRERIA.Shared.Common.GetSelectString( "*",this.TableName), " where ", "0=1");
 
-                var dbcmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+                var dbcmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
                 if(this.DataTable != null)
                     this.DataTable.Clear();
 
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbcmd,this.DataSet,this.TableName);
+                GARRERIAMain.DbMain.LoadDataSet(dbcmd,this.DataSet,this.TableName);
 
                 this.DataTable = this.DataSet.Tables[this.TableName];
 
@@ -208,7 +208,7 @@ namespace GARRERIA.HRMBusiness.ASM
 			// reloads reuse the table already there.
 			if(this.DataSet.Tables.IndexOf("AS_Assets_Software_File") < 0)
 			{
-				DataTable dttempource = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet,"AS_Assets_Software_File","Software_No","Software_No");
+				DataTable dttempource = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet,"AS_Assets_Software_File","Software_No","Software_No");
 			}
 		}
 
@@ -220,7 +220,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // The condition 0=1 matches no row, so this returns the column schema with zero
             // records. New rows can then be added against the correct structure.
             string sql = "select  Assets_No,Software_No,Software_Code,Software_Title,Software_Name,Software_Type,Software_Version,Supplier_Partner_No,Purchase_No,Delivery_Date,Valid_Date_Period,License_No,License_Key,Hotline,Email,Notes,Note1,Note2,Note3,Note4,Note5,Note6,Note7,Note8,Note9,Note10,InsertedDatetime,InsertedUserID from AS_Assets_Software where 0=1 ";
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql), this.DataSet, this.TableName);
+            GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), this.DataSet, this.TableName);
             
             this.DataTable = this.DataSet.Tables[this.TableName];
 

@@ -102,26 +102,26 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // Highest Assets_Id first, which is the newest-first order.
             strSql += "ORDER BY T.Assets_Id DESC ";
 
-            DbCommand Cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(Cmd, "@Assets_Group_Id", DbType.String, Assets_Group_Id);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(Cmd, "@Pr_Organization_id", DbType.String, Pr_Organization_id);
+            DbCommand Cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+            GARRERIAMain.DbMain.AddInParameter(Cmd, "@Assets_Group_Id", DbType.String, Assets_Group_Id);
+            GARRERIAMain.DbMain.AddInParameter(Cmd, "@Pr_Organization_id", DbType.String, Pr_Organization_id);
             // Parameters are added only when their clause was appended, so the text and the
             // parameter list stay matched.
             if (!string.IsNullOrEmpty(Assets_No))
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(Cmd, "@Assets_No", DbType.String, "%" + Assets_No + "%");
+                GARRERIAMain.DbMain.AddInParameter(Cmd, "@Assets_No", DbType.String, "%" + Assets_No + "%");
             if (!string.IsNullOrEmpty(Assets_Type_Id))
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(Cmd, "@Assets_Type_Id", DbType.String, "%" + Assets_Type_Id + "%");
+                GARRERIAMain.DbMain.AddInParameter(Cmd, "@Assets_Type_Id", DbType.String, "%" + Assets_Type_Id + "%");
             if (hasDateRange)
             {
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(Cmd, "@StartDate", DbType.DateTime, StartDate);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(Cmd, "@EndDate", DbType.DateTime, EndDate);
+                GARRERIAMain.DbMain.AddInParameter(Cmd, "@StartDate", DbType.DateTime, StartDate);
+                GARRERIAMain.DbMain.AddInParameter(Cmd, "@EndDate", DbType.DateTime, EndDate);
             }
 
             // Clear the table first so a reload replaces the earlier rows instead of merging into
             // them.
             if (DataSet.Tables[TableName] != null)
                 DataSet.Tables[TableName].Clear();
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(Cmd, DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(Cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
     }

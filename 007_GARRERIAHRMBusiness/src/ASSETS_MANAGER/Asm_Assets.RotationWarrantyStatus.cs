@@ -39,11 +39,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             if (!string.Equals(Cond, string.Empty))
                 cmdText = cmdText + " AND (WARRANTY_STATUS_ID = '001' OR WARRANTY_STATUS_ID = '000') AND ASSETS_ID = @Cond";
             cmdText = cmdText + " ORDER BY (DATEPART(yyyy, WARRANTY_TO_DATE)) DESC ";
-            DbCommand dbCommandWrapper = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);
+            DbCommand dbCommandWrapper = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
             // The parameter is added only when the SQL text refers to @Cond.
             if (!string.Equals(Cond, string.Empty))
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommandWrapper, "@Cond", DbType.String, Cond);
-            return ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommandWrapper, tableName);
+                GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "@Cond", DbType.String, Cond);
+            return GARRERIAMain.DbMain.LoadDataTable(dbCommandWrapper, tableName);
         }
         public void LoadDataByWarrantyStatus(string warranty_status)
         {
@@ -64,10 +64,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             requestFieldNames[3] = " AND ";
             requestFieldNames[4] = Functions.ParseDate(EndDate);
             cmdText = string.Concat(requestFieldNames);
-            DbCommand dbCommandWrapper = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommandWrapper, "@WARRANTY_STATUS_ID", DbType.String, warranty_status);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommandWrapper, "@Assets_Code", DbType.String, Assets_No);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommandWrapper, DataSet, TableName);
+            DbCommand dbCommandWrapper = GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
+            GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "@WARRANTY_STATUS_ID", DbType.String, warranty_status);
+            GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "@Assets_Code", DbType.String, Assets_No);
+            GARRERIAMain.DbMain.LoadDataSet(dbCommandWrapper, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
     }

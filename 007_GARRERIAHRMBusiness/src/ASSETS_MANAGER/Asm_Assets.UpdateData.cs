@@ -14,9 +14,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // Any non-empty imported code is kept unchanged.
             if (import["asset_code"].ToString() == "")
             {
-                string PARAM_PREFIX_ASSET_CODE = ((GARRERIAMainBase)GARRERIAMain).SystemVars["PARAM_PREFIX_ASSET_CODE"].ToString();
-                string PARAM_ASSET_PREFIX_FORMAT = ((GARRERIAMainBase)GARRERIAMain).SystemVars["PARAM_ASSET_PREFIX_FORMAT"].ToString();
-                string PARAM_ASSET_SUFFIX_FORMAT = ((GARRERIAMainBase)GARRERIAMain).SystemVars["PARAM_ASSET_SUFFIX_FORMAT"].ToString();
+                string PARAM_PREFIX_ASSET_CODE = GARRERIAMain.SystemVars["PARAM_PREFIX_ASSET_CODE"].ToString();
+                string PARAM_ASSET_PREFIX_FORMAT = GARRERIAMain.SystemVars["PARAM_ASSET_PREFIX_FORMAT"].ToString();
+                string PARAM_ASSET_SUFFIX_FORMAT = GARRERIAMain.SystemVars["PARAM_ASSET_SUFFIX_FORMAT"].ToString();
                 // The year comes from the row's existing submit_date, read before mode D or S
                 // overwrites submit_date from the import, so the code uses the old date.
                 DateTime year = Convert.ToDateTime(row["submit_date"]);
@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 row["asset_code"] = import["asset_code"].ToString();
             }
 
-            string PARAM_UPDATE_OTHER_FIELDS = ((GARRERIAMainBase)GARRERIAMain).SystemVars["PARAM_UPDATE_OTHER_FIELDS"].ToString();
+            string PARAM_UPDATE_OTHER_FIELDS = GARRERIAMain.SystemVars["PARAM_UPDATE_OTHER_FIELDS"].ToString();
             // "D" copies dates and values, "S" copies descriptive fields, and any other setting
             // copies status and valuation fields.
             if (PARAM_UPDATE_OTHER_FIELDS == "D")
@@ -119,9 +119,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 // Only new rows are numbered, so a saved asset never gets its code changed.
                 if (row.RowState == DataRowState.Added)
                 {
-                    string PARAM_PREFIX_ASSET_CODE = ((GARRERIAMainBase)GARRERIAMain).SystemVars["PARAM_PREFIX_ASSET_CODE"].ToString();
-                    string PARAM_ASSET_PREFIX_FORMAT = ((GARRERIAMainBase)GARRERIAMain).SystemVars["PARAM_ASSET_PREFIX_FORMAT"].ToString();
-                    string PARAM_ASSET_SUFFIX_FORMAT = ((GARRERIAMainBase)GARRERIAMain).SystemVars["PARAM_ASSET_SUFFIX_FORMAT"].ToString();
+                    string PARAM_PREFIX_ASSET_CODE = GARRERIAMain.SystemVars["PARAM_PREFIX_ASSET_CODE"].ToString();
+                    string PARAM_ASSET_PREFIX_FORMAT = GARRERIAMain.SystemVars["PARAM_ASSET_PREFIX_FORMAT"].ToString();
+                    string PARAM_ASSET_SUFFIX_FORMAT = GARRERIAMain.SystemVars["PARAM_ASSET_SUFFIX_FORMAT"].ToString();
                     DateTime year = Convert.ToDateTime(row["submit_date"]);
                     decimal ctl_id = Functions.GetPr_key("ASSET_MANAGEMENT.COUNTER_01", this.GARRERIAMain);
                     string suffix = ctl_id.ToString(PARAM_ASSET_SUFFIX_FORMAT);

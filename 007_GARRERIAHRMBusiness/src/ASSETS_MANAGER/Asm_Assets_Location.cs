@@ -80,36 +80,36 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ASSETS_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ALIAS", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "LATITUDE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "LONGITUDE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DESC", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CODE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "NR_ASSET", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "POSTION", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "IS_PRIMARY", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "STATUS_USE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ALIAS", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LATITUDE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LONGITUDE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESC", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NR_ASSET", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSTION", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_PRIMARY", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_USE", DbType.String, true));
 
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DESC_DETAIL", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "EFFECT_DATE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ASSETS_STATUS_CURRENT", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "STATUS_USED", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DESC_STATUS", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DESC_ASSETS_CONDITION", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "QUANTITY", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ASSETS_CATEGORY_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TRANSFER_DATE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "HANDOVER_DATE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "HANDOVER_EMP_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "HANDOVER_EMP_CODE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "RECEIVE_EMP_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "RECEIVE_EMP_CODE", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ADD_WORK_FUNCTION_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "FROM_WORK_FUNCTION_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TO_WORK_FUNCTION_ID", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "COND_BEFORE_HANDOVER", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "COND_AFTER_HANDOVER", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESC_DETAIL", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EFFECT_DATE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_STATUS_CURRENT", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_USED", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESC_STATUS", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DESC_ASSETS_CONDITION", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "QUANTITY", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_CATEGORY_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TRANSFER_DATE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HANDOVER_DATE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HANDOVER_EMP_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HANDOVER_EMP_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECEIVE_EMP_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECEIVE_EMP_CODE", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ADD_WORK_FUNCTION_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FROM_WORK_FUNCTION_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_WORK_FUNCTION_ID", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COND_BEFORE_HANDOVER", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "COND_AFTER_HANDOVER", DbType.String, true));
 
             // These fields stay registered in FieldCollection but are listed as excluded. Only
             // STATUS_USE is also missing from the select statement.
@@ -127,32 +127,32 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 // The lookup is filtered by the current LangId and ordered by CODE. The local
                 // variable is not used; GetTable adds the table to the DataSet.
-                DataTable dtprovince = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_PROVINCE", "LANG_ID=" + this.LangId, "CODE");
+                DataTable dtprovince = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_PROVINCE", "LANG_ID=" + this.LangId, "CODE");
             }
 
             if (this.DataSet.Tables.IndexOf("ASM_ASSETS_CATEGORY") < 0)
             {
-                DataTable dtcategory = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "ASM_ASSETS_CATEGORY", "LANG_ID=" + this.LangId, "CODE");
+                DataTable dtcategory = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASM_ASSETS_CATEGORY", "LANG_ID=" + this.LangId, "CODE");
             }
 
             if (this.DataSet.Tables.IndexOf("HRM_OPTION_ENTRY") < 0)
             {
-                DataTable dtoptionentry = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_OPTION_ENTRY", "LANG_ID=" + this.LangId, "CODE");
+                DataTable dtoptionentry = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_OPTION_ENTRY", "LANG_ID=" + this.LangId, "CODE");
             }
 
             if (this.DataSet.Tables.IndexOf("HRM_EMPLOYEE") < 0)
             {
-                DataTable dtemployee = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_EMPLOYEE", "LANG_ID=" + this.LangId, "CODE");
+                DataTable dtemployee = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_EMPLOYEE", "LANG_ID=" + this.LangId, "CODE");
             }
 
             if (this.DataSet.Tables.IndexOf("HRM_WORK_FUNCTION") < 0)
             {
-                DataTable dtworkfunction = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_WORK_FUNCTION", "LANG_ID=" + this.LangId, "CODE");
+                DataTable dtworkfunction = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_WORK_FUNCTION", "LANG_ID=" + this.LangId, "CODE");
             }
 
             if (this.DataSet.Tables.IndexOf("HRM_DISTRICT") < 0)
             {
-                DataTable dtdistrict = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_DISTRICT", "LANG_ID=" + this.LangId, "CODE");
+                DataTable dtdistrict = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_DISTRICT", "LANG_ID=" + this.LangId, "CODE");
             }
         }
 
@@ -162,7 +162,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         /// <returns>Bảng chọn lựa</returns>
         private string GetSqlSelectStatement()
         {
-            return ((GARRERIAMainBase)this.GARRERIAMain).CommandManager.CreateSqlSelectStatement(@"
+            return this.GARRERIAMain.CommandManager.CreateSqlSelectStatement(@"
                                                 ASSETS_ID,
                                                 ALIAS,
                                                 LATITUDE,
@@ -204,13 +204,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             DbCommand cmd = null;
 
-            cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);
+            cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
 
             // Clearing the old rows first stops LoadDataSet from merging the new rows into stale
             // ones from an earlier query.
             if (this.DataTable != null) this.DataTable.Clear();
 
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
             // The DataTable reference is taken again after the load, because LoadDataSet may have
             // created the table in the DataSet.
             this.DataTable = this.DataSet.Tables[this.TableName];
@@ -224,9 +224,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             if (this.DataTable != null) this.DataTable.Clear();
 
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "ASSETS_ID", System.Data.DbType.String, assets_id);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, TableName);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "ASSETS_ID", System.Data.DbType.String, assets_id);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }
 
@@ -242,11 +242,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             DbCommand cmd = null;
 
-            cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);
+            cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
 
             if (this.DataTable != null) this.DataTable.Clear();
 
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
 
             this.LoadOtherDm();
@@ -261,14 +261,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             string cmdText = this.GetSqlSelectStatement();
             // The column name comes from dbname(IdField) and is the same name used for the
             // parameter placeholder, so the two must stay matched.
-            cmdText = string.Format("{0} WHERE {1}=@{1}", cmdText, ((GARRERIAMainBase)this.GARRERIAMain).dbname(this.IdField));
+            cmdText = string.Format("{0} WHERE {1}=@{1}", cmdText, this.GARRERIAMain.dbname(this.IdField));
 
             if (this.DataTable != null) this.DataTable.Clear();
 
             DbCommand cmd = null;
-            cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, this.IdField, this.IdFieldType, idvalue);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, TableName);
+            cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, this.IdField, this.IdFieldType, idvalue);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
 
             // Both load-by-id and load-empty also load the lookup tables. The load-by-ASSETS_ID
@@ -287,10 +287,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             if (this.DataTable != null) this.DataTable.Clear();
 
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText); ;
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "ASSETS_ID", DbType.String, idvalue);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText); ;
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "ASSETS_ID", DbType.String, idvalue);
         
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }
 
@@ -300,7 +300,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         /// </summary>
         public DataRow LoadDataLocation(DataRow nr,DataRow row)
         {
-            string system_product = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["SYSTEM_PRODUCT"].ToString();
+            string system_product = this.GARRERIAMain.SystemVars["SYSTEM_PRODUCT"].ToString();
             // Only this exact product code takes the room-lookup branch; every other value,
             // including "PRODUCT_CODE", falls through to geocoding. The comparison is ordinal and
             // case-sensitive, so a differently cased setting goes to the else branch.
@@ -314,8 +314,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     @SqlHelper.select_room_manager,
                     row["POSTION"].ToString().Trim().Replace("'", "''")
                     );
-                DbCommand cmdRoomManager = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlRoom);
-                DataTable dtRoomManager = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(cmdRoomManager, "RECORDS");
+                DbCommand cmdRoomManager = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlRoom);
+                DataTable dtRoomManager = this.GARRERIAMain.DbMain.LoadDataTable(cmdRoomManager, "RECORDS");
                 // When no room row matches, ASSETS_STATUS_CURRENT keeps whatever value the new row
                 // already held.
                 if(dtRoomManager.Rows.Count > 0)
@@ -333,9 +333,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 string aliasName = row["ALIAS"].ToString();
                 // Geocoding runs only when an API key is set. With an empty key, LATITUDE and
                 // LONGITUDE are left as they were in the new row.
-                if (!((GARRERIAMainBase)this.GARRERIAMain).SystemVars["GOOGLE_MAP_API_KEY"].ToString().Equals(string.Empty))
+                if (!this.GARRERIAMain.SystemVars["GOOGLE_MAP_API_KEY"].ToString().Equals(string.Empty))
                 {
-                    string api_key = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["GOOGLE_MAP_API_KEY"].ToString();
+                    string api_key = this.GARRERIAMain.SystemVars["GOOGLE_MAP_API_KEY"].ToString();
                     // The alias is escaped with Uri.EscapeDataString, so spaces and commas in an
                     // address reach the service as %20 and %2C rather than breaking the query
                     // string.
@@ -400,8 +400,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // The room name is escaped the same way before formatting, and null becomes an empty
             // string. The second argument "1" is passed to the lookup query as it stands.
             string sql = string.Format(SqlHelper.getoption_entryid, (roomName ?? string.Empty).Replace("'", "''"), "1");
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            DataTable dt = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(cmd, "HRM_OPTION_ENTRY");
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            DataTable dt = this.GARRERIAMain.DbMain.LoadDataTable(cmd, "HRM_OPTION_ENTRY");
             if(dt.Rows.Count > 0)
             {
                 return dt.Rows[0]["POSTION"].ToString();
@@ -420,9 +420,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             if (this.DataTable != null) this.DataTable.Clear();
 
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "ASSETS_ID", System.Data.DbType.String, assetsId);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, TableName);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "ASSETS_ID", System.Data.DbType.String, assetsId);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }
 

@@ -56,23 +56,23 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     public override void LoadFields()
     {
       this.FieldCollection = new List<FieldInfo>();
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(174966), (System.Data.DbType) GStrings.NumberTable.Get(588848), GStrings.NumberTable.Get(588852) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(174981), (System.Data.DbType) GStrings.NumberTable.Get(588856), GStrings.NumberTable.Get(588860) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7199003), (System.Data.DbType) GStrings.NumberTable.Get(588864), GStrings.NumberTable.Get(588868) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291338), (System.Data.DbType) GStrings.NumberTable.Get(588872), GStrings.NumberTable.Get(588876) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291373), (System.Data.DbType) GStrings.NumberTable.Get(588880), GStrings.NumberTable.Get(588884) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291390), (System.Data.DbType) GStrings.NumberTable.Get(588888), GStrings.NumberTable.Get(588892) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291415), (System.Data.DbType) GStrings.NumberTable.Get(588896), GStrings.NumberTable.Get(588900) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291440), (System.Data.DbType) GStrings.NumberTable.Get(588904), GStrings.NumberTable.Get(588908) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(3385154), (System.Data.DbType) GStrings.NumberTable.Get(588912), GStrings.NumberTable.Get(588916) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(3385173), (System.Data.DbType) GStrings.NumberTable.Get(588920), GStrings.NumberTable.Get(588924) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291469), (System.Data.DbType) GStrings.NumberTable.Get(588928), GStrings.NumberTable.Get(588932) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291490), (System.Data.DbType) GStrings.NumberTable.Get(588936), GStrings.NumberTable.Get(588940) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(1692001), (System.Data.DbType) GStrings.NumberTable.Get(588944), GStrings.NumberTable.Get(588948) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(4339745), (System.Data.DbType) GStrings.NumberTable.Get(588952), GStrings.NumberTable.Get(588956) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(11982), (System.Data.DbType) GStrings.NumberTable.Get(588960), GStrings.NumberTable.Get(588964) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(12435), (System.Data.DbType) GStrings.NumberTable.Get(588968), GStrings.NumberTable.Get(588972) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(427536), (System.Data.DbType) GStrings.NumberTable.Get(588976), GStrings.NumberTable.Get(588980) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(174966), (System.Data.DbType) GStrings.NumberTable.Get(588848), GStrings.NumberTable.Get(588852) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(174981), (System.Data.DbType) GStrings.NumberTable.Get(588856), GStrings.NumberTable.Get(588860) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7199003), (System.Data.DbType) GStrings.NumberTable.Get(588864), GStrings.NumberTable.Get(588868) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291338), (System.Data.DbType) GStrings.NumberTable.Get(588872), GStrings.NumberTable.Get(588876) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291373), (System.Data.DbType) GStrings.NumberTable.Get(588880), GStrings.NumberTable.Get(588884) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291390), (System.Data.DbType) GStrings.NumberTable.Get(588888), GStrings.NumberTable.Get(588892) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291415), (System.Data.DbType) GStrings.NumberTable.Get(588896), GStrings.NumberTable.Get(588900) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291440), (System.Data.DbType) GStrings.NumberTable.Get(588904), GStrings.NumberTable.Get(588908) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(3385154), (System.Data.DbType) GStrings.NumberTable.Get(588912), GStrings.NumberTable.Get(588916) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(3385173), (System.Data.DbType) GStrings.NumberTable.Get(588920), GStrings.NumberTable.Get(588924) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291469), (System.Data.DbType) GStrings.NumberTable.Get(588928), GStrings.NumberTable.Get(588932) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291490), (System.Data.DbType) GStrings.NumberTable.Get(588936), GStrings.NumberTable.Get(588940) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(1692001), (System.Data.DbType) GStrings.NumberTable.Get(588944), GStrings.NumberTable.Get(588948) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(4339745), (System.Data.DbType) GStrings.NumberTable.Get(588952), GStrings.NumberTable.Get(588956) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(11982), (System.Data.DbType) GStrings.NumberTable.Get(588960), GStrings.NumberTable.Get(588964) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(12435), (System.Data.DbType) GStrings.NumberTable.Get(588968), GStrings.NumberTable.Get(588972) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(427536), (System.Data.DbType) GStrings.NumberTable.Get(588976), GStrings.NumberTable.Get(588980) != 0));
       this.ExcludedFieldList = GStrings.StringTable.Get(7291517);
     }
 
@@ -83,10 +83,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     public override void LoadOtherDm()
     {
       if (this.DataSet.Tables.IndexOf(GStrings.StringTable.Get(3865487)) < GStrings.NumberTable.Get(588984))
-        ((GARRERIAMainBase) this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, GStrings.StringTable.Get(3865487), GStrings.StringTable.Get(5553), GStrings.StringTable.Get(37454));
+        this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GStrings.StringTable.Get(3865487), GStrings.StringTable.Get(5553), GStrings.StringTable.Get(37454));
       if (this.DataSet.Tables.IndexOf(GStrings.StringTable.Get(7291596)) >= GStrings.NumberTable.Get(588988))
         return;
-      ((GARRERIAMainBase) this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, GStrings.StringTable.Get(7291596), GStrings.StringTable.Get(5553), GStrings.StringTable.Get(37454));
+      this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GStrings.StringTable.Get(7291596), GStrings.StringTable.Get(5553), GStrings.StringTable.Get(37454));
     }
 
     /// <summary>
@@ -104,13 +104,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         select = GStrings.Concat2.Call(select, GStrings.StringTable.Get(7291793));
       // Both parameters are added even when their clause was left out, so the command may carry a
       // parameter its text does not use.
-      DbCommand sqlStringCommand = ((GARRERIAMainBase) this.GARRERIAMain).DbMain.GetSqlStringCommand(select);
-      ((GARRERIAMainBase) this.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, GStrings.StringTable.Get(7199003), (System.Data.DbType) GStrings.NumberTable.Get(588992), (object) this.Assets_group);
-      ((GARRERIAMainBase) this.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, GStrings.StringTable.Get(7291864), (System.Data.DbType) GStrings.NumberTable.Get(588996), (object) this.Task_ID);
+      DbCommand sqlStringCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(select);
+      this.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, GStrings.StringTable.Get(7199003), (System.Data.DbType) GStrings.NumberTable.Get(588992), (object) this.Assets_group);
+      this.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, GStrings.StringTable.Get(7291864), (System.Data.DbType) GStrings.NumberTable.Get(588996), (object) this.Task_ID);
       // Clears the rows already held so that a reload replaces them rather than merging into them.
       if (this.DataTable != null)
         this.DataTable.Clear();
-      ((GARRERIAMainBase) this.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, this.DataSet, this.TableName);
+      this.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, this.DataSet, this.TableName);
       this.DataTable = this.DataSet.Tables[this.TableName];
       // Marks the loaded rows as unchanged, so a later save treats them as existing rows and not
       // as inserts.
@@ -126,9 +126,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
       string socCmd = GStrings.StringTable.Get(7291879);
       if (this.DataTable != null)
         this.DataTable.Clear();
-      DbCommand sqlStringCommand = ((GARRERIAMainBase) this.GARRERIAMain).DbMain.GetSqlStringCommand(socCmd);
-      ((GARRERIAMainBase) this.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, GStrings.StringTable.Get(7292061), (System.Data.DbType) GStrings.NumberTable.Get(589000), (object) task_id);
-      ((GARRERIAMainBase) this.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, this.DataSet, this.TableName);
+      DbCommand sqlStringCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(socCmd);
+      this.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, GStrings.StringTable.Get(7292061), (System.Data.DbType) GStrings.NumberTable.Get(589000), (object) task_id);
+      this.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, this.DataSet, this.TableName);
       this.DataTable = this.DataSet.Tables[this.TableName];
     }
   }

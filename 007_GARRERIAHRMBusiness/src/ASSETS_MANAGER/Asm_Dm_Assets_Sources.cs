@@ -52,11 +52,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     public override void LoadFields()
     {
       this.FieldCollection = new List<FieldInfo>();
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291224), (System.Data.DbType) GStrings.NumberTable.Get(588744), GStrings.NumberTable.Get(588748) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7233465), (System.Data.DbType) GStrings.NumberTable.Get(588752), GStrings.NumberTable.Get(588756) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(12435), (System.Data.DbType) GStrings.NumberTable.Get(588760), GStrings.NumberTable.Get(588764) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(11982), (System.Data.DbType) GStrings.NumberTable.Get(588768), GStrings.NumberTable.Get(588772) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(427536), (System.Data.DbType) GStrings.NumberTable.Get(588776), GStrings.NumberTable.Get(588780) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7291224), (System.Data.DbType) GStrings.NumberTable.Get(588744), GStrings.NumberTable.Get(588748) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(7233465), (System.Data.DbType) GStrings.NumberTable.Get(588752), GStrings.NumberTable.Get(588756) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(12435), (System.Data.DbType) GStrings.NumberTable.Get(588760), GStrings.NumberTable.Get(588764) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(11982), (System.Data.DbType) GStrings.NumberTable.Get(588768), GStrings.NumberTable.Get(588772) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(427536), (System.Data.DbType) GStrings.NumberTable.Get(588776), GStrings.NumberTable.Get(588780) != 0));
     }
   }
 }

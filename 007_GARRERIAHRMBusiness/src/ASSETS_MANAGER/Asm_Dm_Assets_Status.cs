@@ -50,11 +50,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     public override void LoadFields()
     {
       this.FieldCollection = new List<FieldInfo>();
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(440034), (System.Data.DbType) GStrings.NumberTable.Get(588796), GStrings.NumberTable.Get(588800) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(440074), (System.Data.DbType) GStrings.NumberTable.Get(588804), GStrings.NumberTable.Get(588808) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(12435), (System.Data.DbType) GStrings.NumberTable.Get(588812), GStrings.NumberTable.Get(588816) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(11982), (System.Data.DbType) GStrings.NumberTable.Get(588820), GStrings.NumberTable.Get(588824) != 0));
-      this.FieldCollection.Add(((GARRERIAMainBase) this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(427536), (System.Data.DbType) GStrings.NumberTable.Get(588828), GStrings.NumberTable.Get(588832) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(440034), (System.Data.DbType) GStrings.NumberTable.Get(588796), GStrings.NumberTable.Get(588800) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(440074), (System.Data.DbType) GStrings.NumberTable.Get(588804), GStrings.NumberTable.Get(588808) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(12435), (System.Data.DbType) GStrings.NumberTable.Get(588812), GStrings.NumberTable.Get(588816) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(11982), (System.Data.DbType) GStrings.NumberTable.Get(588820), GStrings.NumberTable.Get(588824) != 0));
+      this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, GStrings.StringTable.Get(427536), (System.Data.DbType) GStrings.NumberTable.Get(588828), GStrings.NumberTable.Get(588832) != 0));
     }
 
     /// <summary>
@@ -64,12 +64,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
     public override void LoadData()
     {
       string socCmd = GStrings.StringTable.Get(7291245);
-      DbCommand sqlStringCommand = ((GARRERIAMainBase) this.GARRERIAMain).DbMain.GetSqlStringCommand(socCmd);
+      DbCommand sqlStringCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(socCmd);
       // Clears old rows first, because LoadDataSet fills into an existing table and would
       // otherwise merge new rows into what is already there.
       if (this.DataSet.Tables[this.TableName] != null)
         this.DataSet.Tables[this.TableName].Clear();
-      ((GARRERIAMainBase) this.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, this.DataSet, this.TableName);
+      this.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, this.DataSet, this.TableName);
       // Holds on to the table that was filled; on the first load it is created by LoadDataSet.
       this.DataTable = this.DataSet.Tables[this.TableName];
     }

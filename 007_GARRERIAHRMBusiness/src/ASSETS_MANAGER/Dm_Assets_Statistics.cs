@@ -52,10 +52,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.STATUS_WORK_ID1, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.STATUS_WORK_ID2, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ORD, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.CON_SUMARY, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.STATUS_WORK_ID1, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.STATUS_WORK_ID2, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ORD, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.CON_SUMARY, System.Data.DbType.Int16, false));
         }
     }
 
@@ -96,18 +96,18 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.REPORT_CUSTOMER, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.UPDATE_PROBLEM, System.Data.DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.REPORTER, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.NAME, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.EMPLOYEE_ID, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.STATUS_ID, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.TYPE_UPDATE, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.WORKING_STATUS, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.NUMBER_TICKET_HISTORY, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ORD, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.DESCRIPTIONS_REPORTER, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.DESCRIPTION, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.REPORT_CUSTOMER, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.UPDATE_PROBLEM, System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.REPORTER, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.NAME, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.EMPLOYEE_ID, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.STATUS_ID, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.TYPE_UPDATE, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.WORKING_STATUS, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.NUMBER_TICKET_HISTORY, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ORD, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.DESCRIPTIONS_REPORTER, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.DESCRIPTION, System.Data.DbType.Int16, false));
         }
         /// <summary>
         /// Adds each related lookup table to the shared DataSet only when a table of that name is
@@ -117,22 +117,22 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             if (base.DataSet.Tables.IndexOf(DatabaseFieldTable.MT_TICKET) < 0)
             {
-                DataTable dtAsm_MtDm_Ticket = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, DatabaseFieldTable.MT_TICKET, DatabaseFieldInfo.EID, DatabaseFieldInfo.TICKET_ID);
+                DataTable dtAsm_MtDm_Ticket = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DatabaseFieldTable.MT_TICKET, DatabaseFieldInfo.EID, DatabaseFieldInfo.TICKET_ID);
             }
             if (base.DataSet.Tables.IndexOf(DatabaseFieldTable.USERS) < 0)
             {
-                DataTable dtAsm_MtDm_Users = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, DatabaseFieldTable.USERS, DatabaseFieldInfo.REPORT_USER_ID, string.Empty);
+                DataTable dtAsm_MtDm_Users = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DatabaseFieldTable.USERS, DatabaseFieldInfo.REPORT_USER_ID, string.Empty);
             }
             if (base.DataSet.Tables.IndexOf(DatabaseFieldTable.EXT_LIST_VALUE) < 0)
             {
-                DataTable dtAsm_MtDm_Ext_List_Value = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, DatabaseFieldTable.EXT_LIST_VALUE, DatabaseFieldInfo.TTLV_ID, string.Empty);
+                DataTable dtAsm_MtDm_Ext_List_Value = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DatabaseFieldTable.EXT_LIST_VALUE, DatabaseFieldInfo.TTLV_ID, string.Empty);
             }
             if (base.DataSet.Tables.IndexOf(DatabaseFieldTable.MTDM_EXTLIST_INFO_TTLT) < 0)
             {
                 // The organization filter and the PR organization filter are joined with "and";
                 // the second has its "WHERE" text removed so it can sit inside the parentheses as
                 // a plain condition.
-                DataTable dtAsm_MtDm_Mtdm_Extlist_Info_Ttlt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, DatabaseFieldTable.MTDM_EXTLIST_INFO_TTLT, DatabaseFieldInfo.ROLE_ID_INPUT, string.Format(@"{0} and ({1})", this.GetOrganizationFilter(), this.GetPrOrganizationFilter().Replace("WHERE", "")));
+                DataTable dtAsm_MtDm_Mtdm_Extlist_Info_Ttlt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, DatabaseFieldTable.MTDM_EXTLIST_INFO_TTLT, DatabaseFieldInfo.ROLE_ID_INPUT, string.Format(@"{0} and ({1})", this.GetOrganizationFilter(), this.GetPrOrganizationFilter().Replace("WHERE", "")));
             }
         }
         /// <summary>
@@ -145,9 +145,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // Only the table name is concatenated into the SQL; the key value goes in as a
             // parameter.
             string SQL = "SELECT * FROM " + base.TableName + " WHERE FR_KEY = @FR_KEY";
-            DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SQL);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, DatabaseFieldInfo.FR_KEY, DbType.Int64, fr_key.ToString());
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, DatabaseFieldInfo.FR_KEY, DbType.Int64, fr_key.ToString());
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             // DataTable is re-pointed at the DataSet table after each load, so it sees the rows
             // just filled in.
             DataTable = DataSet.Tables[TableName];
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // equals the current user's EmployeeId and that id is not empty; in every other case
             // the query returns all rows for the parent key.
             bool byReporter = false;
-            if (Employee == ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId)
+            if (Employee == GARRERIAMain.UserInfo.EmployeeId)
             {
                 if (Employee != string.Empty)
                 {
@@ -173,11 +173,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     byReporter = true;
                 }
             }
-            DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SQL);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, DatabaseFieldInfo.FR_KEY, DbType.Int64, fr_key.ToString());
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, DatabaseFieldInfo.FR_KEY, DbType.Int64, fr_key.ToString());
             if (byReporter)
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, DatabaseFieldInfo.EMPLOYEE_ID, DbType.Int64, ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, DatabaseFieldInfo.EMPLOYEE_ID, DbType.Int64, GARRERIAMain.UserInfo.EmployeeId);
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
         }
@@ -188,10 +188,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public DataTable LoadDataById(object fr_key)
         {
             string SQL = "SELECT * FROM " + base.TableName + " WHERE FR_KEY = @FR_KEY";
-            DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SQL);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, DatabaseFieldInfo.FR_KEY, DbType.Int64, fr_key.ToString());
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, DatabaseFieldInfo.FR_KEY, DbType.Int64, fr_key.ToString());
 
-            return ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, base.TableName);
+            return GARRERIAMain.DbMain.LoadDataTable(dbCommand, base.TableName);
 
         }
     }
@@ -229,14 +229,14 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.NAME, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ACTION, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.STATUS, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ACT_MODULE, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.DES_Q, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ORD, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.DES_STATUS, System.Data.DbType.Int16, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ORG_ID, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.NAME, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ACTION, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.STATUS, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ACT_MODULE, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.DES_Q, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ORD, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.DES_STATUS, System.Data.DbType.Int16, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DatabaseFieldInfo.ORG_ID, System.Data.DbType.Int16, false));
         }
     }
 

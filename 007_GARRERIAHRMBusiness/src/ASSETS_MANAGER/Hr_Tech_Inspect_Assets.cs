@@ -69,30 +69,30 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			// Every field is passed the same final argument, true. The DbType given here is what
 			// FieldManager records, not the type of the matching C# member. For example, TASK_ID
 			// is a string on this class but is registered as DbType.DateTime.
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Hr_Tech_Inspect_Assets_Id", DbType.Binary, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TASK_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Input_Day", DbType.Int16, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "IS_DAY", DbType.Boolean, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "GROUP_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TYPE_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ROOM_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "BLOCK_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Working_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ASSETS_NO", DbType.Binary, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Job_Tran_Id", DbType.Binary, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Working_status", DbType.Binary, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CHECK_INTERVAL_ID", DbType.DateTime, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Start_Years", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "End_Years", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DayStart", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DayEnd", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DataStatus", DbType.Double, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CreatedDate", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CreatedBy", DbType.Binary, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "LastEditedDate", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "LastEditedBy", DbType.Binary, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TimeCheck", DbType.Int32, true));
-			base.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "input_date", DbType.Int16, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Tech_Inspect_Assets_Id", DbType.Binary, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TASK_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Input_Day", DbType.Int16, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IS_DAY", DbType.Boolean, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GROUP_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TYPE_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ROOM_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BLOCK_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Working_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ASSETS_NO", DbType.Binary, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Job_Tran_Id", DbType.Binary, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Working_status", DbType.Binary, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHECK_INTERVAL_ID", DbType.DateTime, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start_Years", DbType.Int32, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "End_Years", DbType.Int32, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DayStart", DbType.Int32, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DayEnd", DbType.Int32, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DataStatus", DbType.Double, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedDate", DbType.Int32, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CreatedBy", DbType.Binary, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LastEditedDate", DbType.Int32, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LastEditedBy", DbType.Binary, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TimeCheck", DbType.Int32, true));
+			base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "input_date", DbType.Int16, true));
 			// Names listed here are excluded from the field list's normal handling.
 			// Time_CheckRepire is excluded although LoadFields never registers it.
 			this.ExcludedFieldList = "Hr_Tech_Inspect_Assets_Id,Start_Years,End_Years,Input_Day,Time_CheckRepire";
@@ -110,11 +110,11 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			// adds no duplicate tables.
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Group") < 0)
 			{
-				DataTable techGroupTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Group", "Pr_Tech_Group_Id", "Pr_Tech_Working_List_Id");
+				DataTable techGroupTable = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Group", "Pr_Tech_Group_Id", "Pr_Tech_Working_List_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Working_List") < 0)
 			{
-				DataTable workingListTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Working_List", "Pr_Tech_Group_Id", "Pr_Tech_Working_List_Id");
+				DataTable workingListTable = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Working_List", "Pr_Tech_Group_Id", "Pr_Tech_Working_List_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("PR_TECH_WORKING_TYPE") < 0)
 			{
@@ -126,15 +126,15 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Room") < 0)
 			{
-				DataTable roomTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Room", "Pr_Tech_Group_Id", "PR_TECH_WORKING_TYPE");
+				DataTable roomTable = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Room", "Pr_Tech_Group_Id", "PR_TECH_WORKING_TYPE");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Type") < 0)
 			{
-				DataTable techTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Type", "Pr_Tech_Group_Id", "PR_TECH_WORKING_TYPE");
+				DataTable techTypeTable = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Type", "Pr_Tech_Group_Id", "PR_TECH_WORKING_TYPE");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Su_Block") < 0)
 			{
-				DataTable blockTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Su_Block", "Pr_Tech_Group_Id", "Pr_Tech_Type_Id");
+				DataTable blockTable = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Pr_Su_Block", "Pr_Tech_Group_Id", "Pr_Tech_Type_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("DATA_ASSETS") < 0)
 			{
@@ -143,16 +143,16 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 				string assetsQuery = "       \r\n  \t\t\t\t\tselect \r\n\r\n  Pr_Tech_Assets.Pr_Tech_Assets_Id,\r\n  Pr_Tech_Assets.Pr_Tech_Type_Id,\r\n  Pr_Tech_Assets.Pr_Tech_Group_Id,\r\n  \t\t\t\t\tPr_Tech_Assets.Pr_Tech_Room_Id,\r\n  \t\t\t\t\tPr_Tech_Assets.Pr_Su_Block_Id,\r\n        \t\t\tPr_Tech_Assets.Pr_Tech_Working_List_Id\r\n\r\n \r\n  \t\t\t\t\tfrom Pr_Tech_Assets\r\n \r\n \r\n  \t\t\t\t\twhere \r\n  \t\t\t\t\tPr_Tech_Assets.DataStatus not in (8,9)";
 				// The command runs on DbMain. LoadDataSet fills a table named DATA_ASSETS, and
 				// that name is what the IndexOf check looks for on the next call.
-				System.Data.Common.DbCommand assetsCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(assetsQuery);
-				((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(assetsCommand, base.DataSet, "DATA_ASSETS");
+				System.Data.Common.DbCommand assetsCommand = GARRERIAMain.DbMain.GetSqlStringCommand(assetsQuery);
+				GARRERIAMain.DbMain.LoadDataSet(assetsCommand, base.DataSet, "DATA_ASSETS");
 			}
 			if (base.DataSet.Tables.IndexOf("WORK_TYPE") < 0)
 			{
 				// Uses the same DataStatus filter as DATA_ASSETS, so both tables leave out rows
 				// with status 8 or 9.
 				string workTypeQuery = "\r\n  \t\t\t\t\t\r\n  \t\t\t\t\tselect Pr_Tech_Type_Id,Pr_Organization_Id from Pr_Tech_Type where datastatus not in (8,9) \r\n ";
-				System.Data.Common.DbCommand workTypeCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(workTypeQuery);
-				((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(workTypeCommand, base.DataSet, "WORK_TYPE");
+				System.Data.Common.DbCommand workTypeCommand = GARRERIAMain.DbMain.GetSqlStringCommand(workTypeQuery);
+				GARRERIAMain.DbMain.LoadDataSet(workTypeCommand, base.DataSet, "WORK_TYPE");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Organization") < 0)
 			{
@@ -160,27 +160,27 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 				// Pr_Organization_Cha_Id IS NULL" means rows with no parent organization are not
 				// let in by that clause. The Replace only matches that exact spelling, so any
 				// change to the text from GetPrOrganizationFilter stops it from matching.
-				DataTable organizationTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Organization", "Pr_Organization_Id", this.GetOrganizationFilter() + " AND " + this.GetPrOrganizationFilter().Replace("OR Pr_Organization_Cha_Id IS NULL", string.Empty) + " ORDER BY Code");
+				DataTable organizationTable = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Pr_Organization", "Pr_Organization_Id", this.GetOrganizationFilter() + " AND " + this.GetPrOrganizationFilter().Replace("OR Pr_Organization_Cha_Id IS NULL", string.Empty) + " ORDER BY Code");
 			}
 			if (base.DataSet.Tables.IndexOf("pr_Organization_link") < 0)
 			{
-				DataTable organizationLinkTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "pr_Organization_link", "workingtype_id", "Pr_Tech_Type_Id");
+				DataTable organizationLinkTable = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "pr_Organization_link", "workingtype_id", "Pr_Tech_Type_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Su_Block_Id") < 0)
 			{
-				DataTable blockIdTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Su_Block_Id", "Pr_Tech_Group_Id", "Pr_Tech_Type_Id");
+				DataTable blockIdTable = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Pr_Su_Block_Id", "Pr_Tech_Group_Id", "Pr_Tech_Type_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Sp_WorkType") < 0)
 			{
-				DataTable specialWorkTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Sp_WorkType", "Pr_Tech_Group_Id", "Pr_Tech_Room_Id");
+				DataTable specialWorkTypeTable = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Sp_WorkType", "Pr_Tech_Group_Id", "Pr_Tech_Room_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Check_Interval") < 0)
 			{
-				DataTable checkIntervalTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Check_Interval", "Pr_Tech_Group_Id", "Pr_Tech_Room_Id");
+				DataTable checkIntervalTable = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Check_Interval", "Pr_Tech_Group_Id", "Pr_Tech_Room_Id");
 			}
 			if (base.DataSet.Tables.IndexOf("Pr_Tech_Task") < 0)
 			{
-				DataTable taskTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Task", "Pr_Tech_Group_Id", "Pr_Tech_Assets_Id");
+				DataTable taskTable = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Pr_Tech_Task", "Pr_Tech_Group_Id", "Pr_Tech_Assets_Id");
 			}
 		}
 	}

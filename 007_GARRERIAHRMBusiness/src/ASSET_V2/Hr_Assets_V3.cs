@@ -64,77 +64,77 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         public override void LoadFields()
         {
             base.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "job_name", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_name", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ki_qc_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_type_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "user_buy_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_group_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "org_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "supplier_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_brand_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_unit_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "hr_job_title_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "whpo_details_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "un_org_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_value_debit", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_value", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_value_end", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_value_credit", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_value_days", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_value_days_end", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "depreciation_months", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "depreciation_benefit_value", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "dep_interval", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "jf_receive", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "jf_receive_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "hr_job_register_buy_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "date_appointment", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "date_start_use", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "date_in_hday", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "date_out_hday", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "years_use", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "years_use_end", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "row_counter", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ki_qc_from", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ki_qc_to", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ki_qc_year", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ki_qc_value_cost", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ki_qc_month", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "last_date", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Id_Gender", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "hr_machine_groupId", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "mplace", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "note", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "work_status", DbType.Int32, true));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "CREATED_BY", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "CREATED_DATE", DbType.DateTime, true));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "UPDATED_BY", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "UPDATED_DATE", DbType.DateTime, true));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "DELETED", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Is_Finance", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "user_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "approved", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "assets_group_type_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "albiz_asset_branch_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "resl_status_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_owner_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_status_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "qc_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "m_commit_date", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_branch_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_technical_code", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "department", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "hr_assets_repair_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_technical_str", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "region_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "grade_id", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "description", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "date_goodwill", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "active", DbType.Int32, true));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "asset_status", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "job_name", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_code", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_name", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ki_qc_code", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_type_code", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "user_buy_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_group_code", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "org_code", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "supplier_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_brand_code", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_unit_code", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "hr_job_title_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "whpo_details_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "un_org_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_value_debit", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_value", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_value_end", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_value_credit", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_value_days", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_value_days_end", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "depreciation_months", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "depreciation_benefit_value", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "dep_interval", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "jf_receive", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "jf_receive_code", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "hr_job_register_buy_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "date_appointment", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "date_start_use", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "date_in_hday", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "date_out_hday", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "years_use", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "years_use_end", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "row_counter", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ki_qc_from", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ki_qc_to", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ki_qc_year", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ki_qc_value_cost", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ki_qc_month", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "last_date", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Id_Gender", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "hr_machine_groupId", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "mplace", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "note", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "work_status", DbType.Int32, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CREATED_BY", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CREATED_DATE", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATED_BY", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATED_DATE", DbType.DateTime, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DELETED", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Is_Finance", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "user_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "approved", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "assets_group_type_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "albiz_asset_branch_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "resl_status_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_owner_code", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_status_code", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "qc_code", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "m_commit_date", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_branch_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_technical_code", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "department", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "hr_assets_repair_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_technical_str", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "region_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "grade_id", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "description", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "date_goodwill", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "active", DbType.Int32, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "asset_status", DbType.String, false));
         }
 
         public override void LoadData()
@@ -172,7 +172,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 sqlcommand = "SELECT * FROM HR_ASSETS_V3 WHERE (DELETED = 0 OR DELETED IS NULL) ";
                 sqlcommand = sqlcommand + " AND id = ''";
             }
-            dbcommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlcommand);
+            dbcommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand);
             if (notDefaultFields != null)
             {
                 DbParameter parameter = dbcommand.CreateParameter();
@@ -200,7 +200,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 // not reload lists.
                 if (base.DataSet.Tables.IndexOf("HR_BUSINESS") < 0)
                 {
-                    DataTable datatable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByCommand(base.DataSet, "HR_BUSINESS", "id", string.Empty, "org_code in  (select  code from hr_org )  ");
+                    DataTable datatable = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "HR_BUSINESS", "id", string.Empty, "org_code in  (select  code from hr_org )  ");
                     DataTable dmTemplate = base.DataSet.Tables["HR_BUSINESS"];
                     DataColumn[] columns = new DataColumn[1];
                     columns[0] = base.DataSet.Tables["HR_BUSINESS"].Columns["Code"];
@@ -210,44 +210,44 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 }
                 if (base.DataSet.Tables.IndexOf("HR_ORGANIZATION") < 0)
                 {
-                    DataTable datatable2 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_ORGANIZATION", "id", "lvl not in(0) ");
+                    DataTable datatable2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_ORGANIZATION", "id", "lvl not in(0) ");
                 }
                 if (base.DataSet.Tables.IndexOf("ASSET_STATUS_V3") < 0)
                 {
-                    DataTable datatable3 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "ASSET_STATUS_V3", "id", "lvl not in(0) ");
+                    DataTable datatable3 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "ASSET_STATUS_V3", "id", "lvl not in(0) ");
                 }
                 if (base.DataSet.Tables.IndexOf("ASSET_ORGINATION") < 0)
                 {
-                    DataTable datatable4 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "ASSET_ORGINATION", "id", string.Empty);
+                    DataTable datatable4 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "ASSET_ORGINATION", "id", string.Empty);
                 }
                 if (base.DataSet.Tables.IndexOf("HR_EMPLOYEE_V3") < 0)
                 {
-                    DataTable datatable5 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_EMPLOYEE_V3", "id", string.Empty);
+                    DataTable datatable5 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_EMPLOYEE_V3", "id", string.Empty);
                 }
                 if (base.DataSet.Tables.IndexOf("HR_JOB_REGISTER_BUY") < 0)
                 {
-                    DataTable datatable6 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_JOB_REGISTER_BUY", "Id", string.Empty);
+                    DataTable datatable6 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_JOB_REGISTER_BUY", "Id", string.Empty);
                 }
                 if (base.DataSet.Tables.IndexOf("HR_ASSET_STATUS") < 0)
                 {
-                    DataTable datatable7 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_ASSET_STATUS", "id", "lvl not in(0) ");
+                    DataTable datatable7 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_ASSET_STATUS", "id", "lvl not in(0) ");
                 }
                 if (base.DataSet.Tables.IndexOf("HR_RESL_STATUS") < 0)
                 {
-                    DataTable datatable11 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_RESL_STATUS", "id", "Id<>'00000000-0000-0000-0000-000000000000'");
+                    DataTable datatable11 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_RESL_STATUS", "id", "Id<>'00000000-0000-0000-0000-000000000000'");
                     return;
                 }
             }
             else if (base.DataSet.Tables.IndexOf("HR_ORGANIZATION") < 0)
             {
-                DataTable datatable12 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_ORGANIZATION", "id", "lvl not in(0) ");
+                DataTable datatable12 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_ORGANIZATION", "id", "lvl not in(0) ");
             }
         }
 
         public override void RefreshDm()
         {
             // Reloads the organization list regardless of whether it is already present.
-            DataTable datatable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_ORGANIZATION", "id", "lvl not in(0) ");
+            DataTable datatable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_ORGANIZATION", "id", "lvl not in(0) ");
         }
 
         public override void SetRole()
@@ -279,7 +279,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 if (base.DataSet.Tables.IndexOf("ASSET_CODESEQUENCE") < 0 || this.codeSequenceView == null)
                 {
                     string text = "SELECT * FROM ASSET_CODESEQUENCE where is_current = 1";
-                    ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text), base.DataSet, "ASSET_CODESEQUENCE");
+                    base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(text), base.DataSet, "ASSET_CODESEQUENCE");
                     this.codeSequenceView = base.DataSet.Tables["ASSET_CODESEQUENCE"].DefaultView;
                     // DataView.Find searches the sort key, so this Sort is what makes the lookup
                     // below compare asset_code against the Id column of the sequence table.
@@ -333,9 +333,9 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         public string GetMaxNumKSERI()
         {
             string sqlcommand = "select fdGetMaxNumKSERI()";
-            DbCommand dbcommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlcommand);
+            DbCommand dbcommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand);
             object obj = null;
-            obj = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.ExecuteScalar(dbcommand);
+            obj = base.GARRERIAMain.DbMain.ExecuteScalar(dbcommand);
             if (obj != null && obj != DBNull.Value)
             {
                 return obj.ToString();
@@ -364,12 +364,12 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                     // Substring(1) drops the leading comma, so ",'A','B'" becomes "'A','B'"; only
                     // rows that are not deleted are matched.
                     string existingCodesSql = "Select * from HR_ASSETS_V3 where  asset_code in (" + quotedCodes.Substring(1, quotedCodes.Length - 1) + ") and (deleted = 0 or deleted is null)";
-                    DbCommand existingCodesCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(existingCodesSql);
+                    DbCommand existingCodesCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(existingCodesSql);
                     if (base.DataSet.Tables.IndexOf("TBL_DATA_TEMP") >= 0)
                     {
                         base.DataSet.Tables["TBL_DATA_TEMP"].Clear();
                     }
-                    ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(existingCodesCommand, base.DataSet, "TBL_DATA_TEMP");
+                    base.GARRERIAMain.DbMain.LoadDataSet(existingCodesCommand, base.DataSet, "TBL_DATA_TEMP");
                     DataTable datatable = base.DataSet.Tables["TBL_DATA_TEMP"];
                     DataColumn[] tempKeyColumns = new DataColumn[1];
                     tempKeyColumns[0] = base.DataSet.Tables["TBL_DATA_TEMP"].Columns["asset_code"];
@@ -388,7 +388,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                     // When every code already exists the list is empty, and "''" keeps the NOT IN
                     // clause valid SQL.
                     string reloadSql = "Select * from HR_ASSETS_V3 where  (deleted = 0 or deleted is null)  and job_name not in (" + (quotedCodes.Length > 0 ? quotedCodes : "''") + ")";
-                    DbCommand reloadCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(reloadSql);
+                    DbCommand reloadCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(reloadSql);
                     // Pending edits are saved before the table is cleared, otherwise they would be
                     // lost when the rows are reloaded.
                     if (base.DataTable != null)
@@ -401,7 +401,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                     // only to detect codes that already exist.
                     if (is_modify)
                     {
-                        ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(reloadCommand, base.DataSet, base.TableName);
+                        base.GARRERIAMain.DbMain.LoadDataSet(reloadCommand, base.DataSet, base.TableName);
                         base.DataTable = base.DataSet.Tables[base.TableName];
                     }
                     else
@@ -410,7 +410,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                         {
                             base.DataSet.Tables["TBL_DATA_TEMP_01"].Clear();
                         }
-                        ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(reloadCommand, base.DataSet, "TBL_DATA_TEMP_01");
+                        base.GARRERIAMain.DbMain.LoadDataSet(reloadCommand, base.DataSet, "TBL_DATA_TEMP_01");
                         DataTable datatable2 = base.DataSet.Tables["TBL_DATA_TEMP_01"];
                         DataColumn[] temp01KeyColumns = new DataColumn[1];
                         temp01KeyColumns[0] = base.DataSet.Tables["TBL_DATA_TEMP_01"].Columns["asset_code"];
@@ -590,7 +590,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                         }
                     }
                     // The stamp is set before base.UpdateData so it is saved with the same update.
-                    dataRow["UPDATED_BY"] = ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID;
+                    dataRow["UPDATED_BY"] = base.GARRERIAMain.UserInfo.UserID;
                     dataRow["UPDATED_DATE"] = DateTime.Now;
                     dataRow.EndEdit();
                 }

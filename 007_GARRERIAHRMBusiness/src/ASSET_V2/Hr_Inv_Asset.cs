@@ -49,34 +49,34 @@ public class Hr_Inv_Asset : ObjectBase
             FieldCollection = new List<FieldInfo>();
             
 
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.CODE, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.TRAN_ID, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.NOTE, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.DATE_RECEIVED, DbType.DateTime, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.DATE_RETURNED, DbType.DateTime, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.PRICE, DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.AMOUNT, DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.IS_CHARGEABLE, DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.DATE_APPROVED, DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.CODE, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.TRAN_ID, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.NOTE, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.DATE_RECEIVED, DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.DATE_RETURNED, DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.PRICE, DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.AMOUNT, DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.IS_CHARGEABLE, DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.DATE_APPROVED, DbType.DateTime, true));
 
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.EMPLOYEE_CODE, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.EMPLOYEE_NAME, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.DEPARTMENT_CODE, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.DEPARTMENT_NAME, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.POSITION_CODE, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.POSITION_NAME, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.EMPLOYEE_CODE, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.EMPLOYEE_NAME, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.DEPARTMENT_CODE, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.DEPARTMENT_NAME, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.POSITION_CODE, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.POSITION_NAME, DbType.String, true));
 
 
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.ASSETS_ID, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.ASSETS_NAME, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.ASSETS_ID, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.ASSETS_NAME, DbType.String, true));
 
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.ORGANIZATION_ID, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.IS_APPROVED, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.APPROVED_BY, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.CREATED_BY, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.MODIFIED_BY, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.MEMO_EXPENSE, DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(TableName, ColumNames.EXPENSE_CODE, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.ORGANIZATION_ID, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.IS_APPROVED, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.APPROVED_BY, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.CREATED_BY, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.MODIFIED_BY, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.MEMO_EXPENSE, DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, ColumNames.EXPENSE_CODE, DbType.String, true));
         }
 
         public override DataRow AddNew()
@@ -86,9 +86,9 @@ public class Hr_Inv_Asset : ObjectBase
             oDataRow[ColumNames.TRAN_ID] = this.TranId;
             // Organisation and user come from the session at the moment the row is added, not when
             // it is saved.
-            oDataRow[ColumNames.ORGANIZATION_ID] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID;
-            oDataRow[ColumNames.CREATED_BY] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
-            oDataRow[ColumNames.MODIFIED_BY] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+            oDataRow[ColumNames.ORGANIZATION_ID] = this.GARRERIAMain.UserInfo.OrganizationID;
+            oDataRow[ColumNames.CREATED_BY] = this.GARRERIAMain.UserInfo.EmployeeId;
+            oDataRow[ColumNames.MODIFIED_BY] = this.GARRERIAMain.UserInfo.EmployeeId;
             // The defaults below are committed here, so callers get a row that is no longer in
             // edit mode.
             oDataRow.EndEdit();

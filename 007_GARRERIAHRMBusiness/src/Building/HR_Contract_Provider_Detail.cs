@@ -124,7 +124,7 @@ namespace GARRERIA.HRMBusiness.Building
         public object GetPr_Key()
         {
             string selectCommand = "SELECT MAX(Pr_Key) AS PrKey\r\n                                            FROM " + this.TableName + "";
-            object obj = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteScalar(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(selectCommand));
+            object obj = this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(selectCommand));
             // MAX over zero rows yields SQL NULL, which ADO.NET hands back as DBNull.Value, not
             // null. It is mapped to null here so callers need only one test for "no records".
             if (obj == DBNull.Value)

@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
         {
             System.Data.Common.DbCommand cmdSql = null;
             var sql = string.Empty;
-            var Step = Job_Tran_Config.GetReverseOrg(GARRERIAMain, StringTable.Get(4460951), ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId, "");
+            var Step = Job_Tran_Config.GetReverseOrg(GARRERIAMain, StringTable.Get(4460951), GARRERIAMain.UserInfo.EmployeeId, "");
             if (DataSet.Tables.IndexOf(StringTable.Get(254906)) < 0)
             {
                 DataSet.Tables.Add(Step.Dm_Checker);
@@ -30,7 +30,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             if (DataSet.Tables.IndexOf(StringTable.Get(1558731)) < 0)
             {
                 sql = StringTable.Get(2111139) + Functions.PopulateString(Step.listPrOrg);
-                var _with1 = ((GARRERIAMainBase)GARRERIAMain).TableManager;
+                var _with1 = GARRERIAMain.TableManager;
                 _with1.LoadTableByCommand(DataSet, StringTable.Get(1558731), StringTable.Get(5553), StringTable.Get(13907), sql);
             }   
             var formats = new string[7];
@@ -43,16 +43,16 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             formats[6] = StringTable.Get(7522);
             sql = string.Concat(formats);
             sql = sql + StringTable.Get(7052125);
-            cmdSql = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmdSql, StringTable.Get(79346), DbType.DateTime, Start);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmdSql, StringTable.Get(2116786), DbType.DateTime, End);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmdSql, StringTable.Get(79309), DbType.String, Status);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmdSql, StringTable.Get(36334), DbType.Int32, string.IsNullOrEmpty(Pr_Org_Id) ? (object)DBNull.Value : Pr_Org_Id);
+            cmdSql = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(cmdSql, StringTable.Get(79346), DbType.DateTime, Start);
+            GARRERIAMain.DbMain.AddInParameter(cmdSql, StringTable.Get(2116786), DbType.DateTime, End);
+            GARRERIAMain.DbMain.AddInParameter(cmdSql, StringTable.Get(79309), DbType.String, Status);
+            GARRERIAMain.DbMain.AddInParameter(cmdSql, StringTable.Get(36334), DbType.Int32, string.IsNullOrEmpty(Pr_Org_Id) ? (object)DBNull.Value : Pr_Org_Id);
             if (DataTable != null)
             {
                 DataTable.Clear();
             }
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmdSql, DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(cmdSql, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
         private string GetCondition(Job_Step step)
@@ -74,11 +74,11 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             }
             if (!string.IsNullOrEmpty(Status))
             {
-                condition = condition + StringTable.Get(7052279) + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(79309)) + StringTable.Get(5021);
+                condition = condition + StringTable.Get(7052279) + GARRERIAMain.BuildParameterName(StringTable.Get(79309)) + StringTable.Get(5021);
             }
             if (!string.IsNullOrEmpty(Pr_Org_Id))
             {
-                condition = condition + StringTable.Get(7052378) + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(36334)) + StringTable.Get(71643);
+                condition = condition + StringTable.Get(7052378) + GARRERIAMain.BuildParameterName(StringTable.Get(36334)) + StringTable.Get(71643);
             }
             if (!string.IsNullOrEmpty(PrkeyList))
             {
@@ -115,11 +115,11 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 }
                 if (!string.IsNullOrEmpty(Status))
                 {
-                    condition = condition + StringTable.Get(7052279) + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(79309)) + StringTable.Get(5021);
+                    condition = condition + StringTable.Get(7052279) + GARRERIAMain.BuildParameterName(StringTable.Get(79309)) + StringTable.Get(5021);
                 }
                 if (!string.IsNullOrEmpty(Pr_Org_Id))
                 {
-                    condition = condition + StringTable.Get(7052378) + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(36334)) + StringTable.Get(71643);
+                    condition = condition + StringTable.Get(7052378) + GARRERIAMain.BuildParameterName(StringTable.Get(36334)) + StringTable.Get(71643);
                 }
                 if (!string.IsNullOrEmpty(PrkeyList))
                 {

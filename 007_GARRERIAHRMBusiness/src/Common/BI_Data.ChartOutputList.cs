@@ -26,11 +26,11 @@ namespace GARRERIA.HRMBusiness.Common
             // The organization table is loaded with the joined level_name column unless level_name
             // already sits at column index 3 or later. The parent lookup below reads this table.
             if (dt_org_structure == null || dt_org_structure.Columns.IndexOf("level_name") < 3)
-                dt_org_structure = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTableDefinition("HRM_DM_ORGANIZATION", "a1.*,a41.level_name", "");
+                dt_org_structure = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("HRM_DM_ORGANIZATION", "a1.*,a41.level_name", "");
 
 
             //Filter organization
-            string org_list = Dm_Organization.GetParentOrganizationStringList(dt_org_structure, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+            string org_list = Dm_Organization.GetParentOrganizationStringList(dt_org_structure, GARRERIAMain.UserInfo.OrganizationID);
 
             string sqlString = string.Empty;
             
@@ -39,9 +39,9 @@ namespace GARRERIA.HRMBusiness.Common
             // the user's organization or to one of its parent organizations.
             string[] strParameter = new string[7];
             strParameter[0] = @"select key,ts as output_name from [dbo].[HRM_DATA_CHART_HEADER] where data_type=";
-            strParameter[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("tran_id");
+            strParameter[1] = GARRERIAMain.BuildParameterName("tran_id");
             strParameter[2] = @" and cre_id in(select user_id from [Common_SEC_Users] where organization_id = ";
-            strParameter[3] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("organization_id");
+            strParameter[3] = GARRERIAMain.BuildParameterName("organization_id");
             strParameter[4] = " or organization_id in (";
             // The parent organization list is written into the SQL text. tran_id and
             // organization_id are bound as parameters, and the names built here must match the
@@ -49,10 +49,10 @@ namespace GARRERIA.HRMBusiness.Common
             strParameter[5] = GARRERIA.Base.Utilities.Functions.PopulateString(org_list);
             strParameter[6] = "))";
             sqlString = string.Concat(strParameter);
-            System.Data.Common.DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlString);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "tran_id", DbType.String, tranid);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "organization_id", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
-            DataTable oDataTable = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmd, "Table");
+            System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "tran_id", DbType.String, tranid);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "organization_id", DbType.String, GARRERIAMain.UserInfo.OrganizationID);
+            DataTable oDataTable = GARRERIAMain.DbMain.LoadDataTable(cmd, "Table");
             ChartOutputObject ochartobj = null;
             foreach (DataRow dr in oDataTable.Rows)
             {
@@ -80,10 +80,10 @@ namespace GARRERIA.HRMBusiness.Common
 
             // Day_Start and Day_End must be set before the call. Both dates are bound to every
             // headcount query.
-            System.Data.Common.DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sSql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@Date_From", DbType.DateTime, this.Day_Start);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@Date_To", DbType.DateTime, this.Day_End);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, "Data_By_Lv2");
+            System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@Date_From", DbType.DateTime, this.Day_Start);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@Date_To", DbType.DateTime, this.Day_End);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "Data_By_Lv2");
 
         }
 
@@ -93,10 +93,10 @@ namespace GARRERIA.HRMBusiness.Common
             string sSql = "Pri_Career_ID_YD";
             if (this.DataSet.Tables["Data_By_Career"] != null) this.DataSet.Tables["Data_By_Career"].Clear();
 
-            System.Data.Common.DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sSql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@Date_From", DbType.DateTime, this.Day_Start);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@Date_To", DbType.DateTime, this.Day_End);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, "Data_By_Career");
+            System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@Date_From", DbType.DateTime, this.Day_Start);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@Date_To", DbType.DateTime, this.Day_End);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "Data_By_Career");
 
         }
 
@@ -112,7 +112,7 @@ namespace GARRERIA.HRMBusiness.Common
                 {
                     // If reading the WorkPlace system variable throws, the list is left empty and
                     // no workplace filter is written into the text.
-                    brchIds = ((System.Object)(((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("WorkPlace"))).ToString();
+                    brchIds = ((System.Object)(GARRERIAMain.SystemVars.GetSystemVar("WorkPlace"))).ToString();
                 }
                 catch
                 {
@@ -148,14 +148,14 @@ namespace GARRERIA.HRMBusiness.Common
 
             //Filter Date
             if (this.DataSet.Tables["WorkPlaceId"] != null) this.DataSet.Tables["WorkPlaceId"].Clear();
-            System.Data.Common.DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sSql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@Date_From", DbType.DateTime, this.Day_Start);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@Date_To", DbType.DateTime, this.Day_End);
+            System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@Date_From", DbType.DateTime, this.Day_Start);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@Date_To", DbType.DateTime, this.Day_End);
             // The parameter is added only when the clause that uses it was appended, so the
             // parameter list always matches the command text.
             if (hasOrgParameter)
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@Organization_ID", DbType.String, org);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, "WorkPlaceId");
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@Organization_ID", DbType.String, org);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "WorkPlaceId");
         }
 
 
@@ -165,10 +165,10 @@ namespace GARRERIA.HRMBusiness.Common
             string sSql = "Pri_Level_ID_YD";
             if (this.DataSet.Tables["Data_By_Level"] != null) this.DataSet.Tables["Data_By_Level"].Clear();
 
-            System.Data.Common.DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sSql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@Date_From", DbType.DateTime, this.Day_Start);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@Date_To", DbType.DateTime, this.Day_End);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, "Data_By_Level");
+            System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@Date_From", DbType.DateTime, this.Day_Start);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@Date_To", DbType.DateTime, this.Day_End);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "Data_By_Level");
 
         }
     }
@@ -211,10 +211,10 @@ namespace GARRERIA.HRMBusiness.Common
         {
             // Each label comes from the message key "TBaoCaoBieuDo" followed by the type code.
             // Only four of the eight type codes are offered here.
-            List<ItemCombobox> itemcol = new List<GARRERIA.Base.Classes.ItemCombobox>() { new ItemCombobox(CHART_NEW_QUIT_BY_DAY, ((GARRERIAMainBase)ftsmain).MsgManager.Localize("TBaoCaoBieuDo" + CHART_NEW_QUIT_BY_DAY)),
-                                                                                        new ItemCombobox(CHART_NEW_QUIT_BY_MONTH,((GARRERIAMainBase)ftsmain).MsgManager.Localize("TBaoCaoBieuDo" + CHART_NEW_QUIT_BY_MONTH)),
-                                                                                        new ItemCombobox(CHART_NEW_QUIT_ORGANIZATION_BY_MONTH,((GARRERIAMainBase)ftsmain).MsgManager.Localize("TBaoCaoBieuDo" + CHART_NEW_QUIT_ORGANIZATION_BY_MONTH)),
-                                                                                       new ItemCombobox(CHART_MANPOWER_DAILY,((GARRERIAMainBase)ftsmain).MsgManager.Localize("TBaoCaoBieuDo" + CHART_MANPOWER_DAILY))};
+            List<ItemCombobox> itemcol = new List<GARRERIA.Base.Classes.ItemCombobox>() { new ItemCombobox(CHART_NEW_QUIT_BY_DAY, ftsmain.MsgManager.Localize("TBaoCaoBieuDo" + CHART_NEW_QUIT_BY_DAY)),
+                                                                                        new ItemCombobox(CHART_NEW_QUIT_BY_MONTH,ftsmain.MsgManager.Localize("TBaoCaoBieuDo" + CHART_NEW_QUIT_BY_MONTH)),
+                                                                                        new ItemCombobox(CHART_NEW_QUIT_ORGANIZATION_BY_MONTH,ftsmain.MsgManager.Localize("TBaoCaoBieuDo" + CHART_NEW_QUIT_ORGANIZATION_BY_MONTH)),
+                                                                                       new ItemCombobox(CHART_MANPOWER_DAILY,ftsmain.MsgManager.Localize("TBaoCaoBieuDo" + CHART_MANPOWER_DAILY))};
             return itemcol;
         }
 

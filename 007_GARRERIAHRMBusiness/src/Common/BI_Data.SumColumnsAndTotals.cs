@@ -143,37 +143,37 @@ namespace GARRERIA.HRMBusiness.Common
             //Ngay chinh thuc.
             if (base.DataSet.Tables.IndexOf("Hr_Official_Date") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Hr_Official_Date", "Hr_Official_Date", "Hr_ChamCongBI_Manager");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Hr_Official_Date", "Hr_Official_Date", "Hr_ChamCongBI_Manager");
             }
 
             //HẠNG MUC LUONG NGAY.
             if (base.DataSet.Tables.IndexOf("FBI_Type") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "FBI_Type", "FBI_Type", "Hr_ChamCongBI_Manager");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "FBI_Type", "FBI_Type", "Hr_ChamCongBI_Manager");
             }
 
             //HẠNG MUC LUONG THANG.
             if (base.DataSet.Tables.IndexOf("FBI_Type_Month") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "FBI_Type_Month", "FBI_Type_Month", "Hr_ChamCongBI_Manager");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "FBI_Type_Month", "FBI_Type_Month", "Hr_ChamCongBI_Manager");
             }
 
             //Lương theo giờ.
             if (base.DataSet.Tables.IndexOf("FBI_Type_Hour") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "FBI_Type_Hour", "FBI_Type_Hour", "Hr_ChamCongBI_Manager");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "FBI_Type_Hour", "FBI_Type_Hour", "Hr_ChamCongBI_Manager");
             }
 
             //HẠNG MUC PHU CAP.
             if (base.DataSet.Tables.IndexOf("FBI_Type_Allowance") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "FBI_Type_Allowance", "FBI_Type_Allowance", "Hr_ChamCongBI_Manager");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "FBI_Type_Allowance", "FBI_Type_Allowance", "Hr_ChamCongBI_Manager");
             }
 
             //Ca Lam Viec.
             if (base.DataSet.Tables.IndexOf("Wh_WorkingShifts") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Wh_WorkingShifts", "Wh_WorkingShifts", "Hr_ChamCongBI_Manager");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Wh_WorkingShifts", "Wh_WorkingShifts", "Hr_ChamCongBI_Manager");
             }
 
             //Thoi gian chenh lech.
@@ -181,32 +181,32 @@ namespace GARRERIA.HRMBusiness.Common
             {
                 // This table is loaded through the Hr_Employee_Timekeeping manager, not the BI
                 // manager used by the others.
-                DataTable dt = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Hr_Employee_Timekeeping_Diff", "Hr_Employee_Timekeeping_Diff", "Hr_Employee_Timekeeping");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Hr_Employee_Timekeeping_Diff", "Hr_Employee_Timekeeping_Diff", "Hr_Employee_Timekeeping");
             }
 
             //Chi tiet chi phi.
             if (base.DataSet.Tables.IndexOf("Acc_BalanceDetails") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Acc_BalanceDetails", "Acc_BalanceDetails", "Hr_ChamCongBI_Manager");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Acc_BalanceDetails", "Acc_BalanceDetails", "Hr_ChamCongBI_Manager");
             }
 
             //Chuc vu.
             if (base.DataSet.Tables.IndexOf("Hr_Position") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Hr_Position", "Hr_Position", "Hr_ChamCongBI_Manager");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Hr_Position", "Hr_Position", "Hr_ChamCongBI_Manager");
             }
 
             //ngay cuoi cung cua thang.
             if (base.DataSet.Tables.IndexOf("Acc_AccDate_Max") < 0)
             {
                 // This is the only load that passes a fourth argument.
-                DataTable dt = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByCommand(base.DataSet, "Acc_AccDate_Max", "Acc_AccDate_Max", "Hr_ChamCongBI_Manager", "Acc_AccDate_Max");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "Acc_AccDate_Max", "Acc_AccDate_Max", "Hr_ChamCongBI_Manager", "Acc_AccDate_Max");
             }
 
             //Ngày công.
             if (base.DataSet.Tables.IndexOf("Hr_Employee_StandardWorkDay") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "Hr_Employee_StandardWorkDay", "Hr_Employee_StandardWorkDay", "Hr_ChamCongBI_Manager");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "Hr_Employee_StandardWorkDay", "Hr_Employee_StandardWorkDay", "Hr_ChamCongBI_Manager");
             }
         }
 
@@ -250,7 +250,7 @@ namespace GARRERIA.HRMBusiness.Common
             // no rows.
             string sql = "SELECT COUNT(0) AS Total FROM Hr_Department WHERE 1=1";
 
-            DataTable dt = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), "Hr_Employee");
+            DataTable dt = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), "Hr_Employee");
             if (dt.Rows.Count > 0)
             {
                 return System.Convert.ToInt32(dt.Rows[0]["Total"]);
@@ -305,7 +305,7 @@ namespace GARRERIA.HRMBusiness.Common
             {
                 base.DataSet.Tables["Hr_Employee"].Clear();
             }
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "Hr_Employee");
+            base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "Hr_Employee");
             // The daily rows are appended to this same table, so the result mixes employee rows
             // with the DAY/Type_Row_Data summary rows.
             DataTable dtReturn = base.DataSet.Tables["Hr_Employee"];

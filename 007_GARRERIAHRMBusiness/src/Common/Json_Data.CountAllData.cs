@@ -20,22 +20,22 @@ namespace GARRERIA.HRMBusiness.Common
             strParameter[3] = Resources.Param_End_Date;
             strParameter[4] = Functions.ParseDate(this.End_Date);
             strParameter[5] = Resources.Param_Employee_Sql100;
-            strParameter[6] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId;
+            strParameter[6] = GARRERIAMain.UserInfo.EmployeeId;
             strParameter[7] = Resources.Param_Employee_Sql101;
-            strParameter[8] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Resources.Param_Employee_Id);
+            strParameter[8] = GARRERIAMain.BuildParameterName(Resources.Param_Employee_Id);
             strParameter[9] = Resources.Param_Employee_Sql102;
-            strParameter[10] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Resources.Param_Employee_Id);
+            strParameter[10] = GARRERIAMain.BuildParameterName(Resources.Param_Employee_Id);
             strParameter[11] = Resources.Param_Employee_Sql103;
-            strParameter[12] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Resources.Param_Employee_Id);
+            strParameter[12] = GARRERIAMain.BuildParameterName(Resources.Param_Employee_Id);
             strParameter[13] = Resources.Param_Employee_Sql104;
             strParameter[14] = this.Job_Tran_Id == null ? null : this.Job_Tran_Id.Replace("'", "''");
             strParameter[15] = Resources.Param_Employee_Sql105;
 
             var strSql = string.Concat(strParameter);
 
-            System.Data.Common.DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, Resources.Param_Employee_Id, DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId);
-            return ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, Resources.js_Data_End_Date);
+            System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, Resources.Param_Employee_Id, DbType.Int32, GARRERIAMain.UserInfo.EmployeeId);
+            return GARRERIAMain.DbMain.LoadDataTable(dbCommand, Resources.js_Data_End_Date);
         }
     }
 }

@@ -69,20 +69,20 @@ namespace GARRERIA.HRMBusiness.Common
 				query = string.Concat(param);
 			}
 			query += ";";
-			DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(query);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "PRKEYS", DbType.String, this.PrKeys);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Job_Tran_Status_Id", DbType.String, this.Job_Tran_Status_Id);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Employee_Id", DbType.String, this.Employee_Id);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Agency_Id", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Current_Employee_Id", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Current_Agency_Id", DbType.String, ((GARRERIAMainBase)GARRERIAMain).GetParameterValue("Agency_Id"));
+			DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "PRKEYS", DbType.String, this.PrKeys);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "Job_Tran_Status_Id", DbType.String, this.Job_Tran_Status_Id);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "Employee_Id", DbType.String, this.Employee_Id);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "Agency_Id", DbType.String, GARRERIAMain.UserInfo.EmployeeId);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "Current_Employee_Id", DbType.String, GARRERIAMain.UserInfo.EmployeeId);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "Current_Agency_Id", DbType.String, GARRERIAMain.GetParameterValue("Agency_Id"));
 			// Clearing the existing table, rather than dropping it, lets LoadDataSet refill the
 			// same DataTable instance without keeping earlier rows.
 			if(DataSet.Tables[TableName] != null)
 			{
 				DataSet.Tables[TableName].Clear();
 			}
-			((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, this.TableName);
+			GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, this.TableName);
 			DataTable = DataSet.Tables[TableName];
 		}
         /// <summary>
@@ -91,21 +91,21 @@ namespace GARRERIA.HRMBusiness.Common
         /// </summary>
         public void LoadDataStepWin(int stepID)
         {
-			var permissions = CheckColumnPermission(GARRERIAMain, ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId);
+			var permissions = CheckColumnPermission(GARRERIAMain, GARRERIAMain.UserInfo.EmployeeId);
 			// Ids are joined with "','", so ids A and B become A','B, sent as one string
 			// parameter.
 			string Employee_ID = string.Join("','", permissions.Select(k => k.Employee_Id));
 			string query = "EXEC [PKG_FROM_UC000_GET_JOB_CONFIRM_BY_EMPLOYEE] @START_DATE, @End_Date, @STEP_ID, @EMPLOYEE_ID";
-			DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(query);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "START_DATE", DbType.DateTime,this.Start_Date);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "End_Date", DbType.DateTime, this.End_Date);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "STEP_ID", DbType.Int32, stepID);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, Employee_ID);
+			DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "START_DATE", DbType.DateTime,this.Start_Date);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "End_Date", DbType.DateTime, this.End_Date);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "STEP_ID", DbType.Int32, stepID);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, Employee_ID);
 			if (DataSet.Tables[TableName] != null)
 			{
 				DataSet.Tables[TableName].Clear();
 			}
-			((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, this.TableName);
+			GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, this.TableName);
 			DataTable = DataSet.Tables[TableName];
 			foreach (DataRow row in DataTable.Rows)
 			{
@@ -151,18 +151,18 @@ namespace GARRERIA.HRMBusiness.Common
 		/// </summary>
 		public void LoadDataByMasterFrKey(string fr_key, int stepID)
         {
-			var permissions = CheckColumnPermission(GARRERIAMain, ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId);
+			var permissions = CheckColumnPermission(GARRERIAMain, GARRERIAMain.UserInfo.EmployeeId);
 			string Employee_ID = string.Join("','", permissions.Select(k => k.Employee_Id));
 			string query = "EXEC PKG_FROM_UC000_GET_JOB_CONFIRM_DETAIL_BY_FR_KEY @FR_KEY, @EMPLOYEE_ID, @STEP_ID";
-			DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(query);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "FR_KEY", DbType.Guid, Guid.Parse(fr_key));
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, Employee_ID);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "STEP_ID", DbType.Int32, stepID);
+			DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "FR_KEY", DbType.Guid, Guid.Parse(fr_key));
+			GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, Employee_ID);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "STEP_ID", DbType.Int32, stepID);
 			if (DataSet.Tables[TableName] != null)
 			{
 				DataSet.Tables[TableName].Clear();
 			}
-			((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, this.TableName);
+			GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, this.TableName);
 			DataTable = DataSet.Tables[TableName];
 			foreach (DataRow row in DataTable.Rows)
 			{

@@ -55,18 +55,18 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "TYPE_ASSET", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "TYPE_ASSET_NAME", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "CODE", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "NAME", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "STATUS", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "STATUS_DESC", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "DATE_CHECK", DbType.Date, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "TIMECHECK", DbType.Date, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "LOCATION", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "NOTE", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "JSON", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TYPE_ASSET", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TYPE_ASSET_NAME", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "CODE", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "NAME", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "STATUS", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "STATUS_DESC", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DATE_CHECK", DbType.Date, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TIMECHECK", DbType.Date, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LOCATION", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "NOTE", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "JSON", DbType.AnsiString, true));
             // These columns are excluded from the field list although they are listed above; the
             // lookup description columns and JSON sit in the table but are not saved as fields.
             this.ExcludedFieldList = "STATUS_DESC,TYPE_ASSET_NAME,JSON";
@@ -86,13 +86,13 @@ namespace GARRERIA.HRMBusiness.Digital
         {
             // WHERE 1=0 returns no rows but still gives the table its column schema.
             string sql = string.Format(@"SELECT * {0} WHERE 1=0", GetSql(""));
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
             if (base.DataTable != null)
             {
                 base.DataTable.Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, base.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, base.TableName);
             base.DataTable = this.DataSet.Tables[this.TableName];
             LoadOtherDm();
         }
@@ -104,11 +104,11 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (this.DataSet.Tables.IndexOf("AD_DVCS") < 0)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "AD_DVCS", "A.MA_THUE", "DISPLAYNAME");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "AD_DVCS", "A.MA_THUE", "DISPLAYNAME");
                 }
                 if (this.DataSet.Tables.IndexOf("DG_DM_ASSET_TYPE") < 0)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "DG_DM_ASSET_TYPE", "A.CODE", "DISPLAYNAME");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DG_DM_ASSET_TYPE", "A.CODE", "DISPLAYNAME");
                 }
                 if (this.DataSet.Tables.IndexOf("DG_DM_ASSET_STATUS") < 0)
                 {
@@ -147,16 +147,16 @@ namespace GARRERIA.HRMBusiness.Digital
                 sql += " AND A.DATE_CHECK=@DATE_CHECK ";
             }
 
-            DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (base.DataTable != null)
             {
                 base.DataTable.Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@DATE_CHECK", DbType.Date, this.Date_Check);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@SHIFT_ID", DbType.AnsiString, this.Shift_Id);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@FR_KEY", DbType.AnsiString, this.FR_KEY);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@TYPE_ASSET", DbType.AnsiString, this.TYPE_ASSET);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, base.TableName);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@DATE_CHECK", DbType.Date, this.Date_Check);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@SHIFT_ID", DbType.AnsiString, this.Shift_Id);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@FR_KEY", DbType.AnsiString, this.FR_KEY);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@TYPE_ASSET", DbType.AnsiString, this.TYPE_ASSET);
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, base.TableName);
             base.DataTable = this.DataSet.Tables[base.TableName];
 
             // Marks the loaded rows as unchanged so later edits are the only pending changes.
@@ -178,11 +178,11 @@ namespace GARRERIA.HRMBusiness.Digital
                 sql += " AND A.TYPE_ASSET in (select CODE from DG_DM_ASSET_TYPE WHERE DG_GROUP=@TYPE_ASSET) ";
             }
 
-            DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@FR_KEY", DbType.AnsiString, fr_key.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@TYPE_ASSET", DbType.AnsiString, this.TYPE_ASSET);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, base.TableName);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@FR_KEY", DbType.AnsiString, fr_key.ToString());
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@TYPE_ASSET", DbType.AnsiString, this.TYPE_ASSET);
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, base.TableName);
             base.DataTable = this.DataSet.Tables[base.TableName];
         }
     }

@@ -42,17 +42,17 @@ namespace GARRERIA.HRMBusiness.Digital
         public override void LoadFields()
         {
             this.FieldCollection = new List<Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "PERNR", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "FULL_NAME", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ORGEH", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "PLANS", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "PLANS_NAME", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "STELL_NAME", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "LEVEL_NAME", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "APP_STATUS", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "APP_TYPE", DbType.AnsiString, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "JSON_QR", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PERNR", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FULL_NAME", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ORGEH", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PLANS", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PLANS_NAME", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "STELL_NAME", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LEVEL_NAME", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APP_STATUS", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "APP_TYPE", DbType.AnsiString, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "JSON_QR", DbType.AnsiString, true));
             // JSON_QR is described as a field but is left out of the field list.
             this.ExcludedFieldList = "JSON_QR";
         }
@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.Digital
             {
                 if (this.DataSet.Tables.IndexOf("AD_DVCS") < 0)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "AD_DVCS", "A.CODE", "DISPLAYNAME");
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "AD_DVCS", "A.CODE", "DISPLAYNAME");
                 }
             }
         }
@@ -78,9 +78,9 @@ namespace GARRERIA.HRMBusiness.Digital
             // WHERE 1=0 loads only the schema. Here the existing DataTable is not cleared first,
             // unlike in Dg_Assets_Missing.
             string sql = string.Format(@"SELECT * {0} WHERE 1=0", GetSql(""));
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, base.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, base.TableName);
             base.DataTable = this.DataSet.Tables[this.TableName];
             LoadOtherDm();
         }
@@ -96,10 +96,10 @@ namespace GARRERIA.HRMBusiness.Digital
             string sql = string.Format(@"{0} 
                          WHERE FR_KEY = @FR_KEY "
             , GetSql(@"select A.*"));
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "@FR_KEY", DbType.AnsiString, fr_key.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, base.TableName);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "@FR_KEY", DbType.AnsiString, fr_key.ToString());
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, base.TableName);
             base.DataTable = this.DataSet.Tables[this.TableName];
         }
     }

@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             base.CheckBusinessRules();
             if (base.DataSet.Tables.IndexOf("obj_grade") < 0)
             {
-                DataTable loadedGradeTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "obj_grade", "evaluation_id", "type_id");
+                DataTable loadedGradeTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "obj_grade", "evaluation_id", "type_id");
                 DataTable gradeTable = base.DataSet.Tables["obj_grade"];
                 DataColumn[] primaryKeyColumns = new DataColumn[1];
                 primaryKeyColumns[0] = base.DataSet.Tables["obj_grade"].Columns["evaluation_id"];
@@ -29,7 +29,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             bool boolean_ = false;
             try
             {
-                boolean_ = Convert.ToBoolean(((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("Update_Line"));
+                boolean_ = Convert.ToBoolean(base.GARRERIAMain.SystemVars.GetSystemVar("Update_Line"));
             }
             catch
             {
@@ -79,28 +79,28 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             try
             {
-                Convert.ToBoolean(((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("EvaluationData"));
+                Convert.ToBoolean(base.GARRERIAMain.SystemVars.GetSystemVar("EvaluationData"));
             }
             catch
             {
             }
             string text = ("SELECT count(e.evaluation_state_id) as 'Tong', " + (("   COUNT(CASE WHEN e.evaluation_state_id = '" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CANCEL + "' THEN e.evaluation_state_id END) 'Huy', ") + ("   COUNT(CASE WHEN e.evaluation_state_id = '" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.WITHDRAW + "' THEN e.evaluation_state_id END) 'CanThayDoi', ") + ("   COUNT(CASE WHEN e.evaluation_state_id = '" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT + "' THEN e.evaluation_state_id END) 'ChuaNop' ") + "    FROM Hr_Appraisals e " + "WHERE 1 = 1 AND e.tran_date >= '" + GARRERIA.Base.Utilities.Functions.ParseDate(Day_Start) + "' and e.tran_date <= '" + GARRERIA.Base.Utilities.Functions.ParseDate(Day_End) + "' " + "AND substring(e.employee_id,5,length(e.employee_id))=@sys_parent_record_id AND e.parent_id = @parent_record_id " + "    AND NOT exists (select 1 from Hr_Appraisals  where transfer_to_id = e.record_id and employee_id = @parent_record_id ) AND NOT exists (select 1 from Hr_Appraisals where transfer_by_id = e.record_id and employee_id = @parent_record_id)")) + Job_Tran_Id.Replace("'", "''") + " ORDER BY e.evaluation_id DESC";
-            System.Data.Common.DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "sys_parent_record_id", DbType.String, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "parent_record_id", DbType.String, ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("sys_parent_record_id"));
-            return ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(sqlStringCommand, "b_lookups_grade");
+            System.Data.Common.DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "sys_parent_record_id", DbType.String, base.GARRERIAMain.UserInfo.EmployeeId);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "parent_record_id", DbType.String, base.GARRERIAMain.SystemVars.GetSystemVar("sys_parent_record_id"));
+            return base.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, "b_lookups_grade");
         }
         public void LoadData_All_EvaluationKpi_Emp()
         {
             isManager = true;
             ListEmpUnenvaluated(base.DataSet);
             string selectCommand = "SELECT * " + ("FROM hr_appraisals A WHERE A.app_type_id = '" + GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CANCEL + "' ") + (string.Format("AND {0} ", string.IsNullOrEmpty(Pr_Key) ? "FIND_IN_SET(CONVERT(REPLACE(EmployeeList,'.','')+95, CHAR(20)), @sys_parent_record_id)" : ("FIND_IN_SET(CONVERT(A." + Pr_Key + ", CHAR(20)), @sys_parent_record_id)")) + "AND tran_date BETWEEN @tran_date_day_start AND @tran_date_day_end ") + "ORDER BY evaluation_date DESC LIMIT 100000";
-            System.Data.Common.DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(selectCommand);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "tran_date_day_start", DbType.DateTime, Day_Start);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "tran_date_day_end", DbType.DateTime, Day_End);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "sys_parent_record_id", DbType.String, string.Join(",", (from m in base.DataSet.Tables["hr_appraisals"].AsEnumerable()
+            System.Data.Common.DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(selectCommand);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "tran_date_day_start", DbType.DateTime, Day_Start);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "tran_date_day_end", DbType.DateTime, Day_End);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "sys_parent_record_id", DbType.String, string.Join(",", (from m in base.DataSet.Tables["hr_appraisals"].AsEnumerable()
                                                                                                                                         select m["employee_id"])));
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
+            base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
             base.DataTable = base.DataSet.Tables[base.TableName];
         }
     }

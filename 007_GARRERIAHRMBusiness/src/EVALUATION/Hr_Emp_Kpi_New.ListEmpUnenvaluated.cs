@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             if (isManager)
             {
-                var DbMain = ((GARRERIAMainBase)GARRERIAMain).DbMain;
+                var DbMain = GARRERIAMain.DbMain;
                 string String_Query = String.Empty;
                 DbCommand cmd = null;
                 DataTable table_canthem_all = null;
@@ -26,7 +26,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                         if (!string.Equals(Job_Tran_Id, "DIEUHANH"))
                         {
                             String_Query = String.Format(Sql.QueryStrings.Hr_Get_Emp_Evalutor_Unset,
-                                Job_Tran_Id != string.Empty ? Job_Tran_Id : ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId, string.Empty);
+                                Job_Tran_Id != string.Empty ? Job_Tran_Id : GARRERIAMain.UserInfo.EmployeeId, string.Empty);
                             cmd = DbMain.GetSqlStringCommand(String_Query);
                             var table_nhanvien_canthem = DbMain.LoadDataTable(cmd, "thongtinnhanvien");
 
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
 
                 String_Query = String.Format(Sql.QueryStrings.Hr_Get_Emp_Evalutor_Unset,
-                        ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId, string.Empty);
+                        GARRERIAMain.UserInfo.EmployeeId, string.Empty);
                 cmd = DbMain.GetSqlStringCommand(String_Query);
                 DbMain.AddInParameter(cmd, "F1", DbType.String, Day_Start.ToString("yyyy-MM-dd"));
                 DbMain.AddInParameter(cmd, "F2", DbType.String, Day_End.ToString("yyyy-MM-dd"));

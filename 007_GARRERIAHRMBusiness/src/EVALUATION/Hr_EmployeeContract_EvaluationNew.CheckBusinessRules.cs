@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 {
                     // All checks and stamping below apply only when not running as web. On web,
                     // rows pass through untouched and row is not incremented.
-                    if (!((GARRERIAMainBase)GARRERIAMain).IsWeb)
+                    if (!GARRERIAMain.IsWeb)
                     {
                         // Unchanged rows are neither checked nor re-stamped.
                         if (dataRow.RowState == DataRowState.Added || dataRow.RowState == DataRowState.Modified)
@@ -255,7 +255,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                                 // Date. A new row is therefore resolved against the server date,
                                 // not any client-entered date.
                                 dataRow["Date"] = dateTime;
-                                dataRow["UserID"] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+                                dataRow["UserID"] = GARRERIAMain.UserInfo.UserID;
                             }
                             // OrgID and PositionID are resolved again when the row is new, when
                             // either one is blank, or when EmpID or Date changed since load. Added

@@ -40,12 +40,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 				// the rows already in memory. RefreshDm is the way to reload them.
 				if (DataSet.Tables.IndexOf("Hr_Kpi_Measure") < 0)
 				{
-					((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Kpi_Measure", "Hr_Kpi_Measure_Select", "");
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Kpi_Measure", "Hr_Kpi_Measure_Select", "");
 				}
 
 				if (DataSet.Tables.IndexOf("Hr_Category_Detail") < 0)
 				{
-					((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Category_Detail", "Hr_Category_Detail_Select", "");
+					GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Category_Detail", "Hr_Category_Detail_Select", "");
 				}
 			}
 		}
@@ -55,15 +55,15 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 		/// </summary>
 		public override void RefreshDm()
 		{
-			((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Kpi_Measure", "Hr_Kpi_Measure_Select", "");
-			((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Category_Detail", "Hr_Category_Detail_Select", "");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Kpi_Measure", "Hr_Kpi_Measure_Select", "");
+			GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Category_Detail", "Hr_Category_Detail_Select", "");
 		}
 
 		public override void LoadEmptyData()
 		{
 			string strSQLCommand = "Hr_Employee_Kpi_Summary_Select_Empty";
 
-			((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQLCommand), DataSet, TableName);
+			GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(strSQLCommand), DataSet, TableName);
 
 			// The reference is taken only after LoadDataSet, since the table may not exist before
 			// the call.
@@ -83,7 +83,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
 			arr[0] = "Garreria_Functions";
 
-			arr[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_Employee_Id");
+			arr[1] = GARRERIAMain.BuildParameterName("p_Employee_Id");
 
 			arr[2] = "hr_employee_kpi_summary";
 
@@ -105,27 +105,27 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
 			arr[10] = "garreria_multi_records";
 
-			arr[11] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_Employee_Id");
+			arr[11] = GARRERIAMain.BuildParameterName("p_Employee_Id");
 
 			arr[12] = "to_date";
 
-			arr[13] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_From_Date");
+			arr[13] = GARRERIAMain.BuildParameterName("p_From_Date");
 
 			arr[14] = "p_to_date";
 
-			arr[15] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_To_Date");
+			arr[15] = GARRERIAMain.BuildParameterName("p_To_Date");
 
 			arr[16] = "garreria_employee_general";
 
 			strSQLCommand = string.Concat(arr);
 
-			dbCom = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQLCommand);
+			dbCom = GARRERIAMain.DbMain.GetSqlStringCommand(strSQLCommand);
 
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCom, "p_Employee_Id", DbType.String, (object)cc4d229ac86116326557bc0e481148ca8);
+			GARRERIAMain.DbMain.AddInParameter(dbCom, "p_Employee_Id", DbType.String, (object)cc4d229ac86116326557bc0e481148ca8);
 
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCom, "p_From_Date", DbType.DateTime, (object)c759b1dca66977f950dad95d8cae8b69e);
+			GARRERIAMain.DbMain.AddInParameter(dbCom, "p_From_Date", DbType.DateTime, (object)c759b1dca66977f950dad95d8cae8b69e);
 
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCom, "p_To_Date", DbType.DateTime, (object)c152d947476ae003d1397b7a707007f2d);
+			GARRERIAMain.DbMain.AddInParameter(dbCom, "p_To_Date", DbType.DateTime, (object)c152d947476ae003d1397b7a707007f2d);
 
 			// LoadDataSet fills into the existing table, so old rows are cleared first. Without
 			// this, each reload would add its rows to the previous result.
@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 				this.DataTable.Clear();
 			}
 
-			((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCom, this.DataSet, this.TableName);
+			this.GARRERIAMain.DbMain.LoadDataSet(dbCom, this.DataSet, this.TableName);
 
 			// The DataTable reference is taken again after loading, because on the first load the
 			// table only exists once LoadDataSet has created it.
@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
 			arr[0] = "Garreria_Functions";
 
-			arr[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_Employee_Id");
+			arr[1] = GARRERIAMain.BuildParameterName("p_Employee_Id");
 
 			arr[2] = "hr_employee_kpi_summary";
 
@@ -173,38 +173,38 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
 			// Null becomes empty and single quotes are doubled before the value goes into the SQL
 			// text.
-			arr[11] = (((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId ?? string.Empty).Replace("'", "''");
+			arr[11] = (GARRERIAMain.UserInfo.EmployeeId ?? string.Empty).Replace("'", "''");
 
 			arr[12] = "table_name";
 
-			arr[13] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_Employee_Id");
+			arr[13] = GARRERIAMain.BuildParameterName("p_Employee_Id");
 
 			arr[14] = "garreria_org";
 
-			arr[15] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_From_Date");
+			arr[15] = GARRERIAMain.BuildParameterName("p_From_Date");
 
 			arr[16] = "garreria_position";
 
-			arr[17] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_To_Date");
+			arr[17] = GARRERIAMain.BuildParameterName("p_To_Date");
 
 			arr[18] = "p_Approve_Status";
 
 			strSQLCommand = string.Concat(arr);
 
-			dbCom = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQLCommand);
+			dbCom = GARRERIAMain.DbMain.GetSqlStringCommand(strSQLCommand);
 
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCom, "p_Employee_Id", DbType.String, (object)cc4d229ac86116326557bc0e481148ca8);
+			GARRERIAMain.DbMain.AddInParameter(dbCom, "p_Employee_Id", DbType.String, (object)cc4d229ac86116326557bc0e481148ca8);
 
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCom, "p_From_Date", DbType.DateTime, (object)c759b1dca66977f950dad95d8cae8b69e);
+			GARRERIAMain.DbMain.AddInParameter(dbCom, "p_From_Date", DbType.DateTime, (object)c759b1dca66977f950dad95d8cae8b69e);
 
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCom, "p_To_Date", DbType.DateTime, (object)c152d947476ae003d1397b7a707007f2d);
+			GARRERIAMain.DbMain.AddInParameter(dbCom, "p_To_Date", DbType.DateTime, (object)c152d947476ae003d1397b7a707007f2d);
 
 			if (DataTable != null)
 			{
 				this.DataTable.Clear();
 			}
 
-			((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCom, this.DataSet, this.TableName);
+			this.GARRERIAMain.DbMain.LoadDataSet(dbCom, this.DataSet, this.TableName);
 
 			DataTable = DataSet.Tables[TableName];
 		}
@@ -258,28 +258,28 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
 			arr[10] = "garreria_employee_general";
 
-			arr[11] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_From_Date");
+			arr[11] = GARRERIAMain.BuildParameterName("p_From_Date");
 
 			arr[12] = "table_name";
 
-			arr[13] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("p_To_Date");
+			arr[13] = GARRERIAMain.BuildParameterName("p_To_Date");
 
 			arr[14] = "p_Approve_Status";
 
 			strSQLCommand = string.Concat(arr);
 
-			dbCom = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQLCommand);
+			dbCom = GARRERIAMain.DbMain.GetSqlStringCommand(strSQLCommand);
 
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCom, "p_From_Date", DbType.DateTime, (object)c759b1dca66977f950dad95d8cae8b69e);
+			GARRERIAMain.DbMain.AddInParameter(dbCom, "p_From_Date", DbType.DateTime, (object)c759b1dca66977f950dad95d8cae8b69e);
 
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCom, "p_To_Date", DbType.DateTime, (object)c152d947476ae003d1397b7a707007f2d);
+			GARRERIAMain.DbMain.AddInParameter(dbCom, "p_To_Date", DbType.DateTime, (object)c152d947476ae003d1397b7a707007f2d);
 
 			if (DataTable != null)
 			{
 				this.DataTable.Clear();
 			}
 
-			((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCom, this.DataSet, this.TableName);
+			this.GARRERIAMain.DbMain.LoadDataSet(dbCom, this.DataSet, this.TableName);
 
 			this.DataTable = this.DataSet.Tables[this.TableName];
 		}

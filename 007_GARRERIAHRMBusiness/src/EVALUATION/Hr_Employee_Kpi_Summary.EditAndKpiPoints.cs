@@ -27,12 +27,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             arrSql[11] = Functions.ParseDate(c152d947476ae003d1397b7a707007f2d);
             arrSql[12] = Sql.Hr_Employee_Kpi.Test6;
             sql = Functions.Concatenate(arrSql);
-            System.Data.Common.DbCommand cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            System.Data.Common.DbCommand cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, F.STR_CO_DE, DbType.String, cc4d229ac86116326557bc0e481148ca8);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, F.START_DT, DbType.Date, c759b1dca66977f950dad95d8cae8b69e);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, F.END_DT, DbType.Date, c152d947476ae003d1397b7a707007f2d);
-            return ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(cmd, DtName.Table_00); //Load giái trị
+            base.GARRERIAMain.DbMain.AddInParameter(cmd, F.STR_CO_DE, DbType.String, cc4d229ac86116326557bc0e481148ca8);
+            base.GARRERIAMain.DbMain.AddInParameter(cmd, F.START_DT, DbType.Date, c759b1dca66977f950dad95d8cae8b69e);
+            base.GARRERIAMain.DbMain.AddInParameter(cmd, F.END_DT, DbType.Date, c152d947476ae003d1397b7a707007f2d);
+            return base.GARRERIAMain.DbMain.LoadDataTable(cmd, DtName.Table_00); //Load giái trị
         }
 
         private DataTable GetKpiSummarySpecial()
@@ -50,7 +50,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             arrSql[8] = Sql.Hr_Employee_Kpi_Summary.Special_Value5;
             arrSql[9] = EscapeLiteral(cc4d229ac86116326557bc0e481148ca8);
             arrSql[10] = Sql.Hr_Employee_Kpi_Summary.Special_Value6;
-            arrSql[11] = EscapeLiteral(((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId);
+            arrSql[11] = EscapeLiteral(base.GARRERIAMain.UserInfo.EmployeeId);
             arrSql[12] = Sql.Hr_Employee_Kpi_Summary.Special_Value7;
             arrSql[13] = EscapeLiteral(c1a5202f54c57b6b0816fb3aa97be53cb);
             arrSql[14] = Sql.Hr_Employee_Kpi_Summary.Special_Value8;
@@ -59,19 +59,19 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             arrSql[17] = Functions.ParseDate(c152d947476ae003d1397b7a707007f2d);
             arrSql[18] = Sql.Hr_Employee_Kpi_Summary.Special_Value10;
             sql = Functions.Concatenate(arrSql);
-            System.Data.Common.DbCommand cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            return ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(cmd, DtName.Table_00); //Load giái trị
+            System.Data.Common.DbCommand cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            return base.GARRERIAMain.DbMain.LoadDataTable(cmd, DtName.Table_00); //Load giái trị
         }
 
         public override DataRow AddNew()
         {
             DataRow dr = base.AddNew();
             dr[F.STR_CO_DE] = cc4d229ac86116326557bc0e481148ca8;
-            dr[F.USERNAME] = ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId;
+            dr[F.USERNAME] = base.GARRERIAMain.UserInfo.EmployeeId;
             dr[F.EMPL_CODE] = c1a5202f54c57b6b0816fb3aa97be53cb;
             dr[F.JOB_CD] = c7041698f1151251797f0c6c387e6d0ce;
             dr[F.POSCO] = cf2b364bca7111c779082307d5663dced;
-            dr[F.TR_SQLID] = ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId;
+            dr[F.TR_SQLID] = base.GARRERIAMain.UserInfo.EmployeeId;
             dr[F.PO_TYP] = ComboMaster.DataCode.HrKpiPerOrgan;
             dr[F.START_DT] = Start_date;
             dr[F.END_DT] = End_date;
@@ -89,9 +89,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 if (dr.RowState == DataRowState.Added)
                 {
                     dr[F.TR_ADD_DT] = DateTime.Now;
-                    if (((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId != null)
+                    if (base.GARRERIAMain.UserInfo.EmployeeId != null)
                     {
-                        dr[F.TR_SQLID] = ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId;
+                        dr[F.TR_SQLID] = base.GARRERIAMain.UserInfo.EmployeeId;
                         dr[F.USERNAME] = string.Empty;
                     }
                     dr.EndEdit();
@@ -107,9 +107,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 if (dr.RowState == DataRowState.Added)
                 {
                     dr[F.TR_ADD_DT] = DateTime.Now;
-                    if (((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId != null)
+                    if (base.GARRERIAMain.UserInfo.EmployeeId != null)
                     {
-                        dr[F.TR_SQLID] = ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId;
+                        dr[F.TR_SQLID] = base.GARRERIAMain.UserInfo.EmployeeId;
                         dr[F.USERNAME] = string.Empty;
                     }
                     dr.EndEdit();
@@ -133,7 +133,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         private string GetKpilevelValue(string pCode)
         {
             string cmdText = Functions.Concatenate(Sql.Hr_Employee_Kpi_Summary.GetKpilevelValueByCode, EscapeLiteral(pCode), Sql.Hr_Employee_Kpi_Summary.GetKpilevelValueByCode2);
-            object retVal = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.ExecuteScalar(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText));
+            object retVal = base.GARRERIAMain.DbMain.ExecuteScalar(base.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText));
             if (retVal != null)
                 return (string)retVal;
             return string.Empty;

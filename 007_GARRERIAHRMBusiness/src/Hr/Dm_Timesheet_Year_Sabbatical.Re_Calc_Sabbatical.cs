@@ -31,19 +31,19 @@ namespace GARRERIA.HRMBusiness.HR {
                         string szSQL = string.Empty;
                         string[] SQLUpdate = new string[10];
                         SQLUpdate[0] = "UPDATE ";
-                        SQLUpdate[1] = ((GARRERIAMainBase)GARRERIAMain).GetLanguage2("ENDYEAR");
+                        SQLUpdate[1] = GARRERIAMain.GetLanguage2("ENDYEAR");
 						SQLUpdate[2] = " SET CALC_YEAR = @FROMYEAR, "; 
-						SQLUpdate[3] = ((GARRERIAMainBase)GARRERIAMain).GetLanguage2("EMPLOYEE_STATUS");
+						SQLUpdate[3] = GARRERIAMain.GetLanguage2("EMPLOYEE_STATUS");
 						SQLUpdate[4] = " = @ENDYEAR WHERE ";
-						SQLUpdate[5] = ((GARRERIAMainBase)GARRERIAMain).GetLanguage2("@FROMYEAR");
+						SQLUpdate[5] = GARRERIAMain.GetLanguage2("@FROMYEAR");
 						SQLUpdate[6] = " IS NULL AND ";
-						SQLUpdate[7] = ((GARRERIAMainBase)GARRERIAMain).GetLanguage2("ENDYEAR");
+						SQLUpdate[7] = GARRERIAMain.GetLanguage2("ENDYEAR");
 						SQLUpdate[8] = " = @STATUS";
 						SQLUpdate[9] = GARRERIA.Base.Utilities.Functions.PopulateString(XStatusList);
 
 						szSQL = string.Concat(SQLUpdate);
 						if (em_id.Length > 0)
-							szSQL = string.Concat(szSQL, " ", ((GARRERIAMainBase)GARRERIAMain).GetLanguage2("EMPLOYEE_ID"));
+							szSQL = string.Concat(szSQL, " ", GARRERIAMain.GetLanguage2("EMPLOYEE_ID"));
 						szSQL = string.Concat(szSQL, " EXEC GARRERIA_CONSTRAINT_COLUMN ");
 
 						cmd = GARRERIAMain.DbMain.GetSqlStringCommand(szSQL);

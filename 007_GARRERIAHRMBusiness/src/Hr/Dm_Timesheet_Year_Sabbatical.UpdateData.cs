@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.HR
                                 // Move the start past the matched row so the next modified row
                                 // does not re-scan rows already paired.
                                 DataIndex = i + 1;
-                                row[ColItems.ModifiedUserID] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+                                row[ColItems.ModifiedUserID] = GARRERIAMain.UserInfo.UserID;
                                 row[ColItems.ModifiedTime] = serverDate;
                                 break;
                             }

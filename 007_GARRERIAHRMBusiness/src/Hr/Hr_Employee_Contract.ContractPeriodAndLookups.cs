@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.HR
             if (DataSet.Tables.IndexOf(DataSource.TableIds.Hr_Contract_Type_Grid) < 0)
             {
                 DataTable dr;
-                dr = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadOrganizationTable(DataSet, DataSource.TableIds.Hr_Contract_Type_Grid);
+                dr = GARRERIAMain.TableManager.LoadOrganizationTable(DataSet, DataSource.TableIds.Hr_Contract_Type_Grid);
             }
 
             if (DataSet.Tables[DataSource.TableIds.Hr_Contract_Type_Grid] != null)

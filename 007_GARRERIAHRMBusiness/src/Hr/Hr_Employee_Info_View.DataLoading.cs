@@ -54,15 +54,15 @@ namespace GARRERIA.HRMBusiness.HR
                     FROM    Hr_Employee_Info
                     LEFT JOIN Hr_Contract_Info ON Hr_Contract_Info.EmployeeCode = Hr_Employee_Info.EmployeeCode
                     WHERE   " + sCondition
-                    + " AND " + ((GARRERIAMainBase)this.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID).Replace("*a.", string.Empty)
+                    + " AND " + this.GARRERIAMain.IdManager.GetStringValue(this.TableName, this.GARRERIAMain.UserInfo.OrganizationID).Replace("*a.", string.Empty)
                     + " AND " + this.GetOrganizationFilter().Replace("*a.", string.Empty)
                     + " AND " + this.GetPrOrganizationFilter().Replace("*b.", string.Empty) + @"
                     ORDER BY UpdateTime DESC";
                 #endregion
 
                 #region CommandLoadData
-                DbCommand oCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(oCommand, this.DataSet, TableName);
+                DbCommand oCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+                this.GARRERIAMain.DbMain.LoadDataSet(oCommand, this.DataSet, TableName);
                 this.DataTable = this.DataSet.Tables[this.TableName];
 
                 #endregion
@@ -79,8 +79,8 @@ namespace GARRERIA.HRMBusiness.HR
                     string strSql = "Select top 5000 * from Hr_Employee_Info where " + cc4d229ac86116326557bc0e481148ca8;
                     #endregion
                     #region CommandLoadData
-                    DbCommand oCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(oCommand, this.DataSet, TableName);
+                    DbCommand oCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+                    this.GARRERIAMain.DbMain.LoadDataSet(oCommand, this.DataSet, TableName);
                     this.DataTable = this.DataSet.Tables[this.TableName];
                     this.DataTable.PrimaryKey = new DataColumn[1] { this.DataTable.Columns[this.IdField] };
                     #endregion
@@ -95,9 +95,9 @@ namespace GARRERIA.HRMBusiness.HR
                     string strSql = "select * from Hr_Employee_Info where EmployeeCode in (" + cc4d229ac86116326557bc0e481148ca8 + ")";
                     #endregion
                     #region CommandLoadData
-                    DbCommand oCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(oCommand, "{@folio}", DbType.String, cc4d229ac86116326557bc0e481148ca8);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(oCommand, this.DataSet, TableName);
+                    DbCommand oCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+                    this.GARRERIAMain.DbMain.AddInParameter(oCommand, "{@folio}", DbType.String, cc4d229ac86116326557bc0e481148ca8);
+                    this.GARRERIAMain.DbMain.LoadDataSet(oCommand, this.DataSet, TableName);
                     this.DataTable = this.DataSet.Tables[this.TableName];
                     this.DataTable.PrimaryKey = new DataColumn[1] { this.DataTable.Columns[this.IdField] };
                     #endregion
@@ -112,8 +112,8 @@ namespace GARRERIA.HRMBusiness.HR
                     ORDER BY UpdateTime DESC";
                 #endregion
                 #region CommandLoadData
-                DbCommand oCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(oCommand, this.DataSet, TableName);
+                DbCommand oCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+                this.GARRERIAMain.DbMain.LoadDataSet(oCommand, this.DataSet, TableName);
                 this.DataTable = this.DataSet.Tables[this.TableName];
                 #endregion
             }
@@ -132,13 +132,13 @@ namespace GARRERIA.HRMBusiness.HR
                     SELECT  *
                     FROM    Hr_Employee_Info
                     LEFT JOIN Hr_Contract_Info ON Hr_Contract_Info.EmployeeCode = Hr_Employee_Info.EmployeeCode
-                    where Hr_Employee_Info." + ((GARRERIAMainBase)this.GARRERIAMain).AddCondition("EmployeeCode");
+                    where Hr_Employee_Info." + this.GARRERIAMain.AddCondition("EmployeeCode");
             #endregion
 
             #region CommandLoadData
-            DbCommand oCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(oCommand, "EmployeeCode", DbType.String, identity_value);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(oCommand, this.DataSet, TableName);
+            DbCommand oCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+            this.GARRERIAMain.DbMain.AddInParameter(oCommand, "EmployeeCode", DbType.String, identity_value);
+            this.GARRERIAMain.DbMain.LoadDataSet(oCommand, this.DataSet, TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             this.DataTable.PrimaryKey = new DataColumn[1] { this.DataTable.Columns[this.IdField] };
             #endregion
@@ -148,8 +148,8 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string strQuery = @"Select * from Hr_Employee_Info where (1<>1)";
 
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strQuery);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, TableName);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strQuery);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
 
             LoadOtherDm();

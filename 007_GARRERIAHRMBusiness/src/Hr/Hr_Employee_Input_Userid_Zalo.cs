@@ -27,29 +27,29 @@ namespace GARRERIA.HRMBusiness.HR
         {
             base.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Employee_Id", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Full_Name", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Full_Name", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Details", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Details", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_company_wit_query", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hr_company_wit_query", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_company_name", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hr_company_name", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_department_code", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hr_department_code", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_parent_department_code", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hr_parent_department_code", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_department_name", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hr_department_name", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_position_name", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hr_position_name", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PhysicalPath", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PhysicalPath", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Equipment_Programming_Code", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Equipment_Programming_Code", DbType.String, true));
 
-            base.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "equipment_creator", DbType.String, true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "equipment_creator", DbType.String, true));
 
 
             base.ExcludedFieldList = string.Empty;
@@ -73,7 +73,7 @@ emp.equipment_creator
 FROM Hr_Employee_Info_View_Now emp
 ";
 
-            DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
+            DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
             if (this.DataSet.Tables[this.TableName] != null) this.DataSet.Tables[this.TableName].Clear();
 
@@ -97,7 +97,7 @@ emp.Equipment_Programming_Code, emp.equipment_creator
         WHERE 1=0
 ";
 
-            DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
+            DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
             if (this.DataSet.Tables[this.TableName] != null) this.DataSet.Tables[this.TableName].Clear();
 
@@ -112,7 +112,7 @@ emp.Equipment_Programming_Code, emp.equipment_creator
             string sqlCommand = @"INSERT INTO Emt_User1
 (UserID, Name, Password, Del_tag, Pri) VALUES (@Employee_Id, @Full_Name, '123456', 0, 0)";
 
-            DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
+            DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             dbCommand.CommandType = System.Data.CommandType.Text;
             int affectedRows = this.GARRERIAMain.DbMain.ExecuteNonQuery(dbCommand);
         }
@@ -121,9 +121,9 @@ emp.Equipment_Programming_Code, emp.equipment_creator
         {
             DataRow dr = base.AddNew();
 
-            if (((GARRERIAMainBase)this.GARRERIAMain).IsWeb)
+            if (this.GARRERIAMain.IsWeb)
             {
-                dr["Employee_Id"] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+                dr["Employee_Id"] = this.GARRERIAMain.UserInfo.EmployeeId;
             }
 
             return dr;
@@ -134,7 +134,7 @@ emp.Equipment_Programming_Code, emp.equipment_creator
             if (this.DataSet.Tables.IndexOf(HROfflineDataSetConstants.Hr_Employee_Input_Userid_Zalo) < 0)
             {
 
-                DataTable dt = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, HROfflineDataSetConstants.Hr_Employee_Input_Userid_Zalo,"ModifiedByEmployee", "ModifiedDate");
+                DataTable dt = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, HROfflineDataSetConstants.Hr_Employee_Input_Userid_Zalo,"ModifiedByEmployee", "ModifiedDate");
             }
         }
     }

@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness.HR
                     var ngayTinhPhep = string.Empty;
                     try
                     {
-                        ngayTinhPhep = ((GARRERIAMainBase)GARRERIAMain).SystemVars[GARRERIA.HRMBusiness.HR.Dm_Timesheet_Year_Sabbatical.NGAYTINHPHEP_SABBATICAL].ToString();
+                        ngayTinhPhep = GARRERIAMain.SystemVars[GARRERIA.HRMBusiness.HR.Dm_Timesheet_Year_Sabbatical.NGAYTINHPHEP_SABBATICAL].ToString();
                     }
                     catch { }
                     // A missing or unreadable system variable leaves spay at 0, which makes the
@@ -56,7 +56,7 @@ namespace GARRERIA.HRMBusiness.HR
                     var startSearchSabbaticalPhep = new DateTime(nam, 1, 1);
                     var endSearchSabbaticalPhep = new DateTime(nam + 1, 1, 1).AddDays(-1);
                     decimal giongPhap = GARRERIA.HRMBusiness.HR.Dm_Hr_Leave_Reason.GetReason_Advence(DataSet.Tables[GARRERIA.HRMBusiness.Time.Hr_Timesheet_Leave_Constants._DM_HR_LEAVE_REASON], row["Leave_Type"].ToString().Trim());
-                    if (Convert.ToBoolean(((GARRERIAMainBase)GARRERIAMain).SystemVars["IsSABBATICAL"]))
+                    if (Convert.ToBoolean(GARRERIAMain.SystemVars["IsSABBATICAL"]))
                     {
                         var message = string.Empty;
                         var dsSabbatical = new DataSet();

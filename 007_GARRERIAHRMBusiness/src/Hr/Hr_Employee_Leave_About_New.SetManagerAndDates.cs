@@ -43,7 +43,7 @@ namespace GARRERIA.HRMBusiness.HR
             // read, even when it is empty.
             if (DataSet.Tables.IndexOf("Hr_Job_Tran_Config_Employee_Step") < 0)
             {
-                DataTable dtmp = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "Hr_Job_Tran_Config_Employee_Step", "job_tran_config_employee_step_id");
+                DataTable dtmp = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Job_Tran_Config_Employee_Step", "job_tran_config_employee_step_id");
             }
             DataRow[] rows = DataSet.Tables["Hr_Job_Tran_Config_Employee_Step"].Select();
             Dictionary<string, string> managersByJobTranConfigId = new Dictionary<string, string>();
@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // When the config has no step manager, the flow is chosen from the
                 // lockdate_leave_damuc system value, which is read as 0 if unset. A value of 0
                 // leaves job_tran_id unchanged.
-                var lockdate_leave_damuc = Convert.ToDecimal(((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("lockdate_leave_damuc") ?? "0");
+                var lockdate_leave_damuc = Convert.ToDecimal(this.GARRERIAMain.SystemVars.GetSystemVar("lockdate_leave_damuc") ?? "0");
                 if (lockdate_leave_damuc != 0)
                 {
                     // The request's total_day is compared with that threshold. With a threshold of
@@ -261,10 +261,10 @@ namespace GARRERIA.HRMBusiness.HR
             // DayStartOfCurrentYear. Dates in any other year never match.
             if (this.DataSet.Tables.IndexOf("Hr_National_holiday") < 0)
             {
-                string str_SQL = "select * from Hr_National_holiday WITH(NOLOCK) where year(work_date) = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("p_year");
-                DbCommand Dbm_Hr_National_holiday = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(str_SQL);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(Dbm_Hr_National_holiday, "p_year", System.Data.DbType.Int32, ((GARRERIAMainBase)this.GARRERIAMain).DayStartOfCurrentYear.Year);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(Dbm_Hr_National_holiday, this.DataSet, "Hr_National_holiday");
+                string str_SQL = "select * from Hr_National_holiday WITH(NOLOCK) where year(work_date) = " + this.GARRERIAMain.BuildParameterName("p_year");
+                DbCommand Dbm_Hr_National_holiday = this.GARRERIAMain.DbMain.GetSqlStringCommand(str_SQL);
+                this.GARRERIAMain.DbMain.AddInParameter(Dbm_Hr_National_holiday, "p_year", System.Data.DbType.Int32, this.GARRERIAMain.DayStartOfCurrentYear.Year);
+                this.GARRERIAMain.DbMain.LoadDataSet(Dbm_Hr_National_holiday, this.DataSet, "Hr_National_holiday");
             }
             foreach (DataRow row in this.DataSet.Tables["Hr_National_holiday"].Rows)
             {

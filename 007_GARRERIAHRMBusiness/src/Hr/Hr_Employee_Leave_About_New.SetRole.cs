@@ -62,12 +62,12 @@ namespace GARRERIA.HRMBusiness.HR
 
                 // The employee list and leave codes are passed as single string parameters and
                 // split in SQL, so values are not spliced into the statement text.
-                DbCommand configCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(string.Concat(climin));
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(configCommand, DbParameterCollection.ParaEmployeeIdList, DbType.String, c6d049716a7af9de74a85402403d18c3c);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(configCommand, DbParameterCollection.ParaTypeAbsentCompensate, DbType.String, v_LeaveCode);
+                DbCommand configCommand = GARRERIAMain.DbMain.GetSqlStringCommand(string.Concat(climin));
+                GARRERIAMain.DbMain.AddInParameter(configCommand, DbParameterCollection.ParaEmployeeIdList, DbType.String, c6d049716a7af9de74a85402403d18c3c);
+                GARRERIAMain.DbMain.AddInParameter(configCommand, DbParameterCollection.ParaTypeAbsentCompensate, DbType.String, v_LeaveCode);
                 // The result replaces any table held in this field before; the rows added below go
                 // onto the freshly loaded table.
-                c1fcc5cf8b762fc0b5c194556c957e20d = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(configCommand, "Get_NgayCongTyNghi");
+                c1fcc5cf8b762fc0b5c194556c957e20d = GARRERIAMain.DbMain.LoadDataTable(configCommand, "Get_NgayCongTyNghi");
 
                 // Rows not marked as a company day off are copied from the table being handled
                 // onto the loaded table, so both sources end up in one table; a null
@@ -138,17 +138,17 @@ namespace GARRERIA.HRMBusiness.HR
                 string v_query = string.Concat(query);
                 // The leave code filter parameter is added only when its code list is not empty,
                 // matching the clause added to the query text under the same condition.
-                DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(v_query);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, DbParameterCollection.ParaEmployeeIdList, DbType.String, v_employeeCodes);
+                DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(v_query);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, DbParameterCollection.ParaEmployeeIdList, DbType.String, v_employeeCodes);
                 // Adding the parameter without the matching clause, or the reverse, would make the
                 // command fail, so both checks must stay on the same value.
                 if (!string.IsNullOrEmpty(c6d5e227f1271679c65f775d6f8a41b0d))
                 {
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, DbParameterCollection.ParaTypeAbsentCompensate, DbType.String, c6d5e227f1271679c65f775d6f8a41b0d);
+                    GARRERIAMain.DbMain.AddInParameter(dbCommand, DbParameterCollection.ParaTypeAbsentCompensate, DbType.String, c6d5e227f1271679c65f775d6f8a41b0d);
                 }
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, DbParameterCollection.ParaEmployeeIds, DbType.String, v_exceptions);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, DbParameterCollection.ParaEmployeeIds, DbType.String, v_exceptions);
                 // Bắt đầu tạo danh sách dữ liệu dictionary
-                result = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, "DungChung.CongBu").AsEnumerable().Where(x => x["LeaveTime"] != DBNull.Value).ToDictionary(customkey => ((string)customkey.Field<string>(FETableHrEmployeeLeave.ColEmployeeCode), (int)customkey.Field<int>(FETableHrEmployeeLeave.ColLeaveType)), value => (double)value.Field<int>(FETableHrEmployeeLeave.ColLeaveTimes));
+                result = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "DungChung.CongBu").AsEnumerable().Where(x => x["LeaveTime"] != DBNull.Value).ToDictionary(customkey => ((string)customkey.Field<string>(FETableHrEmployeeLeave.ColEmployeeCode), (int)customkey.Field<int>(FETableHrEmployeeLeave.ColLeaveType)), value => (double)value.Field<int>(FETableHrEmployeeLeave.ColLeaveTimes));
             }
             // ToDictionary above throws if the query returns the same employee code and leave type
             // twice; DISTINCT in the query removes rows that are fully equal, but rows that differ
@@ -172,11 +172,11 @@ namespace GARRERIA.HRMBusiness.HR
                 // The inner query groups by employee, remaining leave and month name, so one
                 // employee can yield more than one row.
                 string sqlString = string.Format(@"SELECT C.EmployeeCode, C.Ngay FROM (SELECT a.EmployeeCode EmployeeCode, Case when (a.AnnualLeaveRemain) >= 0 then DATEADD(HOUR, 7, MIN(a.LeaveDate)) else DATEADD(HOUR, 18, MIN(a.LeaveDate)) End 'Ngay' FROM Hr_Employee_Leave a, (SELECT [ValueConfig] FROM [Sys_Config] WHERE ([Code] = 'AnPhep_NgayNghi')) b WHERE a.LeaveCode IN (b.ValueConfig + ',' + @p_Absent) GROUP BY a.EmployeeCode, a.AnnualLeaveRemain, DATENAME(MONTH, a.LeaveDate)) C WHERE C.EmployeeCode IN (SELECT LTRIM(value) FROM STRING_SPLIT({0}, ','))", DbParameterCollection.ParaEmployeeIdList);
-                DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlString);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, DbParameterCollection.ParaEmployeeIdList, DbType.String, v_dataEmployeeHoc);
+                DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, DbParameterCollection.ParaEmployeeIdList, DbType.String, v_dataEmployeeHoc);
                 // Rows with no date are dropped before building the dictionary; two rows for the
                 // same employee code make ToDictionary throw.
-                result = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, DbParameterCollection.Dungchung).AsEnumerable().Where(w => w["Ngay"] != DBNull.Value).ToDictionary(x => GARRERIAConvert.ToString(x[FETableHrEmployeeLeaveNew.ColEmployeeCode]), y => GARRERIAConvert.ToDateTime(y["Ngay"]));
+                result = GARRERIAMain.DbMain.LoadDataTable(dbCommand, DbParameterCollection.Dungchung).AsEnumerable().Where(w => w["Ngay"] != DBNull.Value).ToDictionary(x => GARRERIAConvert.ToString(x[FETableHrEmployeeLeaveNew.ColEmployeeCode]), y => GARRERIAConvert.ToDateTime(y["Ngay"]));
             }
             return result;
         }
@@ -225,11 +225,11 @@ namespace GARRERIA.HRMBusiness.HR
                         };
                         string cmd = string.Concat(lstCmd);
 
-                        DbCommand countCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(cmd);
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(countCommand, DbParameterCollection.ParaEmployeeIdList, DbType.String, dsEmployee);
+                        DbCommand countCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmd);
+                        GARRERIAMain.DbMain.AddInParameter(countCommand, DbParameterCollection.ParaEmployeeIdList, DbType.String, dsEmployee);
                         // One row per employee comes back because of GROUP BY, so the dictionary
                         // keys do not repeat; employees with no other-leave records have no entry.
-                        result = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(countCommand, DbParameterCollection.Dungchung).AsEnumerable().ToDictionary(x => GARRERIAConvert.ToString(x[FETableHrEmployeeLeaveNew.ColEmployeeId]), y => GARRERIAConvert.ToInt32(y["CountLeave"]));
+                        result = GARRERIAMain.DbMain.LoadDataTable(countCommand, DbParameterCollection.Dungchung).AsEnumerable().ToDictionary(x => GARRERIAConvert.ToString(x[FETableHrEmployeeLeaveNew.ColEmployeeId]), y => GARRERIAConvert.ToInt32(y["CountLeave"]));
                     }
                 }
             }

@@ -107,7 +107,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 else
                 {
-                    where = where + "" + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(JobOff_AttFieldNames.Status) + "";
+                    where = where + "" + GARRERIAMain.BuildParameterName(JobOff_AttFieldNames.Status) + "";
                 }
             }
             else
@@ -124,11 +124,11 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (!string.IsNullOrEmpty(Group_Position_Id))
             {
-                where = where + "" + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Group_Position_Columns.Group_Position_Id) + "";
+                where = where + "" + GARRERIAMain.BuildParameterName(Group_Position_Columns.Group_Position_Id) + "";
             }
             if (!string.IsNullOrEmpty(Pr_Org_Id))
             {
-                where = where + "" + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Hr_Employee_Columns.Pr_Organization_Id) + "";
+                where = where + "" + GARRERIAMain.BuildParameterName(Hr_Employee_Columns.Pr_Organization_Id) + "";
             }
             if (!string.IsNullOrEmpty(PrkeyList))
             {
@@ -143,11 +143,11 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (!string.IsNullOrEmpty(Organization_Id_Search))
                 {
-                    where = where + "" + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Hr_Employee_Columns.Organization_Id) + "";
+                    where = where + "" + GARRERIAMain.BuildParameterName(Hr_Employee_Columns.Organization_Id) + "";
                 }
                 if (!string.IsNullOrEmpty(Position_Id_Search))
                 {
-                    where = where + "" + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Hr_Employee_Columns.DM_Org_Position_Id) + "";
+                    where = where + "" + GARRERIAMain.BuildParameterName(Hr_Employee_Columns.DM_Org_Position_Id) + "";
                 }
             }
             return where;

@@ -72,15 +72,15 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>
             {
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Employee_id", DbType.String, true), //Mã nhân viên
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Fullname", DbType.String, true), //Tên nhân viên
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Employee_type_name", DbType.String, true), // Loại nhân viên
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Organization_name", DbType.String, true), //Bộ phận
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Section_name", DbType.String, true), //Nhóm
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Job_name", DbType.String, true), // Chức danh
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Grade_name", DbType.String, true), // Cấp bậc
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Position_name", DbType.String, true), // Vị trí
-                ((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true)
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_id", DbType.String, true), //Mã nhân viên
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fullname", DbType.String, true), //Tên nhân viên
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_type_name", DbType.String, true), // Loại nhân viên
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Organization_name", DbType.String, true), //Bộ phận
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Section_name", DbType.String, true), //Nhóm
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_name", DbType.String, true), // Chức danh
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Grade_name", DbType.String, true), // Cấp bậc
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Position_name", DbType.String, true), // Vị trí
+                GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true)
             };
         }
 
@@ -100,30 +100,30 @@ namespace GARRERIA.HRMBusiness.HR
             // provider's prefix; the values are bound below by name, so the order of
             // AddInParameter calls need not follow the order in this string.
             var strSql = "EXEC Hr_Employee_Leave_New_By_Employee @Employee_id = "
-                + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Employee_id")
+                + GARRERIAMain.BuildParameterName("Employee_id")
                 + ", @begin_date = "
-                + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("begin_date")
+                + GARRERIAMain.BuildParameterName("begin_date")
                 + ", @begin_date1 = "
-                + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("begin_date1")
+                + GARRERIAMain.BuildParameterName("begin_date1")
                 + ", @stop_date1 = "
-                + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("stop_date1")
+                + GARRERIAMain.BuildParameterName("stop_date1")
                 + ", @stop_date = "
-                + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("stop_date")
+                + GARRERIAMain.BuildParameterName("stop_date")
                 + " ";
             // Lệnh gọi Store Procedure
-            var cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Employee_id", DbType.String, _Employee_id);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "begin_date", DbType.DateTime, begin_date);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "stop_date", DbType.DateTime, stop_date);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "begin_date1", DbType.DateTime, _Start_date);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "stop_date1", DbType.DateTime, _End_date);
+            var cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "Employee_id", DbType.String, _Employee_id);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "begin_date", DbType.DateTime, begin_date);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "stop_date", DbType.DateTime, stop_date);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "begin_date1", DbType.DateTime, _Start_date);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "stop_date1", DbType.DateTime, _End_date);
 
             // Rows are cleared before reloading so a repeated LoadData replaces the previous
             // result instead of appending to it; on the first call the table does not exist yet
             // and LoadDataSet creates it.
             if (DataSet.Tables["temp"] != null)
                 DataSet.Tables["temp"].Clear();
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, "temp");
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "temp");
             // Leave_plan_id becomes the key of the result, so each leave plan may appear at most
             // once in the returned rows; a duplicate plan id from the procedure makes setting this
             // key fail.
@@ -275,7 +275,7 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (DataSet.Tables.IndexOf("Hr_Employee_Leave_Plan") < 0)
             {
-                var dt_plan = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Leave_Plan", "*", "Is_actived = 1");
+                var dt_plan = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Leave_Plan", "*", "Is_actived = 1");
                 DataSet.Tables["Hr_Employee_Leave_Plan"].PrimaryKey = new DataColumn[] { DataSet.Tables["Hr_Employee_Leave_Plan"].Columns["Leave_plan_id"] };
             }
 
@@ -285,7 +285,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // the condition would start with " AND".
                 if (!mOrganizationFilter.Equals(string.Empty))
                 {
-                    var dt_employee = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "*", mOrganizationFilter + " AND Is_actived = 1");
+                    var dt_employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "*", mOrganizationFilter + " AND Is_actived = 1");
                 }
             }
         }
@@ -296,8 +296,8 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override void RefreshDm()
         {
-            var dt1_hrcpm = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Leave_Plan", "*", "Is_actived = 1");
-            var dt_per = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "*", mOrganizationFilter + " AND Is_actived = 1");
+            var dt1_hrcpm = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Leave_Plan", "*", "Is_actived = 1");
+            var dt_per = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "*", mOrganizationFilter + " AND Is_actived = 1");
         }
     }
 }

@@ -148,29 +148,29 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (ds.Tables.IndexOf("Hr_Position_Category") < 0)
                 {
-                    DataTable dt_pos_cat = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(ds, "Hr_Position_Category", "POSITION_CATEGORY_ID", "SELECT POSITION_CATEGORY_ID,POSITION_CATEGORY_NAME,DESCRIPTION FROM Hr_Position_Category");
+                    DataTable dt_pos_cat = GARRERIAMain.TableManager.LoadLocalizedTable(ds, "Hr_Position_Category", "POSITION_CATEGORY_ID", "SELECT POSITION_CATEGORY_ID,POSITION_CATEGORY_NAME,DESCRIPTION FROM Hr_Position_Category");
                 }
                 if (ds.Tables.IndexOf("Hr_Job_Title") < 0)
                 {
                     string query = "Select * from Hr_Job_Title";
-                    DataTable dt_job_title = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(ds, "Hr_Job_Title", "JOB_TITLE_ID", string.Empty, query);
+                    DataTable dt_job_title = GARRERIAMain.TableManager.LoadTableByCommand(ds, "Hr_Job_Title", "JOB_TITLE_ID", string.Empty, query);
                 }
                 if(ds.Tables.IndexOf("Tbl_Software_Rights_New") < 0)
                 {
-                    DataTable dt_rights = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(ds, "Tbl_Software_Rights_New", "BTN_ADD,HOLD_TYPE,BTN_DELETE,BTN_EDITOR,BTN_POST,BTN_UNPOST,BTN_APPROVE,BTN_CANCEL,BTN_PRINT,BTN_OUTSIDE,BTN_SAVE,RECORD_INDEX", "select * from Tbl_Software_Rights_New");
+                    DataTable dt_rights = GARRERIAMain.TableManager.LoadLocalizedTable(ds, "Tbl_Software_Rights_New", "BTN_ADD,HOLD_TYPE,BTN_DELETE,BTN_EDITOR,BTN_POST,BTN_UNPOST,BTN_APPROVE,BTN_CANCEL,BTN_PRINT,BTN_OUTSIDE,BTN_SAVE,RECORD_INDEX", "select * from Tbl_Software_Rights_New");
                 }
                 if (ds.Tables.IndexOf("Hr_Job_Title_Category") < 0)
                 {
-                    DataTable dt_job_title_cat = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(ds, "Hr_Job_Title_Category", "JOB_TITLE_ID", "Select * from Hr_Job_Title_Category");
+                    DataTable dt_job_title_cat = GARRERIAMain.TableManager.LoadLocalizedTable(ds, "Hr_Job_Title_Category", "JOB_TITLE_ID", "Select * from Hr_Job_Title_Category");
                 }
                 if (ds.Tables.IndexOf("Hr_Status_Type") < 0)
                 {
-                    DataTable dt_status_type = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(ds, "Hr_Status_Type", "STATUS_TYPE", "Select * from Hr_Status_Type");
+                    DataTable dt_status_type = GARRERIAMain.TableManager.LoadLocalizedTable(ds, "Hr_Status_Type", "STATUS_TYPE", "Select * from Hr_Status_Type");
                 }
                 // Holds only employees whose EMPLOYEE_STATUS is 1, 2 or 3, ordered by id.
                 if (ds.Tables.IndexOf("TBL_LIST_OF_EMPLOYEE") < 0)
                 {
-                    DataTable dt_emp_list = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(ds, "TBL_LIST_OF_EMPLOYEE", "EMPLOYEE_ID", "select EMPLOYEE_ID from Hr_Employee where EMPLOYEE_STATUS in (1,2,3)  ORDER BY EMPLOYEE_ID ");
+                    DataTable dt_emp_list = GARRERIAMain.TableManager.LoadLocalizedTable(ds, "TBL_LIST_OF_EMPLOYEE", "EMPLOYEE_ID", "select EMPLOYEE_ID from Hr_Employee where EMPLOYEE_STATUS in (1,2,3)  ORDER BY EMPLOYEE_ID ");
                     // The key is set here as well so rows can be found by EMPLOYEE_ID through
                     // Rows.Find; duplicate ids in the result would make this assignment throw.
                     DataColumn[] pk = new[]
@@ -182,7 +182,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // Keyed on PR_P_CONFIG_INCOME_ID the same way, for lookups by id.
                 if(ds.Tables.IndexOf("TBL_PR_P_CONFIG_INCOME") <  0)
                 {
-                    DataTable source = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(ds, "TBL_PR_P_CONFIG_INCOME", "PR_P_CONFIG_INCOME_ID", "select * from TBL_PR_P_CONFIG_INCOME");
+                    DataTable source = GARRERIAMain.TableManager.LoadLocalizedTable(ds, "TBL_PR_P_CONFIG_INCOME", "PR_P_CONFIG_INCOME_ID", "select * from TBL_PR_P_CONFIG_INCOME");
                     DataColumn[] pk = new[]
                     {
                         ds.Tables["TBL_PR_P_CONFIG_INCOME"].Columns["PR_P_CONFIG_INCOME_ID"]
@@ -191,7 +191,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 if (ds.Tables.IndexOf("Cat_Country") < 0)
                 {
-                    DataTable dt_cat_country = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(ds, "Cat_Country", "COUNTRY_ID", "select * from Cat_Country order by COUNTRY_ID");
+                    DataTable dt_cat_country = GARRERIAMain.TableManager.LoadLocalizedTable(ds, "Cat_Country", "COUNTRY_ID", "select * from Cat_Country order by COUNTRY_ID");
                 }
 
             }

@@ -104,9 +104,9 @@ namespace GARRERIA.HRMBusiness.HR
                     // Both bounds are inclusive. Requests come back oldest first, so processing
                     // follows posting order.
                     sql[2] = " where " + DASH_POST_DATETIME + " >= ";
-                    sql[3] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("START_DATE");
+                    sql[3] = GARRERIAMain.BuildParameterName("START_DATE");
                     sql[4] = " and " + DASH_POST_DATETIME + " <= ";
-                    sql[5] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("END_DATE");
+                    sql[5] = GARRERIAMain.BuildParameterName("END_DATE");
                     sql[6] = " order by " + DASH_POST_DATETIME + " asc;";
                     string strsql = string.Concat(sql);
                     // Clearing before the load keeps a reload from appending duplicate rows to the
@@ -114,10 +114,10 @@ namespace GARRERIA.HRMBusiness.HR
                     if (DataTable != null) {
                         DataTable.Clear();
                     }
-                    DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "START_DATE", DbType.DateTime, start_date);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "END_DATE", DbType.DateTime, end_date);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, TableName);
+                    DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
+                    GARRERIAMain.DbMain.AddInParameter(cmd, "START_DATE", DbType.DateTime, start_date);
+                    GARRERIAMain.DbMain.AddInParameter(cmd, "END_DATE", DbType.DateTime, end_date);
+                    GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
                     DataTable = DataSet.Tables[TableName];
                 }
             }
@@ -134,14 +134,14 @@ namespace GARRERIA.HRMBusiness.HR
             sql[2] = " where ";
             sql[3] = IdField;
             sql[4] = "= ";
-            sql[5] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(IdField);
+            sql[5] = GARRERIAMain.BuildParameterName(IdField);
             string strsql = string.Concat(sql);
             if (DataTable != null) {
                 DataTable.Clear();
             }
-            DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, IdField, IdFieldType, idvalue);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, TableName);
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
+            GARRERIAMain.DbMain.AddInParameter(cmd, IdField, IdFieldType, idvalue);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
 		}
@@ -166,8 +166,8 @@ namespace GARRERIA.HRMBusiness.HR
 			try {
 				err = string.Empty;
 				string strsql = "select a.* from " + FieldName.HR + '_' + FieldName.EMPLOYEE_MODIFY_ID + '_' + FieldName.STEP_TEMP + " a;";
-				DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
-				var data = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmd, FieldName.HR + '_' + FieldName.EMPLOYEE_MODIFY_ID + '_' + FieldName.STEP_TEMP);
+				DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
+				var data = GARRERIAMain.DbMain.LoadDataTable(cmd, FieldName.HR + '_' + FieldName.EMPLOYEE_MODIFY_ID + '_' + FieldName.STEP_TEMP);
 				foreach (DataRow row in DataTable.Rows) {
 					// Only rows the user ticked are processed. A success resets the tick below, so
 					// a second run skips requests that already went through and retries only the
@@ -184,8 +184,8 @@ namespace GARRERIA.HRMBusiness.HR
 									// These are placeholder names, not values. Every statement
 									// shares the same two placeholders, and the CODE and ACC_ID
 									// values are bound once for the whole batch below.
-									string old_id = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(FieldName.CODE);
-									string new_id = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(FieldName.ACC_ID);
+									string old_id = GARRERIAMain.BuildParameterName(FieldName.CODE);
+									string new_id = GARRERIAMain.BuildParameterName(FieldName.ACC_ID);
 									List<object> fullnames = new List<object>();
 									// Emits one statement per row of the step-temp table, so with
 									// 3 temp rows the batch starts with 3 updates and binds 3
@@ -195,7 +195,7 @@ namespace GARRERIA.HRMBusiness.HR
 										// before the Add, giving FULLNAME0, FULLNAME1, and so on.
 										// This has to line up with k in the binding loop below, or
 										// a placeholder is left without a value.
-										string fullname = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(FieldName.FULLNAME + fullnames.Count);
+										string fullname = GARRERIAMain.BuildParameterName(FieldName.FULLNAME + fullnames.Count);
 										fullnames.Add(row_emp[FieldName.FULLNAME]?.ToString());
 										result = result + "update " + FieldName.HR + '_' + FieldName.EMPLOYEE + " set "
 											+ "[" + FieldName.FULLNAME + "] = " + fullname + ", "
@@ -314,18 +314,18 @@ namespace GARRERIA.HRMBusiness.HR
 									// or none of them.
 									strsql = "SET XACT_ABORT ON; BEGIN TRANSACTION;" + Environment.NewLine;
 									strsql = strsql + result + Environment.NewLine + "COMMIT TRANSACTION;";
-									cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
-									((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, FieldName.CODE, DbType.String, row[FieldName.CODE].ToString());
-									((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, FieldName.ACC_ID, DbType.String, row[FieldName.ACC_ID].ToString());
+									cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
+									GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.CODE, DbType.String, row[FieldName.CODE].ToString());
+									GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.ACC_ID, DbType.String, row[FieldName.ACC_ID].ToString());
 									// The bound names must match those built in the loop above:
 									// same prefix and same 0-based index.
 									for (int k = 0; k < fullnames.Count; k++) {
-										((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, FieldName.FULLNAME + k, DbType.String, fullnames[k]);
+										GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.FULLNAME + k, DbType.String, fullnames[k]);
 									}
 									try {
 										// The returned value is not used. The call only serves to
 										// run the batch.
-										var aa = ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteScalar(cmd);
+										var aa = GARRERIAMain.DbMain.ExecuteScalar(cmd);
 										row[FieldName.STATUS] = Hr_Employee_Modify_Status.SUCCESS;
 										row[FieldName.INFO] = "Thành công!";
 										// Clearing the tick marks the request as done for later
@@ -357,8 +357,8 @@ namespace GARRERIA.HRMBusiness.HR
 			try {
 				err = string.Empty;
 				string strsql = "select a.* from " + FieldName.HR + '_' + FieldName.EMPLOYEE_MODIFY_ID + '_' + FieldName.STEP_TEMP + " a;";
-				DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
-				var data = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmd, FieldName.HR + '_' + FieldName.EMPLOYEE_MODIFY_ID + '_' + FieldName.STEP_TEMP);
+				DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
+				var data = GARRERIAMain.DbMain.LoadDataTable(cmd, FieldName.HR + '_' + FieldName.EMPLOYEE_MODIFY_ID + '_' + FieldName.STEP_TEMP);
 				foreach (DataRow row in DataTable.Rows) {
 					bool isselected = Convert.ToBoolean(row[FieldName.ISVALIDATED]);
 					if (isselected == true) {
@@ -366,10 +366,10 @@ namespace GARRERIA.HRMBusiness.HR
 						strsql = string.Empty;
 						// Requests without a CODE are skipped without a message.
 						if (!string.Equals(row[FieldName.CODE].ToString(), string.Empty)) {
-							string old_id = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(FieldName.CODE);
+							string old_id = GARRERIAMain.BuildParameterName(FieldName.CODE);
 							List<object> fullnames = new List<object>();
 							foreach (DataRow row_emp in data.Rows) {
-								string fullname = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(FieldName.FULLNAME + fullnames.Count);
+								string fullname = GARRERIAMain.BuildParameterName(FieldName.FULLNAME + fullnames.Count);
 								fullnames.Add(row_emp[FieldName.FULLNAME]?.ToString());
 								result = result + "update " + FieldName.HR + '_' + FieldName.EMPLOYEE + " set "
 									+ "[" + FieldName.FULLNAME + "] = " + fullname
@@ -425,13 +425,13 @@ namespace GARRERIA.HRMBusiness.HR
 							// Same all-or-nothing batch as in Modify_Id.
 							strsql = "SET XACT_ABORT ON; BEGIN TRANSACTION;" + Environment.NewLine;
 							strsql = strsql + result + Environment.NewLine + "COMMIT TRANSACTION;";
-							cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
-							((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, FieldName.CODE, DbType.String, row[FieldName.CODE].ToString());
+							cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
+							GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.CODE, DbType.String, row[FieldName.CODE].ToString());
 							for (int k = 0; k < fullnames.Count; k++) {
-								((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, FieldName.FULLNAME + k, DbType.String, fullnames[k]);
+								GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.FULLNAME + k, DbType.String, fullnames[k]);
 							}
 							try {
-								var tz = ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteScalar(cmd);
+								var tz = GARRERIAMain.DbMain.ExecuteScalar(cmd);
 								row[FieldName.STATUS] = Hr_Employee_Modify_Status.SUCCESS;
 								row[FieldName.INFO] = "Xóa thành công!";
 								// Clearing the tick keeps a rerun from processing this request

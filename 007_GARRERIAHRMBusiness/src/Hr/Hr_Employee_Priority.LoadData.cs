@@ -26,11 +26,11 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if (string.IsNullOrEmpty(stepColumn))
                 {
-                    return string.Concat("", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Employee_Status"), "");
+                    return string.Concat("", base.GARRERIAMain.BuildParameterName("Employee_Status"), "");
                 }
                 string[] strArray = new string[]
                 {
-                    "OR ", stepColumn, "] LIKE '%','' + ", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Employee_Status"), "+ ','%'"
+                    "OR ", stepColumn, "] LIKE '%','' + ", base.GARRERIAMain.BuildParameterName("Employee_Status"), "+ ','%'"
                 };
                 return string.Concat(strArray);
             }
@@ -58,12 +58,12 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadEmptyData()
         {
             string text = string.Concat("", GetSelectFrom(""), " WHERE 1=0");
-            DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text);
+            DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
             if (base.DataTable != null)
             {
                 base.DataTable.Clear();
             }
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
+            base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
             base.DataTable = base.DataSet.Tables[base.TableName];
             base.LoadOtherDm();
         }
@@ -77,17 +77,17 @@ SELECT DISTINCT BEGIN_ID,Hr0009.Employee_ID,Day_Start,Day_End,Employee_Status,St
                 @"
  
 WHERE (( DATE_FORMAT(CONVERT(DATETIME,Hr0009.Day_Start,110),'%Y/%m/%d %H:%i:%s') >= ",
-                ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Start"),
+                base.GARRERIAMain.BuildParameterName("Day_Start"),
                 " AND ",
-                ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_End"),
+                base.GARRERIAMain.BuildParameterName("Day_End"),
                 "",
-                ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Start"),
+                base.GARRERIAMain.BuildParameterName("Day_Start"),
                 " AND ",
-                ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_End"),
+                base.GARRERIAMain.BuildParameterName("Day_End"),
                 "",
-                ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Start"),
+                base.GARRERIAMain.BuildParameterName("Day_Start"),
                 " AND DATE_FORMAT(CONVERT(DATETIME,Hr0009.Day_End,110),'%Y/%m/%d %H:%i:%s') <=",
-                ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_End"),
+                base.GARRERIAMain.BuildParameterName("Day_End"),
                 @"
 ),0))"
             };
@@ -99,22 +99,22 @@ WHERE (( DATE_FORMAT(CONVERT(DATETIME,Hr0009.Day_Start,110),'%Y/%m/%d %H:%i:%s')
                     text = string.Concat(text, " AND ", base.Condittion);
                 }
             }
-            if (((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID != "60F40C80-F017-4E0D-8504-CB83D77D9E31")
+            if (base.GARRERIAMain.UserInfo.OrganizationID != "60F40C80-F017-4E0D-8504-CB83D77D9E31")
             {
                 text = string.Concat(text, " AND ", base.GetOrganizationFilter().Replace("DepartmentID IN", "Organization_Id IN"));
             }
-            if (((GARRERIAMainBase)base.GARRERIAMain).UserInfo.ListPrOrganizationID != "")
+            if (base.GARRERIAMain.UserInfo.ListPrOrganizationID != "")
             {
                 text = string.Concat(text, " AND ", base.GetPrOrganizationFilter().Replace("DepartmentID", "OrgID"));
             }
-            DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Day_Start", DbType.String, this.Day_Start);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Day_End", DbType.String, this.Day_End);
+            DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Day_Start", DbType.String, this.Day_Start);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Day_End", DbType.String, this.Day_End);
             if (base.DataTable != null)
             {
                 base.DataTable.Clear();
             }
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
+            base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
             base.DataTable = base.DataSet.Tables[base.TableName];
         }
         public override void LoadDataByID(object idvalue)
@@ -124,16 +124,16 @@ WHERE (( DATE_FORMAT(CONVERT(DATETIME,Hr0009.Day_Start,110),'%Y/%m/%d %H:%i:%s')
                 @"
 SELECT TOP 1 Hr0009.Employee_ID,Day_Start,Day_End,Employee_Status,Status_Type,Shift_ID,Work_Shift_ID,Shift_Type,Work_Shift_Type,HireDate,TenantID,IsFromMobile,ReasonOther,Other_WorkShift_ID FROM HR0009 WITH (NOLOCK) ",GetSelectFrom(""),@"
  
-WHERE Hr0009.BEGIN_ID=",base.IdField," and ",((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(base.IdField)
+WHERE Hr0009.BEGIN_ID=",base.IdField," and ",base.GARRERIAMain.BuildParameterName(base.IdField)
             };
             string text = string.Concat(strArray);
             if (base.DataTable != null)
             {
                 base.DataTable.Clear();
             }
-            DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, base.IdField, base.IdFieldType, idvalue);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
+            DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, base.IdField, base.IdFieldType, idvalue);
+            base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
             base.DataTable = base.DataSet.Tables[base.TableName];
             base.LoadOtherDm();
         }

@@ -69,22 +69,22 @@ namespace GARRERIA.HRMBusiness.HR
             // A new list replaces the field collection, so calling this again does not duplicate
             // fields.
             this.FieldCollection = new List<FieldInfo>();
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "RELATIVE_CODE", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "RELATIVE_NAME", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "BUSINESS_PHONE", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "MBI_CODE", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "LIONS", DbType.Int32, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PROVINCE_NAME", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "DISTRICT_NAME", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PRECINCT_NAME", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ADDRESS", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "MOBILE", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "EMAIL", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "USERPASS", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "MBI_NAME", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "REGISTER_DATE", DbType.DateTime, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "PERIOD_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RELATIVE_CODE", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RELATIVE_NAME", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "BUSINESS_PHONE", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MBI_CODE", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LIONS", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PROVINCE_NAME", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DISTRICT_NAME", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PRECINCT_NAME", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ADDRESS", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MOBILE", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMAIL", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "USERPASS", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "MBI_NAME", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REGISTER_DATE", DbType.DateTime, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "PERIOD_ID", DbType.String, false));
             
             // The ID and identity columns are excluded, so they are left out of the fields that
             // get written.
@@ -95,9 +95,9 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string sql = string.Empty;
             DbCommand dbCommand = null;
-            sql = "SELECT *  FROM HR_EMPLOYEE_PROFILE WHERE EMPLOYEE_ID = " + ((GARRERIAMainBase)base.GARRERIAMain).GetParameterName("EMPLOYEE_ID");
-            dbCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", DbType.String, this.__EMPLOYEE_ID);
+            sql = "SELECT *  FROM HR_EMPLOYEE_PROFILE WHERE EMPLOYEE_ID = " + base.GARRERIAMain.GetParameterName("EMPLOYEE_ID");
+            dbCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            base.GARRERIAMain.DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", DbType.String, this.__EMPLOYEE_ID);
 
             // Clearing before the load keeps rows from an earlier load from staying mixed with the
             // new result in the same table.
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 this.DataTable.Clear();
             }
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(dbCommand, base.DataSet, this.TableName);
+            base.GARRERIAMain.DbMain.LoadDataSet(dbCommand, base.DataSet, this.TableName);
             // The table is taken again by name after LoadDataSet, because the load may have
             // created it.
             this.DataTable = base.DataSet.Tables[this.TableName];
@@ -132,13 +132,13 @@ namespace GARRERIA.HRMBusiness.HR
             // The condition 1=-1 matches no rows, so this loads only the column schema of
             // HR_EMPLOYEE_PROFILE into an empty table.
             string sql = "SELECT *  FROM HR_EMPLOYEE_PROFILE WHERE 1=-1";
-            DbCommand dbCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            DbCommand dbCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();
             }
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(dbCommand, base.DataSet, this.TableName);
+            base.GARRERIAMain.DbMain.LoadDataSet(dbCommand, base.DataSet, this.TableName);
             this.DataTable = base.DataSet.Tables[this.TableName];
             // The lookup tables are loaded after the empty profile table exists, so a new-record
             // screen gets both at once.
@@ -149,14 +149,14 @@ namespace GARRERIA.HRMBusiness.HR
         {
 
             // The ID value is passed as a database parameter, not joined into the SQL text.
-            string sql = Functions.BindParameter("SELECT * FROM HR_EMPLOYEE_PROFILE WHERE {0}= {1}", this.IdField, "XXX", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(this.IdField));
+            string sql = Functions.BindParameter("SELECT * FROM HR_EMPLOYEE_PROFILE WHERE {0}= {1}", this.IdField, "XXX", base.GARRERIAMain.BuildParameterName(this.IdField));
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();
             }
-            DbCommand cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, this.IdField, this.IdFieldType, idvalue);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(cmd, base.DataSet, this.TableName);
+            DbCommand cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            base.GARRERIAMain.DbMain.AddInParameter(cmd, this.IdField, this.IdFieldType, idvalue);
+            base.GARRERIAMain.DbMain.LoadDataSet(cmd, base.DataSet, this.TableName);
             this.DataTable = base.DataSet.Tables[this.TableName];
         }
 
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMBusiness.HR
             // A later call leaves the existing rows and their SCREENS_NAME as they are.
             if (base.DataSet.Tables.IndexOf("SECURITY_ROLE") < 0)
             {
-                DataTable SECURITY_ROLE = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByCommand(base.DataSet, "SECURITY_ROLE", "ROLE_ID", "FUNCTIONS", "SCREENS");
+                DataTable SECURITY_ROLE = base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "SECURITY_ROLE", "ROLE_ID", "FUNCTIONS", "SCREENS");
                 foreach (DataRow dr in base.DataSet.Tables["SECURITY_ROLE"].Rows)
                 {
                     if (dr.RowState != DataRowState.Deleted)
@@ -221,19 +221,19 @@ namespace GARRERIA.HRMBusiness.HR
             }
             if (base.DataSet.Tables.IndexOf("SUBSYSTEM") < 0)
             {
-                DataTable SUBSYSTEM = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "SUBSYSTEM", "CHANGE_NEW_DATE");
+                DataTable SUBSYSTEM = base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "SUBSYSTEM", "CHANGE_NEW_DATE");
             }
             if (base.DataSet.Tables.IndexOf("HR_UNIT") < 0)
             {
-                DataTable HR_UNIT = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "HR_UNIT", "CHANGE_NEW_DATE");
+                DataTable HR_UNIT = base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "HR_UNIT", "CHANGE_NEW_DATE");
             }
             if (base.DataSet.Tables.IndexOf("HR_EMPLOYEE_LEAVERULE") < 0)
             {
-                DataTable HR_EMPLOYEE_LEAVERULE = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "HR_EMPLOYEE_LEAVERULE", "ROLE_ID", "CHANGE_NEW_DATE");
+                DataTable HR_EMPLOYEE_LEAVERULE = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "HR_EMPLOYEE_LEAVERULE", "ROLE_ID", "CHANGE_NEW_DATE");
             }
             if (base.DataSet.Tables.IndexOf("SECURITY_USER_ROLE") < 0)
             {
-                DataTable SECURITY_USER_ROLE = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "SECURITY_USER_ROLE", "ROLE_ID", "CHANGE_NEW_DATE");
+                DataTable SECURITY_USER_ROLE = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SECURITY_USER_ROLE", "ROLE_ID", "CHANGE_NEW_DATE");
             }
 
         }
@@ -243,7 +243,7 @@ namespace GARRERIA.HRMBusiness.HR
             
             // Reinitialises SECURITY_ROLE on every call, without the existence check used in
             // LoadOtherDm.
-            DataTable SECURITY_ROLE = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "SECURITY_ROLE", "ROLE_ID", "FUNCTIONS");       
+            DataTable SECURITY_ROLE = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "SECURITY_ROLE", "ROLE_ID", "FUNCTIONS");       
             foreach (DataRow dr in base.DataSet.Tables["SECURITY_ROLE"].Rows)
             {
                 if (dr.RowState != DataRowState.Deleted)

@@ -11,12 +11,12 @@ namespace GARRERIA.HRMBusiness.HR {
         private String TypeData = TypeTempImport.TEMP_IMPORT;
         public Hr_Employee_Temp_Import(GARRERIAMain ftsmain) : base(ftsmain, TableNames.HR_EMPLOYEE_TEMP_IMPORT_TABLE) {
             // Read before LoadData and LoadFields so both can use the root employee code.
-            emplcode1 = ((GARRERIAMainBase)GARRERIAMain).SystemVars[SystemKeys.EMPLOYEE_ROOT_CODE].ToString();
+            emplcode1 = GARRERIAMain.SystemVars[SystemKeys.EMPLOYEE_ROOT_CODE].ToString();
             LoadData();
             LoadFields();
         }
         public Hr_Employee_Temp_Import(GARRERIAMain ftsmain, Boolean isempty) : base(ftsmain, TableNames.HR_EMPLOYEE_TEMP_IMPORT_TABLE) {
-            emplcode1 = ((GARRERIAMainBase)GARRERIAMain).SystemVars[SystemKeys.EMPLOYEE_ROOT_CODE].ToString();
+            emplcode1 = GARRERIAMain.SystemVars[SystemKeys.EMPLOYEE_ROOT_CODE].ToString();
 
             // When isempty is true the staged records are not loaded, but field definitions still
             // are.
@@ -29,7 +29,7 @@ namespace GARRERIA.HRMBusiness.HR {
             // Assigned before LoadData so the load sees the requested kind of staged data; the
             // other constructors keep the TEMP_IMPORT default.
             this.TypeData = TypeData;
-            emplcode1 = ((GARRERIAMainBase)GARRERIAMain).SystemVars[SystemKeys.EMPLOYEE_ROOT_CODE].ToString();
+            emplcode1 = GARRERIAMain.SystemVars[SystemKeys.EMPLOYEE_ROOT_CODE].ToString();
 
             if (!isempty) {
                 LoadData();

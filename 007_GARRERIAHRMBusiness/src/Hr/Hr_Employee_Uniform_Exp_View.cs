@@ -188,37 +188,37 @@ namespace GARRERIA.HRMBusiness.HR
             // adding, dropping or reordering a slot shifts every later piece and breaks the SQL.
             string[] strParams = new string[31];
             strParams[0] = GARRERIA_VIEW.HR_UNIFORM_BY_EMPLOYEE_VIEW_EXP;
-            strParams[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Start_Date);
+            strParams[1] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Start_Date);
             strParams[2] = "";
-            strParams[3] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Start_Date);
+            strParams[3] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Start_Date);
             strParams[4] = "";
-            strParams[5] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Start_Date);
+            strParams[5] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Start_Date);
             strParams[6] = "";
-            strParams[7] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Start_Date);
+            strParams[7] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Start_Date);
             strParams[8] = "";
-            strParams[9] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Start_Date);
+            strParams[9] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Start_Date);
             strParams[10] = "";
             // The localized inactive and active labels are put into the SQL text itself, so the
             // status column the view returns carries the same words the user interface shows.
             strParams[11] = m_Inactive;
             strParams[12] = "";
-            strParams[13] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Start_Date);
+            strParams[13] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Start_Date);
             strParams[14] = "";
-            strParams[15] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Start_Date);
+            strParams[15] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Start_Date);
             strParams[16] = "";
             strParams[17] = m_Active;
             strParams[18] = "";
-            strParams[19] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Start_Date);
+            strParams[19] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Start_Date);
             strParams[20] = "";
             strParams[21] = m_Inactive;
             strParams[22] = "";
-            strParams[23] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Start_Date);
+            strParams[23] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Start_Date);
             strParams[24] = "";
-            strParams[25] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Start_Date);
+            strParams[25] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Start_Date);
             strParams[26] = "";
             strParams[27] = m_Active;
             strParams[28] = "";
-            strParams[29] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Status);
+            strParams[29] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Status);
             strParams[30] = "";
             string ViewFormula = GARRERIAStringUtil.BuildSQLString(strParams);
 
@@ -230,9 +230,9 @@ namespace GARRERIA.HRMBusiness.HR
                 string[] strA = new string[5];
                 strA[0] = ViewFormula;
                 strA[1] = GARRERIA_TABLE.HR_EMPLOYEE_UNIFORM_VIEW;
-                strA[2] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Begin_Date);
+                strA[2] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Begin_Date);
                 strA[3] = "";
-                strA[4] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.End_Date);
+                strA[4] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.End_Date);
                 ViewFormula = GARRERIAStringUtil.BuildSQLString(strA);
             }
             else
@@ -240,9 +240,9 @@ namespace GARRERIA.HRMBusiness.HR
                 string[] strA = new string[5];
                 strA[0] = ViewFormula;
                 strA[1] = "";
-                strA[2] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.Begin_Date);
+                strA[2] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.Begin_Date);
                 strA[3] = "";
-                strA[4] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(GARRERIAFiledName.End_Date);
+                strA[4] = GARRERIAMain.BuildParameterName(GARRERIAFiledName.End_Date);
                 ViewFormula = GARRERIAStringUtil.BuildSQLString(strA);
             }
 
@@ -268,13 +268,13 @@ namespace GARRERIA.HRMBusiness.HR
             // Start_Date. Start_Date and Begin_Date both take Start_Date, and ToDate and End_Date
             // both take End_Date. A name that appears in the SQL text but is not bound here fails
             // at execution time.
-            System.Data.Common.DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(ViewFormula);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, GARRERIAFiledName.Status, System.Data.DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, GARRERIAFiledName.ToDate, System.Data.DbType.DateTime, End_Date);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, GARRERIAFiledName.Begin_Date, System.Data.DbType.DateTime, Start_Date);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, GARRERIAFiledName.End_Date, System.Data.DbType.DateTime, End_Date);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, GARRERIAFiledName.Start_Date, System.Data.DbType.DateTime, Start_Date);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
+            System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(ViewFormula);
+            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAFiledName.Status, System.Data.DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
+            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAFiledName.ToDate, System.Data.DbType.DateTime, End_Date);
+            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAFiledName.Begin_Date, System.Data.DbType.DateTime, Start_Date);
+            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAFiledName.End_Date, System.Data.DbType.DateTime, End_Date);
+            GARRERIAMain.DbMain.AddInParameter(cmd, GARRERIAFiledName.Start_Date, System.Data.DbType.DateTime, Start_Date);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             // The lookup tables are loaded after the main rows, so Calculate_Uniform_Period can
             // find the uniforms table in the same DataSet.
             LoadOtherDm();
@@ -282,8 +282,8 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadEmptyData()
         {
                 string strSQLView = GARRERIA_VIEW.HR_UNIFORM_BY_EMPLOYEE_EMPTY;
-                System.Data.Common.DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQLView);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
+                System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQLView);
+                GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
                 // DataTable is re-pointed at the table LoadDataSet filled, so the empty schema is
                 // the one later code sees.
                 this.DataTable = this.DataSet.Tables[this.TableName];

@@ -55,24 +55,24 @@ namespace GARRERIA.HRMBusiness.HR
             // A fresh list on each call keeps repeated calls from adding the same fields twice.
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ID", DbType.AnsiString, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TITLEID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "NOIDUNG", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CREATEDDATE", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "SOCHAMDIEM", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CUSTOMERID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "APPROVEDBY", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "USERENTRY", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ISACTIVE", DbType.Int32, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "APPROVEDDATE", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "APPROVEDSTATUS", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "StartDate", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "NGAYPHEDUYET", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "EndDate", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "UPDATEDDATE", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "REMARKS", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "LOCATIONID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MASOHOPDONG", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.AnsiString, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TITLEID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NOIDUNG", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATEDDATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SOCHAMDIEM", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CUSTOMERID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVEDBY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "USERENTRY", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ISACTIVE", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVEDDATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "APPROVEDSTATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StartDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NGAYPHEDUYET", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EndDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATEDDATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "REMARKS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LOCATIONID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MASOHOPDONG", DbType.String, false));
         }
 
 
@@ -87,15 +87,15 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 if ((DataSet.Tables.IndexOf("Hr_Title") < 0))
                 {
-                    DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Title", "*", "ISACTIVE=1");
+                    DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Title", "*", "ISACTIVE=1");
                 }
                 if ((DataSet.Tables.IndexOf("Hr_Location") < 0))
                 {
-                    DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Location", "*", "ISACTIVE=1");
+                    DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Location", "*", "ISACTIVE=1");
                 }
                 if ((DataSet.Tables.IndexOf("Hr_Kaizen") < 0))
                 {
-                    DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Kaizen", "*", "1=1");
+                    DataTable table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Kaizen", "*", "1=1");
                 }
             }
         }
@@ -110,14 +110,14 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadEmptyData()
         {
             var sql = CStringIM.Format(UpdateProc(), "EmptyXml");
-            var dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // DataTable is null until a first load, so existing rows are cleared only when there
             // is a table to clear.
             if ((DataTable != null))
             {
                 DataTable.Clear();
             }
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
         }
@@ -132,15 +132,15 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 sql = CStringIM.Format(sql, " WHERE INITIATIVE_ID=@INITIATIVE_ID");
             }
-            var dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // The table is emptied before LoadDataSet so a reload replaces the rows instead of
             // adding them to the rows already present.
             if ((DataSet.Tables[TableName] != null))
             {
                 DataSet.Tables[TableName].Clear();
             }
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "INITIATIVE_ID", DbType.String, INITIATIVE_ID);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "INITIATIVE_ID", DbType.String, INITIATIVE_ID);
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
 
@@ -149,12 +149,12 @@ namespace GARRERIA.HRMBusiness.HR
             // Reuses the same table name, so this result replaces whatever LoadData or
             // LoadEmptyData put there.
             var sql = CStringIM.Format(UpdateProc(), "DMS_OrderHeader_SelectBy");
-            var dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if ((DataSet.Tables[TableName] != null))
             {
                 DataSet.Tables[TableName].Clear();
             }
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
 
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMBusiness.HR
             r["ID"] = Guid.NewGuid();
             // New rows start with ISACTIVE set to 0.
             r["ISACTIVE"] = 0;
-            r["USERENTRY"] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+            r["USERENTRY"] = GARRERIAMain.UserInfo.UserID;
             // Text fields start as empty strings rather than DBNull.
             r["NOIDUNG"] = string.Empty;
             r["APPROVEDBY"] = string.Empty;

@@ -134,11 +134,11 @@ namespace GARRERIA.HRMBusiness.HR
             // the parent lookup below needs. Otherwise the table is reloaded.
             if (dtOrganization == null || dtOrganization.Columns.IndexOf("PARENT_ORGANIZATION_ID") < 0)
             {
-                dtOrganization = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTableDefinition("SY_ORGANIZATION", "GetTablePreferences", "SY_ORGANIZATION");
+                dtOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("SY_ORGANIZATION", "GetTablePreferences", "SY_ORGANIZATION");
             }
             // Statuses are kept under the independent parent organisation, so the lookup uses that
             // ID instead of the user's own organisation.
-            string orgid = GARRERIA.Base.Business.Dm_Organization.GetIndependantParentOrganization(dtOrganization, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+            string orgid = GARRERIA.Base.Business.Dm_Organization.GetIndependantParentOrganization(dtOrganization, GARRERIAMain.UserInfo.OrganizationID);
             // Only statuses inside their date window, or with an open-ended start or end date, are
             // returned, in STATUSODER order. The CASE gives the name when today lies between both
             // dates. If either date is null, BETWEEN is not true, so the name shows only when
@@ -158,12 +158,12 @@ namespace GARRERIA.HRMBusiness.HR
                                AND TRAN_LOG_ID = :TRAN_LOG_ID
                              ORDER BY STATUSODER
                                           ";
-            DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "TRANS_ID", DbType.String, ((GARRERIAMainBase)GARRERIAMain).GetParameterValue("TRANS_ID"));
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "LISTNAME_ID", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "ORGANIZATIONID", DbType.String, orgid);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "TRAN_LOG_ID", DbType.String, tran_id);
-            DataTable dtTmp = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmd, "GetStatusTemp");
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "TRANS_ID", DbType.String, GARRERIAMain.GetParameterValue("TRANS_ID"));
+            GARRERIAMain.DbMain.AddInParameter(cmd, "LISTNAME_ID", DbType.String, GARRERIAMain.UserInfo.OrganizationID);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "ORGANIZATIONID", DbType.String, orgid);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_LOG_ID", DbType.String, tran_id);
+            DataTable dtTmp = GARRERIAMain.DbMain.LoadDataTable(cmd, "GetStatusTemp");
             foreach (DataRow dr in dtTmp.Rows)
             {
                 // STATUSID is read as a decimal and padded with leading zeros to ten digits, so 42

@@ -31,11 +31,11 @@ namespace GARRERIA.HRMBusiness.HR
             // fallback.
             return new List<ItemCombobox>
             {
-                new  ItemCombobox(ONE , ((GARRERIAMainBase)garreriaMain).ResourceManager.GetLocalizedText
+                new  ItemCombobox(ONE , garreriaMain.ResourceManager.GetLocalizedText
                 (Get_Properties_Names.Hr_Type_Question_Object + ONE, "Một"))
-                 , new  ItemCombobox(MANY , ((GARRERIAMainBase)garreriaMain).ResourceManager.GetLocalizedText
+                 , new  ItemCombobox(MANY , garreriaMain.ResourceManager.GetLocalizedText
                 (Get_Properties_Names.Hr_Type_Question_Object + MANY, "Nhiều"))
-                 , new  ItemCombobox(WRITE , ((GARRERIAMainBase)garreriaMain).ResourceManager.GetLocalizedText
+                 , new  ItemCombobox(WRITE , garreriaMain.ResourceManager.GetLocalizedText
                 (Get_Properties_Names.Hr_Type_Question_Object + WRITE, "Viết"))
             };
         }

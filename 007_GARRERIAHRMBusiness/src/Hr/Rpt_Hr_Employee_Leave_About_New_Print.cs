@@ -78,8 +78,8 @@ namespace GARRERIA.HRMBusiness.HR
             if ((pr_key != null) && (tbl_Hr_Employee_Leave_About_New == null))
             {                
                 strSQL = Hr_Employee_Leave_About_New.GET_TEMP_ID;
-                dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQL);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "TEMP_ID", DbType.String, pr_key);
+                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "TEMP_ID", DbType.String, pr_key);
             }
             else            
                 if ((list_pr_key != null) && (tbl_Hr_Employee_Leave_About_New == null))
@@ -88,7 +88,7 @@ namespace GARRERIA.HRMBusiness.HR
                     // produced by Functions.PopulateString; the keys are spliced into the SQL text
                     // rather than bound as a parameter.
                     strSQL = string.Format(Hr_Employee_Leave_About_New.GET_IN_ID, Functions.PopulateString(list_pr_key.ToString()));
-                    dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQL);
+                    dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                 }
 
             if (tbl_Hr_Employee_Leave_About_New != null)
@@ -98,7 +98,7 @@ namespace GARRERIA.HRMBusiness.HR
                 ds.Tables.Add(copy);
             }
             else
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, ds, tablename);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand, ds, tablename);
             // The parameter is reassigned here, so the field tbl_Hr_Employee_Leave_About_New keeps
             // whatever the constructor passed in; the report reads from ds, not from that field.
             tbl_Hr_Employee_Leave_About_New = ds.Tables[tablename];
@@ -117,41 +117,41 @@ namespace GARRERIA.HRMBusiness.HR
 			switch (paraname)
 			{
 				case "PRINTID":
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["PRINTID"].ToString().Trim();
+					return this.GARRERIAMain.SystemVars["PRINTID"].ToString().Trim();
                 case "TEMP_ID":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["LIST_PRINTID"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["LIST_PRINTID"].ToString().Trim();
                 case "UNIT_NAME":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["UNIT_NAME"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["UNIT_NAME"].ToString().Trim();
                 case "UNIT_ADDRESS":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["UNIT_ADDRESS"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["UNIT_ADDRESS"].ToString().Trim();
                 case "List_PR_KEY":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["LIST_PR_KEY"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["LIST_PR_KEY"].ToString().Trim();
                 case "IDENTITY_CARD_DATE":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["EMPLOYEE_IDENTITY_CARD_DATE"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["EMPLOYEE_IDENTITY_CARD_DATE"].ToString().Trim();
                 case "IDENTITY_CARD_NO":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["EMPLOYEE_IDENTITY_CARD_NO"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["EMPLOYEE_IDENTITY_CARD_NO"].ToString().Trim();
                 case "UNIT_ID":
                     // Despite the key, this returns the employee's name looked up from the
                     // EMPLOYEE_ID system variable.
-                    return  Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["EMPLOYEE_ID"].ToString().Trim());
+                    return  Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, this.GARRERIAMain.SystemVars["EMPLOYEE_ID"].ToString().Trim());
                 case "EMPLOYEE_TYPE":
                     // The position is the one current on today's date, so a reprint on another day
                     // can show a different position.
-                    return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, ((GARRERIAMainBase) GARRERIAMain).SystemVars["EMPLOYEE_ID"].ToString().Trim(), System.DateTime.Today);
+                    return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars["EMPLOYEE_ID"].ToString().Trim(), System.DateTime.Today);
                 case "CITY":
                     // Builds the print date from three localized messages and today's day, month
                     // and year, joined by single spaces, for example "msg 5 msg 3 msg 2024".
                     // Element 11 stays null and string.Concat treats it as empty.
                     string[] result = new string[12];
-                    result[0] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG0005118");
+                    result[0] = this.GARRERIAMain.MsgManager.Localize("MSG0005118");
                     result[1] = " ";
                     result[2] = System.DateTime.Today.Day.ToString(); 
                     result[3] = " ";
-                    result[4] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG0076554");
+                    result[4] = this.GARRERIAMain.MsgManager.Localize("MSG0076554");
                     result[5] = " ";
                     result[6] = System.DateTime.Today.Month.ToString();
                     result[7] = " ";
-                    result[8] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG0000005");
+                    result[8] = this.GARRERIAMain.MsgManager.Localize("MSG0000005");
                     result[9] = " ";
                     result[10] = System.DateTime.Today.Year.ToString();
 

@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             try
             {
                 // Any failure here is swallowed, so a missing variable behaves as "filter off".
-                IsExecute_PrOrg = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["IS_PR_ORGANIZATION"].ToString();
+                IsExecute_PrOrg = this.GARRERIAMain.SystemVars["IS_PR_ORGANIZATION"].ToString();
             }
             catch (Exception e){}
             // The comparison is exact and case-sensitive: only the string "true" turns the option
@@ -59,7 +59,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             if (IsExecute_PrOrg == "true")
             {
                 // A company code of "-1" keeps the filter off even when the option is on.
-                IsPrOrganizationFilter = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID != "-1";
+                IsPrOrganizationFilter = this.GARRERIAMain.UserInfo.OrganizationID != "-1";
             }
         }
 
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             strSql[6] = "] = @";
             // The parameter name in the SQL text comes from GetIdFieldByIdUpper, while the
             // parameter is added under IdField; both must resolve to the same name.
-            strSql[7] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(base.IdField);
+            strSql[7] = this.GARRERIAMain.BuildParameterName(base.IdField);
             strSql[8] = " ORDER BY GroupProjectName;";
             string _strSql = string.Concat(strSql);
             if (base.DataTable != null)

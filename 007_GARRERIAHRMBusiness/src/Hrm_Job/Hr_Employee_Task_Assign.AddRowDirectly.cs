@@ -69,8 +69,8 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                 newrow["Status"] = Task_Process.Wait;
                 newrow["Approve_status"] = GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT;
                 newrow["Job_Priority_Level"] = Job_Priority_Level.LOW;
-                newrow["CreateBy_ID"] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
-                newrow["CreateBy_Name"] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserName;
+                newrow["CreateBy_ID"] = this.GARRERIAMain.UserInfo.EmployeeId;
+                newrow["CreateBy_Name"] = this.GARRERIAMain.UserInfo.UserName;
                 newrow["IsJobOffer"] = false;
                 newrow["IsAllowDeny"] = false;
                 newrow["IsExpriedRequest"] = false;

@@ -97,7 +97,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     // New rows are stamped with the current user in OrgID and the local time. A
                     // copy of the row is then added to the Gantt set, taking only the columns that
                     // both tables share.
-                    dr["OrgID"] = ((GARRERIAMainBase) this.GARRERIAMain).UserInfo.UserID;
+                    dr["OrgID"] = this.GARRERIAMain.UserInfo.UserID;
                     dr["CreatedDate"] = DateTime.Now;
 
                     DataRow drd = this.hr_Employee_Task_Assign_Gantt.DataTable.NewRow();
@@ -118,7 +118,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 
                 if (dr.RowState == DataRowState.Modified)
                 {
-                    dr["LastModifiedID"] = ((GARRERIAMainBase) this.GARRERIAMain).UserInfo.UserID;
+                    dr["LastModifiedID"] = this.GARRERIAMain.UserInfo.UserID;
                     dr["LastModifiedDate"] = DateTime.Now;
 
                     // Rows.Find needs a primary key, so the Gantt table is keyed on its IdField
@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                         && (dr["TaskStatus", DataRowVersion.Original].ToString() != Task_Process.Wait))
                     {
 
-                        throw new GARRERIAException("Data_Delete_99", string.Format(((GARRERIAMainBase) this.GARRERIAMain).ResourceManager.GetLocalizedText("Data_Delete_99", "Data_Delete_99_1@"), dr["ResourceID", DataRowVersion.Original].ToString())) { Data = { ["task_name"] = dr["ResourceID", DataRowVersion.Original].ToString() } };
+                        throw new GARRERIAException("Data_Delete_99", string.Format(this.GARRERIAMain.ResourceManager.GetLocalizedText("Data_Delete_99", "Data_Delete_99_1@"), dr["ResourceID", DataRowVersion.Original].ToString())) { Data = { ["task_name"] = dr["ResourceID", DataRowVersion.Original].ToString() } };
                     }
 
 
@@ -185,14 +185,14 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                             // current employee.
                             if (type_plan == "Hr.Employee.Task_Assign_Plan")
                             {
-                                if (dr2["Task_PlanID", DataRowVersion.Original].ToString() != ((GARRERIAMainBase) this.GARRERIAMain).UserInfo.EmployeeId)
+                                if (dr2["Task_PlanID", DataRowVersion.Original].ToString() != this.GARRERIAMain.UserInfo.EmployeeId)
                                 {
                                     throw new Exception("Delete_Task_Not_Do_09") { Data = { ["task_name"] = dr2["ResourceID", DataRowVersion.Original].ToString() } };
                                 }
                             }
                             else
                             {
-                                if (dr2["ResourceID", DataRowVersion.Original].ToString() != ((GARRERIAMainBase) this.GARRERIAMain).UserInfo.EmployeeId)
+                                if (dr2["ResourceID", DataRowVersion.Original].ToString() != this.GARRERIAMain.UserInfo.EmployeeId)
                                 {
                                     throw new Exception("Delete_Task_Not_Do_09") { Data = { ["task_name"] = dr2["ResourceID", DataRowVersion.Original].ToString() } };
                                 }

@@ -62,16 +62,16 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // once LoadDataSet refills it.
             if (base.DataTable != null)
                 base.DataTable.Clear();
-            string strSQL = SQLString.GetSQLString(TableNames.GANTT_DEPENDENCIES, ((GARRERIAMainBase)base.GARRERIAMain).WhereCommon(USER_NAME));
+            string strSQL = SQLString.GetSQLString(TableNames.GANTT_DEPENDENCIES, base.GARRERIAMain.WhereCommon(USER_NAME));
             // Both filters are parameterised, so TableNameRef must be set before this call;
             // otherwise tableRef stays empty and the query matches only rows whose TABLE_NAME
             // equals the empty string.
             strSQL += " AND TABLE_NAME =@TABLE_NAME AND PR_KEY = @PR_KEY";
-            System.Data.Common.DbCommand dbcmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(dbcmd, "TABLE_NAME", System.Data.DbType.String, tableRef);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(dbcmd, "PR_KEY", System.Data.DbType.String, fr_key);
+            System.Data.Common.DbCommand dbcmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
+            base.GARRERIAMain.DbMain.AddInParameter(dbcmd, "TABLE_NAME", System.Data.DbType.String, tableRef);
+            base.GARRERIAMain.DbMain.AddInParameter(dbcmd, "PR_KEY", System.Data.DbType.String, fr_key);
 
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(dbcmd, base.DataSet, base.TableName);
+            base.GARRERIAMain.DbMain.LoadDataSet(dbcmd, base.DataSet, base.TableName);
             // The table is taken from the DataSet again after loading, so DataTable points at the
             // filled table even if it was null before.
             base.DataTable = base.DataSet.Tables[base.TableName];

@@ -74,9 +74,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         /// </summary>
         public override void LoadEmptyData()
         {
-            System.Data.Common.DbCommand dbcmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(TABLE_QUERY);
+            System.Data.Common.DbCommand dbcmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(TABLE_QUERY);
 
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(dbcmd, base.DataSet, base.TableName);
+            base.GARRERIAMain.DbMain.LoadDataSet(dbcmd, base.DataSet, base.TableName);
             base.DataTable = base.DataSet.Tables[base.TableName];
         }
         public override void LoadData()
@@ -90,13 +90,13 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     string wkst=string.Empty;
                     // The WhereCommon clause comes first, and the three conditions are appended
                     // with AND, so it must end in a form that accepts a trailing AND.
-                    string strSQL = SQLString.GetSQLString(HRMNametables.EMP_VIEW, ((GARRERIAMainBase)base.GARRERIAMain).WhereCommon(USER_NAME) + " AND JOB_TRAN_ID = @JOB_TRAN_ID AND PR_KEY=@PR_KEY AND EMPLOYEE_ID=@EMPLOYEE_ID");
-                    System.Data.Common.DbCommand dbcmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL);
-                    ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(dbcmd, "JOB_TRAN_ID", System.Data.DbType.String, JOB_TRAN_ID);
-                    ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(dbcmd, "PR_KEY", System.Data.DbType.String, PR_KEY);
-                    ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(dbcmd, "EMPLOYEE_ID", System.Data.DbType.String, EMPLOYEE_ID);
+                    string strSQL = SQLString.GetSQLString(HRMNametables.EMP_VIEW, base.GARRERIAMain.WhereCommon(USER_NAME) + " AND JOB_TRAN_ID = @JOB_TRAN_ID AND PR_KEY=@PR_KEY AND EMPLOYEE_ID=@EMPLOYEE_ID");
+                    System.Data.Common.DbCommand dbcmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
+                    base.GARRERIAMain.DbMain.AddInParameter(dbcmd, "JOB_TRAN_ID", System.Data.DbType.String, JOB_TRAN_ID);
+                    base.GARRERIAMain.DbMain.AddInParameter(dbcmd, "PR_KEY", System.Data.DbType.String, PR_KEY);
+                    base.GARRERIAMain.DbMain.AddInParameter(dbcmd, "EMPLOYEE_ID", System.Data.DbType.String, EMPLOYEE_ID);
 
-                    ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(dbcmd, base.DataSet, base.TableName);
+                    base.GARRERIAMain.DbMain.LoadDataSet(dbcmd, base.DataSet, base.TableName);
                     base.DataTable = base.DataSet.Tables[base.TableName];
                     // Only the first matching row is read, so if one transaction, key and employee
                     // match several rows, the title comes from whichever row the query returns

@@ -34,17 +34,17 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                         StepEmailUser = @StepEmail
                                         where ' + QUOTENAME(@KeyField) + N' in (select * from GARRERIA_SplitString(@List,'',''))';
                                         EXEC sp_executesql @sql, N'@StepEmail int, @List nvarchar(max)', @StepEmail = @StepEmail, @List = @List;";
-                        DbCommand dbCommand = ((GARRERIAMainBase)ftsmain).DbMain.GetSqlStringCommand(SQL_CMD);
+                        DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(SQL_CMD);
                         dbCommand.CommandType = System.Data.CommandType.Text;
                         DbParameter ps = dbCommand.CreateParameter();
-                        ((GARRERIAMainBase)ftsmain).DbMain.AddInParameter(dbCommand, "@TableName", DbType.String, TableName);
-                        ((GARRERIAMainBase)ftsmain).DbMain.AddInParameter(dbCommand, "@KeyField", DbType.String, KeyField);
-                        ((GARRERIAMainBase)ftsmain).DbMain.AddInParameter(dbCommand, "@Schema", DbType.String, "dbo");
-                        ((GARRERIAMainBase)ftsmain).DbMain.AddInParameter(dbCommand, "@List", DbType.String, ListKey);
-                        ((GARRERIAMainBase)ftsmain).DbMain.AddInParameter(dbCommand, "@StepEmail", DbType.Int32, StepEmail);
+                        ftsmain.DbMain.AddInParameter(dbCommand, "@TableName", DbType.String, TableName);
+                        ftsmain.DbMain.AddInParameter(dbCommand, "@KeyField", DbType.String, KeyField);
+                        ftsmain.DbMain.AddInParameter(dbCommand, "@Schema", DbType.String, "dbo");
+                        ftsmain.DbMain.AddInParameter(dbCommand, "@List", DbType.String, ListKey);
+                        ftsmain.DbMain.AddInParameter(dbCommand, "@StepEmail", DbType.Int32, StepEmail);
                         // The affected row count is read but not checked, so a call that updates
                         // no rows passes silently.
-                        int result = ((GARRERIAMainBase)ftsmain).DbMain.ExecuteNonQuery(dbCommand);
+                        int result = ftsmain.DbMain.ExecuteNonQuery(dbCommand);
                     }
                 }
             }
@@ -73,9 +73,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 stringformat[803] = Job_Tran_Status.CHECKED;
                 stringformat[804] = Job_Tran_Status.CHECK;
                 stringformat[805] = Job_Tran_Status.CANCEL;
-                SQL_CMD = ((GARRERIAMainBase)ftsmain).GarreriaFw.GetSQLCMD("W_JobTranData", stringformat);
-                DMT = ((GARRERIAMainBase)ftsmain).DbMain.GetSqlStringCommand(SQL_CMD);
-                DataTable dtData_T = ((GARRERIAMainBase)ftsmain).DbMain.LoadDataTable(DMT, "W_JobTranData");
+                SQL_CMD = ftsmain.GarreriaFw.GetSQLCMD("W_JobTranData", stringformat);
+                DMT = ftsmain.DbMain.GetSqlStringCommand(SQL_CMD);
+                DataTable dtData_T = ftsmain.DbMain.LoadDataTable(DMT, "W_JobTranData");
                 // Nothing to notify; no email or update is attempted.
                 if (dtData_T.Rows.Count == 0)
                     return;
@@ -98,9 +98,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 stringformat2[800] = "dbo";
                 stringformat2[801] = Functions.PopulateString(strKeyField);
                 stringformat2[802] = job_tran_id;
-                SQL_CMD = ((GARRERIAMainBase)ftsmain).GarreriaFw.GetSQLCMD("W_JobTranStatus", stringformat2);
-                DMT = ((GARRERIAMainBase)ftsmain).DbMain.GetSqlStringCommand(SQL_CMD);
-                DataTable dtEmployeeStatus = ((GARRERIAMainBase)ftsmain).DbMain.LoadDataTable(DMT, "GET_EMPLOYEE_STATUS");
+                SQL_CMD = ftsmain.GarreriaFw.GetSQLCMD("W_JobTranStatus", stringformat2);
+                DMT = ftsmain.DbMain.GetSqlStringCommand(SQL_CMD);
+                DataTable dtEmployeeStatus = ftsmain.DbMain.LoadDataTable(DMT, "GET_EMPLOYEE_STATUS");
 
                 // Employee details are loaded once and shared by every email sent in this pass.
                 DataTable dtEmployeeInfo = GetEmployeeInfo(ftsmain, dtEmployeeStatus, dtData_T);

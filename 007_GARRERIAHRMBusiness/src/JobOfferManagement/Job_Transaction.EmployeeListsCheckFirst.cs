@@ -128,10 +128,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             #region Kiểm tra theo hệ thống HRM
             strCmd = DefineFunction._GET_LIST_EMPL_CHECK + " (@job_tran_id)";
-            dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strCmd);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, Dm_Category_List.KeyJson.job_tran_id, DbType.String, job_tran_id);
+            dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strCmd);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, Dm_Category_List.KeyJson.job_tran_id, DbType.String, job_tran_id);
 
-            DataTable dt = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, DefineProcedure._GET_LIST_EMPL_CHECK_CATEGORY_FIRST);
+            DataTable dt = GARRERIAMain.DbMain.LoadDataTable(dbCommand, DefineProcedure._GET_LIST_EMPL_CHECK_CATEGORY_FIRST);
 
             if (dt.Rows.Count > 0)
             {
@@ -198,9 +198,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             #region Kiểm tra reset thông tin
             strCmd = DefineFunction._GET_STATE_RESET_CHECK_EMPL + "(@employee_id)";
-            dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strCmd);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, DefineKeyJson.EMPLOYEE_ID, DbType.String, employee_id);
-            using (IDataReader rs = ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteReader(dbCommand))
+            dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strCmd);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, DefineKeyJson.EMPLOYEE_ID, DbType.String, employee_id);
+            using (IDataReader rs = GARRERIAMain.DbMain.ExecuteReader(dbCommand))
             {
                 // If several rows are returned, the last non-null value is kept. A null leaves the
                 // earlier value, which may be an empty string.

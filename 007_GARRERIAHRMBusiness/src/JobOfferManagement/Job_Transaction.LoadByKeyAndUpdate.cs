@@ -21,10 +21,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             string text = string.Concat(param);
             text = string.Concat(text, "@DepartmentHierarchy,VARCHAR(max),", this.GetOrganizationFilter().Replace("HRM_Department.", string.Empty));
             text = string.Concat(text, ",REFERENCES,VARCHAR(10),FEEDBACK");
-            System.Data.Common.DbCommand sqlStringCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(text);
+            System.Data.Common.DbCommand sqlStringCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(text);
             if (guid != string.Empty)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "@GuidData", DbType.Guid, System.Guid.Parse(guid));
+                this.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "@GuidData", DbType.Guid, System.Guid.Parse(guid));
             }
             else
             {
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         public override void LoadEmptyData()
         {
             string text = "SELECT * FROM HRM_JobTransaction WHERE 0 = 1";
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(text), this.DataSet, this.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(text), this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             this.LoadOtherDm();
         }
@@ -68,19 +68,19 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             }
             if (this.DataSet.Tables.IndexOf("HRM_WorkType") < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_WorkType", "WorkTypeId", string.Empty);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_WorkType", "WorkTypeId", string.Empty);
             }
             if (this.DataSet.Tables.IndexOf("HRM_Department") < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_Department", "DepartmentId", string.Empty);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_Department", "DepartmentId", string.Empty);
             }
             if (this.DataSet.Tables.IndexOf("HRM_Position") < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_Position", "PositionId", string.Empty);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_Position", "PositionId", string.Empty);
             }
             if (this.DataSet.Tables.IndexOf("HRM_JobLevel") < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HRM_JobLevel", "JobLevelId", string.Empty);
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HRM_JobLevel", "JobLevelId", string.Empty);
             }
         }
         #region -- Add New, Update Data --
@@ -88,8 +88,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         {
             DateTime nowVal = DateTime.Now;
             DataRow newRow = base.AddNew();
-            newRow["AuthorID"] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
-            newRow["UserID"] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID;
+            newRow["AuthorID"] = this.GARRERIAMain.UserInfo.EmployeeId;
+            newRow["UserID"] = this.GARRERIAMain.UserInfo.UserID;
             newRow["RegistrationDate"] = new DateTime(nowVal.Year, nowVal.Month, nowVal.Day, nowVal.Hour, nowVal.Minute, nowVal.Second);
             newRow["ProgressStatus"] = Job_Tran_Status.DRAFT;
             newRow["WaitingForStatus"] = Job_Tran_Status.CHECK;
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 if (row.RowState == DataRowState.Added)
                 {
                     DateTime nowVal = DateTime.Now;
-                    row["UserID"] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID;
+                    row["UserID"] = this.GARRERIAMain.UserInfo.UserID;
                     row["RegistrationDate"] = new DateTime(nowVal.Year, nowVal.Month, nowVal.Day, nowVal.Hour, nowVal.Minute, nowVal.Second);
                 }
             }
@@ -121,7 +121,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     if (row.RowState == DataRowState.Added)
                     {
                         DateTime nowVal = DateTime.Now;
-                        row["UserID"] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID;
+                        row["UserID"] = this.GARRERIAMain.UserInfo.UserID;
                         row["RegistrationDate"] = new DateTime(nowVal.Year, nowVal.Month, nowVal.Day, nowVal.Hour, nowVal.Minute, nowVal.Second);
                     }
                 }

@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             result[HRM_Company_Job_Transaction.STATUS] = Job_Tran_Status.CHECK;
             result[HRM_Company_Job_Transaction.SYNC_STATUS] = Job_Tran_Status.CHECK;
-            result[HRM_Company_Job_Transaction.CHECKER_KEY] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId;
+            result[HRM_Company_Job_Transaction.CHECKER_KEY] = GARRERIAMain.UserInfo.EmployeeId;
             // WRKER_KEY prefers CANDIDATE_KEY. When that value is empty, a non-empty
             // RECRUIT_WRKER_KEY is used. REFERRAL_WRKER_KEY applies only when the row has no
             // CANDIDATE_KEY column at all.
@@ -199,7 +199,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             result[HRM_Company_Job_Transaction.STATUS] = Job_Tran_Status.CHECK;
             result[HRM_Company_Job_Transaction.SYNC_STATUS] = Job_Tran_Status.CHECK;
-            result[HRM_Company_Job_Transaction.CHECKER_KEY] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId;
+            result[HRM_Company_Job_Transaction.CHECKER_KEY] = GARRERIAMain.UserInfo.EmployeeId;
             // When CANDIDATE_KEY is empty, the worker falls back to CHECK_IN_KEY, and CHECK_IN_KEY
             // is always recorded as the recruiter.
             if (!row[HRM_Company_Job_Candidate.CANDIDATE_KEY].ToString().In(string.Empty))

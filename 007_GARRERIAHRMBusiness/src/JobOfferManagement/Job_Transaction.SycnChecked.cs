@@ -64,7 +64,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             rowReturn[Job_TransactionAux.Job_Tran_Status] = Job_Tran_Status.CHECK;
             rowReturn[Job_TransactionAux.Transfer_Status] = Job_Tran_Status.CHECKED;
-            rowReturn[Job_TransactionAux.Transfer_By] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+            rowReturn[Job_TransactionAux.Transfer_By] = this.GARRERIAMain.UserInfo.EmployeeId;
             // Both times come from the source's Transfer_Time. If that column is absent,
             // CHECK_TIME and Transfer_Time stay at their defaults.
             if (row.Table.Columns.Contains(Job_TransactionAux.Transfer_Time))
@@ -141,7 +141,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             {
                 // If the setting is missing or cannot be read as a boolean, the exception is
                 // swallowed and the flag stays false, so the status-forcing branch runs.
-                is_update_qtySignImage = (bool)Convert.ToBoolean(((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(Job_TransactionAux.SET_UPDATE_QTY_SIGNIMAGE_WHEN_CHECK));
+                is_update_qtySignImage = (bool)Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar(Job_TransactionAux.SET_UPDATE_QTY_SIGNIMAGE_WHEN_CHECK));
             }
             catch (Exception Ex)
             {
@@ -219,7 +219,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             rowReturn[Job_TransactionAux.Job_Tran_Status] = Job_Tran_Status.CHECK;
             rowReturn[Job_TransactionAux.Transfer_Status] = Job_Tran_Status.CHECKED;
-            rowReturn[Job_TransactionAux.Transfer_By] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+            rowReturn[Job_TransactionAux.Transfer_By] = this.GARRERIAMain.UserInfo.EmployeeId;
             if (row.Table.Columns.Contains(Job_TransactionAux.Transfer_Time))
             {
                 rowReturn[Job_TransactionAux.CHECK_TIME] = row[Job_TransactionAux.Transfer_Time];
@@ -313,7 +313,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             rowReturn[Job_TransactionAux.Job_Tran_Status] = Job_Tran_Status.CHECK;
             rowReturn[Job_TransactionAux.Transfer_Status] = Job_Tran_Status.CHECKED;
-            rowReturn[Job_TransactionAux.Transfer_By] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+            rowReturn[Job_TransactionAux.Transfer_By] = this.GARRERIAMain.UserInfo.EmployeeId;
             // Both times come from the source's CHK_TIME, unlike the other overloads, which read
             // Transfer_Time.
             rowReturn[Job_TransactionAux.CHECK_TIME] = row[Job_TransactionAux.CHK_TIME];

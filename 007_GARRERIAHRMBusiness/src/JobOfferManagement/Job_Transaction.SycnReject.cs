@@ -65,7 +65,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // REFF_KEY carries the reason for the transaction, here REJECT, while JOB_TRAN_STATUS
             // carries the review state.
             rTemp["REFF_KEY"] = Job_Tran_Status.REJECT;
-            rTemp["PERSON_ID"] =  ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId;
+            rTemp["PERSON_ID"] =  base.GARRERIAMain.UserInfo.EmployeeId;
 
 
             if (row.Table.Columns.Contains("REQ_ID"))
@@ -215,7 +215,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             rTemp["JOB_TRAN_STATUS"] = Job_Tran_Status.CHECK;
 
             rTemp["REFF_KEY"] = Job_Tran_Status.REJECT;
-            rTemp["PERSON_ID"] = ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId;
+            rTemp["PERSON_ID"] = base.GARRERIAMain.UserInfo.EmployeeId;
 
             if (row.Table.Columns.Contains("REQ_ID"))
             {
@@ -367,7 +367,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             rTemp["REFF_KEY"] = Job_Tran_Status.WITHDRAW;
 
-            rTemp["PERSON_ID"] = ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.EmployeeId;
+            rTemp["PERSON_ID"] = base.GARRERIAMain.UserInfo.EmployeeId;
 
             // This reads VAC_ID first and falls back to REQ_ID when there is no VAC_ID column.
             // It differs from the REQ_ID-first rule used above.

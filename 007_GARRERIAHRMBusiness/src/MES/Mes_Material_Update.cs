@@ -28,14 +28,14 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(7285), DbType.Decimal, IntTable.Get(323936) != 0));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(3540343), DbType.Decimal, IntTable.Get(323944) != 0));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(3567793), DbType.Decimal, IntTable.Get(323952) != 0));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(1730405), DbType.Decimal, IntTable.Get(323960) != 0));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(3570238), DbType.Decimal, IntTable.Get(323968) != 0));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(84668), DbType.Decimal, IntTable.Get(323976) != 0));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(156569), DbType.Decimal, IntTable.Get(323984) != 0));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(11982), DbType.Decimal, IntTable.Get(323992) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(7285), DbType.Decimal, IntTable.Get(323936) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(3540343), DbType.Decimal, IntTable.Get(323944) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(3567793), DbType.Decimal, IntTable.Get(323952) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1730405), DbType.Decimal, IntTable.Get(323960) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(3570238), DbType.Decimal, IntTable.Get(323968) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(84668), DbType.Decimal, IntTable.Get(323976) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(156569), DbType.Decimal, IntTable.Get(323984) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(11982), DbType.Decimal, IntTable.Get(323992) != 0));
         }
         public override void LoadEmptyData()
         {
@@ -52,7 +52,7 @@ namespace GARRERIA.HRMBusiness.MES
                 // repeated calls do not add it twice.
                 if (DataSet.Tables.IndexOf(StringTable.Get(3567818)) < IntTable.Get(324008))
                 {
-                    DataTable NvBagType = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, StringTable.Get(3567818), StringTable.Get(3567843), StringTable.Get(31517));
+                    DataTable NvBagType = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(3567818), StringTable.Get(3567843), StringTable.Get(31517));
                 }
             }
         }
@@ -65,9 +65,9 @@ namespace GARRERIA.HRMBusiness.MES
             {
                 strsql += StringTable.Get(3570257);
             }
-            DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, StringTable.Get(3567793), DbType.Decimal, WareHouse_Id);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, TableName);
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
+            GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(3567793), DbType.Decimal, WareHouse_Id);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = (DataSet.Tables[TableName]);
             // Set the key again after every load, because LoadDataSet may rebuild the table. Rows
             // for one item stay unique per warehouse, and a second row with the same item and

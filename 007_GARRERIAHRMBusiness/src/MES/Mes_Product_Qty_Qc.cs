@@ -28,33 +28,33 @@ namespace GARRERIA.HRMBusiness.MES
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
 
             #region SETURE
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Team_Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Timeline_Date, DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Date_Output, DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Timeline_Date2, DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Plan_Qty, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Qty, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_QtyQC, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Error, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_FrameBurst, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Broken, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Miss, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_NotStitched, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_NotConforming, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_NotLine, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Sample, DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Monitor_Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Line_Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Description, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Title, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Style_Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Code, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Unit, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Pr_Org_Id, DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Is_Status, DbType.Boolean, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, FieldName.Timeline_Num, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Id, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Team_Id, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Id, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Timeline_Date, DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Date_Output, DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Timeline_Date2, DbType.DateTime, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Plan_Qty, DbType.Double, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Qty, DbType.Double, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_QtyQC, DbType.Double, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Error, DbType.Double, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_FrameBurst, DbType.Double, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Broken, DbType.Double, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Miss, DbType.Double, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_NotStitched, DbType.Double, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_NotConforming, DbType.Double, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_NotLine, DbType.Double, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Sample, DbType.Double, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Monitor_Id, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Line_Id, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Description, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Title, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Style_Id, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Code, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Product_Unit, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Pr_Org_Id, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Is_Status, DbType.Boolean, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, FieldName.Timeline_Num, DbType.String, false));
 
             // Order_Id and the 31 day columns are listed as excluded, so they take no part in the
             // base class's normal field handling.
@@ -63,7 +63,7 @@ namespace GARRERIA.HRMBusiness.MES
             // Column_Id31.
             for (int i = 1; i <= 31; i++)
             {
-                FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, string.Concat(FieldName.Column_Id, i.ToString()), DbType.Double, false));
+                FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, string.Concat(FieldName.Column_Id, i.ToString()), DbType.Double, false));
                 ExcludedFieldList = string.Concat(ExcludedFieldList, ";Column_Id", i.ToString());
             }
             #endregion
@@ -81,15 +81,15 @@ namespace GARRERIA.HRMBusiness.MES
             if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Constant.Table_Name.Organization) < 0)
             {
                 string sql = "SELECT * FROM Organization where Is_Deleted = FALSE AND Id IN (SELECT item FROM ufn_splitString(@List_Pr_Org,'|')) ORDER BY Code";
-                System.Data.Common.DbCommand sqlCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(sqlCommand, "List_Pr_Org", DbType.String, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ListPrOrganizationID.Replace(";", "|"));
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(sqlCommand, DataSet, GARRERIA.HRMBusiness.Constant.Table_Name.Organization);
+                System.Data.Common.DbCommand sqlCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                this.GARRERIAMain.DbMain.AddInParameter(sqlCommand, "List_Pr_Org", DbType.String, this.GARRERIAMain.UserInfo.ListPrOrganizationID.Replace(";", "|"));
+                this.GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, GARRERIA.HRMBusiness.Constant.Table_Name.Organization);
             }
             if (DataSet.Tables.IndexOf(Table_Name.Mes_Timeline_Column) < 0)
             {
                 string sql = "SELECT * FROM Mes_Timeline_Column where Is_Deleted = FALSE";
-                System.Data.Common.DbCommand sqlCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(sqlCommand, DataSet, Table_Name.Mes_Timeline_Column);
+                System.Data.Common.DbCommand sqlCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                this.GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, Table_Name.Mes_Timeline_Column);
 
                 //Tạo khoá chính cho bảng Mes_Timeline_Column
                 DataTable tbTmp = DataSet.Tables[Table_Name.Mes_Timeline_Column];
@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.MES
             }
             if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.Constant.Table_Name.Product_Style) < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadData(DataSet, GARRERIA.HRMBusiness.Constant.Table_Name.Product_Style, FieldName.Is_Deleted, 0);
+                this.GARRERIAMain.TableManager.LoadData(DataSet, GARRERIA.HRMBusiness.Constant.Table_Name.Product_Style, FieldName.Is_Deleted, 0);
             }
         }
         #endregion
@@ -109,8 +109,8 @@ namespace GARRERIA.HRMBusiness.MES
         {
             // "1=2" returns no rows but still creates a table with the full schema.
             string sql = string.Concat("SELECT * FROM ", TableName, " where 1=2");
-            System.Data.Common.DbCommand sqlCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(sqlCommand, DataSet, this.TableName);
+            System.Data.Common.DbCommand sqlCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, this.TableName);
             this.DataTable = DataSet.Tables[this.TableName];
 
             LoadOtherDm();
@@ -146,16 +146,16 @@ namespace GARRERIA.HRMBusiness.MES
                 }
             }
             sql = string.Concat(sql, " Order By ", FieldName.Timeline_Date);
-            System.Data.Common.DbCommand sqlCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(sqlCommand, "dayStart", DbType.DateTime, dayStart); //them tham so dayStart
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(sqlCommand, "dayEnd", DbType.DateTime, dayEnd); //them tham so dayEnd
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(sqlCommand, FieldName.Timeline_Date, DbType.DateTime, FilterDate); //them tham so Timeline_Date            
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(sqlCommand, FieldName.Pr_Org_Id, DbType.String, Pr_Org_Id); //them tham so Pr_Org_Id           
+            System.Data.Common.DbCommand sqlCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(sqlCommand, "dayStart", DbType.DateTime, dayStart); //them tham so dayStart
+            this.GARRERIAMain.DbMain.AddInParameter(sqlCommand, "dayEnd", DbType.DateTime, dayEnd); //them tham so dayEnd
+            this.GARRERIAMain.DbMain.AddInParameter(sqlCommand, FieldName.Timeline_Date, DbType.DateTime, FilterDate); //them tham so Timeline_Date            
+            this.GARRERIAMain.DbMain.AddInParameter(sqlCommand, FieldName.Pr_Org_Id, DbType.String, Pr_Org_Id); //them tham so Pr_Org_Id           
             if (filterEmployee)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(sqlCommand, "Employee_Id", DbType.String, Employee_Id.Replace(";", "|"));
+                this.GARRERIAMain.DbMain.AddInParameter(sqlCommand, "Employee_Id", DbType.String, Employee_Id.Replace(";", "|"));
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(sqlCommand, DataSet, this.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, this.TableName);
             this.DataTable = DataSet.Tables[this.TableName];
             //tạo key cho các table
             if (Type_LoadData == "Shift")
@@ -179,9 +179,9 @@ namespace GARRERIA.HRMBusiness.MES
                 if (DataSet.Tables.IndexOf(Table_Name.Menu_Column) < 0)
                 {
                     sql = string.Concat("SELECT * FROM ", Table_Name.Menu_Column, " WHERE ", FieldName.Is_Deleted, " = 0 AND Menu_Id = @Menu_Id Order By ", FieldName.Order_No);
-                    sqlCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(sqlCommand, "Menu_Id", DbType.String, Menu_Id); //them tham so Menu_id
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(sqlCommand, DataSet, Table_Name.Menu_Column);
+                    sqlCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                    this.GARRERIAMain.DbMain.AddInParameter(sqlCommand, "Menu_Id", DbType.String, Menu_Id); //them tham so Menu_id
+                    this.GARRERIAMain.DbMain.LoadDataSet(sqlCommand, DataSet, Table_Name.Menu_Column);
                 }
                 // The pivot table must be built before it is filled, and it depends on Menu_Column
                 // being present.
@@ -200,7 +200,7 @@ namespace GARRERIA.HRMBusiness.MES
                 DataSet.Tables.Remove(DataTableTmp);
             }
             string sql = string.Concat("SELECT * FROM ", base.TableName, " where 1=2");
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql), DataSet, TableNameTmp);
+            this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(sql), DataSet, TableNameTmp);
             DataTableTmp = DataSet.Tables[TableNameTmp];
             DataColumn dtColumn;
             foreach (FieldInfo row in this.FieldCollection)

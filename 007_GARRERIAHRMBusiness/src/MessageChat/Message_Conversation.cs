@@ -147,9 +147,9 @@ namespace GARRERIA.HRMBusiness.MessageChat {
             var dr = base.AddNew();
             dr["created_on"] = System.DateTime.Now;
             dr["updated_on"] = System.DateTime.Now;
-            dr["creator_id"] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId;
-            dr["employee_id_creator"] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId;
-            dr["creator"] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+            dr["creator_id"] = GARRERIAMain.UserInfo.EmployeeId;
+            dr["employee_id_creator"] = GARRERIAMain.UserInfo.EmployeeId;
+            dr["creator"] = GARRERIAMain.UserInfo.UserID;
             dr["conversation_status"] = Message_Conversation_Status.Created;
             return dr;
         }

@@ -27,7 +27,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 			Params[0] = "SELECT fm.Job_Tran_Id, fm.Job_Tran_Ref_id, fm.Job_Tran_No, fm.Created_By, fm.Created_Date, fm.Modified_By, fm.Modified_Date, fm.Ref_Job_Tran_Id, fm.Request_Date, fm.Organization_Id, fm.Employee_Id, fm.Job_Tran_Type, fm.Job_Tran_Status, fm.Approved_Date, fm.Remark AS REMARK_TRAN, fm.Reason_id, fm.Country_Id, fm.Area_Id, fm.Trans_Status_Id, fm.Transaction_Source, fm.Job_Level, fm.Work_Plan_Type, fm.Job_Level_L1, fm.Job_Level_L2, fm.Job_Level_L3, fm.Job_Level_L4, fm.Job_Level_L5, fm.Approved_By, fm.Proposed_Employee_Id, fm.Proposed_Organization_Id, fm.Owner_Id, fm.Step_Id, '' AS Pic_Name FROM Job_Tran fm WHERE (fm.Created_By LIKE @Created_By OR fm.Job_Tran_Status = '";
 			Params[1] = Job_Tran_Status.CANCEL;
 			Params[2] = "' OR fm.Owner_Id LIKE @Owner_Id OR fm.Employee_Id = '";
-			Params[3] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId;
+			Params[3] = GARRERIAMain.UserInfo.EmployeeId;
 			Params[4] = "')";
 			string str = String.Concat(Params);
 			if (Condittion.Length > 0)
@@ -38,7 +38,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 				}
 				else
 				{
-					str = str + " AND " + Condittion + " AND " + ((GARRERIAMainBase)GARRERIAMain).IdManager.GetStringValue(TableNameOrig, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+					str = str + " AND " + Condittion + " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
 				}
 			}
 			else
@@ -49,7 +49,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 				}
 				else
 				{
-					str = str + " AND " + ((GARRERIAMainBase)GARRERIAMain).IdManager.GetStringValue(TableNameOrig, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+					str = str + " AND " + GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
 				}
 				if (Start.Year != 1900)
 				{
@@ -80,10 +80,10 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 				}
 
 				str = str + " AND (fm.Job_Tran_Status NOT IN ('" + Job_Tran_Status.DRAFT + "', '" + Job_Tran_Status.WITHDRAW
-					+ "') OR fm.Organization_Id LIKE " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Organization_Id")
-					+ " OR fm.Employee_Id = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Employee_Id")
-					+ " OR fm.Proposed_Employee_Id = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Employee_Id")
-					+ " OR fm.Approved_By = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Employee_Id")
+					+ "') OR fm.Organization_Id LIKE " + GARRERIAMain.BuildParameterName("Organization_Id")
+					+ " OR fm.Employee_Id = " + GARRERIAMain.BuildParameterName("Employee_Id")
+					+ " OR fm.Proposed_Employee_Id = " + GARRERIAMain.BuildParameterName("Employee_Id")
+					+ " OR fm.Approved_By = " + GARRERIAMain.BuildParameterName("Employee_Id")
 					+ ")";
 				if (IsShowByStep == 1)
 				{
@@ -116,16 +116,16 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 				DataTable.Clear();
 			}
 
-			DbCommand Dc = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(str);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(Dc, "Employee_Id", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(Dc, "Organization_Id", DbType.String, "%" + ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId + "%");
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(Dc, "Owner_Id", DbType.String, "%" + ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId + "%");
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(Dc, "Created_By", DbType.String, "%" + ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId + "%");
-			((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(Dc, DataSet, TableName);
+			DbCommand Dc = GARRERIAMain.DbMain.GetSqlStringCommand(str);
+			GARRERIAMain.DbMain.AddInParameter(Dc, "Employee_Id", DbType.String, GARRERIAMain.UserInfo.EmployeeId);
+			GARRERIAMain.DbMain.AddInParameter(Dc, "Organization_Id", DbType.String, "%" + GARRERIAMain.UserInfo.EmployeeId + "%");
+			GARRERIAMain.DbMain.AddInParameter(Dc, "Owner_Id", DbType.String, "%" + GARRERIAMain.UserInfo.EmployeeId + "%");
+			GARRERIAMain.DbMain.AddInParameter(Dc, "Created_By", DbType.String, "%" + GARRERIAMain.UserInfo.EmployeeId + "%");
+			GARRERIAMain.DbMain.LoadDataSet(Dc, DataSet, TableName);
 			DataTable = DataSet.Tables[TableName];
 			str = "SELECT fm.Job_Tran_Id, Em.Name_Lc AS Employee_Name FROM Job_Tran_Detail fm LEFT JOIN Hrm_Employee Em ON Em.Employee_Id = fm.Employee_Id";
-			Dc = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(str);
-			DataTable IdrDetail = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(Dc, "Detail");
+			Dc = GARRERIAMain.DbMain.GetSqlStringCommand(str);
+			DataTable IdrDetail = GARRERIAMain.DbMain.LoadDataTable(Dc, "Detail");
 
 			foreach (DataRow Dr in DataTable.Rows)
 			{

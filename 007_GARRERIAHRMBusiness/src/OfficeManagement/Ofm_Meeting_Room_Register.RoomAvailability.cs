@@ -43,13 +43,13 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
             // The query text refers to the TIME_START and TIME_END names through GetValue. The
             // parameters added below must use those same names, or the placeholders stay unbound.
-            string sql = XString.Join(A.Pr2.BOOKING_SELECT, s, A.Pr2.BOOKING_STATUS, Dm_Ofm_Status.Approve, A.Pr2.BOOKING_TIME_1, ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(A.Const.TIME_START), A.Pr2.BOOKING_TIME_2, ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(A.Const.TIME_START), A.Pr2.BOOKING_TIME_3, ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(A.Const.TIME_END), A.Pr2.BOOKING_TIME_4, ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(A.Const.TIME_END), A.Pr2.BOOKING_TIME_5, ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(A.Const.TIME_START), A.Pr2.BOOKING_TIME_6, ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(A.Const.TIME_END), A.Pr2.BOOKING_TIME_END);
-            DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, A.Const.TIME_START, DbType.DateTime, time_start);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, A.Const.TIME_END, DbType.DateTime, time_end);
+            string sql = XString.Join(A.Pr2.BOOKING_SELECT, s, A.Pr2.BOOKING_STATUS, Dm_Ofm_Status.Approve, A.Pr2.BOOKING_TIME_1, this.GARRERIAMain.BuildParameterName(A.Const.TIME_START), A.Pr2.BOOKING_TIME_2, this.GARRERIAMain.BuildParameterName(A.Const.TIME_START), A.Pr2.BOOKING_TIME_3, this.GARRERIAMain.BuildParameterName(A.Const.TIME_END), A.Pr2.BOOKING_TIME_4, this.GARRERIAMain.BuildParameterName(A.Const.TIME_END), A.Pr2.BOOKING_TIME_5, this.GARRERIAMain.BuildParameterName(A.Const.TIME_START), A.Pr2.BOOKING_TIME_6, this.GARRERIAMain.BuildParameterName(A.Const.TIME_END), A.Pr2.BOOKING_TIME_END);
+            DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, A.Const.TIME_START, DbType.DateTime, time_start);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, A.Const.TIME_END, DbType.DateTime, time_end);
             // Keeps only rows whose TRANSTAT value lies within the SqlDateTime range (1753-01-01
             // to 9999-12-31). A DBNull in that column makes the cast throw.
-            var Check = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(dbCommand, A.ShareTable.BOOKING_ROOM).AsEnumerable().Where(r => (DateTime)r[A.Const.TRANSTAT] >= (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue && (DateTime)r[A.Const.TRANSTAT] <= (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue).ToArray();
+            var Check = this.GARRERIAMain.DbMain.LoadDataTable(dbCommand, A.ShareTable.BOOKING_ROOM).AsEnumerable().Where(r => (DateTime)r[A.Const.TRANSTAT] >= (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue && (DateTime)r[A.Const.TRANSTAT] <= (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue).ToArray();
 
             if (Check.Length == 0)
             {
@@ -92,11 +92,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 s = XString.Join(A.Pr2.transtatus, GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT, A.Pr2.transtat, GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CHECK, A.Pr2.transtat, GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CHECKED, A.Pr2.transtat, GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.APPROVED, A.Pr2.transtat_end);
             }
 
-            string sql = XString.Join(A.Pr2.BOOKED_SELECT, s, A.Pr2.BOOKING_STATUS, Dm_Ofm_Status.Approve, A.Pr2.BOOKING_TIME_1, ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(A.Const.TIME_START), A.Pr2.BOOKING_TIME_2, ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(A.Const.TIME_START), A.Pr2.BOOKING_TIME_3, ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(A.Const.TIME_END), A.Pr2.BOOKING_TIME_4, ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(A.Const.TIME_END), A.Pr2.BOOKING_TIME_5, ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(A.Const.TIME_START), A.Pr2.BOOKING_TIME_6, ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(A.Const.TIME_END), A.Pr2.BOOKING_TIME_END);
-            DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, A.Const.TIME_START, DbType.DateTime, Start);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, A.Const.TIME_END, DbType.DateTime, End);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, A.ShareTable.BOOKED_ROOM);
+            string sql = XString.Join(A.Pr2.BOOKED_SELECT, s, A.Pr2.BOOKING_STATUS, Dm_Ofm_Status.Approve, A.Pr2.BOOKING_TIME_1, this.GARRERIAMain.BuildParameterName(A.Const.TIME_START), A.Pr2.BOOKING_TIME_2, this.GARRERIAMain.BuildParameterName(A.Const.TIME_START), A.Pr2.BOOKING_TIME_3, this.GARRERIAMain.BuildParameterName(A.Const.TIME_END), A.Pr2.BOOKING_TIME_4, this.GARRERIAMain.BuildParameterName(A.Const.TIME_END), A.Pr2.BOOKING_TIME_5, this.GARRERIAMain.BuildParameterName(A.Const.TIME_START), A.Pr2.BOOKING_TIME_6, this.GARRERIAMain.BuildParameterName(A.Const.TIME_END), A.Pr2.BOOKING_TIME_END);
+            DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, A.Const.TIME_START, DbType.DateTime, Start);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, A.Const.TIME_END, DbType.DateTime, End);
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, A.ShareTable.BOOKED_ROOM);
         }
     }
 }

@@ -51,53 +51,53 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         override public void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ORG_ID", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ORDER_NUMBER", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ITEM_TYPE", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ITEM_REASON", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "CHECK_TIMES", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "CAUSE", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "METHODS", System.Data.DbType.Int32, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "methods_select", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "STEP_NUMBER", System.Data.DbType.Int32, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ISVIOLATION", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ISINSPECTOR", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ISGUARDED", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Start_check_time", System.Data.DbType.Date, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ISESCORT", System.Data.DbType.Date, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "IMAGES", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "VIDEOS", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "AUDIORECORDINGS", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Isreceived", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Report", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "time_check", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "position_id", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "SCHEDULE_ID", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "note", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "violation_level", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "work_status", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "ISHANDLE", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "LATITUDE", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "LONGITUDE", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "SIGN_SCREEN", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "SIGN", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "SHIFT_ID", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "work_time", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "id_patrol", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "file_path", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Created_Date", System.Data.DbType.DateTime, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Created_by", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Modified_Date", System.Data.DbType.DateTime, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Modified_by", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Owner_Id", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Owner_Department_Id", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Owner_Organization_Id", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Owner_Company_Id", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Version", System.Data.DbType.Int64, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Status", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Remark", System.Data.DbType.String, DataField.General.CHECK));
-            this.FieldCollection.Add(((GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "LINE_ID", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORG_ID", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EMPLOYEE_ID", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ORDER_NUMBER", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_TYPE", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ITEM_REASON", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHECK_TIMES", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CAUSE", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "METHODS", System.Data.DbType.Int32, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "methods_select", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STEP_NUMBER", System.Data.DbType.Int32, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ISVIOLATION", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ISINSPECTOR", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ISGUARDED", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start_check_time", System.Data.DbType.Date, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ISESCORT", System.Data.DbType.Date, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IMAGES", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "VIDEOS", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "AUDIORECORDINGS", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Isreceived", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Report", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "time_check", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "position_id", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SCHEDULE_ID", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "violation_level", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "work_status", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ISHANDLE", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LATITUDE", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LONGITUDE", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN_SCREEN", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SIGN", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SHIFT_ID", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "work_time", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id_patrol", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "file_path", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_Date", System.Data.DbType.DateTime, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_by", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Date", System.Data.DbType.DateTime, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_by", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Owner_Id", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Owner_Department_Id", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Owner_Organization_Id", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Owner_Company_Id", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Version", System.Data.DbType.Int64, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", System.Data.DbType.String, DataField.General.CHECK));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "LINE_ID", System.Data.DbType.String, DataField.General.CHECK));
             ExcludedFieldList = "ENTRANCE_ID";
         }
 
@@ -105,42 +105,42 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             if (this.DataSet.Tables.IndexOf("EMPLOYEE_DM") < 0)
             {
-                DataTable dr = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "EMPLOYEE_DM", "EMPLOYEE_LIST", "CHECK");
+                DataTable dr = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "EMPLOYEE_DM", "EMPLOYEE_LIST", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("DEPARTMENT_DM") < 0)
             {
-                DataTable fr = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "DEPARTMENT_DM", "DEPARTMENT_LIST", "CHECK");
+                DataTable fr = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DEPARTMENT_DM", "DEPARTMENT_LIST", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("ORG_SRC") < 0)
             {
-                DataTable gc = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "ORG_SRC", "VW_ORGANIZATION", "CHECK");
+                DataTable gc = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ORG_SRC", "VW_ORGANIZATION", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("COMPANY_SRC") < 0)
             {
-                DataTable gn = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "COMPANY_SRC", "VW_COMPANY", "CHECK");
+                DataTable gn = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "COMPANY_SRC", "VW_COMPANY", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("HR_AFA_SHIFT_SOURCE") < 0)
             {
-                DataTable gy = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "HR_AFA_SHIFT_SOURCE", "HR_AFA_SHIFT", "CHECK");
+                DataTable gy = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_AFA_SHIFT_SOURCE", "HR_AFA_SHIFT", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_TREE_SOURCE") < 0)
             {
-                DataTable hj = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "DM_TREE_SOURCE", "DM_TREE", "CHECK");
+                DataTable hj = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_TREE_SOURCE", "DM_TREE", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("DM_TREE_SOURCE_1") < 0)
             {
-                DataTable hu = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "DM_TREE_SOURCE_1", "VW_DM_TREE", "CHECK");
+                DataTable hu = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_TREE_SOURCE_1", "VW_DM_TREE", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("ORG_SHORT_NAME_SOURCE") < 0)
             {
-                DataTable @if = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "ORG_SHORT_NAME_SOURCE", "ORG_SHORT_NAME_SOURCE", "CHECK");
+                DataTable @if = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ORG_SHORT_NAME_SOURCE", "ORG_SHORT_NAME_SOURCE", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("Dm_Status_Booking") < 0)
@@ -150,19 +150,19 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
             if (this.DataSet.Tables.IndexOf("SHIFT_SOURCE") < 0)
             {
-                DataTable iy = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "SHIFT_SOURCE", "VW_HR_AFA_SHIFT", "CHECK");
+                DataTable iy = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "SHIFT_SOURCE", "VW_HR_AFA_SHIFT", "CHECK");
             }
 
             if (this.DataSet.Tables.IndexOf("OFF_LINE_TABLET") < 0)
             {
-                DataTable jj = ((GARRERIAMainBase)(this.GARRERIAMain)).TableManager.LoadLocalizedTable(this.DataSet, "OFF_LINE_TABLET", "[HR_OFFICES_SHIFT_SCHEDULE_EMPLOYEE]", "Where Valid_From >= cast(getdate() as date) group by Employee_id");
+                DataTable jj = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "OFF_LINE_TABLET", "[HR_OFFICES_SHIFT_SCHEDULE_EMPLOYEE]", "Where Valid_From >= cast(getdate() as date) group by Employee_id");
             }
 
             if (this.DataSet.Tables.IndexOf("Template") < 0)
             {
                 string sql = "select * from[HR_UTIL_EMAIL_TEMPLATE] where Code = '2395' or Code = '2394' or Code = '2472' or Code = '011129' or Code = '2462' or Code = '2465' or Code = '1049' or Code = '2470' or Code = '2491' or Code = '2492' or Code = '2493'";
-                DbCommand dbCommand = ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.LoadDataSet(dbCommand, this.DataSet, "Template");
+                DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, "Template");
 
             }
         }
@@ -176,9 +176,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 " Group by JOB.JOB_TRAN_ID) VW FOR XML PATH('') ) AS JOB_TRAN) AS A" };
 
             string sql = string.Concat(textList);
-            DbCommand dbCommand = ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", System.Data.DbType.String, ((GARRERIAMainBase)(this.GARRERIAMain)).UserInfo.EmployeeId);
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+            DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", System.Data.DbType.String, this.GARRERIAMain.UserInfo.EmployeeId);
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             this.LoadOtherDm();
         }
@@ -193,9 +193,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 " Group by JOB.JOB_TRAN_ID) VW FOR XML PATH('') ) AS JOB_TRAN) AS A" };
 
             string sql = string.Concat(textList);
-            DbCommand dbCommand = ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", System.Data.DbType.String, ((GARRERIAMainBase)(this.GARRERIAMain)).UserInfo.EmployeeId);
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+            DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", System.Data.DbType.String, this.GARRERIAMain.UserInfo.EmployeeId);
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }
 
@@ -225,11 +225,11 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             else if (this.IsManager)
             {
                 string[] textList1 = {" (SELECT * FROM OFM_WORK_SHIFT WORK_SHIFT WHERE " +
-                    ((GARRERIAMainBase)(this.GARRERIAMain)).BuildStatusWhereHaveDelete("") + " and (Work_time BETWEEN '" + Functions.ParseDateTime(this.Start) + "' and '" + Functions.ParseDateTime(this.End) +
-                    "') AND (ORG_ID IN (" + ((GARRERIAMainBase)(this.GARRERIAMain)).GetArrays("SELECT DESIRED_ORG_ID FROM PM_EVALUTION_MANAGER WHERE EMPLOYEE_ID = " + ((GARRERIAMainBase)(this.GARRERIAMain)).UserInfo.EmployeeId) +
-                    ") OR EMPLOYEE_ID IN (SELECT EMPLOYEE_ID  FROM HR_EMPLOYEE WHERE DEPARTMENT_ID IN (" + ((GARRERIAMainBase)(this.GARRERIAMain)).GetArrays("SELECT DESIRED_DEPARTMENT_ID FROM PM_EVALUTION_MANAGER WHERE EMPLOYEE_ID = " +
-                    ((GARRERIAMainBase)(this.GARRERIAMain)).UserInfo.EmployeeId) + ")) " + " OR EMPLOYEE_ID IN (SELECT EMPLOYEE_ID  FROM HR_EMPLOYEE WHERE ORG_GROUP_ID IN (" +
-                    ((GARRERIAMainBase)(this.GARRERIAMain)).GetArrays("SELECT DESIRED_ORG_ID FROM PM_EVALUTION_MANAGER WHERE EMPLOYEE_ID = " + ((GARRERIAMainBase)(this.GARRERIAMain)).UserInfo.EmployeeId) +
+                    this.GARRERIAMain.BuildStatusWhereHaveDelete("") + " and (Work_time BETWEEN '" + Functions.ParseDateTime(this.Start) + "' and '" + Functions.ParseDateTime(this.End) +
+                    "') AND (ORG_ID IN (" + this.GARRERIAMain.GetArrays("SELECT DESIRED_ORG_ID FROM PM_EVALUTION_MANAGER WHERE EMPLOYEE_ID = " + this.GARRERIAMain.UserInfo.EmployeeId) +
+                    ") OR EMPLOYEE_ID IN (SELECT EMPLOYEE_ID  FROM HR_EMPLOYEE WHERE DEPARTMENT_ID IN (" + this.GARRERIAMain.GetArrays("SELECT DESIRED_DEPARTMENT_ID FROM PM_EVALUTION_MANAGER WHERE EMPLOYEE_ID = " +
+                    this.GARRERIAMain.UserInfo.EmployeeId) + ")) " + " OR EMPLOYEE_ID IN (SELECT EMPLOYEE_ID  FROM HR_EMPLOYEE WHERE ORG_GROUP_ID IN (" +
+                    this.GARRERIAMain.GetArrays("SELECT DESIRED_ORG_ID FROM PM_EVALUTION_MANAGER WHERE EMPLOYEE_ID = " + this.GARRERIAMain.UserInfo.EmployeeId) +
                     ")))WORK_SHIFT" };  
                 sql = string.Concat(textList1);
             }
@@ -263,26 +263,26 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             }
             sql = sql.StringWhereAdd("WORK_SHIFT.Status != '" + Base.Utilities.Variables.DataStatus.DeleteState + "') ");
 
-            DbCommand dbCommand = ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", System.Data.DbType.String,((GARRERIAMainBase)(this.GARRERIAMain)).UserInfo.EmployeeId);
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "GROUP_ID", System.Data.DbType.String, ((GARRERIAMainBase)(this.GARRERIAMain)).UserInfo.GetValue("ORG_GROUP_ID", "GROUP_ID").ToString()
-                + ((GARRERIAMainBase)(this.GARRERIAMain)).UserInfo.GetValue("DEPARTMENT_ID","GROUP_ID").ToString() + ((GARRERIAMainBase)(this.GARRERIAMain)).UserInfo.GetValue("ORG_CODE", "GROUP_ID").ToString());
+            DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", System.Data.DbType.String,this.GARRERIAMain.UserInfo.EmployeeId);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "GROUP_ID", System.Data.DbType.String, this.GARRERIAMain.UserInfo.GetValue("ORG_GROUP_ID", "GROUP_ID").ToString()
+                + this.GARRERIAMain.UserInfo.GetValue("DEPARTMENT_ID","GROUP_ID").ToString() + this.GARRERIAMain.UserInfo.GetValue("ORG_CODE", "GROUP_ID").ToString());
 
             if (!this.Pr_Key.IsEquals(""))
             {
-                ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "ORG_ID", System.Data.DbType.String, this.Pr_Key);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "ORG_ID", System.Data.DbType.String, this.Pr_Key);
             }
             else
             {
-                ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "ORG_ID", System.Data.DbType.String, ((GARRERIAMainBase)(this.GARRERIAMain)).UserInfo.EmployeeId);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "ORG_ID", System.Data.DbType.String, this.GARRERIAMain.UserInfo.EmployeeId);
             }
 
             if (hasWorkStatus)
             {
-                ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "work_status", System.Data.DbType.String, this.work_status);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "work_status", System.Data.DbType.String, this.work_status);
             }
 
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }
 
@@ -336,18 +336,18 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 sql = sql.StringWhereAdd("off.is_guard = '1'");
             }
             
-            DbCommand dbCommand = ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "TuNgay", System.Data.DbType.DateTime, this.Start);
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "DenNgay", System.Data.DbType.DateTime, this.End);
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "bookstatus", System.Data.DbType.String, this.id_entrance);
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "work_status", System.Data.DbType.String, this.work_status);
+            DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "TuNgay", System.Data.DbType.DateTime, this.Start);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "DenNgay", System.Data.DbType.DateTime, this.End);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "bookstatus", System.Data.DbType.String, this.id_entrance);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "work_status", System.Data.DbType.String, this.work_status);
 
             if (this.DataSet.Tables[this.TableName] != null)
             {
                 this.DataSet.Tables[this.TableName].Clear();
             }
 
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
 
             foreach (DataRow Row in this.DataTable.Rows)
@@ -401,16 +401,16 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 }
             }
 
-            DbCommand dbCommand = ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.GetSqlStringCommand(sql);
-      ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "TuNgay", System.Data.DbType.DateTime, this.Start);
-      ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.AddInParameter(dbCommand, "DenNgay", System.Data.DbType.DateTime, this.End);
+            DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+      this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "TuNgay", System.Data.DbType.DateTime, this.Start);
+      this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "DenNgay", System.Data.DbType.DateTime, this.End);
 
             if (this.DataSet.Tables[this.TableName] != null)
             {
                 this.DataSet.Tables[this.TableName].Clear();
             }
 
-            ((GARRERIAMainBase)(this.GARRERIAMain)).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
 
         }

@@ -70,8 +70,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             if (distinct)
             {
                 sqlstring = Utils.ReplaceFirstAppearence("@fieldsname$@fieldnamealias$*", tblsource, "@tablealias$");
-                cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlstring);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(cmd, ds, tablename);
+                cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
+                base.GARRERIAMain.DbMain.LoadDataSet(cmd, ds, tablename);
             }
             else
             {
@@ -80,14 +80,14 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 {
                     sqlstring = string.Concat(sqlstring, ", sys_customer_personality.fullname as prkey", "@pr_key$");
                 }
-                cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlstring);
+                cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
                 // The parameter is added only when the text above gained the @pr_key$ placeholder,
                 // so the command and its parameters stay in step.
                 if (pr_key != string.Empty)
                 {
-                    ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "@pr_key$", DbType.String, pr_key);
+                    base.GARRERIAMain.DbMain.AddInParameter(cmd, "@pr_key$", DbType.String, pr_key);
                 }
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(cmd, ds, tablename);
+                base.GARRERIAMain.DbMain.LoadDataSet(cmd, ds, tablename);
             }
             // Loads the assigned person's name into a separate "prkey" table of the same DataSet.
             // This query runs whether or not a record was chosen.
@@ -96,9 +96,9 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             {
                 sqlstring = Utils.StringConcat(sqlstring, " AND sys_customer_personality.pr_key is not null");
             }
-            cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlstring);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "@id$", DbType.String, pr_key.ToString());
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(cmd, ds, "prkey");
+            cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
+            base.GARRERIAMain.DbMain.AddInParameter(cmd, "@id$", DbType.String, pr_key.ToString());
+            base.GARRERIAMain.DbMain.LoadDataSet(cmd, ds, "prkey");
         }
 
         public override void SetDataSource()
@@ -116,19 +116,19 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             switch (paraname)
             {
                 case "@department_name$":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return base.GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "@frdate$":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return base.GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "@indate$":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return base.GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "@processdate$":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return base.GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "@title$":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return base.GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "@todate$":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return base.GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "@tieude1":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return base.GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 default:
                     return "";
             }

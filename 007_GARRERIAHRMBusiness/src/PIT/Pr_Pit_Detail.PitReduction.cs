@@ -33,8 +33,8 @@ namespace GARRERIA.HRMBusiness.PIT
                 MathGARRERIA.NullToValue(ref khau_tru_gd_nguoi_phu_thuoc);
                 //Giảm trừ người phụ thuộc
                 strAttrs = "download_nguoiphuthuoc";
-                dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strAttrs);
-                using (IDataReader lstReader = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteReader(dbCommand))
+                dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strAttrs);
+                using (IDataReader lstReader = this.GARRERIAMain.DbMain.ExecuteReader(dbCommand))
                 {
                     while (lstReader.Read())
                     {
@@ -43,15 +43,15 @@ namespace GARRERIA.HRMBusiness.PIT
                         // The count query is built per outer row. It keeps dependants whose tax
                         // window covers the whole period: started on or before day_start and not
                         // ended before day_end. A null tax_end_date counts as open-ended.
-                        strAttrs = "SELECT COUNT(person_card) FROM ad_persondependents WHERE employee=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(DBParameter.ParamEmployee)
-                            + " AND tax_start_date<=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@FROM_DATE")
-                            + " AND (tax_end_date >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@TO_DATE")
+                        strAttrs = "SELECT COUNT(person_card) FROM ad_persondependents WHERE employee=" + this.GARRERIAMain.BuildParameterName(DBParameter.ParamEmployee)
+                            + " AND tax_start_date<=" + this.GARRERIAMain.BuildParameterName("@FROM_DATE")
+                            + " AND (tax_end_date >= " + this.GARRERIAMain.BuildParameterName("@TO_DATE")
                             + " OR tax_end_date IS NULL) AND [status]='Stopped'";
-                        dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strAttrs);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, lstReader["slug"]);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@FROM_DATE", DbType.Date, day_start);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@TO_DATE", DbType.Date, day_end);
-                        using (IDataReader cReader = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteReader(dbCommand))
+                        dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strAttrs);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, lstReader["slug"]);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@FROM_DATE", DbType.Date, day_start);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@TO_DATE", DbType.Date, day_end);
+                        using (IDataReader cReader = this.GARRERIAMain.DbMain.ExecuteReader(dbCommand))
                         {
                             while (cReader.Read())
                             {
@@ -89,8 +89,8 @@ namespace GARRERIA.HRMBusiness.PIT
                 MathGARRERIA.NullToValue(ref st_thu_nhap_loai_2);
 
                 strAttrs = "download_thukhac";
-                dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strAttrs);
-                using (IDataReader dataReader = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteReader(dbCommand))
+                dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strAttrs);
+                using (IDataReader dataReader = this.GARRERIAMain.DbMain.ExecuteReader(dbCommand))
                 {
                     while (dataReader.Read())
                     {
@@ -99,13 +99,13 @@ namespace GARRERIA.HRMBusiness.PIT
                         // this order.
                         tr_ngay_nop_thue = Convert.ToDecimal(dataReader[1]);
                         st_thu_nhap_loai_2 = Convert.ToDecimal(dataReader[2]);
-                        strAttrs = "SELECT SUM(total), SUM(total_amount) FROM time_sheets WHERE employee=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(DBParameter.ParamEmployee)
-                            + " AND sign_date<=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@DATE")
+                        strAttrs = "SELECT SUM(total), SUM(total_amount) FROM time_sheets WHERE employee=" + this.GARRERIAMain.BuildParameterName(DBParameter.ParamEmployee)
+                            + " AND sign_date<=" + this.GARRERIAMain.BuildParameterName("@DATE")
                             + " GROUP BY employee";
-                        dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strAttrs);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, dataReader[0]);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@DATE", DbType.Date, day_start);
-                        using (IDataReader bh2Reader = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteReader(dbCommand))
+                        dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strAttrs);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, dataReader[0]);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@DATE", DbType.Date, day_start);
+                        using (IDataReader bh2Reader = this.GARRERIAMain.DbMain.ExecuteReader(dbCommand))
                         {
                             while (bh2Reader.Read())
                             {
@@ -116,15 +116,15 @@ namespace GARRERIA.HRMBusiness.PIT
                         }
                         // The same date window applies as for dependants: the pay record must
                         // cover the whole period.
-                        strAttrs = "SELECT * FROM info_pay WHERE employee=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(DBParameter.ParamEmployee)
-                            + " AND tax_start_date<=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@FROM_DATE")
-                            + " AND (tax_end_date >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@TO_DATE")
+                        strAttrs = "SELECT * FROM info_pay WHERE employee=" + this.GARRERIAMain.BuildParameterName(DBParameter.ParamEmployee)
+                            + " AND tax_start_date<=" + this.GARRERIAMain.BuildParameterName("@FROM_DATE")
+                            + " AND (tax_end_date >= " + this.GARRERIAMain.BuildParameterName("@TO_DATE")
                             + " OR tax_end_date IS NULL)";
-                        dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strAttrs);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, dataReader[0]);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@FROM_DATE", DbType.Date, day_start);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@TO_DATE", DbType.Date, day_end);
-                        using (IDataReader dataReader7 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteReader(dbCommand))
+                        dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strAttrs);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, dataReader[0]);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@FROM_DATE", DbType.Date, day_start);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@TO_DATE", DbType.Date, day_end);
+                        using (IDataReader dataReader7 = this.GARRERIAMain.DbMain.ExecuteReader(dbCommand))
                         {
                             while (dataReader7.Read())
                             {
@@ -172,8 +172,8 @@ namespace GARRERIA.HRMBusiness.PIT
                 // into the same khoankhac column, so khoankhac collects the sum of all three
                 // sources.
                 strAttrs = "download_bilat2";
-                dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strAttrs);
-                using (IDataReader dataReader2 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteReader(dbCommand))
+                dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strAttrs);
+                using (IDataReader dataReader2 = this.GARRERIAMain.DbMain.ExecuteReader(dbCommand))
                 {
                     while (dataReader2.Read())
                     {
@@ -181,13 +181,13 @@ namespace GARRERIA.HRMBusiness.PIT
                         // row. The inner loop must run before the next outer Read.
                         tr_ngay_nop_thue = Convert.ToDecimal(dataReader2[1]);
                         st_thu_nhap_loai_2 = Convert.ToDecimal(dataReader2[2]);
-                        strAttrs = "SELECT SUM(total), SUM(total_amount) FROM time_sheets WHERE employee=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(DBParameter.ParamEmployee)
-                            + " AND sign_date<=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@DATE")
+                        strAttrs = "SELECT SUM(total), SUM(total_amount) FROM time_sheets WHERE employee=" + this.GARRERIAMain.BuildParameterName(DBParameter.ParamEmployee)
+                            + " AND sign_date<=" + this.GARRERIAMain.BuildParameterName("@DATE")
                             + " GROUP BY employee";
-                        dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strAttrs);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, dataReader2[0]);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@DATE", DbType.Date, day_start);
-                        using (IDataReader bhbbReader = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteReader(dbCommand))
+                        dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strAttrs);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, dataReader2[0]);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@DATE", DbType.Date, day_start);
+                        using (IDataReader bhbbReader = this.GARRERIAMain.DbMain.ExecuteReader(dbCommand))
                         {
                             while (bhbbReader.Read())
                             {
@@ -195,15 +195,15 @@ namespace GARRERIA.HRMBusiness.PIT
                                 decimal taxdep = bhbbReader.GetDecimal(1);
                             }
                         }
-                        strAttrs = "SELECT * FROM info_pay WHERE employee=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(DBParameter.ParamEmployee)
-                            + " AND tax_start_date<=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@FROM_DATE")
-                            + " AND (tax_end_date >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@TO_DATE")
+                        strAttrs = "SELECT * FROM info_pay WHERE employee=" + this.GARRERIAMain.BuildParameterName(DBParameter.ParamEmployee)
+                            + " AND tax_start_date<=" + this.GARRERIAMain.BuildParameterName("@FROM_DATE")
+                            + " AND (tax_end_date >= " + this.GARRERIAMain.BuildParameterName("@TO_DATE")
                             + " OR tax_end_date IS NULL)";
-                        dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strAttrs);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, dataReader2[0]);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@FROM_DATE", DbType.Date, day_start);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@TO_DATE", DbType.Date, day_end);
-                        using (IDataReader dataReader8 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteReader(dbCommand))
+                        dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strAttrs);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, dataReader2[0]);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@FROM_DATE", DbType.Date, day_start);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@TO_DATE", DbType.Date, day_end);
+                        using (IDataReader dataReader8 = this.GARRERIAMain.DbMain.ExecuteReader(dbCommand))
                         {
                             while (dataReader8.Read())
                             {
@@ -244,21 +244,21 @@ namespace GARRERIA.HRMBusiness.PIT
                 // This is the third source, with the same branch rules and the same target column,
                 // khoankhac.
                 strAttrs = "download_thedo";
-                dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strAttrs);
-                using (IDataReader dataReader4 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteReader(dbCommand))
+                dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strAttrs);
+                using (IDataReader dataReader4 = this.GARRERIAMain.DbMain.ExecuteReader(dbCommand))
                 {
                     while (dataReader4.Read())
                     {
                         string sEmployee = dataReader4[0].ToString();
                         tr_ngay_nop_thue = Convert.ToDecimal(dataReader4[1]);
                         st_thu_nhap_loai_2 = Convert.ToDecimal(dataReader4[2]);
-                        strAttrs = "SELECT SUM(total), SUM(total_amount) FROM time_sheets WHERE employee=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(DBParameter.ParamEmployee)
-                            + " AND sign_date<=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@DATE")
+                        strAttrs = "SELECT SUM(total), SUM(total_amount) FROM time_sheets WHERE employee=" + this.GARRERIAMain.BuildParameterName(DBParameter.ParamEmployee)
+                            + " AND sign_date<=" + this.GARRERIAMain.BuildParameterName("@DATE")
                             + " GROUP BY employee";
-                        dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strAttrs);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, dataReader4[0]);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@DATE", DbType.Date, day_start);
-                        using (IDataReader dataReader5 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteReader(dbCommand))
+                        dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strAttrs);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, dataReader4[0]);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@DATE", DbType.Date, day_start);
+                        using (IDataReader dataReader5 = this.GARRERIAMain.DbMain.ExecuteReader(dbCommand))
                         {
                             while (dataReader5.Read())
                             {
@@ -266,15 +266,15 @@ namespace GARRERIA.HRMBusiness.PIT
                                 decimal taxdep = dataReader5.GetDecimal(1);
                             }
                         }
-                        strAttrs = "SELECT * FROM info_pay WHERE employee=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(DBParameter.ParamEmployee)
-                            + " AND tax_start_date<=" + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@FROM_DATE")
-                            + " AND (tax_end_date >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("@TO_DATE")
+                        strAttrs = "SELECT * FROM info_pay WHERE employee=" + this.GARRERIAMain.BuildParameterName(DBParameter.ParamEmployee)
+                            + " AND tax_start_date<=" + this.GARRERIAMain.BuildParameterName("@FROM_DATE")
+                            + " AND (tax_end_date >= " + this.GARRERIAMain.BuildParameterName("@TO_DATE")
                             + " OR tax_end_date IS NULL)";
-                        dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strAttrs);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, dataReader4[0]);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@FROM_DATE", DbType.Date, day_start);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@TO_DATE", DbType.Date, day_end);
-                        using (IDataReader dataReader6 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteReader(dbCommand))
+                        dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strAttrs);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, DBParameter.ParamEmployee, DbType.String, dataReader4[0]);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@FROM_DATE", DbType.Date, day_start);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@TO_DATE", DbType.Date, day_end);
+                        using (IDataReader dataReader6 = this.GARRERIAMain.DbMain.ExecuteReader(dbCommand))
                         {
                             while (dataReader6.Read())
                             {

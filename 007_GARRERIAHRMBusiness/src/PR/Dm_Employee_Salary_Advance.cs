@@ -147,7 +147,7 @@ namespace GARRERIA.HRMBusiness.PR
             // The condition is never true, so this loads only the table schema and no rows.
             string sqlCommand = "SELECT * FROM " + this.TableName + " WHERE 0<>0";
 
-			this.LoadDataByCommand(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand));
+			this.LoadDataByCommand(GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand));
             // Find and AddRowBySelected rely on this key, and the key also rejects a second row
             // for the same employee.
             DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["employee_id"] };
@@ -157,20 +157,20 @@ namespace GARRERIA.HRMBusiness.PR
             // The organization filter is written for the alias "hv." and rewritten to "vesa.", the
             // alias used in the view query.
             string sqlCommand = string.Format(Ixvilia.Sys.GARRERIATableName.Z__View_Emp_Salary_Advance, this.GetPrOrganizationFilter().Replace("hv.", "vesa."));
-			this.LoadDataByCommand(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand));
+			this.LoadDataByCommand(GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand));
             DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["employee_id"] };
         }
         public override void LoadDataByID(object idvalue)
         {
             // The view query is reused with its placeholder set to the employee_id parameter name,
             // so it returns at most the rows of this one employee.
-            string sqlCommand = string.Format(Ixvilia.Sys.GARRERIATableName.Z__View_Emp_Salary_Advance, ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("employee_id"));
-            DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "employee_id", DbType.Decimal, idvalue);
+            string sqlCommand = string.Format(Ixvilia.Sys.GARRERIATableName.Z__View_Emp_Salary_Advance, GARRERIAMain.BuildParameterName("employee_id"));
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "employee_id", DbType.Decimal, idvalue);
             // Rows are cleared before reloading so repeated calls do not add to the previous
             // result.
             if (DataTable != null) DataTable.Clear();
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             DataTable.PrimaryKey = new DataColumn[] { DataTable.Columns["employee_id"] };
         }
@@ -180,19 +180,19 @@ namespace GARRERIA.HRMBusiness.PR
 			// does not create duplicates.
 			if (DataSet.Tables.IndexOf(Ixvilia.Sys.GARRERIATableName.Pr_Organization) < 0)
 			{
-                DataTable dtTempOrganization = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, Ixvilia.Sys.GARRERIATableName.Pr_Organization, "id", "Name");
+                DataTable dtTempOrganization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Ixvilia.Sys.GARRERIATableName.Pr_Organization, "id", "Name");
 			}
             if (DataSet.Tables.IndexOf(Ixvilia.Sys.GARRERIATableName.Pr_Organization_Extend) < 0)
                 DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             if (DataSet.Tables.IndexOf(Ixvilia.Sys.GARRERIATableName.TabProperty) < 0)
             {
-                DataTable dtTempTabProperty = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, Ixvilia.Sys.GARRERIATableName.TabProperty, "tab_property");
+                DataTable dtTempTabProperty = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, Ixvilia.Sys.GARRERIATableName.TabProperty, "tab_property");
             }
 
             if (DataSet.Tables.IndexOf(Ixvilia.Sys.GARRERIATableName.Dm_Employee) < 0)
             {
                 string sqlCmd = "SELECT id as employee_id,d_d3 FROM v_Employee_ity";
-                DataTable dtTempEmployee = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, Ixvilia.Sys.GARRERIATableName.Dm_Employee, "employee_id", "d_d3", sqlCmd);
+                DataTable dtTempEmployee = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, Ixvilia.Sys.GARRERIATableName.Dm_Employee, "employee_id", "d_d3", sqlCmd);
                 // The key is required by FindS_A1, which looks up rows by employee_id.
                 DataSet.Tables[Ixvilia.Sys.GARRERIATableName.Dm_Employee].PrimaryKey = new DataColumn[1] { DataSet.Tables[Ixvilia.Sys.GARRERIATableName.Dm_Employee].Columns["employee_id"] };
             }
@@ -523,7 +523,7 @@ namespace GARRERIA.HRMBusiness.PR
                                         ,is_can_active,is_api_weway FROM hr_employee where d_a3 IS NOT NULL AND employee_code IS NULL AND {0}<=end_date and {1}>=end_date and pr_organization_id = {2}";
                 // Only the parameter placeholder names are written into the SQL text. The dates
                 // and the organization value are bound as parameters below.
-                sqlCommand = string.Format(sqlCommand, ((GARRERIAMainBase)ftsmain).BuildParameterName("start_date"), ((GARRERIAMainBase)ftsmain).BuildParameterName("end_date"), ((GARRERIAMainBase)ftsmain).BuildParameterName("pr_organization_id"));
+                sqlCommand = string.Format(sqlCommand, ftsmain.BuildParameterName("start_date"), ftsmain.BuildParameterName("end_date"), ftsmain.BuildParameterName("pr_organization_id"));
                 cmd = ftsmain.DbMain.GetSqlStringCommand(sqlCommand);
                 ftsmain.DbMain.AddInParameter(cmd, "start_date", DbType.DateTime, start_date);
                 ftsmain.DbMain.AddInParameter(cmd, "end_date", DbType.DateTime, end_date);

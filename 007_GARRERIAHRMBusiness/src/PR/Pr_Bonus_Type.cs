@@ -48,34 +48,34 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
 		{
 			FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "pr_bonus_type_id", System.Data.DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "day_start", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "day_end", System.Data.DbType.DateTime, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "employee_id", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "employee_code", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "pr_organization_id", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "show_childs", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "tmp_pr_empl_timeshe_id_list", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "garreria_department_id", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "paymentrate", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "average_amount", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "total_amount", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "point_kpi", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "point3", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "point4", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "point5", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "point", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "point2", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "total_point", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "bonus_type_id", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "bonus_type_name", System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "rate", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "bonus_amount", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "count_day_total", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "bonus_total", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "day_total", System.Data.DbType.Decimal, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "row_number", System.Data.DbType.Int32, true));
-            FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "description", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_bonus_type_id", System.Data.DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "day_start", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "day_end", System.Data.DbType.DateTime, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_code", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_organization_id", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "show_childs", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "tmp_pr_empl_timeshe_id_list", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "garreria_department_id", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "paymentrate", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "average_amount", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "total_amount", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "point_kpi", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "point3", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "point4", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "point5", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "point", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "point2", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "total_point", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "bonus_type_id", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "bonus_type_name", System.Data.DbType.String, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "rate", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "bonus_amount", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "count_day_total", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "bonus_total", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "day_total", System.Data.DbType.Decimal, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "row_number", System.Data.DbType.Int32, true));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", System.Data.DbType.String, true));
             // These names are left out of the field list handled by the base class.
             ExcludedFieldList = "hrm_empl_timeshe_id_list,lid";
 		}
@@ -92,16 +92,16 @@ namespace GARRERIA.HRMBusiness.PR
             // unconditionally.
             if (DataSet.Tables.IndexOf("hr_organization") < 0)
             {
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "hr_organization", "description");
+                DataTable tbl = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_organization", "description");
             }
             if (DataSet.Tables.IndexOf("pr_organization") < 0)
             {
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "pr_organization", GetOrganizationFilter());
+                DataTable tbl = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "pr_organization", GetOrganizationFilter());
             }
             if (DataSet.Tables.IndexOf("hr_organization_type") < 0)
             {
                 string sql = "type_data=N'INDIRECT'";
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "hr_organization_type", "code", "value_1", sql);
+                DataTable tbl = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "hr_organization_type", "code", "value_1", sql);
                 // A blank row is added so that an empty bonus type can be chosen, which matches
                 // grades cleared to an empty string.
                 DataRow dr = DataSet.Tables["hr_organization_type"].NewRow();
@@ -112,43 +112,43 @@ namespace GARRERIA.HRMBusiness.PR
             }
             if (DataSet.Tables.IndexOf("garreria_department") < 0)
             {
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "garreria_department", "description");
+                DataTable tbl = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "garreria_department", "description");
             }
             if (DataSet.Tables.IndexOf("hr_ethnic") < 0)
             {
                 string sql = "is_checked_note='no'";
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "hr_ethnic", "code", "description", sql);
+                DataTable tbl = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "hr_ethnic", "code", "description", sql);
             }
             if (DataSet.Tables.IndexOf("hr_nationality") < 0)
             {
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "hr_nationality", "code", "description", "value_2");
+                DataTable tbl = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "hr_nationality", "code", "description", "value_2");
             }
         }
         public override void RefreshDm()
         {
-            DataTable dthr = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "hr_organization", "description");
-            DataTable dr = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "pr_organization", GetOrganizationFilter());
-            DataTable dortg = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "hr_organization_type", "description");
-            DataTable dttg = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "garreria_department", "description");
+            DataTable dthr = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_organization", "description");
+            DataTable dr = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "pr_organization", GetOrganizationFilter());
+            DataTable dortg = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "hr_organization_type", "description");
+            DataTable dttg = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "garreria_department", "description");
             string sql = "is_checked_note='no'";
-            DataTable dtethnic = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "hr_ethnic", "code", "description", sql);
-            DataTable dtnationality = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "hr_nationality", "code", "description", "value_2");
+            DataTable dtethnic = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "hr_ethnic", "code", "description", sql);
+            DataTable dtnationality = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "hr_nationality", "code", "description", "value_2");
         }
         public override void LoadData()
         {
-            string sqls = "SELECT * FROM pr_bonus_type WHERE day_start = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("day_start")
-                        + " AND day_end = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("day_end");
+            string sqls = "SELECT * FROM pr_bonus_type WHERE day_start = " + this.GARRERIAMain.BuildParameterName("day_start")
+                        + " AND day_end = " + this.GARRERIAMain.BuildParameterName("day_end");
             if (mthang_luong != string.Empty)
             {
                 sqls = sqls + " AND pr_organization_id IN (" + mthang_luong + ")";
             }
-            if (((GARRERIAMainBase)this.GARRERIAMain).IsMultiOrganization)
+            if (this.GARRERIAMain.IsMultiOrganization)
             {
                 sqls = sqls + " AND " + this.GetOrganizationFilter().Replace("{0}","pr_organization.");
             }
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqls);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, mday_start);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, mday_end);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqls);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, mday_start);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, mday_end);
             DataTable dtmain;
             // Clearing before the load keeps rows from a previous period from mixing into this
             // one.
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 this.DataTable.Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
             this.DataTable = this.DataSet.Tables[TableName];
             dtmain = this.DataTable;
             // The key (employee_id, day_start, day_end) allows one row per employee per period.
@@ -176,14 +176,14 @@ namespace GARRERIA.HRMBusiness.PR
                     /*$templateheader$*/
                     hr_organization 
                     JOIN garreria_department ON garreria_department.garreria_department_id = hr_organization.garreria_department_id";
-            cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqls);
+            cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqls);
             // hr_organization_temp holds the amount ranges read by GetBonusTypeByRange. It is
             // cleared so ranges are not duplicated on reload.
             if (this.DataSet.Tables["hr_organization_temp"] != null)
             {
                 this.DataSet.Tables["hr_organization_temp"].Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, "hr_organization_temp");
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "hr_organization_temp");
         }
         public override void LoadEmptyData()
         {
@@ -197,12 +197,12 @@ namespace GARRERIA.HRMBusiness.PR
                     FROM 
                     /*$templateheader$*/
                     pr_organization";
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqls);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqls);
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, TableName);
             this.DataTable = this.DataSet.Tables[TableName];
             DataTable dtmain = this.DataTable;
             // The key is set on the columns of the loaded table. The same Find calls rely on it
@@ -284,7 +284,7 @@ namespace GARRERIA.HRMBusiness.PR
             decimal point_kpi = decimal.Zero, difference = decimal.Zero, point = decimal.Zero, point2 = decimal.Zero;
             try
             {
-                int symboyllen = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["LocationSymbolLen"].ToString().Length;
+                int symboyllen = this.GARRERIAMain.SystemVars["LocationSymbolLen"].ToString().Length;
                 sqls = string.Empty;
                 cmd = null;
                 // Each child id becomes its own query parameter, named pr_organization_id0,
@@ -299,24 +299,24 @@ namespace GARRERIA.HRMBusiness.PR
                     {
                         childParams = childParams + ", ";
                     }
-                    childParams = childParams + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("pr_organization_id" + i.ToString());
+                    childParams = childParams + this.GARRERIAMain.BuildParameterName("pr_organization_id" + i.ToString());
                 }
-                sqls = "SELECT * FROM pr_employee_timesheet WHERE salary_type = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("salary_type")
-                     + " AND day_start >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("day_start")
-                     + " AND day_end <= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("day_end")
+                sqls = "SELECT * FROM pr_employee_timesheet WHERE salary_type = " + this.GARRERIAMain.BuildParameterName("salary_type")
+                     + " AND day_start >= " + this.GARRERIAMain.BuildParameterName("day_start")
+                     + " AND day_end <= " + this.GARRERIAMain.BuildParameterName("day_end")
                      + " AND pr_organization_id IN (" + childParams + ")";
-                if (((GARRERIAMainBase)this.GARRERIAMain).IsMultiOrganization)
+                if (this.GARRERIAMain.IsMultiOrganization)
                 {
                     sqls = sqls + " AND " + this.GetOrganizationFilter().Replace("{0}","pr_organization.");
                 }
                 sqls = sqls + " ORDER BY employee_id";
-                cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqls);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, mday_start);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, mday_end);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "salary_type", DbType.String, salary_type_data);
+                cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqls);
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, mday_start);
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, mday_end);
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "salary_type", DbType.String, salary_type_data);
                 for (int i = 0; i < childIds.Length; i++)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "pr_organization_id" + i.ToString(), DbType.String, childIds[i].Trim().Trim('\''));
+                    this.GARRERIAMain.DbMain.AddInParameter(cmd, "pr_organization_id" + i.ToString(), DbType.String, childIds[i].Trim().Trim('\''));
                 }
                 // The shared timesheet table is cleared before the load so rows from an earlier
                 // call are not merged into this run.
@@ -324,7 +324,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     DataSet.Tables["temp_pr_employee_timesheet"].Clear();
                 }
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, "temp_pr_employee_timesheet");
+                this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "temp_pr_employee_timesheet");
                 // When the query returns no rows, this.DataTable is left untouched and the method
                 // still returns true.
                 if (DataSet.Tables["temp_pr_employee_timesheet"].Rows.Count > 0)
@@ -380,14 +380,14 @@ namespace GARRERIA.HRMBusiness.PR
                             // zero.
                             if (mpr_organization_id != "PLAN")
                             {
-                                sqls = "SELECT SUM(amount) FROM pr_employee_revenue WHERE day_start >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("day_start")
-                                     + " AND day_end <= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("day_end")
-                                     + " AND employee_id = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("employee_id");
-                                cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqls);
-                                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, mday_start);
-                                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, mday_end);
-                                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
-                                object value = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteScalar(cmd);
+                                sqls = "SELECT SUM(amount) FROM pr_employee_revenue WHERE day_start >= " + this.GARRERIAMain.BuildParameterName("day_start")
+                                     + " AND day_end <= " + this.GARRERIAMain.BuildParameterName("day_end")
+                                     + " AND employee_id = " + this.GARRERIAMain.BuildParameterName("employee_id");
+                                cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqls);
+                                this.GARRERIAMain.DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, mday_start);
+                                this.GARRERIAMain.DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, mday_end);
+                                this.GARRERIAMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
+                                object value = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
                                 // SUM returns DBNull when the employee has no revenue rows. amount
                                 // then stays zero and average_amount is never computed.
                                 if (value != null && value != DBNull.Value)
@@ -835,17 +835,17 @@ namespace GARRERIA.HRMBusiness.PR
             // column_ncc is mapped through hr_ethnic to get the code used in the query. An
             // unmapped column gives an empty code.
             string paymentRate = determineColumntreatmentBbyDB(column_ncc);
-            string sqls = "SELECT * FROM pr_bonus_applied_percent WHERE effective_date <= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("effective_date")
-                        + " AND column_code = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("column_code")
-                        + " AND (expiry_date IS NULL OR expiry_date >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("expiry_date")
-                        + ") AND applied_percent_4_nvc = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("applied_percent_4_nvc");
+            string sqls = "SELECT * FROM pr_bonus_applied_percent WHERE effective_date <= " + this.GARRERIAMain.BuildParameterName("effective_date")
+                        + " AND column_code = " + this.GARRERIAMain.BuildParameterName("column_code")
+                        + " AND (expiry_date IS NULL OR expiry_date >= " + this.GARRERIAMain.BuildParameterName("expiry_date")
+                        + ") AND applied_percent_4_nvc = " + this.GARRERIAMain.BuildParameterName("applied_percent_4_nvc");
             DbCommand cmd;
-            cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqls);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "effective_date", DbType.DateTime, mday_end);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "expiry_date", DbType.DateTime, mday_end);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "column_code", DbType.String, paymentRate);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "applied_percent_4_nvc", DbType.String, paymentRate);
-            DataTable dtpaymrate = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(cmd, "hr_organization_temp");
+            cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqls);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "effective_date", DbType.DateTime, mday_end);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "expiry_date", DbType.DateTime, mday_end);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "column_code", DbType.String, paymentRate);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "applied_percent_4_nvc", DbType.String, paymentRate);
+            DataTable dtpaymrate = this.GARRERIAMain.DbMain.LoadDataTable(cmd, "hr_organization_temp");
             foreach (DataRow dr in dtpaymrate.Rows)
             {
                 if (dr.RowState != DataRowState.Deleted)
@@ -872,20 +872,20 @@ namespace GARRERIA.HRMBusiness.PR
         public decimal GetRateByBonusType(string bonus_type_id, string pr_organization_id)
         {
             decimal rate = decimal.Zero;
-            string sqls = "SELECT * FROM pr_bonus_type_rate WHERE bonus_type_id = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("bonus_type_id")
-                        + " AND (expiry_date IS NULL OR expiry_date >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("expiry_date")
+            string sqls = "SELECT * FROM pr_bonus_type_rate WHERE bonus_type_id = " + this.GARRERIAMain.BuildParameterName("bonus_type_id")
+                        + " AND (expiry_date IS NULL OR expiry_date >= " + this.GARRERIAMain.BuildParameterName("expiry_date")
                         + ") ORDER BY effective_date";
             DbCommand cmd;
-            cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqls);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "bonus_type_id", DbType.String, bonus_type_id);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "expiry_date", DbType.DateTime, mday_end);
+            cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqls);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "bonus_type_id", DbType.String, bonus_type_id);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "expiry_date", DbType.DateTime, mday_end);
             // The pr_bonus_type_rate table in the DataSet is cleared and reloaded on every call.
             // Its contents always reflect the most recent lookup only.
             if (DataSet.Tables["pr_bonus_type_rate"] != null)
             {
                 DataSet.Tables["pr_bonus_type_rate"].Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, "pr_bonus_type_rate");
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "pr_bonus_type_rate");
             foreach (DataRow dr in DataSet.Tables["pr_bonus_type_rate"].Rows)
             {
                 if (dr.RowState != DataRowState.Deleted)
@@ -915,14 +915,14 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 organizationType = dr["subofid"].ToString();
             }
-            string sqls = "SELECT * FROM pr_bonus_point_range WHERE effective_date <= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("effective_date")
-                        + " AND (expiry_date IS NULL OR expiry_date >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("expiry_date")
+            string sqls = "SELECT * FROM pr_bonus_point_range WHERE effective_date <= " + this.GARRERIAMain.BuildParameterName("effective_date")
+                        + " AND (expiry_date IS NULL OR expiry_date >= " + this.GARRERIAMain.BuildParameterName("expiry_date")
                         + ") ORDER BY effective_date";
             DbCommand cmd;
-            cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqls);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "effective_date", DbType.DateTime, mday_end);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "expiry_date", DbType.DateTime, mday_end);
-            DataTable dtrange = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(cmd, "temp_pr_bonus_type");
+            cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqls);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "effective_date", DbType.DateTime, mday_end);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "expiry_date", DbType.DateTime, mday_end);
+            DataTable dtrange = this.GARRERIAMain.DbMain.LoadDataTable(cmd, "temp_pr_bonus_type");
             maxRate = decimal.Zero;
             foreach (DataRow drrange in dtrange.Rows)
             {
@@ -998,14 +998,14 @@ namespace GARRERIA.HRMBusiness.PR
         {
             new_count_day_total = decimal.Zero;
             new_pr_bonus_type_id = string.Empty;
-            string sqls = "SELECT * FROM pr_bonus_point_range WHERE effective_date <= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("effective_date")
-                        + " AND (expiry_date IS NULL OR expiry_date >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("expiry_date")
+            string sqls = "SELECT * FROM pr_bonus_point_range WHERE effective_date <= " + this.GARRERIAMain.BuildParameterName("effective_date")
+                        + " AND (expiry_date IS NULL OR expiry_date >= " + this.GARRERIAMain.BuildParameterName("expiry_date")
                         + ") ORDER BY effective_date";
             DbCommand cmd;
-            cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqls);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "effective_date", DbType.DateTime, mday_end);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "expiry_date", DbType.DateTime, mday_end);
-            DataTable dtrange = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(cmd, "temp_pr_bonus_type");
+            cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqls);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "effective_date", DbType.DateTime, mday_end);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "expiry_date", DbType.DateTime, mday_end);
+            DataTable dtrange = this.GARRERIAMain.DbMain.LoadDataTable(cmd, "temp_pr_bonus_type");
             decimal maxRate = decimal.Zero;
             foreach (DataRow drrange in dtrange.Rows)
             {
@@ -1036,14 +1036,14 @@ namespace GARRERIA.HRMBusiness.PR
         private string determineBonusTypeIDByDB(string value)
         {
             string strResult = string.Empty;
-            string sqls = "SELECT * FROM pr_bonus_type_value WHERE effective_date <= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("effective_date")
-                        + " AND (expiry_date IS NULL OR expiry_date >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("expiry_date")
+            string sqls = "SELECT * FROM pr_bonus_type_value WHERE effective_date <= " + this.GARRERIAMain.BuildParameterName("effective_date")
+                        + " AND (expiry_date IS NULL OR expiry_date >= " + this.GARRERIAMain.BuildParameterName("expiry_date")
                         + ") ORDER BY effective_date";
             DbCommand cmd;
-            cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqls);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "effective_date", DbType.DateTime, mday_end);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "expiry_date", DbType.DateTime, mday_end);
-            DataTable dtcollumsp = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(cmd, "temp_pr_bonus_type");
+            cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqls);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "effective_date", DbType.DateTime, mday_end);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "expiry_date", DbType.DateTime, mday_end);
+            DataTable dtcollumsp = this.GARRERIAMain.DbMain.LoadDataTable(cmd, "temp_pr_bonus_type");
             foreach (DataRow dr in dtcollumsp.Rows)
             {
                 if (dr.RowState != DataRowState.Deleted)
@@ -1060,14 +1060,14 @@ namespace GARRERIA.HRMBusiness.PR
         private string determinePRBonusTypeIDFromGARRERIADepartment(string value)
         {
             string strResult = string.Empty;
-            string sqls = "SELECT * FROM pr_bonus_department_expression WHERE effective_date <= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("effective_date")
-                        + " AND (expiry_date IS NULL OR expiry_date >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("expiry_date")
+            string sqls = "SELECT * FROM pr_bonus_department_expression WHERE effective_date <= " + this.GARRERIAMain.BuildParameterName("effective_date")
+                        + " AND (expiry_date IS NULL OR expiry_date >= " + this.GARRERIAMain.BuildParameterName("expiry_date")
                         + ") ORDER BY effective_date";
             DbCommand cmd;
-            cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqls);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "effective_date", DbType.DateTime, mday_end);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "expiry_date", DbType.DateTime, mday_end);
-            DataTable dt = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(cmd, "temp_pr_bonus_type");
+            cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqls);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "effective_date", DbType.DateTime, mday_end);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "expiry_date", DbType.DateTime, mday_end);
+            DataTable dt = this.GARRERIAMain.DbMain.LoadDataTable(cmd, "temp_pr_bonus_type");
             string departmentList = string.Empty;
             foreach (DataRow dr in dt.Rows)
             {
@@ -1116,15 +1116,15 @@ namespace GARRERIA.HRMBusiness.PR
             if (total_bonus_amount > decimal.Zero)
             {
                 fund_rate = decimal.Zero;
-                sqls = "SELECT SUM(fund_rate) FROM pr_bonus_fund WHERE pr_organization_id = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("pr_organization_id")
-                     + " AND day_start = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("day_start")
-                     + " AND day_end = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("day_end")
+                sqls = "SELECT SUM(fund_rate) FROM pr_bonus_fund WHERE pr_organization_id = " + this.GARRERIAMain.BuildParameterName("pr_organization_id")
+                     + " AND day_start = " + this.GARRERIAMain.BuildParameterName("day_start")
+                     + " AND day_end = " + this.GARRERIAMain.BuildParameterName("day_end")
                      + " AND fund_rate IS NOT NULL";
-                cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqls);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "pr_organization_id", DbType.String, pr_organization_id);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, mday_start);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, mday_end);
-                value = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteScalar(cmd);
+                cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqls);
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "pr_organization_id", DbType.String, pr_organization_id);
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, mday_start);
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, mday_end);
+                value = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
                 if (value != null && value != DBNull.Value)
                 {
                     fund_rate = Convert.ToDecimal(value);

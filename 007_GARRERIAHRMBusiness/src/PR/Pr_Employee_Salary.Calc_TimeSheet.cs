@@ -40,9 +40,9 @@ namespace GARRERIA.HRMBusiness.PR
                     // Leave types are loaded only once per DataSet, so a table that is already
                     // present is reused even if TypeData has changed since.
                     Sql = string.Concat("select * from hr_time_type where type_data = ", TypeData, " order by short_name");
-                    cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(Sql);
+                    cmd = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
 
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, "hr_time_type");
+                    GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "hr_time_type");
                     DataTable dttmp = DataSet.Tables["hr_time_type"];
                     DataColumn[] columns = new DataColumn[1];
                     columns[0] = DataSet.Tables["hr_time_type"].Columns[Pr_Type.TypeID];
@@ -77,9 +77,9 @@ namespace GARRERIA.HRMBusiness.PR
                     "select " + EmACID + ", " + EmWorkday + "," + EmCa + ", " + EmHour_QD + ", " + EmCheckTime + ", " + EmShiftId + @"
                         from " + Pr_EmployeeDay + @"
                         where trunc(" + EmWorkday + ") >= trunc(",
-                    ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Day_Start"),
+                    GARRERIAMain.BuildParameterName("Day_Start"),
                     ") and trunc(" + EmWorkday + ") <= trunc(",
-                    ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Day_End"),
+                    GARRERIAMain.BuildParameterName("Day_End"),
                     @")
                         order by " + EmACID + ", " + EmWorkday};
                 // Both sides are truncated, so the period includes its first and last days
@@ -87,9 +87,9 @@ namespace GARRERIA.HRMBusiness.PR
                 // workday.
                 Sql = string.Concat(sqlArr);
 
-                cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(Sql);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Day_Start", DbType.DateTime, _dayStart);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Day_End", DbType.DateTime, _dayEnd);
+                cmd = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Start", DbType.DateTime, _dayStart);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Day_End", DbType.DateTime, _dayEnd);
 
                 if (DataSet.Tables[EmTimeSheetTableName] != null)
                 {
@@ -97,22 +97,22 @@ namespace GARRERIA.HRMBusiness.PR
                     // first keeps rows from an earlier run from piling up.
                     DataSet.Tables[EmTimeSheetTableName].Clear();
                 }
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, EmTimeSheetTableName);
+                GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, EmTimeSheetTableName);
 
                 //tìm kiếm dữ liệu pr_employee_timesheet (bản ghi đăng ký và bản ghi bổ sung)
                 string[] sqlArr1 ={
                     "select * from " + PrEmployeeTimesheetTableName + PrEmployeeTimesheet + @" 
                         where trunc(" + EmWorkday + ") >= trunc(",
-                    ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Day_Start"),
+                    GARRERIAMain.BuildParameterName("Day_Start"),
                     ") and trunc(" + EmWorkday + ") <= trunc(",
-                    ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Day_End"),
+                    GARRERIAMain.BuildParameterName("Day_End"),
                     @")
                         order by " + EmACID + ", id desc"};
                 // Within one account the newest id comes first.
                 Sql = string.Concat(sqlArr1);
-                cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(Sql);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Day_Start", DbType.DateTime, _dayStart);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Day_End", DbType.DateTime, _dayEnd);
+                cmd = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Start", DbType.DateTime, _dayStart);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Day_End", DbType.DateTime, _dayEnd);
 
                 if (DataSet.Tables[PrEmployeeTimesheetTableName] != null)
                 {
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMBusiness.PR
                     // refilled.
                     DataSet.Tables[PrEmployeeTimesheetTableName].Clear();
                 }
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, PrEmployeeTimesheetTableName);
+                GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, PrEmployeeTimesheetTableName);
                 DataTable dtchkbs = DataSet.Tables[PrEmployeeTimesheetTableName];
                 //thiết lập datatable với employee_id và loại công
                 DataColumn[] columnschkbs = new DataColumn[2];

@@ -29,7 +29,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     return;
                 }
-                bool isSapthuc = Convert.ToBoolean(((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("Is_Sapthuc"));
+                bool isSapthuc = Convert.ToBoolean(base.GARRERIAMain.SystemVars.GetSystemVar("Is_Sapthuc"));
                 string columnPairs = string.Empty;
                 string columnNames = string.Empty;
                 string columnExprs = string.Empty;
@@ -69,16 +69,16 @@ namespace GARRERIA.HRMBusiness.PR
                 // Only parameter names are concatenated here; every value is bound below through
                 // AddInParameter. Each name used in the text must have a matching AddInParameter,
                 // or the command fails when it runs.
-                sql = string.Concat(new string[] { "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "", columnPairs, "" });
+                sql = string.Concat(new string[] { "", base.GARRERIAMain.BuildParameterName("day_end"), "", columnPairs, "" });
                 // The Is_Sapthuc system variable adds an extra Day_Next..day_end range and picks
                 // which XML ROW fragment is appended. The same switch is applied to the second
                 // half of the query and to the TimeSheet_Last query, and these must stay
                 // consistent.
                 if (isSapthuc)
                 {
-                    sql = string.Concat(new string[] { sql, "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Next"), " AND ", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "" });
+                    sql = string.Concat(new string[] { sql, "", base.GARRERIAMain.BuildParameterName("Day_Next"), " AND ", base.GARRERIAMain.BuildParameterName("day_end"), "" });
                 }
-                sql = string.Concat(new string[] { sql, "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("TypeData_Base"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Next"), " AND ", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "" });
+                sql = string.Concat(new string[] { sql, "", base.GARRERIAMain.BuildParameterName("TypeData_Base"), "", base.GARRERIAMain.BuildParameterName("Day_Next"), " AND ", base.GARRERIAMain.BuildParameterName("day_end"), "" });
                 if (isSapthuc)
                 {
                     sql = string.Concat(sql, "<ROW Con_Name='@par_￷ ' Value='x' />");
@@ -88,23 +88,23 @@ namespace GARRERIA.HRMBusiness.PR
                     sql = string.Concat(sql, "<ROW Con_Name='@par_￷ ' Value='@sql_sap' />");
                 }
                 sql = string.Concat(new string[] {
-                    sql, "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_start"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_start"),
-                    "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Em_Status"),
-                    "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Em_Status"),
-                    "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_start"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_start"),
-                    "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Em_Status"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Next"),
-                    " AND ", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"),
-                    "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Em_Status"),
-                    "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Lock_Date"),
-                    "", columnNames, "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("TypeData_Base"),
-                    "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_start"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("TypeData_Base"),
-                    "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_start"), ""
+                    sql, "", base.GARRERIAMain.BuildParameterName("day_start"), "", base.GARRERIAMain.BuildParameterName("day_start"),
+                    "", base.GARRERIAMain.BuildParameterName("day_end"), "", base.GARRERIAMain.BuildParameterName("Em_Status"),
+                    "", base.GARRERIAMain.BuildParameterName("day_end"), "", base.GARRERIAMain.BuildParameterName("Em_Status"),
+                    "", base.GARRERIAMain.BuildParameterName("day_start"), "", base.GARRERIAMain.BuildParameterName("day_start"),
+                    "", base.GARRERIAMain.BuildParameterName("Em_Status"), "", base.GARRERIAMain.BuildParameterName("Day_Next"),
+                    " AND ", base.GARRERIAMain.BuildParameterName("day_end"), "", base.GARRERIAMain.BuildParameterName("day_end"),
+                    "", base.GARRERIAMain.BuildParameterName("day_end"), "", base.GARRERIAMain.BuildParameterName("Em_Status"),
+                    "", base.GARRERIAMain.BuildParameterName("day_end"), "", base.GARRERIAMain.BuildParameterName("Lock_Date"),
+                    "", columnNames, "", base.GARRERIAMain.BuildParameterName("TypeData_Base"),
+                    "", base.GARRERIAMain.BuildParameterName("day_start"), "", base.GARRERIAMain.BuildParameterName("TypeData_Base"),
+                    "", base.GARRERIAMain.BuildParameterName("day_start"), ""
                 });
                 if (isSapthuc)
                 {
-                    sql = string.Concat(new string[] { sql, "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Next"), " AND ", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "" });
+                    sql = string.Concat(new string[] { sql, "", base.GARRERIAMain.BuildParameterName("Day_Next"), " AND ", base.GARRERIAMain.BuildParameterName("day_end"), "" });
                 }
-                sql = string.Concat(new string[] { sql, "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("TypeData_Base"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Next"), " AND ", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "" });
+                sql = string.Concat(new string[] { sql, "", base.GARRERIAMain.BuildParameterName("TypeData_Base"), "", base.GARRERIAMain.BuildParameterName("Day_Next"), " AND ", base.GARRERIAMain.BuildParameterName("day_end"), "" });
                 if (isSapthuc)
                 {
                     sql = string.Concat(sql, "<ROW Con_Name='@par_￷ ' Value='x' />");
@@ -114,17 +114,17 @@ namespace GARRERIA.HRMBusiness.PR
                     sql = string.Concat(sql, "<ROW Con_Name='@par_￷ ' Value='@sql_sap' />");
                 }
                 sql = string.Concat(new string[] {
-                    sql, "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Em_Status"),
-                    "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Em_Status"),
-                    "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_start"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_start"),
-                    "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Em_Status"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_start"),
-                    " AND ", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"),
+                    sql, "", base.GARRERIAMain.BuildParameterName("day_end"), "", base.GARRERIAMain.BuildParameterName("Em_Status"),
+                    "", base.GARRERIAMain.BuildParameterName("day_end"), "", base.GARRERIAMain.BuildParameterName("Em_Status"),
+                    "", base.GARRERIAMain.BuildParameterName("day_start"), "", base.GARRERIAMain.BuildParameterName("day_start"),
+                    "", base.GARRERIAMain.BuildParameterName("Em_Status"), "", base.GARRERIAMain.BuildParameterName("day_start"),
+                    " AND ", base.GARRERIAMain.BuildParameterName("day_end"), "", base.GARRERIAMain.BuildParameterName("day_end"),
                     "", base.Condittion.Replace("Em_ID", "A.Em_ID").Replace("Der_Name", "A.Der_Name")
                 });
                 // The organization filter is added only when the user has a non-empty
                 // OrganizationID. Its single quotes are doubled, so it is embedded inside a quoted
                 // string literal in the query.
-                if (((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID != "")
+                if (base.GARRERIAMain.UserInfo.OrganizationID != "")
                 {
                     sql = string.Concat(sql, " AND ", this.GetOrganizationFilter().Replace("'", "''"));
                 }
@@ -136,15 +136,15 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     base.DataSet.Tables["TimeSheet_Append"].Clear();
                 }
-                cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, Day_Start);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "Day_Next", DbType.DateTime, Day_Start.AddDays((double)1.0));
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, Day_End);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "Lock_Date", DbType.DateTime, new DateTime(Day_End.Year, Day_End.Month, 3));
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "Em_Status", DbType.String, GARRERIA.HRMBusiness.HR.Hr_Default_Values.GetEmployee_Status_Default(base.GARRERIAMain));
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "MET_ID", DbType.String, this.TypeData);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "TypeData_Base", DbType.String, this.TypeData_Base);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Append");
+                cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, Day_Start);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Next", DbType.DateTime, Day_Start.AddDays((double)1.0));
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, Day_End);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "Lock_Date", DbType.DateTime, new DateTime(Day_End.Year, Day_End.Month, 3));
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "Em_Status", DbType.String, GARRERIA.HRMBusiness.HR.Hr_Default_Values.GetEmployee_Status_Default(base.GARRERIAMain));
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "MET_ID", DbType.String, this.TypeData);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "TypeData_Base", DbType.String, this.TypeData_Base);
+                base.GARRERIAMain.DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Append");
                 DataTable appendTable = base.DataSet.Tables["TimeSheet_Append"];
                 // Keying on Em_ID, Day_Start and Day_End lets the sync loop below find an append
                 // row with Rows.Find from a salary row's three values. One employee can have
@@ -154,71 +154,71 @@ namespace GARRERIA.HRMBusiness.PR
                 sql = "XML";
                 if (isSapthuc)
                 {
-                    sql = string.Concat(new string[] { sql, "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Next"), " AND ", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "" });
+                    sql = string.Concat(new string[] { sql, "", base.GARRERIAMain.BuildParameterName("Day_Next"), " AND ", base.GARRERIAMain.BuildParameterName("day_end"), "" });
                 }
-                sql = string.Concat(new string[] { sql, "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("TypeData_Base"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Day_Next"), " AND ", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "" });
+                sql = string.Concat(new string[] { sql, "", base.GARRERIAMain.BuildParameterName("TypeData_Base"), "", base.GARRERIAMain.BuildParameterName("Day_Next"), " AND ", base.GARRERIAMain.BuildParameterName("day_end"), "" });
                 if (base.DataSet.Tables.IndexOf("TimeSheet_Last") > -1)
                 {
                     base.DataSet.Tables["TimeSheet_Last"].Clear();
                 }
-                cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "Day_Next", DbType.DateTime, Day_Start.AddDays((double)1.0));
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, Day_End);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "TypeData_Base", DbType.String, this.TypeData_Base);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Last");
+                cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Next", DbType.DateTime, Day_Start.AddDays((double)1.0));
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, Day_End);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "TypeData_Base", DbType.String, this.TypeData_Base);
+                base.GARRERIAMain.DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Last");
                 DataTable lastTable = base.DataSet.Tables["TimeSheet_Last"];
                 // The keys on TimeSheet_Last and TimeSheet_Append_Temp use the column name
                 // day_start. DataColumnCollection lookups ignore case, so this is the same column
                 // as Day_Start.
                 DataColumn[] lastKeys = new DataColumn[] { base.DataSet.Tables["TimeSheet_Last"].Columns["Em_ID"], base.DataSet.Tables["TimeSheet_Last"].Columns["day_start"] };
                 lastTable.PrimaryKey = lastKeys;
-                sql = string.Concat(new string[] { "XML", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "" });
-                cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, Day_End);
+                sql = string.Concat(new string[] { "XML", base.GARRERIAMain.BuildParameterName("day_end"), "", base.GARRERIAMain.BuildParameterName("day_end"), "" });
+                cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, Day_End);
                 if (base.DataSet.Tables.IndexOf("TimeSheet_Append_Temp") > -1)
                 {
                     base.DataSet.Tables["TimeSheet_Append_Temp"].Clear();
                 }
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Append_Temp");
+                base.GARRERIAMain.DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Append_Temp");
                 DataTable tempTable = base.DataSet.Tables["TimeSheet_Append_Temp"];
                 DataColumn[] tempKeys = new DataColumn[] { base.DataSet.Tables["TimeSheet_Append_Temp"].Columns["Em_ID"], base.DataSet.Tables["TimeSheet_Append_Temp"].Columns["day_start"] };
                 tempTable.PrimaryKey = tempKeys;
                 sql = string.Concat(new string[] {
-                    "XML", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("TypeData_Base"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_start"),
-                    "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("TypeData_Base"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), ""
+                    "XML", base.GARRERIAMain.BuildParameterName("TypeData_Base"), "", base.GARRERIAMain.BuildParameterName("day_start"),
+                    "", base.GARRERIAMain.BuildParameterName("TypeData_Base"), "", base.GARRERIAMain.BuildParameterName("day_end"), ""
                 });
-                cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, Day_Start);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, Day_End);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "TypeData_Base", DbType.String, this.TypeData_Base);
+                cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, Day_Start);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, Day_End);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "TypeData_Base", DbType.String, this.TypeData_Base);
                 if (base.DataSet.Tables.IndexOf("TimeSheet_Data") > -1)
                 {
                     base.DataSet.Tables["TimeSheet_Data"].Clear();
                 }
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Data");
+                base.GARRERIAMain.DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Data");
                 DataTable dataTable = base.DataSet.Tables["TimeSheet_Data"];
                 DataColumn[] dataKeys = new DataColumn[] { base.DataSet.Tables["TimeSheet_Data"].Columns["Em_ID"], base.DataSet.Tables["TimeSheet_Data"].Columns["Month_Pay"] };
                 dataTable.PrimaryKey = dataKeys;
-                sql = string.Concat(new string[] { "XML", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("day_end"), "", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Lock_Date"), "" });
-                cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, Day_End);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "Lock_Date", DbType.DateTime, new DateTime(Day_End.Year, Day_End.Month, 3));
+                sql = string.Concat(new string[] { "XML", base.GARRERIAMain.BuildParameterName("day_end"), "", base.GARRERIAMain.BuildParameterName("Lock_Date"), "" });
+                cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, Day_End);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "Lock_Date", DbType.DateTime, new DateTime(Day_End.Year, Day_End.Month, 3));
                 if (base.DataSet.Tables.IndexOf("TimeSheet_Default") > -1)
                 {
                     base.DataSet.Tables["TimeSheet_Default"].Clear();
                 }
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Default");
+                base.GARRERIAMain.DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Default");
                 DataTable defaultTable = base.DataSet.Tables["TimeSheet_Default"];
                 DataColumn[] defaultKeys = new DataColumn[] { base.DataSet.Tables["TimeSheet_Default"].Columns["Em_ID"] };
                 defaultTable.PrimaryKey = defaultKeys;
-                sql = string.Concat("", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Month_Pay"), "");
-                cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, "Month_Pay", DbType.DateTime, Day_End);
+                sql = string.Concat("", base.GARRERIAMain.BuildParameterName("Month_Pay"), "");
+                cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                base.GARRERIAMain.DbMain.AddInParameter(cmd, "Month_Pay", DbType.DateTime, Day_End);
                 if (base.DataSet.Tables.IndexOf("TimeSheet_Mass") > -1)
                 {
                     base.DataSet.Tables["TimeSheet_Mass"].Clear();
                 }
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Mass");
+                base.GARRERIAMain.DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Mass");
                 DataTable massTable = base.DataSet.Tables["TimeSheet_Mass"];
                 DataColumn[] massKeys = new DataColumn[] { base.DataSet.Tables["TimeSheet_Mass"].Columns["Em_ID"] };
                 massTable.PrimaryKey = massKeys;

@@ -293,7 +293,7 @@ namespace GARRERIA.HRMBusiness.PR
                             if (drChange[col.ColumnName] == DBNull.Value ||
                                 string.Format("{0}", drChange[col.ColumnName]).Trim().Equals(string.Empty))
                             {
-                                drChange[col.ColumnName] = ((GARRERIAMainBase)GARRERIAMain).DayStartOfFirstYear;
+                                drChange[col.ColumnName] = GARRERIAMain.DayStartOfFirstYear;
                             }
                             else
                             {
@@ -312,7 +312,7 @@ namespace GARRERIA.HRMBusiness.PR
                             if (drChange[col.ColumnName] == DBNull.Value ||
                                 string.Format("{0}", drChange[col.ColumnName]).Trim().Equals(string.Empty))
                             {
-                                drChange[col.ColumnName] = ((GARRERIAMainBase)GARRERIAMain).DayStartOfFirstYear;
+                                drChange[col.ColumnName] = GARRERIAMain.DayStartOfFirstYear;
                             }
                             else
                             {

@@ -44,20 +44,20 @@ namespace GARRERIA.HRMBusiness.PR
                                 + "\t" + "convert(varchar(10),e.Arrival_Date,112) <= convert(varchar(10),";
                             // The placeholder name comes from the same helper the provider uses,
                             // so it matches the parameter added after the command is built.
-                            sqlList[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("@GARRERIA_DateTo");
+                            sqlList[1] = GARRERIAMain.BuildParameterName("@GARRERIA_DateTo");
                             // Only the earliest arrival per employee code and organisation unit is
                             // kept, so re-hired records in the same unit yield a single row.
                             sqlList[2] = ",112)" + "\r\n"
                                 + "   and e.Arrival_Date = (select min(ea.Arrival_Date) from dbo.Pr_Employee ea where ea.Pr_Employee_Code = e.Pr_Employee_Code and ea.Pr_Organizational_Structure_ID = e.Pr_Organizational_Structure_ID)" + "\r\n"
                                 + "   and not exists (select * from dbo.Pr_Organizational_Structure a where a.Pr_Organizational_Structure_ID = e.Pr_Organizational_Structure_ID and a.Organization_Code in ('OS002000027','OS003000008')) " + "\r\n"
                                 + "   and (e.StartOffWorking <= ";
-                            sqlList[3] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("@GARRERIA_DateTo");
+                            sqlList[3] = GARRERIAMain.BuildParameterName("@GARRERIA_DateTo");
                             sqlList[4] = " or e.StartOffWorking is null)" + "\r\n"
                                 + "   and (convert(varchar(10),e.ResignTimeStop,112) >= convert(varchar(10),";
-                            sqlList[5] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("@GARRERIA_DateTo");
+                            sqlList[5] = GARRERIAMain.BuildParameterName("@GARRERIA_DateTo");
                             sqlList[6] = ",112) or e.ResignTimeStop is null)" + "\r\n"
                                 + "   and e.EmployeeStatus = ";
-                            sqlList[7] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("@GARRERIA_Default_Data_EmployeeStatus");
+                            sqlList[7] = GARRERIAMain.BuildParameterName("@GARRERIA_Default_Data_EmployeeStatus");
                             sqlList[8] = "\r\n";
                             sql = string.Concat(sqlList);
                             // The shared filters name their columns without the table alias. They
@@ -65,10 +65,10 @@ namespace GARRERIA.HRMBusiness.PR
                             // in this query.
                             sql = string.Concat(sql, " ", this.GetOrganizationFilter().Replace(@"[Organizational_Structure_ID]", @"[Pr_Organizational_Structure_ID]"), base.Condittion.Replace(@"Pr_Employee_ID", "e.Pr_Employee_ID").Replace(@"Arrival_Date", @"[Arrival_Date]"));
                             sql = string.Concat(sql, ";");
-                            cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@GARRERIA_DateFrom", DbType.DateTime, Workdate_from);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@GARRERIA_DateTo", DbType.DateTime, Workdate_to);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@GARRERIA_Default_Data_EmployeeStatus", DbType.String, Hr_Default_Values.GetEmployee_Status_Default(GARRERIAMain));
+                            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                            GARRERIAMain.DbMain.AddInParameter(cmd, "@GARRERIA_DateFrom", DbType.DateTime, Workdate_from);
+                            GARRERIAMain.DbMain.AddInParameter(cmd, "@GARRERIA_DateTo", DbType.DateTime, Workdate_to);
+                            GARRERIAMain.DbMain.AddInParameter(cmd, "@GARRERIA_Default_Data_EmployeeStatus", DbType.String, Hr_Default_Values.GetEmployee_Status_Default(GARRERIAMain));
 
                             // LoadDataSet adds into an existing table, so earlier results are
                             // cleared to stop stale employees surviving a rerun.
@@ -76,7 +76,7 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 DataSet.Tables["Source"].Clear();
                             }
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, "Source");
+                            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Source");
                             // The key is set so the removal loop below can find source rows by
                             // employee ID. If the query returns the same employee ID twice,
                             // setting the key throws.

@@ -146,39 +146,39 @@ namespace GARRERIA.HRMBusiness.PR
 		override public void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("EMPLOYEE_ID"), DbType.String, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("EFF_DATE"), DbType.DateTime, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("END_DATE"), DbType.DateTime, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("DESCRIPTION"), DbType.String, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("OFFICIAL"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("OT"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("Decision_id"), DbType.String, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("INSURANCE"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("INSURANCE_FACTOR"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_1"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_2"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Night"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_3"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("CREATED_DATE"), DbType.DateTime, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_4"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_5"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_6"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_7"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("MAKE_BY"), DbType.String, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_8"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Phone"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Eat"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ADJUST_ATTEND_BONUS"), DbType.String, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ADJUST_BY"), DbType.String, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ADJUST_BONUS"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("BONUS_PERIOD"), DbType.Int32, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("BONUS_PERIOD_MONTH"), DbType.Int32, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Only"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_PER_DAY"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("ANIVERSARY_BONUS"), DbType.Decimal, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("LAST_UPDATE"), DbType.DateTime, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("STATUS"), DbType.Int32, true));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, (string)("INSURANCE_FACTOR_DISABLITY"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("EMPLOYEE_ID"), DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("EFF_DATE"), DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("END_DATE"), DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("DESCRIPTION"), DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("OFFICIAL"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("OT"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("Decision_id"), DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("INSURANCE"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("INSURANCE_FACTOR"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_1"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_2"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Night"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_3"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("CREATED_DATE"), DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_4"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_5"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_6"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_7"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("MAKE_BY"), DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_8"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Phone"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Eat"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ADJUST_ATTEND_BONUS"), DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ADJUST_BY"), DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ADJUST_BONUS"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("BONUS_PERIOD"), DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("BONUS_PERIOD_MONTH"), DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Only"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_PER_DAY"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ANIVERSARY_BONUS"), DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("LAST_UPDATE"), DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("STATUS"), DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("INSURANCE_FACTOR_DISABLITY"), DbType.Decimal, true));
 			ExcludedFieldList = (string)("ORDER_INDEX");
 		}
 		#endregion
@@ -205,13 +205,13 @@ namespace GARRERIA.HRMBusiness.PR
                                      (@EMPLOYEE_ID = '' OR EMPLOYEE_ID = @EMPLOYEE_ID ) AND
                                     (@TYPEDATA = '' OR @TYPEDATA= STATUS ) AND
                                    (@EFF_DATE = 0 OR @EFF_DATE = EFF_DATE)  ";
-            DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(CmdText);
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(CmdText);
 			dbCommand.CommandType = CommandType.Text;
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@LIST_ORGANIZATION_ID", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.ListOrganizationID);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@LIST_PR_ORGANIZATION_ID", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.ListPrOrganizationID);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@EMPLOYEE_ID", DbType.String, _Employee_id);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@TYPEDATA", DbType.String, _TypeData);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@EFF_DATE", DbType.DateTime, 0);
+			GARRERIAMain.DbMain.AddInParameter(dbCommand, "@LIST_ORGANIZATION_ID", DbType.String, GARRERIAMain.UserInfo.ListOrganizationID);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "@LIST_PR_ORGANIZATION_ID", DbType.String, GARRERIAMain.UserInfo.ListPrOrganizationID);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "@EMPLOYEE_ID", DbType.String, _Employee_id);
+			GARRERIAMain.DbMain.AddInParameter(dbCommand, "@TYPEDATA", DbType.String, _TypeData);
+			GARRERIAMain.DbMain.AddInParameter(dbCommand, "@EFF_DATE", DbType.DateTime, 0);
 			// Both tables are cleared first so LoadDataSet replaces the rows instead of merging
 			// them into what is already loaded.
 			if (DataTable != null)
@@ -222,7 +222,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 DataSet.Tables[TableName].Clear();
             }
-			((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, param);
+			GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, param);
 			// Lookup tables are filled after the main rows so the DataSet holds both when the
 			// caller binds to it.
 			LoadOtherDm();
@@ -238,13 +238,13 @@ namespace GARRERIA.HRMBusiness.PR
 			string[] param = new string[] { TableName, TableName };
 			string CmdText = "";
 			CmdText = @"SELECT TOP 0 *  from Pr_Employee_Salary where ID is null";
-            DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(CmdText);
+            DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(CmdText);
 			dbCommand.CommandType = CommandType.Text;
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@LIST_ORGANIZATION_ID", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.ListOrganizationID);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@LIST_PR_ORGANIZATION_ID", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.ListOrganizationID);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@EMPLOYEE_ID", DbType.String, _Employee_id);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@TYPEDATA", DbType.String, _TypeData);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@EFF_DATE", DbType.DateTime, 0);
+			GARRERIAMain.DbMain.AddInParameter(dbCommand, "@LIST_ORGANIZATION_ID", DbType.String, GARRERIAMain.UserInfo.ListOrganizationID);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "@LIST_PR_ORGANIZATION_ID", DbType.String, GARRERIAMain.UserInfo.ListOrganizationID);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "@EMPLOYEE_ID", DbType.String, _Employee_id);
+			GARRERIAMain.DbMain.AddInParameter(dbCommand, "@TYPEDATA", DbType.String, _TypeData);
+			GARRERIAMain.DbMain.AddInParameter(dbCommand, "@EFF_DATE", DbType.DateTime, 0);
 			if (DataTable != null)
             {
                 DataTable.Clear();
@@ -253,7 +253,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 DataSet.Tables[TableName].Clear();
             }
-			((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, param);
+			GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, param);
 			// DataTable is re-pointed at the freshly loaded table so later row operations work on
 			// it.
 			DataTable = DataSet.Tables[TableName];
@@ -284,22 +284,22 @@ namespace GARRERIA.HRMBusiness.PR
 					// An empty sLookupIn is passed here, whereas LoadOtherDm(string) passes
 					// Sys_OrganizationSKTT for the same table.
 					string sLookupIn = "";
-					DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"), sLookupIn);
+					DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"), sLookupIn);
 				}
 
 				if (DataSet.Tables.IndexOf((string)("Ht_BANK_BRANCH")) < 0)
 				{
-					DataTable ds = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
+					DataTable ds = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
 				}
 
 				if (DataSet.Tables.IndexOf((string)("HT_Employee")) < 0)
 				{
-					DataTable ds = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("HT_Employee"), (string)("ID"), (string)("EMPLOYEE_CODE"));
+					DataTable ds = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("HT_Employee"), (string)("ID"), (string)("EMPLOYEE_CODE"));
 				}
 
 				if (DataSet.Tables.IndexOf((string)("PR_ORGANIZATION")) < 0)
 				{
-					DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("PR_ORGANIZATION"), (string)("ID"), (string)("ORGANIZATION_NAME"));
+					DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("PR_ORGANIZATION"), (string)("ID"), (string)("ORGANIZATION_NAME"));
 				}
 			}
 		}
@@ -315,13 +315,13 @@ namespace GARRERIA.HRMBusiness.PR
 			if (tablename == (string)("Sys_Organization"))
 			{
 				sLookupIn = (string)("Sys_OrganizationSKTT");
-				DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"), sLookupIn);
+				DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"), sLookupIn);
 				return;
 			}
 
 			if (tablename == (string)("Ht_BANK_BRANCH"))
 			{
-				DataTable ds = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
+				DataTable ds = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
 				return;
 			}
 		}
@@ -334,10 +334,10 @@ namespace GARRERIA.HRMBusiness.PR
 		{
 			if (!NoDanhmuc)
 			{
-				DataTable dtSysOrganization = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"));
-				DataTable dtHt_Employee = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("Ht_Employee"), (string)("ID"), (string)("EMPLOYEE_CODE"));
-				DataTable dtInsitute = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
-				DataTable dtEmployee = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, (string)("PR_ORGANIZATION"), (string)("ID"), (string)("ORGANIZATION_NAME"));
+				DataTable dtSysOrganization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"));
+				DataTable dtHt_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("Ht_Employee"), (string)("ID"), (string)("EMPLOYEE_CODE"));
+				DataTable dtInsitute = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
+				DataTable dtEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("PR_ORGANIZATION"), (string)("ID"), (string)("ORGANIZATION_NAME"));
 			}
 		}
 
@@ -395,7 +395,7 @@ namespace GARRERIA.HRMBusiness.PR
 					}
 					else
 					{
-						newRow[(string)("ID")] = ((GARRERIAMainBase)GARRERIAMain).TableManager.GenerateNewId(TableName);
+						newRow[(string)("ID")] = GARRERIAMain.TableManager.GenerateNewId(TableName);
 					}
 
 					isAddNewByGUID = true;
@@ -424,7 +424,7 @@ namespace GARRERIA.HRMBusiness.PR
 					// Check primary key la guid
 					if (IdFieldType == IdFieldValueType.STRING) // truong hop id la num_code
 					{
-						string autoid = ((GARRERIAMainBase)GARRERIAMain).TableManager.GenerateNewId(TableName);
+						string autoid = GARRERIAMain.TableManager.GenerateNewId(TableName);
 
 						if (autoid != string.Empty)
 						{
@@ -439,11 +439,11 @@ namespace GARRERIA.HRMBusiness.PR
 				newRow[(string)("EFF_DATE")] = GetMaxBeginDate().AddDays(1);
 
 				string[] s_load_info_value = new string[5];
-				s_load_info_value[0] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+				s_load_info_value[0] = GARRERIAMain.UserInfo.UserID;
 				s_load_info_value[1] = "HRM_BASE";
-				s_load_info_value[2] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.ClientIP;
+				s_load_info_value[2] = GARRERIAMain.UserInfo.ClientIP;
 				s_load_info_value[3] = "HRM_BASE";
-				s_load_info_value[4] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.ClientMachineName;
+				s_load_info_value[4] = GARRERIAMain.UserInfo.ClientMachineName;
 				string s_value = string.Concat(s_load_info_value);
 				newRow[(string)("LOAD_INFO")] = s_value.Length > 200 ? s_value.Substring(0, 200) : s_value;
 
@@ -524,11 +524,11 @@ namespace GARRERIA.HRMBusiness.PR
 					row[(string)("LAST_UPDATE")] = calltime;
 
 					string[] s_load_info_value = new string[5];
-					s_load_info_value[0] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+					s_load_info_value[0] = GARRERIAMain.UserInfo.UserID;
 					s_load_info_value[1] = "HRM_BASE";
-					s_load_info_value[2] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.ClientIP;
+					s_load_info_value[2] = GARRERIAMain.UserInfo.ClientIP;
 					s_load_info_value[3] = "HRM_BASE";
-					s_load_info_value[4] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.ClientMachineName;
+					s_load_info_value[4] = GARRERIAMain.UserInfo.ClientMachineName;
 					string s_value = string.Concat(s_load_info_value);
 					row[(string)("LOAD_INFO")] = s_value.Length > 200 ? s_value.Substring(0, 200) : s_value;
 

@@ -31,29 +31,29 @@ namespace GARRERIA.HRMBusiness.PR
 
                     strQuery = string.Concat(new string[] {
                         "",
-                        ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("To_Date"),
+                        this.GARRERIAMain.BuildParameterName("To_Date"),
                         "",
-                        ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("To_Date"),
+                        this.GARRERIAMain.BuildParameterName("To_Date"),
                         "",
-                        ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("To_Date"),
+                        this.GARRERIAMain.BuildParameterName("To_Date"),
                         "",
-                        ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("Status_Default"),
+                        this.GARRERIAMain.BuildParameterName("Status_Default"),
                         "",
-                        ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("To_Date"),
+                        this.GARRERIAMain.BuildParameterName("To_Date"),
                         "",
-                        ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("To_Date"),
+                        this.GARRERIAMain.BuildParameterName("To_Date"),
                         "",
-                        ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("To_Date"),
+                        this.GARRERIAMain.BuildParameterName("To_Date"),
                         "",
-                        ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("To_Date"),
+                        this.GARRERIAMain.BuildParameterName("To_Date"),
                         "",
-                        ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("Status_Default"),
+                        this.GARRERIAMain.BuildParameterName("Status_Default"),
                         "",
-                        ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("Status_Default"),
+                        this.GARRERIAMain.BuildParameterName("Status_Default"),
                         "",
-                        ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("Status_Default"),
+                        this.GARRERIAMain.BuildParameterName("Status_Default"),
                         "",
-                        ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("From_Date"),
+                        this.GARRERIAMain.BuildParameterName("From_Date"),
                         ""
                     });
                     // The "Tt.Macv" placeholder in the query is replaced by the organization
@@ -67,17 +67,17 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     strQuery = strQuery.Replace("Tt.Macv", strFilter);
                     strQuery = strQuery + "";
-                    com = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strQuery);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(com, "From_Date", DbType.DateTime, this.From_Date);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(com, "To_Date", DbType.DateTime, this.To_Date);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(com, "Status_Default", DbType.Int32, Hr_Default_Values.GetEmployee_Status_Default(this.GARRERIAMain));
+                    com = this.GARRERIAMain.DbMain.GetSqlStringCommand(strQuery);
+                    this.GARRERIAMain.DbMain.AddInParameter(com, "From_Date", DbType.DateTime, this.From_Date);
+                    this.GARRERIAMain.DbMain.AddInParameter(com, "To_Date", DbType.DateTime, this.To_Date);
+                    this.GARRERIAMain.DbMain.AddInParameter(com, "Status_Default", DbType.Int32, Hr_Default_Values.GetEmployee_Status_Default(this.GARRERIAMain));
                     // The scratch table is cleared first because LoadDataSet would otherwise add
                     // the new result to rows left from an earlier run.
                     if (this.DataSet.Tables.IndexOf("Pr_Employee_Salary_Eva") > -1)
                     {
                         this.DataSet.Tables["Pr_Employee_Salary_Eva"].Clear();
                     }
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(com, this.DataSet, "Pr_Employee_Salary_Eva");
+                    this.GARRERIAMain.DbMain.LoadDataSet(com, this.DataSet, "Pr_Employee_Salary_Eva");
                     // The scratch table is keyed on HR_Macv alone. This lets the removal pass
                     // below look up an employee with a single key value.
                     this.DataSet.Tables["Pr_Employee_Salary_Eva"].PrimaryKey = new DataColumn[] { this.DataSet.Tables["Pr_Employee_Salary_Eva"].Columns["HR_Macv"] };

@@ -81,7 +81,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 return;
             }
-            Boolean existOnSystem = Convert.ToBoolean(((GARRERIAMainBase) GARRERIAMain).SystemVars["OriginalData_UpdateOtherData"]);
+            Boolean existOnSystem = Convert.ToBoolean(GARRERIAMain.SystemVars["OriginalData_UpdateOtherData"]);
             DateTime date = Functions.GetDateTimeServer(GARRERIAMain);
 
             var deleteList = new List<DataRow>();
@@ -341,7 +341,7 @@ namespace GARRERIA.HRMBusiness.PR
                         case "DATETIME":
                             if (validrow[dataColumn.ColumnName] == DBNull.Value || validrow[dataColumn.ColumnName].ToString().Trim() == string.Empty)
                             {
-                                validrow[dataColumn.ColumnName] = ((GARRERIAMainBase) GARRERIAMain).DayStartOfFirstYear;
+                                validrow[dataColumn.ColumnName] = GARRERIAMain.DayStartOfFirstYear;
                             }
                             else
                             {
@@ -360,7 +360,7 @@ namespace GARRERIA.HRMBusiness.PR
                         case "SMALLDATETIME":
                             if (validrow[dataColumn.ColumnName] == DBNull.Value || validrow[dataColumn.ColumnName].ToString().Trim() == string.Empty)
                             {
-                                validrow[dataColumn.ColumnName] = ((GARRERIAMainBase) GARRERIAMain).DayStartOfFirstYear;
+                                validrow[dataColumn.ColumnName] = GARRERIAMain.DayStartOfFirstYear;
                             }
                             else
                             {

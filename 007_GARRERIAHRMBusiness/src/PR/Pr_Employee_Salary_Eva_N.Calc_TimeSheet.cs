@@ -33,8 +33,8 @@ namespace GARRERIA.HRMBusiness.PR
                 if (this.DataSet.Tables.IndexOf(CONST_TABLE_HR_TIMESHEET) < 0)
                 {
                     sql_string = CONST_SQL_HR_TIMESHEET;
-                    DbCommand dbCommandTimesheet = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql_string);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommandTimesheet, this.DataSet, CONST_TABLE_HR_TIMESHEET);
+                    DbCommand dbCommandTimesheet = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql_string);
+                    this.GARRERIAMain.DbMain.LoadDataSet(dbCommandTimesheet, this.DataSet, CONST_TABLE_HR_TIMESHEET);
                     this.DataSet.Tables[CONST_TABLE_HR_TIMESHEET].PrimaryKey = new DataColumn[] { this.DataSet.Tables[CONST_TABLE_HR_TIMESHEET].Columns[CONST_COLUMN_HR_LEAVE_REASON_ID] };
                 }
 
@@ -52,32 +52,32 @@ namespace GARRERIA.HRMBusiness.PR
 
                 string[] arr1 = new string[5];
                 arr1[0] = CONST_STORE_HR_TIMESHEET_LIST;
-                arr1[1] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CONST_PARAM_MONTH_INT);
+                arr1[1] = this.GARRERIAMain.BuildParameterName(CONST_PARAM_MONTH_INT);
                 arr1[2] = CONST_SQL_PARAM_SEPARATOR;
-                arr1[3] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CONST_PARAM_YEAR_INT);
+                arr1[3] = this.GARRERIAMain.BuildParameterName(CONST_PARAM_YEAR_INT);
                 arr1[4] = CONST_STORE_HR_TIMESHEET_LIST_END;
                 // Only the statement text is concatenated here. Month and year are still sent as
                 // parameters, both typed as strings.
                 sql_string = string.Concat(arr1);
 
-                dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql_string);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, CONST_PARAM_MONTH_INT, DbType.String, this.Fr_month_int);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, CONST_PARAM_YEAR_INT, DbType.String, this.Fr_year);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, CONST_TABLE_HR_TIMESHEET_LIST_SUM);
+                dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql_string);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, CONST_PARAM_MONTH_INT, DbType.String, this.Fr_month_int);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, CONST_PARAM_YEAR_INT, DbType.String, this.Fr_year);
+                this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, CONST_TABLE_HR_TIMESHEET_LIST_SUM);
 
                 // Lay du lieu bang cong chi tiet
                 string[] arr2 = new string[5];
                 arr2[0] = CONST_STORE_HR_TIMESHEET_LIST_DETAIL;
-                arr2[1] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CONST_PARAM_MONTH_INT);
+                arr2[1] = this.GARRERIAMain.BuildParameterName(CONST_PARAM_MONTH_INT);
                 arr2[2] = CONST_SQL_PARAM_SEPARATOR;
-                arr2[3] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CONST_PARAM_YEAR_INT);
+                arr2[3] = this.GARRERIAMain.BuildParameterName(CONST_PARAM_YEAR_INT);
                 arr2[4] = CONST_STORE_HR_TIMESHEET_LIST_DETAIL_END;
                 sql_string = string.Concat(arr2);
 
-                dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql_string);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, CONST_PARAM_MONTH_INT, DbType.String, this.Fr_month_int);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, CONST_PARAM_YEAR_INT, DbType.String, this.Fr_year);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, CONST_TABLE_HR_TIMESHEET_LIST_DETAIL);
+                dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql_string);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, CONST_PARAM_MONTH_INT, DbType.String, this.Fr_month_int);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, CONST_PARAM_YEAR_INT, DbType.String, this.Fr_year);
+                this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, CONST_TABLE_HR_TIMESHEET_LIST_DETAIL);
                 // This key is composite, and Find below must pass values in this column order:
                 // type on id first, then leave reason id.
                 this.DataSet.Tables[CONST_TABLE_HR_TIMESHEET_LIST_DETAIL].PrimaryKey = new DataColumn[]

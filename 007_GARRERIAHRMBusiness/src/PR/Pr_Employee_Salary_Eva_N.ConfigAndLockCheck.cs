@@ -53,7 +53,7 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 // Any database error is swallowed, so the caller cannot tell whether the row was
                 // updated, and zero matched rows is not reported either.
-                int result = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(SQL));
+                int result = base.GARRERIAMain.DbMain.ExecuteNonQuery(base.GARRERIAMain.DbMain.GetSqlStringCommand(SQL));
             }
             catch (Exception)
             {

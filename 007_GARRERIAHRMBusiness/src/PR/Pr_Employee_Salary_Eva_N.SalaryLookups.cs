@@ -29,39 +29,39 @@ namespace GARRERIA.HRMBusiness.PR
                 // the joiner between the last three.
                 String[] sql = new String[9];
                 sql[0] = PrConst.SQL_PAID_INS_1;
-                sql[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(PrConst.EMP_ID);
+                sql[1] = GARRERIAMain.BuildParameterName(PrConst.EMP_ID);
                 sql[2] = PrConst.SQL_PAID_INS_2;
-                sql[3] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(PrConst.TRANTYPE);
+                sql[3] = GARRERIAMain.BuildParameterName(PrConst.TRANTYPE);
                 sql[4] = PrConst.SQL_PAID_INS_3;
-                sql[5] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(PrConst.JOB_GRADE);
+                sql[5] = GARRERIAMain.BuildParameterName(PrConst.JOB_GRADE);
                 sql[6] = PrConst.SQL_PAID_INS_3;
-                sql[7] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(PrConst.SENIORITY);
+                sql[7] = GARRERIAMain.BuildParameterName(PrConst.SENIORITY);
                 sql[8] = PrConst.SQL_PAID_INS_4;
 
                 String sql_final = String.Concat(sql);
 
                 // The parameters below are added in the same order as their placeholders in
                 // sql_final.
-                DbCommand dc = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql_final);
+                DbCommand dc = GARRERIAMain.DbMain.GetSqlStringCommand(sql_final);
 
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(
+                GARRERIAMain.DbMain.AddInParameter(
                     dc,
                     PrConst.EMP_ID,
                     DbType.DateTime,
                     c8243badc6a5905726e2f04ab7b07a33a);
 
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(
+                GARRERIAMain.DbMain.AddInParameter(
                     dc,
                     PrConst.TRANTYPE,
                     DbType.String, Si_Tran_Type.INCREASE);
 
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(
+                GARRERIAMain.DbMain.AddInParameter(
                     dc,
                     PrConst.JOB_GRADE,
                     DbType.String,
                     Si_Tran_Type.ADJ_INCREASE);
 
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(
+                GARRERIAMain.DbMain.AddInParameter(
                     dc,
                     PrConst.SENIORITY,
                     DbType.String, Si_Tran_Type.ADJ_REDUCTION);
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     DataSet.Tables[PrConst.TMP_TABLE].Clear();
                 }
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dc, DataSet, PrConst.TMP_TABLE);
+                GARRERIAMain.DbMain.LoadDataSet(dc, DataSet, PrConst.TMP_TABLE);
 
                 if (DataSet.Tables[PrConst.TMP_TABLE].Rows.Count > 0)
                 {

@@ -32,8 +32,8 @@ namespace GARRERIA.HRMBusiness.PR
                 if (base.DataSet.Tables.IndexOf(StringTable.Get(3028643)) < 0)
                 {
                     str = StringTable.Get(3252738);
-                    DbCommand command2 = ((GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(str);
-                    ((GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataSet(command2, base.DataSet, StringTable.Get(3028643));
+                    DbCommand command2 = base.GARRERIAMain.DbMain.GetSqlStringCommand(str);
+                    base.GARRERIAMain.DbMain.LoadDataSet(command2, base.DataSet, StringTable.Get(3028643));
                     DataTable table = base.DataSet.Tables[StringTable.Get(3028643)];
                     DataColumn[] columnArray1 = new DataColumn[1];
                     columnArray1[0] = base.DataSet.Tables[StringTable.Get(3028643)].Columns[StringTable.Get(175000)];
@@ -49,29 +49,29 @@ namespace GARRERIA.HRMBusiness.PR
                 Prepare_TimeSheet(string.Empty, period_from, period_to, hr_time_type_tmp);
                 string[] queries = new string[5];
                 queries[0] = StringTable.Get(3029329);
-                queries[1] = ((GARRERIAMainBase) base.GARRERIAMain).BuildParameterName(StringTable.Get(36188));
+                queries[1] = base.GARRERIAMain.BuildParameterName(StringTable.Get(36188));
                 queries[2] = StringTable.Get(92954);
-                queries[3] = ((GARRERIAMainBase) base.GARRERIAMain).BuildParameterName(StringTable.Get(101298));
+                queries[3] = base.GARRERIAMain.BuildParameterName(StringTable.Get(101298));
                 queries[4] = StringTable.Get(3029593);
                 // Parameter names come from GetParameterName so that the placeholder prefix
                 // matches the database provider. The names passed to AddInParameter below must be
                 // the same names.
                 str = string.Concat(queries);
-                sqlStringCommand = ((GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(str);
-                ((GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, StringTable.Get(36188), System.Data.DbType.String, period_from);
-                ((GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, StringTable.Get(101298), System.Data.DbType.String, period_to);
-                ((GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, StringTable.Get(3029763));
+                sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(str);
+                base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, StringTable.Get(36188), System.Data.DbType.String, period_from);
+                base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, StringTable.Get(101298), System.Data.DbType.String, period_to);
+                base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, StringTable.Get(3029763));
                 string[] strArray2 = new string[5];
                 strArray2[0] = StringTable.Get(3029808);
-                strArray2[1] = ((GARRERIAMainBase) base.GARRERIAMain).BuildParameterName(StringTable.Get(36188));
+                strArray2[1] = base.GARRERIAMain.BuildParameterName(StringTable.Get(36188));
                 strArray2[2] = StringTable.Get(92954);
-                strArray2[3] = ((GARRERIAMainBase) base.GARRERIAMain).BuildParameterName(StringTable.Get(101298));
+                strArray2[3] = base.GARRERIAMain.BuildParameterName(StringTable.Get(101298));
                 strArray2[4] = StringTable.Get(3030044);
                 str = string.Concat(strArray2);
-                sqlStringCommand = ((GARRERIAMainBase) base.GARRERIAMain).DbMain.GetSqlStringCommand(str);
-                ((GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, StringTable.Get(36188), System.Data.DbType.String, period_from);
-                ((GARRERIAMainBase) base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, StringTable.Get(101298), System.Data.DbType.String, period_to);
-                ((GARRERIAMainBase) base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, StringTable.Get(3030121));
+                sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(str);
+                base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, StringTable.Get(36188), System.Data.DbType.String, period_from);
+                base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, StringTable.Get(101298), System.Data.DbType.String, period_to);
+                base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, StringTable.Get(3030121));
                 // The key is employee plus reason, which allows one total per employee and reason.
                 // Loading duplicate pairs fails when the key is set.
                 DataTable table2 = base.DataSet.Tables[StringTable.Get(3030121)];

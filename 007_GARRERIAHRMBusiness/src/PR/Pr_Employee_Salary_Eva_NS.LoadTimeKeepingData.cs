@@ -39,26 +39,26 @@ namespace GARRERIA.HRMBusiness.PR
                 string sqlStr = string.Empty;
                 DbCommand cmd = null; //命令
 				// 命令参数
-				int systemVar=Tools.Conversion.ToInt(((GARRERIAMainBase) GARRERIAMain).SystemVars[Utils.GetConst(3032120)]);
+				int systemVar=Tools.Conversion.ToInt(GARRERIAMain.SystemVars[Utils.GetConst(3032120)]);
 
 				if (Utils.IsNothing(filter, string.Empty))
 				{			// 生成SQL语句			// 生成SQL语句
 					sqlStr = 					Tools.NString.BuildString(new string[]
 					{
 					Utils.GetConst(3032165), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(2444653)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(2444653)), 
 					Utils.GetConst(3253254), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(2541704)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(2541704)), 
 					Utils.GetConst(2541717), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(2541704)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(2541704)), 
 					Utils.GetConst(3253402), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(2541918)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(2541918)), 
 					Utils.GetConst(2541717), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(2541918)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(2541918)), 
 					Utils.GetConst(3253548), 
-					((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName(Utils.GetConst(36188)), 
+					GARRERIAMain.DbMain.BuildParameterName(Utils.GetConst(36188)), 
 					Utils.GetConst(92954), 
-					((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName(Utils.GetConst(101298)), 
+					GARRERIAMain.DbMain.BuildParameterName(Utils.GetConst(101298)), 
 					Utils.GetConst(2039642)}
 					);
 					sqlStr = Tools.NString.Replace(sqlStr,tableName,Utils.GetConst(3035374));
@@ -69,38 +69,38 @@ namespace GARRERIA.HRMBusiness.PR
 					sqlStr = 					Tools.NString.BuildString(new string[]
 					{
 					Utils.GetConst(3035453), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(2444653)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(2444653)), 
 					Utils.GetConst(3253254), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(2541704)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(2541704)), 
 					Utils.GetConst(2541717), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(2541704)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(2541704)), 
 					Utils.GetConst(3253402), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(2541918)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(2541918)), 
 					Utils.GetConst(2541717), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(2541918)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(2541918)), 
 					Utils.GetConst(3254904), 
 					filter, 
 					Utils.GetConst(3037771), 
-					((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName(Utils.GetConst(36188)), 
+					GARRERIAMain.DbMain.BuildParameterName(Utils.GetConst(36188)), 
 					Utils.GetConst(92954), 
-					((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName(Utils.GetConst(101298)), 
+					GARRERIAMain.DbMain.BuildParameterName(Utils.GetConst(101298)), 
 					Utils.GetConst(2039642)}
 					);
 					sqlStr = Tools.NString.Replace(sqlStr,tableName,Utils.GetConst(3037822));
 									}
 
 				// 生成COMMAND
-                cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlStr);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd,Utils.GetConst(36188),DbType.Date,fromDate);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd,Utils.GetConst(101298),DbType.Date,toDate);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd,Utils.GetConst(2444653),DbType.Int32, systemVar);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd,Utils.GetConst(2541918),DbType.String, Dm_Hr_Leave_Reason.GetReason_ID(base.DataSet.Tables[Utils.GetConst(175031)],Hr_Reason_Type.Is_Unknow));
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd,Utils.GetConst(2541704),DbType.String, Dm_Hr_Leave_Reason.GetReason_ID(base.DataSet.Tables[Utils.GetConst(175031)],Hr_Reason_Type.Is_Forget));
+                cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlStr);
+                GARRERIAMain.DbMain.AddInParameter(cmd,Utils.GetConst(36188),DbType.Date,fromDate);
+                GARRERIAMain.DbMain.AddInParameter(cmd,Utils.GetConst(101298),DbType.Date,toDate);
+                GARRERIAMain.DbMain.AddInParameter(cmd,Utils.GetConst(2444653),DbType.Int32, systemVar);
+                GARRERIAMain.DbMain.AddInParameter(cmd,Utils.GetConst(2541918),DbType.String, Dm_Hr_Leave_Reason.GetReason_ID(base.DataSet.Tables[Utils.GetConst(175031)],Hr_Reason_Type.Is_Unknow));
+                GARRERIAMain.DbMain.AddInParameter(cmd,Utils.GetConst(2541704),DbType.String, Dm_Hr_Leave_Reason.GetReason_ID(base.DataSet.Tables[Utils.GetConst(175031)],Hr_Reason_Type.Is_Forget));
                 if (base.DataSet.Tables[Utils.GetConst(3030187)] != null)
                 {
                     base.DataSet.Tables[Utils.GetConst(3030187)].Clear();
                 }
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd,  base.DataSet,Utils.GetConst(3030187));
+                GARRERIAMain.DbMain.LoadDataSet(cmd,  base.DataSet,Utils.GetConst(3030187));
                 base.DataSet.Tables[Utils.GetConst(3030187)].PrimaryKey = new DataColumn[] { base.DataSet.Tables[Utils.GetConst(3030187)].Columns[Utils.GetConst(36984)]};
 				// 生成SQL语句
 				if (Utils.IsNothing(filter, string.Empty))
@@ -108,13 +108,13 @@ namespace GARRERIA.HRMBusiness.PR
 					sqlStr = 					Tools.NString.BuildString(new string[]
 					{
 					Utils.GetConst(3037903), 
-					((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName(Utils.GetConst(36188)), 
+					GARRERIAMain.DbMain.BuildParameterName(Utils.GetConst(36188)), 
 					Utils.GetConst(92954), 
-					((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName(Utils.GetConst(101298)), 
+					GARRERIAMain.DbMain.BuildParameterName(Utils.GetConst(101298)), 
 					Utils.GetConst(3038149), 
-					((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName(Utils.GetConst(1100282)), 
+					GARRERIAMain.DbMain.BuildParameterName(Utils.GetConst(1100282)), 
 					Utils.GetConst(3038345), 
-					((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName(Utils.GetConst(1100282)), 
+					GARRERIAMain.DbMain.BuildParameterName(Utils.GetConst(1100282)), 
 					Utils.GetConst(3038543)}
 					);
 					sqlStr = Tools.NString.Replace(sqlStr,tableName,Utils.GetConst(3035374));
@@ -125,28 +125,28 @@ namespace GARRERIA.HRMBusiness.PR
 					sqlStr = 					Tools.NString.BuildString(new string[]
 					{
 					Utils.GetConst(3038560), 
-					((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName(Utils.GetConst(36188)), 
+					GARRERIAMain.DbMain.BuildParameterName(Utils.GetConst(36188)), 
 					Utils.GetConst(92954), 
-					((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName(Utils.GetConst(101298)), 
+					GARRERIAMain.DbMain.BuildParameterName(Utils.GetConst(101298)), 
 					Utils.GetConst(3038149), 
-					((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName(Utils.GetConst(1100282)), 
+					GARRERIAMain.DbMain.BuildParameterName(Utils.GetConst(1100282)), 
 					Utils.GetConst(3038345), 
-					((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName(Utils.GetConst(1100282)), 
+					GARRERIAMain.DbMain.BuildParameterName(Utils.GetConst(1100282)), 
 					Utils.GetConst(3038543)}
 					);
 					sqlStr = Tools.NString.Replace(sqlStr,tableName,Utils.GetConst(3037822));
 									}
 
 				// 生成COMMAND
-                cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlStr);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd,Utils.GetConst(36188),DbType.Date,fromDate);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd,Utils.GetConst(101298),DbType.Date,toDate);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd,Utils.GetConst(1100282),DbType.String, Hr_Reason_Type.Is_Holiday);
+                cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlStr);
+                GARRERIAMain.DbMain.AddInParameter(cmd,Utils.GetConst(36188),DbType.Date,fromDate);
+                GARRERIAMain.DbMain.AddInParameter(cmd,Utils.GetConst(101298),DbType.Date,toDate);
+                GARRERIAMain.DbMain.AddInParameter(cmd,Utils.GetConst(1100282),DbType.String, Hr_Reason_Type.Is_Holiday);
                 if (base.DataSet.Tables[Utils.GetConst(3030437)] != null)
                 {
                     base.DataSet.Tables[Utils.GetConst(3030437)].Clear();
                 }
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd,  base.DataSet,Utils.GetConst(3030437));
+                GARRERIAMain.DbMain.LoadDataSet(cmd,  base.DataSet,Utils.GetConst(3030437));
                 base.DataSet.Tables[Utils.GetConst(3030437)].PrimaryKey = new DataColumn[] { base.DataSet.Tables[Utils.GetConst(3030437)].Columns[Utils.GetConst(36984)]};
 				// 生成SQL语句
 				if (Utils.IsNothing(filter, string.Empty))
@@ -154,9 +154,9 @@ namespace GARRERIA.HRMBusiness.PR
 					sqlStr = 					Tools.NString.BuildString(new string[]
 					{
 					Utils.GetConst(3038810), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(36188)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(36188)), 
 					Utils.GetConst(92954), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(101298)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(101298)), 
 					Utils.GetConst(2039642)}
 					);
 					sqlStr = Tools.NString.Replace(sqlStr,tableName,Utils.GetConst(3256140));
@@ -169,23 +169,23 @@ namespace GARRERIA.HRMBusiness.PR
 					Utils.GetConst(3039708), 
 					filter, 
 					Utils.GetConst(3040266), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(36188)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(36188)), 
 					Utils.GetConst(92954), 
-					((GARRERIAMainBase)GARRERIAMain).GetPrefix(Utils.GetConst(101298)), 
+					GARRERIAMain.GetPrefix(Utils.GetConst(101298)), 
 					Utils.GetConst(2039642)}
 					);
 					sqlStr = Tools.NString.Replace(sqlStr,tableName,Utils.GetConst(3256452));
 									}
 
 				// 生成COMMAND
-                cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlStr);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd,Utils.GetConst(36188),DbType.Date,fromDate);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd,Utils.GetConst(101298),DbType.Date,toDate);
+                cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlStr);
+                GARRERIAMain.DbMain.AddInParameter(cmd,Utils.GetConst(36188),DbType.Date,fromDate);
+                GARRERIAMain.DbMain.AddInParameter(cmd,Utils.GetConst(101298),DbType.Date,toDate);
                 if (base.DataSet.Tables[Utils.GetConst(1186913)] != null)
                 {
                     base.DataSet.Tables[Utils.GetConst(1186913)].Clear();
                 }
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd,  base.DataSet,Utils.GetConst(1186913));
+                GARRERIAMain.DbMain.LoadDataSet(cmd,  base.DataSet,Utils.GetConst(1186913));
                 base.DataSet.Tables[Utils.GetConst(1186913)].PrimaryKey = new DataColumn[] { base.DataSet.Tables[Utils.GetConst(1186913)].Columns[Utils.GetConst(36984)],base.DataSet.Tables[Utils.GetConst(1186913)].Columns[Utils.GetConst(1904016)],base.DataSet.Tables[Utils.GetConst(1186913)].Columns[Utils.GetConst(2352804)]};
 				return ct(270752) != 0;
 		    }

@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness.PR
         {
             // The evaluation code is read from the system variable before LoadData runs; ToString
             // throws if the variable comes back null.
-            cCONST_EVA_CODE = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("$EVA_CODE").ToString();
+            cCONST_EVA_CODE = GARRERIAMain.SystemVars.GetSystemVar("$EVA_CODE").ToString();
             mtxDay_Start = day_start;
             mtxDay_End = day_end;
             misDetail = isDetail;

@@ -222,7 +222,7 @@ namespace GARRERIA.HRMBusiness.PR
             // Restricts the result to the organisations in the current user's list. The value is
             // passed through as one AnsiString, in whatever format UserInfo builds it. The cast
             // assumes GARRERIAMain is a GARRERIAMainBase, and throws InvalidCastException otherwise.
-            parameter.Value = ((GARRERIAMainBase)GARRERIAMain).UserInfo.ListPrOrganizationID;
+            parameter.Value = GARRERIAMain.UserInfo.ListPrOrganizationID;
 			sqlCommand.Parameters.Add(parameter);
 
 
@@ -254,18 +254,18 @@ namespace GARRERIA.HRMBusiness.PR
                 // Departments, employee types and the salary list are built through the
                 // TableManager. Unlike the organisation table, they are not copied from
                 // GARRERIAMain.
-                var table = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, DMType.Pr_Departments, GroupId.General, false);
+                var table = GARRERIAMain.TableManager.CreateTable(DataSet, DMType.Pr_Departments, GroupId.General, false);
             }
             if (DataSet.Tables.IndexOf(DMType.Pr_Employee_Types) < 0)
             {
-                var table = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, DMType.Pr_Employee_Types, GroupId.General, false);
+                var table = GARRERIAMain.TableManager.CreateTable(DataSet, DMType.Pr_Employee_Types, GroupId.General, false);
             }
             if (DataSet.Tables.IndexOf(DMType.Pr_Employee_Salary_List) < 0)
             {
                 // Setting PrimaryKey throws if the table already holds rows with a duplicate or
                 // null Employee_Id/Work_Start_Date pair. So the key is applied only here, right
                 // after the table is created.
-                var table = ((GARRERIAMainBase)GARRERIAMain).TableManager.CreateTable(DataSet, DMType.Pr_Employee_Salary_List, GroupId.General, false);
+                var table = GARRERIAMain.TableManager.CreateTable(DataSet, DMType.Pr_Employee_Salary_List, GroupId.General, false);
                 // This reads the table back from the DataSet by name rather than using the value
                 // CreateTable returned. The key is therefore set on whatever table the DataSet
                 // holds under that name.

@@ -44,12 +44,12 @@ namespace GARRERIA.HRMBusiness.PR
                         // not the method argument of the same name; the query always receives
                         // this.hr_time_type_group.
                         sqlcom = string.Concat("select * from [dbo].[dt_time_type] where [dt_time_type].[hr_time_type_tmp] = ",
-                                               ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("hr_time_type_tmp"),
+                                               this.GARRERIAMain.BuildParameterName("hr_time_type_tmp"),
                                                " order by [dt_time_type].[hr_time_type]");
 
-                        DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlcom);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "hr_time_type_tmp", DbType.String, this.hr_time_type_group);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, "dt_time_type");
+                        DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlcom);
+                        this.GARRERIAMain.DbMain.AddInParameter(cmd, "hr_time_type_tmp", DbType.String, this.hr_time_type_group);
+                        this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "dt_time_type");
 
                         DataTable table = this.DataSet.Tables["dt_time_type"];
                         // Keying on hr_time_type lets the leave types be looked up by code; a
@@ -79,28 +79,28 @@ namespace GARRERIA.HRMBusiness.PR
                     // supplies the placeholder for each name, so a parameter name must match the
                     // name passed to IO2ID.
                     string[] v_sqlkey = new string[] { "select * from [dbo].[V_hr_select_pay_WS_Calc] where [hr_pr_pay_sheet_id] = ",
-                                                       ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("hr_pr_pay_sheet_id"),
+                                                       this.GARRERIAMain.BuildParameterName("hr_pr_pay_sheet_id"),
                                                        " and [string_day] = ",
-                                                       ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("string_day"),
+                                                       this.GARRERIAMain.BuildParameterName("string_day"),
                                                        " order by [hr_emp_id]" };
                     sqlcom = string.Concat(v_sqlkey);
-                    command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlcom);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "hr_pr_pay_sheet_id", DbType.String, this.hr_pr_pay_sheet_id);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "string_day", DbType.Int32, this.string_day);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, "V_hr_select_pay_WS_Calc");
+                    command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlcom);
+                    this.GARRERIAMain.DbMain.AddInParameter(command, "hr_pr_pay_sheet_id", DbType.String, this.hr_pr_pay_sheet_id);
+                    this.GARRERIAMain.DbMain.AddInParameter(command, "string_day", DbType.Int32, this.string_day);
+                    this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, "V_hr_select_pay_WS_Calc");
 
                     // Each employee may have several rows here, one per time type, so this view is
                     // keyed on the pair below.
                     string[] v_sqlkey_2 = new string[] { "select * from [dbo].[V_hr_select_pay_WS_HD_Calc] where [hr_pr_pay_sheet_id] = ",
-                                                         ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("hr_pr_pay_sheet_id"),
+                                                         this.GARRERIAMain.BuildParameterName("hr_pr_pay_sheet_id"),
                                                          " and [string_day] = ",
-                                                         ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("string_day"),
+                                                         this.GARRERIAMain.BuildParameterName("string_day"),
                                                          " order by [hr_emp_id], [hr_time_type]" };
                     sqlcom = string.Concat(v_sqlkey_2);
-                    command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlcom);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "hr_pr_pay_sheet_id", DbType.String, this.hr_pr_pay_sheet_id);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "string_day", DbType.Int32, this.string_day);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, "V_hr_select_pay_WS_HD_Calc");
+                    command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlcom);
+                    this.GARRERIAMain.DbMain.AddInParameter(command, "hr_pr_pay_sheet_id", DbType.String, this.hr_pr_pay_sheet_id);
+                    this.GARRERIAMain.DbMain.AddInParameter(command, "string_day", DbType.Int32, this.string_day);
+                    this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, "V_hr_select_pay_WS_HD_Calc");
 
                     DataTable table2 = this.DataSet.Tables["V_hr_select_pay_WS_HD_Calc"];
                     // The composite key lets the leave-type loop find one row per (employee, time

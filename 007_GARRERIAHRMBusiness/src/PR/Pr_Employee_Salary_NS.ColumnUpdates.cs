@@ -89,7 +89,7 @@ namespace GARRERIA.HRMBusiness.PR
                         || Pr_Employee_Salary_Config.HIDDEN_COL_DATE.Equals(column_type))
                     {
                         if (dr[cl.ColumnName] == DBNull.Value || string.Empty.Equals(dr[cl.ColumnName].ToString().Trim()))
-                            dr[cl.ColumnName] = ((GARRERIAMainBase)this.GARRERIAMain).DayStartOfFirstYear;
+                            dr[cl.ColumnName] = this.GARRERIAMain.DayStartOfFirstYear;
                         else
                         {
                             try

@@ -31,8 +31,8 @@ namespace GARRERIA.HRMBusiness.PR
                     if (ORDER_BY_CLAUSE.Length > 5)
                         WHERE_CLAUSE = WHERE_CLAUSE.Replace("Chedo.HR_Pr_Employee_Salary.", "");
 
-                    var Database = ((GARRERIAMainBase)GARRERIAMain).DbMain;
-                    int Parent_Branch = Convert.ToInt32(((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(SystemVariableConstant.Parent_Branch));
+                    var Database = GARRERIAMain.DbMain;
+                    int Parent_Branch = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(SystemVariableConstant.Parent_Branch));
                     DbCommand dbcmd = null;
 
                     if (ORDER_BY_CLAUSE != string.Empty)

@@ -31,7 +31,7 @@ namespace GARRERIA.HRMBusiness.PR
                 string tempFilter;
                 tempFilter = String.Concat(arrayFilter);
 
-                DataTable dataTable = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(
+                DataTable dataTable = this.GARRERIAMain.TableManager.LoadTableByCommand(
                     this.DataSet,
                     Dm_Pr_Organization.__TableName,
                     Dm_Pr_Organization.__View,
@@ -45,7 +45,7 @@ namespace GARRERIA.HRMBusiness.PR
             //tong phu cap dt chuan luong chiu thue
             if (DataSet.Tables.IndexOf(Dm_Pr_Employee_Total_Sal_Taxable.__TableName) < 0)
             {
-                DataTable dataTablePr_Time_Sheet_Total_Time = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(
+                DataTable dataTablePr_Time_Sheet_Total_Time = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                    this.DataSet,
                    Dm_Pr_Employee_Total_Sal_Taxable.__TableName,
                    Dm_Pr_Employee_Total_Sal_Taxable.__View,
@@ -54,7 +54,7 @@ namespace GARRERIA.HRMBusiness.PR
 
             if (DataSet.Tables.IndexOf(Dm_Pr_Employee_Personal_Info.__TableName) < 0)
             {
-                DataTable dataTable = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(
+                DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                     this.DataSet,
                     Dm_Pr_Employee_Personal_Info.__TableName,
                     Dm_Pr_Employee_Personal_Info.__View,
@@ -64,7 +64,7 @@ namespace GARRERIA.HRMBusiness.PR
             //muc dong bh
             if (DataSet.Tables.IndexOf(Sys_Dm_Insurance_List.__TableName) < 0)
             {
-                DataTable dataTablePr_Time_Sheet_Total_Time = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(
+                DataTable dataTablePr_Time_Sheet_Total_Time = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                    this.DataSet,
                    Sys_Dm_Insurance_List.__TableName,
                    Sys_Dm_Insurance_List.__View,
@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.PR
             #region >> Table Pr_Time_Sheet
             if (DataSet.Tables.IndexOf(Pr_Time_Sheet.__TableName) < 0)
             {
-                DataTable tblPr_Time_Sheet = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, Pr_Time_Sheet.__TableName, Sys_Dm_Insurance_List.__View, Pr_Time_Sheet._F_ObjectID);
+                DataTable tblPr_Time_Sheet = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Pr_Time_Sheet.__TableName, Sys_Dm_Insurance_List.__View, Pr_Time_Sheet._F_ObjectID);
 
                 // Thiết lập khóa chính
                 DataTable dataTable = DataSet.Tables[Pr_Time_Sheet.__TableName];
@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.PR
             if (DataSet.Tables.IndexOf(_Pr_TRS_TICKETTableName) < 0)
             {
                 string viewPr_TRS_TIKET = "Pr_TRS_TICKET";
-                DataTable tblPr_TRS_TICKET = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, _Pr_TRS_TICKETTableName, viewPr_TRS_TIKET, InformationOfTables.Pr_TRS_TICKET.ID);
+                DataTable tblPr_TRS_TICKET = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, _Pr_TRS_TICKETTableName, viewPr_TRS_TIKET, InformationOfTables.Pr_TRS_TICKET.ID);
             }
 
             #endregion
@@ -224,9 +224,9 @@ namespace GARRERIA.HRMBusiness.PR
 
         public override void RefreshDm()
         {
-            DataTable tblDm_Pr_Employee_Total_Sal_Taxable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, Dm_Pr_Employee_Total_Sal_Taxable.__TableName, Dm_Pr_Employee_Total_Sal_Taxable.__View, Dm_Pr_Employee_Total_Sal_Taxable._F_ObjectID);
+            DataTable tblDm_Pr_Employee_Total_Sal_Taxable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Dm_Pr_Employee_Total_Sal_Taxable.__TableName, Dm_Pr_Employee_Total_Sal_Taxable.__View, Dm_Pr_Employee_Total_Sal_Taxable._F_ObjectID);
 
-            DataTable tblPr_Time_Sheet = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, Pr_Time_Sheet.__TableName, Pr_Time_Sheet.__View, Pr_Time_Sheet._F_ObjectID);
+            DataTable tblPr_Time_Sheet = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Pr_Time_Sheet.__TableName, Pr_Time_Sheet.__View, Pr_Time_Sheet._F_ObjectID);
 
             // Thiết lập khóa chính
             DataTable dataTable = DataSet.Tables[Pr_Time_Sheet.__TableName];

@@ -152,7 +152,7 @@ namespace GARRERIA.HRMBusiness.PR
 				{
 					string where_condition = "pr.PR_Payroll_Master_New.form_name = '" + FormName + "' and pr.PR_Payroll_Master_New.column_name = '0'";
 
-					DataTable mDataTableMaster = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "PR_Payroll_Master_New", "", "*", where_condition);
+					DataTable mDataTableMaster = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "PR_Payroll_Master_New", "", "*", where_condition);
 
 					DataTable dbTable = DataSet.Tables["PR_Payroll_Master_New"];
 					// Keying on column_name is what lets Rows.Find look up a column below.
@@ -198,15 +198,15 @@ namespace GARRERIA.HRMBusiness.PR
 		{
             try
             {
-                string apiUrl = ((GARRERIAMainBase)GARRERIAMain).SystemVars["ACC_Url_Api"].ToString();
+                string apiUrl = GARRERIAMain.SystemVars["ACC_Url_Api"].ToString();
 
                 if (0 == apiUrl.Length)
                 {
                     return 0;
                 }
 
-                string hrm_shop_code = ((GARRERIAMainBase)GARRERIAMain).SystemVars["HRM_Shop_Code"].ToString();
-                string hrm_user_id = ((GARRERIAMainBase)GARRERIAMain).SystemVars["HRM_User_ID"].ToString();
+                string hrm_shop_code = GARRERIAMain.SystemVars["HRM_Shop_Code"].ToString();
+                string hrm_user_id = GARRERIAMain.SystemVars["HRM_User_ID"].ToString();
                 string is_total = "1";
                 string sync_data = "PR_Sync_Group_Pay";
                 string report_name = "Rpt_Sync_Group_Pay_Total_ACC";
@@ -239,8 +239,8 @@ namespace GARRERIA.HRMBusiness.PR
                 // The condition matches no rows, so this loads only the detail table's schema into
                 // "Data" as an empty target for the loop below.
                 string selectQuery = "SELECT * FROM pr.dbo.PR_Totals_ACC_Detail WHERE 1 = 0";
-                DbCommand dbCommandSelect = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(selectQuery);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommandSelect, dset, "Data");
+                DbCommand dbCommandSelect = GARRERIAMain.DbMain.GetSqlStringCommand(selectQuery);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommandSelect, dset, "Data");
                 DataTable dataTable = dset.Tables["Data"];
                 // With a key on Employee_Id and PR_Totals_Code, a row loaded again under the same
                 // key is merged into the existing row rather than added twice, even when several
@@ -259,31 +259,31 @@ namespace GARRERIA.HRMBusiness.PR
                     string[] whrSelect = new string[]
                     {
                         "SELECT * FROM pr.dbo.PR_Totals_ACC_Detail WHERE PR_Totals_Code = ",
-                        ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("total_code"),
+                        GARRERIAMain.BuildParameterName("total_code"),
                         " AND vdid = ",
-                        ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("vdid"),
+                        GARRERIAMain.BuildParameterName("vdid"),
                         " AND t8lk = ",
-                        ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("day_start"),
+                        GARRERIAMain.BuildParameterName("day_start"),
                         " AND t12lk = ",
-                        ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("day_end"),
+                        GARRERIAMain.BuildParameterName("day_end"),
                         " AND Payroll_Type = ",
-                        ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("payroll_type")
+                        GARRERIAMain.BuildParameterName("payroll_type")
                     };
 
                     selectQuery = string.Concat(whrSelect);
 
-                    dbCommandSelect = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(selectQuery);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommandSelect, "total_code", DbType.String, totalCode);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommandSelect, "vdid", DbType.String, vdid);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommandSelect, "day_start", DbType.DateTime, Day_Start);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommandSelect, "day_end", DbType.DateTime, Day_End);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommandSelect, "payroll_type", DbType.String, Payroll_Type);
+                    dbCommandSelect = GARRERIAMain.DbMain.GetSqlStringCommand(selectQuery);
+                    GARRERIAMain.DbMain.AddInParameter(dbCommandSelect, "total_code", DbType.String, totalCode);
+                    GARRERIAMain.DbMain.AddInParameter(dbCommandSelect, "vdid", DbType.String, vdid);
+                    GARRERIAMain.DbMain.AddInParameter(dbCommandSelect, "day_start", DbType.DateTime, Day_Start);
+                    GARRERIAMain.DbMain.AddInParameter(dbCommandSelect, "day_end", DbType.DateTime, Day_End);
+                    GARRERIAMain.DbMain.AddInParameter(dbCommandSelect, "payroll_type", DbType.String, Payroll_Type);
 
                     // A failed load for one totals row is skipped so the remaining rows can still
                     // be gathered and posted.
                     try
                     {
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommandSelect, dset, "Data");
+                        GARRERIAMain.DbMain.LoadDataSet(dbCommandSelect, dset, "Data");
                     }
                     catch
                     { }

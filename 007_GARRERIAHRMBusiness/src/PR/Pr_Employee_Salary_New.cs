@@ -297,21 +297,21 @@ namespace GARRERIA.HRMBusiness.PR
                     else if (Fieldinfo.FieldName == "COMPANYCODE")
                     {
                         // Company and branch both take the user's Local_network value.
-                        NewRow[Fieldinfo.FieldName] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.Local_network;
+                        NewRow[Fieldinfo.FieldName] = GARRERIAMain.UserInfo.Local_network;
                     }
                     else if (Fieldinfo.FieldName == "BRANCHCODE")
                     {
-                        NewRow[Fieldinfo.FieldName] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.Local_network;
+                        NewRow[Fieldinfo.FieldName] = GARRERIAMain.UserInfo.Local_network;
                     }
                     else if (Fieldinfo.FieldName == "CREATEDBY")
                     {
                         // The creator and modifier start as the same user, and both dates use the
                         // same clock reading at creation.
-                        NewRow[Fieldinfo.FieldName] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+                        NewRow[Fieldinfo.FieldName] = GARRERIAMain.UserInfo.UserID;
                     }
                     else if (Fieldinfo.FieldName == "MODIFIEDBY")
                     {
-                        NewRow[Fieldinfo.FieldName] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+                        NewRow[Fieldinfo.FieldName] = GARRERIAMain.UserInfo.UserID;
                     }
                     else if (Fieldinfo.FieldName == "MODIFIEDDATE")
                     {

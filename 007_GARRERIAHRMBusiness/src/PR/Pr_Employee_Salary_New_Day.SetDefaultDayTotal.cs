@@ -23,23 +23,23 @@ namespace GARRERIA.HRMBusiness.PR
                     this.GetPrOrganizationFilter(), " "
                 };
                 string command = Functions.JoinString(commands);
-                ((GARRERIAMainBase) base.GARRERIAMain).TableManager.LoadTableByCommand(base.DataSet, "CC_M_partner", "M_Partner", "PartnerNo", command);
+                base.GARRERIAMain.TableManager.LoadTableByCommand(base.DataSet, "CC_M_partner", "M_Partner", "PartnerNo", command);
             }
             if (base.DataSet.Tables.IndexOf("CC_M_ExprienceType") < 0)
             {
-                ((GARRERIAMainBase) base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "CC_M_ExprienceType", "M_ExprienceType", "ExprienceTypeID");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "CC_M_ExprienceType", "M_ExprienceType", "ExprienceTypeID");
             }
             if (base.DataSet.Tables.IndexOf("CC_Sys_Wards") < 0)
             {
-                ((GARRERIAMainBase) base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "CC_Sys_Wards", "Sys_Wards", "WardId");
+                base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "CC_Sys_Wards", "Sys_Wards", "WardId");
             }
             if (base.DataSet.Tables.IndexOf("CC_Pr_Calendar") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase) base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "CC_Pr_Calendar", "Pr_Calendar", "CalendarNo");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "CC_Pr_Calendar", "Pr_Calendar", "CalendarNo");
             }
             if (base.DataSet.Tables.IndexOf("CC_Pr_TypeWorkingTime") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase) base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "CC_Pr_TypeWorkingTime", "Pr_TypeWorkingTime", "TemplateID");
+                DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "CC_Pr_TypeWorkingTime", "Pr_TypeWorkingTime", "TemplateID");
                 // The key is made of two columns, so the same TypeWorkingTimeCode may appear under
                 // several TemplateID values. Rows.Find on this table needs both values, in this
                 // order.
@@ -51,8 +51,8 @@ namespace GARRERIA.HRMBusiness.PR
 
         public override void RefreshDm()
         {
-            DataTable dt = ((GARRERIAMainBase) base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "CC_M_ExprienceType", "M_ExprienceType", "ExprienceTypeID");
-            DataTable table2 = ((GARRERIAMainBase) base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "CC_Pr_TypeWorkingTime", "Hr_StaffType", "StaffTypeID");
+            DataTable dt = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "CC_M_ExprienceType", "M_ExprienceType", "ExprienceTypeID");
+            DataTable table2 = base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "CC_Pr_TypeWorkingTime", "Hr_StaffType", "StaffTypeID");
             DataTable table3 = base.DataSet.Tables["CC_Pr_TypeWorkingTime"];
             // The primary key is set again after the reload, on Pr_TypeWorkingTimeItemID and
             // TemplateID.

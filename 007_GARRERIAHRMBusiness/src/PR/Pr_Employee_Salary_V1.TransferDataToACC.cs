@@ -35,19 +35,19 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 // An empty accounting URL setting disables the transfer; both branches depend on
                 // this base address.
-                string urlAccounting = ((GARRERIAMainBase)GARRERIAMain).SystemVars["PER-0006"].ToString();
+                string urlAccounting = GARRERIAMain.SystemVars["PER-0006"].ToString();
 
                 if (urlAccounting.Length == 0)
                 {
                     return SBase.Databases_NotConection;
                 }
 
-                string webApiUserName = ((GARRERIAMainBase)GARRERIAMain).SystemVars["PER-0007"].ToString();
-                string webAPIPassWord = ((GARRERIAMainBase)GARRERIAMain).SystemVars["PER-0008"].ToString();
+                string webApiUserName = GARRERIAMain.SystemVars["PER-0007"].ToString();
+                string webAPIPassWord = GARRERIAMain.SystemVars["PER-0008"].ToString();
 
                 // Only the DravoTro customer builds and posts a journal entry directly; every other
                 // customer uses the fetch-and-post-back flow below.
-                if (((GARRERIAMainBase)GARRERIAMain).Customer.CompareTo(GARRERIA.Base.Systems.Customers.DravoTro) == 0)
+                if (GARRERIAMain.Customer.CompareTo(GARRERIA.Base.Systems.Customers.DravoTro) == 0)
                 {
                     // The stored password for this customer is kept encrypted and must be
                     // decrypted before it goes into the Basic authorization header.
@@ -66,9 +66,9 @@ namespace GARRERIA.HRMBusiness.PR
 
                     string SPName = "API_EXPORT_JOURNAL_ACC";
 
-                    DbCommand dbCommandGetData = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SPName);
+                    DbCommand dbCommandGetData = GARRERIAMain.DbMain.GetSqlStringCommand(SPName);
 
-                    DataTable tblGetDataAccounting = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommandGetData, "Get Table API");
+                    DataTable tblGetDataAccounting = GARRERIAMain.DbMain.LoadDataTable(dbCommandGetData, "Get Table API");
 
                     // The endpoint path is appended to the base address, so the configured URL
                     // should not end with a slash or the path will contain a double slash.
@@ -249,8 +249,8 @@ namespace GARRERIA.HRMBusiness.PR
                     DataSet ds1 = new DataSet("dbo.INV_INF_JOURNAL_CREDIT_NOT_NONE");
                     string exportAccSql = "dbo.INV_INF_JOURNAL_CREDIT_NOT_NONE";
 
-                    DbCommand db_Command = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(exportAccSql);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(db_Command, ds1, "INV_INF_JOURNAL_CREDIT_NOT_NONE");
+                    DbCommand db_Command = GARRERIAMain.DbMain.GetSqlStringCommand(exportAccSql);
+                    GARRERIAMain.DbMain.LoadDataSet(db_Command, ds1, "INV_INF_JOURNAL_CREDIT_NOT_NONE");
 
                     DataTable tblMaster1 = ds1.Tables["INV_INF_JOURNAL_CREDIT_NOT_NONE"];
                     // Subdept_NameE plus Account_Expense form the key, so repeated loads into the
@@ -265,27 +265,27 @@ namespace GARRERIA.HRMBusiness.PR
 
                         // Parameter placeholders come from BuildParameterName, so the values are
                         // bound as parameters rather than joined into the SQL text.
-                        exportAccSql = string.Concat("EXEC dbo.INV_INF_JOURNAL_CREDIT_NOT_NONE @Account_Expense = ", ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Account_Expense"),
-                            ", @Dept_nameE = ", ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Dept_nameE"),
-                            ", @DAY_START = ", ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("DAY_START"),
-                            ", @DAY_END = ", ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("DAY_END"),
-                            ", @RUN_TYPE = ", ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("RUN_TYPE"),
-                            ", @IS_EXPORT = ", ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("IS_EXPORT"));
+                        exportAccSql = string.Concat("EXEC dbo.INV_INF_JOURNAL_CREDIT_NOT_NONE @Account_Expense = ", GARRERIAMain.BuildParameterName("Account_Expense"),
+                            ", @Dept_nameE = ", GARRERIAMain.BuildParameterName("Dept_nameE"),
+                            ", @DAY_START = ", GARRERIAMain.BuildParameterName("DAY_START"),
+                            ", @DAY_END = ", GARRERIAMain.BuildParameterName("DAY_END"),
+                            ", @RUN_TYPE = ", GARRERIAMain.BuildParameterName("RUN_TYPE"),
+                            ", @IS_EXPORT = ", GARRERIAMain.BuildParameterName("IS_EXPORT"));
 
-                        db_Command = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(exportAccSql);
+                        db_Command = GARRERIAMain.DbMain.GetSqlStringCommand(exportAccSql);
 
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(db_Command, "DAY_START", DbType.Date, Day_Start);
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(db_Command, "DAY_END", DbType.Date, Day_End);
+                        GARRERIAMain.DbMain.AddInParameter(db_Command, "DAY_START", DbType.Date, Day_Start);
+                        GARRERIAMain.DbMain.AddInParameter(db_Command, "DAY_END", DbType.Date, Day_End);
 
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(db_Command, "Dept_nameE", DbType.String, deptcode);
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(db_Command, "Account_Expense", DbType.String, accounting_name);
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(db_Command, "RUN_TYPE", DbType.String, Payroll_Type ?? string.Empty);
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(db_Command, "IS_EXPORT", DbType.String, "False");
+                        GARRERIAMain.DbMain.AddInParameter(db_Command, "Dept_nameE", DbType.String, deptcode);
+                        GARRERIAMain.DbMain.AddInParameter(db_Command, "Account_Expense", DbType.String, accounting_name);
+                        GARRERIAMain.DbMain.AddInParameter(db_Command, "RUN_TYPE", DbType.String, Payroll_Type ?? string.Empty);
+                        GARRERIAMain.DbMain.AddInParameter(db_Command, "IS_EXPORT", DbType.String, "False");
                         // A failed load for one department and account pair aborts the transfer
                         // and is reported by the outer catch.
                         try
                         {
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(db_Command, ds1, "INV_INF_JOURNAL_CREDIT_NOT_NONE");
+                            GARRERIAMain.DbMain.LoadDataSet(db_Command, ds1, "INV_INF_JOURNAL_CREDIT_NOT_NONE");
                         }
                         catch { throw; }
                     }

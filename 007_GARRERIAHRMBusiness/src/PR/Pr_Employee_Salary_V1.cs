@@ -55,11 +55,11 @@ namespace GARRERIA.HRMBusiness.PR
             // separator. AddNew writes it into Client_ID.
             mstrClientComputerName = string.Concat(new string[5]
                     {
-                        ((GARRERIAMainBase)ftsmain).UserInfo.UserID,
+                        ftsmain.UserInfo.UserID,
                         GlobalsHrmBusiness.ConluongSeparator,
-                        ((GARRERIAMainBase)ftsmain).UserInfo.ClientIP,
+                        ftsmain.UserInfo.ClientIP,
                         GlobalsHrmBusiness.ConluongSeparator,
-                        ((GARRERIAMainBase)ftsmain).UserInfo.ClientMachineName
+                        ftsmain.UserInfo.ClientMachineName
                     });
             // The key is cut to at most 200 characters. A 230-character key keeps only its first
             // 200.
@@ -235,7 +235,7 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     else if ("Organization_ID".Equals(v.FieldName))
                     {
-                        dr[v.FieldName] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID;
+                        dr[v.FieldName] = GARRERIAMain.UserInfo.OrganizationID;
                     }
                     else if ("Client_ID".Equals(v.FieldName))
                     {
@@ -243,7 +243,7 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                     else if ("Transfer".Equals(v.FieldName))
                     {
-                        dr[v.FieldName] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+                        dr[v.FieldName] = GARRERIAMain.UserInfo.UserID;
                     }
                     else if ("Transfer_Date".Equals(v.FieldName))
                     {

@@ -74,7 +74,7 @@ namespace GARRERIA.HRMBusiness.PR
                             break;
                         case "DATETIME":
                             if (dr[c.ColumnName] == DBNull.Value || "".Equals(dr[c.ColumnName].ToString().Trim()))
-                                dr[c.ColumnName] = ((GARRERIAMainBase)GARRERIAMain).DayStartOfFirstYear;
+                                dr[c.ColumnName] = GARRERIAMain.DayStartOfFirstYear;
                             else
                             {
                                 try
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMBusiness.PR
                             // Any type name not listed above is treated the same as DATETIME, so a
                             // blank text cell also receives a date.
                             if (dr[c.ColumnName] == DBNull.Value || "".Equals(dr[c.ColumnName].ToString().Trim()))
-                                dr[c.ColumnName] = ((GARRERIAMainBase)GARRERIAMain).DayStartOfFirstYear;
+                                dr[c.ColumnName] = GARRERIAMain.DayStartOfFirstYear;
                             else
                             {
                                 try

@@ -18,7 +18,7 @@ namespace GARRERIA.HRMBusiness.PR
                         return;
                     // This system setting chooses between updating existing rows only and adding
                     // or updating rows inside the pay period.
-                    bool is_modify = Convert.ToBoolean(((GARRERIAMainBase)GARRERIAMain).SystemVars["pr_macthddid"]);
+                    bool is_modify = Convert.ToBoolean(GARRERIAMain.SystemVars["pr_macthddid"]);
                     DateTime currentDate = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain);
                     List<DataRow> deleteRows = new List<DataRow>();
                     DataColumn[] pk = DataTable.PrimaryKey;

@@ -34,7 +34,7 @@ namespace GARRERIA.HRMBusiness.PR
             // The warning flag comes from the PR_SALARY_SHOW_WARNING setting, where any value
             // other than "0" turns it on. It must be set before LoadData and LoadFields run,
             // because both check it.
-            is_warning = ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_SHOW_WARNING", "0")!="0";
+            is_warning = GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_SHOW_WARNING", "0")!="0";
             this.day_start = day_start;
             timekeeping_type = datatype;
             LoadData();
@@ -65,21 +65,21 @@ namespace GARRERIA.HRMBusiness.PR
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TimeKeeping_Value", DbType.Double, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WARNING_VALUE_INT", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "HR_Organization_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WARNING_GROUP_ID_INT", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "User_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WARNING_USER_ID_INT", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TimeKeeping_Type", DbType.String, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_TIME_KEEPING_TYPE_NVARCHAR", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TimeKeeping_Day", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_TIME_KEEPING_DATE", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "HR_Employee_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_EMPLOYEE_ID_INT", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Warning_Hour", DbType.Double, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_HOURS_WARNING_BIT", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Warning_Lunch", DbType.Double, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WATING_LUNCH_BIT", "0") != "0"));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Remart", DbType.Double, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_REMART_NVARCHAR", "0") != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeKeeping_Value", DbType.Double, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_WARNING_VALUE_INT", "0") != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_Organization_ID", DbType.Int32, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_WARNING_GROUP_ID_INT", "0") != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "User_ID", DbType.Int32, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_WARNING_USER_ID_INT", "0") != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeKeeping_Type", DbType.String, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_TIME_KEEPING_TYPE_NVARCHAR", "0") != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeKeeping_Day", DbType.DateTime, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_TIME_KEEPING_DATE", "0") != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HR_Employee_ID", DbType.Int32, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_EMPLOYEE_ID_INT", "0") != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Warning_Hour", DbType.Double, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_HOURS_WARNING_BIT", "0") != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Warning_Lunch", DbType.Double, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_WATING_LUNCH_BIT", "0") != "0"));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Remart", DbType.Double, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_REMART_NVARCHAR", "0") != "0"));
             if (is_warning)
             {
-                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Work_In", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WORK_IN_DATETIME", "0") != "0"));
-                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Work_Out", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_WORK_OUT_DATETIME", "0") != "0"));
-                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Overtime_Start", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_OT_START_DATETIME", "0") != "0"));
-                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Overtime_End", DbType.DateTime, ((GARRERIAMainBase)GARRERIAMain).GetConfigInformationOrDefaulValue("PR_SALARY_OT_END_DATETIME", "0") != "0"));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Work_In", DbType.DateTime, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_WORK_IN_DATETIME", "0") != "0"));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Work_Out", DbType.DateTime, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_WORK_OUT_DATETIME", "0") != "0"));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Overtime_Start", DbType.DateTime, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_OT_START_DATETIME", "0") != "0"));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Overtime_End", DbType.DateTime, GARRERIAMain.GetConfigInformationOrDefaulValue("PR_SALARY_OT_END_DATETIME", "0") != "0"));
 
             }
         }
@@ -95,22 +95,22 @@ namespace GARRERIA.HRMBusiness.PR
             // repeated loads reuse it.
             if (DataSet.Tables.IndexOf("Pr_TimeKeeping_PhanLoai") < 0)
             {
-                if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization)
+                if (GARRERIAMain.IsMultiOrganization)
                 {
                     string organization_filter = Format.GetFieldNameWithoutTablePrefix(GetOrganizationFilter(), "TimeKeeping_Type_Code");
-                    DataTable tmp9 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "Pr_TimeKeeping_PhanLoai", "TimeKeeping_Type_Code", GetOrganizationFilter(), organization_filter);
+                    DataTable tmp9 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_TimeKeeping_PhanLoai", "TimeKeeping_Type_Code", GetOrganizationFilter(), organization_filter);
                 }
                 else
                 {
                     // In single-organization mode the classification lookup is limited to rows
                     // with organization 0.
                     string organizationinformationfilter = "HR_Organization_ID = 0";
-                    DataTable tmp9 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "Pr_TimeKeeping_PhanLoai", "TimeKeeping_Type_Code", "", organizationinformationfilter);
+                    DataTable tmp9 = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Pr_TimeKeeping_PhanLoai", "TimeKeeping_Type_Code", "", organizationinformationfilter);
                 }
             }
             if (DataSet.Tables.IndexOf("Tl_Employee_Contract_ACA") < 0)
             {
-                DataTable tmp10 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "Tl_Employee_Contract_ACA", "");
+                DataTable tmp10 = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Tl_Employee_Contract_ACA", "");
             }
 
 
@@ -138,16 +138,16 @@ namespace GARRERIA.HRMBusiness.PR
                 // The always-false condition returns the table's columns with no rows.
                 command_text = "select * from Pr_Salary_Warning where 1=2";
             }
-            com = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(command_text);
+            com = GARRERIAMain.DbMain.GetSqlStringCommand(command_text);
             if (is_warning == true)
             {
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(com, "TimeKeeping_Type", DbType.String, timekeeping_type);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(com, "TimeKeeping_Day", DbType.DateTime, day_start);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(com, "HR_Organization_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(com, "User_ID", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
+                GARRERIAMain.DbMain.AddInParameter(com, "TimeKeeping_Type", DbType.String, timekeeping_type);
+                GARRERIAMain.DbMain.AddInParameter(com, "TimeKeeping_Day", DbType.DateTime, day_start);
+                GARRERIAMain.DbMain.AddInParameter(com, "HR_Organization_ID", DbType.Int32, GARRERIAMain.UserInfo.OrganizationID);
+                GARRERIAMain.DbMain.AddInParameter(com, "User_ID", DbType.Int32, GARRERIAMain.UserInfo.UserID);
             }
 
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(com, DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(com, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
         }
@@ -166,15 +166,15 @@ namespace GARRERIA.HRMBusiness.PR
                 if (is_warning == true)
                 {
                     command_text = Format.GetFullSQLForInsertOrUpdate("exec [Sp_Pr_Salary_Warning_Detail] @TimeKeeping_Type, @TimeKeeping_Day, "
-                        , ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
-                    com = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(command_text);
+                        , GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                    com = GARRERIAMain.DbMain.GetSqlStringCommand(command_text);
 
                 }
                 else
                 {
                     command_text = Format.GetFullSQLForInsertOrUpdate("select * from Pr_Salary_Warning "
-                        , ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
-                    com = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(command_text);
+                        , GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
+                    com = GARRERIAMain.DbMain.GetSqlStringCommand(command_text);
                 }
                 // The existing table is cleared first so the new load replaces its rows instead of
                 // merging into them.
@@ -182,9 +182,9 @@ namespace GARRERIA.HRMBusiness.PR
                 {
                     DataSet.Tables[TableName].Clear();
                 }
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(com, "TimeKeeping_Type", DbType.String, timekeeping_type);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(com, "TimeKeeping_Day", DbType.DateTime, day_start);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(com, DataSet, TableName);
+                GARRERIAMain.DbMain.AddInParameter(com, "TimeKeeping_Type", DbType.String, timekeeping_type);
+                GARRERIAMain.DbMain.AddInParameter(com, "TimeKeeping_Day", DbType.DateTime, day_start);
+                GARRERIAMain.DbMain.LoadDataSet(com, DataSet, TableName);
                 DataTable = DataSet.Tables[TableName];
                 LoadOtherDm();
             }
@@ -199,8 +199,8 @@ namespace GARRERIA.HRMBusiness.PR
             DataRow tmp2 = base.AddNew();
             tmp2["TimeKeeping_Day"] = day_start;
             tmp2["TimeKeeping_Type"] = timekeeping_type;
-            tmp2["User_ID"] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
-            tmp2["HR_Organization_ID"] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID;
+            tmp2["User_ID"] = GARRERIAMain.UserInfo.UserID;
+            tmp2["HR_Organization_ID"] = GARRERIAMain.UserInfo.OrganizationID;
             return tmp2;
         }
         /// <summary>
@@ -226,13 +226,13 @@ namespace GARRERIA.HRMBusiness.PR
                 if (timekeeping_type.Length > 0)
                 {
                     command_text = Format.ConcatSQLWhereClauseAnd(command_text
-                           , ((GARRERIAMainBase)GARRERIAMain).DbMain.BuildQuery("TimeKeeping_Type", timekeeping_type));
+                           , GARRERIAMain.DbMain.BuildQuery("TimeKeeping_Type", timekeeping_type));
                 }
 
-                com = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(command_text);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(com, "TimeKeeping_Day", DbType.DateTime, day_start);
+                com = GARRERIAMain.DbMain.GetSqlStringCommand(command_text);
+                GARRERIAMain.DbMain.AddInParameter(com, "TimeKeeping_Day", DbType.DateTime, day_start);
 
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(com, DataSet, "Pr_TimeKeeping_Detail");
+                GARRERIAMain.DbMain.LoadDataSet(com, DataSet, "Pr_TimeKeeping_Detail");
                 if (DataSet.Tables["Pr_TimeKeeping_Detail"].Rows.Count == 0)
                 {
                     return false;

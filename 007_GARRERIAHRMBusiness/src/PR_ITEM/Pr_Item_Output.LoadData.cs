@@ -33,18 +33,18 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             string[] arrParam = new string[6];
             arrParam[0] = "System.Data.Common.DbCommand cmd = null;";
-            arrParam[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.MONTH_STR);
+            arrParam[1] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.MONTH_STR);
             arrParam[2] = "string strPostSQL = ";
-            arrParam[3] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.YEAR);
+            arrParam[3] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.YEAR);
             arrParam[4] = ";";
-            arrParam[5] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.PR_ITEM_ID);
+            arrParam[5] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.PR_ITEM_ID);
 
             strPostSQL = string.Concat(arrParam);
-            cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strPostSQL);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.MONTH_STR, DbType.String, this.mMonthStr);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.YEAR, DbType.String, this.mYearStr);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.PR_ITEM_ID, DbType.String, this.mPrItemID);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, Pr_ItemLookupInput.PR_ITEM_DETAIL_TABLE);
+            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strPostSQL);
+            GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.MONTH_STR, DbType.String, this.mMonthStr);
+            GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.YEAR, DbType.String, this.mYearStr);
+            GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.PR_ITEM_ID, DbType.String, this.mPrItemID);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Pr_ItemLookupInput.PR_ITEM_DETAIL_TABLE);
             DataTable dt = DataSet.Tables[Pr_ItemLookupInput.PR_ITEM_DETAIL_TABLE];
             // The key on item set and item code lets rows of this table be looked up with
             // Rows.Find.
@@ -54,10 +54,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             {
                 DataSet.Tables[Pr_ItemLookupInput.PR_ITEM_TABLE].Clear();
             }
-            strPostSQL = "System.Data.Common.DbCommand cmd = null;" + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.PR_ITEM_ID) + "strPostSQL = ";
-            cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strPostSQL);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.PR_ITEM_ID, DbType.String, this.mPrItemID);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, Pr_ItemLookupInput.PR_ITEM_TABLE);
+            strPostSQL = "System.Data.Common.DbCommand cmd = null;" + GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.PR_ITEM_ID) + "strPostSQL = ";
+            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strPostSQL);
+            GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.PR_ITEM_ID, DbType.String, this.mPrItemID);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Pr_ItemLookupInput.PR_ITEM_TABLE);
             DataTable dt1 = DataSet.Tables[Pr_ItemLookupInput.PR_ITEM_TABLE];
             // The key on ITEM_CODE alone is what the Rows.Find calls further down rely on. Both
             // the filter loop and the filling loops look up items by code in this table.
@@ -69,16 +69,16 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
             arrParam = new string[5];
             arrParam[0] = "System.Data.Common.DbCommand cmd = null;";
-            arrParam[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.MONTH_STR);
+            arrParam[1] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.MONTH_STR);
             arrParam[2] = "FROM PR_AUTO_ITEM AUT";
-            arrParam[3] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.YEAR);
+            arrParam[3] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.YEAR);
             arrParam[4] = ";";
 
             strPostSQL = string.Concat(arrParam);
-            cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strPostSQL);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.MONTH_STR, DbType.String, this.mMonthStr);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.YEAR, DbType.String, this.mYearStr);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, Pr_ItemLookupInput.PR_EMPLOYEE_WAGE_TABLE);
+            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strPostSQL);
+            GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.MONTH_STR, DbType.String, this.mMonthStr);
+            GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.YEAR, DbType.String, this.mYearStr);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, Pr_ItemLookupInput.PR_EMPLOYEE_WAGE_TABLE);
 
             DataTable dt2 = DataSet.Tables[Pr_ItemLookupInput.PR_EMPLOYEE_WAGE_TABLE];
             // The key on PR_ITEM_ID lets wage rows be found by item set id.
@@ -86,21 +86,21 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
             arrParam = new string[9];
             arrParam[0] = "System.Data.Common.DbCommand cmd = null;";
-            arrParam[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.MONTH_STR);
+            arrParam[1] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.MONTH_STR);
             arrParam[2] = "strPostSQL = ";
-            arrParam[3] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.YEAR);
+            arrParam[3] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.YEAR);
             arrParam[4] = ";";
-            arrParam[5] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.ORG_ID);
+            arrParam[5] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.ORG_ID);
             arrParam[6] = "cmd=_mainDB.DbMain.GetSqlStringCommand(";
-            arrParam[7] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.PR_ITEM_ID);
+            arrParam[7] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.PR_ITEM_ID);
             arrParam[8] = ");";
 
             strPostSQL = string.Concat(arrParam);
-            cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strPostSQL);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.MONTH_STR, DbType.String, this.mMonthStr);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.YEAR, DbType.String, this.mYearStr);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.PR_ITEM_ID, DbType.String, this.mPrItemID);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.ORG_ID, DbType.String, this.mOrgID);
+            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strPostSQL);
+            GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.MONTH_STR, DbType.String, this.mMonthStr);
+            GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.YEAR, DbType.String, this.mYearStr);
+            GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.PR_ITEM_ID, DbType.String, this.mPrItemID);
+            GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.ORG_ID, DbType.String, this.mOrgID);
 
             if (DataTable != null)
             {
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 }
             }
 
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, this.TableName);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, this.TableName);
 
             DataTable = DataSet.Tables[TableName];
             // This six-part key makes each loaded entry unique per employee, organisation, item,
@@ -354,23 +354,23 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     // including those with no entries in this item set.
                     string[] param = new string[9];
                     param[0] = "cmdText = \"SELECT AUT.ITEM_CODE,AUT.ITEM_NOTE,AUT.PR_ITEM_ID,AUT.AMOUNT,AUT.EMPLOYEE_CODE, AUT.EMPLOYEE_NAME";
-                    param[1] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.TIME_KEEPING_TYPE);
+                    param[1] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.TIME_KEEPING_TYPE);
                     param[2] = ", AUT.MONTH_STR,AUT.YEAR,AUT.ORG_ID,AUT.IS_LOCK,AUT.IS_PAYSLIP";
-                    param[3] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.MONTH_STR);
+                    param[3] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.MONTH_STR);
                     param[4] = "FROM PR_AUTO_ITEM AUT";
-                    param[5] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.YEAR);
+                    param[5] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.YEAR);
                     param[6] = "WHERE AUT.ORG_ID IN (:ORG_ID";
-                    param[7] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(Pr_Item.FieldNames.ORG_ID);
+                    param[7] = GARRERIAMain.BuildParameterName(Pr_Item.FieldNames.ORG_ID);
                     param[8] = ",";
 
                     strPostSQL = string.Concat(param);
-                    cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strPostSQL);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.MONTH_STR, DbType.String, this.mMonthStr);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.YEAR, DbType.String, this.mYearStr);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.ORG_ID, DbType.String, this.mOrgID);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, Pr_Item.FieldNames.TIME_KEEPING_TYPE, DbType.String, this.mTimeKeepingType);
+                    cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strPostSQL);
+                    GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.MONTH_STR, DbType.String, this.mMonthStr);
+                    GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.YEAR, DbType.String, this.mYearStr);
+                    GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.ORG_ID, DbType.String, this.mOrgID);
+                    GARRERIAMain.DbMain.AddInParameter(cmd, Pr_Item.FieldNames.TIME_KEEPING_TYPE, DbType.String, this.mTimeKeepingType);
 
-                    DataTable dt_Temp = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmd, "PR_ITEM_1");
+                    DataTable dt_Temp = GARRERIAMain.DbMain.LoadDataTable(cmd, "PR_ITEM_1");
                     if (dt_Temp.Rows.Count > 0)
                     {
                         foreach (DataRow r1 in dt_Temp.Rows)

@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                                 r_new["personnel_id"] = vPersonnel_ID;
                                 r_new["organization_name"] = vOrganization_ID;
                                 r_new["organization_id"] = vOrganization_ID;
-                                r_new["created_by_user_id"] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID;
+                                r_new["created_by_user_id"] = this.GARRERIAMain.UserInfo.UserID;
                                 r_new["created_date"] = day_start;
                                 r_new["modified_date"] = day_end;
                                 r_new["total_quantity"] = Convert.ToDecimal(r_detail["total_quantity"]);

@@ -58,25 +58,25 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             FieldCollection = new List<FieldInfo>
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_Date", DbType.Date, true),// Ngày thu chi
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spii_ID", DbType.AnsiString, true),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spic_ID", DbType.AnsiString, true),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_QMoney", DbType.Decimal, true),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_QQty", DbType.Decimal, true),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_QTimes", DbType.Decimal, true),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_QMemo", DbType.String, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_Description", DbType.String, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_Order", DbType.Decimal, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_PRIGroup", DbType.AnsiString, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_Sys", DbType.Boolean, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_Status", DbType.Decimal, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "spip_Lock", DbType.Boolean, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "prip_Org", DbType.AnsiString, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "angp_ID", DbType.AnsiString, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Adt_InputUser", DbType.AnsiString, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Adt_InputDate", DbType.DateTime, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Adt_Local_network", DbType.String, false),
-                ((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Adt_Isnull", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spip_Date", DbType.Date, true),// Ngày thu chi
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spii_ID", DbType.AnsiString, true),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spic_ID", DbType.AnsiString, true),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spip_QMoney", DbType.Decimal, true),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spip_QQty", DbType.Decimal, true),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spip_QTimes", DbType.Decimal, true),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spip_QMemo", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spip_Description", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spip_Order", DbType.Decimal, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spip_PRIGroup", DbType.AnsiString, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spip_Sys", DbType.Boolean, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spip_Status", DbType.Decimal, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "spip_Lock", DbType.Boolean, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "prip_Org", DbType.AnsiString, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "angp_ID", DbType.AnsiString, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Adt_InputUser", DbType.AnsiString, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Adt_InputDate", DbType.DateTime, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Adt_Local_network", DbType.String, false),
+                this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Adt_Isnull", DbType.String, false),
             };
             ExcludedFieldList = "spic_ID";
         }

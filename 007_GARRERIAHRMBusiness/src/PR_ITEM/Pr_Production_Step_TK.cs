@@ -58,34 +58,34 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 			FieldCollection = new List<FieldInfo>();
 			
 			//Production_Step_TK_id : Production_Step_TK_id
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Production_Step_TK_id", System.Data.DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_TK_id", System.Data.DbType.String));
 
 			// Actual_Time : Actual_Time
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Actual_Time", System.Data.DbType.Double));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Actual_Time", System.Data.DbType.Double));
 
 			// Actual_Quantity : Actual_Quantity
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Actual_Quantity", System.Data.DbType.Double));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Actual_Quantity", System.Data.DbType.Double));
 
 			// Due_Time : Due_Time
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Due_Time", System.Data.DbType.Double));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Due_Time", System.Data.DbType.Double));
 			// Due_Date : Due_Date
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Due_Date", System.Data.DbType.DateTime));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Due_Date", System.Data.DbType.DateTime));
 			// Quantity : Quantity
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Quantity", System.Data.DbType.Double));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Quantity", System.Data.DbType.Double));
 			// Production_Step_Type : Production_Step_Type
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Production_Step_Type", System.Data.DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Production_Step_Type", System.Data.DbType.String));
 			// Expected_Time : Expected_Time
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Expected_Time", System.Data.DbType.Double));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Expected_Time", System.Data.DbType.Double));
 			// Expected_Quantity : Expected_Quantity
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Expected_Quantity", System.Data.DbType.Double));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Expected_Quantity", System.Data.DbType.Double));
 			// Modified_By : Modified_By
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Modified_By", System.Data.DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_By", System.Data.DbType.String));
 			// Modified_Date : Modified_Date
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Modified_Date", System.Data.DbType.DateTime));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Modified_Date", System.Data.DbType.DateTime));
 			// Note : Note
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Note", System.Data.DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", System.Data.DbType.String));
 			// MachineName : MachineName
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MachineName", System.Data.DbType.String));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MachineName", System.Data.DbType.String));
 			//-------------
 			ExcludedFieldList = "";
 		}
@@ -95,7 +95,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 			// 0=1 returns the table's columns with no rows, giving an empty table ready for new
 			// records.
 			String sql = @"SELECT * FROM Pr_Production_Step_TK WHERE 0=1";
-			DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+			DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 			LoadDataByCommand(cmd);
 		}
         
@@ -120,15 +120,15 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 }
             }
 			
-			DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "DateWork", System.Data.DbType.DateTime, Day_Start == default(DateTime) ? (object)DBNull.Value : Day_Start.Date);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Day_End", System.Data.DbType.DateTime, Day_End == default(DateTime) ? (object)DBNull.Value : Day_End.Date);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Production_Step", System.Data.DbType.String, Production_Step);
+			DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "DateWork", System.Data.DbType.DateTime, Day_Start == default(DateTime) ? (object)DBNull.Value : Day_Start.Date);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "Day_End", System.Data.DbType.DateTime, Day_End == default(DateTime) ? (object)DBNull.Value : Day_End.Date);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "Production_Step", System.Data.DbType.String, Production_Step);
 			// Must use the same test as the filter above, so @ORG_ID is bound exactly when the
 			// query names it.
 			if (!string.IsNullOrEmpty(this.Pr_Org_Id) && !string.IsNullOrEmpty(GetPr_OrgID(Pr_Org_Id)))
 			{
-				((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "ORG_ID", System.Data.DbType.String, GetPr_OrgID(Pr_Org_Id));
+				GARRERIAMain.DbMain.AddInParameter(cmd, "ORG_ID", System.Data.DbType.String, GetPr_OrgID(Pr_Org_Id));
 			}
 			LoadDataByCommand(cmd);
 
@@ -140,13 +140,13 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // in the DataSet.
             if (DataSet.Tables.IndexOf("Pr_Production_Step") < 0)
             {
-                DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step", Constants.Pr_Production_Step, "");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step", Constants.Pr_Production_Step, "");
             }
             if (DataSet.Tables.IndexOf("Hr_Organization") < 0)
             {
                 // The organization list is limited by the general organization filter and by the
                 // payroll-unit filter together.
-                DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", Constants.Hr_Organization, GetOrganizationFilter() + " AND Hr_Organization.PR_ORG_ID IN (" + GetPrOrganizationFilter() + ")");
+                DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", Constants.Hr_Organization, GetOrganizationFilter() + " AND Hr_Organization.PR_ORG_ID IN (" + GetPrOrganizationFilter() + ")");
             }
 		}
 		/// <summary>
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 			{
 				if (DataSet.Tables.IndexOf("Pr_Production_Step") < 0)
 				{
-					DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step", Constants.Pr_Production_Step, "");
+					DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step", Constants.Pr_Production_Step, "");
 
 				}
 				else
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 			{
 				if (DataSet.Tables.IndexOf("Hr_Organization") < 0)
 				{
-					DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", Constants.Hr_Organization, GetOrganizationFilter() + " AND Hr_Organization.PR_ORG_ID IN (" + GetPrOrganizationFilter() + ")");
+					DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", Constants.Hr_Organization, GetOrganizationFilter() + " AND Hr_Organization.PR_ORG_ID IN (" + GetPrOrganizationFilter() + ")");
 				}
 				else
 				{
@@ -183,8 +183,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 
 			// Unlike LoadOtherDm, this always rebuilds both lookup tables, picking up changes made
 			// since they were first loaded.
-			DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step", Constants.Pr_Production_Step, "");
-			DataTable dtOrg = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", Constants.Hr_Organization, GetOrganizationFilter() + " AND Hr_Organization.PR_ORG_ID IN (" + GetPrOrganizationFilter() + ")");
+			DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Production_Step", Constants.Pr_Production_Step, "");
+			DataTable dtOrg = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", Constants.Hr_Organization, GetOrganizationFilter() + " AND Hr_Organization.PR_ORG_ID IN (" + GetPrOrganizationFilter() + ")");
 		}
 		private string GetPr_OrgID(string strPR_Org_ID)
 		{
@@ -205,8 +205,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		{
             base.CheckBusinessRules();
             int checkrule = 0;
-            string userId = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID;
-            string machineName = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.Local_network;
+            string userId = this.GARRERIAMain.UserInfo.UserID;
+            string machineName = this.GARRERIAMain.UserInfo.Local_network;
             // Server time is read once, so every added row in this save gets the same
             // Modified_Date, whatever the client clock says.
             DateTime curDate = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(this.GARRERIAMain);
@@ -252,18 +252,18 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 			try
 			{
 				string sql = "Pr_Create_ProductionStepTK_SP_V4";
-				DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+				DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 				cmd.CommandType = CommandType.StoredProcedure;
-				((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "DateWork", DbType.DateTime, this.DateWork);
-				((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Production_Step", DbType.String, this.Production_Step);
-				((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Pr_Org_Id", DbType.String, this.Pr_Org_Id);
-				((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "EmployeeStatus", DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
-				((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "userID", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
-				((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "machineName", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.Local_network);
-				((GARRERIAMainBase)GARRERIAMain).DbMain.AddOutParameter(cmd, "errorSQL", DbType.String, 300);
+				GARRERIAMain.DbMain.AddInParameter(cmd, "DateWork", DbType.DateTime, this.DateWork);
+				GARRERIAMain.DbMain.AddInParameter(cmd, "Production_Step", DbType.String, this.Production_Step);
+				GARRERIAMain.DbMain.AddInParameter(cmd, "Pr_Org_Id", DbType.String, this.Pr_Org_Id);
+				GARRERIAMain.DbMain.AddInParameter(cmd, "EmployeeStatus", DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
+				GARRERIAMain.DbMain.AddInParameter(cmd, "userID", DbType.String, GARRERIAMain.UserInfo.UserID);
+				GARRERIAMain.DbMain.AddInParameter(cmd, "machineName", DbType.String, GARRERIAMain.UserInfo.Local_network);
+				GARRERIAMain.DbMain.AddOutParameter(cmd, "errorSQL", DbType.String, 300);
 				// The return value is not used. Success or failure is reported only through the
 				// @errorSQL output, which holds at most 300 characters.
-				int retVal = ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteNonQuery(cmd);
+				int retVal = GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
 				// This runs only after the command has finished, because the output value is
 				// filled in by execution.
 				errorSQL = cmd.Parameters["@errorSQL"].Value.ToString();
@@ -282,15 +282,15 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             try
             {
                 string sql = "Pr_Copy_ProductionStepTK_SP_V4";
-				DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+				DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 cmd.CommandType = CommandType.StoredProcedure;
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "DateWork", DbType.Date, this.DateWork.Date);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Production_Step", DbType.String, this.Production_Step);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Pr_Org_Id", DbType.String, this.Pr_Org_Id);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "userID", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "machineName", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.Local_network);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddOutParameter(cmd, "errorSQL", DbType.String, 300);
-                int retVal = ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteNonQuery(cmd);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "DateWork", DbType.Date, this.DateWork.Date);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Production_Step", DbType.String, this.Production_Step);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Pr_Org_Id", DbType.String, this.Pr_Org_Id);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "userID", DbType.String, GARRERIAMain.UserInfo.UserID);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "machineName", DbType.String, GARRERIAMain.UserInfo.Local_network);
+                GARRERIAMain.DbMain.AddOutParameter(cmd, "errorSQL", DbType.String, 300);
+                int retVal = GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
 
                 errorSQL = cmd.Parameters["@errorSQL"].Value.ToString();
 
@@ -310,18 +310,18 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             try
             {
                 string sql = "Pr_CopyFrom_ProductionStepTK_SP_V4";
-				DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+				DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 cmd.CommandType = CommandType.StoredProcedure;
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Day_Start", DbType.Date, this.Day_Start.Date);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Day_End", DbType.Date, this.Day_End.Date);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "FromStepID", DbType.String, this.FromStepID);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "ToStepID", DbType.String, this.ToStepID);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "Pr_Org_Id", DbType.String, this.Pr_Org_Id);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "isCopyFromDayBefore", DbType.Boolean, this.isCopyFromDayBefore);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "userID", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "machineName", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.Local_network);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddOutParameter(cmd, "errorSQL", DbType.String, 300);
-                int retVal = ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteNonQuery(cmd);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Day_Start", DbType.Date, this.Day_Start.Date);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Day_End", DbType.Date, this.Day_End.Date);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "FromStepID", DbType.String, this.FromStepID);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "ToStepID", DbType.String, this.ToStepID);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Pr_Org_Id", DbType.String, this.Pr_Org_Id);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "isCopyFromDayBefore", DbType.Boolean, this.isCopyFromDayBefore);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "userID", DbType.String, GARRERIAMain.UserInfo.UserID);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "machineName", DbType.String, GARRERIAMain.UserInfo.Local_network);
+                GARRERIAMain.DbMain.AddOutParameter(cmd, "errorSQL", DbType.String, 300);
+                int retVal = GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
                 errorSQL = cmd.Parameters["@errorSQL"].Value.ToString();
             }
             catch (Exception ex)

@@ -56,25 +56,25 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		{
 			FieldCollection = new List<FieldInfo>();
 			
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.CANDIDATES_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.FULLNAME, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.BIRTHDAY, DbType.DateTime, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.SEX, DbType.Boolean, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.PHONE_NUMBER, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.E_MAIL, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.PERMANENTNTLY_RESIDENCE, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.COUNTRY_LOCATION_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.STATE_LOCATION_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.DISTRICT_LOCATION_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.HAMLET_HOUSENUMNER_STREET_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.EMERGENCY_PHONE_NUMBER, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.EMERGENCY_RELATIVES_IDS, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.RELATIVES_CHANGE_SETTLEMENTS, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.COUNTRY_RELATIVES_CHANGE_SETTLE_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.STATE_RELATIVES_CHANGE_SETTLE_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.DISTRICT_RELATIVES_CHANGE_SETTLE_ID, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.HAMLET_HOUSENUMNER_STREET_RELATIVE_CHANGE_SETTLE, DbType.String, false));
-			FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.OTHER_CONTACTS, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.CANDIDATES_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.FULLNAME, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.BIRTHDAY, DbType.DateTime, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.SEX, DbType.Boolean, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.PHONE_NUMBER, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.E_MAIL, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.PERMANENTNTLY_RESIDENCE, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.COUNTRY_LOCATION_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.STATE_LOCATION_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.DISTRICT_LOCATION_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.HAMLET_HOUSENUMNER_STREET_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.EMERGENCY_PHONE_NUMBER, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.EMERGENCY_RELATIVES_IDS, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.RELATIVES_CHANGE_SETTLEMENTS, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.COUNTRY_RELATIVES_CHANGE_SETTLE_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.STATE_RELATIVES_CHANGE_SETTLE_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.DISTRICT_RELATIVES_CHANGE_SETTLE_ID, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.HAMLET_HOUSENUMNER_STREET_RELATIVE_CHANGE_SETTLE, DbType.String, false));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Hr_Candidates_Emergency_ContactFields.OTHER_CONTACTS, DbType.String, false));
 		}
 				
 		public override void LoadData()
@@ -90,22 +90,22 @@ namespace GARRERIA.HRMBusiness.Recruitment
 				if (_candidates_id.StartsWith("@") == true)
 				{
 					__sql = base.LoadDataSqlString(" ", TableName);
-					__dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(__sql);
+					__dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(__sql);
 				}
                 else if (_candidates_id != string.Empty)
 				{
 					// The id is bound as a parameter rather than concatenated, so any text in the
 					// id is matched literally.
 					__sql = "SELECT * FROM HR_CANDIDATES_EMERGENCY_CONTACT WHERE 1 = 1 And Candidates_id = @Candidates_id";
-					__dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(__sql);
-					((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(__dbCommand, Hr_Candidates_Emergency_ContactFields.CANDIDATES_ID, DbType.String, _candidates_id);
+					__dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(__sql);
+					GARRERIAMain.DbMain.AddInParameter(__dbCommand, Hr_Candidates_Emergency_ContactFields.CANDIDATES_ID, DbType.String, _candidates_id);
 				}
 				else
 				{
 					// An empty candidate id loads through the base SQL with an empty third
 					// argument, which the existing note marks as loading no lookup tables.
 					__sql = base.LoadDataSqlString(" ", TableName, string.Empty);    //no DM
-					__dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(__sql);
+					__dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(__sql);
 				}
 				
 				// Clearing first keeps LoadDataSet from merging the new rows into rows left from
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 					DataTable.Clear();
 				}
 				
-				((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(__dbCommand, DataSet, TableName);
+				GARRERIAMain.DbMain.LoadDataSet(__dbCommand, DataSet, TableName);
 				// The table is re-read from the DataSet because LoadDataSet fills it by name and
 				// may have created it on the first load.
 				DataTable = DataSet.Tables[TableName];
@@ -128,8 +128,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
             // This loads through the same SQL as the empty-id branch of LoadData, then adds the
             // lookup tables that LoadData does not.
             string __sql = LoadDataSqlString(" ", TableName, string.Empty);    //no DM
-            DbCommand __dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(__sql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(__dbCommand, DataSet, TableName);
+            DbCommand __dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(__sql);
+            GARRERIAMain.DbMain.LoadDataSet(__dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
         }
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 // The returned table is not used here; the call matters for what GetDataTable does
                 // with the DataSet.
-                DataTable __table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, Hr_CandidatesFields.TABLE_NAME, Hr_CandidatesTable.TABLENAME, "@");
+                DataTable __table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_CandidatesFields.TABLE_NAME, Hr_CandidatesTable.TABLENAME, "@");
             }
             // The sex list is added once; adding a table whose name is already in the DataSet
             // would throw.
@@ -172,7 +172,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             // Unlike LoadOtherDm, this fetches the candidate lookup with no presence check and
             // leaves the sex list alone.
-            DataTable __table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, Hr_CandidatesFields.TABLE_NAME, Hr_CandidatesTable.TABLENAME, "@");
+            DataTable __table = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_CandidatesFields.TABLE_NAME, Hr_CandidatesTable.TABLENAME, "@");
         }
 
     }

@@ -30,89 +30,89 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 allStatus[0] = "";
                 allStatus[1] = Hr_Candidates_Position_Status.New;
                 allStatus[2] = "";
-                allStatus[3] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.New), "");
+                allStatus[3] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.New), "");
                 allStatus[4] = "";
                 allStatus[5] = Hr_Candidates_Position_Status.Accepted;
                 allStatus[6] = "";
-                allStatus[7] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Accepted), "");
+                allStatus[7] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Accepted), "");
                 allStatus[8] = "";
                 allStatus[9] = Hr_Candidates_Position_Status.Not_Accepted;
                 allStatus[10] = "";
-                allStatus[11] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Not_Accepted), "");
+                allStatus[11] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Not_Accepted), "");
 
                 allStatus[12] = "";
                 // Looks up an empty resource key, so this slot holds whatever the resource manager
                 // returns for "".
                 allStatus[13] = Hr_Candidates_Position_Status.New;
                 allStatus[14] = "";
-                allStatus[15] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.New), "");
+                allStatus[15] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.New), "");
 
                 allStatus[16] = "";
                 allStatus[17] = Hr_Candidates_Position_Status.Accepted;
                 allStatus[18] = "";
-                allStatus[19] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Accepted), "");
+                allStatus[19] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Accepted), "");
 
                 allStatus[20] = "";
                 allStatus[21] = Hr_Candidates_Position_Status.Not_Accepted;
                 allStatus[22] = "";
-                allStatus[23] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Not_Accepted), "");
+                allStatus[23] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Not_Accepted), "");
 
                 allStatus[24] = "";
                 allStatus[25] = Hr_Candidates_Position_Status.New;
                 allStatus[26] = "";
-                allStatus[27] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.New), "");
+                allStatus[27] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.New), "");
 
                 allStatus[28] = "";
                 allStatus[29] = Hr_Candidates_Position_Status.Accepted;
                 allStatus[30] = "";
-                allStatus[31] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Accepted), "");
+                allStatus[31] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Accepted), "");
 
                 allStatus[32] = "";
                 allStatus[33] = Hr_Candidates_Position_Status.Not_Accepted;
                 allStatus[34] = "";
-                allStatus[35] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Not_Accepted), "");
+                allStatus[35] = this.GARRERIAMain.ResourceManager.GetLocalizedText(string.Format("GARRERIA_Hr_Candidates_Position:{0}", Hr_Candidates_Position_Status.Not_Accepted), "");
 
                 allStatus[36] = "";
-                allStatus[37] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("", "");
+                allStatus[37] = this.GARRERIAMain.ResourceManager.GetLocalizedText("", "");
 
                 allStatus[38] = "";
                 allStatus[39] = Hr_Candidates_Rec_Status.PASS_REVIEW;
                 allStatus[40] = "";
-                allStatus[41] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW);
+                allStatus[41] = this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_REVIEW);
 
                 allStatus[42] = "";
                 allStatus[43] = Hr_Candidates_Rec_Status.PASS_INTERVIEW;
                 allStatus[44] = "";
-                allStatus[45] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW);
+                allStatus[45] = this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_INTERVIEW);
 
                 allStatus[46] = "";
                 allStatus[47] = Hr_Candidates_Rec_Status.PASS_TEST;
                 allStatus[48] = "";
-                allStatus[49] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST);
+                allStatus[49] = this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.PASS_TEST);
 
                 allStatus[50] = "";
                 allStatus[51] = Hr_Candidates_Rec_Status.WAIT_CONTRACT;
                 allStatus[52] = "";
-                allStatus[53] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.WAIT_CONTRACT);
+                allStatus[53] = this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.WAIT_CONTRACT);
 
                 allStatus[54] = "";
                 allStatus[55] = Hr_Candidates_Rec_Status.IS_EMPLOYEE;
                 allStatus[56] = "";
-                allStatus[57] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.IS_EMPLOYEE);
+                allStatus[57] = this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_EMPLOYEE);
 
                 allStatus[58] = "";
                 allStatus[59] = Hr_Candidates_Rec_Status.IS_OFFICIAL;
                 allStatus[60] = "";
-                allStatus[61] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.IS_OFFICIAL);
+                allStatus[61] = this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.IS_OFFICIAL);
 
                 allStatus[62] = "";
                 allStatus[63] = Hr_Candidates_Rec_Status.NOT_GET_JOB;
                 allStatus[64] = "";
-                allStatus[65] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Hr_Candidates_Rec_Status.NOT_GET_JOB);
+                allStatus[65] = this.GARRERIAMain.MsgManager.Localize(Hr_Candidates_Rec_Status.NOT_GET_JOB);
 
                 allStatus[66] = "";
                 // The second argument is the text used when the resource key is not found.
-                allStatus[67] = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("GARRERIA_Hr_Candidates_Position:HUMAN_DEVELOPING", "Phát triển nhân lực");
+                allStatus[67] = this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA_Hr_Candidates_Position:HUMAN_DEVELOPING", "Phát triển nhân lực");
                 allStatus[68] = "";
 
                 string strwhere = GARRERIA.Global.Strings.ArrayToString(allStatus);
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 string assitantIdSql = "";
                 try
                 {
-                    assitantIdSql = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["HR.ASSISTANT.ID"].ToString();
+                    assitantIdSql = this.GARRERIAMain.SystemVars["HR.ASSISTANT.ID"].ToString();
                 }
                 catch (Exception ex) { }
                 string[] assitantIds = new string[0];
@@ -142,9 +142,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 if (Base.Systems.Customers.C322_Cont == (int)this.GARRERIAMain.Customer)
                 {
                     //check if user is assitant then show all
-                    if (!((GARRERIAMainBase)this.GARRERIAMain).IsWeb)
+                    if (!this.GARRERIAMain.IsWeb)
                     {
-                        if (!assitantIds.Contains(((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId))
+                        if (!assitantIds.Contains(this.GARRERIAMain.UserInfo.EmployeeId))
                             strwhere += " AND Hr_Candidates_Position.Hr_Candidates_Position_Status NOT IN ('New') ";
                     }
                 }
@@ -160,23 +160,23 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 {
                     strwhere = Global.Strings.AddOptionsToCondittion(strwhere, "{--where condition}", this.GetOrganizationFilter().Replace("Organizational_Structure_ID", "Hr_Candidates.Organizational_Structure_ID"), "AND");
                 }
-                else if (!assitantIds.Contains(((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId))
+                else if (!assitantIds.Contains(this.GARRERIAMain.UserInfo.EmployeeId))
                 {
                     strwhere = Global.Strings.AddOptionsToCondittion(strwhere, "{--where condition}", this.GetOrganizationFilter().Replace("Organizational_Structure_ID", "Hr_Candidates.Organizational_Structure_ID"), "AND");
                 }
 
-                System.Data.Common.DbCommand itcm = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strwhere);
+                System.Data.Common.DbCommand itcm = this.GARRERIAMain.DbMain.GetSqlStringCommand(strwhere);
                 // This follows the same customer and desktop test as the status filter above, so
                 // the Company_ID parameter is added only in that case.
                 if (Base.Systems.Customers.C322_Cont == (int)this.GARRERIAMain.Customer)
                 {
-                    if (!((GARRERIAMainBase)this.GARRERIAMain).IsWeb)
+                    if (!this.GARRERIAMain.IsWeb)
                     {
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(itcm, "Company_ID", DbType.String, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId);
+                        this.GARRERIAMain.DbMain.AddInParameter(itcm, "Company_ID", DbType.String, this.GARRERIAMain.UserInfo.EmployeeId);
                     }
                 }
 
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(itcm, this.DataSet, this.TableName);
+                this.GARRERIAMain.DbMain.LoadDataSet(itcm, this.DataSet, this.TableName);
                 // Rebinds to the table that LoadDataSet filled by name, so DataTable always points
                 // at the freshly loaded rows.
                 this.DataTable = this.DataSet.Tables[this.TableName];
@@ -196,10 +196,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
                     str = GARRERIA.Global.Strings.AddOptionsToCondittion(str, "{--where condition}", this.GetOrganizationFilter().Replace("Organizational_Structure_ID", "Hr_Candidates.Organizational_Structure_ID"));
 
-                    System.Data.Common.DbCommand itcm = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(str);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(itcm, "Hr_Candidates_ID", DbType.String, this.CandidatesId);
+                    System.Data.Common.DbCommand itcm = this.GARRERIAMain.DbMain.GetSqlStringCommand(str);
+                    this.GARRERIAMain.DbMain.AddInParameter(itcm, "Hr_Candidates_ID", DbType.String, this.CandidatesId);
 
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(itcm, this.DataSet, this.TableName);
+                    this.GARRERIAMain.DbMain.LoadDataSet(itcm, this.DataSet, this.TableName);
                     this.DataTable = this.DataSet.Tables[this.TableName];
                 }
                 else

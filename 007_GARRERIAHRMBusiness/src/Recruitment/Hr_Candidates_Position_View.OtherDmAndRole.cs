@@ -21,15 +21,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // Each table is fetched only when no table of that name is in the DataSet yet.
                 // Repeated calls therefore never query twice or add a duplicate name. The name
                 // passed must match the name tested, or the guard never sees the table.
-                if (DataSet.Tables.IndexOf("SysUsers") < 0) { DataTable sysUsers = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"SysUsers","USERNAME, FULL_NAME FROM SYS_USERS","USERNAME, FULL_NAME"); }
-                if (DataSet.Tables.IndexOf("Hr_Recruitment_Plan") < 0) { DataTable recruitmentPlans = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Recruitment_Plan","* FROM HR_RECRUITMENT_PLAN","ID"); }
-                if (DataSet.Tables.IndexOf("HR_RECRUITMENT_PLAN_REQ") < 0) { DataTable planRequests = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"HR_RECRUITMENT_PLAN_REQ","ID, PLAN_ID, TITLE, DESCRIPTION, URGENCY_LEVEL FROM HR_RECRUITMENT_PLAN_REQ","ID, PLAN_ID, TITLE, DESCRIPTION, URGENCY_LEVEL"); }
-                if (DataSet.Tables.IndexOf("Hr_Locations") < 0) { DataTable locations = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Locations","* FROM HR_LOCATIONS","ID"); }
-                if (DataSet.Tables.IndexOf("Hr_Candidates_Rec") < 0) { DataTable candidates = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Rec","* FROM HR_CANDIDATES_REC","ID"); }
-                if (DataSet.Tables.IndexOf("Hr_Candidates_Pool") < 0) { DataTable pools = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Pool","* FROM HR_CANDIDATES_POOL","ID"); }
-                if (DataSet.Tables.IndexOf("HR_CANDIDATES_POOL_DTL") < 0) { DataTable poolDetails = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"HR_CANDIDATES_POOL_DTL","* FROM HR_CANDIDATES_POOL_DTL","ID"); }
-                if (DataSet.Tables.IndexOf("Hr_Candidates_Rec_Mode") < 0) { DataTable recruitmentModes = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Rec_Mode","ID, TITLE FROM HR_CANDIDATES_REC_MODE","ID, TITLE"); }
-                if (DataSet.Tables.IndexOf("Hr_Candidates_Rec_Status_Tracking") < 0) { DataTable statusTracking = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Rec_Status_Tracking","* FROM HR_CANDIDATES_REC_STATUS_TRACKING","ID"); }
+                if (DataSet.Tables.IndexOf("SysUsers") < 0) { DataTable sysUsers = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"SysUsers","USERNAME, FULL_NAME FROM SYS_USERS","USERNAME, FULL_NAME"); }
+                if (DataSet.Tables.IndexOf("Hr_Recruitment_Plan") < 0) { DataTable recruitmentPlans = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Recruitment_Plan","* FROM HR_RECRUITMENT_PLAN","ID"); }
+                if (DataSet.Tables.IndexOf("HR_RECRUITMENT_PLAN_REQ") < 0) { DataTable planRequests = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"HR_RECRUITMENT_PLAN_REQ","ID, PLAN_ID, TITLE, DESCRIPTION, URGENCY_LEVEL FROM HR_RECRUITMENT_PLAN_REQ","ID, PLAN_ID, TITLE, DESCRIPTION, URGENCY_LEVEL"); }
+                if (DataSet.Tables.IndexOf("Hr_Locations") < 0) { DataTable locations = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Locations","* FROM HR_LOCATIONS","ID"); }
+                if (DataSet.Tables.IndexOf("Hr_Candidates_Rec") < 0) { DataTable candidates = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Rec","* FROM HR_CANDIDATES_REC","ID"); }
+                if (DataSet.Tables.IndexOf("Hr_Candidates_Pool") < 0) { DataTable pools = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Pool","* FROM HR_CANDIDATES_POOL","ID"); }
+                if (DataSet.Tables.IndexOf("HR_CANDIDATES_POOL_DTL") < 0) { DataTable poolDetails = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"HR_CANDIDATES_POOL_DTL","* FROM HR_CANDIDATES_POOL_DTL","ID"); }
+                if (DataSet.Tables.IndexOf("Hr_Candidates_Rec_Mode") < 0) { DataTable recruitmentModes = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Rec_Mode","ID, TITLE FROM HR_CANDIDATES_REC_MODE","ID, TITLE"); }
+                if (DataSet.Tables.IndexOf("Hr_Candidates_Rec_Status_Tracking") < 0) { DataTable statusTracking = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Rec_Status_Tracking","* FROM HR_CANDIDATES_REC_STATUS_TRACKING","ID"); }
                 // These two status tables come from static builders rather than TableManager, and
                 // are added directly under the name each guard tests. If a builder returns a table
                 // with a different name, the guard stays false and a later call adds it again.
@@ -47,12 +47,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable sysUsers = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"SysUsers","USERNAME, FULL_NAME FROM SYS_USERS","USERNAME, FULL_NAME");
-            DataTable recruitmentPlans = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Recruitment_Plan","* FROM HR_RECRUITMENT_PLAN","ID");
-            DataTable planRequests = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"HR_RECRUITMENT_PLAN_REQ","ID, PLAN_ID, TITLE, DESCRIPTION, URGENCY_LEVEL FROM HR_RECRUITMENT_PLAN_REQ","ID, PLAN_ID, TITLE, DESCRIPTION, URGENCY_LEVEL");
-            DataTable locations = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Locations","* FROM HR_LOCATIONS","ID");
-            DataTable candidates = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Rec","* FROM HR_CANDIDATES_REC","ID");
-            DataTable poolDetails = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(DataSet,"HR_CANDIDATES_POOL_DTL","* FROM HR_CANDIDATES_POOL_DTL","ID");
+            DataTable sysUsers = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"SysUsers","USERNAME, FULL_NAME FROM SYS_USERS","USERNAME, FULL_NAME");
+            DataTable recruitmentPlans = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Recruitment_Plan","* FROM HR_RECRUITMENT_PLAN","ID");
+            DataTable planRequests = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"HR_RECRUITMENT_PLAN_REQ","ID, PLAN_ID, TITLE, DESCRIPTION, URGENCY_LEVEL FROM HR_RECRUITMENT_PLAN_REQ","ID, PLAN_ID, TITLE, DESCRIPTION, URGENCY_LEVEL");
+            DataTable locations = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Locations","* FROM HR_LOCATIONS","ID");
+            DataTable candidates = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"Hr_Candidates_Rec","* FROM HR_CANDIDATES_REC","ID");
+            DataTable poolDetails = this.GARRERIAMain.TableManager.LoadLocalizedTable(DataSet,"HR_CANDIDATES_POOL_DTL","* FROM HR_CANDIDATES_POOL_DTL","ID");
         }
 
 

@@ -31,13 +31,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
       public override void LoadFields()
       {
          this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "FR_AUTO", System.Data.DbType.Boolean, false == true));
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid, true != false));
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Rec_Job_Id", System.Data.DbType.Guid, false != false));
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Exp_Type_Id", System.Data.DbType.Int32, false != false));
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Budget", System.Data.DbType.Decimal, false != false));
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CA_ID", System.Data.DbType.String, false != false));
-         this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Job_ID", System.Data.DbType.String, false != false));
+         this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_AUTO", System.Data.DbType.Boolean, false == true));
+         this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_KEY", System.Data.DbType.Guid, true != false));
+         this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_Job_Id", System.Data.DbType.Guid, false != false));
+         this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Exp_Type_Id", System.Data.DbType.Int32, false != false));
+         this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Budget", System.Data.DbType.Decimal, false != false));
+         this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CA_ID", System.Data.DbType.String, false != false));
+         this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_ID", System.Data.DbType.String, false != false));
       }
       public override void LoadOtherDm()
       {
@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             string filterValue = "";
             try
             {
-               filterValue = Convert.ToString(((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("HR_EXPENSE_TYPE_LIST"));
+               filterValue = Convert.ToString(GARRERIAMain.SystemVars.GetSystemVar("HR_EXPENSE_TYPE_LIST"));
             }
             catch
             {
@@ -60,11 +60,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                condition = "1=1";
             }
-            System.Data.DataTable expenseTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "tb_HR_Expense_Type", "ID", "FR_KEY", condition);
+            System.Data.DataTable expenseTypeTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "tb_HR_Expense_Type", "ID", "FR_KEY", condition);
          }
          if (DataSet.Tables.IndexOf("tb_CA") < 0)
          {
-            System.Data.DataTable caTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "tb_CA", "ID", "FR_KEY");
+            System.Data.DataTable caTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "tb_CA", "ID", "FR_KEY");
          }
       }
       public override void LoadData()
@@ -75,24 +75,24 @@ namespace GARRERIA.HRMBusiness.Recruitment
             sqlComm += " WHERE FR_KEY=@FR_KEY";
          }
 
-         System.Data.Common.DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlComm);
-         ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "FR_KEY", System.Data.DbType.String, Fr_Key);
-         ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+         System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlComm);
+         GARRERIAMain.DbMain.AddInParameter(dbCommand, "FR_KEY", System.Data.DbType.String, Fr_Key);
+         GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
          DataTable = DataSet.Tables[(TableName)];
       }
       public override void LoadDataByFrkey(object fr_key)
       {
-         string sqlComm = "SELECT * FROM [tb_HR_Recruitment_Expense] WHERE FR_KEY=" + (((GARRERIAMainBase)GARRERIAMain).DbMain.BuildParameterName("FR_KEY"));
-         System.Data.Common.DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlComm);
-         ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "FR_KEY", System.Data.DbType.Guid, System.Guid.Parse(fr_key.ToString()));
-         ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+         string sqlComm = "SELECT * FROM [tb_HR_Recruitment_Expense] WHERE FR_KEY=" + (GARRERIAMain.DbMain.BuildParameterName("FR_KEY"));
+         System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlComm);
+         GARRERIAMain.DbMain.AddInParameter(dbCommand, "FR_KEY", System.Data.DbType.Guid, System.Guid.Parse(fr_key.ToString()));
+         GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
          DataTable = DataSet.Tables[(TableName)];
       }
       public override void LoadDataByIDList(string lisIdKey)
       {
          string sqlComm = "SELECT * FROM [tb_HR_Recruitment_Expense] WHERE " + GARRERIA.Base.Utilities.Functions.PopulateString(lisIdKey) + "";
-         System.Data.Common.DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlComm);
-         ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+         System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlComm);
+         GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
          DataTable = DataSet.Tables[(TableName)];
       }
    }

@@ -41,16 +41,16 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "FR_AUTO", System.Data.DbType.Boolean, false == true));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Rec_Job_Id", System.Data.DbType.Guid, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Rec_Job_Key", System.Data.DbType.String, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Job_Id", System.Data.DbType.String, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Job_Name", System.Data.DbType.String, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Hr_Recruitment_Status", System.Data.DbType.Int32, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Rec_Round_Id", System.Data.DbType.Guid, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Rec_Round_id", System.Data.DbType.String, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Hr_Approval_Position_ID", System.Data.DbType.String, false != false));
-            this.FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Hr_Approval_Position_NAME", System.Data.DbType.String, false != false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FR_AUTO", System.Data.DbType.Boolean, false == true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_Job_Id", System.Data.DbType.Guid, false != false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_Job_Key", System.Data.DbType.String, false != false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Id", System.Data.DbType.String, false != false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Job_Name", System.Data.DbType.String, false != false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Recruitment_Status", System.Data.DbType.Int32, false != false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_Round_Id", System.Data.DbType.Guid, false != false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Rec_Round_id", System.Data.DbType.String, false != false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Approval_Position_ID", System.Data.DbType.String, false != false));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Approval_Position_NAME", System.Data.DbType.String, false != false));
             this.ExcludedFieldList = "FR_AUTO";
         }
 
@@ -71,13 +71,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 strSql += " AND Rec_Round_Id=@Rec_Round_Id";
             }
 
-            var dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "Rec_Job_Id", System.Data.DbType.String, string.IsNullOrEmpty(Rec_Job_Id) ? (object)DBNull.Value : Rec_Job_Id);
+            var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "Rec_Job_Id", System.Data.DbType.String, string.IsNullOrEmpty(Rec_Job_Id) ? (object)DBNull.Value : Rec_Job_Id);
             if (!string.IsNullOrEmpty(Round_Id))
             {
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "Rec_Round_Id", System.Data.DbType.String, Round_Id);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "Rec_Round_Id", System.Data.DbType.String, Round_Id);
             }
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
 
@@ -93,13 +93,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 + ", " + Rec_Round.TEST_ROUND
                 + ", " + Rec_Round.INTERVIEW_ROUND
                 + ") AND 1=0";
-            var dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
+            var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             if (DataTable != null)
             {
                 DataTable.Clear();
             }
 
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
         }
@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             {
                 if (DataSet.Tables.IndexOf("tb_HR_Recruitment_Human_Approval") < 0)
                 {
-                    System.Data.DataTable _tb = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "tb_HR_Recruitment_Human_Approval", "FR_AUTO", "FR_KEY");
+                    System.Data.DataTable _tb = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "tb_HR_Recruitment_Human_Approval", "FR_AUTO", "FR_KEY");
                 }
 
                 if (DataSet.Tables.IndexOf("tb_HR_Recruitment_Round") < 0)

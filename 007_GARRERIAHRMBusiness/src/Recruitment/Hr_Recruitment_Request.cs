@@ -479,7 +479,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     {
                         case DataRowState.Modified:
                             {
-                                row1[JobParam.MODIFIED_BY] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID;
+                                row1[JobParam.MODIFIED_BY] = this.GARRERIAMain.UserInfo.UserID;
                                 row1[JobParam.MODIFIED_DATE_TIME] = currdatetime;
                                 row1[JobParam.MODIFY_COMPUTER_IP] = NetWorkName;
                             }
@@ -729,15 +729,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
                         // The step position is resolved before the row changes, so it sees the
                         // request as it was loaded.
-                        Step_Position mm = Step_Position.GetStepPosition(GARRERIAMain,row, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId, Job_Tran_Status.CHECKED);
+                        Step_Position mm = Step_Position.GetStepPosition(GARRERIAMain,row, this.GARRERIAMain.UserInfo.EmployeeId, Job_Tran_Status.CHECKED);
 
                         row[JobParam.MODIFIED_DATE_TIME] = DateTime.Now;
-                        row["step_employee_id"] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+                        row["step_employee_id"] = this.GARRERIAMain.UserInfo.EmployeeId;
                         // An existing checker is kept, and the current employee is written only
                         // when the field is empty.
                         if (string.IsNullOrEmpty(row[JobParam.EMPLOYEE_CHECK_ID].ToString()))
                         {
-                            row[JobParam.EMPLOYEE_CHECK_ID] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+                            row[JobParam.EMPLOYEE_CHECK_ID] = this.GARRERIAMain.UserInfo.EmployeeId;
                         }
                         row[JobParam.EMPLOYEE_APPROVED_ID] = mm.Employee_Id_Approved;
                         row[JobParam.STATUS] = Job_Tran_Status.CHECKED;
@@ -880,10 +880,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_rej", "Form request da huy"));
                         }
 
-                        Step_Position mm = Step_Position.GetStepPosition(GARRERIAMain,row, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId, Job_Tran_Status.APPROVED);
+                        Step_Position mm = Step_Position.GetStepPosition(GARRERIAMain,row, this.GARRERIAMain.UserInfo.EmployeeId, Job_Tran_Status.APPROVED);
 
                         row[JobParam.STATUS] = Job_Tran_Status.APPROVED;
-                        row["step_employee_id"] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+                        row["step_employee_id"] = this.GARRERIAMain.UserInfo.EmployeeId;
                         row[JobParam.JOB_TRAN_STEP_ID] = mm.Step_Id;
                         row[JobParam.MODIFIED_DATE_TIME] = DateTime.Now;
                         job_tran.SycnApproved(job_tran, row, "",
@@ -952,18 +952,18 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("crabc.from_reject_rej", "Form request da huy"));
                         }
 
-                        Step_Position mm = Step_Position.GetStepPosition(GARRERIAMain,row, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId, Job_Tran_Status.CANCEL);
+                        Step_Position mm = Step_Position.GetStepPosition(GARRERIAMain,row, this.GARRERIAMain.UserInfo.EmployeeId, Job_Tran_Status.CANCEL);
 
                         row[JobParam.STATUS] = Job_Tran_Status.CANCEL;
                         row[JobParam.JOB_TRAN_STEP_ID] = mm.Step_Id;
                         // Whoever cancels is recorded as approver or checker, depending on the
                         // step status that Step_Position returns.
                         if (mm.Status_Id == Job_Tran_Status.APPROVED)
-                            row[JobParam.EMPLOYEE_APPROVED_ID] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+                            row[JobParam.EMPLOYEE_APPROVED_ID] = this.GARRERIAMain.UserInfo.EmployeeId;
                         if (mm.Status_Id == Job_Tran_Status.CHECKED)
-                            row[JobParam.EMPLOYEE_CHECK_ID] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+                            row[JobParam.EMPLOYEE_CHECK_ID] = this.GARRERIAMain.UserInfo.EmployeeId;
 
-                        row["step_employee_id"] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+                        row["step_employee_id"] = this.GARRERIAMain.UserInfo.EmployeeId;
                         row[JobParam.MODIFIED_DATE_TIME] = DateTime.Now;
                         job_tran.SycnCancel(job_tran, row, "",
                             string.Format(@"Request Asking Recruitment ( ID: {0} {1} {2})", row[JobParam.REQUEST_PERSON_MANAGER_ID].ToString(), row[JobParam.EMPLOYEE_CHECK_ID], row[JobParam.EMPLOYEE_APPROVED_ID]), "", "")[JobParam.REQUEST_PERSON_MANAGER_ID] = row[JobParam.REQUEST_PERSON_MANAGER_ID];

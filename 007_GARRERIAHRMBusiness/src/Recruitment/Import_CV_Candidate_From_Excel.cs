@@ -218,8 +218,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
 			DateTime ifcDatetime = new DateTime(1, 1, 1);
 
 			string sSql = "SELECT Candidates_id,Valid_from_date,Valid_to_date FROM dbo.Hr_Candidates_Education";
-			DbCommand cmdSelectTemp = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sSql);
-			DataTable Hr_Candidates_Education_Table = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmdSelectTemp, "temp");
+			DbCommand cmdSelectTemp = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
+			DataTable Hr_Candidates_Education_Table = GARRERIAMain.DbMain.LoadDataTable(cmdSelectTemp, "temp");
 			Hr_Candidates_Education_Table.PrimaryKey = new DataColumn[] {
 					Hr_Candidates_Education_Table.Columns[HRMConstants.GARRERIA_KEY],
 					Hr_Candidates_Education_Table.Columns["Valid_from_date"],
@@ -347,8 +347,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
 			DateTime ifcDatetime = new DateTime(1, 1, 1);
 
 			string sSql = "SELECT Candidates_id,Valid_from_date,gid FROM dbo.Hr_Candidates_Certification";
-			DbCommand cmdSelectTemp = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sSql);
-			DataTable Hr_Candidates_Education_Table = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmdSelectTemp, "temp");
+			DbCommand cmdSelectTemp = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
+			DataTable Hr_Candidates_Education_Table = GARRERIAMain.DbMain.LoadDataTable(cmdSelectTemp, "temp");
 			Hr_Candidates_Education_Table.PrimaryKey = new DataColumn[] {
 					Hr_Candidates_Education_Table.Columns[HRMConstants.GARRERIA_KEY],
 					Hr_Candidates_Education_Table.Columns["Valid_from_date"],
@@ -580,8 +580,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
 			DateTime ifcDatetime = new DateTime(1, 1, 1);
 
 			string sSql = "SELECT Candidates_ID,Valid_from_date,Valid_to_date FROM dbo.Hr_Candidates_Collated";
-			DbCommand cmdSelectTemp = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sSql);
-			DataTable Hr_Candidates_Education_Table = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmdSelectTemp, "temp");
+			DbCommand cmdSelectTemp = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
+			DataTable Hr_Candidates_Education_Table = GARRERIAMain.DbMain.LoadDataTable(cmdSelectTemp, "temp");
 			Hr_Candidates_Education_Table.PrimaryKey = new DataColumn[] {
 					Hr_Candidates_Education_Table.Columns[HRMConstants.GARRERIA_KEY],
 					Hr_Candidates_Education_Table.Columns["Valid_from_date"],
@@ -918,16 +918,16 @@ namespace GARRERIA.HRMBusiness.Recruitment
 		{
 			string sSql = string.Concat(new string[]{
 			"Select Max(ROUND) as Max_Round from hr_recruitment_process where recruitment_id=",
-			((GARRERIAMainBase)GARRERIAMain).BuildParameterName("@recruitment_id"),
+			GARRERIAMain.BuildParameterName("@recruitment_id"),
 			" and position_id=",
-			((GARRERIAMainBase)GARRERIAMain).BuildParameterName("@position_id"),
+			GARRERIAMain.BuildParameterName("@position_id"),
 			""
 		});
-			DbCommand dbCmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sSql);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCmd, "@recruitment_id", System.Data.DbType.Decimal, recruitment_id);
-			((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCmd, "@position_id", System.Data.DbType.Decimal, position_id);
-			if (((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteScalar(dbCmd) != null)
-				return ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteScalar(dbCmd).ToString();
+			DbCommand dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
+			GARRERIAMain.DbMain.AddInParameter(dbCmd, "@recruitment_id", System.Data.DbType.Decimal, recruitment_id);
+			GARRERIAMain.DbMain.AddInParameter(dbCmd, "@position_id", System.Data.DbType.Decimal, position_id);
+			if (GARRERIAMain.DbMain.ExecuteScalar(dbCmd) != null)
+				return GARRERIAMain.DbMain.ExecuteScalar(dbCmd).ToString();
 			else
 				return string.Empty;
 

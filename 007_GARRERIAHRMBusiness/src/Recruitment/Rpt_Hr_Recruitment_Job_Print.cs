@@ -86,9 +86,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // Deleted jobs (deleted null is treated as 0) are never printed.
                 sql = String.Concat(" ", GetDistinct(this.distinct, ""), " where isnull(deleted,0) = 0 and rec_job_id = @rec_job_id");
 
-                dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@rec_job_id", DbType.String, selectf);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, myds, tablename);
+                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "@rec_job_id", DbType.String, selectf);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand, myds, tablename);
 
             }
             else
@@ -96,8 +96,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // With no key every undeleted job is loaded, but the detail sets still follow only
                 // the first row.
                 sql = String.Concat(" ", GetDistinct(this.distinct, ""), " where isnull(deleted,0) = 0");
-                dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, myds, tablename);
+                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand, myds, tablename);
             }
 
             // An empty result leaves pr_key and rec_job_id as they were, which makes both detail
@@ -116,9 +116,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
             var sqlkey2 = string.IsNullOrEmpty(this.rec_job_id.ToString()) ? " where 1 <> 1 " : " where rec_job_id = @rec_job_id ";
 
             sql = String.Format("SELECT * from Vw_Hr_Recruitment_Job_Result{0}", sqlkey);
-            dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@rec_job_id", DbType.String, Convert.ToString(pr_key));
-            var m = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, "Vw_Hr_Recruitment_Job_Result");
+            dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "@rec_job_id", DbType.String, Convert.ToString(pr_key));
+            var m = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "Vw_Hr_Recruitment_Job_Result");
 
             // A table already present with this name is kept and the newly loaded one is dropped,
             // so repeat loads never refresh the detail data.
@@ -128,9 +128,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
 
             sql = string.Format(@"SELECT * from Vw_Hr_Recruitment_Job_Result2{0}", sqlkey2);
-            dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "@rec_job_id", DbType.String, rec_job_id);
-            var m2 = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, "Vw_Hr_Recruitment_Job_Result2");
+            dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "@rec_job_id", DbType.String, rec_job_id);
+            var m2 = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "Vw_Hr_Recruitment_Job_Result2");
 
             if (!myds.Tables.Contains("Vw_Hr_Recruitment_Job_Result2"))
             {
@@ -166,23 +166,23 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             if (paraname == "CompanyName")
             {
-                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("CompanyName").ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar("CompanyName").ToString().Trim();
             }
             else if (paraname == "CompanyAddress")
             {
-                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("CompanyAddress").ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar("CompanyAddress").ToString().Trim();
             }
             else if (paraname == "CompanyNumber")
             {
-                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("CompanyTel").ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar("CompanyTel").ToString().Trim();
             }
             else if (paraname == "CompanyTax")
             {
-                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("CompanyTax").ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar("CompanyTax").ToString().Trim();
             }
             else if (paraname == "ProvinceName")
             {
-                return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("ProvinceName").ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar("ProvinceName").ToString().Trim();
             }
             else if (paraname == "TodayDate")
             {
@@ -190,15 +190,15 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // day, month and year, unpadded.
                 string[] text =
                     {
-                      ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("40297"),
+                      this.GARRERIAMain.MsgManager.Localize("40297"),
                       " ",
                       DateTime.Today.Day.ToString(),
                       " ",
-                      ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("40298"),
+                      this.GARRERIAMain.MsgManager.Localize("40298"),
                       " ",
                       DateTime.Today.Month.ToString(),
                       " ",
-                      ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("40299"),
+                      this.GARRERIAMain.MsgManager.Localize("40299"),
                       " ",
                       DateTime.Today.Year.ToString()
                     };

@@ -57,31 +57,31 @@ namespace GARRERIA.HRMBusiness.Rendara
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Event_Record_Id", DbType.Int64, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Line_Id", DbType.AnsiString, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Start", DbType.DateTime, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "End", DbType.DateTime, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Good_Prod_Amount", DbType.Int64, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Scrap_Prod_Amount", DbType.Int64, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Qr_Code", DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Obj_Id", DbType.AnsiString, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Event_Type_Code", DbType.AnsiString, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Error_Code", DbType.AnsiString, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Stop_Reason_Id", DbType.AnsiString, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Pr_Org_Id", DbType.AnsiString, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Factory_Id", DbType.AnsiString, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Target_Amount", DbType.Int64, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Error_Description", DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Create_Time", DbType.DateTime, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Mod_Time", DbType.DateTime, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Aud_User_Id", DbType.AnsiString, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Aud_Station", DbType.AnsiString, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id", DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Record_Status", DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Status", DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Product_Code", DbType.AnsiString, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Size_Code", DbType.AnsiString, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TimeLine", DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Event_Record_Id", DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Line_Id", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Start", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "End", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Good_Prod_Amount", DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Scrap_Prod_Amount", DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Qr_Code", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Obj_Id", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Event_Type_Code", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Error_Code", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Stop_Reason_Id", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Org_Id", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Factory_Id", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Target_Amount", DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Error_Description", DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Create_Time", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Mod_Time", DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Aud_User_Id", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Aud_Station", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Record_Status", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Status", DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Product_Code", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Size_Code", DbType.AnsiString, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TimeLine", DbType.Int64, false));
             // Event_Record_Id is named in the base class exclusion list, separate from the other
             // fields.
             this.ExcludedFieldList = "Event_Record_Id";
@@ -90,12 +90,12 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             // The condition 1 <> 1 matches no row, so this loads only the table schema.
             string vsSQL = String.Concat("Select * From ", this.TableName, " Where 1 <> 1");
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(vsSQL);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(vsSQL);
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             this.LoadOtherDm();
         }
@@ -109,33 +109,33 @@ namespace GARRERIA.HRMBusiness.Rendara
             {
                 if (this.DataSet.Tables.IndexOf("Module") < 0)
                 {
-                    DataTable module = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Module", "Module_Id", "Description");
+                    DataTable module = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Module", "Module_Id", "Description");
                 }
                 if (this.DataSet.Tables.IndexOf("Mes_Line") < 0)
                 {
-                    DataTable mes_line = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Mes_Line", "Line_Id", "Description");
+                    DataTable mes_line = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Mes_Line", "Line_Id", "Description");
                 }
                 if (this.DataSet.Tables.IndexOf("Masterdata") < 0)
                 {
-                    DataTable masterdata = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Masterdata", "Data_Code", "Data_Name");
+                    DataTable masterdata = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Masterdata", "Data_Code", "Data_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Event_Type") < 0)
                 {
-                    DataTable Event_Type = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Event_Type", "Event_Type_Code", "Description");
+                    DataTable Event_Type = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Event_Type", "Event_Type_Code", "Description");
                 }
                 if (this.DataSet.Tables.IndexOf("Event_Group") < 0)
                 {
-                    DataTable Event_Group = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Event_Group", "Data_Code", "Event_Group_Name");
+                    DataTable Event_Group = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Event_Group", "Data_Code", "Event_Group_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Event_Master") < 0)
                 {
-                    DataTable Event_Master = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Event_Master", "Data_Code", "Description");
+                    DataTable Event_Master = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Event_Master", "Data_Code", "Description");
                 }
                 // The earlier Mes_Line check has already added this table, so this block is
                 // reached only if that load did not create it.
                 if (this.DataSet.Tables.IndexOf("Mes_Line") < 0)
                 {
-                    DataTable mes_line = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Mes_Line", "Data_Code", "Description");
+                    DataTable mes_line = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Mes_Line", "Data_Code", "Description");
                 }
             }
         }
@@ -152,55 +152,55 @@ namespace GARRERIA.HRMBusiness.Rendara
                 // and begins before the range end. Records that begin before the range or run past
                 // it are still returned.
                 tmp[1] = " and [End] > ";
-                tmp[2] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("TuNgay");
+                tmp[2] = this.GARRERIAMain.BuildParameterName("TuNgay");
                 tmp[3] = " and Start < ";
-                tmp[4] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("DenNgay");
+                tmp[4] = this.GARRERIAMain.BuildParameterName("DenNgay");
                 sql = String.Concat(tmp);
             }
             // A null or empty Line_Id skips this filter.
             if (!String.IsNullOrEmpty(Line_Id))
             {
-                sql = sql + " AND Mes_Event_Record.Line_Id = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("Line_Id");
+                sql = sql + " AND Mes_Event_Record.Line_Id = " + this.GARRERIAMain.BuildParameterName("Line_Id");
             }
             if (!String.IsNullOrEmpty(Shift_Id))
             {
-                sql = sql + " AND Mes_Shift.Shift_Id = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("Shift_Id");
+                sql = sql + " AND Mes_Shift.Shift_Id = " + this.GARRERIAMain.BuildParameterName("Shift_Id");
             }
             if (!String.IsNullOrEmpty(Product_Code))
             {
-                sql = sql + " AND Mes_Event_Record.Product_Code = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("Product_Code");
+                sql = sql + " AND Mes_Event_Record.Product_Code = " + this.GARRERIAMain.BuildParameterName("Product_Code");
             }
             // The groups MASTERGROUP, SUPERADMIN, MASTER and ADMIN see every organisation. Any
             // other group sees only records whose Pr_Org_Id is in the user's organisation list.
             // This list is written into the SQL text, not passed as a parameter.
-            if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserGroupID != "MASTERGROUP")
+            if (this.GARRERIAMain.UserInfo.UserGroupID != "MASTERGROUP")
             {
-                if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserGroupID != "SUPERADMIN")
+                if (this.GARRERIAMain.UserInfo.UserGroupID != "SUPERADMIN")
                 {
-                    if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserGroupID != "MASTER")
+                    if (this.GARRERIAMain.UserInfo.UserGroupID != "MASTER")
                     {
-                        if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserGroupID != "ADMIN")
+                        if (this.GARRERIAMain.UserInfo.UserGroupID != "ADMIN")
                         {
-                            sql = sql + " AND Mes_Event_Record.Pr_Org_Id IN " + Functions.PopulateString(((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ListPrOrganizationID);
+                            sql = sql + " AND Mes_Event_Record.Pr_Org_Id IN " + Functions.PopulateString(this.GARRERIAMain.UserInfo.ListPrOrganizationID);
                         }
                     }
                 }
             }
             sql = sql + " Order by Start";
             // All parameters are added whether or not their filter was appended to the SQL text.
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "TuNgay", DbType.String, Start.ToString("yyyy/MM/dd"));
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "DenNgay", DbType.String, End.ToString("yyyy/MM/dd"));
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "Line_Id", DbType.String, Line_Id);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "Shift_Id", DbType.String, Shift_Id);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "Product_Code", DbType.String, Product_Code);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "TuNgay", DbType.String, Start.ToString("yyyy/MM/dd"));
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "DenNgay", DbType.String, End.ToString("yyyy/MM/dd"));
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "Line_Id", DbType.String, Line_Id);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "Shift_Id", DbType.String, Shift_Id);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "Product_Code", DbType.String, Product_Code);
             // The old rows are cleared first so LoadDataSet fills an empty table and does not
             // merge into the previous result.
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             foreach (DataRow row in this.DataTable.Rows)
             {
@@ -220,7 +220,7 @@ namespace GARRERIA.HRMBusiness.Rendara
         public void LoadDataUpdate()
         {
             DateTime Now = DateTime.Now;
-            DateTime ts1 = DateTime.Parse(((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("dd_shift").ToString());
+            DateTime ts1 = DateTime.Parse(this.GARRERIAMain.SystemVars.GetSystemVar("dd_shift").ToString());
             int H_dd = ts1.Hour;
             // Compared as yyyy/MM/dd text, so only the calendar date counts. This flag keeps the
             // value computed from the caller's Start, even after Start is reset below.
@@ -272,53 +272,53 @@ namespace GARRERIA.HRMBusiness.Rendara
 
             // Unlike LoadData, the line filter is always added here. A caller must set Line_Id
             // before calling.
-            sql = sql + " AND Mes_Event_Record.Line_Id = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("Line_Id");
+            sql = sql + " AND Mes_Event_Record.Line_Id = " + this.GARRERIAMain.BuildParameterName("Line_Id");
             if (!String.IsNullOrEmpty(Shift_Id))
             {
-                sql = sql + " AND Mes_Shift.Shift_Id = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("Shift_Id");
+                sql = sql + " AND Mes_Shift.Shift_Id = " + this.GARRERIAMain.BuildParameterName("Shift_Id");
             }
 
-            if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserGroupID != "MASTERGROUP")
+            if (this.GARRERIAMain.UserInfo.UserGroupID != "MASTERGROUP")
             {
-                if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserGroupID != "SUPERADMIN")
+                if (this.GARRERIAMain.UserInfo.UserGroupID != "SUPERADMIN")
                 {
-                    if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserGroupID != "MASTER")
+                    if (this.GARRERIAMain.UserInfo.UserGroupID != "MASTER")
                     {
-                        if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserGroupID != "ADMIN")
+                        if (this.GARRERIAMain.UserInfo.UserGroupID != "ADMIN")
                         {
-                            sql = sql + " AND Mes_Event_Record.Pr_Org_Id IN " + Functions.PopulateString(((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ListPrOrganizationID);
+                            sql = sql + " AND Mes_Event_Record.Pr_Org_Id IN " + Functions.PopulateString(this.GARRERIAMain.UserInfo.ListPrOrganizationID);
                         }
                     }
                 }
             }
 
             sql = sql + " Order by Start";
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (isOtherDay)
             {
                 if (Start.Date >= Now.AddDays(-1).Date)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "TuNgay", DbType.String, Start.ToString("yyyy/MM/dd"));
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "DenNgay", DbType.String, End.AddDays(1).ToString("yyyy/MM/dd"));
+                    this.GARRERIAMain.DbMain.AddInParameter(cmd, "TuNgay", DbType.String, Start.ToString("yyyy/MM/dd"));
+                    this.GARRERIAMain.DbMain.AddInParameter(cmd, "DenNgay", DbType.String, End.AddDays(1).ToString("yyyy/MM/dd"));
                 }
                 else
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "End", DbType.String, Start.ToString("yyyy/MM/dd"));
+                    this.GARRERIAMain.DbMain.AddInParameter(cmd, "End", DbType.String, Start.ToString("yyyy/MM/dd"));
                 }
 
             }
             else
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "Start", DbType.String, Start.ToString("yyyy/MM/dd"));
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "Start", DbType.String, Start.ToString("yyyy/MM/dd"));
             }
 
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "Line_Id", DbType.String, Line_Id);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "Shift_Id", DbType.String, Shift_Id);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "Line_Id", DbType.String, Line_Id);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "Shift_Id", DbType.String, Shift_Id);
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             foreach (DataRow row in this.DataTable.Rows)
             {
@@ -340,21 +340,21 @@ namespace GARRERIA.HRMBusiness.Rendara
                 string[] tmp = new string[6];
                 tmp[0] = sql;
                 tmp[1] = "  Where ([End] >= ";
-                tmp[2] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("TuNgay");
+                tmp[2] = this.GARRERIAMain.BuildParameterName("TuNgay");
                 tmp[3] = " and Start < ";
-                tmp[4] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("DenNgay");
+                tmp[4] = this.GARRERIAMain.BuildParameterName("DenNgay");
                 tmp[5] = ") ";
                 sql = String.Concat(tmp);
             }
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "TuNgay", DbType.String, Start.ToString("yyyy/MM/dd"));
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "DenNgay", DbType.String, End.ToString("yyyy/MM/dd"));
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "Line_Id", DbType.String, Line_Id);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "TuNgay", DbType.String, Start.ToString("yyyy/MM/dd"));
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "DenNgay", DbType.String, End.ToString("yyyy/MM/dd"));
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "Line_Id", DbType.String, Line_Id);
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             foreach (DataRow row in this.DataTable.Rows)
             {
@@ -376,9 +376,9 @@ namespace GARRERIA.HRMBusiness.Rendara
                 string[] tmp = new string[6];
                 tmp[0] = sql;
                 tmp[1] = "  Where ([End] >= ";
-                tmp[2] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("TuNgay");
+                tmp[2] = this.GARRERIAMain.BuildParameterName("TuNgay");
                 tmp[3] = " and Start < ";
-                tmp[4] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("DenNgay");
+                tmp[4] = this.GARRERIAMain.BuildParameterName("DenNgay");
                 tmp[5] = ") ";
                 sql = String.Concat(tmp);
             }
@@ -393,16 +393,16 @@ namespace GARRERIA.HRMBusiness.Rendara
                 sql = sql + " AND Mes_Event_Record.Shift_Id = @Shift_Id";
             }
             sql = sql + " Order By Mes_Line_Tp.Line_Id, Start ";
-            DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "TuNgay", DbType.String, Start.ToString("yyyy/MM/dd"));
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "DenNgay", DbType.String, End.ToString("yyyy/MM/dd"));
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "Factory_Id", DbType.String, Factory_Id);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "Shift_Id", DbType.String, Shift_Id);
+            DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "TuNgay", DbType.String, Start.ToString("yyyy/MM/dd"));
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "DenNgay", DbType.String, End.ToString("yyyy/MM/dd"));
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "Factory_Id", DbType.String, Factory_Id);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "Shift_Id", DbType.String, Shift_Id);
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             foreach (DataRow row in this.DataTable.Rows)
             {

@@ -54,22 +54,22 @@ namespace GARRERIA.HRMBusiness.Rendara
             // This replaces any earlier list, so calling LoadFields again rebuilds the sixteen
             // fields from scratch rather than adding duplicates.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "id", DbType.Int32, @"id".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "date_start", DbType.DateTime, @"date_start".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "date_end", DbType.DateTime, @"date_end".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "duration", DbType.Double, @"duration".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "active", DbType.Boolean, @"active".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "work_plan_id", DbType.Int32, @"work_plan_id".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "done_qty", DbType.Int32, @"done_qty".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "ct_date", DbType.DateTime, @"ct_date".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "reason_id", DbType.Int32, @"reason_id".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "notes", DbType.String, @"notes".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "user_id", DbType.Int32, @"user_id".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "user_name", DbType.String, @"user_name".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "create_uid", DbType.Int32, @"create_uid".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "create_date", DbType.DateTime, @"create_date".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "write_uid", DbType.Int32, @"write_uid".Length != 0));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "write_date", DbType.DateTime, @"write_date".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id", DbType.Int32, @"id".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_start", DbType.DateTime, @"date_start".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_end", DbType.DateTime, @"date_end".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "duration", DbType.Double, @"duration".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "active", DbType.Boolean, @"active".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "work_plan_id", DbType.Int32, @"work_plan_id".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "done_qty", DbType.Int32, @"done_qty".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ct_date", DbType.DateTime, @"ct_date".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "reason_id", DbType.Int32, @"reason_id".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "notes", DbType.String, @"notes".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "user_id", DbType.Int32, @"user_id".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "user_name", DbType.String, @"user_name".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "create_uid", DbType.Int32, @"create_uid".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "create_date", DbType.DateTime, @"create_date".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "write_uid", DbType.Int32, @"write_uid".Length != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "write_date", DbType.DateTime, @"write_date".Length != 0));
         }
 
         public override void LoadData()
@@ -82,16 +82,16 @@ namespace GARRERIA.HRMBusiness.Rendara
                 qury += $" where work_plan_id = @work_plan_id";
             }
             // The value goes in as a bound parameter, not as text in the query.
-            var command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(qury);
+            var command = this.GARRERIAMain.DbMain.GetSqlStringCommand(qury);
             if (!string.IsNullOrEmpty(work_plan_id))
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "work_plan_id", DbType.Int32, work_plan_id);
+                this.GARRERIAMain.DbMain.AddInParameter(command, "work_plan_id", DbType.Int32, work_plan_id);
             }
             if (this.DataSet.Tables.Contains(this.TableName))
             {
                 this.DataSet.Tables[this.TableName].Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, this.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, this.TableName);
             // The table is taken by TableName from the shared DataSet, so it matches the name
             // LoadDataSet filled.
             this.DataTable = this.DataSet.Tables[this.TableName];

@@ -148,9 +148,9 @@ namespace GARRERIA.HRMBusiness.Rendara
                 var obj = new string[6];
                 obj[0] = sql;
                 obj[1] = " where Date >= ";
-                obj[2] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(SqlParameterId.FROM_DATE);
+                obj[2] = GARRERIAMain.BuildParameterName(SqlParameterId.FROM_DATE);
                 obj[3] = " and Date <= ";
-                obj[4] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(SqlParameterId.TO_DATE);
+                obj[4] = GARRERIAMain.BuildParameterName(SqlParameterId.TO_DATE);
                 obj[5] = " ";
                 sql = string.Concat(obj);
             }
@@ -200,9 +200,9 @@ namespace GARRERIA.HRMBusiness.Rendara
                 var obj = new string[6];
                 obj[0] = sql;
                 obj[1] = " where Date >= ";
-                obj[2] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(SqlParameterId.FROM_DATE);
+                obj[2] = GARRERIAMain.BuildParameterName(SqlParameterId.FROM_DATE);
                 obj[3] = " and Date <= ";
-                obj[4] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(SqlParameterId.TO_DATE);
+                obj[4] = GARRERIAMain.BuildParameterName(SqlParameterId.TO_DATE);
                 obj[5] = " ";
                 sql = string.Concat(obj);
             }
@@ -241,11 +241,11 @@ namespace GARRERIA.HRMBusiness.Rendara
                 // adding them again.
                 if (this.DataSet.Tables.IndexOf(ConstInfor.TABLE_LINE) < 0)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, ConstInfor.TABLE_LINE, SqlParameterId.GET_ALL_PS, CommonConstInfor.ISO_SORT_ORDER);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ConstInfor.TABLE_LINE, SqlParameterId.GET_ALL_PS, CommonConstInfor.ISO_SORT_ORDER);
                 }
                 if (this.DataSet.Tables.IndexOf(ConstInfor.TABLE_GROUP_PRODUCT) < 0)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, ConstInfor.TABLE_GROUP_PRODUCT, ConstInfor.NAME, CommonConstInfor.ISO_SORT_ORDER);
+                    this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, ConstInfor.TABLE_GROUP_PRODUCT, ConstInfor.NAME, CommonConstInfor.ISO_SORT_ORDER);
                 }
             }
         }
@@ -274,9 +274,9 @@ namespace GARRERIA.HRMBusiness.Rendara
                 var obj = new string[6];
                 obj[0] = sql;
                 obj[1] = " where m.date >= ";
-                obj[2] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(SqlParameterId.FROM_DATE);
+                obj[2] = GARRERIAMain.BuildParameterName(SqlParameterId.FROM_DATE);
                 obj[3] = " and m.date <= ";
-                obj[4] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(SqlParameterId.TO_DATE);
+                obj[4] = GARRERIAMain.BuildParameterName(SqlParameterId.TO_DATE);
                 obj[5] = " ";
                 sql = string.Concat(obj);
             }

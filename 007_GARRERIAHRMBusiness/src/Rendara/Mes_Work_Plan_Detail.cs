@@ -42,29 +42,29 @@ namespace GARRERIA.HRMBusiness.Rendara
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "detail_id", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "wp_id", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "day_plan", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "item1", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "item2", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "start", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "end", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ot1", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ot2", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "breaker", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "del", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "upd", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "use_time", DbType.Boolean, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "numberofpeople", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "aod", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "write_date", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "actual_end", DbType.DateTime, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "actual_ot", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "planned_processing", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "planned_ot", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "status", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "delay_time", DbType.Double, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ot_remarks", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "detail_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "wp_id", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "day_plan", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "item1", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "item2", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "start", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "end", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ot1", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ot2", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "breaker", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "del", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "upd", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "use_time", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "numberofpeople", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "aod", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "write_date", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "actual_end", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "actual_ot", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "planned_processing", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "planned_ot", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "status", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "delay_time", DbType.Double, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ot_remarks", DbType.String, false));
             // item1 and item2 are declared as fields but listed as excluded.
             ExcludedFieldList = "item1, item2";
         }
@@ -76,31 +76,31 @@ namespace GARRERIA.HRMBusiness.Rendara
             if (DataSet.Tables.IndexOf("HRM_Department") < 0)
             {
                 string departmentSql = "SELECT Id, Name FROM HRM_Department WITH(NOLOCK)";
-                DataTable departmentTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "HRM_Department", "Id", "Name", departmentSql);
+                DataTable departmentTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HRM_Department", "Id", "Name", departmentSql);
             }
             if (DataSet.Tables.IndexOf("HRM_Factory") < 0)
             {
-                DataTable factoryTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "HRM_Factory", "Id", "Name");
+                DataTable factoryTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Factory", "Id", "Name");
             }
             if (DataSet.Tables.IndexOf("HRM_Position") < 0)
             {
                 string positionSql = "SELECT Id, Name FROM HRM_Position WITH(NOLOCK)";
-                DataTable positionTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "HRM_Position", "Id", "Name", positionSql);
+                DataTable positionTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "HRM_Position", "Id", "Name", positionSql);
             }
             if (DataSet.Tables.IndexOf("HRM_Employee_Type") < 0)
             {
-                DataTable employeeTypeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "HRM_Employee_Type", "Id", "Name");
+                DataTable employeeTypeTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HRM_Employee_Type", "Id", "Name");
             }
             if (DataSet.Tables.IndexOf("BAS_WorkShift") < 0)
             {
                 // Deleted and holiday shifts are left out. WorkShiftCode and WorkShiftName are
                 // aliased to Id and Name to fit LoadMasterTable.
                 string workShiftSql = "SELECT WorkShiftCode AS Id, WorkShiftName AS Name FROM BAS_WorkShift WITH(NOLOCK) WHERE IsDeleted = 0 AND IsHoliday = 0";
-                DataTable workShiftTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "BAS_WorkShift", "Id", "Name", workShiftSql);
+                DataTable workShiftTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "BAS_WorkShift", "Id", "Name", workShiftSql);
             }
             if (DataSet.Tables.IndexOf("MES_OverTime") < 0)
             {
-                DataTable overTimeTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "MES_OverTime", "Id", "Name");
+                DataTable overTimeTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "MES_OverTime", "Id", "Name");
             }
         }
 
@@ -108,8 +108,8 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             // "1 <> 1" returns no rows, so this loads only the table schema for new records.
             string StringSQL = "SELECT *  FROM Mes_Work_Plan_Detail WITH(NOLOCK) WHERE 1 <> 1";
-            DbCommand InsCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(StringSQL);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(InsCommand, DataSet, TableName);
+            DbCommand InsCommand = GARRERIAMain.DbMain.GetSqlStringCommand(StringSQL);
+            GARRERIAMain.DbMain.LoadDataSet(InsCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
         }
@@ -130,10 +130,10 @@ namespace GARRERIA.HRMBusiness.Rendara
                 StringSQL = StringSQL + " and [factory_id] = @factory_id";
             }
             StringSQL = StringSQL + " Order by day_plan asc";
-            DbCommand InsCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(StringSQL);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(InsCommand, "@Day_Plan", DbType.DateTime, Day_Plan.ToString("yyyy/MM/dd"));
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(InsCommand, "@factory_id", DbType.String, factory_id);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(InsCommand, DataSet, TableName);
+            DbCommand InsCommand = GARRERIAMain.DbMain.GetSqlStringCommand(StringSQL);
+            GARRERIAMain.DbMain.AddInParameter(InsCommand, "@Day_Plan", DbType.DateTime, Day_Plan.ToString("yyyy/MM/dd"));
+            GARRERIAMain.DbMain.AddInParameter(InsCommand, "@factory_id", DbType.String, factory_id);
+            GARRERIAMain.DbMain.LoadDataSet(InsCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
 
@@ -150,9 +150,9 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             // Rows are selected by detail_id only. If no row matches, the table is left empty.
             string StringSQL = "SELECT * FROM Mes_Work_Plan_Detail WITH(NOLOCK) WHERE 1 = 1 and detail_id=@detail_id";
-            DbCommand InsCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(StringSQL);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(InsCommand, "@detail_id", DbType.String, detail_id);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(InsCommand, DataSet, TableName);
+            DbCommand InsCommand = GARRERIAMain.DbMain.GetSqlStringCommand(StringSQL);
+            GARRERIAMain.DbMain.AddInParameter(InsCommand, "@detail_id", DbType.String, detail_id);
+            GARRERIAMain.DbMain.LoadDataSet(InsCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
 
@@ -171,17 +171,17 @@ namespace GARRERIA.HRMBusiness.Rendara
                     string[] sqlParts = new string[6];
                     sqlParts[0] = Import_Sql;
                     sqlParts[1] = " ";
-                    sqlParts[2] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("@start");
+                    sqlParts[2] = GARRERIAMain.BuildParameterName("@start");
                     sqlParts[3] = ", ";
-                    sqlParts[4] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("@end");
+                    sqlParts[4] = GARRERIAMain.BuildParameterName("@end");
                     sqlParts[5] = " ";
                     Import_Sql = string.Concat(sqlParts);
                 }
             }
-            DbCommand InsCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(Import_Sql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(InsCommand, "@start", DbType.String, Start.ToString("yyyy/MM/dd"));
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(InsCommand, "@end", DbType.String, End.ToString("yyyy/MM/dd"));
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(InsCommand, DataSet, TableName);
+            DbCommand InsCommand = GARRERIAMain.DbMain.GetSqlStringCommand(Import_Sql);
+            GARRERIAMain.DbMain.AddInParameter(InsCommand, "@start", DbType.String, Start.ToString("yyyy/MM/dd"));
+            GARRERIAMain.DbMain.AddInParameter(InsCommand, "@end", DbType.String, End.ToString("yyyy/MM/dd"));
+            GARRERIAMain.DbMain.LoadDataSet(InsCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
         }
     }

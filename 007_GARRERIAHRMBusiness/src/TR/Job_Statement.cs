@@ -88,7 +88,7 @@ T1.*
 FROM
 {0} T1 (NOLOCK)
 WHERE T1.ID = {1}ID
-", this.TableName, ((GARRERIAMainBase)this.GARRERIAMain).DbMain.BuildParameterName("ID"));
+", this.TableName, this.GARRERIAMain.DbMain.BuildParameterName("ID"));
 			}
 			else
 			{
@@ -99,12 +99,12 @@ A.*, D.USER_NAME AS APPROVED_USER, CONVERT(VARCHAR(12), A.STATEMENT_DATE, 103) A
 FROM NHAN_SU_LD3_TAI_TR_JOB_STATEMENT A (NOLOCK)
 INNER JOIN VIEW_USER B (NOLOCK) ON A.CREATED_BY = B.USER_ID
 LEFT JOIN SYS_USER D (NOLOCK) ON A.UPDATED_BY = D.USER_ID
-WHERE A.ID = {0}ID", ((GARRERIAMainBase)this.GARRERIAMain).DbMain.BuildParameterName("ID"));
+WHERE A.ID = {0}ID", this.GARRERIAMain.DbMain.BuildParameterName("ID"));
 			}
 
-			DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-			((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "ID", DbType.Guid, Guid.Parse(idvalue.ToString()));
-			((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+			DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+			this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "ID", DbType.Guid, Guid.Parse(idvalue.ToString()));
+			this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
 			this.DataTable = this.DataSet.Tables[this.TableName];
 		}
 
@@ -113,8 +113,8 @@ WHERE A.ID = {0}ID", ((GARRERIAMainBase)this.GARRERIAMain).DbMain.BuildParameter
 			string sqlCommand = string.Format(@"SELECT TOP 0 * FROM {0}",
 			this.TableName);
 
-			DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-			((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+			DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+			this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
 			this.DataTable = this.DataSet.Tables[this.TableName];
 		}
 
@@ -153,8 +153,8 @@ NHAN_SU_LD3_TAI_TR_JOB_STATEMENT A (NOLOCK)
 			{
 				this.DataTable.Clear();
 			}
-			DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-			((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+			DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+			this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
 			this.DataTable = this.DataSet.Tables[this.TableName];
 			this.LoadOtherDm();
 		}

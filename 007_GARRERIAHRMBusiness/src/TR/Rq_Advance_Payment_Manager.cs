@@ -58,7 +58,7 @@ namespace GARRERIA.HRMBusiness.TR
         {
             // The organization id is quoted here because it is passed as a literal argument to the
             // stored procedures below.
-            string mOrganizationId = DataUtil.AddSingleQuote(((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+            string mOrganizationId = DataUtil.AddSingleQuote(GARRERIAMain.UserInfo.OrganizationID);
             #region Danh muc bo phan
             //1.Load danh muc bo phan
             if (DataSet.Tables.IndexOf(Bd_Common_View.TABLE_NAME) < 0)
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.TR
         {
             // Unlike LoadDm, this reloads only employees, transaction types, departments and
             // projects; the process and user lists keep their first loaded data.
-            string mOrganizationId = DataUtil.AddSingleQuote(((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+            string mOrganizationId = DataUtil.AddSingleQuote(GARRERIAMain.UserInfo.OrganizationID);
             string emp = DataAccess.GetSPName(Emp_Common_View.SP_NAME, GARRERIA.Base.Utilities.Functions.ParseDate(doc_date));
             DataTable dtbEmployees = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Emp_Common_View.TABLE_NAME, Emp_Common_View.SP_NAME, emp);
             DataTable dtbRq_Advance_Payment_Types = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, BdTranTypeView.TABLE_NAME, BdTranTypeView.SP_NAME,
@@ -167,7 +167,7 @@ namespace GARRERIA.HRMBusiness.TR
                 if (DataSet != null)
                 {
                     //Thuc hien update
-                    using (DbConnection connection = ((GARRERIAMainBase)GARRERIAMain).DbMain.CreateConnection())
+                    using (DbConnection connection = GARRERIAMain.DbMain.CreateConnection())
                     {
                         connection.Open();
                         mSqlTransaction = connection.BeginTransaction();

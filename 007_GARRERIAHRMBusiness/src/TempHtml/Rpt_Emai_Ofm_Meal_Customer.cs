@@ -62,8 +62,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     strSQL = Funtion.AddFilter(strSQL, "WHERE", $"c.Pr_key IN ({Functions.PopulateString(Pr_key.ToString())})");
                 }
 
-                var objCmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(objCmd, mDataSet, TableName);
+                var objCmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
+                this.GARRERIAMain.DbMain.LoadDataSet(objCmd, mDataSet, TableName);
             }
             DataTable = mDataSet.Tables[TableName];
         }
@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         /// </summary>
         public override string GetParameter(string paraname)
         {
-            string dtfrm = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("FULLDATEFORMAT").ToString();
+            string dtfrm = this.GARRERIAMain.SystemVars.GetSystemVar("FULLDATEFORMAT").ToString();
             DataRow dr = null;
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
                 dr = mDataSet.Tables[mTableName].Rows[0];
@@ -83,25 +83,25 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "CHUGACH_FONT":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("CHUGACH_FONT").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("CHUGACH_FONT").ToString().Trim();
                 case "Department":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("cDept").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("cDept").ToString().Trim();
                 case "Department_name":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("cDeptN").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("cDeptN").ToString().Trim();
                 case "WorkDate":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("sys_date").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("sys_date").ToString().Trim();
                 case "EXTRA_PARAM_1":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("EXTRA_KEY_1").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("EXTRA_KEY_1").ToString().Trim();
                 case "TP_PAGE_SETTING":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TP_PAGE_SETTING").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("TP_PAGE_SETTING").ToString().Trim();
                 case "EXTRA_PARAM_2":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("EXTRA_PARAM_2").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("EXTRA_PARAM_2").ToString().Trim();
                 case "LBL_Department":
                     return "{HTML_PART_1}" + dtfrm + "{HTML_PART_2}" + dr["COLUMN_1"].ToString() + "{HTML_PART_3}"
-                        + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("LBL_Department", "{RES_DEFAULT_1}") + "{HTML_PART_4}";
+                        + this.GARRERIAMain.ResourceManager.GetLocalizedText("LBL_Department", "{RES_DEFAULT_1}") + "{HTML_PART_4}";
                 case "LBL_TNS":
                     return "{HTML_PART_1}" + dtfrm + "{HTML_PART_5}" + dr["COLUMN_1"].ToString() + "{HTML_PART_3}"
-                        + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("LBL_TNS", "{RES_DEFAULT_2}") + "{HTML_PART_4}";
+                        + this.GARRERIAMain.ResourceManager.GetLocalizedText("LBL_TNS", "{RES_DEFAULT_2}") + "{HTML_PART_4}";
                 default:
                     return "";
             }

@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 if (Convert.ToString(_Pr_Key) != "")
                 {
                     strSQL = string.Concat(strSQL, " where Std.Pr_Key = @Pr_Key");
-                    strSQL = string.Concat(strSQL, " and Std.FK_Company_Key  = ", ((GARRERIAMainBase)GARRERIAMain).SystemVars["FK_Company_Key"]);
+                    strSQL = string.Concat(strSQL, " and Std.FK_Company_Key  = ", GARRERIAMain.SystemVars["FK_Company_Key"]);
                 }
                 else if (!string.IsNullOrEmpty(Condittion))
                 {
@@ -61,16 +61,16 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 {
                     strSQL = string.Concat(strSQL, " where 1=2 ");
                 }
-                dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQL);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "Pr_Key", DbType.Int32, _Pr_Key);
+                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "Pr_Key", DbType.Int32, _Pr_Key);
             }
             else
             {
                 strSQL = string.Concat(strSQL, string.IsNullOrEmpty(Condittion) ? " where 1=2 " : " where " + Condittion);
-                dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQL);
+                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             }
 
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, mDataSet, this.TableName);
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, mDataSet, this.TableName);
             this.DataTable = mDataSet.Tables[this.TableName];
             if (this.DataTable.Rows.Count > 0)
             {
@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         #region Override GetParameter
         public override string GetParameter(string paraname)
         {
-            string sysIdCompany = ((GARRERIAMainBase)GARRERIAMain).SystemVars[SystemVarNames.FK_Company_Key].ToString();
+            string sysIdCompany = GARRERIAMain.SystemVars[SystemVarNames.FK_Company_Key].ToString();
             DataRow crow = null;
             if (this.mDataSet.Tables[mTableName].Rows.Count > 0)
             {
@@ -99,7 +99,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         {
                             if ((paraname == "From"))
                             {
-                                return ((GARRERIAMainBase)GARRERIAMain).SystemVars["From"].ToString().Trim();
+                                return GARRERIAMain.SystemVars["From"].ToString().Trim();
                             }
                             break;
                         }
@@ -107,7 +107,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         {
                             if ((paraname == "Content"))
                             {
-                                return ((GARRERIAMainBase)GARRERIAMain).SystemVars["DEFAULT_COMPANY_SHORTNAME"].ToString().Trim();
+                                return GARRERIAMain.SystemVars["DEFAULT_COMPANY_SHORTNAME"].ToString().Trim();
                             }
                             break;
                         }
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         {
                             if ((paraname == "Title"))
                             {
-                                return ((GARRERIAMainBase)GARRERIAMain).SystemVars["DEFAULT_COMPANY_NAME"].ToString().Trim();
+                                return GARRERIAMain.SystemVars["DEFAULT_COMPANY_NAME"].ToString().Trim();
                             }
                             break;
                         }
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         {
                             if ((paraname == "Bcc"))
                             {
-                                return ((GARRERIAMainBase)GARRERIAMain).SystemVars["Bcc"].ToString().Trim();
+                                return GARRERIAMain.SystemVars["Bcc"].ToString().Trim();
                             }
                             break;
                         }
@@ -131,7 +131,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         {
                             if ((paraname == "SendTo"))
                             {
-                                return ((GARRERIAMainBase)GARRERIAMain).SystemVars[SystemVarNames.FK_Company_LastModifiedUserName].ToString().Trim();
+                                return GARRERIAMain.SystemVars[SystemVarNames.FK_Company_LastModifiedUserName].ToString().Trim();
                             }
                             break;
                         }
@@ -139,7 +139,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         {
                             if ((paraname == "Cc"))
                             {
-                                return ((GARRERIAMainBase)GARRERIAMain).SystemVars["ADMIN_EMAIL"].ToString().Trim();
+                                return GARRERIAMain.SystemVars["ADMIN_EMAIL"].ToString().Trim();
                             }
                             break;
                         }
@@ -147,7 +147,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                         {
                             if ((paraname == "PaymentStatus"))
                             {
-                                return ((GARRERIAMainBase)GARRERIAMain).SystemVars["PaymentStatus"].ToString().Trim();
+                                return GARRERIAMain.SystemVars["PaymentStatus"].ToString().Trim();
                             }
                             break;
                         }

@@ -43,7 +43,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 sTable = string.Format("{0} {1}", sTable, string.IsNullOrEmpty(prkey) ? "Where " + Condittion : "AND (" + Condittion + ")");
             }
             //Tao doi tuong command
-            dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sTable);
+            dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sTable);
             //Kiem tra va xoa du lieu
             if (DataTable != null)
             {
@@ -51,7 +51,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             
             //Nap du lieu
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, mDataSet, mTableName);
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, mDataSet, mTableName);
             DataTable = mDataSet.Tables[TableName];
         }
         private string GetSitePro(string sql_sploc)
@@ -60,15 +60,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
             if (!string.IsNullOrEmpty(sql_sploc))
             {
                 string strSql = "Select distinct dept_lvl6 from HREmployee where prkey in " + Functions.PopulateString(sql_sploc);
-                DbCommand DbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-                List<string> list = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(DbCommand, "CheckSitePro").AsEnumerable().Select(dr => dr.Field<string>("dept_lvl6")).Distinct().ToList();
+                DbCommand DbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+                List<string> list = GARRERIAMain.DbMain.LoadDataTable(DbCommand, "CheckSitePro").AsEnumerable().Select(dr => dr.Field<string>("dept_lvl6")).Distinct().ToList();
                 SitePro = string.Join(",", list);
             }
             return SitePro;
         }
         public override string GetParameter(string paraname)
         {
-            string mSitePro = ((GARRERIAMainBase)GARRERIAMain).SystemVars["SITEPRO"].ToString();
+            string mSitePro = GARRERIAMain.SystemVars["SITEPRO"].ToString();
             DataRow drChiTietLoaiNs = null;
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
@@ -79,31 +79,31 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 case "CompanyName":
                     {
-                        return ((GARRERIAMainBase)GARRERIAMain).SystemVars["CompanyName"].ToString().Trim();
+                        return GARRERIAMain.SystemVars["CompanyName"].ToString().Trim();
                     }
                 case "%Company_Address%":
                     {
-                        return ((GARRERIAMainBase)GARRERIAMain).SystemVars["Company_Address"].ToString().Trim();
+                        return GARRERIAMain.SystemVars["Company_Address"].ToString().Trim();
                     }
                 case "%Company_Code%":
                     {
-                        return ((GARRERIAMainBase)GARRERIAMain).SystemVars["Company_Code"].ToString().Trim();
+                        return GARRERIAMain.SystemVars["Company_Code"].ToString().Trim();
                     }
                 case "%Company_Phone%":
                     {
-                        return ((GARRERIAMainBase)GARRERIAMain).SystemVars["Company_Phone"].ToString().Trim();
+                        return GARRERIAMain.SystemVars["Company_Phone"].ToString().Trim();
                     }
                 case "%Company_Fax%":
                     {
-                        return ((GARRERIAMainBase)GARRERIAMain).SystemVars["Company_Fax"].ToString().Trim();
+                        return GARRERIAMain.SystemVars["Company_Fax"].ToString().Trim();
                     }
                 case "CompanyCode":
                     {
-                        return ((GARRERIAMainBase)GARRERIAMain).SystemVars["CompanyCode"].ToString().Trim();
+                        return GARRERIAMain.SystemVars["CompanyCode"].ToString().Trim();
                     }
                 case "SitePro":
                     {
-                        return ((GARRERIAMainBase)GARRERIAMain).SystemVars["SitePro"].ToString().Trim();
+                        return GARRERIAMain.SystemVars["SitePro"].ToString().Trim();
                     }
                 case "%codelist%":
                     {

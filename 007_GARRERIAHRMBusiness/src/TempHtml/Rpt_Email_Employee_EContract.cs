@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 // The Pr_Key placeholder becomes the provider's parameter marker, and the value is
                 // bound as a Guid below, so the key text never enters the SQL string.
-                strsql = CustomFormat.FormatString(strsql, "Pr_Key", ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("Pr_Key"));
+                strsql = CustomFormat.FormatString(strsql, "Pr_Key", this.GARRERIAMain.BuildParameterName("Pr_Key"));
             }
 
             if (!string.IsNullOrEmpty(this.Condittion))
@@ -127,8 +127,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 strsql = CustomFormat.FormatString(strsql, "WHERE", this.Condittion);
             }
 
-            dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strsql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "Pr_Key", DbType.Guid, new Guid(mPr_Key));
+            dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Pr_Key", DbType.Guid, new Guid(mPr_Key));
 
             // The table is cleared first so that reloading into the same DataSet does not leave
             // rows from an earlier load.
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 this.DataTable.Clear();
             }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, mDataSet, mTableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, mDataSet, mTableName);
             this.DataTable = mDataSet.Tables[this.TableName];
         }
 
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public override string GetParameter(string paraname)
         {
             // The language is read on every call. It fails if the Language setting returns null.
-            string language = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("Language").ToString();
+            string language = this.GARRERIAMain.SystemVars.GetSystemVar("Language").ToString();
 
             DataRow dataRow = null;
             // With no matching contract there is no row, and the row-based placeholders below
@@ -161,19 +161,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 // Each of these settings is trimmed, so stray spaces in the configuration do not
                 // reach the e-mail.
                 case "FormatDate":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("FormatDate").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("FormatDate").ToString().Trim();
                 case "FormatCurrrency":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("FormatCurrrency").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("FormatCurrrency").ToString().Trim();
                 case "FormatMonth":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("FormatMonth").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("FormatMonth").ToString().Trim();
                 case "Language":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("Language").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("Language").ToString().Trim();
                 case "A":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("A").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("A").ToString().Trim();
                 case "GARRERIA-1":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("GARRERIA-1").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("GARRERIA-1").ToString().Trim();
                 case "CompanyFax":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("CompanyFax").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("CompanyFax").ToString().Trim();
                 case "B":
                     if (dataRow != null)
                     {

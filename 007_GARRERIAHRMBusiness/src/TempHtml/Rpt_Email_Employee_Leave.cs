@@ -94,8 +94,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 Sql = Sql + " and He_Timesheet_Transfer.Transfer_Prkey in (" + GARRERIA.Base.Utilities.Functions.PopulateString(List_prkey);
             }
-            dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(Sql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, mDataSet, mTableName);
+            dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, mDataSet, mTableName);
             if (mDataSet.Tables[mTableName].Rows.Count > A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36664))
             {
                 DataRow transferRow = mDataSet.Tables[mTableName].Rows[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36668)];
@@ -104,14 +104,14 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 Employee_Approve = GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetManage_Id(GARRERIAMain, Employee, out Employee_Email_Approve, out Email_Manage);
                 if (transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175000)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609364) && transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609369)].ToString() != "")
                 {
-                    dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609390) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609369)].ToString() + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(71643));
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, mDataSet, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609487));
+                    dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609390) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609369)].ToString() + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(71643));
+                    GARRERIAMain.DbMain.LoadDataSet(dbCommand, mDataSet, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609487));
                 }
             }
             if (mDataSet.Tables[mTableName].Rows.Count > A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36672))
             {
                 DataRow transferRow = mDataSet.Tables[mTableName].Rows[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36676)];
-                Email_Employee = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609514) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(188217)].ToString());
+                Email_Employee = GARRERIAMain.MsgManager.Localize(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609514) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(188217)].ToString());
                 if (Convert.ToDateTime(transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609541)]).CompareTo(Convert.ToDateTime(transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609566)])) != 0)
                 {
                     Leave_Meta = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609591);
@@ -143,7 +143,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     }
                     Leave_Meta = Leave_Meta + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609622) + Convert.ToDateTime(transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609541)]).ToString(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(312602));
                 }
-                Leave_Pay = ((GARRERIAMainBase)GARRERIAMain).SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609699)].ToString();
+                Leave_Pay = GARRERIAMain.SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609699)].ToString();
                 Leave_Pay = Leave_Pay.Replace(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4749), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(5024));
                 if (Leave_Pay.Length > A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36680))
                 {
@@ -163,8 +163,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 DataRow transferRow = mDataSet.Tables[mTableName].Rows[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36700)];
                 Sql = string.Format(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(466944), transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)], transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7298)]);
-                dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(Sql);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, mDataSet, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469230));
+                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand, mDataSet, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469230));
             }
         }
         #region Function
@@ -174,8 +174,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
             if (!string.IsNullOrEmpty(ListChecker))
             {
                 string Sql = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469261) + GARRERIA.Base.Utilities.Functions.PopulateString(ListChecker);
-                System.Data.Common.DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(Sql);
-                List<string> list = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469391)).AsEnumerable().Select((DataRow row) => row.Field<string>(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(38149))).Distinct().ToList();
+                System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
+                List<string> list = GARRERIAMain.DbMain.LoadDataTable(dbCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469391)).AsEnumerable().Select((DataRow row) => row.Field<string>(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(38149))).Distinct().ToList();
                 text = string.Join(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(6630), list);
             }
             return text;
@@ -191,7 +191,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 char[] trimChars = new char[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36704)];
                 trimChars[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36708)] = (char)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36712);
-                Managers = ((GARRERIAMainBase)GARRERIAMain).SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(312153)].ToString().TrimEnd(trimChars);
+                Managers = GARRERIAMain.SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(312153)].ToString().TrimEnd(trimChars);
             }
             catch (Exception)
             {
@@ -201,7 +201,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 char[] trimChars = new char[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36716)];
                 trimChars[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36720)] = (char)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36724);
-                Managers2 = ((GARRERIAMainBase)GARRERIAMain).SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(458143)].ToString().TrimEnd(trimChars);
+                Managers2 = GARRERIAMain.SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(458143)].ToString().TrimEnd(trimChars);
             }
             catch (Exception)
             {
@@ -233,31 +233,31 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 if (paraname == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(402751))
                 {
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(402751)].ToString().Trim();
+                    return GARRERIAMain.SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(402751)].ToString().Trim();
                 }
                 if (paraname == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(402776))
                 {
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(402927)].ToString().Trim();
+                    return GARRERIAMain.SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(402927)].ToString().Trim();
                 }
                 if (paraname == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(402807))
                 {
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175089)].ToString().Trim();
+                    return GARRERIAMain.SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175089)].ToString().Trim();
                 }
                 if (paraname == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(402834))
                 {
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(154934)].ToString().Trim();
+                    return GARRERIAMain.SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(154934)].ToString().Trim();
                 }
                 if (paraname == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(402857))
                 {
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(402942)].ToString().Trim();
+                    return GARRERIAMain.SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(402942)].ToString().Trim();
                 }
                 if (paraname == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(440660))
                 {
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(440660)].ToString().Trim();
+                    return GARRERIAMain.SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(440660)].ToString().Trim();
                 }
                 if (paraname == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(440669))
                 {
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(440669)].ToString().Trim();
+                    return GARRERIAMain.SystemVars[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(440669)].ToString().Trim();
                 }
                 if (paraname == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(402904))
                 {
@@ -305,11 +305,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     {
                         if (transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609598)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(404475))
                         {
-                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610031), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610108));
+                            return GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610031), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610108));
                         }
                         if (transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609646)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(94631))
                         {
-                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610119), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610196));
+                            return GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610119), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610196));
                         }
                     }
                     return "";
@@ -320,11 +320,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     {
                         if (transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609646)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(404475))
                         {
-                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610205), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610196));
+                            return GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610205), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610196));
                         }
                         if (transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609646)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(94631))
                         {
-                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610282), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610108));
+                            return GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610282), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610108));
                         }
                     }
                     return "";
@@ -334,7 +334,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (transferRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610359) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString() + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610446) + Employee_ID + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610473) + Employee_Approve;
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610532), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(403371)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610532), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(403371)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -343,7 +343,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (transferRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610359) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString() + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610446) + Employee_ID + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610601) + Employee_Approve;
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610666), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610747)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610666), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610747)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -352,7 +352,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (transferRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610778) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610823), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470057)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610823), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470057)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -361,7 +361,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (transferRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610778) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610951), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470197)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610951), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470197)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -370,7 +370,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (transferRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610778) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610890), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(403371)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610890), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(403371)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -379,7 +379,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (transferRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(610778) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611022), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611079)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611022), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611079)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -388,7 +388,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (transferRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611098) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611143), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611218)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611143), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611218)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -397,7 +397,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (transferRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611098) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611251), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611322)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611251), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611322)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -419,9 +419,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     {
                         if (transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609598)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(94631))
                         {
-                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611365), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611448));
+                            return GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611365), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611448));
                         }
-                        return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611463), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611546));
+                        return GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611463), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611546));
                     }
                     return "";
                 }
@@ -431,9 +431,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     {
                         if (transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609646)].ToString() == A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(94631))
                         {
-                            return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611565), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611546));
+                            return GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611565), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611546));
                         }
-                        return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611648), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611448));
+                        return GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611648), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611448));
                     }
                     return "";
                 }
@@ -446,7 +446,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (transferRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611098) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611731), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470057)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611731), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470057)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -455,7 +455,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (transferRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611098) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611796), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(403371)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611796), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(403371)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -465,7 +465,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     {
                         string returnLink = Uri.EscapeDataString(Managers2 + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611098) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString());
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(458347) + returnLink;
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611861), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470432)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611861), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470432)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -474,7 +474,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     if (transferRow != null)
                     {
                         string link = Managers + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470455) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)].ToString();
-                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611934), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470569)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
+                        return A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(445130) + link + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469993) + GARRERIAMain.ResourceManager.GetLocalizedText(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(611934), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470569)) + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(470072);
                     }
                     return "";
                 }
@@ -628,7 +628,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 }
                 return string.Empty;
             }
-            DataTable dataTable = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(612021) + reason_id?.Replace("'", "''") + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(71643)), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175031));
+            DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(612021) + reason_id?.Replace("'", "''") + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(71643)), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175031));
             if (dataTable.Rows.Count > A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(37516))
             {
                 return dataTable.Rows[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(37520)][A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609860)].ToString();

@@ -47,12 +47,12 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             tSQL = GARRERIA.Resources.Sql.Sys_Cfg_Get_Report_StringSQLFormat; ;
             if (!string.IsNullOrWhiteSpace(Pr_key.ToString()))
-                tSQL = string.Concat(tSQL, " ", ((GARRERIAMainBase)this.GARRERIAMain).SysCfg.Table_Proc_GET_REPORT_plan().ToString());
+                tSQL = string.Concat(tSQL, " ", this.GARRERIAMain.SysCfg.Table_Proc_GET_REPORT_plan().ToString());
             if (!string.IsNullOrWhiteSpace(this.Condittion))
                 tSQL = string.Concat(tSQL, " WHERE " + this.Condittion.Replace("{}", ""));
-            dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(tSQL);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "key", System.Data.DbType.String, Pr_key);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.mDataSet, this.TableName);
+            dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(tSQL);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "key", System.Data.DbType.String, Pr_key);
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.mDataSet, this.TableName);
             this.DataTable = this.mDataSet.Tables[this.TableName];
         }
         #endregion
@@ -62,19 +62,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "dt_fr":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("dt_fr").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("dt_fr").ToString().Trim();
                 case "dt_to":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("dt_to").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("dt_to").ToString().Trim();
                 case "user":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("user").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("user").ToString().Trim();
                 case "Reg_No":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("Reg_No").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("Reg_No").ToString().Trim();
                 case "key":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("key").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("key").ToString().Trim();
                 case "Emp_Name_Title":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("Emp_Name_Title").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("Emp_Name_Title").ToString().Trim();
                 case "Ref":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("Ref").ToString().Trim();
+                    return this.GARRERIAMain.SystemVars.GetSystemVar("Ref").ToString().Trim();
             }
             return "";
         }

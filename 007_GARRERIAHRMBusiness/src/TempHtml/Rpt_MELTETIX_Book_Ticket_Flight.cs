@@ -32,15 +32,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
             string cmdStr = " SELECT * FROM [dbo].[MELTETIX_VIEW] WHERE 1 = 1 ";
             if (!string.IsNullOrEmpty(mCuatom_Id))
             {
-                cmdStr = cmdStr + " AND Pr_Key = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Pr_Key");
+                cmdStr = cmdStr + " AND Pr_Key = " + GARRERIAMain.BuildParameterName("Pr_Key");
             }
             else
             {
                 cmdStr = cmdStr + " AND " + Condittion;
             }
-            DbCommand sqlCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(cmdStr);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(sqlCommand, "Pr_Key", DbType.AnsiStringFixedLength, (object)mCuatom_Id);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(sqlCommand, mDataSet, mTableName);
+            DbCommand sqlCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmdStr);
+            GARRERIAMain.DbMain.AddInParameter(sqlCommand, "Pr_Key", DbType.AnsiStringFixedLength, (object)mCuatom_Id);
+            GARRERIAMain.DbMain.LoadDataSet(sqlCommand, mDataSet, mTableName);
             base.DataTable = mDataSet.Tables[mTableName];
             if (base.DataTable.Rows.Count > 0)
             {
@@ -72,19 +72,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
             case "PARA":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PARA")).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar("PARA")).ToString().Trim();
             case "PARA_Company_Name":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("Company_Name")).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar("Company_Name")).ToString().Trim();
             case "PARA_Deparment_Name":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DYM")).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar("DYM")).ToString().Trim();
             case "PARA_Confirm_bss_Email":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("Email")).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar("Email")).ToString().Trim();
             case "PARA_Confirm_bss_Person":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("UserName")).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar("UserName")).ToString().Trim();
             case "PARA_days":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PARA_days")).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar("PARA_days")).ToString().Trim();
             case "PARA_number_day":
-                return ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PARA_number_day")).ToString().Trim();
+                return ((object)GARRERIAMain.SystemVars.GetSystemVar("PARA_number_day")).ToString().Trim();
             default:
                 return "";
             }

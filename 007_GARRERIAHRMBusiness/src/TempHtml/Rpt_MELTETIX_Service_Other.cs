@@ -103,7 +103,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 // A key given to the constructor takes precedence, and Condittion is then ignored.
                 // Only the row with that PR_KEY is loaded.
-                v_MELTETIX_SQL += v_strSQL + "WHERE A.PR_KEY = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(ConstantsHR.FIELD_PR_KEY);
+                v_MELTETIX_SQL += v_strSQL + "WHERE A.PR_KEY = " + GARRERIAMain.BuildParameterName(ConstantsHR.FIELD_PR_KEY);
             }
             else
             {
@@ -112,9 +112,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 v_MELTETIX_SQL += v_strSQL + Condittion;
             }
 
-            DbCommand v_DbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(v_MELTETIX_SQL);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(v_DbCommand, ConstantsHR.FIELD_PR_KEY, DbType.Int32, mPrKey);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(v_DbCommand, mDataSet, TableName);
+            DbCommand v_DbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(v_MELTETIX_SQL);
+            GARRERIAMain.DbMain.AddInParameter(v_DbCommand, ConstantsHR.FIELD_PR_KEY, DbType.Int32, mPrKey);
+            GARRERIAMain.DbMain.LoadDataSet(v_DbCommand, mDataSet, TableName);
             DataTable = mDataSet.Tables[TableName];
 
             // Only the first row gets a stamp, even when the condition matches several requests. A
@@ -155,32 +155,32 @@ namespace GARRERIA.HRMBusiness.TempHtml
         /// </summary>
         public override string GetParameter(string paraname)
         {
-            string v_companyCode = ((GARRERIAMainBase)GARRERIAMain).SystemVars[ConstantsGlobal.COMPANY_CODE].ToString();
+            string v_companyCode = GARRERIAMain.SystemVars[ConstantsGlobal.COMPANY_CODE].ToString();
             DataRow v_dr = null;
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
                 v_dr = mDataSet.Tables[mTableName].Rows[0];
             switch (paraname)
             {
                 case "DEPT_IN_HTML":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["DEPT_IN_HTML"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["DEPT_IN_HTML"].ToString().Trim();
 
                 case "DIVISION_IN_HTML":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[ConstantsHR.FIELD_DIVISION_IN_HTML].ToString().Trim();
+                    return GARRERIAMain.SystemVars[ConstantsHR.FIELD_DIVISION_IN_HTML].ToString().Trim();
 
                 case "PRESENT_ADDRESS_VN":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[ConstantsHR.FIELD_PRESENT_ADDRESS_VN].ToString().Trim();
+                    return GARRERIAMain.SystemVars[ConstantsHR.FIELD_PRESENT_ADDRESS_VN].ToString().Trim();
 
                 case "EMPLOYEE_NAME_VN":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[ConstantsHR.FIELD_EMPLOYEE_NAME_VN].ToString().Trim();
+                    return GARRERIAMain.SystemVars[ConstantsHR.FIELD_EMPLOYEE_NAME_VN].ToString().Trim();
 
                 case "PRONOUNCE":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[ConstantsHR.FIELD_PRONOUNCE].ToString().Trim();
+                    return GARRERIAMain.SystemVars[ConstantsHR.FIELD_PRONOUNCE].ToString().Trim();
 
                 case "Fingerstamp_image":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["Fingerstamp_image"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["Fingerstamp_image"].ToString().Trim();
 
                 case "APPROVED_BY_DEPT":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["APPROVED_BY_DEPT"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["APPROVED_BY_DEPT"].ToString().Trim();
 
                 default:
                     break;

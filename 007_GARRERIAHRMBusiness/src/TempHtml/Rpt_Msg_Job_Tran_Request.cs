@@ -82,11 +82,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
 
             // The parameter is bound even when the Where clause does not use it.
-            cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(mySql);
+            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(mySql);
 
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "job_tran_id", DbType.String, _pr_key);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "job_tran_id", DbType.String, _pr_key);
 
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, mDataSet, mTableName);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, mDataSet, mTableName);
 
 
             // The login lookup runs only when a transfer row exists.
@@ -98,11 +98,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
                                                 From ApiLoginLine
                                                 Where pr_userid = @pr_userid and pr_menu = 'T0B13'";
 
-                cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(mySql);
+                cmd = GARRERIAMain.DbMain.GetSqlStringCommand(mySql);
 
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "pr_userid", DbType.String, row["job_tran_id"]);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "pr_userid", DbType.String, row["job_tran_id"]);
 
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, mDataSet, "LineToken");
+                GARRERIAMain.DbMain.LoadDataSet(cmd, mDataSet, "LineToken");
             }
         }
         
@@ -120,14 +120,14 @@ namespace GARRERIA.HRMBusiness.TempHtml
             var webapp = "";
             try
             {
-                webapp = ((GARRERIAMainBase)GARRERIAMain).SystemVars["V_WEB_ADDRESS"].ToString().TrimEnd('/');
+                webapp = GARRERIAMain.SystemVars["V_WEB_ADDRESS"].ToString().TrimEnd('/');
             }
             catch (Exception)
             { }
             var webappMob = "";
             try
             {
-                webappMob = ((GARRERIAMainBase)GARRERIAMain).SystemVars["V_WEBMOB_ADDRESS"].ToString().TrimEnd('/');
+                webappMob = GARRERIAMain.SystemVars["V_WEBMOB_ADDRESS"].ToString().TrimEnd('/');
             }
             catch (Exception)
             {
@@ -168,25 +168,25 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 // These setting lookups are not wrapped in try/catch, so a missing key throws
                 // here, unlike the web addresses above.
                 case "SysVar1":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["SysVar1"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["SysVar1"].ToString().Trim();
 
                 case "SysVar2":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["SYS_VAR_2"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["SYS_VAR_2"].ToString().Trim();
 
                 case "SysVar3":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["SYS_VAR_3"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["SYS_VAR_3"].ToString().Trim();
 
                 case "SysVar4":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["SYS_VAR_4"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["SYS_VAR_4"].ToString().Trim();
 
                 case "SysVar6":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["SysVar6"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["SysVar6"].ToString().Trim();
 
                 case "SysVar7":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["SysVar7"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["SysVar7"].ToString().Trim();
 
                 case "SysVar5":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["SYS_VAR_5"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["SYS_VAR_5"].ToString().Trim();
 
                 // Uses local time, formatted with the current culture.
                 case "Now":

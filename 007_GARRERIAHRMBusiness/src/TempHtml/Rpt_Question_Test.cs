@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             base.Condittion = Condition;
             // Data is loaded before LoadParameter runs, so the table is filled by the time the
             // template asks for values.
-            LoadData(((GARRERIAMainBase)this.GARRERIAMain).DbMain.DataConn);
+            LoadData(this.GARRERIAMain.DbMain.DataConn);
             LoadParameter();
         }
 
@@ -33,11 +33,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 // filter is bound as a parameter in both cases.
                 if ((this.Condittion.Equals(string.Empty)) == false)
                 {
-                    strSQL = strSQL + "." + ((GARRERIAMainBase)this.GARRERIAMain).ConstantVars("I_GROUP_REPORT_VAR_SQL");
+                    strSQL = strSQL + "." + this.GARRERIAMain.ConstantVars("I_GROUP_REPORT_VAR_SQL");
                 }
-                DbCommand iDbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(iDbCommand, "I_GROUP_REPORT_VAR_SQL", DbType.String, this.Condittion);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(iDbCommand, this.mDataSet, this.TableName);
+                DbCommand iDbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
+                this.GARRERIAMain.DbMain.AddInParameter(iDbCommand, "I_GROUP_REPORT_VAR_SQL", DbType.String, this.Condittion);
+                this.GARRERIAMain.DbMain.LoadDataSet(iDbCommand, this.mDataSet, this.TableName);
                 // The report rows are read from this table, so TableName must match the one
                 // LoadDataSet filled.
                 this.DataTable = this.mDataSet.Tables[this.TableName];
@@ -46,7 +46,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
         public override string GetParameter(string paraname)
         {
-            string cDept = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["COMPANY_NAME"].ToString();
+            string cDept = this.GARRERIAMain.SystemVars["COMPANY_NAME"].ToString();
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
                 DataRow rowData = mDataSet.Tables[mTableName].Rows[0];
@@ -55,19 +55,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "Rtp_Company":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Rtp_Company"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["Rtp_Company"].ToString().Trim();
                 case "Rtp_Location":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["UNIT_NAME"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["UNIT_NAME"].ToString().Trim();
                 case "Rtp_Dept":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["DEPT_NAME"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["DEPT_NAME"].ToString().Trim();
                 case "Rtp_Group":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["GROUP_NAME"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["GROUP_NAME"].ToString().Trim();
                 case "Rtp_Commune":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["COMMUNE_NAME"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["COMMUNE_NAME"].ToString().Trim();
                 case "Rtp_Gen_Date":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Rtp_Gen_Date"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["Rtp_Gen_Date"].ToString().Trim();
                 case "Rtp_Gen_Time":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Rtp_Gen_Time"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["Rtp_Gen_Time"].ToString().Trim();
                 // Names not listed in GetVarList give an empty string, not an error.
                 default:
                     return "";

@@ -152,38 +152,38 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "VAR_CURRENT_TIME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[paraname].ToString().Trim(); 
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim(); 
 
                 case "VAR_SYSDATETIME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
 
                 case "VAR_SYSDATE":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
 
                 case "VAR_MOBILE_NO":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
 
                 case "VAR_EMAIL":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
 
                 case "VAR_TITLE":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
 
                 case "VAR_LOGO":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars[paraname].ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
 
                 case "DATE_TIME":
                     {
                         string[] mdateTime = new string[11];
-                        mdateTime[0] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("400008");
+                        mdateTime[0] = GARRERIAMain.MsgManager.Localize("400008");
                         mdateTime[1] = " ";
                         mdateTime[2] = System.DateTime.Today.Day.ToString();
                         mdateTime[3] = " ";
-                        mdateTime[4] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("400011");
+                        mdateTime[4] = GARRERIAMain.MsgManager.Localize("400011");
                         mdateTime[5] = " ";
                         mdateTime[6] = System.DateTime.Today.Month.ToString();
                         mdateTime[7] = " ";
-                        mdateTime[8] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("400014");
+                        mdateTime[8] = GARRERIAMain.MsgManager.Localize("400014");
                         mdateTime[9] = " ";
                         mdateTime[10] = System.DateTime.Today.Year.ToString();
                         return string.Concat(mdateTime);
@@ -224,8 +224,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
         {
             DataTable dt = new DataTable();
             DbCommand cmd;
-            cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand("USP_SYS_FIELDS_STATUS_R_BYWEB");
-            DataTable mtableSYS_FIELDS_STATUSs = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmd, "CMD");
+            cmd = GARRERIAMain.DbMain.GetSqlStringCommand("USP_SYS_FIELDS_STATUS_R_BYWEB");
+            DataTable mtableSYS_FIELDS_STATUSs = GARRERIAMain.DbMain.LoadDataTable(cmd, "CMD");
 
             if (tablename != "")
             {
@@ -239,7 +239,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 }
                 else
                 {
-                    DataColumn auto = dt.Columns.Add(data[i], ((GARRERIAMainBase)GARRERIAMain).SystemVars[data[i]].GetType());
+                    DataColumn auto = dt.Columns.Add(data[i], GARRERIAMain.SystemVars[data[i]].GetType());
                 }
             }
 
@@ -266,13 +266,13 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 if (Template_Id != null)
                     cmd_StaStr = cmd_StaStr + " TEMPLATE_ID = @TEMPLATE_ID";
 
-            DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(cmd_StaStr);
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(cmd_StaStr);
             if (string.IsNullOrEmpty(Key) == false)
                 AddTextParameter(cmd, "@KEY_ID", Key);
             if (string.IsNullOrEmpty(Template_Id) == false)
                 AddTextParameter(cmd, "@TEMPLATE_ID", Template_Id);
 
-            DataTable _dtb = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmd, "GETHTML_TABLE");
+            DataTable _dtb = GARRERIAMain.DbMain.LoadDataTable(cmd, "GETHTML_TABLE");
             if (_dtb.Rows.Count >= 1)
             {
                 mtitle = Uri.UnescapeDataString(_dtb.Rows[0]["TEMPLATE_NAME"].ToString()); //lay tieu de
@@ -293,7 +293,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             string washtmldecode = string.Empty;
             try
             {
-                washtmldecode = ((GARRERIAMainBase)ftsmain).SystemVars["WAS_HTML_DECODE"].ToString();
+                washtmldecode = ftsmain.SystemVars["WAS_HTML_DECODE"].ToString();
             }
             catch (Exception ex) { }
 

@@ -267,15 +267,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
 
                 string SQL_command = string.Concat(strSql);
-                DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SQL_command);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "date_start_select", DbType.Date, date_start_select);
+                DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL_command);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "date_start_select", DbType.Date, date_start_select);
                 for (int k = 0; k < orgIds.Length; k++)
                 {
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "pr_org_" + k, DbType.String, ToInListValue(orgIds[k]));
+                    GARRERIAMain.DbMain.AddInParameter(cmd, "pr_org_" + k, DbType.String, ToInListValue(orgIds[k]));
                 }
                 // The rows come back ordered by employee and day. The loop below uses them in that
                 // order as a repeating pattern.
-                DataTable dt_Period_Shift = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmd, "Hr_Shift_Plan");
+                DataTable dt_Period_Shift = GARRERIAMain.DbMain.LoadDataTable(cmd, "Hr_Shift_Plan");
 
                 // Both spans count from date_start and use whole days only. For example, with
                 // date_start on the 1st, date_start_select on the 5th and date_end_select on the

@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     return null;
 
                 string tableName = GARRERIACodeTableName.HR_EMPLOYEE_TEMP;
-                DataTable EmployeeTemp_table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, GARRERIATableName.HR_EMPLOYEE_TEMP, tableName);
+                DataTable EmployeeTemp_table = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, GARRERIATableName.HR_EMPLOYEE_TEMP, tableName);
                 DataTable EmployeeNotPermission_table = DataSet.Tables[GARRERIATableName.HR_EMPLOYEE_TEMP];
                 // Rows.Find below needs this key and throws without it. Each user is matched on
                 // the time-attendance code, so one code maps to at most one row.

@@ -163,24 +163,24 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 	public override void LoadFields()
 	{
 		base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Employee_id", DbType.String));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Enroll", DbType.String));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Pr_Ogar", DbType.String));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Pr_Detail_Finger", DbType.String));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Facial_Finger", DbType.String));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Has_Pr_Bio", DbType.Boolean));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "IS_Face", DbType.Boolean));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Face_Image", DbType.Byte));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Admin_Level", DbType.Int32));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Password", DbType.String));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Card_Number", DbType.String));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Session", DbType.Int32));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Session_Changed", DbType.Boolean));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Status", DbType.Int32));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Device_commands_id", DbType.Int32));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Transfer_Status", DbType.String));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Auto_Create", DbType.Boolean));
-		base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "Status_Register", DbType.Int32));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Employee_id", DbType.String));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Enroll", DbType.String));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Pr_Ogar", DbType.String));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Pr_Detail_Finger", DbType.String));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Facial_Finger", DbType.String));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Has_Pr_Bio", DbType.Boolean));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "IS_Face", DbType.Boolean));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Face_Image", DbType.Byte));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Admin_Level", DbType.Int32));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Password", DbType.String));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Card_Number", DbType.String));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Session", DbType.Int32));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Session_Changed", DbType.Boolean));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Status", DbType.Int32));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Device_commands_id", DbType.Int32));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Transfer_Status", DbType.String));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Auto_Create", DbType.Boolean));
+		base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "Status_Register", DbType.Int32));
 		// These fields are listed as excluded from the field collection's generic handling.
 		ExcludedFieldList = "Pr_Detail_Finger,Status_Register,Auto_Create,Transfer_Status,Device_commands_id,Status,Session_Changed,Session,Card_Number,Password,Admin_Level,Face_Image,Is_Face,Has_Pr_Bio,Pr_Organization_name,Name";
 	}
@@ -219,8 +219,8 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 			{
 				if (drBio["Employee_Id"].ToString() != row["Employee_Id"].ToString())
 				{
-					string conflictMessage = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(base._hr_Isnot_Info, "lbl_Employee_Enroll_Number");
-					conflictMessage = conflictMessage + ":" + row["Employee_id"].ToString() + "; " + drBio["Employee_id"].ToString() + "; " + ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("Pr_Detail_Finger_Name", "lbl_Organization_name") + row["Pr_Detail_Finger"].ToString() + ".";
+					string conflictMessage = base.GARRERIAMain.ResourceManager.GetLocalizedText(base._hr_Isnot_Info, "lbl_Employee_Enroll_Number");
+					conflictMessage = conflictMessage + ":" + row["Employee_id"].ToString() + "; " + drBio["Employee_id"].ToString() + "; " + base.GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Detail_Finger_Name", "lbl_Organization_name") + row["Pr_Detail_Finger"].ToString() + ".";
 					// Clearing the template means the shared value is not saved for this employee.
 					// The reason is kept in Pr_Detail_Finger_Name.
 					row["Pr_Detail_Finger"] = "";
@@ -251,19 +251,19 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 		}
 		if (base.DataSet.Tables.IndexOf("Data_Main_Hr_z_Org") < 0)
 		{
-			DataTable dataTableOrg = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_z_Org", "Data_Main_Hr_Employee");
+			DataTable dataTableOrg = base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_z_Org", "Data_Main_Hr_Employee");
 		}
 		if (base.DataSet.Tables.IndexOf("Data_Main_DM_Time_Group") < 0)
 		{
-			DataTable dataTableTimeGroup = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_DM_Time_Group", "Data_Main_Hr_Employee");
+			DataTable dataTableTimeGroup = base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "Data_Main_DM_Time_Group", "Data_Main_Hr_Employee");
 		}
 		if (base.DataSet.Tables.IndexOf("Data_Main_DM_Pr_Employee_Group") < 0)
 		{
-			DataTable dataTableEmployeeGroup = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_DM_Pr_Employee_Group", "Data_Main_Hr_Employee");
+			DataTable dataTableEmployeeGroup = base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "Data_Main_DM_Pr_Employee_Group", "Data_Main_Hr_Employee");
 		}
 		if (base.DataSet.Tables.IndexOf("Data_Main_DM_Finger_Status_name") < 0)
 		{
-			DataTable dataTableFingerStatus = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_DM_Finger_Status_name", "Data_Main_Hr_Employee");
+			DataTable dataTableFingerStatus = base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "Data_Main_DM_Finger_Status_name", "Data_Main_Hr_Employee");
 		}
 		if (base.DataSet.Tables.IndexOf("DmDmDevice_commands_id") < 0)
 		{
@@ -310,8 +310,8 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 				"FROM		Dm_Pr_Organization " 
 				+ GetPrOrganizationFilter().Replace("Pr_Organization_Id", "Dm_Pr_Organization.Pr_Organization_Id") +
 				@" Order By Dm_Pr_Organization.Name";
-			DbCommand mDBCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(mDBCommand, this.DataSet, "DM_PR_ORGANIZATION");
+			DbCommand mDBCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+			base.GARRERIAMain.DbMain.LoadDataSet(mDBCommand, this.DataSet, "DM_PR_ORGANIZATION");
 			try
 			{
 				this.DataSet.Tables["DM_PR_ORGANIZATION"].PrimaryKey = new DataColumn[1] {
@@ -327,9 +327,9 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 
 	public override void RefreshDm()
 	{
-		DataTable zOrgTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_z_Org", "Data_Main_Hr_Employee");
-		DataTable organizationTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_Organization", "Data_Main_Hr_Employee_DM_Pr_Employee_Temp");
-		DataTable bankAccountTypeTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_Employee_DM_Pr_Bank_Account_Type", "Data_Main_Hr_Employee_DM_Pr_Employee_Temp");
+		DataTable zOrgTable = base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_z_Org", "Data_Main_Hr_Employee");
+		DataTable organizationTable = base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_Organization", "Data_Main_Hr_Employee_DM_Pr_Employee_Temp");
+		DataTable bankAccountTypeTable = base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataSet, "Data_Main_Hr_Employee_DM_Pr_Bank_Account_Type", "Data_Main_Hr_Employee_DM_Pr_Employee_Temp");
 	}
 
 	/// <summary>
@@ -351,15 +351,15 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 			}
 			string empty = string.Empty;
 			empty = "[HRM].[spGet_Face_Data]";
-			DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(empty);
+			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(empty);
 			sqlStringCommand.CommandType = CommandType.StoredProcedure;
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Enroll", DbType.Int64, (object)dayEnd);
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Employee_Status", DbType.Int32, (object)employee_Startus);
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Date_In", DbType.Date, (object)dayStart);			
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Range_out [Date_out]", DbType.Date, (object)dayEnd);
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Organization_id", DbType.String, (object)((GARRERIAMainBase)base.GARRERIAMain).UserInfo.ListOrganizationID);
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Pr_Organization_Id", DbType.String, (object)((GARRERIAMainBase)base.GARRERIAMain).UserInfo.ListPrOrganizationID);
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, "Data_Main_Hr_Employee_Finger_Face_Web");
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Enroll", DbType.Int64, (object)dayEnd);
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Employee_Status", DbType.Int32, (object)employee_Startus);
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Date_In", DbType.Date, (object)dayStart);			
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Range_out [Date_out]", DbType.Date, (object)dayEnd);
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Organization_id", DbType.String, (object)base.GARRERIAMain.UserInfo.ListOrganizationID);
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Pr_Organization_Id", DbType.String, (object)base.GARRERIAMain.UserInfo.ListPrOrganizationID);
+			base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, "Data_Main_Hr_Employee_Finger_Face_Web");
 			base.DataTable = base.DataSet.Tables["Data_Main_Hr_Employee_Finger_Face_Web"];
 			// The rows are keyed by Employee_Id, so each employee can appear only once in the
 			// result.
@@ -437,8 +437,8 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 	public override void LoadEmptyData()
 	{
 		string sql = "SELECT * FROM Data_Main_Hr_Employee_Finger_Face_Web WHERE 1 = 0";
-		DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-		((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, "Data_Main_Hr_Employee_Finger_Face_Web");
+		DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+		base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, "Data_Main_Hr_Employee_Finger_Face_Web");
 		base.DataTable = base.DataSet.Tables["Data_Main_Hr_Employee_Finger_Face_Web"];
 		base.DataTable.PrimaryKey = new DataColumn[1] { base.DataTable.Columns["Employee_Id"] };
 		if (!base.DataTable.Columns.Contains("Face_Image"))
@@ -481,8 +481,8 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 		{
 			string sql = string.Empty;
 			sql = "SELECT Enroll, Pr_Organization_name, Employee_id FROM Data_Main_Hr_Employee_Finger_Face_Web WHERE Enroll IN (    SELECT Enroll     FROM dbo.Data_Main_Hr_Employee_Finger_Face_Web     GROUP BY Enroll     HAVING COUNT(1) > 1   )";
-			DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-			foreach (DataRow row in ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(sqlStringCommand, "Enroll_Duplicate").Rows)
+			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+			foreach (DataRow row in base.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, "Enroll_Duplicate").Rows)
 			{
 				duplicateEnrolls = duplicateEnrolls + "" + row["Enroll"].ToString() + ", " + row["Pr_Organization_name"].ToString() + "; ";
 			}
@@ -550,9 +550,9 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 		DbCommand mDBComand = this.mGARRERIAMain.DbMain.GetSqlStringCommand(sql);
 		for (int p = 0; p < enrollValues.Count; p++)
 		{
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(mDBComand, "Enroll" + p, DbType.String, (object)enrollValues[p]);
+			base.GARRERIAMain.DbMain.AddInParameter(mDBComand, "Enroll" + p, DbType.String, (object)enrollValues[p]);
 		}
-		DataTable dtAllFinger = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(mDBComand, "Data_Main_Hr_Employee_Finger_Face_Web");
+		DataTable dtAllFinger = base.GARRERIAMain.DbMain.LoadDataTable(mDBComand, "Data_Main_Hr_Employee_Finger_Face_Web");
 		// Setting Enroll as the key requires it to be unique in the loaded rows. A repeated Enroll
 		// makes this assignment throw.
 		dtAllFinger.PrimaryKey = new DataColumn[1] { dtAllFinger.Columns["Enroll"] };
@@ -730,8 +730,8 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 			string sql = "[HRM].[Get_RemoveTextFinger_InRange]  '[TFinger]','' ,[Value_start],@Value_end";
 			string valueStart = mGARRERIAMain.SystemVars[CTS.IS_ID_EMPLOYEE_BIO_USE_FLOAT].ToString();
 			sql =sql.Replace("[Value_start]", valueStart);
-			DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-			DataTable fingerTable = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(sqlStringCommand, "Data_Main_Hr_Employee_Finger_Face_Web");
+			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+			DataTable fingerTable = base.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, "Data_Main_Hr_Employee_Finger_Face_Web");
 			string fingerTemplate = string.Empty;
 			foreach (DataRow row in base.DataTable.Rows)
 			{
@@ -795,15 +795,15 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 			}
 			string empty = string.Empty;
 			empty = "[HRM].[spGet_Face_Data]";
-			DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(empty);
+			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(empty);
 			sqlStringCommand.CommandType = CommandType.StoredProcedure;
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Enroll", DbType.Int64, (object)dayEnd);
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Employee_Status", DbType.Int32, (object)employee_Startus);
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Date_In", DbType.Date, (object)dayStart);
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Range_out [Date_out]", DbType.Date, (object)dayEnd);
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Organization_id", DbType.String, (object)((GARRERIAMainBase)base.GARRERIAMain).UserInfo.ListOrganizationID);
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Pr_Organization_Id", DbType.String, (object)((GARRERIAMainBase)base.GARRERIAMain).UserInfo.ListPrOrganizationID);
-			((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(sqlStringCommand, base.DataSet, "Data_Main_Hr_Employee_Finger_Face_Web");
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Enroll", DbType.Int64, (object)dayEnd);
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Employee_Status", DbType.Int32, (object)employee_Startus);
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Date_In", DbType.Date, (object)dayStart);
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Range_out [Date_out]", DbType.Date, (object)dayEnd);
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Organization_id", DbType.String, (object)base.GARRERIAMain.UserInfo.ListOrganizationID);
+			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Pr_Organization_Id", DbType.String, (object)base.GARRERIAMain.UserInfo.ListPrOrganizationID);
+			base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, "Data_Main_Hr_Employee_Finger_Face_Web");
 			base.DataTable = base.DataSet.Tables["Data_Main_Hr_Employee_Finger_Face_Web"];
 			base.DataTable.PrimaryKey = new DataColumn[1] { base.DataTable.Columns["Employee_Id"] };
 			foreach (DataRow row in base.DataTable.Rows)

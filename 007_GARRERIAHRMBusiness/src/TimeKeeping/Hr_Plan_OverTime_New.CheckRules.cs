@@ -67,14 +67,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // Kiểm tra thời gian đăng ký quá xa
                     if (dr.RowState == DataRowState.Added)
                     {
-                        if (((GARRERIAMainBase)this.GARRERIAMain).IsWeb)
+                        if (this.GARRERIAMain.IsWeb)
                         {
                             int deltaTime = 0;
                             try
                             {
                                 // A missing or non-numeric HR_OT_TIMECHECK setting falls back to
                                 // 0, which turns the stale-registration check off.
-                                deltaTime = Convert.ToInt32(((GARRERIAMainBase)this.GARRERIAMain).SystemVars["HR_OT_TIMECHECK"]);
+                                deltaTime = Convert.ToInt32(this.GARRERIAMain.SystemVars["HR_OT_TIMECHECK"]);
                             }
                             catch
                             {
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         if (dr.RowState == DataRowState.Added)
                         {
                             dr["LastupdatedTimeStamp"] = dtNow;
-                            dr["LastupdatedBy"] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+                            dr["LastupdatedBy"] = GARRERIAMain.UserInfo.UserID;
                             if (cf425a2031c122630c88132e60defffca == 1)
                             {
                                 if (dr.Table.Columns.Contains("is_Not_Check_Time"))

@@ -22,7 +22,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     "select 'raw' status, count(1) num_of_row FROM (",
                        "    select * from " + Constant.Owner + ".hr_work_shift a where 0 = 0",
-                       "    and (a.created_by = ", ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CommonViewProperty.REPLACE_EMPLOYEE_CODE),
+                       "    and (a.created_by = ", this.GARRERIAMain.BuildParameterName(CommonViewProperty.REPLACE_EMPLOYEE_CODE),
                        "         or exists(select 1 from " + Constant.Owner+ ".HR_WORKFLOW_STEP_EMPLOYEE st where st.status = ", GetNormalLiteral(Job_Tran_Status.REJECT), " and st.tran_id = a.hr_work_shift_id))",
                     "    UNION",
                     "    select a.* from " + Constant.Owner + ".hr_work_shift a, " + Constant.Owner + ".HR_WORKFLOW_STEP_EMPLOYEE b where 0 = 0",
@@ -75,10 +75,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                        " select * from " + Constant.Owner + ".hr_work_shift a where 0 = 0",
                        " and exists(",
                        "   select * from " + Constant.Owner + ".VIEW_WORKFLOW_STEP c where c.tran_id = a.hr_work_shift_id",
-                       "   and c.step_employee_id like ", ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CommonViewProperty.APPROVOR_EMPLOYEE_CODE),
-                       "   and exists (select 1 from " + Constant.Owner + ".HR_WORKFLOW_STEP_EMPLOYEE b where b.tran_id = c.tran_id and b.employee_Id = ", ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CommonViewProperty.REPLACE_EMPLOYEE_CODE), ")",
-                       "   or c.replace_employee_id = ", ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CommonViewProperty.REPLACE_EMPLOYEE_CODE),
-                       "   or c.employee_id = ", ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(CommonViewProperty.REPLACE_EMPLOYEE_CODE),
+                       "   and c.step_employee_id like ", this.GARRERIAMain.BuildParameterName(CommonViewProperty.APPROVOR_EMPLOYEE_CODE),
+                       "   and exists (select 1 from " + Constant.Owner + ".HR_WORKFLOW_STEP_EMPLOYEE b where b.tran_id = c.tran_id and b.employee_Id = ", this.GARRERIAMain.BuildParameterName(CommonViewProperty.REPLACE_EMPLOYEE_CODE), ")",
+                       "   or c.replace_employee_id = ", this.GARRERIAMain.BuildParameterName(CommonViewProperty.REPLACE_EMPLOYEE_CODE),
+                       "   or c.employee_id = ", this.GARRERIAMain.BuildParameterName(CommonViewProperty.REPLACE_EMPLOYEE_CODE),
                        " ))"
                 };
 
@@ -119,17 +119,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             NewAllDatas += " GROUP BY status ";
 
-            p_objDbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(NewAllDatas);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(p_objDbCommand, "os", DbType.String, strOS); 
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(p_objDbCommand, CommonViewProperty.APPROVOR_EMPLOYEE_CODE, DbType.String, "%" + Step_Employee_Id + "%");
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(p_objDbCommand, CommonViewProperty.APPROVOR_EMPLOYEE_CODE5, DbType.String, "%," + Step_Employee_Id + ",%");
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(p_objDbCommand, "replace_employee_code5", DbType.String, "%," + Step_Employee_Id + ",%");
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(p_objDbCommand, CommonViewProperty.REPLACE_EMPLOYEE_CODE, DbType.String, (string)Step_Employee_Id);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(p_objDbCommand, CommonViewProperty.FROM_DATE, DbType.DateTime, (DateTime)mDay_Start);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(p_objDbCommand, CommonViewProperty.TO_DATE, DbType.DateTime, (DateTime)mDay_End);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(p_objDbCommand, CommonViewProperty.APPROVED_STATUS, DbType.String, (string)Status);
+            p_objDbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(NewAllDatas);
+            GARRERIAMain.DbMain.AddInParameter(p_objDbCommand, "os", DbType.String, strOS); 
+            GARRERIAMain.DbMain.AddInParameter(p_objDbCommand, CommonViewProperty.APPROVOR_EMPLOYEE_CODE, DbType.String, "%" + Step_Employee_Id + "%");
+            GARRERIAMain.DbMain.AddInParameter(p_objDbCommand, CommonViewProperty.APPROVOR_EMPLOYEE_CODE5, DbType.String, "%," + Step_Employee_Id + ",%");
+            GARRERIAMain.DbMain.AddInParameter(p_objDbCommand, "replace_employee_code5", DbType.String, "%," + Step_Employee_Id + ",%");
+            GARRERIAMain.DbMain.AddInParameter(p_objDbCommand, CommonViewProperty.REPLACE_EMPLOYEE_CODE, DbType.String, (string)Step_Employee_Id);
+            GARRERIAMain.DbMain.AddInParameter(p_objDbCommand, CommonViewProperty.FROM_DATE, DbType.DateTime, (DateTime)mDay_Start);
+            GARRERIAMain.DbMain.AddInParameter(p_objDbCommand, CommonViewProperty.TO_DATE, DbType.DateTime, (DateTime)mDay_End);
+            GARRERIAMain.DbMain.AddInParameter(p_objDbCommand, CommonViewProperty.APPROVED_STATUS, DbType.String, (string)Status);
 
-            return ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(p_objDbCommand, TableName);
+            return GARRERIAMain.DbMain.LoadDataTable(p_objDbCommand, TableName);
         }
 
         public override void LoadDataByIDList(string lisIdKey)
@@ -139,9 +139,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 DataTable.Clear();
             }
-            DbCommand p_objDbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(p_objDbCommand, "hr_work_shift_id", DbType.String, lisIdKey);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(p_objDbCommand, DataSet, TableName);
+            DbCommand p_objDbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(p_objDbCommand, "hr_work_shift_id", DbType.String, lisIdKey);
+            GARRERIAMain.DbMain.LoadDataSet(p_objDbCommand, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             this.LeftJoinDataTable(DataTable);
             this.LoadOtherDm();

@@ -35,10 +35,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // row checked. Later rows from another year are matched against that same table.
                 if (this.DataSet.Tables.IndexOf(HrVariable.NGAY_LE) < 0)
                 {
-                    string sSql = HrStatements.GetStatement(HrVariable.TableName.NGAY_LE, ((GARRERIAMainBase) this.GARRERIAMain).UserName);
-                    DbCommand cmd = ((GARRERIAMainBase) this.GARRERIAMain).DbMain.GetSqlStringCommand(sSql);
-                    ((GARRERIAMainBase) this.GARRERIAMain).DbMain.AddInParameter(cmd, HrVariable.TableName.NGAY_LE, DbType.Int32, ngay.Year);
-                    ((GARRERIAMainBase) this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, HrVariable.NGAY_LE);
+                    string sSql = HrStatements.GetStatement(HrVariable.TableName.NGAY_LE, this.GARRERIAMain.UserName);
+                    DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
+                    this.GARRERIAMain.DbMain.AddInParameter(cmd, HrVariable.TableName.NGAY_LE, DbType.Int32, ngay.Year);
+                    this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, HrVariable.NGAY_LE);
                 }
 
                 foreach (DataRow r in this.DataSet.Tables[HrVariable.NGAY_LE].Rows)
@@ -102,10 +102,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (this.c727a8c4568e65945ee8da0d192fbae88 == HrVariable.MacConstValue.UP_ON)
             {
                 string sSql = HrStatements.Hr_Plan_OverTime.GetStatement("USP_04");
-                DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sSql);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, HrVariable.Hr_Plan_OverTime.MA, DbType.String, row[ HrVariable.Hr_Plan_OverTime.MA]);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, HrVariable.NGAY, DbType.DateTime, row[HrVariable.NGAY]);
-                object objResult = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteScalar(cmd);
+                DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, HrVariable.Hr_Plan_OverTime.MA, DbType.String, row[ HrVariable.Hr_Plan_OverTime.MA]);
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, HrVariable.NGAY, DbType.DateTime, row[HrVariable.NGAY]);
+                object objResult = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
                 // A null or unconvertible scalar, such as DBNull, leaves the result at 0.
                 if (objResult != null)
                 {
@@ -138,9 +138,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     string[] arr = query.Select(f => f[HrVariable.Hr_Plan_OverTime.MA].ToString()).Distinct().ToArray();
                     string s = string.Join(HrVariable.MacConstValue.SEMICOLON, arr);
                     string sSql = HrStatements.Hr_Plan_OverTime.GetStatement("USP_Heso");
-                    DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sSql);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, HrVariable.Hr_Plan_OverTime.MA, DbType.String, s);
-                    DataTable dt = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(cmd, HrVariable.Hr_Plan_OverTime.Table_Name);
+                    DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
+                    this.GARRERIAMain.DbMain.AddInParameter(cmd, HrVariable.Hr_Plan_OverTime.MA, DbType.String, s);
+                    DataTable dt = this.GARRERIAMain.DbMain.LoadDataTable(cmd, HrVariable.Hr_Plan_OverTime.Table_Name);
 
                     foreach (DataRow row in query)
                     {

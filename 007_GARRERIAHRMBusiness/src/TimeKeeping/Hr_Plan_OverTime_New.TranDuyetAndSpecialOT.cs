@@ -19,7 +19,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 case Common.Constant.UserTypes.M:
                     // Quản lý duyệt của nhân viên cấp dưới
-                    cdn = string.Concat(cdn, SqlCommand.EQUAL(Constant.HR_Employee.LINE_MANAGER, ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId, false));
+                    cdn = string.Concat(cdn, SqlCommand.EQUAL(Constant.HR_Employee.LINE_MANAGER, GARRERIAMain.UserInfo.EmployeeId, false));
                     break;
                 case Common.Constant.UserTypes.ADMIN:
                     cdn = SqlCommand.AND
@@ -46,13 +46,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         // Tìm kiếm trực tiếp theo Organization_Id
                         cdn = SqlCommand.AND(cdn,
-                                SqlCommand.EQUAL(Constant.HR_Employee.ORGANIZATION_STRUCTURE_ID, ((GARRERIAMainBase)GARRERIAMain).GetCmbValue("Organization_cmb"), false));
+                                SqlCommand.EQUAL(Constant.HR_Employee.ORGANIZATION_STRUCTURE_ID, GARRERIAMain.GetCmbValue("Organization_cmb"), false));
                     }
                     if (!string.IsNullOrEmpty(Position_Id_Search))
                     {
                         // Tìm kiếm trực tiếp theo Position_Id
                         cdn = SqlCommand.AND(cdn,
-                                SqlCommand.EQUAL(Constant.HR_Employee.POSITION_ID, ((GARRERIAMainBase)GARRERIAMain).GetCmbValue(Constant.PositionControlId.Position_cmb), false));
+                                SqlCommand.EQUAL(Constant.HR_Employee.POSITION_ID, GARRERIAMain.GetCmbValue(Constant.PositionControlId.Position_cmb), false));
                     }
                     break;
             }
@@ -73,14 +73,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 else
                 {
-                    cdn = SqlCommand.AND(cdn, SqlCommand.EQUAL(Constant.Job_Tran.STATUS, ((GARRERIAMainBase)GARRERIAMain).GetCmbValue(Constant.JobTrans.StatusControlId), false));
+                    cdn = SqlCommand.AND(cdn, SqlCommand.EQUAL(Constant.Job_Tran.STATUS, GARRERIAMain.GetCmbValue(Constant.JobTrans.StatusControlId), false));
                 }
             }
 
             // Lọc dữ liệu Group_Position_Id
             if (!string.IsNullOrEmpty(Group_Position_Id))
             {
-                cdn = SqlCommand.AND(cdn, SqlCommand.EQUAL(Constant.Job_Tran.GROUP_POSITION_ID, ((GARRERIAMainBase)GARRERIAMain).GetCmbValue(Constant.LogControl.GroupPosition), false));
+                cdn = SqlCommand.AND(cdn, SqlCommand.EQUAL(Constant.Job_Tran.GROUP_POSITION_ID, GARRERIAMain.GetCmbValue(Constant.LogControl.GroupPosition), false));
             }
 
             // Lọc dữ liệu List Pr_Key
@@ -123,14 +123,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         // Tìm kiếm trực tiếp theo Organization_Id
                         cdn = SqlCommand.AND(cdn,
-                                SqlCommand.EQUAL(Constant.HR_Employee.ORGANIZATION_STRUCTURE_ID, ((GARRERIAMainBase)GARRERIAMain).GetCmbValue("Organization_cmb"), false));
+                                SqlCommand.EQUAL(Constant.HR_Employee.ORGANIZATION_STRUCTURE_ID, GARRERIAMain.GetCmbValue("Organization_cmb"), false));
                     }
 
                     if (!string.IsNullOrEmpty(Position_Id_Search))
                     {
                         // Tìm kiếm trực tiếp theo Position_Id
                         cdn = SqlCommand.AND(cdn,
-                                SqlCommand.EQUAL(Constant.HR_Employee.POSITION_ID, ((GARRERIAMainBase)GARRERIAMain).GetCmbValue(Constant.PositionControlId.Position_cmb), false));
+                                SqlCommand.EQUAL(Constant.HR_Employee.POSITION_ID, GARRERIAMain.GetCmbValue(Constant.PositionControlId.Position_cmb), false));
                     }
                     if (!string.IsNullOrEmpty(Status))
                     {
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         }
                         else
                         {
-                            cdn = SqlCommand.AND(cdn, SqlCommand.EQUAL(Constant.Job_Tran.STATUS, ((GARRERIAMainBase)GARRERIAMain).GetCmbValue(Constant.JobTrans.StatusControlId), false));
+                            cdn = SqlCommand.AND(cdn, SqlCommand.EQUAL(Constant.Job_Tran.STATUS, GARRERIAMain.GetCmbValue(Constant.JobTrans.StatusControlId), false));
                         }
 
                     }
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                     if (!string.IsNullOrEmpty(Group_Position_Id))
                     {
-                        cdn = SqlCommand.AND(cdn, SqlCommand.EQUAL(Constant.Job_Tran.GROUP_POSITION_ID, ((GARRERIAMainBase)GARRERIAMain).GetCmbValue(Constant.LogControl.GroupPosition), false));
+                        cdn = SqlCommand.AND(cdn, SqlCommand.EQUAL(Constant.Job_Tran.GROUP_POSITION_ID, GARRERIAMain.GetCmbValue(Constant.LogControl.GroupPosition), false));
                     }
                     if (!string.IsNullOrEmpty(ListPrKey))
                     {

@@ -170,7 +170,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (row.RowState == DataRowState.Modified)
                 {
                     row["updated_date"] = day;
-                    row["updated_by"] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID;
+                    row["updated_by"] = this.GARRERIAMain.UserInfo.UserID;
                     row.EndEdit();
                 }
             }

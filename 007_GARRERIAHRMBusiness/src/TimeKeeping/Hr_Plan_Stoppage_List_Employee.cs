@@ -86,53 +86,53 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             FieldCollection = new List<FieldInfo>();
             // Field metadata for the columns shown and edited. The last argument is always false.
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "EmployeeID", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "EmployeeName", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OrganizationName", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OrganizationID", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "FromDate", DbType.Time, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "ToDate", DbType.Time, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "Description", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "LastSavedDate", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "MasterID", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "LastSavedBy", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "WorkFromHome", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "MachineID", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "AttendanceStatus", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "AttendStatusStartTime", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "AttendStatusEndTime", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCard", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCardDateCreate", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCardPlace", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCardDatePaper", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCardPaper", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "BankAccount", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "BankName", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "BankPlaceName", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "DecidesComputingTime", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeHours", DbType.Decimal, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeHours_RQ", DbType.Decimal, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeFrom", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeTo", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeFrom_RQ", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeTo_RQ", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OutLateDate", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OutLatreFrom", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OutLateTo", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OutLateMinutes", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IsCalculate", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OutLateDateCreate", DbType.DateTime, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "ComputingTime", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "TypeCost", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCardCreateBy", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IDCardPaperBy", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "BankID", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OverTimeApproveBy", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IsOverTimeApproved", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OutLateApproveBy", DbType.String, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "IsOutLateApproved", DbType.Int32, 0 == 1));
-            FieldCollection.Add(((GARRERIAMainBase)(GARRERIAMain)).FieldManager.GetFieldInfo(TableName, "OwnerID", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeID", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EmployeeName", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationName", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OrganizationID", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FromDate", DbType.Time, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ToDate", DbType.Time, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastSavedDate", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MasterID", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastSavedBy", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WorkFromHome", DbType.Int32, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MachineID", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AttendanceStatus", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AttendStatusStartTime", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AttendStatusEndTime", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDCard", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDCardDateCreate", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDCardPlace", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDCardDatePaper", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDCardPaper", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankAccount", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankName", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankPlaceName", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DecidesComputingTime", DbType.Int32, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTimeHours", DbType.Decimal, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTimeHours_RQ", DbType.Decimal, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTimeFrom", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTimeTo", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTimeFrom_RQ", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTimeTo_RQ", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OutLateDate", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OutLatreFrom", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OutLateTo", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OutLateMinutes", DbType.Int32, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsCalculate", DbType.Int32, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OutLateDateCreate", DbType.DateTime, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ComputingTime", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TypeCost", DbType.Int32, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDCardCreateBy", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IDCardPaperBy", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankID", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTimeApproveBy", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsOverTimeApproved", DbType.Int32, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OutLateApproveBy", DbType.String, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsOutLateApproved", DbType.Int32, 0 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OwnerID", DbType.String, 0 == 1));
         }
 
         public override void LoadEmptyData()
@@ -140,8 +140,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
            // 1=2 matches no rows, so only the table schema is loaded, giving an empty table with
            // the right columns.
            string sqlCommand = "select * from view_Hr_Plan_Stoppage_List_Employee where 1=2";
-           DbCommand dbCommand = ((GARRERIAMainBase)(GARRERIAMain)).DbMain.GetSqlStringCommand(sqlCommand);
-           ((GARRERIAMainBase)(GARRERIAMain)).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+           DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+           GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
            DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
         }
@@ -168,15 +168,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (DataSet.Tables.IndexOf("Pr_Hr_Organization_View_Search_Lookup_From") < 0) 
                 DataSet.Tables.Add(GARRERIAMain.TablePr_Hr_Organization.Copy());
             if (DataSet.Tables.IndexOf("Hr_Organization") < 0)
-                ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "view_Hr_Organization", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "view_Hr_Organization", GARRERIAMain.fieldData);
             if (DataSet.Tables.IndexOf("Hr_Employee") < 0)
-                ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "view_Hr_Employee", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "view_Hr_Employee", GARRERIAMain.fieldData);
             if (DataSet.Tables.IndexOf("Hr_Employee_Organization") < 0)
-                ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadTableByFilter(DataSet, "Hr_Employee_Organization", "view_Hr_Employee_Organization");
+                GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Employee_Organization", "view_Hr_Employee_Organization");
             // Hr_Plan_Main_Table is loaded from the organization view and limited to the
             // organizations in the user's filter.
             if (DataSet.Tables.IndexOf("Hr_Plan_Main_Table") < 0)
-                ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Hr_Plan_Main_Table", "view_Hr_Organization", "MasterID IN (" + this.GetOrganizationFilter() + ")");
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Plan_Main_Table", "view_Hr_Organization", "MasterID IN (" + this.GetOrganizationFilter() + ")");
         }
 
         /// <summary>
@@ -184,11 +184,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public override void RefreshDm()
         {
-            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Organization_View_Search_Lookup_From", "view_Pr_Hr_Organization", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
-            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "view_Hr_Organization", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
-            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "view_Hr_Organization_Detail", "view_Hr_Organization_Detail", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
-            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Organization_OutLateSelect", "view_Hr_Employee_Organization_OutLateSelect", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
-            ((GARRERIAMainBase)(GARRERIAMain)).TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "view_Hr_Employee", ((GARRERIAMainBase)(GARRERIAMain)).fieldData);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Pr_Hr_Organization_View_Search_Lookup_From", "view_Pr_Hr_Organization", GARRERIAMain.fieldData);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Organization", "view_Hr_Organization", GARRERIAMain.fieldData);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "view_Hr_Organization_Detail", "view_Hr_Organization_Detail", GARRERIAMain.fieldData);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee_Organization_OutLateSelect", "view_Hr_Employee_Organization_OutLateSelect", GARRERIAMain.fieldData);
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Employee", "view_Hr_Employee", GARRERIAMain.fieldData);
         }
 
         public void Load_Employee_By_Day(bool is_out_late, DateTime day_overtime)
@@ -198,15 +198,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string sqlCommand = "SELECT A.*, B.EmployeeName, B.OrganizationID, C.OrganizationName, " +
                     "ISNULL((SELECT TOP 1 ISNULL(MachineID,0) FROM Hr_Employee_Machine WHERE EmployeeID=A.EmployeeID),0)MachineID FROM Hr_Plan_Stoppage_List_Employee A " +
                     "INNER JOIN Hr_Employee B ON A.EmployeeID=B.EmployeeID INNER JOIN Hr_Organization C ON B.OrganizationID=C.MasterID " +
-                    "WHERE CONVERT(date,A.FromDate)=" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day_from") +
-                    " AND CONVERT(date,A.ToDate)=" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day_from");
-                DbCommand dbCommand = ((GARRERIAMainBase)(GARRERIAMain)).DbMain.GetSqlStringCommand(sqlCommand);
+                    "WHERE CONVERT(date,A.FromDate)=" + GARRERIAMain.BuildParameterName("day_from") +
+                    " AND CONVERT(date,A.ToDate)=" + GARRERIAMain.BuildParameterName("day_from");
+                DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 // The table is cleared first because LoadDataSet merges into the existing table,
                 // and rows from a previous day would otherwise remain.
                 if (DataTable != null)
                     DataTable.Clear();
-                ((GARRERIAMainBase)(GARRERIAMain)).DbMain.AddInParameter(dbCommand, "day_from", DbType.DateTime, day_overtime);
-                ((GARRERIAMainBase)(GARRERIAMain)).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "day_from", DbType.DateTime, day_overtime);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
                 DataTable = DataSet.Tables[TableName];
             }
             else
@@ -215,9 +215,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     "ISNULL((SELECT TOP 1 ISNULL(MachineID,0) FROM Hr_Employee_Machine WHERE EmployeeID=A.EmployeeID),0)MachineID FROM Hr_Plan_Stoppage_List_Employee A " +
                     "INNER JOIN Hr_Employee B ON A.EmployeeID=B.EmployeeID INNER JOIN Hr_Organization C ON B.OrganizationID=C.MasterID " +
                     "WHERE (A.OverTimeHours>0 OR A.OverTimeHours_RQ>0) " +
-                    "AND MONTH(A.OverTimeFrom)=MONTH(" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day") +
-                    ") AND YEAR(A.OverTimeFrom)=YEAR(" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day") +
-                    ") AND DAY(A.OverTimeFrom)=DAY(" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day") + ")";
+                    "AND MONTH(A.OverTimeFrom)=MONTH(" + GARRERIAMain.BuildParameterName("day") +
+                    ") AND YEAR(A.OverTimeFrom)=YEAR(" + GARRERIAMain.BuildParameterName("day") +
+                    ") AND DAY(A.OverTimeFrom)=DAY(" + GARRERIAMain.BuildParameterName("day") + ")";
                 string where_organizationid = this.GetOrganizationFilter();
                 // The organization filter is applied only in multi-organization mode, and only for
                 // that user organization.
@@ -233,9 +233,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 if (DataTable != null)
                     DataTable.Clear();
-                DbCommand cmd = ((GARRERIAMainBase)(GARRERIAMain)).DbMain.GetSqlStringCommand(sqlCommand);
-                ((GARRERIAMainBase)(GARRERIAMain)).DbMain.AddInParameter(cmd, "day", DbType.DateTime, day_overtime);
-                ((GARRERIAMainBase)(GARRERIAMain)).DbMain.LoadDataSet(cmd, DataSet, TableName);
+                DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "day", DbType.DateTime, day_overtime);
+                GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
                 DataTable = DataSet.Tables[TableName];
             }
         }
@@ -247,26 +247,26 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string sqlCommand = "SELECT A.*, B.EmployeeName, B.OrganizationID,C.OrganizationName, " +
                     "ISNULL((SELECT TOP 1 ISNULL(MachineID,0) FROM Hr_Employee_Machine WHERE EmployeeID=A.EmployeeID),0)MachineID FROM Hr_Plan_Stoppage_List_Employee A " +
                     "INNER JOIN Hr_Employee B ON A.EmployeeID=B.EmployeeID INNER JOIN Hr_Organization C ON B.OrganizationID=C.MasterID " +
-                    "WHERE CONVERT(date,A.FromDate) BETWEEN " + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day_from") +
-                    " AND " + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("day_to") +
-                    " AND A.EmployeeID=" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("EmployeeID");
-                DbCommand dbCommand = ((GARRERIAMainBase)(GARRERIAMain)).DbMain.GetSqlStringCommand(sqlCommand);
+                    "WHERE CONVERT(date,A.FromDate) BETWEEN " + GARRERIAMain.BuildParameterName("day_from") +
+                    " AND " + GARRERIAMain.BuildParameterName("day_to") +
+                    " AND A.EmployeeID=" + GARRERIAMain.BuildParameterName("EmployeeID");
+                DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                 if (DataTable != null)
                     DataTable.Clear();
-                ((GARRERIAMainBase)(GARRERIAMain)).DbMain.AddInParameter(dbCommand, "day_from", DbType.DateTime, start_date);
-                ((GARRERIAMainBase)(GARRERIAMain)).DbMain.AddInParameter(dbCommand, "day_to", DbType.DateTime, end_date);
-                ((GARRERIAMainBase)(GARRERIAMain)).DbMain.AddInParameter(dbCommand, "EmployeeID", DbType.String, employee_id);
-                ((GARRERIAMainBase)(GARRERIAMain)).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "day_from", DbType.DateTime, start_date);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "day_to", DbType.DateTime, end_date);
+                GARRERIAMain.DbMain.AddInParameter(dbCommand, "EmployeeID", DbType.String, employee_id);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
                 DataTable = DataSet.Tables[TableName];
             }
             else
             {
                 // The employee view supplies the organization and name values copied into each
                 // prefilled row.
-                string f = "SELECT * FROM view_Hr_Employee WHERE (EmployeeID=" + ((GARRERIAMainBase)(GARRERIAMain)).BuildParameterName("EmployeeID") + ")";
-                DbCommand cmdf = ((GARRERIAMainBase)(GARRERIAMain)).DbMain.GetSqlStringCommand(f);
-                ((GARRERIAMainBase)(GARRERIAMain)).DbMain.AddInParameter(cmdf, "EmployeeID", DbType.String, employee_id);
-                DataTable tmp_org = ((GARRERIAMainBase)(GARRERIAMain)).DbMain.LoadDataTable(cmdf, "orgs");
+                string f = "SELECT * FROM view_Hr_Employee WHERE (EmployeeID=" + GARRERIAMain.BuildParameterName("EmployeeID") + ")";
+                DbCommand cmdf = GARRERIAMain.DbMain.GetSqlStringCommand(f);
+                GARRERIAMain.DbMain.AddInParameter(cmdf, "EmployeeID", DbType.String, employee_id);
+                DataTable tmp_org = GARRERIAMain.DbMain.LoadDataTable(cmdf, "orgs");
                 // Rows are prefilled only when exactly one employee row matches. Otherwise the
                 // current DataTable is left as it was, not even cleared.
                 if (tmp_org.Rows.Count == 1)

@@ -24,52 +24,52 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			// The collection is rebuilt from scratch on each call, so calling LoadFields again
 			// replaces earlier registrations rather than appending to them.
 			this.FieldCollection = new List<global::GARRERIA.Base.Systems.FieldInfo>();
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Id1", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Plan_Id", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Emp_Id", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Sunday", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id1", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Plan_Id", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Emp_Id", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Sunday", DbType.Int64, true));
 			// Shift_Id1 to Shift_Id31 hold one shift per day of the month, so day n uses
 			// Shift_Idn. Months shorter than 31 days leave the trailing slots unused. The matching
 			// Shift_Coden columns are excluded from saving further down.
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id1", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id2", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id3", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id4", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id5", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id6", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id7", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id8", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id9", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id10", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id11", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id12", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id13", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id14", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id15", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id16", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id17", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id18", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id19", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id20", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id21", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id22", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id23", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id24", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id25", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id26", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id27", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id28", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id29", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id30", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Shift_Id31", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Doc_Id", DbType.Int64, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Generated_Date", DbType.DateTime, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Generated_By", DbType.String, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Last_Update", DbType.DateTime, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Last_UserUpdate", DbType.String, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Created_By", DbType.String, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Created_Date", DbType.DateTime, true));
-			this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Last_Update_By", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id1", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id2", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id3", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id4", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id5", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id6", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id7", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id8", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id9", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id10", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id11", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id12", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id13", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id14", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id15", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id16", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id17", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id18", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id19", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id20", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id21", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id22", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id23", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id24", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id25", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id26", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id27", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id28", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id29", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id30", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Shift_Id31", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Doc_Id", DbType.Int64, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Generated_Date", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Generated_By", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Last_Update", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Last_UserUpdate", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_By", DbType.String, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_Date", DbType.DateTime, true));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Last_Update_By", DbType.String, true));
 			string excludedFieldList = string.Empty;
 			// Master rows are read after the fixed columns, so configured fields always follow the
 			// audit columns in FieldCollection. If a configured name repeats a fixed column,
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				// filled and must have "FieldName" and "SQLDataType" columns. Otherwise the
 				// indexer throws before any extra field is registered. Each extra field is added
 				// with false as the last argument, unlike the fixed columns, which pass true.
-				this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.AddField(this.TableName, dr["FieldName"].ToString(), global::GARRERIA.Base.Systems.DBHelper.ConvertStringToDbType(dr["SQLDataType"].ToString()), false));
+				this.FieldCollection.Add(this.GARRERIAMain.FieldManager.AddField(this.TableName, dr["FieldName"].ToString(), global::GARRERIA.Base.Systems.DBHelper.ConvertStringToDbType(dr["SQLDataType"].ToString()), false));
 				// Every extra field name is also collected for exclusion, so these columns are
 				// registered but never written back. If the Master table is empty, only the fixed
 				// display-only names below are excluded.

@@ -33,10 +33,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public Hr_Shift_Plan_V3(GARRERIAMain ftsmain, DateTime day_start, DateTime day_end)
             : base(ftsmain, "Hr_Shift_Plan")
         {
-            shift_update = ((GARRERIAMainBase)(this.GARRERIAMain)).ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.ADD_NEW, "*");
-            shift_not_change = ((GARRERIAMainBase)(this.GARRERIAMain)).ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.NO_CHANGE, ".");
-            shift_not_found = ((GARRERIAMainBase)(this.GARRERIAMain)).ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.NOT_FOUND, "x");
-            shift_modifi = ((GARRERIAMainBase)(this.GARRERIAMain)).ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.MODIFI, "MODIFI");
+            shift_update = this.GARRERIAMain.ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.ADD_NEW, "*");
+            shift_not_change = this.GARRERIAMain.ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.NO_CHANGE, ".");
+            shift_not_found = this.GARRERIAMain.ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.NOT_FOUND, "x");
+            shift_modifi = this.GARRERIAMain.ResourceManager.GetLocalizedText(HR.Hr_List_Status_Import.MODIFI, "MODIFI");
             this.day_start = day_start;
             this.day_end = day_end;
             LoadData();
@@ -106,44 +106,44 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "employee_code", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "employee_status", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "date_end", DbType.DateTime, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "date_end_working", DbType.DateTime, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "fullname_vn", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "date_start", DbType.DateTime, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "date_start_working", DbType.DateTime, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "description", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_contract_name", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "pr_organization_id", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "pr_organization_name", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "start_hour", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_organization_id", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_organization_name", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_title_id", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_title_name", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "shift_id", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "shift_code", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "hr_shift_name", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "sum_hour", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "sum_hour_not_included", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "shift_day", DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "shift_night", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_code", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "employee_status", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_end", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_end_working", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "fullname_vn", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_start", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "date_start_working", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hr_contract_name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_organization_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_organization_name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "start_hour", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hr_organization_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hr_organization_name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hr_title_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hr_title_name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_code", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "hr_shift_name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "sum_hour", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "sum_hour_not_included", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_day", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_night", DbType.String, true));
             // One field for each possible day of the month. Day-indexed code relies on shift_1 to
             // shift_31.
             for (int i = 1; i <= 31; i++)
             {
-                this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "shift_" + i.ToString(), DbType.String, true));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "shift_" + i.ToString(), DbType.String, true));
             }
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "id", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id", DbType.String, true));
 
             string list_field = string.Empty;
             // Each catalogue column name becomes a per-shift counter field, and all of them except
             // hr_title_id are excluded from saving.
             foreach (DataRow rowd in base.DataSet.Tables["Dm_Hr_Shift_Plan_V3"].Rows)
             {
-                this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, rowd["colum_name"].ToString(), DbType.String, true));
+                this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, rowd["colum_name"].ToString(), DbType.String, true));
                 list_field = Globals.GetString(list_field, rowd["colum_name"].ToString(), "*");
             }
             this.ExcludedFieldList = Globals.GetString(list_field, "hr_title_id");
@@ -168,15 +168,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (this.DataSet.Tables.IndexOf("Dm_Hr_Shift_Plan_V3") < 0)
             {
                 string sql_dm = "select * from Dm_Hr_Shift_Plan_V3 ";
-                command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql_dm);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, "Dm_Hr_Shift_Plan_V3");
+                command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql_dm);
+                this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, "Dm_Hr_Shift_Plan_V3");
                 DataTable table = this.DataSet.Tables["Dm_Hr_Shift_Plan_V3"];
                 DataColumn[] columnArray = new DataColumn[] { this.DataSet.Tables["Dm_Hr_Shift_Plan_V3"].Columns["colum_name"] };
                 table.PrimaryKey = columnArray;
 
                 sql_dm = "select * from Hr_Shift_DataList ";
-                command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql_dm);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, "Hr_Shift_DataList");
+                command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql_dm);
+                this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, "Hr_Shift_DataList");
                 DataTable table_list = this.DataSet.Tables["Hr_Shift_DataList"];
                 DataColumn[] columnList = new DataColumn[] { this.DataSet.Tables["Hr_Shift_DataList"].Columns["colum_name"] };
                 table_list.PrimaryKey = columnList;
@@ -184,14 +184,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             if (DataSet.Tables.IndexOf("Hr_Time_Work") < 0)
             {
-                DataTable table_time_work = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByFilter(this.DataSet, "Hr_Time_Work", "0=1");
+                DataTable table_time_work = this.GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "Hr_Time_Work", "0=1");
             }
 
             // The check is "< 1", not "< 0", so the structure is reloaded whenever the table sits
             // at index 0 as well.
             if (DataSet.Tables.IndexOf("Hr_Time_Work_v2") < 1)
             {
-                DataTable table_v2 = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "Hr_Time_Work_v2", "*", "0=1");
+                DataTable table_v2 = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Hr_Time_Work_v2", "*", "0=1");
                 DataTable table_key = this.DataSet.Tables["Hr_Time_Work_v2"];
                 DataColumn[] columnKey = new DataColumn[] { this.DataSet.Tables["Hr_Time_Work_v2"].Columns["id"] };
                 table_key.PrimaryKey = columnKey;
@@ -206,10 +206,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // The short names found here narrow the shift catalogue below to the current user's
             // own active shifts. An employee with no rows leaves it unfiltered.
             sql = "select short_name from Dm_Hr_Shift_Plan_V3 where status='TF' and employee_status <> 'RES' and employee_status<> 'DIE' and employee_id=@employee_id";
-            command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@employee_id", DbType.String, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId);
+            command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(command, "@employee_id", DbType.String, this.GARRERIAMain.UserInfo.EmployeeId);
             if (DataSet.Tables["Dm_Hr_Shift_Employee"] != null) DataSet.Tables["Dm_Hr_Shift_Employee"].Clear();
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, "Dm_Hr_Shift_Employee");
+            this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, "Dm_Hr_Shift_Employee");
             if (this.DataSet.Tables["Dm_Hr_Shift_Employee"].Rows.Count > 0)
             {
                 foreach (DataRow r in this.DataSet.Tables["Dm_Hr_Shift_Employee"].Rows)
@@ -243,8 +243,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 sql = Globals.GetString(sql, " and (int_date>0 and short_name in (", shift_code, "))");
             }
             sql = Globals.GetString(sql, " order by int_date ");
-            command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, "Dm_Hr_Shift");
+            command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, "Dm_Hr_Shift");
             DataTable table_shift = this.DataSet.Tables["Dm_Hr_Shift"];
             // org_id becomes the catalogue key, so duplicate org_id values in the active shifts
             // would make this throw.
@@ -269,8 +269,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             sql = Globals.GetString(sql, " '' as description,'' as hr_contract_name,'' as hr_title_id,'' as hr_title_name,'' as date_end,'' as date_end_working,'' as date_start,'' as date_start_working,'' as employee_status,");
             sql = Globals.GetString(sql, "'' as employee_id,'' as employee_code,'' as fullname_vn,'' as pr_organization_id,'' as pr_organization_name,'' as shift_day,'' as shift_night,'' as sum_hour,'' as sum_hour_not_included,'' as start_hour,'' as hr_organization_id,'' as hr_organization_name,'' id,'' as shift_id,'' as shift_code,'' as hr_shift_name");
-            DbCommand cmd_select = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd_select, this.DataSet, this.TableName);
+            DbCommand cmd_select = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.LoadDataSet(cmd_select, this.DataSet, this.TableName);
             this.DataTable = DataSet.Tables[TableName];
         }
 
@@ -284,11 +284,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             sql += " left join Hrv_Last_Contract on Hr_Shift_Plan.employee_id = Hrv_Last_Contract.employee_id";
             sql += " WHERE Hr_Shift_Plan.Date_start >= @day_start and Hr_Shift_Plan.Date_start<= @day_End";
             sql += " and Hr_Shift_Plan.employee_id = @employee_id";
-            DbCommand command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@day_start", DbType.DateTime, day_start);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@day_End", DbType.DateTime, day_end);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@employee_id", DbType.String, idvalue);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, TableName);
+            DbCommand command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(command, "@day_start", DbType.DateTime, day_start);
+            this.GARRERIAMain.DbMain.AddInParameter(command, "@day_End", DbType.DateTime, day_end);
+            this.GARRERIAMain.DbMain.AddInParameter(command, "@employee_id", DbType.String, idvalue);
+            this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, TableName);
 
             DataTable = DataSet.Tables[TableName];
 
@@ -314,10 +314,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     DbCommand command;
                     if (DataSet.Tables["Hr_Shift_Plan_Year"] != null) DataSet.Tables["Hr_Shift_Plan_Year"].Clear();
                     sql = "select * from Hr_Shift_Plan_Year where period_year =@period_year";
-                    command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@period_year", DbType.Int32, day_start.Year);
+                    command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                    this.GARRERIAMain.DbMain.AddInParameter(command, "@period_year", DbType.Int32, day_start.Year);
 
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, "Hr_Shift_Plan_Year");
+                    this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, "Hr_Shift_Plan_Year");
 
                     // Automatic plan rows are fetched only when day_work falls inside the period.
                     // It covers one day, from day_work to the next day.
@@ -325,8 +325,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         // These system variables are passed as the ';'-separated org code list and
                         // the scheduling exclusion list for Auto_Shift_Plan.
-                        string week_start = ((object)((GARRERIAMainBase)this.GARRERIAMain).SystemVars["install_date"]).ToString();
-                        string week_start_second = ((object)((GARRERIAMainBase)this.GARRERIAMain).SystemVars["install_date_second"]).ToString();
+                        string week_start = ((object)this.GARRERIAMain.SystemVars["install_date"]).ToString();
+                        string week_start_second = ((object)this.GARRERIAMain.SystemVars["install_date_second"]).ToString();
 
                         Auto_Shift_Plan(day_work, day_work.AddDays(1), week_start, week_start_second);
                     }
@@ -343,12 +343,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             ") or (date_start <= ", "@date_start", " and date_end >= ", "@date_end",
                             ")" };
                         sql = string.Concat(sql_reason);
-                        command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                        string shift_default = ((object)((GARRERIAMainBase)this.GARRERIAMain).SystemVars["pr_time_component_default"]).ToString();
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@id", DbType.String, shift_default);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@date_start", DbType.DateTime, day_start);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@date_end", DbType.DateTime, day_end);
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, "Dm_Hr_Shift_Reason");
+                        command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                        string shift_default = ((object)this.GARRERIAMain.SystemVars["pr_time_component_default"]).ToString();
+                        this.GARRERIAMain.DbMain.AddInParameter(command, "@id", DbType.String, shift_default);
+                        this.GARRERIAMain.DbMain.AddInParameter(command, "@date_start", DbType.DateTime, day_start);
+                        this.GARRERIAMain.DbMain.AddInParameter(command, "@date_end", DbType.DateTime, day_end);
+                        this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, "Dm_Hr_Shift_Reason");
                     }
 
                     string employeeStatus = HR.Hr_Default_Values.GetEmployee_Status_Default(this.GARRERIAMain);
@@ -363,17 +363,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // The 0001/01/01 sentinel is treated like null, meaning an open start or end
                     // date. The organisation ID lists are concatenated into the SQL text, not
                     // passed as parameters.
-                    sql = Globals.GetString(sql, " where ((Hr_Employee.date_end>=@day_start or Hr_Employee.date_end is null or Hr_Employee.date_end = cast('0001/01/01 12:00' as datetime))) and (Hr_Employee.date_start<=@day_end or Hr_Employee.date_start is null or Hr_Employee.date_start = cast('0001/01/01 12:00' as datetime)) and (Hr_Employee.employee_status<>@employee_status And Hr_Employee.employee_status<>'RES')  and Hr_Employee.employee_id=Hrv_Last_Contract.employee_id and Hr_Employee.organization_id in (" + ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ListOrganizationID + ") and Hr_Employee.pr_organization_id in (" + ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ListPrOrganizationID + ")");
+                    sql = Globals.GetString(sql, " where ((Hr_Employee.date_end>=@day_start or Hr_Employee.date_end is null or Hr_Employee.date_end = cast('0001/01/01 12:00' as datetime))) and (Hr_Employee.date_start<=@day_end or Hr_Employee.date_start is null or Hr_Employee.date_start = cast('0001/01/01 12:00' as datetime)) and (Hr_Employee.employee_status<>@employee_status And Hr_Employee.employee_status<>'RES')  and Hr_Employee.employee_id=Hrv_Last_Contract.employee_id and Hr_Employee.organization_id in (" + this.GARRERIAMain.UserInfo.ListOrganizationID + ") and Hr_Employee.pr_organization_id in (" + this.GARRERIAMain.UserInfo.ListPrOrganizationID + ")");
                     sql = Globals.GetString(sql, " and Hr_Work_Day.employee_id=Hr_Employee.employee_id ");
                     sql = Globals.GetString(sql, " order by employee_code ");
-                    command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@day_start", DbType.DateTime, day_start);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@day_end", DbType.DateTime, day_end);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@shift_id", DbType.String, Dm_Hr_Shift.Default_shiftid(GARRERIAMain));
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@employee_status", DbType.String, employeeStatus);
+                    command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                    this.GARRERIAMain.DbMain.AddInParameter(command, "@day_start", DbType.DateTime, day_start);
+                    this.GARRERIAMain.DbMain.AddInParameter(command, "@day_end", DbType.DateTime, day_end);
+                    this.GARRERIAMain.DbMain.AddInParameter(command, "@shift_id", DbType.String, Dm_Hr_Shift.Default_shiftid(GARRERIAMain));
+                    this.GARRERIAMain.DbMain.AddInParameter(command, "@employee_status", DbType.String, employeeStatus);
 
                     if (DataSet.Tables[TableName] != null) DataSet.Tables[TableName].Clear();
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, TableName);
+                    this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, TableName);
 
                     DataTable = DataSet.Tables[TableName];
                     DataColumn[] c2 = new DataColumn[1];
@@ -549,14 +549,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 sql = Globals.GetString(sql, "1=1");
             }
             sql = Globals.GetString(sql, " order by employee_id, date_start");
-            command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@from_date", DbType.DateTime, start_date.AddMinutes(-1));
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@to_date", DbType.DateTime, end_date);
+            command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(command, "@from_date", DbType.DateTime, start_date.AddMinutes(-1));
+            this.GARRERIAMain.DbMain.AddInParameter(command, "@to_date", DbType.DateTime, end_date);
             if (_sp_org.Length > 0)
             {
                 for (int i = 0; i < _sp_org.Length; i++)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@org_" + i.ToString(), DbType.String, _sp_org[i]);
+                    this.GARRERIAMain.DbMain.AddInParameter(command, "@org_" + i.ToString(), DbType.String, _sp_org[i]);
                 }
             }
             if (_sp_org_day.Length > 0)
@@ -565,12 +565,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     if (_sp_org_day[i].ToString() != string.Empty)
                     {
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@day_" + i.ToString(), DbType.String, _sp_org_day[i]);
+                        this.GARRERIAMain.DbMain.AddInParameter(command, "@day_" + i.ToString(), DbType.String, _sp_org_day[i]);
                     }
                 }
             }
             if (DataSet.Tables["Hr_Shift_EmployeeData"] != null) DataSet.Tables["Hr_Shift_EmployeeData"].Clear();
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(command, this.DataSet, "Hr_Shift_EmployeeData");
+            this.GARRERIAMain.DbMain.LoadDataSet(command, this.DataSet, "Hr_Shift_EmployeeData");
         }
 
         public static string GetShift_ofDate(GARRERIAMain ftsmain, string employee_id, DateTime day_work)
@@ -581,10 +581,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // contains work_date is read, and no match returns empty.
                 string[] ss = new string[] { "select shift_", day_work.Day.ToString(), " from Hr_Shift_Plan where employee_id=", "@employee_id", " and ", "@work_date", " between date_start and date_end" };
                 string sql = string.Concat(ss);
-                DbCommand command = ((GARRERIAMainBase)ftsmain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)ftsmain).DbMain.AddInParameter(command, "@employee_id", DbType.String, employee_id);
-                ((GARRERIAMainBase)ftsmain).DbMain.AddInParameter(command, "@work_date", DbType.DateTime, day_work);
-                object value = ((GARRERIAMainBase)ftsmain).DbMain.ExecuteScalar(command);
+                DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
+                ftsmain.DbMain.AddInParameter(command, "@employee_id", DbType.String, employee_id);
+                ftsmain.DbMain.AddInParameter(command, "@work_date", DbType.DateTime, day_work);
+                object value = ftsmain.DbMain.ExecuteScalar(command);
                 if (value != null)
                 {
                     if (value != DBNull.Value)
@@ -808,10 +808,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 sql = Globals.GetString(sql, " from Dm_Hr_Shift where CONVERT(DATE, @day_work) BETWEEN Dm_Hr_Shift.start_date AND Dm_Hr_Shift.end_date ");
                 sql = Globals.GetString(sql, " and pr_organization_id = @pr_organization_id and status = 'TF' and int_date>0");
                 sql = sql + " order by int_date";
-                DbCommand command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@day_work", DbType.DateTime, date_start_select);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@pr_organization_id", DbType.String, prOrg);
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(command, "query");
+                DbCommand command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                this.GARRERIAMain.DbMain.AddInParameter(command, "@day_work", DbType.DateTime, date_start_select);
+                this.GARRERIAMain.DbMain.AddInParameter(command, "@pr_organization_id", DbType.String, prOrg);
+                DataTable tbl = this.GARRERIAMain.DbMain.LoadDataTable(command, "query");
                 // ts_end counts days from date_start to date_end_select and bounds how many slots
                 // are consumed, skipped ones included. ts_start is the part of that count that is
                 // skipped.
@@ -885,10 +885,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     " ,isnull((select min(view_order) from Dm_HR_Organization where org_id in (select org_id from Hrv_Get_OrganizationAll where Hrv_Get_OrganizationAll.view_str like b.view_str + '%')), 0) as int_temp");
                 sql = Globals.GetString(sql,
                     " from Dm_HR_Organization as b where process_start_date <= @day_work", " and b.pr_organization_id = @org_id", " and isnull(process_end_date, @day_work) >= @day_work");
-                DbCommand command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@day_work", DbType.DateTime, date_start);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@org_id", DbType.String, prOrg);
-                DataTable tbl = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(command, "query");
+                DbCommand command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                this.GARRERIAMain.DbMain.AddInParameter(command, "@day_work", DbType.DateTime, date_start);
+                this.GARRERIAMain.DbMain.AddInParameter(command, "@org_id", DbType.String, prOrg);
+                DataTable tbl = this.GARRERIAMain.DbMain.LoadDataTable(command, "query");
 
                 // Organisation rows take priority. The catalogue fallback is used only when none
                 // match. The result is a where-clause fragment, and empty means no match or an
@@ -913,10 +913,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 sql_insert = string.Empty;
                 sql = "select b.org_code as org_id, b.int_date, b.int_date_Org as int_temp from Dm_Hr_Shift as b where b.start_date <= @day_work";
                 sql = Globals.GetString(sql, " and b.pr_organization_id = @org_id", " and b.end_date >= @day_work and b.status = 'TF'");
-                command = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@day_work", DbType.DateTime, date_start);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(command, "@org_id", DbType.String, prOrg);
-                tbl = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(command, "query");
+                command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                this.GARRERIAMain.DbMain.AddInParameter(command, "@day_work", DbType.DateTime, date_start);
+                this.GARRERIAMain.DbMain.AddInParameter(command, "@org_id", DbType.String, prOrg);
+                tbl = this.GARRERIAMain.DbMain.LoadDataTable(command, "query");
                 if (tbl.Rows.Count > 0)
                 {
                     foreach (DataRow row in tbl.Rows)

@@ -49,10 +49,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             // The localized "added" text is used both as the status column name and as a status
             // value. It must be set before LoadFields and LoadEmptyData, which build that column.
-            ADDNEW_CHANGE_ = (((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Hr_List_Status_Import.ADD_NEW, "( Đã thêm mới )"));
-            NO_CHANGE_ = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Hr_List_Status_Import.NO_CHANGE, "( Không thay đổi )");
-            NOT_FOUND_ = (((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Hr_List_Status_Import.NOT_FOUND, "( Không tìm thấy )"));
-            MODIFI_ = (((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Hr_List_Status_Import.MODIFI, "( Đã sửa )"));
+            ADDNEW_CHANGE_ = (GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.ADD_NEW, "( Đã thêm mới )"));
+            NO_CHANGE_ = GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.NO_CHANGE, "( Không thay đổi )");
+            NOT_FOUND_ = (GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.NOT_FOUND, "( Không tìm thấy )"));
+            MODIFI_ = (GARRERIAMain.ResourceManager.GetLocalizedText(Hr_List_Status_Import.MODIFI, "( Đã sửa )"));
             
             if (!isempty)
                 LoadData();

@@ -53,9 +53,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                 #region [Load nghỉ phép ngày hiện tại]
                 sql = GARRERIA.Global.I18N.getSql(ObjectBaseMeta.Tables["HR_EMPLOYEE_LEAVE"].Select, GARRERIAMain.SL, "SELECT_HR_EMPLOYEE_LEAVE_LIST_CUR_DAY");
-                cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, HR_Enums_Columns.EMPLOYEE_ID, DbType.DateTime, cb8d368a79b7aad7e47559a9683fcd4d0);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, HR_Enums_Utils.HR_EMPLOYEE_LEAVE);
+                cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                GARRERIAMain.DbMain.AddInParameter(cmd, HR_Enums_Columns.EMPLOYEE_ID, DbType.DateTime, cb8d368a79b7aad7e47559a9683fcd4d0);
+                GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, HR_Enums_Utils.HR_EMPLOYEE_LEAVE);
                 #endregion
 
                 // Cleared for the same reason as the leave list, so detail rows from an earlier
@@ -73,10 +73,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // in the bound STATUS parameter below.
                 t_parameters[9] = HR_Employee_Leave_Status.OK;
                 sql = GARRERIA.Global.I18N.getSql(ObjectBaseMeta.Tables["HR_EMPLOYEE_LEAVE_TIME"].Select, t_parameters);
-                cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, HR_Enums_Columns.EMPLOYEE_ID, DbType.DateTime, cb8d368a79b7aad7e47559a9683fcd4d0);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "STATUS", DbType.String, HR_Employee_Leave_Status.OK);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, HR_Enums_Utils.HR_EMPLOYEE_LEAVE_TIME);
+                cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                GARRERIAMain.DbMain.AddInParameter(cmd, HR_Enums_Columns.EMPLOYEE_ID, DbType.DateTime, cb8d368a79b7aad7e47559a9683fcd4d0);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "STATUS", DbType.String, HR_Employee_Leave_Status.OK);
+                GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, HR_Enums_Utils.HR_EMPLOYEE_LEAVE_TIME);
                 #endregion
 
             }

@@ -27,8 +27,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 SqlCommand += " and A.EMPLOYEE_ID = " + Constants.FORMAT_PARAM + "EMPLOYEE_ID";
             }
 
-            if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization)
-                if (((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID == string.Empty)
+            if (GARRERIAMain.IsMultiOrganization)
+                if (GARRERIAMain.UserInfo.OrganizationID == string.Empty)
                 {
                     SqlCommand += " and " + this.GetOrganizationFilter().Replace("AND", "");
                 }
@@ -38,25 +38,25 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 SqlCommand += " and " + list_pr_org.Replace("AND", "");
             }
 
-            if (((GARRERIAMainBase)GARRERIAMain).UserInfo.ListPrOrganizationID.Length > 0)
+            if (GARRERIAMain.UserInfo.ListPrOrganizationID.Length > 0)
             {
-                SqlCommand += " and " + Functions.PopulateString(((GARRERIAMainBase)GARRERIAMain).UserInfo.ListPrOrganizationID);
+                SqlCommand += " and " + Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID);
             }
 
             SqlCommand += " order by EMPLOYEE_ID, WORK_DAY, [INDEX]";
 
-            DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SqlCommand);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "DEPARTMENT_ID", DbType.String, this.c6b4f6a366168592a05501d647adcafbb);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "daystart", DbType.DateTime, daystart);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "dayend", DbType.DateTime, dayend);
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SqlCommand);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "DEPARTMENT_ID", DbType.String, this.c6b4f6a366168592a05501d647adcafbb);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "daystart", DbType.DateTime, daystart);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "dayend", DbType.DateTime, dayend);
             if (employeeid.Length > 0)
             {
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, employeeid);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, employeeid);
             }
             // Clear Table
             if (DataTable != null) DataTable.Clear();
             // Load Data Table
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             // DataTable
             DataTable = DataSet.Tables[TableName];
             this.c054437dbcf941561c09ac3317d27d58d = DataTable.Copy();
@@ -71,13 +71,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 + " on A.WORK_DAY = " + Constants.FORMAT_PARAM + "daystart"
                 + " AND A.EMPLOYEE_ID = E.EMPLOYEE_ID where 1 = 1"
                 + " order by EMPLOYEE_ID, WORK_DAY";
-            cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SqlCommand_Other);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "daystart", DbType.DateTime, daystart);
+            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SqlCommand_Other);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "daystart", DbType.DateTime, daystart);
             if (DataSet.Tables["Hr_Work_Shift_Detail_Tmp"] != null)
             {
                 DataSet.Tables["Hr_Work_Shift_Detail_Tmp"].Clear();
             }
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, "Hr_Work_Shift_Detail_Tmp");
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Hr_Work_Shift_Detail_Tmp");
 
         }
 
@@ -102,16 +102,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 SqlCommand += " AND " + list_pr_org;
             }
-            if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization)
-                if (((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID == string.Empty)
+            if (GARRERIAMain.IsMultiOrganization)
+                if (GARRERIAMain.UserInfo.OrganizationID == string.Empty)
                 {
                     SqlCommand += " and " + this.GetOrganizationFilter().Replace("AND", "");
                 }
             SqlCommand += " ORDER BY EMPLOYEE_ID, WORK_DAY, [INDEX]";
-            DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SqlCommand);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "WORK_DAY", DbType.DateTime, date_import);
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SqlCommand);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "WORK_DAY", DbType.DateTime, date_import);
             // Load Data Table
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             // DataTable
             DataTable = DataSet.Tables[TableName];
             // Other DataTable

@@ -109,8 +109,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 					EndEdit();
 					CheckBusinessRules();
 					string SQL = FTSSQLStringHelper.SqlText_Work_Time_Tmp(TableName);
-					DbCommand dbCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(SQL);
-					DataTable dt2 = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(dbCommand, this.TableName);
+					DbCommand dbCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
+					DataTable dt2 = base.GARRERIAMain.DbMain.LoadDataTable(dbCommand, this.TableName);
 					// The key on EmployeeCheckSum makes a second added row with the same checksum
 					// fail at Rows.Add, inside the transaction, so nothing is written.
 					dt2.PrimaryKey = new DataColumn[1] { dt2.Columns[ColumnName.EmployeeCheckSum] };
@@ -131,7 +131,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 					}
 					try
 					{
-						using (var conn = new SqlConnection(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetConnectionString()))
+						using (var conn = new SqlConnection(base.GARRERIAMain.DbMain.GetConnectionString()))
 						{
 							conn.Open();
 							using (var transaction = conn.BeginTransaction())

@@ -12,16 +12,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         public void LoadDataWithEmployee(string employeeid, DateTime daystart, DateTime dayend, string list_pr_org)
         {
-            string sql = "SELECT * FROM Hr_Time_Work A LEFT JOIN Hr_Employees B ON A.EmployeeID = B.EmployeeID  WHERE CAST(Work_Date AS DATE) >= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart") + " AND CAST(Work_Date AS DATE) <= " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("dayend");
+            string sql = "SELECT * FROM Hr_Time_Work A LEFT JOIN Hr_Employees B ON A.EmployeeID = B.EmployeeID  WHERE CAST(Work_Date AS DATE) >= " + this.GARRERIAMain.BuildParameterName("daystart") + " AND CAST(Work_Date AS DATE) <= " + this.GARRERIAMain.BuildParameterName("dayend");
 
             if (employeeid.Length > 3)
             {
-                sql += " AND A.EmployeeID = " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("employeeid");
+                sql += " AND A.EmployeeID = " + this.GARRERIAMain.BuildParameterName("employeeid");
             }
 
-            if (((GARRERIAMainBase)this.GARRERIAMain).IsMultiOrganization)
+            if (this.GARRERIAMain.IsMultiOrganization)
             {
-                if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID != "21")
+                if (this.GARRERIAMain.UserInfo.OrganizationID != "21")
                 {
                     sql += " AND B.OrganizationID " + this.GetOrganizationFilter().Replace("'", string.Empty);
                 }
@@ -29,22 +29,22 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
             if (list_pr_org.Length > 3) { sql += " AND B.OrganizationID " + list_pr_org.Replace("'", string.Empty); }
 
-            if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ListPrOrganizationID.Length > 3)
+            if (this.GARRERIAMain.UserInfo.ListPrOrganizationID.Length > 3)
             {
-                sql += " AND B.PrOrganizationID IN " + Functions.PopulateString(((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ListPrOrganizationID);
+                sql += " AND B.PrOrganizationID IN " + Functions.PopulateString(this.GARRERIAMain.UserInfo.ListPrOrganizationID);
             }
 
             sql += " ORDER BY A.EmployeeID, Work_Date";
-            DbCommand dbCmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            DbCommand dbCmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "daystart", DbType.Date, daystart);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "dayend", DbType.Date, dayend);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCmd, "daystart", DbType.Date, daystart);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCmd, "dayend", DbType.Date, dayend);
             if (employeeid.Length > 3)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "employeeid", DbType.String, employeeid);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCmd, "employeeid", DbType.String, employeeid);
             }
             if (DataTable != null) { DataTable.Clear(); }
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCmd, DataSet, TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
 
             this.c054437dbcf941561c09ac3317d27d58d = DataTable.Copy();
@@ -60,26 +60,26 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 string[] cmd_TealH = new string[15];
                 cmd_TealH[0] = "SELECT * FROM Hr_Timekeeping_LeaveHoliday WHERE Convert(Date,FromDate) = ";
-                cmd_TealH[1] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
+                cmd_TealH[1] = this.GARRERIAMain.BuildParameterName("daystart");
                 cmd_TealH[2] = " AND Convert(Date,ToDate) = ";
-                cmd_TealH[3] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
+                cmd_TealH[3] = this.GARRERIAMain.BuildParameterName("daystart");
                 cmd_TealH[4] = " AND HoliDayType = 1 AND PaidStatusDefaulf = 1 AND HolidayID NOT IN(SELECT HolidayID FROM Hr_Timework_Fill_Timekeeping WHERE CAST(WorkDate as Date) < ";
-                cmd_TealH[5] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
+                cmd_TealH[5] = this.GARRERIAMain.BuildParameterName("daystart");
                 cmd_TealH[6] = " AND LEN(isnull(TimeIn,'')) >0 ) UNION SELECT * FROM Hr_Timekeeping_LeaveHoliday WHERE Convert(Date,FromDate) = ";
-                cmd_TealH[7] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
+                cmd_TealH[7] = this.GARRERIAMain.BuildParameterName("daystart");
                 cmd_TealH[8] = " AND Convert(Date,ToDate) != ";
-                cmd_TealH[9] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
+                cmd_TealH[9] = this.GARRERIAMain.BuildParameterName("daystart");
                 cmd_TealH[10] = " AND HoliDayType = 1 AND PaidStatusDefaulf = 1 AND HolidayID NOT IN(SELECT HolidayID FROM Hr_Timework_Fill_Timekeeping WHERE CAST(WorkDate as Date) < ";
-                cmd_TealH[11] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
+                cmd_TealH[11] = this.GARRERIAMain.BuildParameterName("daystart");
                 cmd_TealH[12] = " AND LEN(isnull(TimeIn,'')) >0 ) UNION SELECT * FROM Hr_Timekeeping_LeaveHoliday WHERE CAST(FromDate as Date) < ";
-                cmd_TealH[13] = ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("daystart");
+                cmd_TealH[13] = this.GARRERIAMain.BuildParameterName("daystart");
                 cmd_TealH[14] = " AND HoliDayType = 1 AND PaidStatusDefaulf = 1";
                 string cmdLeaveTH = string.Concat(cmd_TealH);
 
-                DbCommand dbCmdLeaveTH = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(cmdLeaveTH);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCmdLeaveTH, "daystart", DbType.Date, daystart);
+                DbCommand dbCmdLeaveTH = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmdLeaveTH);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCmdLeaveTH, "daystart", DbType.Date, daystart);
                 if (DataSet.Tables["Hr_Timekeeping_LeaveHoliday"] != null) { DataSet.Tables["Hr_Timekeeping_LeaveHoliday"].Clear(); }
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCmdLeaveTH, DataSet, "Hr_Timekeeping_LeaveHoliday");
+                this.GARRERIAMain.DbMain.LoadDataSet(dbCmdLeaveTH, DataSet, "Hr_Timekeeping_LeaveHoliday");
             }
         }
 
@@ -90,26 +90,26 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             msg_err = string.Empty;
             if (DataTable != null) { DataTable.Clear(); }
-            string sql = "SELECT TL.EmployeeID, TL.TL_Name, TL.ShiftID,OrganizationID FROM Hr_Time_Lock TL WHERE " + ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName("fr_Date");
+            string sql = "SELECT TL.EmployeeID, TL.TL_Name, TL.ShiftID,OrganizationID FROM Hr_Time_Lock TL WHERE " + this.GARRERIAMain.BuildParameterName("fr_Date");
             if (list_employeeid.Length > 3) { sql += " AND TL.EmployeeID " + list_employeeid; }
             if (list_pr_org.Length > 3) { sql += " AND TL.PrOrganizationID IN " + list_pr_org; }
-            if (((GARRERIAMainBase)this.GARRERIAMain).IsMultiOrganization)
+            if (this.GARRERIAMain.IsMultiOrganization)
             {
-                if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID != "21")
+                if (this.GARRERIAMain.UserInfo.OrganizationID != "21")
                 {
                     sql += " AND TL.OrganizationID " + this.GetOrganizationFilter().Replace("'", string.Empty);
                 }
             }
 
-            if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ListPrOrganizationID.Length > 3)
+            if (this.GARRERIAMain.UserInfo.ListPrOrganizationID.Length > 3)
             {
-                sql += " AND TL.PrOrganizationID IN " + Functions.PopulateString(((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ListPrOrganizationID);
+                sql += " AND TL.PrOrganizationID IN " + Functions.PopulateString(this.GARRERIAMain.UserInfo.ListPrOrganizationID);
             }
 
             sql += " ORDER BY TL.EmployeeID";
-            DbCommand dbCmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCmd, "fr_Date", DbType.Date, date_import);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCmd, DataSet, TableName);
+            DbCommand dbCmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            this.GARRERIAMain.DbMain.AddInParameter(dbCmd, "fr_Date", DbType.Date, date_import);
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
 
             LoadOtherDm();

@@ -40,24 +40,24 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     /// Danh sách nhân viên đã được gửi mail, mỗi nhân viên cách nhau dấu ";"
                     list_sent = string.Empty;
 
-                    string emailHost = ((GARRERIAMainBase)GARRERIAMain).SystemVars["email_host"].ToString();
-                    string emailSend = ((GARRERIAMainBase)GARRERIAMain).SystemVars["email_Send"].ToString();
+                    string emailHost = GARRERIAMain.SystemVars["email_host"].ToString();
+                    string emailSend = GARRERIAMain.SystemVars["email_Send"].ToString();
                     // The SMTP password is read from the email_Address setting and decrypted; the
                     // login user is emailSend.
-                    string emailPassword = Functions.Decrypt(((GARRERIAMainBase)GARRERIAMain).SystemVars["email_Address"].ToString());
+                    string emailPassword = Functions.Decrypt(GARRERIAMain.SystemVars["email_Address"].ToString());
 
                     // Convert.ToInt16 throws for a port above 32767.
-                    int emailPort = Convert.ToInt16(((GARRERIAMainBase)GARRERIAMain).SystemVars["email_port"].ToString());
-                    int emailTimeout = Convert.ToInt32(((GARRERIAMainBase)GARRERIAMain).SystemVars["email_timeout"].ToString());
-                    bool emailEnableSsl = Convert.ToBoolean(((GARRERIAMainBase)GARRERIAMain).SystemVars["email_enableSsl"].ToString());
+                    int emailPort = Convert.ToInt16(GARRERIAMain.SystemVars["email_port"].ToString());
+                    int emailTimeout = Convert.ToInt32(GARRERIAMain.SystemVars["email_timeout"].ToString());
+                    bool emailEnableSsl = Convert.ToBoolean(GARRERIAMain.SystemVars["email_enableSsl"].ToString());
 
-                    string emailDisplayName = ((GARRERIAMainBase)GARRERIAMain).SystemVars["email_display_name"].ToString();
-                    string is_test_mode = ((GARRERIAMainBase)GARRERIAMain).SystemVars["testmode"].ToString();
+                    string emailDisplayName = GARRERIAMain.SystemVars["email_display_name"].ToString();
+                    string is_test_mode = GARRERIAMain.SystemVars["testmode"].ToString();
 
-                    string email_addres_cc = ((GARRERIAMainBase)GARRERIAMain).SystemVars["email_address_cc"].ToString();
+                    string email_addres_cc = GARRERIAMain.SystemVars["email_address_cc"].ToString();
                     string[] arr_email_addres_cc = email_addres_cc.Split(new char[] { ';' });
 
-                    bool is_cc_superior = Convert.ToBoolean(((GARRERIAMainBase)GARRERIAMain).SystemVars["is_cc_superior"].ToString());
+                    bool is_cc_superior = Convert.ToBoolean(GARRERIAMain.SystemVars["is_cc_superior"].ToString());
 
                     #region Lấy thông tin quản lý trực tiếp của nhân viên
                     DataTable dt_config = null;
@@ -65,13 +65,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         string strSQLConfig = "SELECT e.em_code, d.em_supervisor_direct_email AS superior_email, d.em_supervisor_direct_name AS superior_name"
                                               + " FROM HRM_Employee e WITH (NOLOCK) INNER JOIN HRM_Department d WITH (NOLOCK) ON d.system_id = e.system_parent_id"
-                                              + " WHERE e.date_start <= " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("work_date")
-                                              + " AND (e.date_end IS NULL OR e.date_end >= " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("work_date")
+                                              + " WHERE e.date_start <= " + GARRERIAMain.BuildParameterName("work_date")
+                                              + " AND (e.date_end IS NULL OR e.date_end >= " + GARRERIAMain.BuildParameterName("work_date")
                                               + ")";
-                        DbCommand cmdConfig = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQLConfig);
+                        DbCommand cmdConfig = GARRERIAMain.DbMain.GetSqlStringCommand(strSQLConfig);
 
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmdConfig, "work_date", DbType.DateTime, Work_Date);
-                        dt_config = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmdConfig, "tblSuperior");
+                        GARRERIAMain.DbMain.AddInParameter(cmdConfig, "work_date", DbType.DateTime, Work_Date);
+                        dt_config = GARRERIAMain.DbMain.LoadDataTable(cmdConfig, "tblSuperior");
                         // The primary key on em_code lets Rows.Find look up each employee's
                         // supervisor; a duplicate em_code from the query would make setting the
                         // key throw.
@@ -99,19 +99,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 {
                                     m_do_work = Convert.ToDateTime(dr["do_work"]);
 
-                                    subject = emailDisplayName.ToString() + " " + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("chamcong_dimuon", "Bạn chấm công đi muộn ngày")
+                                    subject = emailDisplayName.ToString() + " " + GARRERIAMain.ResourceManager.GetLocalizedText("chamcong_dimuon", "Bạn chấm công đi muộn ngày")
                                                         + " " + m_do_work.ToString("dd/MM/yyyy") + " thời gian chấm công vào muộn " + Convert.ToDecimal(dr["num_late"]).ToString("n0") + " phút";
                                 }
                                 else if (is_out_early && Convert.ToInt16(dr["out_early"]) == 1)
                                 {
                                     m_do_work = Convert.ToDateTime(dr["do_work"]);
 
-                                    subject = emailDisplayName.ToString() + " " + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("chamcong_dira", "Bạn chấm công ra ngày")
+                                    subject = emailDisplayName.ToString() + " " + GARRERIAMain.ResourceManager.GetLocalizedText("chamcong_dira", "Bạn chấm công ra ngày")
                                                     + " " + m_do_work.ToString("dd/MM/yyyy") + " thời gian chấm công ra sớm " + Convert.ToDecimal(dr["num_out_early"]).ToString("n0") + " phút";
                                 }
                                 else if (is_forget && Convert.ToInt16(dr["is_miss_log"]) % 2 > 0)
                                 {
-                                    subject = emailDisplayName.ToString() + " " + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText
+                                    subject = emailDisplayName.ToString() + " " + GARRERIAMain.ResourceManager.GetLocalizedText
                                                     ("canhbaoquenchamcong", "Hệ thống chấm công ghi nhận bạn chưa chấm công ra")
                                                     + " " + dr["shift_name"].ToString() + " ngày " + Convert.ToDateTime(dr["work_date"]).ToString("dd/MM/yyyy");
                                 }
@@ -210,7 +210,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     // code; a text without placeholders leaves the subject
                                     // unchanged.
                                     mail.Subject = string.Format(
-                                        ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("tb_check_timekeeping", "Kiểm tra chấm công"),
+                                        GARRERIAMain.ResourceManager.GetLocalizedText("tb_check_timekeeping", "Kiểm tra chấm công"),
                                          m_em_name, " - ", m_em_sent);
 
                                     // The variable named subject holds the text built above and is
@@ -284,7 +284,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         Hr_Calculate_Timer_Log hcl = new Hr_Calculate_Timer_Log(GARRERIAMain, true);
 
                         hcl.Logging(m_now, DateTime.Now,
-                                       ((GARRERIAMainBase)GARRERIAMain).UserInfo.ClientMachineName, ((GARRERIAMainBase)GARRERIAMain).UserInfo.ClientIP,
+                                       GARRERIAMain.UserInfo.ClientMachineName, GARRERIAMain.UserInfo.ClientIP,
                                        "email Error", string.Empty, string.Empty, Day_Start.DayOfWeek.ToString() + "," + Day_Start.ToString("dd/MM/yyyy") + Environment.NewLine + "Number email Sent" + "," + num_em_sent + ";" + list_sent);
 
                         hcl.UpdateData();

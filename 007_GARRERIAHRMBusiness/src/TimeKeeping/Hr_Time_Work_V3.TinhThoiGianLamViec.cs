@@ -221,7 +221,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             string strArray1 = outTime;
             string[] str1 = strArray1.Split(',');
 
-            string _strserialnumber = "SELECT * FROM Hr_Time_Work WHERE Hr_Time_Work.Form_Date BETWEEN " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("FormDate") + " AND " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("ToDate");
+            string _strserialnumber = "SELECT * FROM Hr_Time_Work WHERE Hr_Time_Work.Form_Date BETWEEN " + GARRERIAMain.BuildParameterName("FormDate") + " AND " + GARRERIAMain.BuildParameterName("ToDate");
             DbCommand dbCommand;
             // A filter is added only when the list has a comma; one value alone never filters.
             // Parameter names carry the index so they stay unique.
@@ -230,7 +230,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 _strserialnumber = _strserialnumber + " And Hr_Time_Work.Im_Key in ( ";
                 for (int i = 0; i < (str.Length); i++)
                 {
-                    _strserialnumber = _strserialnumber + " " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Im_Key" + i.ToString());
+                    _strserialnumber = _strserialnumber + " " + GARRERIAMain.BuildParameterName("Im_Key" + i.ToString());
                     if (i < str.Length - 1)
                     {
                         _strserialnumber = _strserialnumber + ",";
@@ -247,7 +247,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // and in the parameters alike, so the names stay matched.
                     if (str1[i].ToString() != string.Empty)
                     {
-                        _strserialnumber = _strserialnumber + "Hr_Time_Work.Im_Key_Out <> " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Im_Key_out" + i.ToString());
+                        _strserialnumber = _strserialnumber + "Hr_Time_Work.Im_Key_Out <> " + GARRERIAMain.BuildParameterName("Im_Key_out" + i.ToString());
                         _strserialnumber = _strserialnumber + " AND ";
                     }
                 }
@@ -255,14 +255,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 _strserialnumber = _strserialnumber + "1 = 1";
             }
             _strserialnumber = _strserialnumber + " ORDER BY Hr_Time_Work.Form_Date";
-            dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(_strserialnumber);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "FormDate", DbType.DateTime, FromDate);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "ToDate", DbType.DateTime, ToDate);
+            dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(_strserialnumber);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "FormDate", DbType.DateTime, FromDate);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "ToDate", DbType.DateTime, ToDate);
             if (str.Length > 1)
             {
                 for (int i = 0; i < (str.Length); i++)
                 {
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "Im_Key" + i.ToString(), DbType.DateTime, str[i]);
+                    GARRERIAMain.DbMain.AddInParameter(dbCommand, "Im_Key" + i.ToString(), DbType.DateTime, str[i]);
                 }
             }
             if (str1.Length > 1)
@@ -271,7 +271,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     if (str1[i].ToString() != string.Empty)
                     {
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "Im_Key_out" + i.ToString(), DbType.DateTime, str1[i]);
+                        GARRERIAMain.DbMain.AddInParameter(dbCommand, "Im_Key_out" + i.ToString(), DbType.DateTime, str1[i]);
                     }
                 }
             }
@@ -280,7 +280,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 DataSet.Tables["hr_time_work"].Clear();
             }
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, "hr_time_work");
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "hr_time_work");
             this.c29be771ad6ae28d822a9a3ffd8de6a0b = new DataView(DataSet.Tables["hr_time_work"]);
         }
     }

@@ -21,18 +21,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // twice; DataTableCollection.Add throws on a duplicate name.
             if (DataSet.Tables.IndexOf("Hr_Time_Work_type_v4") < 0)
             {
-                DataTable tbl = ((GARRERIAMainBase) GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Time_Work_type_v4", "PR_ALL_DATA", "GETALL");
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Time_Work_type_v4", "PR_ALL_DATA", "GETALL");
             }
 
              if (DataSet.Tables.IndexOf("work_time_status_v4") < 0)
             {
-                DataTable tbl = ((GARRERIAMainBase) GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Work_Time_Status_V4",
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Work_Time_Status_V4",
                     "PR_ALL_DATA",
                     "GETALL");
             }
             if (DataSet.Tables.IndexOf("Hr_Time_Work_type_v4") < 0)
             {
-                DataTable tbl = ((GARRERIAMainBase) GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Time_Work_type_v4",
+                DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Time_Work_type_v4",
                     "PR_ALL_DATA",
                     "GETALL");
             }
@@ -96,7 +96,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                // The second filter is renamed so it applies to the employee's organisation, e.g.
                // "ORGANIZATION_ID IN (5)" becomes "EMPLOYEE_ORGANIZATION_ID IN (5)"; Replace is
                // case-sensitive.
-               DataTable tbl = ((GARRERIAMainBase) GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "" + "data",
+               DataTable tbl = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "" + "data",
                     "PR_ALL_DATA",
                     GetOrganizationFilter() + "" + GetPrOrganizationFilter().Replace(("ORGANIZATION_ID"), "EMPLOYEE_ORGANIZATION_ID") + "");
             }

@@ -97,11 +97,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Slots 0 and 1 stay null. Only user ID, client IP and machine name are filled in for
             // the log string.
             string[] key_log_bug = new string[7];
-            key_log_bug[2] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+            key_log_bug[2] = GARRERIAMain.UserInfo.UserID;
             key_log_bug[3] = string.Empty;
-            key_log_bug[4] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.ClientIP;
+            key_log_bug[4] = GARRERIAMain.UserInfo.ClientIP;
             key_log_bug[5] = string.Empty;
-            key_log_bug[6] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.ClientMachineName;
+            key_log_bug[6] = GARRERIAMain.UserInfo.ClientMachineName;
             string bug_log = Hr_Common_Function.GetStringLogData(key_log_bug);
             // The string is cut to 2000 characters. It is stored in CREATED_BY, so the cap
             // presumably matches that column's width.
@@ -109,8 +109,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // "where 1=0" returns no rows, only the schema. This gives an empty table with exactly
             // the Hr_Time_Work columns to use as the table-valued parameter.
             string sql = "select * from Hr_Time_Work where 1=0";
-            DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            DataTable dt = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmd, TableName);
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            DataTable dt = GARRERIAMain.DbMain.LoadDataTable(cmd, TableName);
             foreach (DataRow dr in DataTable.Rows)
             {
                 if (dr.RowState == DataRowState.Added)
@@ -148,17 +148,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     GARRERIAMain.SetConnectionEncryption(true);
                     sql = "v2.Hr_Time_Work_POST";
-                    cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+                    cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.Add(new SqlParameter("@Data", dt) { SqlDbType = SqlDbType.Structured });
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddOutParameter(cmd, "@Msg", DbType.String, 2000);
-                    int iReturn = ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteNonQuery(cmd);
+                    GARRERIAMain.DbMain.AddOutParameter(cmd, "@Msg", DbType.String, 2000);
+                    int iReturn = GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
                     // An empty @Msg means success. Any text is turned into an exception and
                     // AcceptChanges is skipped, so the rows stay Added and can be retried.
                     string Msg = cmd.Parameters["@Msg"].Value.ToString();
                     if (!Msg.Equals(string.Empty))
                     {
-                        throw new Exception(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.Business.that_bai", Msg));
+                        throw new Exception(GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRMBusiness.Business.that_bai", Msg));
                     }
                     // Changes are accepted only after the server reports success. The background
                     // log below reads DataSet after this point.
@@ -185,7 +185,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             fto.Para_Value = lstTableChange;
                             await Task.Run(() =>
                             {
-                                ((GARRERIAMainBase)GARRERIAMain).UpdateDataTableLogChange(DataSet, fto);
+                                GARRERIAMain.UpdateDataTableLogChange(DataSet, fto);
                             });
                         });
                     }
@@ -222,7 +222,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     // The lock here is per TimeWorkTypeId and Day_Start. This is unlike
                     // UpdateData, which checks only Day_Start.
-                    msg = string.Format("{0}\nBảng công {1} ngày {2} đã bị khóa, không thể sửa đổi, thêm, hoặc xóa", msg, ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("GARRERIATool.CommonManager.common", "khoa"), Day_Start.ToString("dd/MM/yyyy"));
+                    msg = string.Format("{0}\nBảng công {1} ngày {2} đã bị khóa, không thể sửa đổi, thêm, hoặc xóa", msg, GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIATool.CommonManager.common", "khoa"), Day_Start.ToString("dd/MM/yyyy"));
                     return false;
                 }
                 // With no pending changes, the method returns true without calling the database.
@@ -232,8 +232,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     CheckBusinessRules();
                     DateTime dtServer = GARRERIA.Base.Utilities.Functions.GetDateTimeServer(GARRERIAMain);
                     string sql = "select * from Hr_Time_Work where 1=0";
-                    DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                    DataTable dt = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(cmd, TableName);
+                    DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                    DataTable dt = GARRERIAMain.DbMain.LoadDataTable(cmd, TableName);
                     foreach (DataRow dr in DataTable.Rows)
                     {
                         if (dr.RowState == DataRowState.Added)
@@ -258,7 +258,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     {
                                         // Unlike UpdateData, CREATED_BY here holds the user's
                                         // local network value and not the composed log string.
-                                        drNew[dc.ColumnName] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.Local_network;
+                                        drNew[dc.ColumnName] = GARRERIAMain.UserInfo.Local_network;
                                     }
                                 }
                                 drNew.EndEdit();
@@ -274,11 +274,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         GARRERIAMain.SetConnectionEncryption(true);
                         sql = "v2.Hr_Time_Work_POST";
-                        cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+                        cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                         cmd.CommandType = CommandType.StoredProcedure;
                         cmd.Parameters.Add(new SqlParameter("@Data", dt) { SqlDbType = SqlDbType.Structured });
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddOutParameter(cmd, "@Msg", DbType.String, 2000);
-                        int iReturn = ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteNonQuery(cmd);
+                        GARRERIAMain.DbMain.AddOutParameter(cmd, "@Msg", DbType.String, 2000);
+                        int iReturn = GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
                         // err receives the procedure message. It is overwritten with ex.Message
                         // when the throw below is caught, and the combined text becomes that
                         // message.
@@ -343,7 +343,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (DataSet.Tables.IndexOf("Exp_Setfunction_Item") < 0)
                 {
                     string formName = "Exp_Setfunction_Item" + FormName + "Hr_Time_Work";
-                    DataTable dtTemp = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByCommand(DataSet, "Exp_Setfunction_Item", "EXP", string.Empty, formName);
+                    DataTable dtTemp = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Exp_Setfunction_Item", "EXP", string.Empty, formName);
                     // COLUMN_NAME is made the primary key so Rows.Find can look it up. Duplicate
                     // column names would make this assignment throw.
                     DataSet.Tables["Exp_Setfunction_Item"].PrimaryKey = new DataColumn[1] { DataSet.Tables["Exp_Setfunction_Item"].Columns["COLUMN_NAME"] };

@@ -89,12 +89,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         // Encryption is switched back off in finally, even when the call throws.
                         garreriaMain.SetConnectionEncryption(true);
                         string uspName = "HRM_TimeWork.dbo.usp_ot_OldToNewOvertimeTmp";
-                        System.Data.Common.DbCommand dbCommand = ((GARRERIAMainBase)garreriaMain).DbMain.GetSqlStringCommand(uspName);
+                        System.Data.Common.DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(uspName);
                         dbCommand.CommandType = CommandType.StoredProcedure;
 
                         // The whole table goes as one table-valued parameter in a single call.
                         dbCommand.Parameters.Add(new SqlParameter("@tblUpdate", tblUpdate) { SqlDbType = SqlDbType.Structured });
-                        int affectedRows = ((GARRERIAMainBase)garreriaMain).DbMain.ExecuteNonQuery(dbCommand);
+                        int affectedRows = garreriaMain.DbMain.ExecuteNonQuery(dbCommand);
               
                         return (true);
 

@@ -215,7 +215,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string filter_pr_org = ((GARRERIAMainBase)GARRERIAMain).UserInfo.ListPrOrganizationID;
+                string filter_pr_org = GARRERIAMain.UserInfo.ListPrOrganizationID;
                 // A caller-supplied ListPrOrg must be a subset of the user's own payroll units;
                 // any id not found there aborts the load.
                 if (!string.IsNullOrEmpty(ListPrOrg))
@@ -244,23 +244,23 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 , @END_DATE ";
 
 
-                DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sSQL);
+                DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
 
                 // The command text carries the EXEC statement with named parameters and
                 // CommandType is set to Text; keep the text and the parameter names in
                 // step if either changes.
                 cmd.CommandType = CommandType.Text;
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@ORGANIZATION_FILTER", DbType.String, ((GARRERIAMainBase)GARRERIAMain).UserInfo.ListOrganizationID);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@PR_ORG_FILTER", DbType.String, filter_pr_org);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@EMPLOYEE_ID", DbType.String, EmployeeId);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@TIME_WORK_TYPE_ID", DbType.String, TimeWorkTypeId);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@START_DATE", DbType.DateTime, Day_Start);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, "@END_DATE", DbType.DateTime, Day_End);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@ORGANIZATION_FILTER", DbType.String, GARRERIAMain.UserInfo.ListOrganizationID);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@PR_ORG_FILTER", DbType.String, filter_pr_org);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@EMPLOYEE_ID", DbType.String, EmployeeId);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@TIME_WORK_TYPE_ID", DbType.String, TimeWorkTypeId);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@START_DATE", DbType.DateTime, Day_Start);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@END_DATE", DbType.DateTime, Day_End);
                 // Existing rows are cleared so the load replaces the period's data instead of
                 // appending to it.
                 if (DataTable != null)
                     DataTable.Clear();
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
+                GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
                 // The table is read back from the DataSet because LoadDataSet may have created it.
                 this.DataTable = this.DataSet.Tables[this.TableName];
                 LoadOtherDm();
@@ -288,8 +288,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadEmptyData()
         {
             string sSQL = "HR1430000";
-            DbCommand cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sSQL);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, DataSet, TableName);
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             this.DataTable = this.DataSet.Tables[TableName];
             // The key of employee code, work date and time work type makes each attendance row
             // unique; adding a duplicate of that combination throws.

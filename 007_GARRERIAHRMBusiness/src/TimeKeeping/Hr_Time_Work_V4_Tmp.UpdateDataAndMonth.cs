@@ -77,11 +77,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             string[] strArr = { "Client_user", "Client_user_id", "Client_MAC", "Client_node", "Client_IP" };
             // The parts are joined with no separator. The single spaces at positions 1 and 3 are
             // the only gaps between user, IP and machine name.
-            strArr[0] = ((GARRERIAMainBase) GARRERIAMain).UserInfo.UserID;
+            strArr[0] = GARRERIAMain.UserInfo.UserID;
             strArr[1] = " ";
-            strArr[2] = ((GARRERIAMainBase) GARRERIAMain).UserInfo.ClientIP;
+            strArr[2] = GARRERIAMain.UserInfo.ClientIP;
             strArr[3] = " ";
-            strArr[4] = ((GARRERIAMainBase) GARRERIAMain).UserInfo.ClientMachineName;
+            strArr[4] = GARRERIAMain.UserInfo.ClientMachineName;
 
             ////Create information managent
             var mgmtPermissions = string.Concat(strArr);
@@ -90,10 +90,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             mgmtPermissions = mgmtPermissions.Length > 249 ? mgmtPermissions.Substring(0, 250) : mgmtPermissions;
 
             var sql = ScriptHrmTimeWork.TimeWorkV4TemCheckValue;
-            var dbCmd = ((GARRERIAMainBase) GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+            var dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             // This result supplies the column layout of the table-valued parameter. Only columns
             // present in it are copied from the edited rows.
-            var tmpData = ((GARRERIAMainBase) GARRERIAMain).DbMain.LoadDataTable(dbCmd, TableName);
+            var tmpData = GARRERIAMain.DbMain.LoadDataTable(dbCmd, TableName);
 
             foreach (var dr in DataTable.Rows)
             {
@@ -108,7 +108,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         newRow[omCol.ColumnName] = ((DataRow) dr)[omCol.ColumnName];
                         if (omCol.ColumnName == "Muser_create")
                         {
-                            newRow[omCol.ColumnName] = ((GARRERIAMainBase) GARRERIAMain).UserInfo.UserID;
+                            newRow[omCol.ColumnName] = GARRERIAMain.UserInfo.UserID;
                             continue;
                         }
 
@@ -136,11 +136,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     GARRERIAMain.SetConnectionEncryption();
 
                     sql = ScriptHrmTimeWork.TimeWorkV4TemSaveValue;
-                    dbCmd = ((GARRERIAMainBase) GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+                    dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     dbCmd.CommandType = CommandType.StoredProcedure;
                     var paraData = dbCmd.Parameters.Add(new SqlParameter("D", tmpData) {SqlDbType = SqlDbType.Structured});
-                    ((GARRERIAMainBase) GARRERIAMain).DbMain.AddOutParameter(dbCmd, "Result", DbType.String, 2000);
-                    ((GARRERIAMainBase) GARRERIAMain).DbMain.ExecuteNonQuery(dbCmd);
+                    GARRERIAMain.DbMain.AddOutParameter(dbCmd, "Result", DbType.String, 2000);
+                    GARRERIAMain.DbMain.ExecuteNonQuery(dbCmd);
 
                     // The procedure reports failure through a non-empty @Result, not through an
                     // exception.
@@ -177,7 +177,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (Pr_Employee_Salary_Lock.CheckLockTimeWork(GARRERIAMain, TimeWorkTypeId, Day_Start))
                 {
                     msg = msg +
-                          ((GARRERIAMainBase) GARRERIAMain).ResourceManager.GetLocalizedText("Pr_Salary_Check_Month_Lock_Msg",
+                          GARRERIAMain.ResourceManager.GetLocalizedText("Pr_Salary_Check_Month_Lock_Msg",
                               "Pr_Salary_Check_Month_Lock_Msg") +
                           " " + Day_Start.ToString("MM/yyyy");
                     return false;
@@ -190,8 +190,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     var dtServer = Functions.GetDateTimeServer(GARRERIAMain);
 
                     var sql = ScriptHrmTimeWork.TimeWorkV4TemCheckValueMonth;
-                    var dbCmd = ((GARRERIAMainBase) GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                    var tmpData = ((GARRERIAMainBase) GARRERIAMain).DbMain.LoadDataTable(dbCmd, TableName);
+                    var dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                    var tmpData = GARRERIAMain.DbMain.LoadDataTable(dbCmd, TableName);
 
                     foreach (DataRow dr in DataTable.Rows)
                     {
@@ -207,7 +207,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     newRow[omCol.ColumnName] = dr[omCol.ColumnName];
                                     if (omCol.ColumnName == "Muser_create")
                                     {
-                                        newRow[omCol.ColumnName] = ((GARRERIAMainBase) GARRERIAMain).UserInfo.UserID;
+                                        newRow[omCol.ColumnName] = GARRERIAMain.UserInfo.UserID;
                                         continue;
                                     }
 
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     {
                                         // Here the audit column gets the local network value
                                         // rather than the combined user and client string.
-                                        newRow[omCol.ColumnName] = ((GARRERIAMainBase) GARRERIAMain).UserInfo.Local_network;
+                                        newRow[omCol.ColumnName] = GARRERIAMain.UserInfo.Local_network;
                                     }
                                 }
 
@@ -242,11 +242,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                         GARRERIAMain.SetConnectionEncryption();
 
                         sql = ScriptHrmTimeWork.TimeWorkV4TemSaveValue;
-                        dbCmd = ((GARRERIAMainBase) GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+                        dbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                         dbCmd.CommandType = CommandType.StoredProcedure;
                         var paraData = dbCmd.Parameters.Add(new SqlParameter("D", tmpData) {SqlDbType = SqlDbType.Structured});
-                        ((GARRERIAMainBase) GARRERIAMain).DbMain.AddOutParameter(dbCmd, "Result", DbType.String, 2000);
-                        ((GARRERIAMainBase) GARRERIAMain).DbMain.ExecuteNonQuery(dbCmd);
+                        GARRERIAMain.DbMain.AddOutParameter(dbCmd, "Result", DbType.String, 2000);
+                        GARRERIAMain.DbMain.ExecuteNonQuery(dbCmd);
 
                         // err receives the procedure's message and is then rethrown. The catch
                         // below replaces err with the full exception message.

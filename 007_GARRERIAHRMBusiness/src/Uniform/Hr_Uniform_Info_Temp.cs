@@ -107,20 +107,20 @@ namespace GARRERIA.HRMBusiness.Uniform
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Employee_ID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Is_Selected", DbType.Boolean, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Uniform_ID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Uniform_Name", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Org_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Employee_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Selected", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Uniform_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Uniform_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Org_Name", DbType.String, false));
 
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Org_ID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Position_ID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Staff_Status", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Dispensing_ID", DbType.String, false));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Amount_Uniform_Dispensered", DbType.Int64, false));//so luong phat ra
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Amount_Uniform_Wastage", DbType.Int64, false));//so luong hao
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Amount_Uniform_Exchange", DbType.Int64, false));//so luong thieu
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Uniform_List", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Org_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Position_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Staff_Status", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Dispensing_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Amount_Uniform_Dispensered", DbType.Int64, false));//so luong phat ra
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Amount_Uniform_Wastage", DbType.Int64, false));//so luong hao
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Amount_Uniform_Exchange", DbType.Int64, false));//so luong thieu
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Uniform_List", DbType.String, false));
 
             // Three fields per uniform: the bare ID holds the quantity on record, "_Num" the
             // allowance to date, and "_MaxRemain" the gap between them. Deleted rows are skipped
@@ -129,9 +129,9 @@ namespace GARRERIA.HRMBusiness.Uniform
             {
                 if (dr.RowState != DataRowState.Deleted)
                 {
-                    FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, dr["Uniform_ID"].ToString(), DbType.Int64, false));
-                    FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, dr["Uniform_ID"].ToString() + "_Num", DbType.Int64, false));
-                    FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, dr["Uniform_ID"].ToString() + "_MaxRemain", DbType.Int64, false));
+                    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, dr["Uniform_ID"].ToString(), DbType.Int64, false));
+                    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, dr["Uniform_ID"].ToString() + "_Num", DbType.Int64, false));
+                    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, dr["Uniform_ID"].ToString() + "_MaxRemain", DbType.Int64, false));
                 }
             }
 
@@ -164,7 +164,7 @@ namespace GARRERIA.HRMBusiness.Uniform
             // Keeps only main-position rows that have a quantity, an issued amount or wastage
             // above zero. Payable is the amount issued beyond the quantity, so quantity 2 with 5
             // issued gives 3, and issued at or below quantity gives 0.
-            sqlCommand =   string.Concat("\r\n                        SELECT \r\n                Hr_Uniform_Dispensing_Detail.Sel As Is_Selected,\r\n                Hr_Uniform_Dispensing_Detail.Level_ID,\r\n                Hr_Uniform_Level.Level_Code,\r\n                Hr_Uniform_Level.Level_Name,\r\n                Hr_Uniform_Dispensing_Detail.Stage,\r\n                Hr_Uniform_Dispensing.is_Personal,\r\n                Hr_Uniform_Dispensing_Detail.Employee_ID As Employee_ID,\r\n                Hr_Uniform_Dispensing_Detail.Uniform_ID,\r\n                Hr_Uniform_Dispensing_Detail.Uniform_Name As Uniform_Name_Short,\r\n\t\t\t\tHr_Uniform.Uniform_Name,\r\n                Hr_Staff_Contract.Org_ID,\r\n                Hr_Staff_Contract.Org_Name AS Org,\r\n                F.Position_ID As Position_ID,\r\n                F.Position_ID As Position_Full_Name,\r\n                Hr_Staff_Profile.Staff_Status,\r\n                Hr_Uniform_Dispensing_Detail.Amount_Uniform_Quantity,\r\n                Hr_Uniform_Dispensing_Detail.Amount_Uniform_Dispensered,\r\n                Hr_Uniform_Dispensing_Detail.Amount_Uniform_Wastage,\r\n                Hr_Uniform_Dispensing_Detail.Amount_Uniform_Exchange,\r\n                CASE WHEN Hr_Uniform_Dispensing_Detail.Amount_Uniform_Quantity < Hr_Uniform_Dispensing_Detail.Amount_Uniform_Dispensered THEN Hr_Uniform_Dispensing_Detail.Amount_Uniform_Dispensered - Hr_Uniform_Dispensing_Detail.Amount_Uniform_Quantity \r\n                ELSE 0 END AS Amount_Uniform_Payable,\r\n                Attn_Calendar_Row_Month.Calendar_Year,\r\n                Attn_Calendar_Row_Month.Calendar_Month,\r\n                Attn_Calendar_Row_Month.Calendar_Code,\r\n                Attn_Calendar_Row_Month.Month_Name,\r\n                Hr_Uniform_Dispensing_Detail.ID,\r\n                Hr_Uniform_Dispensing_Detail.Dispensing_ID,\r\n                Hr_Uniform_Dispensing_Detail.Row_ID,\r\n                Hr_Uniform_Dispensing_Detail.Edited_User_Code,\r\n                Hr_Uniform_Dispensing_Detail.Edited_Machine_Code,\r\n                Hr_Uniform_Dispensing_Detail.Edited_Date_Int,\r\n                Hr_Uniform_Dispensing_Detail.Created_User_Code,\r\n                Hr_Uniform_Dispensing_Detail.Created_Machine_Code,\r\n                Hr_Uniform_Dispensing_Detail.Created_Date_Int,\r\n                '' AS Uniform_List", strUnifomrs, "\r\n                FROM Hr_Uniform_Dispensing_Detail \r\n                 LEFT JOIN Hr_Uniform_Dispensing ON  Hr_Uniform_Dispensing.Dispensing_ID = Hr_Uniform_Dispensing_Detail.Dispensing_ID\r\n                LEFT JOIN Hr_Uniform ON Hr_Uniform.Uniform_ID = Hr_Uniform_Dispensing_Detail.Uniform_ID\r\n                LEFT JOIN Hr_Staff_Profile ON Hr_Staff_Profile.Employee_ID = Hr_Uniform_Dispensing_Detail.Employee_ID\r\n                LEFT JOIN Hr_Staff_Contract ON Hr_Staff_Contract.Employee_ID = Hr_Staff_Profile.Employee_ID\r\n                LEFT JOIN Hr_Staff_Position AS E ON E.Employee_ID = Hr_Staff_Profile.Employee_ID\r\n                LEFT JOIN Hr_Position AS F ON F.Position_ID = E.Position_ID\r\n                LEFT JOIN Hr_Uniform_Level ON Hr_Uniform_Level.Level_ID = Hr_Uniform_Dispensing_Detail.Level_ID\r\n                LEFT JOIN Attn_Calendar_Row_Month ON Attn_Calendar_Row_Month.Calendar_Month = Hr_Uniform_Dispensing.Calendar_Month AND Attn_Calendar_Row_Month.Calendar_Year = Hr_Uniform_Dispensing.Calendar_Year\r\n                WHERE ISNULL(E.Is_Main_Position,0) = 1 and (Hr_Uniform_Dispensing_Detail.Amount_Uniform_Quantity > 0 OR Hr_Uniform_Dispensing_Detail.Amount_Uniform_Dispensered > 0 OR Hr_Uniform_Dispensing_Detail.Amount_Uniform_Wastage >0)\r\n                AND Hr_Uniform_Dispensing_Detail.Dispensing_ID = ", ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Dispensing_ID"));
+            sqlCommand =   string.Concat("\r\n                        SELECT \r\n                Hr_Uniform_Dispensing_Detail.Sel As Is_Selected,\r\n                Hr_Uniform_Dispensing_Detail.Level_ID,\r\n                Hr_Uniform_Level.Level_Code,\r\n                Hr_Uniform_Level.Level_Name,\r\n                Hr_Uniform_Dispensing_Detail.Stage,\r\n                Hr_Uniform_Dispensing.is_Personal,\r\n                Hr_Uniform_Dispensing_Detail.Employee_ID As Employee_ID,\r\n                Hr_Uniform_Dispensing_Detail.Uniform_ID,\r\n                Hr_Uniform_Dispensing_Detail.Uniform_Name As Uniform_Name_Short,\r\n\t\t\t\tHr_Uniform.Uniform_Name,\r\n                Hr_Staff_Contract.Org_ID,\r\n                Hr_Staff_Contract.Org_Name AS Org,\r\n                F.Position_ID As Position_ID,\r\n                F.Position_ID As Position_Full_Name,\r\n                Hr_Staff_Profile.Staff_Status,\r\n                Hr_Uniform_Dispensing_Detail.Amount_Uniform_Quantity,\r\n                Hr_Uniform_Dispensing_Detail.Amount_Uniform_Dispensered,\r\n                Hr_Uniform_Dispensing_Detail.Amount_Uniform_Wastage,\r\n                Hr_Uniform_Dispensing_Detail.Amount_Uniform_Exchange,\r\n                CASE WHEN Hr_Uniform_Dispensing_Detail.Amount_Uniform_Quantity < Hr_Uniform_Dispensing_Detail.Amount_Uniform_Dispensered THEN Hr_Uniform_Dispensing_Detail.Amount_Uniform_Dispensered - Hr_Uniform_Dispensing_Detail.Amount_Uniform_Quantity \r\n                ELSE 0 END AS Amount_Uniform_Payable,\r\n                Attn_Calendar_Row_Month.Calendar_Year,\r\n                Attn_Calendar_Row_Month.Calendar_Month,\r\n                Attn_Calendar_Row_Month.Calendar_Code,\r\n                Attn_Calendar_Row_Month.Month_Name,\r\n                Hr_Uniform_Dispensing_Detail.ID,\r\n                Hr_Uniform_Dispensing_Detail.Dispensing_ID,\r\n                Hr_Uniform_Dispensing_Detail.Row_ID,\r\n                Hr_Uniform_Dispensing_Detail.Edited_User_Code,\r\n                Hr_Uniform_Dispensing_Detail.Edited_Machine_Code,\r\n                Hr_Uniform_Dispensing_Detail.Edited_Date_Int,\r\n                Hr_Uniform_Dispensing_Detail.Created_User_Code,\r\n                Hr_Uniform_Dispensing_Detail.Created_Machine_Code,\r\n                Hr_Uniform_Dispensing_Detail.Created_Date_Int,\r\n                '' AS Uniform_List", strUnifomrs, "\r\n                FROM Hr_Uniform_Dispensing_Detail \r\n                 LEFT JOIN Hr_Uniform_Dispensing ON  Hr_Uniform_Dispensing.Dispensing_ID = Hr_Uniform_Dispensing_Detail.Dispensing_ID\r\n                LEFT JOIN Hr_Uniform ON Hr_Uniform.Uniform_ID = Hr_Uniform_Dispensing_Detail.Uniform_ID\r\n                LEFT JOIN Hr_Staff_Profile ON Hr_Staff_Profile.Employee_ID = Hr_Uniform_Dispensing_Detail.Employee_ID\r\n                LEFT JOIN Hr_Staff_Contract ON Hr_Staff_Contract.Employee_ID = Hr_Staff_Profile.Employee_ID\r\n                LEFT JOIN Hr_Staff_Position AS E ON E.Employee_ID = Hr_Staff_Profile.Employee_ID\r\n                LEFT JOIN Hr_Position AS F ON F.Position_ID = E.Position_ID\r\n                LEFT JOIN Hr_Uniform_Level ON Hr_Uniform_Level.Level_ID = Hr_Uniform_Dispensing_Detail.Level_ID\r\n                LEFT JOIN Attn_Calendar_Row_Month ON Attn_Calendar_Row_Month.Calendar_Month = Hr_Uniform_Dispensing.Calendar_Month AND Attn_Calendar_Row_Month.Calendar_Year = Hr_Uniform_Dispensing.Calendar_Year\r\n                WHERE ISNULL(E.Is_Main_Position,0) = 1 and (Hr_Uniform_Dispensing_Detail.Amount_Uniform_Quantity > 0 OR Hr_Uniform_Dispensing_Detail.Amount_Uniform_Dispensered > 0 OR Hr_Uniform_Dispensing_Detail.Amount_Uniform_Wastage >0)\r\n                AND Hr_Uniform_Dispensing_Detail.Dispensing_ID = ", GARRERIAMain.BuildParameterName("Dispensing_ID"));
             if (List_Org_ID != string.Empty)
             {
                 // Single quotes are doubled because the list is placed inside the SQL text as a
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 
             sqlCommand = string.Concat(sqlCommand, " Order by Hr_Staff_Profile.Employee_ID");
 
-            System.Data.Common.DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
+            System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
 
             // Clears old rows so that a reload replaces the table instead of appending to it.
             if (DataTable != null)
@@ -182,8 +182,8 @@ namespace GARRERIA.HRMBusiness.Uniform
                 DataTable.Clear();
             }
 
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "Dispensing_ID", DbType.String, ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("Dispensing_ID")).ToString());
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "Dispensing_ID", DbType.String, ((object)GARRERIAMain.SystemVars.GetSystemVar("Dispensing_ID")).ToString());
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
 
             DataTable = base.DataSet.Tables[TableName];
 
@@ -193,7 +193,7 @@ namespace GARRERIA.HRMBusiness.Uniform
                             FROM Hr_Uniform_Info
                                 LEFT JOIN Hr_Staff_Profile ON Hr_Staff_Profile.Employee_ID = Hr_Uniform_Info.Employee_ID
                                 LEFT JOIN Hr_Staff_Contract ON Hr_Staff_Contract.Employee_ID = Hr_Staff_Profile.Employee_ID
-                            WHERE Hr_Uniform_Info.Working_Year = ", ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Working_Year"), @"
+                            WHERE Hr_Uniform_Info.Working_Year = ", GARRERIAMain.BuildParameterName("Working_Year"), @"
                                 AND Hr_Uniform_Info.Uniform_ID IS NOT NULL");
 
             if (List_Org_ID != string.Empty)
@@ -201,15 +201,15 @@ namespace GARRERIA.HRMBusiness.Uniform
                 sqlCommand = string.Concat(sqlCommand, " AND CHARINDEX(',' + Hr_Staff_Contract.Org_ID + ',', '", List_Org_ID.Replace("'", "''"), "') > 0");
             }
 
-            dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbCommand, "Working_Year", DbType.Int32, ((GARRERIAMainBase)GARRERIAMain).WorkingYear);
+            dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "Working_Year", DbType.Int32, GARRERIAMain.WorkingYear);
 
             if (DataSet.Tables["Hr_Uniform_Info"] != null)
             {
                 DataSet.Tables["Hr_Uniform_Info"].Clear();
             }
 
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, "Hr_Uniform_Info");
+            this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "Hr_Uniform_Info");
             // Key on employee and uniform so that the lookup per cell below is a Find instead of a
             // scan.
             DataSet.Tables["Hr_Uniform_Info"].PrimaryKey = new DataColumn[]
@@ -334,8 +334,8 @@ namespace GARRERIA.HRMBusiness.Uniform
                 LEFT JOIN Hr_Uniform_Info ON Hr_Uniform_Info.Employee_ID = Hr_Staff_Profile.Employee_ID AND Hr_Uniform_Info.Uniform_ID = Hr_Uniform.Uniform_ID 
             ");
 
-            System.Data.Common.DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataSet, TableName);
+            System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+            GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
 
             DataTable = DataSet.Tables[TableName];
             // Employee_ID alone is the key. An employee matched by more than one uniform yields
@@ -376,8 +376,8 @@ namespace GARRERIA.HRMBusiness.Uniform
                     DataSet.Tables["Hr_Uniform_Level"].Clear();
                 }
 
-                System.Data.Common.DbCommand dbCommand_Uniform_Level = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand_Uniform_Level);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand_Uniform_Level, DataSet, "Hr_Uniform_Level");
+                System.Data.Common.DbCommand dbCommand_Uniform_Level = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand_Uniform_Level);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand_Uniform_Level, DataSet, "Hr_Uniform_Level");
 
                 // Keyed by Uniform_ID, so each uniform has exactly one rule row.
                 DataSet.Tables["Hr_Uniform_Level"].PrimaryKey = new DataColumn[] { DataSet.Tables["Hr_Uniform_Level"].Columns["Uniform_ID"] };
@@ -415,7 +415,7 @@ namespace GARRERIA.HRMBusiness.Uniform
 
             if (DataSet.Tables.IndexOf("Att_Calendar") < 0)
             {
-                DataTable tbCalendar = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Att_Calendar", "", "*");
+                DataTable tbCalendar = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Att_Calendar", "", "*");
             }
 
             if (DataSet.Tables.IndexOf("Hr_Uniform") < 0 || _list_Org_ID != string.Empty)
@@ -431,8 +431,8 @@ namespace GARRERIA.HRMBusiness.Uniform
                     DataSet.Tables["Hr_Uniform"].Clear();
                 }
                 
-                var dbCommand_Hr_Uniform = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand_Hr_Uniform);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand_Hr_Uniform, DataSet, "Hr_Uniform");
+                var dbCommand_Hr_Uniform = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand_Hr_Uniform);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand_Hr_Uniform, DataSet, "Hr_Uniform");
 
                 DataSet.Tables["Hr_Uniform"].PrimaryKey = new DataColumn[] { DataSet.Tables["Hr_Uniform"].Columns["Uniform_ID"] };
 
@@ -471,25 +471,25 @@ namespace GARRERIA.HRMBusiness.Uniform
                             ,Hr_Uniform.Products_Volume,Hr_Uniform.Max_Total_Qty_To_Change,hr_uniform.Description,Hr_Uniform.Uniform_Name_Temp AS Uniform_Name_Short
                             FROM Hr_Uniform WHERE Hr_Uniform.Is_Order IS NULL order by Hr_Uniform.Pri ";
 
-                var dbCommand_Uniform_Short = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand_Uniform_Short);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand_Uniform_Short, DataSet, "Hr_Uniform_Short");
+                var dbCommand_Uniform_Short = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand_Uniform_Short);
+                GARRERIAMain.DbMain.LoadDataSet(dbCommand_Uniform_Short, DataSet, "Hr_Uniform_Short");
 
                 DataSet.Tables["Hr_Uniform_Short"].PrimaryKey = new DataColumn[] { DataSet.Tables["Hr_Uniform_Short"].Columns["Uniform_ID"] };
             }
 
             if (DataSet.Tables.IndexOf("Hr_Staff_Position") < 0)
             {
-                DataTable tbHr_Staff_Position = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "Hr_Staff_Position", "*");
+                DataTable tbHr_Staff_Position = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Staff_Position", "*");
             }
 
             if (DataSet.Tables.IndexOf("Hr_Position") < 0)
             {
-                DataTable tbHr_Position = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "Hr_Position", "*");
+                DataTable tbHr_Position = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Hr_Position", "*");
             }
 
             if (DataSet.Tables.IndexOf("Organization_DM4") < 0)
             {
-                DataTable tbOrganization_DM4 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Organization_DM4", "", "*");
+                DataTable tbOrganization_DM4 = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Organization_DM4", "", "*");
             }
         }
 
@@ -499,8 +499,8 @@ namespace GARRERIA.HRMBusiness.Uniform
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable tbCalendar = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Att_Calendar", "", "*");
-            DataTable tbHr_Uniform = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, "Hr_Uniform", "", "Uniform_ID,Uniform_Name,Uniform_Name_Short,Org_ID");
+            DataTable tbCalendar = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Att_Calendar", "", "*");
+            DataTable tbHr_Uniform = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Hr_Uniform", "", "Uniform_ID,Uniform_Name,Uniform_Name_Short,Org_ID");
         }
         #endregion
 

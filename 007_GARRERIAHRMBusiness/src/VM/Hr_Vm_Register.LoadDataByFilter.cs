@@ -30,11 +30,11 @@ namespace GARRERIA.HRMBusiness.VM
             {
                 // A placeholder is replaced only when its filter has a value, so an empty filter
                 // leaves its tag in the text.
-                stmt = Functions.FastTags(stmt, "@Job_Tran_Status_Id", ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Job_Tran_Status_Id"));
+                stmt = Functions.FastTags(stmt, "@Job_Tran_Status_Id", GARRERIAMain.BuildParameterName("Job_Tran_Status_Id"));
             }
             if (!string.IsNullOrEmpty(Pr_Org_Id))
             {
-                stmt = Functions.FastTags(stmt, "@Pr_Org_Id", ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("Pr_Org_Id"));
+                stmt = Functions.FastTags(stmt, "@Pr_Org_Id", GARRERIAMain.BuildParameterName("Pr_Org_Id"));
             }
             // The filter-condition tag is cleared after the other replacements, so the text sent
             // to the database no longer holds it.

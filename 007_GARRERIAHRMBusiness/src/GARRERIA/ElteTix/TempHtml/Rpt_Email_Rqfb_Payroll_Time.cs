@@ -64,7 +64,7 @@ namespace GARRERIA.ElteTix.TempHtml
                 // sent with that token still in place.
                 if (!GARRERIA.Tools.Main.IsNullOrEmpty(Pr_key.ToString()))
                 {
-                    sqlstring = GARRERIA.Tools.Main.Replace(sqlstring, "[PR_KEY]", ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("PR_KEY"));
+                    sqlstring = GARRERIA.Tools.Main.Replace(sqlstring, "[PR_KEY]", base.GARRERIAMain.BuildParameterName("PR_KEY"));
                 }
 
                 myCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlstring);
@@ -81,7 +81,7 @@ namespace GARRERIA.ElteTix.TempHtml
         {
             // Both results here are computed but never read; every placeholder comes from the user
             // profile, not from the loaded row.
-            String TempString = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("PR_KEY").ToString();
+            String TempString = GARRERIAMain.SystemVars.GetSystemVar("PR_KEY").ToString();
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
                 DataRow mrow = mDataSet.Tables[mTableName].Rows[0];
@@ -89,20 +89,20 @@ namespace GARRERIA.ElteTix.TempHtml
             switch (paraname)
             {
                 case "DEPARTMENT_NAME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DEPARTMENT_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("DEPARTMENT_NAME").ToString().Trim();
                 case "EMPLOYEE_NAME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("EMPLOYEE_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("EMPLOYEE_NAME").ToString().Trim();
                 case "POS_NAME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("POS_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("POS_NAME").ToString().Trim();
                 case "BRANCH_NAME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("BRANCH_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("BRANCH_NAME").ToString().Trim();
                 case "BUSINESS_NAME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("BUSINESS_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("BUSINESS_NAME").ToString().Trim();
 
                 case "CPC_NAME":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("CPC_NAME").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("CPC_NAME").ToString().Trim();
                 case "COPYRIGHT":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("COPYRIGHT").ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("COPYRIGHT").ToString().Trim();
             }
 
             // Names not in GetVarList resolve to an empty string rather than throwing.

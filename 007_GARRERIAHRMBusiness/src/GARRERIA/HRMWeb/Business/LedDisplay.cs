@@ -42,8 +42,8 @@ namespace GARRERIA.HRMWeb.Business
                 this.DataTable.Clear();
             }
             string l_StringSqlCommand = AppConstants.SQL_LEDDISPLAY_QUERY_STRING;
-            DbCommand l_SqlStringCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(l_StringSqlCommand);
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(l_SqlStringCommand, this.DataSet, this.TableName);
+            DbCommand l_SqlStringCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(l_StringSqlCommand);
+            this.GARRERIAMain.DbMain.LoadDataSet(l_SqlStringCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }
 
