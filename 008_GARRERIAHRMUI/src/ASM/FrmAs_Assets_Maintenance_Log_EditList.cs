@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.ASM
                     if (dr.Length > 0)
                     {
                         e.Cancel = true;
-                        string sMsg = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Sửa kế hoạch bảo trì bị hạn chế . Kế hoạch này cần phải bắt đầu sau ngày '{0}'",
+                        string sMsg = GARRERIAMain.ResourceManager.GetLocalizedText("Sửa kế hoạch bảo trì bị hạn chế . Kế hoạch này cần phải bắt đầu sau ngày '{0}'",
                             "Thời gian bắt đầu kế hoạch trước đó là: {1} Thời gian kết thúc kế hoạch trước đó là: {2}. Vui lòng liên hệ quản trị viên để được hỗ trợ");
                         DateTime date = Convert.ToDateTime(dr[0][StringTable.Get(2300727)]);
                         string sDate = String.Format(date.ToString(SystemConst.DateTimeDisplayFormat));

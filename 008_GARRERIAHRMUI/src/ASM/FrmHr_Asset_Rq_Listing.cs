@@ -97,17 +97,17 @@ namespace GARRERIA.HRMUI.ASM
             // setting.
             if (Tran_Id == TranIDType.SaleBalance)
             {
-                dtFrom.DateTime.EditValue = ((GARRERIAMainBase) GARRERIAMain).DayStartOfCurrentYear.AddYears(IntConstants.Get(742872));
-                dtTo.DateTime.EditValue = ((GARRERIAMainBase) GARRERIAMain).DayEndOfCurrentYear.AddYears(IntConstants.Get(742876));
+                dtFrom.DateTime.EditValue = GARRERIAMain.DayStartOfCurrentYear.AddYears(IntConstants.Get(742872));
+                dtTo.DateTime.EditValue = GARRERIAMain.DayEndOfCurrentYear.AddYears(IntConstants.Get(742876));
             }
             else
             {
                 // The system variable has to be a boxed bool, and BindGrid's must be a boxed int,
                 // or these unboxing casts throw.
-                if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(56211)))
+                if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(56211)))
 	            {
-		            dtFrom.DateTime.EditValue = ((GARRERIAMainBase) GARRERIAMain).DayStartOfCurrentYear;
-		            dtTo.DateTime.EditValue = ((GARRERIAMainBase) GARRERIAMain).DayEndOfCurrentYear;
+		            dtFrom.DateTime.EditValue = GARRERIAMain.DayStartOfCurrentYear;
+		            dtTo.DateTime.EditValue = GARRERIAMain.DayEndOfCurrentYear;
 	            }
 	            else
 	            {
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMUI.ASM
 				//small window
 				WindowState = (FormWindowState) IntConstants.Get(742888);
 			}
-		    if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(639261)))
+		    if ((bool)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(639261)))
 		    {
 		        groupControl.Visible = IntConstants.Get(742892) != 0;
 		    }
@@ -158,10 +158,10 @@ namespace GARRERIA.HRMUI.ASM
 		{
 			DataSet = new DataSet();
 			SqlQuery = string.Concat(StringTable.Get(2318546), TableName, StringTable.Get(639387));
-			((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SqlQuery), DataSet, TableName);
+			GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(SqlQuery), DataSet, TableName);
 			DataTable = DataSet.Tables[TableName];
 			// Loads the companion table info filtered by Tran_Class into the same DataSet.
-			DataTable dt = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, StringTable.Get(55692), StringTable.Get(639410), string.Concat(StringTable.Get(639475), (Tran_Class ?? string.Empty).Replace("'", "''"), StringTable.Get(6511)));
+			DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, StringTable.Get(55692), StringTable.Get(639410), string.Concat(StringTable.Get(639475), (Tran_Class ?? string.Empty).Replace("'", "''"), StringTable.Get(6511)));
 		}
 		#endregion
 
@@ -172,29 +172,29 @@ namespace GARRERIA.HRMUI.ASM
 		public override void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(23236), (DbType)IntConstants.Get(742904), IntConstants.Get(742908) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(56342), (DbType)IntConstants.Get(742912), IntConstants.Get(742916) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(4761), (DbType)IntConstants.Get(742920), IntConstants.Get(742924) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(5781), (DbType)IntConstants.Get(742928), IntConstants.Get(742932) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(51618), (DbType)IntConstants.Get(742936), IntConstants.Get(742940) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(8911), (DbType)IntConstants.Get(742944), IntConstants.Get(742948) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(51633), (DbType)IntConstants.Get(742952), IntConstants.Get(742956) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(4996), (DbType)IntConstants.Get(742960), IntConstants.Get(742964) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(3162), (DbType)IntConstants.Get(742968), IntConstants.Get(742972) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(5273), (DbType)IntConstants.Get(742976), IntConstants.Get(742980) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(3463), (DbType)IntConstants.Get(742984), IntConstants.Get(742988) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(1211442), (DbType)IntConstants.Get(742992), IntConstants.Get(742996) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(3384), (DbType)IntConstants.Get(743000), IntConstants.Get(743004) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(5413), (DbType)IntConstants.Get(743008), IntConstants.Get(743012) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(1110), (DbType)IntConstants.Get(743016), IntConstants.Get(743020) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(3199), (DbType)IntConstants.Get(743024), IntConstants.Get(743028) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(3509), (DbType)IntConstants.Get(743032), IntConstants.Get(743036) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(300911), (DbType)IntConstants.Get(743040), IntConstants.Get(743044) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(10442), (DbType)IntConstants.Get(743048), IntConstants.Get(743052) != 0));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(10487), (DbType)IntConstants.Get(743056), IntConstants.Get(743060) != 0));
-			FieldCollection.Add(((GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(4591), (DbType)IntConstants.Get(743064), IntConstants.Get(743068) != 0));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(2318240), (DbType)IntConstants.Get(743072), IntConstants.Get(743076) != 0));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(23130), (DbType)IntConstants.Get(743080), IntConstants.Get(743084) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(23236), (DbType)IntConstants.Get(742904), IntConstants.Get(742908) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(56342), (DbType)IntConstants.Get(742912), IntConstants.Get(742916) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(4761), (DbType)IntConstants.Get(742920), IntConstants.Get(742924) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5781), (DbType)IntConstants.Get(742928), IntConstants.Get(742932) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(51618), (DbType)IntConstants.Get(742936), IntConstants.Get(742940) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(8911), (DbType)IntConstants.Get(742944), IntConstants.Get(742948) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(51633), (DbType)IntConstants.Get(742952), IntConstants.Get(742956) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(4996), (DbType)IntConstants.Get(742960), IntConstants.Get(742964) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(3162), (DbType)IntConstants.Get(742968), IntConstants.Get(742972) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5273), (DbType)IntConstants.Get(742976), IntConstants.Get(742980) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(3463), (DbType)IntConstants.Get(742984), IntConstants.Get(742988) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1211442), (DbType)IntConstants.Get(742992), IntConstants.Get(742996) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(3384), (DbType)IntConstants.Get(743000), IntConstants.Get(743004) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(5413), (DbType)IntConstants.Get(743008), IntConstants.Get(743012) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(1110), (DbType)IntConstants.Get(743016), IntConstants.Get(743020) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(3199), (DbType)IntConstants.Get(743024), IntConstants.Get(743028) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(3509), (DbType)IntConstants.Get(743032), IntConstants.Get(743036) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(300911), (DbType)IntConstants.Get(743040), IntConstants.Get(743044) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(10442), (DbType)IntConstants.Get(743048), IntConstants.Get(743052) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(10487), (DbType)IntConstants.Get(743056), IntConstants.Get(743060) != 0));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(4591), (DbType)IntConstants.Get(743064), IntConstants.Get(743068) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(2318240), (DbType)IntConstants.Get(743072), IntConstants.Get(743076) != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(23130), (DbType)IntConstants.Get(743080), IntConstants.Get(743084) != 0));
         }
 		#endregion
 
@@ -204,7 +204,7 @@ namespace GARRERIA.HRMUI.ASM
 		/// </summary>
 		public override void BindGrid()
 		{
-			int IsHidenComputer = (int)((GARRERIAMainBase) GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(249173));
+			int IsHidenComputer = (int)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(249173));
 			grid.CreateGrid(DataSet, DataTable, TableName);
 			grid.SetCheckHeaderColumn(GetFieldInfo(StringTable.Get(23236)));
 			grid.SetTextColumn(GetFieldInfo(StringTable.Get(56342)), IntConstants.Get(743088) != 0, IntConstants.Get(743092) != 0);
@@ -254,19 +254,19 @@ namespace GARRERIA.HRMUI.ASM
 				SqlQuery = string.Concat(SqlQuery, StringTable.Get(639720), (Tran_Id ?? string.Empty).Replace("'", "''"), StringTable.Get(6511));
 			}
 			//filter by organization
-			if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization)
+			if (GARRERIAMain.IsMultiOrganization)
 			{
 				// The organisation filter is added only when the system is multi-organisation and
 				// the user has an organisation set. Otherwise every organisation's rows are
 				// listed.
-				if (((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID != string.Empty)
+				if (GARRERIAMain.UserInfo.OrganizationID != string.Empty)
 				{
 					SqlQuery = string.Concat(SqlQuery, StringTable.Get(6412), Dm_Organization.GetOrganizationFilter(GARRERIAMain, DataSet.Tables[StringTable.Get(23615)]));
 				}
 			}
 			//order  
 			SqlQuery = string.Concat(SqlQuery, StringTable.Get(639753));
-			((GARRERIAMainBase) GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(SqlQuery), DataSet, TableName);
+			GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(SqlQuery), DataSet, TableName);
 			// DataTable is taken again from the DataSet after loading, so it keeps pointing at the
 			// table the grid shows.
 			DataTable = DataSet.Tables[TableName];
@@ -283,7 +283,7 @@ namespace GARRERIA.HRMUI.ASM
 		public override void DeleteTransaction(string tranid, Object key)
 		{
 			// Deletion happens only after the user confirms.
-			if ((int)GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase) GARRERIAMain).MsgManager.Localize(StringTable.Get(56252))) == IntConstants.Get(743276))
+			if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(56252))) == IntConstants.Get(743276))
 			{
 				Hr_Asset_RqManage mHr_Asset_RqManage = new Hr_Asset_RqManage(GARRERIAMain, tranid);
 				mHr_Asset_RqManage.LoadRecordWithPrkey(key);

@@ -132,10 +132,10 @@ namespace GARRERIA.HRMUI.ASM
             techReportPeriod.ComboBox.SelectedIndex = 0;
             // The system variable must hold a boxed bool, because the unboxing cast throws on null
             // or on any other type.
-            if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars[Common.System_Payer_Payday_only_per_month])
+            if ((bool)this.GARRERIAMain.SystemVars[Common.System_Payer_Payday_only_per_month])
             {
-                this.dmFromDate.DateTime.EditValue = ((GARRERIAMainBase)this.GARRERIAMain).DayStartOfCurrentYear;
-                this.dmToDate.DateTime.EditValue = ((GARRERIAMainBase)this.GARRERIAMain).DayEndOfCurrentYear;
+                this.dmFromDate.DateTime.EditValue = this.GARRERIAMain.DayStartOfCurrentYear;
+                this.dmToDate.DateTime.EditValue = this.GARRERIAMain.DayEndOfCurrentYear;
             }
             else
             {

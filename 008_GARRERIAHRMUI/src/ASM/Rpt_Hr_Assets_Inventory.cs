@@ -37,8 +37,8 @@ namespace GARRERIA.HRMUI.ASM
             InitializeComponent();
             _acc = _pr_key;
             _invtype = _inv_type;
-            _tbname = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Transfer.Com_Name", "Rpt_Hr_Assets_Transfer.Com_Name");
-            _volname = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Transfer.Com_Add", "Rpt_Hr_Assets_Transfer.Com_Add");
+            _tbname = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Transfer.Com_Name", "Rpt_Hr_Assets_Transfer.Com_Name");
+            _volname = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Transfer.Com_Add", "Rpt_Hr_Assets_Transfer.Com_Add");
             
 			// The keyed constructor loads data before setting parameters, so the language-based
 			// texts that LoadData picks are ready when the parameters are read.
@@ -136,14 +136,14 @@ namespace GARRERIA.HRMUI.ASM
                     _text = this._myData.Tables["RptHrCardTable1"].Rows[0]["lock_lang"].ToString();
                     if (_text.Equals("V"))
                     {
-                        this._tbname = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Inventory.Com_Name_V", "Rpt_Hr_Assets_Inventory.Com_Name_V");
-                        this._volname = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Inventory.Com_Add_V", "Rpt_Hr_Assets_Inventory.Com_Add_V");
+                        this._tbname = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Inventory.Com_Name_V", "Rpt_Hr_Assets_Inventory.Com_Name_V");
+                        this._volname = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Inventory.Com_Add_V", "Rpt_Hr_Assets_Inventory.Com_Add_V");
 
                     }
                     else if (_text.Equals("D"))
                     {
-                        this._tbname = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Inventory.Com_Name_D", "Rpt_Hr_Assets_Inventory.Com_Name_D");
-                        this._volname = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Inventory.Com_Add_D", "Rpt_Hr_Assets_Inventory.Com_Add_D");
+                        this._tbname = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Inventory.Com_Name_D", "Rpt_Hr_Assets_Inventory.Com_Name_D");
+                        this._volname = GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Inventory.Com_Add_D", "Rpt_Hr_Assets_Inventory.Com_Add_D");
                     }
 
                 }
@@ -158,32 +158,32 @@ namespace GARRERIA.HRMUI.ASM
             // Names not matched here, such as the signature parameters in the list, return an
             // empty string.
             if ((paraname == "pa_com_name"))
-                return ((GARRERIAMainBase)GARRERIAMain).SystemVars["pa_com_name"].ToString().Trim();
+                return GARRERIAMain.SystemVars["pa_com_name"].ToString().Trim();
             else if ((paraname == "pa_com_add"))
-                return ((GARRERIAMainBase)GARRERIAMain).SystemVars["COM_ADD1"].ToString().Trim();
+                return GARRERIAMain.SystemVars["COM_ADD1"].ToString().Trim();
             else if ((paraname == "pa_Com_Add2"))
-                return ((GARRERIAMainBase)GARRERIAMain).SystemVars["COM_ADD2"].ToString().Trim();
+                return GARRERIAMain.SystemVars["COM_ADD2"].ToString().Trim();
             else if ((paraname == "pa_com_tel"))
-                return ((GARRERIAMainBase)GARRERIAMain).SystemVars["COM_TEL"].ToString().Trim();
+                return GARRERIAMain.SystemVars["COM_TEL"].ToString().Trim();
             else if ((paraname == "pa_taxno_200"))
-                return ((GARRERIAMainBase)GARRERIAMain).SystemVars["COM_TAXNO"].ToString().Trim();
+                return GARRERIAMain.SystemVars["COM_TAXNO"].ToString().Trim();
             else if ((paraname == "pa_ReportTitle"))
-                return ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Inventory.Lni_Title", "Rpt_Hr_Assets_Inventory.Lni_Title");
+                return GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Hr_Assets_Inventory.Lni_Title", "Rpt_Hr_Assets_Inventory.Lni_Title");
             else if ((paraname == "pa_RptDate"))
             {
                 // Joins the localized words with today's day, month and year, space separated. If
                 // the three messages were "Day", "Month" and "Year", 5 March 2024 would give "Day
                 // 5 Month 3 Year 2024".
                 string[] _temp = new string[11];
-                _temp[0] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("CLng_0001");
+                _temp[0] = GARRERIAMain.MsgManager.Localize("CLng_0001");
                 _temp[1] = " ";
                 _temp[2] = System.DateTime.Today.Day.ToString();
                 _temp[3] = " ";
-                _temp[4] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("CLng_0002");
+                _temp[4] = GARRERIAMain.MsgManager.Localize("CLng_0002");
                 _temp[5] = " ";
                 _temp[6] = System.DateTime.Today.Month.ToString();
                 _temp[7] = " ";
-                _temp[8] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("CLng_0003");
+                _temp[8] = GARRERIAMain.MsgManager.Localize("CLng_0003");
                 _temp[9] = " ";
                 _temp[10] = System.DateTime.Today.Year.ToString();
                 return string.Concat(_temp);

@@ -792,7 +792,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                 // The permission check runs before the confirmation, so a user without delete
                 // rights is never asked.
                 CheckSecurityBussiess(DataAction.DeleteAction);
-                if ((GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(MessageConstMain.DELETE_ROW)) == System.Windows.Forms.DialogResult.Yes))
+                if ((GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(MessageConstMain.DELETE_ROW)) == System.Windows.Forms.DialogResult.Yes))
                 {
 
                     int[] rows = grid.ViewGrid.GetSelectedRows();

@@ -166,23 +166,23 @@ namespace GARRERIA.HRMUI.ASSET_V2
             {
                 // Each branch uses the same table name for GetDm and GetName, so the name shown is
                 // looked up in the table that matches the selected column's code.
-                Grid.SetTextFooter(((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1235561)), StringTable.Get(1235561), text));
+                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1235561)), StringTable.Get(1235561), text));
             }
             else if (currentColumnName == StringTable.Get(1235401))
             {
-                Grid.SetTextFooter(((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1235582)), StringTable.Get(1235582), text));
+                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1235582)), StringTable.Get(1235582), text));
             }
             else if (currentColumnName == StringTable.Get(1235459))
             {
-                Grid.SetTextFooter(((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1235611)), StringTable.Get(1235611), text));
+                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1235611)), StringTable.Get(1235611), text));
             }
             else if (currentColumnName == StringTable.Get(1215864))
             {
-                Grid.SetTextFooter(((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1215810)), StringTable.Get(1215810), text));
+                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1215810)), StringTable.Get(1215810), text));
             }
             else if (currentColumnName == StringTable.Get(22259))
             {
-                Grid.SetTextFooter(((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(22244)), StringTable.Get(22244), text));
+                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(22244)), StringTable.Get(22244), text));
             }
             else
             {

@@ -42,7 +42,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             this.SetControls();
             base.LoadLayout();
             this.LayoutItems();
-            if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization)
+            if (GARRERIAMain.IsMultiOrganization)
             {
                 FocusControl = firstTextBox;
             }
@@ -53,13 +53,13 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
             // The unboxing cast throws if the setting is missing or is not a bool. When the first
             // check is true, the return skips the next-record check, so both never run.
-            if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(47955)))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47955)))
             {
                 this.NewRecord();
                 return;
             }
 
-            if ((bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(47992)))
+            if ((bool)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(47992)))
             {
                 this.NextRecord();
             }
@@ -89,7 +89,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             this.mHr_Inv_Asset_Manager.LoadRecordWithPrkey(pr_key);
             this.Mode = DataMode.NONE;
             this.LayoutItems();
-            if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization)
+            if (GARRERIAMain.IsMultiOrganization)
             {
                 FocusControl = firstTextBox;
             }
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
             // caller.
             this.Mode = DataMode.NONE;
             this.LayoutItems();
-            if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization)
+            if (GARRERIAMain.IsMultiOrganization)
             {
                 FocusControl = firstTextBox;
             }
@@ -143,11 +143,11 @@ namespace GARRERIA.HRMUI.ASSET_V2
             // Each decimal-place setting is unboxed to int, so a missing or non-int value throws
             // here and no grid is built. The columns are grouped by the setting they share. A
             // price-type column given 2 shows 1234.5 as 1234.50.
-            int DecimalPlace = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(1149550));
-            int DecimalPlaceMarketPrice = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(1212805));
-            int DecimalPlaceCost = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(1212832));
-            int DecimalPlaceLength = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(249173));
-            int DecimalPlaceUnit = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(605173));
+            int DecimalPlace = (int)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(1149550));
+            int DecimalPlaceMarketPrice = (int)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(1212805));
+            int DecimalPlaceCost = (int)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(1212832));
+            int DecimalPlaceLength = (int)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(249173));
+            int DecimalPlaceUnit = (int)this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(605173));
             // The detail table and the DataSet must both be loaded by this point. In the key and
             // transaction paths that is done by LoadData, and in the manager path by the caller.
             Grid.CreateGrid(mHr_Inv_Asset_Manager.DataSet, mHr_Inv_Asset_Manager.Hr_Inv_Asset_Detail.DataTable, mHr_Inv_Asset_Manager.Hr_Inv_Asset_Detail.TableName);

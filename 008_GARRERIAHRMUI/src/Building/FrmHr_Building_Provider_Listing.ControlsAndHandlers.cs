@@ -29,7 +29,7 @@ namespace GARRERIA.HRMUI.Building
 				dateEnd.DateTime.EditValue = GARRERIAMain.DayStartOfFirstYear.AddYears(GARRERIAMain.SystemVars.SumOfPeriodYear);
 				dateStart.DateTime.EditValue = GARRERIAMain.DayStartOfFirstYear.AddDays(GARRERIAMain.SystemVars.SumOfPeriodDay);
 			}
-			else if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("ReportPeriod"))
+			else if ((bool)GARRERIAMain.SystemVars.GetSystemVar("ReportPeriod"))
 			{
 				this.dateEnd.DateTime.EditValue = this.GARRERIAMain.DayStartOfCurrentYear;
 				this.dateStart.DateTime.EditValue = this.GARRERIAMain.DayEndOfCurrentYear;
@@ -46,7 +46,7 @@ namespace GARRERIA.HRMUI.Building
 				((ColumnViewOptionsBehavior)grid.ViewGrid.OptionsBehavior).Editable = GARRERIAMain.SystemVars.GetValue("EDITABLE_TABLE", 0) != 0;
 			    foreach (DevExpress.XtraGrid.Columns.GridColumn gCol in grid.ViewGrid.Columns)
 			    {
-					GARRERIAGridColumnInfo gridColumnInfo = ((GARRERIAMainBase)GARRERIAMain).GridManager.LoadColumnInfo(((GARRERIA.Base.Forms.FrmBase)(this)).Name, "FrmHr_Building_Provider", gCol.FieldName);
+					GARRERIAGridColumnInfo gridColumnInfo = GARRERIAMain.GridManager.LoadColumnInfo(((GARRERIA.Base.Forms.FrmBase)(this)).Name, "FrmHr_Building_Provider", gCol.FieldName);
 					if (gCol.FieldName.ToUpper() != "CHK_SELECT")
 					{
 						gCol.OptionsColumn.AllowEdit = GARRERIAMain.SystemVars.GetValue("EDITABLE_GRID_ACT", 0) != 0;
@@ -73,9 +73,9 @@ namespace GARRERIA.HRMUI.Building
 				string[] reportPK = new string[6];
 				reportPK[0] = strSQL;
 				reportPK[1] = "HR_BUILDING_PROVIDER.ORG_ROOT_CODE LIKE ";
-				reportPK[2] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("FROM_DATE");
+				reportPK[2] = GARRERIAMain.BuildParameterName("FROM_DATE");
 				reportPK[3] = "HR_BUILDING_PROVIDER.ORG_CODE LIKE ";
-				reportPK[4] = ((GARRERIAMainBase)GARRERIAMain).BuildParameterName("TO_DATE");
+				reportPK[4] = GARRERIAMain.BuildParameterName("TO_DATE");
 				strSQL = string.Concat(reportPK);
 			}
 			if (!string.Empty.Equals(filterText))
@@ -96,7 +96,7 @@ namespace GARRERIA.HRMUI.Building
 			{
 				DataTable.Clear();
 			}
-			((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbCommand,base.DataSet, TableName);
+			GARRERIAMain.DbMain.LoadDataSet(dbCommand,base.DataSet, TableName);
 			DataTable = DataSet.Tables[TableName];
 			grid.ViewGrid.UpdateSummary();
 		}
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMUI.Building
 							GARRERIA.Base.Systems.ReportPeriod reportPeriod = (GARRERIA.Base.Systems.ReportPeriod)this.comboStatus.ComboBox.SelectedItem;
 							this.dateEnd.DateTime.EditValue = reportPeriod.DayStart;
 							this.dateStart.DateTime.EditValue = reportPeriod.DayEnd;
-							if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("ReportValue"))
+							if ((bool)GARRERIAMain.SystemVars.GetSystemVar("ReportValue"))
 							{
 								Filter();
 							}
@@ -222,7 +222,7 @@ namespace GARRERIA.HRMUI.Building
 		{
 			if (this.dateEnd.IsChanged)
 			{
-				if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("ReportValue"))
+				if ((bool)GARRERIAMain.SystemVars.GetSystemVar("ReportValue"))
 				{
 					Filter();
 				}
@@ -230,7 +230,7 @@ namespace GARRERIA.HRMUI.Building
 		}
 		private  void HandleDateToChanged(object  sender, System.EventArgs e)
 		{
-			if (this.dateStart.IsChanged && (bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("ReportValue"))
+			if (this.dateStart.IsChanged && (bool)GARRERIAMain.SystemVars.GetSystemVar("ReportValue"))
 			{
 				this.Filter();
 			}

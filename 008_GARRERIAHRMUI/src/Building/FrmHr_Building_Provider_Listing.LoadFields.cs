@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.Building
                 // holds the DbType and offset 4 the visibility flag, so column 2 reads 426840 and
                 // 426844.
                 int typeId = FirstFieldSettingId + i * 8;
-                FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(FieldNameIds[i]), (DbType)IntConstants.Get(typeId), IntConstants.Get(typeId + 4) != 0));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(FieldNameIds[i]), (DbType)IntConstants.Get(typeId), IntConstants.Get(typeId + 4) != 0));
             }
         }
     }

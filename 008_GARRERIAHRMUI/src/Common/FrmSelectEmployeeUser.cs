@@ -116,7 +116,7 @@ namespace GARRERIA.HRMUI.Common
         {
             
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
-            grid.SetCheckHeaderColumn(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(DataObject.DataTable.TableName, DataSum_HR_EMP_USER_PayEntry.sSelected, DbType.Int32, false));
+            grid.SetCheckHeaderColumn(GARRERIAMain.FieldManager.GetFieldInfo(DataObject.DataTable.TableName, DataSum_HR_EMP_USER_PayEntry.sSelected, DbType.Int32, false));
             grid.SetTextColumn(DataObject.GetFieldInfo(DataSum_HR_EMP_USER_PayEntry.sEmployeeCode), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(DataSum_HR_EMP_USER_PayEntry.sFullName), false, false);
             grid.SetTextColumn(DataObject.GetFieldInfo(DataSum_HR_EMP_USER_PayEntry.sUserCode), false, false);
@@ -289,7 +289,7 @@ namespace GARRERIA.HRMUI.Common
                     if (!(grid.ContextMenuStrip.Items[i] is ToolStripSeparator))
                     {
                         item = contextMenu.Items[i];
-                        ((GARRERIAMainBase)GARRERIAMain).GridManager.SetGridContextMenu(Name,
+                        GARRERIAMain.GridManager.SetGridContextMenu(Name,
                             GARRERIALanguageConst.GRIDSTRIP, item.Name, true, item.Available, item.Width,
                             item.ImageIndex, 0, false, false, false, GARRERIALanguageConst.MENUITEM, "");
                     }

@@ -111,9 +111,9 @@ namespace GARRERIA.HRMUI.EVALUATION
 
             // Each system value must be the text of a whole number, or Convert.ToInt32 throws and
             // the form is not built. The results go into decimal fields.
-            mNormal_day = Convert.ToInt32(((GARRERIAMainBase)GARRERIAMain).SystemVars["HRM_ATTE_Today_Normal_Minute"].ToString());
-            mWorking_day = Convert.ToInt32(((GARRERIAMainBase)GARRERIAMain).SystemVars["HRM_ATTE_Working_Day_Type_Hour"].ToString());
-            mDefault_total_work_days = Convert.ToInt32(((GARRERIAMainBase)GARRERIAMain).SystemVars["HRM_Attend_Working_Days"].ToString());
+            mNormal_day = Convert.ToInt32(GARRERIAMain.SystemVars["HRM_ATTE_Today_Normal_Minute"].ToString());
+            mWorking_day = Convert.ToInt32(GARRERIAMain.SystemVars["HRM_ATTE_Working_Day_Type_Hour"].ToString());
+            mDefault_total_work_days = Convert.ToInt32(GARRERIAMain.SystemVars["HRM_Attend_Working_Days"].ToString());
 
         }
 
@@ -322,7 +322,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                 {
                     string mKpi_ID = ((ColumnView)grid.ViewGrid).GetFocusedRowCellValue("KPI_MASTER_ID").ToString();
 
-                    DataTable mTable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(pHr_Employee_Kpi.DataSet, "Status", StringTable.Get(23943), StringTable.Get(1258776) + mKpi_ID + StringTable.Get(6511));
+                    DataTable mTable = base.GARRERIAMain.TableManager.LoadLocalizedTable(pHr_Employee_Kpi.DataSet, "Status", StringTable.Get(23943), StringTable.Get(1258776) + mKpi_ID + StringTable.Get(6511));
                 }
             }
             catch (GARRERIAException) { }

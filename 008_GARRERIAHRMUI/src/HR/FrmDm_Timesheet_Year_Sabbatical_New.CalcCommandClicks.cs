@@ -37,8 +37,8 @@ namespace GARRERIA.HRMUI.HR
             base.ToolBar.CopyVisible = (BarItemVisibility)IntConstants.ReadInt(487216);
             base.ToolBar.DeleteVisible = (BarItemVisibility)IntConstants.ReadInt(487220);
             base.ToolBar.SaveNewVisible = (BarItemVisibility)IntConstants.ReadInt(487224);
-            this.FourthButton.ToolTip = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.BTN_PHEP_BU_DESCR);
-            this.ThirdButton.ToolTip = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.BTN_PHEP_DESCR);
+            this.FourthButton.ToolTip = this.GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.BTN_PHEP_BU_DESCR);
+            this.ThirdButton.ToolTip = this.GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.BTN_PHEP_DESCR);
             // ShowContextMenu is set before and after base.LoadLayout. This later value is the one
             // left in force.
             this.ShowContextMenu = IntConstants.ReadInt(487228) != 0;
@@ -84,13 +84,13 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK)) == System.Windows.Forms.DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK)) == System.Windows.Forms.DialogResult.Yes)
                 {
                     GARRERIAMain.WaitDialogShow("", "", IntConstants.ReadInt(487240), IntConstants.ReadInt(487244));
                     bool result = businessObject.Calc_Sabbatical_Last_Year(DayStart, endDate);
                     GARRERIAMain.WaitDialogHide();
 
-                    if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK_ON_SYSFORM)) == System.Windows.Forms.DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK_ON_SYSFORM)) == System.Windows.Forms.DialogResult.Yes)
                     {
                         string msg = string.Empty;
                         GARRERIAMain.WaitDialogShow("", "", IntConstants.ReadInt(487252), IntConstants.ReadInt(487256));
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMUI.HR
             // row.
             if (((ColumnView)grid.ViewGrid).FocusedRowHandle >= 0)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK_PHEP)) == System.Windows.Forms.DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK_PHEP)) == System.Windows.Forms.DialogResult.Yes)
                 {
                     int[] arrSelectRows = ((ColumnView)grid.ViewGrid).GetSelectedRows();
                     if (arrSelectRows.Length != 0)
@@ -151,7 +151,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                         }
 
-                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK_ON_SYSFORM)) == System.Windows.Forms.DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK_ON_SYSFORM)) == System.Windows.Forms.DialogResult.Yes)
                         {
                             string msg = string.Empty;
                             GARRERIAMain.WaitDialogShow("", "", IntConstants.ReadInt(487292), IntConstants.ReadInt(487296));
@@ -168,7 +168,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAErrorMessage.SelectRecord));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAErrorMessage.SelectRecord));
                 return;
             }
         }
@@ -182,7 +182,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (((ColumnView)grid.ViewGrid).FocusedRowHandle >= 0)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_ROUND_UP_ANNUAL_LEAVE)) == System.Windows.Forms.DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_ROUND_UP_ANNUAL_LEAVE)) == System.Windows.Forms.DialogResult.Yes)
                 {
                     int[] arrSelectRows = ((ColumnView)grid.ViewGrid).GetSelectedRows();
                     if (arrSelectRows.Length != 0)
@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.HR
                                 grid.ViewGrid.SetRowCellValue(DR, "ManMonth_Year", IntConstants.ReadInt(487320));
                             }
                         }
-                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK_ON_SYSFORM)) == System.Windows.Forms.DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK_ON_SYSFORM)) == System.Windows.Forms.DialogResult.Yes)
                         {
                             string msg = string.Empty;
                             GARRERIAMain.WaitDialogShow("", "", IntConstants.ReadInt(487332), IntConstants.ReadInt(487336));
@@ -218,7 +218,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAErrorMessage.SelectRecord));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAErrorMessage.SelectRecord));
                 return;
             }
         }
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (((ColumnView)grid.ViewGrid).FocusedRowHandle >= 0)
             {
-                if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK_RESET_PHEP)) == System.Windows.Forms.DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK_RESET_PHEP)) == System.Windows.Forms.DialogResult.Yes)
                 {
                     int[] arrSelectRows = ((ColumnView)grid.ViewGrid).GetSelectedRows();
                     if (arrSelectRows.Length != 0)
@@ -252,7 +252,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                         }
 
-                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK_ON_SYSFORM)) == System.Windows.Forms.DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CHECK_ON_SYSFORM)) == System.Windows.Forms.DialogResult.Yes)
                         {
                             string msg = string.Empty;
                             GARRERIAMain.WaitDialogShow("", "", IntConstants.ReadInt(487372), IntConstants.ReadInt(487376));
@@ -269,7 +269,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAErrorMessage.SelectRecord));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAErrorMessage.SelectRecord));
                 return;
             }
         }
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMUI.HR
                 // show the message and no calculation starts.
                 this.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.DM_TIMESHEET_YEAR_SABBATICAL_V1, MIRORIAFunctionCollection.CRUD_DM_TIMESHEET_YEAR_SABBATICAL_V1, DataAction.EditAction, "");
 
-                if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CAL_LEAVE)) == System.Windows.Forms.DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceString.INF_TIMESHEET, GARRERIAResourceString.CONFIRM_CAL_LEAVE)) == System.Windows.Forms.DialogResult.Yes)
                 {
                     GARRERIAMain.WaitDialogShow("", "", IntConstants.ReadInt(487392), IntConstants.ReadInt(487396));
                     string msg = string.Empty;
@@ -312,7 +312,7 @@ namespace GARRERIA.HRMUI.HR
                             return;
                         }
                     }
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResourceString.COMLUMN_NAME_DATA, GARRERIAResourceString.COMLUMN_NAME_PROCESS_SUCCESS));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResourceString.COMLUMN_NAME_DATA, GARRERIAResourceString.COMLUMN_NAME_PROCESS_SUCCESS));
                 }
             }
             catch (GARRERIAException ex)

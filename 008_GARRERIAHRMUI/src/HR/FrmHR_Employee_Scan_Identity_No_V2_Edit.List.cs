@@ -350,13 +350,13 @@ namespace GARRERIA.HRMUI.HR
                                         // First attempt matches on the district code and province
                                         // code taken from the card text.
                                         string SQL_GetPCTByOldID = @"select a.*,b.district_aid,b.district_name,b.district_id from dm_provinces_v2 a inner join dm_districts_v2 b on a.id = b.provinces_id where b.district_code = @district_code and a.provinces_code = @provinces_code";
-                                        DbCommand cmdGetPCTByOldID = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(SQL_GetPCTByOldID);
-                                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmdGetPCTByOldID, "@provinces_code", DbType.String, T.IsNotNull(diachiTinhOld, ""));
-                                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmdGetPCTByOldID, "@district_code", DbType.String, T.IsNotNull(diachiHuyenOld, ""));
-                                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmdGetPCTByOldID, "@district_aid", DbType.String, T.IsNotNull(diachiXaOld, ""));
+                                        DbCommand cmdGetPCTByOldID = this.GARRERIAMain.DbMain.GetSqlStringCommand(SQL_GetPCTByOldID);
+                                        this.GARRERIAMain.DbMain.AddInParameter(cmdGetPCTByOldID, "@provinces_code", DbType.String, T.IsNotNull(diachiTinhOld, ""));
+                                        this.GARRERIAMain.DbMain.AddInParameter(cmdGetPCTByOldID, "@district_code", DbType.String, T.IsNotNull(diachiHuyenOld, ""));
+                                        this.GARRERIAMain.DbMain.AddInParameter(cmdGetPCTByOldID, "@district_aid", DbType.String, T.IsNotNull(diachiXaOld, ""));
                                         // The result table is named "PCT". Zero rows leads to the
                                         // fallback query.
-                                        DataTable dtGetPCTByOldID = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(cmdGetPCTByOldID, "PCT");
+                                        DataTable dtGetPCTByOldID = this.GARRERIAMain.DbMain.LoadDataTable(cmdGetPCTByOldID, "PCT");
                                         if (dtGetPCTByOldID.Rows.Count > 0)
                                         {
                                             // Only the first matching row is used. Both columns
@@ -378,11 +378,11 @@ namespace GARRERIA.HRMUI.HR
                                             // It matches on district_aid and the province row id
                                             // instead.
                                             string SQLcapnhatPCT = @"select a.*,b.district_aid,b.district_name,b.district_id from dm_provinces_v2 a inner join dm_districts_v2 b on a.id = b.provinces_id where b.district_aid = @district_aid and a.id = @provinces_id";
-                                            DbCommand cmdSQLcapnhatPCT = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(SQLcapnhatPCT);
-                                            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmdSQLcapnhatPCT, "@provinces_code", DbType.String, T.IsNotNull(diachiTinhOld, ""));
-                                            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmdSQLcapnhatPCT, "@district_code", DbType.String, T.IsNotNull(diachiHuyenOld, ""));
-                                            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmdSQLcapnhatPCT, "@district_aid", DbType.String, T.IsNotNull(diachiXaOld, ""));
-                                            DataTable dtSQLcapnhatPCT = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(cmdSQLcapnhatPCT, "PCT");
+                                            DbCommand cmdSQLcapnhatPCT = this.GARRERIAMain.DbMain.GetSqlStringCommand(SQLcapnhatPCT);
+                                            this.GARRERIAMain.DbMain.AddInParameter(cmdSQLcapnhatPCT, "@provinces_code", DbType.String, T.IsNotNull(diachiTinhOld, ""));
+                                            this.GARRERIAMain.DbMain.AddInParameter(cmdSQLcapnhatPCT, "@district_code", DbType.String, T.IsNotNull(diachiHuyenOld, ""));
+                                            this.GARRERIAMain.DbMain.AddInParameter(cmdSQLcapnhatPCT, "@district_aid", DbType.String, T.IsNotNull(diachiXaOld, ""));
+                                            DataTable dtSQLcapnhatPCT = this.GARRERIAMain.DbMain.LoadDataTable(cmdSQLcapnhatPCT, "PCT");
                                             if (dtSQLcapnhatPCT.Rows.Count > 0)
                                             {
                                                 var r = dtSQLcapnhatPCT.AsEnumerable().FirstOrDefault();

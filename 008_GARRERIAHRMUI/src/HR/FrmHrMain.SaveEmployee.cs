@@ -160,9 +160,9 @@ namespace GARRERIA.HRMUI.HR
             {
                 try
                 {
-                    if (((GARRERIAMainBase)GARRERIAMain).DbMain.WorkingMode == DataBaseMode.Offline)
+                    if (GARRERIAMain.DbMain.WorkingMode == DataBaseMode.Offline)
                     {
-                        if (((GARRERIAMainBase)GARRERIAMain).DbMain.WorkingMode == DataBaseMode.Offline)
+                        if (GARRERIAMain.DbMain.WorkingMode == DataBaseMode.Offline)
                         {
                             mDbConnection.Open();
                             mDbTransaction = mDbConnection.BeginTransaction();
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else
                     {
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.BeginTransactionOnline();
+                        GARRERIAMain.DbMain.BeginTransactionOnline();
                     }
 
                     if (isViewOnly)

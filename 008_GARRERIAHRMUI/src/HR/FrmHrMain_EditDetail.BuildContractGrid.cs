@@ -28,7 +28,7 @@ namespace GARRERIA.HRMUI.HR
 	    	{
 	    		employeeMain.LoadData("");
 	    	}
-	    	Int16 langType = Convert.ToInt16(((GARRERIAMainBase)GARRERIAMain).SystemVars["LANG_TYPE"]);
+	    	Int16 langType = Convert.ToInt16(GARRERIAMain.SystemVars["LANG_TYPE"]);
 	    	
 	    	ContractGrid.CreateGrid(employeeMain.Hr_Contract.DataSet, employeeMain.Hr_Contract.DataTable, employeeMain.Hr_Contract.TableName);
 
@@ -76,7 +76,7 @@ namespace GARRERIA.HRMUI.HR
             // field, with the column's absolute index passed in.
             foreach (GridColumn column in ContractGrid.ViewGrid.Columns)
             {
-                column.VisibleIndex = ((GARRERIAMainBase)GARRERIAMain).GridManager.ResolveIntWithDefault(this.Name, ContractGrid.Name.ToUpper(), column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, ContractGrid.Name.ToUpper(), column.FieldName, column.AbsoluteIndex);
             }
 
 
@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.HR
             // this pass decides the final order.
             foreach (GridColumn column in ContractGrid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo columnInfo = ((GARRERIAMainBase)GARRERIAMain).GridManager.LoadColumnInfo(this.Name, ContractGrid.Name.ToUpper(), column.FieldName);
+                GARRERIAGridColumnInfo columnInfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, ContractGrid.Name.ToUpper(), column.FieldName);
                 column.VisibleIndex = columnInfo.VisibleIndex;
                 column.Width = columnInfo.Width;
                 // Only the PLAN_DISCUTION_ID column stays editable, so its button can be clicked;
@@ -121,11 +121,11 @@ namespace GARRERIA.HRMUI.HR
             }
             // Japanese and Lao get their own fonts; any other language keeps the grid's default
             // font.
-            if (((GARRERIAMainBase)GARRERIAMain).Language == Language.JP)
+            if (GARRERIAMain.Language == Language.JP)
             {
                 ContractGrid.SetFont("Nomal A OTF FO");
             }
-            if (((GARRERIAMainBase)GARRERIAMain).Language == Language.LAOS)
+            if (GARRERIAMain.Language == Language.LAOS)
             {
                 ContractGrid.SetFont("Lao_3");
             }

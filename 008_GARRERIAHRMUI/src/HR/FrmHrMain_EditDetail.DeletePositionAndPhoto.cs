@@ -40,7 +40,7 @@ namespace GARRERIA.HRMUI.HR
 				// The permission check runs before the confirmation, so a user without delete
 				// rights is never asked to confirm.
 				CheckSecurityBussiess(DataAction.DeleteAction);
-				if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(Resources.StringTable.Get(936320))) != DialogResult.Yes)
+				if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(936320))) != DialogResult.Yes)
 				{
 					return;
 				}
@@ -65,7 +65,7 @@ namespace GARRERIA.HRMUI.HR
 			}
 			else
 			{
-				GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Resources.StringTable.Get(1485074), Resources.StringTable.Get(1485117)));
+				GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(1485074), Resources.StringTable.Get(1485117)));
 			}
 		}
 		private void BrowsePhoto(object sender, EventArgs e)
@@ -123,9 +123,9 @@ namespace GARRERIA.HRMUI.HR
 										myStream = (FileStream)saveFileDialog.OpenFile();
 										myStream.Write(theImage, 0, theImage.Length);
 										myStream.Close();
-										GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(Resources.StringTable.Get(986751)));
+										GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(986751)));
 
-										if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Resources.StringTable.Get(902936), Resources.StringTable.Get(902977))) == DialogResult.Yes)
+										if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(902936), Resources.StringTable.Get(902977))) == DialogResult.Yes)
 										{
 											try
 											{
@@ -144,7 +144,7 @@ namespace GARRERIA.HRMUI.HR
 											}
 											catch
 											{
-												GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(Resources.StringTable.Get(903044)));
+												GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(903044)));
 											}
 										}
 									}
@@ -155,7 +155,7 @@ namespace GARRERIA.HRMUI.HR
 								}
 							}
 						}
-						GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Resources.StringTable.Get(1485158), Resources.StringTable.Get(1485203)));
+						GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(Resources.StringTable.Get(1485158), Resources.StringTable.Get(1485203)));
 					}
 				}
 			}

@@ -192,19 +192,19 @@ namespace GARRERIA.HRMUI.HR
         }
         private string getFTPServer()
         {
-            return ((GARRERIAMainBase)GARRERIAMain).SystemVars["FTP_ADDRESS"].ToString();
+            return GARRERIAMain.SystemVars["FTP_ADDRESS"].ToString();
         }
         private string getFTPUser()
         {
-            return ((GARRERIAMainBase)GARRERIAMain).SystemVars["FTP_USER"].ToString();
+            return GARRERIAMain.SystemVars["FTP_USER"].ToString();
         }
         private string getFTPPassword()
         {
-            return Functions.Decrypt(((GARRERIAMainBase)GARRERIAMain).SystemVars["FTP_PASSWORD"].ToString());
+            return Functions.Decrypt(GARRERIAMain.SystemVars["FTP_PASSWORD"].ToString());
         }
         private bool isFTLS()
         {
-            return Convert.ToBoolean(((GARRERIAMainBase)GARRERIAMain).SystemVars["FTP_FTLS"]);
+            return Convert.ToBoolean(GARRERIAMain.SystemVars["FTP_FTLS"]);
         }
 
         public override void LoadData()
@@ -233,8 +233,8 @@ namespace GARRERIA.HRMUI.HR
                 else
                     mHr_Document_Filestream.LoadData();
             }
-            _Config_Document_FTP = Convert.ToBoolean(((GARRERIAMainBase)GARRERIAMain).SystemVars["CONFIG_DOCUMENT_FTP"]);
-            _Config_Document_SVN = Convert.ToBoolean(((GARRERIAMainBase)GARRERIAMain).SystemVars["CONFIG_DOCUMENT_SVN"]);
+            _Config_Document_FTP = Convert.ToBoolean(GARRERIAMain.SystemVars["CONFIG_DOCUMENT_FTP"]);
+            _Config_Document_SVN = Convert.ToBoolean(GARRERIAMain.SystemVars["CONFIG_DOCUMENT_SVN"]);
             if (_Config_Document_SVN)
             {
                 _miroRiaCloud = new MIRORIADocumentAPI();
@@ -397,13 +397,13 @@ namespace GARRERIA.HRMUI.HR
                         int intFileExtensionsMaxSize;
                         int AllFileMaxSize;
 
-                        int.TryParse(((GARRERIAMainBase)this.GARRERIAMain).SystemVars["FILE_EXTENSIONS_MAX_SIZE"].ToString().Trim(), out intFileExtensionsMaxSize);
+                        int.TryParse(this.GARRERIAMain.SystemVars["FILE_EXTENSIONS_MAX_SIZE"].ToString().Trim(), out intFileExtensionsMaxSize);
                         if (intFileExtensionsMaxSize == 0)
                         {
                             intFileExtensionsMaxSize = 104857600;
                         }
 
-                        int.TryParse(((GARRERIAMainBase)this.GARRERIAMain).SystemVars["FILE_MAX_SIZE"].ToString().Trim(), out AllFileMaxSize);
+                        int.TryParse(this.GARRERIAMain.SystemVars["FILE_MAX_SIZE"].ToString().Trim(), out AllFileMaxSize);
                         if (AllFileMaxSize == 0)
                         {
                             AllFileMaxSize = 104857600;
@@ -480,14 +480,14 @@ namespace GARRERIA.HRMUI.HR
                                         {
                                             if (fsReader.Length >= intFileExtensionsMaxSize)
                                             {
-                                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Size of file too large"));
+                                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Size of file too large"));
                                             }
                                         }
                                         else
                                         {
                                             if (fsReader.Length >= AllFileMaxSize)
                                             {
-                                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Size of file too large"));
+                                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Size of file too large"));
                                             }
                                             else
                                             {
@@ -555,9 +555,9 @@ namespace GARRERIA.HRMUI.HR
 
                                     if (_miroRiaCloud.DownloadFile(urlsourceFIMS, Functions.GetPathName() + @"\SFILE\" + DateTime.Today.ToString("dd-MM-yyyy"), out downloadedLocation))
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Downloaded successful"));
+                                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Downloaded successful"));
 
-                                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Open")) == DialogResult.Yes)
+                                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("Question_open_file"), this.GARRERIAMain.ResourceManager.GetString("Open")) == DialogResult.Yes)
                                         {
                                             try
                                             {
@@ -568,7 +568,7 @@ namespace GARRERIA.HRMUI.HR
                                             }
                                             catch
                                             {
-                                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("There is no application available for this type of file"));
+                                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("There is no application available for this type of file"));
                                             }
                                         }
                                     }
@@ -577,8 +577,8 @@ namespace GARRERIA.HRMUI.HR
                                 {/*DOWNLOAD BẰNG FTP*/
                                     if (FTP_ManagerBase.Download(string.Format(@"ftp://{0}/{1}", getFTPServer(), getDirectory()), getFTPUser(), getFTPPassword(), isFTLS(), urlsourceFIMS, sfdFile.FileName))
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Downloaded successful"));
-                                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Open")) == DialogResult.Yes)
+                                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Downloaded successful"));
+                                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("Question_open_file"), this.GARRERIAMain.ResourceManager.GetString("Open")) == DialogResult.Yes)
                                         {
                                             try
                                             {
@@ -589,21 +589,21 @@ namespace GARRERIA.HRMUI.HR
                                             }
                                             catch
                                             {
-                                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("There is no application available for this type of file"));
+                                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("There is no application available for this type of file"));
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Can not download to local directory"));
+                                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("Can not download to local directory"));
                                     }
                                 }
                                 else if (_Config_Document_FTP == false)/*DOWNLOAD BẰNG FILE TRÊN ĐĨA*/
                                 {/*DOWNLOAD LAN*/
                                     if (new Lan_Manager.Lan_ManagerBase(getDirectory(), urlsourceFIMS, getFTPServer(), getFTPUser(), getFTPPassword()).DownloadFileByte(sfdFile.FileName))
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Downloaded successful"));
-                                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Open")) == DialogResult.Yes)
+                                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Downloaded successful"));
+                                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("Question_open_file"), this.GARRERIAMain.ResourceManager.GetString("Open")) == DialogResult.Yes)
                                         {
                                             try
                                             {
@@ -614,7 +614,7 @@ namespace GARRERIA.HRMUI.HR
                                             }
                                             catch
                                             {
-                                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("There is no application available for this type of file"));
+                                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("There is no application available for this type of file"));
                                             }
                                         }
                                     }
@@ -629,8 +629,8 @@ namespace GARRERIA.HRMUI.HR
                                     fs.Write(btFile, 0, btFile.Length);
                                     fs.Close();
 
-                                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Downloaded successful"));
-                                    if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Question_open_file"), ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Open")) == DialogResult.Yes)
+                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("Downloaded successful"));
+                                    if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetString("Question_open_file"), this.GARRERIAMain.ResourceManager.GetString("Open")) == DialogResult.Yes)
                                     {
                                         try
                                         {
@@ -641,7 +641,7 @@ namespace GARRERIA.HRMUI.HR
                                         }
                                         catch
                                         {
-                                            GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("There is no application available for this type of file"));
+                                            GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("There is no application available for this type of file"));
                                         }
                                     }
                                 }
@@ -649,7 +649,7 @@ namespace GARRERIA.HRMUI.HR
                         }
                         else
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("No choose this file format"));
+                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("No choose this file format"));
                         }
                     }
                     else if (ncol.FieldName.ToString() == "ButtonView")
@@ -687,7 +687,7 @@ namespace GARRERIA.HRMUI.HR
                                 }
                                 else
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ErrorFileFormat", "Nhập sai định dạng tệp tin xem"));
+                                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("ErrorFileFormat", "Nhập sai định dạng tệp tin xem"));
                                 }
 
                                 if (Conversion.cStr(tempFilePath) != string.Empty)
@@ -733,7 +733,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ErrorFileFormat", "Nhập sai định dạng tệp tin xem"));
+                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("ErrorFileFormat", "Nhập sai định dạng tệp tin xem"));
                             }
                             if (Conversion.cStr(getLocation) != string.Empty)
                             {
@@ -777,7 +777,7 @@ namespace GARRERIA.HRMUI.HR
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ErrorFileFormat", "Nhập sai định dạng tệp tin xem"));
+                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("ErrorFileFormat", "Nhập sai định dạng tệp tin xem"));
                             }
                             if (Conversion.cStr(getLocation) != string.Empty)
                             {

@@ -556,13 +556,13 @@ namespace GARRERIA.HRMUI.HR
             datView.RowFilter = "Check=true";
             DataTable dt = datView.ToTable();
             intNumberRow = datView.Count;
-            string[] temp = new string[]{((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.QuesRemoveDataFrom, GARRERIARes.TextBoxS), GARRERIAIcon.NEW_LINE, intNumberRow.ToString(), GARRERIAIcon.NEW, ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.QuesRemoveDataFromAfterTwo, GARRERIARes.TextBoxS)};
+            string[] temp = new string[]{GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIARes.QuesRemoveDataFrom, GARRERIARes.TextBoxS), GARRERIAIcon.NEW_LINE, intNumberRow.ToString(), GARRERIAIcon.NEW, GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIARes.QuesRemoveDataFromAfterTwo, GARRERIARes.TextBoxS)};
             // Answering No stops before any record is written.
             if (GARRERIAMessageBox.ShowYesNoMessage(String.Concat(temp)) == DialogResult.No)
             {
                 return;
             }
-            waitDialogForm = new DevExpress.Utils.WaitDialogForm(GARRERIACaption.WAIT_SCREEN_CAPTION, ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMes.ReloadData), new Size(300, 50));
+            waitDialogForm = new DevExpress.Utils.WaitDialogForm(GARRERIACaption.WAIT_SCREEN_CAPTION, GARRERIAMain.MsgManager.Localize(GARRERIAMes.ReloadData), new Size(300, 50));
             // Gathers employee IDs. Its only use is to tell whether at least one ticked row was
             // reached.
             String strHr_Employee_Contract_Appendix_IDNew = String.Empty;
@@ -630,7 +630,7 @@ namespace GARRERIA.HRMUI.HR
                             // Lets the wait dialog repaint between rows so its caption shows the
                             // employee now being processed.
                             Application.DoEvents();
-                            waitDialogForm.SetCaption(String.Concat(new string[] { ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_Creating_Appendix, GARRERIARes.TextBoxS), GARRERIAIcon.COLON, i.ToString(), GARRERIAIcon.SPACE, EmployeeID, GARRERIAIcon.SPACE, message }));
+                            waitDialogForm.SetCaption(String.Concat(new string[] { GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIARes.Msg_Creating_Appendix, GARRERIARes.TextBoxS), GARRERIAIcon.COLON, i.ToString(), GARRERIAIcon.SPACE, EmployeeID, GARRERIAIcon.SPACE, message }));
                             Application.DoEvents();
 
                             // The appendix start must fall after the contract start and, when a
@@ -646,7 +646,7 @@ namespace GARRERIA.HRMUI.HR
                             {
                                 waitDialogForm.Hide();
                                 waitDialogForm.Dispose();
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_Appendix_Date_Invalid, GARRERIARes.TextBoxS));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIARes.Msg_Appendix_Date_Invalid, GARRERIARes.TextBoxS));
                                 return;
                             }
 
@@ -656,7 +656,7 @@ namespace GARRERIA.HRMUI.HR
                             {
                                 waitDialogForm.Hide();
                                 waitDialogForm.Dispose();
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_Appendix_Existed, GARRERIARes.TextBoxS));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIARes.Msg_Appendix_Existed, GARRERIARes.TextBoxS));
                                 return;
                             }
 
@@ -707,13 +707,13 @@ namespace GARRERIA.HRMUI.HR
                 {
                     waitDialogForm.Hide();
                     waitDialogForm.Dispose();
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_Select_View_Update, GARRERIARes.TextBoxS));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIARes.Msg_Select_View_Update, GARRERIARes.TextBoxS));
                 }
                 else
                 {
                     waitDialogForm.Hide();
                     waitDialogForm.Dispose();
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_Data_Not_Found, GARRERIARes.TextBoxS));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIARes.Msg_Data_Not_Found, GARRERIARes.TextBoxS));
                 }
 
             }
@@ -721,7 +721,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 waitDialogForm.Hide();
                 waitDialogForm.Dispose();
-                string[] temp1 = new string[]{((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_An_Error_Occur, GARRERIARes.TextBoxS), ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.QuesRemoveDataFromAfterTwo, GARRERIARes.TextBoxS), GARRERIAIcon.NEW, EmployeeID, GARRERIAIcon.SPACE, message};
+                string[] temp1 = new string[]{GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIARes.Msg_An_Error_Occur, GARRERIARes.TextBoxS), GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIARes.QuesRemoveDataFromAfterTwo, GARRERIARes.TextBoxS), GARRERIAIcon.NEW, EmployeeID, GARRERIAIcon.SPACE, message};
                 GARRERIAMessageBox.ShowErrorMessage(String.Concat(temp1));
                 GARRERIAMessageBox.ShowErrorMessage(ex.ToString());
             }
@@ -787,7 +787,7 @@ namespace GARRERIA.HRMUI.HR
                 else if (menuName.Equals(mniHr_085.Name))
                 {
                     // Leave requests open for the current year.
-                    if (new FrmHr_Employee_Leave_New_By_Employee(GARRERIAMain, ((GARRERIAMainBase)GARRERIAMain).DayStartOfCurrentYear, ((GARRERIAMainBase)GARRERIAMain).DayEndOfCurrentYear, emp_id, emp_name, true).ShowDialog() == DialogResult.OK)
+                    if (new FrmHr_Employee_Leave_New_By_Employee(GARRERIAMain, GARRERIAMain.DayStartOfCurrentYear, GARRERIAMain.DayEndOfCurrentYear, emp_id, emp_name, true).ShowDialog() == DialogResult.OK)
                         reload = true;
                 }
                 else if (menuName.Equals(mniHr_C052.Name))
@@ -849,7 +849,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.QuesNotEditTitle, GARRERIARes.QuesNotEdit));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIARes.QuesNotEditTitle, GARRERIARes.QuesNotEdit));
                     }
                 }
 
@@ -936,7 +936,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIARes.Msg_No_Row_Selected, GARRERIARes.TextBoxS));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIARes.Msg_No_Row_Selected, GARRERIARes.TextBoxS));
                 }
             }
             catch (Exception ex)

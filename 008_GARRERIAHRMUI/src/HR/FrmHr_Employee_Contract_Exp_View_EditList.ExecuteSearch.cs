@@ -35,11 +35,11 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                waitDialog = new WaitDialogForm("Waiting for loading data from server.", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("LOADING_DATA", Resources.StringTable.Get(197202)), new Size(Resources.IntConstants.Get(544940), Resources.IntConstants.Get(544944)));
+                waitDialog = new WaitDialogForm("Waiting for loading data from server.", this.GARRERIAMain.ResourceManager.GetLocalizedText("LOADING_DATA", Resources.StringTable.Get(197202)), new Size(Resources.IntConstants.Get(544940), Resources.IntConstants.Get(544944)));
                 // Both dates are parsed with the application's culture date format, so they are
                 // read the same way the editors display them.
-                startDate = Convert.ToDateTime(startDateEdit.DateTime.EditValue, ((GARRERIAMainBase)GARRERIAMain).GARRERIACultureInfo.DateTimeFormat);
-                endDate = Convert.ToDateTime(endDateEdit.DateTime.EditValue, ((GARRERIAMainBase)GARRERIAMain).GARRERIACultureInfo.DateTimeFormat);
+                startDate = Convert.ToDateTime(startDateEdit.DateTime.EditValue, GARRERIAMain.GARRERIACultureInfo.DateTimeFormat);
+                endDate = Convert.ToDateTime(endDateEdit.DateTime.EditValue, GARRERIAMain.GARRERIACultureInfo.DateTimeFormat);
                 contractExpView.Start_Date = startDate;
                 contractExpView.End_Date = endDate;
                 // The find-by-start-date flag is copied on every search, so the mode in effect is
@@ -67,7 +67,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (includeExpiredCheck.CheckBox.Checked)
             {
-                includeExpiredCheck.LabelText = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(includeExpiredCheck.Name + ".chbFind.LabelText.True", Resources.StringTable.Get(198488));
+                includeExpiredCheck.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(includeExpiredCheck.Name + ".chbFind.LabelText.True", Resources.StringTable.Get(198488));
                 // Ticking or unticking writes the same value into every row's Is_Find_StartDate
                 // cell. pendingRowIndex is adjusted once per row, so it moves by the row count
                 // each time.
@@ -79,7 +79,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                includeExpiredCheck.LabelText = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(includeExpiredCheck.Name + ".chbFind.LabelText.False", Resources.StringTable.Get(198553));
+                includeExpiredCheck.LabelText = GARRERIAMain.ResourceManager.GetLocalizedText(includeExpiredCheck.Name + ".chbFind.LabelText.False", Resources.StringTable.Get(198553));
                 for (int i = Resources.IntConstants.Get(544968), rowCount = grid.ViewGrid.RowCount; i < rowCount; i += Resources.IntConstants.Get(544980))
                 {
                     grid.ViewGrid.SetRowCellValue(i, "Is_Find_StartDate", Resources.IntConstants.Get(544972));
@@ -94,11 +94,11 @@ namespace GARRERIA.HRMUI.HR
             {
                 // The tooltip's current text is used as the resource key prefix, so the lookup key
                 // depends on whatever text was set before.
-                refreshButton.ToolTip = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(refreshButton.ToolTip + ".True", Resources.StringTable.Get(1619913));
+                refreshButton.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(refreshButton.ToolTip + ".True", Resources.StringTable.Get(1619913));
             }
             else
             {
-                refreshButton.ToolTip = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(refreshButton.ToolTip + ".False", Resources.StringTable.Get(995826));
+                refreshButton.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(refreshButton.ToolTip + ".False", Resources.StringTable.Get(995826));
             }
         }
         #endregion

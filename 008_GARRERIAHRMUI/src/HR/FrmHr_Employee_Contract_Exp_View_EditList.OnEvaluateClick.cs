@@ -31,7 +31,7 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         private void OnEvaluateClick(object sender, EventArgs e)
         {
-            waitDialog = new DevExpress.Utils.WaitDialogForm(GARRERIAMain.strWaitingTitle, ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("WaitingForm_IsUpdating"), new Size(300, 50));
+            waitDialog = new DevExpress.Utils.WaitDialogForm(GARRERIAMain.strWaitingTitle, this.GARRERIAMain.ResourceManager.GetString("WaitingForm_IsUpdating"), new Size(300, 50));
             System.Diagnostics.Stopwatch s_W = new System.Diagnostics.Stopwatch();
             try
             {
@@ -97,7 +97,7 @@ namespace GARRERIA.HRMUI.HR
                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.CIDepartId] = s_Row[Hr_Employee_Contract.CIDepartId];
                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.Ci_From_Date] = Convert.ToDateTime(s_Row[Hr_Employee_Contract_View.Ci_Contract_Dtf]);
                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.Ci_To_Date] = Convert.ToDateTime(s_Row[Hr_Employee_Contract_View.Ci_Contract_Dtt]);
-                                    s_NewRow[Hr_EmployeeContract_EvaluationNew.CIUPDUSER] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+                                    s_NewRow[Hr_EmployeeContract_EvaluationNew.CIUPDUSER] = this.GARRERIAMain.UserInfo.EmployeeId;
                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.prCi_Contract_ID] = s_Row[Hr_Employee_Contract.prCi_Contract_ID];
                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.Employee_id] = s_Row[Hr_Employee_Contract.prCi_Employee_ID].ToString();
                                     // New evaluations start as draft. On later runs, the status
@@ -125,8 +125,8 @@ namespace GARRERIA.HRMUI.HR
                             // The elapsed time is formatted as minutes, seconds and hundredths,
                             // for example 01:07.45. Runs of an hour or more wrap, because hours
                             // are not shown.
-                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("EmployeeContractEvaluation_Message_SaveSuccess", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
-                                                            + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Time_Take")
+                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("EmployeeContractEvaluation_Message_SaveSuccess", this.GARRERIAMain.CultureInfo)
+                                                            + this.GARRERIAMain.ResourceManager.GetString("Time_Take")
                                                             + s_W.Elapsed.ToString(@"mm\:ss\.ff")
                                                           );
                             string s_EvaluType = Hr_Contract_EvaluationType.EVALUATION_WORKER;
@@ -150,8 +150,8 @@ namespace GARRERIA.HRMUI.HR
                         waitDialog.Hide();
                         waitDialog.Dispose();
                         s_W.Stop();
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ExpireHr_Contract_Evaluate_Ignore", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
-                                                       + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Time_Take")
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("ExpireHr_Contract_Evaluate_Ignore", this.GARRERIAMain.CultureInfo)
+                                                       + this.GARRERIAMain.ResourceManager.GetString("Time_Take")
                                                         + s_W.Elapsed.ToString(@"mm\:ss\.ff")
                                                       );
                     }
@@ -160,7 +160,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // The KPI path runs only when the flag is on and the user's organization
                     // appears in systemVarValue as an exact list member.
-                    if (systemFlagEnabled && GARRERIA.Base.Utilities.Functions.InListAbsolute(((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID, systemVarValue))
+                    if (systemFlagEnabled && GARRERIA.Base.Utilities.Functions.InListAbsolute(this.GARRERIAMain.UserInfo.OrganizationID, systemVarValue))
                     {
                         Hr_EmployeeContract_EvaluationNew s_Hr_EmployeeContract_EvaluationNew = new Hr_EmployeeContract_EvaluationNew(this.GARRERIAMain, true);
                         Hr_Employee_Contract_Evaluation_Detail s_Hr_Employee_Contract_Evaluation_Detail = new Hr_Employee_Contract_Evaluation_Detail(this.GARRERIAMain, true);
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMUI.HR
                                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.CIDepartId] = s_DataRowIn[Hr_Employee_Contract.CIDepartId];
                                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.Ci_From_Date] = Convert.ToDateTime(s_DataRowIn[Hr_Employee_Contract.Ci_Contract_Dtf]);
                                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.Ci_To_Date] = Convert.ToDateTime(s_DataRowIn[Hr_Employee_Contract.Ci_Contract_Dtt]);
-                                                    s_NewRow[Hr_EmployeeContract_EvaluationNew.CIUPDUSER] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+                                                    s_NewRow[Hr_EmployeeContract_EvaluationNew.CIUPDUSER] = this.GARRERIAMain.UserInfo.EmployeeId;
                                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.prCi_Contract_ID] = s_DataRowIn[Hr_Employee_Contract.prCi_Contract_ID];
                                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.Employee_id] = s_DataRowIn[Hr_Employee_Contract.prCi_Employee_ID].ToString();
                                                     s_NewRow.EndEdit();
@@ -260,7 +260,7 @@ namespace GARRERIA.HRMUI.HR
                                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.CIDepartId] = s_DataRowIn[Hr_Employee_Contract.CIDepartId];
                                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.Ci_From_Date] = Convert.ToDateTime(s_DataRowIn[Hr_Employee_Contract.Ci_Contract_Dtf]);
                                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.Ci_To_Date] = Convert.ToDateTime(s_DataRowIn[Hr_Employee_Contract.Ci_Contract_Dtt]);
-                                                    s_NewRow[Hr_EmployeeContract_EvaluationNew.CIUPDUSER] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.EmployeeId;
+                                                    s_NewRow[Hr_EmployeeContract_EvaluationNew.CIUPDUSER] = this.GARRERIAMain.UserInfo.EmployeeId;
                                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.prCi_Contract_ID] = s_DataRowIn[Hr_Employee_Contract.prCi_Contract_ID];
                                                     s_NewRow[Hr_EmployeeContract_EvaluationNew.Employee_id] = s_DataRowIn[Hr_Employee_Contract.prCi_Employee_ID].ToString();
                                                     // Only the KPI path sets draft status, matching the
@@ -274,19 +274,19 @@ namespace GARRERIA.HRMUI.HR
                                                                      + Hr_Contract_Position_Kpi.CiNote + ", " + Hr_Contract_Position_Kpi.Ci_Kpi_Type + ", " + Hr_Contract_Position_Kpi.Ci_Required + ", " + Hr_Contract_Position_Kpi.Ci_Weight
                                                                      + " FROM Hr_Contract_Position_Kpi "
                                                                      + " WHERE " + Hr_Contract_Position_Kpi.prCi_Position_Id + "=@PositionId";
-                                                    DbCommand s_cmdDb = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(s_Query1);
+                                                    DbCommand s_cmdDb = this.GARRERIAMain.DbMain.GetSqlStringCommand(s_Query1);
                                                     DbParameter s_ParamPosition = s_cmdDb.CreateParameter();
                                                     s_ParamPosition.ParameterName = "@PositionId";
                                                     s_ParamPosition.Value = s_PositionId;
                                                     s_cmdDb.Parameters.Add(s_ParamPosition);
-                                                    DataTable s_Dt = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(s_cmdDb, "Hr_Contract_Position_Kpi");
+                                                    DataTable s_Dt = this.GARRERIAMain.DbMain.LoadDataTable(s_cmdDb, "Hr_Contract_Position_Kpi");
                                                     // A position with no KPIs aborts the whole action
                                                     // through the outer catch block. Evaluation rows
                                                     // added earlier in this run stay unsaved, because
                                                     // UpdateData has not run yet.
                                                     if (s_Dt.Rows.Count == 0)
                                                     {
-                                                        throw new Exception(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("Hr_Contract_Position_Kpi_EvaluateNoDetail", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo).ToString());
+                                                        throw new Exception(this.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Contract_Position_Kpi_EvaluateNoDetail", this.GARRERIAMain.CultureInfo).ToString());
                                                     }
                                                     else
                                                     {
@@ -318,7 +318,7 @@ namespace GARRERIA.HRMUI.HR
                                             s_Hr_Employee_Contract_Evaluation_Detail.UpdateData();
 
                                             // Send email to employee
-                                            if (Convert.ToBoolean(((GARRERIAMainBase)this.GARRERIAMain).SystemVars["GIsActivateSendMailContractNonMeetCondition"]) == true)
+                                            if (Convert.ToBoolean(this.GARRERIAMain.SystemVars["GIsActivateSendMailContractNonMeetCondition"]) == true)
                                             {
                                                 // Mail failures are swallowed so the saved
                                                 // evaluations stand even if sending fails. The first
@@ -344,18 +344,18 @@ namespace GARRERIA.HRMUI.HR
                                             waitDialog.Hide();
                                             waitDialog.Dispose();
                                             s_W.Stop();
-                                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("EmployeeContractEvaluation_Message_SaveSuccess", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
-                                                                            + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Time_Take")
+                                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("EmployeeContractEvaluation_Message_SaveSuccess", this.GARRERIAMain.CultureInfo)
+                                                                            + this.GARRERIAMain.ResourceManager.GetString("Time_Take")
                                                                             + s_W.Elapsed.ToString(@"mm\:ss\.ff")
                                                                           );
 
                                             //Hien thi giao dien danh gia ca nhan
-                                            if (Convert.ToBoolean(((GARRERIAMainBase)this.GARRERIAMain).SystemVars["GIsForceViewEvaluateFormVersion2"]) == true)
+                                            if (Convert.ToBoolean(this.GARRERIAMain.SystemVars["GIsForceViewEvaluateFormVersion2"]) == true)
                                             {
                                                 // This repeats the organization check already
                                                 // required to enter this branch. Under the shown
                                                 // condition it is always true.
-                                                if (GARRERIA.Base.Utilities.Functions.InListAbsolute(((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID, systemVarValue))
+                                                if (GARRERIA.Base.Utilities.Functions.InListAbsolute(this.GARRERIAMain.UserInfo.OrganizationID, systemVarValue))
                                                 {
                                                     FrmHr_ContractEvaluationNew s_FrmHr_ContractEvaluationNew = new FrmHr_ContractEvaluationNew(this.GARRERIAMain, startDate, endDate, Hr_Contract_EvaluationType.EVALUATION_STAFF);
                                                     s_FrmHr_ContractEvaluationNew.Show();
@@ -370,7 +370,7 @@ namespace GARRERIA.HRMUI.HR
                                             waitDialog.Hide();
                                             waitDialog.Dispose();
                                             s_W.Stop();
-                                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("Hr_Contract_Position_Kpi_EvaluateNotFoundRecord", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo).ToString() + s_ContractId);
+                                            GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("Hr_Contract_Position_Kpi_EvaluateNotFoundRecord", this.GARRERIAMain.CultureInfo).ToString() + s_ContractId);
                                         }
                                     }
                                 }
@@ -379,8 +379,8 @@ namespace GARRERIA.HRMUI.HR
                                     waitDialog.Hide();
                                     waitDialog.Dispose();
                                     s_W.Stop();
-                                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ExpireHr_Contract_Evaluate_Ignore", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
-                                                          + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Time_Take")
+                                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("ExpireHr_Contract_Evaluate_Ignore", this.GARRERIAMain.CultureInfo)
+                                                          + this.GARRERIAMain.ResourceManager.GetString("Time_Take")
                                                            + s_W.Elapsed.ToString(@"mm\:ss\.ff")
                                                          );
                                 }
@@ -445,8 +445,8 @@ namespace GARRERIA.HRMUI.HR
                                 waitDialog.Hide();
                                 waitDialog.Dispose();
                                 s_W.Stop();
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("EmployeeContractEvaluation_Message_SaveSuccess", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)
-                                                             + ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Time_Take")
+                                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("EmployeeContractEvaluation_Message_SaveSuccess", this.GARRERIAMain.CultureInfo)
+                                                             + this.GARRERIAMain.ResourceManager.GetString("Time_Take")
                                                              + s_W.Elapsed.ToString(@"mm\:ss\.ff"));
 
                                 // The evaluate screen opens filtered to the contracts just
@@ -461,7 +461,7 @@ namespace GARRERIA.HRMUI.HR
                                 // Nothing was marked, so the user is asked whether to open the
                                 // evaluate screen anyway. In that case it opens with an empty id
                                 // list.
-                                if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ExpireHr_Contract_Evaluate_NotFoundChooose", ((GARRERIAMainBase)this.GARRERIAMain).CultureInfo)) == DialogResult.Yes)
+                                if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("ExpireHr_Contract_Evaluate_NotFoundChooose", this.GARRERIAMain.CultureInfo)) == DialogResult.Yes)
                                 {
                                     new FrmHr_Employee_Contract_Evaluate_EditList(this.GARRERIAMain, s_Ids).Show();
                                 }

@@ -48,7 +48,7 @@ namespace GARRERIA.HRMUI.HR
             this.InitializeComponent();
             try
             {
-                dlg = new DevExpress.Utils.WaitDialogForm("Vui lòng đợi đang tải giao diện ...", ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(HR_Table_Name.HR_DOCUMENT_FILESTREAM, HR_Table_Name.HR_DOCUMENT_FILESTREAM), new System.Drawing.Size(350, 50));
+                dlg = new DevExpress.Utils.WaitDialogForm("Vui lòng đợi đang tải giao diện ...", base.GARRERIAMain.ResourceManager.GetLocalizedText(HR_Table_Name.HR_DOCUMENT_FILESTREAM, HR_Table_Name.HR_DOCUMENT_FILESTREAM), new System.Drawing.Size(350, 50));
                 // The tree and the grid both link on PR_ORGANIZATION_ID, and the parent field lets
                 // the tree nest units. These must be set before BindTreeList and ConfigGrid, which
                 // run right after.

@@ -222,7 +222,7 @@ namespace GARRERIA.HRMUI.HR
 								
 					if (!mChildObject.ListColumnEdit.Contains(mCol_FocusedColumn.FieldName))
 					{
-						string mMessage = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(403210), StringTable.Get(403305));
+						string mMessage = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(403210), StringTable.Get(403305));
 
 						// The message format receives the table name as {0} and the field name as
 						// {1}.

@@ -128,15 +128,15 @@ namespace GARRERIA.HRMUI.HR
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox("ALL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.SHOW_ALL_EMPLOYEE)),
-                new ItemCombobox("EMPLOYEE_DLV", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_DLV)),
-                new ItemCombobox("EMPLOYEE_NVIEC", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_NVIEC)),
-                new ItemCombobox("EMPLOYEE_DLV_PHOTO_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_DLV_PHOTO_NULL)),
-                new ItemCombobox("EMPLOYEE_NVIEC_PHOTO_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_NVIEC_PHOTO_NULL)),
-                new ItemCombobox("EMPLOYEE_PHOTO_NOT_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_PHOTO_NOT_NULL)),
-                new ItemCombobox("EMPLOYEE_PHOTO_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_PHOTO_NULL)),
-                new ItemCombobox("IDENTITY_PHOTO_NOT_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_IDENTITY_PHOTO_NOT_NULL)),
-                new ItemCombobox("IDENTITY_PHOTO_NULL", ((GARRERIAMainBase) ftsmain).ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_IDENTITY_PHOTO_NULL))
+                new ItemCombobox("ALL", ftsmain.ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.SHOW_ALL_EMPLOYEE)),
+                new ItemCombobox("EMPLOYEE_DLV", ftsmain.ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_DLV)),
+                new ItemCombobox("EMPLOYEE_NVIEC", ftsmain.ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_NVIEC)),
+                new ItemCombobox("EMPLOYEE_DLV_PHOTO_NULL", ftsmain.ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_DLV_PHOTO_NULL)),
+                new ItemCombobox("EMPLOYEE_NVIEC_PHOTO_NULL", ftsmain.ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_NVIEC_PHOTO_NULL)),
+                new ItemCombobox("EMPLOYEE_PHOTO_NOT_NULL", ftsmain.ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_PHOTO_NOT_NULL)),
+                new ItemCombobox("EMPLOYEE_PHOTO_NULL", ftsmain.ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_EMPLOYEE_PHOTO_NULL)),
+                new ItemCombobox("IDENTITY_PHOTO_NOT_NULL", ftsmain.ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_IDENTITY_PHOTO_NOT_NULL)),
+                new ItemCombobox("IDENTITY_PHOTO_NULL", ftsmain.ResourceManager.GetLocalizedText(VocHr_Employee_Image_List.FILE_NAME, VocHr_Employee_Image_List.FLTR_IDENTITY_PHOTO_NULL))
             };
         }
         #endregion
@@ -148,13 +148,13 @@ namespace GARRERIA.HRMUI.HR
         {
             return new List<ItemCombobox>
             {
-                new ItemCombobox("EMPLOYEE_ID", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("Mã viên", "EMPLOYEE_ID")),
-                new ItemCombobox("ID_NAME", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("CMTND", "ID_NAME")),
-                new ItemCombobox("ENROLL_NAME", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("Tên may", "ENROLL_NAME")),
-                new ItemCombobox("ENROLL_NUMBER", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("Mã may", "ENROLL_NUMBER")),
-                new ItemCombobox("ID_ENROLL_NAME", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("Mã may + Tên may", "ID_ENROLL_NAME")),
-                new ItemCombobox("IDENTITY_NAME_SIDE", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("Tên cặt + Mặt", "IDENTITY_NAME_SIDE")),
-                new ItemCombobox("IDENTITY_SIDE", ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText("Tên mặt", "IDENTITY_SIDE"))
+                new ItemCombobox("EMPLOYEE_ID", base.GARRERIAMain.ResourceManager.GetLocalizedText("Mã viên", "EMPLOYEE_ID")),
+                new ItemCombobox("ID_NAME", base.GARRERIAMain.ResourceManager.GetLocalizedText("CMTND", "ID_NAME")),
+                new ItemCombobox("ENROLL_NAME", base.GARRERIAMain.ResourceManager.GetLocalizedText("Tên may", "ENROLL_NAME")),
+                new ItemCombobox("ENROLL_NUMBER", base.GARRERIAMain.ResourceManager.GetLocalizedText("Mã may", "ENROLL_NUMBER")),
+                new ItemCombobox("ID_ENROLL_NAME", base.GARRERIAMain.ResourceManager.GetLocalizedText("Mã may + Tên may", "ID_ENROLL_NAME")),
+                new ItemCombobox("IDENTITY_NAME_SIDE", base.GARRERIAMain.ResourceManager.GetLocalizedText("Tên cặt + Mặt", "IDENTITY_NAME_SIDE")),
+                new ItemCombobox("IDENTITY_SIDE", base.GARRERIAMain.ResourceManager.GetLocalizedText("Tên mặt", "IDENTITY_SIDE"))
             };
         }
 
@@ -276,13 +276,13 @@ namespace GARRERIA.HRMUI.HR
 
                 // Despite the key name, fields listed here are the ones kept visible in card view;
                 // every other column is hidden below.
-                string colHidden = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(this.Name + ".GridViewList", "CARDCOLUMN_HIDDEN");
+                string colHidden = this.GARRERIAMain.ResourceManager.GetLocalizedText(this.Name + ".GridViewList", "CARDCOLUMN_HIDDEN");
 
                 foreach (GridColumn col in grid.CardView.Columns)
                 {
                     if (Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(col.FieldName, colHidden))
                     {
-                        GARRERIAGridColumnInfo info = ((GARRERIAMainBase)this.GARRERIAMain).GridManager.LoadColumnInfo(this.Name, "CARD_VIEW", col.FieldName);
+                        GARRERIAGridColumnInfo info = this.GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "CARD_VIEW", col.FieldName);
                         // Position and caption come from the grid manager's CARD_VIEW entry for
                         // this form, and the tooltip joins the two, e.g. "EMPLOYEE_NAME - "
                         // followed by the display name.

@@ -272,7 +272,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                GARRERIAMain.WaitDialogShow(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("HR_EmployeeMaternityProfile", "UpdateTitleForm"), "", 0, 0);
+                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText("HR_EmployeeMaternityProfile", "UpdateTitleForm"), "", 0, 0);
 
                 //Lấy danh sách check chọn
                 DataTable dt = new DataView(DataObject.DataTable) { RowFilter = "Col_Choice_Maternity_Profile = True" }.ToTable();
@@ -289,15 +289,15 @@ namespace GARRERIA.HRMUI.HR
                 // Server time replaces the local date so that the stamps do not depend on the
                 // client clock.
                 dateAdd = Functions.GetDateTimeServer(GARRERIAMain);
-                var WorkingTypeIDMater = ((GARRERIAMainBase)GARRERIAMain).SystemVars["WorkingTypeIDMaternity"];
+                var WorkingTypeIDMater = GARRERIAMain.SystemVars["WorkingTypeIDMaternity"];
                 // A missing setting becomes an empty string, and a helper then rejects only the
                 // rows whose option needs it.
                 string strWorkingTypeIDMater = WorkingTypeIDMater == null ? string.Empty : WorkingTypeIDMater.ToString();
-                var WorkingTypeIDPreg = ((GARRERIAMainBase)GARRERIAMain).SystemVars["WorkingTypeIDPregnancy"];
+                var WorkingTypeIDPreg = GARRERIAMain.SystemVars["WorkingTypeIDPregnancy"];
                 string strWorkingTypeIDPreg = WorkingTypeIDPreg == null ? string.Empty : WorkingTypeIDPreg.ToString();
-                var Working_Type_Maternity_Rate = ((GARRERIAMainBase)GARRERIAMain).SystemVars["Working_Type_Maternity_Rate"];
+                var Working_Type_Maternity_Rate = GARRERIAMain.SystemVars["Working_Type_Maternity_Rate"];
                 string strWorking_Type_Maternity_Rate = Working_Type_Maternity_Rate == null ? string.Empty : Working_Type_Maternity_Rate.ToString();
-                var Support_Allowance = ((GARRERIAMainBase)GARRERIAMain).SystemVars["T303_Support_Allowance"];
+                var Support_Allowance = GARRERIAMain.SystemVars["T303_Support_Allowance"];
                 string strSupport_Allowance = Support_Allowance == null ? string.Empty : Support_Allowance.ToString();
 
                 //Lay danh sách nhân sự liên quan
@@ -360,7 +360,7 @@ namespace GARRERIA.HRMUI.HR
                     // Each employee gets its own connection and transaction, so one failing
                     // employee rolls back only their own leave and priority rows while earlier
                     // employees stay committed.
-                    using (var dc = ((GARRERIAMainBase)GARRERIAMain).DbMain.CreateConnection())
+                    using (var dc = GARRERIAMain.DbMain.CreateConnection())
                     {
                         dc.Open();
                         using (var trans = dc.BeginTransaction())
@@ -389,7 +389,7 @@ namespace GARRERIA.HRMUI.HR
                                     // separator, and the cast assumes the save failed with a
                                     // GARRERIAException; any other exception type makes the cast
                                     // itself throw, which still reaches the rollback below.
-                                    throw new Exception(string.Concat(new string[] { strFullName, "|", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("FTFaceDevice", "UpdateFailed"), ((GARRERIAException)ex).ExceptionID, "|T303" }));
+                                    throw new Exception(string.Concat(new string[] { strFullName, "|", GARRERIAMain.ResourceManager.GetLocalizedText("FTFaceDevice", "UpdateFailed"), ((GARRERIAException)ex).ExceptionID, "|T303" }));
                                 }
                                 try
                                 {
@@ -397,7 +397,7 @@ namespace GARRERIA.HRMUI.HR
                                 }
                                 catch (Exception ex)
                                 {
-                                    throw new Exception(string.Concat(new string[] { strFullName, "|", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("FTFaceDevice", "UpdateFailed"), ((GARRERIAException)ex).ExceptionID, "|T303" }));
+                                    throw new Exception(string.Concat(new string[] { strFullName, "|", GARRERIAMain.ResourceManager.GetLocalizedText("FTFaceDevice", "UpdateFailed"), ((GARRERIAException)ex).ExceptionID, "|T303" }));
                                 }
                                 trans.Commit();
                                 dtSuccess.Add(strFullName);

@@ -97,16 +97,16 @@ namespace GARRERIA.HRMUI.HR
                             if (((EmployeeNameIdCombo.txtID.EditValue).ToString().Length > 0) && (((EmployeeNameIdCombo.txtID.EditValue).ToString() != selectedOrgKey)))
                             {
                                 // The returned table is not used here; only the call is made.
-                                DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId + ((EmployeeNameIdCombo.txtID.EditValue)?.ToString()) + employeeManager.Hr_Org.EMP_TYPE);
+                                DataTable table = GARRERIAMain.TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId + ((EmployeeNameIdCombo.txtID.EditValue)?.ToString()) + employeeManager.Hr_Org.EMP_TYPE);
                             }
                             else
                             {
-                                DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
+                                DataTable table = GARRERIAMain.TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
                             }
                         }
                         else
                         {
-                            DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
+                            DataTable table = GARRERIAMain.TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
                         }
                     }
 
@@ -144,16 +144,16 @@ namespace GARRERIA.HRMUI.HR
                         {
                             if (((EmployeeNameIdCombo.txtID.EditValue).ToString().Length > 0) && (((EmployeeNameIdCombo.txtID.EditValue).ToString() != selectedOrgKey)))
                             {
-                                DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId + ((EmployeeNameIdCombo.txtID.EditValue)?.ToString()) + employeeManager.Hr_Org.EMP_TYPE);
+                                DataTable table = GARRERIAMain.TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId + ((EmployeeNameIdCombo.txtID.EditValue)?.ToString()) + employeeManager.Hr_Org.EMP_TYPE);
                             }
                             else
                             {
-                                DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
+                                DataTable table = GARRERIAMain.TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
                             }
                         }
                         else
                         {
-                            DataTable table = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
+                            DataTable table = GARRERIAMain.TableManager.LoadTableByFilter(employeeManager.DataSet, Hr_Organization_Table.TABLE_NAME, MasterObject.CorpId);
                         }
 
                     }
@@ -315,13 +315,13 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         private void LoadLayoutFromDatabase()
         {
-            Database db = ((GARRERIAMainBase)GARRERIAMain).DbMain;
+            Database db = GARRERIAMain.DbMain;
             string selectStr = "Select VALUE From SYS_COMPANY_LAYOUT WHERE SCREEN_NAMEREF = @SCREEN_NAMEREF AND LANGUAGE = @LANGUAGE";
 
             System.Data.Common.DbCommand cmdload = db.GetSqlStringCommand(selectStr);
             db.AddInParameter(cmdload, "@SCREEN_NAMEREF", DbType.String, this.Name.ToUpper());
-            db.AddInParameter(cmdload, "@LANGUAGE", DbType.String, ((GARRERIAMainBase)GARRERIAMain).Language.ToString().ToUpper());
-            Object result = ((GARRERIAMainBase)GARRERIAMain).DbMain.ExecuteScalar(cmdload);
+            db.AddInParameter(cmdload, "@LANGUAGE", DbType.String, GARRERIAMain.Language.ToString().ToUpper());
+            Object result = GARRERIAMain.DbMain.ExecuteScalar(cmdload);
 
             if (result == null || result == DBNull.Value)
             {
@@ -346,14 +346,14 @@ namespace GARRERIA.HRMUI.HR
             var position = Layoutmo.Seek(0, System.IO.SeekOrigin.Begin);
 
             string stream = new System.IO.StreamReader(Layoutmo, Encoding.UTF8).ReadToEnd();
-            Database db = ((GARRERIAMainBase)GARRERIAMain).DbMain;
+            Database db = GARRERIAMain.DbMain;
 
             if (blnAdd)
             {
                 string updateStr = "Insert into SYS_COMPANY_LAYOUT(SCREEN_NAMEREF, LANGUAGE, VALUE, CREATED_BY) Values(@SCREEN_NAMEREF, @LANGUAGE, @VALUE, @CREATED_BY)";
                 DbCommand cmdInsert = db.GetSqlStringCommand(updateStr);
                 db.AddInParameter(cmdInsert, "@SCREEN_NAMEREF", DbType.String, this.Name.ToUpper());
-                db.AddInParameter(cmdInsert, "@LANGUAGE", DbType.String, ((GARRERIAMainBase)GARRERIAMain).Language.ToString().ToUpper());
+                db.AddInParameter(cmdInsert, "@LANGUAGE", DbType.String, GARRERIAMain.Language.ToString().ToUpper());
                 db.AddInParameter(cmdInsert, "@VALUE", DbType.String, stream);
                 db.AddInParameter(cmdInsert, "@CREATED_BY", DbType.String, "HRM");
 
@@ -366,7 +366,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // Only GARRERIAException is caught here; other database errors pass to the
                     // caller.
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("ERR_Display_Layout_Error", "PublicTxt"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ERR_Display_Layout_Error", "PublicTxt"));
                 }
             }
             else
@@ -375,7 +375,7 @@ namespace GARRERIA.HRMUI.HR
                 DbCommand cmdUpdate = db.GetSqlStringCommand(updateStr);
                 db.AddInParameter(cmdUpdate, "@VALUE", DbType.String, stream);
                 db.AddInParameter(cmdUpdate, "@SCREEN_NAMEREF", DbType.String, this.Name.ToUpper());
-                db.AddInParameter(cmdUpdate, "@LANGUAGE", DbType.String, ((GARRERIAMainBase)GARRERIAMain).Language.ToString().ToUpper());
+                db.AddInParameter(cmdUpdate, "@LANGUAGE", DbType.String, GARRERIAMain.Language.ToString().ToUpper());
 
                 try
                 {
@@ -385,7 +385,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 catch (GARRERIAException)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("ERR_Display_Layout_Error", "PublicTxt"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("ERR_Display_Layout_Error", "PublicTxt"));
                 }
             }
         }

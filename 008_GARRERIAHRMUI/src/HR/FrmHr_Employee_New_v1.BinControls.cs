@@ -127,7 +127,7 @@ namespace GARRERIA.HRMUI.HR
             // Read after either branch, so it is set the same way for existing and new employees.
             // ToString() is called on the result of GetStringValue, so a null result would throw
             // here.
-            keyValueThree = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(84090)).ToString();
+            keyValueThree = GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(84090)).ToString();
         }
     }
 }

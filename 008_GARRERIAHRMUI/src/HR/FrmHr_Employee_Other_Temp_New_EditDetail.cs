@@ -151,7 +151,7 @@ namespace GARRERIA.HRMUI.HR
   			// lookup key is read from the first row of the main table, so the record must already
   			// be loaded above.
   			if (base.DataObject.DataSet.Tables.IndexOf(Resources.StringTable.Get(632569)) < Resources.IntConstants.Get(645944)) {
-  				((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataObject.DataSet, Resources.StringTable.Get(632569), Resources.StringConcatenator2.Concatenate(Resources.StringTable.Get(594060), base.DataObject.DataTable.Rows[Resources.IntConstants.Get(645948)][Resources.StringTable.Get(4996)].ToString(), Resources.StringTable.Get(6511)));
+  				base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataObject.DataSet, Resources.StringTable.Get(632569), Resources.StringConcatenator2.Concatenate(Resources.StringTable.Get(594060), base.DataObject.DataTable.Rows[Resources.IntConstants.Get(645948)][Resources.StringTable.Get(4996)].ToString(), Resources.StringTable.Get(6511)));
   			}
   			// In compare mode the pending copy is the first row of this extra table, and
   			// HighlightChangedControls presumably compares against it using each control's Tag as

@@ -189,11 +189,11 @@ namespace GARRERIA.HRMUI.HR
             // stored column info.
             foreach (GridColumn col in grid.ViewGrid.Columns)
             {
-                col.VisibleIndex = ((GARRERIAMainBase)GARRERIAMain).GridManager.ResolveIntWithDefault(this.Name, GARRERIAStringUtils.GetResourceString("TABLE_HR_EMPLOYEE_POSITION"), col.FieldName, col.AbsoluteIndex);
+                col.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, GARRERIAStringUtils.GetResourceString("TABLE_HR_EMPLOYEE_POSITION"), col.FieldName, col.AbsoluteIndex);
             }
             foreach (DevExpress.XtraGrid.Columns.GridColumn col in grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo gridcolinfo = ((GARRERIAMainBase)GARRERIAMain).GridManager.LoadColumnInfo(this.Name, GARRERIAStringUtils.GetResourceString("TABLE_HR_EMPLOYEE_POSITION"), col.FieldName);
+                GARRERIAGridColumnInfo gridcolinfo = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, GARRERIAStringUtils.GetResourceString("TABLE_HR_EMPLOYEE_POSITION"), col.FieldName);
                 col.VisibleIndex = gridcolinfo.VisibleIndex;
                 col.Width = gridcolinfo.Width;
                 col.OptionsColumn.AllowEdit = gridcolinfo.Enabled;
@@ -222,11 +222,11 @@ namespace GARRERIA.HRMUI.HR
 
             // Fonts are switched per language so the grid can render that language's script. Any
             // other language keeps the default font.
-            if (((GARRERIAMainBase)this.GARRERIAMain).Language == Language.JP)
+            if (this.GARRERIAMain.Language == Language.JP)
             {
                 grid.SetFont(GARRERIAStringUtils.GetResourceString("FONT_TAHOMA_NORMAL"));
             }
-            if (((GARRERIAMainBase)this.GARRERIAMain).Language == Language.LAOS)
+            if (this.GARRERIAMain.Language == Language.LAOS)
             {
                 grid.SetFont(GARRERIAStringUtils.GetResourceString("FONT_UTM_AVO_NORMAL"));
             }
@@ -380,7 +380,7 @@ namespace GARRERIA.HRMUI.HR
                                         // The multi-organization branch also writes the position
                                         // name next to the id. The single-organization branch
                                         // writes only the id.
-                                        if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization == true)
+                                        if (GARRERIAMain.IsMultiOrganization == true)
                                         {
                                             List = "HR_POSITION";
                                             FieldValue = "HR_POSITION_ID";
@@ -508,7 +508,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("MSG_COLUMN_NOT_ALLOW_EDIT", "MSG_COLUMN_NOT_ALLOW_EDIT_CAPTION"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_COLUMN_NOT_ALLOW_EDIT", "MSG_COLUMN_NOT_ALLOW_EDIT_CAPTION"));
                     }
                 }
             }
@@ -608,7 +608,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     case "HR_POSITION_ID":
                         //Position
-                        if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization == true)
+                        if (GARRERIAMain.IsMultiOrganization == true)
                         {
                             // These reads throw if the focused row has a null organization or
                             // position. Such errors are caught below and reported.
@@ -630,7 +630,7 @@ namespace GARRERIA.HRMUI.HR
                             // organization" message shows.
                             if (ii == oo.Length)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(Info.hr_org_position_not_in_org) + "!" + pos);
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(Info.hr_org_position_not_in_org) + "!" + pos);
                             }
                         }
                         else
@@ -782,10 +782,10 @@ namespace GARRERIA.HRMUI.HR
                     if ((((Control)this.grid).ContextMenuStrip.Items[i] as ToolStripSeparator) == null)
                     {
                         item = contextMenuGrid.Items[i];
-                        ((GARRERIAMainBase)GARRERIAMain).GridManager.SaveColumnSettings(this.Name, GARRERIAStringUtils.GetResourceString("TABLE_NAME_CONTEXT_MENU"), item.Name, IntConstants.Get(655584) != 0, item.Available, item.Width, ((item.Available == true) ? i : IntConstants.Get(655588)), IntConstants.Get(655592), IntConstants.Get(655596) != 0, IntConstants.Get(655600) != 0, IntConstants.Get(655604) != 0, GARRERIAStringUtils.GetResourceString("LBL_LIST_COL_NAME_CONTEXT_MENU"), "");
+                        GARRERIAMain.GridManager.SaveColumnSettings(this.Name, GARRERIAStringUtils.GetResourceString("TABLE_NAME_CONTEXT_MENU"), item.Name, IntConstants.Get(655584) != 0, item.Available, item.Width, ((item.Available == true) ? i : IntConstants.Get(655588)), IntConstants.Get(655592), IntConstants.Get(655596) != 0, IntConstants.Get(655600) != 0, IntConstants.Get(655604) != 0, GARRERIAStringUtils.GetResourceString("LBL_LIST_COL_NAME_CONTEXT_MENU"), "");
                     }
                 }
-                ((GARRERIAMainBase)GARRERIAMain).GridManager.UpdateLayoutInformation(this.Name);
+                GARRERIAMain.GridManager.UpdateLayoutInformation(this.Name);
             }
         }
         /// <summary>
@@ -835,14 +835,14 @@ namespace GARRERIA.HRMUI.HR
 
                 this.grid.ViewGrid.UpdateSummary();
                 // Only Yes saves. No and Cancel leave the form open with the filters still on.
-                if (GARRERIAMessageBox.ShowYesNoCancelMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("MSG_WANT_UPDATE", "MSG_ASK_UPDATE")) == DialogResult.Yes)
+                if (GARRERIAMessageBox.ShowYesNoCancelMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_WANT_UPDATE", "MSG_ASK_UPDATE")) == DialogResult.Yes)
                 {
                     // The save returns a list of ids ready for printing. An empty or short result
                     // means there is nothing to print.
                     kq = pHr_Position.InsertUpdateData();
                     if (kq.Length > IntConstants.Get(655644))
                     {
-                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("MSG_ASK_PRINT", "MSG_ASK_PRINT_DATA")) == DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("MSG_ASK_PRINT", "MSG_ASK_PRINT_DATA")) == DialogResult.Yes)
                         {
                             Hr_Employee_Position pHr_Position_A4 = new Hr_Employee_Position(this.GARRERIAMain, IntConstants.Get(655652) != 0);
                             DialogResult result = new FrmHr_Employee_Position_Print(GARRERIAMain, pHr_Position_A4, kq

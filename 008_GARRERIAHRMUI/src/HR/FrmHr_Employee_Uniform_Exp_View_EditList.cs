@@ -136,7 +136,7 @@ namespace GARRERIA.HRMUI.HR
                         // message.
                         if (!allowEdit)
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(30739), StringTable.Get(30788)));
+                            GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(30739), StringTable.Get(30788)));
                         }
                         else if (selectedRows.Length != 0)
                         {
@@ -258,15 +258,15 @@ namespace GARRERIA.HRMUI.HR
                 }
             }
             string[] messages = new string[IntConstants.Get(675428)];
-            messages[IntConstants.Get(675432)] = ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(1731750), StringTable.Get(1731855));
+            messages[IntConstants.Get(675432)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1731750), StringTable.Get(1731855));
             messages[IntConstants.Get(675436)] = StringTable.Get(8584);
             messages[IntConstants.Get(675440)] = this.selectedCount.ToString();
             messages[IntConstants.Get(675444)] = StringTable.Get(4915);
-            messages[IntConstants.Get(675448)] = ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(198176), StringTable.Get(198207));
+            messages[IntConstants.Get(675448)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(198176), StringTable.Get(198207));
             // The batch runs for every answer except the one matching the configured DialogResult.
             if (GARRERIAMessageBox.ShowYesNoMessage(string.Concat(messages)) != (DialogResult) IntConstants.Get(675452))
             {
-                this.waitDialogForm = new WaitDialogForm(StringTable.Get(60086), ((GARRERIAMainBase) base.GARRERIAMain).MsgManager.Localize(StringTable.Get(197927)), new Size(IntConstants.Get(675456), IntConstants.Get(675460)));
+                this.waitDialogForm = new WaitDialogForm(StringTable.Get(60086), base.GARRERIAMain.MsgManager.Localize(StringTable.Get(197927)), new Size(IntConstants.Get(675456), IntConstants.Get(675460)));
                 // A fresh Hr_Employee_Uniform is created for every batch, whether or not one
                 // existed before. This keeps rows from an earlier run out of this run's UpdateData
                 // calls.
@@ -356,7 +356,7 @@ namespace GARRERIA.HRMUI.HR
                             // event that is pending can also run here.
                             Application.DoEvents();
                             string[] captions = new string[IntConstants.Get(675480)];
-                            captions[IntConstants.Get(675484)] = ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(1731970), StringTable.Get(1732011));
+                            captions[IntConstants.Get(675484)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1731970), StringTable.Get(1732011));
                             captions[IntConstants.Get(675488)] = StringTable.Get(198350);
                             captions[IntConstants.Get(675492)] = num.ToString();
                             captions[IntConstants.Get(675496)] = StringTable.Get(8512);
@@ -380,7 +380,7 @@ namespace GARRERIA.HRMUI.HR
                         this.hr_Employee_Uniform_Exp_View.LoadData();
                         this.waitDialogForm.Hide();
                         this.waitDialogForm.Dispose();
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(1732074), StringTable.Get(1732133)));
+                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1732074), StringTable.Get(1732133)));
                         // Setting DialogResult only matters when this form is shown modally. It
                         // tells the caller that documents were written.
                         base.DialogResult = (DialogResult) IntConstants.Get(675524);
@@ -389,7 +389,7 @@ namespace GARRERIA.HRMUI.HR
                     {
                         this.waitDialogForm.Hide();
                         this.waitDialogForm.Dispose();
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(400252), StringTable.Get(400285)));
+                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(400252), StringTable.Get(400285)));
                     }
                 }
                 catch (Exception exception)
@@ -397,8 +397,8 @@ namespace GARRERIA.HRMUI.HR
                     this.waitDialogForm.Hide();
                     this.waitDialogForm.Dispose();
                     string[] textArr2 = new string[IntConstants.Get(675528)];
-                    textArr2[IntConstants.Get(675532)] = ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(57665), StringTable.Get(1732172));
-                    textArr2[IntConstants.Get(675536)] = ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(198176), StringTable.Get(198207));
+                    textArr2[IntConstants.Get(675532)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(57665), StringTable.Get(1732172));
+                    textArr2[IntConstants.Get(675536)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(198176), StringTable.Get(198207));
                     textArr2[IntConstants.Get(675540)] = StringTable.Get(4915);
                     textArr2[IntConstants.Get(675544)] = str2;
                     textArr2[IntConstants.Get(675548)] = StringTable.Get(8512);
@@ -427,7 +427,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (this.garreriaCheckCom1.CheckBox.Checked)
             {
-                this.garreriaCheckCom1.LabelText = ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(this.garreriaCheckCom1.Name + StringTable.Get(60618), StringTable.Get(198488));
+                this.garreriaCheckCom1.LabelText = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.garreriaCheckCom1.Name + StringTable.Get(60618), StringTable.Get(198488));
                 // Row count is read once before the loop. Every visible row is set to the ticked
                 // or unticked value, and selectedCount moves by the step for each row. Rows that
                 // already had that value are counted again, which is why the batch button
@@ -440,7 +440,7 @@ namespace GARRERIA.HRMUI.HR
             }
             else
             {
-                this.garreriaCheckCom1.LabelText = ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(this.garreriaCheckCom1.Name + StringTable.Get(60736), StringTable.Get(198553));
+                this.garreriaCheckCom1.LabelText = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.garreriaCheckCom1.Name + StringTable.Get(60736), StringTable.Get(198553));
                 for (int j = IntConstants.Get(675400), rowCount = this.grid.ViewGrid.RowCount; j < rowCount; j += IntConstants.Get(675412))
                 {
                     this.grid.ViewGrid.SetRowCellValue(j, StringTable.Get(11905), IntConstants.Get(675404));
@@ -455,17 +455,17 @@ namespace GARRERIA.HRMUI.HR
             {
                 // The resource key is built from the button's current tooltip plus a suffix, so
                 // the lookup depends on the text the tooltip holds at that moment.
-                this.garreriaButton1.ToolTip = ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(this.garreriaButton1.ToolTip + StringTable.Get(1607342), StringTable.Get(1619913));
+                this.garreriaButton1.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.garreriaButton1.ToolTip + StringTable.Get(1607342), StringTable.Get(1619913));
             }
             else
             {
-                this.garreriaButton1.ToolTip = ((GARRERIAMainBase) base.GARRERIAMain).ResourceManager.GetLocalizedText(this.garreriaButton1.ToolTip + StringTable.Get(1607456), StringTable.Get(995826));
+                this.garreriaButton1.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText(this.garreriaButton1.ToolTip + StringTable.Get(1607456), StringTable.Get(995826));
             }
         }
 
         public override void BindGrid()
         {
-            int vAT_Round_Number = Convert.ToInt16(((GARRERIAMainBase) base.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(90086)));
+            int vAT_Round_Number = Convert.ToInt16(base.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(90086)));
             this.grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(4996)), IntConstants.Get(674292) != 0, IntConstants.Get(674296) != 0);
             this.grid.SetTextColumn(this.DataObject.GetFieldInfo(StringTable.Get(1110)), IntConstants.Get(674300) != 0, IntConstants.Get(674304) != 0);
@@ -765,7 +765,7 @@ namespace GARRERIA.HRMUI.HR
             // First pass: each column gets its saved position from the grid manager for this form.
             foreach (GridColumn column in this.grid.ViewGrid.Columns)
             {
-                column.VisibleIndex = ((GARRERIAMainBase) base.GARRERIAMain).GridManager.ResolveIntWithDefault(base.Name, StringTable.Get(24628), column.FieldName, column.AbsoluteIndex);
+                column.VisibleIndex = base.GARRERIAMain.GridManager.ResolveIntWithDefault(base.Name, StringTable.Get(24628), column.FieldName, column.AbsoluteIndex);
             }
             int defaultIndex = IntConstants.Get(675236);
             bool flag = IntConstants.Get(675240) != 0;
@@ -773,7 +773,7 @@ namespace GARRERIA.HRMUI.HR
             // enumerated, which closes any gaps. Hidden columns keep the saved index.
             foreach (GridColumn column2 in this.grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo gridInfo = ((GARRERIAMainBase) base.GARRERIAMain).GridManager.LoadColumnInfo(base.Name, StringTable.Get(24628), column2.FieldName);
+                GARRERIAGridColumnInfo gridInfo = base.GARRERIAMain.GridManager.LoadColumnInfo(base.Name, StringTable.Get(24628), column2.FieldName);
                 if (column2.Visible)
                 {
                     column2.VisibleIndex = defaultIndex;
@@ -813,11 +813,11 @@ namespace GARRERIA.HRMUI.HR
             }
             // Japanese and Lao use their own grid fonts. Any other language keeps the default
             // font.
-            if (((GARRERIAMainBase) base.GARRERIAMain).Language == Language.JP)
+            if (base.GARRERIAMain.Language == Language.JP)
             {
                 this.grid.SetFont(StringTable.Get(1278));
             }
-            if (((GARRERIAMainBase) base.GARRERIAMain).Language == Language.LAOS)
+            if (base.GARRERIAMain.Language == Language.LAOS)
             {
                 this.grid.SetFont(StringTable.Get(1311));
             }

@@ -36,10 +36,10 @@ namespace GARRERIA.HRMUI.HR
                 // for the logged-in user's own employee id. When it is off, the form's MyList is
                 // used unchanged. Most dialogs below receive permissionList, but a few always
                 // receive MyList whatever the flag says.
-                bool pms = Convert.ToBoolean(((GARRERIAMainBase)GARRERIAMain).SystemVars[SystemConfigs.GARRERIAMain_Permission_Quick]);
+                bool pms = Convert.ToBoolean(GARRERIAMain.SystemVars[SystemConfigs.GARRERIAMain_Permission_Quick]);
                 List<UserPermission> permissionList = MyList;
                 if (pms)
-                    permissionList = Json_Data.CheckColumnPermission(GARRERIAMain, ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId);
+                    permissionList = Json_Data.CheckColumnPermission(GARRERIAMain, GARRERIAMain.UserInfo.EmployeeId);
                 string empID = string.Empty;
                 string emp_full_name = string.Empty, document_id = string.Empty;
                 // DevExpress gives negative handles to group rows and to "no focused row". Those
@@ -571,7 +571,7 @@ namespace GARRERIA.HRMUI.HR
                     case "barLeave":
                         // The leave view is limited to the current year, using the start and end
                         // days held by the main object.
-                        FrmHr_Employee_Leave_New_By_Employee FrmLeave = new FrmHr_Employee_Leave_New_By_Employee(GARRERIAMain, ((GARRERIAMainBase)GARRERIAMain).DayStartOfCurrentYear, ((GARRERIAMainBase)GARRERIAMain).DayEndOfCurrentYear, empID, emp_full_name);
+                        FrmHr_Employee_Leave_New_By_Employee FrmLeave = new FrmHr_Employee_Leave_New_By_Employee(GARRERIAMain, GARRERIAMain.DayStartOfCurrentYear, GARRERIAMain.DayEndOfCurrentYear, empID, emp_full_name);
                         #region[ Cho phép Update lịch sử mỗi lần cập nhật]
 
                         string oldTitleFrmLeave = FrmLeave.Text;

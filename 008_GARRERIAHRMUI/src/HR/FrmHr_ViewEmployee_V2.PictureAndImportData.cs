@@ -109,8 +109,8 @@ namespace GARRERIA.HRMUI.HR
                 if (empty == Hr_List_Import.HR_EMPLOYEE_TEMP_IMPORT)
                 {
                     string commandText = global::Lookups.StringTable.Get(1751637);
-                    DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(commandText);
-                    DataTable dataTable = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(sqlStringCommand, global::Lookups.StringTable.Get(1751712));
+                    DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText);
+                    DataTable dataTable = base.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, global::Lookups.StringTable.Get(1751712));
                     // The same staging table feeds each step in this order, so employee rows are
                     // imported before the statuses, positions, contracts and other records that
                     // follow.
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMUI.HR
                     // The collected text from the first row import is appended to the success
                     // message, so it is empty unless that step filled it.
                     GARRERIAMessageBox.ShowInfoMessage(global::Lookups.StringTable.Get(1751790) + text);
-                    ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.VariableSet(global::Lookups.StringTable.Get(123053), global::Lookups.StringTable.Get(1751835));
+                    base.GARRERIAMain.SystemVars.VariableSet(global::Lookups.StringTable.Get(123053), global::Lookups.StringTable.Get(1751835));
                 }
             }
             catch (Exception ex)

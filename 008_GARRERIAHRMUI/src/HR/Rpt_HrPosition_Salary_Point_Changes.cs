@@ -66,11 +66,11 @@ namespace GARRERIA.HRMUI.HR
                     // The statement is three table fragments around a parameter name from
                     // BuildParameterName, and the same name is bound just below. The key travels
                     // as an Int32 parameter rather than being written into the SQL text.
-                    sqlCommand = StringTable.Get(2227617) + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(4761)) + StringTable.Get(2228205);
-                    dbcommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(dbcommand, StringTable.Get(4761), DbType.Int32, prKey);
+                    sqlCommand = StringTable.Get(2227617) + GARRERIAMain.BuildParameterName(StringTable.Get(4761)) + StringTable.Get(2228205);
+                    dbcommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+                    GARRERIAMain.DbMain.AddInParameter(dbcommand, StringTable.Get(4761), DbType.Int32, prKey);
 
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(dbcommand, dsReport, StringTable.Get(1484712));
+                    GARRERIAMain.DbMain.LoadDataSet(dbcommand, dsReport, StringTable.Get(1484712));
                 }
             }
         }
@@ -91,42 +91,42 @@ namespace GARRERIA.HRMUI.HR
         protected override string GetParameter(string paraname)
         {
             if (paraname == StringTable.Get(19123))
-                return ((GARRERIAMainBase)GARRERIAMain).SystemVars[StringTable.Get(19123)].ToString().Trim();
+                return GARRERIAMain.SystemVars[StringTable.Get(19123)].ToString().Trim();
 
             if (paraname == StringTable.Get(19148))
-                return ((GARRERIAMainBase)GARRERIAMain).SystemVars[StringTable.Get(19399)].ToString().Trim();
+                return GARRERIAMain.SystemVars[StringTable.Get(19399)].ToString().Trim();
 
             if (paraname == StringTable.Get(19179))
-                return ((GARRERIAMainBase)GARRERIAMain).SystemVars[StringTable.Get(19414)].ToString().Trim();
+                return GARRERIAMain.SystemVars[StringTable.Get(19414)].ToString().Trim();
 
             if (paraname == StringTable.Get(19206))
-                return ((GARRERIAMainBase)GARRERIAMain).SystemVars[StringTable.Get(19439)].ToString().Trim();
+                return GARRERIAMain.SystemVars[StringTable.Get(19439)].ToString().Trim();
 
             if (paraname == StringTable.Get(36343))
-                return ((GARRERIAMainBase)GARRERIAMain).SystemVars[StringTable.Get(36343)].ToString().Trim();
+                return GARRERIAMain.SystemVars[StringTable.Get(36343)].ToString().Trim();
 
             if (paraname == StringTable.Get(36352))
-                return ((GARRERIAMainBase)GARRERIAMain).SystemVars[StringTable.Get(36352)].ToString().Trim();
+                return GARRERIAMain.SystemVars[StringTable.Get(36352)].ToString().Trim();
 
             if (paraname == StringTable.Get(19275))
-                return ((GARRERIAMainBase)GARRERIAMain).SystemVars[StringTable.Get(19446)].ToString().Trim();
+                return GARRERIAMain.SystemVars[StringTable.Get(19446)].ToString().Trim();
 
             // Builds the date line as three label/value pairs (day, month, year), each label and
             // value joined by the same separator string. Day and month share one format string and
             // the year takes its own; the labels come from MsgManager, so their wording follows
             // its current strings.
             if (paraname == StringTable.Get(19252))
-                return ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(StringTable.Get(19532)) + StringTable.Get(4915) + DateTime.Today.Day.ToString(StringTable.Get(29728)) + StringTable.Get(4915)
-                    + ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(StringTable.Get(19547)) + StringTable.Get(4915) + DateTime.Today.Month.ToString(StringTable.Get(29728)) + StringTable.Get(4915)
-                    + ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(StringTable.Get(19566)) + StringTable.Get(4915) + DateTime.Today.Year.ToString(StringTable.Get(78811));
+                return GARRERIAMain.MsgManager.Localize(StringTable.Get(19532)) + StringTable.Get(4915) + DateTime.Today.Day.ToString(StringTable.Get(29728)) + StringTable.Get(4915)
+                    + GARRERIAMain.MsgManager.Localize(StringTable.Get(19547)) + StringTable.Get(4915) + DateTime.Today.Month.ToString(StringTable.Get(29728)) + StringTable.Get(4915)
+                    + GARRERIAMain.MsgManager.Localize(StringTable.Get(19566)) + StringTable.Get(4915) + DateTime.Today.Year.ToString(StringTable.Get(78811));
 
             // The employee name and the current position are both looked up from the same
             // SystemVars entry. The position is the one in force on today's date.
             if (paraname == StringTable.Get(36318))
-                return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, ((GARRERIAMainBase)GARRERIAMain).SystemVars[StringTable.Get(36402)].ToString().Trim());
+                return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars[StringTable.Get(36402)].ToString().Trim());
 
             if (paraname == StringTable.Get(36369))
-                return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, ((GARRERIAMainBase)GARRERIAMain).SystemVars[StringTable.Get(36402)].ToString().Trim(), DateTime.Today);
+                return Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars[StringTable.Get(36402)].ToString().Trim(), DateTime.Today);
 
             return "";
         }

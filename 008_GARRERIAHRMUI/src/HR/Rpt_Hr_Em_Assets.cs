@@ -91,7 +91,7 @@ namespace GARRERIA.HRMUI.HR
                     if (PrimaryKeyValue.ToString() != string.Empty)
                     {
                         sql = string.Format(SQLM.Rp_Hr_AssetTpye_sel, PrimaryKeyValue.ToString(), string.Empty);
-                        cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand( sql);
+                        cmd = GARRERIAMain.DbMain.GetSqlStringCommand( sql);
 
                         // Clearing an existing table before LoadDataSet stops rows from an earlier
                         // load being merged with the new ones.
@@ -99,20 +99,20 @@ namespace GARRERIA.HRMUI.HR
                         {
                             dsHr_Em_Asset.Tables[tablename].Clear();
                         }
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, dsHr_Em_Asset, tablename);
+                        GARRERIAMain.DbMain.LoadDataSet(cmd, dsHr_Em_Asset, tablename);
                         // Kept for symmetry with the table-passed path; the report itself binds to
                         // dsHr_Em_Asset and tablename, not to this local.
                         tblview = dsHr_Em_Asset.Tables[tablename];
 
                         sql = string.Format(SQLM.Rp_Hr_AssetTpye_sel1, PrimaryKeyValue.ToString(), string.Empty);
-                        cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
+                        cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                         // Same as above for the detail table, which always uses the fixed name
                         // "Hr_Em_Assets" that the relation and report layout expect.
                         if (dsHr_Em_Asset.Tables["Hr_Em_Assets"] != null)
                         {
                             dsHr_Em_Asset.Tables["Hr_Em_Assets"].Clear();
                         }
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, dsHr_Em_Asset, "Hr_Em_Assets");
+                        GARRERIAMain.DbMain.LoadDataSet(cmd, dsHr_Em_Asset, "Hr_Em_Assets");
                         // Links each asset type row to its asset lines by Asset_Type_ID so the
                         // report can print the lines under their type. Adding a relation named
                         // "TypeDetail" a second time to the same DataSet throws, so loaddata must
@@ -155,38 +155,38 @@ namespace GARRERIA.HRMUI.HR
             switch (paraname)
             {
                 case "Employee_Name":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["Employee_Name"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["Employee_Name"].ToString().Trim();
                 case "Check_Lang":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["AppLanguage"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["AppLanguage"].ToString().Trim();
                 case "TxtTitlehotel":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["CompanyName"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["CompanyName"].ToString().Trim();
                 case "TxtAddress":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["Address"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["Address"].ToString().Trim();
                 case "Check_Langeg":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["AppLanguage"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["AppLanguage"].ToString().Trim();
                 case "Employee_ID":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["Employee_ID"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["Employee_ID"].ToString().Trim();
                 case "Parameter_4":
-                    return ((GARRERIAMainBase)GARRERIAMain).SystemVars["Parameter_4"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["Parameter_4"].ToString().Trim();
                 case "Full_Name":
                     // Full_Name and Position are looked up from the Employee_ID in SystemVars, and
                     // Position is the one current on today's date.
-                    return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, ((GARRERIAMainBase)GARRERIAMain).SystemVars["Employee_ID"].ToString().Trim());
+                    return Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, GARRERIAMain.SystemVars["Employee_ID"].ToString().Trim());
                 case "Position":
-                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, ((GARRERIAMainBase)GARRERIAMain).SystemVars["Employee_ID"].ToString().Trim(), DateTime.Today);
+                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(GARRERIAMain, GARRERIAMain.SystemVars["Employee_ID"].ToString().Trim(), DateTime.Today);
                 case "Today":
                     // Builds the date from localized words, e.g. on 5 March 2024 it gives
                     // W_Day(5)W_Month(3)W_Year(2024 with the last bracket left open.
                     string[] Sday = new string[]{
-                        ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("W_Day"),
+                        GARRERIAMain.MsgManager.Localize("W_Day"),
                         "(",
                         DateTime.Today.Day.ToString(),
                         ")",
-                        ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("W_Month"),
+                        GARRERIAMain.MsgManager.Localize("W_Month"),
                         "(",
                         DateTime.Today.Month.ToString(),
                         ")",
-                        ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("W_Year"),
+                        GARRERIAMain.MsgManager.Localize("W_Year"),
                         "(",
                         DateTime.Today.Year.ToString()
                     };

@@ -153,31 +153,31 @@ namespace GARRERIA.HRMUI.HR
             {
                 // The system variable is turned into text through ToString(), so a null variable
                 // would throw here. Values are trimmed before printing.
-                return ((object)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(19123))).ToString().Trim();
+                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19123))).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19148))
             {
-                return ((object)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(19399))).ToString().Trim();
+                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19399))).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19179))
             {
-                return ((object)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(19414))).ToString().Trim();
+                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19414))).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19206))
             {
-                return ((object)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(19439))).ToString().Trim();
+                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19439))).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(36343))
             {
-                return ((object)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(36343))).ToString().Trim();
+                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(36343))).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(36352))
             {
-                return ((object)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(36352))).ToString().Trim();
+                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(36352))).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19275))
             {
-                return ((object)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(Resources.StringTable.Get(19446))).ToString().Trim();
+                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19446))).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19252))
             {
@@ -187,17 +187,17 @@ namespace GARRERIA.HRMUI.HR
                 // separator, day, separator, label, separator, month, separator, label, separator,
                 // year.
                 string[] PRINTDAY = new string[Resources.IntConstants.Get(719664)];
-                PRINTDAY[Resources.IntConstants.Get(719668)] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Resources.StringTable.Get(19532));
+                PRINTDAY[Resources.IntConstants.Get(719668)] = this.GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(19532));
                 PRINTDAY[Resources.IntConstants.Get(719672)] = separator;
                 // Day and month are not zero-padded. The 5th of March prints as 5 and 3, not 05
                 // and 03.
                 PRINTDAY[Resources.IntConstants.Get(719676)] = DateTime.Today.Day.ToString();
                 PRINTDAY[Resources.IntConstants.Get(719680)] = separator;
-                PRINTDAY[Resources.IntConstants.Get(719684)] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Resources.StringTable.Get(19547));
+                PRINTDAY[Resources.IntConstants.Get(719684)] = this.GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(19547));
                 PRINTDAY[Resources.IntConstants.Get(719688)] = separator;
                 PRINTDAY[Resources.IntConstants.Get(719692)] = DateTime.Today.Month.ToString();
                 PRINTDAY[Resources.IntConstants.Get(719696)] = separator;
-                PRINTDAY[Resources.IntConstants.Get(719700)] = ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(Resources.StringTable.Get(19566));
+                PRINTDAY[Resources.IntConstants.Get(719700)] = this.GARRERIAMain.MsgManager.Localize(Resources.StringTable.Get(19566));
                 PRINTDAY[Resources.IntConstants.Get(719704)] = separator;
                 PRINTDAY[Resources.IntConstants.Get(719708)] = DateTime.Today.Year.ToString();
                 // Concat treats any slot left unfilled as empty, so an unused index just drops out

@@ -57,9 +57,9 @@ namespace GARRERIA.HRMUI.MES
             {
                 string strSql = SQLHrTrainingRs.SQLString.GetOrganName;
 
-                var cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
+                var cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, dsreport, "BusPartionTbl");
+                this.GARRERIAMain.DbMain.LoadDataSet(cmd, dsreport, "BusPartionTbl");
 
                 // Needs at least one row in BusPartionTbl. With an empty table, Rows[0] throws
                 // before anything else is loaded.
@@ -73,10 +73,10 @@ namespace GARRERIA.HRMUI.MES
                     strSql = strSql + SQLHrTrainingRs.SQLSearch.PartionCode_Like;
                 }
 
-                cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
+                cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "BusPartion", DbType.String, deptcode.ToString());
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, dsreport, "BusPartionNameTbl");
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "BusPartion", DbType.String, deptcode.ToString());
+                this.GARRERIAMain.DbMain.LoadDataSet(cmd, dsreport, "BusPartionNameTbl");
                 foreach (DataRow dr in dsreport.Tables["BusPartionNameTbl"].Rows)
                 {
                     // Adds one quoted entry per unit. Single quotes inside a code are doubled so
@@ -95,9 +95,9 @@ namespace GARRERIA.HRMUI.MES
                 }
 
 
-                cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
+                cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, dsreport, "EmployeeTbl");
+                this.GARRERIAMain.DbMain.LoadDataSet(cmd, dsreport, "EmployeeTbl");
             }
             else
             {
@@ -110,9 +110,9 @@ namespace GARRERIA.HRMUI.MES
                     strSql = strSql + SQLHrTrainingRs.SQLSearch.PartionCode_Like + prkey.ToString().Replace("'", "''") + "',";
                 }
 
-                var cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
+                var cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, dsreport, "BusPartionTbl");
+                this.GARRERIAMain.DbMain.LoadDataSet(cmd, dsreport, "BusPartionTbl");
 
                 // Needs at least one row here too. Only the first department's code is used for
                 // the unit lookup that follows.
@@ -126,10 +126,10 @@ namespace GARRERIA.HRMUI.MES
                     strSql = strSql + SQLHrTrainingRs.SQLSearch.PartionCode_Like;
                 }
 
-                cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
+                cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, "BusPartion", DbType.String, deptcode.ToString());
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, dsreport, "BusPartionNameTbl");
+                this.GARRERIAMain.DbMain.AddInParameter(cmd, "BusPartion", DbType.String, deptcode.ToString());
+                this.GARRERIAMain.DbMain.LoadDataSet(cmd, dsreport, "BusPartionNameTbl");
                 foreach (DataRow dr in dsreport.Tables["BusPartionNameTbl"].Rows)
                 {
                     orgcode = orgcode + dr["OrgCode"].ToString().Replace("'", "''") + "','";
@@ -142,9 +142,9 @@ namespace GARRERIA.HRMUI.MES
                 }
 
 
-                cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
+                cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, dsreport, "EmployeeTbl");
+                this.GARRERIAMain.DbMain.LoadDataSet(cmd, dsreport, "EmployeeTbl");
 
             }
             // Links the three tables into nested levels: units under a department, then employees
@@ -178,18 +178,18 @@ namespace GARRERIA.HRMUI.MES
             switch (paraname)
             {
                 case "CompanyName":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["CompanyName"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["CompanyName"].ToString().Trim();
                 case "CompanyAddress":
                     // The key here is CompanyAddress1, not the parameter's own name.
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["CompanyAddress1"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["CompanyAddress1"].ToString().Trim();
                 case "CompanyAddressAll":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["CompanyAddressAll"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["CompanyAddressAll"].ToString().Trim();
                 case "CompanyTel":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["CompanyTel"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["CompanyTel"].ToString().Trim();
                 case "CompanyFax":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["CompanyFax"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["CompanyFax"].ToString().Trim();
                 case "CompanyTaxid":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["CompanyTaxid"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["CompanyTaxid"].ToString().Trim();
             }
             return "";
         }

@@ -234,13 +234,13 @@ namespace GARRERIA.HRMUI.MES
                     // Caption pieces are joined with single spaces in the order message, day,
                     // month word, month number, year word, year. Numbers are not zero-padded, so
                     // day five prints as "5".
-                    return ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MES_1744") +
+                    return base.GARRERIAMain.MsgManager.Localize("MES_1744") +
                            " " +
                            DateTime.Today.Day + " " +
-                           ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("month") +
+                           base.GARRERIAMain.MsgManager.Localize("month") +
                            " " +
                            DateTime.Today.Month + " " +
-                           ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("year") +
+                           base.GARRERIAMain.MsgManager.Localize("year") +
                            " " +
                            DateTime.Today.Year;
                 case "Employee_Name":

@@ -88,23 +88,23 @@ namespace GARRERIA.HRMUI.MES
 			{
 				_pr_key = StringTable.Get(890035);
 				string sqlCommand = StringTable.Get(890108);
-				DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@" + "Mes_Production_ID", DbType.Int32, _pr_key);
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, _dataSource, tablename);
+				DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+				this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@" + "Mes_Production_ID", DbType.Int32, _pr_key);
+				this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, _dataSource, tablename);
 
 				// The order and production queries take the IDs from the table loaded just above,
 				// so this step must follow the first LoadDataSet; with no rows the joined list is
 				// an empty string.
 				string sqlCommand1 = StringTable.Get(890452);
-				DbCommand dbCommand1 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand1);
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand1, StringTable.Get(891580), DbType.String, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand1, _dataSource, "Mes_ProductionOrder");
+				DbCommand dbCommand1 = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand1);
+				this.GARRERIAMain.DbMain.AddInParameter(dbCommand1, StringTable.Get(891580), DbType.String, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
+				this.GARRERIAMain.DbMain.LoadDataSet(dbCommand1, _dataSource, "Mes_ProductionOrder");
 
 				string sqlCommand2 = StringTable.Get(891689);
 
-				DbCommand dbCommand2 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand2);
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand2, StringTable.Get(891580), DbType.String, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand2, _dataSource, "Mes_Production");
+				DbCommand dbCommand2 = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand2);
+				this.GARRERIAMain.DbMain.AddInParameter(dbCommand2, StringTable.Get(891580), DbType.String, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
+				this.GARRERIAMain.DbMain.LoadDataSet(dbCommand2, _dataSource, "Mes_Production");
 
 			}
 			else
@@ -112,22 +112,22 @@ namespace GARRERIA.HRMUI.MES
 				// The first query fills the table named by tablename; later queries read the
 				// production IDs from the loaded result table.
 				string sqlCommand = StringTable.Get(890108);
-				DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "@" + "Mes_Production_ID", DbType.Int32, _pr_key);
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, _dataSource, tablename);
+				DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+				this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "@" + "Mes_Production_ID", DbType.Int32, _pr_key);
+				this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, _dataSource, tablename);
 
 
 				string sqlCommand1 = StringTable.Get(890452);
 
-				DbCommand dbCommand1 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand1);
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand1, StringTable.Get(891580), DbType.String, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand1, _dataSource, "Mes_ProductionOrder");
+				DbCommand dbCommand1 = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand1);
+				this.GARRERIAMain.DbMain.AddInParameter(dbCommand1, StringTable.Get(891580), DbType.String, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
+				this.GARRERIAMain.DbMain.LoadDataSet(dbCommand1, _dataSource, "Mes_ProductionOrder");
 
 				string sqlCommand2 = StringTable.Get(891689);
 
-				DbCommand dbCommand2 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand2);
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand2, StringTable.Get(891580), DbType.String, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
-				((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand2, _dataSource, "Mes_Production");
+				DbCommand dbCommand2 = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand2);
+				this.GARRERIAMain.DbMain.AddInParameter(dbCommand2, StringTable.Get(891580), DbType.String, string.Join(",", _dataSource.Tables[StringTable.Get(891601)].AsEnumerable().Select(x => (x["Mes_Production_ID"].ToString()))));
+				this.GARRERIAMain.DbMain.LoadDataSet(dbCommand2, _dataSource, "Mes_Production");
 			}
 
 		}
@@ -149,29 +149,29 @@ namespace GARRERIA.HRMUI.MES
 				// Each known parameter name maps to a system setting; for some, the setting key
 				// differs from the parameter name.
 				if (paraname == StringTable.Get(19123))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
 				if (paraname == StringTable.Get(19148))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
 				if (paraname == StringTable.Get(36343))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
 				if (paraname == StringTable.Get(36352))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36352)).ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36352)).ToString().Trim();
 				if (paraname == StringTable.Get(19179))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
 				if (paraname == StringTable.Get(19206))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
 				if (paraname == StringTable.Get(19275))
-					return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
+					return this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
 				// Builds the date text from three localized labels and today's day, month and
 				// year, each piece joined by the same separator string.
 				if (paraname == StringTable.Get(19252))
-					return string.Concat(new string[] {  ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(StringTable.Get(19532)), StringTable.Get(4915), ((System.DateTime)DateTime.Today).Day.ToString(), StringTable.Get(4915), ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(StringTable.Get(19547)), StringTable.Get(4915), ((System.DateTime)DateTime.Today).Month.ToString(), StringTable.Get(4915), ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(StringTable.Get(19566)), StringTable.Get(4915), ((System.DateTime)DateTime.Today).Year.ToString()});
+					return string.Concat(new string[] {  this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19532)), StringTable.Get(4915), ((System.DateTime)DateTime.Today).Day.ToString(), StringTable.Get(4915), this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19547)), StringTable.Get(4915), ((System.DateTime)DateTime.Today).Month.ToString(), StringTable.Get(4915), this.GARRERIAMain.MsgManager.Localize(StringTable.Get(19566)), StringTable.Get(4915), ((System.DateTime)DateTime.Today).Year.ToString()});
 				// The employee name and current position both come from the same system setting
 				// holding the user's employee key; the position is taken as of today.
 				if (paraname == StringTable.Get(36318))
-					return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(this.GARRERIAMain,((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36402)).ToString().Trim());
+					return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(this.GARRERIAMain,this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36402)).ToString().Trim());
 				if (paraname == StringTable.Get(36369))
-					return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(this.GARRERIAMain,((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36402)).ToString().Trim(), DateTime.Today);
+					return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(this.GARRERIAMain,this.GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36402)).ToString().Trim(), DateTime.Today);
 				// Any parameter not matched here, including some that GetPrarameterList returns,
 				// gets an empty string.
 				return "";

@@ -84,22 +84,22 @@ namespace GARRERIA.HRMUI.Ofm
                 if (Start_Date != new DateTime(1900, 1, 1) && End_Date != new DateTime(2100, 1, 1))
                 {
                     sqlCommand = "RPT_OFM_STATIONERY_PLAN_RQS_2" + filter + "";
-                    dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "Start_Date", System.Data.DbType.DateTime, Start_Date);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "End_Date", System.Data.DbType.DateTime, End_Date);
+                    dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+                    this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Start_Date", System.Data.DbType.DateTime, Start_Date);
+                    this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "End_Date", System.Data.DbType.DateTime, End_Date);
                     if (!String.IsNullOrEmpty(Organization_Id))
                     {
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "Organization_Id", System.Data.DbType.String, Organization_Id);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Organization_Id", System.Data.DbType.String, Organization_Id);
                     }
-                    DataTable = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(dbCommand, this.tablename);
+                    DataTable = this.GARRERIAMain.DbMain.LoadDataTable(dbCommand, this.tablename);
                 }
                 else
                 {
                     // This query returns no rows, so the report still gets a table under tablename
                     // and prints empty.
                     sqlCommand = "select 0 where 0>1";
-                    dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-                    DataTable = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(dbCommand, this.tablename);
+                    dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+                    DataTable = this.GARRERIAMain.DbMain.LoadDataTable(dbCommand, this.tablename);
                 }
             
             // A second call would add another table with the same name, and DataSet would reject
@@ -121,25 +121,25 @@ namespace GARRERIA.HRMUI.Ofm
                 case "Company_thName":
                     // Trim strips any padding stored with the value before it is printed in the
                     // header.
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Company_thName"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["Company_thName"].ToString().Trim();
                 case "Company_enName":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Company_enName"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["Company_enName"].ToString().Trim();
                 case "User_dateTime":
                     // Day and month are printed without zero padding. For example, the fifth of
                     // March gives "5" and "3", each placed after its localized label.
-                    return ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_DAY") + " " + DateTime.Today.Day.ToString() + " "
-                        + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_MONTH") + " " + DateTime.Today.Month.ToString() + " "
-                        + ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_YEAR") + " " + DateTime.Today.Year.ToString();
+                    return this.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + DateTime.Today.Day.ToString() + " "
+                        + this.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + DateTime.Today.Month.ToString() + " "
+                        + this.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + DateTime.Today.Year.ToString();
                 case "Organization_thName":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Organization_thName"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["Organization_thName"].ToString().Trim();
                 case "Organization_enName":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Organization_enName"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["Organization_enName"].ToString().Trim();
                 case "label1":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["label1"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["label1"].ToString().Trim();
                 case "waiting_by":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["waiting_by"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["waiting_by"].ToString().Trim();
                 case "cancel_by":
-                    return ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["cancel_by"].ToString().Trim();
+                    return this.GARRERIAMain.SystemVars["cancel_by"].ToString().Trim();
             }
             // Any name without a case, including names from GetPrarameterList that have none,
             // prints as an empty string.

@@ -127,7 +127,7 @@ namespace GARRERIA.HRMUI.PIT
                 // dialog opens.
                 if (pitData.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("HRM_FM_FrmPr_Pit_Data_Lock_Data"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("HRM_FM_FrmPr_Pit_Data_Lock_Data"));
                     return;
                 }
                 #region Lấy giá trị pit_code hiện tại
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMUI.PIT
                     if (frm.TblResult != null)
                     {
                     waitDialog = new WaitDialogForm(StringTable.Get(60086), 
-                        ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("HRM_FM_FrmPr_Pit_Data_Waiting_Message"), 
+                        this.GARRERIAMain.ResourceManager.GetString("HRM_FM_FrmPr_Pit_Data_Waiting_Message"), 
                         new Size(500, 50));
                     Stopwatch sw = new Stopwatch();
                     sw.Start();
@@ -185,7 +185,7 @@ namespace GARRERIA.HRMUI.PIT
                     if (Result_Validate.Length > 0)
                     {
                         GARRERIAMessageBox.ShowInfoMessage(string.Concat(
-                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("HRM_FM_FrmPr_Pit_Data_Show_Waiting_Error_Message"),
+                            this.GARRERIAMain.ResourceManager.GetString("HRM_FM_FrmPr_Pit_Data_Show_Waiting_Error_Message"),
                             StringTable.Get(386296),
                             Result_Validate));
                     }
@@ -194,7 +194,7 @@ namespace GARRERIA.HRMUI.PIT
                             // Elapsed time is shown as minutes, seconds and milliseconds, for
                             // example 1:05.250.
                             string[] caption = new string[3] {
-                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("HRM_HU_Result_import_excel"),
+                            this.GARRERIAMain.ResourceManager.GetString("HRM_HU_Result_import_excel"),
                             StringTable.Get(385808),
                             sw.Elapsed.ToString(@"m\:ss\.fff")
                         };
@@ -213,7 +213,7 @@ namespace GARRERIA.HRMUI.PIT
                     this.waitDialog.Hide();
                     this.waitDialog.Dispose();
                 }
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("HRM_FM_FrmPr_Pit_Data_Show_Waiting_Error_Message"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("HRM_FM_FrmPr_Pit_Data_Show_Waiting_Error_Message"));
                 this.GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }

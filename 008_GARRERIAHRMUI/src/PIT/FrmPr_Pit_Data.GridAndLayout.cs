@@ -264,7 +264,7 @@ namespace GARRERIA.HRMUI.PIT
                     if (this.grid.ContextMenuStrip.Items[i] is ToolStripSeparator) continue;
                     item = this.gridContextMenu.Items[i];
 
-                    ((GARRERIAMainBase)this.GARRERIAMain).GridManager.SetDefaultLayoutOnGrid(this.Name, Constants.FORM_ToolStrip, item.Name, true, item.Available, item.Width, item.ImageIndex, 0, false, false, false, Constants.FORM_KEY_TOOLSTRIP_VISIBLE, "");
+                    this.GARRERIAMain.GridManager.SetDefaultLayoutOnGrid(this.Name, Constants.FORM_ToolStrip, item.Name, true, item.Available, item.Width, item.ImageIndex, 0, false, false, false, Constants.FORM_KEY_TOOLSTRIP_VISIBLE, "");
                 }
             }
 

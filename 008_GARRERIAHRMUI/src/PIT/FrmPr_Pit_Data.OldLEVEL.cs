@@ -58,10 +58,10 @@ namespace GARRERIA.HRMUI.PIT
             string strTncnNote = StringTable.Get(602850);
             string strThuNhapBHNT = string.Empty;
             string strThueBHNT = string.Empty;
-            string strYearFormat = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(602965), StringTable.Get(78811));
-            string strMonthFormat = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603020), StringTable.Get(29728));
-            string strQuarterYearFormat = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603077), StringTable.Get(78811));
-            string strQuarterMonthFormat = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603130), StringTable.Get(29728));
+            string strYearFormat = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(602965), StringTable.Get(78811));
+            string strMonthFormat = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603020), StringTable.Get(29728));
+            string strQuarterYearFormat = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603077), StringTable.Get(78811));
+            string strQuarterMonthFormat = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603130), StringTable.Get(29728));
             string strFileExtension = StringTable.Get(603185);
             string strQuarterFileExtension = StringTable.Get(603185);
             string strQuarterPrefix = StringTable.Get(603202);
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.PIT
             string strNationID = pitData.TaxIDNum.Trim().Replace(StringTable.Get(4915), "");
             if (strNationID.Length == 0)
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(602625), StringTable.Get(602674)));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(602625), StringTable.Get(602674)));
                 return;
             }
 
@@ -143,16 +143,16 @@ namespace GARRERIA.HRMUI.PIT
                             // Later steps do not run and the summary at the end is not shown.
                             if (!Functions.FileExists(DestFile))
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603378), StringTable.Get(603427)));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603378), StringTable.Get(603427)));
                                 return;
                             }
                             // These status texts go into each employee line. Each is read from
                             // resources with a fixed fallback. The status check below compares
                             // errorText against that same fallback.
-                            string errorText = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603755), StringTable.Get(603790));
-                            string errorNotChangesText = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603799), StringTable.Get(602850));
-                            string ErrorFileFormat = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603842), StringTable.Get(603790));
-                            string ErrorStartPinCodeDateLongest = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603897), StringTable.Get(602850));
+                            string errorText = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603755), StringTable.Get(603790));
+                            string errorNotChangesText = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603799), StringTable.Get(602850));
+                            string ErrorFileFormat = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603842), StringTable.Get(603790));
+                            string ErrorStartPinCodeDateLongest = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603897), StringTable.Get(602850));
 
                             // Loading into an XmlDocument first checks that the template is well
                             // formed. A broken file throws here, before the DataSet read, and
@@ -177,8 +177,8 @@ namespace GARRERIA.HRMUI.PIT
                                 // Convert.ToBoolean throws on DBNull. A missing flag in these two
                                 // columns aborts the whole step through the outer catch.
                                 HtKK_Is_Careful_Dependents = Convert.ToBoolean(PersonRow[StringTable.Get(600940)]);
-                                errorText = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603755), StringTable.Get(603790));
-                                ErrorFileFormat = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603842), StringTable.Get(603790));
+                                errorText = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603755), StringTable.Get(603790));
+                                ErrorFileFormat = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603842), StringTable.Get(603790));
                                 if (!Convert.ToBoolean(PersonRow[StringTable.Get(600844)]))
                                 {
                                     errorText = errorNotChangesText;
@@ -435,7 +435,7 @@ namespace GARRERIA.HRMUI.PIT
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(StringTable.Get(604035)));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(604035)));
                                 return;
                             }
                         }
@@ -476,7 +476,7 @@ namespace GARRERIA.HRMUI.PIT
                         // the export with the same error message.
                         if (!Functions.FileExists(DestFile))
                         {
-                            GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603378), StringTable.Get(603427)));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603378), StringTable.Get(603427)));
                             return;
                         }
                         string strFromPeriod = string.Empty;
@@ -642,7 +642,7 @@ namespace GARRERIA.HRMUI.PIT
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(StringTable.Get(604035)));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(604035)));
                                 return;
                             }
                         }
@@ -682,7 +682,7 @@ namespace GARRERIA.HRMUI.PIT
                         {
                             if (!Functions.FileExists(DestFile))
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603378), StringTable.Get(603427)));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603378), StringTable.Get(603427)));
                                 return;
                             }
                             new XmlDocument().Load(DestFile);
@@ -735,7 +735,7 @@ namespace GARRERIA.HRMUI.PIT
                                                     {
                                                         if (!Convert.ToBoolean(PersonRow[StringTable.Get(600898)]))
                                                         {
-                                                            strTncnNote = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(604185), StringTable.Get(603790));
+                                                            strTncnNote = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(604185), StringTable.Get(603790));
                                                         }
                                                     }
                                                     catch { }
@@ -847,7 +847,7 @@ namespace GARRERIA.HRMUI.PIT
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(StringTable.Get(604035)));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(604035)));
                                 return;
                             }
                         }
@@ -863,12 +863,12 @@ namespace GARRERIA.HRMUI.PIT
                 // error text means every executed step succeeded.
                 if (strErrorText.Length == 0)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(StringTable.Get(604035)));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(604035)));
                     return;
                 }
                 // The joined error text for all failed steps is shown and then logged under a
                 // description that includes the current month and year.
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(StringTable.Get(604263)) + strErrorText);
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(604263)) + strErrorText);
                 string logDescription = StringTable.Get(604336) + DateTime.Today.Month.ToString() + DateTime.Today.Year.ToString() + StringTable.Get(297228);
                 GARRERIAMain.ExceptionManager.LogError(logDescription, strErrorText);
                 return;
@@ -1000,12 +1000,12 @@ namespace GARRERIA.HRMUI.PIT
                             // The updated summary is written over the template and the success
                             // message is shown once.
                             dsFile.WriteXml(DestFile, (XmlWriteMode)IntConstants.Get(201996));
-                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(StringTable.Get(604035)));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(StringTable.Get(604035)));
                         }
                         else
                         {
                             // A missing periodic template is reported but not logged.
-                            GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(603378), StringTable.Get(603427)));
+                            GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(603378), StringTable.Get(603427)));
                         }
                     }
                     catch (Exception ex)
@@ -1013,7 +1013,7 @@ namespace GARRERIA.HRMUI.PIT
                         // Any failure while reading, totalling or writing is shown as a generic
                         // message, and the exception message is logged under the same dated
                         // description used by the annual path.
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(604688), StringTable.Get(604729)));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(604688), StringTable.Get(604729)));
                         string logDescription = StringTable.Get(604336) + DateTime.Today.Month.ToString() + DateTime.Today.Year.ToString() + StringTable.Get(297228);
                         GARRERIAMain.ExceptionManager.LogError(logDescription, ex.Message);
                     }

@@ -88,7 +88,7 @@ namespace GARRERIA.HRMUI.PIT
 
             // Reads a boolean system variable that controls how the ID column is searched. This
             // line fails if the key is missing from SystemVars.
-            grid.LikeSearchForIDColumn = ((GARRERIAMainBase)GARRERIAMain).SystemVars[StringTable.Get(364539)].ToBoolean();
+            grid.LikeSearchForIDColumn = GARRERIAMain.SystemVars[StringTable.Get(364539)].ToBoolean();
             // Must come before BindGrid, which looks up every column in _fieldArray by name.
             CreateColumnGrid();
             InitializeComponent();
@@ -130,9 +130,9 @@ namespace GARRERIA.HRMUI.PIT
 
             // The query is built by joining text around TableName and the branch code of the
             // user's organization.
-            strSQL = StringTable.Get(612173) + TableName + StringTable.Get(612268) + ((GARRERIAMainBase)GARRERIAMain).IdManager.GetStringValue(TableName, ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+            strSQL = StringTable.Get(612173) + TableName + StringTable.Get(612268) + GARRERIAMain.IdManager.GetStringValue(TableName, GARRERIAMain.UserInfo.OrganizationID);
 
-            cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQL);
+            cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             // The earlier rows are cleared first so that a reload does not leave the old rows next
             // to the new ones. On the first call there is no table yet, so nothing is cleared.
             if (_dataTable != null)
@@ -140,7 +140,7 @@ namespace GARRERIA.HRMUI.PIT
                 _dataTable.Clear();
             }
 
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, _ds, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(cmd, _ds, TableName);
 
             // Taken after the load, because LoadDataSet creates the table in _ds on the first
             // call.
@@ -156,101 +156,101 @@ namespace GARRERIA.HRMUI.PIT
         {
             _fieldArray = new List<FieldInfo>();
 
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Checked", (DbType)IntConstants.Get(208040), IntConstants.Get(208044) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ID", (DbType)IntConstants.Get(208048), IntConstants.Get(208052) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Constant", (DbType)IntConstants.Get(208056), IntConstants.Get(208060) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "FirstName", (DbType)IntConstants.Get(208064), IntConstants.Get(208068) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "LastName", (DbType)IntConstants.Get(208072), IntConstants.Get(208076) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ExtEmpCode", (DbType)IntConstants.Get(208080), IntConstants.Get(208084) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ContractID", (DbType)IntConstants.Get(208088), IntConstants.Get(208092) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CurrencyCode", (DbType)IntConstants.Get(208096), IntConstants.Get(208100) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Salary", (DbType)IntConstants.Get(208104), IntConstants.Get(208108) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "LaborerType", (DbType)IntConstants.Get(208112), IntConstants.Get(208116) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ContractTypeID", (DbType)IntConstants.Get(208120), IntConstants.Get(208124) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ContractStart", (DbType)IntConstants.Get(208128), IntConstants.Get(208132) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "DeclareOrdering", (DbType)IntConstants.Get(208136), IntConstants.Get(208140) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "BankAccount", (DbType)IntConstants.Get(208144), IntConstants.Get(208148) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "BankID", (DbType)IntConstants.Get(208152), IntConstants.Get(208156) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "BankName", (DbType)IntConstants.Get(208160), IntConstants.Get(208164) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "BankBranch", (DbType)IntConstants.Get(208168), IntConstants.Get(208172) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "DepenDadOrdering", (DbType)IntConstants.Get(208176), IntConstants.Get(208180) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "PedID", (DbType)IntConstants.Get(208184), IntConstants.Get(208188) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "PerID", (DbType)IntConstants.Get(208192), IntConstants.Get(208196) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "DateOfIssueOfIdentity", (DbType)IntConstants.Get(208200), IntConstants.Get(208204) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "PlaceOfIssueOfIdentity", (DbType)IntConstants.Get(208208), IntConstants.Get(208212) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Birthday", (DbType)IntConstants.Get(208216), IntConstants.Get(208220) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Sex", (DbType)IntConstants.Get(208224), IntConstants.Get(208228) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Marital", (DbType)IntConstants.Get(208232), IntConstants.Get(208236) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Nation", (DbType)IntConstants.Get(208240), IntConstants.Get(208244) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "State", (DbType)IntConstants.Get(208248), IntConstants.Get(208252) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Nativewhy", (DbType)IntConstants.Get(208256), IntConstants.Get(208260) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Religion", (DbType)IntConstants.Get(208264), IntConstants.Get(208268) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Taxcode", (DbType)IntConstants.Get(208272), IntConstants.Get(208276) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "HousePerID", (DbType)IntConstants.Get(208280), IntConstants.Get(208284) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "HouseholderFirstName", (DbType)IntConstants.Get(208288), IntConstants.Get(208292) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "HouseholderLastName", (DbType)IntConstants.Get(208296), IntConstants.Get(208300) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Nationality", (DbType)IntConstants.Get(208304), IntConstants.Get(208308) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TaxArea", (DbType)IntConstants.Get(208312), IntConstants.Get(208316) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TaxMethod", (DbType)IntConstants.Get(208320), IntConstants.Get(208324) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TaxCurrency", (DbType)IntConstants.Get(208328), IntConstants.Get(208332) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TaxExtraFeeCode", (DbType)IntConstants.Get(208336), IntConstants.Get(208340) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TaxExtraFee", (DbType)IntConstants.Get(208344), IntConstants.Get(208348) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "SalaryCurrency", (DbType)IntConstants.Get(208352), IntConstants.Get(208356) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Telephone", (DbType)IntConstants.Get(208360), IntConstants.Get(208364) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Email", (DbType)IntConstants.Get(208368), IntConstants.Get(208372) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "PedDay", (DbType)IntConstants.Get(208376), IntConstants.Get(208380) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "PlaceOfProvision", (DbType)IntConstants.Get(208384), IntConstants.Get(208388) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "SalTyp", (DbType)IntConstants.Get(208392), IntConstants.Get(208396) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "SalaryUnitPrice", (DbType)IntConstants.Get(208400), IntConstants.Get(208404) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Paid", (DbType)IntConstants.Get(208408), IntConstants.Get(208412) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "PaidDay", (DbType)IntConstants.Get(208416), IntConstants.Get(208420) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Probation", (DbType)IntConstants.Get(208424), IntConstants.Get(208428) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ProbationSalaryCoefficient", (DbType)IntConstants.Get(208432), IntConstants.Get(208436) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "PlaceOfPayment", (DbType)IntConstants.Get(208440), IntConstants.Get(208444) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "DateOfEstablishedIDCard", (DbType)IntConstants.Get(208448), IntConstants.Get(208452) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "AdministrativeRegionCode", (DbType)IntConstants.Get(208456), IntConstants.Get(208460) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "DistrictCode", (DbType)IntConstants.Get(208464), IntConstants.Get(208468) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CommuneCode", (DbType)IntConstants.Get(208472), IntConstants.Get(208476) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "AdministrativeRegionName", (DbType)IntConstants.Get(208480), IntConstants.Get(208484) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "DistrictName", (DbType)IntConstants.Get(208488), IntConstants.Get(208492) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CommuneName", (DbType)IntConstants.Get(208496), IntConstants.Get(208500) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "PlaceOfIssueOfIdentityCode", (DbType)IntConstants.Get(208504), IntConstants.Get(208508) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "StateCode", (DbType)IntConstants.Get(208512), IntConstants.Get(208516) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "DecisionReceiptDate", (DbType)IntConstants.Get(208520), IntConstants.Get(208524) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "TaxCode", (DbType)IntConstants.Get(208528), IntConstants.Get(208532) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "StateManagementWork", (DbType)IntConstants.Get(208536), IntConstants.Get(208540) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "StateManagementTitles", (DbType)IntConstants.Get(208544), IntConstants.Get(208548) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "PoliticalTheory", (DbType)IntConstants.Get(208552), IntConstants.Get(208556) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Expertise", (DbType)IntConstants.Get(208560), IntConstants.Get(208564) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ContractTypeCode", (DbType)IntConstants.Get(208568), IntConstants.Get(208572) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "FGGTrainingName", (DbType)IntConstants.Get(208576), IntConstants.Get(208580) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "SignNumber", (DbType)IntConstants.Get(208584), IntConstants.Get(208588) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "LastContractNumber", (DbType)IntConstants.Get(208592), IntConstants.Get(208596) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "LastContractTypeCode", (DbType)IntConstants.Get(208600), IntConstants.Get(208604) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "AllowanceCode", (DbType)IntConstants.Get(208608), IntConstants.Get(208612) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "AllowanceAllo", (DbType)IntConstants.Get(208616), IntConstants.Get(208620) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "WorkArea", (DbType)IntConstants.Get(208624), IntConstants.Get(208628) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(422125), (DbType)IntConstants.Get(208632), IntConstants.Get(208636) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(422164), (DbType)IntConstants.Get(208640), IntConstants.Get(208644) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(11042), (DbType)IntConstants.Get(208648), IntConstants.Get(208652) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(189039), (DbType)IntConstants.Get(208656), IntConstants.Get(208660) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(189058), (DbType)IntConstants.Get(208664), IntConstants.Get(208668) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(612909), (DbType)IntConstants.Get(208672), IntConstants.Get(208676) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(189100), (DbType)IntConstants.Get(208680), IntConstants.Get(208684) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(189158), (DbType)IntConstants.Get(208688), IntConstants.Get(208692) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(189266), (DbType)IntConstants.Get(208696), IntConstants.Get(208700) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(189083), (DbType)IntConstants.Get(208704), IntConstants.Get(208708) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(612934), (DbType)IntConstants.Get(208712), IntConstants.Get(208716) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(612953), (DbType)IntConstants.Get(208720), IntConstants.Get(208724) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(612978), (DbType)IntConstants.Get(208728), IntConstants.Get(208732) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(613003), (DbType)IntConstants.Get(208736), IntConstants.Get(208740) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(613030), (DbType)IntConstants.Get(208744), IntConstants.Get(208748) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(613057), (DbType)IntConstants.Get(208752), IntConstants.Get(208756) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(244485), (DbType)IntConstants.Get(208760), IntConstants.Get(208764) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(613084), (DbType)IntConstants.Get(208768), IntConstants.Get(208772) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(613105), (DbType)IntConstants.Get(208776), IntConstants.Get(208780) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(613126), (DbType)IntConstants.Get(208784), IntConstants.Get(208788) != 0));
-            _fieldArray.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, StringTable.Get(613155), (DbType)IntConstants.Get(208792), IntConstants.Get(208796) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Checked", (DbType)IntConstants.Get(208040), IntConstants.Get(208044) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", (DbType)IntConstants.Get(208048), IntConstants.Get(208052) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Constant", (DbType)IntConstants.Get(208056), IntConstants.Get(208060) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FirstName", (DbType)IntConstants.Get(208064), IntConstants.Get(208068) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastName", (DbType)IntConstants.Get(208072), IntConstants.Get(208076) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ExtEmpCode", (DbType)IntConstants.Get(208080), IntConstants.Get(208084) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractID", (DbType)IntConstants.Get(208088), IntConstants.Get(208092) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CurrencyCode", (DbType)IntConstants.Get(208096), IntConstants.Get(208100) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Salary", (DbType)IntConstants.Get(208104), IntConstants.Get(208108) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LaborerType", (DbType)IntConstants.Get(208112), IntConstants.Get(208116) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractTypeID", (DbType)IntConstants.Get(208120), IntConstants.Get(208124) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractStart", (DbType)IntConstants.Get(208128), IntConstants.Get(208132) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DeclareOrdering", (DbType)IntConstants.Get(208136), IntConstants.Get(208140) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankAccount", (DbType)IntConstants.Get(208144), IntConstants.Get(208148) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankID", (DbType)IntConstants.Get(208152), IntConstants.Get(208156) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankName", (DbType)IntConstants.Get(208160), IntConstants.Get(208164) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BankBranch", (DbType)IntConstants.Get(208168), IntConstants.Get(208172) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DepenDadOrdering", (DbType)IntConstants.Get(208176), IntConstants.Get(208180) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PedID", (DbType)IntConstants.Get(208184), IntConstants.Get(208188) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PerID", (DbType)IntConstants.Get(208192), IntConstants.Get(208196) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateOfIssueOfIdentity", (DbType)IntConstants.Get(208200), IntConstants.Get(208204) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PlaceOfIssueOfIdentity", (DbType)IntConstants.Get(208208), IntConstants.Get(208212) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Birthday", (DbType)IntConstants.Get(208216), IntConstants.Get(208220) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Sex", (DbType)IntConstants.Get(208224), IntConstants.Get(208228) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Marital", (DbType)IntConstants.Get(208232), IntConstants.Get(208236) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nation", (DbType)IntConstants.Get(208240), IntConstants.Get(208244) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "State", (DbType)IntConstants.Get(208248), IntConstants.Get(208252) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nativewhy", (DbType)IntConstants.Get(208256), IntConstants.Get(208260) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Religion", (DbType)IntConstants.Get(208264), IntConstants.Get(208268) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Taxcode", (DbType)IntConstants.Get(208272), IntConstants.Get(208276) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HousePerID", (DbType)IntConstants.Get(208280), IntConstants.Get(208284) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HouseholderFirstName", (DbType)IntConstants.Get(208288), IntConstants.Get(208292) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "HouseholderLastName", (DbType)IntConstants.Get(208296), IntConstants.Get(208300) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Nationality", (DbType)IntConstants.Get(208304), IntConstants.Get(208308) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TaxArea", (DbType)IntConstants.Get(208312), IntConstants.Get(208316) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TaxMethod", (DbType)IntConstants.Get(208320), IntConstants.Get(208324) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TaxCurrency", (DbType)IntConstants.Get(208328), IntConstants.Get(208332) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TaxExtraFeeCode", (DbType)IntConstants.Get(208336), IntConstants.Get(208340) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TaxExtraFee", (DbType)IntConstants.Get(208344), IntConstants.Get(208348) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SalaryCurrency", (DbType)IntConstants.Get(208352), IntConstants.Get(208356) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Telephone", (DbType)IntConstants.Get(208360), IntConstants.Get(208364) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Email", (DbType)IntConstants.Get(208368), IntConstants.Get(208372) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PedDay", (DbType)IntConstants.Get(208376), IntConstants.Get(208380) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PlaceOfProvision", (DbType)IntConstants.Get(208384), IntConstants.Get(208388) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SalTyp", (DbType)IntConstants.Get(208392), IntConstants.Get(208396) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SalaryUnitPrice", (DbType)IntConstants.Get(208400), IntConstants.Get(208404) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Paid", (DbType)IntConstants.Get(208408), IntConstants.Get(208412) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PaidDay", (DbType)IntConstants.Get(208416), IntConstants.Get(208420) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Probation", (DbType)IntConstants.Get(208424), IntConstants.Get(208428) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ProbationSalaryCoefficient", (DbType)IntConstants.Get(208432), IntConstants.Get(208436) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PlaceOfPayment", (DbType)IntConstants.Get(208440), IntConstants.Get(208444) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DateOfEstablishedIDCard", (DbType)IntConstants.Get(208448), IntConstants.Get(208452) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AdministrativeRegionCode", (DbType)IntConstants.Get(208456), IntConstants.Get(208460) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DistrictCode", (DbType)IntConstants.Get(208464), IntConstants.Get(208468) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CommuneCode", (DbType)IntConstants.Get(208472), IntConstants.Get(208476) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AdministrativeRegionName", (DbType)IntConstants.Get(208480), IntConstants.Get(208484) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DistrictName", (DbType)IntConstants.Get(208488), IntConstants.Get(208492) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CommuneName", (DbType)IntConstants.Get(208496), IntConstants.Get(208500) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PlaceOfIssueOfIdentityCode", (DbType)IntConstants.Get(208504), IntConstants.Get(208508) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StateCode", (DbType)IntConstants.Get(208512), IntConstants.Get(208516) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DecisionReceiptDate", (DbType)IntConstants.Get(208520), IntConstants.Get(208524) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TaxCode", (DbType)IntConstants.Get(208528), IntConstants.Get(208532) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StateManagementWork", (DbType)IntConstants.Get(208536), IntConstants.Get(208540) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StateManagementTitles", (DbType)IntConstants.Get(208544), IntConstants.Get(208548) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PoliticalTheory", (DbType)IntConstants.Get(208552), IntConstants.Get(208556) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Expertise", (DbType)IntConstants.Get(208560), IntConstants.Get(208564) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ContractTypeCode", (DbType)IntConstants.Get(208568), IntConstants.Get(208572) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FGGTrainingName", (DbType)IntConstants.Get(208576), IntConstants.Get(208580) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SignNumber", (DbType)IntConstants.Get(208584), IntConstants.Get(208588) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastContractNumber", (DbType)IntConstants.Get(208592), IntConstants.Get(208596) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LastContractTypeCode", (DbType)IntConstants.Get(208600), IntConstants.Get(208604) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AllowanceCode", (DbType)IntConstants.Get(208608), IntConstants.Get(208612) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AllowanceAllo", (DbType)IntConstants.Get(208616), IntConstants.Get(208620) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "WorkArea", (DbType)IntConstants.Get(208624), IntConstants.Get(208628) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(422125), (DbType)IntConstants.Get(208632), IntConstants.Get(208636) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(422164), (DbType)IntConstants.Get(208640), IntConstants.Get(208644) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(11042), (DbType)IntConstants.Get(208648), IntConstants.Get(208652) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(189039), (DbType)IntConstants.Get(208656), IntConstants.Get(208660) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(189058), (DbType)IntConstants.Get(208664), IntConstants.Get(208668) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(612909), (DbType)IntConstants.Get(208672), IntConstants.Get(208676) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(189100), (DbType)IntConstants.Get(208680), IntConstants.Get(208684) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(189158), (DbType)IntConstants.Get(208688), IntConstants.Get(208692) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(189266), (DbType)IntConstants.Get(208696), IntConstants.Get(208700) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(189083), (DbType)IntConstants.Get(208704), IntConstants.Get(208708) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(612934), (DbType)IntConstants.Get(208712), IntConstants.Get(208716) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(612953), (DbType)IntConstants.Get(208720), IntConstants.Get(208724) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(612978), (DbType)IntConstants.Get(208728), IntConstants.Get(208732) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(613003), (DbType)IntConstants.Get(208736), IntConstants.Get(208740) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(613030), (DbType)IntConstants.Get(208744), IntConstants.Get(208748) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(613057), (DbType)IntConstants.Get(208752), IntConstants.Get(208756) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(244485), (DbType)IntConstants.Get(208760), IntConstants.Get(208764) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(613084), (DbType)IntConstants.Get(208768), IntConstants.Get(208772) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(613105), (DbType)IntConstants.Get(208776), IntConstants.Get(208780) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(613126), (DbType)IntConstants.Get(208784), IntConstants.Get(208788) != 0));
+            _fieldArray.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, StringTable.Get(613155), (DbType)IntConstants.Get(208792), IntConstants.Get(208796) != 0));
         }
 
         /// <summary>

@@ -361,24 +361,24 @@ namespace GARRERIA.HRMUI.PR
                     int rs = this._Object.RegEmployeeToWeway(false);
                     if (rs == 0)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MESS_ITEM_UPDATED_SUCCESS"));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MESS_ITEM_UPDATED_SUCCESS"));
                     }
                     else if (rs == ErrorAdvanceNum.No_APIWeway)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Nhân viên chưa có thông tin tài khoản kết nối đến phần mềm Weway."));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("Nhân viên chưa có thông tin tài khoản kết nối đến phần mềm Weway."));
                     }
                     else if (rs == ErrorAdvanceNum.No_CompanyCode)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Doanh nghiệp chưa có thông tin kết nối đến Weway."));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("Doanh nghiệp chưa có thông tin kết nối đến Weway."));
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Có lỗi xảy ra, yêu cầu kiểm tra kết nối đến hệ thống Weway."));
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("Có lỗi xảy ra, yêu cầu kiểm tra kết nối đến hệ thống Weway."));
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("Hãy chọn nhân viên trước khi thực hiện yêu cầu"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("Hãy chọn nhân viên trước khi thực hiện yêu cầu"));
                 }
 
             }

@@ -256,7 +256,7 @@ namespace GARRERIA.HRMUI.PR
 			// Salary mail is only offered once the period is locked.
 			if (!salaryBusiness.Is_lock)
 			{
-				GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("String_MessNoLock", StringTable.Get(388496)));
+				GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("String_MessNoLock", StringTable.Get(388496)));
 				return;
 			}
 			new FrmType_SendMail_Salary(base.GARRERIAMain, currentUserCode, salaryDate, dayEnd).ShowDialog();

@@ -423,7 +423,7 @@ namespace GARRERIA.HRMUI.PR
             // This text is appended to the caption of hidden USERNAME_ and VPD columns whose base
             // name is not in the allowed list.
             string stringlyout = "LOAI_K,_CAP,BAC,BAC_K,_KO,NPT,MA_THUE,SO_THE_BHYT,DIA_CHI_GUI_THUE,SO_TAI_KHOAN_NGAN_HANG,";
-            if (((GARRERIAMainBase)GARRERIAMain).Language == Language.EN)
+            if (GARRERIAMain.Language == Language.EN)
             {
                 stringlyout = "_TYPE,LEVEL,GRADE,SUB_GRADE,CATEGORY,LAYER,TAX_CODE,SA_NO,SALARY_TAX,PAYROLL_WITH_ACCOUNT,";
             }
@@ -434,13 +434,13 @@ namespace GARRERIA.HRMUI.PR
             this.grid.ViewGrid.OptionsView.ShowAutoFilterRow = true;
             foreach (GridColumn clum in this.grid.ViewGrid.Columns)
             {
-                clum.VisibleIndex = ((GARRERIAMainBase)GARRERIAMain).GridManager.ResolveIntWithDefault(this.Name, "FrmPr_Employee_Salary_Base_Edit_V1", clum.FieldName, clum.AbsoluteIndex);
+                clum.VisibleIndex = GARRERIAMain.GridManager.ResolveIntWithDefault(this.Name, "FrmPr_Employee_Salary_Base_Edit_V1", clum.FieldName, clum.AbsoluteIndex);
             }
             // This second pass overwrites the VisibleIndex set above with the stored column info
             // and makes every column editable before the rules below narrow that down.
             foreach (GridColumn clum in this.grid.ViewGrid.Columns)
             {
-                GARRERIAGridColumnInfo info = ((GARRERIAMainBase)GARRERIAMain).GridManager.LoadColumnInfo(this.Name, "FrmPr_Employee_Salary_Base_Edit_V1", clum.FieldName);
+                GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.LoadColumnInfo(this.Name, "FrmPr_Employee_Salary_Base_Edit_V1", clum.FieldName);
                 clum.VisibleIndex = info.VisibleIndex;
                 clum.Width = info.Width;
                 clum.OptionsColumn.AllowEdit = true;
@@ -509,11 +509,11 @@ namespace GARRERIA.HRMUI.PR
                     }
                 }
             }
-            if (((GARRERIAMainBase)GARRERIAMain).Language == Language.JP)
+            if (GARRERIAMain.Language == Language.JP)
             {
                 this.grid.SetFont("MS Gothic");
             }
-            if (((GARRERIAMainBase)GARRERIAMain).Language == Language.LAOS)
+            if (GARRERIAMain.Language == Language.LAOS)
             {
                 this.grid.SetFont("Saysettha OT");
             }
@@ -765,7 +765,7 @@ namespace GARRERIA.HRMUI.PR
                             string upper = colname.ToUpper();
                             if (upper == "CODE")
                             {
-                                if (((GARRERIAMainBase)this.GARRERIAMain).IsMultiOrganization)
+                                if (this.GARRERIAMain.IsMultiOrganization)
                                 {
                                     tablename = GARRERIAConst.DmDepartment;
                                     where = "ACTIVE = 1";
@@ -1083,7 +1083,7 @@ namespace GARRERIA.HRMUI.PR
                     if (grid.ContextMenuStrip.Items[i] as ToolStripSeparator == null)
                     {
                         itemtool = contextMenuStrip1.Items[i];
-                        ((GARRERIAMainBase)GARRERIAMain).GridManager.AddGARRERIAGridColumnInfo(this.Name, "FrmPr_Employee_Salary_Base_Edit_V1"
+                        GARRERIAMain.GridManager.AddGARRERIAGridColumnInfo(this.Name, "FrmPr_Employee_Salary_Base_Edit_V1"
                                 , itemtool.Name, true, itemtool.Available, itemtool.Width, itemtool.ImageIndex
                                 , 0, false, false, false, "", "");
                     }

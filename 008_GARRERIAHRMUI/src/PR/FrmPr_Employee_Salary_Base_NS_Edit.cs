@@ -535,7 +535,7 @@ namespace GARRERIA.HRMUI.PR
             string captionSuffix = Hr_Table_Name.Cdcolumn;
             // English uses a different caption suffix. The suffix is added only to the captions of
             // the hidden base salary columns below.
-            if (Language.EN.Equals(((GARRERIAMainBase)GARRERIAMain).Language))
+            if (Language.EN.Equals(GARRERIAMain.Language))
             {
                 captionSuffix = Hr_Table_Name.Cdcolumn_en;
             }
@@ -637,11 +637,11 @@ namespace GARRERIA.HRMUI.PR
             }
             // Japanese and Lao each need a specific font, so the grid font is switched after all
             // captions are set.
-            if (Language.JP.Equals(((GARRERIAMainBase)GARRERIAMain).Language))
+            if (Language.JP.Equals(GARRERIAMain.Language))
             {
                 grid.SetFont(PR_ColumnConstant.MS_Mincho);
             }
-            if (Language.LAOS.Equals(((GARRERIAMainBase)GARRERIAMain).Language))
+            if (Language.LAOS.Equals(GARRERIAMain.Language))
             {
                 grid.SetFont(PR_ColumnConstant.DokChampa);
             }

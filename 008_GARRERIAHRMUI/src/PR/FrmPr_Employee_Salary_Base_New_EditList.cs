@@ -394,7 +394,7 @@ namespace GARRERIA.HRMUI.PR
                     // the message shows the table and field names.
                     if (!permission.ListColumnEdit.Contains(focusedColumn.FieldName))
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(string.Format(((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("User_does_not_have_right_to_save_on_table", "Người dùng không có quyền chỉnh sửa trên bảng {0}, trường thông tin {1}"), base.DataObject.TableName, focusedColumn.FieldName));
+                        GARRERIAMessageBox.ShowErrorMessage(string.Format(base.GARRERIAMain.ResourceManager.GetLocalizedText("User_does_not_have_right_to_save_on_table", "Người dùng không có quyền chỉnh sửa trên bảng {0}, trường thông tin {1}"), base.DataObject.TableName, focusedColumn.FieldName));
                         e.Cancel = true;
                     }
                 }
@@ -754,7 +754,7 @@ namespace GARRERIA.HRMUI.PR
                 // employee's salary.
                 if (row_sec_user == null)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)garreriaMain).ResourceManager.GetLocalizedText("no_have_permission_view_employee_salary", "Người dùng không có quyền xem thông tin lương nhân viên!"));
+                    GARRERIAMessageBox.ShowErrorMessage(garreriaMain.ResourceManager.GetLocalizedText("no_have_permission_view_employee_salary", "Người dùng không có quyền xem thông tin lương nhân viên!"));
                     return false;
                 }
                 FrmPr_Employee_Salary_Base_New_EditList salaryEdit = new FrmPr_Employee_Salary_Base_New_EditList(garreriaMain, true, row_sec_user, timeKeepingType, employee_id, false, false, null, 0);

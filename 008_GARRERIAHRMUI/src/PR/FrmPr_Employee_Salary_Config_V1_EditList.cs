@@ -301,7 +301,7 @@ namespace GARRERIA.HRMUI.PR
                 }
             }
             if (GARRERIAMessageBox.ShowYesNoMessage
-                (((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Config_V1_Employee_EditList.copyConfig.Question01"
+                (GARRERIAMain.ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Config_V1_Employee_EditList.copyConfig.Question01"
                 , "Chắc chắn copy công thức?")) == System.Windows.Forms.DialogResult.No)
                 return;
 
@@ -310,12 +310,12 @@ namespace GARRERIA.HRMUI.PR
             string message = mPr_Employee_Salary_Config_V1.Copy_Config(form_source);
             if (message == string.Empty)
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Config_V1_Employee_EditList.copyConfig.Success01"
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Config_V1_Employee_EditList.copyConfig.Success01"
                 , "Xong"));
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Config_V1_Employee_EditList.copyConfig.Fail01", "Không thành công")
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Config_V1_Employee_EditList.copyConfig.Fail01", "Không thành công")
                     + Environment.NewLine + "Chi tiết: " + message);
             }
 
@@ -344,7 +344,7 @@ namespace GARRERIA.HRMUI.PR
                 comboTargetField.Focus();
                 return;
             }
-            if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Config_V1_Employee_EditList.btnReplaceConfig.Question01"
+            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Config_V1_Employee_EditList.btnReplaceConfig.Question01"
                 , "Bạn có muốn tiếp tục copy hay không?")) == System.Windows.Forms.DialogResult.No)
             {
                 return;
@@ -369,7 +369,7 @@ namespace GARRERIA.HRMUI.PR
             }
             else
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Config_V1_Employee_EditList.btnReplaceConfig.Success01"
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("FrmPr_Employee_Salary_Config_V1_Employee_EditList.btnReplaceConfig.Success01"
                 , "Xong."));
             }
         }

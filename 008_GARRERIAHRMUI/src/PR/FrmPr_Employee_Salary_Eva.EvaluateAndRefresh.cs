@@ -31,12 +31,12 @@ namespace GARRERIA.HRMUI.PR
             // column is touched.
             if (this.employeeSalaryEva.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.Noti", "Đã khóa sổ"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("ApplicationGeneral.Noti", "Đã khóa sổ"));
                 return;
             }
             try
             {
-                waitDialog = new WaitDialogForm("Vui lòng chờ trong giây lát...", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.XuLy", "Đang xử lý..."), new Size(400, 70));
+                waitDialog = new WaitDialogForm("Vui lòng chờ trong giây lát...", this.GARRERIAMain.ResourceManager.GetLocalizedText("ApplicationGeneral.XuLy", "Đang xử lý..."), new Size(400, 70));
                 Stopwatch t = new Stopwatch();
                 t.Start();
                 DataRow rowSelect = null;
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMUI.PR
                 t.Stop();
                 // The elapsed time is shown as days.hours:minutes:seconds.milliseconds. For
                 // example, 65.123 seconds appears as "0.00:01:05.123".
-                GARRERIAMessageBox.ShowInfoMessage(string.Concat(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.Confirm", "Bạn có chấp nhận Thoát không - Đồng ý/ Không "), "Time=", t.Elapsed.ToString("d'.'hh':'mm':'ss'.'fff")));
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedText("ApplicationGeneral.Confirm", "Bạn có chấp nhận Thoát không - Đồng ý/ Không "), "Time=", t.Elapsed.ToString("d'.'hh':'mm':'ss'.'fff")));
             }
             catch (Exception ex)
             {
@@ -217,7 +217,7 @@ namespace GARRERIA.HRMUI.PR
                 // keep their new values.
                 waitDialog.Hide();
                 waitDialog.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.Exception_DatabaseChoice", "Lỗi"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("ApplicationGeneral.Exception_DatabaseChoice", "Lỗi"));
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
@@ -226,10 +226,10 @@ namespace GARRERIA.HRMUI.PR
         {
             if (this.employeeSalaryEva.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.Noti", "Đã khóa sổ"));
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("ApplicationGeneral.Noti", "Đã khóa sổ"));
                 return;
             }
-            waitDialog = new WaitDialogForm("Vui lòng chờ trong giây lát...", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.XuLy", "Đang xử lý..."), new Size(400, 70));
+            waitDialog = new WaitDialogForm("Vui lòng chờ trong giây lát...", this.GARRERIAMain.ResourceManager.GetLocalizedText("ApplicationGeneral.XuLy", "Đang xử lý..."), new Size(400, 70));
             Stopwatch m = new Stopwatch();
             try
             {
@@ -240,14 +240,14 @@ namespace GARRERIA.HRMUI.PR
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 m.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(string.Concat(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.Confirm", "Bạn có chấp nhận Thoát không - Đồng ý/ Không "), "Time=", m.Elapsed.ToString("d'.'hh':'mm':'ss'.'fff")));
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedText("ApplicationGeneral.Confirm", "Bạn có chấp nhận Thoát không - Đồng ý/ Không "), "Time=", m.Elapsed.ToString("d'.'hh':'mm':'ss'.'fff")));
             }
             catch (Exception ex)
             {
                 waitDialog.Hide();
                 waitDialog.Dispose();
                 m.Stop();
-                GARRERIAMessageBox.ShowInfoMessage(string.Concat(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("ApplicationGeneral.Exception_DatabaseChoice", "Lỗi"), ": ", ex.Message));
+                GARRERIAMessageBox.ShowInfoMessage(string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedText("ApplicationGeneral.Exception_DatabaseChoice", "Lỗi"), ": ", ex.Message));
             }
         }
 
@@ -288,7 +288,7 @@ namespace GARRERIA.HRMUI.PR
                     if (!(grid.ContextMenuStrip.Items[i] is ToolStripSeparator))
                     {
                         item = contextMenu.Items[i];
-                        ((GARRERIAMainBase)this.GARRERIAMain).GridManager.SetMenu_Layout_Grid(this.Name, "pMenuGird", item.Name, true, item.Available, item.Width,
+                        this.GARRERIAMain.GridManager.SetMenu_Layout_Grid(this.Name, "pMenuGird", item.Name, true, item.Available, item.Width,
                             item.ImageIndex, 0, true,
                             true,
                             true,

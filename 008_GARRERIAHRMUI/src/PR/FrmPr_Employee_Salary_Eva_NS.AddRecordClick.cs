@@ -32,7 +32,7 @@ namespace GARRERIA.HRMUI.PR
                 // nothing in the grid changes.
                 if (salaryEvaBusiness.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("Message_InfoCannotCopyRecord"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetString("Message_InfoCannotCopyRecord"));
                     return;
                 }
                 // The security check runs before any row is touched, so a denied add leaves the
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.PR
                     if (this.grid.ContextMenuStrip.Items[i].Tag == null)
                     {
                         aTStripItem = this.gridContextMenu.Items[i];
-                        ((GARRERIAMainBase)base.GARRERIAMain).GridManager.SaveGridLayout(base.Name, "contextMenu", aTStripItem.Name, aTStripItem.Tag != "HideInToolbar",
+                        base.GARRERIAMain.GridManager.SaveGridLayout(base.Name, "contextMenu", aTStripItem.Name, aTStripItem.Tag != "HideInToolbar",
                             aTStripItem.Available, aTStripItem.Width, aTStripItem.ImageIndex, true, false, true,
                             true, "", "");
                     }

@@ -26,7 +26,7 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>
         void SaveSalarySendRecords(object sender, EventArgs e)
         {
-            var frm = new DevExpress.Utils.WaitDialogForm(AppConstants.PROCESSING_WAIT_FORM, ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("PROCESSING_", "Xin chờ trong giây lát..."), new Size(320, 65)); ;
+            var frm = new DevExpress.Utils.WaitDialogForm(AppConstants.PROCESSING_WAIT_FORM, this.GARRERIAMain.ResourceManager.GetLocalizedText("PROCESSING_", "Xin chờ trong giây lát..."), new Size(320, 65)); ;
             try
             {
                 // With no employees loaded, the wait dialog is closed and the method returns
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>
         void SendSalaryByZalo(object sender, EventArgs e)
         {
-            var frm = new DevExpress.Utils.WaitDialogForm(AppConstants.PROCESSING_WAIT_FORM, ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("PROCESSING_", "Xin chờ trong giây lát..."), new Size(350, 65)); ;
+            var frm = new DevExpress.Utils.WaitDialogForm(AppConstants.PROCESSING_WAIT_FORM, this.GARRERIAMain.ResourceManager.GetLocalizedText("PROCESSING_", "Xin chờ trong giây lát..."), new Size(350, 65)); ;
             try
             {
                 if (this.EmployeeTable == null || this.EmployeeTable.Rows.Count== 0)
@@ -167,12 +167,12 @@ namespace GARRERIA.HRMUI.PR
                     for (int i = 0; i < codeParams.Length; i++) codeParams[i] = "@Codes" + i;
                     var dbCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSql.Replace("@Codes", string.Join(",", codeParams)));
                     for (int i = 0; i < codeParams.Length; i++)
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "Codes" + i, DbType.String, codes[i]);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, AppConstants.DATE_PRINT_COLUMN, DbType.Int32,DayStart);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, AppConstants.FROM_DATE_PRINT_COLUMN, DbType.Int32,DayEnd);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, AppConstants.MONTH_YEAR_COLUMN, DbType.Int32,TypeData);
+                        this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Codes" + i, DbType.String, codes[i]);
+                    this.GARRERIAMain.DbMain.AddInParameter(dbCommand, AppConstants.DATE_PRINT_COLUMN, DbType.Int32,DayStart);
+                    this.GARRERIAMain.DbMain.AddInParameter(dbCommand, AppConstants.FROM_DATE_PRINT_COLUMN, DbType.Int32,DayEnd);
+                    this.GARRERIAMain.DbMain.AddInParameter(dbCommand, AppConstants.MONTH_YEAR_COLUMN, DbType.Int32,TypeData);
 
-                    var result = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(dbCommand);
+                    var result = this.GARRERIAMain.DbMain.ExecuteNonQuery(dbCommand);
                 }
                 if (frm != null)
                 {

@@ -47,7 +47,7 @@ namespace GARRERIA.HRMUI.PR
             ((DevExpress.XtraGrid.Views.Grid.GridView)this.detailGrid.ViewGrid).OptionsSelection.MultiSelect = true;
             // Only the VN language setting replaces these two captions; other languages keep the
             // captions the grid already has.
-            if (((GARRERIAMainBase)this.GARRERIAMain).Language == Language.VN)
+            if (this.GARRERIAMain.Language == Language.VN)
             {
                 ((DevExpress.XtraGrid.Views.Grid.GridView)this.mainGrid.ViewGrid).Columns["EmployeeID"].Caption = "EmployeeID";
                 ((DevExpress.XtraGrid.Views.Grid.GridView)this.mainGrid.ViewGrid).Columns["EmployeeDepartmentText"].Caption = "EmployeeDepartmentText";
@@ -66,13 +66,13 @@ namespace GARRERIA.HRMUI.PR
             this.mainGrid.CreateGrid(this.mainDataTable);
             // The system variable must hold a bool; the unboxing cast throws if it holds any other
             // type.
-            this.mainGrid.LikeSearchForIDColumn = (bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(Constants.SYSTEMVARIABLE_LIKESEARCH_BY_COLUMN);
+            this.mainGrid.LikeSearchForIDColumn = (bool)this.GARRERIAMain.SystemVars.GetSystemVar(Constants.SYSTEMVARIABLE_LIKESEARCH_BY_COLUMN);
             this.mainGrid.SetIDTextColumn(FindFieldInfo("EmployeeID"));
             this.mainGrid.SetTextColumnAdvanceSearch(FindFieldInfo("EmployeeDepartmentText"), true, false);
             this.mainGrid.BindDataTable();
 
             this.detailGrid.CreateGrid(this.detailDataTable);
-            this.detailGrid.LikeSearchForIDColumn = (bool)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar(Constants.SYSTEMVARIABLE_LIKESEARCH_BY_COLUMN);
+            this.detailGrid.LikeSearchForIDColumn = (bool)this.GARRERIAMain.SystemVars.GetSystemVar(Constants.SYSTEMVARIABLE_LIKESEARCH_BY_COLUMN);
             this.detailGrid.SetIDTextColumn(FindFieldInfo("EmployeeID"));
             // The detail grid sets its department column as a plain text column, with flags
             // opposite to the main grid's advanced-search setup.

@@ -20,14 +20,14 @@ namespace GARRERIA.HRMUI.PR
         {
             if (salaryBusiness.CheckLockSalaly())
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResource.FrmMain_btnHRM_Salary_Calculate_GARRERIA_Text, GARRERIAResource.FrmMain_btnHRM_Salary_Calculate_Text_GARRERIA_Text));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResource.FrmMain_btnHRM_Salary_Calculate_GARRERIA_Text, GARRERIAResource.FrmMain_btnHRM_Salary_Calculate_Text_GARRERIA_Text));
                 return;
             }
             string _ErrorFormula = string.Empty;
             Stopwatch _Stopwacth = new Stopwatch();
             try
             {
-                waitDialog = new WaitDialogForm("Vui lòng đợi...", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResource.Dialog_Wait_Information_GARRERIA_Text, GARRERIAResource.Dialog_Wait_Information_Text_GARRERIA_Text), new System.Drawing.Size(Constants.c_IntNumberThree, Constants.c_IntFive));
+                waitDialog = new WaitDialogForm("Vui lòng đợi...", GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResource.Dialog_Wait_Information_GARRERIA_Text, GARRERIAResource.Dialog_Wait_Information_Text_GARRERIA_Text), new System.Drawing.Size(Constants.c_IntNumberThree, Constants.c_IntFive));
                 _Stopwacth.Start();
                 DataRow mDataRowReference = null;
                 DataTable mDT_Reference = null;
@@ -271,11 +271,11 @@ namespace GARRERIA.HRMUI.PR
                 _Stopwacth.Stop();
                 if (_ErrorFormula == string.Empty)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResource.MsgEx_Execute_Successfull_GARRERIA_Text, global::Resources.StringTable.Get(204257)) + "\n" + _Stopwacth.Elapsed.ToString(Constants.c_FormatCheckInCheckOut));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResource.MsgEx_Execute_Successfull_GARRERIA_Text, global::Resources.StringTable.Get(204257)) + "\n" + _Stopwacth.Elapsed.ToString(Constants.c_FormatCheckInCheckOut));
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResource.MsgEx_Execute_Failed_GARRERIA_Text, GARRERIAResource.MessageBox_Information_GARRERIA_Text) + global::Resources.StringTable.Get(433940) + _ErrorFormula);
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResource.MsgEx_Execute_Failed_GARRERIA_Text, GARRERIAResource.MessageBox_Information_GARRERIA_Text) + global::Resources.StringTable.Get(433940) + _ErrorFormula);
                 }
             }
         }

@@ -24,7 +24,7 @@ namespace GARRERIA.HRMUI.PR
                     if(((System.Windows.Forms.Control)grid).ContextMenuStrip.Items[i] as System.Windows.Forms.ToolStripSeparator == null)
                     {
                         item = contextMenuStrip.Items[i];
-                        ((GARRERIAMainBase)this.GARRERIAMain).GridManager.SaveGridChange(Name, Lookups.StringTable.Get(30884), item.Name, Lookups.IntConstants.Get(179812) != 0, item.Available, item.Width, item.ImageIndex, Lookups.IntConstants.Get(179816), Lookups.IntConstants.Get(179820) != 0, Lookups.IntConstants.Get(179824) != 0, Lookups.IntConstants.Get(179828) != 0, Lookups.StringTable.Get(30919), "");
+                        this.GARRERIAMain.GridManager.SaveGridChange(Name, Lookups.StringTable.Get(30884), item.Name, Lookups.IntConstants.Get(179812) != 0, item.Available, item.Width, item.ImageIndex, Lookups.IntConstants.Get(179816), Lookups.IntConstants.Get(179820) != 0, Lookups.IntConstants.Get(179824) != 0, Lookups.IntConstants.Get(179828) != 0, Lookups.StringTable.Get(30919), "");
                     }
                 }
 			}

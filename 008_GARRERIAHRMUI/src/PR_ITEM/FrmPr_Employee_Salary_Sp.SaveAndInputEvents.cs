@@ -32,7 +32,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // skipped save from a real one.
                 if (!employeeSalary.Is_lock)
                 {
-                    waitDialog = new WaitDialogForm(GARRERIAResource.WaitSave, ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResource.SaveCaption, GARRERIAResource.HrmResourceMngCode), new Size(160, 70));
+                    waitDialog = new WaitDialogForm(GARRERIAResource.WaitSave, base.GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResource.SaveCaption, GARRERIAResource.HrmResourceMngCode), new Size(160, 70));
 
                     // Filters are cleared first so RowCount below reaches every row, not only the
                     // filtered ones.
@@ -92,20 +92,20 @@ namespace GARRERIA.HRMUI.PR_ITEM
             if (Functions.Equal(name, btnSave_primary.Name))
             {
                 if (employeeSalary.Is_lock)
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResource.LockDataCaption, GARRERIAResource.LockDataMessage));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResource.LockDataCaption, GARRERIAResource.LockDataMessage));
                 else
                 {
                     if (SaveData())
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.SAVE_COMPLETE));
+                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.SAVE_COMPLETE));
                     else
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.ERROR));
+                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.ERROR));
                 }
                 return;
             }
             if (Functions.Equal(name, btnCreate_TimeSheet_primary.Name))
             {
                 if (employeeSalary.Is_lock)
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResource.LockDataCaption, GARRERIAResource.LockDataMessage));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResource.LockDataCaption, GARRERIAResource.LockDataMessage));
                 else
                     ResetState();
             }
@@ -133,10 +133,10 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // it.
             if (employeeSalary.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(GARRERIAResource.LockDataCaption, GARRERIAResource.LockDataMessage));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIAResource.LockDataCaption, GARRERIAResource.LockDataMessage));
                 return;
             }
-            WaitDialogForm waitForm = new WaitDialogForm(GARRERIAResource.WaitSave, ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.Generating_time_sheet), new Size(180, 70));
+            WaitDialogForm waitForm = new WaitDialogForm(GARRERIAResource.WaitSave, base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.Generating_time_sheet), new Size(180, 70));
             try
             {
                 if (employeeSalary != null)
@@ -144,20 +144,20 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     employeeSalary.Creat_TimeSheet();
                     waitForm.Hide();
                     waitForm.Dispose();
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.FINISH_GENERATING));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.FINISH_GENERATING));
                 }
                 else
                 {
                     waitForm.Hide();
                     waitForm.Dispose();
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
                 }
             }
             catch
             {
                 waitForm.Hide();
                 waitForm.Dispose();
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
             }
         }
         private void OnItemComboChanged(object sender, EventArgs e)
@@ -175,7 +175,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         {
                             if (!SaveData())
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.ERROR));
+                                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.ERROR));
                                 return;
                             }
                         }
@@ -190,11 +190,11 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     ConfigureColumns();
                 }
                 else
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
             }
             catch
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
             }
 
         }
@@ -210,7 +210,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         {
                             if (!SaveData())
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.ERROR));
+                                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.ERROR));
                                 return;
                             }
                         }
@@ -223,11 +223,11 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     ConfigureColumns();
                 }
                 else
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
             }
             catch
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
             }
 
 
@@ -248,7 +248,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         {
                             if (!SaveData())
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.ERROR));
+                                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.ERROR));
                                 return;
                             }
                         }
@@ -261,13 +261,13 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     ConfigureColumns();
                 }
                 else
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
+                    GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
                 }
                 
             }
             catch
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.MISSING_INFORMATION));
             }
 
         }
@@ -353,7 +353,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
             }
             else
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAMessage.NOTEXIST_FIELD));
+                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAMessage.NOTEXIST_FIELD));
         }
 
 

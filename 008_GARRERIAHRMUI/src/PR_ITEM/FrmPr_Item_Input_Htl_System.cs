@@ -85,9 +85,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // The three text boxes map one-to-one to the three garreria_systemHTL8 parameters;
             // SetValues writes them back under the same codes, so renaming a code here must be
             // mirrored there.
-            txtSID.Textbox.EditValue = ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(GARRERIASystemVars.PrHrmParamCode.garreria_systemHTL8_IP_Address);
-            txtDefinePassword.Textbox.EditValue = ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(GARRERIASystemVars.PrHrmParamCode.garreria_systemHTL8_DefinePassword);
-            txtLinkServer.Textbox.EditValue = ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(GARRERIASystemVars.PrHrmParamCode.garreria_systemHTL8_Link_Server);
+            txtSID.Textbox.EditValue = base.GARRERIAMain.SystemVars.GetSystemVar(GARRERIASystemVars.PrHrmParamCode.garreria_systemHTL8_IP_Address);
+            txtDefinePassword.Textbox.EditValue = base.GARRERIAMain.SystemVars.GetSystemVar(GARRERIASystemVars.PrHrmParamCode.garreria_systemHTL8_DefinePassword);
+            txtLinkServer.Textbox.EditValue = base.GARRERIAMain.SystemVars.GetSystemVar(GARRERIASystemVars.PrHrmParamCode.garreria_systemHTL8_Link_Server);
         }
 
         /// <summary>
@@ -125,9 +125,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             try
             {
-                ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.SetSystemVarString(GARRERIASystemVars.PrHrmParamCode.garreria_systemHTL8_IP_Address, txtSID.Textbox.EditValue.ToString());
-                ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.SetSystemVarString(GARRERIASystemVars.PrHrmParamCode.garreria_systemHTL8_DefinePassword, txtDefinePassword.Textbox.EditValue.ToString());
-                ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.SetSystemVarString(GARRERIASystemVars.PrHrmParamCode.garreria_systemHTL8_Link_Server, txtLinkServer.Textbox.EditValue.ToString());
+                base.GARRERIAMain.SystemVars.SetSystemVarString(GARRERIASystemVars.PrHrmParamCode.garreria_systemHTL8_IP_Address, txtSID.Textbox.EditValue.ToString());
+                base.GARRERIAMain.SystemVars.SetSystemVarString(GARRERIASystemVars.PrHrmParamCode.garreria_systemHTL8_DefinePassword, txtDefinePassword.Textbox.EditValue.ToString());
+                base.GARRERIAMain.SystemVars.SetSystemVarString(GARRERIASystemVars.PrHrmParamCode.garreria_systemHTL8_Link_Server, txtLinkServer.Textbox.EditValue.ToString());
             }
             catch (Exception)
             {
@@ -148,13 +148,13 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // SetValues runs before the success message, so any exception from a write skips
                 // both the message and the rights refresh and goes to ProcessException instead.
                 SetValues();
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(GARRERIAWarningMessage.SaveCompleted));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(GARRERIAWarningMessage.SaveCompleted));
          
-                ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.RefreshProfileAccessRight();
+                base.GARRERIAMain.SystemVars.RefreshProfileAccessRight();
             }
             catch (Exception ex)
             {
-                ((GARRERIAMainBase)base.GARRERIAMain).ExceptionManager.ProcessException(ex);
+                base.GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
            
         }

@@ -176,7 +176,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 {
                     // Employee lookup limited to the user's organizations. The filter text opens
                     // "IN (" here and relies on PopulateString for the rest of the list.
-                    ProcessLookupColumn(sendgrid, textbox, Employee.TABLE_NAME, Employee.FIELD_ORGANIZATIONID + " IN (" + Functions.PopulateString(((GARRERIAMainBase)GARRERIAMain).UserInfo.ListPrOrganizationID), nrow, ncol, new[] { Employee.FIELD_EMPLOYEEID, Employee.FIELD_EMPLOYEEID, Employee.FIELD_PINCODE, Employee.FIELD_FULLNAME, Employee.FIELD_SPECIALCODE }, new[] { Employee.FIELD_EMPLOYEEID, Employee.FIELD_EMPLOYEEID, Employee.FIELD_PINCODE, Employee.FIELD_FULLNAME, Employee.FIELD_SPECIALCODE });
+                    ProcessLookupColumn(sendgrid, textbox, Employee.TABLE_NAME, Employee.FIELD_ORGANIZATIONID + " IN (" + Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID), nrow, ncol, new[] { Employee.FIELD_EMPLOYEEID, Employee.FIELD_EMPLOYEEID, Employee.FIELD_PINCODE, Employee.FIELD_FULLNAME, Employee.FIELD_SPECIALCODE }, new[] { Employee.FIELD_EMPLOYEEID, Employee.FIELD_EMPLOYEEID, Employee.FIELD_PINCODE, Employee.FIELD_FULLNAME, Employee.FIELD_SPECIALCODE });
                 }
                 else if (colname == "TABLENAME" || colname == "TABLENAME")
                 {
@@ -442,7 +442,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         Logging.Log(this.GARRERIAMain, ActionType.ACTIONS, act, IntConstants.Get(84808) != 0);
                         // The returned status is not checked. Only an exception from this call
                         // reaches the error message.
-                        bool status = Pr_Item_Output_In_Out.ConvertQRCode(this.GARRERIAMain, malandon, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID, ngaybatdau, ngayketthuc);
+                        bool status = Pr_Item_Output_In_Out.ConvertQRCode(this.GARRERIAMain, malandon, this.GARRERIAMain.UserInfo.UserID, ngaybatdau, ngayketthuc);
                     }
                 }
             }

@@ -279,7 +279,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 {
                     // The employee lookup is limited to the user's organisation list. On a match
                     // it copies FULLNAME and SECTION_ID into the same-named columns of the row.
-                    this.ProcessLookupColumn(sendgrid, textbox, PRConstants.TABLE_EMPLOYEE_ID, ConString.LEFTJOIN_EMPLOYEEID + Functions.PopulateString(((GARRERIAMainBase)GARRERIAMain).UserInfo.ListPrOrganizationID),
+                    this.ProcessLookupColumn(sendgrid, textbox, PRConstants.TABLE_EMPLOYEE_ID, ConString.LEFTJOIN_EMPLOYEEID + Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID),
                         nrow, ncol, new string[] { PRConstants.FULLNAME, PRConstants.SECTION_ID}, new string[]   {PRConstants.FULLNAME, PRConstants.SECTION_ID } );
                 }
             }
@@ -507,7 +507,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage( ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(AppSystemString.AppSystemString.Calculation, Calculation.Successful));
+                    GARRERIAMessageBox.ShowInfoMessage( GARRERIAMain.ResourceManager.GetLocalizedText(AppSystemString.AppSystemString.Calculation, Calculation.Successful));
                 } 
             }
             catch (GARRERIAException fex)
@@ -528,7 +528,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             try
             {
-                GARRERIAMain.WaitDialogShow(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(AppSystemString.AppSystemString.Take, AppSystemString.AppSystemString.Data), 
+                GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText(AppSystemString.AppSystemString.Take, AppSystemString.AppSystemString.Data), 
                                        string.Empty, 5, 10);
                 // The date range is read and the grid reloaded before the two update steps, which
                 // work on the data just loaded.

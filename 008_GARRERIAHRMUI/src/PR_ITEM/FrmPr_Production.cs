@@ -93,7 +93,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             _DAY_COUNT = 26;
             try
             {
-                wait = new WaitDialogForm("Xin chờ giây lát...", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("@PROCESSING", "Đang xử lý..."),
+                wait = new WaitDialogForm("Xin chờ giây lát...", GARRERIAMain.ResourceManager.GetLocalizedText("@PROCESSING", "Đang xử lý..."),
                     new Size(GlobalConsts.WAITDIALOGFORM_WIDTH, GlobalConsts.WAITDIALOGFORM_HEIGHT));
                 reportOptionTwo = day_start;
                 reportPeriodDate = day_end;
@@ -715,7 +715,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// </summary>
         private bool SaveData()
         {
-            WaitDialogForm wait = new WaitDialogForm("Xin chờ giây lát...", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("@PROCESSING", "Đang xử lý..."),
+            WaitDialogForm wait = new WaitDialogForm("Xin chờ giây lát...", GARRERIAMain.ResourceManager.GetLocalizedText("@PROCESSING", "Đang xử lý..."),
                new Size(GlobalConsts.WAITDIALOGFORM_WIDTH, GlobalConsts.WAITDIALOGFORM_HEIGHT));
             try
             {

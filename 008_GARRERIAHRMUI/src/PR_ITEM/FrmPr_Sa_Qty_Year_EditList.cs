@@ -153,10 +153,10 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // Names of the columns that count as "TT" columns. Any of them that is already visible
             // pushes the running column position one step further right.
             string strColumnsTT = "PR_TT_1;PR_TT_2;PR_TT_3;PR_TT_4;PR_TT_5;PR_TT_6;PR_TT_7;PR_TT_8;PR_TT_9;PR_TT_10;PR_TT_11;PR_TT_12;PR_TT_13;PR_TT_14;PR_TT_15;PR_TT_16;PR_TT_17;PR_TT_18;PR_TT_19;PR_TT_20;PR_TT_21;PR_TT_22;PR_TT_23;PR_TT_24;PR_TT_25;PR_FIX_QTY_COEF";
-            this.cmdDelete.ToolTip = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Cập nhật (Alt+U)", "Cập nhật (Alt+U)");
-            this.cboSheetName.ComboBox.ToolTipTitle = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Vị trí sheet chỉ định dữ liệu trên file excel", "Vị trí sheet chỉ định dữ liệu trên file excel");
-            this.cboSheetName.ComboBox.ToolTip = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Vị trí sheet chỉ định dữ liệu trên file excel", "Vị trí sheet chỉ định dữ liệu trên file excel");
-            this.cmdImport.ToolTip = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Nhập từ Excel", "Nhập từ Excel");
+            this.cmdDelete.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("Cập nhật (Alt+U)", "Cập nhật (Alt+U)");
+            this.cboSheetName.ComboBox.ToolTipTitle = GARRERIAMain.ResourceManager.GetLocalizedText("Vị trí sheet chỉ định dữ liệu trên file excel", "Vị trí sheet chỉ định dữ liệu trên file excel");
+            this.cboSheetName.ComboBox.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("Vị trí sheet chỉ định dữ liệu trên file excel", "Vị trí sheet chỉ định dữ liệu trên file excel");
+            this.cmdImport.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("Nhập từ Excel", "Nhập từ Excel");
 
             this.cmdDelete.Enabled = false;
             this.cboSheetName.ComboBox.Enabled = false;
@@ -402,7 +402,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                         // The employee lookup is narrowed to the departments listed for the
                         // current user. Choosing an employee fills code, department and group, and
                         // the group comes from the source's PR_GROUP_NAME.
-                        base.ProcessLookupColumn(sendgrid, textbox, "Pr_Employee", "_list_employee" + GARRERIABase.Utilities.Functions.PopulateString(((GARRERIAMainBase)base.GARRERIAMain).UserInfo.ListPrOrganizationID), nrow, ncol, new string[] { "CODE_EMP", "PR_ORG_NAME", "PR_SM_GROUP_NAME" }, new string[] { "CODE_EMP", "PR_ORG_NAME", "PR_GROUP_NAME" });
+                        base.ProcessLookupColumn(sendgrid, textbox, "Pr_Employee", "_list_employee" + GARRERIABase.Utilities.Functions.PopulateString(base.GARRERIAMain.UserInfo.ListPrOrganizationID), nrow, ncol, new string[] { "CODE_EMP", "PR_ORG_NAME", "PR_SM_GROUP_NAME" }, new string[] { "CODE_EMP", "PR_ORG_NAME", "PR_GROUP_NAME" });
                         break;
 
                     // The group lookup uses a tree list, and only the group id is copied back to
@@ -511,7 +511,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     }
                     else
                     {
-                        GARRERIABase.Utilities.GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("HR_PR_SA_QTY_YEAR_ERR_COPYDATA"));
+                        GARRERIABase.Utilities.GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("HR_PR_SA_QTY_YEAR_ERR_COPYDATA"));
                     }
                 }
             }
@@ -532,7 +532,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // discards them, and Cancel leaves without opening anything.
                 if (base.DataObject.HasChanged())
                 {
-                    DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("HR.ASSIGNMENT.SHIFTS.DATA.CHANGE",
+                    DialogResult result = GARRERIAMessageBox.ShowYesNoCancelMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText("HR.ASSIGNMENT.SHIFTS.DATA.CHANGE",
                        "Bạn có thay đổi dữ liệu. Cần ghi nhận trước khi xem chi tiết?"));
 
                     if (result == DialogResult.Yes)
@@ -598,7 +598,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 mFilterFileDialog = new OpenFileDialog();
                 mFilterFileDialog.Filter = "Excel Files(*.xlsx)|*.xlsx";
                 mFilterFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(this.mFilterFileDialog_FileOk);
-                mFilterFileDialog.Title = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("Bạn hãy chọn tập tin EXCEL", "Chọn tập tin EXCEL");
+                mFilterFileDialog.Title = base.GARRERIAMain.ResourceManager.GetLocalizedText("Bạn hãy chọn tập tin EXCEL", "Chọn tập tin EXCEL");
                 DialogResult dialogResult = mFilterFileDialog.ShowDialog();
                 // The sheet combo and the button are enabled whatever the dialog returned.
                 this.cboSheetName.ComboBox.Enabled = true;
@@ -621,7 +621,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // use.
                 if (!System.IO.File.Exists(mFilterFileDialog.FileName))
                 {
-                    GARRERIABase.Utilities.GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("Tập tin EXCEL đã chọn không tồn tại!"));
+                    GARRERIABase.Utilities.GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("Tập tin EXCEL đã chọn không tồn tại!"));
                 }
                 else
                 {
@@ -650,7 +650,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             DevExpress.Utils.WaitDialogForm dlg;
 
-            dlg = new DevExpress.Utils.WaitDialogForm("...Chương trình đang thực hiện...", ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("Đang xử lý", "Đang xử lý"), new Size(300, 50));
+            dlg = new DevExpress.Utils.WaitDialogForm("...Chương trình đang thực hiện...", base.GARRERIAMain.ResourceManager.GetLocalizedText("Đang xử lý", "Đang xử lý"), new Size(300, 50));
 
             try
             {
@@ -663,7 +663,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     dlg.Dispose();
                     this.Cursor = Cursors.Default;
                    
-                    GARRERIABase.Utilities.GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("Định dạng tập tin Excel không hợp lệ!"));
+                    GARRERIABase.Utilities.GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("Định dạng tập tin Excel không hợp lệ!"));
                     return;
                 }
 
@@ -729,7 +729,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                                 dlg.Hide();
                                 dlg.Dispose();
                                 this.Cursor = Cursors.Default;
-                                GARRERIABase.Utilities.GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("Nhập dữ liệu từ file EXCEL bị lỗi! Vui lòng kiểm tra lại."));
+                                GARRERIABase.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("Nhập dữ liệu từ file EXCEL bị lỗi! Vui lòng kiểm tra lại."));
                             }
 
                         }
@@ -740,7 +740,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                             dlg.Dispose();
                             this.Cursor = Cursors.Default;
 
-                            GARRERIABase.Utilities.GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("Nhập dữ liệu từ file EXCEL bị lỗi! Vui lòng kiểm tra lại.") + "\n" + Err.ToString());
+                            GARRERIABase.Utilities.GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("Nhập dữ liệu từ file EXCEL bị lỗi! Vui lòng kiểm tra lại.") + "\n" + Err.ToString());
                         }
                     }
                     catch (Exception captionErr)
@@ -758,7 +758,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // below zero and no earlier read exists.
                 dlg.Hide();
                 dlg.Dispose();
-                GARRERIABase.Utilities.GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("Không có dữ liệu để nhập!"));
+                GARRERIABase.Utilities.GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("Không có dữ liệu để nhập!"));
             }
             catch (Exception exp)
             {

@@ -88,16 +88,16 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // Organization and type are escaped and inlined, while the dates go through named
                 // parameters added below, which must match the names built here.
                 string[] paraFTSf08 = { StringTable.Get(346081), EscapeSqlValue(_pr_organization_id.Replace(StringTable.Get(6511), "")), StringTable.Get(346172), EscapeSqlValue(_type_data)
-                , StringTable.Get(347366), ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(93145)), StringTable.Get(347471), ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(93164))
-                , StringTable.Get(347518), EscapeSqlValue(_type_data), StringTable.Get(352884), ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(93145)), StringTable.Get(347471), ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(93164))
-                , StringTable.Get(352997), EscapeSqlValue(_type_data), StringTable.Get(352884), ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(93145)), StringTable.Get(347471), ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(StringTable.Get(93164))
+                , StringTable.Get(347366), GARRERIAMain.BuildParameterName(StringTable.Get(93145)), StringTable.Get(347471), GARRERIAMain.BuildParameterName(StringTable.Get(93164))
+                , StringTable.Get(347518), EscapeSqlValue(_type_data), StringTable.Get(352884), GARRERIAMain.BuildParameterName(StringTable.Get(93145)), StringTable.Get(347471), GARRERIAMain.BuildParameterName(StringTable.Get(93164))
+                , StringTable.Get(352997), EscapeSqlValue(_type_data), StringTable.Get(352884), GARRERIAMain.BuildParameterName(StringTable.Get(93145)), StringTable.Get(347471), GARRERIAMain.BuildParameterName(StringTable.Get(93164))
                 , StringTable.Get(358369)};
 
                 sqlCommand = string.Concat(paraFTSf08);
 
-                cmd = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, StringTable.Get(93145), DbType.DateTime, _start_date);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(cmd, StringTable.Get(93164), DbType.DateTime, _end_date);
+                cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+                GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(93145), DbType.DateTime, _start_date);
+                GARRERIAMain.DbMain.AddInParameter(cmd, StringTable.Get(93164), DbType.DateTime, _end_date);
 
                 // Clears any earlier rows so a reload does not append to them.
                 for (int i = 0; i < arrTables.Length; i++)
@@ -112,7 +112,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
                 // existing name throws.
                 _defaultDataSet.Relations.Clear();
 
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(cmd, _defaultDataSet, arrTables);
+                GARRERIAMain.DbMain.LoadDataSet(cmd, _defaultDataSet, arrTables);
 
                 defaultTabla = _defaultDataSet.Tables[tablename];
 
@@ -140,14 +140,14 @@ namespace GARRERIA.HRMUI.PR_ITEM
             {
                 return "";
             }
-            if (paraname == StringTable.Get(19123)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
+            if (paraname == StringTable.Get(19123)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
             // Several report names read a different system variable than their own name.
-            if (paraname == StringTable.Get(19148)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
-            if (paraname == StringTable.Get(19179)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
-            if (paraname == StringTable.Get(19206)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
-            if (paraname == StringTable.Get(36343)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
-            if (paraname == StringTable.Get(36352)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(36352)).ToString().Trim();
-            if (paraname == StringTable.Get(19275)) return ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
+            if (paraname == StringTable.Get(19148)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
+            if (paraname == StringTable.Get(19179)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
+            if (paraname == StringTable.Get(19206)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
+            if (paraname == StringTable.Get(36343)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36343)).ToString().Trim();
+            if (paraname == StringTable.Get(36352)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(36352)).ToString().Trim();
+            if (paraname == StringTable.Get(19275)) return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
             return "";
         }
 

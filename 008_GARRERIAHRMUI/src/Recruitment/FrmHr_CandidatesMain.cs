@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     #region New Action
                     SaveRecord();
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)_ftsmain).MsgManager.Localize("ConfirmNew"));
+                    GARRERIAMessageBox.ShowInfoMessage(_ftsmain.MsgManager.Localize("ConfirmNew"));
                     isUpdate = false;
                     #endregion New Action
                 }
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     // Saving the current record, closing all tab forms and clearing the detail
                     // form prepares it for the next candidate.
                     SaveNewRecord();
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)_ftsmain).MsgManager.Localize("ConfirmNew"));
+                    GARRERIAMessageBox.ShowInfoMessage(_ftsmain.MsgManager.Localize("ConfirmNew"));
                     #endregion Save New
                 }
                 else if (actionName.Equals(GlobalVars.save_closebutton, StringComparison.Ordinal))
@@ -169,14 +169,14 @@ namespace GARRERIA.HRMUI.Recruitment
                     // the catch below reports the error and the form stays open.
                     SaveRecord();
                     SetCloseResult();
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)_ftsmain).MsgManager.Localize("ConfirmNew"));
+                    GARRERIAMessageBox.ShowInfoMessage(_ftsmain.MsgManager.Localize("ConfirmNew"));
                     #endregion Save Close
                 }
                 else if (actionName.Equals(GlobalVars.deletebutton, StringComparison.Ordinal))
                 {
                     #region delete
 
-                    if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)_ftsmain).MsgManager.Localize("R_Delete_Confirm")) == System.Windows.Forms.DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(_ftsmain.MsgManager.Localize("R_Delete_Confirm")) == System.Windows.Forms.DialogResult.Yes)
                     {
                         // After the record is deleted, the view returns to the first tab and the
                         // tab forms are disposed before the dialog result is set.
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMUI.Recruitment
 
             // The pattern comes from the system setting Candidates_ID_Format; date tokens in it
             // are filled below and the rest is kept as a literal prefix.
-            string _candidateIdFormat = ((GARRERIAMainBase)this._ftsmain).SystemVars.GetSystemVar("Candidates_ID_Format").ToString();
+            string _candidateIdFormat = this._ftsmain.SystemVars.GetSystemVar("Candidates_ID_Format").ToString();
             // The counter key starts from the table name and gains the same date digits as the
             // prefix, so each year or month pattern gets its own sequence.
             string _candidateIdFormatKey = "Hr_Candidates_Info";
@@ -265,7 +265,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 _candidateIdFormatKey = _candidateIdFormatKey + cFillTemp1;
             }
             
-            using (System.Data.Common.DbConnection Conn = ((GARRERIAMainBase)_ftsmain).DbMain.CreateConnection())
+            using (System.Data.Common.DbConnection Conn = _ftsmain.DbMain.CreateConnection())
             {
                 try
                 {
@@ -279,7 +279,7 @@ namespace GARRERIA.HRMUI.Recruitment
                             // In Text working mode the counter is read inside a transaction on
                             // this form's own connection; in the other mode the database object's
                             // online transaction is used instead.
-                            if (((GARRERIAMainBase)_ftsmain).DbMain.WorkingMode
+                            if (_ftsmain.DbMain.WorkingMode
                                 == System.Data.CommandType.Text)
                             {
                                 Conn.Open();
@@ -305,7 +305,7 @@ namespace GARRERIA.HRMUI.Recruitment
                             }
                             else
                             {
-                                ((GARRERIAMainBase)_ftsmain).DbMain.BeginTransactionOnline();
+                                _ftsmain.DbMain.BeginTransactionOnline();
                                 pr_key = GARRERIA.Base.Utilities.Functions.GetPr_key(_candidateIdFormatKey, _ftsmain, Tran);
                                 ms_Lv = pr_key;
 
@@ -431,7 +431,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     // uncommitted.
                     if (_isnew == true && Tran != null)
                     {
-                        if (((GARRERIAMainBase)_ftsmain).DbMain.WorkingMode == System.Data.CommandType.Text)
+                        if (_ftsmain.DbMain.WorkingMode == System.Data.CommandType.Text)
                         {
                             // If no collision occurred, one commit keeps the stored counter at the
                             // number that was used.
@@ -458,18 +458,18 @@ namespace GARRERIA.HRMUI.Recruitment
                         else
                         {
 
-                            ((GARRERIAMainBase)_ftsmain).DbMain.CommitTransactionOnline();
+                            _ftsmain.DbMain.CommitTransactionOnline();
                             if (ms_Lv == pr_key)
                             {
-                                ((GARRERIAMainBase)_ftsmain).DbMain.CommitTransactionOnline();
+                                _ftsmain.DbMain.CommitTransactionOnline();
                             }
                             else
                             {
                                 while (ms_Lv <= pr_key)
                                 {
-                                    ((GARRERIAMainBase)_ftsmain).DbMain.CommitTransactionOnline();
+                                    _ftsmain.DbMain.CommitTransactionOnline();
                                     Tran = null;
-                                    ((GARRERIAMainBase)_ftsmain).DbMain.BeginTransactionOnline();
+                                    _ftsmain.DbMain.BeginTransactionOnline();
                                     ms_Lv = GARRERIA.Base.Utilities.Functions.GetPr_key(_candidateIdFormatKey, _ftsmain, Tran);
                                 }
                             }
@@ -667,7 +667,7 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             if (HasUnsavedChanges())
             {
-                System.Windows.Forms.DialogResult r = GARRERIAMessageBox.ShowYesNoCancelMessage(((GARRERIAMainBase)this._ftsmain).MsgManager.Localize("DataChanged"));
+                System.Windows.Forms.DialogResult r = GARRERIAMessageBox.ShowYesNoCancelMessage(this._ftsmain.MsgManager.Localize("DataChanged"));
                 if (r == System.Windows.Forms.DialogResult.Yes)
                 {
                     try
@@ -738,7 +738,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     // created. The user is shown a message asking them to save first.
                     if (_isnew)
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)_ftsmain).ResourceManager.GetLocalizedText("CTL_98", "Check_Save"));
+                        GARRERIAMessageBox.ShowInfoMessage(_ftsmain.ResourceManager.GetLocalizedText("CTL_98", "Check_Save"));
                     }
                     else if (garreriaTabControl1.SelectedTabPage == xtraTabPage3)
                     {

@@ -27,7 +27,7 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             Image img = null;
             OpenFileDialog fdlg = new OpenFileDialog();
-            fdlg.Filter = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("55392");
+            fdlg.Filter = GARRERIAMain.ResourceManager.GetString("55392");
             fdlg.FilterIndex = 1;
             if (fdlg.ShowDialog() == DialogResult.OK)
             {
@@ -110,7 +110,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 if (photoEdit.Image != null)
                 {
                     SaveFileDialog sflg = new SaveFileDialog();
-                    sflg.Filter = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetString("1252");
+                    sflg.Filter = this.GARRERIAMain.ResourceManager.GetString("1252");
                     System.Drawing.Imaging.ImageFormat Format = System.Drawing.Imaging.ImageFormat.Png;
 
                     if (sflg.ShowDialog() == DialogResult.OK)
@@ -131,12 +131,12 @@ namespace GARRERIA.HRMUI.Recruitment
                         Bitmap i = new Bitmap(photoEdit.Image);
                         //Save dưới đuôi gì cũng được. chỉ cần nới đúng format của ảnh
                         i.Save(sflg.FileName, Format);
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("1252", "1252"));
+                        GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("1252", "1252"));
                     }
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("1252", "1252"));
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("1252", "1252"));
                 }
 
 
@@ -215,7 +215,7 @@ namespace GARRERIA.HRMUI.Recruitment
             {
                 string PictureName = string.Empty;
                 OpenFileDialog ofdPicture = new OpenFileDialog();
-                ofdPicture.Filter = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("55392");
+                ofdPicture.Filter = GARRERIAMain.ResourceManager.GetString("55392");
                 ofdPicture.FilterIndex = 1;
 
                 DialogResult rs;
@@ -226,12 +226,12 @@ namespace GARRERIA.HRMUI.Recruitment
                 int IMAGE_FILE_SIZE_FTSSIGNTURE = 0;
                 // TryParse leaves 0 when the setting is missing or not a number. Both that case
                 // and an explicit 0 fall back to 100000 bytes.
-                int.TryParse(((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("GARRERIA_FILE_SIZE_FTSPHOTO").ToString().Trim(), out IMAGE_FILE_SIZE);
+                int.TryParse(GARRERIAMain.SystemVars.GetSystemVar("GARRERIA_FILE_SIZE_FTSPHOTO").ToString().Trim(), out IMAGE_FILE_SIZE);
                 if (IMAGE_FILE_SIZE == 0)
                 {
                     IMAGE_FILE_SIZE = 100000;
                 }
-                int.TryParse(((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("GARRERIA_FILE_SIZE_SIGNTURE").ToString().Trim(), out IMAGE_FILE_SIZE_FTSSIGNTURE);
+                int.TryParse(GARRERIAMain.SystemVars.GetSystemVar("GARRERIA_FILE_SIZE_SIGNTURE").ToString().Trim(), out IMAGE_FILE_SIZE_FTSSIGNTURE);
                 if (IMAGE_FILE_SIZE_FTSSIGNTURE == 0)
                 {
                     IMAGE_FILE_SIZE_FTSSIGNTURE = 1024000;
@@ -253,7 +253,7 @@ namespace GARRERIA.HRMUI.Recruitment
                             // IMAGE_FILE_SIZE is still read and kept below.
                             if (outStream.Length >= IMAGE_FILE_SIZE)
                             {
-                                string sss = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("5979");
+                                string sss = GARRERIAMain.MsgManager.Localize("5979");
                                 GARRERIAMessageBox.ShowInfoMessage(sss);
                             }
                             byte[] ImageContend = new byte[outStream.Length];
@@ -270,7 +270,7 @@ namespace GARRERIA.HRMUI.Recruitment
                         }
                         else if (outStream.Length >= IMAGE_FILE_SIZE_FTSSIGNTURE)
                         {
-                            string sss = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("5979");
+                            string sss = GARRERIAMain.MsgManager.Localize("5979");
                             GARRERIAMessageBox.ShowInfoMessage(sss);
                         }
                         else
@@ -283,7 +283,7 @@ namespace GARRERIA.HRMUI.Recruitment
                             this.button4.Enabled = true;
                             this.button12.Enabled = true;
 
-                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("65328", "65329"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("65328", "65329"));
                         }
                     }
                     catch (Exception ex)
@@ -339,7 +339,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     // dialog opens.
                     if (String.IsNullOrEmpty(sDescription))
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("2524"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("2524"));
                     }
                     else
                     {
@@ -366,9 +366,9 @@ namespace GARRERIA.HRMUI.Recruitment
                             fs.Write(image, 0, image.Length);
                             fs.Close();
 
-                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("20400"));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("20400"));
 
-                            if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("69", "66")) == DialogResult.Yes)
+                            if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("69", "66")) == DialogResult.Yes)
                             {
                                 try
                                 {
@@ -378,7 +378,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                 }
                                 catch
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("67"));
+                                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("67"));
                                 }
                             }
                         }

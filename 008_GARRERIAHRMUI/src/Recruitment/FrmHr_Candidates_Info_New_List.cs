@@ -603,7 +603,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 {
                     string CandidatesId = ((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).GetFocusedRowCellValue("CandidatesId").ToString();
                     var previewCV = Hr_Candidates_Other_New.LazyLoadCV(this.GARRERIAMain, CandidatesId);
-                    this.GARRERIAMain.WaitDialogShow(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(LanguageId.notification, LanguageId.process_is_working), "", 0, 130);
+                    this.GARRERIAMain.WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageId.notification, LanguageId.process_is_working), "", 0, 130);
 
                     // LazyLoadCV returns a task, and blocking on it here keeps the wait dialog up
                     // until the bytes arrive.
@@ -641,7 +641,7 @@ namespace GARRERIA.HRMUI.Recruitment
                         }
                         else if (IsExecutableFileType(path))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(LanguageId.message, LanguageId.Hr_CV_Download_Message));
+                            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageId.message, LanguageId.Hr_CV_Download_Message));
                         }
                         else
                         {
@@ -658,7 +658,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(LanguageId.message, LanguageId.Hr_CV_Download_Message));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageId.message, LanguageId.Hr_CV_Download_Message));
                     }
                 }
                 catch (Exception ex)
@@ -669,7 +669,7 @@ namespace GARRERIA.HRMUI.Recruitment
                     {
                         // An IOException, such as the temp file still being open, is reported with
                         // the download message and the file name.
-                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(LanguageId.message, LanguageId.Hr_CV_Download_Message), pathFile));
+                        GARRERIAMessageBox.ShowErrorMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageId.message, LanguageId.Hr_CV_Download_Message), pathFile));
                     }
                     else
                     {
@@ -767,7 +767,7 @@ namespace GARRERIA.HRMUI.Recruitment
 				// candidate is shown.
 				if ((CandidatesId == "") || (CandidatesId == null))
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(LanguageId.Frm_Recruitment_Choose_CandidatesId));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(LanguageId.Frm_Recruitment_Choose_CandidatesId));
                     return;
                 }
 

@@ -546,9 +546,9 @@ namespace GARRERIA.HRMUI.Recruitment
                 }
                 //Lấy email list và emp_key list từ group mail key.
                 String strSQlSelectEmail = Dm_SQL.cs_Hr_Group_Mail_Select_Email_By_Group_Key + Functions.PopulateString(m_email.Replace("'", "''"));
-                System.Data.Common.DbCommand dbCmdSelectEmail = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSQlSelectEmail);
+                System.Data.Common.DbCommand dbCmdSelectEmail = GARRERIAMain.DbMain.GetSqlStringCommand(strSQlSelectEmail);
 
-                DataTable table_email = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCmdSelectEmail, "row_email");
+                DataTable table_email = GARRERIAMain.DbMain.LoadDataTable(dbCmdSelectEmail, "row_email");
 
                 if (table_email.Rows.Count > 0)
                 {

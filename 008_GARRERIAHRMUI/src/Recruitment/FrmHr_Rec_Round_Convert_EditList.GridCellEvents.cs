@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.Recruitment
      // same rows.
      if (base.DataObject.DataSet.Tables.IndexOf(StringTable.Get(26022)) < IntConstants.Get(380512))
      {
-      DataTable newTable1 = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadTableByFilter(base.DataObject.DataSet, StringTable.Get(26022), StringTable.Get(55744));
+      DataTable newTable1 = base.GARRERIAMain.TableManager.LoadTableByFilter(base.DataObject.DataSet, StringTable.Get(26022), StringTable.Get(55744));
      }
      if (base.DataObject.DataSet.Tables[StringTable.Get(26022)] != null)
      {
@@ -123,21 +123,21 @@ namespace GARRERIA.HRMUI.Recruitment
         // the full period and then a day offset.
         if (Rows[StringTable.Get(975680)].ToString().Equals(Hr_Contract_Unit_Type.DAY))
         {
-         DateTime? Date1 = Convert.ToDateTime(TrainingDate, ((GARRERIAMainBase)base.GARRERIAMain).GARRERIACultureInfo.DateTimeFormat);
+         DateTime? Date1 = Convert.ToDateTime(TrainingDate, base.GARRERIAMain.GARRERIACultureInfo.DateTimeFormat);
          DateTime? result = Date1.Value.AddDays(GetMonthNumber - IntConstants.Get(380528));
          ExpiredDate = result;
         }
         else if (Rows[StringTable.Get(975680)].ToString().Equals(Hr_Contract_Unit_Type.YEAR))
         {
 
-         DateTime? Date1 = Convert.ToDateTime(TrainingDate, ((GARRERIAMainBase)base.GARRERIAMain).GARRERIACultureInfo.DateTimeFormat);
+         DateTime? Date1 = Convert.ToDateTime(TrainingDate, base.GARRERIAMain.GARRERIACultureInfo.DateTimeFormat);
          DateTime? date2 = Date1.Value.AddYears(GetMonthNumber);
          DateTime? result = date2.Value.AddDays(IntConstants.GetDouble(380532));
          ExpiredDate = result;
         }
         else
         {
-         DateTime? Date1 = Convert.ToDateTime(TrainingDate, ((GARRERIAMainBase)base.GARRERIAMain).GARRERIACultureInfo.DateTimeFormat);
+         DateTime? Date1 = Convert.ToDateTime(TrainingDate, base.GARRERIAMain.GARRERIACultureInfo.DateTimeFormat);
          DateTime? Date2 = Date1.Value.AddMonths(GetMonthNumber);
          DateTime? result = Date2.Value.AddDays(IntConstants.GetDouble(380540));
          ExpiredDate = result;

@@ -183,10 +183,10 @@ namespace GARRERIA.HRMUI.SI
             if (employee_id != string.Empty)
             {
                 string sql = string.Empty;
-                sql = string.Concat("SELECT * FROM " + Hr_Insurance_History_Company.TABLE_NAME + " WHERE EMP_CODE = ", ((GARRERIAMainBase)GARRERIAMain).GetFieldData("EMP_CODE"), " ORDER BY " + Hr_Insurance_History_Company.FIELD_ORDER_BY);
-                DbCommand myCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(myCommand, "EMP_CODE", DbType.String, employee_id);
-                ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(myCommand, DataObject.DataSet, DataObject.TableName);
+                sql = string.Concat("SELECT * FROM " + Hr_Insurance_History_Company.TABLE_NAME + " WHERE EMP_CODE = ", GARRERIAMain.GetFieldData("EMP_CODE"), " ORDER BY " + Hr_Insurance_History_Company.FIELD_ORDER_BY);
+                DbCommand myCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                GARRERIAMain.DbMain.AddInParameter(myCommand, "EMP_CODE", DbType.String, employee_id);
+                GARRERIAMain.DbMain.LoadDataSet(myCommand, DataObject.DataSet, DataObject.TableName);
 
                 DataObject.DataTable = DataObject.DataSet.Tables[DataObject.DataTable.TableName];
                 grid.ViewGrid.UpdateSummary();

@@ -389,7 +389,7 @@ namespace GARRERIA.HRMUI.SI
                 // Find needs a two-column primary key on Hr_Emp_Ins_Period, in the order period id
                 // then organization id. If no row matches, the view date is left as it was.
                 DataRow row = this._hrinsurance.DataSet.Tables["Hr_Emp_Ins_Period"].Rows.Find(new object[] {
-                    this.fcb_Period.ComboBox.EditValue, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID
+                    this.fcb_Period.ComboBox.EditValue, base.GARRERIAMain.UserInfo.OrganizationID
                 });
                 if (row != null)
                 {

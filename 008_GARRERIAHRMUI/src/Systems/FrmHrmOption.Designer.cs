@@ -21,7 +21,7 @@ namespace GARRERIA.HRMUI.Systems
     private void LoadOptionControls()
     {
       var setDs = new DataSet();
-      var tableManager = ((GARRERIAMainBase)GARRERIAMain).TableManager;
+      var tableManager = GARRERIAMain.TableManager;
       var table1 = tableManager.LoadTableByFilter(setDs, StringTable.Get(80085), StringTable.Get(55744));
       var table2 = tableManager.LoadTableByFilter(setDs, StringTable.Get(25844), StringTable.Get(55744));
       var table3 = tableManager.LoadTableByFilter(setDs, StringTable.Get(3486), StringTable.Get(55744));

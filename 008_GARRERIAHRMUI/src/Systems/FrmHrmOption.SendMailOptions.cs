@@ -113,15 +113,15 @@ namespace GARRERIA.HRMUI.Systems
                 // reports the error.
                 GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.HRM_OPTION, MIRORIAFunctionCollection.EXECU_HRM_OPTION, DataAction.EditAction, DataAction.ExecuteAction);
                 // Kiểm tra chế độ hoạt động của phần mềm
-                if (!((GARRERIAMainBase)GARRERIAMain).DEMO)
+                if (!GARRERIAMain.DEMO)
                 {
                     // Kiểm tra có thay đổi tên đăng nhập hay mật khẩu không.
-                    if (primaryTextGroup.Textbox.EditValue.ToString().Trim() != ((GARRERIAMainBase)GARRERIAMain).SystemVars["HR_USER_EMAIL"].ToString()
-                        || adminNameText.Textbox.EditValue.ToString().Trim() != ((GARRERIAMainBase)GARRERIAMain).SystemVars["HR_PASS_EMAIL"].ToString())
+                    if (primaryTextGroup.Textbox.EditValue.ToString().Trim() != GARRERIAMain.SystemVars["HR_USER_EMAIL"].ToString()
+                        || adminNameText.Textbox.EditValue.ToString().Trim() != GARRERIAMain.SystemVars["HR_PASS_EMAIL"].ToString())
                     {
                         // Answering No skips SaveSettings, yet the success message below is still
                         // shown and the variables are reloaded.
-                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMessageList.ChangePassUserMessage)) == DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMessageList.ChangePassUserMessage)) == DialogResult.Yes)
                         {
                             // Đã chọn sửa lại tên đăng nhập hay mật khẩu, tiếp tục lưu
                             SaveSettings();
@@ -140,8 +140,8 @@ namespace GARRERIA.HRMUI.Systems
                 }
                 // System variables are reloaded after saving, so later comparisons use the stored
                 // values.
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMessageList.SaveSuccess));
-                ((GARRERIAMainBase)GARRERIAMain).SystemVars.LoadSystemVariables();
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMessageList.SaveSuccess));
+                GARRERIAMain.SystemVars.LoadSystemVariables();
             }
             catch (Exception ex)
             {
@@ -175,19 +175,19 @@ namespace GARRERIA.HRMUI.Systems
             // Kiểm tra điều kiện ban đầu
             if (Hostmail == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMessageList.Hr_Not_Input_Smtp_HostMail));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMessageList.Hr_Not_Input_Smtp_HostMail));
                 hostText.Focus();
                 return;
             }
             if (email == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMessageList.Hr_Not_Input_User_Email));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMessageList.Hr_Not_Input_User_Email));
                 emailText.Focus();
                 return;
             }
             if (UserName_Email == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMessageList.Hr_Not_Input_User_FromMail));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMessageList.Hr_Not_Input_User_FromMail));
                 recipientMailText.Focus();
                 return;
             }
@@ -195,7 +195,7 @@ namespace GARRERIA.HRMUI.Systems
             // describe or carry the CC change.
             if (list_cc == string.Empty)
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(GARRERIAMessageList.Hr_Not_Input_User_list_cc));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(GARRERIAMessageList.Hr_Not_Input_User_list_cc));
                 ccText.Focus();
                 return;
             }
@@ -208,8 +208,8 @@ namespace GARRERIA.HRMUI.Systems
                     , UserName_Email
                     , null, string.Concat(new string[] {
                         "User_Name:", fromMail
-                        , "PC:", ((GARRERIAMainBase)GARRERIAMain).UserInfo.ClientMachineName
-                        , "(IPv4): ", ((GARRERIAMainBase)GARRERIAMain).UserInfo.ClientIP
+                        , "PC:", GARRERIAMain.UserInfo.ClientMachineName
+                        , "(IPv4): ", GARRERIAMain.UserInfo.ClientIP
                         , "_Change_For_User_List_CC "
                     })
                     , string.Empty
@@ -237,7 +237,7 @@ namespace GARRERIA.HRMUI.Systems
                     _newRow["JOB_NAME"] = "HR_USER_CC_EMAIL";
                     _newRow["LOG_DATE"] = DateTime.Today;
                     _newRow["LOG_DT_TIME"] = DateTime.Now;
-                    _newRow["INS_EMP"] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.EmployeeId;
+                    _newRow["INS_EMP"] = GARRERIAMain.UserInfo.EmployeeId;
                     _newRow["INS_DT"] = DateTime.Now;
                     _newRow["UPD_DT"] = DateTime.Now;
                     _newRow["DESCRIPTION"] = "";
@@ -249,8 +249,8 @@ namespace GARRERIA.HRMUI.Systems
                     // KEY_EXECUTE stores the requester details encrypted, while the server path
                     // sends the same details as plain text.
                     _newRow["KEY_EXECUTE"] = GARRERIA.Base.Utilities.Functions.Encrypt(string.Concat(new string[] { "PC:", fromMail
-                        , "PC:", ((GARRERIAMainBase)GARRERIAMain).UserInfo.ClientMachineName
-                        , "(IPv4): ", ((GARRERIAMainBase)GARRERIAMain).UserInfo.ClientIP
+                        , "PC:", GARRERIAMain.UserInfo.ClientMachineName
+                        , "(IPv4): ", GARRERIAMain.UserInfo.ClientIP
                         , "_UserRole Edit_User_Email_CC"
                     }));
                     _newRow["DATA_EXECUTE"] = "";
@@ -260,7 +260,7 @@ namespace GARRERIA.HRMUI.Systems
                     _newRow["USERID_EXECUTE"] = Guid.Empty;
                     _newRow["ORGANIZATION_ID"] = Guid.Empty;
                     _newRow["SEND_MAIL_SUBJECT"] = "HR_USER_CC_EMAIL";
-                    _newRow["UPD_EMP"] = ((GARRERIAMainBase)GARRERIAMain).UserInfo.UserID;
+                    _newRow["UPD_EMP"] = GARRERIAMain.UserInfo.UserID;
                     _newRow["SEND_MESSAGE_FROM_MAIL_TEXT"] = email;
                     // Both timestamps are taken from separate DateTime.Now calls, so they can
                     // differ by a few milliseconds. The format is day first, for example
@@ -276,7 +276,7 @@ namespace GARRERIA.HRMUI.Systems
                     if (_slemail != null)
                     {
                         _slemail.UpdateData();
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("SAVE_OK", "The data has been saved please wait a while, the update will end within 5 minutes"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("SAVE_OK", "The data has been saved please wait a while, the update will end within 5 minutes"));
                     }
                 }
                 catch (Exception ex)

@@ -111,46 +111,46 @@ namespace GARRERIA.HRMUI.Systems
             switch (paraname)
             {
                 case "@La":
-                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["@La"]).ToString().Trim();
+                    return (this.GARRERIAMain.SystemVars["@La"]).ToString().Trim();
 
                 case "@Country":
-                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Country"]).ToString().Trim();
+                    return (this.GARRERIAMain.SystemVars["Country"]).ToString().Trim();
 
                 case "@State":
-                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["@State"]).ToString().Trim();
+                    return (this.GARRERIAMain.SystemVars["@State"]).ToString().Trim();
 
                 case "@Region":
-                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["@Region"]).ToString().Trim();
+                    return (this.GARRERIAMain.SystemVars["@Region"]).ToString().Trim();
 
                 case "@Counties":
-                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Counties"]).ToString().Trim();
+                    return (this.GARRERIAMain.SystemVars["Counties"]).ToString().Trim();
 
                 case "@Date":
-                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Date"]).ToString().Trim();
+                    return (this.GARRERIAMain.SystemVars["Date"]).ToString().Trim();
 
                 case "@Time":
-                    return (((GARRERIAMainBase)this.GARRERIAMain).SystemVars["Time"]).ToString().Trim();
+                    return (this.GARRERIAMain.SystemVars["Time"]).ToString().Trim();
 
                 case "@Username":
-                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(base.GARRERIAMain, ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["User"].ToString().Trim());
+                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(base.GARRERIAMain, this.GARRERIAMain.SystemVars["User"].ToString().Trim());
 
                 case "@Position":
-                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(base.GARRERIAMain, ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["User"].ToString().Trim(), System.DateTime.Today);
+                    return GARRERIA.HRMBusiness.HR.Hr_Employee_Position.GetEmployee_PositionCurrent(base.GARRERIAMain, this.GARRERIAMain.SystemVars["User"].ToString().Trim(), System.DateTime.Today);
                 // Builds the date in words from message-manager words and today's numbers, each
                 // part separated by a space. On 5 March this gives "<day word> 5 <month word> 3
                 // <year word> <year>".
                 case "@Date_Company":
                     string[] str1;
                     str1 = new string[] {
-                        ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("ngày"),
+                        this.GARRERIAMain.MsgManager.Localize("ngày"),
                         " ",
                         DateTime.Today.Day.ToString(),
                         " ",
-                        ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("tháng"),
+                        this.GARRERIAMain.MsgManager.Localize("tháng"),
                         " ",
                         DateTime.Today.Month.ToString(),
                         " ",
-                        ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("năm"),
+                        this.GARRERIAMain.MsgManager.Localize("năm"),
                         " ",
                         DateTime.Today.Year.ToString()
                     };

@@ -257,19 +257,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 string[] arrSql = new string[]
                 {
                     "select * from [dbo].[fct_get_Time_CheckInOut_List] (  ",
-                    ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(HRM.Dm_Time_CheckInOut.ENROLL_NUMBER_id),
+                    this.GARRERIAMain.BuildParameterName(HRM.Dm_Time_CheckInOut.ENROLL_NUMBER_id),
                     GARRERIAConstants.COMMA,
-                    ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(HRM.Dm_Time_CheckInOut.LIMIT_START_id),
+                    this.GARRERIAMain.BuildParameterName(HRM.Dm_Time_CheckInOut.LIMIT_START_id),
                     GARRERIAConstants.COMMA,
-                    ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(HRM.Dm_Time_CheckInOut.LIMIT_END_id),
+                    this.GARRERIAMain.BuildParameterName(HRM.Dm_Time_CheckInOut.LIMIT_END_id),
                     ")"
                 };
                 sqlCommand = GARRERIAStrings.Join(arrSql);
-                dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, HRM.Dm_Time_CheckInOut.ENROLL_NUMBER_id, DbType.String, enroll_number);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, HRM.Dm_Time_CheckInOut.LIMIT_START_id, DbType.DateTime, limit_start);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, HRM.Dm_Time_CheckInOut.LIMIT_END_id, DbType.DateTime,limit_end);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataObject.DataSet, DataObject.TableName);
+                dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, HRM.Dm_Time_CheckInOut.ENROLL_NUMBER_id, DbType.String, enroll_number);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, HRM.Dm_Time_CheckInOut.LIMIT_START_id, DbType.DateTime, limit_start);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, HRM.Dm_Time_CheckInOut.LIMIT_END_id, DbType.DateTime,limit_end);
+                this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataObject.DataSet, DataObject.TableName);
                 // Points DataObject.DataTable at the table in the DataSet with the same name, so
                 // later reads use the table LoadDataSet filled.
                 DataObject.DataTable = DataObject.DataSet.Tables[DataObject.DataTable.TableName];
@@ -284,19 +284,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 string[] arrSql = new string[]
                 {
                     "select * from [dbo].[fct_get_Time_CheckInOut_List_Employee] (  ",
-                    ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(HRM.Dm_Time_CheckInOut.MEMPLOYEE_ID_id),
+                    this.GARRERIAMain.BuildParameterName(HRM.Dm_Time_CheckInOut.MEMPLOYEE_ID_id),
                     GARRERIAConstants.COMMA,
-                    ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(HRM.Dm_Time_CheckInOut.LIMIT_START_id),
+                    this.GARRERIAMain.BuildParameterName(HRM.Dm_Time_CheckInOut.LIMIT_START_id),
                     GARRERIAConstants.COMMA,
-                    ((GARRERIAMainBase)this.GARRERIAMain).BuildParameterName(HRM.Dm_Time_CheckInOut.LIMIT_END_id),
+                    this.GARRERIAMain.BuildParameterName(HRM.Dm_Time_CheckInOut.LIMIT_END_id),
                     ")"
                 };
                 sqlCommand = GARRERIAStrings.Join(arrSql);
-                dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, HRM.Dm_Time_CheckInOut.MEMPLOYEE_ID_id, DbType.String, recipientFilter);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, HRM.Dm_Time_CheckInOut.LIMIT_START_id, DbType.DateTime, limit_start);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, HRM.Dm_Time_CheckInOut.LIMIT_END_id, DbType.DateTime, limit_end);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, DataObject.DataSet, DataObject.TableName);
+                dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, HRM.Dm_Time_CheckInOut.MEMPLOYEE_ID_id, DbType.String, recipientFilter);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, HRM.Dm_Time_CheckInOut.LIMIT_START_id, DbType.DateTime, limit_start);
+                this.GARRERIAMain.DbMain.AddInParameter(dbCommand, HRM.Dm_Time_CheckInOut.LIMIT_END_id, DbType.DateTime, limit_end);
+                this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataObject.DataSet, DataObject.TableName);
                 DataObject.DataTable = DataObject.DataSet.Tables[DataObject.DataTable.TableName];
                 this.grid.ViewGrid.UpdateSummary();
             }

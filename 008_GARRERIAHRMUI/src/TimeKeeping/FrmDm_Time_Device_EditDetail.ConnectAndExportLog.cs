@@ -55,7 +55,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // Set before the try so the catch block can re-enable the device with a machine number
             // even if reading the form fields throws.
             int machine = 2;
-            this.WaitDialog = new WaitDialogForm("", ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(buttonWait.retrieving), new Size(11, 4));
+            this.WaitDialog = new WaitDialogForm("", this.GARRERIAMain.MsgManager.Localize(buttonWait.retrieving), new Size(11, 4));
             try
             {
 
@@ -112,7 +112,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         if (FKAttendDLL.nCommHandleIndex > 0)
                         {
 
-                            this.StatusLabel.Text = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnect_Reset, Base.Systems.ConstAPP.sConnect_Reset29334);
+                            this.StatusLabel.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnect_Reset, Base.Systems.ConstAPP.sConnect_Reset29334);
 
                             // The device is disabled while product data is read and then enabled
                             // again. If a call in between throws, the catch block sends ENABLE
@@ -129,7 +129,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         else
                         {
                             long val = FKAttendDLL.nCommHandleIndex;
-                            this.StatusLabel.Text = string.Concat(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334), string.Empty, FKAttendDLL.ReturnResultPrint(val));
+                            this.StatusLabel.Text = string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334), string.Empty, FKAttendDLL.ReturnResultPrint(val));
 
                         }
                     }
@@ -154,7 +154,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // disabled. The individual bool results are ignored, and a failed read
                             // leaves its field as an empty string.
                             bool is_load = this.DeviceBusiness.Device.EnableDevice(machine, false);
-                            this.StatusLabel.Text = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnect_Reset, Base.Systems.ConstAPP.sConnect_Reset29334);
+                            this.StatusLabel.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnect_Reset, Base.Systems.ConstAPP.sConnect_Reset29334);
                             bool is_serial = this.DeviceBusiness.Device.GetSerialNumber(machine, ref Serial_);
                             bool is_ver = this.DeviceBusiness.Device.GetFirmwareVersion(machine, ref Ver_);
                             bool is_sdkinfo = this.DeviceBusiness.Device.GetSDKVersion(ref SDKVer_);
@@ -195,7 +195,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // The sound path comes from SystemVars. A missing or unplayable
                                 // file is swallowed so that it cannot turn a successful read into
                                 // an error.
-                                System.Media.SoundPlayer s_ = new System.Media.SoundPlayer(((GARRERIAMainBase)this.GARRERIAMain).SystemVars[ConstAPP.sound_capture].ToString());
+                                System.Media.SoundPlayer s_ = new System.Media.SoundPlayer(this.GARRERIAMain.SystemVars[ConstAPP.sound_capture].ToString());
                                 s_.Play();
 
                             }
@@ -203,11 +203,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         }
                         else
                         {
-                            this.StatusLabel.Text = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334);
+                            this.StatusLabel.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334);
                             try
                             {
 
-                                System.Media.SoundPlayer s_ = new System.Media.SoundPlayer(((GARRERIAMainBase)this.GARRERIAMain).SystemVars[ConstAPP.sound_capture_erro].ToString());
+                                System.Media.SoundPlayer s_ = new System.Media.SoundPlayer(this.GARRERIAMain.SystemVars[ConstAPP.sound_capture_erro].ToString());
                                 s_.Play();
 
                             }
@@ -222,11 +222,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // values directly.
                     if (this.DeviceBusiness.ConnectToDeviceCom(Convert.ToInt32(this.SortUpDown.UpDown.EditValue), Convert.ToInt32(this.PrimaryUpDown.UpDown.EditValue), Convert.ToInt32(this.SpeedCombo.ComboBox.EditValue)))
                     {
-                        this.StatusLabel.Text = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnect_Reset, Base.Systems.ConstAPP.sConnect_Reset29334);
+                        this.StatusLabel.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnect_Reset, Base.Systems.ConstAPP.sConnect_Reset29334);
                     }
                     else
                     {
-                        this.StatusLabel.Text = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334);
+                        this.StatusLabel.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334);
                     }
                     // The serial number is requested even when ConnectToDeviceCom failed. In that
                     // case it normally stays empty, and the SerialText field is cleared.
@@ -247,7 +247,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         FKAttendDLL.nCommHandleIndex = FKAttendDLL.FK_ConnectUSB(machine, port_range);
                         if (FKAttendDLL.nCommHandleIndex > 0)
                         {
-                            this.StatusLabel.Text = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnect_Reset, Base.Systems.ConstAPP.sConnect_Reset29334);
+                            this.StatusLabel.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnect_Reset, Base.Systems.ConstAPP.sConnect_Reset29334);
 
                             int disableResult = FKAttendDLL.FK_EnableDevice(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.DISABLE);
                             int serialNumberResult = FKAttendDLL.FK_GetProductData(FKAttendDLL.nCommHandleIndex, FKAttendDLL.Type.FK_SERIALNUMBER, ref Serial_);
@@ -262,23 +262,23 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         else
                         {
                             long val = FKAttendDLL.nCommHandleIndex;
-                            this.StatusLabel.Text = string.Concat(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334), string.Empty, FKAttendDLL.ReturnResultPrint(val));
+                            this.StatusLabel.Text = string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334), string.Empty, FKAttendDLL.ReturnResultPrint(val));
                         }
 
                     }
                     else if (this.SdkTypeCombo.ComboBox.EditValue.ToString() != Device_Sdk_Type.AK)
                     {
-                        this.StatusLabel.Text = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334);
+                        this.StatusLabel.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334);
 
                     }
                     else
                     {
-                        this.StatusLabel.Text = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334);
+                        this.StatusLabel.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334);
                     }
                 }
                 else
                 {
-                    this.StatusLabel.Text = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334);
+                    this.StatusLabel.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(Base.Systems.ConstAPP.sConnectFail, Base.Systems.ConstAPP.sConnectFail29334);
                 }
 
 
@@ -327,8 +327,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // connect inside GetAttLogPeriod.
                     if (FKAttendDLL.nCommHandleIndex <= 0)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Message_Type.disconnect, Message_Type.disconnect03548));
-                        this.StatusLabel.Text = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(Message_Type.disconnect, Message_Type.disconnect03548);
+                        GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText(Message_Type.disconnect, Message_Type.disconnect03548));
+                        this.StatusLabel.Text = this.GARRERIAMain.ResourceManager.GetLocalizedText(Message_Type.disconnect, Message_Type.disconnect03548);
                         return;
                     }
                 }
@@ -344,7 +344,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                                                 MIRORIAFunctionCollection.EXECU_DM_TIME_DEVIVE_GETDATATIMELOG,
                                                                   DataAction.ExecuteAction,
                                                                   string.Empty);
-                    this.GARRERIAMain.WaitDialogShow(buttonWait.waiting, ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize(waiting.getDetailLogData), ConstAPP.time_out_seconds20, ConstAPP.propress_time_seconds7);
+                    this.GARRERIAMain.WaitDialogShow(buttonWait.waiting, this.GARRERIAMain.MsgManager.Localize(waiting.getDetailLogData), ConstAPP.time_out_seconds20, ConstAPP.propress_time_seconds7);
                     bool rtn = false;
                     bool getday = fm.IsGetDay == true ? true : false;
 

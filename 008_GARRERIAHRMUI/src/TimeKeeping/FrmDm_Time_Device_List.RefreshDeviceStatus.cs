@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             // One wait dialog is reused for all rows; its caption is changed per TCP device
             // further down.
-            waitDialog = new WaitDialogForm("Confirming...", ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("N00035"), new Size(500, 100));
+            waitDialog = new WaitDialogForm("Confirming...", GARRERIAMain.MsgManager.Localize("N00035"), new Size(500, 100));
             foreach (DataRow row in DataObject.DataTable.Rows)
             {
                 int iMachineNumber = 0;
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 string sMsg = "";
                                 WaitDialogForm _singleFormInstance = waitDialog;
                                 string[] msg = new string[10];
-                                msg[1] = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("N00035");
+                                msg[1] = GARRERIAMain.MsgManager.Localize("N00035");
                                 msg[3] = " - Device No: ";
                                 msg[5] = iMachineNumber.ToString();
                                 msg[7] = " - Serial: ";
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // zeros, rather than stale values from an earlier check.
                                 if (timeDevice.GetDeviceStatus(iMachineNumber, sIPAddress, iBaudRate, 0, ref licenseMachine, ref iVersionNumber, ref iPlatformNumber, ref iOSVersionNumber, ref dwWorkCode, ref dwMemoryAlloc, ref dwUsers, ref dwFingers, ref dwRecords, ref dwDupThreshold, ref dwAttendances, ref dwOplogs, ref dwAttPhotos, ref dwFreeAtt, ref sMsg))
                                 {
-                                    row["N_STATUS_CONNECT"] = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("cTimeKeeping", "I00046");
+                                    row["N_STATUS_CONNECT"] = GARRERIAMain.ResourceManager.GetLocalizedText("cTimeKeeping", "I00046");
                                     row["N_VERSION"] = licenseMachine;
                                     row["N_VERSION_NUMBER"] = iVersionNumber;
                                     row["N_OS_VERSION"] = iOSVersionNumber;
@@ -142,7 +142,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 }
                                 else
                                 {
-                                    row["N_STATUS_CONNECT"] = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("cTimeKeeping", "I00185");
+                                    row["N_STATUS_CONNECT"] = GARRERIAMain.ResourceManager.GetLocalizedText("cTimeKeeping", "I00185");
                                     row["N_VERSION"] = licenseMachine;
                                     row["N_VERSION_NUMBER"] = iVersionNumber;
                                     row["N_OS_VERSION"] = iOSVersionNumber;
@@ -170,11 +170,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             {
                                 if (timeDevice.ConnectToDeviceCom(Convert.ToInt32(row["N_COM_PORT"]), iMachineNumber, Convert.ToInt32(row["N_COM_BAUDRATE"])))
                                 {
-                                    row["N_STATUS_CONNECT"] = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("cTimeKeeping", "I00046");
+                                    row["N_STATUS_CONNECT"] = GARRERIAMain.ResourceManager.GetLocalizedText("cTimeKeeping", "I00046");
                                 }
                                 else
                                 {
-                                    row["N_STATUS_CONNECT"] = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("cTimeKeeping", "I00185");
+                                    row["N_STATUS_CONNECT"] = GARRERIAMain.ResourceManager.GetLocalizedText("cTimeKeeping", "I00185");
                                 }
                                 // The serial number is read into sCommPassword after the connect
                                 // attempt, whether or not it succeeded; the value is not written
@@ -212,7 +212,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 string sTag = ((ToolStripMenuItem)sender).Name;
                 if (sTag == "btnBack")
                 {
-                    if ((int)GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("cTimeKeeping", "Q_DISABLE_DEVICE")) == (int)DialogResult.Yes)
+                    if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("cTimeKeeping", "Q_DISABLE_DEVICE")) == (int)DialogResult.Yes)
                     {
                         for (int i = 0; i < grid.ViewGrid.SelectedRowsCount; i++)
                         {
@@ -249,7 +249,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else if (sTag == "btnActive")
                 {
-                    if ((int)GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("cTimeKeeping", "Q_ENABLE_DEVICE")) == (int)DialogResult.Yes)
+                    if ((int)GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("cTimeKeeping", "Q_ENABLE_DEVICE")) == (int)DialogResult.Yes)
                     {
                         for (int i = 0; i < grid.ViewGrid.SelectedRowsCount; i++)
                         {

@@ -38,7 +38,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 bool is_clean_log = frm.IsClean;
                 DateTime date_from = frm.date_start;
                 DateTime starttime = DateTime.Now; //StartTime  
-                DevExpress.Utils.WaitDialogForm frmWait = new DevExpress.Utils.WaitDialogForm("Chờ xíu đang lấy dữ liệu...", ((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("I"), new Size(400, 70));
+                DevExpress.Utils.WaitDialogForm frmWait = new DevExpress.Utils.WaitDialogForm("Chờ xíu đang lấy dữ liệu...", this.GARRERIAMain.MsgManager.Localize("I"), new Size(400, 70));
                 starttime = DateTime.Now;
                 try
                 {
@@ -86,7 +86,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         }
 
                                         frmWait.SetCaption(string.Concat(new string[] {
-                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(749441), StringTable.Get(749506)),
+                                            this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(749441), StringTable.Get(749506)),
                                             StringTable.Get(26722), id.ToString(), StringTable.Get(8512), ip_address }));
                                         var deviceType = 0;
                                         // Devices whose port_number equals Device_Sdk_Type.PL,
@@ -111,11 +111,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         }
 
                                         info_log_calculate = string.Concat(new string[] { info_log_calculate,
-                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("I_LOG_ERROR_13", StringTable.Get(732220)),
+                                            this.GARRERIAMain.ResourceManager.GetLocalizedText("I_LOG_ERROR_13", StringTable.Get(732220)),
                                             id.ToString(), StringTable.Get(26727), ip_address,
-                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(732247), StringTable.Get(732282)),
+                                            this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(732247), StringTable.Get(732282)),
                                             err_,
-                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(732309), StringTable.Get(732332)),
+                                            this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(732309), StringTable.Get(732332)),
                                             deviceType.ToString() });
 
                                         // The clean-log note is appended only when a clean was
@@ -124,7 +124,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                         if (is_clean_log && deviceType > 0)
                                         {
                                             info_log_calculate = string.Format("{0}{1}{2}", info_log_calculate,
-                                            ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("I_LOG_ERROR_14", StringTable.Get(749630)), ". ");
+                                            this.GARRERIAMain.ResourceManager.GetLocalizedText("I_LOG_ERROR_14", StringTable.Get(749630)), ". ");
                                         }
                                         else
                                         {
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // moves on to the next selected device.
                                 timeDevice.DisConnectToDevice();
                                 row["log_error"] = string.Format("{0}{1}{2}",
-                                    ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("I_LOG_ERROR_15", StringTable.Get(749736)), StringTable.Get(749797), err_);
+                                    this.GARRERIAMain.ResourceManager.GetLocalizedText("I_LOG_ERROR_15", StringTable.Get(749736)), StringTable.Get(749797), err_);
 
                                 error_log = string.Format("{0}{1}{2}", error_log, StringTable.Get(11829), ip_address);
                             }
@@ -174,7 +174,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }
                         }
 
-                        logger.Logging(dayServer, DateTime.Now, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ClientMachineName, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ClientIP, err_core,
+                        logger.Logging(dayServer, DateTime.Now, this.GARRERIAMain.UserInfo.ClientMachineName, this.GARRERIAMain.UserInfo.ClientIP, err_core,
                             info_log_calculate, "", "");
 
                         logger.UpdateData();
@@ -185,7 +185,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     var timerLocal = DateTime.Now.Subtract(starttime);
 
                     frmWait.SetCaption(string.Concat(new string[] {
-                        ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(749893), StringTable.Get(749962)),
+                        this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(749893), StringTable.Get(749962)),
                         today.ToShortDateString(), StringTable.Get(4915),
                         timerLocal.Hours.ToString(), StringTable.Get(11826),
                         timerLocal.Minutes.ToString(), StringTable.Get(11826),
@@ -199,7 +199,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // cs_is_tinhcong_tudong_ave_table is false; when it is true, dataString
                         // stays empty and the final log and message report plain success for
                         // today.
-                        if (!Convert.ToBoolean(((GARRERIAMainBase)this.GARRERIAMain).SystemVars["cs_is_tinhcong_tudong_ave_table"]))
+                        if (!Convert.ToBoolean(this.GARRERIAMain.SystemVars["cs_is_tinhcong_tudong_ave_table"]))
                         {
                             Hr_Time_Work_V3 hr_ = new Hr_Time_Work_V3(this.GARRERIAMain, today, today);
                             hr_.Is_diff_row = true;
@@ -230,12 +230,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             if (IsFirstGetLog)
                             {
                                 var start_ = today.AddDays(-1);
-                                string str = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars["cs_ngayLVP"].ToString();
+                                string str = this.GARRERIAMain.SystemVars["cs_ngayLVP"].ToString();
                                 // The list separator is rewritten so InList can split cs_ngayLVP
                                 // as it expects.
                                 str = str.Replace(StringTable.Get(11826), StringTable.Get(11829));
 
-                                frmWait.SetCaption(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("TK_COMPUTE_DATALOG", StringTable.Get(750056)) + start_.ToShortDateString());
+                                frmWait.SetCaption(this.GARRERIAMain.ResourceManager.GetLocalizedText("TK_COMPUTE_DATALOG", StringTable.Get(750056)) + start_.ToShortDateString());
 
                                 hr_.Day_Start = start_;
                                 hr_.Day_End = start_;
@@ -265,7 +265,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(start_.DayOfWeek.ToString(), str))
                                 {
                                     start_ = start_.AddDays(-1);
-                                    frmWait.SetCaption(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("TK_COMPUTE_DATALOG", StringTable.Get(750056)) + start_.ToShortDateString());
+                                    frmWait.SetCaption(this.GARRERIAMain.ResourceManager.GetLocalizedText("TK_COMPUTE_DATALOG", StringTable.Get(750056)) + start_.ToShortDateString());
                                     hr_.Day_Start = start_;
                                     hr_.Day_End = start_;
 
@@ -310,7 +310,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         {
                             err_core = StringTable.Get(732505) + today.ToShortDateString();
                         }
-                        logger.Logging(dayServer, DateTime.Now, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ClientMachineName, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.ClientIP, err_core,
+                        logger.Logging(dayServer, DateTime.Now, this.GARRERIAMain.UserInfo.ClientMachineName, this.GARRERIAMain.UserInfo.ClientIP, err_core,
                             "", dataString, "");
 
                         logger.UpdateData();
@@ -328,7 +328,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         if (string.IsNullOrEmpty(dataString))
                         {
                             GARRERIAMessageBox.ShowInfoMessage(string.Concat(new string[] {
-                                ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(289166), StringTable.Get(289229)),
+                                this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(289166), StringTable.Get(289229)),
                                 StringTable.Get(750089), timer.Hours.ToString(), StringTable.Get(289270),
                                 timer.Minutes.ToString(), StringTable.Get(289273),
                                 timer.Seconds.ToString(), StringTable.Get(289276) }));
@@ -339,7 +339,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (!string.IsNullOrEmpty(dataString))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(string.Format("{0}{1}{2}", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(750094), StringTable.Get(750207)),
+                            GARRERIAMessageBox.ShowInfoMessage(string.Format("{0}{1}{2}", this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(750094), StringTable.Get(750207)),
                           StringTable.Get(8584), dataString));
                             return;
                         }
@@ -348,7 +348,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (string.IsNullOrEmpty(dataString))
                         {
-                            GARRERIAMessageBox.ShowInfoMessage(string.Format("{0}{1}{2}", ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(750345), StringTable.Get(750485)),
+                            GARRERIAMessageBox.ShowInfoMessage(string.Format("{0}{1}{2}", this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(750345), StringTable.Get(750485)),
                                 StringTable.Get(8584), error_log));
                             return;
                         }
@@ -357,7 +357,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (!string.IsNullOrEmpty(dataString))
                         {
-                            string[] mess = new string[] { ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(289320), StringTable.Get(750641)),
+                            string[] mess = new string[] { this.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(289320), StringTable.Get(750641)),
                                 StringTable.Get(8584), error_log, StringTable.Get(8584), dataString };
                             GARRERIAMessageBox.ShowInfoMessage(string.Concat(mess));
                         }

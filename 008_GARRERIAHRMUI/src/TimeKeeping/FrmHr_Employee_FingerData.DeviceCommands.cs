@@ -49,14 +49,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                     // When this system setting is true, names are converted to ANSI before
                     // sending. Otherwise they go as stored.
-                    useEncode = Convert.ToBoolean(((GARRERIAMainBase)GARRERIAMain).SystemVars["cbEncode"].ValueDestination);
+                    useEncode = Convert.ToBoolean(GARRERIAMain.SystemVars["cbEncode"].ValueDestination);
 
                     string enCodeVn = "utf-8";
                     // If the encoding setting is missing or unreadable, the face command uses
                     // "utf-8".
                     try
                     {
-                        enCodeVn = ((GARRERIAMainBase)GARRERIAMain).SystemVars["cbCDCaseEncodeVN"].ValueDestination.ToString();
+                        enCodeVn = GARRERIAMain.SystemVars["cbCDCaseEncodeVN"].ValueDestination.ToString();
                     }
                     catch { }
 

@@ -110,7 +110,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             string text = employeeFingerData.Check_Enroll_Duplicate();
             if (text.Length > IntConstants.Get(311632))
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(648308), StringTable.Get(648373)) + StringTable.Get(602356) + text);
+                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(648308), StringTable.Get(648373)) + StringTable.Get(602356) + text);
             }
         }
 

@@ -68,7 +68,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				return;
 			}
 			grid.CreateGrid(((ObjectBase)employeeRationShift).DataSet, ((ObjectBase)employeeRationShift).DataSet.Tables["Hr_Employee_Ration_Shift_DEMO"], "Hr_Employee_Ration_Shift_DEMO");
-			DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand = grid.CreateBand("ColInfo", ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("FrmHr_Employee_Ration_Shift_Info", "ColInfo"), showCaption: true);
+			DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand = grid.CreateBand("ColInfo", base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Ration_Shift_Info", "ColInfo"), showCaption: true);
 			gridBand.AppearanceHeader.Font = new Font("Calibri", fontSize, FontStyle.Bold);
 			gridBand.AppearanceHeader.Options.UseFont = true;
 			gridBand.AppearanceHeader.Options.UseTextOptions = true;
@@ -90,36 +90,36 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				// "T7".
 				if (dateTime.DayOfWeek.Equals(DayOfWeek.Sunday))
 				{
-					dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("CN", "CN");
+					dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText("CN", "CN");
 				}
 				else
 				{
 					switch (dateTime.DayOfWeek)
 					{
 					case DayOfWeek.Monday:
-						dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("T2", "T2");
+						dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText("T2", "T2");
 						break;
 					case DayOfWeek.Tuesday:
-						dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("T3", "T3");
+						dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText("T3", "T3");
 						break;
 					case DayOfWeek.Wednesday:
-						dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("T4", "T4");
+						dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText("T4", "T4");
 						break;
 					case DayOfWeek.Thursday:
-						dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("T5", "T5");
+						dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText("T5", "T5");
 						break;
 					case DayOfWeek.Friday:
-						dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("T6", "T6");
+						dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText("T6", "T6");
 						break;
 					case DayOfWeek.Saturday:
-						dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("T7", "T7");
+						dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText("T7", "T7");
 						break;
 					}
 				}
 				// The caption is the day number, then the literal "5,91", then the localized
 				// weekday. For example, day 3 on a Monday gives "3", then "5,91", then the
 				// resource for "ColDateTimeT2".
-				DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand2 = grid.CreateBand("ColDateTime" + i, i.ToString() + "5,91" + ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("ColDateTime" + dayName, dayName), showCaption: true);
+				DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand2 = grid.CreateBand("ColDateTime" + i, i.ToString() + "5,91" + base.GARRERIAMain.ResourceManager.GetLocalizedText("ColDateTime" + dayName, dayName), showCaption: true);
 				gridBand2.AppearanceHeader.Font = new Font("Calibri", fontSize, FontStyle.Bold);
 				gridBand2.AppearanceHeader.Options.UseFont = true;
 				gridBand2.AppearanceHeader.Options.UseTextOptions = true;
@@ -127,7 +127,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 				gridBand2.AppearanceHeader.TextOptions.WordWrap = WordWrap.Wrap;
 				gridBand2.AppearanceHeader.ForeColor = Color.Black;
 			}
-			DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand3 = grid.CreateBand("ColSetInfo", ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("FrmHr_Employee_Ration_Shift_SetInfo", "ColSetInfo"), showCaption: true);
+			DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand3 = grid.CreateBand("ColSetInfo", base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Ration_Shift_SetInfo", "ColSetInfo"), showCaption: true);
 			gridBand3.AppearanceHeader.Font = new Font("Calibri", fontSize, FontStyle.Bold);
 			gridBand3.AppearanceHeader.Options.UseFont = true;
 			gridBand3.AppearanceHeader.Options.UseTextOptions = true;
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			gridBand3.AppearanceHeader.TextOptions.WordWrap = WordWrap.Wrap;
 			// Sum from the on list; it sizes the allowance band.
 			gridBand3.Width = finalAmount2;
-			DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand4 = grid.CreateBand("ColTitle", ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText("FrmHr_Employee_Ration_Shift_Title", "ColTitle"), showCaption: true);
+			DevExpress.XtraGrid.Views.BandedGrid.GridBand gridBand4 = grid.CreateBand("ColTitle", base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHr_Employee_Ration_Shift_Title", "ColTitle"), showCaption: true);
 			gridBand4.AppearanceHeader.Font = new Font("Calibri", fontSize, FontStyle.Bold);
 			gridBand4.AppearanceHeader.Options.UseFont = true;
 			gridBand4.AppearanceHeader.ForeColor = Color.Black;

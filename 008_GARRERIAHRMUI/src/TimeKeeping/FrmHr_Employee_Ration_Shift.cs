@@ -149,7 +149,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			{
 				// The wait dialog is shown before the slow loading steps and hidden once they
 				// finish or fail.
-				waitDialog = new WaitDialogForm(StringTable.Get(60086), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(197157), StringTable.Get(197202)), new Size(IntConstants.Get(230600), IntConstants.Get(230604)));
+				waitDialog = new WaitDialogForm(StringTable.Get(60086), base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(197157), StringTable.Get(197202)), new Size(IntConstants.Get(230600), IntConstants.Get(230604)));
 				dayStart = day_start;
 				dayEnd = day_end;
 				keyColumnName = StringTable.Get(3162);

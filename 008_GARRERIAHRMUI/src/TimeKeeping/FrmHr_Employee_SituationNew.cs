@@ -60,7 +60,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 this.reportPeriodDate = day_end;
                 InitializeComponent();
                 LoadLayout();
-                _proc = new WaitDialogForm(Helpers2.TextLookup.Get(60086), ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(197157), Helpers2.TextLookup.Get(197202)), new Size(310, 40));
+                _proc = new WaitDialogForm(Helpers2.TextLookup.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(197157), Helpers2.TextLookup.Get(197202)), new Size(310, 40));
                 // The period combo is bound before the day combo, since BindComboDay overwrites
                 // reportPeriodDate with reportOptionTwo and collapses the range to a single day.
                 this.BindCombo(day_start, day_end);
@@ -80,14 +80,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 ToolBar.EditListVisible = DevExpress.XtraBars.BarItemVisibility.Never;
                 ToolBar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
 
-                lblTitle.Text = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(761177), Helpers2.TextLookup.Get(761222));
+                lblTitle.Text = GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(761177), Helpers2.TextLookup.Get(761222));
                 lbUpdated_on.Text = String.Concat(new string[] {
-                    ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(761279), Helpers2.TextLookup.Get(761300)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(761279), Helpers2.TextLookup.Get(761300)),
                     Helpers2.TextLookup.Get(26722),
                     DateTime.Now.Hour.ToString(Helpers2.TextLookup.Get(29728)),
                     Helpers2.TextLookup.Get(11826),
                     DateTime.Now.Minute.ToString(Helpers2.TextLookup.Get(29728)),
-                    ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(19532), Helpers2.TextLookup.Get(433638)),
+                    GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(19532), Helpers2.TextLookup.Get(433638)),
                     DateTime.Today.ToShortDateString()
                 });
 
@@ -102,7 +102,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 btnKTCC.Visible = Helpers2.IntConstants.Get(312864) != 0;
                 // Users in the IPADMIN group get their own visibility setting for the export
                 // button, which replaces the one set just above.
-                if ("IPADMIN".Equals(((GARRERIAMainBase)GARRERIAMain).UserInfo.UserGroupID))
+                if ("IPADMIN".Equals(GARRERIAMain.UserInfo.UserGroupID))
                 {
                     btnKTCC.Visible = Helpers2.IntConstants.Get(312868) != 0;
                 }
@@ -271,7 +271,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void btnProcess_Click(object sender, EventArgs e)
         {
-            _proc = new WaitDialogForm(Helpers2.TextLookup.Get(60086), ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(197157), Helpers2.TextLookup.Get(197202)), new Size(310, 40));
+            _proc = new WaitDialogForm(Helpers2.TextLookup.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(197157), Helpers2.TextLookup.Get(197202)), new Size(310, 40));
             try
             {
                 _object.Day_Start = this.reportOptionTwo;
@@ -289,7 +289,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     _proc.Hide();
                 }
 
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(Helpers2.TextLookup.Get(288848)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(288848)));
             }
             catch (GARRERIAException fe)
             {
@@ -298,7 +298,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     _proc.Hide();
                 }
 
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(Helpers2.TextLookup.Get(760843)));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(760843)));
                 GARRERIAMain.ExceptionManager.BackgroundProcessException(fe);
             }
         }
@@ -389,7 +389,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void btnTrend_Click(object sender, EventArgs e)
         {
-            _proc = new WaitDialogForm(Helpers2.TextLookup.Get(60086), ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(197157), Helpers2.TextLookup.Get(197202)), new Size(310, 40));
+            _proc = new WaitDialogForm(Helpers2.TextLookup.Get(60086), GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(197157), Helpers2.TextLookup.Get(197202)), new Size(310, 40));
             try
             {
                 _object.Is_Leave = Helpers2.IntConstants.Get(312248) != 0;
@@ -403,7 +403,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     _proc.Hide();
                 }
 
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(Helpers2.TextLookup.Get(288848)));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(288848)));
             }
             catch (GARRERIAException fe)
             {
@@ -412,7 +412,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     _proc.Hide();
                 }
 
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize(Helpers2.TextLookup.Get(760843)));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize(Helpers2.TextLookup.Get(760843)));
                 GARRERIAMain.ExceptionManager.BackgroundProcessException(fe);
             }
         }

@@ -132,10 +132,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             // When SYS_SHOWYEAR is ticked, the default range is the current year. Otherwise it is
             // today's month, for example 1 to 31 March when today is 10 March.
-            if (MyFunction.Garreria_CheckTick(((GARRERIAMainBase)GARRERIAMain).SystemVars["SYS_SHOWYEAR"]))
+            if (MyFunction.Garreria_CheckTick(GARRERIAMain.SystemVars["SYS_SHOWYEAR"]))
             {
-                dtBDate.DateTime.EditValue = ((GARRERIAMainBase)GARRERIAMain).DayStartOfCurrentYear;
-                dtEDate.DateTime.EditValue = ((GARRERIAMainBase)GARRERIAMain).DayEndOfCurrentYear;
+                dtBDate.DateTime.EditValue = GARRERIAMain.DayStartOfCurrentYear;
+                dtEDate.DateTime.EditValue = GARRERIAMain.DayEndOfCurrentYear;
             }
             else
             {

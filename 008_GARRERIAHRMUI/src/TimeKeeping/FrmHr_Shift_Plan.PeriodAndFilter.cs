@@ -22,7 +22,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The label is localized only when the UI language is "vi-VN" and differs from the
             // value at StringTable entry 323650; in every other case it keeps the English
             // DayOfWeek name, e.g. "3 Monday".
-            if (((GARRERIAMainBase)base.GARRERIAMain).Language != Resources.StringTable.Get(323650) && ((GARRERIAMainBase)base.GARRERIAMain).Language == "vi-VN")
+            if (base.GARRERIAMain.Language != Resources.StringTable.Get(323650) && base.GARRERIAMain.Language == "vi-VN")
             {
                 string text = dayName.ToUpper();
                 // DayOfWeek.ToString() returns English enum names, so the upper-cased text is
@@ -34,25 +34,25 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // The resource key is the prefix, the separator from StringTable entry
                         // 6469 and the day name, looked up in the payroll summary sales report
                         // resources.
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                     case "CHỦ NHẬT":
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                     case "THỨ HAI":
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                     case "THỨ BA":
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                     case "THỨ TƯ":
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                     case "THỨ NĂM":
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                     case "THỨ SÁU":
-                        dayName = ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
+                        dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText(resourcePrefix + Resources.StringTable.Get(6469) + dayName, "FrmPayroll_Summary_Sales.RptPayroll_Summary_Sales");
                         break;
                 }
             }

@@ -172,7 +172,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception)
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager[GARRERIAMessageCollection.General.ChooseFileForDataSaveFail, GARRERIAMessageCollection.General.File]);
+                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager[GARRERIAMessageCollection.General.ChooseFileForDataSaveFail, GARRERIAMessageCollection.General.File]);
             }
         }
 
@@ -297,7 +297,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // While the plan is locked, only a notice is shown and no file dialog opens.
                 if (mHr_Shift_Plan_V2.Is_lock)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager[SystemMessageCollection.General.ShiftAreLocked, BusinessObjectCollection.General.ShiftSchedule]);
+                    GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.ResourceManager[SystemMessageCollection.General.ShiftAreLocked, BusinessObjectCollection.General.ShiftSchedule]);
                 }
                 else
                 {
@@ -305,7 +305,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     openFileDialog.Filter = "Choose Excel File(*.xls)|*.xls";
                     // The chosen file is validated in the FileOk handler before the dialog closes.
                     openFileDialog.FileOk += new System.ComponentModel.CancelEventHandler(ValidateSelectedFile);
-                    openFileDialog.Title = ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager[SystemMessageCollection.Common.ImportFilePathTitle, SystemMessageCollection.General.Attendance];
+                    openFileDialog.Title = this.GARRERIAMain.ResourceManager[SystemMessageCollection.Common.ImportFilePathTitle, SystemMessageCollection.General.Attendance];
                     DialogResult result = openFileDialog.ShowDialog();
                     // A new dialog starts with an empty FileName, so a cancel leaves the sheet
                     // picker and the import button disabled.

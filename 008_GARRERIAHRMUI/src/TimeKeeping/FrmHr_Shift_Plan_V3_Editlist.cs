@@ -124,12 +124,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             ToolBar.PrintVisible = (BarItemVisibility)IntConstants.Get(245508);
             grid.ViewGrid.OptionsView.ShowGroupPanel = IntConstants.Get(245512) == 0 ? false : true;
             //
-            ActionButton.ToolTip = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("@ToolTip_search_employees",
+            ActionButton.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("@ToolTip_search_employees",
                 "Tìm nhân viên");
-            PlanCombo.ComboBox.ToolTipTitle = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("@tsabombhandi", "Mệnh giá");
-            PlanCombo.ComboBox.ToolTip = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("@Select_apaper_denomination_you_wantto_make",
+            PlanCombo.ComboBox.ToolTipTitle = GARRERIAMain.ResourceManager.GetLocalizedText("@tsabombhandi", "Mệnh giá");
+            PlanCombo.ComboBox.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText("@Select_apaper_denomination_you_wantto_make",
               "Chọn mệnh giá tờ tiền mà bạn muốn thực hiện");
-            ExportToExcelButton.ToolTip = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(StringTable.Get(323451),
+            ExportToExcelButton.ToolTip = GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(323451),
               StringTable.Get(323540));
             ExportToExcelButton.Enabled = IntConstants.Get(245516) == 0 ? false : true;
             PlanCombo.ComboBox.Enabled = IntConstants.Get(245520) == 0 ? false : true;
@@ -157,7 +157,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 // Any failure while saving shows the full exception text and then closes the form,
                 // so unsaved grid edits are dropped rather than left in an uncertain state.
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("@errorInfo") + ": " + ex.ToString());
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.MsgManager.Localize("@errorInfo") + ": " + ex.ToString());
                 CloseForm();
             }
         } 

@@ -212,7 +212,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 string ErrorMess = string.Empty;
-                waitDialog = new DevExpress.Utils.WaitDialogForm("Xin chờ trong giây lát", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString("Message.Wait"), new Size(250, 50));
+                waitDialog = new DevExpress.Utils.WaitDialogForm("Xin chờ trong giây lát", GARRERIAMain.ResourceManager.GetString("Message.Wait"), new Size(250, 50));
                 waitDialog.SetCaption("Cập nhật lịch làm việc");
                 mHr_Shift_Plan_V4.GetUsp_CreateHrShiftPlan(ref ErrorMess);
 

@@ -222,7 +222,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // If the grid has no column for that day, the cast of the missing column leads to
                 // an exception that ends up here; the message shows the date and the full
                 // exception text.
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("28576") + pTransactionDate.ToShortDateString() + ex.ToString());
+                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("28576") + pTransactionDate.ToShortDateString() + ex.ToString());
             }
         }
 

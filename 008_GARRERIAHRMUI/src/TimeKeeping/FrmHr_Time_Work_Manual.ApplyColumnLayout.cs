@@ -56,7 +56,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             BandedGridColumnCollection cols = ((BandedGridView)grid.ViewAdv).Columns;
             foreach (BandedGridColumn col in cols)
             {
-                ResourceManager resource = ((GARRERIAMainBase)GARRERIAMain).ResourceManager;
+                ResourceManager resource = GARRERIAMain.ResourceManager;
                 col.AppearanceHeader.TextOptions.VAlignment = VertAlignment.Center;
                 // Names in waitCaption skip the shift-based handling and fall through to the name
                 // checks. So the time-in branch further down is reached only by columns in

@@ -25,7 +25,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // even opens.
             if (mHr_Time_Work.Is_lock)
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.DATA_IS_LOCKED", "341:Dữ liệu đã được khoá"));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Message.DATA_IS_LOCKED", "341:Dữ liệu đã được khoá"));
                 return;
             }
             var reportPeriod = (ReportPeriod)periodCombo.ComboBox.SelectedItem;
@@ -37,7 +37,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     // Declining the confirmation cancels the whole run. Accepting it restarts the
                     // timer.
-                    if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.CAL_IN_OUT_SHOW", "290:Tính giờ vào/ ra và thống kê trên bảng. Time to start!!!")) == DialogResult.Yes)
+                    if (GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Message.CAL_IN_OUT_SHOW", "290:Tính giờ vào/ ra và thống kê trên bảng. Time to start!!!")) == DialogResult.Yes)
                         currTime = DateTime.Now;
                     else return;
                 }
@@ -46,7 +46,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     // The wait dialog is created inside the try so that the handlers below can
                     // hide and dispose it, but it is disposed only on the error paths.
-                    wait = new WaitDialogForm("Please Waiting", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.Processing...", "181:Đang xử lý..."), new Size(300, 40));
+                    wait = new WaitDialogForm("Please Waiting", GARRERIAMain.ResourceManager.GetLocalizedText("Message.Processing...", "181:Đang xử lý..."), new Size(300, 40));
                     bool sultdaxoa = true;
                     string strSql = string.Empty;
                     string strSelect = string.Empty;
@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (xuLyTmp.GetAll)
                         {
-                            wait.SetCaption(string.Format(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.LAY_DU_LIEU_CONG_THEO_NGAY_", "292:Lấy dữ liệu công theo ngày {0}"), mHr_Time_Work.Day_Start.ToShortDateString()));
+                            wait.SetCaption(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("Message.LAY_DU_LIEU_CONG_THEO_NGAY_", "292:Lấy dữ liệu công theo ngày {0}"), mHr_Time_Work.Day_Start.ToShortDateString()));
                             // Is_diff_row is set to true around each LoadData and UpdateData and
                             // cleared straight after, so it is only in effect for that one call.
                             mHr_Time_Work.Is_diff_row = true;
@@ -131,7 +131,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // after that save, and a successful script run triggers a second save.
                         if (sultdaxoa)
                         {
-                            wait.SetCaption(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.LUU_DU_LIEU_CON", "293:Lưu dữ liệu công..."));
+                            wait.SetCaption(GARRERIAMain.ResourceManager.GetLocalizedText("Message.LUU_DU_LIEU_CON", "293:Lưu dữ liệu công..."));
                             mHr_Time_Work.Is_diff_row = true;
                             
                             this.mHr_Time_Work.UpdateData();
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // is accepted, so the time the user spent on the prompt is not
                             // counted.
                             ts = DateTime.Now.Subtract(currTime);
-                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.factory_work_day", "294:Bảng chấm công"), " '", mHr_Time_Work.Day_Start.ToShortDateString(), "' ", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.Hr_Update_Success1", "273:Đã lấy xong dữ liệu!"), "\r\n", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.TIMING_EXECUTE", "295:Thời gian thực hiện"), " ", ts.Hours.ToString(), ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.Hour", "296:giờ"), " ", ts.Minutes.ToString(), ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.Minutes", "297:phút"), " ", ts.Seconds.ToString(), ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.Second", "298:giây")));
+                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Message.factory_work_day", "294:Bảng chấm công"), " '", mHr_Time_Work.Day_Start.ToShortDateString(), "' ", GARRERIAMain.ResourceManager.GetLocalizedText("Message.Hr_Update_Success1", "273:Đã lấy xong dữ liệu!"), "\r\n", GARRERIAMain.ResourceManager.GetLocalizedText("Message.TIMING_EXECUTE", "295:Thời gian thực hiện"), " ", ts.Hours.ToString(), GARRERIAMain.ResourceManager.GetLocalizedText("Message.Hour", "296:giờ"), " ", ts.Minutes.ToString(), GARRERIAMain.ResourceManager.GetLocalizedText("Message.Minutes", "297:phút"), " ", ts.Seconds.ToString(), GARRERIAMain.ResourceManager.GetLocalizedText("Message.Second", "298:giây")));
 
                         }
                         else
@@ -165,11 +165,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // than that rows failed.
                             if (mHr_Time_Work.Is_lock)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.DATA_IS_LOCKED", "341:Dữ liệu đã được khoá"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Message.DATA_IS_LOCKED", "341:Dữ liệu đã được khoá"));
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.FINISHED_TAKEN_DATA2", "299:Lấy xong dữ liệu nhưng có dòng bị lỗi"));
+                                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Message.FINISHED_TAKEN_DATA2", "299:Lấy xong dữ liệu nhưng có dòng bị lỗi"));
                             }
                         }
                     }
@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // Elapsed time since the range started, shown next to the day in
                                 // the caption.
                                 tsConLai = DateTime.Now.Subtract(currTime);
-                                wait.SetCaption(string.Concat(string.Format(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.LAY_DU_LIEU_CONG_THEO_NGAY_", "292:Lấy dữ liệu công theo ngày {0}"), temp_day.ToShortDateString()), " ", tsConLai.Hours, ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.Hour", "296:giờ"), ":", tsConLai.Minutes, ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.Minutes", "297:phút"), ":", tsConLai.Seconds, ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.Second", "298:giây")));
+                                wait.SetCaption(string.Concat(string.Format(GARRERIAMain.ResourceManager.GetLocalizedText("Message.LAY_DU_LIEU_CONG_THEO_NGAY_", "292:Lấy dữ liệu công theo ngày {0}"), temp_day.ToShortDateString()), " ", tsConLai.Hours, GARRERIAMain.ResourceManager.GetLocalizedText("Message.Hour", "296:giờ"), ":", tsConLai.Minutes, GARRERIAMain.ResourceManager.GetLocalizedText("Message.Minutes", "297:phút"), ":", tsConLai.Seconds, GARRERIAMain.ResourceManager.GetLocalizedText("Message.Second", "298:giây")));
                                 Application.DoEvents();
                                 objTTT.Tmp_Type = this.tmpType;
                                 objTTT.Day_Start = temp_day;
@@ -351,13 +351,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         {
                             this.Cursor = Cursors.Default;
                             sultdaxoa = false;
-                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.NOT_DATA", "300:Không có dữ liệu"), "-", ex.ToString()));
+                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Message.NOT_DATA", "300:Không có dữ liệu"), "-", ex.ToString()));
                         }
                         if (sultdaxoa)
                         {
                             var tsConLai = DateTime.Now.Subtract(currTime);
                             wait.Hide();
-                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.factory_work_day", "294:Bảng chấm công"), " '", xuLyTmp.Start_day.ToString("dd/MM/yyyy"), "' ", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.to_6", "301:đến"), " '", xuLyTmp.End_day.ToString("dd/MM/yyyy"), "' ", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.Hr_Update_Success1", "273:Đã lấy xong dữ liệu!"), "\r\n" + ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.TIMING_EXECUTE", "295:Thời gian thực hiện"), " ", tsConLai.Hours, ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.Hour", "296:giờ"), " ", tsConLai.Minutes, ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.Minutes", "297:phút"), " ", tsConLai.Seconds, ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Message.Second", "298:giây")));
+                            GARRERIAMessageBox.ShowInfoMessage(string.Concat(GARRERIAMain.ResourceManager.GetLocalizedText("Message.factory_work_day", "294:Bảng chấm công"), " '", xuLyTmp.Start_day.ToString("dd/MM/yyyy"), "' ", GARRERIAMain.ResourceManager.GetLocalizedText("Message.to_6", "301:đến"), " '", xuLyTmp.End_day.ToString("dd/MM/yyyy"), "' ", GARRERIAMain.ResourceManager.GetLocalizedText("Message.Hr_Update_Success1", "273:Đã lấy xong dữ liệu!"), "\r\n" + GARRERIAMain.ResourceManager.GetLocalizedText("Message.TIMING_EXECUTE", "295:Thời gian thực hiện"), " ", tsConLai.Hours, GARRERIAMain.ResourceManager.GetLocalizedText("Message.Hour", "296:giờ"), " ", tsConLai.Minutes, GARRERIAMain.ResourceManager.GetLocalizedText("Message.Minutes", "297:phút"), " ", tsConLai.Seconds, GARRERIAMain.ResourceManager.GetLocalizedText("Message.Second", "298:giây")));
                            
                             try
                             {
@@ -395,11 +395,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             wait.Hide();
                             if (mHr_Time_Work.Is_lock)
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("Message.DATA_IS_LOCKED"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Message.DATA_IS_LOCKED"));
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("Message.FINISHED_TAKEN_DATA2"));
+                                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.MsgManager.Localize("Message.FINISHED_TAKEN_DATA2"));
                             }
                         }
                         this.Cursor = Cursors.Default;

@@ -22,7 +22,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The system variable is parsed with Convert.ToInt32 on its text, so a non-integer
             // value throws a FormatException here, before any column is set up. The result is then
             // passed as the decimal precision argument to most number columns below.
-            this.retryCount = Convert.ToInt32(((GARRERIAMainBase)this.GARRERIAMain).SystemVars[(object)"UserR"].ToString());
+            this.retryCount = Convert.ToInt32(this.GARRERIAMain.SystemVars[(object)"UserR"].ToString());
             // The grid must be created from the data set and table before any Set*Column call,
             // because those calls configure columns on this grid.
             this.grid.CreateGrid(this.mHr_Time_Work.DataSet, this.mHr_Time_Work.DataTable, this.mHr_Time_Work.TableName);

@@ -649,17 +649,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     }
                                     if (errors.Length > 0)
                                     {
-                                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("951") + errors);
+                                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("951") + errors);
                                     }
                                     else
                                     {
-                                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("949"));
+                                        GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("949"));
                                     }
                                     break;
                                 }
                                 catch (Exception ex3)
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("951") + ex3.Message + errors);
+                                    GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("951") + ex3.Message + errors);
                                     break;
                                 }
                             }

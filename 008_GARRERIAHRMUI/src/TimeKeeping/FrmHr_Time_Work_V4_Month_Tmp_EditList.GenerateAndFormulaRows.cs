@@ -43,7 +43,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (isCheckChange)
                 {
-                    GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(MIRORIAMessageCollection.SYS_CHANGE_DATA_OR_NOT_CURRENT_NOT_SAVE, GARRERIAMessageCollection.SYS_WANT_TO_SAVE_OR_NOT));
+                    GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIAMessageCollection.SYS_CHANGE_DATA_OR_NOT_CURRENT_NOT_SAVE, GARRERIAMessageCollection.SYS_WANT_TO_SAVE_OR_NOT));
 
                     return true;
                 }
@@ -52,7 +52,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // before this is called.
             if (timeWorkData.Check_LockData(dayStart))
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(MIRORIAMessageCollection.HR_DATA_LOCK_ALL_NOT_UPDATE, GARRERIAMessageCollection.SYS_CONTACT_ADMIN));
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIAMessageCollection.HR_DATA_LOCK_ALL_NOT_UPDATE, GARRERIAMessageCollection.SYS_CONTACT_ADMIN));
 
                 return true;
             }
@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // shown.
                 if (ts.Days < 1)
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(MIRORIAMessageCollection.HR_DATE_MORE_THAN_YESTOPAY_DATE, GARRERIAMessageCollection.SYS_MESSAGE_365_BC01_VI7) + "\r\n" + tmpStartDay.ToString("dd/MM/yyyy"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(MIRORIAMessageCollection.HR_DATE_MORE_THAN_YESTOPAY_DATE, GARRERIAMessageCollection.SYS_MESSAGE_365_BC01_VI7) + "\r\n" + tmpStartDay.ToString("dd/MM/yyyy"));
                     return;
                 }
                 else
@@ -147,7 +147,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     if (this.grid.ViewGrid.RowCount <= 0)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(VnResourceGARRERIADesktop.COU1923_WARN_SYS_RECORD_NOT_SELECT_YET, GARRERIAMessageCollection.msgInformation));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(VnResourceGARRERIADesktop.COU1923_WARN_SYS_RECORD_NOT_SELECT_YET, GARRERIAMessageCollection.msgInformation));
 
                         return;
                     }
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // grid.
                     if (grid.ViewGrid.FocusedRowHandle < 0)
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText(VnResourceGARRERIADesktop.COU1923_WARN_SYS_RECORD_NOT_SELECT_YET, GARRERIAMessageCollection.msgInformation));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText(VnResourceGARRERIADesktop.COU1923_WARN_SYS_RECORD_NOT_SELECT_YET, GARRERIAMessageCollection.msgInformation));
 
                         return;
                     }
@@ -243,7 +243,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             {
                                 if (dataRow["Description"].ToString().Length == 0)
                                 {
-                                    WaitDialogSetCaption(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(VnResourceGARRERIADesktop.COU1923_RUN_WORKTIME_FOR_EMPYEE_USA) + tyuy);
+                                    WaitDialogSetCaption(GARRERIAMain.ResourceManager.GetString(VnResourceGARRERIADesktop.COU1923_RUN_WORKTIME_FOR_EMPYEE_USA) + tyuy);
 
                                     // A formula that starts with TW_ is passed as is. Any other
                                     // formula gets its date placeholders replaced in yyyy-MM-dd
@@ -272,7 +272,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             catch (Exception ex)
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(MIRORIAMessageCollection.SYS_MESSAGE_ERROR_ERROR_X) + GARRERIAMessageCollection.SYS_CHANGE_VI2 + ex.Message);
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(MIRORIAMessageCollection.SYS_MESSAGE_ERROR_ERROR_X) + GARRERIAMessageCollection.SYS_CHANGE_VI2 + ex.Message);
 
             }
             finally {
@@ -285,7 +285,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // holds text.
             if (IsPrepare)
             {
-                string msg = ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(MIRORIAMessageCollection.HR_RUN_TIME_WORK_SUCCESS);
+                string msg = GARRERIAMain.ResourceManager.GetString(MIRORIAMessageCollection.HR_RUN_TIME_WORK_SUCCESS);
                 string msg1 = GARRERIAMessageCollection.HR_MESSAGE_TIME_RUN_V4;
                 GARRERIAMessageBox.ShowInfoMessage(msg + msg1 + sw.Elapsed.ToString());
                 return;
@@ -293,11 +293,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             if (strMessage.Trim().Length > 0)
             {
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(MIRORIAMessageCollection.SYS_MESSAGE_ERROR_ERROR_X) + GARRERIAMessageCollection.SYS_CHANGE_VI2 + strMessage);
+                GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(MIRORIAMessageCollection.SYS_MESSAGE_ERROR_ERROR_X) + GARRERIAMessageCollection.SYS_CHANGE_VI2 + strMessage);
                 return;
             }
 
-            GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetString(VnResourceGARRERIADesktop.COU1923_WARN_COMPLETE_RUN_WORKTIME));
+            GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetString(VnResourceGARRERIADesktop.COU1923_WARN_COMPLETE_RUN_WORKTIME));
         }
 
         private void OnOpenLockClick(object sender, EventArgs e)

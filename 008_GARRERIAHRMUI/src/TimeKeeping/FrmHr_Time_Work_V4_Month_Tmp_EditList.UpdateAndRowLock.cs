@@ -33,16 +33,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public override void SetControls()
         {
             List<ItemCombobox> listItem = new List<ItemCombobox>();
-            listItem.Add(new ItemCombobox("1", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_1", "Đủ ngày công")));
-            listItem.Add(new ItemCombobox("2", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_2", "Nghỉ bù")));
-            listItem.Add(new ItemCombobox("3", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_3", "Ngày lễ")));
-            listItem.Add(new ItemCombobox("4", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_4", "Ca đêm")));
-            listItem.Add(new ItemCombobox("5", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_5", "Nghỉ không lương")));
-            listItem.Add(new ItemCombobox("6", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_6", "Nghỉ thai sản")));
-            listItem.Add(new ItemCombobox("7", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_7", "Nghỉ ốm")));
-            listItem.Add(new ItemCombobox("8", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_8", "Nghỉ phép")));
-            listItem.Add(new ItemCombobox("9", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_9", "Nghỉ việc")));
-            listItem.Add(new ItemCombobox("10", ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_10", "Có thêm giờ")));            
+            listItem.Add(new ItemCombobox("1", GARRERIAMain.ResourceManager.GetLocalizedText("Item_1", "Đủ ngày công")));
+            listItem.Add(new ItemCombobox("2", GARRERIAMain.ResourceManager.GetLocalizedText("Item_2", "Nghỉ bù")));
+            listItem.Add(new ItemCombobox("3", GARRERIAMain.ResourceManager.GetLocalizedText("Item_3", "Ngày lễ")));
+            listItem.Add(new ItemCombobox("4", GARRERIAMain.ResourceManager.GetLocalizedText("Item_4", "Ca đêm")));
+            listItem.Add(new ItemCombobox("5", GARRERIAMain.ResourceManager.GetLocalizedText("Item_5", "Nghỉ không lương")));
+            listItem.Add(new ItemCombobox("6", GARRERIAMain.ResourceManager.GetLocalizedText("Item_6", "Nghỉ thai sản")));
+            listItem.Add(new ItemCombobox("7", GARRERIAMain.ResourceManager.GetLocalizedText("Item_7", "Nghỉ ốm")));
+            listItem.Add(new ItemCombobox("8", GARRERIAMain.ResourceManager.GetLocalizedText("Item_8", "Nghỉ phép")));
+            listItem.Add(new ItemCombobox("9", GARRERIAMain.ResourceManager.GetLocalizedText("Item_9", "Nghỉ việc")));
+            listItem.Add(new ItemCombobox("10", GARRERIAMain.ResourceManager.GetLocalizedText("Item_10", "Có thêm giờ")));            
             // The item values "1" to "10" are the config keys; the text in brackets is the
             // placeholder when nothing is chosen.
             itemCombo.Set(listItem, "[Chọn Tham số]", Parameters.Config_Default, Parameters.Config_Default_Display);
@@ -73,7 +73,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 string strMessageResult = string.Empty;
                 string strError = string.Empty;
-                WaitDialogShow(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_11", "Cập nhật"), "", Parameters.General_WaitingSeconds, Parameters.General_WaitIntervalSeconds);
+                WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText("Item_11", "Cập nhật"), "", Parameters.General_WaitingSeconds, Parameters.General_WaitIntervalSeconds);
 
                 // Both strings are filled by reference. On success a non-empty message is shown as
                 // info; on failure the error and the message are joined around "Cập nhật".
@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 if (bResult)
                 {
-                    ShowToolBarMSG(((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("UPDATED_SUCCESFULLY"));                                                            
+                    ShowToolBarMSG(GARRERIAMain.MsgManager.Localize("UPDATED_SUCCESFULLY"));                                                            
 
                     if (strMessageResult != string.Empty)
                     {
@@ -121,7 +121,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // bAllRow is true.
                 if (strColumn != "DAY_WORK" && strColumn != "COMPLETE_DAY_WORK" && strColumn != "COMPLEN_TIME" && strColumn != "NIGHT_SHIFT" && strColumn != "REQ_LOCK" && strColumn != "CONFIG" && (!bAllRow))
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_29", "Không cho phép thiết lập giá trị hàng loạt cho trường này!"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Item_29", "Không cho phép thiết lập giá trị hàng loạt cho trường này!"));
                     return;
                 }
                 #endregion
@@ -200,7 +200,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // continues without saving, and Cancel stops.
                         if (timeWorkData.HasChanged())
                         {
-                            DialogResult resultChanged = GARRERIAMessageBox.ShowYesNoCancelMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_31", "Dữ liệu đã thay đổi. Bạn có muốn cập nhật trước khi thực hiện?"));
+                            DialogResult resultChanged = GARRERIAMessageBox.ShowYesNoCancelMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Item_31", "Dữ liệu đã thay đổi. Bạn có muốn cập nhật trước khi thực hiện?"));
                             if (resultChanged == DialogResult.Yes)
                             {
                                 // UpdateRecord shows its own errors and returns normally, so the
@@ -291,7 +291,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Item_29", "Không cho phép thiết lập giá trị hàng loạt cho trường này!"));
+                        GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Item_29", "Không cho phép thiết lập giá trị hàng loạt cho trường này!"));
                     }
                 }
                 #endregion

@@ -70,7 +70,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.reportDate = hr_Time_Work.Day_Start;
             this.notificationList.Set(this.GARRERIAMain, Hr_Notifications_Type_Timekeeping.GetNotifications_Type_Object(this.GARRERIAMain), StringTable.Get(3753), StringTable.Get(81514));
             this.timeSheetData = new DataSet(StringTable.Get(767562));
-            ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadOrganizationTable(this.timeSheetData, StringTable.Get(80977));
+            this.GARRERIAMain.TableManager.LoadOrganizationTable(this.timeSheetData, StringTable.Get(80977));
             this.endEmployeeList.Set(this.GARRERIAMain, this.timeSheetData, StringTable.Get(80977));
         }
 
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             this.reportDate = _date_send;
             this.notificationList.Set(this.GARRERIAMain, Hr_Notifications_Type_Timekeeping.GetNotifications_Type_Object(this.GARRERIAMain), StringTable.Get(3753), StringTable.Get(81514));
             this.timeSheetData = new DataSet(StringTable.Get(767562));
-            ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadOrganizationTable(this.timeSheetData, StringTable.Get(80977));
+            this.GARRERIAMain.TableManager.LoadOrganizationTable(this.timeSheetData, StringTable.Get(80977));
             this.endEmployeeList.Set(this.GARRERIAMain, this.timeSheetData, StringTable.Get(80977));
         }
 

@@ -159,19 +159,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // Any non-empty Err shows the partial-failure message, even when some mails
                     // were sent.
                     if (Err == string.Empty)
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Senddatamail", "Send Mail ứng dụng thành công"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Senddatamail", "Send Mail ứng dụng thành công"));
                     else
-                        GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("mailisnotsend", "Có mail gửi bị lỗi"));
+                        GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText("mailisnotsend", "Có mail gửi bị lỗi"));
 
                 }
                 else
                 {
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("PleaseSelectdestination", "Vui lòng chọn nơi gửi đến"));
+                    GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("PleaseSelectdestination", "Vui lòng chọn nơi gửi đến"));
                 }
             }
             else
             {
-                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetLocalizedText("Pleaseselecttimesheet", "Vui lòng chọn timesheet cần gửi"));
+                GARRERIAMessageBox.ShowErrorMessage(GARRERIAMain.ResourceManager.GetLocalizedText("Pleaseselecttimesheet", "Vui lòng chọn timesheet cần gửi"));
             }
         }
 

@@ -349,7 +349,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     else
                     {
-                        GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("Bạn đã chọn sai ngày"));
+                        GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("Bạn đã chọn sai ngày"));
                     }
                 }
             }
@@ -372,11 +372,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
             try
             {
                 string sqlCommand = "usp_Tk_Shift_Plan_Fund_Temp";
-                DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlCommand);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Day_End", (DbType)IntConstants.Get(326388), this.reportPeriodDate);
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Pr_Organization_Ids", (DbType)IntConstants.Get(326392), ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.ListPrOrganizationID);
+                DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
+                base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Day_End", (DbType)IntConstants.Get(326388), this.reportPeriodDate);
+                base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Pr_Organization_Ids", (DbType)IntConstants.Get(326392), base.GARRERIAMain.UserInfo.ListPrOrganizationID);
                 // An empty or null result adds nothing, but the success message is still shown.
-                DataTable dataTable = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(sqlStringCommand, "Pr_Organization");
+                DataTable dataTable = base.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, "Pr_Organization");
                 if (dataTable != null && dataTable.Rows.Count > 0)
                 {
                     IEnumerator enumerator = dataTable.Rows.GetEnumerator();
