@@ -77,7 +77,7 @@ namespace GARRERIA.IIBusiness.HR
                                     // Moving the cursor past the matched snapshot row keeps each
                                     // earlier row paired with at most one edited row.
                                     index = i + 1;
-                                    rowNew[Constant.KEY_UPDATE_USER] = ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID;
+                                    rowNew[Constant.KEY_UPDATE_USER] = this.GARRERIAMain.UserInfo.UserID;
                                     rowNew[Constant.KEY_UPDATE_DATE] = this.currentTime;
                                     break;
                                 }

@@ -49,36 +49,36 @@ namespace GARRERIA.IIBusiness.HR
                         DateTime dtiNowTime = new DateTime(currentTime.Year, currentTime.Month, currentTime.Day);
                         // This branch runs only when the period reaches today and the organization
                         // matches ON_MY_DAY. The other ON_MY_DAY case falls to the next branch.
-                        if (currentDate.CompareTo(dtiNowTime) == 0 && ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID == HrConstant.COLUMN.ON_MY_DAY)
+                        if (currentDate.CompareTo(dtiNowTime) == 0 && GARRERIAMain.UserInfo.OrganizationID == HrConstant.COLUMN.ON_MY_DAY)
                         {
                             // Here the cycle column takes the server's current year. leaveDays
                             // is written into the SQL text rather than passed as a
                             // parameter.
                             strSql = "UPDATE [Hr_Employee] SET [" + HrConstant.COLUMN.EMPLOYEE_CYCLE + "] = YEAR(GETDATE())";
-                            strSql += " WHERE [Day(LocalDate)] = DAY(GETDATE()) AND [Month(LocalDate)] = MONTH(GETDATE()) AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT);
+                            strSql += " WHERE [Day(LocalDate)] = DAY(GETDATE()) AND [Month(LocalDate)] = MONTH(GETDATE()) AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT);
                             strSql += " AND DATEDIFF(DAY, [" + HrConstant.COLUMN.HIRE_DATE + "], GETDATE()) >= " + leaveDays.ToString();
-                            strSql += " AND [" + HrConstant.COLUMN.WORK_STATUS + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
+                            strSql += " AND [" + HrConstant.COLUMN.WORK_STATUS + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
                             if (employeeFilter != string.Empty)
                             {
-                                strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_ID + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.EMPLOYEE_ID);
+                                strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_ID + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.EMPLOYEE_ID);
                             }
-                            strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
-                            strSql += " AND [" + HrConstant.COLUMN.SABBATICAL_FROM_DATE + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_FROM_DATE);
+                            strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
+                            strSql += " AND [" + HrConstant.COLUMN.SABBATICAL_FROM_DATE + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_FROM_DATE);
                             if (employeeFilter != string.Empty)
                             {
-                                strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_ID + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.EMPLOYEE_ID);
+                                strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_ID + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.EMPLOYEE_ID);
                             }
                             strSql += " ";
                             // Each branch ends with this SELECT in the same batch. Its result set,
                             // which is the whole employee table, is what LoadDataSet puts into
                             // LIST_EM_2 after the update has run.
                             strSql += "; SELECT * FROM [Hr_Employee] ORDER BY [" + HrConstant.COLUMN.EMPLOYEE_CODE + "]";
-                            objCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT, DbType.String, Hr_Employee_Accept_Status.Approved);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.WORK_STATUS, DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_FROM_DATE, DbType.Date, dteFirstDayOfYear);
+                            objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+                            GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT, DbType.String, Hr_Employee_Accept_Status.Approved);
+                            GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.WORK_STATUS, DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
+                            GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_FROM_DATE, DbType.Date, dteFirstDayOfYear);
                         }
-                        else if (((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID == HrConstant.COLUMN.ON_MY_DAY)
+                        else if (GARRERIAMain.UserInfo.OrganizationID == HrConstant.COLUMN.ON_MY_DAY)
                         {
                             // Sets the cycle to the server's current year. Employees qualify only
                             // if at least leaveDays days have passed since their hire date.
@@ -90,26 +90,26 @@ namespace GARRERIA.IIBusiness.HR
                                             AND DATEDIFF(DAY, [" + HrConstant.COLUMN.HIRE_DATE + "], GETDATE()) >= " + leaveDays.ToString();
                             // The to-date must be on or after the capped reference date. It must
                             // also fall in the same year, in that month or a later one.
-                            strSql += " AND [" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "] >= " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
-                            strSql += " AND YEAR([" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "]) = YEAR(" + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
-                            strSql += ") AND MONTH([" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "]) >= MONTH(" + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
-                            strSql += ") AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT);
-                            strSql += " AND [" + HrConstant.COLUMN.WORK_STATUS + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
-                            strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
+                            strSql += " AND [" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "] >= " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
+                            strSql += " AND YEAR([" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "]) = YEAR(" + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
+                            strSql += ") AND MONTH([" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "]) >= MONTH(" + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
+                            strSql += ") AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT);
+                            strSql += " AND [" + HrConstant.COLUMN.WORK_STATUS + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
+                            strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
                             // The parenthesised group is closed separately on the next line. Keep
                             // the opening and closing parts together when editing.
-                            strSql += " AND ([" + HrConstant.COLUMN.SABBATICAL_FROM_DATE + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_FROM_DATE);
+                            strSql += " AND ([" + HrConstant.COLUMN.SABBATICAL_FROM_DATE + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_FROM_DATE);
                             strSql += ")";
                             if (employeeFilter != string.Empty)
                             {
-                                strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_ID + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.EMPLOYEE_ID);
+                                strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_ID + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.EMPLOYEE_ID);
                             }
                             strSql += "; SELECT * FROM [Hr_Employee] ORDER BY [" + HrConstant.COLUMN.EMPLOYEE_CODE + "]";
-                            objCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT, DbType.String, Hr_Employee_Accept_Status.Approved);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.WORK_STATUS, DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_TO_DATE, DbType.Date, currentDate);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_FROM_DATE, DbType.Date, dteFirstDayOfYear);
+                            objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+                            GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT, DbType.String, Hr_Employee_Accept_Status.Approved);
+                            GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.WORK_STATUS, DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
+                            GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_TO_DATE, DbType.Date, currentDate);
+                            GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_FROM_DATE, DbType.Date, dteFirstDayOfYear);
                         }
                         else
                         {
@@ -119,28 +119,28 @@ namespace GARRERIA.IIBusiness.HR
                                             WHERE [Day(OrgDate)] = DAY(OrgDate)
                                             AND [Month(OrgDate)] = MONTH(OrgDate) 
                                             AND DATEDIFF(DAY, [" + HrConstant.COLUMN.HIRE_DATE + "], GETDATE()) >= " + leaveDays.ToString();
-                            strSql += " AND [" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "] >= " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
-                            strSql += " AND YEAR([" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "]) = YEAR(" + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
-                            strSql += ") AND MONTH([" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "]) >= MONTH(" + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
-                            strSql += ") AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT);
-                            strSql += " AND [" + HrConstant.COLUMN.WORK_STATUS + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
-                            strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
-                            strSql += " AND ([" + HrConstant.COLUMN.SABBATICAL_FROM_DATE + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_FROM_DATE);
+                            strSql += " AND [" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "] >= " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
+                            strSql += " AND YEAR([" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "]) = YEAR(" + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
+                            strSql += ") AND MONTH([" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "]) >= MONTH(" + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
+                            strSql += ") AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT);
+                            strSql += " AND [" + HrConstant.COLUMN.WORK_STATUS + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
+                            strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
+                            strSql += " AND ([" + HrConstant.COLUMN.SABBATICAL_FROM_DATE + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_FROM_DATE);
                             strSql += ")";
                             if (employeeFilter != string.Empty)
                             {
-                                strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_ID + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.EMPLOYEE_ID);
+                                strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_ID + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.EMPLOYEE_ID);
                             }
                             // The organization filter refers to HOME_NO without a table name. Here
                             // it is qualified with [Hr_Employee] so the column resolves inside
                             // this statement.
                             strSql += " AND " + GetOrganizationFilter().Replace(HrConstant.COLUMN.HOME_NO, "[Hr_Employee]." + HrConstant.COLUMN.HOME_NO);
                             strSql += "; SELECT * FROM [Hr_Employee] ORDER BY [" + HrConstant.COLUMN.EMPLOYEE_CODE + "]";
-                            objCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT, DbType.String, Hr_Employee_Accept_Status.Approved);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.WORK_STATUS, DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_TO_DATE, DbType.Date, currentDate);
-                            ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_FROM_DATE, DbType.Date, dteFirstDayOfYear);
+                            objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+                            GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT, DbType.String, Hr_Employee_Accept_Status.Approved);
+                            GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.WORK_STATUS, DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
+                            GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_TO_DATE, DbType.Date, currentDate);
+                            GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_FROM_DATE, DbType.Date, dteFirstDayOfYear);
                         }
                     }
                     catch
@@ -152,35 +152,35 @@ namespace GARRERIA.IIBusiness.HR
                         strSql = @"UPDATE [Hr_Employee] SET [" + HrConstant.COLUMN.EMPLOYEE_CYCLE + @"] = YEAR(GETDATE())
                                             WHERE [Day(OrgDate)] = DAY(OrgDate)
                                             AND [Month(OrgDate)] = MONTH(OrgDate) 
-                                            AND [" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "] >= " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
-                        strSql += " AND YEAR([" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "]) = YEAR(" + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
-                        strSql += ") AND MONTH([" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "]) >= MONTH(" + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
-                        strSql += ") AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT);
-                        strSql += " AND [" + HrConstant.COLUMN.WORK_STATUS + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
-                        strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
-                        strSql += " AND ([" + HrConstant.COLUMN.SABBATICAL_FROM_DATE + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.SABBATICAL_FROM_DATE);
+                                            AND [" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "] >= " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
+                        strSql += " AND YEAR([" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "]) = YEAR(" + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
+                        strSql += ") AND MONTH([" + HrConstant.COLUMN.SABBATICAL_TO_DATE + "]) >= MONTH(" + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_TO_DATE);
+                        strSql += ") AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT);
+                        strSql += " AND [" + HrConstant.COLUMN.WORK_STATUS + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
+                        strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_STATUS + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.WORK_STATUS);
+                        strSql += " AND ([" + HrConstant.COLUMN.SABBATICAL_FROM_DATE + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.SABBATICAL_FROM_DATE);
                         strSql += ")";
                         if (employeeFilter != string.Empty)
                         {
-                            strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_ID + "] = " + ((GARRERIAMainBase)GARRERIAMain).BuildParameterName(HrConstant.COLUMN.EMPLOYEE_ID);
+                            strSql += " AND [" + HrConstant.COLUMN.EMPLOYEE_ID + "] = " + GARRERIAMain.BuildParameterName(HrConstant.COLUMN.EMPLOYEE_ID);
                         }
                         strSql += " AND " + GetOrganizationFilter().Replace(HrConstant.COLUMN.HOME_NO, "[Hr_Employee]." + HrConstant.COLUMN.HOME_NO);
                         strSql += "; SELECT * FROM [Hr_Employee] ORDER BY [" + HrConstant.COLUMN.EMPLOYEE_CODE + "]";
-                        objCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(strSql);
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT, DbType.String, Hr_Employee_Accept_Status.Approved);
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.WORK_STATUS, DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_TO_DATE, DbType.Date, currentDate);
-                        ((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_FROM_DATE, DbType.Date, dteFirstDayOfYear);
+                        objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
+                        GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.EMPLOYEE_STATUS_ACCEPT, DbType.String, Hr_Employee_Accept_Status.Approved);
+                        GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.WORK_STATUS, DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
+                        GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_TO_DATE, DbType.Date, currentDate);
+                        GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.SABBATICAL_FROM_DATE, DbType.Date, dteFirstDayOfYear);
                     }
 					
 					// The employee-id parameter is added once here, after whichever command was
 					// built. Every version refers to it when employeeFilter is non-empty.
 					if(employeeFilter != string.Empty)
 					{
-						((GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(objCommand, HrConstant.COLUMN.EMPLOYEE_ID, DbType.String, employeeFilter );
+						GARRERIAMain.DbMain.AddInParameter(objCommand, HrConstant.COLUMN.EMPLOYEE_ID, DbType.String, employeeFilter );
 					}
 
-                    ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(objCommand, DataSet, HrConstant.TABLE.LIST_EM_2);
+                    GARRERIAMain.DbMain.LoadDataSet(objCommand, DataSet, HrConstant.TABLE.LIST_EM_2);
                     // The key is set after loading, because LoadDataSet creates the columns.
                     // Employee IDs must be unique in the result, or setting the key throws.
                     DataSet.Tables[HrConstant.TABLE.LIST_EM_2].PrimaryKey = new DataColumn[] { DataSet.Tables[HrConstant.TABLE.LIST_EM_2].Columns[HrConstant.COLUMN.EMPLOYEE_ID] };

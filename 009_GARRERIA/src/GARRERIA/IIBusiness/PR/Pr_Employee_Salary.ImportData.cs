@@ -211,7 +211,7 @@ namespace GARRERIA.IIBusiness.PR
                 return;
             // The imp_update_old system setting picks the mode. True only updates rows already
             // present. False updates or adds rows inside the startDate to endDate window.
-            bool updateExisted = Convert.ToBoolean(((GARRERIAMainBase)GARRERIAMain).SystemVars["imp_update_old"]);
+            bool updateExisted = Convert.ToBoolean(GARRERIAMain.SystemVars["imp_update_old"]);
             DateTime curDate = Functions.GetDateTimeServer(GARRERIAMain);
             List<DataRow> eListProcessed = new List<DataRow>();
             // The key is saved so it can be put back at the end, which keeps the table's key as it

@@ -83,7 +83,7 @@ namespace GARRERIA.IIBusiness.PR
                     {
                         if ((dr[dc.ColumnName] == DBNull.Value) || (dr[dc.ColumnName].ToString().Trim() == string.Empty))
                         {
-                            dr[dc.ColumnName] = ((GARRERIAMainBase)this.GARRERIAMain).DayStartOfFirstYear;
+                            dr[dc.ColumnName] = this.GARRERIAMain.DayStartOfFirstYear;
                         }
                         else
                         {
@@ -101,7 +101,7 @@ namespace GARRERIA.IIBusiness.PR
                     {
                         if ((dr[dc.ColumnName] == DBNull.Value) || (dr[dc.ColumnName].ToString().Trim() == string.Empty))
                         {
-                            dr[dc.ColumnName] = ((GARRERIAMainBase)this.GARRERIAMain).DayStartOfFirstYear;
+                            dr[dc.ColumnName] = this.GARRERIAMain.DayStartOfFirstYear;
                         }
                         else
                         {
