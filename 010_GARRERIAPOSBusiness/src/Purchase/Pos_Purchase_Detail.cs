@@ -26,56 +26,56 @@ namespace GARRERIA.POSBusiness.Purchase
             // Replaces any earlier list so repeated calls do not duplicate fields.
             base.FieldCollection = new List<FieldInfo>();
             // PR_KEY is the only field flagged as the key; FR_KEY links the line to its document.
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "AMOUNT", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "AMOUNT_ORIG", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "COG_AMOUNT", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "COG_AMOUNT_ORIG", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "COG_UNIT_PRICE", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "COG_UNIT_PRICE_ORIG", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "DESCRIPTION", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "DISCOUNT_AMOUNT", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "DISCOUNT_AMOUNT_ORIG", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "DISCOUNT_RATE", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "EXPIRED_DATE", DbType.Date, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "EXPIRED_TERM", DbType.Int32, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "WAREHOUSE_ID", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "PRICE_LEVEL_ID", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ITEM_OP_ID", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ITEM_STATUS_ID", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ITEM_GRADE_ID", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.Guid, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "ITEM_ID", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "LIST_ORDER", DbType.Int32, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "LOT_NO", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "LUX_TAX_AMOUNT", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "LUX_TAX_AMOUNT_ORIG", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "LUX_TAX_RATE", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "MANU_DATE", DbType.Date, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "PURCHASE_COST", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "PURCHASE_COST_ORIG", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PR_KEY", DbType.Guid, true));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "AMOUNT", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "AMOUNT_ORIG", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COG_AMOUNT", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COG_AMOUNT_ORIG", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COG_UNIT_PRICE", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "COG_UNIT_PRICE_ORIG", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DESCRIPTION", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DISCOUNT_AMOUNT", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DISCOUNT_AMOUNT_ORIG", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "DISCOUNT_RATE", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EXPIRED_DATE", DbType.Date, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EXPIRED_TERM", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WAREHOUSE_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PRICE_LEVEL_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_OP_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_STATUS_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_GRADE_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.Guid, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ITEM_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LIST_ORDER", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LOT_NO", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LUX_TAX_AMOUNT", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LUX_TAX_AMOUNT_ORIG", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "LUX_TAX_RATE", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MANU_DATE", DbType.Date, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PURCHASE_COST", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "PURCHASE_COST_ORIG", DbType.Currency, false));
             // Quantities are declared as Currency so they keep the same fixed decimal scale as
             // amounts.
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "QUANTITY", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "QUANTITY_EXTRA", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "QUANTITY_WH", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "TOTAL_AMOUNT", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "TOTAL_AMOUNT_ORIG", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "UNIT_ID", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "UNIT_ID_WH", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "UNIT_ID_EXTRA", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "UNIT_PRICE", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "FIXED_UNIT_PRICE", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "FIXED_AMOUNT", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "UNIT_PRICE_ORIG", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "UNIT_PRICE_WH", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "VAT_INCOME_AMOUNT", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "VAT_INCOME_AMOUNT_ORIG", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "VAT_TAX_AMOUNT", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "VAT_TAX_AMOUNT_ORIG", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "VAT_TAX_ID", DbType.String, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "VAT_TAX_RATE", DbType.Currency, false));
-            base.FieldCollection.Add(((GARRERIAMainBase)base.GARRERIAMain).FieldManager.GetFieldInfo(base.TableName, "WARRANTY_PERIOD", DbType.Int32, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "QUANTITY", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "QUANTITY_EXTRA", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "QUANTITY_WH", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TOTAL_AMOUNT", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "TOTAL_AMOUNT_ORIG", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT_ID_WH", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT_ID_EXTRA", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT_PRICE", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FIXED_UNIT_PRICE", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FIXED_AMOUNT", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT_PRICE_ORIG", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UNIT_PRICE_WH", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "VAT_INCOME_AMOUNT", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "VAT_INCOME_AMOUNT_ORIG", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "VAT_TAX_AMOUNT", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "VAT_TAX_AMOUNT_ORIG", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "VAT_TAX_ID", DbType.String, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "VAT_TAX_RATE", DbType.Currency, false));
+            base.FieldCollection.Add(base.GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "WARRANTY_PERIOD", DbType.Int32, false));
             // These three columns come from the item table, not from the detail table, so they are
             // excluded from the fields written back on save.
             base.ExcludedFieldList = "UNIT_ID_WH,UNIT_ID_EXTRA,WARRANTY_PERIOD";
@@ -88,7 +88,7 @@ namespace GARRERIA.POSBusiness.Purchase
             // load with those columns null.
             string cmdText = "select " + base.TableNameOrig + ".*, DM_ITEM.UNIT_ID AS UNIT_ID_WH, DM_ITEM.UNIT_ID_EXTRA, DM_ITEM.WARRANTY_PERIOD "
 										+ " from " + base.TableNameOrig + " LEFT JOIN DM_ITEM ON " + base.TableNameOrig + ".ITEM_ID=DM_ITEM.ITEM_ID";
-            var sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);            
+            var sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);            
             this.LoadDataByCommand(sqlStringCommand);
         }
         public override void LoadEmptyData()
@@ -98,7 +98,7 @@ namespace GARRERIA.POSBusiness.Purchase
             string cmdText = "select " + base.TableNameOrig + ".*, DM_ITEM.UNIT_ID AS UNIT_ID_WH, DM_ITEM.UNIT_ID_EXTRA, DM_ITEM.WARRANTY_PERIOD "
 										+ " from " + base.TableNameOrig + " LEFT JOIN DM_ITEM ON " + base.TableNameOrig + ".ITEM_ID=DM_ITEM.ITEM_ID"
 										+ " where 1=0";
-            var sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);
+            var sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
             this.LoadDataByCommand(sqlStringCommand);
         }
         public override void LoadDataByID(object idvalue)
@@ -107,9 +107,9 @@ namespace GARRERIA.POSBusiness.Purchase
             // concatenated into the SQL.
             string cmdText = "select " + base.TableNameOrig + ".*, DM_ITEM.UNIT_ID AS UNIT_ID_WH, DM_ITEM.UNIT_ID_EXTRA, DM_ITEM.WARRANTY_PERIOD "
 								+ " from " + base.TableNameOrig + " LEFT JOIN DM_ITEM ON " + base.TableNameOrig + ".ITEM_ID=DM_ITEM.ITEM_ID"
-								+ " where " + base.IdField + "=" + ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(base.IdField);
-            var sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, base.IdField, base.IdFieldType, idvalue);
+								+ " where " + base.IdField + "=" + base.GARRERIAMain.BuildParameterName(base.IdField);
+            var sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, base.IdField, base.IdFieldType, idvalue);
             this.LoadDataByCommand(sqlStringCommand);
         }
         public override void LoadDataByFrkey(object fr_key)
@@ -117,9 +117,9 @@ namespace GARRERIA.POSBusiness.Purchase
             // Loads every line belonging to one purchase document, matched through its parent key.
             string cmdText = "select " + base.TableNameOrig + ".*, DM_ITEM.UNIT_ID AS UNIT_ID_WH, DM_ITEM.UNIT_ID_EXTRA, DM_ITEM.WARRANTY_PERIOD "
 							+ " from " + base.TableNameOrig + " LEFT JOIN DM_ITEM ON " + base.TableNameOrig + ".ITEM_ID=DM_ITEM.ITEM_ID"
-							+ " where fr_key=" + ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("fr_key");
-            var sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "fr_key", DbType.Guid, fr_key);
+							+ " where fr_key=" + base.GARRERIAMain.BuildParameterName("fr_key");
+            var sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(cmdText);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "fr_key", DbType.Guid, fr_key);
             this.LoadDataByCommand(sqlStringCommand);
         }
 
@@ -149,7 +149,7 @@ namespace GARRERIA.POSBusiness.Purchase
                     // Item codes are checked through IsValidID with the unloaded item list and a
                     // "1=1" filter, unlike the other codes, which are looked up by primary key
                     // with Rows.Find in lists already loaded.
-                    if (dataRow["ITEM_ID"].ToString().Trim() != string.Empty && !((GARRERIAMainBase)base.GARRERIAMain).TableManager.IsValidID(this.mPos_PurchaseManager.GetDmNoLoad("DM_ITEM"), "DM_ITEM", "1=1", dataRow["ITEM_ID"].ToString()))
+                    if (dataRow["ITEM_ID"].ToString().Trim() != string.Empty && !base.GARRERIAMain.TableManager.IsValidID(this.mPos_PurchaseManager.GetDmNoLoad("DM_ITEM"), "DM_ITEM", "1=1", dataRow["ITEM_ID"].ToString()))
                     {
                         throw new GARRERIAException((Exception)null, "MSG_INVALID_ITEM_ID", this.TableName, "ITEM_ID", num);
                     }
