@@ -131,7 +131,7 @@ namespace GARRERIA.POSUI.Purchase
 
                 // The unit ID is replaced by its display name only in the report copy, so the
                 // manager's own detail table keeps the ID.
-                row["UNIT_ID"] = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetRowValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID"].ToString());
+                row["UNIT_ID"] = base.GARRERIAMain.TableManager.GetRowValue(base.ManagerBase.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID"].ToString());
 
                 detail.Rows.Add(row);
             }
@@ -191,8 +191,8 @@ namespace GARRERIA.POSUI.Purchase
         {
             // Both system variables are unboxed straight to int, so this throws if either one is
             // stored as any other type.
-            int decimal_amount = (int)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(@"DECIMAL_AMOUNT");
-            int decimal_amount_orig = (int)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar(@"DECIMAL_AMOUNT_ORIG");
+            int decimal_amount = (int)base.GARRERIAMain.SystemVars.GetSystemVar(@"DECIMAL_AMOUNT");
+            int decimal_amount_orig = (int)base.GARRERIAMain.SystemVars.GetSystemVar(@"DECIMAL_AMOUNT_ORIG");
 
             Pos_PurchaseManager manager = (Pos_PurchaseManager)base.ManagerBase;
             // This lookup runs on every GetParameter call, whatever the parameter is. Rows[0]
@@ -203,17 +203,17 @@ namespace GARRERIA.POSUI.Purchase
             switch (paraname)
             {
                 case "COMPANY_NAME":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
                 case "COMPANY_ADDRESS":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
                 case "COMPANY_FAX":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("FAX").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
                 case "COMPANY_TAX_FILE_NUMBER":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
                 case "ORGANIZATION_ID":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
+                    return base.GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 case "TRAN_NO":
                     return ((Pos_Purchase)base.ManagerBase.ObjectList[0]).DataTable.Rows[0]["TRAN_NO"].ToString();
                 case "REFERENCE_NO":
@@ -247,7 +247,7 @@ namespace GARRERIA.POSUI.Purchase
                 case "PR_DETAIL_NAME":
                     return ((Pos_Purchase)base.ManagerBase.ObjectList[0]).DataTable.Rows[0]["PR_DETAIL_NAME"].ToString();
                 case "WAREHOUSE_NAME":
-                    return ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetRowValue(manager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((Pos_Purchase)manager.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
+                    return base.GARRERIAMain.TableManager.GetRowValue(manager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", ((Pos_Purchase)manager.ObjectList[0]).DataTable.Rows[0]["WAREHOUSE_ID"].ToString());
                 case "TRAN_DATE":
                     // The direct DateTime cast throws if TRAN_DATE is DBNull.
                     return GARRERIA.Base.Utilities.Functions.ConvertDateToString((DateTime)manager.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"]);
@@ -259,14 +259,14 @@ namespace GARRERIA.POSUI.Purchase
                     // The day and month are padded to two digits, while the year is not. For 5
                     // March 2024 this gives the MSG_DAY text, then "05", the MSG_MONTH text, "03",
                     // the MSG_YEAR text and "2024", separated by spaces.
-                    return ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MSG_DAY") + " " + tran_date.Day.ToString().PadLeft(2, '0') + " " +
-                    ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MSG_MONTH") + " " + tran_date.Month.ToString().PadLeft(2, '0') + " " +
-                    ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MSG_YEAR") + " " + tran_date.Year.ToString();
+                    return base.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + tran_date.Day.ToString().PadLeft(2, '0') + " " +
+                    base.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + tran_date.Month.ToString().PadLeft(2, '0') + " " +
+                    base.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + tran_date.Year.ToString();
                 case "STRING_VAT_TRAN_DATE":
                     DateTime vat_tran_date = (DateTime)manager.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
-                    return ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MSG_DAY") + " " + vat_tran_date.Day.ToString().PadLeft(2, '0') + " " +
-                    ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MSG_MONTH") + " " + vat_tran_date.Month.ToString().PadLeft(2, '0') + " " +
-                    ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize("MSG_YEAR") + " " + vat_tran_date.Year.ToString();
+                    return base.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + vat_tran_date.Day.ToString().PadLeft(2, '0') + " " +
+                    base.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + vat_tran_date.Month.ToString().PadLeft(2, '0') + " " +
+                    base.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + vat_tran_date.Year.ToString();
                 case "COMMENTS":
                     return ((GARRERIA.AccBusiness.Purchase.Purchase)manager.ObjectList[0]).DataTable.Rows[0]["COMMENTS"].ToString();
                 case "CURRENCY_ID":
@@ -290,44 +290,44 @@ namespace GARRERIA.POSUI.Purchase
                     // Amounts in words use the main currency with DECIMAL_AMOUNT. The ORIG
                     // variants use the document's CURRENCY_ID with DECIMAL_AMOUNT_ORIG. The EXTRA
                     // variants use the second currency, also with DECIMAL_AMOUNT_ORIG.
-                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("AMOUNT"), ((GARRERIAMainBase)base.GARRERIAMain).MainCurrency, decimal_amount);
+                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("AMOUNT"), base.GARRERIAMain.MainCurrency, decimal_amount);
                 case "STRING_AMOUNT_ORIG":
                     return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("AMOUNT_ORIG"), manager.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), decimal_amount_orig);
                 case "STRING_AMOUNT_EXTRA":
-                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("AMOUNT_EXTRA"), ((GARRERIAMainBase)base.GARRERIAMain).SecondCurrency, decimal_amount_orig);
+                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("AMOUNT_EXTRA"), base.GARRERIAMain.SecondCurrency, decimal_amount_orig);
                 case "STRING_FIXED_AMOUNT":
-                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("FIXED_AMOUNT"), ((GARRERIAMainBase)base.GARRERIAMain).MainCurrency, decimal_amount);
+                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("FIXED_AMOUNT"), base.GARRERIAMain.MainCurrency, decimal_amount);
                 case "STRING_COG_AMOUNT":
-                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("COG_AMOUNT"), ((GARRERIAMainBase)base.GARRERIAMain).MainCurrency, decimal_amount);
+                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("COG_AMOUNT"), base.GARRERIAMain.MainCurrency, decimal_amount);
                 case "STRING_COG_AMOUNT_ORIG":
                     return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("COG_AMOUNT_ORIG"), manager.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), decimal_amount_orig);
                 case "STRING_COG_AMOUNT_EXTRA":
-                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("COG_AMOUNT_EXTRA"), ((GARRERIAMainBase)base.GARRERIAMain).SecondCurrency, decimal_amount_orig);
+                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("COG_AMOUNT_EXTRA"), base.GARRERIAMain.SecondCurrency, decimal_amount_orig);
                 case "STRING_TOTAL_AMOUNT":
-                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("TOTAL_AMOUNT"), ((GARRERIAMainBase)base.GARRERIAMain).MainCurrency, decimal_amount);
+                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("TOTAL_AMOUNT"), base.GARRERIAMain.MainCurrency, decimal_amount);
                 case "STRING_TOTAL_AMOUNT_ORIG":
                     return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("TOTAL_AMOUNT_ORIG"), manager.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), decimal_amount_orig);
                 case "STRING_TOTAL_AMOUNT_EXTRA":
-                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("TOTAL_AMOUNT_EXTRA"), ((GARRERIAMainBase)base.GARRERIAMain).SecondCurrency, decimal_amount_orig);
+                    return new GARRERIAReadNumberVN().DocRenbevan(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("TOTAL_AMOUNT_EXTRA"), base.GARRERIAMain.SecondCurrency, decimal_amount_orig);
                 case "STRING_AMOUNT_EN":
                     // The English wording takes a double, so the decimal sum is converted first.
-                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("AMOUNT")), ((GARRERIAMainBase)base.GARRERIAMain).MainCurrency);
+                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("AMOUNT")), base.GARRERIAMain.MainCurrency);
                 case "STRING_AMOUNT_ORIG_EN":
                     return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("AMOUNT_ORIG")), ((GARRERIA.AccBusiness.Purchase.Purchase)manager.ObjectList[0]).DataTable.Rows[0]["CURRENCY_ID"].ToString());
                 case "STRING_AMOUNT_EXTRA_EN":
-                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("AMOUNT_EXTRA")), ((GARRERIAMainBase)base.GARRERIAMain).SecondCurrency);
+                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("AMOUNT_EXTRA")), base.GARRERIAMain.SecondCurrency);
                 case "STRING_COG_AMOUNT_EN":
-                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("COG_AMOUNT")), ((GARRERIAMainBase)base.GARRERIAMain).MainCurrency);
+                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("COG_AMOUNT")), base.GARRERIAMain.MainCurrency);
                 case "STRING_COG_AMOUNT_ORIG_EN":
                     return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("COG_AMOUNT_ORIG")), ((GARRERIA.AccBusiness.Purchase.Purchase)manager.ObjectList[0]).DataTable.Rows[0]["CURRENCY_ID"].ToString());
                 case "STRING_COG_AMOUNT_EXTRA_EN":
-                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("COG_AMOUNT_EXTRA")), ((GARRERIAMainBase)base.GARRERIAMain).SecondCurrency);
+                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("COG_AMOUNT_EXTRA")), base.GARRERIAMain.SecondCurrency);
                 case "STRING_TOTAL_AMOUNT_EN":
-                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("TOTAL_AMOUNT")), ((GARRERIAMainBase)base.GARRERIAMain).MainCurrency);
+                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("TOTAL_AMOUNT")), base.GARRERIAMain.MainCurrency);
                 case "STRING_TOTAL_AMOUNT_ORIG_EN":
                     return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("TOTAL_AMOUNT_ORIG")), ((GARRERIA.AccBusiness.Purchase.Purchase)manager.ObjectList[0]).DataTable.Rows[0]["CURRENCY_ID"].ToString());
                 case "STRING_TOTAL_AMOUNT_EXTRA_EN":
-                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("TOTAL_AMOUNT_EXTRA")), ((GARRERIAMainBase)base.GARRERIAMain).SecondCurrency);
+                    return GARRERIAReadNumber.changeCurrencyToWords(Convert.ToDouble(((Pos_Purchase_Detail)manager.ObjectList[1]).SumColumn("TOTAL_AMOUNT_EXTRA")), base.GARRERIAMain.SecondCurrency);
                 case "ATTACHED_DOCUMENTS":
                     return mAttachments;
                 // Any name not handled above prints as an empty field.

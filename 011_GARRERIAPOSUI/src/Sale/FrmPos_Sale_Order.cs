@@ -116,7 +116,7 @@ namespace GARRERIA.POSUI.Sale
 
             this.SetControls();
             
-			if (((GARRERIAMainBase)base.GARRERIAMain).IsMultiOrganization)
+			if (base.GARRERIAMain.IsMultiOrganization)
 			{
 				base.FocusControl = this.txtOrganization_Id;
 			}
@@ -126,13 +126,13 @@ namespace GARRERIA.POSUI.Sale
 			}
 			// NEW_RECORD_ON_LOAD takes precedence. LAST_RECORD_ON_LOAD is consulted only when it
 			// is false. If both are false the form opens with no record moved to.
-			if ((bool)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
+			if ((bool)base.GARRERIAMain.SystemVars.GetSystemVar("NEW_RECORD_ON_LOAD"))
 			{
 				this.NewRecord();
 			}
 			else
 			{
-				if ((bool)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
+				if ((bool)base.GARRERIAMain.SystemVars.GetSystemVar("LAST_RECORD_ON_LOAD"))
 				{
 					this.NextRecord();
 				}
@@ -163,7 +163,7 @@ namespace GARRERIA.POSUI.Sale
 			base.Mode = DataMode.READ;
 			this.LayoutItems();
 
-            if (((GARRERIAMainBase)base.GARRERIAMain).IsMultiOrganization)
+            if (base.GARRERIAMain.IsMultiOrganization)
 			{
 				this.FocusControl = this.txtOrganization_Id;
 			}
@@ -212,7 +212,7 @@ namespace GARRERIA.POSUI.Sale
 			base.LoadLayout();
 			base.Mode = DataMode.NEW;
 			this.LayoutItems();
-			if (((GARRERIAMainBase)base.GARRERIAMain).IsMultiOrganization)
+			if (base.GARRERIAMain.IsMultiOrganization)
 			{
 				this.FocusControl = this.txtOrganization_Id;
 			}
