@@ -79,20 +79,20 @@ public class FrmGroup : FrmBaseForm
     {
         // Report_ID goes in as a bound parameter rather than as part of the SQL text. Ordering by
         // Table_Column_ID gives every level the same item order.
-        string sqlStatement = "Select * From Table_GroupField Where Report_ID = " + ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName("Report_ID") + " Order By Table_Column_ID";
+        string sqlStatement = "Select * From Table_GroupField Where Report_ID = " + base.GARRERIAMain.BuildParameterName("Report_ID") + " Order By Table_Column_ID";
         DataTable groupFieldTable = null;
-        System.Data.Common.DbCommand sqlStringCommand = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlStatement);
-        ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "Report_ID", DbType.Object, report.Report_ID);
-        groupFieldTable = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(sqlStringCommand, "HistoryFoundGroupField");
+        System.Data.Common.DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlStatement);
+        base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Report_ID", DbType.Object, report.Report_ID);
+        groupFieldTable = base.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, "HistoryFoundGroupField");
         // Each row is added to all five field combos in the same order, so one index means the
         // same field at every level.
         foreach (DataRow groupFieldRow in groupFieldTable.Rows)
         {
-            int group1Index = cmbGroup1.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
-            int group2Index = cmbGroup2.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
-            int group3Index = cmbGroup3.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
-            int group4Index = cmbGroup4.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
-            int group5Index = cmbGroup5.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
+            int group1Index = cmbGroup1.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), base.GARRERIAMain.ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
+            int group2Index = cmbGroup2.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), base.GARRERIAMain.ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
+            int group3Index = cmbGroup3.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), base.GARRERIAMain.ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
+            int group4Index = cmbGroup4.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), base.GARRERIAMain.ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
+            int group5Index = cmbGroup5.ComboBox.Properties.Items.Add(new ObjectInfo(groupFieldRow["Table_Column_ID"].ToString(), base.GARRERIAMain.ResourceManager.GetFieldDisplayName(report.Report_ID, groupFieldRow["Table_Column_ID"])));
         }
         // An empty Group_Field entry means the level is off. A non-empty ID that matches no item
         // leaves the box checked with nothing selected, and SaveValue will then store an empty
@@ -181,7 +181,7 @@ public class FrmGroup : FrmBaseForm
         // cleared once the combos are filled.
         Functions.ClearTable(groupFieldTable);
         string sqlStatement2 = "Select * From [Table] Order By Table_ID";
-        DataTable lookupTableList = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlStatement2), "Table");
+        DataTable lookupTableList = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlStatement2), "Table");
         // A leading empty item lets an empty Group_Table entry match index 0, so "no lookup table"
         // is a selectable choice.
         Category_001_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(string.Empty, string.Empty));
@@ -191,11 +191,11 @@ public class FrmGroup : FrmBaseForm
         Category_005_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(string.Empty, string.Empty));
         foreach (DataRow lookupTableRow in lookupTableList.Rows)
         {
-            int table1Index = Category_001_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
-            int table2Index = Category_002_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
-            int table3Index = Category_003_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
-            int table4Index = Category_004_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
-            int table5Index = Category_005_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), ((GARRERIAMainBase)base.GARRERIAMain).TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
+            int table1Index = Category_001_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), base.GARRERIAMain.TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
+            int table2Index = Category_002_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), base.GARRERIAMain.TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
+            int table3Index = Category_003_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), base.GARRERIAMain.TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
+            int table4Index = Category_004_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), base.GARRERIAMain.TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
+            int table5Index = Category_005_Con_2.ComboBox.Properties.Items.Add(new ObjectInfo(lookupTableRow["Table_ID"].ToString(), base.GARRERIAMain.TableManager.GetTableMessage(lookupTableRow["Table_ID"].ToString())));
         }
         // The table selection is restored whether or not the level's check box is on. If nothing
         // matches, the combo keeps its prior selection.

@@ -55,38 +55,38 @@ namespace GARRERIA.ReportBase
             this.chkListForm.Items.Clear();
             string mXMLFile = "NEWFORM";
             string mListQry = xmlQry.GetListID("SELECT_NEW_FORM", mXMLFile, "TEC");
-            if (((GARRERIAMainBase)this.GARRERIAMain).Language == Language.VN)
+            if (this.GARRERIAMain.Language == Language.VN)
             {
                 dtReport = xmlQry.GetDataTableByQuery(xmlQry.GetSqlCommandXml("GET_NEW_REPORT_VN", mListQry, "DATA"));
                 foreach (DataRow r in dtReport.Rows)
                     this.chkListForm.Items.Add(r["FORM"].ToString().Remove(r["FORM"].ToString().Length - ("NEWFORM").Length), r["TITLE"].ToString());
             }
-            if (((GARRERIAMainBase)this.GARRERIAMain).Language == Language.EN)
+            if (this.GARRERIAMain.Language == Language.EN)
             {
                 dtReport = xmlQry.GetDataTableByQuery(xmlQry.GetSqlCommandXml("GET_NEW_REPORT_EN", mListQry, "DATA"));
                 
                 foreach (DataRow r in dtReport.Rows)
                     this.chkListForm.Items.Add(r["FORM"].ToString().Remove(r["FORM"].ToString().Length - ("_VN").Length), r["TITLE"].ToString());
             }
-            if (((GARRERIAMainBase)this.GARRERIAMain).Language == Language.JP)
+            if (this.GARRERIAMain.Language == Language.JP)
             {
                 dtReport = xmlQry.GetDataTableByQuery(xmlQry.GetSqlCommandXml("GET_NEW_REPORT_JP", mListQry, "DATA"));
                 foreach (DataRow r in dtReport.Rows)
                     this.chkListForm.Items.Add(r["FORM"].ToString().Remove(r["FORM"].ToString().Length - ("_JP").Length), r["TITLE"].ToString());
             }
-            if (((GARRERIAMainBase)this.GARRERIAMain).Language == Language.LAOS)
+            if (this.GARRERIAMain.Language == Language.LAOS)
             {
                 dtReport = xmlQry.GetDataTableByQuery(xmlQry.GetSqlCommandXml("GET_NEW_REPORT_LA", mListQry, "DATA"));
                 foreach (DataRow r in dtReport.Rows)
                     this.chkListForm.Items.Add(r["FORM"].ToString().Remove(r["FORM"].ToString().Length - ("_LA").Length), r["TITLE"].ToString());
             }
-            if (((GARRERIAMainBase)this.GARRERIAMain).Language == Language.KR)
+            if (this.GARRERIAMain.Language == Language.KR)
             {
                 dtReport = xmlQry.GetDataTableByQuery(xmlQry.GetSqlCommandXml("GET_NEW_REPORT_KR", mListQry, "DATA"));
                 foreach (DataRow r in dtReport.Rows)
                     this.chkListForm.Items.Add(r["FORM"].ToString().Remove(r["FORM"].ToString().Length - ("_KR").Length), r["TITLE"].ToString());
             }
-            if (((GARRERIAMainBase)this.GARRERIAMain).Language == Language.CN)
+            if (this.GARRERIAMain.Language == Language.CN)
             {
                 dtReport = xmlQry.GetDataTableByQuery(xmlQry.GetSqlCommandXml("GET_NEW_REPORT_CN", mListQry, "DATA"));
                 foreach (DataRow r in dtReport.Rows)
@@ -95,7 +95,7 @@ namespace GARRERIA.ReportBase
         }
         private void btnOpenFile_Click(object sender, EventArgs e)
         {
-            dlgOpen.Title = ((GARRERIAMainBase)GARRERIAMain).MsgManager.Localize("RECEIVE_TITLE");
+            dlgOpen.Title = GARRERIAMain.MsgManager.Localize("RECEIVE_TITLE");
             DialogResult res = this.dlgOpen.ShowDialog();
         }
 
@@ -112,8 +112,8 @@ namespace GARRERIA.ReportBase
 
                 CopyData();
                 GARRERIAMainForm.ApplicationMainWindow.LoadReportButton();
-                ((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.Reload();
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_RESULT"));
+                this.GARRERIAMain.ResourceManager.Reload();
+                GARRERIAMessageBox.ShowInfoMessage(this.GARRERIAMain.MsgManager.Localize("MSG_RESULT"));
                 this.Close();
             }
             catch (GARRERIAException ex)
@@ -155,55 +155,55 @@ namespace GARRERIA.ReportBase
                                         "SQL_PART_4", mForm, "SQL_PART_5", mForm, "SQL_PART_6", mForm, "SQL_PART_7", mForm,
                                         "SQL_PART_8", mForm, "SQL_PART_9", mForm, "SQL_PART_10", mForm, "SQL_PART_11"};
             strSQL = string.Concat(str);
-            int res = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL));
+            int res = this.GARRERIAMain.DbMain.ExecuteNonQuery(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL));
 
             string[] str2 = new string[]{"SQL_FORM_2", mForm, "SQL_PART_1", mForm, "SQL_PART_2", mForm, "SQL_PART_3", mForm,
                                          "SQL_PART_4", mForm, "SQL_PART_5", mForm, "SQL_PART_6", mForm, "SQL_PART_7", mForm,
                                          "SQL_PART_8", mForm, "SQL_PART_9", mForm, "SQL_PART_10", mForm, "SQL_PART_11"};
             strSQL = string.Concat(str2);
-            int res2 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL));
+            int res2 = this.GARRERIAMain.DbMain.ExecuteNonQuery(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL));
 
             string[] str3 = new string[]{"SQL_FORM_3", mForm, "SQL_PART_1", mForm, "SQL_PART_2", mForm, "SQL_PART_3", mForm,
                                          "SQL_PART_4", mForm, "SQL_PART_5", mForm, "SQL_PART_6", mForm, "SQL_PART_7", mForm,
                                          "SQL_PART_8", mForm, "SQL_PART_9", mForm, "SQL_PART_10", mForm, "SQL_PART_11"};
             strSQL = string.Concat(str3);
-            int res3 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL));
+            int res3 = this.GARRERIAMain.DbMain.ExecuteNonQuery(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL));
 
             string[] str4 = new string[]{"SQL_FORM_4", mForm, "SQL_PART_1", mForm, "SQL_PART_2", mForm, "SQL_PART_3", mForm,
                                          "SQL_PART_4", mForm, "SQL_PART_5", mForm, "SQL_PART_6", mForm, "SQL_PART_7", mForm,
                                          "SQL_PART_8", mForm, "SQL_PART_9", mForm, "SQL_PART_10", mForm, "SQL_PART_11"};
             strSQL = string.Concat(str4);
-            int res4 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL));
+            int res4 = this.GARRERIAMain.DbMain.ExecuteNonQuery(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL));
 
             string[] str5 = new string[]{"SQL_FORM_5", mForm, "SQL_PART_1", mForm, "SQL_PART_2", mForm, "SQL_PART_3", mForm,
                                          "SQL_PART_4", mForm, "SQL_PART_5", mForm, "SQL_PART_6", mForm, "SQL_PART_7", mForm,
                                          "SQL_PART_8", mForm, "SQL_PART_9", mForm, "SQL_PART_10", mForm, "SQL_PART_11"};
             strSQL = string.Concat(str5);
-            int res5 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL));
+            int res5 = this.GARRERIAMain.DbMain.ExecuteNonQuery(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL));
 
             string[] str6 = new string[]{"SQL_FORM_6", mForm, "SQL_PART_1", mForm, "SQL_PART_2", mForm, "SQL_PART_3", mForm,
                                          "SQL_PART_4", mForm, "SQL_PART_5", mForm, "SQL_PART_6", mForm, "SQL_PART_7", mForm,
                                          "SQL_PART_8", mForm, "SQL_PART_9", mForm, "SQL_PART_10", mForm, "SQL_PART_11"};
             strSQL = string.Concat(str6);
-            int res6 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL));
+            int res6 = this.GARRERIAMain.DbMain.ExecuteNonQuery(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL));
 
             strSQL = "SQL_FORM_7" + mForm + "SQL_END";
-            int res7 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL));
+            int res7 = this.GARRERIAMain.DbMain.ExecuteNonQuery(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL));
 
             strSQL = "SQL_FORM_8" + mForm + "SQL_END";
-            int res8 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL));
+            int res8 = this.GARRERIAMain.DbMain.ExecuteNonQuery(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL));
 
             strSQL = "SQL_FORM_9";
-            int res9 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL));
+            int res9 = this.GARRERIAMain.DbMain.ExecuteNonQuery(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL));
 
             strSQL = "SQL_FORM_10";
-            int res10 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL));
+            int res10 = this.GARRERIAMain.DbMain.ExecuteNonQuery(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL));
 
             strSQL = "SQL_FORM_11";
-            int res11 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL));
+            int res11 = this.GARRERIAMain.DbMain.ExecuteNonQuery(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL));
 
             strSQL = "SQL_FORM_12";
-            int res12 = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.ExecuteNonQuery(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL));
+            int res12 = this.GARRERIAMain.DbMain.ExecuteNonQuery(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL));
         }
 
 
@@ -215,7 +215,7 @@ namespace GARRERIA.ReportBase
             string strQry = "SQL_SELECT" + mTableName + "SQL_WHERE_NONE";
 
             DataSet ds = new DataSet();
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strQry), ds, mTableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(strQry), ds, mTableName);
             DataTable mTab = ds.Tables[mTableName];
 
             foreach (DataRow drMain in dtTemp.Rows)
@@ -258,7 +258,7 @@ namespace GARRERIA.ReportBase
 
                 mTab.Rows.Add(nrow);
             }
-            int mCount = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.UpdateDataSet(ds, mTableName, ((GARRERIAMainBase)this.GARRERIAMain).DbMain.CreateInsertCommand(mTableName, mTab), null, null, UpdateBehavior.Continue);
+            int mCount = this.GARRERIAMain.DbMain.UpdateDataSet(ds, mTableName, this.GARRERIAMain.DbMain.CreateInsertCommand(mTableName, mTab), null, null, UpdateBehavior.Continue);
             ds.AcceptChanges();
             dtTemp.Clear();
         }
@@ -276,11 +276,11 @@ namespace GARRERIA.ReportBase
             string strQry = "SQL_SELECT" + mTableName + "SQL_WHERE_NONE";
 
             DataSet ds = new DataSet();
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strQry), ds, mTableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(strQry), ds, mTableName);
             DataTable mTab = ds.Tables[mTableName];
 
             strQry = "SQL_SELECT_CHILD_TABLE";
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strQry), ds, "REPORT_TABLE_5");
+            this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(strQry), ds, "REPORT_TABLE_5");
             DataTable mTabChild = ds.Tables["REPORT_TABLE_5"];
 
             foreach (DataRow drMain in dtTemp.Rows)
@@ -302,10 +302,10 @@ namespace GARRERIA.ReportBase
                     }
                 }
             }
-            int mCount = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.UpdateDataSet(ds, mTableName, ((GARRERIAMainBase)this.GARRERIAMain).DbMain.CreateInsertCommand(mTableName, mTab), null, null, UpdateBehavior.Continue);
+            int mCount = this.GARRERIAMain.DbMain.UpdateDataSet(ds, mTableName, this.GARRERIAMain.DbMain.CreateInsertCommand(mTableName, mTab), null, null, UpdateBehavior.Continue);
 
-            mCount = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.UpdateDataSet(ds, "REPORT_TABLE_5"
-                                                    , ((GARRERIAMainBase)this.GARRERIAMain).DbMain.CreateInsertCommand("REPORT_TABLE_5", mTabChild), null, null, UpdateBehavior.Continue);
+            mCount = this.GARRERIAMain.DbMain.UpdateDataSet(ds, "REPORT_TABLE_5"
+                                                    , this.GARRERIAMain.DbMain.CreateInsertCommand("REPORT_TABLE_5", mTabChild), null, null, UpdateBehavior.Continue);
             ds.AcceptChanges();
             dtTemp.Clear();
         }
@@ -329,7 +329,7 @@ namespace GARRERIA.ReportBase
             try
             {
                 if (!File.Exists(dlgOpen.FileName))
-                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("MSG_FILE_NO_RECEIVE"));
+                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.MsgManager.Localize("MSG_FILE_NO_RECEIVE"));
                 else
                     this.txtFile.Textbox.Text = dlgOpen.FileName;
 
@@ -354,7 +354,7 @@ namespace GARRERIA.ReportBase
                 string mListID2 = "";
 
                 DataSet ds = new DataSet();
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(strSQL), ds, mTablename);
+                this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL), ds, mTablename);
 
                 DataTable mTab = ds.Tables[mTablename];
                 mTab.PrimaryKey = new DataColumn[] { mTab.Columns["FORM_NO"] };
@@ -403,8 +403,8 @@ namespace GARRERIA.ReportBase
                     }
                 }
 
-                int res = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.UpdateDataSet(ds, mTablename,
-                        ((GARRERIAMainBase)this.GARRERIAMain).DbMain.CreateInsertCommand(mTablename, mTab), ((GARRERIAMainBase)this.GARRERIAMain).DbMain.CreateUpdateCommand(mTablename, mTab, "FORM_NO"), null, UpdateBehavior.Continue);
+                int res = this.GARRERIAMain.DbMain.UpdateDataSet(ds, mTablename,
+                        this.GARRERIAMain.DbMain.CreateInsertCommand(mTablename, mTab), this.GARRERIAMain.DbMain.CreateUpdateCommand(mTablename, mTab, "FORM_NO"), null, UpdateBehavior.Continue);
                 ds.AcceptChanges();
                 mTab.Clear();
                 mTab = null;

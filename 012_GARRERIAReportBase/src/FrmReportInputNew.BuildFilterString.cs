@@ -47,7 +47,7 @@ namespace GARRERIA.ReportBase
 				{
 					DataRow dr = drv.Row;
 					dmTable = dr["DataFieldShow"].ToString().Trim();
-					tableNameTemp = ((GARRERIAMainBase)GARRERIAMain).TableManager.ParseTableName(dmTable);
+					tableNameTemp = GARRERIAMain.TableManager.ParseTableName(dmTable);
 
 					//Add Report Name By Dm Value
                     if (!string.Empty.Equals(tableNameTemp))
@@ -219,7 +219,7 @@ namespace GARRERIA.ReportBase
 
 				if (isIncludingOrgID)
 				{
-					if (((GARRERIAMainBase)GARRERIAMain).IsMultiOrganization)
+					if (GARRERIAMain.IsMultiOrganization)
 						filterStringResult = filterStringResult + " AND Organization_HRID IN " + GetOrganizationFilterList();
 				}
 
@@ -235,7 +235,7 @@ namespace GARRERIA.ReportBase
 				DataRow dr = drv.Row;
 
 				dmTable = dr["DataFieldShow"].ToString().Trim();
-				tableNameTemp = ((GARRERIAMainBase)GARRERIAMain).TableManager.ParseTableName(dmTable);
+				tableNameTemp = GARRERIAMain.TableManager.ParseTableName(dmTable);
 
 				if ((tableNameTemp.Length >= 7) && (string.Equals(tableNameTemp.Substring(0, 7).ToUpper(), "vfg_dm_".ToUpper())))
 				{

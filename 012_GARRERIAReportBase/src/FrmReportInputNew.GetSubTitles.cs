@@ -19,7 +19,7 @@ namespace GARRERIA.ReportBase
         public void GetSubTitles()
         {
             //抬頭資料
-            DataTable mDTCompany = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTableDefinition("TBAS_COMPANY", "TII_FD", "BSCM_FD");
+            DataTable mDTCompany = this.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("TBAS_COMPANY", "TII_FD", "BSCM_FD");
             // Only slots 0 and 3 of Sub_Title and SubtitleString are processed; J takes the values
             // 0 and 3 and no others, so the remaining slots keep whatever they already held.
             for (int J = 0; J <= 3; J += 3)
@@ -31,7 +31,7 @@ namespace GARRERIA.ReportBase
                     string OldTitle = currentReport.Sub_Title[J];
 
                     //抬頭解釋
-                    string title = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetTranslatedGARRERIA(OldTitle);
+                    string title = GARRERIAMain.TableManager.GetTranslatedGARRERIA(OldTitle);
                     string mQueryTempString = "";
                     //建立SQL 
                     string[] mQuery = new string[]

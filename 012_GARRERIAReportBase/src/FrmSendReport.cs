@@ -80,7 +80,7 @@ namespace GARRERIA.ReportBase
                 }
 
             }
-            dttable = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTableDefinition(StringPool.ReadPooledString(2744)
+            dttable = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition(StringPool.ReadPooledString(2744)
                                                                                              , StringPool.ReadPooledString(29402)
                                                                                              , StringPool.ReadPooledString(42478) + strWhere + StringPool.ReadPooledString(4156));
 
@@ -112,11 +112,11 @@ namespace GARRERIA.ReportBase
 
             DataTable dttable = new DataTable();
 
-            dttable = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(strSql), StringPool.ReadPooledString(3619));
+            dttable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(strSql), StringPool.ReadPooledString(3619));
 
             foreach (DataRow dr in dttable.Rows)
             {
-                lvreport.Items.Add(dr[StringPool.ReadPooledString(1687)], ((GARRERIAMainBase)base.GARRERIAMain).ResourceManager.GetString(dr[StringPool.ReadPooledString(168)].ToString()));
+                lvreport.Items.Add(dr[StringPool.ReadPooledString(1687)], base.GARRERIAMain.ResourceManager.GetString(dr[StringPool.ReadPooledString(168)].ToString()));
 
             }
 
@@ -126,7 +126,7 @@ namespace GARRERIA.ReportBase
 
         private void brselectfile_Click(object sender, System.EventArgs e)
         {
-            this.sdSaveFile.Title = ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(StringPool.ReadPooledString(42767));
+            this.sdSaveFile.Title = base.GARRERIAMain.MsgManager.Localize(StringPool.ReadPooledString(42767));
 
             DialogResult result = sdSaveFile.ShowDialog();
 
@@ -139,7 +139,7 @@ namespace GARRERIA.ReportBase
                 base.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.EXPORT_REPORT,
                                  MIRORIAFunctionCollection.EXECU_EXPORT_REPORT, DataAction.ExecuteAction, "");
 
-                pgbprogessbar = new GARRERIA.Base.Forms.FrmProgressBar(base.GARRERIAMain, this, ((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(StringPool.ReadPooledString(42810)), string.Empty);
+                pgbprogessbar = new GARRERIA.Base.Forms.FrmProgressBar(base.GARRERIAMain, this, base.GARRERIAMain.MsgManager.Localize(StringPool.ReadPooledString(42810)), string.Empty);
                 pgbprogessbar.Show();
                 pgbprogessbar.SetValue(EmbeddedData.ReadInt(22140));
 
@@ -152,7 +152,7 @@ namespace GARRERIA.ReportBase
 
                 pgbprogessbar.SetValue(EmbeddedData.ReadInt(22144));
                 pgbprogessbar.Close();
-                GARRERIAMessageBox.ShowInfoMessage(((GARRERIAMainBase)base.GARRERIAMain).MsgManager.Localize(StringPool.ReadPooledString(32758)));
+                GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize(StringPool.ReadPooledString(32758)));
             }
             catch (GARRERIAException ex)
             {
@@ -244,14 +244,14 @@ namespace GARRERIA.ReportBase
 
             DataTable dttable = new DataTable();
 
-            DbCommand cmd = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(StringPool.ReadPooledString(2496) + strTableName + StringPool.ReadPooledString(2553)
-                                                                                                   + ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringPool.ReadPooledString(168)));
+            DbCommand cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(StringPool.ReadPooledString(2496) + strTableName + StringPool.ReadPooledString(2553)
+                                                                                                   + base.GARRERIAMain.BuildParameterName(StringPool.ReadPooledString(168)));
 
 
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, StringPool.ReadPooledString(168), (DbType)EmbeddedData.ReadInt(22168), strReportFile);
+            base.GARRERIAMain.DbMain.AddInParameter(cmd, StringPool.ReadPooledString(168), (DbType)EmbeddedData.ReadInt(22168), strReportFile);
 
 
-            dttable = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(cmd, strTableName);
+            dttable = base.GARRERIAMain.DbMain.LoadDataTable(cmd, strTableName);
 
             XmlQuery xmlQuery = new XmlQuery(strTempFile, Functions.GetPathName() + StringPool.ReadPooledString(31951));
 
@@ -317,22 +317,22 @@ namespace GARRERIA.ReportBase
             string strTempFile)
         {
             DataTable dttable = new DataTable();
-            Database database = ((GARRERIAMainBase)base.GARRERIAMain).DbMain;
+            Database database = base.GARRERIAMain.DbMain;
 
             string[] arrparameter = new string[EmbeddedData.ReadInt(22192)];
 
             arrparameter[EmbeddedData.ReadInt(22196)] = StringPool.ReadPooledString(2496);
             arrparameter[EmbeddedData.ReadInt(22200)] = strTableName;
             arrparameter[EmbeddedData.ReadInt(22204)] = StringPool.ReadPooledString(42851);
-            arrparameter[EmbeddedData.ReadInt(22208)] = ((GARRERIAMainBase)base.GARRERIAMain).BuildParameterName(StringPool.ReadPooledString(168));
+            arrparameter[EmbeddedData.ReadInt(22208)] = base.GARRERIAMain.BuildParameterName(StringPool.ReadPooledString(168));
             arrparameter[EmbeddedData.ReadInt(22212)] = StringPool.ReadPooledString(4156);
 
             DbCommand cmd = database.GetSqlStringCommand(string.Concat(arrparameter));
 
 
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, StringPool.ReadPooledString(168), (DbType)EmbeddedData.ReadInt(22216), strReportFile);
+            base.GARRERIAMain.DbMain.AddInParameter(cmd, StringPool.ReadPooledString(168), (DbType)EmbeddedData.ReadInt(22216), strReportFile);
 
-            dttable = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(cmd, strTableName);
+            dttable = base.GARRERIAMain.DbMain.LoadDataTable(cmd, strTableName);
 
             XmlQuery xmlQuery = new XmlQuery(strTempFile, Functions.GetPathName() + StringPool.ReadPooledString(31951));
 
@@ -355,7 +355,7 @@ namespace GARRERIA.ReportBase
             string strTempFile)
         {
             DataTable dttable = new DataTable();
-            Database database = ((GARRERIAMainBase)base.GARRERIAMain).DbMain;
+            Database database = base.GARRERIAMain.DbMain;
 
             string[] arrparameter = new string[EmbeddedData.ReadInt(22220)];
 
@@ -388,9 +388,9 @@ namespace GARRERIA.ReportBase
             DbCommand cmd = database.GetSqlStringCommand(string.Concat(arrparameter));
 
 
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(cmd, StringPool.ReadPooledString(168), (DbType)EmbeddedData.ReadInt(22324), strReportFile);
+            base.GARRERIAMain.DbMain.AddInParameter(cmd, StringPool.ReadPooledString(168), (DbType)EmbeddedData.ReadInt(22324), strReportFile);
 
-            dttable = ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataTable(cmd, strTableName);
+            dttable = base.GARRERIAMain.DbMain.LoadDataTable(cmd, strTableName);
 
             XmlQuery xmlQuery = new XmlQuery(strTempFile, Functions.GetPathName() + StringPool.ReadPooledString(31951));
 

@@ -299,7 +299,7 @@ namespace GARRERIA.ReportBase
         {
             DataRow[] rows = mSelectedValues.Select("FIELD_NAME = 'ORGANIZATION_ID'");
             if (rows.Length == 0)
-                return "ORGANIZATION_ID = '" + ((GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID.Replace("'", "''") + "'";
+                return "ORGANIZATION_ID = '" + GARRERIAMain.UserInfo.OrganizationID.Replace("'", "''") + "'";
             string[] values = new string[rows.Length];
             for (int i = 0; i < rows.Length; i++)
                 values[i] = "'" + rows[i]["VALUE"].ToString().Replace("'", "''") + "'";

@@ -146,7 +146,7 @@ namespace GARRERIA.ReportBase
                 XRLabel lbTag = new XRLabel();
                 lbTag.Name = "celNteTagR";
                 // The cast throws if garreriaMain is not a GARRERIAMainBase.
-                lbTag.Text = ((GARRERIAMainBase)garreriaMain).MsgManager.Localize("PREVIOUS_BALANCE");
+                lbTag.Text = garreriaMain.MsgManager.Localize("PREVIOUS_BALANCE");
                 reportFooterBand.Controls.Add(lbTag);
                 // The tag column sits directly left of the value column: 1000 - 120 - 120 = 760
                 // when contentWidth is 1000.
@@ -159,7 +159,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel lbTag1 = new XRLabel();
                 lbTag1.Name = "celNteTagL";
-                lbTag1.Text = ((GARRERIAMainBase)garreriaMain).MsgManager.Localize("PREVIOUS_BALANCE_FOR");
+                lbTag1.Text = garreriaMain.MsgManager.Localize("PREVIOUS_BALANCE_FOR");
                 reportFooterBand.Controls.Add(lbTag1);
                 lbTag1.Left = contentWidth - labelWidth - balLabelWidth;
                 lbTag1.Top = LKELocation + lbValue3.Height;
@@ -170,7 +170,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel lbTag2 = new XRLabel();
                 lbTag2.Name = "celNteTagResult";
-                lbTag2.Text = ((GARRERIAMainBase)garreriaMain).MsgManager.Localize("PREVIOUS_BALANCE_BEFORE");
+                lbTag2.Text = garreriaMain.MsgManager.Localize("PREVIOUS_BALANCE_BEFORE");
                 reportFooterBand.Controls.Add(lbTag2);
                 // The caption sits left of the tags on the first row, 310 wide.
                 lbTag2.Left = contentWidth - labelWidth - balLabelWidth - prefixHeaderWidth;
@@ -256,7 +256,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel lbTag = new XRLabel();
                 lbTag.Name = "celExtraTagR";
-                lbTag.Text = ((GARRERIAMainBase)garreriaMain).MsgManager.Localize("PREVIOUS_BALANCE");
+                lbTag.Text = garreriaMain.MsgManager.Localize("PREVIOUS_BALANCE");
                 reportFooterBand.Controls.Add(lbTag);
                 lbTag.Left = contentWidth - labelWidth - balLabelWidth;
                 lbTag.Top = LKELocation;
@@ -267,7 +267,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel lbTag1 = new XRLabel();
                 lbTag1.Name = "celExtraTagL";
-                lbTag1.Text = ((GARRERIAMainBase)garreriaMain).MsgManager.Localize("PREVIOUS_BALANCE_FOR");
+                lbTag1.Text = garreriaMain.MsgManager.Localize("PREVIOUS_BALANCE_FOR");
                 reportFooterBand.Controls.Add(lbTag1);
                 lbTag1.Left = contentWidth - labelWidth - balLabelWidth;
                 lbTag1.Top = LKELocation + lbValue1.Height;
@@ -278,7 +278,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel lbTag2 = new XRLabel();
                 lbTag2.Name = "celExtraTagResult";
-                lbTag2.Text = ((GARRERIAMainBase)garreriaMain).MsgManager.Localize("PREVIOUS_BALANCE_BEFORE");
+                lbTag2.Text = garreriaMain.MsgManager.Localize("PREVIOUS_BALANCE_BEFORE");
                 reportFooterBand.Controls.Add(lbTag2);
                 // Same widths as the ending-note block, so both put the balance block at the same
                 // place.
@@ -364,7 +364,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel lbTag = new XRLabel();
                 lbTag.Name = "celBalValR";
-                lbTag.Text = ((GARRERIAMainBase)garreriaMain).MsgManager.Localize("PREVIOUS_BALANCE");
+                lbTag.Text = garreriaMain.MsgManager.Localize("PREVIOUS_BALANCE");
                 reportFooterBand.Controls.Add(lbTag);
                 lbTag.Left = ExtralabelLocation - labelWidth - balLabelWidth;
                 lbTag.Top = LKELocation;
@@ -375,7 +375,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel lbTag1 = new XRLabel();
                 lbTag1.Name = "celBalTagL";
-                lbTag1.Text = ((GARRERIAMainBase)garreriaMain).MsgManager.Localize("PREVIOUS_BALANCE_FOR");
+                lbTag1.Text = garreriaMain.MsgManager.Localize("PREVIOUS_BALANCE_FOR");
                 reportFooterBand.Controls.Add(lbTag1);
                 lbTag1.Left = ExtralabelLocation - labelWidth - balLabelWidth;
                 lbTag1.Top = LKELocation + lbValue2.Height;
@@ -386,7 +386,7 @@ namespace GARRERIA.ReportBase
 
                 XRLabel lbTag2 = new XRLabel();
                 lbTag2.Name = "celBalTagResult";
-                lbTag2.Text = ((GARRERIAMainBase)garreriaMain).MsgManager.Localize("ENDING_BALANCE_BEFORE");
+                lbTag2.Text = garreriaMain.MsgManager.Localize("ENDING_BALANCE_BEFORE");
                 reportFooterBand.Controls.Add(lbTag2);
                 // For example, with ExtralabelLocation 450 this caption lands at 450 - 120 - 120 -
                 // 310 = -100.

@@ -27,7 +27,7 @@ namespace GARRERIA.ReportBase
                int s = str.IndexOf(StringPool.ReadPooledString(12887));
                if (newAlias.ToUpper().Trim() == StringPool.ReadPooledString(27051)) 
                {
-                 if (tableName == StringPool.ReadPooledString(12573) && (bool)((object)((GARRERIAMainBase)GARRERIAMain).SystemVars[StringPool.ReadPooledString(27060)]))
+                 if (tableName == StringPool.ReadPooledString(12573) && (bool)((object)GARRERIAMain.SystemVars[StringPool.ReadPooledString(27060)]))
                  {
                    String str1 = str.Substring(EmbeddedData.ReadInt(11048), s);
                    DataView dvRelationship = new DataView(detailTable, StringPool.ReadPooledString(27119) + str1 + StringPool.ReadPooledString(27162), string.Empty, (DataViewRowState)EmbeddedData.ReadInt(11052));
@@ -52,7 +52,7 @@ namespace GARRERIA.ReportBase
                else 
                {
                    String str1 = str.Substring(EmbeddedData.ReadInt(11072), s);
-                   string strrelationship = ParseAlias(tableName, ((GARRERIAMainBase)GARRERIAMain).TableManager.GetSequenceName(tableName), str1);
+                   string strrelationship = ParseAlias(tableName, GARRERIAMain.TableManager.GetSequenceName(tableName), str1);
                    if (str1 == strrelationship) 
                    {
                        newSql.Append(StringPool.ReadPooledString(13468)).Append(alias).Append(StringPool.ReadPooledString(13468)).Append(newAlias).Append(StringPool.ReadPooledString(27167)).Append(str1 + StringPool.ReadPooledString(2965));
@@ -76,23 +76,23 @@ namespace GARRERIA.ReportBase
       {
          string frmlAlias = string.Empty;
 
-         int tableFieldCount = ((GARRERIAMainBase)GARRERIAMain).TableManager.GetIdWidth(tableName);
+         int tableFieldCount = GARRERIAMain.TableManager.GetIdWidth(tableName);
          if (tableFieldCount <= EmbeddedData.ReadInt(11092))
          {
             return sql;
          }
-         if (((GARRERIAMainBase)GARRERIAMain).TableManager.GetIdLength(tableName) != sql.Trim().Length)
+         if (GARRERIAMain.TableManager.GetIdLength(tableName) != sql.Trim().Length)
          {
 				return sql;
          }
          int cnt = EmbeddedData.ReadInt(11096);
-         string prefix = ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars[StringPool.ReadPooledString(27222)]).ToString();
-         string prefixID = ((object)((GARRERIAMainBase)GARRERIAMain).SystemVars[StringPool.ReadPooledString(27261)]).ToString();
+         string prefix = ((object)GARRERIAMain.SystemVars[StringPool.ReadPooledString(27222)]).ToString();
+         string prefixID = ((object)GARRERIAMain.SystemVars[StringPool.ReadPooledString(27261)]).ToString();
          if (prefix != string.Empty && prefixID != string.Empty)
          {
             for (int i = EmbeddedData.ReadInt(11100); i < tableFieldCount; i += EmbeddedData.ReadInt(11124))
             {
-               int length = ((GARRERIAMainBase)GARRERIAMain).IdManager.GetSegmentLength(tableName, i + EmbeddedData.ReadInt(11104));
+               int length = GARRERIAMain.IdManager.GetSegmentLength(tableName, i + EmbeddedData.ReadInt(11104));
                string s1 = sql.Substring(cnt, length);
                string st = string.Empty;
                for (int k = EmbeddedData.ReadInt(11108); k < length; k += EmbeddedData.ReadInt(11112))
@@ -123,7 +123,7 @@ namespace GARRERIA.ReportBase
             parts[EmbeddedData.ReadInt(11160)] = frmlAlias;
             parts[EmbeddedData.ReadInt(11164)] = StringPool.ReadPooledString(27352);
             string s = string.Concat(parts);
-            DataTable dt = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(s), StringPool.ReadPooledString(27383));
+            DataTable dt = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(s), StringPool.ReadPooledString(27383));
             frmlAlias = string.Empty;
             foreach (DataRow dr in dt.Rows)
             {

@@ -131,19 +131,19 @@ namespace GARRERIA.ReportBase
                     if (this.Report_ID != string.Empty)
                     {
                         sSQL = sSQL + " WHERE Report_ID = "
-                            + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Report_ID")
+                            + base.GARRERIAMain.DbMain.BuildParameterName("Report_ID")
                             + " AND " + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " AND " + base.GARRERIAMain.IdManager.GetStringValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID)
+                            + " AND " + base.GARRERIAMain.OrgManager.GetCodeValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID);
                     }
                     else
                     {
                         sSQL = sSQL + " WHERE "
                             + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " AND " + base.GARRERIAMain.IdManager.GetStringValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID)
+                            + " AND " + base.GARRERIAMain.OrgManager.GetCodeValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID);
                     }
 
                     #endregion
@@ -155,17 +155,17 @@ namespace GARRERIA.ReportBase
                     if (this.Report_ID != string.Empty)
                     {
                         sSQL = sSQL + " WHERE Report_ID = "
-                            + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Report_ID")
+                            + base.GARRERIAMain.DbMain.BuildParameterName("Report_ID")
                             + " AND " + this.GetOrganizationFilter()
-                            + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " = " + base.GARRERIAMain.IdManager.GetStringValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID)
+                            + " AND " + base.GARRERIAMain.OrgManager.GetCodeValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID);
                     }
                     else
                     {
                         sSQL = sSQL + " WHERE "
                             + this.GetOrganizationFilter()
-                            + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " = " + base.GARRERIAMain.IdManager.GetStringValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID)
+                            + " AND " + base.GARRERIAMain.OrgManager.GetCodeValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID);
                     }
 
                     #endregion
@@ -176,12 +176,12 @@ namespace GARRERIA.ReportBase
                 if(DataTable != null)
                     this.DataTable.Clear();
 
-                DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sSQL);
+                DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
                 // The parameter is added only when Report_ID is set, which matches the branches
                 // above that put its placeholder into the WHERE text.
                 if (this.Report_ID != string.Empty)
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "Report_ID", DbType.String, Report_ID);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+                    this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Report_ID", DbType.String, Report_ID);
+                this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
 
                 this.DataTable = this.DataSet.Tables[this.TableName];
                 // The key is (Report_ID, Col_ID, Row_ID), the same order CurrentColumnCount uses
@@ -227,21 +227,21 @@ namespace GARRERIA.ReportBase
                     if (this.Row_Del != string.Empty && this.Report_ID != string.Empty)
                     {
                         sSQL = sSQL + " WHERE Row_ID = "
-                            + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Row_ID")
+                            + base.GARRERIAMain.DbMain.BuildParameterName("Row_ID")
                             + " AND Report_ID = "
-                            + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Report_ID")
+                            + base.GARRERIAMain.DbMain.BuildParameterName("Report_ID")
                             + " AND " + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " AND " + base.GARRERIAMain.IdManager.GetStringValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID)
+                            + " AND " + base.GARRERIAMain.OrgManager.GetCodeValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID);
                     }
                     else
                     {
                         sSQL = sSQL + " WHERE "
                             + this.Condittion
                             + " AND " + this.GetOrganizationFilter()
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " AND " + base.GARRERIAMain.IdManager.GetStringValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID)
+                            + " AND " + base.GARRERIAMain.OrgManager.GetCodeValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID);
                     }
 
                     #endregion
@@ -253,19 +253,19 @@ namespace GARRERIA.ReportBase
                     if (this.Row_Del != string.Empty && this.Report_ID != string.Empty)
                     {
                         sSQL = sSQL + " WHERE Row_ID = "
-                            + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Row_ID")
+                            + base.GARRERIAMain.DbMain.BuildParameterName("Row_ID")
                             + " AND Report_ID = "
-                            + ((GARRERIAMainBase)base.GARRERIAMain).DbMain.BuildParameterName("Report_ID")
+                            + base.GARRERIAMain.DbMain.BuildParameterName("Report_ID")
                             + " AND " + this.GetOrganizationFilter()
-                            + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " = " + base.GARRERIAMain.IdManager.GetStringValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID)
+                            + " AND " + base.GARRERIAMain.OrgManager.GetCodeValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID);
                     }
                     else
                     {
                         sSQL = sSQL + " WHERE "
                             + this.GetOrganizationFilter()
-                            + " = " + ((GARRERIAMainBase)base.GARRERIAMain).IdManager.GetStringValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID)
-                            + " AND " + ((GARRERIAMainBase)base.GARRERIAMain).OrgManager.GetCodeValue(this.TableName, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)base.GARRERIAMain).UserInfo.UserID);
+                            + " = " + base.GARRERIAMain.IdManager.GetStringValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID)
+                            + " AND " + base.GARRERIAMain.OrgManager.GetCodeValue(this.TableName, base.GARRERIAMain.UserInfo.OrganizationID, base.GARRERIAMain.UserInfo.UserID);
                     }
 
                     #endregion
@@ -274,16 +274,16 @@ namespace GARRERIA.ReportBase
                 if(DataTable != null)
                     this.DataTable.Clear();
 
-                DbCommand dbCommand = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sSQL);
+                DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
                 // Both parameters are added under the same condition that put their placeholders
                 // into the SQL. Setting only one of Row_Del or Report_ID falls back to the query
                 // without either.
                 if (this.Row_Del != string.Empty && this.Report_ID != string.Empty)
                 {
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "Row_ID", DbType.String, Row_Del);
-                    ((GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(dbCommand, "Report_ID", DbType.String, Report_ID);
+                    this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Row_ID", DbType.String, Row_Del);
+                    this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Report_ID", DbType.String, Report_ID);
                 }
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
+                this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
 
                 this.DataTable = this.DataSet.Tables[this.TableName];
                 this.DataTable.PrimaryKey = (new DataColumn[]{
@@ -303,7 +303,7 @@ namespace GARRERIA.ReportBase
             // The condition "1=2" matches no row, so this loads only the table's columns and
             // leaves an empty table ready for new entries.
             string sSQL = this.BuildSqlView("*",this.TableName,"1=2");    
-            ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sSQL), this.DataSet, this.TableName);
+            this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(sSQL), this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             #region Hit_Folder_Structure
 
