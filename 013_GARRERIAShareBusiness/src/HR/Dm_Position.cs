@@ -64,38 +64,38 @@ namespace GARRERIA.ShareBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "POSITION_ID", System.Data.DbType.String, true));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "POSITION_ID_HGD", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "POSITION_NAME", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "POSITION_NAME_EN", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "POSITION_NAME_OTHER", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "POSITION_NAME_GD", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "GIOITINH", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TUOITU", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "TUOIDEN", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CHIEUCAOTU", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CHIEUCAODEN", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CANNANGTU", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CANNANGDEN", System.Data.DbType.Decimal, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "HOCVAN", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "NGANH", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "KINH_NGHIEM", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "HR_ORGANIZATION_TYPE", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "REMARK", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "HYGIENE_LEVEL", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "NEED_MEDICAL_CHECK", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "CRITERIA_CANDIDATES", System.Data.DbType.String, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "OS_ACTIVE", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "OS_EYE", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "OS_HEART", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "OS_METAL", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "OS_SKIN", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "OS_INTOXICATION", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "OS_SIGHT", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "OS_HEIGHT", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "OS_FINGER", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "OS_MATERIAL", System.Data.DbType.Int32, false));
-            this.FieldCollection.Add(((GARRERIAMainBase)this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "OS_HEAR", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_ID", System.Data.DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_ID_HGD", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_NAME", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_NAME_EN", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_NAME_OTHER", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "POSITION_NAME_GD", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "GIOITINH", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TUOITU", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TUOIDEN", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHIEUCAOTU", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CHIEUCAODEN", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CANNANGTU", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CANNANGDEN", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HOCVAN", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NGANH", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "KINH_NGHIEM", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HR_ORGANIZATION_TYPE", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARK", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HYGIENE_LEVEL", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "NEED_MEDICAL_CHECK", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "CRITERIA_CANDIDATES", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OS_ACTIVE", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OS_EYE", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OS_HEART", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OS_METAL", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OS_SKIN", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OS_INTOXICATION", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OS_SIGHT", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OS_HEIGHT", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OS_FINGER", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OS_MATERIAL", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "OS_HEAR", System.Data.DbType.Int32, false));
             // CRITERIA_CANDIDATES is still declared as a field but is listed as excluded;
             // GetPosstionCriteria_Candidates reads it straight from the table instead.
             this.ExcludedFieldList = "CRITERIA_CANDIDATES";
@@ -113,34 +113,34 @@ namespace GARRERIA.ShareBusiness.HR
             // shared with another object keeps the rows it already holds and is not loaded twice.
             if (this.DataSet.Tables.IndexOf("DM_TYPE") < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "DM_TYPE", "TYPE_ID", "PARENT_ID='GD'");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_TYPE", "TYPE_ID", "PARENT_ID='GD'");
             }
             if (this.DataSet.Tables.IndexOf("HR_ORGANIZATION") < 0)
             {
                 // The organisation filter is placed into the SQL text and is also passed to
                 // LoadTable on its own, so the two must stay the same filter.
                 string sqlOrg = string.Format("SELECT * FROM HR_ORGANIZATION {0} ORDER BY SO", this.GetOrganizationFilter());
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "HR_ORGANIZATION", "ID_ORG", this.GetOrganizationFilter(), sqlOrg);
+                this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "HR_ORGANIZATION", "ID_ORG", this.GetOrganizationFilter(), sqlOrg);
             }
             if (this.DataSet.Tables.IndexOf("COMPETENCY_ITEM") < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "COMPETENCY_ITEM", "ID", "IN_USE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "COMPETENCY_ITEM", "ID", "IN_USE=1");
             }
             if (this.DataSet.Tables.IndexOf("HR_WORKING_DATE_TEXT") < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_WORKING_DATE_TEXT", "TEXT_ID", "IN_USE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_WORKING_DATE_TEXT", "TEXT_ID", "IN_USE=1");
             }
             if (this.DataSet.Tables.IndexOf("HR_WORKING_DATE") < 0)
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_WORKING_DATE", "DATE_ID", "IN_USE=1");
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_WORKING_DATE", "DATE_ID", "IN_USE=1");
             }
             if (this.DataSet.Tables.IndexOf("DM_POSITION_CANDIDATE") < 0)
             {
                 // Every candidate row for every position is loaded, with no filter and no key
                 // column given.
                 string sql = "SELECT * FROM DM_POSITION_CANDIDATE;";
-                DbCommand cmd = ((GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                ((GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataSet(cmd, this.DataSet, "DM_POSITION_CANDIDATE");
+                DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "DM_POSITION_CANDIDATE");
             }
         }
         #endregion
@@ -168,12 +168,12 @@ namespace GARRERIA.ShareBusiness.HR
         {
             // Unlike LoadOtherDm, a refresh reloads the lists without checking whether they exist.
             // DM_POSITION_CANDIDATE is not reloaded, and the returned tables are not used.
-            System.Data.DataTable dtType = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "DM_TYPE", "TYPE_ID", "PARENT_ID='GD'");
-            DataTable dtSkill = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "COMPETENCY_ITEM", "ID", "IN_USE=1");
-            DataTable dtWorkingDateText = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_WORKING_DATE_TEXT", "TEXT_ID", "IN_USE=1");
+            System.Data.DataTable dtType = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_TYPE", "TYPE_ID", "PARENT_ID='GD'");
+            DataTable dtSkill = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "COMPETENCY_ITEM", "ID", "IN_USE=1");
+            DataTable dtWorkingDateText = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_WORKING_DATE_TEXT", "TEXT_ID", "IN_USE=1");
             string sqlOrg = string.Format("SELECT * FROM HR_ORGANIZATION {0} ORDER BY SO", this.GetOrganizationFilter());
-            System.Data.DataTable dtOrganization = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadTableByCommand(this.DataSet, "HR_ORGANIZATION", "ID_ORG", this.GetOrganizationFilter(), sqlOrg);
-            System.Data.DataTable dtWorkDate = ((GARRERIAMainBase)this.GARRERIAMain).TableManager.LoadLocalizedTable(this.DataSet, "HR_WORKING_DATE", "DATE_ID", "IN_USE=1");
+            System.Data.DataTable dtOrganization = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, "HR_ORGANIZATION", "ID_ORG", this.GetOrganizationFilter(), sqlOrg);
+            System.Data.DataTable dtWorkDate = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_WORKING_DATE", "DATE_ID", "IN_USE=1");
         }
         #endregion
 

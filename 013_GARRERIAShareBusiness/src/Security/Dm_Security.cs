@@ -57,20 +57,20 @@ namespace GARRERIA.ShareBusiness.Security
             // The field list is rebuilt from scratch on each call, so repeated calls do not append
             // duplicates.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "UserName", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Password", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CreatedBy", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CreatedOn", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserName", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Password", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedOn", DbType.DateTime, true));
             // CreatedBy is added a second time here, so the list holds two entries for that
             // column.
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CreatedBy", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ModifiedOn", DbType.DateTime, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ModifiedBy", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ModifyCounter", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifiedOn", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifiedBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifyCounter", DbType.Int32, true));
             // User_Status is declared as a fixed-length ANSI string rather than DbType.String.
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "User_Status", DbType.AnsiStringFixedLength, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Security_ClassID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "User_Status", DbType.AnsiStringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Security_ClassID", DbType.String, true));
         }
 
         /// <summary>
@@ -84,13 +84,13 @@ namespace GARRERIA.ShareBusiness.Security
             if (DataSet.Tables.IndexOf("Dm_Security_Group") < 0)
             {
                 // The "UserName=null" argument is passed with every related table.
-                DataTable myDataTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(
+                DataTable myDataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, "Dm_Security_Group", "SELECT * from Dm_Security_Group", "UserName=null");
             }
 
             if (DataSet.Tables.IndexOf("Sec_User_Verify") < 0)
             {
-                DataTable myDataTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(
+                DataTable myDataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, "Sec_User_Verify", "SELECT * from Sec_User_Verify", "UserName=null");
             }
 
@@ -98,7 +98,7 @@ namespace GARRERIA.ShareBusiness.Security
             // list in this class.
             if (DataSet.Tables.IndexOf("Sec_User_Log") < 0)
             {
-                DataTable myDataTable = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(
+                DataTable myDataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                     DataSet, "Sec_User_Log", "SELECT * from Sec_User_Log", "UserName=null");
             }
 
@@ -111,15 +111,15 @@ namespace GARRERIA.ShareBusiness.Security
         {
 
             ////Bang Dm_Security_Group
-            DataTable myDataTable2 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(
+            DataTable myDataTable2 = GARRERIAMain.TableManager.LoadLocalizedTable(
                 DataSet, "Dm_Security_Group", "SELECT * from Dm_Security_Group", "UserName=null");
 
             //// Bang Sec_User_Verify
-            DataTable myDataTable9 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(
+            DataTable myDataTable9 = GARRERIAMain.TableManager.LoadLocalizedTable(
                 DataSet, "Sec_User_Verify", "SELECT * from Sec_User_Verify", "UserName=null");
 
             //// Bang Sec_User_Log
-            DataTable myDataTable10 = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(
+            DataTable myDataTable10 = GARRERIAMain.TableManager.LoadLocalizedTable(
                 DataSet, "Sec_User_Log", "SELECT * from Sec_User_Log", "UserName=null");
         }
 
@@ -189,10 +189,10 @@ namespace GARRERIA.ShareBusiness.Security
             // Field list for user groups; Security_ClassID is the column Dm_Security also lists to
             // link a user to a group.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Notes", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "User_Status", DbType.AnsiStringFixedLength, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Security_ClassID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Notes", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "User_Status", DbType.AnsiStringFixedLength, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Security_ClassID", DbType.String, true));
 
         }
 
@@ -263,19 +263,19 @@ namespace GARRERIA.ShareBusiness.Security
             // UserName is listed as a field but is not part of the primary key set in
             // LoadEmptyData.
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "UserName", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Security_ClassID", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "FunctionID", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CreatedBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UserName", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Security_ClassID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FunctionID", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedBy", DbType.String, true));
             // This table uses CreatedTime and ModifiedTime, unlike the CreatedOn and ModifiedOn
             // names in Sec_User.
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "CreatedTime", DbType.DateTime, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ModifiedBy", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ModifiedTime", DbType.DateTime, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "ModifyCounter", DbType.Int32, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "Notes", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "MachineAddress", DbType.String, true));
-            FieldCollection.Add(((GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, "VerifyCode", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedTime", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifiedBy", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifiedTime", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModifyCounter", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Notes", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MachineAddress", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "VerifyCode", DbType.String, true));
         }
 
         /// <summary>

@@ -259,7 +259,7 @@ namespace GARRERIA.Base.Business
         /// </summary>
         public static string GetOrganizationFilter(GARRERIAMain ftsmain, DataTable dmorganization)
         {
-            return GetOrganizationFilter(ftsmain, dmorganization, ((GARRERIAMainBase)ftsmain).UserInfo.OrganizationID);
+            return GetOrganizationFilter(ftsmain, dmorganization, ftsmain.UserInfo.OrganizationID);
         }
 
         public static string GetOrganizationFilter(GARRERIAMain ftsmain, DataTable dmorganization, string organizationid)
