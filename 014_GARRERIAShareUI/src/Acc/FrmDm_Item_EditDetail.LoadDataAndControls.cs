@@ -66,13 +66,13 @@ public sealed partial class FrmDm_Item_EditDetail : FrmDataEditDetail
         ComboSubjectTwo.Set(base.GARRERIAMain, StringTable.Get(289488), base.DataObject.DataSet, StringTable.Get(289463), StringTable.Get(289513), (ComboComType)NumberTable.Get(65284), NumberTable.Get(65288) != 0);
         // Four fields share one decimal setting taken from the main object, so one change there
         // moves all four.
-        NumericDecimalThree.SetDecimalPlace(((GARRERIAMainBase)base.GARRERIAMain).TPDGNTE);
-        NumericDecimalTwo.SetDecimalPlace(((GARRERIAMainBase)base.GARRERIAMain).TPDGNTE);
-        NumericDecimalOne.SetDecimalPlace(((GARRERIAMainBase)base.GARRERIAMain).TPDGNTE);
-        NumericDecimalFour.SetDecimalPlace(((GARRERIAMainBase)base.GARRERIAMain).TPDGNTE);
+        NumericDecimalThree.SetDecimalPlace(base.GARRERIAMain.TPDGNTE);
+        NumericDecimalTwo.SetDecimalPlace(base.GARRERIAMain.TPDGNTE);
+        NumericDecimalOne.SetDecimalPlace(base.GARRERIAMain.TPDGNTE);
+        NumericDecimalFour.SetDecimalPlace(base.GARRERIAMain.TPDGNTE);
         // This field takes its precision from a separate main-object setting, not from the one
         // used above.
-        NumericScaleVnd.SetDecimalPlace(((GARRERIAMainBase)base.GARRERIAMain).TPDGVND);
+        NumericScaleVnd.SetDecimalPlace(base.GARRERIAMain.TPDGVND);
         // These scales come from fixed table values, not from the main object's settings, so they
         // ignore the settings used above.
         NumericDecimalFive.SetDecimalPlace(NumberTable.Get(65292));

@@ -55,10 +55,10 @@ namespace GARRERIA.ShareUI.Acc
             grid.SetDateColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.DSTART_DATE), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.DEND_DATE), "", "");
             // Quantity columns share one format setting, and value columns share another.
-            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMIN_BALANCE), ((GARRERIAMainBase)GARRERIAMain).TPSL);
-            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMAX_BALANCE), ((GARRERIAMainBase)GARRERIAMain).TPSL);
-            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMIN_VALUE), ((GARRERIAMainBase)GARRERIAMain).TPSTVND);
-            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMAX_VALUE), ((GARRERIAMainBase)GARRERIAMain).TPSTVND);
+            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMIN_BALANCE), GARRERIAMain.TPSL);
+            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMAX_BALANCE), GARRERIAMain.TPSL);
+            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMIN_VALUE), GARRERIAMain.TPSTVND);
+            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMAX_VALUE), GARRERIAMain.TPSTVND);
             grid.BindData();
             // Summaries are recomputed after binding so the footer totals match the loaded rows.
             grid.ViewGrid.UpdateSummary();

@@ -74,10 +74,10 @@ namespace GARRERIA.ShareUI.Acc
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.SITEM_UNIT_NUMBER), DataObject.DataSet.Tables["DM_ITEM_UNIT"], "SITEM_UNIT_NAME", Dm_Item_Warehouse_Limit.SITEM_UNIT_NUMBER, ComboComType.NameOnly, NumberTable.GetInt32(70976) != 0);
             grid.SetDateColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.DSTART_DATE), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.DEND_DATE), "", "");
-            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMIN_BALANCE), ((GARRERIAMainBase)GARRERIAMain).TPSL);
-            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMAX_BALANCE), ((GARRERIAMainBase)GARRERIAMain).TPSL);
-            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMIN_VALUE), ((GARRERIAMainBase)GARRERIAMain).TPSTVND);
-            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMAX_VALUE), ((GARRERIAMainBase)GARRERIAMain).TPSTVND);
+            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMIN_BALANCE), GARRERIAMain.TPSL);
+            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMAX_BALANCE), GARRERIAMain.TPSL);
+            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMIN_VALUE), GARRERIAMain.TPSTVND);
+            grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Item_Warehouse_Limit.IMAX_VALUE), GARRERIAMain.TPSTVND);
             grid.BindData();
             // Summaries are recomputed after binding so the footer totals match the loaded rows.
             grid.ViewGrid.UpdateSummary();

@@ -102,7 +102,7 @@ namespace GARRERIA.ShareUI.Acc
                                 }
                                 else
                                 {
-                                    GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("MSG_NOT_POSITION_QL", "Bạn chưa nhập chức danh của quản lý."));
+                                    GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_NOT_POSITION_QL", "Bạn chưa nhập chức danh của quản lý."));
 
                                     txtEmployee_Id.txtID.EditValue = string.Empty;
                                     txtMobile_Phone_Employee.Textbox.EditValue = string.Empty;
@@ -114,7 +114,7 @@ namespace GARRERIA.ShareUI.Acc
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(((GARRERIAMainBase)this.GARRERIAMain).ResourceManager.GetLocalizedText("MSG_NOT_PHONE_EMP_QL", "Bạn chưa nhập SĐT của quản lý."));
+                                GARRERIAMessageBox.ShowErrorMessage(this.GARRERIAMain.ResourceManager.GetLocalizedText("MSG_NOT_PHONE_EMP_QL", "Bạn chưa nhập SĐT của quản lý."));
 
                                 txtEmployee_Id.txtID.EditValue = string.Empty;
                                 txtMobile_Phone_Employee.Textbox.EditValue = string.Empty;

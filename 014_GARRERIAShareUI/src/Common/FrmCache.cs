@@ -56,12 +56,12 @@ namespace GARRERIA.ShareUI.Common
 				// what signals the cache as stale.
 				if (cbxCache.CheckBox.Checked)
 				{
-					((GARRERIAMainBase)GARRERIAMain).SystemVars[Constants.CacheSystemValue] = (Convert.ToInt32(((GARRERIAMainBase)GARRERIAMain).SystemVars[Constants.CacheSystemValue]) + 1);
+					GARRERIAMain.SystemVars[Constants.CacheSystemValue] = (Convert.ToInt32(GARRERIAMain.SystemVars[Constants.CacheSystemValue]) + 1);
 				}
 
 				if (cbxSetupMenu.CheckBox.Checked)
 				{
-					((GARRERIAMainBase)GARRERIAMain).SystemVars[Constants.CacheMenu] = (Convert.ToInt32(((GARRERIAMainBase)GARRERIAMain).SystemVars[Constants.CacheMenu]) + 1);
+					GARRERIAMain.SystemVars[Constants.CacheMenu] = (Convert.ToInt32(GARRERIAMain.SystemVars[Constants.CacheMenu]) + 1);
 
 					string sMessage = "Do you want to refresh all user menu configuration?";
 					string sCaption = "Refreshing all user menu configuration";
@@ -81,7 +81,7 @@ namespace GARRERIA.ShareUI.Common
 						GARRERIAMain.WaitDialogSetCaption(sCaption);
 						// Without SysCacheVista the reload cannot run; the error is shown but the
 						// wait dialog is still hidden below.
-						if (((GARRERIAMainBase)GARRERIAMain).SysCacheVista == null)
+						if (GARRERIAMain.SysCacheVista == null)
 						{
 							GARRERIAMessageBox.ShowErrorMessage(sNotification);
 						}
@@ -95,14 +95,14 @@ namespace GARRERIA.ShareUI.Common
 
 				if (cbxData.CheckBox.Checked)
 				{
-					((GARRERIAMainBase)GARRERIAMain).SystemVars[Constants.CacheData] = (Convert.ToInt32(((GARRERIAMainBase)GARRERIAMain).SystemVars[Constants.CacheData]) + 1);
+					GARRERIAMain.SystemVars[Constants.CacheData] = (Convert.ToInt32(GARRERIAMain.SystemVars[Constants.CacheData]) + 1);
 				}
 
 				if (cbxVist.CheckBox.Checked)
 				{
 					// Unlike the other counters, this one is stored back as a string, so it is
 					// read with ToString and written as text.
-					string sValue = ((GARRERIAMainBase)GARRERIAMain).SystemVars[Constants.CacheVisit].ToString();
+					string sValue = GARRERIAMain.SystemVars[Constants.CacheVisit].ToString();
 					int iValue = 0;
 					try
 					{
@@ -116,7 +116,7 @@ namespace GARRERIA.ShareUI.Common
 						GARRERIAMessageBox.ShowErrorMessage(ex.ToString());
 					}
 
-					((GARRERIAMainBase)GARRERIAMain).SystemVars[Constants.CacheVisit] = (iValue + 1).ToString();
+					GARRERIAMain.SystemVars[Constants.CacheVisit] = (iValue + 1).ToString();
 				}
 			}
 			catch (Exception ex)

@@ -20,45 +20,45 @@ namespace GARRERIA.ShareUI.Common
             // Validation runs before any SetSystem call. A failed check throws before anything is
             // written, so a save never stores only some of the values.
             this.ValidateRequiredFields();
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("MaCN", this.TextEntry01.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("TenCN", this.TextEntry02.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("ValueMapCustomerInOrder", this.TextEntry12.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("DiaChiCN", this.TextEntry03.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("MaSoThueCN", this.TextEntry04.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("SoDienThoaiCN", this.TextEntry05.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("EmailCN", this.TextEntry06.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("WebCN", this.TextEntry07.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("GhiChu", this.TextEntry08.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("TenNganHang", this.TextEntry09.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("MauIn", this.ComboEntry02.ComboBox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("NhomLS", this.ComboEntry01.ComboBox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("DongMacDinh", this.ComboEntry03.ComboBox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("GiaoDienPOS", this.ComboEntry04.ComboBox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("ThongBaoIn", this.TextEntry10.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("IP_VNBotService", ((DevExpress.XtraEditors.BaseEdit)this.CheckListEntry01.PopupEdit).EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("PromoReceipt", this.CheckEntry01.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("AutoEmailAfterApproved", this.CheckEntry11.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("IsUseSignType", this.CheckEntry09.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("PrintReceipt_AutoOff", this.CheckEntry03.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("HienThiPOS", this.CheckEntry04.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("ReceiptOption", this.CheckEntry02.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("KeyMapCustomerInOrder", this.TextEntry11.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("CheckStatusCOForm", this.CheckEntry05.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("ShowInventory", this.CheckEntry08.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("CheckBalanceForPrintSO", this.CheckEntry06.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("CheckStauusOTP", this.CheckEntry07.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("NumberOfLastDataForPJ", Convert.ToInt32(this.UpDownEntry07.UpDown.EditValue));
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarBool("EditVoucherAfterSign", this.CheckEntry10.CheckBox.Checked);
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("KeyGroupCustomerInReport", this.TextEntry13.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("ValueGroupCustomerInReport", this.TextEntry14.Textbox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("FormatHoaDonXK", this.ComboBoxEntry02.ComboBox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarString("FormatHoaDonNK", this.ComboBoxEntry01.ComboBox.EditValue.ToString());
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("SoNgayGoiMau", Convert.ToInt32(this.UpDownOption2.UpDown.EditValue));
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("FlooringRqOfTrans", Convert.ToInt32(this.UpDownEntry03.UpDown.EditValue));
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("HourReportDaily", Convert.ToInt32(this.UpDownEntry01.UpDown.EditValue));
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("FlooringWaitSO", Convert.ToInt32(this.UpDownEntry05.UpDown.EditValue));
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("FlooringRqOfReport", Convert.ToInt32(this.UpDownEntry04.UpDown.EditValue));
-            ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.SetSystemVarInt("FlooringContact", Convert.ToInt32(this.UpDownEntry06.UpDown.EditValue));
+            this.GARRERIAMain.SystemVars.SetSystemVarString("MaCN", this.TextEntry01.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("TenCN", this.TextEntry02.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("ValueMapCustomerInOrder", this.TextEntry12.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("DiaChiCN", this.TextEntry03.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("MaSoThueCN", this.TextEntry04.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("SoDienThoaiCN", this.TextEntry05.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("EmailCN", this.TextEntry06.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("WebCN", this.TextEntry07.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("GhiChu", this.TextEntry08.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("TenNganHang", this.TextEntry09.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("MauIn", this.ComboEntry02.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("NhomLS", this.ComboEntry01.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("DongMacDinh", this.ComboEntry03.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("GiaoDienPOS", this.ComboEntry04.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("ThongBaoIn", this.TextEntry10.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("IP_VNBotService", ((DevExpress.XtraEditors.BaseEdit)this.CheckListEntry01.PopupEdit).EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("PromoReceipt", this.CheckEntry01.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("AutoEmailAfterApproved", this.CheckEntry11.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("IsUseSignType", this.CheckEntry09.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("PrintReceipt_AutoOff", this.CheckEntry03.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("HienThiPOS", this.CheckEntry04.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("ReceiptOption", this.CheckEntry02.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarString("KeyMapCustomerInOrder", this.TextEntry11.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("CheckStatusCOForm", this.CheckEntry05.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("ShowInventory", this.CheckEntry08.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("CheckBalanceForPrintSO", this.CheckEntry06.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("CheckStauusOTP", this.CheckEntry07.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarInt("NumberOfLastDataForPJ", Convert.ToInt32(this.UpDownEntry07.UpDown.EditValue));
+            this.GARRERIAMain.SystemVars.SetSystemVarBool("EditVoucherAfterSign", this.CheckEntry10.CheckBox.Checked);
+            this.GARRERIAMain.SystemVars.SetSystemVarString("KeyGroupCustomerInReport", this.TextEntry13.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("ValueGroupCustomerInReport", this.TextEntry14.Textbox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("FormatHoaDonXK", this.ComboBoxEntry02.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarString("FormatHoaDonNK", this.ComboBoxEntry01.ComboBox.EditValue.ToString());
+            this.GARRERIAMain.SystemVars.SetSystemVarInt("SoNgayGoiMau", Convert.ToInt32(this.UpDownOption2.UpDown.EditValue));
+            this.GARRERIAMain.SystemVars.SetSystemVarInt("FlooringRqOfTrans", Convert.ToInt32(this.UpDownEntry03.UpDown.EditValue));
+            this.GARRERIAMain.SystemVars.SetSystemVarInt("HourReportDaily", Convert.ToInt32(this.UpDownEntry01.UpDown.EditValue));
+            this.GARRERIAMain.SystemVars.SetSystemVarInt("FlooringWaitSO", Convert.ToInt32(this.UpDownEntry05.UpDown.EditValue));
+            this.GARRERIAMain.SystemVars.SetSystemVarInt("FlooringRqOfReport", Convert.ToInt32(this.UpDownEntry04.UpDown.EditValue));
+            this.GARRERIAMain.SystemVars.SetSystemVarInt("FlooringContact", Convert.ToInt32(this.UpDownEntry06.UpDown.EditValue));
         }
 
         /// <summary>
@@ -111,18 +111,18 @@ namespace GARRERIA.ShareUI.Common
             // so nothing is validated or saved and the form stays open.
             try
             {
-                ((GARRERIAMainBase)this.GARRERIAMain).SecurityManager.CheckSecurity(GARRERIAFunctionCollection.OPTION, MIRORIAFunctionCollection.EXECU_OPTION, DataAction.ExecuteAction, "");
+                this.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.OPTION, MIRORIAFunctionCollection.EXECU_OPTION, DataAction.ExecuteAction, "");
                 // In DEMO mode the identity-change confirmation is skipped and the values are
                 // saved directly.
-                if (!((GARRERIAMainBase)this.GARRERIAMain).DEMO)
+                if (!this.GARRERIAMain.DEMO)
                 {
                     // The trimmed text is compared with the currently stored TenCN and TenNganHang
                     // values. A change to either one needs confirmation before saving.
-                    if (this.TextEntry02.Textbox.EditValue.ToString().Trim() != ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TenCN").ToString() || this.TextEntry09.Textbox.EditValue.ToString().Trim() != ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TenNganHang").ToString())
+                    if (this.TextEntry02.Textbox.EditValue.ToString().Trim() != this.GARRERIAMain.SystemVars.GetSystemVar("TenCN").ToString() || this.TextEntry09.Textbox.EditValue.ToString().Trim() != this.GARRERIAMain.SystemVars.GetSystemVar("TenNganHang").ToString())
                     {
                         // If the user answers anything other than Yes, nothing is saved and the
                         // form stays open with its edits.
-                        if (GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMainBase)this.GARRERIAMain).MsgManager.Localize("046")) != DialogResult.Yes)
+                        if (GARRERIAMessageBox.ShowYesNoMessage(this.GARRERIAMain.MsgManager.Localize("046")) != DialogResult.Yes)
                         {
                             return;
                         }
@@ -180,9 +180,9 @@ namespace GARRERIA.ShareUI.Common
                 // Only users in group ADMIN whose user ID is ADMIN or LOCALADMIN may clean data.
                 // Any other combination, including a non-admin user in the ADMIN group, falls
                 // through to the refusal message.
-                if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserGroupID == "ADMIN")
+                if (this.GARRERIAMain.UserInfo.UserGroupID == "ADMIN")
                 {
-                    if (((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID == "ADMIN" || ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.UserID == "LOCALADMIN")
+                    if (this.GARRERIAMain.UserInfo.UserID == "ADMIN" || this.GARRERIAMain.UserInfo.UserID == "LOCALADMIN")
                     {
                         // The wait dialog stays visible while CleanData runs.
                         base.GARRERIAMain.WaitDialogShow("", "", 0, 0);
