@@ -62,8 +62,8 @@ namespace GARRERIA.AccReport.Contracts
                             renbevan_ck += (decimal)r["AMOUNT"];
                 }
                 sql = "select JOB_ID AS PROJECT_ID,SUM(AMOUNT) AS AMOUNT from LEDGER_VIEW  where  " + FilterString + " and (ACCOUNT_ID LIKE '623%' or ACCOUNT_ID LIKE '624%' or ACCOUNT_ID LIKE '625%' or ACCOUNT_ID LIKE '626%' or ACCOUNT_ID LIKE '627%' or ACCOUNT_ID LIKE '621%') AND ACCOUNT_ID_CONTRA LIKE '154%' AND DEBIT_CREDIT = 'CRD' AND TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and TRAN_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " GROUP BY JOB_ID";
-                DbCommand dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                DataTable tbl1 = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, "tmp");
+                DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                DataTable tbl1 = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "tmp");
                 foreach (DataRow r in tbl1.Rows)
                     if (r["AMOUNT"] != DBNull.Value)
                         renbevan_ck -= (decimal)r["AMOUNT"];
@@ -93,8 +93,8 @@ namespace GARRERIA.AccReport.Contracts
                             renbevan_stc += (decimal)r["AMOUNT"];
                 }
                 sql = "select JOB_ID AS PROJECT_ID,SUM(AMOUNT) AS AMOUNT from LEDGER_VIEW  where  " + FilterString + " and (ACCOUNT_ID LIKE '6222%') AND ACCOUNT_ID_CONTRA LIKE '154%' AND DEBIT_CREDIT = 'CRD' AND TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and TRAN_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " GROUP BY JOB_ID";
-                dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                tbl1 = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, "tmp");
+                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                tbl1 = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "tmp");
                 foreach (DataRow r in tbl1.Rows)
                     if (r["AMOUNT"] != DBNull.Value)
                         renbevan_stc -= (decimal)r["AMOUNT"];
@@ -122,8 +122,8 @@ namespace GARRERIA.AccReport.Contracts
                             renbevan_luong += (decimal)r["AMOUNT"];
                 }
                 sql = "select JOB_ID AS PROJECT_ID,SUM(AMOUNT) AS AMOUNT from LEDGER_VIEW  where  " + FilterString + " and (ACCOUNT_ID LIKE '62211%') AND ACCOUNT_ID_CONTRA LIKE '154%' AND DEBIT_CREDIT = 'CRD' AND TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and TRAN_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " GROUP BY JOB_ID";
-                dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                tbl1 = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, "tmp");
+                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                tbl1 = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "tmp");
                 foreach (DataRow r in tbl1.Rows)
                     if (r["AMOUNT"] != DBNull.Value)
                         renbevan_luong -= (decimal)r["AMOUNT"];
@@ -149,8 +149,8 @@ namespace GARRERIA.AccReport.Contracts
                             renbevan_luong1 += (decimal)r["AMOUNT"];
                 }
                 sql = "select JOB_ID AS PROJECT_ID,SUM(AMOUNT) AS AMOUNT from LEDGER_VIEW  where  " + FilterString + " and (ACCOUNT_ID LIKE '62212%') AND ACCOUNT_ID_CONTRA LIKE '154%' AND DEBIT_CREDIT = 'CRD'  AND TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and TRAN_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " GROUP BY JOB_ID";
-                dbCommand = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-                tbl1 = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(dbCommand, "tmp");
+                dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+                tbl1 = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "tmp");
                 foreach (DataRow r in tbl1.Rows)
                     if (r["AMOUNT"] != DBNull.Value)
                         renbevan_luong1 -= (decimal)r["AMOUNT"];

@@ -180,7 +180,7 @@ namespace GARRERIA.AccReport.Ledger
             object slieu1 = dbmain.ExecuteScalar(dbmain.GetSqlStringCommand(sqlstr1));
             if (slieu1 != null && slieu1 != DBNull.Value)
             {
-                ngay_bdn = Convert.ToDateTime(slieu1.ToString(),((GARRERIAMainBase)GARRERIAMain).GARRERIACultureInfo);
+                ngay_bdn = Convert.ToDateTime(slieu1.ToString(),GARRERIAMain.GARRERIACultureInfo);
             }
             GARRERIAMainBase mainBase = (GARRERIAMainBase)GARRERIAMain;
             string sql;
@@ -279,7 +279,7 @@ namespace GARRERIA.AccReport.Ledger
             object slieu1 = dbmain.ExecuteScalar(dbmain.GetSqlStringCommand(sqlstr1));
             if (slieu1 != null && slieu1 != DBNull.Value)
             {
-                ngay_bdn = Convert.ToDateTime(slieu1.ToString(), ((GARRERIAMainBase)GARRERIAMain).GARRERIACultureInfo);
+                ngay_bdn = Convert.ToDateTime(slieu1.ToString(), GARRERIAMain.GARRERIACultureInfo);
             }
             GARRERIAMainBase mainBase = (GARRERIAMainBase)GARRERIAMain;
             string sql;

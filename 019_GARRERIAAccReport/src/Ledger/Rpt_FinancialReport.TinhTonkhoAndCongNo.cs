@@ -29,7 +29,7 @@ namespace GARRERIA.AccReport.Ledger
             // parsed with the application's culture, so its format must match that culture.
             if (dayStartYear != null && dayStartYear != DBNull.Value)
             {
-                startdate = Convert.ToDateTime(dayStartYear.ToString(), ((GARRERIAMainBase)base.GARRERIAMain).GARRERIACultureInfo);
+                startdate = Convert.ToDateTime(dayStartYear.ToString(), base.GARRERIAMain.GARRERIACultureInfo);
             }
             //lấy tồn đâu kỳ 
             string sqlkehoach = sqlCommand.Replace("where", "where " + base.FilterString + " and TRAN_DATE=" + Functions.ParseDate(startdate) + " and ");
@@ -42,11 +42,11 @@ namespace GARRERIA.AccReport.Ledger
                 sqlkehoach = sqlkehoach + " group by " + this.grouplist;
             }
 
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlkehoach), base.DataSet, "tmp");
-            if (((GARRERIAMainBase)base.GARRERIAMain).MainCurrency != ((GARRERIAMainBase)base.GARRERIAMain).SecondCurrency)
+            base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlkehoach), base.DataSet, "tmp");
+            if (base.GARRERIAMain.MainCurrency != base.GARRERIAMain.SecondCurrency)
             {
                 string sqlkehoach2 = sqlkehoach.Replace("QUANTITY)", "QUANTITY)");
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlkehoach2), base.DataSet, "tmp_extra");
+                base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlkehoach2), base.DataSet, "tmp_extra");
             }
             // tong_nhap
             sqlkehoach = sqlCommand.Replace("where", "where ISSUE_RECEIVE='N' and " + base.FilterString + " and TRAN_DATE >= " + Functions.ParseDate(startdate) + " and TRAN_DATE < " + Functions.ParseDate(todate) + " and ").Replace("WAREHOUSE_BALANCE_VIEW", "WAREHOUSE_VIEW");
@@ -56,11 +56,11 @@ namespace GARRERIA.AccReport.Ledger
                 sqlkehoach = sqlkehoach.Replace("select", "select " + this.grouplist + ",");
                 sqlkehoach = sqlkehoach + " group by " + this.grouplist;
             }
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlkehoach), base.DataSet, "tmp");
-            if (((GARRERIAMainBase)base.GARRERIAMain).MainCurrency != ((GARRERIAMainBase)base.GARRERIAMain).SecondCurrency)
+            base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlkehoach), base.DataSet, "tmp");
+            if (base.GARRERIAMain.MainCurrency != base.GARRERIAMain.SecondCurrency)
             {
                 string sqlkehoach2 = sqlkehoach.Replace("QUANTITY)", "QUANTITY)");
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlkehoach2), base.DataSet, "tmp_extra");
+                base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlkehoach2), base.DataSet, "tmp_extra");
             }
             //tong_xuat
             sqlkehoach = sqlCommand.Replace("where", "where ISSUE_RECEIVE='X' and " + base.FilterString + " and TRAN_DATE >= " + Functions.ParseDate(startdate) + " and TRAN_DATE < " + Functions.ParseDate(todate) + " and ").Replace("QUANTITY)", "QUANTITY*-1)").Replace("WAREHOUSE_BALANCE_VIEW", "WAREHOUSE_VIEW");
@@ -70,11 +70,11 @@ namespace GARRERIA.AccReport.Ledger
                 sqlkehoach = sqlkehoach + " group by " + this.grouplist;
             }
 
-            ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlkehoach), base.DataSet, "tmp");
-            if (((GARRERIAMainBase)base.GARRERIAMain).MainCurrency != ((GARRERIAMainBase)base.GARRERIAMain).SecondCurrency)
+            base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlkehoach), base.DataSet, "tmp");
+            if (base.GARRERIAMain.MainCurrency != base.GARRERIAMain.SecondCurrency)
             {
                 string sqlkehoach3 =sqlkehoach.Replace("QUANTITY*-1)", "QUANTITY*-1)");
-                ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlkehoach3), base.DataSet, "tmp_extra");
+                base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlkehoach3), base.DataSet, "tmp_extra");
             }
         }
 
@@ -91,7 +91,7 @@ namespace GARRERIA.AccReport.Ledger
            
            if (dayStartYear != null && dayStartYear != DBNull.Value)
            {
-               startdate = Convert.ToDateTime(dayStartYear.ToString(), ((GARRERIAMainBase)base.GARRERIAMain).GARRERIACultureInfo);
+               startdate = Convert.ToDateTime(dayStartYear.ToString(), base.GARRERIAMain.GARRERIACultureInfo);
            }
            //lấy tồn đâu kỳ 
            string sqlkehoach = sqlCommand.Replace("where", "where " + base.FilterString + " and TRAN_DATE=" + Functions.ParseDate(startdate) + " and ");
@@ -101,8 +101,8 @@ namespace GARRERIA.AccReport.Ledger
                sqlkehoach = sqlkehoach + " group by " + this.grouplist;
            }
 
-           ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlkehoach), base.DataSet, "tmp");
-           if (((GARRERIAMainBase)base.GARRERIAMain).MainCurrency != ((GARRERIAMainBase)base.GARRERIAMain).SecondCurrency)
+           base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlkehoach), base.DataSet, "tmp");
+           if (base.GARRERIAMain.MainCurrency != base.GARRERIAMain.SecondCurrency)
            {
                // "AMOUNT)" also matches the end of "FIXED_AMOUNT)", which the first Replace turns
                // into "FIXED_AMOUNT_EXTRA)". The second Replace puts it back, so only AMOUNT
@@ -110,7 +110,7 @@ namespace GARRERIA.AccReport.Ledger
                // "sum(AMOUNT_EXTRA),sum(FIXED_AMOUNT)". These two Replace calls must stay in this
                // order.
                string sqlkehoach4 = sqlkehoach.Replace("AMOUNT)", "AMOUNT_EXTRA)").Replace("FIXED_AMOUNT_EXTRA)", "FIXED_AMOUNT)");
-               ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlkehoach4), base.DataSet, "tmp_extra");
+               base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlkehoach4), base.DataSet, "tmp_extra");
            }
            
            //tong_nhap
@@ -121,11 +121,11 @@ namespace GARRERIA.AccReport.Ledger
                sqlkehoach = sqlkehoach.Replace("select", "select " + this.grouplist + ",");
                sqlkehoach = sqlkehoach + " group by " + this.grouplist;
            }
-           ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlkehoach), base.DataSet, "tmp");
-           if (((GARRERIAMainBase)base.GARRERIAMain).MainCurrency != ((GARRERIAMainBase)base.GARRERIAMain).SecondCurrency)
+           base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlkehoach), base.DataSet, "tmp");
+           if (base.GARRERIAMain.MainCurrency != base.GARRERIAMain.SecondCurrency)
            {
                string sqlkehoach2 = sqlkehoach.Replace("AMOUNT)", "AMOUNT_EXTRA)").Replace("FIXED_AMOUNT_EXTRA)", "FIXED_AMOUNT)");
-               ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlkehoach2), base.DataSet, "tmp_extra");
+               base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlkehoach2), base.DataSet, "tmp_extra");
            }
            //tong_xuat
            sqlkehoach = sqlCommand.Replace("where", "where ISSUE_RECEIVE='X' and " + base.FilterString + " and TRAN_DATE >= " + Functions.ParseDate(startdate) + " and TRAN_DATE < " + Functions.ParseDate(todate) + " and ").Replace("AMOUNT)", "AMOUNT*-1)").Replace("WAREHOUSE_BALANCE_VIEW", "WAREHOUSE_VIEW");
@@ -135,13 +135,13 @@ namespace GARRERIA.AccReport.Ledger
                sqlkehoach = sqlkehoach + " group by " + this.grouplist;
            }
 
-           ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlkehoach), base.DataSet, "tmp");
-           if (((GARRERIAMainBase)base.GARRERIAMain).MainCurrency != ((GARRERIAMainBase)base.GARRERIAMain).SecondCurrency)
+           base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlkehoach), base.DataSet, "tmp");
+           if (base.GARRERIAMain.MainCurrency != base.GARRERIAMain.SecondCurrency)
            {
                // This works on text that is already negated, so it matches "AMOUNT*-1)" and
                // restores the fixed amount column the same way as above.
                string sqlkehoach2 = sqlkehoach.Replace("AMOUNT*-1)", "AMOUNT_EXTRA*-1)").Replace("FIXED_AMOUNT_EXTRA*-1)", "FIXED_AMOUNT*-1)");
-               ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sqlkehoach2), base.DataSet, "tmp_extra");
+               base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlkehoach2), base.DataSet, "tmp_extra");
            }
        }
 
@@ -176,21 +176,21 @@ namespace GARRERIA.AccReport.Ledger
            dt.Columns.Add(dc);
            if (this.grouplist == string.Empty)
            {
-               if ((bool)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
+               if ((bool)base.GARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                {
                    // The opening balance is taken at DayStartOfFirstYear. Then booked ledger
                    // entries from that day through the day before ngay are added, since "between"
                    // is inclusive. Entries dated ngay are not counted.
                    sql = "select ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID ,sum(AMOUNT) as tong_renbevan,sum(AMOUNT_EXTRA) as tong_renbevan_extra from BALANCE_VIEW " + " where DEBIT_CREDIT='DEB' AND TRAN_DATE = " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + sqlQuery + " and " + FilterString + " group by ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                    // Credit amounts are loaded negated into the same "ps" table, so grouping later
                    // yields debit minus credit for each key.
                    sql = "select ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID ,sum(AMOUNT * (-1)) as tong_renbevan,sum(AMOUNT_EXTRA * (-1)) as tong_renbevan_extra from BALANCE_VIEW " + " where DEBIT_CREDIT='CRD' AND TRAN_DATE = " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + sqlQuery + " and " + FilterString + " group by ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                    sql = "select ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID ,sum(AMOUNT) as tong_renbevan,sum(AMOUNT_EXTRA) as tong_renbevan_extra from LEDGER_SUMMARY_VIEW " + " where TRAN_DATE between " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + Functions.ParseDate(ngay.AddDays(-1.0)) + " and IS_BOOKED=1 and DEBIT_CREDIT='DEB' AND " + FilterString + " and " + sqlQuery + "  group by ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                    sql = "select ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID ,sum(AMOUNT * (-1)) as tong_renbevan,sum(AMOUNT_EXTRA * (-1)) as tong_renbevan_extra from LEDGER_SUMMARY_VIEW " + " where TRAN_DATE between " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + Functions.ParseDate(ngay.AddDays(-1.0)) + " and IS_BOOKED=1 and DEBIT_CREDIT='CRD' AND " + FilterString + " and " + sqlQuery + "  group by ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                }
                else
                {
@@ -198,13 +198,13 @@ namespace GARRERIA.AccReport.Ledger
                    // string. This keeps the same column set as the other branch, so GroupTable can
                    // use the same key list.
                    sql = "select '' as ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID ,sum(AMOUNT) as tong_renbevan,sum(AMOUNT_EXTRA) as tong_renbevan_extra from BALANCE_VIEW " + " where DEBIT_CREDIT='DEB' AND TRAN_DATE = " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + sqlQuery + " and " + FilterString + " group by ACCOUNT_ID,PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                    sql = "select '' as ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID ,sum(AMOUNT * (-1)) as tong_renbevan,sum(AMOUNT_EXTRA * (-1)) as tong_renbevan_extra from BALANCE_VIEW " + " where DEBIT_CREDIT='CRD' AND TRAN_DATE = " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + sqlQuery + " and " + FilterString + " group by ACCOUNT_ID,PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                    sql = "select '' as ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID ,sum(AMOUNT) as tong_renbevan,sum(AMOUNT_EXTRA) as tong_renbevan_extra from LEDGER_SUMMARY_VIEW " + " where TRAN_DATE between " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + Functions.ParseDate(ngay.AddDays(-1.0)) + " and IS_BOOKED=1 and DEBIT_CREDIT='DEB' AND " + FilterString + " and " + sqlQuery + "  group by ACCOUNT_ID,PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                    sql = "select '' as ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID ,sum(AMOUNT * (-1)) as tong_renbevan,sum(AMOUNT_EXTRA * (-1)) as tong_renbevan_extra from LEDGER_SUMMARY_VIEW " + " where TRAN_DATE between " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + Functions.ParseDate(ngay.AddDays(-1.0)) + " and IS_BOOKED=1 and DEBIT_CREDIT='CRD' AND " + FilterString + " and " + sqlQuery + "  group by ACCOUNT_ID,PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                }
                // For accounts not tracked by detail, PR_DETAIL_ID is blanked. Their entries then
                // collapse into one net per account before the sign test, instead of each detail
@@ -215,7 +215,7 @@ namespace GARRERIA.AccReport.Ledger
                    // calls.
                    if (base.DataSet.Tables["DM_ACCOUNT"] == null)
                    {
-                       ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTable(base.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,IS_PR_DETAIL", "1=1");
+                       base.GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "DM_ACCOUNT", "ACCOUNT_ID,IS_PR_DETAIL", "1=1");
                    }
                    if (!ShareBusiness.Acc.Dm_Account.IsRelated(base.DataSet.Tables["DM_ACCOUNT"], dong["ACCOUNT_ID"].ToString(), "IS_PR_DETAIL"))
                    {
@@ -264,29 +264,29 @@ namespace GARRERIA.AccReport.Ledger
            }
            else
            {
-               if ((bool)((GARRERIAMainBase)base.GARRERIAMain).SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
+               if ((bool)base.GARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
                {
                    // In the grouped path, the opening balance is also taken at DayStartOfFirstYear,
                    // and the ledger part starts at DayStartOfFirstYear.
                    sql = "select " + this.grouplist + ",ORGANIZATION_ID,PR_DETAIL_ID ,sum(AMOUNT) as TONG_RENBEVAN ,sum(AMOUNT_EXTRA) as TONG_RENBEVAN_EXTRA from BALANCE_VIEW " + " where DEBIT_CREDIT='DEB' AND TRAN_DATE = " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + sqlQuery + " and " + FilterString + " group by " + this.grouplist + ", ORGANIZATION_ID,PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                    sql = "select " + this.grouplist + ",ORGANIZATION_ID, PR_DETAIL_ID ,sum(AMOUNT * (-1)) as TONG_RENBEVAN ,sum(AMOUNT_EXTRA * (-1)) as TONG_RENBEVAN_EXTRA from BALANCE_VIEW " + " where DEBIT_CREDIT='CRD' AND TRAN_DATE = " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + sqlQuery + " and " + FilterString + " group by " + this.grouplist + ", ORGANIZATION_ID,PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                    sql = "select " + this.grouplist + ",ORGANIZATION_ID, PR_DETAIL_ID ,sum(AMOUNT) as TONG_RENBEVAN ,sum(AMOUNT_EXTRA) as TONG_RENBEVAN_EXTRA from LEDGER_SUMMARY_VIEW " + " where TRAN_DATE between " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + Functions.ParseDate(ngay.AddDays(-1.0)) + " and IS_BOOKED=1 and DEBIT_CREDIT='DEB' AND " + FilterString + " and " + sqlQuery + "  group by " + this.grouplist + ", ORGANIZATION_ID,PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                    sql = "select " + this.grouplist + ",ORGANIZATION_ID, PR_DETAIL_ID ,sum(AMOUNT * (-1)) as TONG_RENBEVAN,sum(AMOUNT_EXTRA * (-1)) as TONG_RENBEVAN_EXTRA from LEDGER_SUMMARY_VIEW " + " where TRAN_DATE between " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + Functions.ParseDate(ngay.AddDays(-1.0)) + " and IS_BOOKED=1 and DEBIT_CREDIT='CRD' AND " + FilterString + " and " + sqlQuery + "  group by " + this.grouplist + ",ORGANIZATION_ID, PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                }
                else
                {
                    sql = "select " + this.grouplist + ",'' as ORGANIZATION_ID,PR_DETAIL_ID ,sum(AMOUNT) as TONG_RENBEVAN ,sum(AMOUNT_EXTRA) as TONG_RENBEVAN_EXTRA from BALANCE_VIEW " + " where DEBIT_CREDIT='DEB' AND TRAN_DATE = " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + sqlQuery + " and " + FilterString + " group by " + this.grouplist + ", PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                    sql = "select " + this.grouplist + ",'' as ORGANIZATION_ID, PR_DETAIL_ID ,sum(AMOUNT * (-1)) as TONG_RENBEVAN ,sum(AMOUNT_EXTRA * (-1)) as TONG_RENBEVAN_EXTRA from BALANCE_VIEW " + " where DEBIT_CREDIT='CRD' AND TRAN_DATE = " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + sqlQuery + " and " + FilterString + " group by " + this.grouplist + ", PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                    sql = "select " + this.grouplist + ",'' as ORGANIZATION_ID, PR_DETAIL_ID ,sum(AMOUNT) as TONG_RENBEVAN ,sum(AMOUNT_EXTRA) as TONG_RENBEVAN_EXTRA from LEDGER_SUMMARY_VIEW " + " where TRAN_DATE between " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + Functions.ParseDate(ngay.AddDays(-1.0)) + " and IS_BOOKED=1 and DEBIT_CREDIT='DEB' AND " + FilterString + " and " + sqlQuery + "  group by " + this.grouplist + ", PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                    sql = "select " + this.grouplist + ",'' as ORGANIZATION_ID, PR_DETAIL_ID ,sum(AMOUNT * (-1)) as TONG_RENBEVAN,sum(AMOUNT_EXTRA * (-1)) as TONG_RENBEVAN_EXTRA from LEDGER_SUMMARY_VIEW " + " where TRAN_DATE between " + Functions.ParseDate(ReportPeriod.DayStartOfFirstYear) + " and " + Functions.ParseDate(ngay.AddDays(-1.0)) + " and IS_BOOKED=1 and DEBIT_CREDIT='CRD' AND " + FilterString + " and " + sqlQuery + "  group by " + this.grouplist + ", PR_DETAIL_ID";
-                   ((GARRERIAMainBase)base.GARRERIAMain).DbMain.LoadDataSet(((GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
+                   base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, "ps");
                }
 
                // pssum1 gives one output row per grouping key. pssum keeps the finer organization

@@ -31,7 +31,7 @@ namespace GARRERIA.AccReport.Prints
 			string sWhere = FilterString;
             if (this.mIsBranch) 
 			{
-                sWhere = sWhere.Replace(((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID + "','" + GARRERIA.Base.Business.Dm_Organization.GetParentOrganizationID(this.GARRERIAMain, (DataTable) null, ((GARRERIAMainBase)this.GARRERIAMain).UserInfo.OrganizationID));
+                sWhere = sWhere.Replace(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.OrganizationID + "','" + GARRERIA.Base.Business.Dm_Organization.GetParentOrganizationID(this.GARRERIAMain, (DataTable) null, this.GARRERIAMain.UserInfo.OrganizationID));
 				sWhere = sWhere + " AND WAREHOUSE_ID='" + GARRERIA.ShareBusiness.Acc.Dm_Organization_Mapping.GetWarehouseID(this.GARRERIAMain) + "'";
 			}
 			if(!mIsBranch)
@@ -39,7 +39,7 @@ namespace GARRERIA.AccReport.Prints
 			    sWhere += " AND WAREHOUSE_CLASS_ID='02'";
 			}
 
-            string tranID = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TRAN_ID_PRINT_ADJUSTMENT").ToString().Trim();
+            string tranID = this.GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_PRINT_ADJUSTMENT").ToString().Trim();
             if (mIsAdjustment)
             {
                 sSql = @"(SELECT '01' AS DATA_TYPE,ORGANIZATION_ID,PRINTS_ID,PRINTS_SERIE,WAREHOUSE_ID,DEPARTMENT_ID,EMPLOYEE_ID,cast(BATCH_NO as int) AS BATCH_NO,BATCH_QUANTITY,SERI_START,SERI_END FROM PRINTS_BALANCE1_VIEW " +

@@ -834,12 +834,12 @@ namespace GARRERIA.AccReport.Prints
                         {
                             if (crosstablename == "DM_ORGANIZATION_RECEIPT")
                             {
-                                GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, fieldname + "_" + crosstable.Rows[i][crossidfield].ToString(), ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowValue(crosstable, crosstablename.Replace("DM_ORGANIZATION_RECEIPT", "DM_ORGANIZATION"), crosstable.Rows[i][crossidfield].ToString()));
+                                GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, fieldname + "_" + crosstable.Rows[i][crossidfield].ToString(), GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename.Replace("DM_ORGANIZATION_RECEIPT", "DM_ORGANIZATION"), crosstable.Rows[i][crossidfield].ToString()));
                                 sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield].ToString())["field_order"] = (int)row["field_order"];
                             }
                             else
                             {
-                                GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, fieldname + "_" + crosstable.Rows[i][crossidfield].ToString(), ((GARRERIAMainBase)GARRERIAMain).TableManager.GetRowValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
+                                GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, fieldname + "_" + crosstable.Rows[i][crossidfield].ToString(), GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstable.Rows[i][crossidfield].ToString()));
 
                                 if (crosstablename != "EXPORT_TYPE")
                                 {

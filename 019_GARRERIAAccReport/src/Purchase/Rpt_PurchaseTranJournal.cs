@@ -31,8 +31,8 @@ namespace GARRERIA.AccReport.Purchase
         public override void CalculateReport()
         {
             string str = "SELECT P.* FROM PURCHASE_ALL_VIEW P WHERE " + FilterString + " AND tran_date >= " + Functions.ParseDate(ReportPeriod.DayStart) + " AND tran_date <= " + Functions.ParseDate(ReportPeriod.DayEnd);
-            DbCommand command = ((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(str);
-            ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(command, DataSet, Template_Table_Tmp);
+            DbCommand command = GARRERIAMain.DbMain.GetSqlStringCommand(str);
+            GARRERIAMain.DbMain.LoadDataSet(command, DataSet, Template_Table_Tmp);
         }
 
 

@@ -28,7 +28,7 @@ namespace GARRERIA.AccReport.Sale
 		public Rpt_PrAccountSumaryCompare_GroupByAccount(string ma_baocao, GARRERIAMain garreriaMain) : base(ma_baocao, garreriaMain)
 		{
 			base.ExcludedFilterStringTables = "DM_ORGANIZATION";
-			this.mDmOrganization = ((GARRERIAMainBase)base.GARRERIAMain).TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", string.Concat(new string[]
+			this.mDmOrganization = base.GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", string.Concat(new string[]
 			{
 				"ACTIVE=1 AND ORGANIZATION_TYPE = '",
 				OrganizationType.COMPANY,

@@ -24,7 +24,7 @@ namespace GARRERIA.AccReport.Sale
         public Rpt_PrAccountSumary(string ma_baocao, GARRERIAMain garreriaMain)
             : base(ma_baocao, garreriaMain)
         {
-            mDmOrganization = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
+            mDmOrganization = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,ORGANIZATION_TYPE,PARENT_ORGANIZATION_ID", "ACTIVE=1");
 
 
         }
@@ -35,7 +35,7 @@ namespace GARRERIA.AccReport.Sale
 
         public override void CalculateReport()
         {
-            if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION"))
             {
                 this.fieldlist = "ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID";
             }
@@ -54,13 +54,13 @@ namespace GARRERIA.AccReport.Sale
             date_month[0] = (ReportPeriod.DayStart.Day.ToString().Trim().Length != 1 ? ReportPeriod.DayStart.Day.ToString().Trim() : "0" + ReportPeriod.DayStart.Day.ToString().Trim()) + "/" + (ReportPeriod.DayStart.Month.ToString().Trim().Length != 1 ? ReportPeriod.DayStart.Month.ToString().Trim() : "0" + ReportPeriod.DayStart.Month.ToString().Trim());
             GetPRAccount(
             GARRERIAMain.UserInfo.OrganizationID,
-            ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(),
+            GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(),
             this.FilterString,
             date_month[0].ToString()
             );
             GetPRAccountBalanceList(
             GARRERIAMain.UserInfo.OrganizationID,
-            ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(),
+            GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(),
             (ReportPeriod.DayStart.AddDays(-1)),
             this.FilterString,
             this.date_month[0].ToString()
@@ -70,7 +70,7 @@ namespace GARRERIA.AccReport.Sale
                 date_month[j] = (ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Day.ToString().Trim().Length != 1 ? ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Day.ToString().Trim() : "0" + ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Day.ToString().Trim()) + "/" + (ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Month.ToString().Trim().Length != 1 ? ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Month.ToString().Trim() : "0" + ReportPeriod.DayStart.AddMonths(j).AddDays(-1).Month.ToString().Trim());
                 GetPRAccountBalanceList(
                 GARRERIAMain.UserInfo.OrganizationID,
-                ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(),
+                GARRERIAMain.SystemVars.GetSystemVar("CURRENCY_ID_VND").ToString().Trim(),
                 (ReportPeriod.DayStart.AddMonths(j).AddDays(-1)),
                 this.FilterString,
                 this.date_month[j].ToString()
@@ -135,7 +135,7 @@ namespace GARRERIA.AccReport.Sale
             this.DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
             if (this.DataSet.Tables[Template_Table_Tmp].Columns.IndexOf("PR_DETAIL_ID") >= 0)
             {
-                DataTable prd = ((GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataTable(((GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand("SELECT PR_DETAIL_ID,PR_DETAIL_NAME,REF_PR_DETAIL_ID FROM DM_PR_DETAIL"), "DM_PR_DETAIL");
+                DataTable prd = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT PR_DETAIL_ID,PR_DETAIL_NAME,REF_PR_DETAIL_ID FROM DM_PR_DETAIL"), "DM_PR_DETAIL");
                 prd.PrimaryKey = new DataColumn[] { prd.Columns["PR_DETAIL_ID"] };
                 foreach (DataRow row in this.DataSet.Tables[Template_Table_Tmp].Rows)
                 {
@@ -170,12 +170,12 @@ namespace GARRERIA.AccReport.Sale
             int numselected = 0;
             int
 
-            numdecimalamount = (int)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            numdecimalamount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             int
 
             fieldOrder = 0;
-            int numdecimalamountorig = (int)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int numdecimalamountorig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
 
             DataRow row1 = sys_reportfield.DataTable.Rows.Find("AMOUNT");
             if ((row1 != null) && ((short)row1["visible"] == 1))
@@ -267,7 +267,7 @@ namespace GARRERIA.AccReport.Sale
                             field["decimal_digit"] = row["decimal_digit"];
                             field["is_sum"] = row["is_sum"];
                             field["field_group_id"] = fieldAmount["field_group_id"];
-                            ((GARRERIAMainBase)GARRERIAMain).ResourceManager.SetFieldDisplayName(Report_ID, field["FIELD_ID"], date_month[i].ToString());
+                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, field["FIELD_ID"], date_month[i].ToString());
                             field["field_order"] = (int)row["field_order"] + ((i + 1) * 6) + 6;
                         }
                         else
@@ -277,8 +277,8 @@ namespace GARRERIA.AccReport.Sale
                             field["decimal_digit"] = row["decimal_digit"];
                             field["is_sum"] = row["is_sum"];
                             field["field_group_id"] = "G" + Convert.ToString(i + 2);
-                            ((GARRERIAMainBase)GARRERIAMain).ResourceManager.SetFieldGroupDisplayName(Report_ID, field["field_group_id"], date_month[i].ToString());
-                            ((GARRERIAMainBase)GARRERIAMain).ResourceManager.SetFieldDisplayName(Report_ID, field["field_id"], ((GARRERIAMainBase)GARRERIAMain).ResourceManager.GetFieldDisplayName(Report_ID, row["field_id"]));
+                            GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, field["field_group_id"], date_month[i].ToString());
+                            GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, field["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["field_id"]));
                             field["field_order"] = (int)row["field_order"] + ((i + 1) * 6) + 6; ;
                         }
                     }

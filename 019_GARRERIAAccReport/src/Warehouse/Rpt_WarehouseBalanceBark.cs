@@ -38,7 +38,7 @@ namespace GARRERIA.AccReport.Warehouse
         {
             string strfilterShift = string.Empty;
             //Filter on WAREHOUSE
-            string str_tran_id = ((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
+            string str_tran_id = GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
 
             //Filter on WAREHOUSE_VIEW
             string strFilterWAREHOUSE_VIEW_TRAN_ID = " and 1 = 1 ";
@@ -230,7 +230,7 @@ namespace GARRERIA.AccReport.Warehouse
 
 
             // This system variable must hold a boolean. The cast fails if it does not.
-            if ((bool)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
+            if ((bool)GARRERIAMain.SystemVars.GetSystemVar("FORCE_UNIT_EXTRA_AS_UNIT"))
             {
                 foreach (DataRow drTmp in DataSet.Tables[Template_Table_Tmp].Rows)
                 {
@@ -288,7 +288,7 @@ namespace GARRERIA.AccReport.Warehouse
             dc = new DataColumn("AMOUNT_ENDING_EXTRA", System.Type.GetType("System.Decimal"), "AMOUNT_BEGINNING_EXTRA + AMOUNT_IN_EXTRA - AMOUNT_OUT_EXTRA");
             DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
 
-            int decimalPrice = (int)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_PRICE");
+            int decimalPrice = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE");
 
 
           
@@ -332,7 +332,7 @@ namespace GARRERIA.AccReport.Warehouse
 
             // DM_ACCOUNT is looked up with Rows.Find, so the loaded table must have ACCOUNT_ID as
             // its primary key.
-            DataTable tblDmAccount = ((GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE", "1=1");
+            DataTable tblDmAccount = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE", "1=1");
 
             dc = new DataColumn("ACCOUNT_NAME", System.Type.GetType("System.String"));
             DataSet.Tables[Template_Table_Tmp].Columns.Add(dc);
@@ -1294,11 +1294,11 @@ namespace GARRERIA.AccReport.Warehouse
 
             // base.Prepare runs after Print_Style is set, so the base class sees SUMMARY.
             base.Prepare();
-            int decimal_round = (int)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT");
-            int decimal_round_extra = (int)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
+            int decimal_round = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decimal_round_extra = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             // Both quantity columns, the plain one and the extra one, use DECIMAL_QTY. The amount
             // columns use DECIMAL_AMOUNT, and the extra amount columns use DECIMAL_AMOUNT_ORIG.
-            int decimal_round_quantity = (int)((GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimal_round_quantity = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
 
             string Print_Condition_Temp = string.Empty;
 

@@ -21,7 +21,7 @@ namespace GARRERIA.AccReport.Warehouse
             // Transaction ids listed in this system variable are left out of the balance. The
             // exclusion applies only when the user has picked no warehouse. Otherwise the neutral
             // " and 1 = 1 " is appended so the query text keeps the same form.
-            string conditionTranIdExclude1 = ((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
+            string conditionTranIdExclude1 = this.GARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_EXCLUDE_RPT_WAREHOUSE_BALANCE").ToString().Trim();
             string conditionTranIdExclude = " and 1 = 1 ";
             if (conditionTranIdExclude1 != string.Empty && this.GetNumberOfSelectedItems("WAREHOUSE_ID") == 0)
             {
@@ -237,9 +237,9 @@ namespace GARRERIA.AccReport.Warehouse
             base.Prepare();
             // Currency amounts use DECIMAL_AMOUNT, the "_EXTRA" amounts use DECIMAL_AMOUNT_ORIG,
             // and every quantity uses DECIMAL_QTY.
-            int decimal_amount = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT");//Thành tiền tổng hợp
-            int decimal_amount_orig = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");//Thành tiền
-            int decimal_qty = (int)((GARRERIAMainBase)this.GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_QTY");
+            int decimal_amount = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");//Thành tiền tổng hợp
+            int decimal_amount_orig = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");//Thành tiền
+            int decimal_qty = (int)this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY");
             string whereString = string.Empty;
             #region Thành tiền//
             // Each visible column adds "<column> <> 0 or " to the filter. Hidden columns are left
