@@ -544,7 +544,7 @@ namespace GARRERIA.HotelUI.Hotel
                 string currency_id = this.txtCurrency_ID.ComboBox.EditValue.ToString().Trim();
                 // An empty currency, the main currency, or a hidden currency box all mean a rate
                 // of 1. The rate box is then locked, because there is nothing to convert.
-                if (currency_id == String.Empty || currency_id == ((GARRERIAMainBase)GARRERIAMain).MainCurrency || (this.txtCurrency_ID.Visible == false))
+                if (currency_id == String.Empty || currency_id == GARRERIAMain.MainCurrency || (this.txtCurrency_ID.Visible == false))
                 {
                     this.txtExchange_Rate.NumericTextBox.EditValue = 1; 
                     this.ht_booking_manager.ht_booking.SetValue(0, "EXCHANGE_RATE", 1);
