@@ -31,9 +31,7 @@ namespace GARRERIA.Base.Business
             : base(ftsmain)
         {
             InitializeComponent();
-            // 0 != 1 is always true, so the footer text is shown. Elsewhere 0 == 1 stands for
-            // false.
-            ShowTextFooter = 0 != 1;
+            ShowTextFooter = true;
             ConfigGrid();
             LoadLayout();
         }
@@ -46,34 +44,34 @@ namespace GARRERIA.Base.Business
         public override void BindGrid()
         {
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
-            grid.SetTextColumn(DataObject.GetFieldInfo("ID"), (0 == 1), 0 == 1);
-            grid.SetTextColumn(DataObject.GetFieldInfo("TABLE_NAME"), (0 == 1), 0 == 1);
-            grid.SetTextColumn(DataObject.GetFieldInfo("PATH"), (0 == 1), 0 == 1);
-            grid.SetLookupTextColumn(DataObject.GetFieldInfo("NAME"), (0 == 1));
-            grid.SetTextColumn(DataObject.GetFieldInfo("DESCRIPTIONS"), (0 == 1), 0 == 1);
+            grid.SetTextColumn(DataObject.GetFieldInfo("ID"), false, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("TABLE_NAME"), false, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("PATH"), false, false);
+            grid.SetLookupTextColumn(DataObject.GetFieldInfo("NAME"), false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("DESCRIPTIONS"), false, false);
             grid.SetComboCheckList(DataObject.GetFieldInfo("SECTION_ID"),
                 DataObject.DataSet.Tables[GARRERIAHr_Section._TableName],
                 "DESCRIPTIONS",
                 "NAME",
-                ComboComType.NameOnly, (0 != 1));
-            grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL_RECEIVE"), (0 == 1), 0 == 1);
-            grid.SetTextColumn(DataObject.GetFieldInfo("PARTID"), (0 == 1), 0 == 1);
+                ComboComType.NameOnly, true);
+            grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL_RECEIVE"), false, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("PARTID"), false, false);
             grid.SetComboCheckList(DataObject.GetFieldInfo("NOTIFICATIONS_TYPE"),
                 Hr_Notifications_Type_Timekeeping_Base.GetNotifications_Type(GARRERIAMain));
             grid.SetComboCheckList(DataObject.GetFieldInfo("LOGINNAME"),
                 DataObject.DataSet.Tables["USERS"],
                 "FULLNAME",
                 "LOGINNAME",
-                ComboComType.NameOnly, (0 != 1));
+                ComboComType.NameOnly, true);
             grid.SetComboCheckList(DataObject.GetFieldInfo("APPROVED_ID"),
                 DataObject.DataSet.Tables["USERS"],
                 "FULLNAME",
                 "LOGINNAME",
-                ComboComType.NameOnly, (0 != 1));
+                ComboComType.NameOnly, true);
             grid.SetCheckColumn(DataObject.GetFieldInfo("ISSEND"));
-            grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL_CC"), (0 == 1), 0 == 1);
-            grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL_BCC"), (0 == 1), 0 == 1);
-            grid.SetTextColumn(DataObject.GetFieldInfo("SUBJECT"), (0 == 1), 0 == 1);
+            grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL_CC"), false, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL_BCC"), false, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("SUBJECT"), false, false);
             // Languages not named below keep the field's own format string. EN and KR/JP/CN/LAOS
             // share one HTML template. Its [@...] tokens are left for the sender to replace.
             string formatstring = DataObject.GetFieldInfo("BODY").FormatString;
@@ -104,23 +102,23 @@ namespace GARRERIA.Base.Business
                 DataObject.DataSet.Tables[GARRERIAMaster_Config._TableName],
                 formatstring,
                 GARRERIAMaster_Config._Content,
-                ComboComType.NameOnly, (0 == 1));
+                ComboComType.NameOnly, false);
             grid.SetComboCheckList(DataObject.GetFieldInfo("CC_BODY_EMAIL_CONTENT"),
                 DataObject.DataSet.Tables[GARRERIAMaster_Config._TableName],
                 formatstring,
                 GARRERIAMaster_Config._Content,
-                ComboComType.NameOnly, (0 == 1));
+                ComboComType.NameOnly, false);
             grid.SetComboCheckList(DataObject.GetFieldInfo("BCC_BODY_EMAIL_CONTENT"),
                 DataObject.DataSet.Tables[GARRERIAMaster_Config._TableName],
                 formatstring,
                 GARRERIAMaster_Config._Content,
-                ComboComType.NameOnly, (0 == 1));
+                ComboComType.NameOnly, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo("ACTION_USE"));
-            grid.SetTextColumn(DataObject.GetFieldInfo("REMARKS"), (0 == 1), 0 == 1);
-            grid.SetTextColumn(DataObject.GetFieldInfo("STATUS_USE"), (0 == 1), 0 == 1);
-            grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL_USE"), (0 == 1), 0 == 1);
+            grid.SetTextColumn(DataObject.GetFieldInfo("REMARKS"), false, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("STATUS_USE"), false, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("EMAIL_USE"), false, false);
             // The SMTP password is shown masked with '*'.
-            grid.SetPassColumn(DataObject.GetFieldInfo("PASSWORD"), (0 == 1), '*');
+            grid.SetPassColumn(DataObject.GetFieldInfo("PASSWORD"), false, '*');
             grid.SetNumberColumn(DataObject.GetFieldInfo("PORT"), 0);
             grid.SetCheckColumn(DataObject.GetFieldInfo("ALLOW_ENABLE_SSL"));
             grid.SetNumberColumn(DataObject.GetFieldInfo("INQUIRY_EMAIL_TIME"), 0);

@@ -56,7 +56,7 @@ namespace GARRERIA.Base.Forms
         }
 
         public IdConfigForm(GARRERIA.Base.Systems.GARRERIAMain ftsmain)
-        : base(ftsmain, Convert.ToBoolean(0))
+        : base(ftsmain, false)
         {
             InitializeComponent();
 
@@ -105,7 +105,7 @@ namespace GARRERIA.Base.Forms
             this.gdProvince.SetNumberColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigProvince", "ParmCodeServer", DbType.Double, true), 0);
             this.gdProvince.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigProvince", "SeqGroup", DbType.String, true), false, false);
 
-            this.gdProvince.SetCheckColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigProvince", "IsBackdate", DbType.Int32, Convert.ToBoolean(1)));
+            this.gdProvince.SetCheckColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigProvince", "IsBackdate", DbType.Int32, true));
 
             this.gdProvince.BindData();
 
@@ -139,8 +139,8 @@ namespace GARRERIA.Base.Forms
 
             this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "PARMTEXT", DbType.String, false), false, false);
             this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "PARMTEXT2", DbType.String, false), false, false);
-            this.gdTabList.SetCheckColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "ISDATA1", DbType.Int32, Convert.ToBoolean(1)));
-            this.gdTabList.SetCheckColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "ISDATA2", DbType.Int32, Convert.ToBoolean(1)));
+            this.gdTabList.SetCheckColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "ISDATA1", DbType.Int32, true));
+            this.gdTabList.SetCheckColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "ISDATA2", DbType.Int32, true));
             this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "ParmNew", DbType.String, false), false, false);
             this.gdTabList.SetTextColumn(GARRERIAMain.FieldManager.GetFieldInfo("ConfigParmTab", "ParmNew2", DbType.String, false), false, false);
 
@@ -154,12 +154,12 @@ namespace GARRERIA.Base.Forms
 
             this.gdProvince.ViewGrid.FocusRectStyle = DrawFocusRectStyle.RowFocus;
             this.gdProvince.ViewGrid.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.gdProvince.ViewGrid.OptionsSelection.MultiSelect = Convert.ToBoolean(1);
-            this.gdProvince.ViewGrid.OptionsView.ShowGroupPanel = Convert.ToBoolean(0);
-            this.gdProvince.ViewGrid.OptionsView.EnableAppearanceEvenRow = Convert.ToBoolean(1);
-            this.gdProvince.ViewGrid.OptionsView.EnableAppearanceOddRow = Convert.ToBoolean(1);
+            this.gdProvince.ViewGrid.OptionsSelection.MultiSelect = true;
+            this.gdProvince.ViewGrid.OptionsView.ShowGroupPanel = false;
+            this.gdProvince.ViewGrid.OptionsView.EnableAppearanceEvenRow = true;
+            this.gdProvince.ViewGrid.OptionsView.EnableAppearanceOddRow = true;
             this.gdProvince.ViewGrid.Appearance.EvenRow.BackColor = Color.WhiteSmoke;
-            this.gdProvince.ViewGrid.OptionsView.ShowFooter = Convert.ToBoolean(0);
+            this.gdProvince.ViewGrid.OptionsView.ShowFooter = false;
             this.gdProvince.ViewGrid.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.ShowAlways;
             // NumbericValueChanging is the hook that regenerates lists on FormatID or
             // ParmCodeServer changes.
@@ -169,22 +169,22 @@ namespace GARRERIA.Base.Forms
 
             this.gdIdFormat.ViewGrid.FocusRectStyle = DrawFocusRectStyle.RowFocus;
             this.gdIdFormat.ViewGrid.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.gdIdFormat.ViewGrid.OptionsSelection.MultiSelect = Convert.ToBoolean(1);
-            this.gdIdFormat.ViewGrid.OptionsView.ShowGroupPanel = Convert.ToBoolean(0);
-            this.gdIdFormat.ViewGrid.OptionsView.EnableAppearanceEvenRow = Convert.ToBoolean(1);
-            this.gdIdFormat.ViewGrid.OptionsView.EnableAppearanceOddRow = Convert.ToBoolean(1);
+            this.gdIdFormat.ViewGrid.OptionsSelection.MultiSelect = true;
+            this.gdIdFormat.ViewGrid.OptionsView.ShowGroupPanel = false;
+            this.gdIdFormat.ViewGrid.OptionsView.EnableAppearanceEvenRow = true;
+            this.gdIdFormat.ViewGrid.OptionsView.EnableAppearanceOddRow = true;
             this.gdIdFormat.ViewGrid.Appearance.EvenRow.BackColor = Color.WhiteSmoke;
-            this.gdIdFormat.ViewGrid.OptionsView.ShowFooter = Convert.ToBoolean(0);
+            this.gdIdFormat.ViewGrid.OptionsView.ShowFooter = false;
             this.gdIdFormat.ViewGrid.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.ShowAlways;
 
             this.gdTabList.ViewGrid.FocusRectStyle = DrawFocusRectStyle.RowFocus;
             this.gdTabList.ViewGrid.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.gdTabList.ViewGrid.OptionsSelection.MultiSelect = Convert.ToBoolean(1);
-            this.gdTabList.ViewGrid.OptionsView.ShowGroupPanel = Convert.ToBoolean(0);
-            this.gdTabList.ViewGrid.OptionsView.EnableAppearanceEvenRow = Convert.ToBoolean(1);
-            this.gdTabList.ViewGrid.OptionsView.EnableAppearanceOddRow = Convert.ToBoolean(1);
+            this.gdTabList.ViewGrid.OptionsSelection.MultiSelect = true;
+            this.gdTabList.ViewGrid.OptionsView.ShowGroupPanel = false;
+            this.gdTabList.ViewGrid.OptionsView.EnableAppearanceEvenRow = true;
+            this.gdTabList.ViewGrid.OptionsView.EnableAppearanceOddRow = true;
             this.gdTabList.ViewGrid.Appearance.EvenRow.BackColor = Color.WhiteSmoke;
-            this.gdTabList.ViewGrid.OptionsView.ShowFooter = Convert.ToBoolean(0);
+            this.gdTabList.ViewGrid.OptionsView.ShowFooter = false;
             this.gdTabList.ViewGrid.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.ShowAlways;
             this.gdTabList.ViewGrid.ShowingEditor += delegate (object sender, CancelEventArgs e)
             {
@@ -222,12 +222,12 @@ namespace GARRERIA.Base.Forms
 
             this.gdIdList.ViewGrid.FocusRectStyle = DrawFocusRectStyle.RowFocus;
             this.gdIdList.ViewGrid.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.gdIdList.ViewGrid.OptionsSelection.MultiSelect = Convert.ToBoolean(1);
-            this.gdIdList.ViewGrid.OptionsView.ShowGroupPanel = Convert.ToBoolean(0);
-            this.gdIdList.ViewGrid.OptionsView.EnableAppearanceEvenRow = Convert.ToBoolean(1);
-            this.gdIdList.ViewGrid.OptionsView.EnableAppearanceOddRow = Convert.ToBoolean(1);
+            this.gdIdList.ViewGrid.OptionsSelection.MultiSelect = true;
+            this.gdIdList.ViewGrid.OptionsView.ShowGroupPanel = false;
+            this.gdIdList.ViewGrid.OptionsView.EnableAppearanceEvenRow = true;
+            this.gdIdList.ViewGrid.OptionsView.EnableAppearanceOddRow = true;
             this.gdIdList.ViewGrid.Appearance.EvenRow.BackColor = Color.WhiteSmoke;
-            this.gdIdList.ViewGrid.OptionsView.ShowFooter = Convert.ToBoolean(0);
+            this.gdIdList.ViewGrid.OptionsView.ShowFooter = false;
             this.gdIdList.ViewGrid.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.ShowAlways;
             // Focusing a list row re-filters the parameter grid to that RunId.
             this.gdIdList.ViewGrid.FocusedRowChanged += ColumnIdListChanged;
@@ -1163,7 +1163,7 @@ namespace GARRERIA.Base.Forms
 
 
             //Create CustomizationForm
-            return new CustomizationForm(this, gd, ftsmain, Convert.ToBoolean(1), Convert.ToBoolean(1));
+            return new CustomizationForm(this, gd, ftsmain, true, true);
         }
 
 
@@ -1208,7 +1208,7 @@ namespace GARRERIA.Base.Forms
                 if (!CancelClose)
                 {
                     if (CheckChanged() == ChangedStatus.Cancel)
-                        e.Cancel = Convert.ToBoolean(1);
+                        e.Cancel = true;
                 }
 
                 if (!e.Cancel)
@@ -1224,7 +1224,7 @@ namespace GARRERIA.Base.Forms
             {
                 // Any failure while closing, including a failed save after answering Yes, keeps
                 // the form open so the edits are not lost.
-                e.Cancel = Convert.ToBoolean(1);
+                e.Cancel = true;
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }
         }
@@ -1463,7 +1463,7 @@ namespace GARRERIA.Base.Forms
                     if (ColumnRequire.Require)
                     {
                         col.AppearanceCell.BackColor = SystemColors.Info;
-                        col.AppearanceCell.Options.UseBackColor = Convert.ToBoolean(1);
+                        col.AppearanceCell.Options.UseBackColor = true;
                     }
                 }
             }
@@ -1493,7 +1493,7 @@ namespace GARRERIA.Base.Forms
                     if (ColumnRequire.Require)
                     {
                         col.AppearanceCell.BackColor = SystemColors.Info;
-                        col.AppearanceCell.Options.UseBackColor = Convert.ToBoolean(1);
+                        col.AppearanceCell.Options.UseBackColor = true;
                     }
                 }
             }
@@ -1523,7 +1523,7 @@ namespace GARRERIA.Base.Forms
                     if (ColumnRequire.Require)
                     {
                         col.AppearanceCell.BackColor = SystemColors.Info;
-                        col.AppearanceCell.Options.UseBackColor = Convert.ToBoolean(1);
+                        col.AppearanceCell.Options.UseBackColor = true;
                     }
                 }
             }
@@ -1553,7 +1553,7 @@ namespace GARRERIA.Base.Forms
                     if (ColumnRequire.Require)
                     {
                         col.AppearanceCell.BackColor = SystemColors.Info;
-                        col.AppearanceCell.Options.UseBackColor = Convert.ToBoolean(1);
+                        col.AppearanceCell.Options.UseBackColor = true;
                     }
                 }
             }
@@ -1590,7 +1590,7 @@ namespace GARRERIA.Base.Forms
                     IRequire ColumnRequire = col as IRequire;
                     // ColSumFunc and ColSumCaption are always empty here. A stored non-empty
                     // SumType therefore always counts as a difference and triggers a rewrite.
-                    bool ColRequire = Convert.ToBoolean(0);
+                    bool ColRequire = false;
                     int ColIsSum = 0;
                     if (ColumnRequire != null)
                     {
@@ -1635,7 +1635,7 @@ namespace GARRERIA.Base.Forms
                 foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.gdIdFormat.ViewGrid.Columns)
                 {
                     IRequire ColumnRequire = col as IRequire;
-                    bool ColRequire = Convert.ToBoolean(0);
+                    bool ColRequire = false;
                     int ColIsSum = 0;
                     if (ColumnRequire != null)
                     {
@@ -1669,7 +1669,7 @@ namespace GARRERIA.Base.Forms
                 foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.gdIdList.ViewGrid.Columns)
                 {
                     IRequire ColumnRequire = col as IRequire;
-                    bool ColRequire = Convert.ToBoolean(0);
+                    bool ColRequire = false;
                     int ColIsSum = 0;
                     if (ColumnRequire != null)
                     {
@@ -1701,7 +1701,7 @@ namespace GARRERIA.Base.Forms
                 foreach (DevExpress.XtraGrid.Columns.GridColumn col in this.gdTabList.ViewGrid.Columns)
                 {
                     IRequire ColumnRequire = col as IRequire;
-                    bool ColRequire = Convert.ToBoolean(0);
+                    bool ColRequire = false;
                     int ColIsSum = 0;
                     if (ColumnRequire != null)
                     {

@@ -106,14 +106,13 @@ namespace GARRERIA.Base.Security
             toolbar.NewVisible = BarItemVisibility.Never;
             toolbar.SaveVisible = BarItemVisibility.Never;
 
-            // Every `1 == 0` in this method evaluates to false.
-            ctGARRERIATextCom2.Enabled = 1==0;
-            ctGARRERIATextCom4.Enabled = 1 == 0;
-            ctGARRERIAComboCom1.Enabled = 1 == 0;
-            ctGARRERIATextCom1.Enabled = 1 == 0;
-            ctGARRERIATextCom3.Enabled = 1 == 0;
-            ctGARRERIATextCom5.Enabled = 1 == 0;
-            ctGARRERIAMemoCom1.Memo.Properties.ReadOnly = 1 == 0;
+            ctGARRERIATextCom2.Enabled = false;
+            ctGARRERIATextCom4.Enabled = false;
+            ctGARRERIAComboCom1.Enabled = false;
+            ctGARRERIATextCom1.Enabled = false;
+            ctGARRERIATextCom3.Enabled = false;
+            ctGARRERIATextCom5.Enabled = false;
+            ctGARRERIAMemoCom1.Memo.Properties.ReadOnly = false;
         }
 
         public override void UpdateInfo()

@@ -41,7 +41,7 @@ namespace GARRERIA.Base.Web
                             width = rect.width, height = rect.height, numPages = rect.numPages, pageIndex = p,
                             rotation = rect.rotation, signOfId = rect.signOfId, signEm = rect.signEm,
                             signStyle = rect.signStyle, signDigital = rect.signDigital, signed = rect.signed,
-                            isOrigin = 1 == 1
+                            isOrigin = true
                         } }).ToArray();
                     }
             }
@@ -75,7 +75,7 @@ namespace GARRERIA.Base.Web
                             width = rects0.width, height = rects0.height, numPages = rects0.numPages, pageIndex = p,
                             rotation = rects0.rotation, signOfId = rects0.signOfId, signEm = rects0.signEm,
                             signStyle = rects0.signStyle, signDigital = rects0.signDigital, signed = rects0.signed,
-                            isOrigin = 1 == 1
+                            isOrigin = true
                         } }).ToArray();
                     }
                 }
