@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         {
             // The one-argument constructor turns id checking off, defines fields first and then
             // loads every row.
-            IsCheckId = 1 == 0;
+            IsCheckId = false;
             LoadFields();
             LoadData();
         }
@@ -26,7 +26,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         {
             // With isEmpty true no rows are read here, so the table stays as the base left it
             // until LoadData or LoadEmptyData runs.
-            IsCheckId = 1 == 1;
+            IsCheckId = true;
             if (!isEmpty)
             {
                 LoadData();
@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public Bio_Dm_Biomass_Provider(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc)
             : base(ftsmain, "Bio_Dm_Biomass_Provider", NoDanhmuc)
         {
-            IsCheckId = 1 == 1;
+            IsCheckId = true;
             if (!isEmpty)
             {
                 LoadData();
@@ -52,12 +52,12 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Provider_Id", DbType.Int64, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Provider_Code", DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Provider_Name", DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "List_Order", DbType.Int32, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Actived", DbType.Boolean, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Provider_Id", DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Provider_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Provider_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "List_Order", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Actived", DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
         }
 
         /// <summary>

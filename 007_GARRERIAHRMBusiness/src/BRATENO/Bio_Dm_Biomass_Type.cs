@@ -17,7 +17,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         {
             // Id checking is off only in this constructor, and the fields are defined before the
             // rows load.
-            IsCheckId = 1 == 0;
+            IsCheckId = false;
             LoadFields();
             LoadData();
         }
@@ -26,7 +26,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         {
             // The table stays unloaded when isEmpty is true, and the fields are defined after any
             // load.
-            IsCheckId = 1 == 1;
+            IsCheckId = true;
             if (!isEmpty)
             {
                 LoadData();
@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public Bio_Dm_Biomass_Type(GARRERIAMain ftsmain, bool isEmpty, bool NoDanhmuc)
             : base(ftsmain, "Bio_Dm_Biomass_Type", NoDanhmuc)
         {
-            IsCheckId = 1 == 1;
+            IsCheckId = true;
             if (!isEmpty)
             {
                 LoadData();
@@ -48,14 +48,14 @@ namespace GARRERIA.HRMBusiness.BRATENO
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Code", DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Name", DbType.String, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "List_Order", DbType.Int32, 1 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, 1 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Code", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Type_Name", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "List_Order", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
             // Here Biomass_Type_Id and Is_Actived pass true as the last flag, while the other four
             // fields pass false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Biomass_Type_Id", DbType.Int64, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Actived", DbType.Boolean, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Biomass_Type_Id", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Actived", DbType.Boolean, true));
         }
 
         /// <summary>

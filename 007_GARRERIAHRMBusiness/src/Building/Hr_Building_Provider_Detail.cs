@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.Building
         }
 
         public Hr_Building_Provider_Detail(GARRERIA.Base.Systems.GARRERIAMain ftsmain, System.Data.DataSet ds, Hr_Building_Provider_Manager hr_building_provider_manager)
-            : base(ftsmain, ds, "hr_building_provider_detail", Convert.ToBoolean(1))
+            : base(ftsmain, ds, "hr_building_provider_detail", true)
         {
          
             // The manager is kept for this instance; nothing here loads data, so rows come only
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.Building
         }
 
         public Hr_Building_Provider_Detail(GARRERIA.Base.Systems.GARRERIAMain ftsmain, System.Data.DataSet dataset, object fr_key)
-            : base(ftsmain, dataset, "hr_building_provider_detail", Convert.ToBoolean(1))
+            : base(ftsmain, dataset, "hr_building_provider_detail", true)
         {
             // Fields are registered before any load by foreign key, unlike the key constructor,
             // which loads data first.
@@ -96,19 +96,19 @@ namespace GARRERIA.HRMBusiness.Building
             // The collection is rebuilt on every call, so calling this twice does not
             // double-register fields.
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_key", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_name", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_contact_name", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_img", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_email", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_phone", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_address", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "dt_cre", DbType.DateTime, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id_cre", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "co_key", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "des", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "com_desc", DbType.String, Convert.ToBoolean(1)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "chk_use", DbType.String, Convert.ToBoolean(1)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_key", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_contact_name", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_img", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_email", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_phone", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "pr_address", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "dt_cre", DbType.DateTime, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "id_cre", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "co_key", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "des", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "com_desc", DbType.String, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "chk_use", DbType.String, true));
         }
         public override void LoadData()
         {

@@ -60,8 +60,8 @@ namespace GARRERIA.HRMBusiness.CDM
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TypeFC", DbType.Int32, 4 != 0));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_CompanyID", DbType.String, 20 != 0));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Unit", DbType.String, 20 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsAttendance", DbType.Boolean, 1 != 0));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsShowOnList", DbType.Boolean, 1 != 0));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsAttendance", DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsShowOnList", DbType.Boolean, true));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Remark", DbType.String, 4000 != 0));
             this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Creator", DbType.String, 60 != 0));
         }

@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
         {
             // Set before LoadData so the organization filter is already on when the base class
             // builds its queries.
-            this.IsOrganizationFilter = 1 == 1;
+            this.IsOrganizationFilter = true;
             LoadData();
 
             LoadFields();
@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
         public Hr_Time_Checkinout_Api_Key(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, "Hr_Time_Checkinout_Api_Key")
         {
-            this.IsOrganizationFilter = 1 == 1;
+            this.IsOrganizationFilter = true;
             if (!isempty)
             {
                 LoadData();
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
         public Hr_Time_Checkinout_Api_Key(GARRERIAMain ftsmain, bool isempty, bool nodanhmuc)
             : base(ftsmain, "Hr_Time_Checkinout_Api_Key", nodanhmuc)
         {
-            this.IsOrganizationFilter = 1 == 1;
+            this.IsOrganizationFilter = true;
             if (!isempty)
             {
                 LoadData();

@@ -16,7 +16,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
         public Hr_Time_Checkinout_Manual(GARRERIAMain ftsmain)
             : base(ftsmain, "Hr_Time_Checkinout_Manual")
         {
-            this.IsOrganizationFilter = 1 == 1;
+            this.IsOrganizationFilter = true;
             LoadData();
 
             LoadFields();
@@ -30,7 +30,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
         public Hr_Time_Checkinout_Manual(GARRERIAMain ftsmain, bool isempty)
             : base(ftsmain, "Hr_Time_Checkinout_Manual")
         {
-            this.IsOrganizationFilter = 1 == 1;
+            this.IsOrganizationFilter = true;
             if (!isempty)
             {
                 LoadData();

@@ -262,7 +262,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 GARRERIAMain, Row["EvaluateEmployeeViolationId"].ToString(), RowTransfer);
 
             JobOfferManagement.Job_Tran_Config_Employee_Step.SendEmailStep(
-                GARRERIAMain, RowTransfer, Row, Template, TemplateId, attachment, sendManager: 1 == 1);
+                GARRERIAMain, RowTransfer, Row, Template, TemplateId, attachment, sendManager: true);
         }
 
         /// <summary>

@@ -254,8 +254,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // The mail body is rendered from this profile's report template, keyed by the row's
             // Pr_Key.
             TemplateHtm templateHtm = new Rpt_Evaluation_Profile(GARRERIAMain, Row["Pr_Key"]);
-            // Convert.ToBoolean(0) passes false.
-            Job_Tran_Config_Employee_Step.SendEmailStep(GARRERIAMain, RowTransfer, Row, templateHtm, TemplateId, null, null, Convert.ToBoolean(0)); 
+            Job_Tran_Config_Employee_Step.SendEmailStep(GARRERIAMain, RowTransfer, Row, templateHtm, TemplateId, null, null, false); 
         }
         
         public override void CheckBusinessRules()

@@ -40,14 +40,12 @@ namespace GARRERIA.HRMBusiness.HR
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.sn, DbType.Int32, true));
-            // 0 != 0 evaluates to false, so only sn carries true as the fourth argument in this
-            // list.
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.id_sn, DbType.Int32, 0 != 0));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.id_sn, DbType.Int32, false));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.name_number_algorithm, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.organization, DbType.String, 0 != 0));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.id_softWare, DbType.String, 0 != 0));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.note, DbType.String, 0 != 0));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.id_machine_number, DbType.Int32, 0 != 0));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.organization, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.id_softWare, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.note, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.id_machine_number, DbType.Int32, false));
         }
         /// <summary>
         /// Loading and mapping other category people for computing sight

@@ -39,14 +39,13 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            // 0 != 0 evaluates to false, so id_shift_work is the only field passed true here.
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.id_shift_work, DbType.Int32, true));
             FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.name_shift_work, DbType.String, false));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.name, DbType.String, 0 != 0));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.organization, DbType.String, 0 != 0));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.other_name, DbType.String, 0 != 0));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.sign_shift_work, DbType.String, 0 != 0));
-            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.note, DbType.String, 0 != 0));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.name, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.organization, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.other_name, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.sign_shift_work, DbType.String, false));
+            FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, LangFields.note, DbType.String, false));
         }
         /// <summary>
         /// Loading and mapping other category people for computing sight

@@ -31,9 +31,9 @@ namespace GARRERIA.HRMBusiness.HR
             base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(3441023))), DbType.AnsiString, ((5 != 0))));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(3447341))), DbType.AnsiString, ((100 != 0))));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(3447419))), DbType.AnsiString, ((255 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(204262))), DbType.AnsiString, ((1 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(7411))), DbType.AnsiString, ((1 != 0))));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(7436))), DbType.AnsiString, ((1 != 0))));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(204262))), DbType.AnsiString, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(7411))), DbType.AnsiString, true));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(7436))), DbType.AnsiString, true));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(12435))), DbType.AnsiString, ((255 != 0))));
             base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, ((t.RPStr(3447378))), DbType.AnsiString, ((10 != 0))));
             // This name is also in the field collection above, so it is both defined and listed as

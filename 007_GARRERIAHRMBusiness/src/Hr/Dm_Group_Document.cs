@@ -48,32 +48,32 @@ namespace GARRERIA.HRMBusiness.HR
                  this.TableName,
                  GlobalsBusiness.FIELD_DOCUMENT,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             // Every field here is a string; the last argument is false for each of them.
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DOCUMENT_DETAIL,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.DESCRIPTION,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.DESCRIPTION_2,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_PREFIX,
                  DbType.String,
-                 0 != 0));
+                 false));
         }
     }
 }

@@ -110,25 +110,25 @@ namespace GARRERIA.HRMBusiness.HR
                  this.TableName,
                  GlobalsBusiness.DES_COL_GROUPSALARYTYPE,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_GROUPSALARYTYPE,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION1,
                  DbType.String,
-                 0 != 0));
+                 false));
         }
 
         public override void CheckBusinessRules()

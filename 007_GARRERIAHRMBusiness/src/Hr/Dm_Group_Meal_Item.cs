@@ -44,26 +44,26 @@ namespace GARRERIA.HRMBusiness.HR
                  this.TableName,
                  GlobalsBusiness.FIELD_MEALTYPE,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             // The time field is a double, unlike the string fields around it.
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_TIMEEATEN,
                  DbType.Double,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION_2,
                  DbType.String,
-                 0 != 0));
+                 false));
         }
         #endregion ABSTRACT FUNCTION IMPLEMENTATION
     }

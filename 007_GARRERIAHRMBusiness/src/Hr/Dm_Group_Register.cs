@@ -61,25 +61,25 @@ namespace GARRERIA.HRMBusiness.HR
                  this.TableName,
                  GlobalsBusiness.FIELD_GROUPREGISTER,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION_2,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_PREFIX,
                  DbType.String,
-                 0 != 0));
+                 false));
         }
 
         /// <summary>

@@ -66,38 +66,38 @@ namespace GARRERIA.HRMBusiness.HR
                  this.TableName,
                  GlobalsBusiness.FIELD_GROUP,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_REASON,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_TYPE,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             // The value field is a double, so it holds numbers; the other fields hold text.
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_VALUE,
                  DbType.Double,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION,
                  DbType.String,
-                 0 != 0));
+                 false));
 
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(
                  this.TableName,
                  GlobalsBusiness.FIELD_DESCRIPTION_2,
                  DbType.String,
-                 0 != 0));
+                 false));
         }
 
         public override void CheckBusinessRules()

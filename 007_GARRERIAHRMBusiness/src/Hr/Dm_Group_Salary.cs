@@ -72,23 +72,23 @@ namespace GARRERIA.HRMBusiness.HR
             FieldCollection = new System.Collections.Generic.List<Base.Systems.FieldInfo>();
             // The last argument flags the field; GROUP_NAME is the only field passed true here.
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DmGroupSalary.GROUP_SALARY_ID,
-                                                                  DbType.String, 0 != 0));
+                                                                  DbType.String, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DmGroupSalary.GROUP_NAME,
-                                                                  DbType.String, 1 != 0));
+                                                                  DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DmGroupSalary.SHORT_NAME,
-                                                                  DbType.String, 0 != 0));
+                                                                  DbType.String, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, DmGroupSalary.NAME_BY_LAW,
-                                                                  DbType.String, 0 != 0));
+                                                                  DbType.String, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAParameter.NOTES,
-                                                                  DbType.String, 0 != 0));
+                                                                  DbType.String, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAParameter.UPDATE_USER_ID,
-                                                                  DbType.String, 0 != 0));
+                                                                  DbType.String, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAParameter.UPDATE_DATE,
-                                                                  DbType.DateTime, 0 != 0));
+                                                                  DbType.DateTime, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAParameter.GROUP_GROUP_ID,
-                                                                  DbType.String, 0 != 0));
+                                                                  DbType.String, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIAParameter.SYSTEM_TYPE_ID,
-                                                                  DbType.String, 0 != 0));
+                                                                  DbType.String, false));
         }
 
         public override void LoadOtherDm()

@@ -1093,7 +1093,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // Gửi email
                 var groupedRecordsByTab = tab.AsEnumerable()
                     .GroupBy(row => new { Email = row["company_email"].ToString(), Name = row["employee_code"].ToString() })
-                    .Where(group => 1 == 1);
+                    .Where(group => true);
 
                 var groupedRecordsByTabList = groupedRecordsByTab.ToList();
 

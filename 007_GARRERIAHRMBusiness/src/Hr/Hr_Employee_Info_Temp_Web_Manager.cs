@@ -38,11 +38,11 @@ namespace GARRERIA.HRMBusiness.HR
             LoadDm();
             // The child objects are keyed by the signed-in user's EmployeeId, not by employee_id,
             // which only filters the live tables loaded by LoadDm.
-            Hr_Info = new Hr_Employee_Info_Temp_Web(ftsmain, DataSet, 0 != 0, GARRERIAMain.UserInfo.EmployeeId);
-            Hr_Education = new Hr_Employee_Education_Temp_Web(ftsmain, DataSet, 0 != 0, GARRERIAMain.UserInfo.EmployeeId);
-            Hr_Emergency = new Hr_Employee_Emergency_Contact_Temp_Web(ftsmain, DataSet, 0 != 0, GARRERIAMain.UserInfo.EmployeeId);
-            Hr_Vihicle = new Hr_Employee_Vihicle_Temp_Web(GARRERIAMain, DataSet, 0 != 0, GARRERIAMain.UserInfo.EmployeeId);
-            Hr_Address = new Hr_Employee_Address_New_Temp(GARRERIAMain, DataSet, 0 != 0, GARRERIAMain.UserInfo.EmployeeId);
+            Hr_Info = new Hr_Employee_Info_Temp_Web(ftsmain, DataSet, false, GARRERIAMain.UserInfo.EmployeeId);
+            Hr_Education = new Hr_Employee_Education_Temp_Web(ftsmain, DataSet, false, GARRERIAMain.UserInfo.EmployeeId);
+            Hr_Emergency = new Hr_Employee_Emergency_Contact_Temp_Web(ftsmain, DataSet, false, GARRERIAMain.UserInfo.EmployeeId);
+            Hr_Vihicle = new Hr_Employee_Vihicle_Temp_Web(GARRERIAMain, DataSet, false, GARRERIAMain.UserInfo.EmployeeId);
+            Hr_Address = new Hr_Employee_Address_New_Temp(GARRERIAMain, DataSet, false, GARRERIAMain.UserInfo.EmployeeId);
             ObjectList.Add(Hr_Info);
             ObjectList.Add(Hr_Education);
             ObjectList.Add(Hr_Emergency);
@@ -61,11 +61,11 @@ namespace GARRERIA.HRMBusiness.HR
             Employee_Id = string.Empty;
             Employee_Id = employee_id;
             LoadDm();
-            Hr_Info = new Hr_Employee_Info_Temp_Web(ftsmain, DataSet, 0 != 0, GARRERIAMain.UserInfo.EmployeeId);
-            Hr_Education = new Hr_Employee_Education_Temp_Web(ftsmain, DataSet, 0 != 0, GARRERIAMain.UserInfo.EmployeeId);
-            Hr_Emergency = new Hr_Employee_Emergency_Contact_Temp_Web(ftsmain, DataSet, 0 != 0, GARRERIAMain.UserInfo.EmployeeId);
-            Hr_Vihicle = new Hr_Employee_Vihicle_Temp_Web(GARRERIAMain, DataSet, 0 != 0, GARRERIAMain.UserInfo.EmployeeId);
-            Hr_Address = new Hr_Employee_Address_New_Temp(GARRERIAMain, DataSet, 0 != 0, GARRERIAMain.UserInfo.EmployeeId);
+            Hr_Info = new Hr_Employee_Info_Temp_Web(ftsmain, DataSet, false, GARRERIAMain.UserInfo.EmployeeId);
+            Hr_Education = new Hr_Employee_Education_Temp_Web(ftsmain, DataSet, false, GARRERIAMain.UserInfo.EmployeeId);
+            Hr_Emergency = new Hr_Employee_Emergency_Contact_Temp_Web(ftsmain, DataSet, false, GARRERIAMain.UserInfo.EmployeeId);
+            Hr_Vihicle = new Hr_Employee_Vihicle_Temp_Web(GARRERIAMain, DataSet, false, GARRERIAMain.UserInfo.EmployeeId);
+            Hr_Address = new Hr_Employee_Address_New_Temp(GARRERIAMain, DataSet, false, GARRERIAMain.UserInfo.EmployeeId);
             ObjectList.Add(Hr_Info);
             ObjectList.Add(Hr_Education);
             ObjectList.Add(Hr_Emergency);
@@ -87,11 +87,11 @@ namespace GARRERIA.HRMBusiness.HR
             Employee_Id = String.Empty;
             Employee_Id = employee_id;
             LoadDm();
-            Hr_Info = new Hr_Employee_Info_Temp_Web(ftsmain, DataSet, 0 != 0, fr_key);
-            Hr_Education = new Hr_Employee_Education_Temp_Web(ftsmain, DataSet, 0 != 0, fr_key);
-            Hr_Emergency = new Hr_Employee_Emergency_Contact_Temp_Web(ftsmain, DataSet, 0 != 0, fr_key);
-            Hr_Vihicle = new Hr_Employee_Vihicle_Temp_Web(GARRERIAMain, DataSet, 0 != 0, fr_key);
-            Hr_Address = new Hr_Employee_Address_New_Temp(GARRERIAMain, DataSet, 0 != 0, fr_key);
+            Hr_Info = new Hr_Employee_Info_Temp_Web(ftsmain, DataSet, false, fr_key);
+            Hr_Education = new Hr_Employee_Education_Temp_Web(ftsmain, DataSet, false, fr_key);
+            Hr_Emergency = new Hr_Employee_Emergency_Contact_Temp_Web(ftsmain, DataSet, false, fr_key);
+            Hr_Vihicle = new Hr_Employee_Vihicle_Temp_Web(GARRERIAMain, DataSet, false, fr_key);
+            Hr_Address = new Hr_Employee_Address_New_Temp(GARRERIAMain, DataSet, false, fr_key);
             ObjectList.Add(Hr_Info);
             ObjectList.Add(Hr_Education);
             ObjectList.Add(Hr_Emergency);

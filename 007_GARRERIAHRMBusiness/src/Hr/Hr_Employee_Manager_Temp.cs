@@ -62,15 +62,15 @@ namespace GARRERIA.HRMBusiness.HR
             : base(ftsmain, tranid)
         {
             LoadDm();
-            Hr_Info = new Hr_Employee_Infor(ftsmain, DataSet, (1 == 0), "");
-            Hr_Position = new Hr_Employee_Position(ftsmain, DataSet, (1 == 0), "");
-            Hr_Contract = new Hr_Employee_Contract(ftsmain, DataSet, (1 == 0), "");
-            Hr_Status = new Hr_Employee_Status(ftsmain, DataSet, (1 == 0), "");
-            Hr_Img = new Hr_Employee_Images(GARRERIAMain, DataSet, (1 == 0), "");
-            Hr_Other = new Hr_Employee_Other(GARRERIAMain, DataSet, (1 == 0), "");
-            Hr_Education = new Hr_Employee_Education(GARRERIAMain, DataSet, (1 == 0), "");
-            Salary_Base = new PR.Pr_Employee_Salary_Base_New(GARRERIAMain, (1 == 0), DataSet, (1 == 0), "");
-            Hr_Address = new Hr_Employee_Address_New(GARRERIAMain, DataSet, (1 == 0), "");
+            Hr_Info = new Hr_Employee_Infor(ftsmain, DataSet, false, "");
+            Hr_Position = new Hr_Employee_Position(ftsmain, DataSet, false, "");
+            Hr_Contract = new Hr_Employee_Contract(ftsmain, DataSet, false, "");
+            Hr_Status = new Hr_Employee_Status(ftsmain, DataSet, false, "");
+            Hr_Img = new Hr_Employee_Images(GARRERIAMain, DataSet, false, "");
+            Hr_Other = new Hr_Employee_Other(GARRERIAMain, DataSet, false, "");
+            Hr_Education = new Hr_Employee_Education(GARRERIAMain, DataSet, false, "");
+            Salary_Base = new PR.Pr_Employee_Salary_Base_New(GARRERIAMain, false, DataSet, false, "");
+            Hr_Address = new Hr_Employee_Address_New(GARRERIAMain, DataSet, false, "");
 
             // ObjectList drives EndEdit and the base save, so every child object must be added
             // here.
@@ -99,15 +99,15 @@ namespace GARRERIA.HRMBusiness.HR
             : base(ftsmain, tranid, ds)
         {
             LoadDm();
-            Hr_Info = new Hr_Employee_Infor(ftsmain, DataSet, (1 == 0), "");
-            Hr_Position = new Hr_Employee_Position(ftsmain, DataSet, (1 == 0), "");
-            Hr_Contract = new Hr_Employee_Contract(ftsmain, DataSet, (1 == 0), "");
-            Hr_Status = new Hr_Employee_Status(ftsmain, DataSet, (1 == 0), "");
-            Hr_Img = new Hr_Employee_Images(GARRERIAMain, DataSet, (1 == 0), "");
-            Hr_Other = new Hr_Employee_Other(GARRERIAMain, DataSet, (1 == 0), "");
-            Hr_Education = new Hr_Employee_Education(GARRERIAMain, DataSet, (1 == 0), "");
-            Salary_Base = new PR.Pr_Employee_Salary_Base_New(GARRERIAMain, (1 == 0), DataSet, (1 == 0), "");
-            Hr_Address = new Hr_Employee_Address_New(GARRERIAMain, DataSet, (1 == 0), "");
+            Hr_Info = new Hr_Employee_Infor(ftsmain, DataSet, false, "");
+            Hr_Position = new Hr_Employee_Position(ftsmain, DataSet, false, "");
+            Hr_Contract = new Hr_Employee_Contract(ftsmain, DataSet, false, "");
+            Hr_Status = new Hr_Employee_Status(ftsmain, DataSet, false, "");
+            Hr_Img = new Hr_Employee_Images(GARRERIAMain, DataSet, false, "");
+            Hr_Other = new Hr_Employee_Other(GARRERIAMain, DataSet, false, "");
+            Hr_Education = new Hr_Employee_Education(GARRERIAMain, DataSet, false, "");
+            Salary_Base = new PR.Pr_Employee_Salary_Base_New(GARRERIAMain, false, DataSet, false, "");
+            Hr_Address = new Hr_Employee_Address_New(GARRERIAMain, DataSet, false, "");
 
             ObjectList.Add(Hr_Info);
             ObjectList.Add(Hr_Position);
@@ -138,14 +138,14 @@ namespace GARRERIA.HRMBusiness.HR
             this.isedit = isedit;
 
             Hr_Info = new Hr_Employee_Infor(ftsmain, this.Employee_Id, DataSet);
-            Hr_Position = new Hr_Employee_Position(ftsmain, DataSet, (1 == 0), this.Employee_Id);
-            Hr_Contract = new Hr_Employee_Contract(ftsmain, DataSet, (1 == 0), this.Employee_Id);
-            Hr_Status = new Hr_Employee_Status(ftsmain, DataSet, (1 == 0), this.Employee_Id);
-            Hr_Img = new Hr_Employee_Images(GARRERIAMain, DataSet, (1 == 0), this.Employee_Id);
-            Hr_Other = new Hr_Employee_Other(GARRERIAMain, DataSet, (1 == 0), this.Employee_Id);
-            Hr_Education = new Hr_Employee_Education(GARRERIAMain, DataSet, (1 == 0), this.Employee_Id);
-            Salary_Base = new PR.Pr_Employee_Salary_Base_New(GARRERIAMain, (1 == 0), DataSet, (1 == 0), this.Employee_Id);
-            Hr_Address = new Hr_Employee_Address_New(GARRERIAMain, DataSet, (1 == 0), "");
+            Hr_Position = new Hr_Employee_Position(ftsmain, DataSet, false, this.Employee_Id);
+            Hr_Contract = new Hr_Employee_Contract(ftsmain, DataSet, false, this.Employee_Id);
+            Hr_Status = new Hr_Employee_Status(ftsmain, DataSet, false, this.Employee_Id);
+            Hr_Img = new Hr_Employee_Images(GARRERIAMain, DataSet, false, this.Employee_Id);
+            Hr_Other = new Hr_Employee_Other(GARRERIAMain, DataSet, false, this.Employee_Id);
+            Hr_Education = new Hr_Employee_Education(GARRERIAMain, DataSet, false, this.Employee_Id);
+            Salary_Base = new PR.Pr_Employee_Salary_Base_New(GARRERIAMain, false, DataSet, false, this.Employee_Id);
+            Hr_Address = new Hr_Employee_Address_New(GARRERIAMain, DataSet, false, "");
             ObjectList.Add(Hr_Info);
             ObjectList.Add(Hr_Position);
             ObjectList.Add(Hr_Contract);

@@ -38,43 +38,43 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_HR_EMPLOYEE_OTHER_ENROLL_ID, DbType.Int32, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_HR_EMPLOYEE_ID, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_IS_ENROLL_ACCESS, DbType.Byte, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_IS_PREVIOUS_CARD, DbType.Byte, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_IS_CARD_KEY, DbType.Byte, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_COMPUTER_CODE, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_ACCESS_CODE, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_ID_CARINFO, DbType.Int32, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_PREVIOUS_CARD, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_ID_CARDTYPE, DbType.Int32, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_ID_CARTYPE, DbType.Int32, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CARD_CODE, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_DATE_START_USE, DbType.DateTime, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_NOTE1, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_NOTE2, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_NOTE3, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_EMPLOYEE_NAME, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_IS_RETURN, DbType.Byte, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_DATE_RETURN, DbType.DateTime, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_NOTE_RETURN, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_PR_ORGANIZATION_ID, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_NOTE_LOST, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_IS_LOST, DbType.Byte, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_SERIAL_NUMBER, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_COMM_PORT, DbType.Int32, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_TCP_IP, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_TCP_PORT, DbType.Int32, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_BAUDRATE, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_DEVICE_NAME, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_PR_ORGANIZATION_LIST, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_FULL_NAME, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_COMMON_EMPLOYEE_CODE, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_HR_JOB_TITLES_CODE, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_PERSONAL_CODE, DbType.String, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_SEX, DbType.Int32, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROL_PANEL_ID, DbType.Int32, 0 != 0));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_ADDRESS, DbType.String, 0 != 0));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_HR_EMPLOYEE_OTHER_ENROLL_ID, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_HR_EMPLOYEE_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_IS_ENROLL_ACCESS, DbType.Byte, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_IS_PREVIOUS_CARD, DbType.Byte, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_IS_CARD_KEY, DbType.Byte, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_COMPUTER_CODE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_ACCESS_CODE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_ID_CARINFO, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_PREVIOUS_CARD, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_ID_CARDTYPE, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_ID_CARTYPE, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CARD_CODE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_DATE_START_USE, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_NOTE1, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_NOTE2, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_NOTE3, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_EMPLOYEE_NAME, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_IS_RETURN, DbType.Byte, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_DATE_RETURN, DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_NOTE_RETURN, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_PR_ORGANIZATION_ID, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_NOTE_LOST, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_IS_LOST, DbType.Byte, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_SERIAL_NUMBER, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_COMM_PORT, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_TCP_IP, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_TCP_PORT, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_BAUDRATE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_DEVICE_NAME, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_PR_ORGANIZATION_LIST, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_FULL_NAME, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_COMMON_EMPLOYEE_CODE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_HR_JOB_TITLES_CODE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_PERSONAL_CODE, DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_SEX, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_CONTROL_PANEL_ID, DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, DataConstant.FIELD_HR_EMPLOYEE_OTHER_ENROLL_ADDRESS, DbType.String, false));
             this.ExcludedFieldList = Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_HR_EMPLOYEE_OTHER_ENROLL_ID + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_HR_EMPLOYEE_ID + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_IS_ENROLL_ACCESS + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_IS_PREVIOUS_CARD + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_IS_CARD_KEY + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_COMPUTER_CODE + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_ACCESS_CODE + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_ID_CARINFO + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_PREVIOUS_CARD + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_ID_CARDTYPE + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_ID_CARTYPE + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_CARD_CODE + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_DATE_START_USE + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_NOTE1 + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_NOTE2 + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_NOTE3 + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_EMPLOYEE_NAME + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_IS_RETURN + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_DATE_RETURN + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_NOTE_RETURN + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_PR_ORGANIZATION_ID + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_NOTE_LOST + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_IS_LOST + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_SERIAL_NUMBER + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_COMM_PORT + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_TCP_IP + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_TCP_PORT + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_BAUDRATE + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_CONTROLLER_DEVICE_NAME + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_PR_ORGANIZATION_LIST + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_FULL_NAME + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_COMMON_EMPLOYEE_CODE + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_HR_JOB_TITLES_CODE + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_PERSONAL_CODE + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_SEX + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_CONTROL_PANEL_ID + "," + Hr_Employee_Other_EnrollData.HR_EMPLOYEE_OTHER_ENROLL_ADDRESS;
         }
 
@@ -279,7 +279,7 @@ namespace GARRERIA.HRMBusiness.HR
             // succeeds without throwing.
             if (this.isSyAc)
             {
-                GARRERIA.ShareBusiness.Acc.Dm_Pr_Detail _ctrl = new GARRERIA.ShareBusiness.Acc.Dm_Pr_Detail(this.GARRERIAMain, (0 == 1), string.Empty);
+                GARRERIA.ShareBusiness.Acc.Dm_Pr_Detail _ctrl = new GARRERIA.ShareBusiness.Acc.Dm_Pr_Detail(this.GARRERIAMain, false, string.Empty);
                 _ctrl.AllowCreateEmployee = false;
                 _ctrl.DeleteInData(id);
             }

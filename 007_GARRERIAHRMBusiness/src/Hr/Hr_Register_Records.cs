@@ -57,16 +57,16 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadFields()
         {
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Log_ID, DbType.Boolean, 0 != 0));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Employee_ID, DbType.Boolean, 0 != 0));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Admin_Name, DbType.Boolean, 0 != 0));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Last_Name, DbType.Boolean, 0 != 0));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Middle_Name, DbType.Boolean, 0 != 0));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.First_Name, DbType.Boolean, 0 != 0));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Kin_Name, DbType.Boolean, 0 != 0));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Created_By, DbType.Boolean, 0 != 0));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Created_Date, DbType.Boolean, 0 != 0));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Created_From, DbType.Boolean, 0 != 0));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Log_ID, DbType.Boolean, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Employee_ID, DbType.Boolean, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Admin_Name, DbType.Boolean, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Last_Name, DbType.Boolean, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Middle_Name, DbType.Boolean, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.First_Name, DbType.Boolean, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Kin_Name, DbType.Boolean, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Created_By, DbType.Boolean, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Created_Date, DbType.Boolean, false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, Hr_Register_BonusFields.Created_From, DbType.Boolean, false));
 
 
         }

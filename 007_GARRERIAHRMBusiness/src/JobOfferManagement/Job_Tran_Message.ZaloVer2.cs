@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 _notes = string.Empty;
                 // This evaluates to false, so job-transaction checking is off unless the caller
                 // sets it.
-                _isUseJobTran = 0 != 0;
+                _isUseJobTran = false;
                 // Starts as an empty list, so sending does nothing until numbers are resolved.
                 _phoneNumbers = new List<string>(); ;
             }
@@ -242,7 +242,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         /// </summary>
         public static string GetZaloMessages(GARRERIAMain GarreriaMain, string job_tran_id, string TypePlan, string template_id, string pr_key, string Notes = "")
         {
-            GARRERIA.ShareBusiness.FCM.Fcm_Job_Tran_Config sysFCMTemplate = new GARRERIA.ShareBusiness.FCM.Fcm_Job_Tran_Config(GarreriaMain, 0 != 0, 0 != 0);
+            GARRERIA.ShareBusiness.FCM.Fcm_Job_Tran_Config sysFCMTemplate = new GARRERIA.ShareBusiness.FCM.Fcm_Job_Tran_Config(GarreriaMain, false, false);
             sysFCMTemplate.fcm_template_id = template_id;
             sysFCMTemplate.LoadData();
             if (sysFCMTemplate.DataTable.Rows.Count == 0)
@@ -276,7 +276,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             string jobTranId = ctx.RowJob["JOB_TRAN_ID"].ToString();
 
-            GARRERIA.ShareBusiness.FCM.Fcm_Job_Tran_Config sysFCMTemplate = new GARRERIA.ShareBusiness.FCM.Fcm_Job_Tran_Config(ctx.GarreriaMain, 0 != 0, 0 != 0);
+            GARRERIA.ShareBusiness.FCM.Fcm_Job_Tran_Config sysFCMTemplate = new GARRERIA.ShareBusiness.FCM.Fcm_Job_Tran_Config(ctx.GarreriaMain, false, false);
             sysFCMTemplate.fcm_template_id = ctx.TemplateZalo;
 
             sysFCMTemplate.LoadData();

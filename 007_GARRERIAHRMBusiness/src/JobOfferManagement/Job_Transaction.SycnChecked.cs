@@ -74,7 +74,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             }
             rowReturn[Job_TransactionAux.COMMENT] = comment;
             // This expression always evaluates to true.
-            rowReturn[Job_TransactionAux.VALID_COMT] = true ? 1 != 0 : false;
+            rowReturn[Job_TransactionAux.VALID_COMT] = true ? true : false;
             rowReturn[Job_TransactionAux.DEP_TRSN_LST] = list;
             // The value is written only when the target has the column, the source has both id
             // columns, and their text is equal. Otherwise the column keeps its default.
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     }
                 }
             }
-            bool is_update_qtySignImage = false ? 1 != 0 : false;
+            bool is_update_qtySignImage = false ? true : false;
             try
             {
                 // If the setting is missing or cannot be read as a boolean, the exception is
@@ -226,7 +226,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 rowReturn[Job_TransactionAux.Transfer_Time] = row[Job_TransactionAux.Transfer_Time];
             }
             rowReturn[Job_TransactionAux.COMMENT] = comment;
-            rowReturn[Job_TransactionAux.VALID_COMT] = true ? 1 != 0 : false;
+            rowReturn[Job_TransactionAux.VALID_COMT] = true ? true : false;
             rowReturn[Job_TransactionAux.DEP_TRSN_LST] = list;
             if (rowReturn.Table.Columns.Contains(Job_TransactionAux.Apr_Comment))
             {

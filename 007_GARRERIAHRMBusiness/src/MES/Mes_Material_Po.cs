@@ -32,19 +32,19 @@ namespace GARRERIA.HRMBusiness.MES
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Position_Key, DbType.Int32, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Po_Detail_Key, DbType.Guid, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Po_Detail_Attr_Key, DbType.Guid, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.User_Id, DbType.Guid, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Menu_Id, DbType.Guid, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Operator_Id, DbType.Guid, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Is_Active, DbType.Boolean, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Amount, DbType.Decimal, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Apply_Unit, DbType.String, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Material_Id, DbType.String, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Material_Name, DbType.String, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.In_Out_Mode, DbType.String, 0 == 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Plan_No, DbType.String, 0 == 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Position_Key, DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Po_Detail_Key, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Po_Detail_Attr_Key, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.User_Id, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Menu_Id, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Operator_Id, DbType.Guid, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Is_Active, DbType.Boolean, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Amount, DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Apply_Unit, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Material_Id, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Material_Name, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.In_Out_Mode, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Name_Field.Plan_No, DbType.String, true));
 
             ExcludedFieldList = "Material_Po_Key,Tag,Tag_Desc,Item_Code";
         }

@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
         /// The table comes from the given DataSet rather than LoadData, so no query runs; the last
         /// base argument is always true.
         /// </summary>
-        public Temp_Testing_Listing(GARRERIAMain ftsmain, DataSet ds, string tran_id) : base(ftsmain, ds, "Temp_Testing_Listing", 1 == 1)
+        public Temp_Testing_Listing(GARRERIAMain ftsmain, DataSet ds, string tran_id) : base(ftsmain, ds, "Temp_Testing_Listing", true)
         {
             this.Tran_id = tran_id;
             this.LoadFields();

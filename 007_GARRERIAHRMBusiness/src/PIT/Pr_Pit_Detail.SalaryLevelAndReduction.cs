@@ -139,7 +139,7 @@ namespace GARRERIA.HRMBusiness.PIT
                 // that type as of day_end, taken from the entry dated mDateCheckSalaryChange;
                 // day_start is not used here. A null result converts to 0, and a value outside the
                 // Int16 range or with a fraction does not give a plain count.
-                ret = Convert.ToInt16(GetPr_Salary_Level_ByEmployee(employee_id, day_end, Salary_Type_For_Dependents, 0 != 0, 1 != 0));
+                ret = Convert.ToInt16(GetPr_Salary_Level_ByEmployee(employee_id, day_end, Salary_Type_For_Dependents, false, true));
             }
             else
             {

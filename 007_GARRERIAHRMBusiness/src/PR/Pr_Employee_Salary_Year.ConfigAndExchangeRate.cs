@@ -205,19 +205,19 @@ namespace GARRERIA.HRMBusiness.PR
         {
             FieldCollection = new List<FieldInfo>();
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
-                "MODIFIED_ON", DbType.Date, 0 == 1));
+                "MODIFIED_ON", DbType.Date, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, 
-                "MONTH_AVERAGE", DbType.Decimal, 0 == 1));
+                "MONTH_AVERAGE", DbType.Decimal, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-                "BROWSE_ORG", DbType.AnsiString, 0 == 1));
+                "BROWSE_ORG", DbType.AnsiString, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-                "AVERAGE_OF_MONTH", DbType.Decimal, 0 == 1));
+                "AVERAGE_OF_MONTH", DbType.Decimal, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-                "FIRST_DAY", DbType.Date, 0 == 1));
+                "FIRST_DAY", DbType.Date, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-                "LAST_DAY", DbType.Date, 0 == 1));
+                "LAST_DAY", DbType.Date, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,
-                "RATE_USD_TO_VND", DbType.Double, 0 == 1));
+                "RATE_USD_TO_VND", DbType.Double, false));
 
             // BROWSE_ORG stays in FieldCollection but is listed as excluded.
             ExcludedFieldList = "BROWSE_ORG";

@@ -49,16 +49,16 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             this.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>()
                 		{
-                			GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Item_Price_Id", DbType.Guid, 0 != 0),
-GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Start", DbType.DateTime, 0 != 0),
-GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_End", DbType.DateTime, 0 != 0),
-GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Effective_Day", DbType.DateTime, 0 != 0),
-GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Item_Id", DbType.Guid, 0 != 0),
-GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Invoice_Price", DbType.Decimal, 0 != 0),
-GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Unit_Id", DbType.Guid, 0 != 0),
-GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Vat_Id", DbType.Int32, 0 != 0),
-GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Warranty", DbType.String, 0 != 0),
-GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Recorded", DbType.Boolean, 0 != 0),
+                			GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Pr_Item_Price_Id", DbType.Guid, false),
+GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_Start", DbType.DateTime, false),
+GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Day_End", DbType.DateTime, false),
+GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Effective_Day", DbType.DateTime, false),
+GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Hr_Item_Id", DbType.Guid, false),
+GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Invoice_Price", DbType.Decimal, false),
+GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Unit_Id", DbType.Guid, false),
+GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Vat_Id", DbType.Int32, false),
+GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Warranty", DbType.String, false),
+GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Recorded", DbType.Boolean, false),
 
                 		};
             // Lock_Edit is kept out of the field handling.

@@ -78,8 +78,8 @@ namespace GARRERIA.HRMBusiness.Recruitment
         {
             this.FieldCollection = new List<FieldInfo>();
 
-            // The last argument works out as false for the date-from and applicant-id fields (1 ==
-            // 0) and true for every other field (0 == 0). Only these two fields get false.
+            // The last argument is false for the date-from and applicant-id fields and true for
+            // every other field.
             this.FieldCollection.Add(GARRERIAMain.FieldManager
                     .GetFieldInfo(this.TableName,
                             Resource.DATE_FROM,

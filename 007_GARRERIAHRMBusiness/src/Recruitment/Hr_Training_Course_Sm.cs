@@ -68,25 +68,25 @@ namespace GARRERIA.HRMBusiness.Recruitment
             FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
             // The list is replaced, not appended to, so calling LoadFields again leaves exactly
             // these seventeen fields in this order.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Decimal, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Decimal, false));
             // AUTO_STT is the only field whose last argument evaluates to true; every other field
             // passes false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AUTO_STT", DbType.Decimal, 1 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COURSE_NAME", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COURSE_TYPE", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEACHER_ID", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COURSE_CODE", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FILE_ID", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOPIC", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLACE", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_YEAR_ID", DbType.Decimal, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_MONTH_ID", DbType.Decimal, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_ID", DbType.Decimal, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "AUTO_STT", DbType.Decimal, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COURSE_NAME", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COURSE_TYPE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DEPARTMENT_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TEACHER_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "COURSE_CODE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FILE_ID", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TOPIC", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLACE", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_YEAR_ID", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_MONTH_ID", DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PLAN_ID", DbType.Decimal, false));
         }
 
         /// <summary>Get Course type key and name</summary>

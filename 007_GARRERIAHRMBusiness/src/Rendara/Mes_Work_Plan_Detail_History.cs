@@ -38,7 +38,7 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             // IsCheckId is set to true only in this constructor. The other constructor leaves it
             // at the base value.
-            this.IsCheckId = (1==1);			
+            this.IsCheckId = true;			
             // When isempty is true, no rows are loaded, but the field list is still built so the
             // object can be filled later.
             if(!isempty) { LoadData(); }	

@@ -29,7 +29,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             mNOfDate = 1;
             // The flag is always true here, so the pending view is never added to the master query
             // below.
-            mIsPendingOrApporved = (1 == 1);
+            mIsPendingOrApporved = true;
 
             // Data must be loaded before LoadParameter, because GetParameter reads rows from
             // mDataSet.

@@ -40,7 +40,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         private void Load(DataTable pDataTable)
         {
 
-            j_Planning = new Job_Planning(GARRERIAMain, 0 != 0);
+            j_Planning = new Job_Planning(GARRERIAMain, false);
 
             j_Planning.mProject_Id = SProject_Id;
             j_Planning.mPhase_Id = SPhase_Id;

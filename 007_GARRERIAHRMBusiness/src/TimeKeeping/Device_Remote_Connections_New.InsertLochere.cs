@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
         private static bool CheckRecord(GARRERIAMain fGARRERIAMain, string recordsymbol, ref string flagonlay, ref string long_date)
         {
-            return 0 != 0;
+            return false;
         }
 
         /// <summary>

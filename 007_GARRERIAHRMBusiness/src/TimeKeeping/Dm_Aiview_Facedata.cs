@@ -51,15 +51,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public override void LoadFields()
         {
             base.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", System.Data.DbType.Int32,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EmployeeID", System.Data.DbType.AnsiString,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base64", System.Data.DbType.String,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DeviceID", System.Data.DbType.AnsiString,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Updatedate", System.Data.DbType.DateTime,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Userupdate", System.Data.DbType.AnsiString,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IdentityCard", System.Data.DbType.AnsiString,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fullname", System.Data.DbType.AnsiString,1 != 0));
-            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsPreparedForAiview", System.Data.DbType.Boolean,1 != 0));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "ID", System.Data.DbType.Int32,true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EmployeeID", System.Data.DbType.AnsiString,true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Base64", System.Data.DbType.String,true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DeviceID", System.Data.DbType.AnsiString,true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Updatedate", System.Data.DbType.DateTime,true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Userupdate", System.Data.DbType.AnsiString,true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IdentityCard", System.Data.DbType.AnsiString,true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fullname", System.Data.DbType.AnsiString,true));
+            base.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "IsPreparedForAiview", System.Data.DbType.Boolean,true));
             base.ExcludedFieldList = @"|";
         }
         public override void LoadOtherDm()

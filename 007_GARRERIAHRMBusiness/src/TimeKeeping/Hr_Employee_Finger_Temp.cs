@@ -56,13 +56,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 		{			
 			// 1215 - LoadFields() method
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, GARRERIAName.FTSCLIENTDATA_FIELD_NAME		,DbType.AnsiString, 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, GARRERIAName.UPDATETIME_FIELD_NAME		,DbType.DateTime, 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "ENROLL_NUMBER"		,DbType.Decimal, 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "FINGER_NUMBER"		,DbType.Decimal, 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "FINGER_INDEX"		,DbType.Int32, 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "UPDATETIME_TEMPFINGER"		,DbType.Int64, 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "UPDATEDATE_TEMPFINGER"		,DbType.DateTime, 0 != 0		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, GARRERIAName.FTSCLIENTDATA_FIELD_NAME		,DbType.AnsiString, false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, GARRERIAName.UPDATETIME_FIELD_NAME		,DbType.DateTime, false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "ENROLL_NUMBER"		,DbType.Decimal, false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "FINGER_NUMBER"		,DbType.Decimal, false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "FINGER_INDEX"		,DbType.Int32, false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "UPDATETIME_TEMPFINGER"		,DbType.Int64, false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "UPDATEDATE_TEMPFINGER"		,DbType.DateTime, false		));
 		}// end 1215 - LoadFields() method
 
 

@@ -83,21 +83,21 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 		{			
 			// 1216 - LoadFields() method
 			this.FieldCollection = new System.Collections.Generic.List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, GARRERIAName.FTSCLIENTDATA_FIELD_NAME		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, GARRERIAName.UPDATETIME_FIELD_NAME		,DbType.DateTime , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "HRM_EMPLOYEE_ID"		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "ELECTRONIC_ID"		,DbType.Decimal , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "HRM_CARD_NUMBER"		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "HRM_ALTERNATIVE_CARD_NUM"		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName              , "CODENUMBER"              , DbType.String, 0 != 0        ));
-             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HRM_PIN_NUMBER"              , DbType.String, 0 != 0        )); ;
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "ENROLL_NUMBER"		,DbType.Decimal , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "PASSWORD"		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "STAFF_TITLE"		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "FINGERNAME"		,DbType.String , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "PHOTO"		,DbType.Object , 0 != 0		));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName              , CommonName.EMPLOYEE_END_DATE_FIELD_NAME              , DbType.DateTime, 0 != 0        ));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName              , CommonName.PIN2_FIELD_NAME              , DbType.String, 0 != 0        ));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, GARRERIAName.FTSCLIENTDATA_FIELD_NAME		,DbType.String , false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, GARRERIAName.UPDATETIME_FIELD_NAME		,DbType.DateTime , false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "HRM_EMPLOYEE_ID"		,DbType.String , false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "ELECTRONIC_ID"		,DbType.Decimal , false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "HRM_CARD_NUMBER"		,DbType.String , false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "HRM_ALTERNATIVE_CARD_NUM"		,DbType.String , false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName              , "CODENUMBER"              , DbType.String, false        ));
+             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "HRM_PIN_NUMBER"              , DbType.String, false        )); ;
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "ENROLL_NUMBER"		,DbType.Decimal , false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "PASSWORD"		,DbType.String , false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "STAFF_TITLE"		,DbType.String , false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "FINGERNAME"		,DbType.String , false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName, "PHOTO"		,DbType.Object , false		));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo (this.TableName              , CommonName.EMPLOYEE_END_DATE_FIELD_NAME              , DbType.DateTime, false        ));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName              , CommonName.PIN2_FIELD_NAME              , DbType.String, false        ));
 			// These two key columns are listed in ExcludedFieldList, which the base class reads.
 			this.ExcludedFieldList = "HRM_EMPLOYEE_ID,ENROLL_NUMBER";
 			// end 1216 - LoadFields() method

@@ -53,20 +53,20 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             FieldCollection = new List<FieldInfo>();
             // The first field is the work-time type id and is the only one passed true. All the
             // others pass false.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.HR_FRAMES_TIME_TYPE_ID, DbType.String, 0 != 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.SIGN_NO, DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.TIME_START, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.TIME_END, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.NOTE, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.CREATED_BY, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.CREATED_DATE, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.UPDATED_BY, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.UPDATED_DATE, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.DELETED_BY, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.DELETED_DATE, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.ID, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.CODE, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.NAME, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.HR_FRAMES_TIME_TYPE_ID, DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.SIGN_NO, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.TIME_START, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Fields.TIME_END, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.NOTE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.CREATED_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.CREATED_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.UPDATED_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.UPDATED_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.DELETED_BY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.DELETED_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.ID, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.CODE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Security.Fields.NAME, DbType.String, false));
         }
         /// <summary>
         /// The function key used for permission checks depends on which security scheme is switched

@@ -49,12 +49,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 			base.FieldCollection = new List<FieldInfo>();
 			// Each fourth argument compares a number with 1, so every field here gets false; the
 			// number is not passed on.
-			base.FieldCollection.Add((this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Is_System", DbType.Boolean, 0 == 1));
+			base.FieldCollection.Add((this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Is_System", DbType.Boolean, false));
 			base.FieldCollection.Add((this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Sys_Created_By", DbType.String, 10 == 1));
-			base.FieldCollection.Add((this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Sys_Created_Date", DbType.DateTime, 0 == 1));
+			base.FieldCollection.Add((this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Sys_Created_Date", DbType.DateTime, false));
 			base.FieldCollection.Add((this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Sys_Created_Time", DbType.String, 8 == 1));
 			base.FieldCollection.Add((this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Sys_Modified_By", DbType.String, 10 == 1));
-			base.FieldCollection.Add((this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Sys_Modified_Date", DbType.DateTime, 0 == 1));
+			base.FieldCollection.Add((this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Sys_Modified_Date", DbType.DateTime, false));
 			base.FieldCollection.Add((this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Pr_Org_Id", DbType.String, 50 == 1));
 			base.FieldCollection.Add((this.GARRERIAMain).FieldManager.GetFieldInfo(this.TableName, "Start_Date", DbType.String, 20 == 1));
 			this.ExcludedFieldList = "";

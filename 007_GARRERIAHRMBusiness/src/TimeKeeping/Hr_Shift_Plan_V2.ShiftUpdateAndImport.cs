@@ -199,8 +199,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // If the lock lookup throws, the stored flag is set to false but the method
                 // returns true. Callers therefore treat the period as locked, and the import
                 // stops.
-                this.c7cce5f38e3c7a5dcedaf7de1c7c4083d = (0 != 0);
-                return (0 != 1);
+                this.c7cce5f38e3c7a5dcedaf7de1c7c4083d = false;
+                return true;
             }
         }
         #endregion
@@ -216,12 +216,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     switch (Tools.Tools.CheckEqualDay(Convert.ToDateTime(rHoliday[HRM_CONSTANTS.date_to]), date_holiday))
                     {
                         case true:
-                            return (0 == 0);
+                            return true;
                     }
 
                 }
             }
-            return (0 != 0);
+            return false;
         }
 
 
@@ -234,7 +234,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Nothing is imported into a locked period. False tells the caller no change was made.
             if (Check_LockData(Day_Start))
             {
-                return (0 != 0);
+                return false;
             }
             foreach (DataRow r in tbl_sou.Rows)
             {
@@ -338,7 +338,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Changes are saved once, after all source rows have been applied.
             this.UpdateData();
 
-            return (0 != 1);
+            return true;
 
         }
     }

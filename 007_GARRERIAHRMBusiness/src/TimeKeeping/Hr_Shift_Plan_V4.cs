@@ -134,8 +134,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             catch
             {
-                Is_lock = 0 != 0;
-                return 0 != 1;
+                Is_lock = false;
+                return true;
             }
         }
         /// <summary>
@@ -398,10 +398,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // of the date.
                 if (ht_holiday.ContainsKey(date_holiday.ToString("dd/MM/yyyy")))
                 {
-                    return 0 == 0;
+                    return true;
                 }
             }
-            return 1 == 0;
+            return false;
         }
         /// <summary>
         /// LoadData
@@ -412,11 +412,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (Check_LockData(Day_Start))
                 {
-                    Is_lock = 0 == 0;
+                    Is_lock = true;
                 }
                 else
                 {
-                    Is_lock = 0 != 0;
+                    Is_lock = false;
                 }
                 string sql = string.Empty;
                 DbCommand cmd = null;
@@ -877,9 +877,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (Convert.ToBoolean(GARRERIAMain.SystemVars["TUDONG_TOT_VE"]))
                 {
-                    _sql = string.Concat(ConstantTable.PROCEDURE + "_LOAD_HR_SHIFT_PLAN_WITH_DAY_EX_MANUAL_CHECKIN ", GetDayColumns(0 != 0).TrimStart(','), ", Employee_Id");
+                    _sql = string.Concat(ConstantTable.PROCEDURE + "_LOAD_HR_SHIFT_PLAN_WITH_DAY_EX_MANUAL_CHECKIN ", GetDayColumns(false).TrimStart(','), ", Employee_Id");
                     DataTable _tbl_manualchekin = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(_sql), "Usp_Timekeeping_Get_Manual_Checkin_Filter");
-                    string sql_phep = string.Concat(ConstantTable.PROCEDURE + "_LOAD_HR_SHIFT_PLAN_WITH_DAY_EX_LEAVE ", GetDayColumns(0 != 0).TrimStart(','), ",Employee_Id, Start_Date,End_Date,Creator_Organization");
+                    string sql_phep = string.Concat(ConstantTable.PROCEDURE + "_LOAD_HR_SHIFT_PLAN_WITH_DAY_EX_LEAVE ", GetDayColumns(false).TrimStart(','), ",Employee_Id, Start_Date,End_Date,Creator_Organization");
                     DbCommand phep = GARRERIAMain.DbMain.GetSqlStringCommand(sql_phep);
                     GARRERIAMain.DbMain.AddInParameter(phep, "Start_Date", DbType.DateTime, Day_Start.AddMonths(-1));
                     GARRERIAMain.DbMain.AddInParameter(phep, "End_Date", DbType.DateTime, Day_Start.AddDays(30));
@@ -1000,7 +1000,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     // Connection encryption is switched on only for this save. The finally block
                     // switches it off again, even when the save fails.
-                    GARRERIAMain.SetConnectionEncryption(0 == 0);
+                    GARRERIAMain.SetConnectionEncryption(true);
                     _sql = ConstantTable.PROCEDURE + "_SAVE_HR_SHIFT_PLAN_WITH_DAY_EX";
                     DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(_sql);
                     cmd.CommandType = CommandType.StoredProcedure;
@@ -1024,7 +1024,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             finally
             {
-                GARRERIAMain.SetConnectionEncryption(0 != 0);
+                GARRERIAMain.SetConnectionEncryption(false);
             }
         }
         #endregion

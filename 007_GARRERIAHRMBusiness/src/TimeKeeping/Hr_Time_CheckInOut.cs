@@ -46,41 +46,40 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         }
 
         /// <summary>
-        /// Every field is registered with false as the last argument, since 0 != 0 evaluates to
-        /// false.
+        /// Every field is registered with false as the last argument.
         /// </summary>
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Time_CheckInOutID", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Personnel_ProfileID", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckDate", DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ManCode", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Owner", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C1", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C2", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C3", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C4", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C5", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C6", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTime1", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTime2", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C7", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C8", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedPrPersonnelProfile", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LogDate", DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ImportFrom", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_ID", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Enable", DbType.Boolean, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Time_DayOffID", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Time_TimeSheetDetailID", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Time_TimeSheetNotContentID", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Active", DbType.Boolean, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Version", DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CompanyCode", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StatusCameraCode", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModCode", DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Time_CheckInOutID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Personnel_ProfileID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CheckDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ManCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Owner", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C1", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C2", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C3", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C4", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C5", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C6", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTime1", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OverTime2", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C7", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "C8", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CreatedPrPersonnelProfile", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LogDate", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ImportFrom", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Pr_Organization_ID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Enable", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Time_DayOffID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Time_TimeSheetDetailID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Hr_Time_TimeSheetNotContentID", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Active", DbType.Boolean, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Version", DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CompanyCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StatusCameraCode", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ModCode", DbType.String, false));
         }
 
         /// <summary>
@@ -220,7 +219,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     // Encryption is switched on only around this call; the finally block below
                     // always switches it back off, even when the procedure throws.
-                    garreriaMain.SetConnectionEncryption(0 != 1);
+                    garreriaMain.SetConnectionEncryption(true);
                     CommandType cmdType = CommandType.StoredProcedure;
                     string nameSP = SR.SP_Hr_Time_CheckInOut_Update();
 
@@ -247,7 +246,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // failed; any non-empty text counts as success.
                     if (String.IsNullOrEmpty(msg))
                     {
-                        return 0 == 1;
+                        return false;
                     }
                     else
                     {
@@ -262,7 +261,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 }
                 finally
                 {
-                    garreriaMain.SetConnectionEncryption(0 != 0);
+                    garreriaMain.SetConnectionEncryption(false);
                 }
             }
             catch (Exception ex)
@@ -270,7 +269,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 ExceptionManager.SaveLogError(SR.Error(), ex);
                 msg = ex.Message;
             }
-            return 0 == 1;
+            return false;
         }
     }
     

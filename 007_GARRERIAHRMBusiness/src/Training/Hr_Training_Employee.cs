@@ -78,32 +78,32 @@ namespace GARRERIA.HRMBusiness.Training
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.EMPLOYEE_ID, DbType.Decimal, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.TRAINING_SOURCE_TYPE, DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.TRAIN_COURSE_CODE, DbType.Decimal, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.START_DATE, DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.TYPE, DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.TYPE_HOT_COLD, DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.MODULE_END_SCORE, DbType.Decimal, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.DESCRIPTIONS, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.IMPROVEMENT_REQUEST, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.PLAN_APPLY, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.RESULT_APPLY, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.CHALLENGE, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.GOOD, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.BAD, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.KNOWL, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.SKILL, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.FOLLOW_COMMITMENT, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.APPRAISE_SATIFIED, DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.RECOMMENT_LEDEL, DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.RECOMMENT_OUTSIDE, DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.DESIRE, DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.PERFORM_INCREASE, DbType.Int32, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.REMARK, DbType.String, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.EMPLOYEE_ID, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.TRAINING_SOURCE_TYPE, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.TRAIN_COURSE_CODE, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.START_DATE, DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.TYPE, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.TYPE_HOT_COLD, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.MODULE_END_SCORE, DbType.Decimal, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.DESCRIPTIONS, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.IMPROVEMENT_REQUEST, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.PLAN_APPLY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.RESULT_APPLY, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.CHALLENGE, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.GOOD, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.BAD, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.KNOWL, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.SKILL, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.FOLLOW_COMMITMENT, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.APPRAISE_SATIFIED, DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.RECOMMENT_LEDEL, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.RECOMMENT_OUTSIDE, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.DESIRE, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.PERFORM_INCREASE, DbType.Int32, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, HRM_TRAINING.EMPLOYEE_TRAINING.REMARK, DbType.String, false));
             // The row key column is taken from the SHIFT constants although it belongs to this
             // table's field list.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SHIFT.FR_KEY, DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, SHIFT.FR_KEY, DbType.Guid, false));
         }
 
         public override void SetRole()

@@ -34,8 +34,8 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
             FieldCollection = new List<FieldInfo>();
             // Every field is registered with the last argument true; the string comparisons
             // evaluate to true as well.
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int64, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Doc_Status", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Doc_Status", DbType.String, true));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Extend_Time", DbType.DateTime, "1" == "1"));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Int_Time", DbType.DateTime, "1" == "1"));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, "1" == "1"));

@@ -38,27 +38,27 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int64, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Room_Id", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "From_Time", DbType.DateTime, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "To_Time", DbType.DateTime, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Day", DbType.DateTime, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Stop_Day", DbType.DateTime, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Subject", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Key", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOW", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Approved", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Recursive_Time", DbType.Int32, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Recursive_Day", DbType.Int32, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Key", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Week", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Month", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Title", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Day_Time", DbType.DateTime, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, 1 == 1));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Signature", DbType.String, 1 == 1));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ID", DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Room_Id", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "From_Time", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "To_Time", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Start_Day", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Stop_Day", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Subject", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Fr_Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DOW", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Is_Approved", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Recursive_Time", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Recursive_Day", DbType.Int32, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Status", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Key", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Week", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Month", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Title", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Register_Day_Time", DbType.DateTime, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Note", DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Signature", DbType.String, true));
 
             // These columns are listed as excluded and are not registered as fields above.
             ExcludedFieldList = "Point_Time_In,Point_Time_Out,Point_Total_Hour,Point_Record_Time_In,Point_Record_Time_Out,Point_Time_In_Real,Point_Time_Out_Real";

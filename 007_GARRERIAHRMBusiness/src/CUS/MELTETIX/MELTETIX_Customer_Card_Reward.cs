@@ -29,29 +29,29 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
         public override void LoadFields()
         {
             this.FieldCollection = new List<FieldInfo>();
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", System.Data.DbType.Int64, 1 == 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_ID", System.Data.DbType.Decimal, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SC_KEY", System.Data.DbType.Int64, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_DATE", System.Data.DbType.DateTime, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECORD_QUANTITY_1", System.Data.DbType.Int32, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECORD_QUANTITY_2", System.Data.DbType.Int32, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECORD_REWARD_1", System.Data.DbType.Int32, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECORD_REWARD_2", System.Data.DbType.Int32, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EL_KEY", System.Data.DbType.Int64, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_AMOUNT", System.Data.DbType.Decimal, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_BONUS", System.Data.DbType.Decimal, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_DEDUCT", System.Data.DbType.Decimal, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARK", System.Data.DbType.String, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_CREATED_BY", System.Data.DbType.String, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_CREATED_DATE", System.Data.DbType.DateTime, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_UPDATED_BY", System.Data.DbType.String, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_UPDATED_DATE", System.Data.DbType.DateTime, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_CANCELED_BY", System.Data.DbType.String, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_CANCELED_DATE", System.Data.DbType.DateTime, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_APPROVED_BY", System.Data.DbType.String, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_APPROVED_DATE", System.Data.DbType.DateTime, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DRAVOZA_REMARK", System.Data.DbType.String, 1 != 1));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TITLE", System.Data.DbType.String, 1 != 1));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "FR_KEY", System.Data.DbType.Int64, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "STATUS_ID", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "SC_KEY", System.Data.DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TO_DATE", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECORD_QUANTITY_1", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECORD_QUANTITY_2", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECORD_REWARD_1", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "RECORD_REWARD_2", System.Data.DbType.Int32, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "EL_KEY", System.Data.DbType.Int64, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_AMOUNT", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_BONUS", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TOTAL_DEDUCT", System.Data.DbType.Decimal, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "REMARK", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_CREATED_BY", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_CREATED_DATE", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_UPDATED_BY", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_UPDATED_DATE", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_CANCELED_BY", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_CANCELED_DATE", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_APPROVED_BY", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "A_APPROVED_DATE", System.Data.DbType.DateTime, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DRAVOZA_REMARK", System.Data.DbType.String, false));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "TITLE", System.Data.DbType.String, false));
             // These columns are left out of the fields the base class handles, even where a column
             // is listed in FieldCollection above, as TO_DATE is.
             this.ExcludedFieldList = "TO_DATE,VALUE1,VALUE2,VALUE3,VALUE4,VALUE5";

@@ -40,15 +40,15 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         public override void LoadFields()
         {
             FieldCollection = new List<FieldInfo>();
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FT_KEY", DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OR_KEY", DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JN_KEY", DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EM_KEY", DbType.Guid, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STT", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_WHO", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GHICHU", DbType.String, 0 != 0));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FY_KEY", DbType.Guid, 0 != 0));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FT_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OR_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "JN_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EM_KEY", DbType.Guid, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STT", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_WHO", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "GHICHU", DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "FY_KEY", DbType.Guid, false));
             ExcludedFieldList = "'NO_EFFECT'";
         }
 
