@@ -38,8 +38,8 @@ namespace GARRERIA.HRMUI.ASM
             pAssetNo = assetNO;
             fisDlg = isdlg;
             InitializeComponent();
-            ShowTextFooter = 1 == 1;
-            ShowGroupPanel = 1 == 0;
+            ShowTextFooter = true;
+            ShowGroupPanel = false;
             if (!isdlg)
             {
                 ToolBar.CloseVisible = BarItemVisibility.Always;
@@ -54,7 +54,7 @@ namespace GARRERIA.HRMUI.ASM
                 ToolBar.SaveCloseVisible = BarItemVisibility.Always;
                 ToolBar.SaveVisible = BarItemVisibility.Always;
                 ToolBar.SaveNewVisible = BarItemVisibility.Always;
-                ToolBar.SaveEnable = 1 == 1;
+                ToolBar.SaveEnable = true;
             }
             else
             {
@@ -74,7 +74,7 @@ namespace GARRERIA.HRMUI.ASM
         {
             pAssetNo = string.Empty;
             InitializeComponent();
-            ShowTextFooter = 1 == 0;
+            ShowTextFooter = false;
             base.ConfigGrid();
             base.LoadLayout();
             pAssetNo = assetNO;
@@ -87,7 +87,7 @@ namespace GARRERIA.HRMUI.ASM
         {
             pAssetNo = string.Empty;
             InitializeComponent();
-            ShowTextFooter = 0 == 1;
+            ShowTextFooter = false;
             base.ConfigGrid();
             base.LoadLayout();
             // This condition matches no row, so the grid opens empty when no asset is given.
@@ -101,7 +101,7 @@ namespace GARRERIA.HRMUI.ASM
             // pending changes.
             if (DataObject is null)
             {
-                DataObject = new As_Assets_Component_Maintain(GARRERIAMain, 0 == 0);
+                DataObject = new As_Assets_Component_Maintain(GARRERIAMain, true);
                 pAs_Assets_Component_Detail = (As_Assets_Component_Maintain)DataObject;
             }
         }
@@ -112,10 +112,10 @@ namespace GARRERIA.HRMUI.ASM
             EndEdit();
             if (DataObject.HasChanged())
             {
-                return 0 == 0;
+                return true;
             }
 
-            return 0 == 1;
+            return false;
         }
 
         /// <summary>
@@ -131,20 +131,20 @@ namespace GARRERIA.HRMUI.ASM
         public override void BindGrid()
         {
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
-            grid.SetTextColumn(DataObject.GetFieldInfo("As_Assets_No"), 0 == 1, 0 == 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo("Assets_No"), 0 == 1, 0 == 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo("Assets_Name"), 0 == 1, 0 == 1);
+            grid.SetTextColumn(DataObject.GetFieldInfo("As_Assets_No"), false, true);
+            grid.SetTextColumn(DataObject.GetFieldInfo("Assets_No"), false, true);
+            grid.SetTextColumn(DataObject.GetFieldInfo("Assets_Name"), false, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("DateStart"), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo("DateEnd"), "", "");
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Assets_Type_ID"), DataObject.DataSet.Tables["Dm_Assets_Type"], "Assets_Type_ID", "Assets_Type_Name", ComboComType.NameOnly, 0 == 1);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Assets_Type_ID"), DataObject.DataSet.Tables["Dm_Assets_Type"], "Assets_Type_ID", "Assets_Type_Name", ComboComType.NameOnly, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("DateDue"), 1);
             grid.SetNumberColumn(DataObject.GetFieldInfo("DateAlert"), 1);
             grid.SetCheckColumn(DataObject.GetFieldInfo("Is_Alert_Email"));
-            grid.SetTextColumn(DataObject.GetFieldInfo("Remark"), 0 == 0, 0 == 1);
+            grid.SetTextColumn(DataObject.GetFieldInfo("Remark"), true, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo("PeriodCost"), 0);
             // Binds a copy, so the combo works on its own rows rather than the main organization
             // table.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Organization_ID"), GARRERIAMain.TableDm_Organization.Copy(), "Organization_ID", "Organization_ID", ComboComType.NameOnly, 0 == 1);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo("Organization_ID"), GARRERIAMain.TableDm_Organization.Copy(), "Organization_ID", "Organization_ID", ComboComType.NameOnly, false);
             grid.SetDateColumn(DataObject.GetFieldInfo("Date_Record"), "", "");
             grid.BindData();
         }
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMUI.ASM
             base.LoadLayout(ftsmain);
             // Runs after the base layout is applied, so Remark stays read-only whatever the layout
             // set.
-            grid.ViewGrid.Columns["Remark"].OptionsColumn.AllowEdit = 0 == 1;
+            grid.ViewGrid.Columns["Remark"].OptionsColumn.AllowEdit = false;
             grid.ViewGrid.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(GridView_CellValueChanged);
         }
 

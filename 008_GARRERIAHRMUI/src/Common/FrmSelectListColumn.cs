@@ -36,14 +36,14 @@ namespace GARRERIA.HRMUI.Common
         {
             base.LoadLayout(ftsmain);
             // Single selection, so choosing yields exactly one column row.
-            this.grid.ViewGrid.OptionsSelection.MultiSelect = 0 != 0;
+            this.grid.ViewGrid.OptionsSelection.MultiSelect = false;
             this.toolbar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             this.toolbar.EditVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             this.toolbar.DeleteVisible = DevExpress.XtraBars.BarItemVisibility.Never;
             this.toolbar.EditListVisible = DevExpress.XtraBars.BarItemVisibility.Never;
-            this.toolbar.ChoiceEnable = 1 != 0;
+            this.toolbar.ChoiceEnable = true;
             this.toolbar.ChoiceVisible = DevExpress.XtraBars.BarItemVisibility.Always;
-            this.toolbar.CloseEnable = 1 != 0;
+            this.toolbar.CloseEnable = true;
             this.toolbar.CloseVisible = DevExpress.XtraBars.BarItemVisibility.Always;
         }
         #endregion
@@ -83,8 +83,8 @@ namespace GARRERIA.HRMUI.Common
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
 
             // Set Locked
-            grid.SetTextColumn(DataObject.GetFieldInfo("table_name"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo("column_name"), 0 != 0, 0 != 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo("table_name"), false, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("column_name"), false, false);
             // Bind Data
             grid.BindData();
         }

@@ -59,7 +59,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (DataObject == null)
             {
-                DataObject = new Dm_Job_Description(GARRERIAMain, 1 == 1);
+                DataObject = new Dm_Job_Description(GARRERIAMain, true);
                 mDm_Job_Description = (GARRERIA.HRMBusiness.HR.Dm_Job_Description)DataObject;
             }
             else mDm_Job_Description.LoadData();
@@ -70,14 +70,14 @@ namespace GARRERIA.HRMUI.HR
         public override void BindGrid()
         {
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.DataTable.TableName);
-            grid.SetTextColumn(DataObject.GetFieldInfo("System_Code"), 1 == 0, 1 == 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo("System_Code"), false, false);
             if (mHasManyLanguage)
             {
                 // Both combos take their rows from tables in the form's own DataSet, showing
                 // Discription and storing the code. Dm_Job_Description and Dm_Job_Rank must be
                 // present there before binding.
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("JobDesCode"), DataObject.DataSet.Tables["Dm_Job_Description"], "Discription", "JobDesCode", ComboComType.NameOnly, 1 == 1);
-                grid.SetComboMultiColumn(DataObject.GetFieldInfo("JobRankCode"), DataObject.DataSet.Tables["Dm_Job_Rank"], "Discription", "JobRankCode",ComboComType.NameOnly, 1 == 1);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("JobDesCode"), DataObject.DataSet.Tables["Dm_Job_Description"], "Discription", "JobDesCode", ComboComType.NameOnly, true);
+                grid.SetComboMultiColumn(DataObject.GetFieldInfo("JobRankCode"), DataObject.DataSet.Tables["Dm_Job_Rank"], "Discription", "JobRankCode",ComboComType.NameOnly, true);
             }
             else
             {
@@ -86,12 +86,12 @@ namespace GARRERIA.HRMUI.HR
                 grid.SetLookupTextColumn(DataObject.GetFieldInfo("JobDesCode"));
                 grid.SetLookupTextColumn(DataObject.GetFieldInfo("JobRankCode"));
             }
-            grid.SetTextColumn(DataObject.GetFieldInfo("Discription"), 1 == 0, 1 == 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo("JobPerRequire"), 1 == 0, 1 == 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo("JobPerInclusion"), 1 == 0, 1 == 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo("Note"), 1 == 0, 1 == 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo("Discription"), false, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("JobPerRequire"), false, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("JobPerInclusion"), false, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("Note"), false, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo("JobDesStatus"));
-            grid.SetTextColumn(DataObject.GetFieldInfo("JobDesID"), 1 == 0, 1 == 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo("JobDesID"), false, false);
             grid.BindData();
         }
         #endregion

@@ -73,7 +73,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Same create-once, reload-later rule as the edit list: DataObject and
                 // mDm_Job_Description refer to one object.
-                DataObject = new Dm_Job_Description(GARRERIAMain, 1 == 1);
+                DataObject = new Dm_Job_Description(GARRERIAMain, true);
                 mDm_Job_Description = (GARRERIA.HRMBusiness.HR.Dm_Job_Description)DataObject;
             }
             else mDm_Job_Description.LoadData();
@@ -87,15 +87,15 @@ namespace GARRERIA.HRMUI.HR
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.DataTable.TableName);
             // Every text column here passes true as the second argument, where the edit list
             // passes false.
-            grid.SetTextColumn(DataObject.GetFieldInfo("System_Code"), 1 == 1, 1 == 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo("JobDesCode"), 1 == 1, 1 == 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo("JobRankCode"), 1 == 1, 1 == 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo("Discription"), 1 == 1, 1 == 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo("JobPerRequire"), 1 == 1, 1 == 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo("JobPerInclusion"), 1 == 1, 1 == 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo("Note"), 1 == 1, 1 == 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo("System_Code"), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("JobDesCode"), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("JobRankCode"), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("Discription"), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("JobPerRequire"), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("JobPerInclusion"), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo("Note"), true, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo("JobDesStatus"));
-            grid.SetTextColumn(DataObject.GetFieldInfo("JobDesID"), 1 == 1, 1 == 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo("JobDesID"), true, false);
             grid.BindData();
         }
         /// <summary>
@@ -113,7 +113,7 @@ namespace GARRERIA.HRMUI.HR
         {
             // This list's Condition is handed to the detail form together with the new-row flag
             // and the row id.
-            frmDataEditDetail = new FrmDm_Job_Description_EditDetail(GARRERIAMain, this, isnew, 1 == 1, id, Condition);
+            frmDataEditDetail = new FrmDm_Job_Description_EditDetail(GARRERIAMain, this, isnew, true, id, Condition);
         }
         #endregion
 

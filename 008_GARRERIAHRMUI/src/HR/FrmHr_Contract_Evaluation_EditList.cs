@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.HR
             _Fr_Key = fr_key;
             InitializeComponent();
             this.ShowTextFooter = @SystemVariables.FMIS_APP;
-            this.ShowGroupPanel = 0 != 0;
+            this.ShowGroupPanel = false;
             base.ConfigGrid();
             base.LoadLayout();
             // pHr_Contract_Eva is only assigned in LoadData, so LoadData must already have run by
@@ -75,28 +75,27 @@ namespace GARRERIA.HRMUI.HR
         public override void LoadData()
         {
             // DataObject and pHr_Contract_Eva refer to the same instance from here on.
-            this.DataObject = new Hr_Contract_Evaluation(GARRERIAMain, 0 != 0);
+            this.DataObject = new Hr_Contract_Evaluation(GARRERIAMain, false);
             pHr_Contract_Eva = (Hr_Contract_Evaluation)this.DataObject;
         }
 
         public override void BindGrid()
         {
             grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
-            // 0 != 0 is the constant false, and it is used for every boolean flag in this form.
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("Fr_Key"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("Employee_Id"), 0 != 0, 0 != 0);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("Fr_Key"), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("Employee_Id"), false, false);
             // The grid stores Contract_Eval_Id and shows its name, taken from a lookup table in
             // the same DataSet. Decision_Status_Id below follows the same pattern.
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Contract_Eval_Id"), this.DataObject.DataSet.Tables["Hr_Contract_Evaluation_List"], "Contract_Eval_Name", "Contract_Eval_Id", (ComboComType)0, 0 != 0);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Contract_Eval_Id"), this.DataObject.DataSet.Tables["Hr_Contract_Evaluation_List"], "Contract_Eval_Name", "Contract_Eval_Id", (ComboComType)0, false);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("Eval_Mark"), 0);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Decision_Status_Id"), this.DataObject.DataSet.Tables["Hr_Decision_Status_List"], "Decision_Status_Name", "Decision_Status_Id", (ComboComType)0, 0 != 0);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Decision_Status_Id"), this.DataObject.DataSet.Tables["Hr_Decision_Status_List"], "Decision_Status_Name", "Decision_Status_Id", (ComboComType)0, false);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("Decision_Status_Score"), 0);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("Probation_Status"), 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("Emp_Decision_No"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("Probation_Decision_No"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("Employee_Contract_Types_Name"), 0 != 0, 0 != 0);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("Emp_Decision_No"), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("Probation_Decision_No"), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("Employee_Contract_Types_Name"), false, false);
             grid.SetDateTimeColumn(this.DataObject.GetFieldInfo("Dateline"), "");
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("Text"), 0 != 0, 0 != 0);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("Text"), false, false);
             grid.BindData();
         }
 
@@ -213,10 +212,10 @@ namespace GARRERIA.HRMUI.HR
             this.ToolBar.PrintVisible = BarItemVisibility.Always;
             // These columns are created by BindGrid, so it must have run before this point. They
             // stay visible but cannot be edited.
-            this.grid.ViewGrid.Columns["Text"].OptionsColumn.AllowEdit = 0 != 0;
-            this.grid.ViewGrid.Columns["Fr_Key"].OptionsColumn.AllowEdit = 0 != 0;
-            this.grid.ViewGrid.Columns["Employee_Id"].OptionsColumn.AllowEdit = 0 != 0;
-            this.grid.ViewGrid.Columns["Dateline"].OptionsColumn.AllowEdit = 0 != 0;
+            this.grid.ViewGrid.Columns["Text"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Fr_Key"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Employee_Id"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Dateline"].OptionsColumn.AllowEdit = false;
         }
 
         public override Type GetFrmDicList(string tablename)

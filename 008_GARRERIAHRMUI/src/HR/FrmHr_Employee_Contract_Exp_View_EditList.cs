@@ -38,13 +38,13 @@ namespace GARRERIA.HRMUI.HR
                 RelGridIdField = "GroupID";
                 ParentRelGridIdField = "ParentGroupID";
 
-                ShowTreeList = Convert.ToBoolean(1);
+                ShowTreeList = true;
 
                 #region Right Click Menu
                 this.grid.ContextMenuStrip = gridContextMenu;
                 #endregion Right Click Menu
 
-                ShowContextMenu = Convert.ToBoolean(1);
+                ShowContextMenu = true;
 
                 // Runs before the date editors are filled, so they show startDate and endDate as
                 // they stand after this call.
@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.HR
                 // before the focused node is chosen below.
                 BindTreeList();
 
-                ShowTextFooter = Convert.ToBoolean(1);
+                ShowTextFooter = true;
                 base.ConfigGrid();
                 this.ConfigTreeList();
                 base.LoadLayout();
@@ -78,7 +78,7 @@ namespace GARRERIA.HRMUI.HR
                 systemFlagEnabled = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("F_HR_CHECK_EDIT_STATUS"));
                 systemVarValue = GARRERIAMain.SystemVars.GetSystemVar("F_SYSTEM_EMPLOYEE_ID").ToString();
                 waitDialog.Hide();
-                this.detailButton.Visible = Convert.ToBoolean(1);
+                this.detailButton.Visible = true;
             }
             catch (Exception ex)
             {

@@ -56,10 +56,10 @@ namespace GARRERIA.HRMUI.HR
                 RelGridIdField = Hr_Employee_Education.PR_ORGANIZATION_ID;
                 ParentRelGridIdField = Hr_Organization.PARENT_ORGANIZATION_ID;
 
-                this.ShowTreeList = Convert.ToBoolean(1);
+                this.ShowTreeList = true;
                 BindTreeList();
 
-                this.ShowTextFooter = Convert.ToBoolean(1);
+                this.ShowTextFooter = true;
                 base.ConfigGrid();   
                 ConfigTreeList();
                 ((GARRERIAForm)this).LoadLayout(ftsmain);
@@ -107,45 +107,45 @@ namespace GARRERIA.HRMUI.HR
         {
             grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
 
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.CREATED_BY), Convert.ToBoolean(0), Convert.ToBoolean(0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.EMPLOYEE_ID), Convert.ToBoolean(0), Convert.ToBoolean(0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.ID), Convert.ToBoolean(0), Convert.ToBoolean(0));
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.CREATED_BY), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.EMPLOYEE_ID), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.ID), false, false);
             grid.SetCheckColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.LANGUAUE_DEGREE), CheckStyles.Standard);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.EDUCATION_TYPE), DataObject.DataSet.Tables[Hr_Education_Type.TABLENAME], Hr_Education_Type.NAME, Hr_Employee_Education.EDUCATION_TYPE, ComboComType.NameOnly, Convert.ToBoolean(1));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.MAJOR), Convert.ToBoolean(1), Convert.ToBoolean(0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.MAJOR_CLASSIFICATION), Convert.ToBoolean(1), Convert.ToBoolean(0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.GRADUATION_CLASSIFICATION), Convert.ToBoolean(1), Convert.ToBoolean(0));
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.HR_EDUCATION_LEVEL_ID), DataObject.DataSet.Tables[Hr_Education_Level.TABLENAME], Hr_Education_Level.NAME, Hr_Education_Level.ID, ComboComType.NameOnly, Convert.ToBoolean(1));
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.EDUCATION_TYPE), DataObject.DataSet.Tables[Hr_Education_Type.TABLENAME], Hr_Education_Type.NAME, Hr_Employee_Education.EDUCATION_TYPE, ComboComType.NameOnly, true);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.MAJOR), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.MAJOR_CLASSIFICATION), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.GRADUATION_CLASSIFICATION), true, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.HR_EDUCATION_LEVEL_ID), DataObject.DataSet.Tables[Hr_Education_Level.TABLENAME], Hr_Education_Level.NAME, Hr_Education_Level.ID, ComboComType.NameOnly, true);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.MODULE_LEVEL), 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.MODULE_NAME), Convert.ToBoolean(1), Convert.ToBoolean(0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.MODULE_CLASSIFICATION), Convert.ToBoolean(1), Convert.ToBoolean(0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.MODULE_PLACE), Convert.ToBoolean(1), Convert.ToBoolean(0));
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.PR_COUNTRY_ID), DataObject.DataSet.Tables[Sys_Country.TABLENAME], Sys_Country.NAME, Hr_Employee_Education.PR_COUNTRY_ID, ComboComType.NameOnly, Convert.ToBoolean(1));
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.MODULE_NAME), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.MODULE_CLASSIFICATION), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.MODULE_PLACE), true, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.PR_COUNTRY_ID), DataObject.DataSet.Tables[Sys_Country.TABLENAME], Sys_Country.NAME, Hr_Employee_Education.PR_COUNTRY_ID, ComboComType.NameOnly, true);
             grid.SetDateColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.FROM_DATE), "", "");
             grid.SetDateColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.TO_DATE), "", "");
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.DEGREES), DataObject.DataSet.Tables[Hr_Degree.TABLENAME], Hr_Degree.NAME, Hr_Degree.ID, ComboComType.NameOnly, Convert.ToBoolean(1));
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.ACADEMIC_TITLE), DataObject.DataSet.Tables[Hr_Academic_Title.TABLENAME], Hr_Academic_Title.NAME, Hr_Academic_Title.ID, ComboComType.NameOnly, Convert.ToBoolean(1));
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.DEGREES), DataObject.DataSet.Tables[Hr_Degree.TABLENAME], Hr_Degree.NAME, Hr_Degree.ID, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.ACADEMIC_TITLE), DataObject.DataSet.Tables[Hr_Academic_Title.TABLENAME], Hr_Academic_Title.NAME, Hr_Academic_Title.ID, ComboComType.NameOnly, true);
             grid.SetDateColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.DIPLOMA_DATE), "", "");
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.TRAINING_PLACE), Convert.ToBoolean(1), Convert.ToBoolean(0));
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.TRAINING_PLACE), true, false);
             grid.SetDateColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.GRADUATION_DATE), "", "");
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.TRAINING_FROM), Convert.ToBoolean(1), Convert.ToBoolean(0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.DESCRIPTION), Convert.ToBoolean(0), Convert.ToBoolean(0));
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.TRAINING_TYPE), DataObject.DataSet.Tables[Hr_Training_Type.TABLENAME], Hr_Training_Type.NAME, Hr_Employee_Education.TRAINING_TYPE, ComboComType.NameOnly, Convert.ToBoolean(1));
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.TRAINING_CLASSIFICATION), DataObject.DataSet.Tables[Hr_Training_Classification.TABLENAME], Hr_Training_Classification.NAME, Hr_Employee_Education.TRAINING_CLASSIFICATION, ComboComType.NameOnly, Convert.ToBoolean(1));
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.OPERATION_TYPE), DataObject.DataSet.Tables[Hr_Operation_Type.TABLENAME], Hr_Operation_Type.NAME, Hr_Employee_Education.OPERATION_TYPE, ComboComType.NameOnly, Convert.ToBoolean(1));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("BONUS_COST"), Convert.ToBoolean(1), Convert.ToBoolean(0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("NON_BONUS_COST"), Convert.ToBoolean(1), Convert.ToBoolean(0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("FILE_PATH"), Convert.ToBoolean(0), Convert.ToBoolean(0));
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.TRAINING_FROM), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.DESCRIPTION), false, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.TRAINING_TYPE), DataObject.DataSet.Tables[Hr_Training_Type.TABLENAME], Hr_Training_Type.NAME, Hr_Employee_Education.TRAINING_TYPE, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.TRAINING_CLASSIFICATION), DataObject.DataSet.Tables[Hr_Training_Classification.TABLENAME], Hr_Training_Classification.NAME, Hr_Employee_Education.TRAINING_CLASSIFICATION, ComboComType.NameOnly, true);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.OPERATION_TYPE), DataObject.DataSet.Tables[Hr_Operation_Type.TABLENAME], Hr_Operation_Type.NAME, Hr_Employee_Education.OPERATION_TYPE, ComboComType.NameOnly, true);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("BONUS_COST"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("NON_BONUS_COST"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("FILE_PATH"), false, false);
             // GridButtonClick matches this column by its name, so the field name and that check
             // must change together.
             grid.SetButton(this.DataObject.GetFieldInfo("ATTACH_ONLY"), "TÀI LIỆU");
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("SOURCE"), DataObject.DataSet.Tables[Hr_Employee_Education_From.TABLENAME], Hr_Employee_Education_From.NAME, Hr_Employee_Education.SOURCE, ComboComType.NameOnly, Convert.ToBoolean(1));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.PR_ORGANIZATION_ID), Convert.ToBoolean(0), Convert.ToBoolean(0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Organization.NAME), Convert.ToBoolean(0), Convert.ToBoolean(0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Organization.PARENT_ORGANIZATION_ID), Convert.ToBoolean(0), Convert.ToBoolean(0));
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.HR_EMPLOYEE_EDUCATION_APPROVE_ID), DataObject.DataSet.Tables[Hr_Employee_Education_Approve.TABLENAME], Hr_Employee_Education_Approve.NAME, Hr_Employee_Education.HR_EMPLOYEE_EDUCATION_APPROVE_ID, ComboComType.NameOnly, Convert.ToBoolean(1));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee.EMPLOYEE_CODE), Convert.ToBoolean(0), Convert.ToBoolean(0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee.EMPLOYEE_NAME), Convert.ToBoolean(0), Convert.ToBoolean(0));
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("SOURCE"), DataObject.DataSet.Tables[Hr_Employee_Education_From.TABLENAME], Hr_Employee_Education_From.NAME, Hr_Employee_Education.SOURCE, ComboComType.NameOnly, true);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.PR_ORGANIZATION_ID), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Organization.NAME), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Organization.PARENT_ORGANIZATION_ID), false, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo(Hr_Employee_Education.HR_EMPLOYEE_EDUCATION_APPROVE_ID), DataObject.DataSet.Tables[Hr_Employee_Education_Approve.TABLENAME], Hr_Employee_Education_Approve.NAME, Hr_Employee_Education.HR_EMPLOYEE_EDUCATION_APPROVE_ID, ComboComType.NameOnly, true);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee.EMPLOYEE_CODE), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Employee.EMPLOYEE_NAME), false, false);
             grid.BindData();
 
         }
@@ -155,9 +155,9 @@ namespace GARRERIA.HRMUI.HR
             // Tree nodes are keyed by organization ID and nested through the parent organization
             // ID.
             treeList.CreateTreeList(this.DataObject.DataSet.Tables[Hr_Organization.TABLENAME], Hr_Organization.ID, Hr_Organization.PARENT_ORGANIZATION_ID);
-            treeList.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Organization.ID), Convert.ToBoolean(0));
-            treeList.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Organization.PARENT_ORGANIZATION_ID), Convert.ToBoolean(0));
-            treeList.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Organization.NAME), Convert.ToBoolean(0));
+            treeList.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Organization.ID), false);
+            treeList.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Organization.PARENT_ORGANIZATION_ID), false);
+            treeList.SetTextColumn(this.DataObject.GetFieldInfo(Hr_Organization.NAME), false);
             treeList.BindData();
 
         }
@@ -176,7 +176,7 @@ namespace GARRERIA.HRMUI.HR
         protected override void LayoutGrid()
         {
             // This shows a filter row above the columns. It is set before the base layout runs.
-            grid.ViewGrid.OptionsView.ShowAutoFilterRow = Convert.ToBoolean(1);
+            grid.ViewGrid.OptionsView.ShowAutoFilterRow = true;
             base.LayoutGrid();
         }
 

@@ -61,8 +61,8 @@ namespace GARRERIA.HRMUI.HR
             _Isdlg = isdlg;
             _Permissions = permissions;
             InitializeComponent();
-            ShowTextFooter = 0 == 1;
-            ShowGroupPanel = 1 == 0;
+            ShowTextFooter = false;
+            ShowGroupPanel = false;
             // In the non-dialog mode the toolbar is cut down to close, filter and refresh; save,
             // copy and navigation stay hidden and save is disabled.
             if (!isdlg)
@@ -72,7 +72,7 @@ namespace GARRERIA.HRMUI.HR
                 ToolBar.SaveCloseVisible = BarItemVisibility.Never;
                 ToolBar.SaveVisible = BarItemVisibility.Never;
                 ToolBar.SaveNewVisible = BarItemVisibility.Never;
-                ToolBar.SaveEnable = 1 == 0;
+                ToolBar.SaveEnable = false;
                 ToolBar.FilterVisible = BarItemVisibility.Always;
                 ToolBar.PreviousVisible = BarItemVisibility.Never;
                 ToolBar.NextVisible = BarItemVisibility.Never;
@@ -89,7 +89,7 @@ namespace GARRERIA.HRMUI.HR
             // The tick column stays visible, pinned to the left and unsortable, so any saved
             // layout cannot hide or move it.
             grid.ViewGrid.Columns["Chk_Flag"].OptionsColumn.AllowSort = DefaultBoolean.False;
-            grid.ViewGrid.Columns["Chk_Flag"].Visible = 1 == 1;
+            grid.ViewGrid.Columns["Chk_Flag"].Visible = true;
             grid.ViewGrid.Columns["Chk_Flag"].Fixed = FixedStyle.Left;
       
         }
@@ -109,13 +109,13 @@ namespace GARRERIA.HRMUI.HR
             _Step_ID = step_id;
             _Permissions = permissions;
             InitializeComponent();
-            ShowTextFooter = 0 == 1;
-            ShowGroupPanel = 1 == 0;
+            ShowTextFooter = false;
+            ShowGroupPanel = false;
             ConfigGrid();
             LoadLayout();
             LoadData();
             grid.ViewGrid.Columns["Chk_Flag"].OptionsColumn.AllowSort = DefaultBoolean.False;
-            grid.ViewGrid.Columns["Chk_Flag"].Visible = 1 == 1;
+            grid.ViewGrid.Columns["Chk_Flag"].Visible = true;
             grid.ViewGrid.Columns["Chk_Flag"].Fixed = FixedStyle.Left;
         }
         #endregion
@@ -131,7 +131,7 @@ namespace GARRERIA.HRMUI.HR
         {
             if (this.DataObject == null)
             {
-                this.DataObject = new Hr_Employee_Education(this.GARRERIAMain, 1 == 0);
+                this.DataObject = new Hr_Employee_Education(this.GARRERIAMain, false);
                 pHr_Education = (Hr_Employee_Education)DataObject;
             }
             else
@@ -143,11 +143,11 @@ namespace GARRERIA.HRMUI.HR
                 }
                 else
                 {
-                    pHr_Education.IsLoadFromJsonData = 1 == 0;
+                    pHr_Education.IsLoadFromJsonData = false;
                     pHr_Education.Fr_Key_JsonData = _Fr_Key_Json;
                     pHr_Education.Step_ID = _Step_ID;
 
-                    Json_Data json_Data = new Json_Data(this.GARRERIAMain, 1 == 0);
+                    Json_Data json_Data = new Json_Data(this.GARRERIAMain, false);
                     // An empty workflow key falls back to the plain load, and the method returns
                     // before any JSON is read.
                     if (_Fr_Key_Json.IsEqual(String.Empty))
@@ -174,41 +174,41 @@ namespace GARRERIA.HRMUI.HR
         {
             this.grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
             this.grid.SetCheckColumn(DataObject.GetFieldInfo("Chk_Flag"), CheckStyles.Standard);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Employee_ID"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Employee_Code"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("FullNAME"), 0 == 1, 1 == 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EDUCATION_LEVEL"), this.DataObject.DataSet.Tables["LIST_LEVEL"], "LEVEL_NAME", "EDUCATION_LEVEL", ComboComType.NameOnly, 0 == 1);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("SCHOOL"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Document_ID"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Document_Code"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Document_Name"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Document_Type_ID"), 0 == 1, 1 == 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Document_Type_Name"), this.DataObject.DataSet.Tables["LIST_DOCUMENT_TYPE"], "Document_Type_Name", "Document_Type_ID", ComboComType.NameOnly, 0 == 1);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Note"), 0 == 1, 1 == 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Employee_ID"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Employee_Code"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("FullNAME"), false, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EDUCATION_LEVEL"), this.DataObject.DataSet.Tables["LIST_LEVEL"], "LEVEL_NAME", "EDUCATION_LEVEL", ComboComType.NameOnly, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("SCHOOL"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Document_ID"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Document_Code"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Document_Name"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Document_Type_ID"), false, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Document_Type_Name"), this.DataObject.DataSet.Tables["LIST_DOCUMENT_TYPE"], "Document_Type_Name", "Document_Type_ID", ComboComType.NameOnly, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Note"), false, false);
             this.grid.SetNumberColumn(this.DataObject.GetFieldInfo("YEAR"), Format.TypeNumber.FCCYN);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("FROM_YEAR"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("TO_YEAR"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("CertifiCate"), 0 == 1, 1 == 0);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_CATEGORY_ID"), this.DataObject.DataSet.Tables["LIST_HR_CATEGORY"], "CATEGORY_ID", "PR_HR_CATEGORY_ID", ComboComType.NameOnly, 0 == 1);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_CATEGORY_NAME"), this.DataObject.DataSet.Tables["LIST_HR_CATEGORY"], "CATEGORY_NAME", "PR_HR_CATEGORY_ID", ComboComType.NameOnly, 0 == 1);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("FROM_YEAR"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("TO_YEAR"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("CertifiCate"), false, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_CATEGORY_ID"), this.DataObject.DataSet.Tables["LIST_HR_CATEGORY"], "CATEGORY_ID", "PR_HR_CATEGORY_ID", ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_CATEGORY_NAME"), this.DataObject.DataSet.Tables["LIST_HR_CATEGORY"], "CATEGORY_NAME", "PR_HR_CATEGORY_ID", ComboComType.NameOnly, false);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("FROM_DATE"), "d", "d");
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("TO_DATE"), "d", "d");
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_LANGUAGE_ID"), this.DataObject.DataSet.Tables["LIST_3RD_LANGUAGE"], "LANGUAGE_ID", "PR_HR_LANGUAGE_ID", ComboComType.NameOnly, 0 == 1);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_DEGREE_ID"), this.DataObject.DataSet.Tables["LIST_DEGREE"], "DEGREE_ID", "PR_HR_DEGREE_ID", ComboComType.NameOnly, 0 == 1);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_LANGUAGE_ID"), this.DataObject.DataSet.Tables["LIST_3RD_LANGUAGE"], "LANGUAGE_ID", "PR_HR_LANGUAGE_ID", ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_DEGREE_ID"), this.DataObject.DataSet.Tables["LIST_DEGREE"], "DEGREE_ID", "PR_HR_DEGREE_ID", ComboComType.NameOnly, false);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("DEGREE_DATE"), "d", "d");
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_Catalog_Native_Land_ID"), this.DataObject.DataSet.Tables["Catalog_Native_Land"], "Catalog_Native_Land_Value", "PR_Catalog_Native_Land_ID", ComboComType.NameOnly, 0 == 1);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_Catalog_Native_Land_ID"), this.DataObject.DataSet.Tables["Catalog_Native_Land"], "Catalog_Native_Land_Value", "PR_Catalog_Native_Land_ID", ComboComType.NameOnly, false);
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("CERTIFICATE_DATE"), "d", "d");
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("ISSUED_BY_AGENCY"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("AgencyRates"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Evaluation"), 0 == 1, 1 == 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("ISSUED_BY_AGENCY"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("AgencyRates"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("Evaluation"), false, false);
 
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_TRAINING_FORM_ID"), this.DataObject.DataSet.Tables["LIST_TRAINING_FORM"], "TRAINING_FORM_ID", "PR_HR_TRAINING_FORM_ID", ComboComType.NameOnly, 0 == 1);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_REWARDSANDDEGREE_ID"), this.DataObject.DataSet.Tables["LIST_HR_REWARDSANDDEGREE"], "HR_REWARDSANDDEGREE_ID", "PR_HR_REWARDSANDDEGREE_ID", ComboComType.NameOnly, 0 == 1);
-            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_EXAMINATION_FORM_ID"), this.DataObject.DataSet.Tables["LIST_HR_EXAMINATION_FORM"], "HR_EXAMINATION_FORM_ID", "PR_HR_EXAMINATION_FORM_ID", ComboComType.NameOnly, 0 == 1);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("SEQ"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("STUDYINGFORM"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_HR_MAJOR"), 0 == 1, 1 == 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("MODE_OF_STUDY"), 0 == 1, 1 == 0);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_TRAINING_FORM_ID"), this.DataObject.DataSet.Tables["LIST_TRAINING_FORM"], "TRAINING_FORM_ID", "PR_HR_TRAINING_FORM_ID", ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_REWARDSANDDEGREE_ID"), this.DataObject.DataSet.Tables["LIST_HR_REWARDSANDDEGREE"], "HR_REWARDSANDDEGREE_ID", "PR_HR_REWARDSANDDEGREE_ID", ComboComType.NameOnly, false);
+            this.grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PR_HR_EXAMINATION_FORM_ID"), this.DataObject.DataSet.Tables["LIST_HR_EXAMINATION_FORM"], "HR_EXAMINATION_FORM_ID", "PR_HR_EXAMINATION_FORM_ID", ComboComType.NameOnly, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("SEQ"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("STUDYINGFORM"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("PR_HR_MAJOR"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("MODE_OF_STUDY"), false, false);
             this.grid.SetButton(this.DataObject.GetFieldInfo("DOCUMENTS"), "...");
             // Hooks the editor check that applies the column rights and the Chk_Flag handling.
             grid.ViewGrid.ShowingEditor += new CancelEventHandler(ShowingEditor);
@@ -312,11 +312,11 @@ namespace GARRERIA.HRMUI.HR
                     {
                         if (_Row_Checked == e.Row)
                         {
-                            if (checkedit == (1 == 0))
+                            if (checkedit == false)
                             {
                                 foreach (DataRow row in pHr_Education.DataTable.Rows)
                                 {
-                                    row["Chk_Flag"] = 0 == 1;
+                                    row["Chk_Flag"] = false;
                                 }
                             }
 
@@ -351,7 +351,7 @@ namespace GARRERIA.HRMUI.HR
                     if (!userPer.ListColumnEdit.Contains(col.FieldName))
                     {
                         GARRERIAMessageBox.ShowErrorMessage(string.Format(this.GARRERIAMain.ResourceManager.GetString("ERR_NO_ACCESS_ON_COL"), this.DataObject.TableName, col.FieldName));
-                        e.Cancel = 1 == 1;
+                        e.Cancel = true;
                     }
                 }
             }
@@ -363,10 +363,10 @@ namespace GARRERIA.HRMUI.HR
             {
                 foreach (DataRow row in pHr_Education.DataTable.Rows)
                 {
-                    row["Chk_Flag"] = 1 == 0;
+                    row["Chk_Flag"] = false;
                 }
-                (sender as GridView).SetRowCellValue(nrow, col.FieldName, 1 == 1);
-                e.Cancel = 1 == 1;
+                (sender as GridView).SetRowCellValue(nrow, col.FieldName, true);
+                e.Cancel = true;
             }
         }
 
@@ -408,9 +408,9 @@ namespace GARRERIA.HRMUI.HR
             EndEdit();
             if (this.DataObject.HasChanged())
             {
-                return 1 == 1;
+                return true;
             }
-            return 1 == 0;
+            return false;
         }
         #endregion
 
@@ -443,7 +443,7 @@ namespace GARRERIA.HRMUI.HR
             // groupGrid
             // 
             this.groupGrid.Appearance.BackColor = System.Drawing.SystemColors.Control;
-            this.groupGrid.Appearance.Options.UseBackColor = 1 == 1;
+            this.groupGrid.Appearance.Options.UseBackColor = true;
             this.groupGrid.Location = new System.Drawing.Point(0, 31);
             this.groupGrid.Size = new System.Drawing.Size(725, 240);
             this.split.Size = new System.Drawing.Size(725, 240);
@@ -458,10 +458,10 @@ namespace GARRERIA.HRMUI.HR
             this.Text = "A";
 
             ((System.ComponentModel.ISupportInitialize)(this.groupGrid)).EndInit();
-            this.groupGrid.ResumeLayout(0 == 0);
+            this.groupGrid.ResumeLayout(true);
             ((System.ComponentModel.ISupportInitialize)(this.groupBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.groupTop)).EndInit();
-            this.ResumeLayout(0 == 0);
+            this.ResumeLayout(true);
 
         }
         #endregion

@@ -43,27 +43,26 @@ namespace GARRERIA.HRMUI.HR
 
             InitializeComponent();
 
-            // 0 != 0 is false and 1 != 0 is true; these expressions are just boolean constants.
-            this.ShowTextFooter = 0 != 0;
-            this.ShowGroupPanel = 1 != 0;
+            this.ShowTextFooter = false;
+            this.ShowGroupPanel = true;
             if (!isdlg)
             {
-                this.ToolBar.CloseVisible = (0 != 0) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
-                this.ToolBar.CopyVisible = (0 != 0) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
-                this.ToolBar.SaveCloseVisible = (1 != 0) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
-                this.ToolBar.SaveVisible = (1 != 0) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
-                this.ToolBar.SaveNewVisible = (0 != 0) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
-                this.ToolBar.SaveEnable = 1 != 0;
-                this.ToolBar.FilterVisible = (0 != 0) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
-                this.ToolBar.PreviousVisible = (0 != 0) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
-                this.ToolBar.NextVisible = (0 != 0) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
-                this.ToolBar.RefreshVisible = (0 != 0) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
-                this.ToolBar.UndoVisible = (0 != 0) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
-                this.ToolBar.HelpVisible = (0 != 0) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+                this.ToolBar.CloseVisible = false ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+                this.ToolBar.CopyVisible = false ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+                this.ToolBar.SaveCloseVisible = true ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+                this.ToolBar.SaveVisible = true ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+                this.ToolBar.SaveNewVisible = false ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+                this.ToolBar.SaveEnable = true;
+                this.ToolBar.FilterVisible = false ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+                this.ToolBar.PreviousVisible = false ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+                this.ToolBar.NextVisible = false ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+                this.ToolBar.RefreshVisible = false ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+                this.ToolBar.UndoVisible = false ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+                this.ToolBar.HelpVisible = false ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
             }
             else
             {
-                this.ToolBar.PrintVisible = (0 != 0) ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+                this.ToolBar.PrintVisible = false ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
             }
 
             // The fields above must be assigned before this point, because LoadData reads the
@@ -89,8 +88,8 @@ namespace GARRERIA.HRMUI.HR
 
             InitializeComponent();
 
-            this.ShowTextFooter = 0 != 0;
-            this.ShowGroupPanel = 1 != 0;
+            this.ShowTextFooter = false;
+            this.ShowGroupPanel = true;
 
             ConfigGrid();
             LoadLayout();
@@ -104,7 +103,7 @@ namespace GARRERIA.HRMUI.HR
             // The first call only creates the data object and returns without loading any rows.
             if (this.DataObject == null)
             {
-                this.DataObject = new Hr_Employee_Health(GARRERIAMain, 0 != 0);
+                this.DataObject = new Hr_Employee_Health(GARRERIAMain, false);
                 pHr_Employee_Health = (Hr_Employee_Health)this.DataObject;
                 return;
             }
@@ -121,7 +120,7 @@ namespace GARRERIA.HRMUI.HR
                 return;
             }
 
-            pHr_Employee_Health.IsUsingJsonData = 1 != 0;
+            pHr_Employee_Health.IsUsingJsonData = true;
             pHr_Employee_Health.Fr_Key_Json = cmdFrKeyJson;
             //không truyền guid thì load dữ liệu bình thường
             if (cmdFrKeyJson == string.Empty)
@@ -131,7 +130,7 @@ namespace GARRERIA.HRMUI.HR
             }
             // A non-empty key loads the draft stored for this approval step and copies it into the
             // data object in place of a database load.
-            var obj = new Json_Data(GARRERIAMain, 0 != 0);
+            var obj = new Json_Data(GARRERIAMain, false);
             obj.LoadDataByMasterFrKey(cmdFrKeyJson, pStepID);
             obj.LoadJsonDataToObjectBase(pHr_Employee_Health);
         }
@@ -140,18 +139,18 @@ namespace GARRERIA.HRMUI.HR
         {
             this.grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
 
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("EMPLOYEE_ID"), 0 != 0, 1 != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("EMPLOYEE_ID"), false, true);
 
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("EMPLOYEE_NAME"), 0 != 0, 0 != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("EMPLOYEE_NAME"), false, false);
 
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("ISCHANGE"), 0 != 0, 0 != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("ISCHANGE"), false, false);
 
             this.grid.SetFreeComboColumn(this.DataObject.GetFieldInfo("HEALTH_FILE_TYPE_ID"), this.DataObject.DataSet.Tables["ADM_HEALTH_FILE_TYPE"], "HEALTH_FILE_TYPE_ID");
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("FILE_NO"), 0 != 0, 0 != 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("HEALTH_FILE_ORG"), 0 != 0, 0 != 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("NOTE"), 0 != 0, 0 != 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("REF_MAIN_ID"), 0 != 0, 0 != 0);
-            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("DETAIL_AMOUNT"), 0 != 0, 0 != 0);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("FILE_NO"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("HEALTH_FILE_ORG"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("NOTE"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("REF_MAIN_ID"), false, false);
+            this.grid.SetTextColumn(this.DataObject.GetFieldInfo("DETAIL_AMOUNT"), false, false);
             
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("START_DATE"), "", "");
             this.grid.SetDateColumn(this.DataObject.GetFieldInfo("END_DATE"), "", "");
@@ -179,7 +178,7 @@ namespace GARRERIA.HRMUI.HR
                     if (!Permission.ListColumnEdit.Contains(focusedColumn.FieldName))
                     {
                         GARRERIAMessageBox.ShowErrorMessage(string.Format(this.GARRERIAMain.ResourceManager.GetLocalizedText("BaseForms", "ColumnCantEdit"), this.DataObject.TableName, focusedColumn.FieldName));
-                        e.Cancel = (1 != 0);
+                        e.Cancel = true;
                     }
                 }
                 return;
@@ -235,10 +234,10 @@ namespace GARRERIA.HRMUI.HR
             EndEdit();
             if (this.DataObject.HasChanged())
             {
-                return 1 != 0;
+                return true;
             }
 
-            return 0 != 0;
+            return false;
         }
         #endregion
 

@@ -134,7 +134,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (muuMappingData == null)
                 {
-                    DataObject = new Hr_Employee_Priority(this.GARRERIAMain, 1 != 0);
+                    DataObject = new Hr_Employee_Priority(this.GARRERIAMain, true);
                     muuMappingData = (Hr_Employee_Priority)DataObject;
                 }
                 else
@@ -154,9 +154,9 @@ namespace GARRERIA.HRMUI.HR
         public override void BindTreeList()
         {
             treeList.CreateTreeList(this.DataObject.DataSet.Tables["ListGroup"], "HrID", "HrID_Link");
-            treeList.SetTextColumn(this.DataObject.GetFieldInfo("HrID"), 0 != 0);
-            treeList.SetTextColumn(this.DataObject.GetFieldInfo("HrID_Link"), 0 != 0);
-            treeList.SetTextColumn(this.DataObject.GetFieldInfo("HrName"), 1 != 0);
+            treeList.SetTextColumn(this.DataObject.GetFieldInfo("HrID"), false);
+            treeList.SetTextColumn(this.DataObject.GetFieldInfo("HrID_Link"), false);
+            treeList.SetTextColumn(this.DataObject.GetFieldInfo("HrName"), true);
             treeList.BindData();
         }
         /// <summary>
@@ -166,29 +166,29 @@ namespace GARRERIA.HRMUI.HR
         {
             grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
             // Create columns for the view.
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmployeeID"), 1 != 0, 1 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmployeeName"), 1 != 0, 1 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("DepartmentID"), 1 != 0, 1 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("ShiftID"), 1 != 0, 1 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("DateWork"), 1 != 0, 1 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("Status"), 1 != 0, 1 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("TotalCost"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("AddDate"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("ModifiedDate"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("HrID"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("HrID_Link"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("HrName"), 1 != 0, 1 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("AccountID"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("Description"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("Remark"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("CreatedBy"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("ModifiedBy"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("PhoneNumberCompany"), 1 != 0, 0 != 0);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmployeeID"), true, true);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmployeeName"), true, true);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("DepartmentID"), true, true);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("ShiftID"), true, true);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("DateWork"), true, true);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("Status"), true, true);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("TotalCost"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("AddDate"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("ModifiedDate"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("HrID"), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("HrID_Link"), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("HrName"), true, true);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("AccountID"), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("Description"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("Remark"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("CreatedBy"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("ModifiedBy"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("PhoneNumberCompany"), true, false);
             grid.SetDateColumn(this.DataObject.GetFieldInfo("CreatedDate"));
             // The leave-code combo reads the same ListLeaveCode table that cell colouring looks up
             // by key.
             grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("EmployeeLeaveCode"), DataObject.DataSet.Tables["ListLeaveCode"], "LeaveCodeName", "EmployeeLeaveCode", ComboComType.NameOnly);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("TimeSave"), 1 != 0, 0 != 0);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("TimeSave"), true, false);
             grid.SetDateColumn(this.DataObject.GetFieldInfo("FirstAllowanceDate"));
             grid.SetDateColumn(this.DataObject.GetFieldInfo("SecondAllowanceDate"));
             grid.SetDateColumn(this.DataObject.GetFieldInfo("ThirdAllowanceDate"));
@@ -198,17 +198,17 @@ namespace GARRERIA.HRMUI.HR
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("TotalLeaveAllocated"), DecimalPlaces.Two);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("TotalLeaveAvailable"), DecimalPlaces.Two);
             grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("StatusLeave"), Hr_Employee_Leave_Status.GetEmployeeLeaveStatus(GARRERIAMain));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("MgrEmailAddress"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmailAddress"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("HeadofsectionEmail"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("DepartmentEmail"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmailAddressEmployee"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmailAddress_HoliDepart"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("HRID_Leader"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("ID_BookName"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("ID_Interal"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("Birthday"), 1 != 0, 0 != 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("PhoneNumber"), 1 != 0, 0 != 0);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("MgrEmailAddress"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmailAddress"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("HeadofsectionEmail"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("DepartmentEmail"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmailAddressEmployee"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmailAddress_HoliDepart"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("HRID_Leader"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("ID_BookName"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("ID_Interal"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("Birthday"), true, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("PhoneNumber"), true, false);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("TotalLateIn"), DecimalPlaces.Two);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("TotalOverTime"), DecimalPlaces.Two);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("TotalCompensationDays"), DecimalPlaces.Two);
@@ -285,7 +285,7 @@ namespace GARRERIA.HRMUI.HR
                             // Items are stored under the upper-cased item name in the BARCONTEXTM
                             // group, at order 10 + index, so the first item is 10 and the second
                             // 11. Separators are skipped but still advance the index.
-                            GARRERIAMain.GridManager.SaveColumnSettings(Name, "BARCONTEXTM", item.Name.ToUpper(), (bool)(1 != 0), item.Available, item.Width, (Convert.ToInt16("10") + i), (int)(0), (bool)(0 != 0), (bool)(1 != 0), (bool)(0 != 0), "BARCONTEXTM");
+                            GARRERIAMain.GridManager.SaveColumnSettings(Name, "BARCONTEXTM", item.Name.ToUpper(), (bool)(true), item.Available, item.Width, (Convert.ToInt16("10") + i), (int)(0), (bool)(false), (bool)(true), (bool)(false), "BARCONTEXTM");
                         }
                     }
                 }
@@ -358,7 +358,7 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         private void ReportPeriod_Combo(DateTime dayStart, DateTime dayEnd)
         {
-            ArrayList periods = ReportPeriod.LoadReportPeriod(this.GARRERIAMain, 1 != 0);
+            ArrayList periods = ReportPeriod.LoadReportPeriod(this.GARRERIAMain, true);
             muuPeriod.Set(periods);
             muuPeriod.ComboBox.SelectedIndex = Convert.ToInt16("-1");
             // A period is selected only when both its start and end equal the given dates exactly,
@@ -401,7 +401,7 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override void GetfrmDataEditDetail(bool isnew, object id)
         {
-            frmDataEditDetail = new FrmHr_Employee_Priority_EditDetail(this.GARRERIAMain, this, isnew, 0 != 0, id, Condition);
+            frmDataEditDetail = new FrmHr_Employee_Priority_EditDetail(this.GARRERIAMain, this, isnew, false, id, Condition);
         }
 
         /// <summary>
@@ -458,7 +458,7 @@ namespace GARRERIA.HRMUI.HR
                     return;
                 }
 
-                FrmJob_Transaction_List which = new FrmJob_Transaction_List(GARRERIAMain, 1 != 0)
+                FrmJob_Transaction_List which = new FrmJob_Transaction_List(GARRERIAMain, true)
                 {
                     TableLoad = DataObject.TableName,
                     TableKey = key

@@ -22,13 +22,13 @@ namespace GARRERIA.HRMUI.HR
         public override void SetControls()
         {
             categoryCombo.Set(this.GARRERIAMain, "Org_Level_ID", tempImport.DataSet, "Org_Level_ID"
-                                    , "Org_Level_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, Convert.ToBoolean(0), GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Database);
+                                    , "Org_Level_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Database);
             // This picker is registered as Org_Level_ID#1, the name the validation handlers pass
             // when they reload its list. It binds the same Org_Level_ID column as the picker
             // above.
             comboFilter.Set(this.GARRERIAMain, "Org_Level_ID#1", tempImport.DataSet, "Org_Level_ID",
-                                "Org_Level_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, Convert.ToBoolean(0), GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Database);
-            employeeIdField.Set(this.GARRERIAMain, tempImport.DataSet, "Empl_ID", GARRERIA.Base.Controls.ListType.GRID, Convert.ToBoolean(0));
+                                "Org_Level_ID", GARRERIA.Base.Controls.ComboComType.NameOnly, false, GARRERIA.Base.Controls.GARRERIAComboCom.GARRERIAComboComMode.Database);
+            employeeIdField.Set(this.GARRERIAMain, tempImport.DataSet, "Empl_ID", GARRERIA.Base.Controls.ListType.GRID, false);
             // The effective date starts at today, with the time part at midnight.
             dateCom.DateTime.EditValue = DateTime.Today;
 

@@ -62,9 +62,9 @@ namespace GARRERIA.HRMUI.HR
             FillPeriod(dateFrom, dateTo);
             dateFromCom.DateTime.EditValue = dateFrom;
             dateToCom.DateTime.EditValue = dateTo;
-            this.Tree.OptionsMenu.EnableColumnMenu = 1 == 1;
-            this.Tree.OptionsView.AutoWidth = 1 == 1;
-            this.IsShowMenu = 1 == 1;
+            this.Tree.OptionsMenu.EnableColumnMenu = true;
+            this.Tree.OptionsView.AutoWidth = true;
+            this.IsShowMenu = true;
         }
 
         #region Config global function

@@ -27,18 +27,18 @@ namespace GARRERIA.HRMUI.HR
         public int post = 0;
         public string add_email = string.Empty;
         public string pass_mail = string.Empty;
-        public bool enable_ssl = 0 != 0;
+        public bool enable_ssl = false;
         public int timeout = 0;
         public string company_name = string.Empty;
 
         GARRERIAMain m_GARRERIAMain;
-        private bool tdptsendmail = 0 != 0;
+        private bool tdptsendmail = false;
 
         private string reportfilename = string.Empty;
         private string group_mail = string.Empty;
         private string subject_mail = string.Empty;
         private string htmlBody = string.Empty;
-        private bool issendMail = 0 != 0;
+        private bool issendMail = false;
 
         private System.ComponentModel.IContainer components = null;
         private GARRERIAGroupBox groupBox;
@@ -199,25 +199,25 @@ namespace GARRERIA.HRMUI.HR
             {
                 GARRERIAMessageBox.ShowErrorMessage("Chưa điền host mail" +
                     "\r\n" + "Please fill host mail");
-                return 0 != 0;
+                return false;
             }
             else if (post == 0)
             {
                 GARRERIAMessageBox.ShowErrorMessage("Chưa điền cổng mail" +
                     "\r\n" + "Please fill port mail");
-                return 0 != 0;
+                return false;
             }
             else if (add_email == string.Empty)
             {
                 GARRERIAMessageBox.ShowErrorMessage("Chưa điền email" +
                     "\r\n" + "Please fill email");
-                return 0 != 0;
+                return false;
             }
             else if (pass_mail == string.Empty)
             {
                 GARRERIAMessageBox.ShowErrorMessage("Chưa điền pass email" +
                     "\r\n" + "Please fill email's password");
-                return 0 != 0;
+                return false;
             }
             else
             {
@@ -244,7 +244,7 @@ namespace GARRERIA.HRMUI.HR
                         if (!hostmail.Equals("smtp.gmail.com"))
                         {
                             GARRERIAMessageBox.ShowErrorMessage("Bạn điền sai cổng, Gmail sử dụng cổng 587 và smtp.gmail.com");
-                            return 0 != 0;
+                            return false;
                         }
                     }
                 }
@@ -255,7 +255,7 @@ namespace GARRERIA.HRMUI.HR
                         if (!hostmail.Equals("smtp.mail.yahoo.com"))
                         {
                             GARRERIAMessageBox.ShowErrorMessage("Bạn điền sai cổng, Gmail sử dụng cổng 587 và smtp.gmail.com");
-                            return 0 != 0;
+                            return false;
                         }
                     }
                 }
@@ -266,12 +266,12 @@ namespace GARRERIA.HRMUI.HR
                         if (!hostmail.Equals("smtp-mail.outlook.com"))
                         {
                             GARRERIAMessageBox.ShowErrorMessage("Bạn điền sai cổng, Gmail sử dụng cổng 587 và smtp.gmail.com");
-                            return 0 != 0;
+                            return false;
                         }
                     }
                 }
             }
-            return 1 != 0;
+            return true;
         }
         private void btn_Update_Click(object sender, EventArgs e)
         {

@@ -172,8 +172,7 @@ namespace GARRERIA.HRMUI.PIT
                     // Validation problems come back as text instead of an exception, so a partial
                     // result can still be bound.
                     pitData.CreateDataPit(out Result_Validate, tbl);
-                    // Convert.ToBoolean(1) is true.
-                    pitData.UpdateAllColumn(Convert.ToBoolean(1));
+                    pitData.UpdateAllColumn(true);
                     this.grid.BindData();
                     ((ColumnView)this.grid.ViewGrid).Columns["pit_code"].SortOrder = ColumnSortOrder.Descending;
                     ((ColumnView)this.grid.ViewGrid).Columns["pit_salary_time_table"].SortOrder = ColumnSortOrder.Ascending;

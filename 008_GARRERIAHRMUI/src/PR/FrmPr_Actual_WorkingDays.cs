@@ -55,7 +55,7 @@ namespace GARRERIA.HRMUI.PR
 
             LoadData();
             InitGrid();
-            ShowTextFooter = 0 == 0;
+            ShowTextFooter = true;
 
             ConfigGrid();
             LoadLayout();
@@ -156,11 +156,11 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>
         public override void SetControls()
         {
-            OrganizationCombo.Set(GARRERIAMain, Hr_Employee_Infor.ORGANIZATION_ID, DataObject.DataSet, Com_Organization.NAME, Com_Organization.ORGANIZATION_ID, ComboComType.NameOnly, 0 == 0);
+            OrganizationCombo.Set(GARRERIAMain, Hr_Employee_Infor.ORGANIZATION_ID, DataObject.DataSet, Com_Organization.NAME, Com_Organization.ORGANIZATION_ID, ComboComType.NameOnly, true);
             if (_salary_type_id == DefaultSalaryTypeId)
             {
                 OrganizationCombo.ComboBox.EditValue = DefaultSalaryTypeId;
-                OrganizationCombo.ComboBox.Properties.ReadOnly = 0 == 0;
+                OrganizationCombo.ComboBox.Properties.ReadOnly = true;
                 short num = (short)0;
                 num = _pr_actual_workingdays.GetDecimalPlaceBySalaryType(_salary_type_id);
                 RepositoryItemTextEdit dayWorkNCCTK = (RepositoryItemTextEdit)grid.ViewGrid.Columns["DAY_WORKS"].ColumnEdit;

@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.PR
             reportPeriodDate = day_end;
             // Shows groupBox, which holds the send button added in Init. The parameterless
             // constructor does not set this.
-            this.groupBox.Visible = (0 == 0);
+            this.groupBox.Visible = true;
         }
         #endregion
 
@@ -111,7 +111,7 @@ namespace GARRERIA.HRMUI.PR
                 XtraReport report = null;
                 // Mode 1 is preview. The print and send paths pass 2.
                 report = new Rpt_Pr_Employee_Salary_Eva_Phieu(this.GARRERIAMain, currentFile, 1, reportOptionOne, _pr_Oganization_id, recipientFilter, reportOptionTwo, reportPeriodDate);
-                FrmTranPrintOutput frm = new FrmTranPrintOutput(this.GARRERIAMain, report, (0 != 1),
+                FrmTranPrintOutput frm = new FrmTranPrintOutput(this.GARRERIAMain, report, true,
                             Convert.ToInt32(this.txtNoCopy.UpDown.EditValue));
               
                 DialogResult rs = frm.ShowDialog();
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMUI.PR
                 string currentFile = this.GetFile(selectedItem.Pr_Key);
                 XtraReport report = null;
                 report = new Rpt_Pr_Employee_Salary_Eva_Phieu(this.GARRERIAMain, currentFile, 2, reportOptionOne, _pr_Oganization_id, recipientFilter, reportOptionTwo, reportPeriodDate);
-                FrmTranPrintOutput frm = new FrmTranPrintOutput(this.GARRERIAMain, report, (0 != 1),
+                FrmTranPrintOutput frm = new FrmTranPrintOutput(this.GARRERIAMain, report, true,
                             Convert.ToInt32(this.txtNoCopy.UpDown.EditValue));
                 
                 frm.Close();
@@ -316,7 +316,7 @@ namespace GARRERIA.HRMUI.PR
                         // below.
                         try
                         {
-                            Hr_Calculate_Timer_Log logging = new Hr_Calculate_Timer_Log(this.GARRERIAMain, (0 != 0));
+                            Hr_Calculate_Timer_Log logging = new Hr_Calculate_Timer_Log(this.GARRERIAMain, false);
                             logging.Logging(dtDateTime, dtDate,
                                 this.GARRERIAMain.UserInfo.ClientMachineName, this.GARRERIAMain.UserInfo.ClientIP,
                                 "Task_Bang_Luong_Send_PayRoll", "", m_result_valid_Email, m_resultString);
@@ -448,7 +448,7 @@ namespace GARRERIA.HRMUI.PR
                             // The MailKit path sends to this address only and attaches the
                             // MimePart built above. It takes the SMTP settings inside Sys_SendMail
                             // rather than from the parameters.
-                            if (!new Sys_SendMail(this.GARRERIAMain, email, string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Labor Cost Report"), date_to.Month.ToString("00")), bodyString).Send_MailKit(m_attach, 0 != 0, 0 != 0))
+                            if (!new Sys_SendMail(this.GARRERIAMain, email, string.Concat(this.GARRERIAMain.ResourceManager.GetLocalizedText("GARRERIA.HRM.UI.Forms.Pr.FrmPr_Employee_Salary_Eva_Print", "Labor Cost Report"), date_to.Month.ToString("00")), bodyString).Send_MailKit(m_attach, false, false))
                                 throw new Exception(email);
                            
                         }

@@ -30,7 +30,7 @@ namespace GARRERIA.HRMUI.PR
                 // CheckSecurity signals denial by throwing GARRERIAException; the catch below shows
                 // its message and stops before anything is logged or calculated.
                 base.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.PR_SA_SAVE, MIRORIAFunctionCollection.EXECU_PR_SA_SAVE, DataAction.ExecuteAction, string.Empty);
-                Logging.Log(this.GARRERIAMain, ActionType.ACTIONS, salaryBusiness.TableName + " " + Business.Localized(FrmMain.GARRERIA_Calc_Main, FrmMain.GARRERIA_Calc_Main, LocalizedType.LocalizedMessage) + " " + Business.Localized(FrmMain.Pr_IN_TimeKeeping, FrmMain.Pr_IN_TimeKeeping, LocalizedType.LocalizedMessage) + ": " + salaryBusiness.TimeKeepingType, System.Convert.ToBoolean(1));
+                Logging.Log(this.GARRERIAMain, ActionType.ACTIONS, salaryBusiness.TableName + " " + Business.Localized(FrmMain.GARRERIA_Calc_Main, FrmMain.GARRERIA_Calc_Main, LocalizedType.LocalizedMessage) + " " + Business.Localized(FrmMain.Pr_IN_TimeKeeping, FrmMain.Pr_IN_TimeKeeping, LocalizedType.LocalizedMessage) + ": " + salaryBusiness.TimeKeepingType, true);
             }
             catch (GARRERIAException ex)
             {
@@ -46,7 +46,7 @@ namespace GARRERIA.HRMUI.PR
                 return;
             }
 
-            Logging.Log(this.GARRERIAMain, ActionType.ACTIONS, salaryBusiness.TableName + " " + Business.Localized(FrmMain.GARRERIA_Calc_Main, FrmMain.GARRERIA_Calc_Main, LocalizedType.LocalizedMessage) + " " + Business.Localized(FrmMain.Pr_IN_TimeKeeping, FrmMain.Pr_IN_TimeKeeping, LocalizedType.LocalizedMessage) + ": " + salaryBusiness.TimeKeepingType, System.Convert.ToBoolean(1));
+            Logging.Log(this.GARRERIAMain, ActionType.ACTIONS, salaryBusiness.TableName + " " + Business.Localized(FrmMain.GARRERIA_Calc_Main, FrmMain.GARRERIA_Calc_Main, LocalizedType.LocalizedMessage) + " " + Business.Localized(FrmMain.Pr_IN_TimeKeeping, FrmMain.Pr_IN_TimeKeeping, LocalizedType.LocalizedMessage) + ": " + salaryBusiness.TimeKeepingType, true);
 
             System.Diagnostics.Stopwatch watch = new System.Diagnostics.Stopwatch();
 
@@ -63,7 +63,7 @@ namespace GARRERIA.HRMUI.PR
                 // First pass is called with its first flag true; the total pass below repeats the
                 // call with that flag false. The order matters because the totals read values the
                 // first pass and RefreshSalaryColumns have written.
-                bool flagUpdate = DataObject.CheckSysFormCalculation(DataObject.DataTable, ref str, System.Convert.ToBoolean(1), System.Convert.ToBoolean(0));
+                bool flagUpdate = DataObject.CheckSysFormCalculation(DataObject.DataTable, ref str, true, false);
 
                 // The wait dialog is hidden before any message box so the error is not shown
                 // behind it.
@@ -82,7 +82,7 @@ namespace GARRERIA.HRMUI.PR
 
                 // Reapplies configured column formulas between the two passes so the total pass
                 // works on the current expressions.
-                RefreshSalaryColumns(System.Convert.ToBoolean(1), System.Convert.ToBoolean(0));
+                RefreshSalaryColumns(true, false);
 
                 // Insurance values are filled only when the system variable allows it; a failure
                 // here shows an error but does not stop the total pass.
@@ -99,7 +99,7 @@ namespace GARRERIA.HRMUI.PR
 
                 str = string.Empty;
 
-                flagUpdate = DataObject.CheckSysFormCalculation(DataObject.DataTable, ref str, System.Convert.ToBoolean(0), System.Convert.ToBoolean(0));
+                flagUpdate = DataObject.CheckSysFormCalculation(DataObject.DataTable, ref str, false, false);
 
                 GARRERIAMain.WaitDialogHide();
 

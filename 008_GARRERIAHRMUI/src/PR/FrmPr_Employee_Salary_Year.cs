@@ -181,8 +181,7 @@ namespace GARRERIA.HRMUI.PR
             //Ban đầu khởi tạo
             if (this.DataObject == null)
             {
-                // Convert.ToBoolean(0) is false.
-                DataObject = new Pr_Employee_Salary_Year(GARRERIAMain, Convert.ToBoolean(0));
+                DataObject = new Pr_Employee_Salary_Year(GARRERIAMain, false);
                 salaryYear = (Pr_Employee_Salary_Year)this.DataObject;
                 salaryYear.LoadDataConfig(string.Empty);
             }
@@ -223,40 +222,39 @@ namespace GARRERIA.HRMUI.PR
         {
             base.LayoutGrid();
             this.grid.ViewGrid.ColumnPanelRowHeight = 25;
-            // The pattern 1 != 0 evaluates to true and 0 != 0 evaluates to false.
-            this.grid.ViewGrid.OptionsView.ShowColumnHeaders = 1 != 0;
-            this.grid.ViewGrid.OptionsView.ShowGroupPanel = 0 != 0;
+            this.grid.ViewGrid.OptionsView.ShowColumnHeaders = true;
+            this.grid.ViewGrid.OptionsView.ShowGroupPanel = false;
             // Column menus, the group panel and the auto filter row are turned off, so the tree is
             // the only filter the user has.
-            this.grid.ViewGrid.OptionsMenu.EnableColumnMenu = 0 != 0;
-            this.grid.ViewGrid.OptionsView.ShowAutoFilterRow = 0 != 0;
+            this.grid.ViewGrid.OptionsMenu.EnableColumnMenu = false;
+            this.grid.ViewGrid.OptionsView.ShowAutoFilterRow = false;
 
             // Every column indexed here must exist in the grid's columns. A missing column name
             // gives a null column and throws here. The names come from Pr_Employee_Salary, not
             // from Pr_Employee_Salary_Year.
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.REMIND_CODE].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.FULLNAME].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.SALARY_COEFFICIENT].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.BRIEFCASE_MONEY_ACTUAL].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.BRIEFCASE_MONEY].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.DEPT_ID].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.DEPT_NAME].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.STATUS_NAME].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.BRIEFCASE_MONEY_DOT].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.BRIEFCASE_COEFFICIENT].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.EMPLOYEE_ID].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.SALARY_MONEY].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.SALARY_COEFFICIENT_PRODUCTION].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.SALARY_MONEY_PRODUCTION].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.WORKDAY].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.WORKHOUR].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.WORKHOUR_OT].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.WORKDAY_OT].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.REGION_MONEY].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.MONEY_INSPEND_810].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.KPI_MONEY_DEPT].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.KPI_MONEY_VTVL].OptionsColumn.AllowEdit = 1 != 0;
-            this.grid.ViewGrid.Columns[Pr_Employee_Salary.KPI_MONEY_TEAM].OptionsColumn.AllowEdit = 1 != 0;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.REMIND_CODE].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.FULLNAME].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.SALARY_COEFFICIENT].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.BRIEFCASE_MONEY_ACTUAL].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.BRIEFCASE_MONEY].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.DEPT_ID].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.DEPT_NAME].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.STATUS_NAME].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.BRIEFCASE_MONEY_DOT].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.BRIEFCASE_COEFFICIENT].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.EMPLOYEE_ID].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.SALARY_MONEY].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.SALARY_COEFFICIENT_PRODUCTION].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.SALARY_MONEY_PRODUCTION].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.WORKDAY].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.WORKHOUR].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.WORKHOUR_OT].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.WORKDAY_OT].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.REGION_MONEY].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.MONEY_INSPEND_810].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.KPI_MONEY_DEPT].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.KPI_MONEY_VTVL].OptionsColumn.AllowEdit = true;
+            this.grid.ViewGrid.Columns[Pr_Employee_Salary.KPI_MONEY_TEAM].OptionsColumn.AllowEdit = true;
         }
         #endregion
 

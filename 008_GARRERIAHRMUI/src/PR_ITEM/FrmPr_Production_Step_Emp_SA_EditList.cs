@@ -52,8 +52,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             : base(ftsmain)
 		{
 			InitializeComponent();
-            // (0 != 0) is just false; it is used this way throughout the form.
-            ShowTextFooter = (0 != 0);
+            ShowTextFooter = false;
 
             #region ==== Grid =====
             ConfigGrid();
@@ -84,7 +83,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // the date editors are not read.
             if (this.DataObject == null)
             {
-                this.DataObject = new GARRERIA.HRMBusiness.PR_ITEM.Pr_Production_Step_Emp_SA(this.GARRERIAMain, (0 != 0));
+                this.DataObject = new GARRERIA.HRMBusiness.PR_ITEM.Pr_Production_Step_Emp_SA(this.GARRERIAMain, false);
                 _dataObj = (GARRERIA.HRMBusiness.PR_ITEM.Pr_Production_Step_Emp_SA)DataObject;
                 return;
             }
@@ -119,13 +118,13 @@ namespace GARRERIA.HRMUI.PR_ITEM
 			grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
 
 			//Thêm công nhân gia công ngoài
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmployeeID"), (0 != 0), (0 != 0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmployeeName"), (0 != 0), (0 != 0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("DepartmentID"), (0 != 0), (0 != 0));
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmployeeID"), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("EmployeeName"), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("DepartmentID"), false, false);
             // The combo's source is the Hrm_Gp_Shift_Ind table, so that table must be part of the
             // loaded DataSet.
             grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("GroupShiftID"), DataObject.DataSet.Tables["Hrm_Gp_Shift_Ind"],
-				"GroupShiftID", "GroupShiftID", ComboComType.NameOnly, (0 != 0));
+				"GroupShiftID", "GroupShiftID", ComboComType.NameOnly, false);
             grid.SetDateColumn(this.DataObject.GetFieldInfo("FromDate"), "", "");
             grid.SetDateColumn(this.DataObject.GetFieldInfo("ToDate"), "", "");
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("Quantity"), 0);
@@ -146,14 +145,14 @@ namespace GARRERIA.HRMUI.PR_ITEM
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("Hours_TORM_KT2BP"), 0);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("Hours_QHSE"), 0);
             grid.SetNumberColumn(this.DataObject.GetFieldInfo("Hours_ENVC_MT"), 0);
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("CREATED_BY"), (0 != 0), (0 != 0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("UPDATED_BY"), (0 != 0), (0 != 0));
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("CREATED_BY"), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("UPDATED_BY"), false, false);
 			grid.SetCheckColumn(this.DataObject.GetFieldInfo("IsActive"));
-			grid.SetTextColumn(this.DataObject.GetFieldInfo("Notes"), (0 != 0), (0 != 0));
+			grid.SetTextColumn(this.DataObject.GetFieldInfo("Notes"), false, false);
             grid.SetDateColumn(this.DataObject.GetFieldInfo("CREATED_DATE"), "", "");
             grid.SetDateColumn(this.DataObject.GetFieldInfo("UPDATED_DATE"), "", "");
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("WareHouseLocationTo_SA"), (0 != 0), (0 != 0));
-            grid.SetTextColumn(this.DataObject.GetFieldInfo("WareHouseLocationFrom_SA"), (0 != 0), (0 != 0));
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("WareHouseLocationTo_SA"), false, false);
+            grid.SetTextColumn(this.DataObject.GetFieldInfo("WareHouseLocationFrom_SA"), false, false);
 			#endregion Grid
 
 			//Bind Grid
@@ -166,17 +165,17 @@ namespace GARRERIA.HRMUI.PR_ITEM
             // Every column named here must exist in the view; otherwise the lookup yields no
             // column and the assignment throws.
             base.LoadLayout(ftsmain);
-            this.grid.ViewGrid.Columns["EmployeeID"].OptionsColumn.AllowEdit = (0 != 0);
-            this.grid.ViewGrid.Columns["EmployeeName"].OptionsColumn.AllowEdit = (0 != 0);
-            this.grid.ViewGrid.Columns["DepartmentID"].OptionsColumn.AllowEdit = (0 != 0);
-            this.grid.ViewGrid.Columns["GroupShiftID"].OptionsColumn.AllowEdit = (0 != 0);
-            this.grid.ViewGrid.Columns["FromDate"].OptionsColumn.AllowEdit = (0 != 0);
-            this.grid.ViewGrid.Columns["ToDate"].OptionsColumn.AllowEdit = (0 != 0);
-            this.grid.ViewGrid.Columns["CREATED_DATE"].OptionsColumn.AllowEdit = (0 != 0);
-            this.grid.ViewGrid.Columns["UPDATED_DATE"].OptionsColumn.AllowEdit = (0 != 0);
-            this.grid.ViewGrid.Columns["WareHouseLocationTo_SA"].OptionsColumn.AllowEdit = (0 != 0);
-            this.grid.ViewGrid.Columns["WareHouseLocationFrom_SA"].OptionsColumn.AllowEdit = (0 != 0);
-            this.grid.ViewGrid.Columns["Notes"].OptionsColumn.AllowEdit = (0 != 0);
+            this.grid.ViewGrid.Columns["EmployeeID"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["EmployeeName"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["DepartmentID"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["GroupShiftID"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["FromDate"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["ToDate"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["CREATED_DATE"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["UPDATED_DATE"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["WareHouseLocationTo_SA"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["WareHouseLocationFrom_SA"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Notes"].OptionsColumn.AllowEdit = false;
         }
 
         public override Type GetFrmDicList(string tablename)
@@ -202,7 +201,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
             this.dateEndDate.DateTime.Properties.EditMask = "dd/MM/yyyy";
 
             // The toolbar offers no New action on this screen.
-            this.ToolBar.NewEnable = (0 != 0);
+            this.ToolBar.NewEnable = false;
             this.ToolBar.NewVisible = DevExpress.XtraBars.BarItemVisibility.Never;
 		}
 

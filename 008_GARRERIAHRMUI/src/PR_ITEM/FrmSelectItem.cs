@@ -30,7 +30,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         }
 
         public FrmSelectItem(GARRERIAMain ftsmain)
-            : base(ftsmain, 1 == 1)
+            : base(ftsmain, true)
         {
             InitializeComponent();
             LoadLayout(GARRERIAMain);
@@ -42,7 +42,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         }
 
         public FrmSelectItem(GARRERIAMain ftsmain, bool bymonth, string stype)
-            : base(ftsmain, 1 == 1)
+            : base(ftsmain, true)
         {
             // The mode is stored before the lookups load, so later steps can branch on it.
             _Cal_Method = stype;
@@ -59,7 +59,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         }
 
         public FrmSelectItem(GARRERIAMain ftsmain, ArrayList ar)
-            : base(ftsmain, 1 == 1)
+            : base(ftsmain, true)
         {
             InitializeComponent();
             LoadLayout(GARRERIAMain);

@@ -32,8 +32,7 @@ namespace GARRERIA.HRMUI.PR_ITEM {
             // Month_Load must run before LoadData, since it sets dayStart and dayEnd from the
             // matched period and LoadData passes them to the business object.
             Month_Load(dayStart, dayEnd);
-            // "0 != 0" and "1 == 0" evaluate to false throughout this class.
-            ShowTextFooter = 0 != 0;
+            ShowTextFooter = false;
             BindGrid();
             ConfigGrid();
             LoadData();
@@ -53,7 +52,7 @@ namespace GARRERIA.HRMUI.PR_ITEM {
             tblStepItemPrice = tblPR_STEP_ITEM_PRICE;
             InitializeComponent();
             Month_Load(dayStart, dayEnd);
-            ShowTextFooter = 0 != 0;
+            ShowTextFooter = false;
             BindGrid();
             ConfigGrid();
             LoadData();
@@ -92,7 +91,7 @@ namespace GARRERIA.HRMUI.PR_ITEM {
             }
         }
         private void Month_Load(global::System.DateTime dayStart, global::System.DateTime dayEnd) {
-            global::System.Collections.ArrayList tblArrPeriod = global::GARRERIA.Base.Systems.ReportPeriod.LoadReportPeriodByMonth_PR(GARRERIAMain, 1 == 0);
+            global::System.Collections.ArrayList tblArrPeriod = global::GARRERIA.Base.Systems.ReportPeriod.LoadReportPeriodByMonth_PR(GARRERIAMain, false);
             comboPeriod.Set(tblArrPeriod);
             // Index 0 is never matched. The match compares the month number only, so the first
             // period in list order with that month wins whatever its year. If none matches, the
@@ -137,23 +136,23 @@ namespace GARRERIA.HRMUI.PR_ITEM {
         /// </summary>
         public void BindGrid() {
             grid.CreateGrid(base.DataObject.DataSet, base.DataObject.DataTable, base.DataObject.TableName);
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("DESCRIPTION"), 0 != 0, 0 != 0);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("DESCRIPTION"), false, false);
             grid.SetLookupTextColumn(base.DataObject.GetFieldInfo("PR_ITEM_ID"));
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("PR_ITEM_CODE"), 1 == 0, 1 == 0);
-            grid.SetLookupTextColumn(base.DataObject.GetFieldInfo("PR_STEP_ID"), 0 != 0);
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("STEP_NO"), 0 != 0, 0 != 0);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("PR_ITEM_CODE"), false, false);
+            grid.SetLookupTextColumn(base.DataObject.GetFieldInfo("PR_STEP_ID"), false);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("STEP_NO"), false, false);
             // The step-name combo needs the price table from the filtering constructor. With the
             // other constructor it is null, and STEP_NAME gets no column setup here.
             if (tblStepItemPrice != null) {
                 grid.SetComboMultiColumn(base.DataObject.GetFieldInfo("STEP_NAME") , tblStepItemPrice ,"PR_STEP_ID","STEP_NAME" ,GARRERIA.Base.Controls.ComboComType.NameOnly ,false );
             }
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("MACHINE_NAME"), 0 != 0, 0 != 0);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("MACHINE_NAME"), false, false);
             // Dates display without a time but are edited with hours and minutes.
             grid.SetDateColumn(base.DataObject.GetFieldInfo("TIME_START") , "dd/MM/yyyy" ,"dd/MM/yyyy HH:mm" );
             grid.SetDateColumn(base.DataObject.GetFieldInfo("TIME_END") , "dd/MM/yyyy" ,"dd/MM/yyyy HH:mm" );
             grid.SetNumberColumn(base.DataObject.GetFieldInfo("MACHINE_HOUR"), 0);
-            grid.SetLookupTextColumn(base.DataObject.GetFieldInfo("SHIFT_ID") , 1 == 0);
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("HOUR_STANDARD"), 0 != 0, 0 != 0);
+            grid.SetLookupTextColumn(base.DataObject.GetFieldInfo("SHIFT_ID") , false);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("HOUR_STANDARD"), false, false);
             grid.SetNumberColumn(base.DataObject.GetFieldInfo("VGROUP1"), 0);
             grid.SetNumberColumn(base.DataObject.GetFieldInfo("VGROUP2"), 0);
             grid.SetNumberColumn(base.DataObject.GetFieldInfo("VGROUP3"), 0);
@@ -163,15 +162,15 @@ namespace GARRERIA.HRMUI.PR_ITEM {
             grid.SetNumberColumn(base.DataObject.GetFieldInfo("VGROUP7"), 0);
             grid.SetNumberColumn(base.DataObject.GetFieldInfo("VGROUP8"), 0);
             grid.SetNumberColumn(base.DataObject.GetFieldInfo("VGROUP9"), 0);
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE1"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE2"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE3"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE4"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE5"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE6"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE7"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE8"), 0 != 0, 0 != 0);
-            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE9"), 0 != 0, 0 != 0);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE1"), false, false);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE2"), false, false);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE3"), false, false);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE4"), false, false);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE5"), false, false);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE6"), false, false);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE7"), false, false);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE8"), false, false);
+            grid.SetTextColumn(base.DataObject.GetFieldInfo("TONNAGE9"), false, false);
             grid.SetDateColumn(base.DataObject.GetFieldInfo("DATE_RUN_START") , "dd/MM/yyyy" ,"dd/MM/yyyy HH:mm" );
             grid.SetDateColumn(base.DataObject.GetFieldInfo("DATE_RUN_END") , "dd/MM/yyyy" ,"dd/MM/yyyy HH:mm" );
             grid.BindData();
@@ -257,33 +256,33 @@ namespace GARRERIA.HRMUI.PR_ITEM {
             // unknown field name and the next access throws. Only item, item code, step, step name
             // and shift stay editable.
             base.LoadLayout(ftsmain);
-            grid.ViewGrid.Columns[("HOUR_STANDARD")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("VGROUP1")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("VGROUP2")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("VGROUP3")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("VGROUP4")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("VGROUP5")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("VGROUP6")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("VGROUP7")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("VGROUP8")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("VGROUP9")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("TONNAGE1")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("TONNAGE2")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("TONNAGE3")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("TONNAGE4")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("TONNAGE5")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("TONNAGE6")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("TONNAGE7")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("TONNAGE8")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("TONNAGE9")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("TIME_START")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("TIME_END")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("MACHINE_HOUR")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("DATE_RUN_START")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("DATE_RUN_END")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("DESCRIPTION")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("STEP_NO")].OptionsColumn.AllowEdit = 1 == 0;
-            grid.ViewGrid.Columns[("MACHINE_NAME")].OptionsColumn.AllowEdit = 1 == 0;
+            grid.ViewGrid.Columns[("HOUR_STANDARD")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("VGROUP1")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("VGROUP2")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("VGROUP3")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("VGROUP4")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("VGROUP5")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("VGROUP6")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("VGROUP7")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("VGROUP8")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("VGROUP9")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("TONNAGE1")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("TONNAGE2")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("TONNAGE3")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("TONNAGE4")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("TONNAGE5")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("TONNAGE6")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("TONNAGE7")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("TONNAGE8")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("TONNAGE9")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("TIME_START")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("TIME_END")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("MACHINE_HOUR")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("DATE_RUN_START")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("DATE_RUN_END")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("DESCRIPTION")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("STEP_NO")].OptionsColumn.AllowEdit = false;
+            grid.ViewGrid.Columns[("MACHINE_NAME")].OptionsColumn.AllowEdit = false;
         }
         public override global::System.Type GetFrmDicList(string tablename) {
             return global::GARRERIA.ShareUI.Common.GetTypeDic.GetTypeList(tablename);
@@ -314,7 +313,7 @@ namespace GARRERIA.HRMUI.PR_ITEM {
         private void btn_copy_Click(object sender ,global::System.EventArgs e) {
             try {
                 // The period picker opens on the current month.
-                global::GARRERIA.Base.Forms.FrmGetPeriod frmGetPeriod = new global::GARRERIA.Base.Forms.FrmGetPeriod(GARRERIAMain, true, dayStart.Month, 0 != 0, string.Empty, 0 != 0, "");
+                global::GARRERIA.Base.Forms.FrmGetPeriod frmGetPeriod = new global::GARRERIA.Base.Forms.FrmGetPeriod(GARRERIAMain, true, dayStart.Month, false, string.Empty, false, "");
                 if (frmGetPeriod.ShowDialog() == global::System.Windows.Forms.DialogResult.OK) {
                     // A copy runs only when the chosen period differs from the current one in
                     // start or end. Copying onto the same period shows ERR__00005. The grid is not

@@ -746,12 +746,12 @@ namespace GARRERIA.HRMUI.Recruitment
                         {
                             // Each tab form is created once and kept. It is freed only by
                             // CloseChildForms, which lets a later visit rebuild it.
-                            _mCandidate_Doc = new FrmHr_Candidates_Document_Detail_EditList(this._ftsmain, candidatesId, Convert.ToBoolean(1));
+                            _mCandidate_Doc = new FrmHr_Candidates_Document_Detail_EditList(this._ftsmain, candidatesId, true);
                             ToForm(_mCandidate_Doc, documentGb);
                         }
                         if (_mCandidate_Position == null)
                         {
-                            _mCandidate_Position = new FrmHr_Candidates_Position_EditList(this._ftsmain, candidatesId, Convert.ToBoolean(1));
+                            _mCandidate_Position = new FrmHr_Candidates_Position_EditList(this._ftsmain, candidatesId, true);
                             ToForm(_mCandidate_Position, garreriaGroupBox7);
                         }
                     }

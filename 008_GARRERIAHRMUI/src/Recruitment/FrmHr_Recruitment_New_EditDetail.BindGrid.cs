@@ -23,16 +23,16 @@ namespace GARRERIA.HRMUI.Recruitment
             // CreateGrid has to run first, because every Set*Column call below looks up its field
             // through GetFieldInfo on the same detail table that the grid is created over.
             base.Grid.CreateGrid(mHr_Recruitment_New_Manager.DataSet, mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.DataTable, mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.TableName);
-            this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("NoticeNumber"), Convert.ToBoolean(0), Convert.ToBoolean(0));
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("NoticeName"), Convert.ToBoolean(0), Convert.ToBoolean(0));
-	        this.grid.SetLookupTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("NationCode"), Convert.ToBoolean(0));
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Last_Name"), Convert.ToBoolean(0), Convert.ToBoolean(0));
-	        this.grid.SetLookupTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("ForeignCode"), Convert.ToBoolean(0));
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Nickname"), Convert.ToBoolean(0), Convert.ToBoolean(0));
+            this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("NoticeNumber"), false, false);
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("NoticeName"), false, false);
+	        this.grid.SetLookupTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("NationCode"), false);
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Last_Name"), false, false);
+	        this.grid.SetLookupTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("ForeignCode"), false);
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Nickname"), false, false);
 	        // The Nationality lookup reads its values from the TaxSchSY table in the manager's
 	        // dataset. That table must already be in the dataset when this runs, since it is
 	        // indexed by name.
-	        this.grid.SetComboMultiColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Nationality"), mHr_Recruitment_New_Manager.DataSet.Tables["TaxSchSY"], "Value_Type", "Nationality", ComboComType.NameOnly, Convert.ToBoolean(0));
+	        this.grid.SetComboMultiColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Nationality"), mHr_Recruitment_New_Manager.DataSet.Tables["TaxSchSY"], "Value_Type", "Nationality", ComboComType.NameOnly, false);
 	        this.grid.SetNumberColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Birth_Age"), 0);
 	        this.grid.SetDateColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("BithDay"), "", "");
 	        // The Sex choices come from a list built against the main application object, not from
@@ -41,14 +41,14 @@ namespace GARRERIA.HRMUI.Recruitment
 	        // MaritalStatus is matched on Value_Type and displays Type_Name from the PayTypeSY
 	        // table. It is tied to that table's column names, so renaming either column changes
 	        // what this combo can show.
-	        this.grid.SetComboMultiColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("MaritalStatus"), mHr_Recruitment_New_Manager.DataSet.Tables["PayTypeSY"], "Value_Type", "Type_Name", ComboComType.NameOnly, Convert.ToBoolean(0));
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("BillingCompanypart"), Convert.ToBoolean(0), Convert.ToBoolean(0));
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("PlaceOfBirth"), Convert.ToBoolean(0), Convert.ToBoolean(0));
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Title"), Convert.ToBoolean(0), Convert.ToBoolean(0));
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("JobTitle"), Convert.ToBoolean(0), Convert.ToBoolean(0));
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Appearance"), Convert.ToBoolean(0), Convert.ToBoolean(0));
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Association_Address"), Convert.ToBoolean(0), Convert.ToBoolean(0));
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Sub_Address"), Convert.ToBoolean(0), Convert.ToBoolean(0));
+	        this.grid.SetComboMultiColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("MaritalStatus"), mHr_Recruitment_New_Manager.DataSet.Tables["PayTypeSY"], "Value_Type", "Type_Name", ComboComType.NameOnly, false);
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("BillingCompanypart"), false, false);
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("PlaceOfBirth"), false, false);
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Title"), false, false);
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("JobTitle"), false, false);
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Appearance"), false, false);
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Association_Address"), false, false);
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Sub_Address"), false, false);
 	        // This field name and both flags are read at run time from StringTable and
 	        // IntConstants. A flag is true only when its constant is non-zero.
 	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo(StringTable.Get(4020)), IntConstants.Get(361844) != 0, IntConstants.Get(361848) != 0);
@@ -74,16 +74,16 @@ namespace GARRERIA.HRMUI.Recruitment
 	        // The field name for this date column is resolved through StringTable, so it can only
 	        // be checked against the detail table once the program is running.
 	        this.grid.SetDateColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo(StringTable.Get(4558)), "", "");
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Created_By"), Convert.ToBoolean(0), Convert.ToBoolean(0));
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Updated_By"), Convert.ToBoolean(0), Convert.ToBoolean(0));
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Created_By"), false, false);
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Updated_By"), false, false);
 	        this.grid.SetDateColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Created_At"), "", "");
 	        this.grid.SetDateColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Updated_At"), "", "");
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Created_In"), Convert.ToBoolean(0), Convert.ToBoolean(0));
-	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Updated_In"), Convert.ToBoolean(0), Convert.ToBoolean(0));
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Created_In"), false, false);
+	        this.grid.SetTextColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("Updated_In"), false, false);
 	        this.grid.SetCheckColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("IsDelete"));
 	        // SaleChannel is matched on Value_Number from DataDefinitionDetail. The stored value
 	        // is the number, and the combo shows the SaleChannel column.
-	        this.grid.SetComboMultiColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("SaleChannel"), mHr_Recruitment_New_Manager.DataSet.Tables["DataDefinitionDetail"],"Value_Number","SaleChannel",ComboComType.NameOnly,Convert.ToBoolean(0));
+	        this.grid.SetComboMultiColumn(mHr_Recruitment_New_Manager.Hr_Recruitment_New_Detail.GetFieldInfo("SaleChannel"), mHr_Recruitment_New_Manager.DataSet.Tables["DataDefinitionDetail"],"Value_Number","SaleChannel",ComboComType.NameOnly,false);
         	// Binding runs only after every column above has been configured.
         	base.Grid.BindData();
 }

@@ -90,14 +90,14 @@ namespace GARRERIA.HRMUI.Systems
             // Rows.Find needs a primary key on the cached S_TRANS table; the transaction code is
             // the key, and a code with no row skips every branch and returns false.
             System.Data.DataRow dr = garreriaMain.TableManager.GetTable(HRMConstantPath.TABLE_S_TRANS, HRMConstantPath.SQL_S_TRANS_LOAD_OBJNAME).Rows.Find(tranid);
-            bool _freeLoad = Convert.ToBoolean(0); //thay đổi mặc định tự động filter người nhập phải là người nhập filter bằng false cho rộng quyền, củ mặc định =true
+            bool _freeLoad = false; //thay đổi mặc định tự động filter người nhập phải là người nhập filter bằng false cho rộng quyền, củ mặc định =true
             if (dr != null)
             {
                 // Column 6 of the S_TRANS row switches between the listing screen (free load) and
                 // a single entry form; column 5 holds the table name that picks the screen.
                 if (GARRERIA.Base.Utilities.Functions.ConvertBool(dr[6]) == true)
                 {
-                    _freeLoad = Convert.ToBoolean(1);
+                    _freeLoad = true;
                 }
                 string tableName = dr[5].ToString();
                 if (tableName == HRMConstantPath.TABLE_HR_BUILDING)

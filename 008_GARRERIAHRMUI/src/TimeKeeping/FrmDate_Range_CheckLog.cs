@@ -39,9 +39,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
             bool clean = Convert.ToBoolean(this.garreriaMain.SystemVars["SYS_CLEAN_CHECKLOG"]);
             this.dteStart.DateTime.EditValue = DateTime.Today;
             // The date editor stays hidden until the date filter is ticked.
-            this.dteStart.Visible = 0 == 1;
-            this.dteStart.AllowNull = 1 == 1;
-            this.chkGetDay.CheckBox.Checked = 0 == 1;
+            this.dteStart.Visible = false;
+            this.dteStart.AllowNull = true;
+            this.chkGetDay.CheckBox.Checked = false;
             this.chkClean.CheckBox.Checked = clean;
         }
 

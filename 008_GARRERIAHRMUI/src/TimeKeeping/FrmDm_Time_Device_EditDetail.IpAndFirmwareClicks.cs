@@ -114,7 +114,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                 // Khởi tạo đối tượng biểu mẫu đơn vị
                 Base.Business.FrmDm_Hr_Organization_List _frmOrganizations_List =
-                    new Base.Business.FrmDm_Hr_Organization_List(GARRERIAMain, 1 != 0, _organizationCode,
+                    new Base.Business.FrmDm_Hr_Organization_List(GARRERIAMain, true, _organizationCode,
                     DeviceBusiness.GetPrOrganizationFilter());
 
                 //Mở biểu mẫu thông tin đơn vị

@@ -99,36 +99,36 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The grid must be created over the data before any column is set, and BindData must
             // stay last, after every column is defined.
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Code), true, 0 != 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Name), true, 0 != 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Code), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Name), true, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Time_Device._Hd), 100);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Time_Device._Pb), 100);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Time_Device._Connect_Type), Dm_Connect_Type_List.GetConnectType(GARRERIAMain));
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Time_Device._Sync_Data_Id), Device_Sync_Type.Get_TypeSYNC(GARRERIAMain));
             grid.SetCheckColumn(DataObject.GetFieldInfo(Dm_Time_Device._Isrealtime));
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Server_Ip), true, 0 != 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._User_Connect), true, 0 != 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Server_Ip), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._User_Connect), true, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Time_Device._Server_Port), 100);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Pass_Connect), true, 0 != 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Ip_Address), true, 0 != 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Pass_Connect), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Ip_Address), true, false);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Time_Device._Machine_Number), 150);
             
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Server_Name), true, 0 != 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Database_Name), true, 0 != 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Userconnect), true, 0 != 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Passconnect), true, 0 != 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Server_Name), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Database_Name), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Userconnect), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Passconnect), true, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo(Dm_Time_Device._Ison));
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Localip), true, 0 != 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Com), true, 0 != 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Notes), true, 0 != 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Ip), true, 0 != 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Localip), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Com), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Notes), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Ip), true, false);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Id), Device_Sdk_Type.GetSDKDeviceType(GARRERIAMain));
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Code), true, 0 != 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Code), true, false);
             grid.SetCheckColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Used));
             grid.SetCheckColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Ison));
             grid.SetCheckColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Usestatus));
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Servername), true, 0 != 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Databasename), true, 0 != 0);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Servername), true, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Device_Sdk_Databasename), true, false);
             
             grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Time_Device._Total_Physical_Storage), 120);
             grid.SetNumberColumn(DataObject.GetFieldInfo(Dm_Time_Device._Total_Space_Available), 120);
@@ -146,8 +146,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // This column reads its choices from the Dm_Sync_Type table inside the same DataSet.
             // That table has to be loaded into DataObject.DataSet before BindGrid runs, or the
             // lookup source will be missing.
-            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Sync_Type._Sync_Data_Id), DataObject.DataSet.Tables[Dm_Sync_Type.Table_Name], Dm_Sync_Type._Name,Dm_Sync_Type._Sync_Data_Id, ComboComType.NameOnly, 0 != 0);
-            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Last_Updated_Data), true, 0 != 0);
+            grid.SetComboMultiColumn(DataObject.GetFieldInfo(Dm_Sync_Type._Sync_Data_Id), DataObject.DataSet.Tables[Dm_Sync_Type.Table_Name], Dm_Sync_Type._Name,Dm_Sync_Type._Sync_Data_Id, ComboComType.NameOnly, false);
+            grid.SetTextColumn(DataObject.GetFieldInfo(Dm_Time_Device._Last_Updated_Data), true, false);
 
             grid.BindData();
         }

@@ -45,7 +45,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     // The en-US culture stays set for the rest of this method. myCI keeps the
                     // culture that was active before.
                     Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US"); // The input of datafinger format must be English
-                    bool useEncode = Convert.ToBoolean(0);
+                    bool useEncode = false;
 
                     // When this system setting is true, names are converted to ANSI before
                     // sending. Otherwise they go as stored.

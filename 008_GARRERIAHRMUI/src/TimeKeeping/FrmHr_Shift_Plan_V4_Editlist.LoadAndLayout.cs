@@ -24,9 +24,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			// The tree is built from one table, using one field as the key and another as the
 			// parent, before text columns are configured and data is bound.
 			this.treeList.CreateTreeList(base.DataObject.DataSet.Tables[Resources.StringTable.Get(3119)], Resources.StringTable.Get(3162), Resources.StringTable.Get(59603));
-			this.treeList.SetTextColumn(base.DataObject.GetFieldInfo(Resources.StringTable.Get(3162)), Convert.ToBoolean(0));
-			this.treeList.SetTextColumn(base.DataObject.GetFieldInfo(Resources.StringTable.Get(59603)), Convert.ToBoolean(0));
-			this.treeList.SetTextColumn(base.DataObject.GetFieldInfo(Resources.StringTable.Get(3199)), Convert.ToBoolean(1));
+			this.treeList.SetTextColumn(base.DataObject.GetFieldInfo(Resources.StringTable.Get(3162)), false);
+			this.treeList.SetTextColumn(base.DataObject.GetFieldInfo(Resources.StringTable.Get(59603)), false);
+			this.treeList.SetTextColumn(base.DataObject.GetFieldInfo(Resources.StringTable.Get(3199)), true);
 			this.treeList.BindData();
 		}
         public override Type GetFrmDicEditDetail(string tablename)
@@ -116,7 +116,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         public override void LoadLayout(GARRERIAMain ftsmain)
         {
             this.grid.ContextMenuStrip = this.contextMenuExport;
-            base.ShowContextMenu = Convert.ToBoolean(1);
+            base.ShowContextMenu = true;
             // Base layout runs first, so the toolbar and grid settings below override whatever it
             // sets.
             base.LoadLayout(ftsmain);
@@ -126,36 +126,36 @@ namespace GARRERIA.HRMUI.TimeKeeping
             base.ToolBar.ConfigVisible = BarItemVisibility.Never;
             base.ToolBar.PrintVisible = BarItemVisibility.Never;
             base.ToolBar.MsgVisible = BarItemVisibility.Never;
-            this.grid.ViewGrid.OptionsView.ShowGroupPanel = Convert.ToBoolean(0);
+            this.grid.ViewGrid.OptionsView.ShowGroupPanel = false;
             this.buttonBrowse.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrPicPlanV4Editlist.btnNamePeriod.ToolTip", "Thiết lập chọn tên kỳ.");
             this.comboPlan.ComboBox.ToolTipTitle = base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrPicPlanV4Editlist.cboNumMonths.ToolTipTitle", "Chú ý tính ngày mới xuất hiện dữ liệu hiển thị, khi phải nhỏ hơn hoặc bằng số ngày của tháng hiện tại");
             this.comboPlan.ComboBox.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrPicPlanV4Editlist.btnNumMonths.ToolTip", "Chú ý tính ngày mới xuất hiện dữ liệu hiển thị, khi phải nhỏ hơn hoặc bằng số ngày của tháng hiện tại");
             this.browseButton.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrPicPlanV4Editlist.btnShowDepartment.ToolTip", "Mỗi lần load danh sách nhân viên thì load theo đơn vị thay vì load tất cả nhân viên, hạn chế lỗi luôn luôn hiển thị \"Bạn chưa có bất cứ thông báo chấm công mới nào!\"");
             this.buttonSaveAs.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrPicPlanV4Editlist.btnPreview.ToolTip", "(Tạm sử dung hỗ trợ cho xử lý bảng đánh dấu mã chấm công vẫn còn điểm lỗi, sẽ xóa khi đã chắc chấn không cần đến)");
             this.auxiliaryButton.ToolTip = base.GARRERIAMain.ResourceManager.GetLocalizedText("FrmHrPicPlanV4Editlist.btnViewEmployee.ToolTip", "Bạn có thể hạ thấp chức vụ nhỏ hơn quyền hạn của bạn!");
-            this.browseButton.Enabled = Convert.ToBoolean(1);
-            this.comboPlan.ComboBox.Enabled = Convert.ToBoolean(1);
+            this.browseButton.Enabled = true;
+            this.comboPlan.ComboBox.Enabled = true;
             // These employee detail columns are made read-only; only the day columns stay
             // editable. The indexer needs each named column to exist in the grid.
-            this.grid.ViewGrid.Columns["EmpID"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["DepartmentID"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["ClassID"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["EmpNo"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["Full_Name"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["Em_Group"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["Em_Group_Name"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["Grade"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["Pos_Name"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["Job_Description"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["Group_Ids"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["Group_Names"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["DepartmentNPName"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["DepartmentNP"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["PosNPName"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["Tel_Number"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["Address"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["EmployeeOrder"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
-            this.grid.ViewGrid.Columns["Count_AL_Child"].OptionsColumn.AllowEdit = Convert.ToBoolean(0);
+            this.grid.ViewGrid.Columns["EmpID"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["DepartmentID"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["ClassID"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["EmpNo"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Full_Name"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Em_Group"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Em_Group_Name"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Grade"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Pos_Name"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Job_Description"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Group_Ids"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Group_Names"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["DepartmentNPName"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["DepartmentNP"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["PosNPName"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Tel_Number"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Address"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["EmployeeOrder"].OptionsColumn.AllowEdit = false;
+            this.grid.ViewGrid.Columns["Count_AL_Child"].OptionsColumn.AllowEdit = false;
             this.BuildShiftLegend();
         }
         public override void PrintRecord()
@@ -188,7 +188,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 		}
 		public override void SetControls()
 		{
-			this.columnComboBox.Set(base.GARRERIAMain, Resources.StringTable.Get(80977), base.DataObject.DataSet, Resources.StringTable.Get(81609), Resources.StringTable.Get(671379), (ComboComType)1, Convert.ToBoolean(1));
+			this.columnComboBox.Set(base.GARRERIAMain, Resources.StringTable.Get(80977), base.DataObject.DataSet, Resources.StringTable.Get(81609), Resources.StringTable.Get(671379), ComboComType.NameID, true);
 			this.checkListDays.Set(base.GARRERIAMain, this.checkListItems, Resources.StringTable.Get(81514), Resources.StringTable.Get(81514));
 		}
 		public override void UpdateRecord()
@@ -208,7 +208,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 		}
         protected override void LayoutGrid()
         {
-            this.grid.ViewGrid.OptionsView.ShowAutoFilterRow = Convert.ToBoolean(1);
+            this.grid.ViewGrid.OptionsView.ShowAutoFilterRow = true;
             int startDateCol = Convert.ToInt32(0);
             // A first pass sets visible indexes from the stored layout; the second pass below sets
             // them again together with width, editability and filtering.
@@ -245,12 +245,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // and captioned "None" instead.
                         DateTime columnDate = new DateTime(this.dayStart.Year, this.dayStart.Month, day);
                         gridColumn.Caption = Functions.Get_Weed_Day(base.GARRERIAMain, base.Name, columnDate);
-                        gridColumn.Visible = Convert.ToBoolean(1);
+                        gridColumn.Visible = true;
                     }
                     catch
                     {
                         gridColumn.Caption = "None";
-                        gridColumn.Visible = Convert.ToBoolean(0);
+                        gridColumn.Visible = false;
                     }
                 }
                 else
@@ -271,7 +271,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     if (require.Require)
                     {
                         gridColumn.AppearanceCell.BackColor = SystemColors.Info;
-                        gridColumn.AppearanceCell.Options.UseBackColor = Convert.ToBoolean(1);
+                        gridColumn.AppearanceCell.Options.UseBackColor = true;
                     }
                 }
                 if (gridColumn.FieldName.IndexOf(Resources.StringTable.Get(672147)) == 0)
