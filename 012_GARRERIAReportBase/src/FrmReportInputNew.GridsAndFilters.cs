@@ -46,23 +46,23 @@ namespace GARRERIA.ReportBase
             
 
             //List Value
-            grid.ViewGrid.OptionsBehavior.Editable = (1 == 1);
-            grid.ViewGrid.OptionsView.ShowAutoFilterRow = (1 == 1);
-            grid.ViewGrid.OptionsView.ShowGroupPanel = (1 == 1);
-            grid.ViewGrid.OptionsView.ShowIndicator = (1 == 1);
-            grid.ViewGrid.OptionsView.ShowFooter = (1 == 1);
+            grid.ViewGrid.OptionsBehavior.Editable = true;
+            grid.ViewGrid.OptionsView.ShowAutoFilterRow = true;
+            grid.ViewGrid.OptionsView.ShowGroupPanel = true;
+            grid.ViewGrid.OptionsView.ShowIndicator = true;
+            grid.ViewGrid.OptionsView.ShowFooter = true;
             grid.ViewGrid.Columns["Filter_Value"].Width = 100;
             grid.ViewGrid.Columns["Filter_Value_Text"].Width = 100;
 
 
             //Selected Value
-            gridPrimary.ViewGrid.OptionsBehavior.Editable = (1 == 1);
-            gridPrimary.ViewGrid.OptionsView.ShowAutoFilterRow = (1 == 1);
-            gridPrimary.ViewGrid.OptionsView.ShowGroupPanel = (1 == 1);
-            gridPrimary.ViewGrid.OptionsView.ShowIndicator = (1 == 1);
-            gridPrimary.ViewGrid.OptionsView.ShowFooter = (1 == 1);
+            gridPrimary.ViewGrid.OptionsBehavior.Editable = true;
+            gridPrimary.ViewGrid.OptionsView.ShowAutoFilterRow = true;
+            gridPrimary.ViewGrid.OptionsView.ShowGroupPanel = true;
+            gridPrimary.ViewGrid.OptionsView.ShowIndicator = true;
+            gridPrimary.ViewGrid.OptionsView.ShowFooter = true;
             // Sort_No is shown only in the selected-values grid.
-            gridPrimary.ViewGrid.Columns["Sort_No"].Visible = (1 == 1);
+            gridPrimary.ViewGrid.Columns["Sort_No"].Visible = true;
             gridPrimary.ViewGrid.Columns["Filter_Value_Text"].Width = 100;
             gridPrimary.ViewGrid.Columns["Filter_Value"].Width = 60;
             gridPrimary.ViewGrid.Columns["Filter_Value_Text"].Width = 100;
@@ -76,16 +76,16 @@ namespace GARRERIA.ReportBase
             // match.
             grid.LikeSearchForIDColumn = GARRERIA.Base.Utilities.Functions.StringToBoolean(GARRERIAMain.SystemVars["Norm_Like"]);
             grid.SetIDTextColumn(FindField("Filter_Value"));
-            grid.SetTextColumn(FindField("Filter_Value_Text"), (1 == 1), (1 == 1));
+            grid.SetTextColumn(FindField("Filter_Value_Text"), true, true);
             grid.BindDataTable();
 
             gridPrimary.CreateGrid(fieldTable);
             gridPrimary.LikeSearchForIDColumn = GARRERIA.Base.Utilities.Functions.StringToBoolean(GARRERIAMain.SystemVars["Norm_Like"]);
-            gridPrimary.SetTextColumn(FindField("Sort_No"), (1 == 1), (1 == 1));
-            gridPrimary.SetTextColumn(FindField("Filter_Value"), (1 == 1), (1 == 1));
+            gridPrimary.SetTextColumn(FindField("Sort_No"), true, true);
+            gridPrimary.SetTextColumn(FindField("Filter_Value"), true, true);
             // Filter_Value is set up as a text column first and then marked as the ID-text column.
             gridPrimary.SetIDTextColumn(FindField("Filter_Value"));
-            gridPrimary.SetTextColumn(FindField("Filter_Value_Text"), (1 == 1), (1 == 1));
+            gridPrimary.SetTextColumn(FindField("Filter_Value_Text"), true, true);
             gridPrimary.BindDataTable();
         }
         private void LoadFilterList()
@@ -233,7 +233,7 @@ namespace GARRERIA.ReportBase
             while (num < this.fieldInfos.Count)
             {
                 // The third argument is false, so the name match is case-sensitive.
-                if (string.Compare(this.fieldInfos[num].FieldName, fieldName, (1 != 1)) == 0)
+                if (string.Compare(this.fieldInfos[num].FieldName, fieldName, false) == 0)
                 {
                     return this.fieldInfos[num];
                 }
