@@ -50,10 +50,10 @@ namespace GARRERIA.ShareBusiness.Acc
 
 			this.FieldCollection = new List<FieldInfo>();
 			// The fourth argument is false for every field in these catalogs.
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsLock", DbType.Boolean, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsDefault", DbType.Boolean, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeLock", DbType.DateTime, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeUnlock", DbType.DateTime, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsLock", DbType.Boolean, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "IsDefault", DbType.Boolean, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeLock", DbType.DateTime, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TimeUnlock", DbType.DateTime, false));
 			// The list is space-separated and names the aliased columns IsLock and IsDefault.
 			this.ExcludedFieldList = "IsLock IsDefault";
 		}

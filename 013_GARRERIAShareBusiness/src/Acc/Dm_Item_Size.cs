@@ -45,13 +45,13 @@ namespace GARRERIA.ShareBusiness.Acc
 		{
 
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SizeID", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cmt", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LockUserID", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "SizeID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cmt", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LockUserID", DbType.String, false));
 			// POSLocked and TSLocked are declared as strings, not flags.
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSLocked", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TSLocked", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "POSLocked", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TSLocked", DbType.String, false));
 		}
 
 		public override void SetRole()

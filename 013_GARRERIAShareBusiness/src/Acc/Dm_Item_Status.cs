@@ -45,10 +45,10 @@ namespace GARRERIA.ShareBusiness.Acc
 		{
 
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StatusID", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cmt", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LockUserID", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "StatusID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cmt", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LockUserID", DbType.String, false));
 		}
 
 		public override void SetRole()

@@ -45,11 +45,11 @@ namespace GARRERIA.ShareBusiness.Acc
 		{
 
 			this.FieldCollection = new List<FieldInfo>();
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ViewID", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ViewID", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Description", DbType.String, false));
 			// Page is declared as a string field like the rest.
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Page", DbType.String, (0 != 0)));
-			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cmt", DbType.String, (0 != 0)));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Page", DbType.String, false));
+			this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Cmt", DbType.String, false));
 		}
 		#endregion
 

@@ -54,17 +54,17 @@ namespace GARRERIA.ShareBusiness.HR
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "relationship_name", DbType.String, (50 != 0)));
             // relationship_type is a byte field, and the Relationship_Tax codes "0" to "3" appear
             // to be the values kept in it.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "relationship_type", DbType.Byte, (1 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "relationship_type", DbType.Byte, true));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "grade_number", DbType.Int32, (4 != 0)));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "note", DbType.String, (255 != 0)));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "updated_by", DbType.AnsiString, (50 != 0)));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "created_by", DbType.AnsiString, (50 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_active", DbType.Byte, (1 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "is_active", DbType.Byte, true));
             // gender is registered as a fixed-length ANSI string, unlike the other text fields.
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "gender", DbType.AnsiStringFixedLength, (1 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "gender", DbType.AnsiStringFixedLength, true));
             this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "description", DbType.String, (50 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "composition", DbType.AnsiString, (1 != 0)));
-            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "composition_to", DbType.AnsiString, (1 != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "composition", DbType.AnsiString, true));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "composition_to", DbType.AnsiString, true));
         }
 
         public override void SetRole()
