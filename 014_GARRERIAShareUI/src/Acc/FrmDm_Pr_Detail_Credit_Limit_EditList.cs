@@ -38,8 +38,7 @@ namespace GARRERIA.ShareUI.Acc
         public FrmDm_Pr_Detail_Credit_Limit_EditList(GARRERIAMain ftsmain) : base(ftsmain)
         {
             InitializeComponent();
-            // (0 != 1) is always true, so the footer text area is shown.
-            this.ShowTextFooter = (0 != 1);
+            this.ShowTextFooter = true;
             // The form's components are created before the grid is configured and its saved layout
             // is applied.
             ConfigGrid();
@@ -83,7 +82,7 @@ namespace GARRERIA.ShareUI.Acc
             base.LayoutGrid();
             // Runs after base.LayoutGrid, so this setting wins over whatever the base layout set
             // for the name column.
-            grid.ViewGrid.Columns["dm_pr_type_credit_name"].OptionsColumn.AllowEdit = (0 != 1);
+            grid.ViewGrid.Columns["dm_pr_type_credit_name"].OptionsColumn.AllowEdit = true;
         }
         public override System.Type GetFrmDicList(string tablename)
         {

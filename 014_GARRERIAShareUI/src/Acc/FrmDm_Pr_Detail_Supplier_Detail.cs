@@ -96,9 +96,9 @@ namespace GARRERIA.ShareUI.Acc
         {
             grid.CreateGrid(this.DataObject.DataSet, this.DataObject.DataTable, this.DataObject.TableName);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("SupplierName"), false, true);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PrDetailID"), this.DataObject.DataSet.Tables["tmp_Pr_Detail"], "PrName", "PrDetailID", (ComboComType)2, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Pr_Max"), this.DataObject.DataSet.Tables["tmp_Pr_Max_List"], "PrMax_Name", "Pr_Max", (ComboComType)2, false);
-            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Pr_List_ID"), this.DataObject.DataSet.Tables["tmp_Pr_List"], "PrListName", "Pr_List_ID", (ComboComType)2, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("PrDetailID"), this.DataObject.DataSet.Tables["tmp_Pr_Detail"], "PrName", "PrDetailID", ComboComType.IDName, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Pr_Max"), this.DataObject.DataSet.Tables["tmp_Pr_Max_List"], "PrMax_Name", "Pr_Max", ComboComType.IDName, false);
+            grid.SetComboMultiColumn(this.DataObject.GetFieldInfo("Pr_List_ID"), this.DataObject.DataSet.Tables["tmp_Pr_List"], "PrListName", "Pr_List_ID", ComboComType.IDName, false);
             grid.SetDateColumn(this.DataObject.GetFieldInfo("Pr_Date"), "", "");
             grid.SetTextColumn(this.DataObject.GetFieldInfo("Pr_Content"), false, false);
             grid.SetTextColumn(this.DataObject.GetFieldInfo("Pr_AccMap_No"), false, false);

@@ -120,11 +120,11 @@ namespace GARRERIA.ShareUI.HRM
             base.UpdateInfo();
             if (!FlagNew)
             {
-                txtMa.Enabled = (1 == 1);
+                txtMa.Enabled = true;
             }
             else
             {
-                txtMa.Enabled = (1 == 1);
+                txtMa.Enabled = true;
             }
         }
 
