@@ -165,7 +165,7 @@ namespace GARRERIA.Base.Systems
             {
                 // A segment with no setup row counts as optional, so BuildCode fills it with
                 // filler text and does not derive it from existing rows.
-                return (1 != 0);
+                return true;
             }
         }
 
