@@ -213,17 +213,17 @@ namespace GARRERIA.AccBusiness.Sale
                 case "TOTAL_AMOUNT_ORIG":
                     // Original-currency amounts use DECIMAL_AMOUNT_ORIG digits and have no _EXTRA
                     // column update.
-                    row[fieldname] = Functions.Round((decimal)value, (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
                     break;
                 case "UNIT_PRICE":
                 case "UNIT_PRICE_WH":
-                    row[fieldname] = Functions.Round((decimal)value, (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE"));
                     break;
                 case "UNIT_PRICE_ORIG":
                 case "QUANTITY":
                 case "QUANTITY_EXTRA":
                 case "QUANTITY_WH":
-                    row[fieldname] = Functions.Round((decimal)value, (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
+                    row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_QTY"));
                     break;
                 default:
                     // Other fields are stored as given, without rounding.
@@ -237,7 +237,7 @@ namespace GARRERIA.AccBusiness.Sale
             if (so.DataTable.Rows.Count == 0) return;
             decimal exchange_rate = (decimal)so.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = so.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decAmtOrig = (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decAmtOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             if (currency_id != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
@@ -323,7 +323,7 @@ namespace GARRERIA.AccBusiness.Sale
                 return;
             decimal exchange_rate = (decimal)so.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = so.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decAmtOrig = (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decAmtOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             // Compares against GARRERIAMain.MainCurrency, while the other overloads read the
             // MAIN_CURRENCY system variable.
             if (currency_id != GARRERIAMain.MainCurrency)
@@ -411,7 +411,7 @@ namespace GARRERIA.AccBusiness.Sale
             if (so.DataTable.Rows.Count == 0) return;
             decimal exchange_rate = (decimal)so.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = so.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decAmtOrig = (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decAmtOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             if (currency_id != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow row in so_detail.DataTable.Rows)
@@ -462,7 +462,7 @@ namespace GARRERIA.AccBusiness.Sale
             if (so.DataTable.Rows.Count == 0) return;
             decimal exchange_rate = (decimal)so.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = so.DataTable.Rows[0]["CURRENCY_ID"].ToString();
-            int decAmtOrig = (int)(object)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
+            int decAmtOrig = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
 
             if (currency_id == GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString() && row.RowState != System.Data.DataRowState.Deleted)
             {

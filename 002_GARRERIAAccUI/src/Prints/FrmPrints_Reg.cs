@@ -220,7 +220,7 @@ namespace GARRERIA.AccUI.Prints
             if (this.FormFind.Ok)
             {
                 // RetValue is unboxed straight to Guid, so the listing must return a Guid key.
-                this.mPrints_RegManager.LoadRecordWithPrkey((Guid)(object)this.FormFind.RetValue);
+                this.mPrints_RegManager.LoadRecordWithPrkey((Guid)this.FormFind.RetValue);
             }
         }
 

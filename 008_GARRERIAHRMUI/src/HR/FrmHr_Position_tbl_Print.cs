@@ -130,7 +130,7 @@ namespace GARRERIA.HRMUI.HR
 				// template is stored back.
 				FrmTranPrintOutput frmTranPrintOutput = new FrmTranPrintOutput(base.GARRERIAMain, xtraReport, IsNeedApprove: true, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
 				frmTranPrintOutput.ShowDialog();
-				((Form)(object)frmTranPrintOutput).Close();
+				((Form)frmTranPrintOutput).Close();
 				Functions.FileDelete(text);
 			}
 		}
@@ -139,7 +139,7 @@ namespace GARRERIA.HRMUI.HR
 		{
 			if (disposing && components != null)
 			{
-				((IDisposable)(object)components).Dispose();
+				((IDisposable)components).Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -151,67 +151,67 @@ namespace GARRERIA.HRMUI.HR
 		private void Init()
 		{
 			((System.ComponentModel.ISupportInitialize)(object)groupCommand).BeginInit();
-			((Control)(object)groupCommand).SuspendLayout();
+			((Control)groupCommand).SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(object)groupBox).BeginInit();
 			SuspendLayout();
-			((Control)(object)listReport).Size = new Size(323, 133);
-			((Control)(object)txtNoCopy).Location = new Point(209, 184);
-			((XtraScrollableControl)(object)groupCommand).Appearance.BackColor = SystemColors.Control;
-			((XtraScrollableControl)(object)groupCommand).Appearance.Options.UseBackColor = true;
-			((Control)(object)groupCommand).Location = new Point(459, 186);
-			((Control)(object)groupCommand).Size = new Size(100, 14);
-			((BaseStyleControl)(object)cmdPrint).Appearance.BackColor = Color.FloralWhite;
-			((BaseStyleControl)(object)cmdPrint).Appearance.BackColor2 = Color.OldLace;
-			((BaseStyleControl)(object)cmdPrint).Appearance.Font = new Font("Arial", 8.25f);
-			((BaseStyleControl)(object)cmdPrint).Appearance.ForeColor = Color.Black;
-			((BaseStyleControl)(object)cmdPrint).Appearance.Options.UseBackColor = true;
-			((BaseStyleControl)(object)cmdPrint).Appearance.Options.UseFont = true;
-			((BaseStyleControl)(object)cmdPrint).Appearance.Options.UseForeColor = true;
-			((BaseStyleControl)(object)cmdPreview).Appearance.BackColor = Color.FloralWhite;
-			((BaseStyleControl)(object)cmdPreview).Appearance.BackColor2 = Color.OldLace;
-			((BaseStyleControl)(object)cmdPreview).Appearance.Font = new Font("Arial", 8.25f);
-			((BaseStyleControl)(object)cmdPreview).Appearance.ForeColor = Color.Black;
-			((BaseStyleControl)(object)cmdPreview).Appearance.Options.UseBackColor = true;
-			((BaseStyleControl)(object)cmdPreview).Appearance.Options.UseFont = true;
-			((BaseStyleControl)(object)cmdPreview).Appearance.Options.UseForeColor = true;
-			((BaseStyleControl)(object)cmdCopy).Appearance.BackColor = Color.FloralWhite;
-			((BaseStyleControl)(object)cmdCopy).Appearance.BackColor2 = Color.OldLace;
-			((BaseStyleControl)(object)cmdCopy).Appearance.Font = new Font("Arial", 8.25f);
-			((BaseStyleControl)(object)cmdCopy).Appearance.ForeColor = Color.Black;
-			((BaseStyleControl)(object)cmdCopy).Appearance.Options.UseBackColor = true;
-			((BaseStyleControl)(object)cmdCopy).Appearance.Options.UseFont = true;
-			((BaseStyleControl)(object)cmdCopy).Appearance.Options.UseForeColor = true;
-			((BaseStyleControl)(object)cmdDelete).Appearance.BackColor = Color.FloralWhite;
-			((BaseStyleControl)(object)cmdDelete).Appearance.BackColor2 = Color.OldLace;
-			((BaseStyleControl)(object)cmdDelete).Appearance.Font = new Font("Arial", 8.25f);
-			((BaseStyleControl)(object)cmdDelete).Appearance.ForeColor = Color.Black;
-			((BaseStyleControl)(object)cmdDelete).Appearance.Options.UseBackColor = true;
-			((BaseStyleControl)(object)cmdDelete).Appearance.Options.UseFont = true;
-			((BaseStyleControl)(object)cmdDelete).Appearance.Options.UseForeColor = true;
-			((BaseStyleControl)(object)cmdImport).Appearance.BackColor = Color.FloralWhite;
-			((BaseStyleControl)(object)cmdImport).Appearance.BackColor2 = Color.OldLace;
-			((BaseStyleControl)(object)cmdImport).Appearance.Font = new Font("Arial", 8.25f);
-			((BaseStyleControl)(object)cmdImport).Appearance.ForeColor = Color.Black;
-			((BaseStyleControl)(object)cmdImport).Appearance.Options.UseBackColor = true;
-			((BaseStyleControl)(object)cmdImport).Appearance.Options.UseFont = true;
-			((BaseStyleControl)(object)cmdImport).Appearance.Options.UseForeColor = true;
-			((BaseStyleControl)(object)cmdExport).Appearance.BackColor = Color.FloralWhite;
-			((BaseStyleControl)(object)cmdExport).Appearance.BackColor2 = Color.OldLace;
-			((BaseStyleControl)(object)cmdExport).Appearance.Font = new Font("Arial", 8.25f);
-			((BaseStyleControl)(object)cmdExport).Appearance.ForeColor = Color.Black;
-			((BaseStyleControl)(object)cmdExport).Appearance.Options.UseBackColor = true;
-			((BaseStyleControl)(object)cmdExport).Appearance.Options.UseFont = true;
-			((BaseStyleControl)(object)cmdExport).Appearance.Options.UseForeColor = true;
-			((Control)(object)groupBox).Location = new Point(112, 97);
-			((UserLookAndFeel)((XtraScrollableControl)(object)groupBox).LookAndFeel).SkinName = "Office 2010 Blue";
-			((Control)(object)groupBox).Size = new Size(430, 191);
+			((Control)listReport).Size = new Size(323, 133);
+			((Control)txtNoCopy).Location = new Point(209, 184);
+			((XtraScrollableControl)groupCommand).Appearance.BackColor = SystemColors.Control;
+			((XtraScrollableControl)groupCommand).Appearance.Options.UseBackColor = true;
+			((Control)groupCommand).Location = new Point(459, 186);
+			((Control)groupCommand).Size = new Size(100, 14);
+			((BaseStyleControl)cmdPrint).Appearance.BackColor = Color.FloralWhite;
+			((BaseStyleControl)cmdPrint).Appearance.BackColor2 = Color.OldLace;
+			((BaseStyleControl)cmdPrint).Appearance.Font = new Font("Arial", 8.25f);
+			((BaseStyleControl)cmdPrint).Appearance.ForeColor = Color.Black;
+			((BaseStyleControl)cmdPrint).Appearance.Options.UseBackColor = true;
+			((BaseStyleControl)cmdPrint).Appearance.Options.UseFont = true;
+			((BaseStyleControl)cmdPrint).Appearance.Options.UseForeColor = true;
+			((BaseStyleControl)cmdPreview).Appearance.BackColor = Color.FloralWhite;
+			((BaseStyleControl)cmdPreview).Appearance.BackColor2 = Color.OldLace;
+			((BaseStyleControl)cmdPreview).Appearance.Font = new Font("Arial", 8.25f);
+			((BaseStyleControl)cmdPreview).Appearance.ForeColor = Color.Black;
+			((BaseStyleControl)cmdPreview).Appearance.Options.UseBackColor = true;
+			((BaseStyleControl)cmdPreview).Appearance.Options.UseFont = true;
+			((BaseStyleControl)cmdPreview).Appearance.Options.UseForeColor = true;
+			((BaseStyleControl)cmdCopy).Appearance.BackColor = Color.FloralWhite;
+			((BaseStyleControl)cmdCopy).Appearance.BackColor2 = Color.OldLace;
+			((BaseStyleControl)cmdCopy).Appearance.Font = new Font("Arial", 8.25f);
+			((BaseStyleControl)cmdCopy).Appearance.ForeColor = Color.Black;
+			((BaseStyleControl)cmdCopy).Appearance.Options.UseBackColor = true;
+			((BaseStyleControl)cmdCopy).Appearance.Options.UseFont = true;
+			((BaseStyleControl)cmdCopy).Appearance.Options.UseForeColor = true;
+			((BaseStyleControl)cmdDelete).Appearance.BackColor = Color.FloralWhite;
+			((BaseStyleControl)cmdDelete).Appearance.BackColor2 = Color.OldLace;
+			((BaseStyleControl)cmdDelete).Appearance.Font = new Font("Arial", 8.25f);
+			((BaseStyleControl)cmdDelete).Appearance.ForeColor = Color.Black;
+			((BaseStyleControl)cmdDelete).Appearance.Options.UseBackColor = true;
+			((BaseStyleControl)cmdDelete).Appearance.Options.UseFont = true;
+			((BaseStyleControl)cmdDelete).Appearance.Options.UseForeColor = true;
+			((BaseStyleControl)cmdImport).Appearance.BackColor = Color.FloralWhite;
+			((BaseStyleControl)cmdImport).Appearance.BackColor2 = Color.OldLace;
+			((BaseStyleControl)cmdImport).Appearance.Font = new Font("Arial", 8.25f);
+			((BaseStyleControl)cmdImport).Appearance.ForeColor = Color.Black;
+			((BaseStyleControl)cmdImport).Appearance.Options.UseBackColor = true;
+			((BaseStyleControl)cmdImport).Appearance.Options.UseFont = true;
+			((BaseStyleControl)cmdImport).Appearance.Options.UseForeColor = true;
+			((BaseStyleControl)cmdExport).Appearance.BackColor = Color.FloralWhite;
+			((BaseStyleControl)cmdExport).Appearance.BackColor2 = Color.OldLace;
+			((BaseStyleControl)cmdExport).Appearance.Font = new Font("Arial", 8.25f);
+			((BaseStyleControl)cmdExport).Appearance.ForeColor = Color.Black;
+			((BaseStyleControl)cmdExport).Appearance.Options.UseBackColor = true;
+			((BaseStyleControl)cmdExport).Appearance.Options.UseFont = true;
+			((BaseStyleControl)cmdExport).Appearance.Options.UseForeColor = true;
+			((Control)groupBox).Location = new Point(112, 97);
+			((UserLookAndFeel)((XtraScrollableControl)groupBox).LookAndFeel).SkinName = "Office 2010 Blue";
+			((Control)groupBox).Size = new Size(430, 191);
 			((ContainerControl)this).AutoScaleDimensions = new SizeF(6f, 13f);
 			((ContainerControl)this).AutoScaleMode = AutoScaleMode.Font;
 			((Form)this).ClientSize = new Size(549, 285);
 			base.Name = "FrmHr_Position_tbl_Print";
 			this.Text = "FrmHr_Position_tbl_Print";
 			((System.ComponentModel.ISupportInitialize)(object)groupCommand).EndInit();
-			((Control)(object)groupCommand).ResumeLayout(false);
+			((Control)groupCommand).ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(object)groupBox).EndInit();
 			ResumeLayout(false);
 		}

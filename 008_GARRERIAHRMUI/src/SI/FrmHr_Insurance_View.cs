@@ -431,7 +431,7 @@ namespace GARRERIA.HRMUI.SI
                     FrmHr_Insurance_History_List frm = new FrmHr_Insurance_History_List(GARRERIAMain, str, DateTime.Today, true);
                     // The caption gets the employee and period appended while the dialog is open,
                     // and the original text is put back afterwards.
-                    string oldText = ((Form)(object)frm).Text;
+                    string oldText = ((Form)frm).Text;
                     ((Control)frm).Text = oldText + " của nhân viên : " + str + " [Period : " + pro_month;
                     if (frm.ShowDialog() == DialogResult.OK)
                     {
