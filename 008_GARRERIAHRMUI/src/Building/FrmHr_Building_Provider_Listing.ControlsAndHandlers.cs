@@ -105,7 +105,7 @@ namespace GARRERIA.HRMUI.Building
 			FrmHr_Building_Provider frmHr_Building_Provider = new FrmHr_Building_Provider(GARRERIAMain, base.Tran_Id, key);
 			frmHr_Building_Provider.MdiParent = null;
 			frmHr_Building_Provider.UpdateInfo();
-			DialogResult showDialog = ((System.Windows.Forms.Form)(object)frmHr_Building_Provider).ShowDialog();
+			DialogResult showDialog = ((System.Windows.Forms.Form)frmHr_Building_Provider).ShowDialog();
 			Filter();
 		}
 		private  void HandleRefreshList(object  sender, RefreshListEventArgs e)
@@ -126,7 +126,7 @@ namespace GARRERIA.HRMUI.Building
 				FrmHr_Building_Provider frmHr_Building_Provider = new FrmHr_Building_Provider(this.GARRERIAMain, this.Tran_Id, this.Tran_Id, this.filterText);
 				frmHr_Building_Provider.MdiParent = null;
 				frmHr_Building_Provider.NewRecord();
-				DialogResult showDialog = ((System.Windows.Forms.Form)(object)frmHr_Building_Provider).ShowDialog();
+				DialogResult showDialog = ((System.Windows.Forms.Form)frmHr_Building_Provider).ShowDialog();
 				this.Filter();
 			}
 		}
@@ -162,7 +162,7 @@ namespace GARRERIA.HRMUI.Building
 				{
 					grid.SetTextFooter(string.Empty);
 				}
-				((System.Windows.Forms.Control)(object)grid).Refresh();
+				((System.Windows.Forms.Control)grid).Refresh();
 			}
 			catch (System.Exception ex)
 			{

@@ -150,9 +150,9 @@ namespace GARRERIA.HRMUI.HR
 		/// </summary>
 		private void Init()
 		{
-			((System.ComponentModel.ISupportInitialize)(object)groupCommand).BeginInit();
+			((System.ComponentModel.ISupportInitialize)groupCommand).BeginInit();
 			((Control)groupCommand).SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(object)groupBox).BeginInit();
+			((System.ComponentModel.ISupportInitialize)groupBox).BeginInit();
 			SuspendLayout();
 			((Control)listReport).Size = new Size(323, 133);
 			((Control)txtNoCopy).Location = new Point(209, 184);
@@ -210,9 +210,9 @@ namespace GARRERIA.HRMUI.HR
 			((Form)this).ClientSize = new Size(549, 285);
 			base.Name = "FrmHr_Position_tbl_Print";
 			this.Text = "FrmHr_Position_tbl_Print";
-			((System.ComponentModel.ISupportInitialize)(object)groupCommand).EndInit();
+			((System.ComponentModel.ISupportInitialize)groupCommand).EndInit();
 			((Control)groupCommand).ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(object)groupBox).EndInit();
+			((System.ComponentModel.ISupportInitialize)groupBox).EndInit();
 			ResumeLayout(false);
 		}
 	}
