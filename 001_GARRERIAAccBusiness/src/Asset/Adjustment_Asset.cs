@@ -220,7 +220,7 @@ namespace GARRERIA.AccBusiness.Asset
 
                         foreach (DataRow dr in dt.Rows)
                         {
-                            if ((System.Int16)dr["LOCKED"] == (System.Int16)0)
+                            if ((System.Int16)dr["LOCKED"] == 0)
                             {
                                 DataRow row = fa.asset_detail.AddNew(dr);
                                 // A DIFF_VALUE of zero, for example when only the quantity
@@ -295,12 +295,12 @@ namespace GARRERIA.AccBusiness.Asset
                 {
                     // Only unlocked rows dated exactly mDate are matched, so adjustments on other
                     // dates are never touched.
-                    if (fa.asset_detail.IsValidRow(dr) && (System.Int16)dr["LOCKED"] == (System.Int16)0 && (DateTime)dr["EFFECTIVE_DATE"] == tranDateBegin)
+                    if (fa.asset_detail.IsValidRow(dr) && (System.Int16)dr["LOCKED"] == 0 && (DateTime)dr["EFFECTIVE_DATE"] == tranDateBegin)
                     {
                         // Entries are recognised only by the operation ids currently set. If the
                         // setting has changed since the entries were created, they are not found.
-                        if (dr["FA_OPERATION_ID"].ToString().Trim() == ((object)GARRERIAMain.SystemVars.GetSystemVar("FA_OPERATION_ADJUSTMENT_INCREASE")).ToString().Trim() ||
-                            dr["FA_OPERATION_ID"].ToString().Trim() == ((object)GARRERIAMain.SystemVars.GetSystemVar("FA_OPERATION_ADJUSTMENT_DECREASE")).ToString().Trim())
+                        if (dr["FA_OPERATION_ID"].ToString().Trim() == GARRERIAMain.SystemVars.GetSystemVar("FA_OPERATION_ADJUSTMENT_INCREASE").ToString().Trim() ||
+                            dr["FA_OPERATION_ID"].ToString().Trim() == GARRERIAMain.SystemVars.GetSystemVar("FA_OPERATION_ADJUSTMENT_DECREASE").ToString().Trim())
                         {
                             tranIsDelete = true;
                             listDrAdjustment.Add(dr);

@@ -257,7 +257,7 @@ namespace GARRERIA.AccBusiness.Asset
             if (this.asset.IsValidRow(0) && this.asset_detail.IsValidRow(row))
             {
 
-                decimal decDepLength = (decimal)(int)asset.GetValue(0, "DEP_LENGTH");
+                decimal decDepLength = (int)asset.GetValue(0, "DEP_LENGTH");
                 string strDepMethodId = asset.GetValue(0, "DEP_METHOD_ID").ToString().Trim();
                 decimal decDepLengthRemain = CalculateDepLengthRemain((DateTime)row["EFFECTIVE_DATE"]);
                 // DEP_LENGTH is cast to int before decimal, so the column must hold an int and not
@@ -360,7 +360,7 @@ namespace GARRERIA.AccBusiness.Asset
            {
                if (this.asset.IsValidRow(0) && this.asset_detail.IsValidRow(row))
                {
-                   decimal decDepLength = (decimal)(int)asset.GetValue(0, "DEP_LENGTH");
+                   decimal decDepLength = (int)asset.GetValue(0, "DEP_LENGTH");
                    string strDepMethodId = asset.GetValue(0, "DEP_METHOD_ID").ToString().Trim();
                    decimal decDepLengthRemain = CalculateDepLengthRemain((DateTime)row["EFFECTIVE_DATE"]);
                    int decimalamount = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
@@ -923,7 +923,7 @@ namespace GARRERIA.AccBusiness.Asset
            {
                if (asset_detail.DataTable.Rows.Count > 0)
                {
-                   decDepLength = (decimal)(int)this.asset.GetValue(0, "DEP_LENGTH");
+                   decDepLength = (int)this.asset.GetValue(0, "DEP_LENGTH");
                    strDepMethodIdByMonth = this.asset.GetValue(0, "DEP_METHOD_ID").ToString().Trim();
                    // The earliest current detail row marks the start of use. Dereferencing dv[0]
                    // assumes at least one row is not deleted.

@@ -45,7 +45,7 @@ namespace GARRERIA.AccBusiness.Asset
             // The condition is always false, so this loads only the column layout of the join,
             // with no rows.
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);        
-            LoadDataByCommand((DbCommand)cmd);
+            LoadDataByCommand(cmd);
         }
 
         public override void LoadData()
@@ -69,7 +69,7 @@ namespace GARRERIA.AccBusiness.Asset
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, mTranId);
                
-                LoadDataByCommand((DbCommand)cmd);                
+                LoadDataByCommand(cmd);                
             }
         }
 

@@ -58,8 +58,8 @@ namespace GARRERIA.AccBusiness.Cost
             //Lọc dữ liệu
             // 1.lấy tài khoản trong câu lệnh truy vấn SYSTEM_VARS  quy tìm ra tài khoản lọc dữ liệu
             DbCommand mCommand;
-            string spsinh_EXPENSE_DECREASE_ACCOUNT_CREDIT = ((GARRERIAMain)GARRERIAMain).SystemVars.GetSystemVar("EXPENSE_DECREASE_ACCOUNT_CREDIT").ToString();
-            string spsinh_EXPENSE_DECREASE_ACCOUNT_DEBIT = ((GARRERIAMain)GARRERIAMain).SystemVars.GetSystemVar("EXPENSE_DECREASE_ACCOUNT_DEBIT").ToString();
+            string spsinh_EXPENSE_DECREASE_ACCOUNT_CREDIT = GARRERIAMain.SystemVars.GetSystemVar("EXPENSE_DECREASE_ACCOUNT_CREDIT").ToString();
+            string spsinh_EXPENSE_DECREASE_ACCOUNT_DEBIT = GARRERIAMain.SystemVars.GetSystemVar("EXPENSE_DECREASE_ACCOUNT_DEBIT").ToString();
             // A non-empty job class takes precedence, and the job id is used only when the class
             // is empty. A null class is not equal to string.Empty, so it also takes this branch.
             if (mJobClassId != string.Empty)

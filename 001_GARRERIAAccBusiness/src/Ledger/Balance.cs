@@ -466,7 +466,7 @@ namespace GARRERIA.AccBusiness.Ledger
             GARRERIAMain.DbMain.AddInParameter(cmd, Fields.ACCOUNT_ID, DbType.String, accountid ?? string.Empty);
             GARRERIAMain.DbMain.AddInParameter(cmd, Fields.ORGANIZATION_ID, DbType.String, organizationID ?? string.Empty);
             // Any returned value, not only 'TRUE', counts as found.
-            Object obj =  (Object)GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            Object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
             if(null != obj && obj != DBNull.Value)
             {
                 return true;   

@@ -149,7 +149,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 // valid. Both values are cast directly, so either date being null throws a cast
                 // error rather than this message.
                 if (DateTime.Compare((DateTime)dm_posting.DataTable.Rows[0]["DAY_START"], (DateTime)dm_posting.DataTable.Rows[0]["DAY_END"]) > 0)
-                    throw new GARRERIAException((Exception)null, "MSG_INVALID_DATE_RANGE", this.dm_posting.TableName, "DAY_END", 0);
+                    throw new GARRERIAException(null, "MSG_INVALID_DATE_RANGE", this.dm_posting.TableName, "DAY_END", 0);
             }
 
         }

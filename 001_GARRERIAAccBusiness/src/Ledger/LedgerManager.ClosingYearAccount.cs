@@ -53,7 +53,7 @@ namespace GARRERIA.AccBusiness.Ledger
             // rebuilt from postings, so earlier carried balances are not counted twice. "AMOUNT *
             // 0" gives an all-zero column of the same type, so all four loads share one schema in
             // the BALANCE table.
-            string sSql = "select BALANCE_VIEW.ORGANIZATION_ID, BALANCE_VIEW.ACCOUNT_ID, SUM(AMOUNT) AS AMOUNT_DEBIT_BEGINNING,SUM(AMOUNT * 0) AS AMOUNT_CREDIT_BEGINNING  FROM BALANCE_VIEW  INNER JOIN DM_ACCOUNT ON BALANCE_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID  WHERE DM_ACCOUNT.IS_OOB=0  AND  DEBIT_CREDIT='" + DebitCredit.DEB + "' AND " + organizationFilter + " and tran_date = " + Functions.ParseDate((mGARRERIAMain as GARRERIAMainBase).DayStartOfFirstYear) +
+            string sSql = "select BALANCE_VIEW.ORGANIZATION_ID, BALANCE_VIEW.ACCOUNT_ID, SUM(AMOUNT) AS AMOUNT_DEBIT_BEGINNING,SUM(AMOUNT * 0) AS AMOUNT_CREDIT_BEGINNING  FROM BALANCE_VIEW  INNER JOIN DM_ACCOUNT ON BALANCE_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID  WHERE DM_ACCOUNT.IS_OOB=0  AND  DEBIT_CREDIT='" + DebitCredit.DEB + "' AND " + organizationFilter + " and tran_date = " + Functions.ParseDate(mGARRERIAMain.DayStartOfFirstYear) +
                           " and exists(select 'true' from DM_ACCOUNT WHERE BALANCE_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB= 0) " + condition.Replace("ACCOUNT_ID", "BALANCE_VIEW.ACCOUNT_ID") +
                           " GROUP BY BALANCE_VIEW.ORGANIZATION_ID, BALANCE_VIEW.ACCOUNT_ID ";
             DbCommand cmdTemp = mGARRERIAMain.DbMain.GetSqlStringCommand(sSql);
@@ -63,7 +63,7 @@ namespace GARRERIA.AccBusiness.Ledger
             mGARRERIAMain.DbMain.LoadDataSet(cmdTemp, dsClosing, "BALANCE");
 
 
-            sSql = "select BALANCE_VIEW.ORGANIZATION_ID, BALANCE_VIEW.ACCOUNT_ID, SUM(AMOUNT * 0) AS AMOUNT_DEBIT_BEGINNING,SUM(AMOUNT) AS AMOUNT_CREDIT_BEGINNING  FROM BALANCE_VIEW  INNER JOIN DM_ACCOUNT ON BALANCE_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID  WHERE DM_ACCOUNT.IS_OOB=0  AND DEBIT_CREDIT='" + DebitCredit.CRD + "' AND " + organizationFilter + " and tran_date = " + Functions.ParseDate((mGARRERIAMain as GARRERIAMainBase).DayStartOfFirstYear) +
+            sSql = "select BALANCE_VIEW.ORGANIZATION_ID, BALANCE_VIEW.ACCOUNT_ID, SUM(AMOUNT * 0) AS AMOUNT_DEBIT_BEGINNING,SUM(AMOUNT) AS AMOUNT_CREDIT_BEGINNING  FROM BALANCE_VIEW  INNER JOIN DM_ACCOUNT ON BALANCE_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID  WHERE DM_ACCOUNT.IS_OOB=0  AND DEBIT_CREDIT='" + DebitCredit.CRD + "' AND " + organizationFilter + " and tran_date = " + Functions.ParseDate(mGARRERIAMain.DayStartOfFirstYear) +
                           " and exists(select 'true' from DM_ACCOUNT WHERE BALANCE_VIEW.ACCOUNT_ID=DM_ACCOUNT.ACCOUNT_ID AND DM_ACCOUNT.IS_OOB=0) " + condition.Replace("ACCOUNT_ID", "BALANCE_VIEW.ACCOUNT_ID") +
                           " GROUP BY BALANCE_VIEW.ORGANIZATION_ID, BALANCE_VIEW.ACCOUNT_ID ";
             cmdTemp = mGARRERIAMain.DbMain.GetSqlStringCommand(sSql);
@@ -74,14 +74,14 @@ namespace GARRERIA.AccBusiness.Ledger
             // Postings run from the first-year start up to, but not including, daystart. Postings
             // on the new opening date are therefore not part of the balance being carried.
             sSql = "select LEDGER_SUMMARY_VIEW.ORGANIZATION_ID, LEDGER_SUMMARY_VIEW.ACCOUNT_ID, SUM(AMOUNT) AS AMOUNT_DEBIT_BEGINNING, SUM(AMOUNT * 0) AS AMOUNT_CREDIT_BEGINNING FROM LEDGER_SUMMARY_VIEW   WHERE IS_OOB=0  AND " +
-                        "DEBIT_CREDIT='" + DebitCredit.DEB + "' AND " + organizationFilter + " and tran_date >= " + Functions.ParseDate((mGARRERIAMain as GARRERIAMainBase).DayStartOfFirstYear) + " and tran_date < " + Functions.ParseDate(daystart) +
+                        "DEBIT_CREDIT='" + DebitCredit.DEB + "' AND " + organizationFilter + " and tran_date >= " + Functions.ParseDate(mGARRERIAMain.DayStartOfFirstYear) + " and tran_date < " + Functions.ParseDate(daystart) +
                         condition.Replace("ACCOUNT_ID", "LEDGER_SUMMARY_VIEW.ACCOUNT_ID") + " GROUP BY  LEDGER_SUMMARY_VIEW.ORGANIZATION_ID, LEDGER_SUMMARY_VIEW.ACCOUNT_ID ";
             cmdTemp = mGARRERIAMain.DbMain.GetSqlStringCommand(sSql);
             cmdTemp.CommandTimeout = 360;
             mGARRERIAMain.DbMain.LoadDataSet(cmdTemp, dsClosing, "BALANCE");
 
             sSql = "select LEDGER_SUMMARY_VIEW.ORGANIZATION_ID, LEDGER_SUMMARY_VIEW.ACCOUNT_ID, SUM(AMOUNT * 0) AS AMOUNT_DEBIT_BEGINNING,SUM(AMOUNT) AS AMOUNT_CREDIT_BEGINNING  FROM LEDGER_SUMMARY_VIEW  WHERE IS_OOB=0  AND DEBIT_CREDIT='" + DebitCredit.CRD + "' AND " +
-                        organizationFilter + " and tran_date >= " + Functions.ParseDate((mGARRERIAMain as GARRERIAMainBase).DayStartOfFirstYear) + " and tran_date < " + Functions.ParseDate(daystart) +
+                        organizationFilter + " and tran_date >= " + Functions.ParseDate(mGARRERIAMain.DayStartOfFirstYear) + " and tran_date < " + Functions.ParseDate(daystart) +
                         condition.Replace("ACCOUNT_ID", "LEDGER_SUMMARY_VIEW.ACCOUNT_ID") + " GROUP BY  LEDGER_SUMMARY_VIEW.ORGANIZATION_ID, LEDGER_SUMMARY_VIEW.ACCOUNT_ID ";
             cmdTemp = mGARRERIAMain.DbMain.GetSqlStringCommand(sSql);
             cmdTemp.CommandTimeout = 360;

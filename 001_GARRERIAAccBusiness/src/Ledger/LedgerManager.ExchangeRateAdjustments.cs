@@ -162,7 +162,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     if (this.mGARRERIAMain.DbMain.WorkingMode == WorkingMode.ADO)
                     {
                         connection.Open();
-                        transaction = (DbTransaction)connection.BeginTransaction();
+                        transaction = connection.BeginTransaction();
                     }
                     else
                     {
@@ -346,7 +346,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     if (this.mGARRERIAMain.DbMain.WorkingMode == WorkingMode.ADO)
                     {
                         connection.Open();
-                        transaction = (DbTransaction)connection.BeginTransaction();
+                        transaction = connection.BeginTransaction();
                     }
                     else
                     {
@@ -560,7 +560,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     if (this.mGARRERIAMain.DbMain.WorkingMode == WorkingMode.ADO)
                     {
                         connection.Open();
-                        transaction = (DbTransaction)connection.BeginTransaction();
+                        transaction = connection.BeginTransaction();
                     }
                     else
                     {

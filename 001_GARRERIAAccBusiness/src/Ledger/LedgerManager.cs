@@ -45,7 +45,7 @@ namespace GARRERIA.AccBusiness.Ledger
              {
                  // Clone copies only the schema of the caller's log table, so none of its rows are
                  // written again from here.
-                 this.mDataLog = (DataTable)datalog.Clone();
+                 this.mDataLog = datalog.Clone();
              }
              else
              {
@@ -80,7 +80,7 @@ namespace GARRERIA.AccBusiness.Ledger
 
              if (datalog != null)
              {
-                 this.mDataLog = (DataTable)datalog.Clone();
+                 this.mDataLog = datalog.Clone();
              }
              else
              {
@@ -122,7 +122,7 @@ namespace GARRERIA.AccBusiness.Ledger
 
              if (datalog != null)
              {
-                 this.mDataLog = (DataTable)datalog.Clone();
+                 this.mDataLog = datalog.Clone();
              }
              else
              {

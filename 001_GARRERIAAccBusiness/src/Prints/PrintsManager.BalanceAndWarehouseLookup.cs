@@ -292,7 +292,7 @@ namespace GARRERIA.AccBusiness.Prints
 			// not yet committed.
 			if (tran != null)
 			{
-				tblseri = GARRERIAMain.DbMain.LoadDataTable(sqlcmdseri, "PRTS", (DbTransaction)tran);
+				tblseri = GARRERIAMain.DbMain.LoadDataTable(sqlcmdseri, "PRTS", tran);
 			}
 			else
 			{

@@ -148,7 +148,7 @@ namespace GARRERIA.AccBusiness.Prints
                         if (this.GARRERIAMain.CommunicateManager.IsVisibleField("prints_summary"))
                         {
                             ((GARRERIA.Global.Interface.IHead)oIns).DataState = DataState.New;
-                            ((GARRERIA.Global.Interface.IHead)oIns).IdValue = row[((ClassInfo)ainfo).IdField];
+                            ((GARRERIA.Global.Interface.IHead)oIns).IdValue = row[ainfo.IdField];
                             row.CopyObjectFromDataRow(oIns);
                             DataRow rlog = mDataLog.NewRow();
                             rlog["TABLE_NAME"] = "prints_summary";
@@ -289,7 +289,7 @@ namespace GARRERIA.AccBusiness.Prints
                         if (this.GARRERIAMain.CommunicateManager.IsVisibleField("prints_summary"))
                         {
                             ((GARRERIA.Global.Interface.IHead)oIns).DataState = DataState.New;
-                            ((GARRERIA.Global.Interface.IHead)oIns).IdValue = row[((ClassInfo)ainfo).IdField];
+                            ((GARRERIA.Global.Interface.IHead)oIns).IdValue = row[ainfo.IdField];
                             row.CopyObjectFromDataRow(oIns);
                             DataRow rlog = mDataLog.NewRow();
                             rlog["TABLE_NAME"] = "prints_summary";

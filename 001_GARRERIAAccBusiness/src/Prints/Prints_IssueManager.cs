@@ -1296,11 +1296,11 @@ namespace GARRERIA.AccBusiness.Prints
             if (mPrint_Issue.DataTable.Rows.Count > 0 && mPrint_Issue.DataTable.Rows[0].RowState != DataRowState.Deleted)
             {
                 // TRAN_DATE must fall within the current fiscal year, boundaries included.
-                if (DateTime.Compare((DateTime)mPrint_Issue.DataTable.Rows[0]["tran_date"], (DateTime)(GARRERIAMain.DayStartOfCurrentYear)) < 0)
+                if (DateTime.Compare((DateTime)mPrint_Issue.DataTable.Rows[0]["tran_date"], GARRERIAMain.DayStartOfCurrentYear) < 0)
                 {
                     throw new GARRERIAException(null, "DATE_LESS_THAN_START_OF_YEAR", mPrint_Issue.TableName, "TRAN_DATE", 0);
                 }
-                if (DateTime.Compare((DateTime)mPrint_Issue.DataTable.Rows[0]["tran_date"], (DateTime)(GARRERIAMain.DayEndOfCurrentYear)) > 0)
+                if (DateTime.Compare((DateTime)mPrint_Issue.DataTable.Rows[0]["tran_date"], GARRERIAMain.DayEndOfCurrentYear) > 0)
                 {
                     throw new GARRERIAException(null, "DATE_GREATER_THAN_END_OF_YEAR", mPrint_Issue.TableName, "TRAN_DATE", 0);
                 }
@@ -1574,14 +1574,14 @@ namespace GARRERIA.AccBusiness.Prints
                     // When the start is aligned to a batch boundary, QUANTITY is the number of
                     // whole or partial batches. For example, 120 serials with a batch of 50 give
                     // ceiling(2.4) = 3.
-                    row["QUANTITY"] = Math.Ceiling(((decimal)(Convert.ToDecimal(row["SERI_QUANTITY"]))) / ((decimal)(batch_quantity)));
+                    row["QUANTITY"] = Math.Ceiling(Convert.ToDecimal(row["SERI_QUANTITY"]) / batch_quantity);
                 }
                 else
                 {
                     // With a batch of 50, SERI_START 21 and SERI_QUANTITY 120, the first partial
                     // batch covers 50 - 20 = 30 serials. The result is ceiling((120 - 30) / 50) +
                     // 1 = 3 batches: 21-50, 51-100 and 101-140.
-                    row["QUANTITY"] = Math.Ceiling((Convert.ToDecimal(row["SERI_QUANTITY"]) - (decimal)(batch_quantity - (seri_start - 1) % batch_quantity)) / ((decimal)(batch_quantity))) + 1;
+                    row["QUANTITY"] = Math.Ceiling((Convert.ToDecimal(row["SERI_QUANTITY"]) - (batch_quantity - (seri_start - 1) % batch_quantity)) / batch_quantity) + 1;
                 }
                 // QUANTITY feeds the transaction formulas, so dependent fields such as AMOUNT are
                 // recalculated after it changes.
@@ -1615,11 +1615,11 @@ namespace GARRERIA.AccBusiness.Prints
                 row["SERI_END"] = seri_start + Convert.ToInt32(row["SERI_QUANTITY"]) - 1;
                 if ((seri_start - 1) % batch_quantity == 0)
                 {
-                    row["QUANTITY"] = Math.Ceiling(((decimal)(Convert.ToDecimal(row["SERI_QUANTITY"]))) / ((decimal)(batch_quantity)));
+                    row["QUANTITY"] = Math.Ceiling(Convert.ToDecimal(row["SERI_QUANTITY"]) / batch_quantity);
                 }
                 else
                 {
-                    row["QUANTITY"] = Math.Ceiling((Convert.ToDecimal(row["SERI_QUANTITY"]) - (decimal)(batch_quantity - (seri_start - 1) % batch_quantity)) / ((decimal)(batch_quantity))) + 1;
+                    row["QUANTITY"] = Math.Ceiling((Convert.ToDecimal(row["SERI_QUANTITY"]) - (batch_quantity - (seri_start - 1) % batch_quantity)) / batch_quantity) + 1;
                 }
                 ColumnValueChanged(row, "QUANTITY");
             }
@@ -1632,11 +1632,11 @@ namespace GARRERIA.AccBusiness.Prints
                 row["SERI_END"] = seri_start + Convert.ToInt32(row["SERI_QUANTITY"]) - 1;
                 if ((seri_start - 1) % batch_quantity == 0)
                 {
-                    row["QUANTITY"] = Math.Ceiling(((decimal)(Convert.ToDecimal(row["SERI_QUANTITY"]))) / ((decimal)(batch_quantity)));
+                    row["QUANTITY"] = Math.Ceiling(Convert.ToDecimal(row["SERI_QUANTITY"]) / batch_quantity);
                 }
                 else
                 {
-                    row["QUANTITY"] = Math.Ceiling((Convert.ToDecimal(row["SERI_QUANTITY"]) - (decimal)(batch_quantity - (seri_start - 1) % batch_quantity)) / ((decimal)(batch_quantity))) + 1;
+                    row["QUANTITY"] = Math.Ceiling((Convert.ToDecimal(row["SERI_QUANTITY"]) - (batch_quantity - (seri_start - 1) % batch_quantity)) / batch_quantity) + 1;
                 }
                 ColumnValueChanged(row, "QUANTITY");
             }
@@ -1697,7 +1697,7 @@ namespace GARRERIA.AccBusiness.Prints
                     if (leftQuantity == Convert.ToInt32(drv_row["QUANTITY"]))
                     {
                         CreateCOGRow(dtb, row["pr_key"], (DateTime)drv_row["RECEIPT_DATE"],
-                                (decimal)leftQuantity,
+                                leftQuantity,
                                 Convert.ToDecimal(drv_row["UNIT_PRICE"]),
                                 Convert.ToDecimal(drv_row["AMOUNT"]));
 
@@ -1714,13 +1714,13 @@ namespace GARRERIA.AccBusiness.Prints
                     if (leftQuantity < Convert.ToInt32(drv_row["QUANTITY"]))
                     {
                         CreateCOGRow(dtb, row["pr_key"], (DateTime)drv_row["RECEIPT_DATE"],
-                                (decimal)leftQuantity,
+                                leftQuantity,
                                 Convert.ToDecimal(drv_row["UNIT_PRICE"]),
-                            Functions.Round(Convert.ToDecimal(drv_row["UNIT_PRICE"]) * (decimal)(leftQuantity), roundNumber)
+                            Functions.Round(Convert.ToDecimal(drv_row["UNIT_PRICE"]) * leftQuantity, roundNumber)
                             );
 
                         drv_row["QUANTITY"] = Convert.ToInt32(drv_row["QUANTITY"]) - leftQuantity;
-                        drv_row["AMOUNT"] = (decimal)drv_row["AMOUNT"] - Functions.Round(Convert.ToDecimal(drv_row["UNIT_PRICE"]) * (decimal)(leftQuantity), roundNumber);
+                        drv_row["AMOUNT"] = (decimal)drv_row["AMOUNT"] - Functions.Round(Convert.ToDecimal(drv_row["UNIT_PRICE"]) * leftQuantity, roundNumber);
                         drv_row.EndEdit();
                         leftQuantity = 0;
                         break;
@@ -1730,7 +1730,7 @@ namespace GARRERIA.AccBusiness.Prints
                     // amount, and the rest is carried on to the next lot. For example, needing 5
                     // against lots of 3 and 4 takes all 3, then 2 of the 4.
                     CreateCOGRow(dtb, row["pr_key"], (DateTime)drv_row["RECEIPT_DATE"],
-                            (decimal)Convert.ToInt32(drv_row["QUANTITY"]),
+                            Convert.ToInt32(drv_row["QUANTITY"]),
                             Convert.ToDecimal(drv_row["UNIT_PRICE"]),
                             Convert.ToDecimal(drv_row["AMOUNT"]));
 
@@ -1747,7 +1747,7 @@ namespace GARRERIA.AccBusiness.Prints
             if (leftQuantity > 0)
             {
                 CreateCOGRow(dtb, row["pr_key"], GARRERIAMain.DayStartOfFirstYear,
-                        (decimal)leftQuantity, (decimal)0, (decimal)0);
+                        leftQuantity, 0, 0);
                 leftQuantity = 0;
             }
 

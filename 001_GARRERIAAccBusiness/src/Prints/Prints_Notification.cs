@@ -99,7 +99,7 @@ namespace GARRERIA.AccBusiness.Prints
                 if (row.RowState != DataRowState.Deleted)
                 {
                     // 1: Đơn vị không tồn tại                    
-                    if ((!(DataSet.Tables["DM_ORGANIZATION"].Rows.Find(row["ORGANIZATION_ID"]) is DataRow)) && (bool)GARRERIAMain.IsMultiOrganization)
+                    if ((!(DataSet.Tables["DM_ORGANIZATION"].Rows.Find(row["ORGANIZATION_ID"]) is DataRow)) && GARRERIAMain.IsMultiOrganization)
                     {
                         // Rows.Find looks the organization up by the DM_ORGANIZATION primary key,
                         // which that table must have. The lookup only counts when

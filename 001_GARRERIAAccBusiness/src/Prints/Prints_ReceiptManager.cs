@@ -886,8 +886,8 @@ namespace GARRERIA.AccBusiness.Prints
                         {
                             if (prints != null)
                             {
-                                printsManager.CheckResultStatus(prints, (int)rowDetail["SERI_START"], (DbTransaction)null);
-                                printsManager.CheckResultStatus(prints, (int)rowDetail["SERI_END"], (DbTransaction)null);
+                                printsManager.CheckResultStatus(prints, (int)rowDetail["SERI_START"], null);
+                                printsManager.CheckResultStatus(prints, (int)rowDetail["SERI_END"], null);
                             }
                         }
                     }

@@ -259,12 +259,12 @@ namespace GARRERIA.AccBusiness.Purchase
                 //Kiem tra du lieu danh muc hop le
                 if ((Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("FORCE_WH_UNIT_CONVERSION"))
                 {
-                    if ((decimal)row["QUANTITY"] != (decimal)0 && (decimal)row["QUANTITY_WH"] == (decimal)0)
+                    if ((decimal)row["QUANTITY"] != 0 && (decimal)row["QUANTITY_WH"] == 0)
                     {
                         throw new GARRERIAException(null, "MSG_INVALID_QUANTITY_WH", this.TableName, "QUANTITY_WH", i);
                     }
 
-                    if ((decimal)row["QUANTITY"] == (decimal)0 && (decimal)row["QUANTITY_WH"] != (decimal)0)
+                    if ((decimal)row["QUANTITY"] == 0 && (decimal)row["QUANTITY_WH"] != 0)
                     {
                         throw new GARRERIAException(null, "MSG_INVALID_QUANTITY_WH", this.TableName, "QUANTITY_WH", i);
                     }

@@ -335,7 +335,7 @@ namespace GARRERIA.AccBusiness.Sale
                         {
                             if (obj != DBNull.Value)
                             {
-                                throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", interest.TableName, "TRAN_NO", 0, ":" + (string)row["tran_no"].ToString().Trim());
+                                throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", interest.TableName, "TRAN_NO", 0, ":" + row["tran_no"].ToString().Trim());
                             }
                         }
                     }

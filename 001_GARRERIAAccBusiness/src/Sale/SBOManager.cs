@@ -484,7 +484,7 @@ namespace GARRERIA.AccBusiness.Sale
 					// Home amounts are rounded to the home decimal places, then the _EXTRA amount
 					// is derived from the _ORIG and home values at EXCHANGE_RATE_EXTRA. The _ORIG
 					// column must already hold its value when this runs.
-					row[fieldname] = Functions.Round((decimal)value, (int)GARRERIAMain.TPSTVND);
+					row[fieldname] = Functions.Round((decimal)value, GARRERIAMain.TPSTVND);
 					
 					row[fieldname + "_EXTRA"]
 						= Functions.GetAmountExtra(
@@ -559,7 +559,7 @@ namespace GARRERIA.AccBusiness.Sale
 						continue;
 					}
 					// ItemArray[0] is FIELD_ID, the first column loaded for the calculation table.
-					tickedItem.Add(((DataRow) drw.Row).ItemArray[0].ToString().Trim()); //16842
+					tickedItem.Add(drw.Row.ItemArray[0].ToString().Trim()); //16842
 					// The formula becomes a DataColumn expression: dots around field names are
 					// dropped, ":" stands for a decimal point, and "SYSTEM.INT32" is put back to
 					// the casing Convert() expects. A stored formula must therefore never use "."
@@ -569,7 +569,7 @@ namespace GARRERIA.AccBusiness.Sale
 					// Only one temporary "CALCULATION" column may exist at a time, so it is
 					// removed again before the next formula adds its own.
 					sbo_detail.DataTable.Columns.Add(column); //16842
-					SetFieldValue(row, ((DataRow) drw.Row).ItemArray[0].ToString().Trim(), row["CALCULATION"]);	
+					SetFieldValue(row, drw.Row.ItemArray[0].ToString().Trim(), row["CALCULATION"]);	
 					// EndEdit commits the value before the temporary column is removed and the
 					// next formula reads the row.
 					row.EndEdit();							 //13482
@@ -602,11 +602,11 @@ namespace GARRERIA.AccBusiness.Sale
 					{
 						continue;
 					}
-					tickedItem.Add(((DataRow) drw.Row).ItemArray[0].ToString().Trim()); //16842
+					tickedItem.Add(drw.Row.ItemArray[0].ToString().Trim()); //16842
 					DataColumn column = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), 
 						drw["FORMULA"].ToString().Replace(".",string.Empty).Replace(":",".").Replace("SYSTEM.INT32", "System.Int32"));
 					sbo_detail.DataTable.Columns.Add(column); //16842
-					SetFieldValue(row, ((DataRow) drw.Row).ItemArray[0].ToString().Trim(), row["CALCULATION"]);	
+					SetFieldValue(row, drw.Row.ItemArray[0].ToString().Trim(), row["CALCULATION"]);	
 					row.EndEdit();							 //13482
 					sbo_detail.DataTable.Columns.Remove(column);  //16842
 				}
@@ -645,7 +645,7 @@ namespace GARRERIA.AccBusiness.Sale
 				DataView dv = new DataView(GetDm("SYS_TRAN_CALCULATION_ORIG"), "FORMULA LIKE '*." + fieldName.ToUpper().Trim() + ".*'", "", DataViewRowState.CurrentRows);
 				foreach (DataRowView drw in dv)
 				{
-					tickedItem.Add(((DataRow) drw.Row).ItemArray[0].ToString().Trim());
+					tickedItem.Add(drw.Row.ItemArray[0].ToString().Trim());
 					DataColumn column = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), 
 						drw["FORMULA"].ToString().Replace(".",string.Empty).Replace(":",".").Replace("SYSTEM.INT32", "System.Int32"));
 					sbo_detail.DataTable.Columns.Add(column);
@@ -655,7 +655,7 @@ namespace GARRERIA.AccBusiness.Sale
 					{
 						if (r.RowState != DataRowState.Deleted)
 						{
-							SetFieldValue(r,((DataRow) drw.Row).ItemArray[0].ToString().Trim(), r["CALCULATION"]);	
+							SetFieldValue(r, drw.Row.ItemArray[0].ToString().Trim(), r["CALCULATION"]);	
 							r.EndEdit();							 
 						}
 					}
@@ -680,7 +680,7 @@ namespace GARRERIA.AccBusiness.Sale
 				DataView dv = new DataView(GetDm("SYS_TRAN_CALCULATION"), "FORMULA LIKE '*." + fieldName.ToUpper().Trim() + ".*'", "", DataViewRowState.CurrentRows);
 				foreach (DataRowView drw in dv)
 				{
-					tickedItem.Add(((DataRow) drw.Row).ItemArray[0].ToString().Trim());
+					tickedItem.Add(drw.Row.ItemArray[0].ToString().Trim());
 
 					DataColumn column = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), 
 						drw["FORMULA"].ToString().Replace(".",string.Empty).Replace(":",".").Replace("SYSTEM.INT32", "System.Int32"));
@@ -689,7 +689,7 @@ namespace GARRERIA.AccBusiness.Sale
 					{
 						if (r.RowState != DataRowState.Deleted)
 						{
-							SetFieldValue(r, ((DataRow) drw.Row).ItemArray[0].ToString().Trim(), r["CALCULATION"]);	
+							SetFieldValue(r, drw.Row.ItemArray[0].ToString().Trim(), r["CALCULATION"]);	
 							r.EndEdit();	
 						}
 					}
@@ -1099,15 +1099,15 @@ namespace GARRERIA.AccBusiness.Sale
 				//Vi đây là qui đổi khi chưa được discount
 				// Do đó khi chưa có discount tác động thì chưa tính discount vào nội tệ
 				// Mà discount chỉ tính sau khi discount.
-				if (drw["FIELD_ID"].ToString()=="DISCOUNT_AMOUNT" && (decimal) row["discount_rate"] == (decimal) 0)
+				if (drw["FIELD_ID"].ToString()=="DISCOUNT_AMOUNT" && (decimal) row["discount_rate"] == 0)
 				{
 					continue;
 				}
-				tickedItem.Add(((DataRow) drw.Row).ItemArray[0].ToString().Trim()); 
+				tickedItem.Add(drw.Row.ItemArray[0].ToString().Trim()); 
 				DataColumn column = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), 
 					drw["FORMULA"].ToString().Replace(".",string.Empty).Replace(":",".").Replace("SYSTEM.INT32", "System.Int32"));
 				sbo_detail.DataTable.Columns.Add(column); 
-				SetFieldValue(row, ((DataRow) drw.Row).ItemArray[0].ToString().Trim(), row["CALCULATION"]);	
+				SetFieldValue(row, drw.Row.ItemArray[0].ToString().Trim(), row["CALCULATION"]);	
 				row.EndEdit();							
 				sbo_detail.DataTable.Columns.Remove(column);  
 			}
@@ -1130,7 +1130,7 @@ namespace GARRERIA.AccBusiness.Sale
 			DataView dv = new DataView(GetDm("SYS_TRAN_CALCULATION"), "FORMULA LIKE '*." + fieldName.ToUpper().Trim() + ".*'", "", DataViewRowState.CurrentRows);
 			foreach (DataRowView drw in dv)
 			{
-				tickedItem.Add(((DataRow) drw.Row).ItemArray[0].ToString().Trim()); 
+				tickedItem.Add(drw.Row.ItemArray[0].ToString().Trim()); 
 				DataColumn column = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), 
 					drw["FORMULA"].ToString().Replace(".",string.Empty).Replace(":",".").Replace("SYSTEM.INT32", "System.Int32"));
 				sbo_detail.DataTable.Columns.Add(column); 
@@ -1138,7 +1138,7 @@ namespace GARRERIA.AccBusiness.Sale
 				{
 					if (r.RowState != DataRowState.Deleted)
 					{
-						SetFieldValue(r, ((DataRow) drw.Row).ItemArray[0].ToString().Trim(), r["CALCULATION"]);	
+						SetFieldValue(r, drw.Row.ItemArray[0].ToString().Trim(), r["CALCULATION"]);	
 						r.EndEdit();							 
 					}
 				}

@@ -104,7 +104,7 @@ namespace GARRERIA.AccBusiness.Sale
 
                     // A line whose operation is not found in DM_ITEM_OP falls to the else branch
                     // below. It is still copied when quantity remains.
-                    DataRow dr_opid = (DataRow)GetDm("DM_ITEM_OP").Rows.Find(drDetail["ITEM_OP_ID"]);
+                    DataRow dr_opid = GetDm("DM_ITEM_OP").Rows.Find(drDetail["ITEM_OP_ID"]);
 
                     if (dr_opid != null)
                     {

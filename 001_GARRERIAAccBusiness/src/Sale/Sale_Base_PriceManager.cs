@@ -189,7 +189,7 @@ namespace GARRERIA.AccBusiness.Sale
             // valid is logged as a delete using its Original values.
             if (sale_base_price.DataTable.Rows.Count > 0)
             {
-                DataRow dr = (DataRow)sale_base_price.DataTable.Rows[0];
+                DataRow dr = sale_base_price.DataTable.Rows[0];
                 if (sale_base_price.IsValidRow(dr))//truong hop row bthuong
                 {
                     //transaction where id = 'new': add

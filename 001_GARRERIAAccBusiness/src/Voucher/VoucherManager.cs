@@ -2489,9 +2489,9 @@ namespace GARRERIA.AccBusiness.Voucher {
 
             this.InsertConfigValue("DRAFT_STATUS_ON_NEW", DataType.BOOLEAN, (Boolean)this.GARRERIAMain.SystemVars.GetSystemVar("DRAFT_STATUS_ON_NEW"));
             this.InsertConfigValue("FUTURE_DAYS_ALLOW", DataType.INT, 0);
-            this.InsertConfigValue("SHOW_CURRENT_BALANCE", DataType.BOOLEAN, (Boolean)false);
-            this.InsertConfigValue("SHOW_CURRENT_BALANCE_HEADER", DataType.BOOLEAN, (Boolean)false);
-            this.InsertConfigValue("ALLOW_CHANGE_AFTER_PAYMENT", DataType.BOOLEAN, (Boolean)false);
+            this.InsertConfigValue("SHOW_CURRENT_BALANCE", DataType.BOOLEAN, false);
+            this.InsertConfigValue("SHOW_CURRENT_BALANCE_HEADER", DataType.BOOLEAN, false);
+            this.InsertConfigValue("ALLOW_CHANGE_AFTER_PAYMENT", DataType.BOOLEAN, false);
         }
 
         #endregion Configs

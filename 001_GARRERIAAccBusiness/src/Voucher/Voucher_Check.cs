@@ -258,13 +258,13 @@ namespace GARRERIA.AccBusiness.Voucher
                         // The short cast needs IS_CLEAR to hold a short value; a DBNull or another
                         // type throws here. A ticked row not yet linked to this voucher is stamped
                         // with its key.
-                        if (((short)row["IS_CLEAR"] == (short)1) && ((Guid)row["FR_KEY_CLEARING"] != Fr_key))
+                        if (((short)row["IS_CLEAR"] == 1) && ((Guid)row["FR_KEY_CLEARING"] != Fr_key))
                         {
                             row["FR_KEY_CLEARING"] = Fr_key;
 
                             row.EndEdit();
                         }
-                        else if ((short)row["IS_CLEAR"] != (short)1)
+                        else if ((short)row["IS_CLEAR"] != 1)
                         {
                             if ((Guid)row["FR_KEY_CLEARING"] != Guid.Empty)
                             {

@@ -1572,13 +1572,13 @@ namespace GARRERIA.AccBusiness.Voucher
                     {
                         if (((decimal)theRow["AMOUNT"]) != ((decimal)theRow["GOODS_AMOUNT"] + (decimal)theRow["VAT_TAX_AMOUNT"]))
                         {
-                            GARRERIAException theGARRERIAException = new GARRERIAException((Exception)null, "MSG_INVALID_PAYMENT_AMOUNT", TableName, "AMOUNT", theCounter);
+                            GARRERIAException theGARRERIAException = new GARRERIAException(null, "MSG_INVALID_PAYMENT_AMOUNT", TableName, "AMOUNT", theCounter);
                             throw theGARRERIAException;
                         }
 
                         if (((decimal)theRow["AMOUNT_ORIG"]) != ((decimal)theRow["GOODS_AMOUNT_ORIG"] + (decimal)theRow["VAT_TAX_AMOUNT_ORIG"]))
                         {
-                            GARRERIAException theGARRERIAException = new GARRERIAException((Exception)null, "MSG_INVALID_PAYMENT_AMOUNT_ORIG", TableName, "AMOUNT_ORIG", theCounter);
+                            GARRERIAException theGARRERIAException = new GARRERIAException(null, "MSG_INVALID_PAYMENT_AMOUNT_ORIG", TableName, "AMOUNT_ORIG", theCounter);
                             throw theGARRERIAException;
                         }
                     }

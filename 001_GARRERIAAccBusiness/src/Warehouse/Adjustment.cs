@@ -249,7 +249,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                                 if ((decimal)dr["DIFF_QUANTITY"] >= 0)
                                 {
                                     warehouseObject.Quantity = (decimal)dr["DIFF_QUANTITY"];
-                                    warehouseObject.Quantity_Extra = (decimal)0;
+                                    warehouseObject.Quantity_Extra = 0;
                                     warehouseObject.Unit_Price = (decimal)dr["BOOK_UNIT_PRICE"];
                                     warehouseObject.Amount = (decimal)dr["DIFF_AMOUNT"];
                                     warehouseObject.Amount_Extra = (decimal)dr["DIFF_AMOUNT_EXTRA"];
@@ -263,7 +263,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                                 else
                                 {
                                     warehouseObject.Quantity = (decimal)dr["DIFF_QUANTITY"] * -1;
-                                    warehouseObject.Quantity_Extra = (decimal)0;
+                                    warehouseObject.Quantity_Extra = 0;
                                     warehouseObject.Unit_Price = (decimal)dr["BOOK_UNIT_PRICE"];
                                     warehouseObject.Amount = (decimal)dr["DIFF_AMOUNT"] * -1;
                                     warehouseObject.Amount_Extra = (decimal)dr["DIFF_AMOUNT_EXTRA"] * -1;

@@ -135,7 +135,7 @@ namespace GARRERIA.AccBusiness.Warehouse
 
             // The system variable holds the receipt transaction ids; PopulateString turns them
             // into the IN list used below.
-            string receive = ((object)mGARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_APPLIED")).ToString();
+            string receive = mGARRERIAMain.SystemVars.GetSystemVar("RECEIVE_TRAN_ID_APPLIED").ToString();
 
             //get ledger
             mGARRERIAMain.DbMain.LoadDataSet(mGARRERIAMain.DbMain.GetSqlStringCommand(
