@@ -151,7 +151,7 @@ namespace GARRERIA.AccUI.Asset
 			string fieldname = grid.CurrentColumnName.ToUpper();
 			// The current cell value must be non-null here, or ToString throws before any footer
 			// is set.
-			string cellvalue = ((object)grid.CurrentCellValue).ToString();
+			string cellvalue = grid.CurrentCellValue.ToString();
 			switch (fieldname)
 			{
 				case "FA_SOURCE_ID":

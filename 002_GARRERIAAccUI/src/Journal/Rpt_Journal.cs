@@ -27,7 +27,7 @@ namespace GARRERIA.AccUI.Journal
 			InitializeComponent();
 		}
         public Rpt_Journal(GARRERIAMain ftsmain, JournalManager manager, string filename, int numberblank)
-            : base(ftsmain, manager,null, ((GARRERIA.Base.Classes.ObjectBase)manager.ObjectList[1]).TableName, filename, numberblank)
+            : base(ftsmain, manager,null, manager.ObjectList[1].TableName, filename, numberblank)
 		{
 			//
 			// Required for Designer support
@@ -40,7 +40,7 @@ namespace GARRERIA.AccUI.Journal
         }
         #region Property
         public Rpt_Journal(GARRERIAMain ftsmain, JournalManager manager, string filename, int numberblank,string pr_detail_name,string bank_account,string bank_name,string bank_branch)
-            : base(ftsmain, manager,null, ((GARRERIA.Base.Classes.ObjectBase)manager.ObjectList[1]).TableName, filename, numberblank)
+            : base(ftsmain, manager,null, manager.ObjectList[1].TableName, filename, numberblank)
         {
             //
             // Required for Designer support
@@ -126,24 +126,24 @@ namespace GARRERIA.AccUI.Journal
                 case "ORGANIZATION_ID":
                     // Header values come from the first row of the master object; an empty master
                     // table throws here and in the other header cases.
-                    return ((GARRERIA.Base.Classes.ObjectBase)manager.ObjectList[0]).DataTable.Rows[0]["ORGANIZATION_ID"].ToString();
+                    return manager.ObjectList[0].DataTable.Rows[0]["ORGANIZATION_ID"].ToString();
                 case "TRAN_NO":
-                    return ((GARRERIA.Base.Classes.ObjectBase)manager.ObjectList[0]).DataTable.Rows[0]["TRAN_NO"].ToString();
+                    return manager.ObjectList[0].DataTable.Rows[0]["TRAN_NO"].ToString();
                 case "REFERENCE_NO":
-                    return ((GARRERIA.Base.Classes.ObjectBase)manager.ObjectList[0]).DataTable.Rows[0]["REFERENCE_NO"].ToString();
+                    return manager.ObjectList[0].DataTable.Rows[0]["REFERENCE_NO"].ToString();
                 case "TRAN_DATE":
                     // TRAN_DATE must be a non-null DateTime, or the cast throws.
-                    return Functions.ConvertDateToString((DateTime)((ManagerBase)manager).ObjectList[0].DataTable.Rows[0]["TRAN_DATE"]);
+                    return Functions.ConvertDateToString((DateTime)manager.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"]);
                 case "STRING_TRAN_DATE":
-                    DateTime tran_date_c = (DateTime)((ManagerBase)manager).ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
+                    DateTime tran_date_c = (DateTime)manager.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
                     // Builds a label-based date from localized messages, with day and month padded
                     // to two digits, e.g. 5 March 2024 gives "<MSG_DAY> 05 <MSG_MONTH> 03
                     // <MSG_YEAR> 2024".
                     return this.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + tran_date_c.Day.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + tran_date_c.Month.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + tran_date_c.Year.ToString();
                 case "COMMENTS":
-                    return ((GARRERIA.Base.Classes.ObjectBase)manager.ObjectList[0]).DataTable.Rows[0]["COMMENTS"].ToString();
+                    return manager.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
                 case "CURRENCY_ID":
-                    return ((GARRERIA.Base.Classes.ObjectBase)manager.ObjectList[0]).DataTable.Rows[0]["CURRENCY_ID"].ToString();
+                    return manager.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString();
                 case "EXCHANGE_RATE":
                     // Starts at 0, so with no detail rows, or only non-positive rates, the printed
                     // rate is 0. Each EXCHANGE_RATE must be a non-null decimal or the cast throws.
@@ -151,7 +151,7 @@ namespace GARRERIA.AccUI.Journal
                     i = 0;
                     // Takes the highest rate across detail lines, e.g. rates 1, 23000 and 22500
                     // print 23000.
-                    foreach (DataRow dr in ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).DataTable.Rows)
+                    foreach (DataRow dr in ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).DataTable.Rows)
                     {
                         if (i < (decimal)dr["EXCHANGE_RATE"])
                         {
@@ -160,45 +160,45 @@ namespace GARRERIA.AccUI.Journal
                     }
                     return ConvertToString(i);
                 case "AMOUNT_DEBIT":
-                    decimal amountdebit = ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_DEBIT");
+                    decimal amountdebit = ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_DEBIT");
                     return ConvertToString(amountdebit);
                 case "AMOUNT_DEBIT_ORIG":
-                    decimal amountdebit_orig = ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_DEBIT_ORIG");
+                    decimal amountdebit_orig = ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_DEBIT_ORIG");
                     return ConvertToString(amountdebit_orig);
                 case "AMOUNT_DEBIT_EXTRA":
-                    decimal amountdebit_extra = ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_DEBIT_EXTRA");
+                    decimal amountdebit_extra = ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_DEBIT_EXTRA");
                     return ConvertToString(amountdebit_extra);
                 case "AMOUNT_CREDIT":
-                    decimal amountCredit = ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_CREDIT");
+                    decimal amountCredit = ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_CREDIT");
                     return ConvertToString(amountCredit);
                 case "AMOUNT_CREDIT_ORIG":
-                    decimal amount_CreditOrg = ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_CREDIT_ORIG");
+                    decimal amount_CreditOrg = ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_CREDIT_ORIG");
                     return ConvertToString(amount_CreditOrg);
                 case "AMOUNT_CREDIT_EXTRA":
-                    decimal amount_CreditExtra = ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_CREDIT_EXTRA");
+                    decimal amount_CreditExtra = ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_CREDIT_EXTRA");
                     return ConvertToString(amount_CreditExtra);
                 case "STRING_AMOUNT_DEBIT":
-                    decimal amountDebit = ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_DEBIT");
+                    decimal amountDebit = ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_DEBIT");
                     // Base-currency totals are spelled out with the main currency and
                     // DECIMAL_AMOUNT.
                     return new GARRERIAReadNumberVN().DocRenbevan(amountDebit, this.GARRERIAMain.MainCurrency, numberdecimal);
                 case "STRING_AMOUNT_DEBIT_ORIG":
-                    decimal amountDebit_orig = ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_DEBIT_ORIG");
+                    decimal amountDebit_orig = ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_DEBIT_ORIG");
                     // Original totals use the voucher's own CURRENCY_ID with DECIMAL_AMOUNT_ORIG.
                     return new GARRERIAReadNumberVN().DocRenbevan(amountDebit_orig, manager.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), numberdecimal_orig);
                 case "STRING_AMOUNT_DEBIT_EXTRA":
-                    decimal amountDebit_extra = ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_DEBIT_EXTRA");
+                    decimal amountDebit_extra = ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_DEBIT_EXTRA");
                     // Secondary totals use SecondCurrency but share DECIMAL_AMOUNT_ORIG with the
                     // original amounts.
                     return new GARRERIAReadNumberVN().DocRenbevan(amountDebit_extra, this.GARRERIAMain.SecondCurrency, numberdecimal_orig);
                 case "STRING_AMOUNT_CREDIT":
-                    decimal amountCredit_string = ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_CREDIT");
+                    decimal amountCredit_string = ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_CREDIT");
                     return new GARRERIAReadNumberVN().DocRenbevan(amountCredit_string, this.GARRERIAMain.MainCurrency, numberdecimal);
                 case "STRING_AMOUNT_CREDIT_ORIG":
-                    decimal amount_Creditorg_string = ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_CREDIT_ORIG");
+                    decimal amount_Creditorg_string = ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_CREDIT_ORIG");
                     return new GARRERIAReadNumberVN().DocRenbevan(amount_Creditorg_string, manager.ObjectList[0].DataTable.Rows[0]["CURRENCY_ID"].ToString(), numberdecimal_orig);
                 case "STRING_AMOUNT_CREDIT_EXTRA":
-                    decimal amount_Credit_extra = ((GARRERIA.Base.Classes.ObjectBase)(GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_CREDIT_EXTRA");
+                    decimal amount_Credit_extra = ((GARRERIA.AccBusiness.Journal.Journal_Detail)(object)manager.ObjectList[1]).SumColumn("AMOUNT_CREDIT_EXTRA");
                     return new GARRERIAReadNumberVN().DocRenbevan(amount_Credit_extra, this.GARRERIAMain.SecondCurrency, numberdecimal_orig);
                 // Unknown parameter names print as an empty string instead of failing.
                 default:

@@ -32,7 +32,7 @@ namespace GARRERIA.AccUI.Ledger
         }
 
         public FrmLedger_Push_Listing(GARRERIAMain ftsmain)
-            : base(ftsmain, (ManagerBase)null, string.Empty, string.Empty, false)
+            : base(ftsmain, null, string.Empty, string.Empty, false)
         {
             InitializeComponent();
 

@@ -452,7 +452,7 @@ namespace GARRERIA.AccUI.Prints
         {
             try
             {
-                DataRow rw = (DataRow)gr.ViewGrid.GetDataRow(nrow);
+                DataRow rw = gr.ViewGrid.GetDataRow(nrow);
 
                 switch (ncol.FieldName.ToUpper())
                 {
@@ -516,7 +516,7 @@ namespace GARRERIA.AccUI.Prints
                     this.BindingContext[this.ObjectManager.DataSet, this.ObjectManager.ObjectList[0].TableName].EndCurrentEdit();
                     this.mPrints_NotificationManager.EndEdit();
 
-                    DataRow rw = (DataRow)gridview.GetDataRow(nrow);
+                    DataRow rw = gridview.GetDataRow(nrow);
 
                     switch (col.FieldName.ToUpper())
                     {

@@ -699,7 +699,7 @@ namespace GARRERIA.AccUI.Prints
                     // The record count picks both the numbering offset and the output file. Only
                     // 100, 500, 1000, 2000, 3000, 5000, 8000 and 10000 set them; any other count
                     // leaves begin and filename empty.
-                    int num = (int)Convert.ToInt16(this.txtNumber_Record.NumericTextBox.EditValue);
+                    int num = Convert.ToInt16(this.txtNumber_Record.NumericTextBox.EditValue);
                     int soluong = 50;
                     int loop = num / soluong;
                     string begin = string.Empty;

@@ -758,19 +758,19 @@ namespace GARRERIA.AccUI.Prints
                         // For a negative total the words begin with "Âm" from the number reader.
                         // It is swapped for the decrease wording so the total reads as an
                         // adjustment, not as a negative amount.
-                        totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
+                        totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
                     }
                     else
                     {
-                        totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                        totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
                     if (totalamountgas < 0)
                     {
-                        totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
+                        totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"))).Replace("Âm", "Điều chỉnh giảm");
                     }
                     else
                     {
-                        totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                        totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                     }
 
                 }
@@ -783,8 +783,8 @@ namespace GARRERIA.AccUI.Prints
                     totalmoney = Math.Round(SumColumn(dt3, "TOTAL_AMOUNT"), 0);
                     totalvatamount = Math.Round(SumGas(dt3, "VAT_TAX_AMOUNT", voucherManaer, GARRERIAMain), 0);
                     discountvatamount = Math.Round(SumColumn(dt3, "DISCOUNT_AMOUNT"), 0);
-                    totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
-                    totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                    totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                    totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
 
                 }
 
@@ -822,13 +822,13 @@ namespace GARRERIA.AccUI.Prints
                         }
                         if (SumColumn(dt3, "TOTAL_AMOUNT") < 0 && vatadjusttable.Rows.Count == 0)
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         // totalamountgas was already made positive just above, so this condition
                         // can only hold when the earlier flip did not apply.
                         if (totalamountgas < 0 && vatadjusttable.Rows.Count == 0)
                         {
-                            totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                            totalgasstring = new GARRERIAReadNumberVN().DocRenbevan(totalamountgas * -1, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
 
                         if (rptreference.Tables["TBL_CHECK"].Rows[0]["ITEM_OP_ID"].ToString() == "11180101" && Convert.ToDecimal(rptreference.Tables["TBL_CHECK"].Rows[0]["AMOUNT"]) < 0 && vatadjusttable.Rows.Count == 0)
@@ -1837,11 +1837,11 @@ namespace GARRERIA.AccUI.Prints
                         }
                         if (SumColumn(dt2, "TOTAL_AMOUNT") < 0)
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         else
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         
                     }
@@ -1889,11 +1889,11 @@ namespace GARRERIA.AccUI.Prints
                         }
                         if (SumColumn(dt3, "TOTAL_AMOUNT") < 0)
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         else
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         
                     }
@@ -2518,11 +2518,11 @@ namespace GARRERIA.AccUI.Prints
                         }
                         if (SumColumn(dt2, "TOTAL_AMOUNT") < 0)
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         else
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt2, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
 
                     }
@@ -2570,11 +2570,11 @@ namespace GARRERIA.AccUI.Prints
                         }
                         if (SumColumn(dt3, "TOTAL_AMOUNT") < 0)
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT") * -1, GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
                         else
                         {
-                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, (int)Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
+                            totalstring = new GARRERIAReadNumberVN().DocRenbevan(SumColumn(dt3, "TOTAL_AMOUNT"), GARRERIAMain.MainCurrency, Convert.ToUInt16(GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT")));
                         }
 
                     }

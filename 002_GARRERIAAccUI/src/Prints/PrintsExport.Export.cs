@@ -941,15 +941,15 @@ namespace GARRERIA.AccUI.Prints
                 // type gets "2.0.0".
                 if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU1)
                 {
-                    tTChung.PBan = ((object)GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDGTGT")).ToString();
+                    tTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDGTGT").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU2)
                 {
-                    tTChung.PBan = ((object)GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDBH")).ToString();
+                    tTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_HDBH").ToString();
                 }
                 else if (GetPrintsType(GARRERIAMain, printrow["PRINTS_ID"].ToString(), printrow["PRINTS_SERIE"].ToString()) == TemplatePrints.MAU6)
                 {
-                    tTChung.PBan = ((object)GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_PXK")).ToString();
+                    tTChung.PBan = GARRERIAMain.SystemVars.GetSystemVar("PBAN_XML_PXK").ToString();
                 }
                 else
                 {
@@ -1533,7 +1533,7 @@ namespace GARRERIA.AccUI.Prints
                 int liColumnCounts = 0;
                 foreach (object objItem in dtrptsale.Rows)
                 {
-                    if (((DataRow)objItem)["ITEM_CLASS_ID"].ToString() != ((object)GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS")).ToString().Trim())
+                    if (((DataRow)objItem)["ITEM_CLASS_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString().Trim())
                     {
                         liColumnCounts += 1;
                     }
@@ -2191,7 +2191,7 @@ namespace GARRERIA.AccUI.Prints
                 int liColumnCounts = 0;
                 foreach (object objItem in dtrptsale.Rows)
                 {
-                    if (((DataRow)objItem)["ITEM_CLASS_ID"].ToString() != ((object)GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS")).ToString().Trim())
+                    if (((DataRow)objItem)["ITEM_CLASS_ID"].ToString() != GARRERIAMain.SystemVars.GetSystemVar("VB_ITEM_CLASS").ToString().Trim())
                     {
                         liColumnCounts += 1;
                     }
@@ -2649,20 +2649,20 @@ namespace GARRERIA.AccUI.Prints
                 #endregion
             }
 
-            string stTokenUrl = ((object)GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL")).ToString();
-            string stSignUrl = ((object)GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL")).ToString();
+            string stTokenUrl = GARRERIAMain.SystemVars.GetSystemVar("TOKEN_URL").ToString();
+            string stSignUrl = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
             string stTT= "1";
             // The signing mode and endpoint follow the XML type: "2" with SIGN_URL for the XMLTT78
             // layout, "1" with SIGN_URL_TT32 for both older layouts.
             if (printrow["XML_TYPE"].ToString() == "XMLTT78")
             {
                 stTT = "2";  
-                stSignUrl = ((object)GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL")).ToString();
+                stSignUrl = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL").ToString();
             }
             else
             {
                 stTT = "1";
-                stSignUrl = ((object)GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL_TT32")).ToString();
+                stSignUrl = GARRERIAMain.SystemVars.GetSystemVar("SIGN_URL_TT32").ToString();
             }
             // Signing comes before uploading. When signing fails the method returns false and
             // nothing is uploaded, but the unsigned file written by CreateXML stays on disk.

@@ -33,10 +33,10 @@ namespace GARRERIA.AccUI.Prints
             string comma = string.Empty;
             // An empty THOUSAND_SYMBOL falls back to "." and an empty DECIMAL_SYMBOL falls back to
             // ",".
-            string nComma = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim() == "" ? "." : ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
+            string nComma = GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim() == "" ? "." : GARRERIAMain.SystemVars.GetSystemVar("THOUSAND_SYMBOL").ToString().Trim();
 
             string point = string.Empty;
-            string nPoint = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim() == "" ? "," : ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
+            string nPoint = GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim() == "" ? "," : GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_SYMBOL").ToString().Trim();
             
             DataSet ds = new DataSet();
 

@@ -416,7 +416,7 @@ namespace GARRERIA.AccUI.Prints
                 if (row3["PR_DETAIL_ID"].ToString() != string.Empty && row3["DESCRIPTION"].ToString() == string.Empty)
                 {
                     // dòng thêm vào ko stt (nếu ko set 0 dòng thêm vào phía trên sẽ bỏ)
-                    CTS.STT = (short)0;
+                    CTS.STT = 0;
                 }
                 else
                 {
@@ -455,7 +455,7 @@ namespace GARRERIA.AccUI.Prints
                 if (row3["PR_DETAIL_ID"].ToString() != string.Empty && row3["DESCRIPTION"].ToString() == string.Empty)
                 {
                     // dòng thêm vào ko stt (nếu ko set 0 dòng thêm vào phía trên sẽ bỏ)
-                    TCGP.STT = (short)0;
+                    TCGP.STT = 0;
                 }
                 else
                 {
@@ -486,7 +486,7 @@ namespace GARRERIA.AccUI.Prints
                 if (row3["PR_DETAIL_ID"].ToString() != string.Empty && row3["DESCRIPTION"].ToString() == string.Empty)
                 {
                     // dòng thêm vào ko stt (nếu ko set 0 dòng thêm vào phía trên sẽ bỏ)
-                    TCTN.STT = (short)0;
+                    TCTN.STT = 0;
                 }
                 else
                 {
@@ -517,7 +517,7 @@ namespace GARRERIA.AccUI.Prints
                 if (row3["PR_DETAIL_ID"].ToString() != string.Empty && row3["DESCRIPTION"].ToString() == string.Empty)
                 {
                     // dòng thêm vào ko stt (nếu ko set 0 dòng thêm vào phía trên sẽ bỏ)
-                    TNSDung.STT = (short)0;
+                    TNSDung.STT = 0;
                 }
                 else
                 {
@@ -549,7 +549,7 @@ namespace GARRERIA.AccUI.Prints
                 if (row3["PR_DETAIL_ID"].ToString() != string.Empty && row3["DESCRIPTION"].ToString() == string.Empty)
                 {
                     // dòng thêm vào ko stt (nếu ko set 0 dòng thêm vào phía trên sẽ bỏ)
-                    DVHTPT.STT = (short)0;
+                    DVHTPT.STT = 0;
                 }
                 else
                 {

@@ -538,7 +538,7 @@ namespace GARRERIA.AccUI.Prints
                     _content.BeginText();
                     // The coordinates are in PDF points from the bottom-left corner; a page of a
                     // different size puts the text elsewhere.
-                    _content.ShowTextAligned(Element.ALIGN_CENTER, "(Hóa đơn chuyển đổi từ hóa đơn giấy)", (float)270, (float)735, 0);
+                    _content.ShowTextAligned(Element.ALIGN_CENTER, "(Hóa đơn chuyển đổi từ hóa đơn giấy)", 270, 735, 0);
                     _content.EndText();
                     // Closing the stamper writes the output before the streams are disposed; if an
                     // exception comes first, the stamper is never closed and the output file is

@@ -528,7 +528,7 @@ namespace GARRERIA.AccUI.Prints
 
                 // The SMS body uses the second element of the MAIL_PH SMS template. It has no
                 // total-amount or English-name placeholders.
-                string comments = ((object[])GARRERIA.AccBusiness.Prints.MailTemplate.GetSMSTemplate(garreriaMain, "MAIL_PH"))[1].ToString();
+                string comments = GARRERIA.AccBusiness.Prints.MailTemplate.GetSMSTemplate(garreriaMain, "MAIL_PH")[1].ToString();
                 comments = comments.Replace("[pr_detail_name]", prdetailname)
                               .Replace("[pr_detail_id]", prdetailid)
                               .Replace("[tax_file_number]", taxfilenumber)

@@ -1128,7 +1128,7 @@ namespace GARRERIA.AccUI.Purchase
         {
             // A hidden currency box or the main currency means the exchange rate is 1. The rate
             // box is also disabled, so it cannot be set to anything else.
-            if (!this.txtCurrency_Id.Visible || txtCurrency_Id.txtID.Text.Trim() == (string)GARRERIAMain.MainCurrency)
+            if (!this.txtCurrency_Id.Visible || txtCurrency_Id.txtID.Text.Trim() == GARRERIAMain.MainCurrency)
             {
                 // The rate is written both to the control and to the data row. This way the bound
                 // value and the stored value agree before ColumnValueChanged recalculates the

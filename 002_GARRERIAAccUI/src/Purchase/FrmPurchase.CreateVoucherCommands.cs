@@ -89,7 +89,7 @@ namespace GARRERIA.AccUI.Purchase
                 // This builds a quoted, comma-separated list in parentheses of the transaction ids
                 // that the listing may show. It is passed to the listing as text.
                 string strTran_id="('"+TranIDType.ARINVOICE+"','"+TranIDType.Sale+"','"+ TranIDType.Pthuk + "','POS_SALE','POS_SALE_INVOICE')";
-                FrmSale_Listing frmlist = new FrmSale_Listing(GARRERIAMain, (SaleManager)null, "SALE",string.Empty, strTran_id, true,true, purchasemanager.purchase.GetValue("PR_DETAIL_ID").ToString());
+                FrmSale_Listing frmlist = new FrmSale_Listing(GARRERIAMain, null, "SALE",string.Empty, strTran_id, true,true, purchasemanager.purchase.GetValue("PR_DETAIL_ID").ToString());
                 frmlist.ShowDialog();
 
                 DataTable tbl = frmlist.tblIssueTran;
@@ -669,7 +669,7 @@ namespace GARRERIA.AccUI.Purchase
                     }
                     else
                     {
-                        FrmAsset frm = new FrmAsset(GARRERIAMain, string.Empty, (object)TranIDType.CCDC);
+                        FrmAsset frm = new FrmAsset(GARRERIAMain, string.Empty, TranIDType.CCDC);
                         frm.RestoreRecord();
                         frm.NewRecord();
                         ((AssetManager)frm.ObjectManager).CreateTransactionFromPurchase(purchasemanager);

@@ -244,7 +244,7 @@ namespace GARRERIA.AccUI.Purchase
                     r["vat_tax_id"] = this.txtVat_Tax.txtID.EditValue.ToString();
                     // The rate is copied only when the code exists in dm_vat_tax. An unknown code
                     // leaves the rate at its default.
-                    DataRow datarow = (DataRow)purchasemanager.GetDm("dm_vat_tax").Rows.Find(r["vat_tax_id"]);
+                    DataRow datarow = purchasemanager.GetDm("dm_vat_tax").Rows.Find(r["vat_tax_id"]);
                     if (datarow != null)
                         r["vat_tax_rate"] = datarow["vat_tax_rate"];
                     r.EndEdit();
@@ -276,7 +276,7 @@ namespace GARRERIA.AccUI.Purchase
                 if (!Grid.ViewGrid.Columns["VAT_TAX_ID"].Visible && txtVat_Tax.Visible)
                 {
                     r["vat_tax_id"] = this.txtVat_Tax.txtID.EditValue.ToString();
-                    DataRow datarow = (DataRow)purchasemanager.GetDm("dm_vat_tax").Rows.Find(r["vat_tax_id"]);
+                    DataRow datarow = purchasemanager.GetDm("dm_vat_tax").Rows.Find(r["vat_tax_id"]);
                     if (datarow != null)
                         r["vat_tax_rate"] = datarow["vat_tax_rate"];
                     r.EndEdit();

@@ -499,11 +499,11 @@ namespace GARRERIA.AccUI.Sale
             // the rows rather than adding to them, though the new rows get new keys.
             try
             {
-                string sql = "select * from balance_view where account_id like '131%' and debit_credit='DEB' AND " + GARRERIA.Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain, (DataTable)null);
+                string sql = "select * from balance_view where account_id like '131%' and debit_credit='DEB' AND " + GARRERIA.Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain, null);
                 var dataBalance = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(sql), "BALANCE_VIEW");
 
                 DataSet paymentBalanceDataSet = new DataSet();
-                GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT * FROM PAYMENT_BALANCE  WHERE TRAN_DATE <" + Functions.ParseDate(GARRERIAMain.DayStartOfFirstYear) + " AND " + GARRERIA.Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain, (DataTable)null)), paymentBalanceDataSet, "PAYMENT_BALANCE");
+                GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand("SELECT * FROM PAYMENT_BALANCE  WHERE TRAN_DATE <" + Functions.ParseDate(GARRERIAMain.DayStartOfFirstYear) + " AND " + GARRERIA.Base.Business.Dm_Organization.GetOrganizationFilter(GARRERIAMain, null)), paymentBalanceDataSet, "PAYMENT_BALANCE");
                 var dtPaymentBalance = paymentBalanceDataSet.Tables["PAYMENT_BALANCE"];
                 foreach (DataRow row in dtPaymentBalance.Rows)
                 {

@@ -139,7 +139,7 @@ namespace GARRERIA.AccUI.Sale
         /// </summary>
         private void PrDetailChanged()
         {
-            DataRow pr_detail = ObjectBase.GetRowByID(GARRERIAMain, "DM_PR_DETAIL", "PR_DETAIL_ID", ((GARRERIANameIDCom)txtPr_Detail_Id).txtID.Text);
+            DataRow pr_detail = ObjectBase.GetRowByID(GARRERIAMain, "DM_PR_DETAIL", "PR_DETAIL_ID", txtPr_Detail_Id.txtID.Text);
             if (pr_detail != null)
             {
                 txtPr_Detail_Name.Textbox.EditValue = pr_detail["pr_detail_name"];

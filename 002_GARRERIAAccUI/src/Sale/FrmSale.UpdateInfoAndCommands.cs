@@ -386,7 +386,7 @@ namespace GARRERIA.AccUI.Sale
                 // Nothing opens when SALE_TRAN_ID_TO_CREATE is blank, or when it equals this
                 // form's own transaction type. That stops a sale voucher from creating another
                 // voucher of the same type.
-                if (CheckChanged() != ChangedStatus.Error && ((ObjectBase)salemanager.sale).IsValidRow(0) && this.TranId != salemanager.GetConfigValue("SALE_TRAN_ID_TO_CREATE").ToString() && salemanager.GetConfigValue("SALE_TRAN_ID_TO_CREATE").ToString() != string.Empty)
+                if (CheckChanged() != ChangedStatus.Error && salemanager.sale.IsValidRow(0) && this.TranId != salemanager.GetConfigValue("SALE_TRAN_ID_TO_CREATE").ToString() && salemanager.GetConfigValue("SALE_TRAN_ID_TO_CREATE").ToString() != string.Empty)
                 {
                     Object objTranNo = salemanager.GetCorrespondingTransaction(salemanager.GetConfigValue("SALE_TRAN_ID_TO_CREATE").ToString());
                     if (objTranNo != null)

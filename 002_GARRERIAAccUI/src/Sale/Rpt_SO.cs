@@ -58,7 +58,7 @@ namespace GARRERIA.AccUI.Sale
             DataTable table = ((SO_Detail) base.ManagerBase.ObjectList[1]).DataTable;
             DataTable source = table.Copy();
             DataSet groupDataSet = new DataSet();
-            groupDataSet.Tables.Add((DataTable) source);
+            groupDataSet.Tables.Add(source);
             // When this system variable is on, lines sharing item, warehouse, operation, partner,
             // description, units and prices are merged into one row. The listed quantity and
             // amount columns are summed.

@@ -343,9 +343,9 @@ namespace GARRERIA.AccUI.Sale
             // The contract table or the DM_SBO table is chosen here, and CONTRACT_DATE reads the
             // matching date column from it. The choice must stay in step with that column.
             if (Convert.ToBoolean(base.ManagerBase.GetConfigValue("USE_CONTRACT")))
-                dm_contract = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableWithFilter("CONTRACT", "CONTRACT_NO = '" + base.ManagerBase.ObjectList[0].DataTable.Rows[0]["SBO_TRAN_NO"].ToString().Replace("'", "''") + "'");
+                dm_contract = GARRERIAMain.TableManager.LoadTableWithFilter("CONTRACT", "CONTRACT_NO = '" + base.ManagerBase.ObjectList[0].DataTable.Rows[0]["SBO_TRAN_NO"].ToString().Replace("'", "''") + "'");
             else
-                dm_contract = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableWithFilter("DM_SBO", "SBO_TRAN_NO = '" + base.ManagerBase.ObjectList[0].DataTable.Rows[0]["SBO_TRAN_NO"].ToString().Replace("'", "''") + "'");
+                dm_contract = GARRERIAMain.TableManager.LoadTableWithFilter("DM_SBO", "SBO_TRAN_NO = '" + base.ManagerBase.ObjectList[0].DataTable.Rows[0]["SBO_TRAN_NO"].ToString().Replace("'", "''") + "'");
         }
 
         private void FillPromotion()

@@ -32,7 +32,7 @@ namespace GARRERIA.AccUI.Voucher
 			InitializeComponent();
 		}
 
-		public Rpt_Voucher(GARRERIAMain ftsmain,VoucherManager manager,string filename,int numberblank, bool groupprintting) : base(ftsmain,manager,(DataTable)null,((Voucher_Detail)manager.ObjectList[1]).TableName, filename,numberblank)
+		public Rpt_Voucher(GARRERIAMain ftsmain,VoucherManager manager,string filename,int numberblank, bool groupprintting) : base(ftsmain,manager, null, ((Voucher_Detail)manager.ObjectList[1]).TableName, filename,numberblank)
 		{
             this.mGroupPrinting = groupprintting;
 			InitializeComponent();
@@ -41,7 +41,7 @@ namespace GARRERIA.AccUI.Voucher
 			this.SetParameter();
 		}
 
-		public Rpt_Voucher(GARRERIAMain ftsmain,VoucherManager manager,string filename,int numberblank, string pr_detail_name, string bank_account, string bank_name, string bank_branch, bool groupprinting) : base(ftsmain,manager,(DataTable)null,((Voucher_Detail)manager.ObjectList[1]).TableName, filename,numberblank)
+		public Rpt_Voucher(GARRERIAMain ftsmain,VoucherManager manager,string filename,int numberblank, string pr_detail_name, string bank_account, string bank_name, string bank_branch, bool groupprinting) : base(ftsmain,manager, null, ((Voucher_Detail)manager.ObjectList[1]).TableName, filename,numberblank)
 		{
             this.mGroupPrinting = groupprinting;
 
@@ -55,7 +55,7 @@ namespace GARRERIA.AccUI.Voucher
 		}
 
         public Rpt_Voucher(GARRERIAMain ftsmain, VoucherManager manager, string filename, int numberblank, string pr_detail_name, string bank_account, string bank_name, string bank_branch, bool groupprinting, string bank_name_orig, string bank_account_org)
-            : base(ftsmain, manager, (DataTable)null, ((Voucher_Detail)manager.ObjectList[1]).TableName, filename, numberblank)
+            : base(ftsmain, manager, null, ((Voucher_Detail)manager.ObjectList[1]).TableName, filename, numberblank)
         {
             this.mGroupPrinting = groupprinting;
 

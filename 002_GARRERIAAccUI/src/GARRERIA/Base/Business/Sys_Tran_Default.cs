@@ -93,7 +93,7 @@ namespace GARRERIA.Base.Business
                 row["TABLE_NAME"] = tablename;
                 row["FIELD_NAME"] = fieldname;
             }
-            row["DEFAULT_VALUE"] = value == null ? (object)DBNull.Value : Convert.ToString(value);
+            row["DEFAULT_VALUE"] = value == null ? DBNull.Value : Convert.ToString(value);
             row.EndEdit();
         }
     }
