@@ -185,7 +185,7 @@ namespace GARRERIA.Base
         internal static double? TryFloat(this string value)
         {
             double result;
-            return double.TryParse(value, out result) ? result : (double?)null;
+            return double.TryParse(value, out result) ? result : null;
         }
 
         internal static double ToFloat(this string value)
@@ -201,13 +201,13 @@ namespace GARRERIA.Base
         internal static bool? TryBoolean(this string value)
         {
             bool result;
-            return bool.TryParse(value, out result) ? result : (bool?)null;
+            return bool.TryParse(value, out result) ? result : null;
         }
 
         internal static Guid? TryGuid(this string value)
         {
             Guid result;
-            return Guid.TryParse(value, out result) ? result : (Guid?)null;
+            return Guid.TryParse(value, out result) ? result : null;
         }
     }
 }

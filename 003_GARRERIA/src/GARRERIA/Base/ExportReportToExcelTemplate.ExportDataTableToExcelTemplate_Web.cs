@@ -131,7 +131,7 @@ namespace GARRERIA.Base
                                 // This matches text with one bracketed part nested inside another,
                                 // such as "[A[B]]". SplitMatchGroup turns each match into a name
                                 // (x[0]) and a date format (x[1]).
-                                var rexFormula = Regex.Matches(((object)ws.Cells[cell.Address].Value).ToString(), @"\[.*\[.*\]\]");
+                                var rexFormula = Regex.Matches(ws.Cells[cell.Address].Value.ToString(), @"\[.*\[.*\]\]");
                                 var format_cell = (from Match m in rexFormula select Aggregates.Instance.SplitMatchGroup(m)).ToList();
                                 foreach (var x in format_cell)
                                 {
@@ -210,7 +210,7 @@ namespace GARRERIA.Base
                                     // The resource text is tried as a date first so Excel stores a
                                     // real date.
                                     DateTime ev2 = Convert.ToDateTime(mGARRERIAMain.ResourceManager.GetLocalizedText("DATA." + collDataGeneral.Rows[i - 1]["type"]?.ToString() + "." + collDataGeneral.Rows[i - 1]["VarName"]?.ToString(), collDataGeneral.Rows[i - 1]["VarName"].ToString()));
-                                    ws.Cells[row_start, i + 1].Value = (object)ev2; // Viết data vào cột
+                                    ws.Cells[row_start, i + 1].Value = ev2; // Viết data vào cột
                                 }
                                 catch
                                 {

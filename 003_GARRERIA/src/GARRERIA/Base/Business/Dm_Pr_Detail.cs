@@ -692,7 +692,7 @@ namespace GARRERIA.Base.Business
                         pr_detail_row["DATE_FORECAST"] = Convert.ToDateTime(pr_detail_row["DATE_ITEM_NEAREST"]).AddDays(60);
 
                         TimeSpan span = Convert.ToDateTime(pr_detail_row["DATE_FORECAST"]) - now;
-                        pr_detail_row["SUM_DAY_FORECAST"] = (int)span.Days;
+                        pr_detail_row["SUM_DAY_FORECAST"] = span.Days;
                         pr_detail_row.EndEdit();
                     }
                     else if (Convert.ToInt32(pr_detail_row["SO_LAN_LAY"]) == 1)
@@ -704,7 +704,7 @@ namespace GARRERIA.Base.Business
                         pr_detail_row["DATE_FORECAST"] = Convert.ToDateTime(pr_detail_row["DATE_ITEM_NEAREST"]).AddDays(Convert.ToInt32(pr_detail_row["CYCLE_AUTO"]));
 
                         TimeSpan span = Convert.ToDateTime(pr_detail_row["DATE_FORECAST"]) - now;
-                        pr_detail_row["SUM_DAY_FORECAST"] = (int)span.Days;
+                        pr_detail_row["SUM_DAY_FORECAST"] = span.Days;
                         pr_detail_row.EndEdit();
                     }
                     else if (Convert.ToInt32(pr_detail_row["SO_LAN_LAY"]) == 2)
@@ -716,7 +716,7 @@ namespace GARRERIA.Base.Business
                         
                         pr_detail_row["DATE_FORECAST"] = Convert.ToDateTime(pr_detail_row["DATE_ITEM_NEAREST"]).AddDays(Convert.ToInt32(pr_detail_row["CYCLE_AUTO"]));
                         TimeSpan span = Convert.ToDateTime(pr_detail_row["DATE_FORECAST"]) - now;
-                        pr_detail_row["SUM_DAY_FORECAST"] = (int)span.Days;
+                        pr_detail_row["SUM_DAY_FORECAST"] = span.Days;
                         pr_detail_row.EndEdit();
                     }                    
                 }

@@ -647,7 +647,7 @@ namespace GARRERIA.Base.Business
                         // not used to work out the next date.
                         chu_ky = dt.Rows[0]["CYCLE_USER"].ToString();
                         chu_ky_auto = "60";
-                        ngay_du_kien = ((DateTime?)ngay_gan_nhat)?.AddDays(Convert.ToInt16(chu_ky));
+                        ngay_du_kien = ngay_gan_nhat?.AddDays(Convert.ToInt16(chu_ky));
                         // toi_han is the number of days from the server's current date to the
                         // expected next purchase. It is negative once that date has passed.
                         var dddd = Convert.ToDateTime(ngay_du_kien) - Convert.ToDateTime(Functions.GetShortDateTimeServer(mGARRERIAMain));
@@ -661,7 +661,7 @@ namespace GARRERIA.Base.Business
                         var kc = Convert.ToDateTime(dt.Rows[0]["TRAN_DATE"]) - Convert.ToDateTime(dt.Rows[1]["TRAN_DATE"]);
                         chu_ky_auto = kc.Days.ToString();
                         chu_ky = dt.Rows[0]["CYCLE_USER"].ToString();
-                        ngay_du_kien = ((DateTime?)ngay_gan_nhat)?.AddDays(kc.Days);
+                        ngay_du_kien = ngay_gan_nhat?.AddDays(kc.Days);
                         var dddd = Convert.ToDateTime(ngay_du_kien) - Convert.ToDateTime(Functions.GetShortDateTimeServer(mGARRERIAMain));
                         toi_han = dddd.Days;
 
@@ -677,7 +677,7 @@ namespace GARRERIA.Base.Business
                         {
                             chu_ky_auto = kc2.ToString();
                             chu_ky = dt.Rows[0]["CYCLE_USER"].ToString();
-                            ngay_du_kien = ((DateTime?)ngay_gan_nhat)?.AddDays(kc2);
+                            ngay_du_kien = ngay_gan_nhat?.AddDays(kc2);
                             var dddd = Convert.ToDateTime(ngay_du_kien) - Convert.ToDateTime(Functions.GetShortDateTimeServer(mGARRERIAMain));
                             toi_han = dddd.Days;
                         }
@@ -685,7 +685,7 @@ namespace GARRERIA.Base.Business
                         {
                             chu_ky_auto = kc1.ToString();
                             chu_ky = dt.Rows[0]["CYCLE_USER"].ToString();
-                            ngay_du_kien = ((DateTime?)ngay_gan_nhat)?.AddDays(kc1);
+                            ngay_du_kien = ngay_gan_nhat?.AddDays(kc1);
                             var dddd = Convert.ToDateTime(ngay_du_kien) - Convert.ToDateTime(Functions.GetShortDateTimeServer(mGARRERIAMain));
                             toi_han = dddd.Days;
                         }

@@ -171,7 +171,7 @@ namespace GARRERIA.Base.Business
                     // not checked.
                     if (firstValue == null || firstValue.ToString().Equals(string.Empty))
                     {
-                        firstValue = (object)0;
+                        firstValue = 0;
                     }
                     else
                     {
@@ -196,7 +196,7 @@ namespace GARRERIA.Base.Business
                         {
                             // An invalid format string throws FormatException, which is reported
                             // as a formula error instead of being propagated.
-                            firstValue = (object)date.ToString(secondValue.ToString());
+                            firstValue = date.ToString(secondValue.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -224,9 +224,9 @@ namespace GARRERIA.Base.Business
                     if (firstValue == null || firstValue.ToString().Equals(string.Empty) || (secondValue == null || secondValue.ToString().Equals(string.Empty)))
                     {
                         if ("String".Equals(type))
-                            firstValue = (object)string.Empty;
+                            firstValue = string.Empty;
                         else
-                            firstValue = (object)0;
+                            firstValue = 0;
                         SetValue(row, columnName, firstValue);
                         return false;
                     }
@@ -271,35 +271,35 @@ namespace GARRERIA.Base.Business
                             // Days is the whole-day part of the span, truncated toward zero, so 36
                             // hours gives 1 and a second date earlier than the first gives a
                             // negative count.
-                            firstValue = (object)timeSpan.Days;
+                            firstValue = timeSpan.Days;
                             SetValue(row, columnName, firstValue);
                             break;
                         case "BETWEEN_MONTH":
                             // The month difference counts calendar month boundaries and ignores
                             // the day, so 2023-01-31 to 2023-02-01 gives (2023*12+2) - (2023*12+1)
                             // = 1.
-                            firstValue = (object)(secondDate.Year * 12 + secondDate.Month - (firstDate.Year * 12 + firstDate.Month));
+                            firstValue = secondDate.Year * 12 + secondDate.Month - (firstDate.Year * 12 + firstDate.Month);
                             SetValue(row, columnName, firstValue);
                             break;
                         case "BETWEEN_YEAR":
                             // The year difference compares calendar years only, so 2023-12-31 to
                             // 2024-01-01 gives 1.
-                            firstValue = (object)(secondDate.Year - firstDate.Year);
+                            firstValue = secondDate.Year - firstDate.Year;
                             SetValue(row, columnName, firstValue);
                             break;
                         case "BETWEEN_HOURS":
                             // Only the hours component of the span is stored, not the total hours,
                             // so a gap of 1 day 2 hours gives 2; minutes and seconds below behave
                             // the same way.
-                            firstValue = (object)timeSpan.Hours;
+                            firstValue = timeSpan.Hours;
                             SetValue(row, columnName, firstValue);
                             break;
                         case "BETWEEN_MINUTES":
-                            firstValue = (object)timeSpan.Minutes;
+                            firstValue = timeSpan.Minutes;
                             SetValue(row, columnName, firstValue);
                             break;
                         case "BETWEEN_SECONDS":
-                            firstValue = (object)timeSpan.Seconds;
+                            firstValue = timeSpan.Seconds;
                             SetValue(row, columnName, firstValue);
                             break;
                     }

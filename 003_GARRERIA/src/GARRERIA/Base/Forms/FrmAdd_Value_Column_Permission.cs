@@ -307,7 +307,7 @@ namespace GARRERIA.Base.Forms
                             dateCom_txsTotalCreditLimitN.Visible = false;
                             // Boxed as int or short so the editor holds the column's own numeric
                             // type.
-                            in1NumericCom_txsTotalCreditLimitN.NumericTextBox.EditValue = (int)0;
+                            in1NumericCom_txsTotalCreditLimitN.NumericTextBox.EditValue = 0;
                             in1NumericCom_txsTotalCreditLimitN.SetDecimalPlace(0);
                             break;
                         }

@@ -330,7 +330,7 @@ namespace GARRERIA.Base.Forms
                                 // Non-decimal entry accepts zero but rejects negatives; values
                                 // beyond the Int16 range throw and cancel the change through the
                                 // outer catch.
-                                short iValor = System.Convert.ToInt16((object)e.NewValue);
+                                short iValor = System.Convert.ToInt16(e.NewValue);
 
                                 if (iValor < 0)
                                 {

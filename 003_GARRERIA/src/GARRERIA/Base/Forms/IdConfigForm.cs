@@ -375,12 +375,12 @@ namespace GARRERIA.Base.Forms
                 {
                     // A null or blank new value is ignored, so clearing the cell leaves the
                     // existing lists untouched.
-                    if ((object)e.EventChanging.NewValue != null && ((object)e.EventChanging.NewValue).ToString().Trim() != string.Empty)
+                    if (e.EventChanging.NewValue != null && e.EventChanging.NewValue.ToString().Trim() != string.Empty)
                     {
                         // The lists are regenerated only on a real change. Re-entering the same
                         // value would otherwise delete every row the user had edited for the
                         // region.
-                        if (!((object)e.EventChanging.NewValue).Equals((object)e.EventChanging.OldValue))
+                        if (!e.EventChanging.NewValue.Equals(e.EventChanging.OldValue))
                         {
                             DataRow drow = this.gdProvince.ViewGrid.GetDataRow(this.gdProvince.ViewGrid.FocusedRowHandle);
 
@@ -397,7 +397,7 @@ namespace GARRERIA.Base.Forms
                                 // stored FormatID. The cast requires FormatID to hold an Int32.
                                 // The grid column was set up as Double, so this cast depends on
                                 // the underlying table's column type.
-                                UpdateIdList(Convert.ToString(drow["CodeProv"]), int.Parse(((object)e.EventChanging.NewValue).ToString(), NumberStyles.Integer), (int)drow["FormatID"]);
+                                UpdateIdList(Convert.ToString(drow["CodeProv"]), int.Parse(e.EventChanging.NewValue.ToString(), NumberStyles.Integer), (int)drow["FormatID"]);
                             }
                         }
                     }
@@ -405,9 +405,9 @@ namespace GARRERIA.Base.Forms
 
                 if (e.Col.FieldName == "FormatID")
                 {
-                    if ((object)e.EventChanging.NewValue != null && ((object)e.EventChanging.NewValue).ToString().Trim() != string.Empty)
+                    if (e.EventChanging.NewValue != null && e.EventChanging.NewValue.ToString().Trim() != string.Empty)
                     {
-                        if (!((object)e.EventChanging.NewValue).Equals((object)e.EventChanging.OldValue))
+                        if (!e.EventChanging.NewValue.Equals(e.EventChanging.OldValue))
                         {
                             DataRow drow = this.gdProvince.ViewGrid.GetDataRow(this.gdProvince.ViewGrid.FocusedRowHandle);
 
@@ -417,7 +417,7 @@ namespace GARRERIA.Base.Forms
                                 DelTabList(Convert.ToString(drow["CodeProv"]));
                                 // A FormatID edit is the mirror case: the stored ParmCodeServer is
                                 // combined with the new format value.
-                                UpdateIdList(Convert.ToString(drow["CodeProv"]), (int)drow["ParmCodeServer"], int.Parse(((object)e.EventChanging.NewValue).ToString(), NumberStyles.Integer));
+                                UpdateIdList(Convert.ToString(drow["CodeProv"]), (int)drow["ParmCodeServer"], int.Parse(e.EventChanging.NewValue.ToString(), NumberStyles.Integer));
                             }
                         }
                     }

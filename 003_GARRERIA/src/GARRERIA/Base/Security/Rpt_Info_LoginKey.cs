@@ -122,21 +122,21 @@ namespace GARRERIA.Base.Security
             switch (paraname)
             {
                 case "@CYNAME":
-                    return ((Object)GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "@TRDT":
                     // Report names and SystemVars keys differ here: @TRDT reads @TDT and @BRANCH
                     // reads @BRH.
-                    return ((Object)GARRERIAMain.SystemVars["@TDT"]).ToString().Trim();
+                    return GARRERIAMain.SystemVars["@TDT"].ToString().Trim();
                 case "@ADDR":
-                    return ((Object)GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "@CYADDR":
-                    return ((Object)GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "@BRANCH":
-                    return ((Object)GARRERIAMain.SystemVars["@BRH"]).ToString().Trim();
+                    return GARRERIAMain.SystemVars["@BRH"].ToString().Trim();
                 case "@TIME":
-                    return ((Object)GARRERIAMain.SystemVars["@TIME"]).ToString().Trim();
+                    return GARRERIAMain.SystemVars["@TIME"].ToString().Trim();
                 case "@BRADDR":
-                    return ((Object)GARRERIAMain.SystemVars["@BRADDR"]).ToString().Trim();
+                    return GARRERIAMain.SystemVars["@BRADDR"].ToString().Trim();
                 case "@RPTDATE":
                     // Builds the date from message texts around today's day, month and year, e.g.
                     // day 5, month 3, year 2024 gives labels interleaved with "5", "3", "2024".

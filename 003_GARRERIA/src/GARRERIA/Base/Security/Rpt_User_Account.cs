@@ -26,7 +26,7 @@ namespace GARRERIA.Base.Security
 		}
 
         public Rpt_User_Account(GARRERIAMain garreriaMain, string tablename, string filename, int numberblank, string userID, bool isPreview = true, string newpassword = "")
-            : base(garreriaMain, (ManagerBase)null, (DataTable)null, tablename, filename, numberblank)
+            : base(garreriaMain, null, null, tablename, filename, numberblank)
         {
             this.userID = string.Empty;
             this.isPreview = false;

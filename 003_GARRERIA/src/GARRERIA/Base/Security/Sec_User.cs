@@ -294,7 +294,7 @@ namespace GARRERIA.Base.Security
 				file = GARRERIA.Base.Forms.FrmTranPrint.GetFile(garreriaMain, Convert.ToDecimal(iClasstypeNew));
 
                 string subject = garreriaMain.ResourceManager.GetLocalizedText("UF", "Thư thông báo kích hoạt tài khoản sử dụng phần mềm VALROVEL");
-                string base_url = ((object)garreriaMain.SystemVars["BaseUrl"]).ToString();
+                string base_url = garreriaMain.SystemVars["BaseUrl"].ToString();
 
 				var eventDate = Functions.GetDateTimeServer(garreriaMain);
 				string strGetTemplateEmail = "Select ID,BODY from HR_TEMP_EMAIL_CONFIG";

@@ -737,10 +737,10 @@ namespace GARRERIA.Base.Security
 					return;
 				}
 				
-				GARRERIAMain.UserInfo.UserID=((object)txtUser_Id.Textbox.EditValue).ToString().ToUpper().Trim();
+				GARRERIAMain.UserInfo.UserID= txtUser_Id.Textbox.EditValue.ToString().ToUpper().Trim();
 				
-				if(RegManager.GetKey("ClientUserNameName").ToString().Trim()!= ((object)base.txtUser_Id.Textbox.EditValue).ToString())
-					RegManager.WriteKey("ClientUserNameName",((object)base.txtUser_Id.Textbox.EditValue).ToString());
+				if(RegManager.GetKey("ClientUserNameName").ToString().Trim()!= base.txtUser_Id.Textbox.EditValue.ToString())
+					RegManager.WriteKey("ClientUserNameName", base.txtUser_Id.Textbox.EditValue.ToString());
 				
 				RegManager.WriteKey("ClientDatabaseName",((ObjectInfo)txtCompany_Name.ComboBox.SelectedItem).ID);
 				RegManager.WriteKey("WorkingYear",GARRERIAMain.WorkingYear.ToString());
@@ -1416,8 +1416,8 @@ namespace GARRERIA.Base.Security
 
 					GARRERIAMain.UserInfo.UserID = dt.Rows[0]["USER_ID"].ToString().ToUpper().Trim();
 
-					if (RegManager.GetKey("ClientUserNameName").ToString().Trim() != ((object)base.txtUser_Id.Textbox.EditValue).ToString())
-						RegManager.WriteKey("ClientUserNameName", ((object)base.txtUser_Id.Textbox.EditValue).ToString());
+					if (RegManager.GetKey("ClientUserNameName").ToString().Trim() != base.txtUser_Id.Textbox.EditValue.ToString())
+						RegManager.WriteKey("ClientUserNameName", base.txtUser_Id.Textbox.EditValue.ToString());
 
 					RegManager.WriteKey("ClientDatabaseName", ((ObjectInfo)txtCompany_Name.ComboBox.SelectedItem).ID);
 					RegManager.WriteKey("WorkingYear", GARRERIAMain.WorkingYear.ToString());

@@ -107,7 +107,7 @@ namespace GARRERIA.Base.TransferData
                             string spRun;
                             // The child-site statement and the server statement differ. Both rely
                             // on Condition ending with ")".
-                            if (((GARRERIAMain)garreRiaMain).IsChildSite)//client
+                            if (garreRiaMain.IsChildSite)//client
                                 spRun = "update sysUploadData set IsSend=1 where Id_TableInfo in (" + strSQL.Condition;
                             else //server
                                 spRun = "update upd set IsSend=1 from sysUploadData as upd where upd.Id_TableInfo in (" + strSQL.Condition;

@@ -164,7 +164,7 @@ namespace GARRERIA.Base.Utilities
                             {
                                 if (Type.GetTypeCode(sourcetableColumnType) == TypeCode.String)
                                 {
-                                    if (columnProperties["MaxLength"] != (object)DBNull.Value)
+                                    if (columnProperties["MaxLength"] != DBNull.Value)
                                     {
                                         if (Convert.ToInt32(columnProperties["MaxLength"]) > 1)
                                         {
@@ -339,7 +339,7 @@ namespace GARRERIA.Base.Utilities
                         {
                             if (Type.GetTypeCode(sourcetableColumnType) == TypeCode.String)
                             {
-                                if (columnProperties["MaxLength"] != (object)DBNull.Value)
+                                if (columnProperties["MaxLength"] != DBNull.Value)
                                 {
                                     if (Convert.ToInt32(columnProperties["MaxLength"]) > 1)
                                     {

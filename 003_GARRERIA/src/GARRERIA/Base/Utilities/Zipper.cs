@@ -335,7 +335,7 @@ namespace GARRERIA.Base.Utilities
             // Block size is the smaller of the stream length and BlockSize, so an empty stream
             // gives 0, the loop never runs and the callback is never invoked. Progress callbacks
             // therefore never fire for empty files.
-            int seedBufferLength = (int)CalculateSeedBufferLength(inputStream.Length);
+            int seedBufferLength = CalculateSeedBufferLength(inputStream.Length);
             int readLength = seedBufferLength;
 
             // Get a buffer and read the file contents chunk by chunk from the stream and process them
