@@ -90,15 +90,15 @@ namespace GARRERIA.HotelBusiness.Hotel
             DefaultHashTable.Clear();
             
             DefaultHashTable.Add("BOOKING_TYPE", new GARRERIAComboBox(HotelEnum.Ht_Booking_TypeToBind.GetBookingTypeList(GARRERIAMain)));
-            DefaultHashTable.Add("MARKET_ID", new GARRERIALookUp((DataTable)DataSet.Tables["DM_MARKET"], "MARKET_NAME", "MARKET_ID"));
-            DefaultHashTable.Add("CURRENCY_ID", new GARRERIALookUp((DataTable)DataSet.Tables["DM_CURRENCY"], "CURRENCY_NAME", "CURRENCY_ID"));
-            DefaultHashTable.Add("PR_DETAIL_ID", new GARRERIALookUp((DataTable)DataSet.Tables["DM_PR_DETAIL"], "PR_DETAIL_NAME", "PR_DETAIL_ID"));
-            DefaultHashTable.Add("VAT_TAX_ID", new GARRERIALookUp((DataTable)DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID"));
-            DefaultHashTable.Add("SEASON_ID", new GARRERIALookUp((DataTable)DataSet.Tables["DM_SEASON"], "SEASON_NAME", "SEASON_ID"));
-            DefaultHashTable.Add("COUNTRY_ID", new GARRERIALookUp((DataTable)DataSet.Tables["DM_COUNTRY"], "COUNTRY_NAME", "COUNTRY_ID"));
-            DefaultHashTable.Add("RATE_TYPE_ID", new GARRERIALookUp((DataTable)DataSet.Tables["DM_RATE_TYPE"], "RATE_TYPE_NAME", "RATE_TYPE_ID"));
-            DefaultHashTable.Add("NATIONALITY_ID", new GARRERIALookUp((DataTable)DataSet.Tables["DM_NATIONALITY"], "NATIONALITY_NAME", "NATIONALITY_ID"));
-            DefaultHashTable.Add("RELIGION_ID", new GARRERIALookUp((DataTable)DataSet.Tables["DM_RELIGION"], "RELIGION_NAME", "RELIGION_ID"));
+            DefaultHashTable.Add("MARKET_ID", new GARRERIALookUp(DataSet.Tables["DM_MARKET"], "MARKET_NAME", "MARKET_ID"));
+            DefaultHashTable.Add("CURRENCY_ID", new GARRERIALookUp(DataSet.Tables["DM_CURRENCY"], "CURRENCY_NAME", "CURRENCY_ID"));
+            DefaultHashTable.Add("PR_DETAIL_ID", new GARRERIALookUp(DataSet.Tables["DM_PR_DETAIL"], "PR_DETAIL_NAME", "PR_DETAIL_ID"));
+            DefaultHashTable.Add("VAT_TAX_ID", new GARRERIALookUp(DataSet.Tables["DM_VAT_TAX"], "VAT_TAX_NAME", "VAT_TAX_ID"));
+            DefaultHashTable.Add("SEASON_ID", new GARRERIALookUp(DataSet.Tables["DM_SEASON"], "SEASON_NAME", "SEASON_ID"));
+            DefaultHashTable.Add("COUNTRY_ID", new GARRERIALookUp(DataSet.Tables["DM_COUNTRY"], "COUNTRY_NAME", "COUNTRY_ID"));
+            DefaultHashTable.Add("RATE_TYPE_ID", new GARRERIALookUp(DataSet.Tables["DM_RATE_TYPE"], "RATE_TYPE_NAME", "RATE_TYPE_ID"));
+            DefaultHashTable.Add("NATIONALITY_ID", new GARRERIALookUp(DataSet.Tables["DM_NATIONALITY"], "NATIONALITY_NAME", "NATIONALITY_ID"));
+            DefaultHashTable.Add("RELIGION_ID", new GARRERIALookUp(DataSet.Tables["DM_RELIGION"], "RELIGION_NAME", "RELIGION_ID"));
             
         }
 

@@ -916,18 +916,18 @@ namespace GARRERIA.HotelBusiness.Hotel
                                     // Each folio takes an equal share of the line's amounts. For
                                     // example, a TOTAL_AMOUNT of 300 with QUANTITY 3 gives 100 per
                                     // folio.
-                                    rowFolio["AMOUNT"] = (decimal)rowBookingDetail["AMOUNT"] / (decimal)quantity;
-                                    rowFolio["AMOUNT_ORIG"] = (decimal)rowBookingDetail["AMOUNT_ORIG"] / (decimal)quantity;
-                                    rowFolio["DISCOUNT_AMOUNT"] = (decimal)rowBookingDetail["DISCOUNT_AMOUNT"] / (decimal)quantity;
-                                    rowFolio["DISCOUNT_AMOUNT_ORIG"] = (decimal)rowBookingDetail["DISCOUNT_AMOUNT_ORIG"] / (decimal)quantity;
-                                    rowFolio["COMMISSION_AMOUNT"] = (decimal)rowBookingDetail["COMMISSION_AMOUNT"] / (decimal)quantity;
-                                    rowFolio["COMMISSION_AMOUNT_ORIG"] = (decimal)rowBookingDetail["COMMISSION_AMOUNT_ORIG"] / (decimal)quantity;
-                                    rowFolio["SERVICE_AMOUNT"] = (decimal)rowBookingDetail["SERVICE_AMOUNT"] / (decimal)quantity;
-                                    rowFolio["SERVICE_AMOUNT_ORIG"] = (decimal)rowBookingDetail["SERVICE_AMOUNT_ORIG"] / (decimal)quantity;
-                                    rowFolio["VAT_TAX_AMOUNT"] = (decimal)rowBookingDetail["VAT_TAX_AMOUNT"] / (decimal)quantity;
-                                    rowFolio["VAT_TAX_AMOUNT_ORIG"] = (decimal)rowBookingDetail["VAT_TAX_AMOUNT_ORIG"] / (decimal)quantity;
-                                    rowFolio["TOTAL_AMOUNT"] = (decimal)rowBookingDetail["TOTAL_AMOUNT"] / (decimal)quantity;
-                                    rowFolio["TOTAL_AMOUNT_ORIG"] = (decimal)rowBookingDetail["TOTAL_AMOUNT_ORIG"] / (decimal)quantity;
+                                    rowFolio["AMOUNT"] = (decimal)rowBookingDetail["AMOUNT"] / quantity;
+                                    rowFolio["AMOUNT_ORIG"] = (decimal)rowBookingDetail["AMOUNT_ORIG"] / quantity;
+                                    rowFolio["DISCOUNT_AMOUNT"] = (decimal)rowBookingDetail["DISCOUNT_AMOUNT"] / quantity;
+                                    rowFolio["DISCOUNT_AMOUNT_ORIG"] = (decimal)rowBookingDetail["DISCOUNT_AMOUNT_ORIG"] / quantity;
+                                    rowFolio["COMMISSION_AMOUNT"] = (decimal)rowBookingDetail["COMMISSION_AMOUNT"] / quantity;
+                                    rowFolio["COMMISSION_AMOUNT_ORIG"] = (decimal)rowBookingDetail["COMMISSION_AMOUNT_ORIG"] / quantity;
+                                    rowFolio["SERVICE_AMOUNT"] = (decimal)rowBookingDetail["SERVICE_AMOUNT"] / quantity;
+                                    rowFolio["SERVICE_AMOUNT_ORIG"] = (decimal)rowBookingDetail["SERVICE_AMOUNT_ORIG"] / quantity;
+                                    rowFolio["VAT_TAX_AMOUNT"] = (decimal)rowBookingDetail["VAT_TAX_AMOUNT"] / quantity;
+                                    rowFolio["VAT_TAX_AMOUNT_ORIG"] = (decimal)rowBookingDetail["VAT_TAX_AMOUNT_ORIG"] / quantity;
+                                    rowFolio["TOTAL_AMOUNT"] = (decimal)rowBookingDetail["TOTAL_AMOUNT"] / quantity;
+                                    rowFolio["TOTAL_AMOUNT_ORIG"] = (decimal)rowBookingDetail["TOTAL_AMOUNT_ORIG"] / quantity;
                                     // PR_KEY_BOOKING_DETAIL links the folio back to its detail
                                     // line. Later edits and deletes use this link to find the
                                     // folios that belong to a line.
@@ -1140,18 +1140,18 @@ namespace GARRERIA.HotelBusiness.Hotel
                                         rowFolio["NUM_DAYS"] = rowBookingDetail["NUM_DAYS"];
                                         rowFolio["UNIT_PRICE"] = rowBookingDetail["UNIT_PRICE"];
                                         rowFolio["UNIT_PRICE_ORIG"] = rowBookingDetail["UNIT_PRICE_ORIG"];
-                                        rowFolio["AMOUNT"] = (decimal)rowBookingDetail["AMOUNT"] / (decimal)quantity;
-                                        rowFolio["AMOUNT_ORIG"] = (decimal)rowBookingDetail["AMOUNT_ORIG"] / (decimal)quantity;
-                                        rowFolio["DISCOUNT_AMOUNT"] = (decimal)rowBookingDetail["DISCOUNT_AMOUNT"] / (decimal)quantity;
-                                        rowFolio["DISCOUNT_AMOUNT_ORIG"] = (decimal)rowBookingDetail["DISCOUNT_AMOUNT_ORIG"] / (decimal)quantity;
-                                        rowFolio["COMMISSION_AMOUNT"] = (decimal)rowBookingDetail["COMMISSION_AMOUNT"] / (decimal)quantity;
-                                        rowFolio["COMMISSION_AMOUNT_ORIG"] = (decimal)rowBookingDetail["COMMISSION_AMOUNT_ORIG"] / (decimal)quantity;
-                                        rowFolio["SERVICE_AMOUNT"] = (decimal)rowBookingDetail["SERVICE_AMOUNT"] / (decimal)quantity;
-                                        rowFolio["SERVICE_AMOUNT_ORIG"] = (decimal)rowBookingDetail["SERVICE_AMOUNT_ORIG"] / (decimal)quantity;
-                                        rowFolio["VAT_TAX_AMOUNT"] = (decimal)rowBookingDetail["VAT_TAX_AMOUNT"] / (decimal)quantity;
-                                        rowFolio["VAT_TAX_AMOUNT_ORIG"] = (decimal)rowBookingDetail["VAT_TAX_AMOUNT_ORIG"] / (decimal)quantity;
-                                        rowFolio["TOTAL_AMOUNT"] = (decimal)rowBookingDetail["TOTAL_AMOUNT"] / (decimal)quantity;
-                                        rowFolio["TOTAL_AMOUNT_ORIG"] = (decimal)rowBookingDetail["TOTAL_AMOUNT_ORIG"] / (decimal)quantity;
+                                        rowFolio["AMOUNT"] = (decimal)rowBookingDetail["AMOUNT"] / quantity;
+                                        rowFolio["AMOUNT_ORIG"] = (decimal)rowBookingDetail["AMOUNT_ORIG"] / quantity;
+                                        rowFolio["DISCOUNT_AMOUNT"] = (decimal)rowBookingDetail["DISCOUNT_AMOUNT"] / quantity;
+                                        rowFolio["DISCOUNT_AMOUNT_ORIG"] = (decimal)rowBookingDetail["DISCOUNT_AMOUNT_ORIG"] / quantity;
+                                        rowFolio["COMMISSION_AMOUNT"] = (decimal)rowBookingDetail["COMMISSION_AMOUNT"] / quantity;
+                                        rowFolio["COMMISSION_AMOUNT_ORIG"] = (decimal)rowBookingDetail["COMMISSION_AMOUNT_ORIG"] / quantity;
+                                        rowFolio["SERVICE_AMOUNT"] = (decimal)rowBookingDetail["SERVICE_AMOUNT"] / quantity;
+                                        rowFolio["SERVICE_AMOUNT_ORIG"] = (decimal)rowBookingDetail["SERVICE_AMOUNT_ORIG"] / quantity;
+                                        rowFolio["VAT_TAX_AMOUNT"] = (decimal)rowBookingDetail["VAT_TAX_AMOUNT"] / quantity;
+                                        rowFolio["VAT_TAX_AMOUNT_ORIG"] = (decimal)rowBookingDetail["VAT_TAX_AMOUNT_ORIG"] / quantity;
+                                        rowFolio["TOTAL_AMOUNT"] = (decimal)rowBookingDetail["TOTAL_AMOUNT"] / quantity;
+                                        rowFolio["TOTAL_AMOUNT_ORIG"] = (decimal)rowBookingDetail["TOTAL_AMOUNT_ORIG"] / quantity;
                                         rowFolio["PR_KEY_BOOKING_DETAIL"] = rowBookingDetail["PR_KEY"];
                                         if (paxToModFolio > 0)
                                         {
@@ -1255,18 +1255,18 @@ namespace GARRERIA.HotelBusiness.Hotel
                                         rowFolio["NUM_DAYS"] = rowBookingDetail["NUM_DAYS"];
                                         rowFolio["UNIT_PRICE"] = rowBookingDetail["UNIT_PRICE"];
                                         rowFolio["UNIT_PRICE_ORIG"] = rowBookingDetail["UNIT_PRICE_ORIG"];
-                                        rowFolio["AMOUNT"] = (decimal)rowBookingDetail["AMOUNT"] / (decimal)quantity;
-                                        rowFolio["AMOUNT_ORIG"] = (decimal)rowBookingDetail["AMOUNT_ORIG"] / (decimal)quantity;
-                                        rowFolio["DISCOUNT_AMOUNT"] = (decimal)rowBookingDetail["DISCOUNT_AMOUNT"] / (decimal)quantity;
-                                        rowFolio["DISCOUNT_AMOUNT_ORIG"] = (decimal)rowBookingDetail["DISCOUNT_AMOUNT_ORIG"] / (decimal)quantity;
-                                        rowFolio["COMMISSION_AMOUNT"] = (decimal)rowBookingDetail["COMMISSION_AMOUNT"] / (decimal)quantity;
-                                        rowFolio["COMMISSION_AMOUNT_ORIG"] = (decimal)rowBookingDetail["COMMISSION_AMOUNT_ORIG"] / (decimal)quantity;
-                                        rowFolio["SERVICE_AMOUNT"] = (decimal)rowBookingDetail["SERVICE_AMOUNT"] / (decimal)quantity;
-                                        rowFolio["SERVICE_AMOUNT_ORIG"] = (decimal)rowBookingDetail["SERVICE_AMOUNT_ORIG"] / (decimal)quantity;
-                                        rowFolio["VAT_TAX_AMOUNT"] = (decimal)rowBookingDetail["VAT_TAX_AMOUNT"] / (decimal)quantity;
-                                        rowFolio["VAT_TAX_AMOUNT_ORIG"] = (decimal)rowBookingDetail["VAT_TAX_AMOUNT_ORIG"] / (decimal)quantity;
-                                        rowFolio["TOTAL_AMOUNT"] = (decimal)rowBookingDetail["TOTAL_AMOUNT"] / (decimal)quantity;
-                                        rowFolio["TOTAL_AMOUNT_ORIG"] = (decimal)rowBookingDetail["TOTAL_AMOUNT_ORIG"] / (decimal)quantity;
+                                        rowFolio["AMOUNT"] = (decimal)rowBookingDetail["AMOUNT"] / quantity;
+                                        rowFolio["AMOUNT_ORIG"] = (decimal)rowBookingDetail["AMOUNT_ORIG"] / quantity;
+                                        rowFolio["DISCOUNT_AMOUNT"] = (decimal)rowBookingDetail["DISCOUNT_AMOUNT"] / quantity;
+                                        rowFolio["DISCOUNT_AMOUNT_ORIG"] = (decimal)rowBookingDetail["DISCOUNT_AMOUNT_ORIG"] / quantity;
+                                        rowFolio["COMMISSION_AMOUNT"] = (decimal)rowBookingDetail["COMMISSION_AMOUNT"] / quantity;
+                                        rowFolio["COMMISSION_AMOUNT_ORIG"] = (decimal)rowBookingDetail["COMMISSION_AMOUNT_ORIG"] / quantity;
+                                        rowFolio["SERVICE_AMOUNT"] = (decimal)rowBookingDetail["SERVICE_AMOUNT"] / quantity;
+                                        rowFolio["SERVICE_AMOUNT_ORIG"] = (decimal)rowBookingDetail["SERVICE_AMOUNT_ORIG"] / quantity;
+                                        rowFolio["VAT_TAX_AMOUNT"] = (decimal)rowBookingDetail["VAT_TAX_AMOUNT"] / quantity;
+                                        rowFolio["VAT_TAX_AMOUNT_ORIG"] = (decimal)rowBookingDetail["VAT_TAX_AMOUNT_ORIG"] / quantity;
+                                        rowFolio["TOTAL_AMOUNT"] = (decimal)rowBookingDetail["TOTAL_AMOUNT"] / quantity;
+                                        rowFolio["TOTAL_AMOUNT_ORIG"] = (decimal)rowBookingDetail["TOTAL_AMOUNT_ORIG"] / quantity;
                                         // Folios already checked in or checked out keep their
                                         // status. Other folios, and their guests, follow the
                                         // booking status: NoShow and Cancel carry over, and any

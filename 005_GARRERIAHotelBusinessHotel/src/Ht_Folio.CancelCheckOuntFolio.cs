@@ -437,7 +437,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
             // The current time is turned into decimal hours for the rule lookup. For example,
             // 14:30 gives 14 + 30/60 = 14.5.
-            decimal mTime = (decimal)DateTime.Now.Hour + (decimal)DateTime.Now.Minute / 60;
+            decimal mTime = DateTime.Now.Hour + (decimal)DateTime.Now.Minute / 60;
 
             decimal mPercent = Ht_Charges_Check_Out_After.GetChargesPercent(this.GARRERIAMain, mTime);
             decimal mAmount = Ht_Charges_Check_Out_After.GetChargesAmount(this.GARRERIAMain, mTime);

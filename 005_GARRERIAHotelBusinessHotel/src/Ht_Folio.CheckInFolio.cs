@@ -44,7 +44,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             
             // Hour of day as a decimal: 9:45 gives 9 + 45/60 = 9.75. The charge tables are looked
             // up by this fractional hour.
-            decimal czCurrentTime = System.DateTime.Now.Hour + (decimal)System.DateTime.Now.Minute / (decimal)60;
+            decimal czCurrentTime = System.DateTime.Now.Hour + DateTime.Now.Minute / (decimal)60;
             decimal czPercent = Ht_Charges_Check_In_Before.GetChargesPercent(ftsmain, czCurrentTime);
             decimal czAmount = Ht_Charges_Check_In_Before.GetChargesAmount(ftsmain, czCurrentTime);
             // When neither a percent nor a fixed amount is configured for this hour, there is
@@ -72,7 +72,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                         // Ht_Folio_Billing is only built here and is not saved. The caller saves
                         // it inside its own transaction.
                         HT_Rate oRate = new HT_Rate(ftsmain);
-                        Ht_Folio_Billing foBilling = new Ht_Folio_Billing(ftsmain, true, (HotelEnum.HtFolioBillingUseIn)HotelEnum.HtFolioBillingUseIn.InformationRoom);
+                        Ht_Folio_Billing foBilling = new Ht_Folio_Billing(ftsmain, true, HotelEnum.HtFolioBillingUseIn.InformationRoom);
                         DataRow dr = foBilling.AddNew();
                         dr["FR_KEY"] = pr_key_folio;
                         dr["FR_KEY_ORIG"] = pr_key_folio;

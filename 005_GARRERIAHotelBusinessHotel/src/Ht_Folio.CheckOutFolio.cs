@@ -45,7 +45,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             // The current time is turned into decimal hours for the charge lookup. For example,
             // 14:30 gives 14 + 30/60 = 14.5. The decimal cast keeps the minute fraction, where
             // integer division would give 0.
-            decimal time = ((decimal) System.DateTime.Now.Hour) + ((decimal)System.DateTime.Now.Minute / 60);
+            decimal time = DateTime.Now.Hour + ((decimal)System.DateTime.Now.Minute / 60);
             decimal CHARGE_PERCENT = Ht_Charges_Check_Out_After.GetChargesPercent(ftsmain, time);
             decimal AMOUNT = Ht_Charges_Check_Out_After.GetChargesAmount(ftsmain, time);
             // When neither a percentage nor a fixed amount applies at this time, no surcharge is
