@@ -41,7 +41,7 @@ namespace GARRERIA.HRMBusiness
         {
             // RunQuery never returns null, so the ?? fallback is never used.
             var query = RunQuery("") ?? "";
-            DbCommand cmd = (DbCommand)GARRERIAMain.DbMain.GetSqlStringCommand(query);
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             // Clearing first stops LoadDataSet from appending to rows from an earlier load of the
             // same table.
             if (DataTable != null)
@@ -80,7 +80,7 @@ namespace GARRERIA.HRMBusiness
         public void InsertConfig()
         {
             string query = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(8150);
-            DbCommand cmd = (DbCommand)GARRERIAMain.DbMain.GetSqlStringCommand(query);
+            DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             int rowsaffect = GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
         }
     }

@@ -102,12 +102,12 @@ namespace GARRERIA.HRMBusiness.ASM
            
             DataRow rowNew = AddNew();
             rowNew["as_asset_inventory_approvalid"] = Guid.NewGuid();
-            rowNew[Asset_Inventory_Period.asset_inventory_id] =(string)row[Asset_Inventory_Period.asset_inventory_id].ToString();
-            rowNew[Asset_Inventory_Period.asset_inventory_code] = (string)row[Asset_Inventory_Period.asset_inventory_code].ToString();
+            rowNew[Asset_Inventory_Period.asset_inventory_id] = row[Asset_Inventory_Period.asset_inventory_id].ToString();
+            rowNew[Asset_Inventory_Period.asset_inventory_code] = row[Asset_Inventory_Period.asset_inventory_code].ToString();
             // int.Parse throws if the source active value is null or DBNull (ToString gives an
             // empty string) or not a whole number, and no row values are set then.
-            rowNew[Asset_Inventory_Period.active] = (int)int.Parse(row[Asset_Inventory_Period.active].ToString());
-            rowNew["iventory_type"] = (string)row[Asset_Inventory_Period.type].ToString();
+            rowNew[Asset_Inventory_Period.active] = int.Parse(row[Asset_Inventory_Period.active].ToString());
+            rowNew["iventory_type"] = row[Asset_Inventory_Period.type].ToString();
             // Employee and parent key are copied as they are, so a DBNull in the source stays
             // DBNull.
             rowNew["employeeid"] = row[Asset_Inventory_Period.employee_id];

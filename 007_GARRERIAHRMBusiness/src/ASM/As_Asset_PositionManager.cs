@@ -385,7 +385,7 @@ AND j.EMPLOYEE_CHANGE = a.EMPLOYEE_ID
 
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.HRM_Employee) < 0)
                 {
-                    if ((int)GARRERIAMain.Customer == GARRERIACustomer.Tornenia)
+                    if (GARRERIAMain.Customer == GARRERIACustomer.Tornenia)
                     {
                         string sl = "SELECT * FROM HRM_Employee with(nolock) ORDER BY EMPLOYEE_ID";
                         DbCommand ct = GARRERIAMain.DbMain.GetSqlStringCommand(sl);
@@ -405,7 +405,7 @@ AND j.EMPLOYEE_CHANGE = a.EMPLOYEE_ID
 
                 if (this.DataSet.Tables.IndexOf(GARRERIAListName.HRM_Position) < 0)
                 {
-                    if ((int)GARRERIAMain.Customer == GARRERIACustomer.Tornenia)
+                    if (GARRERIAMain.Customer == GARRERIACustomer.Tornenia)
                     {
                         DataTable dap1 = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, GARRERIAListName.HRM_Position, "SELECT * FROM dbo.HRM_Position WITH(NOLOCK) WHERE DELETED = 0 ORDER BY POSITION_ID", "POSITION_NAME_EN");
                     }

@@ -120,13 +120,13 @@ namespace GARRERIA.HRMBusiness.ASM
                 this.DataTable.Clear();
 
             var strCM = StringHelper.GetString(ViewSQLStatements.DOC_VIEW_NODANHMUC);
-            strCM[(int)ArgenConst.SELECTFIELD] = "*";
-            strCM[(int)ArgenConst.TABLENAME] = this.TableNameOrig;
-            strCM[(int)ArgenConst.CONDITTION_VIEW] = "As_Asset_Rq_Detail_Id";
+            strCM[ArgenConst.SELECTFIELD] = "*";
+            strCM[ArgenConst.TABLENAME] = this.TableNameOrig;
+            strCM[ArgenConst.CONDITTION_VIEW] = "As_Asset_Rq_Detail_Id";
             // The key must convert to Int64, otherwise this throws before any query runs; the
             // value is written in invariant culture, for example 42 becomes "42".
-            strCM[(int)ArgenConst.VALUE_VIEW] = Convert.ToInt64(prkeyreferenc, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
-            strCM[(int)ArgenConst.ORDER_VIEW] = string.Empty;
+            strCM[ArgenConst.VALUE_VIEW] = Convert.ToInt64(prkeyreferenc, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
+            strCM[ArgenConst.ORDER_VIEW] = string.Empty;
 
             string sql = StringHelper.BuildSql(strCM);
 

@@ -23,12 +23,12 @@ namespace GARRERIA.HRMBusiness.ASM
             rows.Add(new object[]
             {
                 EXPIRED,
-                ((GARRERIA.Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("GARRERIA.HRM.ASM.TimeUsagePS."+EXPIRED,EXPIRED)
+                ftsmain.ResourceManager.GetLocalizedText("GARRERIA.HRM.ASM.TimeUsagePS."+EXPIRED,EXPIRED)
             });
             rows.Add(new object[]
             {
                 EXPIRY,
-                ((GARRERIA.Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("GARRERIA.HRM.ASM.TimeUsagePS."+EXPIRY,EXPIRY)
+                ftsmain.ResourceManager.GetLocalizedText("GARRERIA.HRM.ASM.TimeUsagePS."+EXPIRY,EXPIRY)
             });
             // AcceptChanges marks both rows Unchanged, so the table reports no pending edits.
             data.AcceptChanges();

@@ -123,7 +123,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 {
                     // Customer 104 keys organisations by the alternate name and shows the plain
                     // name; every other customer keys by the plain name.
-                    if ((int)GARRERIAMain.Customer == 104)
+                    if (GARRERIAMain.Customer == 104)
                     {
                         GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "Dm_Oraganization_Assets", "Organization_Name_Alter", "Organization_Name");
                     }
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     // This ToString call throws if DATABASE_TYPE is not set, which is unlike the
                     // guarded reads below.
                     string check = GARRERIAMain.SystemVars["DATABASE_TYPE"].ToString();
-                    if ((check.Equals("MSDE") || check.Equals("MSSQL")) && (int)GARRERIAMain.Customer != 160)
+                    if ((check.Equals("MSDE") || check.Equals("MSSQL")) && GARRERIAMain.Customer != 160)
                     {
                         // On SQL Server the list is read directly, and ROW_NUMBER adds an ID
                         // column that numbers the rows in no defined order, so the ID of a given
@@ -147,7 +147,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                         DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                         GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, "Customers");
                     }
-                    else if ((check.Equals("MSDE") || check.Equals("MSSQL")) && (int)GARRERIAMain.Customer == 160)
+                    else if ((check.Equals("MSDE") || check.Equals("MSSQL")) && GARRERIAMain.Customer == 160)
                     {
                         // Customer 160 reads from its own database and lists only the code, sorted
                         // by code. This branch runs only when the type is MSDE or MSSQL.
@@ -171,8 +171,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             // Both values become empty when the setting is missing or null, instead of throwing an
             // exception.
-            c5a177a7e46e338d5b6d2201bc175cc30 = ((object)GARRERIAMain.SystemVars["DATABASE_TYPE"])?.ToString() ?? string.Empty;
-            mPr_Organization_Id = ((object)GARRERIAMain.SystemVars["DEFAULT_CN_CODE"])?.ToString() ?? string.Empty;
+            c5a177a7e46e338d5b6d2201bc175cc30 = GARRERIAMain.SystemVars["DATABASE_TYPE"]?.ToString() ?? string.Empty;
+            mPr_Organization_Id = GARRERIAMain.SystemVars["DEFAULT_CN_CODE"]?.ToString() ?? string.Empty;
             //get asm_tran
             #region Asm_Trans
             c1ae9d18f891f361ab5b6fd6535827724 = AssetTransaction_Type_List.BY_MONTH;

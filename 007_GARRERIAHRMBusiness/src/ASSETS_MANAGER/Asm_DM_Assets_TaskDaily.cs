@@ -127,7 +127,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
       if (this.DataTable != null)
         this.DataTable.Clear();
       DbCommand sqlStringCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(socCmd);
-      this.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, GStrings.StringTable.Get(7292061), (System.Data.DbType) GStrings.NumberTable.Get(589000), (object) task_id);
+      this.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, GStrings.StringTable.Get(7292061), (System.Data.DbType) GStrings.NumberTable.Get(589000), task_id);
       this.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, this.DataSet, this.TableName);
       this.DataTable = this.DataSet.Tables[this.TableName];
     }

@@ -18,7 +18,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             // The enum value is converted to a bool, so this constructor turns id checking on and
             // the other two turn it off.
-            IsCheckId = (int)EnumIsCheckId.IsTrue != 0 ? true : false;
+            IsCheckId = EnumIsCheckId.IsTrue != 0 ? true : false;
             // Data is loaded before the field list is built, so LoadData must not depend on
             // FieldCollection.
             LoadData();
@@ -26,7 +26,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         }
         public Asm_MT_Schedule_Config_Job(GARRERIAMain ftsmain, bool is_empty, bool no_dm):base(ftsmain, "ASM_MT_SCHEDULE_CONFIG_JOB", no_dm)
         {
-            IsCheckId = (int)EnumIsCheckId.IsFalse != 0 ? true : false;
+            IsCheckId = EnumIsCheckId.IsFalse != 0 ? true : false;
 
             // With is_empty true, no rows are read and only the field list is set up, ready for a
             // new record.
@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         }
         public Asm_MT_Schedule_Config_Job(GARRERIAMain ftsmain, bool is_empty):base(ftsmain, "ASM_MT_SCHEDULE_CONFIG_JOB")
         {
-            IsCheckId = (int)EnumIsCheckId.IsFalse != 0 ? true : false;
+            IsCheckId = EnumIsCheckId.IsFalse != 0 ? true : false;
 
             if (!is_empty)
                 LoadData();
@@ -50,35 +50,35 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // The list is rebuilt on every call, so calling LoadFields twice never adds duplicate
             // fields.
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.String, (int)EnumIsIdentity.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_KEY", DbType.String, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "NOTE", DbType.String, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ACTIVE", DbType.Int32, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_USER", DbType.String, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_DATE", DbType.DateTime, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INSERT_USER", DbType.String, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INSERT_DATE", DbType.DateTime, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MT_SCHEDULE_CONFIG_JOB_KEY", DbType.String, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.String, EnumIsIdentity.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_KEY", DbType.String, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "NOTE", DbType.String, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ACTIVE", DbType.Int32, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_USER", DbType.String, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_DATE", DbType.DateTime, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INSERT_USER", DbType.String, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INSERT_DATE", DbType.DateTime, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MT_SCHEDULE_CONFIG_JOB_KEY", DbType.String, EnumIsCheckKey.IsFalse != 0 ? true : false));
         }
 
         public override void LoadOtherDm()
         {
             // IndexOf returns -1 when the table is absent, so each lookup list is fetched only
             // when the DataSet does not already hold it.
-            if (base.DataSet.Tables.IndexOf("PR_HR_EMPLOYEE") < (int)EnumIsIdentity.IsTrue)
+            if (base.DataSet.Tables.IndexOf("PR_HR_EMPLOYEE") < EnumIsIdentity.IsTrue)
             {
                 // The local is never read; the call is made for its effect on base.DataSet.
                 DataTable DM_PR_HR_EMPLOYEE = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "PR_HR_EMPLOYEE", "FIRST_NAME", "EMPLOYEE_ID");
             }
-            if (base.DataSet.Tables.IndexOf("MT_SCHEDULE_CONFIG_JOB") < (int)EnumIsIdentity.IsTrue)
+            if (base.DataSet.Tables.IndexOf("MT_SCHEDULE_CONFIG_JOB") < EnumIsIdentity.IsTrue)
             {
                 DataTable DM_MT_SCHEDULE_CONFIG_JOB = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "MT_SCHEDULE_CONFIG_JOB", "CODE", "");
             }
-            if (base.DataSet.Tables.IndexOf("MT_SCHEDULE_CONFIG_HEADER") < (int)EnumIsIdentity.IsTrue)
+            if (base.DataSet.Tables.IndexOf("MT_SCHEDULE_CONFIG_HEADER") < EnumIsIdentity.IsTrue)
             {
                 DataTable DM_MT_SCHEDULE_CONFIG_HEADER = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "MT_SCHEDULE_CONFIG_HEADER", "DESCRIPTION", "");
             }
-            if (base.DataSet.Tables.IndexOf("ML_GN_ORGANIZATION") < (int)EnumIsIdentity.IsTrue)
+            if (base.DataSet.Tables.IndexOf("ML_GN_ORGANIZATION") < EnumIsIdentity.IsTrue)
             {
                 // Organizations are limited twice: by the general organization filter and by the
                 // PR filter with its column renamed. For example, "PR_ORGANIZATION_KEY IN (...)"

@@ -16,13 +16,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public Asm_MT_Schedule_Config_Material(GARRERIAMain ftsmain):base(ftsmain, "ASM_MT_SCHEDULE_CONFIG_MATERIAL")
         {
             // Only this constructor turns id checking on; it also always loads data.
-            IsCheckId = (int)EnumIsCheckId.IsTrue != 0 ? true : false;
+            IsCheckId = EnumIsCheckId.IsTrue != 0 ? true : false;
             LoadData();
             LoadFields();
         }
         public Asm_MT_Schedule_Config_Material(GARRERIAMain ftsmain, bool is_empty, bool no_dm):base(ftsmain, "ASM_MT_SCHEDULE_CONFIG_MATERIAL", no_dm)
         {
-            IsCheckId = (int)EnumIsCheckId.IsFalse != 0 ? true : false;
+            IsCheckId = EnumIsCheckId.IsFalse != 0 ? true : false;
 
             // With is_empty true, no rows are read and only the field list is set up for a new
             // record.
@@ -33,7 +33,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         }
         public Asm_MT_Schedule_Config_Material(GARRERIAMain ftsmain, bool is_empty):base(ftsmain, "ASM_MT_SCHEDULE_CONFIG_MATERIAL")
         {
-            IsCheckId = (int)EnumIsCheckId.IsFalse != 0 ? true : false;
+            IsCheckId = EnumIsCheckId.IsFalse != 0 ? true : false;
 
             if (!is_empty)
                 LoadData();
@@ -46,31 +46,31 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             // A new list on each call, so repeated calls replace the fields and never duplicate
             // them.
             base.FieldCollection = new List<GARRERIA.Base.Systems.FieldInfo>();
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.String, (int)EnumIsIdentity.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_KEY", DbType.String, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ACTIVE", DbType.Int32, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_USER", DbType.String, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_DATE", DbType.DateTime, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INSERT_USER", DbType.String, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INSERT_DATE", DbType.DateTime, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MATERIAL_KEY", DbType.String, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MATERIAL_ID", DbType.String, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
-            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MT_SCHEDULE_CONFIG_JOB_KEY", DbType.String, (int)EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "FR_KEY", DbType.String, EnumIsIdentity.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "EMPLOYEE_KEY", DbType.String, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "ACTIVE", DbType.Int32, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_USER", DbType.String, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "UPDATE_DATE", DbType.DateTime, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INSERT_USER", DbType.String, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "INSERT_DATE", DbType.DateTime, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MATERIAL_KEY", DbType.String, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MATERIAL_ID", DbType.String, EnumIsCheckKey.IsFalse != 0 ? true : false));
+            base.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(base.TableName, "MT_SCHEDULE_CONFIG_JOB_KEY", DbType.String, EnumIsCheckKey.IsFalse != 0 ? true : false));
         }
 
         public override void LoadOtherDm()
         {
             // IndexOf gives -1 for a missing table, so a lookup list already in the DataSet is
             // never fetched again.
-            if (base.DataSet.Tables.IndexOf("PR_HR_EMPLOYEE") < (int)EnumIsIdentity.IsTrue)
+            if (base.DataSet.Tables.IndexOf("PR_HR_EMPLOYEE") < EnumIsIdentity.IsTrue)
             {
                 DataTable DM_PR_HR_EMPLOYEE = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "PR_HR_EMPLOYEE", "FIRST_NAME", "EMPLOYEE_ID");
             }
-            if (base.DataSet.Tables.IndexOf("MT_SCHEDULE_CONFIG_JOB") < (int)EnumIsIdentity.IsTrue)
+            if (base.DataSet.Tables.IndexOf("MT_SCHEDULE_CONFIG_JOB") < EnumIsIdentity.IsTrue)
             {
                 DataTable DM_MT_SCHEDULE_CONFIG_JOB = GARRERIAMain.TableManager.LoadLocalizedTable(base.DataSet, "MT_SCHEDULE_CONFIG_JOB", "CODE", "");
             }
-            if (base.DataSet.Tables.IndexOf("ML_AM_MATERIAL") < (int)EnumIsIdentity.IsTrue)
+            if (base.DataSet.Tables.IndexOf("ML_AM_MATERIAL") < EnumIsIdentity.IsTrue)
             {
                 // Materials are listed by MATERIAL_ID with an empty filter, so every row is
                 // loaded.

@@ -255,7 +255,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 DateTime? doneDate = ToNullableDate(lastOpdate);
                 DateTime? notDoneDate = ToNullableDate(lastOpdateNotDone);
                 DateTime? latestDate = !doneDate.HasValue ? notDoneDate : (!notDoneDate.HasValue || doneDate.Value > notDoneDate.Value ? doneDate : notDoneDate);
-                row["last_op_date"] = latestDate.HasValue ? (object)latestDate.Value : DBNull.Value;
+                row["last_op_date"] = latestDate.HasValue ? latestDate.Value : DBNull.Value;
             }
             return dt;
         }

@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(str);
             // The parameter is added in both branches because the text always names @Fr_Key, even
             // when "or 1=1" makes its value irrelevant.
-            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Fr_Key", DbType.Guid, this.FR_KEY == string.Empty ? (object)DBNull.Value : this.FR_KEY);
+            base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Fr_Key", DbType.Guid, this.FR_KEY == string.Empty ? DBNull.Value : this.FR_KEY);
             base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
             base.DataTable = base.DataSet.Tables[base.TableName];
         }

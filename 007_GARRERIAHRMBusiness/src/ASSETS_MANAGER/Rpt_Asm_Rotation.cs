@@ -67,9 +67,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 _sql = "SELECT * FROM AS_Sys_Rotation";
             }
            
-            var dbCom = (GARRERIAMain as GARRERIAMainBase).DbMain.GetSqlStringCommand(_sql);
+            var dbCom = GARRERIAMain.DbMain.GetSqlStringCommand(_sql);
 
-            (GARRERIAMain as GARRERIAMainBase).DbMain.LoadDataSet(dbCom, __DataSet, tablename);
+            GARRERIAMain.DbMain.LoadDataSet(dbCom, __DataSet, tablename);
 
             // When no key list was passed, all rotations were loaded and each row's Pr_Key is
             // used for the employee query. An empty table leaves the key empty.
@@ -83,8 +83,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                         _List_Pr_Key = dt.Rows[0]["Pr_Key"].ToString();
                         for (int i = 1; i < dt.Rows.Count; i++)
                         {
-                            var rowCom = (GARRERIAMain as GARRERIAMainBase).DbMain.GetSqlStringCommand(string.Format("EXEC {0} {1},'{2}'", "usp_GetBarcode", GARRERIA.Base.Utilities.Functions.PopulateString(dt.Rows[i]["Pr_Key"].ToString()), "1"));
-                            (GARRERIAMain as GARRERIAMainBase).DbMain.LoadDataSet(rowCom, __DataSet, "EmpTable");
+                            var rowCom = GARRERIAMain.DbMain.GetSqlStringCommand(string.Format("EXEC {0} {1},'{2}'", "usp_GetBarcode", GARRERIA.Base.Utilities.Functions.PopulateString(dt.Rows[i]["Pr_Key"].ToString()), "1"));
+                            GARRERIAMain.DbMain.LoadDataSet(rowCom, __DataSet, "EmpTable");
                         }
                     }
                 }
@@ -97,9 +97,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 _sql = string.Format("EXEC {0} {1},'{2}'", "usp_GetBarcode", GARRERIA.Base.Utilities.Functions.PopulateString(this._List_Pr_Key), "en-US");
             }
 
-            dbCom = (GARRERIAMain as GARRERIAMainBase).DbMain.GetSqlStringCommand(_sql);
+            dbCom = GARRERIAMain.DbMain.GetSqlStringCommand(_sql);
 
-            (GARRERIAMain as GARRERIAMainBase).DbMain.LoadDataSet(dbCom, __DataSet, "EmpTable");
+            GARRERIAMain.DbMain.LoadDataSet(dbCom, __DataSet, "EmpTable");
 
             // Parent rows in "Table" link by Pr_Key to "EmpTable" rows by Rotation_Header_Id, so
             // the report can nest each rotation's employee entries under it. Adding the relation
@@ -138,19 +138,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 				case "Pr_Key":
 					// Each value is read from SystemVars under the parameter's own name and
 					// trimmed. Unknown names return an empty string.
-					return ((object)(GARRERIAMain as GARRERIAMainBase).SystemVars["Pr_Key"]).ToString().Trim();
+					return GARRERIAMain.SystemVars["Pr_Key"].ToString().Trim();
 				case "Rotation_Id_Key":
-				    return ((object)(GARRERIAMain as GARRERIAMainBase).SystemVars["Rotation_Id_Key"]).ToString().Trim();
+				    return GARRERIAMain.SystemVars["Rotation_Id_Key"].ToString().Trim();
 				case "Employee_Id_Key":
-                    return ((object)(GARRERIAMain as GARRERIAMainBase).SystemVars["Employee_Id_Key"]).ToString().Trim();
+                    return GARRERIAMain.SystemVars["Employee_Id_Key"].ToString().Trim();
                 case "Employee_Id_Value":
-                    return ((object)(GARRERIAMain as GARRERIAMainBase).SystemVars["Employee_Id_Value"]).ToString().Trim();
+                    return GARRERIAMain.SystemVars["Employee_Id_Value"].ToString().Trim();
                 case "Employee_Name_Key":
-                    return ((object)(GARRERIAMain as GARRERIAMainBase).SystemVars["Employee_Name_Key"]).ToString().Trim();
+                    return GARRERIAMain.SystemVars["Employee_Name_Key"].ToString().Trim();
                 case "From":
-					return ((object)(GARRERIAMain as GARRERIAMainBase).SystemVars["From"]).ToString().Trim();
+					return GARRERIAMain.SystemVars["From"].ToString().Trim();
 				case "To":
-					return ((object)(GARRERIAMain as GARRERIAMainBase).SystemVars["To"]).ToString().Trim();
+					return GARRERIAMain.SystemVars["To"].ToString().Trim();
 
 			}
 			return "";

@@ -353,7 +353,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 {
                     if (excelData.Columns.IndexOf(this.IdField) >= 0)
                     {
-                        if (base.DataTable.Rows.Find(this.IdFieldType == DbType.String ? (object)excelRow[this.IdField].ToString().ToUpper().Trim() : excelRow[this.IdField]) == null)
+                        if (base.DataTable.Rows.Find(this.IdFieldType == DbType.String ? excelRow[this.IdField].ToString().ToUpper().Trim() : excelRow[this.IdField]) == null)
                         {
                             DataRow newRow = this.AddNew();
                             foreach (DataColumn column in excelData.Columns)

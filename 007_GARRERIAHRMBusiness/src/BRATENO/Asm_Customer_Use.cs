@@ -279,10 +279,10 @@ namespace GARRERIA.HRMBusiness.BRATENO
         /// </summary>
         public DataRow LoadDataLocation(DataRow nr, DataRow row)
         {
-            string Key = ((object)GARRERIAMain.SystemVars.GetSystemVar("GGAPAPIKEY")).ToString();
+            string Key = GARRERIAMain.SystemVars.GetSystemVar("GGAPAPIKEY").ToString();
             string Address = row["ADDRESS_CONTACT"].ToString();
-            string URI = ((object)GARRERIAMain.SystemVars.GetSystemVar("GGAPAPI")).ToString();
-            string GeocodeKey = ((object)GARRERIAMain.SystemVars.GetSystemVar("GGAPGEOCODEKEY")).ToString();
+            string URI = GARRERIAMain.SystemVars.GetSystemVar("GGAPAPI").ToString();
+            string GeocodeKey = GARRERIAMain.SystemVars.GetSystemVar("GGAPGEOCODEKEY").ToString();
             // The format arguments are out of order: {1} is the API path, {0} the escaped address
             // and {2} the key. EscapeDataString turns "12 Main St" into "12%20Main%20St", so
             // spaces and symbols cannot break the query string.

@@ -108,9 +108,9 @@ namespace GARRERIA.HRMBusiness.Building
             // "SA" and every row added after any record exists gets "SHA". The check runs a query
             // on each call and counts rows other sessions have already saved.
             if (this.GetPr_Key() == null)
-                dataRow["Group_Key"] = (object)"SA";
+                dataRow["Group_Key"] = "SA";
             else
-                dataRow["Group_Key"] = (object)"SHA";
+                dataRow["Group_Key"] = "SHA";
             // Ends the edit so the Group_Key assignment is committed to the row before it goes
             // back to the caller.
             dataRow.EndEdit();
@@ -128,7 +128,7 @@ namespace GARRERIA.HRMBusiness.Building
             // MAX over zero rows yields SQL NULL, which ADO.NET hands back as DBNull.Value, not
             // null. It is mapped to null here so callers need only one test for "no records".
             if (obj == DBNull.Value)
-                return (object)null;
+                return null;
             return obj;
         }
     }

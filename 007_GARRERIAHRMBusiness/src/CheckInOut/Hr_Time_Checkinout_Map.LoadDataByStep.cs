@@ -47,7 +47,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
             GARRERIAMain.DbMain.AddInParameter(cmdSql, StringTable.Get(79346), DbType.DateTime, Start);
             GARRERIAMain.DbMain.AddInParameter(cmdSql, StringTable.Get(2116786), DbType.DateTime, End);
             GARRERIAMain.DbMain.AddInParameter(cmdSql, StringTable.Get(79309), DbType.String, Status);
-            GARRERIAMain.DbMain.AddInParameter(cmdSql, StringTable.Get(36334), DbType.Int32, string.IsNullOrEmpty(Pr_Org_Id) ? (object)DBNull.Value : Pr_Org_Id);
+            GARRERIAMain.DbMain.AddInParameter(cmdSql, StringTable.Get(36334), DbType.Int32, string.IsNullOrEmpty(Pr_Org_Id) ? DBNull.Value : Pr_Org_Id);
             if (DataTable != null)
             {
                 DataTable.Clear();

@@ -112,7 +112,7 @@ namespace GARRERIA.HRMBusiness.Common
                 {
                     // If reading the WorkPlace system variable throws, the list is left empty and
                     // no workplace filter is written into the text.
-                    brchIds = ((System.Object)(GARRERIAMain.SystemVars.GetSystemVar("WorkPlace"))).ToString();
+                    brchIds = GARRERIAMain.SystemVars.GetSystemVar("WorkPlace").ToString();
                 }
                 catch
                 {

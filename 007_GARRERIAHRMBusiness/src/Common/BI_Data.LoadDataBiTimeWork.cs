@@ -73,7 +73,7 @@ namespace GARRERIA.HRMBusiness.Common
 					if (Helpers.StringEquality2.AreEqual(row[Helpers.StringTable.Get(3294991)].ToString(), shiftRow[Helpers.StringTable.Get(3294991)].ToString()))
 					{
 						row[Helpers.StringTable.Get(6871799)] = shiftRow[Helpers.StringTable.Get(6865625)];
-						row[Helpers.StringTable.Get(6871828)] = (object)System.Math.Round(Helpers.DecimalRounder.Apply(Helpers.DecimalRatio.Divide(System.Convert.ToDecimal(row[Helpers.StringTable.Get(6871799)].ToString()), System.Convert.ToDecimal(row[Helpers.StringTable.Get(6865625)])), (decimal)Helpers.IntConstants.Get(552168)), Helpers.IntConstants.Get(552172));
+						row[Helpers.StringTable.Get(6871828)] = System.Math.Round(Helpers.DecimalRounder.Apply(Helpers.DecimalRatio.Divide(System.Convert.ToDecimal(row[Helpers.StringTable.Get(6871799)].ToString()), System.Convert.ToDecimal(row[Helpers.StringTable.Get(6865625)])), Helpers.IntConstants.Get(552168)), Helpers.IntConstants.Get(552172));
 					}
 				}
 				if (string.IsNullOrEmpty(row[Helpers.StringTable.Get(6871799)].ToString()))

@@ -75,7 +75,7 @@ namespace GARRERIA.HRMBusiness.Digital
             strSql = strSql + @"ORDER BY UPDATED_TIME desc";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             this.DataTable.Clear();
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "TK_KEY", DbType.Int32, FR_KEY == string.Empty ? (object)DBNull.Value : FR_KEY);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "TK_KEY", DbType.Int32, FR_KEY == string.Empty ? DBNull.Value : FR_KEY);
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
 

@@ -52,10 +52,10 @@ namespace GARRERIA.HRMBusiness.Digital {
             // Each entry takes the table name, the column name, a DbType cast from a stored value,
             // and a required flag that is true for any nonzero stored value. Entries are added in
             // column order: Code, Name, Ordind, Description.
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Code", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(635984))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(635988) != 0)));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Name", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(635992))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(635996) != 0)));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Ordind", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636000))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636004) != 0)));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Description", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636008))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636012) != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(635984))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(635988) != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(635992))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(635996) != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ordind", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636000))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636004) != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636008))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636012) != 0)));
         }
     }
 
@@ -94,10 +94,10 @@ namespace GARRERIA.HRMBusiness.Digital {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
             // The fields are DeviceIP, DevicePort, Ordind and Description, in that order. Each
             // required flag is true when its stored value is nonzero.
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "DeviceIP", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636016))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636020) != 0)));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "DevicePort", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636024))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636028) != 0)));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Ordind", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636032))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636036) != 0)));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Description", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636040))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636044) != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DeviceIP", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636016))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636020) != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "DevicePort", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636024))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636028) != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ordind", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636032))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636036) != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636040))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636044) != 0)));
         }
     }
 
@@ -136,10 +136,10 @@ namespace GARRERIA.HRMBusiness.Digital {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
             // The fields are Code, Name, Ordind and Description, in that order. Each required flag
             // is true when its stored value is nonzero.
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Code", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636048))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636052) != 0)));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Name", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636056))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636060) != 0)));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Ordind", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636064))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636068) != 0)));
-            this.FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)(this.GARRERIAMain)).FieldManager.GetFieldInfo(this.TableName, "Description", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636072))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636076) != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Code", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636048))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636052) != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Name", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636056))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636060) != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Ordind", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636064))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636068) != 0)));
+            this.FieldCollection.Add(this.GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Description", ((System.Data.DbType)(A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636072))), (A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(636076) != 0)));
         }
     }
 }

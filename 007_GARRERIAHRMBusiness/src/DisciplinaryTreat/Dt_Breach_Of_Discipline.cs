@@ -354,7 +354,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                 int _rownumCheck = OFFSET_I;
                 foreach (DataRow r in DataTable.Rows)
                 {
-                    if ((int)r.RowState == (int)Dt_Data.RowStateCheck.ADD || (int)r.RowState == (int)Dt_Data.RowStateCheck.EDIT)
+                    if (r.RowState == Dt_Data.RowStateCheck.ADD || r.RowState == Dt_Data.RowStateCheck.EDIT)
                     {
                         // A DBNull employee also fails this check, since its ToString is empty.
                         if (r[Dt_Data.FIELD_EMPLOYEE_ID].ToString().Equals(String.Empty))
@@ -382,7 +382,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
             {
 
                 string _fieldSeq = string.Empty;
-                DateTime _dateView = (DateTime)DateTime.Today;
+                DateTime _dateView = DateTime.Today;
                 try
                 {
                     _fieldSeq = Dt_Data.FIELD_NO_DISP_BREACH_SEQ;
@@ -412,7 +412,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
              DateTime _today = Functions.GetDateTimeServer(GARRERIAMain);
              foreach (DataRow r in DataTable.Rows)
              {
-                 if ((int)r.RowState == (int)Dt_Data.RowStateCheck.ADD)
+                 if (r.RowState == Dt_Data.RowStateCheck.ADD)
                      {
                      // A key is generated only when the id is empty or still holds the
                      // MESSAGE_NOT_ID placeholder. A key typed in by the user is kept, but it must
@@ -432,9 +432,9 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                     r[Dt_Data.FIELD_INSERTED_USER_ID] = GARRERIAMain.UserInfo.UserID;
 
                  }
-                 else if ((int)r.RowState == (int)Dt_Data.RowStateCheck.EDIT)
+                 else if (r.RowState == Dt_Data.RowStateCheck.EDIT)
                  {
-                     if ((int)r.RowState == (int)Dt_Data.RowStateCheck.EDIT)
+                     if (r.RowState == Dt_Data.RowStateCheck.EDIT)
                      {
                         // The modified date comes from the server clock, so edits made from
                         // different client machines stay comparable.
@@ -463,7 +463,7 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
              DateTime _today = Functions.GetDateTimeServer(GARRERIAMain);
              foreach (DataRow r in DataTable.Rows)
              {
-                 if ((int)r.RowState == (int)Dt_Data.RowStateCheck.ADD)
+                 if (r.RowState == Dt_Data.RowStateCheck.ADD)
                  {
                      // Same key and stamp rules as UpdateData(), but the base save runs inside the
                      // caller's transaction. The caller owns the commit or rollback.
@@ -480,9 +480,9 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                     r[Dt_Data.FIELD_INSERTED_USER_ID] = GARRERIAMain.UserInfo.UserID;
 
                  }
-                 else if ((int)r.RowState == (int)Dt_Data.RowStateCheck.EDIT)
+                 else if (r.RowState == Dt_Data.RowStateCheck.EDIT)
                  {
-                     if ((int)r.RowState == (int)Dt_Data.RowStateCheck.EDIT)
+                     if (r.RowState == Dt_Data.RowStateCheck.EDIT)
                      {
                         r[Dt_Data.FIELD_MODIFIED_DATE] = _today;
                         r[Dt_Data.FIELD_UPDATED_USER_ID] = GARRERIAMain.UserInfo.UserID;

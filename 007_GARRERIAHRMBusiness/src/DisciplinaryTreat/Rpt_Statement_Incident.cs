@@ -116,25 +116,25 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat {
             }
             if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402751))
             {
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(402751))).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(402751)).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402776))
             {
                 // Parameter names and system variable keys differ here. Keep each pair together
                 // when editing.
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(402927))).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(402927)).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402807))
             {
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(175089))).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(175089)).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402834))
             {
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(154934))).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(154934)).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402857))
             {
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(402942))).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(cf60debdbad1bdeea0b0f6f50ebc79051(402942)).ToString().Trim();
             }
             else if (paraname == cf60debdbad1bdeea0b0f6f50ebc79051(402904))
             {

@@ -28,14 +28,14 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override void LoadFields()
         {
             FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Org_Rate_ID, System.Data.DbType.Int64, false));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Org_Rate_Name, System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Ghi_Chu, System.Data.DbType.String, true));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Evaluation_Type_Id, System.Data.DbType.Int64, true));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Thu_Tu, System.Data.DbType.Int64, true));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Tu_Ngay, System.Data.DbType.Int64, true));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Den_Ngay, System.Data.DbType.Int64, true));
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Status_Id, System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Org_Rate_ID, System.Data.DbType.Int64, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Org_Rate_Name, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Ghi_Chu, System.Data.DbType.String, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Evaluation_Type_Id, System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Thu_Tu, System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Tu_Ngay, System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Den_Ngay, System.Data.DbType.Int64, true));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, Dm_Evaluation_Org_Rate.Status_Id, System.Data.DbType.Int64, true));
             // The excluded list holds only a comma, so no field name is listed in it.
             ExcludedFieldList = ",";
         }
@@ -74,9 +74,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     arrStr[3] = " AND ";
                     // Both filters are built for the current user's organisation, and the second
                     // one also uses the user ID, so rows are limited to what this user may see.
-                    arrStr[4] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).IdManager.GetStringValue(TableNameOrig, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+                    arrStr[4] = GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                     arrStr[5] = " AND ";
-                    arrStr[6] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).OrgManager.GetCodeValue(TableNameOrig, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
+                    arrStr[6] = GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
                     commandSql = String.Concat(arrStr);
                 }
             }
@@ -89,9 +89,9 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 string[] arrStr = { "", "", "", "", "", "", "", "", "", "" };
                 arrStr[0] = commandSql;
                 arrStr[1] = " WHERE ";
-                arrStr[2] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).IdManager.GetStringValue(TableNameOrig, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID);
+                arrStr[2] = GARRERIAMain.IdManager.GetStringValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID);
                 arrStr[3] = " AND ";
-                arrStr[4] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).OrgManager.GetCodeValue(TableNameOrig, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.OrganizationID, ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.UserID);
+                arrStr[4] = GARRERIAMain.OrgManager.GetCodeValue(TableNameOrig, GARRERIAMain.UserInfo.OrganizationID, GARRERIAMain.UserInfo.UserID);
                 commandSql = String.Concat(arrStr);
             }
 
@@ -108,7 +108,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 DataTable.Clear();
             }
-            ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(commandSql), DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(commandSql), DataSet, TableName);
             // The lookups are loaded after the main rows, on every reload, and each is skipped if
             // already present.
             LoadOtherDm();
@@ -125,7 +125,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // that name yet.
             if (DataSet.Tables.IndexOf(GARRERIA.HRMBusiness.HUMANRESOURCE.Description.TableName) < 0)
             {
-                DataTable ex_des = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.HUMANRESOURCE.Description.TableName, GARRERIA.HRMBusiness.HUMANRESOURCE.Description.Description_Code, GARRERIA.HRMBusiness.HUMANRESOURCE.Description.Description_Name);
+                DataTable ex_des = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, GARRERIA.HRMBusiness.HUMANRESOURCE.Description.TableName, GARRERIA.HRMBusiness.HUMANRESOURCE.Description.Description_Code, GARRERIA.HRMBusiness.HUMANRESOURCE.Description.Description_Name);
             }
         }
         public override DataRow AddNew()

@@ -67,7 +67,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                                 pkDr["Employee_Id"] = drRowData["Employee_Id"];
                                 pkDr["Job_Tran_Id"] = drRowData["Job_Tran_Id"];
                                 pkDr["Department_Id"] = Department_Id;
-                                pkDr["Hr_Unit_Id"] = Hr_Unit_Id.HasValue ? (object)Hr_Unit_Id.Value : DBNull.Value;
+                                pkDr["Hr_Unit_Id"] = Hr_Unit_Id.HasValue ? Hr_Unit_Id.Value : DBNull.Value;
                                 dtCutMain.BeginLoadData();
                                 dtCutMain.Rows.Add(pkDr);
                                 dtCutMain.EndLoadData();

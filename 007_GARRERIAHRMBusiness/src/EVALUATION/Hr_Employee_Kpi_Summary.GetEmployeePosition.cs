@@ -47,7 +47,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 foreach (DataRow drs in ds.Tables["Results"].Rows)
                 {
-                    DataRow dr = (DataRow)drs;
+                    DataRow dr = drs;
                     int k = ds.Tables["Results"].Rows.IndexOf(dr);
                     string[] vs_now = new string[]{
                     querydt,  
@@ -121,7 +121,7 @@ WHERE 1=0";
             DataRow[] dr_lis = ds.Tables["TempLog"].Select("Id is not null");
             for (int k = 0; k < dr_lis.Length; k++)
             {
-                DataRow dr = (DataRow)dr_lis[k];
+                DataRow dr = dr_lis[k];
 
                 if (tk.Select("EmployeeId = '" + (string)dr["EmployeeId"] + "' and KPI_IsTime = 1").Length == 0)
                 {

@@ -309,7 +309,7 @@ namespace GARRERIA.HRMBusiness.HR
                                     // so a start in April gives 12 - 4 + 1 = 9 months of base. For
                                     // one customer code a start exactly on the cutoff day also
                                     // counts.
-                                    if (startDateTime.Day < sabbStartDay || (startDateTime.Day <= sabbStartDay && ((int)garreriaMain.Customer == 623)))
+                                    if (startDateTime.Day < sabbStartDay || (startDateTime.Day <= sabbStartDay && (garreriaMain.Customer == 623)))
                                     {
                                         mCount = Functions.Round_05(Convert.ToDecimal(12 - startDateTime.Month + 1) * qD / 12);
 

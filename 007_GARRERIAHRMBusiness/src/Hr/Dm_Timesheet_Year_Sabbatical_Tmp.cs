@@ -16,12 +16,12 @@ namespace GARRERIA.HRMBusiness.HR
         static decimal mSABB_TOTAL_DAY_MANAGE;
         static string mMETHODCALCYEARSABBATICAL = string.Empty;
         static string mCALCULATETYPESABBATICAL = string.Empty;
-        static int mSTARTSABBATICALDAY = (int)Hr_Default_Values.SB_STARTSABBATICALDAY;
-        static int mSTARTSABBATICALMONTH = (int)Hr_Default_Values.SB_SAB_STARTSABBATICALMONTH;
-        static int mBASIS_REAL = (int)Hr_Default_Values.SB_BASIS_REAL;
-        static int mBASIS_DAY = (int)Hr_Default_Values.SB_BASIS_DAY;
-        static int mSAB_HOURMAX = (int)Hr_Default_Values.SB_SAB_HOURMAX;
-        static int mSAB_HOUR_MONTH_DEFAULT = (int)Hr_Default_Values.SB_SAB_HOUR_MONTH_DEFAULT;
+        static int mSTARTSABBATICALDAY = Hr_Default_Values.SB_STARTSABBATICALDAY;
+        static int mSTARTSABBATICALMONTH = Hr_Default_Values.SB_SAB_STARTSABBATICALMONTH;
+        static int mBASIS_REAL = Hr_Default_Values.SB_BASIS_REAL;
+        static int mBASIS_DAY = Hr_Default_Values.SB_BASIS_DAY;
+        static int mSAB_HOURMAX = Hr_Default_Values.SB_SAB_HOURMAX;
+        static int mSAB_HOUR_MONTH_DEFAULT = Hr_Default_Values.SB_SAB_HOUR_MONTH_DEFAULT;
         static bool mISJOINING_DATE = Hr_Default_Values.SB_ISJOINING_DATE != 0;
         static bool mISNONAPPLICAPLE_NEW = Hr_Default_Values.SB_ISNONAPPLICAPLE_NEW != 0;
         static bool mISPERMANENTEXTENSION = Hr_Default_Values.SB_ISPERMANENTEXTENSION != 0;
@@ -63,34 +63,34 @@ namespace GARRERIA.HRMBusiness.HR
         {
             FieldCollection = new List<Base.Systems.FieldInfo>
 			{
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.EMPLOYEEID, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.FULLNAME, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.ORGANIZATIONID, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.ORGANIZATIONNAME, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.STATUS, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.EMPLOYEEORGREF, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.GROUPNAME, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.JOBPOSITIONNAME, DbType.String, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.CONTRACTDATEBEGIN, DbType.DateTime, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.PROBATIONENDDATE, DbType.DateTime, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SB_BASIS_DAY, DbType.Decimal, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SB_BASIS_REMAINDER, DbType.Decimal, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SB_NONAPPLICABLE, DbType.Decimal, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_1COMPANY, DbType.Decimal, false),
-				((GARRERIA.Base.Systems.GARRERIAMainBase) GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_6COMPANY, DbType.Decimal, false)
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.EMPLOYEEID, DbType.String, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.FULLNAME, DbType.String, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.ORGANIZATIONID, DbType.String, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.ORGANIZATIONNAME, DbType.String, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.STATUS, DbType.String, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.EMPLOYEEORGREF, DbType.String, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.GROUPNAME, DbType.String, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.JOBPOSITIONNAME, DbType.String, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.CONTRACTDATEBEGIN, DbType.DateTime, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.PROBATIONENDDATE, DbType.DateTime, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SB_BASIS_DAY, DbType.Decimal, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SB_BASIS_REMAINDER, DbType.Decimal, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SB_NONAPPLICABLE, DbType.Decimal, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_1COMPANY, DbType.Decimal, false),
+                 GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_6COMPANY, DbType.Decimal, false)
 			};
             // Cash and date fields exist for indexes 1 to 12, but company fields only for indexes
             // 1 to 6.
             for (int i = 1; i <= 12; i++)
             {
-                FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_CASH_YEAR + Globals.ObjectConverter.ConvertToString(i), DbType.Decimal, false));
-                FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_DATE_YEAR + Globals.ObjectConverter.ConvertToString(i), DbType.DateTime, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_CASH_YEAR + Globals.ObjectConverter.ConvertToString(i), DbType.Decimal, false));
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_DATE_YEAR + Globals.ObjectConverter.ConvertToString(i), DbType.DateTime, false));
                 if (i <= 6)
                 {
-                    FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_COMPANY_YEAR + Globals.ObjectConverter.ConvertToString(i), DbType.DateTime, false));
+                    FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.SBF_COMPANY_YEAR + Globals.ObjectConverter.ConvertToString(i), DbType.DateTime, false));
                 }
             }
-            FieldCollection.Add(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.RECORDSTATUS, DbType.Int32));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, GARRERIA.Base.Data.AYRA.FieldNames.RECORDSTATUS, DbType.Int32));
             // RECORDSTATUS is registered but left out of the field list used for writing.
             ExcludedFieldList = GARRERIA.Base.Data.AYRA.FieldNames.RECORDSTATUS;
         }

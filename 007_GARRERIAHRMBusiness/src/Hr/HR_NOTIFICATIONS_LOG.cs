@@ -179,27 +179,27 @@ namespace GARRERIA.HRMBusiness.HR
                 // character less than the limit, so text of exactly 10000 characters is kept whole
                 // and 10001 characters become 9999. The same rule applies to 4000 for the address
                 // lists and 256 for the computer fields.
-                if (CONTENT.Length > (System.Int32)10000)
+                if (CONTENT.Length > 10000)
                 {
                     CONTENT = CONTENT.Substring(0, 9999);
                 }
-                if (email_to_add.Length > (System.Int32)4000)
+                if (email_to_add.Length > 4000)
                 {
                     email_to_add = email_to_add.Substring(0, 3999);
                 }
-                if (email_cc_add.Length > (System.Int32)4000)
+                if (email_cc_add.Length > 4000)
                 {
                     email_cc_add = email_cc_add.Substring(0, 3999);
                 }
-                if (email_bcc_add.Length > (System.Int32)4000)
+                if (email_bcc_add.Length > 4000)
                 {
                     email_bcc_add = email_bcc_add.Substring(0, 3999);
                 }
-                if (computer.Length > (System.Int32)256)
+                if (computer.Length > 256)
                 {
                     computer = computer.Substring(0, 255);
                 }
-                if (computer_ip.Length > (System.Int32)256)
+                if (computer_ip.Length > 256)
                 {
                     computer_ip = computer_ip.Substring(0, 255);
                 }
@@ -274,27 +274,27 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     email_bcc_add = string.Format("{0};address:{1};applicationprefix:mailto;displayname:{2};", email_bcc_add, item_bcc.Address, item_bcc.DisplayName);
                 }
-                if (CONTENT.Length > (System.Int32)10000)
+                if (CONTENT.Length > 10000)
                 {
                     CONTENT = CONTENT.Substring(0, 9999);
                 }
-                if (email_to_add.Length > (System.Int32)4000)
+                if (email_to_add.Length > 4000)
                 {
                     email_to_add = email_to_add.Substring(0, 3999);
                 }
-                if (email_cc_add.Length > (System.Int32)4000)
+                if (email_cc_add.Length > 4000)
                 {
                     email_cc_add = email_cc_add.Substring(0, 3999);
                 }
-                if (email_bcc_add.Length > (System.Int32)4000)
+                if (email_bcc_add.Length > 4000)
                 {
                     email_bcc_add = email_bcc_add.Substring(0, 3999);
                 }
-                if (computer.Length > (System.Int32)256)
+                if (computer.Length > 256)
                 {
                     computer = computer.Substring(0, 255);
                 }
-                if (computer_ip.Length > (System.Int32)256)
+                if (computer_ip.Length > 256)
                 {
                     computer_ip = computer_ip.Substring(0, 255);
                 }

@@ -131,9 +131,9 @@ namespace GARRERIA.HRMBusiness.HR
         {
             if (!NoDanhmuc)
             {
-                if (DataSet.Tables.IndexOf((string)TableNames.NV_HR_CONTRACT_TYPE) < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableNames.NV_HR_CONTRACT_TYPE, TableNames.NH_HR_CONTRACT);
-                if (DataSet.Tables.IndexOf((string)TableNames.NV_HR_CONTRACT_TEMPLATE) < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableNames.NV_HR_CONTRACT_TEMPLATE, TableNames.NH_HR_CONTRACT);
-                if (DataSet.Tables.IndexOf((string)TableNames.NV_HR_ORGANIZATION) < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.NV_HR_ORGANIZATION, TableNames.NH_ORGANIZATION_DEPARTMENT, Hr_Organization_Name.FR_KEY);
+                if (DataSet.Tables.IndexOf(TableNames.NV_HR_CONTRACT_TYPE) < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableNames.NV_HR_CONTRACT_TYPE, TableNames.NH_HR_CONTRACT);
+                if (DataSet.Tables.IndexOf(TableNames.NV_HR_CONTRACT_TEMPLATE) < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableNames.NV_HR_CONTRACT_TEMPLATE, TableNames.NH_HR_CONTRACT);
+                if (DataSet.Tables.IndexOf(TableNames.NV_HR_ORGANIZATION) < 0) GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, TableNames.NV_HR_ORGANIZATION, TableNames.NH_ORGANIZATION_DEPARTMENT, Hr_Organization_Name.FR_KEY);
             }
 
         }
@@ -477,7 +477,7 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // The contract type table is loaded here if it is missing, so this method also
                 // works before LoadOtherDm has run.
-                if (DataSet.Tables.IndexOf((string)TableNames.NV_HR_CONTRACT_TYPE) < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableNames.NV_HR_CONTRACT_TYPE, TableNames.NH_HR_CONTRACT);
+                if (DataSet.Tables.IndexOf(TableNames.NV_HR_CONTRACT_TYPE) < 0) GARRERIAMain.TableManager.LoadTableByFilter(DataSet, TableNames.NV_HR_CONTRACT_TYPE, TableNames.NH_HR_CONTRACT);
                 if (DataSet.Tables[TableNames.NV_HR_CONTRACT_TYPE] != null)
                 {
                     foreach (DataRow drv in DataSet.Tables[TableNames.NV_HR_CONTRACT_TYPE].Rows)

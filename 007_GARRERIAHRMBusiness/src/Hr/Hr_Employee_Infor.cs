@@ -38,7 +38,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // instead of reading.
                 if (DataTable.Rows.Count > 0)
                 {
-                    return Str.ConvertVN((object)GetValue("Eployee_Name", ""));
+                    return Str.ConvertVN(GetValue("Eployee_Name", ""));
                 }
                 return string.Empty;
             }

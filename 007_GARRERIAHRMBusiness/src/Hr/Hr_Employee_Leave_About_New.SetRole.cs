@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, DbParameterCollection.ParaEmployeeIds, DbType.String, v_exceptions);
                 // Bắt đầu tạo danh sách dữ liệu dictionary
-                result = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "DungChung.CongBu").AsEnumerable().Where(x => x["LeaveTime"] != DBNull.Value).ToDictionary(customkey => ((string)customkey.Field<string>(FETableHrEmployeeLeave.ColEmployeeCode), (int)customkey.Field<int>(FETableHrEmployeeLeave.ColLeaveType)), value => (double)value.Field<int>(FETableHrEmployeeLeave.ColLeaveTimes));
+                result = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "DungChung.CongBu").AsEnumerable().Where(x => x["LeaveTime"] != DBNull.Value).ToDictionary(customkey => (customkey.Field<string>(FETableHrEmployeeLeave.ColEmployeeCode), customkey.Field<int>(FETableHrEmployeeLeave.ColLeaveType)), value => (double)value.Field<int>(FETableHrEmployeeLeave.ColLeaveTimes));
             }
             // ToDictionary above throws if the query returns the same employee code and leave type
             // twice; DISTINCT in the query removes rows that are fully equal, but rows that differ

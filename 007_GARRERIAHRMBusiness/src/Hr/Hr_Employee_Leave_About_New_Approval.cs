@@ -253,8 +253,8 @@ namespace GARRERIA.HRMBusiness.HR
                                              " + filter + " ";
 
                     DbCommand cmdEE = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                    GARRERIAMain.DbMain.AddInParameter(cmdEE, "Day_Start", DbType.DateTime, (object)GARRERIAMain.DayStartOfCurrentYear);
-                    GARRERIAMain.DbMain.AddInParameter(cmdEE, "Day_End", DbType.DateTime, (object)GARRERIAMain.DayEndOfCurrentYear);
+                    GARRERIAMain.DbMain.AddInParameter(cmdEE, "Day_Start", DbType.DateTime, GARRERIAMain.DayStartOfCurrentYear);
+                    GARRERIAMain.DbMain.AddInParameter(cmdEE, "Day_End", DbType.DateTime, GARRERIAMain.DayEndOfCurrentYear);
                     GARRERIAMain.DbMain.LoadDataSet(cmdEE, DataSet, "Hr_Employee_Job");
 
 

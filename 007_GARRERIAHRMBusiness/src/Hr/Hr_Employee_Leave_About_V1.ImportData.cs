@@ -197,7 +197,7 @@ namespace GARRERIA.HRMBusiness.HR
 				{
 					if (importTable.Columns.IndexOf(base.IdField) >= 0)
 					{
-						if (base.DataTable.Rows.Find(this.IdFieldType == System.Data.DbType.AnsiString ? (object)importRow[base.IdField].ToString().ToUpper().Trim() : importRow[base.IdField]) == null)
+						if (base.DataTable.Rows.Find(this.IdFieldType == System.Data.DbType.AnsiString ? importRow[base.IdField].ToString().ToUpper().Trim() : importRow[base.IdField]) == null)
 						{
 							System.Data.DataRow newRow = this.AddNew();
 							foreach (object columnItem in importTable.Columns)

@@ -182,7 +182,7 @@ namespace GARRERIA.HRMBusiness.Hr
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, this.employee_id);
             // MinValue is sent as DBNull so the parameter is always declared, even when the year
             // filter is absent. The SQL only refers to @tran_date when TranDate is set.
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, "tran_date", DbType.DateTime, TranDate == DateTime.MinValue ? DBNull.Value : (object)TranDate); 
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "tran_date", DbType.DateTime, TranDate == DateTime.MinValue ? DBNull.Value : TranDate); 
             this.GARRERIAMain.DbMain.LoadDataSet(cmd, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }

@@ -29,15 +29,15 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             FieldCollection = new List<FieldInfo>();
 
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "DESCRIPTION", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "PERMISSIONS", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "ORG_ID", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "TRANS_DATE", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "CREATED_BY", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "CREATED_DATE", System.Data.DbType.DateTime, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "UPDATED_BY", System.Data.DbType.String, false));
-            FieldCollection.Add((GARRERIAMain as GARRERIAMainBase).FieldManager.GetFieldInfo(TableName, "UPDATED_DATE", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PERMISSIONS", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ORG_ID", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "TRANS_DATE", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_BY", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", System.Data.DbType.DateTime, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_BY", System.Data.DbType.String, false));
+            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UPDATED_DATE", System.Data.DbType.DateTime, false));
 
             // SESS_ID is listed in both letter cases so it is excluded whichever casing the column
             // comes back with.
@@ -66,7 +66,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                     filterString += string.Format(" {0} = {1} and ",
                         "EMPLOYEE_TYPE_ID",
                         HR.Hr_Default_Values.GetEmployee_Status_Default(this.GARRERIAMain));
-                    (GARRERIAMain as GARRERIAMainBase).TableManager.LoadTableByCommand(DataSet, "Hrm_Employee", "EMPLOYEE_ID", "EMPLOYEE_ID", filterString);
+                    GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Hrm_Employee", "EMPLOYEE_ID", "EMPLOYEE_ID", filterString);
 
                 }
             }
@@ -76,14 +76,14 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
         {
             string _sql = @"SELECT T1.*
 FROM Hrm_Job_Class AS T1";
-            var cm = (GARRERIAMain as GARRERIAMainBase).DbMain.GetSqlStringCommand(_sql);
+            var cm = GARRERIAMain.DbMain.GetSqlStringCommand(_sql);
 
             // Existing rows are cleared before reloading so the fill does not merge new rows into
             // stale ones.
             if (DataTable != null)
                 DataTable.Clear();
 
-            (GARRERIAMain as GARRERIAMainBase).DbMain.LoadDataSet(cm, DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(cm, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             // Accepting changes marks the loaded rows unchanged, so only later edits count as
             // modifications.
@@ -98,7 +98,7 @@ FROM Hrm_Job_Class AS T1";
             if (DataTable != null)
                 DataTable.Clear();
 
-            (GARRERIAMain as GARRERIAMainBase).DbMain.LoadDataSet((GARRERIAMain as GARRERIAMainBase).DbMain.GetSqlStringCommand(_sql), DataSet, TableName);
+            GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(_sql), DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
         }
@@ -106,14 +106,14 @@ FROM Hrm_Job_Class AS T1";
         public override void LoadDataByID(object idvalue)
         {
             // The id is passed as a parameter and not concatenated into the SQL text.
-            string _sqlString = "SELECT T1.* FROM " + string.Format("{0}", "Hrm_Job_Class") + " T1 " + "WHERE" + " T1" + "." + IdField + "=" + (GARRERIAMain as GARRERIAMainBase).DbMain.BuildParameterName(IdField);
+            string _sqlString = "SELECT T1.* FROM " + string.Format("{0}", "Hrm_Job_Class") + " T1 " + "WHERE" + " T1" + "." + IdField + "=" + GARRERIAMain.DbMain.BuildParameterName(IdField);
             if (DataTable != null)
                 DataTable.Clear();
 
-            var cm = (GARRERIAMain as GARRERIAMainBase).DbMain.GetSqlStringCommand(_sqlString);
+            var cm = GARRERIAMain.DbMain.GetSqlStringCommand(_sqlString);
 
-            (GARRERIAMain as GARRERIAMainBase).DbMain.AddInParameter(cm, IdField, IdFieldType, idvalue);
-            (GARRERIAMain as GARRERIAMainBase).DbMain.LoadDataSet(cm, DataSet, TableName);
+            GARRERIAMain.DbMain.AddInParameter(cm, IdField, IdFieldType, idvalue);
+            GARRERIAMain.DbMain.LoadDataSet(cm, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
             LoadOtherDm();
         }
@@ -131,13 +131,13 @@ FROM Hrm_Job_Class AS T1";
                 Job_ClassPermission.Excute
                 );
 
-            var cm = (garreriaMain as GARRERIAMainBase).DbMain.GetSqlStringCommand(_sql);
-            (garreriaMain as GARRERIAMainBase).DbMain.AddInParameter(cm, "EMPLOYEE_ID", DbType.String, employee_id);
+            var cm = garreriaMain.DbMain.GetSqlStringCommand(_sql);
+            garreriaMain.DbMain.AddInParameter(cm, "EMPLOYEE_ID", DbType.String, employee_id);
 
             // UNION already removes duplicate rows in SQL; Distinct and the empty filter make the
             // result a comma-joined list with no blank entries, and no matching rows give an empty
             // string.
-            var result = ((garreriaMain as GARRERIAMainBase).DbMain.LoadDataTable(cm, "Hrm_Job_Class").AsEnumerable()
+            var result = (garreriaMain.DbMain.LoadDataTable(cm, "Hrm_Job_Class").AsEnumerable()
                 .Select(x => x.Field<string>("JOB_CLASS"))
                 .Distinct()
                 .Where(c => !string.IsNullOrEmpty(c))
@@ -154,12 +154,12 @@ FROM Hrm_Job_Class AS T1";
                 Job_ClassPermission.Excute
                 );
 
-            var cm = (garreriaMain as GARRERIAMainBase).DbMain.GetSqlStringCommand(_sql);
-            (garreriaMain as GARRERIAMainBase).DbMain.AddInParameter(cm, "EMPLOYEE_ID", DbType.String, employee_id);
+            var cm = garreriaMain.DbMain.GetSqlStringCommand(_sql);
+            garreriaMain.DbMain.AddInParameter(cm, "EMPLOYEE_ID", DbType.String, employee_id);
 
             // Each entry is JOB_CLASS and CREATED_BY joined by an underscore and wrapped in single
             // quotes, e.g. 'A_u1','B_u2' inside parentheses; with no rows the result is "()".
-            var result = ((garreriaMain as GARRERIAMainBase).DbMain.LoadDataTable(cm, "Hrm_Job_Class")
+            var result = (garreriaMain.DbMain.LoadDataTable(cm, "Hrm_Job_Class")
                     .AsEnumerable().Select(x => "'" + x.Field<string>("JOB_CLASS") + "_" + x.Field<string>("CREATED_BY") + "'").Distinct().ToArray());
 
             return "(" + string.Join(",", result) + ")";
@@ -186,10 +186,10 @@ FROM Hrm_Job_Class AS T1";
 
             // The ID column holds the constant keys and Name the localized text, with the key
             // itself as fallback when the resource lookup returns nothing.
-            dt.Rows.Add(None, (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + None, "None"));
-            dt.Rows.Add(View, (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + View, "View"));
+            dt.Rows.Add(None, garreriaMain.ResourceManager.GetLocalizedText("Job_ClassPermission." + None, "None"));
+            dt.Rows.Add(View, garreriaMain.ResourceManager.GetLocalizedText("Job_ClassPermission." + View, "View"));
             // The fallback text here is "Excute", not the value of Excute, which is "Execute".
-            dt.Rows.Add(Excute, (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + Excute, "Excute"));
+            dt.Rows.Add(Excute, garreriaMain.ResourceManager.GetLocalizedText("Job_ClassPermission." + Excute, "Excute"));
 
             // Accepting changes leaves the built rows unchanged, so the lookup table does not show
             // up as pending inserts.
@@ -204,17 +204,17 @@ FROM Hrm_Job_Class AS T1";
             // text exists.
             if (ID.Equals(Job_ClassPermission.None))
             {
-                return (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + Job_ClassPermission.None, "None");
+                return garreriaMain.ResourceManager.GetLocalizedText("Job_ClassPermission." + Job_ClassPermission.None, "None");
             }
             else if (ID.Equals(Job_ClassPermission.View))
             {
-                return (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + Job_ClassPermission.View, "View");
+                return garreriaMain.ResourceManager.GetLocalizedText("Job_ClassPermission." + Job_ClassPermission.View, "View");
             }
             else if (ID.Equals(Job_ClassPermission.Excute))
             {
-                return (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + Job_ClassPermission.Excute, "Excute");
+                return garreriaMain.ResourceManager.GetLocalizedText("Job_ClassPermission." + Job_ClassPermission.Excute, "Excute");
             }
-            return (garreriaMain as GARRERIAMainBase).ResourceManager.GetLocalizedText("Job_ClassPermission." + ID.ToString(), ID.ToString());
+            return garreriaMain.ResourceManager.GetLocalizedText("Job_ClassPermission." + ID.ToString(), ID.ToString());
         }
     }
 }

@@ -196,7 +196,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                     .Where(
                                         a =>
                                             a.Field<string>(Code.SEQ_CODE) == dt2[Code.SEQ_CODE].ToString() && a.Field<string>(Code.EMPLOYEE_ID) == dt2[Code.EMPLOYEE_ID].ToString())
-                                    .Select(a => (int)a.Field<int>(Code.SEQUENCE))
+                                    .Select(a => a.Field<int>(Code.SEQUENCE))
                                     .Max();
 
                     // The approver goes one step after the highest checker sequence for the same

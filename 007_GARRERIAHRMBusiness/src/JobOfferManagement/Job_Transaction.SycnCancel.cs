@@ -41,15 +41,15 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // string, a fresh Guid is used, so the new row always gets a key.
             try
             {
-                newRow["pr_key"] = (object)fr_key;
+                newRow["pr_key"] = fr_key;
             }
             catch (Exception)
             {
-                newRow["pr_key"] = (object)Guid.NewGuid();
+                newRow["pr_key"] = Guid.NewGuid();
             }
-            newRow["fr_key"] = (object)fr_key;
+            newRow["fr_key"] = fr_key;
 
-            newRow["job_tran_id"] = (object)job_tran_id;
+            newRow["job_tran_id"] = job_tran_id;
 
             // The employee is taken from employee_id when that column exists, and from act_tran_id
             // otherwise. If neither exists, the column is left unset.
@@ -64,8 +64,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             // A cancel record is written already CHECKED, with type CANCEL, and is stamped with
             // the acting user's employee id.
-            newRow[Job_Transaction.JOB_TRAN_STATUS] = (object)Job_Tran_Status.CHECKED;
-            newRow[Job_Transaction.JOB_TRAN_TYPE] = (object)Job_Tran_Status.CANCEL;
+            newRow[Job_Transaction.JOB_TRAN_STATUS] = Job_Tran_Status.CHECKED;
+            newRow[Job_Transaction.JOB_TRAN_TYPE] = Job_Tran_Status.CANCEL;
             newRow["userid"] = (object)this.GARRERIAMain.UserInfo.EmployeeId;
 
             if (row.Table.Columns.Contains("employee_id"))
@@ -82,11 +82,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 newRow["effective_date"] = row["effective_date"];
             }
 
-            newRow["fr_comment"] = (object)comment;
+            newRow["fr_comment"] = comment;
             // order_checked is set only in this method.
-            newRow["order_checked"] = (object)true;
+            newRow["order_checked"] = true;
 
-            newRow["reference_list"] = (object)list;
+            newRow["reference_list"] = list;
 
             // calendar_trackid is copied only when both tables have the column and the source
             // value is neither DBNull nor empty, so an empty id never overwrites the default.
@@ -186,8 +186,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             newRow["employee_id"] = row["employee_id"];
 
-            newRow[Job_Transaction.JOB_TRAN_STATUS] = (object)Job_Tran_Status.CHECKED;
-            newRow[Job_Transaction.JOB_TRAN_TYPE] = (object)Job_Tran_Status.CANCEL;
+            newRow[Job_Transaction.JOB_TRAN_STATUS] = Job_Tran_Status.CHECKED;
+            newRow[Job_Transaction.JOB_TRAN_TYPE] = Job_Tran_Status.CANCEL;
             newRow["userid"] = (object)this.GARRERIAMain.UserInfo.EmployeeId;
 
             newRow["target_id"] = row["employee_id"];
@@ -196,8 +196,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // from effective_date.
             newRow["effective_date"] = row["effective_extends"];
 
-            newRow["fr_comment"] = (object)comment;
-            newRow["reference_list"] = (object)list;
+            newRow["fr_comment"] = comment;
+            newRow["reference_list"] = list;
 
             if (newRow.Table.Columns.Contains("log_employee_id"))
             {
@@ -261,7 +261,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // call above decides which rows those are, so it must stay before this loop.
             foreach (DataRow item in this.DataTable.Rows)
             {
-                item[Job_Transaction.JOB_TRAN_STATUS] = (object)Job_Tran_Status.CHECKED;
+                item[Job_Transaction.JOB_TRAN_STATUS] = Job_Tran_Status.CHECKED;
             }
 
             return newRow;
@@ -285,13 +285,13 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // If the pr_key column rejects fr_key, a fresh Guid is used instead.
             try
             {
-                newRow["pr_key"] = (object)fr_key;
+                newRow["pr_key"] = fr_key;
             }
             catch (Exception)
             {
-                newRow["pr_key"] = (object)Guid.NewGuid();
+                newRow["pr_key"] = Guid.NewGuid();
             }
-            newRow["fr_key"] = (object)fr_key;
+            newRow["fr_key"] = fr_key;
 
             if (row.Table.Columns.Contains("employee_id"))
             {
@@ -304,8 +304,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             newRow["job_tran_id"] = row["job_tran_id"];
 
-            newRow[Job_Transaction.JOB_TRAN_STATUS] = (object)Job_Tran_Status.CHECK;
-            newRow[Job_Transaction.JOB_TRAN_TYPE] = (object)Job_Tran_Status.ACCEPT;
+            newRow[Job_Transaction.JOB_TRAN_STATUS] = Job_Tran_Status.CHECK;
+            newRow[Job_Transaction.JOB_TRAN_TYPE] = Job_Tran_Status.ACCEPT;
             newRow["userid"] = (object)this.GARRERIAMain.UserInfo.EmployeeId;
 
             if (row.Table.Columns.Contains("effective_date"))
@@ -314,8 +314,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 newRow["effective_date"] = row["effective_date"];
             }
 
-            newRow["fr_comment"] = (object)comment;
-            newRow["reference_list"] = (object)list;
+            newRow["fr_comment"] = comment;
+            newRow["reference_list"] = list;
 
             if (newRow.Table.Columns.Contains("log_employee_id"))
             {
@@ -379,7 +379,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // the LoadByListFrKeyReference call at the top of the method.
             foreach (DataRow item in this.DataTable.Rows)
             {
-                item[Job_Transaction.JOB_TRAN_STATUS] = (object)Job_Tran_Status.CHECK;
+                item[Job_Transaction.JOB_TRAN_STATUS] = Job_Tran_Status.CHECK;
             }
 
             return newRow;

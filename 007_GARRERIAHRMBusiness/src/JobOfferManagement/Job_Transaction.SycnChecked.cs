@@ -141,7 +141,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             {
                 // If the setting is missing or cannot be read as a boolean, the exception is
                 // swallowed and the flag stays false, so the status-forcing branch runs.
-                is_update_qtySignImage = (bool)Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar(Job_TransactionAux.SET_UPDATE_QTY_SIGNIMAGE_WHEN_CHECK));
+                is_update_qtySignImage = Convert.ToBoolean(this.GARRERIAMain.SystemVars.GetSystemVar(Job_TransactionAux.SET_UPDATE_QTY_SIGNIMAGE_WHEN_CHECK));
             }
             catch (Exception Ex)
             {

@@ -28,7 +28,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 			string noteColumn = string.Format("D{0}_Note{1}", power, arg);
 			// power is an hour offset from date, so the slot starts at date + power hours +
 			// mintminute minutes.
-			DateTime slotStart = date.AddHours((double)power).AddMinutes((double)mintminute);
+			DateTime slotStart = date.AddHours(power).AddMinutes(mintminute);
 			DateTime slotEnd = slotStart.AddMinutes(30.0);
 			// A booking covers the slot when Start_Time <= slotStart < End_Time. A booking ending
 			// exactly at slotStart is excluded. A null Start_Time or End_Time throws at .Value.

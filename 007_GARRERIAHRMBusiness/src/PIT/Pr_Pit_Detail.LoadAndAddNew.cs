@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.PIT
                             }
                             else if (objField.FieldName == "ACTIVED")
                             {
-                                dataRow[objField.FieldName] = (bool)true;
+                                dataRow[objField.FieldName] = true;
                             }
                             else if (objField.FieldName == "ORDERS")
                             {

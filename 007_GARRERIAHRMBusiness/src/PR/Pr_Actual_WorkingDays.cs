@@ -208,7 +208,7 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public short GetDecimalPlaceBySalaryType(string salary_type_id)
         {
-            short d = (short)4;
+            short d = 4;
             DataRow r = this.DataSet.Tables["Pr_Salary_Type"].Rows.Find(salary_type_id);
             if(r != null)
             {

@@ -23,7 +23,7 @@ namespace GARRERIA.HRMBusiness.PR
                 if (Employee_ID == string.Empty) Employee_ID = "0";
                 if (Filter.Length > 1) Employee_ID = Employee_ID.Replace("'%'", "");
 
-                GARRERIAMainBase oGARRERIA = (GARRERIAMainBase)GARRERIAMain;
+                GARRERIAMainBase oGARRERIA = GARRERIAMain;
                 string strS = string.Empty;
                 DbCommand oCommand = null;
                 int intScheduler_ID = Convert.ToInt32(oGARRERIA.SystemVars.GetSystemVar("Standard_Scheduler"));

@@ -50,7 +50,7 @@ namespace GARRERIA.HRMBusiness.PR
         /// <summary>
         /// New instances start in automatic payroll mode until this field is changed.
         /// </summary>
-        private int _data_form = (int)EnumBase.PayrollDataType.PAYROLL_AUTO;
+        private int _data_form = EnumBase.PayrollDataType.PAYROLL_AUTO;
         private string _list_column_tmp = String.Empty;
         private SortedList _list_all_column = null;
         #endregion

@@ -26,7 +26,7 @@ namespace GARRERIA.HRMBusiness.PR
 		/// When isempty is true, no rows are loaded and only the field list is built.
 		/// </summary>
 		public Pr_Employee_Salary_Base_V1(GARRERIAMain garreriaMain , bool isempty)
-			: base(garreriaMain, (string)("Pr_Employee_Salary"))
+			: base(garreriaMain, "Pr_Employee_Salary")
 		{
 			if (!isempty)
             {
@@ -36,7 +36,7 @@ namespace GARRERIA.HRMBusiness.PR
 		}
 
 		public Pr_Employee_Salary_Base_V1(GARRERIAMain garreriaMain , bool isempty , bool NoDanhMuc)
-			: base(garreriaMain, (string)("Pr_Employee_Salary"), NoDanhMuc)
+			: base(garreriaMain, "Pr_Employee_Salary", NoDanhMuc)
 		{
 			if (!isempty)
             {
@@ -46,14 +46,14 @@ namespace GARRERIA.HRMBusiness.PR
 		}
 
 		public Pr_Employee_Salary_Base_V1(GARRERIAMain garreriaMain )
-			: base(garreriaMain, (string)("Pr_Employee_Salary"))
+			: base(garreriaMain, "Pr_Employee_Salary")
 		{
             LoadData();
             LoadFields();
 		}
 
 		public Pr_Employee_Salary_Base_V1(GARRERIAMain garreriaMain , string employee_id)
-			: base(garreriaMain, (string)("Pr_Employee_Salary"))
+			: base(garreriaMain, "Pr_Employee_Salary")
 		{
 			_Employee_id = employee_id;
 			LoadData();
@@ -65,7 +65,7 @@ namespace GARRERIA.HRMBusiness.PR
 		/// true when the user holds the QUICKY_PROCESS module.
 		/// </summary>
 		public Pr_Employee_Salary_Base_V1(GARRERIAMain ftsmain , DataSet ds, bool nodanhmuc, string employee_id)
-            : base(ftsmain, ds, nodanhmuc, (string)("Pr_Employee_Salary"))
+            : base(ftsmain, ds, nodanhmuc, "Pr_Employee_Salary")
 		{
 			_Employee_id = employee_id;
 			LoadFields();
@@ -78,7 +78,7 @@ namespace GARRERIA.HRMBusiness.PR
         /// load sees them.
         /// </summary>
         public Pr_Employee_Salary_Base_V1(GARRERIAMain garreriaMain, bool isMaxEff, DateTime max_Eff_date, string employee_id)
-            : base(garreriaMain, (string)("Pr_Employee_Salary"))
+            : base(garreriaMain, "Pr_Employee_Salary")
 		{
 			_Max_Eff = isMaxEff;
 			_Max_Eff_date = max_Eff_date;
@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.PR
 		/// This constructor wraps an existing DataSet without querying the database.
 		/// </summary>
 		public Pr_Employee_Salary_Base_V1(GARRERIAMain ftsmain , DataSet ds)
-            : base(ftsmain, ds, (string)("Pr_Employee_Salary"), ftsmain.UserInfo.ModuleList.IndexOf(ModuleName.QUICKY_PROCESS) > -1)
+            : base(ftsmain, ds, "Pr_Employee_Salary", ftsmain.UserInfo.ModuleList.IndexOf(ModuleName.QUICKY_PROCESS) > -1)
 		{
 			LoadFields();
 		}
@@ -146,40 +146,40 @@ namespace GARRERIA.HRMBusiness.PR
 		override public void LoadFields()
 		{
 			FieldCollection = new List<FieldInfo>();
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("EMPLOYEE_ID"), DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("EFF_DATE"), DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("END_DATE"), DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("DESCRIPTION"), DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("OFFICIAL"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("OT"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("Decision_id"), DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("INSURANCE"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("INSURANCE_FACTOR"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_1"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_2"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Night"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_3"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("CREATED_DATE"), DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_4"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_5"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_6"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_7"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("MAKE_BY"), DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_8"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Phone"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Eat"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ADJUST_ATTEND_BONUS"), DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ADJUST_BY"), DbType.String, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ADJUST_BONUS"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("BONUS_PERIOD"), DbType.Int32, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("BONUS_PERIOD_MONTH"), DbType.Int32, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_Only"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ATTEND_BONUS_PER_DAY"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("ANIVERSARY_BONUS"), DbType.Decimal, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("LAST_UPDATE"), DbType.DateTime, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("STATUS"), DbType.Int32, true));
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, (string)("INSURANCE_FACTOR_DISABLITY"), DbType.Decimal, true));
-			ExcludedFieldList = (string)("ORDER_INDEX");
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EMPLOYEE_ID", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "EFF_DATE", DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "END_DATE", DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OFFICIAL", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "OT", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "Decision_id", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSURANCE", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSURANCE_FACTOR", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_1", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_2", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_Night", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_3", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "CREATED_DATE", DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_4", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_5", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_6", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_7", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "MAKE_BY", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_8", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_Phone", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_Eat", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUST_ATTEND_BONUS", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUST_BY", DbType.String, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ADJUST_BONUS", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BONUS_PERIOD", DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "BONUS_PERIOD_MONTH", DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_Only", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ATTEND_BONUS_PER_DAY", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ANIVERSARY_BONUS", DbType.Decimal, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "LAST_UPDATE", DbType.DateTime, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "STATUS", DbType.Int32, true));
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "INSURANCE_FACTOR_DISABLITY", DbType.Decimal, true));
+			ExcludedFieldList = "ORDER_INDEX";
 		}
 		#endregion
 
@@ -258,11 +258,11 @@ namespace GARRERIA.HRMBusiness.PR
 			// it.
 			DataTable = DataSet.Tables[TableName];
 			DataTable.PrimaryKey = new DataColumn[] { 
-			DataTable.Columns[(string)("ID")], DataTable.Columns[(string)("EMPLOYEE_ID")], DataTable.Columns[(string)("EFF_DATE")]};
+			DataTable.Columns["ID"], DataTable.Columns["EMPLOYEE_ID"], DataTable.Columns["EFF_DATE"]};
 			// This sets a second primary key on DataSet.Tables[TableName], keyed on ORDER_INDEX
 			// alone, right after the three-column key above.
 			DataSet.Tables[TableName].PrimaryKey = new DataColumn[] { 
-			DataSet.Tables[TableName].Columns[(string)("ORDER_INDEX")]};
+			DataSet.Tables[TableName].Columns["ORDER_INDEX"]};
 			LoadOtherDm();
 		}
 		#endregion
@@ -279,27 +279,27 @@ namespace GARRERIA.HRMBusiness.PR
 			// reload it.
 			if (!NoDanhmuc)
 			{
-				if (DataSet.Tables.IndexOf((string)("Sys_Organization")) < 0)
+				if (DataSet.Tables.IndexOf("Sys_Organization") < 0)
 				{
 					// An empty sLookupIn is passed here, whereas LoadOtherDm(string) passes
 					// Sys_OrganizationSKTT for the same table.
 					string sLookupIn = "";
-					DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"), sLookupIn);
+					DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Sys_Organization", "ID", "ORGANIZATION_NAME", sLookupIn);
 				}
 
-				if (DataSet.Tables.IndexOf((string)("Ht_BANK_BRANCH")) < 0)
+				if (DataSet.Tables.IndexOf("Ht_BANK_BRANCH") < 0)
 				{
-					DataTable ds = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
+					DataTable ds = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ht_BANK_BRANCH", "ID", "DESCRIPTION");
 				}
 
-				if (DataSet.Tables.IndexOf((string)("HT_Employee")) < 0)
+				if (DataSet.Tables.IndexOf("HT_Employee") < 0)
 				{
-					DataTable ds = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("HT_Employee"), (string)("ID"), (string)("EMPLOYEE_CODE"));
+					DataTable ds = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HT_Employee", "ID", "EMPLOYEE_CODE");
 				}
 
-				if (DataSet.Tables.IndexOf((string)("PR_ORGANIZATION")) < 0)
+				if (DataSet.Tables.IndexOf("PR_ORGANIZATION") < 0)
 				{
-					DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("PR_ORGANIZATION"), (string)("ID"), (string)("ORGANIZATION_NAME"));
+					DataTable dt = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_ORGANIZATION", "ID", "ORGANIZATION_NAME");
 				}
 			}
 		}
@@ -312,16 +312,16 @@ namespace GARRERIA.HRMBusiness.PR
 		{
 			string sLookupIn = string.Empty;
 
-			if (tablename == (string)("Sys_Organization"))
+			if (tablename == "Sys_Organization")
 			{
-				sLookupIn = (string)("Sys_OrganizationSKTT");
-				DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"), sLookupIn);
+				sLookupIn = "Sys_OrganizationSKTT";
+				DataTable dt = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "Sys_Organization", "ID", "ORGANIZATION_NAME", sLookupIn);
 				return;
 			}
 
-			if (tablename == (string)("Ht_BANK_BRANCH"))
+			if (tablename == "Ht_BANK_BRANCH")
 			{
-				DataTable ds = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
+				DataTable ds = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ht_BANK_BRANCH", "ID", "DESCRIPTION");
 				return;
 			}
 		}
@@ -334,10 +334,10 @@ namespace GARRERIA.HRMBusiness.PR
 		{
 			if (!NoDanhmuc)
 			{
-				DataTable dtSysOrganization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("Sys_Organization"), (string)("ID"), (string)("ORGANIZATION_NAME"));
-				DataTable dtHt_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("Ht_Employee"), (string)("ID"), (string)("EMPLOYEE_CODE"));
-				DataTable dtInsitute = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("Ht_BANK_BRANCH"), (string)("ID"), (string)("DESCRIPTION"));
-				DataTable dtEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, (string)("PR_ORGANIZATION"), (string)("ID"), (string)("ORGANIZATION_NAME"));
+				DataTable dtSysOrganization = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sys_Organization", "ID", "ORGANIZATION_NAME");
+				DataTable dtHt_Employee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ht_Employee", "ID", "EMPLOYEE_CODE");
+				DataTable dtInsitute = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Ht_BANK_BRANCH", "ID", "DESCRIPTION");
+				DataTable dtEmployee = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "PR_ORGANIZATION", "ID", "ORGANIZATION_NAME");
 			}
 		}
 
@@ -351,8 +351,8 @@ namespace GARRERIA.HRMBusiness.PR
 			DataRow row = base.AddNew();
 			if (_Employee_id != string.Empty)
 			{
-				row[(string)("EMPLOYEE_ID")] = _Employee_id;
-				row[(string)("DESCRIPTION")] = _TypeData;
+				row["EMPLOYEE_ID"] = _Employee_id;
+				row["DESCRIPTION"] = _TypeData;
 				row.EndEdit();
 			}
 			return row;
@@ -387,15 +387,15 @@ namespace GARRERIA.HRMBusiness.PR
 				// A Guid column gets a new Guid and any other type gets the next AutoID. Either
 				// way isAddNewByGUID becomes true, so the GetIDRule step below runs only when
 				// there is no ID column.
-				if (DataTable.Columns.IndexOf((string)("ID")) > -1)
+				if (DataTable.Columns.IndexOf("ID") > -1)
 				{
-					if (DataTable.Columns[(string)("ID")].DataType == System.Type.GetType((string)("System.Guid")))
+					if (DataTable.Columns["ID"].DataType == System.Type.GetType("System.Guid"))
 					{
-						newRow[(string)("ID")] = Guid.NewGuid();
+						newRow["ID"] = Guid.NewGuid();
 					}
 					else
 					{
-						newRow[(string)("ID")] = GARRERIAMain.TableManager.GenerateNewId(TableName);
+						newRow["ID"] = GARRERIAMain.TableManager.GenerateNewId(TableName);
 					}
 
 					isAddNewByGUID = true;
@@ -412,11 +412,11 @@ namespace GARRERIA.HRMBusiness.PR
 					newRow[IdField] = string.Empty;
 				}
 
-				if (DataTable.Columns.IndexOf((string)("ORDER_INDEX")) > -1)
+				if (DataTable.Columns.IndexOf("ORDER_INDEX") > -1)
 				{
 					// Placing the copy after the current last ORDER_INDEX keeps it at the end of
 					// the ordering, for example last 7 gives 8.
-					newRow[(string)("ORDER_INDEX")] = GetLastOrder() + 1;
+					newRow["ORDER_INDEX"] = GetLastOrder() + 1;
 				}
 
 				if (!isAddNewByGUID)
@@ -436,7 +436,7 @@ namespace GARRERIA.HRMBusiness.PR
 				// The copy takes the date from GetMaxBeginDate plus one day, so it never shares
 				// that date. For example, if that date is the 10th, the copy gets the 11th, and
 				// with no rows it gets tomorrow.
-				newRow[(string)("EFF_DATE")] = GetMaxBeginDate().AddDays(1);
+				newRow["EFF_DATE"] = GetMaxBeginDate().AddDays(1);
 
 				string[] s_load_info_value = new string[5];
 				s_load_info_value[0] = GARRERIAMain.UserInfo.UserID;
@@ -445,7 +445,7 @@ namespace GARRERIA.HRMBusiness.PR
 				s_load_info_value[3] = "HRM_BASE";
 				s_load_info_value[4] = GARRERIAMain.UserInfo.ClientMachineName;
 				string s_value = string.Concat(s_load_info_value);
-				newRow[(string)("LOAD_INFO")] = s_value.Length > 200 ? s_value.Substring(0, 200) : s_value;
+				newRow["LOAD_INFO"] = s_value.Length > 200 ? s_value.Substring(0, 200) : s_value;
 
 				DataTable.Rows.Add(newRow);
 				return newRow;
@@ -465,9 +465,9 @@ namespace GARRERIA.HRMBusiness.PR
 				// Setting Sort on DefaultView stays in effect afterwards, so any control bound to
 				// this view shows rows in BEGIN_DATE order.
 				DataView dv = DataTable.DefaultView;
-				dv.Sort = (string)("BEGIN_DATE ASC");
+				dv.Sort = "BEGIN_DATE ASC";
 
-				return Convert.ToDateTime(dv[0][(string)("EFF_DATE")]);
+				return Convert.ToDateTime(dv[0]["EFF_DATE"]);
 			}
 			else
 			{
@@ -493,11 +493,11 @@ namespace GARRERIA.HRMBusiness.PR
 				if (row.RowState != DataRowState.Deleted)
 				{
 
-					if (Strings.IsNullOrEmptyOrTrim(row[(string)("EMPLOYEE_ID")].ToString().Trim()))
-						throw new GARRERIAException(null , (string)("Empty_Employee_Id") , TableName , (string)("EMPLOYEE_ID") , index);
+					if (Strings.IsNullOrEmptyOrTrim(row["EMPLOYEE_ID"].ToString().Trim()))
+						throw new GARRERIAException(null , "Empty_Employee_Id", TableName , "EMPLOYEE_ID", index);
 
-					if (Strings.IsNullOrEmptyOrTrim(row[(string)("EFF_DATE")].ToString().Trim()))
-						throw new GARRERIAException(null , (string)("Empty_Eff_Date") , TableName , (string)("EFF_DATE") , index);
+					if (Strings.IsNullOrEmptyOrTrim(row["EFF_DATE"].ToString().Trim()))
+						throw new GARRERIAException(null , "Empty_Eff_Date", TableName , "EFF_DATE", index);
 				}
 				index = index + 1;
 			}
@@ -521,7 +521,7 @@ namespace GARRERIA.HRMBusiness.PR
 				// given, for example by CopyRecord.
 				if (row.RowState == DataRowState.Modified)
 				{
-					row[(string)("LAST_UPDATE")] = calltime;
+					row["LAST_UPDATE"] = calltime;
 
 					string[] s_load_info_value = new string[5];
 					s_load_info_value[0] = GARRERIAMain.UserInfo.UserID;
@@ -530,7 +530,7 @@ namespace GARRERIA.HRMBusiness.PR
 					s_load_info_value[3] = "HRM_BASE";
 					s_load_info_value[4] = GARRERIAMain.UserInfo.ClientMachineName;
 					string s_value = string.Concat(s_load_info_value);
-					row[(string)("LOAD_INFO")] = s_value.Length > 200 ? s_value.Substring(0, 200) : s_value;
+					row["LOAD_INFO"] = s_value.Length > 200 ? s_value.Substring(0, 200) : s_value;
 
 					row.EndEdit();
 				}
@@ -560,10 +560,10 @@ namespace GARRERIA.HRMBusiness.PR
 			{
 				// Convert.ToInt32 throws on a DBNull CONTRACT_PERIOD, and Convert.ToDateTime
 				// throws on a DBNull EFF_DATE.
-				int month = Convert.ToInt32(row[(string)("CONTRACT_PERIOD")]);
+				int month = Convert.ToInt32(row["CONTRACT_PERIOD"]);
 				if (month > 0)
 				{
-					row[(string)("EXPIRATION_DATE")] = Convert.ToDateTime(row[(string)("EFF_DATE")]).AddMonths(month);
+					row["EXPIRATION_DATE"] = Convert.ToDateTime(row["EFF_DATE"]).AddMonths(month);
 					row.EndEdit();
 				}
 			}
@@ -590,48 +590,48 @@ namespace GARRERIA.HRMBusiness.PR
 						if (rowBase.RowState == DataRowState.Added)
 						{
 							Logging.Log(GARRERIAMain, ActionType.ADD
-								, new string[] { TableName, (string)("ID"), rowBase[(string)("ID")].ToString(), (string)("EMPLOYEE_ID") , rowBase[(string)("EMPLOYEE_ID")].ToString() ,
-				(string)("EFF_DATE") , rowBase[(string)("EFF_DATE")].ToString() ,(string)("END_DATE") , rowBase[(string)("END_DATE")].ToString() ,(string)("DESCRIPTION") , rowBase[(string)("DESCRIPTION")].ToString() ,(string)("OFFICIAL") , rowBase[(string)("OFFICIAL")].ToString() ,(string)("OT") , rowBase[(string)("OT")].ToString() ,(string)("Decision_id") , rowBase[(string)("Decision_id")].ToString() ,(string)("INSURANCE") , rowBase[(string)("INSURANCE")].ToString() ,(string)("INSURANCE_FACTOR") , rowBase[(string)("INSURANCE_FACTOR")].ToString() ,(string)("ATTEND_BONUS_1") , rowBase[(string)("ATTEND_BONUS_1")].ToString() ,(string)("ATTEND_BONUS_2") , rowBase[(string)("ATTEND_BONUS_2")].ToString() ,(string)("ATTEND_BONUS_Night") , rowBase[(string)("ATTEND_BONUS_Night")].ToString() ,(string)("ATTEND_BONUS_3") , rowBase[(string)("ATTEND_BONUS_3")].ToString() ,(string)("CREATED_DATE") , rowBase[(string)("CREATED_DATE")].ToString() ,(string)("ATTEND_BONUS_4") , rowBase[(string)("ATTEND_BONUS_4")].ToString() ,(string)("ATTEND_BONUS_5") , rowBase[(string)("ATTEND_BONUS_5")].ToString() ,(string)("ATTEND_BONUS_6") , rowBase[(string)("ATTEND_BONUS_6")].ToString() ,(string)("ATTEND_BONUS_7") , rowBase[(string)("ATTEND_BONUS_7")].ToString() ,(string)("MAKE_BY") , rowBase[(string)("MAKE_BY")].ToString() ,(string)("ATTEND_BONUS_8") , rowBase[(string)("ATTEND_BONUS_8")].ToString() ,(string)("ATTEND_BONUS_Phone") , rowBase[(string)("ATTEND_BONUS_Phone")].ToString() ,(string)("ATTEND_BONUS_Eat") , rowBase[(string)("ATTEND_BONUS_Eat")].ToString() ,(string)("ADJUST_ATTEND_BONUS") , rowBase[(string)("ADJUST_ATTEND_BONUS")].ToString() ,(string)("ADJUST_BY") , rowBase[(string)("ADJUST_BY")].ToString() ,(string)("ADJUST_BONUS") , rowBase[(string)("ADJUST_BONUS")].ToString() ,(string)("BONUS_PERIOD") , rowBase[(string)("BONUS_PERIOD")].ToString() ,(string)("BONUS_PERIOD_MONTH") , rowBase[(string)("BONUS_PERIOD_MONTH")].ToString() ,(string)("ATTEND_BONUS_Only") , rowBase[(string)("ATTEND_BONUS_Only")].ToString() ,(string)("ATTEND_BONUS_PER_DAY") , rowBase[(string)("ATTEND_BONUS_PER_DAY")].ToString() ,(string)("ANIVERSARY_BONUS") , rowBase[(string)("ANIVERSARY_BONUS")].ToString() ,(string)("LAST_UPDATE") , rowBase[(string)("LAST_UPDATE")].ToString() ,(string)("STATUS") , rowBase[(string)("STATUS")].ToString() ,(string)("INSURANCE_FACTOR_DISABLITY") , rowBase[(string)("INSURANCE_FACTOR_DISABLITY")].ToString()});
+								, new string[] { TableName, "ID", rowBase["ID"].ToString(), "EMPLOYEE_ID" , rowBase["EMPLOYEE_ID"].ToString() ,
+                "EFF_DATE" , rowBase["EFF_DATE"].ToString() ,"END_DATE" , rowBase["END_DATE"].ToString() ,"DESCRIPTION" , rowBase["DESCRIPTION"].ToString() ,"OFFICIAL" , rowBase["OFFICIAL"].ToString() ,"OT" , rowBase["OT"].ToString() ,"Decision_id" , rowBase["Decision_id"].ToString() ,"INSURANCE" , rowBase["INSURANCE"].ToString() ,"INSURANCE_FACTOR" , rowBase["INSURANCE_FACTOR"].ToString() ,"ATTEND_BONUS_1" , rowBase["ATTEND_BONUS_1"].ToString() ,"ATTEND_BONUS_2" , rowBase["ATTEND_BONUS_2"].ToString() ,"ATTEND_BONUS_Night" , rowBase["ATTEND_BONUS_Night"].ToString() ,"ATTEND_BONUS_3" , rowBase["ATTEND_BONUS_3"].ToString() ,"CREATED_DATE" , rowBase["CREATED_DATE"].ToString() ,"ATTEND_BONUS_4" , rowBase["ATTEND_BONUS_4"].ToString() ,"ATTEND_BONUS_5" , rowBase["ATTEND_BONUS_5"].ToString() ,"ATTEND_BONUS_6" , rowBase["ATTEND_BONUS_6"].ToString() ,"ATTEND_BONUS_7" , rowBase["ATTEND_BONUS_7"].ToString() ,"MAKE_BY" , rowBase["MAKE_BY"].ToString() ,"ATTEND_BONUS_8" , rowBase["ATTEND_BONUS_8"].ToString() ,"ATTEND_BONUS_Phone" , rowBase["ATTEND_BONUS_Phone"].ToString() ,"ATTEND_BONUS_Eat" , rowBase["ATTEND_BONUS_Eat"].ToString() ,"ADJUST_ATTEND_BONUS" , rowBase["ADJUST_ATTEND_BONUS"].ToString() ,"ADJUST_BY" , rowBase["ADJUST_BY"].ToString() ,"ADJUST_BONUS" , rowBase["ADJUST_BONUS"].ToString() ,"BONUS_PERIOD" , rowBase["BONUS_PERIOD"].ToString() ,"BONUS_PERIOD_MONTH" , rowBase["BONUS_PERIOD_MONTH"].ToString() ,"ATTEND_BONUS_Only" , rowBase["ATTEND_BONUS_Only"].ToString() ,"ATTEND_BONUS_PER_DAY" , rowBase["ATTEND_BONUS_PER_DAY"].ToString() ,"ANIVERSARY_BONUS" , rowBase["ANIVERSARY_BONUS"].ToString() ,"LAST_UPDATE" , rowBase["LAST_UPDATE"].ToString() ,"STATUS" , rowBase["STATUS"].ToString() ,"INSURANCE_FACTOR_DISABLITY" , rowBase["INSURANCE_FACTOR_DISABLITY"].ToString()});
 						}
 						else if (rowBase.RowState == DataRowState.Modified)
 						{
 							// The Original version holds the values as they were loaded, so the
 							// log keeps what the edit replaced, not the new values.
 							Logging.Log(GARRERIAMain, ActionType.EDIT
-								, new string[] { TableName, (string)("ID"), rowBase[(string)("ID")
-            , DataRowVersion.Original].ToString(), (string)("EMPLOYEE_ID") , rowBase[(string)("EMPLOYEE_ID")
-            , DataRowVersion.Original].ToString() ,(string)("EFF_DATE") , rowBase[(string)("EFF_DATE")
-            , DataRowVersion.Original].ToString() ,(string)("END_DATE") , rowBase[(string)("END_DATE")
-            , DataRowVersion.Original].ToString() ,(string)("DESCRIPTION") , rowBase[(string)("DESCRIPTION")
-            , DataRowVersion.Original].ToString() ,(string)("OFFICIAL") , rowBase[(string)("OFFICIAL")
-            , DataRowVersion.Original].ToString() ,(string)("OT") , rowBase[(string)("OT")
-            , DataRowVersion.Original].ToString() ,(string)("Decision_id") , rowBase[(string)("Decision_id")
-            , DataRowVersion.Original].ToString() ,(string)("INSURANCE") , rowBase[(string)("INSURANCE")
-            , DataRowVersion.Original].ToString() ,(string)("INSURANCE_FACTOR") , rowBase[(string)("INSURANCE_FACTOR")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_1") , rowBase[(string)("ATTEND_BONUS_1")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_2") , rowBase[(string)("ATTEND_BONUS_2")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_Night") , rowBase[(string)("ATTEND_BONUS_Night")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_3") , rowBase[(string)("ATTEND_BONUS_3")
-            , DataRowVersion.Original].ToString() ,(string)("CREATED_DATE") , rowBase[(string)("CREATED_DATE")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_4") , rowBase[(string)("ATTEND_BONUS_4")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_5") , rowBase[(string)("ATTEND_BONUS_5")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_6") , rowBase[(string)("ATTEND_BONUS_6")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_7") , rowBase[(string)("ATTEND_BONUS_7")
-            , DataRowVersion.Original].ToString() ,(string)("MAKE_BY") , rowBase[(string)("MAKE_BY")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_8") , rowBase[(string)("ATTEND_BONUS_8")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_Phone") , rowBase[(string)("ATTEND_BONUS_Phone")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_Eat") , rowBase[(string)("ATTEND_BONUS_Eat")
-            , DataRowVersion.Original].ToString() ,(string)("ADJUST_ATTEND_BONUS") , rowBase[(string)("ADJUST_ATTEND_BONUS")
-            , DataRowVersion.Original].ToString() ,(string)("ADJUST_BY") , rowBase[(string)("ADJUST_BY")
-            , DataRowVersion.Original].ToString() ,(string)("ADJUST_BONUS") , rowBase[(string)("ADJUST_BONUS")
-            , DataRowVersion.Original].ToString() ,(string)("BONUS_PERIOD") , rowBase[(string)("BONUS_PERIOD")
-            , DataRowVersion.Original].ToString() ,(string)("BONUS_PERIOD_MONTH") , rowBase[(string)("BONUS_PERIOD_MONTH")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_Only") , rowBase[(string)("ATTEND_BONUS_Only")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_PER_DAY") , rowBase[(string)("ATTEND_BONUS_PER_DAY")
-            , DataRowVersion.Original].ToString() ,(string)("ANIVERSARY_BONUS") , rowBase[(string)("ANIVERSARY_BONUS")
-            , DataRowVersion.Original].ToString() ,(string)("LAST_UPDATE") , rowBase[(string)("LAST_UPDATE")
-            , DataRowVersion.Original].ToString() ,(string)("STATUS") , rowBase[(string)("STATUS")
-            , DataRowVersion.Original].ToString() ,(string)("INSURANCE_FACTOR_DISABLITY") , rowBase[(string)("INSURANCE_FACTOR_DISABLITY")
+								, new string[] { TableName, "ID", rowBase["ID"
+            , DataRowVersion.Original].ToString(), "EMPLOYEE_ID" , rowBase["EMPLOYEE_ID"
+            , DataRowVersion.Original].ToString() ,"EFF_DATE" , rowBase["EFF_DATE"
+            , DataRowVersion.Original].ToString() ,"END_DATE" , rowBase["END_DATE"
+            , DataRowVersion.Original].ToString() ,"DESCRIPTION" , rowBase["DESCRIPTION"
+            , DataRowVersion.Original].ToString() ,"OFFICIAL" , rowBase["OFFICIAL"
+            , DataRowVersion.Original].ToString() ,"OT" , rowBase["OT"
+            , DataRowVersion.Original].ToString() ,"Decision_id" , rowBase["Decision_id"
+            , DataRowVersion.Original].ToString() ,"INSURANCE" , rowBase["INSURANCE"
+            , DataRowVersion.Original].ToString() ,"INSURANCE_FACTOR" , rowBase["INSURANCE_FACTOR"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_1" , rowBase["ATTEND_BONUS_1"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_2" , rowBase["ATTEND_BONUS_2"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_Night" , rowBase["ATTEND_BONUS_Night"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_3" , rowBase["ATTEND_BONUS_3"
+            , DataRowVersion.Original].ToString() ,"CREATED_DATE" , rowBase["CREATED_DATE"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_4" , rowBase["ATTEND_BONUS_4"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_5" , rowBase["ATTEND_BONUS_5"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_6" , rowBase["ATTEND_BONUS_6"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_7" , rowBase["ATTEND_BONUS_7"
+            , DataRowVersion.Original].ToString() ,"MAKE_BY" , rowBase["MAKE_BY"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_8" , rowBase["ATTEND_BONUS_8"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_Phone" , rowBase["ATTEND_BONUS_Phone"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_Eat" , rowBase["ATTEND_BONUS_Eat"
+            , DataRowVersion.Original].ToString() ,"ADJUST_ATTEND_BONUS" , rowBase["ADJUST_ATTEND_BONUS"
+            , DataRowVersion.Original].ToString() ,"ADJUST_BY" , rowBase["ADJUST_BY"
+            , DataRowVersion.Original].ToString() ,"ADJUST_BONUS" , rowBase["ADJUST_BONUS"
+            , DataRowVersion.Original].ToString() ,"BONUS_PERIOD" , rowBase["BONUS_PERIOD"
+            , DataRowVersion.Original].ToString() ,"BONUS_PERIOD_MONTH" , rowBase["BONUS_PERIOD_MONTH"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_Only" , rowBase["ATTEND_BONUS_Only"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_PER_DAY" , rowBase["ATTEND_BONUS_PER_DAY"
+            , DataRowVersion.Original].ToString() ,"ANIVERSARY_BONUS" , rowBase["ANIVERSARY_BONUS"
+            , DataRowVersion.Original].ToString() ,"LAST_UPDATE" , rowBase["LAST_UPDATE"
+            , DataRowVersion.Original].ToString() ,"STATUS" , rowBase["STATUS"
+            , DataRowVersion.Original].ToString() ,"INSURANCE_FACTOR_DISABLITY" , rowBase["INSURANCE_FACTOR_DISABLITY"
             , DataRowVersion.Original].ToString()});
 						}
 					}
@@ -640,40 +640,40 @@ namespace GARRERIA.HRMBusiness.PR
 						// Every row that IsValidRow rejects is logged here as a DELETE with its
 						// Original values.
 						Logging.Log(GARRERIAMain, ActionType.DELETE
-						, new string[] { TableName, (string)("ID"), rowBase[(string)("ID")
-            , DataRowVersion.Original].ToString(), (string)("EMPLOYEE_ID") , rowBase[(string)("EMPLOYEE_ID")
-            , DataRowVersion.Original].ToString() ,(string)("EFF_DATE") , rowBase[(string)("EFF_DATE")
-            , DataRowVersion.Original].ToString() ,(string)("END_DATE") , rowBase[(string)("END_DATE")
-            , DataRowVersion.Original].ToString() ,(string)("DESCRIPTION") , rowBase[(string)("DESCRIPTION")
-            , DataRowVersion.Original].ToString() ,(string)("OFFICIAL") , rowBase[(string)("OFFICIAL")
-            , DataRowVersion.Original].ToString() ,(string)("OT") , rowBase[(string)("OT")
-            , DataRowVersion.Original].ToString() ,(string)("Decision_id") , rowBase[(string)("Decision_id")
-            , DataRowVersion.Original].ToString() ,(string)("INSURANCE") , rowBase[(string)("INSURANCE")
-            , DataRowVersion.Original].ToString() ,(string)("INSURANCE_FACTOR") , rowBase[(string)("INSURANCE_FACTOR")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_1") , rowBase[(string)("ATTEND_BONUS_1")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_2") , rowBase[(string)("ATTEND_BONUS_2")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_Night") , rowBase[(string)("ATTEND_BONUS_Night")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_3") , rowBase[(string)("ATTEND_BONUS_3")
-            , DataRowVersion.Original].ToString() ,(string)("CREATED_DATE") , rowBase[(string)("CREATED_DATE")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_4") , rowBase[(string)("ATTEND_BONUS_4")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_5") , rowBase[(string)("ATTEND_BONUS_5")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_6") , rowBase[(string)("ATTEND_BONUS_6")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_7") , rowBase[(string)("ATTEND_BONUS_7")
-            , DataRowVersion.Original].ToString() ,(string)("MAKE_BY") , rowBase[(string)("MAKE_BY")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_8") , rowBase[(string)("ATTEND_BONUS_8")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_Phone") , rowBase[(string)("ATTEND_BONUS_Phone")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_Eat") , rowBase[(string)("ATTEND_BONUS_Eat")
-            , DataRowVersion.Original].ToString() ,(string)("ADJUST_ATTEND_BONUS") , rowBase[(string)("ADJUST_ATTEND_BONUS")
-            , DataRowVersion.Original].ToString() ,(string)("ADJUST_BY") , rowBase[(string)("ADJUST_BY")
-            , DataRowVersion.Original].ToString() ,(string)("ADJUST_BONUS") , rowBase[(string)("ADJUST_BONUS")
-            , DataRowVersion.Original].ToString() ,(string)("BONUS_PERIOD") , rowBase[(string)("BONUS_PERIOD")
-            , DataRowVersion.Original].ToString() ,(string)("BONUS_PERIOD_MONTH") , rowBase[(string)("BONUS_PERIOD_MONTH")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_Only") , rowBase[(string)("ATTEND_BONUS_Only")
-            , DataRowVersion.Original].ToString() ,(string)("ATTEND_BONUS_PER_DAY") , rowBase[(string)("ATTEND_BONUS_PER_DAY")
-            , DataRowVersion.Original].ToString() ,(string)("ANIVERSARY_BONUS") , rowBase[(string)("ANIVERSARY_BONUS")
-            , DataRowVersion.Original].ToString() ,(string)("LAST_UPDATE") , rowBase[(string)("LAST_UPDATE")
-            , DataRowVersion.Original].ToString() ,(string)("STATUS") , rowBase[(string)("STATUS")
-            , DataRowVersion.Original].ToString() ,(string)("INSURANCE_FACTOR_DISABLITY") , rowBase[(string)("INSURANCE_FACTOR_DISABLITY")
+						, new string[] { TableName, "ID", rowBase["ID"
+            , DataRowVersion.Original].ToString(), "EMPLOYEE_ID" , rowBase["EMPLOYEE_ID"
+            , DataRowVersion.Original].ToString() ,"EFF_DATE" , rowBase["EFF_DATE"
+            , DataRowVersion.Original].ToString() ,"END_DATE" , rowBase["END_DATE"
+            , DataRowVersion.Original].ToString() ,"DESCRIPTION" , rowBase["DESCRIPTION"
+            , DataRowVersion.Original].ToString() ,"OFFICIAL" , rowBase["OFFICIAL"
+            , DataRowVersion.Original].ToString() ,"OT" , rowBase["OT"
+            , DataRowVersion.Original].ToString() ,"Decision_id" , rowBase["Decision_id"
+            , DataRowVersion.Original].ToString() ,"INSURANCE" , rowBase["INSURANCE"
+            , DataRowVersion.Original].ToString() ,"INSURANCE_FACTOR" , rowBase["INSURANCE_FACTOR"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_1" , rowBase["ATTEND_BONUS_1"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_2" , rowBase["ATTEND_BONUS_2"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_Night" , rowBase["ATTEND_BONUS_Night"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_3" , rowBase["ATTEND_BONUS_3"
+            , DataRowVersion.Original].ToString() ,"CREATED_DATE" , rowBase["CREATED_DATE"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_4" , rowBase["ATTEND_BONUS_4"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_5" , rowBase["ATTEND_BONUS_5"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_6" , rowBase["ATTEND_BONUS_6"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_7" , rowBase["ATTEND_BONUS_7"
+            , DataRowVersion.Original].ToString() ,"MAKE_BY" , rowBase["MAKE_BY"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_8" , rowBase["ATTEND_BONUS_8"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_Phone" , rowBase["ATTEND_BONUS_Phone"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_Eat" , rowBase["ATTEND_BONUS_Eat"
+            , DataRowVersion.Original].ToString() ,"ADJUST_ATTEND_BONUS" , rowBase["ADJUST_ATTEND_BONUS"
+            , DataRowVersion.Original].ToString() ,"ADJUST_BY" , rowBase["ADJUST_BY"
+            , DataRowVersion.Original].ToString() ,"ADJUST_BONUS" , rowBase["ADJUST_BONUS"
+            , DataRowVersion.Original].ToString() ,"BONUS_PERIOD" , rowBase["BONUS_PERIOD"
+            , DataRowVersion.Original].ToString() ,"BONUS_PERIOD_MONTH" , rowBase["BONUS_PERIOD_MONTH"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_Only" , rowBase["ATTEND_BONUS_Only"
+            , DataRowVersion.Original].ToString() ,"ATTEND_BONUS_PER_DAY" , rowBase["ATTEND_BONUS_PER_DAY"
+            , DataRowVersion.Original].ToString() ,"ANIVERSARY_BONUS" , rowBase["ANIVERSARY_BONUS"
+            , DataRowVersion.Original].ToString() ,"LAST_UPDATE" , rowBase["LAST_UPDATE"
+            , DataRowVersion.Original].ToString() ,"STATUS" , rowBase["STATUS"
+            , DataRowVersion.Original].ToString() ,"INSURANCE_FACTOR_DISABLITY" , rowBase["INSURANCE_FACTOR_DISABLITY"
             , DataRowVersion.Original].ToString()});
 					}
 				}

@@ -296,7 +296,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 {
                                     // The result is discarded. The call only tests that the value
                                     // converts, and the cell keeps its original value.
-                                    Convert.ToDecimal((object)validrow[dataColumn.ColumnName]);
+                                    Convert.ToDecimal(validrow[dataColumn.ColumnName]);
                                 }
                                 catch (Exception ex)
                                 {
@@ -313,7 +313,7 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 try
                                 {
-                                    Convert.ToInt32((object)validrow[dataColumn.ColumnName]);
+                                    Convert.ToInt32(validrow[dataColumn.ColumnName]);
                                 }
                                 catch (Exception ex)
                                 {
@@ -330,7 +330,7 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 try
                                 {
-                                    Convert.ToInt16((object)validrow[dataColumn.ColumnName]);
+                                    Convert.ToInt16(validrow[dataColumn.ColumnName]);
                                 }
                                 catch (Exception ex)
                                 {
@@ -349,7 +349,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 {
                                     // Both date types use the same DateTime conversion.
                                     // Small-datetime range limits are not checked here.
-                                    Convert.ToDateTime((object)validrow[dataColumn.ColumnName]);
+                                    Convert.ToDateTime(validrow[dataColumn.ColumnName]);
                                 }
                                 catch (Exception ex)
                                 {
@@ -366,7 +366,7 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 try
                                 {
-                                    Convert.ToDateTime((object)validrow[dataColumn.ColumnName]);
+                                    Convert.ToDateTime(validrow[dataColumn.ColumnName]);
                                 }
                                 catch (Exception ex)
                                 {

@@ -204,7 +204,7 @@ namespace GARRERIA.HRMBusiness.PR
             // ARR_LIST_COLUMN_TMP always come after them in FieldCollection. An empty array adds
             // nothing.
             int num = 0;
-            while (num < (int)ARR_LIST_COLUMN_TMP.Length)
+            while (num < ARR_LIST_COLUMN_TMP.Length)
             {
                 // The array entries are passed as column names directly, without ToField(). Each
                 // becomes a nullable Boolean column. For example, three entries add three nullable

@@ -298,7 +298,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // The loop runs from 0 to num inclusive, so both end dates get a row: 1 Jan to 3 Jan
             // gives i = 0, 1, 2. If day_end is before day_start, num is negative and no rows are
             // made.
-            for (int i = 0; i <= (int)num; i += 1)
+            for (int i = 0; i <= num; i += 1)
             {
                 decimal heso = heso_ngaydau;
                 // Day 0 keeps the starting coefficient as given. The formula below would also give
@@ -320,7 +320,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                 dataRow["ORGANIZATION_ID"] = this.organization_id;
                 // DATED comes from the day_start argument, so the dates follow the passed span
                 // even when it differs from the object's period.
-                dataRow["DATED"] = day_start.AddDays((double)i);
+                dataRow["DATED"] = day_start.AddDays(i);
                 dataRow["UNIT_PRICE"] = unit_price;
                 dataRow["HESO"] = heso;
                 dataRow["AMOUNT"] = 1;

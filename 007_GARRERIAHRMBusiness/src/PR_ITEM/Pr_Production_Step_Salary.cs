@@ -113,8 +113,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // period with different start or end dates is not returned.
             string sSQLOtherDM = string.Concat("SELECT * FROM ", TableName, " WHERE DayStart = @DayStart AND DayEnd = @DayEnd");
             DbCommand cmdOtherDM = GARRERIAMain.DbMain.GetSqlStringCommand(sSQLOtherDM);
-            GARRERIAMain.DbMain.AddInParameter(cmdOtherDM, "@DayStart", DbType.DateTime, DayStart == default(DateTime) ? (object)DBNull.Value : DayStart);
-            GARRERIAMain.DbMain.AddInParameter(cmdOtherDM, "@DayEnd", DbType.DateTime, DayEnd == default(DateTime) ? (object)DBNull.Value : DayEnd);
+            GARRERIAMain.DbMain.AddInParameter(cmdOtherDM, "@DayStart", DbType.DateTime, DayStart == default(DateTime) ? DBNull.Value : DayStart);
+            GARRERIAMain.DbMain.AddInParameter(cmdOtherDM, "@DayEnd", DbType.DateTime, DayEnd == default(DateTime) ? DBNull.Value : DayEnd);
             LoadDataByCommand(cmdOtherDM);
         }
 

@@ -121,8 +121,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
 			
 			DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-			GARRERIAMain.DbMain.AddInParameter(cmd, "DateWork", System.Data.DbType.DateTime, Day_Start == default(DateTime) ? (object)DBNull.Value : Day_Start.Date);
-			GARRERIAMain.DbMain.AddInParameter(cmd, "Day_End", System.Data.DbType.DateTime, Day_End == default(DateTime) ? (object)DBNull.Value : Day_End.Date);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "DateWork", System.Data.DbType.DateTime, Day_Start == default(DateTime) ? DBNull.Value : Day_Start.Date);
+			GARRERIAMain.DbMain.AddInParameter(cmd, "Day_End", System.Data.DbType.DateTime, Day_End == default(DateTime) ? DBNull.Value : Day_End.Date);
 			GARRERIAMain.DbMain.AddInParameter(cmd, "Production_Step", System.Data.DbType.String, Production_Step);
 			// Must use the same test as the filter above, so @ORG_ID is bound exactly when the
 			// query names it.

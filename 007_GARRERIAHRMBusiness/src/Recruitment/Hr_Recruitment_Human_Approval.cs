@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
 
             var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "Rec_Job_Id", System.Data.DbType.String, string.IsNullOrEmpty(Rec_Job_Id) ? (object)DBNull.Value : Rec_Job_Id);
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "Rec_Job_Id", System.Data.DbType.String, string.IsNullOrEmpty(Rec_Job_Id) ? DBNull.Value : Rec_Job_Id);
             if (!string.IsNullOrEmpty(Round_Id))
             {
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "Rec_Round_Id", System.Data.DbType.String, Round_Id);

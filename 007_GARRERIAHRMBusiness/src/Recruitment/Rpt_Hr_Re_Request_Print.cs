@@ -113,7 +113,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
             query = String.Concat("SP_HRT_RE_REQUEST_APP", pr_status, String.Empty);
             DbCmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
-            GARRERIAMain.DbMain.AddInParameter(DbCmd, "PK", DbType.Guid, string.IsNullOrEmpty(Convert.ToString(pr_key)) ? (object)DBNull.Value : pr_key.ToString());
+            GARRERIAMain.DbMain.AddInParameter(DbCmd, "PK", DbType.Guid, string.IsNullOrEmpty(Convert.ToString(pr_key)) ? DBNull.Value : pr_key.ToString());
             DataTable tutable = GARRERIAMain.DbMain.LoadDataTable(DbCmd, Constant.TABLE_HRL_RE_REQUEST_APP_ORG);
             // Adds the approval table only once, so a second load reuses the table already in the
             // set.

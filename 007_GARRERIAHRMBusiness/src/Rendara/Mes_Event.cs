@@ -293,7 +293,7 @@ namespace GARRERIA.HRMBusiness.Rendara
 		/// </summary>
 		private string ConvertSecToTimeSpan(int Seconds)
 		{
-			TimeSpan ts = TimeSpan.FromSeconds((double)Seconds);
+			TimeSpan ts = TimeSpan.FromSeconds(Seconds);
 			return ts.ToString("hh':'mm':'ss");
 		}
 

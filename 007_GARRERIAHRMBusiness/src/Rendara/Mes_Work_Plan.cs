@@ -139,7 +139,7 @@ namespace GARRERIA.HRMBusiness.Rendara
             DbCommand objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(esql);
             // Both parameters are bound even when their clause is omitted. An unused parameter has
             // no effect on the result.
-            GARRERIAMain.DbMain.AddInParameter(objCommand, "work_day", DbType.DateTime, string.IsNullOrEmpty(Day) ? (object)DBNull.Value : Day);
+            GARRERIAMain.DbMain.AddInParameter(objCommand, "work_day", DbType.DateTime, string.IsNullOrEmpty(Day) ? DBNull.Value : Day);
             GARRERIAMain.DbMain.AddInParameter(objCommand, "line_id", DbType.String, Line_Id);
             if (DataTable != null)
             {

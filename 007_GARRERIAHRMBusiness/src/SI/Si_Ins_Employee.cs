@@ -437,7 +437,7 @@ namespace GARRERIA.HRMBusiness.SI
                     // For CUSTOMER_TELRIVAN the period condition is left out, so reductions are
                     // not limited to Ins_Period_Id. The Ins_Period_Id parameter is still added
                     // below.
-                    if ((int)GARRERIAMain.Customer == Si_Base_Object.CUSTOMER_TELRIVAN)
+                    if (GARRERIAMain.Customer == Si_Base_Object.CUSTOMER_TELRIVAN)
                     {
                         sql = sql + " and si_ins_season_employee.is_Normal = 'true'"; // - Kiểm tra xem có phải nhóm bảo hiểm Chính Quy Không
                     }
@@ -544,7 +544,7 @@ namespace GARRERIA.HRMBusiness.SI
                         // Total times the day number of Day_End. For a period ending 30 April with
                         // a total of 250 this is 30 × 250 = 7500. The same total with an end on 31
                         // May gives 7750.
-                        dr["BasicActualSalary"] = (decimal)mDay_End.Day * Convert.ToDecimal(dr[Hr_Default_Values.DESCRIPTION]);
+                        dr["BasicActualSalary"] = mDay_End.Day * Convert.ToDecimal(dr[Hr_Default_Values.DESCRIPTION]);
                         dr.EndEdit();
                     }
                 }

@@ -166,11 +166,11 @@ namespace GARRERIA.HRMBusiness.SI
 		    DataRow dr = base.AddNew();
 
             dr[GARRERIA.Base.ColNames.KEY_ID] = string.Empty;
-            dr[GARRERIA.Base.ColNames.YEARS] = ((object)GARRERIAMain.SystemVars[GARRERIA.Base.ColNames.YEARS]).ToString();
-            dr[GARRERIA.Base.ColNames.ORG_ID] = ((object)GARRERIAMain.SystemVars["TD_GLOBAL_ORG_ID"]).ToString();
-            dr[GARRERIA.Base.ColNames.IS_SYSTEM] = ((object)GARRERIAMain.SystemVars["TD_GLOBAL_IS_SYSTEM_SETTING"]).ToString();
-            dr[GARRERIA.Base.ColNames.IS_USE] = ((object)GARRERIAMain.SystemVars["TD_GLOBAL_IS_USE_SETTING"]).ToString();
-            dr[GARRERIA.Base.ColNames.DESCRIPTION] = ((object)GARRERIAMain.SystemVars["TD_GLOBAL_ORG_ID"]).ToString();
+            dr[GARRERIA.Base.ColNames.YEARS] = GARRERIAMain.SystemVars[GARRERIA.Base.ColNames.YEARS].ToString();
+            dr[GARRERIA.Base.ColNames.ORG_ID] = GARRERIAMain.SystemVars["TD_GLOBAL_ORG_ID"].ToString();
+            dr[GARRERIA.Base.ColNames.IS_SYSTEM] = GARRERIAMain.SystemVars["TD_GLOBAL_IS_SYSTEM_SETTING"].ToString();
+            dr[GARRERIA.Base.ColNames.IS_USE] = GARRERIAMain.SystemVars["TD_GLOBAL_IS_USE_SETTING"].ToString();
+            dr[GARRERIA.Base.ColNames.DESCRIPTION] = GARRERIAMain.SystemVars["TD_GLOBAL_ORG_ID"].ToString();
 
             // EndEdit commits the default values into the row before it is returned to the caller.
             dr.EndEdit();

@@ -401,7 +401,7 @@ NHAN_SU_LD3_TAI_TR_JOB_STATEMENT A (NOLOCK)
 						return Convert.ToInt16(DataTable.Rows[0]["IS_APPROVED"]);
 					}
 				}
-				return (short)0;
+				return 0;
 			  }
 		    set {
 				if (DataTable.Rows.Count > 0)
@@ -422,7 +422,7 @@ NHAN_SU_LD3_TAI_TR_JOB_STATEMENT A (NOLOCK)
 						return Convert.ToInt16(DataTable.Rows[0]["PRINT_USD_TEMPLATE"]);
 					}
 				}
-				return (short)0;
+				return 0;
 			  }
 		    set {
 				if (DataTable.Rows.Count > 0)

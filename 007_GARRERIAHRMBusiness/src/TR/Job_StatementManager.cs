@@ -24,7 +24,7 @@ namespace GARRERIA.HRMBusiness.TR
 			//DO_NOT_LOCALIZE_END
 			IsOrganizationFilter = GARRERIA.Base.Utilities.Functions.ConvertToInt(GARRERIAMain.SystemVars["GARRERIA_ORG_FILTER"]) > 0;
 
-			mJob_Statement = new Job_Statement(this.GARRERIAMain, this.DataSet, (string)tranid, mType, "Job_Statement");
+			mJob_Statement = new Job_Statement(this.GARRERIAMain, this.DataSet, tranid, mType, "Job_Statement");
 			mJob_Statement.LoadDefaultValue(this.TranId);
             
 			mJob_Statement_Detail = new Job_Statement_Detail(this.GARRERIAMain, this.DataSet, "Job_Statement_Detail");

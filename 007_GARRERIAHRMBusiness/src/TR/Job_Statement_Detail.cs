@@ -72,7 +72,7 @@ namespace GARRERIA.HRMBusiness.TR
             // A null key is sent as DBNull, and FR_KEY = NULL matches no rows. Rows load into the
             // named table of the shared DataSet without clearing it first, and DataTable is not
             // reassigned.
-            GARRERIAMain.DbMain.AddInParameter(cmd, "FR_KEY", DbType.String, fr_key == null ? (object)DBNull.Value : fr_key.ToString());
+            GARRERIAMain.DbMain.AddInParameter(cmd, "FR_KEY", DbType.String, fr_key == null ? DBNull.Value : fr_key.ToString());
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "tbJob_Statement_Detail");
         }
         public string GetClient_ID(string sProjectID, GARRERIAMain GARRERIAMain)

@@ -53,7 +53,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
         public override string GetParameter(string paraname)
         {
-            string gs_TypeUs = ((object)base.GARRERIAMain.SystemVars["Gs_TypeUs"]).ToString();
+            string gs_TypeUs = base.GARRERIAMain.SystemVars["Gs_TypeUs"].ToString();
            
             DataRow dr = mDataSet.Tables[mTableName].Rows.Count > 0 ? mDataSet.Tables[mTableName].Rows[0] : null;
             // Every placeholder is filled from SystemVars, not from the loaded account row. Names
@@ -61,19 +61,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "LienKet":
-                    return ((object)base.GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return base.GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "UserName":
-                    return ((object)base.GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return base.GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "FullName":
-                    return ((object)base.GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return base.GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "Address":
-                    return ((object)base.GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return base.GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "Email":
-                    return ((object)base.GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return base.GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "Website":
-                    return ((object)base.GARRERIAMain.SystemVars["Website"]).ToString().Trim();
+                    return base.GARRERIAMain.SystemVars["Website"].ToString().Trim();
                 case "Entity":
-                    return ((object)base.GARRERIAMain.SystemVars["Entity"]).ToString().Trim();
+                    return base.GARRERIAMain.SystemVars["Entity"].ToString().Trim();
             }
             return "";
         }

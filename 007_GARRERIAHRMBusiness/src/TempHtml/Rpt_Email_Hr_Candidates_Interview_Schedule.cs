@@ -75,8 +75,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
             DbCommand dbcmd = GARRERIAMain.DbMain.GetSqlStringCommand(vsql);
             // Both parameters are added even when the WHERE clause was not appended. With the
             // condition constructor the ids stay empty strings and are passed as null values.
-            GARRERIAMain.DbMain.AddInParameter(dbcmd, "@@@candidates_id", DbType.Int32, string.IsNullOrEmpty(candidates_id) ? (object)DBNull.Value : candidates_id);
-            GARRERIAMain.DbMain.AddInParameter(dbcmd, "@@@Interview_Id", DbType.Int32, string.IsNullOrEmpty(interview_id) ? (object)DBNull.Value : interview_id);
+            GARRERIAMain.DbMain.AddInParameter(dbcmd, "@@@candidates_id", DbType.Int32, string.IsNullOrEmpty(candidates_id) ? DBNull.Value : candidates_id);
+            GARRERIAMain.DbMain.AddInParameter(dbcmd, "@@@Interview_Id", DbType.Int32, string.IsNullOrEmpty(interview_id) ? DBNull.Value : interview_id);
 
             GARRERIAMain.DbMain.LoadDataSet(dbcmd, mDataSet, mTableName);
             // The table is read back by this.TableName after loading under mTableName, so the two

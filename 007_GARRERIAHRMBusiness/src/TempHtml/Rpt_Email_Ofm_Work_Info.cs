@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             SqlCommand = SqlCommand.Replace("@Condition", string.Empty);
 
-            dbCommand = (System.Data.Common.DbCommand)GARRERIAMain.DbMain.GetSqlStringCommand(SqlCommand);
+            dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(SqlCommand);
             if (DataTable != null)
             {
                 DataTable.Clear();

@@ -52,7 +52,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
 
-                DataRow dr = (DataRow)mDataSet.Tables[mTableName].Rows[0];
+                DataRow dr = mDataSet.Tables[mTableName].Rows[0];
                 strSQL = "select * from HRM_NEWCOBUVACANCYREGISTER_DETAIL where ROID = @ROID and SEQNO = @SEQNO";
                 selectCmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                 GARRERIAMain.DbMain.AddInParameter(selectCmd, "@ROID", DbType.String, Convert.ToString(dr["ROID"]));
@@ -67,7 +67,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             DataRow dr;
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
-                dr = (DataRow)mDataSet.Tables[mTableName].Rows[0];
+                dr = mDataSet.Tables[mTableName].Rows[0];
             }
             switch (paraname)
             {

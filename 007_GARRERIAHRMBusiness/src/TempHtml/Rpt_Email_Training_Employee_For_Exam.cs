@@ -74,7 +74,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public override string GetParameter(string paraname)
         {
 
-            string org_rule = ((object)GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_Org_Search_Rule_View_For_Employee()")).ToString();
+            string org_rule = GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_Org_Search_Rule_View_For_Employee()").ToString();
 
             DataRow r = null;
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
@@ -83,26 +83,26 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
                 case "SystemVars.get_OrgUnit_Name()":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_OrgUnit_Name()")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_OrgUnit_Name()").ToString().Trim();
 
                 case "SystemVars.get_Org_Name_On_Report()":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_Org_Name_On_Report()")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_Org_Name_On_Report()").ToString().Trim();
 
 
                 case "SystemVars.get_Org_Branch_Name_On_Report()":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_Org_Branch_Name_On_Report()")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_Org_Branch_Name_On_Report()").ToString().Trim();
 
                 case "SystemVars.get_Org_Department_Name_On_Report()":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_Org_Department_Name_On_Report()")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_Org_Department_Name_On_Report()").ToString().Trim();
 
                 case "SystemVars.get_Org_Unit_Name_On_Report()":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_Org_Unit_Name_On_Report()")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_Org_Unit_Name_On_Report()").ToString().Trim();
 
                 case "SystemVars.get_Org_Unit_Path_On_Report()":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_Org_Unit_Path_On_Report()")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("SystemVars.get_Org_Unit_Path_On_Report()").ToString().Trim();
 
                 case "Company_Name":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar("Company_Name")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar("Company_Name").ToString().Trim();
 
                 case "TrainingCourse_Name":
                     if (r != null)

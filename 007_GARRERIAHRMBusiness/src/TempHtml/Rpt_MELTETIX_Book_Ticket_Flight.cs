@@ -39,7 +39,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 cmdStr = cmdStr + " AND " + Condittion;
             }
             DbCommand sqlCommand = GARRERIAMain.DbMain.GetSqlStringCommand(cmdStr);
-            GARRERIAMain.DbMain.AddInParameter(sqlCommand, "Pr_Key", DbType.AnsiStringFixedLength, (object)mCuatom_Id);
+            GARRERIAMain.DbMain.AddInParameter(sqlCommand, "Pr_Key", DbType.AnsiStringFixedLength, mCuatom_Id);
             GARRERIAMain.DbMain.LoadDataSet(sqlCommand, mDataSet, mTableName);
             base.DataTable = mDataSet.Tables[mTableName];
             if (base.DataTable.Rows.Count > 0)
@@ -72,19 +72,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
             switch (paraname)
             {
             case "PARA":
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar("PARA")).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("PARA").ToString().Trim();
             case "PARA_Company_Name":
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar("Company_Name")).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("Company_Name").ToString().Trim();
             case "PARA_Deparment_Name":
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar("DYM")).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("DYM").ToString().Trim();
             case "PARA_Confirm_bss_Email":
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar("Email")).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("Email").ToString().Trim();
             case "PARA_Confirm_bss_Person":
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar("UserName")).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("UserName").ToString().Trim();
             case "PARA_days":
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar("PARA_days")).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("PARA_days").ToString().Trim();
             case "PARA_number_day":
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar("PARA_number_day")).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar("PARA_number_day").ToString().Trim();
             default:
                 return "";
             }

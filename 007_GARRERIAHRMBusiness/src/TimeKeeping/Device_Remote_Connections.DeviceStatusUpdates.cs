@@ -154,7 +154,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// </summary>
         private short GetServerType()
         {
-            short _V = (short)0;
+            short _V = 0;
             try
             {
                 string text = "Select F_10030403 From FH_10030 where F_10030501=" + this.GARRERIAMain.BuildParameterName("@00001");

@@ -16,8 +16,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // There is no WHERE clause, so every row in TM_DEVICE_SETTINGS is marked stopped
                 // and gets the same sync time. Parameter names come from BuildParameterName, so
                 // the placeholder syntax follows the main database provider.
-                query = "update TM_DEVICE_SETTINGS set IS_STOP = " + ((GARRERIA.Base.Systems.GARRERIAMainBase)cf21f16a9cc598330f22e380fc8945cfd).BuildParameterName("IS_STOP");
-                query = query + ", LAST_DATE_SYNCHRONIZE = " + ((GARRERIA.Base.Systems.GARRERIAMainBase)cf21f16a9cc598330f22e380fc8945cfd).BuildParameterName("LAST_DATE_SYNCHRONIZE");
+                query = "update TM_DEVICE_SETTINGS set IS_STOP = " + cf21f16a9cc598330f22e380fc8945cfd.BuildParameterName("IS_STOP");
+                query = query + ", LAST_DATE_SYNCHRONIZE = " + cf21f16a9cc598330f22e380fc8945cfd.BuildParameterName("LAST_DATE_SYNCHRONIZE");
                 DbCommand dbCommand = cf21f16a9cc598330f22e380fc8945cfd.DbMain.GetSqlStringCommand(query);
                 cf21f16a9cc598330f22e380fc8945cfd.DbMain.AddInParameter(dbCommand, "IS_STOP", DbType.Int32, 1);
                 // The local server time is used for the sync stamp, not UTC.

@@ -279,11 +279,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                    
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                 cmd.CommandType = CommandType.StoredProcedure;
-                GARRERIAMain.DbMain.AddInParameter(cmd, "Employee_Status", DbType.String, (object)(_Employee_Startus));
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@Day_Start", DbType.DateTime, (object)(_Day_Start));
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@Day_End", DbType.DateTime, (object)(_Day_End));
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@List_Ogar", DbType.String, (object)(GARRERIAMain.UserInfo.ListOrganizationID));
-                GARRERIAMain.DbMain.AddInParameter(cmd, "@List_Pr_Ogar", DbType.String, (object)(GARRERIAMain.UserInfo.ListPrOrganizationID));
+                GARRERIAMain.DbMain.AddInParameter(cmd, "Employee_Status", DbType.String, _Employee_Startus);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@Day_Start", DbType.DateTime, _Day_Start);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@Day_End", DbType.DateTime, _Day_End);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@List_Ogar", DbType.String, GARRERIAMain.UserInfo.ListOrganizationID);
+                GARRERIAMain.DbMain.AddInParameter(cmd, "@List_Pr_Ogar", DbType.String, GARRERIAMain.UserInfo.ListPrOrganizationID);
                 GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, "Hr_Employee_Finger");
                 DataTable = DataSet.Tables["Hr_Employee_Finger"];
                 // Employee_id is the key. The procedure must return at most one row per employee,
@@ -482,7 +482,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             for (int p = 0; p < enroll_values.Count; p++)
             {
-                GARRERIAMain.DbMain.AddInParameter(cmd, enroll_param_names[p], DbType.String, (object)(enroll_values[p]));
+                GARRERIAMain.DbMain.AddInParameter(cmd, enroll_param_names[p], DbType.String, enroll_values[p]);
             }
             DataTable dtFinger = GARRERIAMain.DbMain.LoadDataTable(cmd, "Dm_Shift");
             // Keyed by Enroll so each grid row finds its device record with a single Rows.Find.

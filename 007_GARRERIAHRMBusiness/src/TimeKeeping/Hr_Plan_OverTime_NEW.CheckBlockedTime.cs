@@ -77,7 +77,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 						
 						// The procedure runs on the same open connection, after the transaction
 						// has ended.
-						dbCmd.Connection = (DbConnection)conn;
+						dbCmd.Connection = conn;
 						using (var reader = dbCmd.ExecuteReader())
 						{
 							while (reader.Read())

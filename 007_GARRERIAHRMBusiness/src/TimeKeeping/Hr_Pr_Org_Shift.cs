@@ -270,7 +270,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     if (excelData.Columns.IndexOf(this.IdField) >= 0)
                     {
                         // A row whose id is already in the table is skipped and left in excelData.
-                        if (this.DataTable.Rows.Find(this.IdFieldType == DbType.AnsiString ? (object)excelRow[this.IdField].ToString().ToUpper().Trim() : excelRow[this.IdField]) == null)
+                        if (this.DataTable.Rows.Find(this.IdFieldType == DbType.AnsiString ? excelRow[this.IdField].ToString().ToUpper().Trim() : excelRow[this.IdField]) == null)
                         {
                             DataRow newRow = this.AddNew();
                             foreach (DataColumn col in excelData.Columns)

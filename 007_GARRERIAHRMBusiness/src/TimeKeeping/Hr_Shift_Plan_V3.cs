@@ -325,8 +325,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     {
                         // These system variables are passed as the ';'-separated org code list and
                         // the scheduling exclusion list for Auto_Shift_Plan.
-                        string week_start = ((object)this.GARRERIAMain.SystemVars["install_date"]).ToString();
-                        string week_start_second = ((object)this.GARRERIAMain.SystemVars["install_date_second"]).ToString();
+                        string week_start = this.GARRERIAMain.SystemVars["install_date"].ToString();
+                        string week_start_second = this.GARRERIAMain.SystemVars["install_date_second"].ToString();
 
                         Auto_Shift_Plan(day_work, day_work.AddDays(1), week_start, week_start_second);
                     }
@@ -344,7 +344,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             ")" };
                         sql = string.Concat(sql_reason);
                         command = this.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                        string shift_default = ((object)this.GARRERIAMain.SystemVars["pr_time_component_default"]).ToString();
+                        string shift_default = this.GARRERIAMain.SystemVars["pr_time_component_default"].ToString();
                         this.GARRERIAMain.DbMain.AddInParameter(command, "@id", DbType.String, shift_default);
                         this.GARRERIAMain.DbMain.AddInParameter(command, "@date_start", DbType.DateTime, day_start);
                         this.GARRERIAMain.DbMain.AddInParameter(command, "@date_end", DbType.DateTime, day_end);

@@ -257,7 +257,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // first such row.
                     if (row["shift_id"].ToString().Trim() == "")
                     {
-                        GARRERIA.Base.Systems.GARRERIAException GARRERIAError = new GARRERIA.Base.Systems.GARRERIAException((Exception)null, "15134" , TableName , "shift_id" , i);
+                        GARRERIA.Base.Systems.GARRERIAException GARRERIAError = new GARRERIA.Base.Systems.GARRERIAException(null, "15134" , TableName , "shift_id" , i);
                         throw GARRERIAError;
                     }
                     #endregion

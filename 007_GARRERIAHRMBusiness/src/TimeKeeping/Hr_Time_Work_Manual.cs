@@ -990,7 +990,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             {
                                 // The event key includes the date, so an event must be stored at
                                 // midnight of the day to be found.
-                                DataRow row2 = base.DataSet.Tables["HR_TIME_WORK_EVENT"].Rows.Find(new object[] { count_day.AddDays((double)i), row["employee_id"].ToString() });
+                                DataRow row2 = base.DataSet.Tables["HR_TIME_WORK_EVENT"].Rows.Find(new object[] { count_day.AddDays(i), row["employee_id"].ToString() });
                                 if (row2 != null)
                                 {
                                     row["leave_explain" + (i + 1).ToString("0")] = row2["event_name"].ToString();

@@ -20,7 +20,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             // Deleted rows are skipped because reading a field of a deleted DataRow throws
             // DeletedRowInaccessibleException.
-            foreach (DataRow row in DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows)
+            foreach (DataRow row in DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows)
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -45,7 +45,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             // Same scan as for the work type; the first live row with the weekend ID wins, and
             // duplicates change nothing.
-            foreach (DataRow row in DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows)
+            foreach (DataRow row in DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows)
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -67,7 +67,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public string GETID_ISWORKING_HOLIDAY()
         {
             // Same scan, keyed on the holiday-work type ID.
-            foreach (DataRow row in DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows)
+            foreach (DataRow row in DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows)
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -88,7 +88,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public string GETID_ISUNKNOW()
         {
             // Same scan, keyed on the absence type ID.
-            foreach (DataRow row in DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows)
+            foreach (DataRow row in DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows)
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -110,7 +110,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public string GetID_IS_BEFORE()
         {
             // Same scan, keyed on Hr_Reason_Type.Is_Before.
-            foreach (DataRow row in DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows)
+            foreach (DataRow row in DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows)
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -132,7 +132,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public string GetID_Is_Come()
         {
             // Same scan, keyed on Hr_Reason_Type.Is_Come.
-            foreach (DataRow row in DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows)
+            foreach (DataRow row in DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows)
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -154,7 +154,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public string GetID_IS_AFTER_HOURS()
         {
             // Same scan, keyed on the overtime type ID.
-            foreach (DataRow row in DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows)
+            foreach (DataRow row in DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows)
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -176,7 +176,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public string GetID_IS_FORGET()
         {
             // Same scan, keyed on the forgotten-card type ID.
-            foreach (DataRow row in DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows)
+            foreach (DataRow row in DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows)
             {
                 if (row.RowState != DataRowState.Deleted)
                 {
@@ -200,12 +200,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             // Rows.Find needs a primary key on the reason type table and returns null when the ID
             // is not found.
-            DataRow row = DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
+            DataRow row = DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
             if (row != null)
             {
                 // A DBNull flag makes Convert.ToInt16 throw InvalidCastException, so the column
                 // must always hold a value.
-                if (Convert.ToInt16(row["Is_Leave_Do_Not_Working"]) == (int)enumYesNo.Yes)
+                if (Convert.ToInt16(row["Is_Leave_Do_Not_Working"]) == enumYesNo.Yes)
                 {
                     return true;
                 }
@@ -224,14 +224,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // An empty ID returns false without a lookup; a null ID throws here instead.
             if (leave_reason_id.Length > 0)
             {
-                DataRow row = DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
+                DataRow row = DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
                 if (row != null)
                 {
                     // Both Is_Priority and Is_Override_Shift must be Yes; either one alone is not
                     // enough.
-                    if (Convert.ToInt16(row["Is_Priority"]) == (int)enumYesNo.Yes)
+                    if (Convert.ToInt16(row["Is_Priority"]) == enumYesNo.Yes)
                     {
-                        if (Convert.ToInt16(row["Is_Override_Shift"]) == (int)enumYesNo.Yes)
+                        if (Convert.ToInt16(row["Is_Override_Shift"]) == enumYesNo.Yes)
                         {
                             return true;
                         }
@@ -252,10 +252,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Same empty-ID guard as the override check above.
             if (leave_reason_id.Length > 0)
             {
-                DataRow row = DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
+                DataRow row = DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
                 if (row != null)
                 {
-                    if (Convert.ToInt16(row["Is_Priority"]) == (int)enumYesNo.Yes)
+                    if (Convert.ToInt16(row["Is_Priority"]) == enumYesNo.Yes)
                     {
                         return true;
                     }
@@ -274,10 +274,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // Same empty-ID guard as the override check above.
             if (leave_reason_id.Length > 0)
             {
-                DataRow row = DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
+                DataRow row = DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
                 if (row != null)
                 {
-                    if (Convert.ToInt16(row["Is_Priority"]) == (int)enumYesNo.Yes)
+                    if (Convert.ToInt16(row["Is_Priority"]) == enumYesNo.Yes)
                     {
                         // DayOfWeek.ToString gives English day names, so Working_Date_Line must
                         // list days in that form for a match. Returns true only when today's name
@@ -301,10 +301,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public bool LEAVE_IS_NOTICE(string leave_reason_id)
         {
             // No empty-ID guard here, so the key is passed straight to Find.
-            DataRow row = DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
+            DataRow row = DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
             if (row != null)
             {
-                if (Convert.ToInt16(row["Is_Notice"]) == (int)enumYesNo.Yes)
+                if (Convert.ToInt16(row["Is_Notice"]) == enumYesNo.Yes)
                 {
                     return true;
                 }
@@ -319,7 +319,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// <returns></returns>
         public bool LEAVE_IS_WORK_DAY(string leave_reason_id)
         {
-            DataRow row = DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
+            DataRow row = DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
             if (row != null)
             {
                 // Compares the row's own type ID, so this is true only when leave_reason_id is the
@@ -339,7 +339,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// <returns></returns>
         public bool LEAVE_IS_UNKNOW(string leave_reason_id)
         {
-            DataRow row = DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
+            DataRow row = DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
             if (row != null)
             {
                 // True only when leave_reason_id is the absence type itself.
@@ -357,11 +357,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// <returns></returns>
         public bool Leave_Is_Not_Overtime(string leave_reason_id)
         {
-            DataRow row = DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
+            DataRow row = DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
             if (row != null)
             {
                 // Reads the Is_Not_Overtime flag; a DBNull value throws as with the other flags.
-                if (Convert.ToInt16(row["Is_Not_Overtime"]) == (int)enumYesNo.Yes)
+                if (Convert.ToInt16(row["Is_Not_Overtime"]) == enumYesNo.Yes)
                 {
                     return true;
                 }
@@ -377,7 +377,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         public decimal Reason_Is_BreakTime(string leave_reason_id)
         {
             // An ID that is not found gives 0 break time rather than an error.
-            DataRow row = DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
+            DataRow row = DataSet.Tables[enumHRM_Tables.Name.Hr_Reason_Type].Rows.Find(leave_reason_id);
             if (row != null)
             {
                 // A DBNull Breaktime throws InvalidCastException; the value is returned unrounded.
@@ -394,7 +394,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// <returns></returns>
         public bool IsHoliday( DateTime date_holiday)
         {
-            foreach (DataRow row in DataSet.Tables[(int)enumHRM_Tables.Name.Hr_Time_Holiday_Factor].Rows)
+            foreach (DataRow row in DataSet.Tables[enumHRM_Tables.Name.Hr_Time_Holiday_Factor].Rows)
             {
                 // Both bounds are inclusive. Only the checked date loses its time part, so a
                 // From_Date of midnight matches any hour of that day.
@@ -420,26 +420,26 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         void FN_SAVE(DataRow row_old, DataRow row)
         {
             //CA LAM VIEC
-            row_old["Work_Shift_ID"] = row[(int)enumHRM_Tables.Hr_Time_Work_Tmp.Work_Shift_ID];
+            row_old["Work_Shift_ID"] = row[enumHRM_Tables.Hr_Time_Work_Tmp.Work_Shift_ID];
             // The source is read by ordinal from the enumHRM_Tables.Hr_Time_Work_Tmp enum, while
             // the target is written by name, so the enum order must match the source table's
             // column order.
-            row_old["Work_Start"] = row[(int)enumHRM_Tables.Hr_Time_Work_Tmp.Work_Start];
+            row_old["Work_Start"] = row[enumHRM_Tables.Hr_Time_Work_Tmp.Work_Start];
             // Start, end and break columns are copied together so the target row never mixes times
             // from two shifts.
-            row_old["Work_End"] = row[(int)enumHRM_Tables.Hr_Time_Work_Tmp.Work_End];
-            row_old["Begin_Break_Time"] = row[(int)enumHRM_Tables.Hr_Time_Work_Tmp.Begin_Break_Time];
-            row_old["End_Break_Time"] = row[(int)enumHRM_Tables.Hr_Time_Work_Tmp.End_Break_Time];
+            row_old["Work_End"] = row[enumHRM_Tables.Hr_Time_Work_Tmp.Work_End];
+            row_old["Begin_Break_Time"] = row[enumHRM_Tables.Hr_Time_Work_Tmp.Begin_Break_Time];
+            row_old["End_Break_Time"] = row[enumHRM_Tables.Hr_Time_Work_Tmp.End_Break_Time];
             // Work_Time and Work_Time_Rule travel with the shift so the totals match the copied
             // start and end times.
-            row_old["Work_Time"] = row[(int)enumHRM_Tables.Hr_Time_Work_Tmp.Work_Time];
-            row_old["Work_Time_Rule"] = row[(int)enumHRM_Tables.Hr_Time_Work_Tmp.Work_Time_Rule];
+            row_old["Work_Time"] = row[enumHRM_Tables.Hr_Time_Work_Tmp.Work_Time];
+            row_old["Work_Time_Rule"] = row[enumHRM_Tables.Hr_Time_Work_Tmp.Work_Time_Rule];
             //ca làm việc tiếp theo
-            row_old["Next_Shift_ID"] = row[(int)enumHRM_Tables.Hr_Time_Work_Tmp.Next_Shift_ID];
+            row_old["Next_Shift_ID"] = row[enumHRM_Tables.Hr_Time_Work_Tmp.Next_Shift_ID];
             // Next_Start is copied with Next_Shift_ID so the next-shift pair stays consistent.
-            row_old["Next_Start"] = row[(int)enumHRM_Tables.Hr_Time_Work_Tmp.Next_Start];
+            row_old["Next_Start"] = row[enumHRM_Tables.Hr_Time_Work_Tmp.Next_Start];
             //tạm thời để ngày đó có ca làm việc và nghỉ tao xử lý lại ca làm việc
-            row_old["Shift_Group_ID"] = row_old[(int)enumHRM_Tables.Hr_Time_Work_Tmp.Shift_Group_ID];
+            row_old["Shift_Group_ID"] = row_old[enumHRM_Tables.Hr_Time_Work_Tmp.Shift_Group_ID];
         }
     }
 }

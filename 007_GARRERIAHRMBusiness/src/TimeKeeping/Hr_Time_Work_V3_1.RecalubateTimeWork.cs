@@ -274,7 +274,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // 1 day 2 h 5 m gives 125.
             int hou = num.Hours;
             int min = num.Minutes;
-            return (int)(hou * 60 + min);
+            return hou * 60 + min;
         }
 
         /// <summary>

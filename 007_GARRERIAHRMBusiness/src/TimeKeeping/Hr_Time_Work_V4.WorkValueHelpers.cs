@@ -164,7 +164,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             catch
             {
-                return (short)Settings.RoundNumber;
+                return Settings.RoundNumber;
             }
         }
 
@@ -210,7 +210,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (decimal_places < 0)
                 {
                     decimal power = Decimal.One;
-                    for (int i = 0; i > (int)decimal_places; i--)
+                    for (int i = 0; i > decimal_places; i--)
                         power = power * 10;
 
                     // AwayFromZero makes a midpoint round outward, e.g. 2.5 becomes 3 and -2.5
@@ -221,7 +221,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     // Math.Round accepts 0 to 28 places, so a larger count throws. The catch logs
                     // it and returns 0.
-                    result = Math.Round(valueNumber, (int)decimal_places, MidpointRounding.AwayFromZero);
+                    result = Math.Round(valueNumber, decimal_places, MidpointRounding.AwayFromZero);
                 }
 
                 return result;

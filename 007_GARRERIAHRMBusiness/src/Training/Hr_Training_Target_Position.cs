@@ -489,7 +489,7 @@ namespace GARRERIA.HRMBusiness.Training
                             newrow[FieldNameCollection.CONTENT_TRAINING_ID] = trainingrow[FieldNameCollection.CONTENT_TRAINING_ID];
                             // The score is read from the grid column named by the topic ID; a
                             // topic with no column in the grid gets the 0 default.
-                            newrow[FieldNameCollection.REQUIRE_SCORE] = row.Table.Columns.IndexOf(trainingrow[FieldNameCollection.CONTENT_TRAINING_ID].ToString()) >= 0 ? row[trainingrow[FieldNameCollection.CONTENT_TRAINING_ID].ToString()] : (object)0;
+                            newrow[FieldNameCollection.REQUIRE_SCORE] = row.Table.Columns.IndexOf(trainingrow[FieldNameCollection.CONTENT_TRAINING_ID].ToString()) >= 0 ? row[trainingrow[FieldNameCollection.CONTENT_TRAINING_ID].ToString()] : 0;
                             newrow[FieldNameCollection.USER_ENTERED] = this.GARRERIAMain.UserInfo.UserID;
                             // New base rows are stamped with the machine clock here, while AddNew
                             // in detail mode uses WorkingDay.

@@ -182,7 +182,7 @@ namespace GARRERIA.HRMBusiness.Uniform
                 DataTable.Clear();
             }
 
-            GARRERIAMain.DbMain.AddInParameter(dbCommand, "Dispensing_ID", DbType.String, ((object)GARRERIAMain.SystemVars.GetSystemVar("Dispensing_ID")).ToString());
+            GARRERIAMain.DbMain.AddInParameter(dbCommand, "Dispensing_ID", DbType.String, GARRERIAMain.SystemVars.GetSystemVar("Dispensing_ID").ToString());
             GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, TableName);
 
             DataTable = base.DataSet.Tables[TableName];

@@ -195,7 +195,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             {
                 foreach (DataRow dataRow in DataSet.Tables[TableName].Rows)
                 {
-                    DataRow dr = (DataRow)dataRow;
+                    DataRow dr = dataRow;
                     // Day_Quantity must hold a number; a null value turns into an empty string and
                     // Convert.ToDecimal then throws a FormatException, which stops the whole load.
                     if (Convert.ToDecimal(dr["Day_Quantity"].ToString()) < 0)
@@ -240,7 +240,7 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
             {
                 foreach (DataRow dataRow in DataSet.Tables[TableName].Rows)
                 {
-                    DataRow dr = (DataRow)dataRow;
+                    DataRow dr = dataRow;
                     if (dr["Status"].ToString().Equals(MELTETIX_Status.APPROVED))
                     {
                         dr["Status_Name"] = "Hoàn thành";

@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.Common.SAP
                         rowNew["CREATEDATE"] = Convert.ToDateTime(row["CREATEDATE"]);
                         rowNew["DUEDATE"] = Convert.ToDateTime(row["DUEDATE"]);
                         rowNew["STARTDATE"] = Convert.ToDateTime(row["STARTDATE"]);
-                        rowNew["CLOSEDATE"] = row["CLOSEDATE"] == DBNull.Value ? (object)DBNull.Value : Convert.ToDateTime(row["CLOSEDATE"]);
+                        rowNew["CLOSEDATE"] = row["CLOSEDATE"] == DBNull.Value ? DBNull.Value : Convert.ToDateTime(row["CLOSEDATE"]);
                         rowNew["PROJECT_ID"] = row["PROJECT_ID"];
                         rowNew["ITEMCODE"] = row["ITEMCODE"];
                     }
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMBusiness.Common.SAP
                         rowNew["CREATEDATE"] = Convert.ToDateTime(row["CREATEDATE"]);
                         rowNew["DUEDATE"] = Convert.ToDateTime(row["DUEDATE"]);
                         rowNew["STARTDATE"] = Convert.ToDateTime(row["STARTDATE"]);
-                        rowNew["CLOSEDATE"] = row["CLOSEDATE"] == DBNull.Value ? (object)DBNull.Value : Convert.ToDateTime(row["CLOSEDATE"]);
+                        rowNew["CLOSEDATE"] = row["CLOSEDATE"] == DBNull.Value ? DBNull.Value : Convert.ToDateTime(row["CLOSEDATE"]);
                         rowNew["PROJECT_ID"] = row["PROJECT_ID"];
                         rowNew["ITEMCODE"] = row["ITEMCODE"];
                         DataTable.Rows.Add(rowNew);

@@ -56,21 +56,21 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Id", System.Data.DbType.Guid, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Name_Vi", System.Data.DbType.String, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Name_EN", System.Data.DbType.String, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Position", System.Data.DbType.String, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Unit_Id", System.Data.DbType.String, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_Date", System.Data.DbType.DateTime, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Date", System.Data.DbType.DateTime, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Id", System.Data.DbType.Guid, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "User_Name", System.Data.DbType.String, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Orders", System.Data.DbType.Decimal, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Include_Module_CRM", System.Data.DbType.Boolean, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Include_Module_Volunteer", System.Data.DbType.Boolean, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Allow_Register", System.Data.DbType.Boolean, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Link_Url_Register", System.Data.DbType.String, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Link_Url_Introduction", System.Data.DbType.String, (bool)true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Id", System.Data.DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Name_Vi", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Name_EN", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Position", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Dm_Unit_Id", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_Date", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Date", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Id", System.Data.DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "User_Name", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Orders", System.Data.DbType.Decimal, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Include_Module_CRM", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Include_Module_Volunteer", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Allow_Register", System.Data.DbType.Boolean, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Link_Url_Register", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Link_Url_Introduction", System.Data.DbType.String, true));
             // Created_Date and Modified_Date are listed as excluded, as a comma-separated list of
             // table-qualified names.
             this.ExcludedFieldList = this.TableName + ".Modified_Date, " + this.TableName + ".Created_Date";

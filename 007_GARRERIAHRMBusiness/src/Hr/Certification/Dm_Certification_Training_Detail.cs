@@ -60,15 +60,15 @@ namespace GARRERIA.HRMBusiness.HR.Certification
         public override void LoadFields()
         {
             this.FieldCollection = new System.Collections.Generic.List<GARRERIA.Base.Systems.FieldInfo>();
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", System.Data.DbType.Guid, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Key", System.Data.DbType.Guid, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Id", System.Data.DbType.Guid, (bool)true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Code", System.Data.DbType.String, (bool) true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Name_Vi", System.Data.DbType.String, (bool) true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Name_EN", System.Data.DbType.String, (bool) true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_Date", System.Data.DbType.DateTime, (bool) true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Date", System.Data.DbType.DateTime, (bool) true));
-            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Id", System.Data.DbType.Guid, (bool) true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Id", System.Data.DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Fr_Key", System.Data.DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Id", System.Data.DbType.Guid, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Code", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Name_Vi", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Training_Name_EN", System.Data.DbType.String, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Created_Date", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Date", System.Data.DbType.DateTime, true));
+            this.FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(this.TableName, "Modified_Id", System.Data.DbType.Guid, true));
         }
 
         public override void LoadData()

@@ -202,8 +202,8 @@ namespace GARRERIA.HRMBusiness.HR.Certification
 				newDR["EMPLOYEE_QUALIFICATION_ID"] = dr["ID"].ToString();
 				newDR["DESCRIPTION"] = dr["DESCRIPTION"].ToString();
 				newDR["ID"] = dr["ID"].ToString();
-				newDR["TYPE"] = (int)1;
-				newDR["STATUS"] = (int)0;
+				newDR["TYPE"] = 1;
+				newDR["STATUS"] = 0;
 				if (dr["DATE_COMPLETED"].ToString() != "")
 				{
 					DateTime Day = Convert.ToDateTime(dr["DATE_COMPLETED"]);
@@ -281,7 +281,7 @@ namespace GARRERIA.HRMBusiness.HR.Certification
 				// sta counts the direction rows that had a matching history row, divided by the
 				// number of ';'-separated entries in Certifica. For example, 2 matches out of
 				// "A;B;C" gives 66.67, which Convert.ToInt16 rounds to 67.
-				newDR["PASS_STATUS"] = certAPI.Count()!= 0 ? Convert.ToInt16((((decimal)sta) / Convert.ToDecimal(certAPI.Count())) * 100) : (int)0;
+				newDR["PASS_STATUS"] = certAPI.Count()!= 0 ? Convert.ToInt16((sta / Convert.ToDecimal(certAPI.Count())) * 100) : 0;
 				newTableS.Rows.Add(newDR);
 			}
 			ds.Tables.Add(newTableS);

@@ -76,24 +76,24 @@ namespace GARRERIA.HRMBusiness.TempHtml.Asm_Asset
             {
                 case "REpcH_Co_Name":
                     // System variable values are trimmed; a missing variable throws on ToString.
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"REpcH_Co_Name")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"REpcH_Co_Name").ToString().Trim();
 
                 case "REpcH_CO_ADDRESS":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"REpcH_CO_ADDRESS")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"REpcH_CO_ADDRESS").ToString().Trim();
 
                 case "REpT_PHONE":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"REpT_PHONE")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"REpT_PHONE").ToString().Trim();
 
                 case "REpT_FAX":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"REpT_FAX")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"REpT_FAX").ToString().Trim();
                 case "TK":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"TK")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"TK").ToString().Trim();
 
                 case "TM_TK1":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"TM_TK1")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"TM_TK1").ToString().Trim();
 
                 case "Config_Content":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"Config_Content")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"Config_Content").ToString().Trim();
             }
             // Unhandled names, including HTML_CheckerList and the LR_ fields, return an empty
             // string.

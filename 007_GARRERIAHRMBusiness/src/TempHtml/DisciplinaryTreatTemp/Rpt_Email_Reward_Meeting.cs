@@ -86,24 +86,24 @@ namespace GARRERIA.HRMBusiness.TempHtml.DisciplinaryTreatTemp
                 case "REpcH_Co_Name":
                     // These values come from system variables, not the loaded record; a missing
                     // variable makes the cast and ToString throw.
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"REpcH_Co_Name")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"REpcH_Co_Name").ToString().Trim();
 
                 case "REpcH_CO_ADDRESS":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"REpcH_CO_ADDRESS")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"REpcH_CO_ADDRESS").ToString().Trim();
 
                 case "REpT_PHONE":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"REpT_PHONE")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"REpT_PHONE").ToString().Trim();
 
                 case "REpT_FAX":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"REpT_FAX")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"REpT_FAX").ToString().Trim();
                 case "TK":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"TK")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"TK").ToString().Trim();
 
                 case "TM_TK1":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"TM_TK1")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"TM_TK1").ToString().Trim();
 
                 case "Config_Content":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(@"Config_Content")).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(@"Config_Content").ToString().Trim();
             }
             // Any name not handled above, including the HTML_CheckerList and LR_ names in
             // GetVarList, yields an empty string.

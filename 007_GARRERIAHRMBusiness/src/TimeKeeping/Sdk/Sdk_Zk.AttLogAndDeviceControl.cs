@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 {
                     msg = HRMGlobalHelper.MSG_CONNECTED_FALSE;
                     // Nothing is sent to the clock when not connected, and dt is returned empty.
-                    return (int)HRMGlobalHelper.Error.Connected_False;
+                    return HRMGlobalHelper.Error.Connected_False;
                 }
 
             }
@@ -172,7 +172,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 else
                 {
                     msg = HRMGlobalHelper.MSG_CONNECTED_FALSE;
-                    return (int)HRMGlobalHelper.Error.Connected_False;
+                    return HRMGlobalHelper.Error.Connected_False;
                 }
 
             }
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 else
                 {
                     msg = HRMGlobalHelper.MSG_CONNECTED_FALSE;
-                    return (int)HRMGlobalHelper.Error.Connected_False;
+                    return HRMGlobalHelper.Error.Connected_False;
                 }
             }
             catch (Exception ex)
@@ -285,7 +285,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 else
                 {
                     msg = HRMGlobalHelper.MSG_CONNECTED_FALSE;
-                    return (int)HRMGlobalHelper.Error.Connected_False;
+                    return HRMGlobalHelper.Error.Connected_False;
                 }
             }
             catch (Exception ex)
@@ -364,7 +364,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                         // command fails, the connection is kept.
                         DisConnect();
                         msg = HRMGlobalHelper.MSG_MACHINE_TURNOFF;
-                        return (int)HRMGlobalHelper.Error.Success;
+                        return HRMGlobalHelper.Error.Success;
                     }
                     else
                     {
@@ -376,7 +376,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 else
                 {
                     msg = HRMGlobalHelper.MSG_CONNECTED_FALSE;
-                    return (int)HRMGlobalHelper.Error.Connected_False;
+                    return HRMGlobalHelper.Error.Connected_False;
                 }
             }
             catch (Exception ex)
@@ -402,7 +402,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                     {
                         DisConnect();
                         msg = HRMGlobalHelper.MSG_MACHINE_RESTART;
-                        return (int)HRMGlobalHelper.Error.Success;
+                        return HRMGlobalHelper.Error.Success;
                     }
                     else
                     {
@@ -414,7 +414,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 else
                 {
                     msg = HRMGlobalHelper.MSG_CONNECTED_FALSE;
-                    return (int)HRMGlobalHelper.Error.Connected_False;
+                    return HRMGlobalHelper.Error.Connected_False;
                 }
             }
             catch (Exception ex)
@@ -466,9 +466,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
         {
                 // This value is only a starting point. GetLastError overwrites it when setting the
                 // time fails.
-                int ret = (int)HRMGlobalHelper.Error.Connected_False;
+                int ret = HRMGlobalHelper.Error.Connected_False;
                 if (!Connected)
-                    return (int)HRMGlobalHelper.Error.Error_Connect;
+                    return HRMGlobalHelper.Error.Error_Connect;
 
                 int dwYear = Convert.ToInt32(DateTimeServer.Year.ToString());
                 int dwMonth = Convert.ToInt32(DateTimeServer.Month.ToString());
@@ -492,7 +492,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                     return ret;
                 }
 
-                return (int)HRMGlobalHelper.Error.Success;
+                return HRMGlobalHelper.Error.Success;
 
         }
     }
