@@ -54,7 +54,7 @@ namespace GARRERIA.HRMUI.ASM
         /// <param name="pr_key">Truyền vào khóa chính(object)</param>
         /// <param name="list_pr_key">Truyền vào list key(object)</param>
         public FrmHr_Asset_Rq_Print(GARRERIAMain ftsmain, object pr_key, object list_pr_key)
-            : base(ftsmain, (ObjectBase)null, GlobalConst.str_Table_Name_ASM_GroupRequest, IntConstants.Get(743624) != 0) // bắt buộc kế thừa form này
+            : base(ftsmain, null, GlobalConst.str_Table_Name_ASM_GroupRequest, IntConstants.Get(743624) != 0) // bắt buộc kế thừa form này
         {
             InitializeComponent();
             empl_pr_key = pr_key;

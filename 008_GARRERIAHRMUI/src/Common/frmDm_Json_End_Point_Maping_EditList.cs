@@ -202,13 +202,13 @@ namespace GARRERIA.HRMUI.Common
             ProcessStartInfo start = new ProcessStartInfo();
             // This relative path resolves against the process's current working directory.
             start.FileName = @"tools\plink.exe";
-            if(String.IsNullOrWhiteSpace(((object)ftscboio_input_type.ComboBox.EditValue).ToString().Trim()))
+            if(String.IsNullOrWhiteSpace(ftscboio_input_type.ComboBox.EditValue.ToString().Trim()))
             {
                 return;
             }
             // The query text is the description of the DIC_Input_Type row whose code_id matches
             // the selected value. First throws if no row matches.
-            string query = this.DataObject.DataSet.Tables["DIC_Input_Type"].AsEnumerable().Where(r => r["code_id"].ToString().Trim() == ((object)ftscboio_input_type.ComboBox.EditValue).ToString().Trim()).First()["description"].ToString();
+            string query = this.DataObject.DataSet.Tables["DIC_Input_Type"].AsEnumerable().Where(r => r["code_id"].ToString().Trim() == ftscboio_input_type.ComboBox.EditValue.ToString().Trim()).First()["description"].ToString();
             query = query.Replace("CURDATE_VALUE", DateTime.Now.Date.ToString("yyyy-MM-dd"));
             // AddMonths clamps to the end of a shorter month, so running on the 31st gives the
             // 30th, or the 28th/29th in February.

@@ -420,9 +420,9 @@ namespace GARRERIA.HRMUI.HR
 
                                     extension = Path.GetExtension(dialog.FileName);
                                     FileInfo fi = new FileInfo(dialog.FileName);
-                                    grid.SetValue(nrow, "Document_Extention", (object)extension.ToString());
-                                    grid.SetValue(nrow, "Upd_Date_Document", (object)DateTime.Now);
-                                    grid.SetValue(nrow, "Upload_Name", (object)fi.Name.ToString());
+                                    grid.SetValue(nrow, "Document_Extention", extension.ToString());
+                                    grid.SetValue(nrow, "Upd_Date_Document", DateTime.Now);
+                                    grid.SetValue(nrow, "Upload_Name", fi.Name.ToString());
                                     grid.SetValue(nrow, "Folder_Document", url);
                                 }
                             }
@@ -443,12 +443,12 @@ namespace GARRERIA.HRMUI.HR
                                 string str = Path.Combine(fullPath, Path.GetFileName(dialog.FileName));
                                 ftpPath = FTP_ManagerBase.Upload(string.Format(@"ftp://{0}/{1}", getFTPServer(), getDirectory()), dialog.FileName, getFTPUser(), getFTPPassword(), isFTLS(), myGuide, "");
 
-                                grid.SetValue(nrow, "Document_Extention", (object)extension);
-                                grid.SetValue(nrow, "Upd_Date_Document", (object)DateTime.Now);
+                                grid.SetValue(nrow, "Document_Extention", extension);
+                                grid.SetValue(nrow, "Upd_Date_Document", DateTime.Now);
                                 var startIndex = dialog.FileName.LastIndexOf(@"\");
                                 var trimmed = dialog.FileName.Substring(startIndex + 1, dialog.FileName.Length - extension.Length - startIndex - 1);
-                                grid.SetValue(nrow, "Upload_Name", (object)trimmed);
-                                grid.SetValue(nrow, "Folder_Document", (object)ftpPath);
+                                grid.SetValue(nrow, "Upload_Name", trimmed);
+                                grid.SetValue(nrow, "Folder_Document", ftpPath);
 
                             }
                             else if(_Config_Document_FTP == false)/*UPLOAD BẰNG FILE TRÊN ĐĨA*/
@@ -460,12 +460,12 @@ namespace GARRERIA.HRMUI.HR
 
                                 url = new Lan_Manager.Lan_ManagerBase(getDirectory(), dialog.FileName, getFTPServer(), getFTPUser(), getFTPPassword()).FileUpload();
 
-                                grid.SetValue(nrow, "Document_Extention", (object)extension);
-                                grid.SetValue(nrow, "Upd_Date_Document", (object)DateTime.Now);
+                                grid.SetValue(nrow, "Document_Extention", extension);
+                                grid.SetValue(nrow, "Upd_Date_Document", DateTime.Now);
                                 var startIndex = dialog.FileName.LastIndexOf(@"\");
                                 var trimmed = dialog.FileName.Substring(startIndex + 1, dialog.FileName.Length - extension.Length - startIndex - 1);
-                                grid.SetValue(nrow, "Upload_Name", (object)trimmed);
-                                grid.SetValue(nrow, "Folder_Document", (object)url);
+                                grid.SetValue(nrow, "Upload_Name", trimmed);
+                                grid.SetValue(nrow, "Folder_Document", url);
                             }
                             else
                             {
@@ -498,11 +498,11 @@ namespace GARRERIA.HRMUI.HR
                                                 mHr_Document_Filestream.VALUE_BYTE = btFile;
                                                 mHr_Document_Filestream.Row_index = -1;
 
-                                                grid.SetValue(nrow, "Document_Extention", (object)extension);
-                                                grid.SetValue(nrow, "Upd_Date_Document", (object)DateTime.Now);
+                                                grid.SetValue(nrow, "Document_Extention", extension);
+                                                grid.SetValue(nrow, "Upd_Date_Document", DateTime.Now);
                                                 var startIndex = dialog.FileName.LastIndexOf(@"\");
                                                 var trimmed = dialog.FileName.Substring(startIndex + 1, dialog.FileName.Length - extension.Length - startIndex - 1);
-                                                grid.SetValue(nrow, "Upload_Name", (object)trimmed);
+                                                grid.SetValue(nrow, "Upload_Name", trimmed);
                                             }
                                         }
                                     }

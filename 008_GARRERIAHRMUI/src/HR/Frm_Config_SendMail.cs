@@ -345,7 +345,7 @@ namespace GARRERIA.HRMUI.HR
 
                 // The flag defaults to false when the SystemVars entry is missing or can't be
                 // converted, because the catch below swallows the error.
-                bool senMail_zImail = (byte)0 != 0;
+                bool senMail_zImail = 0 != 0;
                 try
                 {
                     senMail_zImail = System.Convert.ToBoolean(((m_GARRERIAMain).SystemVars["senMail_zImail.zImail"]).ToString());

@@ -153,31 +153,31 @@ namespace GARRERIA.HRMUI.HR
             {
                 // The system variable is turned into text through ToString(), so a null variable
                 // would throw here. Values are trimmed before printing.
-                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19123))).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19123)).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19148))
             {
-                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19399))).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19399)).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19179))
             {
-                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19414))).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19414)).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19206))
             {
-                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19439))).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19439)).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(36343))
             {
-                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(36343))).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(36343)).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(36352))
             {
-                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(36352))).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(36352)).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19275))
             {
-                return ((object)this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19446))).ToString().Trim();
+                return this.GARRERIAMain.SystemVars.GetSystemVar(Resources.StringTable.Get(19446)).ToString().Trim();
             }
             if (paraname == Resources.StringTable.Get(19252))
             {

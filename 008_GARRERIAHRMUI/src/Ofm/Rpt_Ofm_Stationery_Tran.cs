@@ -272,25 +272,25 @@ namespace GARRERIA.HRMUI.Ofm
         {
             if (paraname == "ORGANIZATION_TITLE_CHEMICAL_INVENTORY")
             {
-                return ((object)garreriaMain.SystemVars["ORGANIZATION_TITLE_CHEMICAL_INVENTORY"]).ToString().Trim();
+                return garreriaMain.SystemVars["ORGANIZATION_TITLE_CHEMICAL_INVENTORY"].ToString().Trim();
             }
             if (paraname == "DEPARMENT_TITLE_CHEMICAL_INVENTORY")
             {
-                return ((object)garreriaMain.SystemVars["DEPARMENT_TITLE_CHEMICAL_INVENTORY"]).ToString().Trim();
+                return garreriaMain.SystemVars["DEPARMENT_TITLE_CHEMICAL_INVENTORY"].ToString().Trim();
             }
             if (paraname == "ISSUED_BY_TITLE_CHEMICAL_INVENTORY")
             {
                 // The system variable key differs from the parameter name (ISSUED_TITLE instead of
                 // ISSUED_BY_TITLE).
-                return ((object)garreriaMain.SystemVars["ISSUED_TITLE_CHEMICAL_INVENTORY"]).ToString().Trim();
+                return garreriaMain.SystemVars["ISSUED_TITLE_CHEMICAL_INVENTORY"].ToString().Trim();
             }
             if (paraname == "ASSIGNEE_TITLE_CHEMICAL_INVENTORY")
             {
-                return ((object)garreriaMain.SystemVars["ASSIGNEE_TITLE_CHEMICAL_INVENTORY"]).ToString().Trim();
+                return garreriaMain.SystemVars["ASSIGNEE_TITLE_CHEMICAL_INVENTORY"].ToString().Trim();
             }
             if (paraname == "STORE_PROCEDURE_CHEMICAL_INVENTORY")
             {
-                return ((object)garreriaMain.SystemVars["STORE_PROCEDURE_CHEMICAL_INVENTORY"]).ToString().Trim();
+                return garreriaMain.SystemVars["STORE_PROCEDURE_CHEMICAL_INVENTORY"].ToString().Trim();
             }
 
             // The printed-on text is built from localized labels and today's day, month and year

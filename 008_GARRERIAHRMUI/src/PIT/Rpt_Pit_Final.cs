@@ -20,7 +20,7 @@ namespace GARRERIA.HRMUI.PIT
         }
 
         public Rpt_Pit_Final(GARRERIAMain garreriaMain, string tablename,string filename, int numberblank, string tempplate, Int16 yeardata)
-            : base(garreriaMain, (ManagerBase)null, (DataTable)null,tablename, filename, numberblank)
+            : base(garreriaMain, null, null, tablename, filename, numberblank)
         {
             chualay = tempplate;
             namthue = yeardata;

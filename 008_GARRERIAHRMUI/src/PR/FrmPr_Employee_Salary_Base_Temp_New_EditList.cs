@@ -63,7 +63,7 @@ namespace GARRERIA.HRMUI.PR
                 mTemp_New.Fr_Key = this.Fr_Key;
                 mTemp_New.TypeData = this.TypeData;
                 mTemp_New.Employee_Id = this.Employee_Id;
-                ((ObjectBase)mTemp_New).LoadData();
+                mTemp_New.LoadData();
             }
         }
         public override void BindGrid()

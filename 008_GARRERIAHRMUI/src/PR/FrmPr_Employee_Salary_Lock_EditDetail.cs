@@ -61,7 +61,7 @@ namespace GARRERIA.HRMUI.PR
             // name into it and then reload it.
             if (_pr_employee_salary_lock == null)
             {
-                DataObject = new Pr_Employee_Salary_Lock(GARRERIAMain, (bool)false);
+                DataObject = new Pr_Employee_Salary_Lock(GARRERIAMain, false);
                 _pr_employee_salary_lock = (Pr_Employee_Salary_Lock)DataObject;
             }
             else
@@ -323,7 +323,7 @@ namespace GARRERIA.HRMUI.PR
                         {
                             // Rows with a blank address are skipped, so no report is built for
                             // them.
-                            if (((string)dr["Email_Services"].ToString().Trim()) != string.Empty)
+                            if (dr["Email_Services"].ToString().Trim() != string.Empty)
                             {
                                 mail_Subject = this.GARRERIAMain.ResourceManager.GetString("Mail_Send_Salary").ToString();
                                 // The filter matches the report's Email_Services field against

@@ -46,7 +46,7 @@ namespace GARRERIA.HRMUI.PR
 
             // The designer constructor stores the permission flag itself, because it does not pass
             // it to the base constructor the way the other constructor does.
-            this.IsCheckEditPermission = (Constant.EMPLOYEE_AUTH == (int)HRMAuthConstant.EDIT);
+            this.IsCheckEditPermission = (Constant.EMPLOYEE_AUTH == HRMAuthConstant.EDIT);
 
             this.InitializeComponent();
         }
@@ -55,7 +55,7 @@ namespace GARRERIA.HRMUI.PR
             DateTime day_start,
             DateTime day_end,
             String pr_sa_lock_type)
-            : base(ftsmain, Constant.EMPLOYEE_AUTH == (int)HRMAuthConstant.EDIT)
+            : base(ftsmain, Constant.EMPLOYEE_AUTH == HRMAuthConstant.EDIT)
         {
             // reportOptionTwo holds the period start and reportPeriodDate holds the period end.
             // LoadData copies them to Day_Start and Day_End.
@@ -81,7 +81,7 @@ namespace GARRERIA.HRMUI.PR
             // loaded only on a later call, once _item exists.
             if (null == this._item)
             {
-                this.DataObject = new HRMBusiness.PR.Pr_Sa_Lock(this.GARRERIAMain, Constant.EMPLOYEE_AUTH == (int)HRMAuthConstant.EDIT);
+                this.DataObject = new HRMBusiness.PR.Pr_Sa_Lock(this.GARRERIAMain, Constant.EMPLOYEE_AUTH == HRMAuthConstant.EDIT);
                 this._item = (HRMBusiness.PR.Pr_Sa_Lock)this.DataObject;
                 return;//return for the first load
             }

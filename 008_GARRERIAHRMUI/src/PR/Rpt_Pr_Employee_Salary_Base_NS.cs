@@ -218,43 +218,43 @@ namespace GARRERIA.HRMUI.PR {
         protected override string GetParameter(string paraname) {
             switch (paraname) {
                 case "t1":
-                    return ((object)this.GARRERIAMain.SystemVars[VariableName.ReportFooterSign]).ToString().Trim();
+                    return this.GARRERIAMain.SystemVars[VariableName.ReportFooterSign].ToString().Trim();
                 case "t2":
-                    return ((object)this.GARRERIAMain.SystemVars[VariableName.ReportFooterSign2]).ToString().Trim();
+                    return this.GARRERIAMain.SystemVars[VariableName.ReportFooterSign2].ToString().Trim();
                 case "m1":
-                    return ((object)this.GARRERIAMain.SystemVars[VariableName.ReportAddress]).ToString().Trim();
+                    return this.GARRERIAMain.SystemVars[VariableName.ReportAddress].ToString().Trim();
                 case "m2":
-                    return ((object)this.GARRERIAMain.SystemVars[VariableName.ReportAddress2]).ToString().Trim();
+                    return this.GARRERIAMain.SystemVars[VariableName.ReportAddress2].ToString().Trim();
                 case "m3":
-                    return ((object)this.GARRERIAMain.SystemVars[VariableName.ReportAddress3]).ToString().Trim();
+                    return this.GARRERIAMain.SystemVars[VariableName.ReportAddress3].ToString().Trim();
                 case "m4":
                     // Web address, email and phone are joined in one footer line. For example, web
                     // "w", email "e" and phone "p" give "w - <Email> e <Tel> p", where the
                     // captions come from the message resources.
                     string[] ar = new string[9];
-                    ar[0] = ((object)this.GARRERIAMain.SystemVars[VariableName.WebAdress]).ToString().Trim();
+                    ar[0] = this.GARRERIAMain.SystemVars[VariableName.WebAdress].ToString().Trim();
                     ar[1] = " - ";
                     ar[2] = this.GARRERIAMain.MsgManager.Localize("+Report.Email");
                     ar[3] = " ";
-                    ar[4] = ((object)this.GARRERIAMain.SystemVars[VariableName.ReportEmail]).ToString().Trim();
+                    ar[4] = this.GARRERIAMain.SystemVars[VariableName.ReportEmail].ToString().Trim();
                     ar[5] = " ";
                     ar[6] = this.GARRERIAMain.MsgManager.Localize("+Report.Tel");
                     ar[7] = " ";
-                    ar[8] = ((object)this.GARRERIAMain.SystemVars[VariableName.ReportPhone]).ToString().Trim();
+                    ar[8] = this.GARRERIAMain.SystemVars[VariableName.ReportPhone].ToString().Trim();
                     return string.Concat(ar);
                 // This is the same layout as m4 but with the second email and phone, so a second
                 // footer can show other contacts.
                 case "m6":
                     string[] as1 = new string[9];
-                    as1[0] = ((object)this.GARRERIAMain.SystemVars[VariableName.WebAdress]).ToString().Trim();
+                    as1[0] = this.GARRERIAMain.SystemVars[VariableName.WebAdress].ToString().Trim();
                     as1[1] = " - ";
                     as1[2] = this.GARRERIAMain.MsgManager.Localize("+Report.Email");
                     as1[3] = " ";
-                    as1[4] = ((object)this.GARRERIAMain.SystemVars[VariableName.ReportEmail2]).ToString().Trim();
+                    as1[4] = this.GARRERIAMain.SystemVars[VariableName.ReportEmail2].ToString().Trim();
                     as1[5] = " ";
                     as1[6] = this.GARRERIAMain.MsgManager.Localize("+Report.Tel");
                     as1[7] = " ";
-                    as1[8] = ((object)this.GARRERIAMain.SystemVars[VariableName.ReportPhone2]).ToString().Trim();
+                    as1[8] = this.GARRERIAMain.SystemVars[VariableName.ReportPhone2].ToString().Trim();
                     return string.Concat(as1);
                 case "m7":
                     // Day and month are zero-padded to two digits, e.g. day 5 gives "05". The year
@@ -300,14 +300,14 @@ namespace GARRERIA.HRMUI.PR {
         public override ArrayList GetPrarameterList() {
             return new ArrayList
             {
-                (object) "m7",
-                (object) "t1",
-                (object) "t2",
-                (object) "m1",
-                (object) "m2",
-                (object) "m3",
-                (object) "m4",
-                (object) "m6"
+                 "m7",
+                 "t1",
+                 "t2",
+                 "m1",
+                 "m2",
+                 "m3",
+                 "m4",
+                 "m6"
             };
         }
 

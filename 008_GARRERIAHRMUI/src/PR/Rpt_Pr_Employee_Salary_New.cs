@@ -49,7 +49,7 @@ namespace GARRERIA.HRMUI.PR
             bool IsViewTV,
             bool IsGetDetail
             )
-            : base(garreriaMain, (ManagerBase)null, (DataTable)null, "Ds_Pr_Employee_Salary", filename, numberblank)
+            : base(garreriaMain, null, null, "Ds_Pr_Employee_Salary", filename, numberblank)
         {
             this.list_Pr_Key = List_Pr_Key;
             this.employee_id = List_Employee_id;

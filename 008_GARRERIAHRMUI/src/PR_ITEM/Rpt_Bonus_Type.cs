@@ -110,19 +110,19 @@ namespace GARRERIA.HRMUI.PR_ITEM
             switch (paraname)
             {
                 case "pr_employee_id":
-                    return ((object)GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "cap_quan_ly":
-                    return ((object)GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "ma_doanh_nghiep":
-                    return ((object)GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "payment_agribank":
-                    return ((object)GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "payment_account":
-                    return ((object)GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "payment_bank":
-                    return ((object)GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "manager_name":
-                    return ((object)GARRERIAMain.SystemVars[paraname]).ToString().Trim();
+                    return GARRERIAMain.SystemVars[paraname].ToString().Trim();
                 case "phuong_an":
                     return GARRERIAMain.SystemVars["phuong_an"].ToString().Trim();
                 case "dai_dien":

@@ -34,7 +34,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// Takes already loaded rows; InitData skips its query when tbl is not null, so the data
         /// set stays empty and no relations are built.
         /// </summary>
-        public Rpt_Pr_Item_Criteria(GARRERIAMain garreriaMain, string tablename, string filename, int numberblank, DataTable tbl) : base(garreriaMain, null, (DataTable)null, tablename, filename, numberblank)
+        public Rpt_Pr_Item_Criteria(GARRERIAMain garreriaMain, string tablename, string filename, int numberblank, DataTable tbl) : base(garreriaMain, null, null, tablename, filename, numberblank)
         {
             _defaultDataSet = new DataSet();
             defaultTabla = tbl;
@@ -50,7 +50,7 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// it reads the fields.
         /// </summary>
         public Rpt_Pr_Item_Criteria(GARRERIAMain garreriaMain, string tablename, string filename, int numberblank, string pr_organization_id,
-            DateTime Start_Date, DateTime End_Date, string Type_Data) : base(garreriaMain, null, (DataTable)null, tablename, filename, numberblank)
+            DateTime Start_Date, DateTime End_Date, string Type_Data) : base(garreriaMain, null, null, tablename, filename, numberblank)
         {
             _type_data = Type_Data;
             _start_date = Start_Date;

@@ -103,7 +103,7 @@ namespace GARRERIA.HRMUI.Recruitment
             // strCandidates_ID; setting the ID again and reloading repeats the load against that
             // same object after the grid is bound to it, so the grid shows the reloaded rows.
             mHr_Candidates_Collated.Candidates_ID = strCandidates_ID;
-            ((ObjectBase)mHr_Candidates_Collated).LoadData();
+            mHr_Candidates_Collated.LoadData();
             SetControls();
         }
 
@@ -179,8 +179,8 @@ namespace GARRERIA.HRMUI.Recruitment
         /// </summary>
         public void DeleteAllRecord()
         {
-            ((ObjectBase)mHr_Candidates_Collated).DeleteAll();
-            ((ObjectBase)mHr_Candidates_Collated).UpdateData();
+            mHr_Candidates_Collated.DeleteAll();
+            mHr_Candidates_Collated.UpdateData();
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 // UpdateData and is passed to the exception manager instead of reaching the
                 // caller.
                 CheckGridRequire(grid);
-                ((ObjectBase)mHr_Candidates_Collated).UpdateData();
+                mHr_Candidates_Collated.UpdateData();
             }
             catch (GARRERIAException exc)
             {
@@ -232,7 +232,7 @@ namespace GARRERIA.HRMUI.Recruitment
                 // The layout is saved after the base close so the grid state at closing time is
                 // what gets kept.
                 base.CloseForm();
-                ((GARRERIAForm)this).SaveLayout(GARRERIAMain);
+                this.SaveLayout(GARRERIAMain);
                 DestroyCustomization();
             }
             catch (GARRERIAException exc)

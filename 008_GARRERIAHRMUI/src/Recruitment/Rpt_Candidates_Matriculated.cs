@@ -159,17 +159,17 @@ namespace GARRERIA.HRMUI.Recruitment
                 case "luu_vitri":
                     // Each stored value is trimmed before it is returned, and a null lookup result
                     // would throw on ToString.
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(paraname)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(paraname).ToString().Trim();
                 case "signature":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(paraname)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(paraname).ToString().Trim();
                 case "version_doc":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(paraname)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(paraname).ToString().Trim();
                 case "version_date":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(paraname)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(paraname).ToString().Trim();
                 case "form_code":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(paraname)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(paraname).ToString().Trim();
                 case "report_var":
-                    return ((object)GARRERIAMain.SystemVars.GetSystemVar(paraname)).ToString().Trim();
+                    return GARRERIAMain.SystemVars.GetSystemVar(paraname).ToString().Trim();
                 case "our_company":
                     return this.GARRERIAMain.ResourceManager.GetLocalizedText("String56", "String56");
                 case "data_sources":

@@ -73,27 +73,27 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             if (paraname == StringTable.Get(19123))
             {
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123))).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19123)).ToString().Trim();
             }
             if (paraname == StringTable.Get(19148))
             {
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399))).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19399)).ToString().Trim();
             }
             if (paraname == StringTable.Get(19179))
             {
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414))).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19414)).ToString().Trim();
             }
             if (paraname == StringTable.Get(82365))
             {
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(82365))).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(82365)).ToString().Trim();
             }
             if (paraname == StringTable.Get(19206))
             {
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439))).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19439)).ToString().Trim();
             }
             if (paraname == StringTable.Get(19275))
             {
-                return ((object)GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446))).ToString().Trim();
+                return GARRERIAMain.SystemVars.GetSystemVar(StringTable.Get(19446)).ToString().Trim();
             }
             if (paraname == StringTable.Get(19229))
             {

@@ -26,7 +26,7 @@ namespace GARRERIA.HRMUI.SI
         public Rpt_D02a_TS(GARRERIA.Base.Systems.GARRERIAMain garreriaMain, DataTable datatable, string tablename
             , string filename, int numberblank
             )
-            : base(garreriaMain, (ManagerBase)null, datatable, tablename, filename, numberblank)
+            : base(garreriaMain, null, datatable, tablename, filename, numberblank)
         {
 
         }

@@ -56,7 +56,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             : base(ftsmain, SaveandClose, condition)
         {
             FlagNew = isnew;
-            FrmParent = (GARRERIAForm)frm;
+            FrmParent = frm;
             IdValue = id;
             InitializeComponent();
             LoadLayout();

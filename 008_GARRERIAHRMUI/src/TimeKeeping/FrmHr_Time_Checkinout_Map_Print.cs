@@ -35,7 +35,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
     public FrmHr_Time_Checkinout_Map_Print(
       GARRERIAMain ftsmain,
       Hr_Time_Checkinout_Map pHr_Time_Checkinout_Map)
-      : base(ftsmain, (ObjectBase) null, StringTable.Get(140691), IntConstants.Get(259772) != 0)
+      : base(ftsmain, null, StringTable.Get(140691), IntConstants.Get(259772) != 0)
     {
       this.InitializeComponent();
       this.LoadLayout();
@@ -47,7 +47,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
       Hr_Time_Checkinout_Map pHr_Time_Checkinout_Map,
       object list_pr_key,
       object employee_id)
-      : base(ftsmain, (ObjectBase) null, StringTable.Get(140691), IntConstants.Get(259776) != 0)
+      : base(ftsmain, null, StringTable.Get(140691), IntConstants.Get(259776) != 0)
     {
       // The key and employee filter are set before the layout loads, while the other constructor
       // sets its key after InitializeComponent.
@@ -64,7 +64,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
       GARRERIAMain ftsmain,
       object pr_key,
       object list_pr_key)
-      : base(ftsmain, (ObjectBase) null, StringTable.Get(140691), IntConstants.Get(259784) != 0)
+      : base(ftsmain, null, StringTable.Get(140691), IntConstants.Get(259784) != 0)
     {
       this.InitializeComponent();
       this.prKey = pr_key;

@@ -87,19 +87,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 case "COMPANY":
                     // Each SystemVars value is cast to object and then passed to ToString, so a
                     // missing setting throws instead of printing blank.
-                    return (((object)GARRERIAMain.SystemVars["GENERAL_COMPANY_NAME"]).ToString().Trim());
+                    return (GARRERIAMain.SystemVars["GENERAL_COMPANY_NAME"].ToString().Trim());
                 case "TCT":
-                    return (((object)GARRERIAMain.SystemVars["TENCORPORATION"]).ToString().Trim());
+                    return (GARRERIAMain.SystemVars["TENCORPORATION"].ToString().Trim());
                 case "QUADAVEL":
-                    return (((object)GARRERIAMain.SystemVars["COMPANY_SHORT_NAME"]).ToString().Trim());
+                    return (GARRERIAMain.SystemVars["COMPANY_SHORT_NAME"].ToString().Trim());
                 case "ELTATIA":
-                    return (((object)GARRERIAMain.SystemVars["ELTATIA"]).ToString().Trim());
+                    return (GARRERIAMain.SystemVars["ELTATIA"].ToString().Trim());
                 case "UNIT_NAME":
-                    return (((object)GARRERIAMain.SystemVars["UNIT_NAME"]).ToString().Trim());
+                    return (GARRERIAMain.SystemVars["UNIT_NAME"].ToString().Trim());
                 case "CLASS_NAME":
-                    return (((object)GARRERIAMain.SystemVars["CLASS_NAME"]).ToString().Trim());
+                    return (GARRERIAMain.SystemVars["CLASS_NAME"].ToString().Trim());
                 case "DEPT":
-                    return (((object)GARRERIAMain.SystemVars["DEPARTMENT_NAME"]).ToString().Trim());
+                    return (GARRERIAMain.SystemVars["DEPARTMENT_NAME"].ToString().Trim());
                 case "SHIFT_PLAN_ORGANIZATION":
                     // Joins three message fragments with today's day, month and year, separated by
                     // spaces; for example, 5 March 2024 gives "<part1> 5 <part2> 3 <part3> 2024".

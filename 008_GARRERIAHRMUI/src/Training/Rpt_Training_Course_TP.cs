@@ -192,23 +192,23 @@ namespace GARRERIA.HRMUI.Training
                 case "COMPANY":
                     // Each header field is trimmed; a missing SystemVars key or a null value makes
                     // ToString throw here.
-                    return ((GARRERIAMain)GARRERIAMain).SystemVars["COMPANY"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["COMPANY"].ToString().Trim();
                 case "ADDRESS":
-                    return ((GARRERIAMain)GARRERIAMain).SystemVars["ADDRESS"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["ADDRESS"].ToString().Trim();
                 case "TEL":
-                    return ((GARRERIAMain)GARRERIAMain).SystemVars["TEL"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["TEL"].ToString().Trim();
                 case "FAX":
-                    return ((GARRERIAMain)GARRERIAMain).SystemVars["FAX"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["FAX"].ToString().Trim();
                 case "EMAIL":
-                    return ((GARRERIAMain)GARRERIAMain).SystemVars["EMAIL"].ToString().Trim();
+                    return GARRERIAMain.SystemVars["EMAIL"].ToString().Trim();
                 case "TITLE":
-                    return ((GARRERIAMain)GARRERIAMain).ResourceManager.GetLocalizedText("Rpt_Training_Course_TP", "Rpt_Training_Course_TP");
+                    return GARRERIAMain.ResourceManager.GetLocalizedText("Rpt_Training_Course_TP", "Rpt_Training_Course_TP");
                 case "TODAY":
                     // Builds the date as label.day.label.month.label.year from message keys, with
                     // unpadded numbers, so the fifth of March reads with 5 and 3.
-                    return ((GARRERIAMain)GARRERIAMain).MsgManager.Localize("msgdate") + "." + System.DateTime.Today.Day.ToString() +
-                         "." + ((GARRERIAMain)GARRERIAMain).MsgManager.Localize("msgmonth") + "." + System.DateTime.Today.Month.ToString() +
-                         "." + ((GARRERIAMain)GARRERIAMain).MsgManager.Localize("msgyear") + "." + System.DateTime.Today.Year.ToString();
+                    return GARRERIAMain.MsgManager.Localize("msgdate") + "." + System.DateTime.Today.Day.ToString() +
+                         "." + GARRERIAMain.MsgManager.Localize("msgmonth") + "." + System.DateTime.Today.Month.ToString() +
+                         "." + GARRERIAMain.MsgManager.Localize("msgyear") + "." + System.DateTime.Today.Year.ToString();
                 default:
                     return "";
             }
