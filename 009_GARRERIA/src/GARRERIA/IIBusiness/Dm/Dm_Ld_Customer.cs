@@ -63,7 +63,7 @@ namespace GARRERIA.IIBusiness.Dm {
             // number for "Dm_Ld_Customer". The number is drawn for today's month and day in the
             // year of DayStartOfCurrentYear, not the calendar year. It runs with no transaction,
             // so it is not rolled back if the row is never saved.
-            _dr["fld_cus_id"] = StringConcatenator.Concatenate(GARRERIAMain.UserInfo.OrganizationID, Ld_Organization.Code, GARRERIA.Base.Utilities.Functions.GetTranNo("Dm_Ld_Customer", string.Empty, new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, DateTime.Today.Month, DateTime.Today.Day), GARRERIAMain, (DbTransaction)null, true));
+            _dr["fld_cus_id"] = StringConcatenator.Concatenate(GARRERIAMain.UserInfo.OrganizationID, Ld_Organization.Code, GARRERIA.Base.Utilities.Functions.GetTranNo("Dm_Ld_Customer", string.Empty, new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, DateTime.Today.Month, DateTime.Today.Day), GARRERIAMain, null, true));
             // Ends the edit so the generated key is committed to the row before the caller sees
             // it.
             _dr.EndEdit();

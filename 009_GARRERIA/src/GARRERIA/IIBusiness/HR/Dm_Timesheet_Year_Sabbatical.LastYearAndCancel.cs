@@ -125,19 +125,19 @@ namespace GARRERIA.IIBusiness.HR
 			// repeated calls do not reload it.
 			if (DataSet.Tables.IndexOf("HR_Employee") < 0)
 			{
-				if (((GARRERIAMain)GARRERIAMain).IsMultiOrganization)
+				if (GARRERIAMain.IsMultiOrganization)
 				{
 					// With several organizations, employees are limited to those whose info
 					// history matches the current organization filter.
 					string strExtraFilter = "Employee_id in (Select Employee_id From HR_Employee_Info_History Where " + "Organization" + GetOrganizationFilter() + ")";
 
-					DataTable dtEmployee = ((GARRERIAMain)GARRERIAMain).TableManager.LoadTableByCommand(DataSet,
+					DataTable dtEmployee = GARRERIAMain.TableManager.LoadTableByCommand(DataSet,
 						"HR_Employee", "Employee_id,Code,FirstName+' '+LastName as FullName,Organization,FirstName", GetOrganizationFilter(), strExtraFilter);
 				}
 				else
 				{
 					string strExtraFilter = "";
-					DataTable dtEmployee = ((GARRERIAMain)GARRERIAMain).TableManager.LoadTableByCommand(DataSet,
+					DataTable dtEmployee = GARRERIAMain.TableManager.LoadTableByCommand(DataSet,
 						"HR_Employee", "Employee_id,Code,FirstName+' '+LastName as FullName,Organization,FirstName", "Organization", strExtraFilter);
 				}
 			}
@@ -145,17 +145,17 @@ namespace GARRERIA.IIBusiness.HR
 			if (DataSet.Tables.IndexOf("HR_Organization_Info") < 0)
 			{
 
-				DataTable dtOrganization = ((GARRERIAMain)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "HR_Organization_Info", "Organization_name,Organization");
+				DataTable dtOrganization = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "HR_Organization_Info", "Organization_name,Organization");
 			}
 
 			if (DataSet.Tables.IndexOf("Branch") < 0)
 			{
-				DataTable dtBranch = ((GARRERIAMain)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "Branch", "Br_ID,Br_Code,Br_Name");
+				DataTable dtBranch = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Branch", "Br_ID,Br_Code,Br_Name");
 			}
 
 			if (DataSet.Tables.IndexOf("Employee_Type") < 0)
 			{
-				DataTable dtWageType = ((GARRERIAMain)GARRERIAMain).TableManager.LoadTableByFilter(DataSet, "Employee_Type", "Br_ID,Br_Code,Br_Name");
+				DataTable dtWageType = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "Employee_Type", "Br_ID,Br_Code,Br_Name");
 			}
 
 

@@ -30,7 +30,7 @@ namespace GARRERIA.IIBusiness.HR
         /// <param name="ftsmain">Đối tượng GARRERIAMain</param>
 		public Hr_Employee_Infor(GARRERIAMain ftsmain) : base(ftsmain, "HR_EMPLOYEE_INFO")
         {
-            this.global_code = ((GARRERIAMain)GARRERIAMain).SystemVars["GLOBAL_CODE"].ToString();
+            this.global_code = GARRERIAMain.SystemVars["GLOBAL_CODE"].ToString();
             this.LoadData();
             this.LoadFields();
 		}
@@ -40,7 +40,7 @@ namespace GARRERIA.IIBusiness.HR
 		/// </summary>
 		public Hr_Employee_Infor(GARRERIAMain ftsmain, bool isempty) : base(ftsmain, "HR_EMPLOYEE_INFO")
 		{
-            this.global_code = ((GARRERIAMain)GARRERIAMain).SystemVars["GLOBAL_CODE"].ToString();
+            this.global_code = GARRERIAMain.SystemVars["GLOBAL_CODE"].ToString();
             if (!isempty)
 			{
 				this.LoadData();
@@ -63,7 +63,7 @@ namespace GARRERIA.IIBusiness.HR
 		/// </summary>
 		public Hr_Employee_Infor(GARRERIAMain ftsmain, DataSet ds, string condition) : base(ftsmain, ds, "HR_EMPLOYEE_INFO")
 		{
-            this.global_code = ((GARRERIAMain)GARRERIAMain).SystemVars["GLOBAL_CODE"].ToString();
+            this.global_code = GARRERIAMain.SystemVars["GLOBAL_CODE"].ToString();
             this.Condittion = condition;
 			this.LoadFields();
 			this.LoadData();
@@ -73,7 +73,7 @@ namespace GARRERIA.IIBusiness.HR
 		/// </summary>
 		public Hr_Employee_Infor(GARRERIAMain ftsmain, DataSet ds, bool nodanhmuc, string condition) : base(ftsmain, ds, nodanhmuc, "HR_EMPLOYEE_INFO")
 		{
-            this.global_code = ((GARRERIAMain)GARRERIAMain).SystemVars["GLOBAL_CODE"].ToString();
+            this.global_code = GARRERIAMain.SystemVars["GLOBAL_CODE"].ToString();
             this.Condittion = condition;
 			this.LoadFields();
 			this.LoadData();
@@ -83,7 +83,7 @@ namespace GARRERIA.IIBusiness.HR
 		/// </summary>
 		public Hr_Employee_Infor(GARRERIAMain ftsmain, bool nodanhmuc, string condition) : base(ftsmain, "HR_EMPLOYEE_INFO", nodanhmuc)
 		{
-            this.global_code = ((GARRERIAMain)GARRERIAMain).SystemVars["GLOBAL_CODE"].ToString();
+            this.global_code = GARRERIAMain.SystemVars["GLOBAL_CODE"].ToString();
             this.Condittion = condition;
 			this.LoadFields();
 			this.LoadData();
@@ -121,7 +121,7 @@ namespace GARRERIA.IIBusiness.HR
 		/// <param name="ds"></param>
 		public Hr_Employee_Infor(GARRERIAMain ftsmain, string employee_id, DataSet ds) : base(ftsmain, ds, "HR_EMPLOYEE_INFO")
 		{
-            this.global_code = ((GARRERIAMain)GARRERIAMain).SystemVars["GLOBAL_CODE"].ToString();
+            this.global_code = GARRERIAMain.SystemVars["GLOBAL_CODE"].ToString();
             this.employee_id = employee_id;
 			this.LoadFields();
 			this.LoadData();
@@ -763,11 +763,11 @@ namespace GARRERIA.IIBusiness.HR
             string strsql = string.Format("SELECT {0} FROM {1} WHERE {0} = {2}",
                                           "EMPLOYEE_ID",
                                           "HR_EMPLOYEE_INFO",
-                                          ((GARRERIAMain)ftsmain).BuildParameterName("EMPLOYEE_ID")
+                                          ftsmain.BuildParameterName("EMPLOYEE_ID")
                                         );
-            DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
-            ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, pEmployee_ID);
-            object objResult = ((GARRERIAMain)ftsmain).DbMain.ExecuteScalar(dbCmd);
+            DbCommand dbCmd = ftsmain.DbMain.GetSqlStringCommand(strsql);
+            ftsmain.DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, pEmployee_ID);
+            object objResult = ftsmain.DbMain.ExecuteScalar(dbCmd);
             if (objResult != null && objResult != System.DBNull.Value)
             {
                 return true;
@@ -864,11 +864,11 @@ namespace GARRERIA.IIBusiness.HR
                                     "EMPLOYEE_NAME",
                                     "IDENTITY_NO",
                                     "HR_EMPLOYEE_INFO",
-                                    ((GARRERIAMain)ftsmain).BuildParameterName("IDENTITY_NO")
+                                    ftsmain.BuildParameterName("IDENTITY_NO")
                                 );
-            DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
-            ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "IDENTITY_NO", DbType.String, pIDENTITY_NO);
-            DataTable table_result = ((GARRERIAMain)ftsmain).DbMain.LoadDataTable(dbCmd, "IDENTITY_NO_EXITS");
+            DbCommand dbCmd = ftsmain.DbMain.GetSqlStringCommand(strsql);
+            ftsmain.DbMain.AddInParameter(dbCmd, "IDENTITY_NO", DbType.String, pIDENTITY_NO);
+            DataTable table_result = ftsmain.DbMain.LoadDataTable(dbCmd, "IDENTITY_NO_EXITS");
             if (table_result.Rows.Count > 0)
             {
                 dr = table_result.Rows[0];
@@ -891,11 +891,11 @@ namespace GARRERIA.IIBusiness.HR
             string strsql = string.Format("SELECT {0} FROM {1} WHERE {0} = {2}",
                                           "CANDIDATES_ID",
                                           "HR_CANDIDATES",
-                                          ((GARRERIAMain)garreriaMain).BuildParameterName("CANDIDATES_ID")
+                                          garreriaMain.BuildParameterName("CANDIDATES_ID")
                                          );
-            DbCommand dbCmd = ((GARRERIAMain)garreriaMain).DbMain.GetSqlStringCommand(strsql);
-            ((GARRERIAMain)garreriaMain).DbMain.AddInParameter(dbCmd, "CANDIDATES_ID", DbType.String, candidates_id);
-            object objResult = ((GARRERIAMain)garreriaMain).DbMain.ExecuteScalar(dbCmd);
+            DbCommand dbCmd = garreriaMain.DbMain.GetSqlStringCommand(strsql);
+            garreriaMain.DbMain.AddInParameter(dbCmd, "CANDIDATES_ID", DbType.String, candidates_id);
+            object objResult = garreriaMain.DbMain.ExecuteScalar(dbCmd);
             if (objResult != null && objResult != System.DBNull.Value)
             {
                 return objResult.ToString();
@@ -919,10 +919,10 @@ namespace GARRERIA.IIBusiness.HR
             string strsql = string.Format("SELECT * FROM {0} WHERE {1} = {2}",
                                           "HR_EMPLOYEE_INFO",
                                           "EMPLOYEE_ID",
-                                         ((GARRERIAMain)ftsmain).BuildParameterName("EMPLOYEE_ID"));
-            DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
-            ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, employee_id);
-            DataTable employeeTable = ((GARRERIAMain)ftsmain).DbMain.LoadDataTable(dbCmd, "HR_EMPLOYEE_INFO");
+                                         ftsmain.BuildParameterName("EMPLOYEE_ID"));
+            DbCommand dbCmd = ftsmain.DbMain.GetSqlStringCommand(strsql);
+            ftsmain.DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, employee_id);
+            DataTable employeeTable = ftsmain.DbMain.LoadDataTable(dbCmd, "HR_EMPLOYEE_INFO");
             if (employeeTable.Rows.Count > 0)
             {
                 if (employeeTable.Rows[0]["DATE_OF_COMPANY_STARTING"].ToString().Length > 0)
@@ -952,10 +952,10 @@ namespace GARRERIA.IIBusiness.HR
                 string strsql = string.Format("SELECT * FROM {0} WHERE {1} = {2}",
                                         "HR_EMPLOYEE_INFO",
                                         "EMPLOYEE_ID",
-                                        ((GARRERIAMain)ftsmain).BuildParameterName("EMPLOYEE_ID"));
-                DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
-                ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, employee_id);
-                DataTable employeeTable = ((GARRERIAMain)ftsmain).DbMain.LoadDataTable(dbCmd, "HR_EMPLOYEE_INFO");
+                                        ftsmain.BuildParameterName("EMPLOYEE_ID"));
+                DbCommand dbCmd = ftsmain.DbMain.GetSqlStringCommand(strsql);
+                ftsmain.DbMain.AddInParameter(dbCmd, "EMPLOYEE_ID", DbType.String, employee_id);
+                DataTable employeeTable = ftsmain.DbMain.LoadDataTable(dbCmd, "HR_EMPLOYEE_INFO");
                 if (employeeTable.Rows.Count > 0)
                 {
                     if (employeeTable.Rows[0]["DATE_OF_COMPANY_STARTING"].ToString().Length > 0)
@@ -1036,8 +1036,8 @@ namespace GARRERIA.IIBusiness.HR
             string list_organization_id = Dm_HR_Organization.GetChildOrganization_HR(ftsmain, organization_id);
             string strsql = string.Format("SELECT {0} FROM {1} WHERE {2} IN ({3})", "EMPLOYEE_ID", "HR_EMPLOYEE_INFO", "PR_ORGANIZATION_ID", list_organization_id);
             string list_id_employee = string.Empty;
-            DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
-            DataTable table_info = ((GARRERIAMain)ftsmain).DbMain.LoadDataTable(dbCmd, "LIST_ID");
+            DbCommand dbCmd = ftsmain.DbMain.GetSqlStringCommand(strsql);
+            DataTable table_info = ftsmain.DbMain.LoadDataTable(dbCmd, "LIST_ID");
             foreach (DataRow row in table_info.Rows)
             {
                 list_id_employee = string.Concat(list_id_employee,
@@ -1066,27 +1066,27 @@ namespace GARRERIA.IIBusiness.HR
         {           
             string strsql = string.Empty;
             strsql = string.Concat(
-                                    "SELECT EMPLOYEE_ID, EMPLOYEE_NAME FROM HR_EMPLOYEE_INFO WHERE ((DATE_OF_COMPANY_STARTING >= ", ((GARRERIAMain)ftsmain).BuildParameterName("DAY_START"),
-                                    " AND DATE_OF_COMPANY_STARTING <= ", ((GARRERIAMain)ftsmain).BuildParameterName("DATE_END"),
-                                    ") OR (WORKING_START_DATE >= ", ((GARRERIAMain)ftsmain).BuildParameterName("DAY_START"),
-                                    " AND WORKING_START_DATE <= ", ((GARRERIAMain)ftsmain).BuildParameterName("DATE_END"),
-                                    ")) AND (ORGANIZATION_ID = ", ((GARRERIAMain)ftsmain).BuildParameterName("ORGANIZATION_ID"),
-                                    " OR PR_ORGANIZATION_ID = ", ((GARRERIAMain)ftsmain).BuildParameterName("ORGANIZATION_ID"),
-                                    ") AND ((ACTIVE_DATE <= ", ((GARRERIAMain)ftsmain).BuildParameterName("DATE_END"),
-                                    " AND EMPLOYEE_STATUS = ", ((GARRERIAMain)ftsmain).BuildParameterName("EMPLOYEE_STATUS"),
-                                    ") OR (ACTIVE_DATE > ", ((GARRERIAMain)ftsmain).BuildParameterName("DATE_END"),
-                                    " AND EMPLOYEE_STATUS <> ", ((GARRERIAMain)ftsmain).BuildParameterName("EMPLOYEE_STATUS"),
-                                    ") OR (WORKING_END_DATE >= ", ((GARRERIAMain)ftsmain).BuildParameterName("DAY_START"),
-                                    " AND WORKING_END_DATE <= ", ((GARRERIAMain)ftsmain).BuildParameterName("DATE_END"),
-                                    ")) AND ACCEPT_STATUS = ", ((GARRERIAMain)ftsmain).BuildParameterName("ACCEPT_STATUS")
+                                    "SELECT EMPLOYEE_ID, EMPLOYEE_NAME FROM HR_EMPLOYEE_INFO WHERE ((DATE_OF_COMPANY_STARTING >= ", ftsmain.BuildParameterName("DAY_START"),
+                                    " AND DATE_OF_COMPANY_STARTING <= ", ftsmain.BuildParameterName("DATE_END"),
+                                    ") OR (WORKING_START_DATE >= ", ftsmain.BuildParameterName("DAY_START"),
+                                    " AND WORKING_START_DATE <= ", ftsmain.BuildParameterName("DATE_END"),
+                                    ")) AND (ORGANIZATION_ID = ", ftsmain.BuildParameterName("ORGANIZATION_ID"),
+                                    " OR PR_ORGANIZATION_ID = ", ftsmain.BuildParameterName("ORGANIZATION_ID"),
+                                    ") AND ((ACTIVE_DATE <= ", ftsmain.BuildParameterName("DATE_END"),
+                                    " AND EMPLOYEE_STATUS = ", ftsmain.BuildParameterName("EMPLOYEE_STATUS"),
+                                    ") OR (ACTIVE_DATE > ", ftsmain.BuildParameterName("DATE_END"),
+                                    " AND EMPLOYEE_STATUS <> ", ftsmain.BuildParameterName("EMPLOYEE_STATUS"),
+                                    ") OR (WORKING_END_DATE >= ", ftsmain.BuildParameterName("DAY_START"),
+                                    " AND WORKING_END_DATE <= ", ftsmain.BuildParameterName("DATE_END"),
+                                    ")) AND ACCEPT_STATUS = ", ftsmain.BuildParameterName("ACCEPT_STATUS")
                             );
-            DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
-            ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "DATE_END", DbType.Date, date_end);
-            ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "DAY_START", DbType.Date, day_start);
-            ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "ACCEPT_STATUS", DbType.String, Hr_Employee_Accept_Status.Approved);
-            ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "ORGANIZATION_ID", DbType.String, organization_id);
-            ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "EMPLOYEE_STATUS", DbType.String, Hr_Default_Values.GetEmployee_Status_Default(ftsmain));
-            return ((GARRERIAMain)ftsmain).DbMain.LoadDataTable(dbCmd, "LIST_ID");
+            DbCommand dbCmd = ftsmain.DbMain.GetSqlStringCommand(strsql);
+            ftsmain.DbMain.AddInParameter(dbCmd, "DATE_END", DbType.Date, date_end);
+            ftsmain.DbMain.AddInParameter(dbCmd, "DAY_START", DbType.Date, day_start);
+            ftsmain.DbMain.AddInParameter(dbCmd, "ACCEPT_STATUS", DbType.String, Hr_Employee_Accept_Status.Approved);
+            ftsmain.DbMain.AddInParameter(dbCmd, "ORGANIZATION_ID", DbType.String, organization_id);
+            ftsmain.DbMain.AddInParameter(dbCmd, "EMPLOYEE_STATUS", DbType.String, Hr_Default_Values.GetEmployee_Status_Default(ftsmain));
+            return ftsmain.DbMain.LoadDataTable(dbCmd, "LIST_ID");
         }
 
         /// <summary>
@@ -1101,21 +1101,21 @@ namespace GARRERIA.IIBusiness.HR
             string strsql = string.Format("UPDATE {0} SET {1} = {2} WHERE {3} = {4}",
                                         "HR_EMPLOYEE_INFO",
                                         "DATE_OF_COMPANY_STARTING",
-                                        ((GARRERIAMain)garreriaMain).BuildParameterName("DATE_OF_COMPANY_STARTING"),
+                                        garreriaMain.BuildParameterName("DATE_OF_COMPANY_STARTING"),
                                         "EMPLOYEE_ID",
-                                        ((GARRERIAMain)garreriaMain).BuildParameterName("EMPLOYEE_ID")
+                                        garreriaMain.BuildParameterName("EMPLOYEE_ID")
                                         );
-            DbCommand dbCmdUpdate = ((GARRERIAMain)garreriaMain).DbMain.GetSqlStringCommand(strsql);
-            ((GARRERIAMain)garreriaMain).DbMain.AddInParameter(dbCmdUpdate, "DATE_OF_COMPANY_STARTING", DbType.Date, date_start_work);
-            ((GARRERIAMain)garreriaMain).DbMain.AddInParameter(dbCmdUpdate, "EMPLOYEE_ID", DbType.String, employee_id);
+            DbCommand dbCmdUpdate = garreriaMain.DbMain.GetSqlStringCommand(strsql);
+            garreriaMain.DbMain.AddInParameter(dbCmdUpdate, "DATE_OF_COMPANY_STARTING", DbType.Date, date_start_work);
+            garreriaMain.DbMain.AddInParameter(dbCmdUpdate, "EMPLOYEE_ID", DbType.String, employee_id);
             try
             {
                 DbTransaction tran = null;
-                using (DbConnection conn = ((GARRERIAMain)garreriaMain).DbMain.CreateConnection())
+                using (DbConnection conn = garreriaMain.DbMain.CreateConnection())
                 {
                     conn.Open();
                     tran = conn.BeginTransaction();                     
-                    ((GARRERIAMain)garreriaMain).DbMain.ExecuteNonQuery(dbCmdUpdate, tran);
+                    garreriaMain.DbMain.ExecuteNonQuery(dbCmdUpdate, tran);
                     tran.Commit();
                     return true;
                 }
@@ -1156,11 +1156,11 @@ namespace GARRERIA.IIBusiness.HR
                                         "PROVINCES_NAME",
                                         "HR_DM_PROVINCES",
                                         "PROVINCES_ID",
-                                        ((GARRERIAMain)ftsmain).BuildParameterName("PROVINCES_ID")
+                                        ftsmain.BuildParameterName("PROVINCES_ID")
                                 );
-            DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
-            ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "PROVINCES_ID", DbType.String, pPROVINCES_ID.Trim());
-            object objResult = ((GARRERIAMain)ftsmain).DbMain.ExecuteScalar(dbCmd);
+            DbCommand dbCmd = ftsmain.DbMain.GetSqlStringCommand(strsql);
+            ftsmain.DbMain.AddInParameter(dbCmd, "PROVINCES_ID", DbType.String, pPROVINCES_ID.Trim());
+            object objResult = ftsmain.DbMain.ExecuteScalar(dbCmd);
             if (objResult != null && objResult != System.DBNull.Value)
             {
                 return objResult.ToString();
@@ -1241,11 +1241,11 @@ namespace GARRERIA.IIBusiness.HR
                                         "DISTRICT_NAME",
                                         "HR_DM_DISTRICT",
                                         "DISTRICT_ID",
-                                        ((GARRERIAMain)ftsmain).BuildParameterName("DISTRICT_ID")
+                                        ftsmain.BuildParameterName("DISTRICT_ID")
                                 );
-            DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
-            ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "DISTRICT_ID", DbType.String, pDistrict_Id.Trim());
-            object objResult = ((GARRERIAMain)ftsmain).DbMain.ExecuteScalar(dbCmd);
+            DbCommand dbCmd = ftsmain.DbMain.GetSqlStringCommand(strsql);
+            ftsmain.DbMain.AddInParameter(dbCmd, "DISTRICT_ID", DbType.String, pDistrict_Id.Trim());
+            object objResult = ftsmain.DbMain.ExecuteScalar(dbCmd);
             if (objResult != null && objResult != System.DBNull.Value)
             {
                 return objResult.ToString();
@@ -1359,11 +1359,11 @@ namespace GARRERIA.IIBusiness.HR
                                         "COMMUNES_NAME",
                                         "HR_DM_COMMUNES",
                                         "COMMUNES_ID",
-                                        ((GARRERIAMain)ftsmain).BuildParameterName("COMMUNES_ID")
+                                        ftsmain.BuildParameterName("COMMUNES_ID")
                                 );
-            DbCommand dbCmd = ((GARRERIAMain)ftsmain).DbMain.GetSqlStringCommand(strsql);
-            ((GARRERIAMain)ftsmain).DbMain.AddInParameter(dbCmd, "COMMUNES_ID", DbType.String, pCommunes_Id.Trim());
-            object objResult = ((GARRERIAMain)ftsmain).DbMain.ExecuteScalar(dbCmd);
+            DbCommand dbCmd = ftsmain.DbMain.GetSqlStringCommand(strsql);
+            ftsmain.DbMain.AddInParameter(dbCmd, "COMMUNES_ID", DbType.String, pCommunes_Id.Trim());
+            object objResult = ftsmain.DbMain.ExecuteScalar(dbCmd);
             if (objResult != null && objResult != System.DBNull.Value)
             {
                 return objResult.ToString();
