@@ -137,7 +137,7 @@ namespace GARRERIA.POSBusiness.Prints
                     }
                     catch
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_SERI_START", TableName, "SERI_START", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_SERI_START", TableName, "SERI_START", 0);
                     }
 
                     try
@@ -148,13 +148,13 @@ namespace GARRERIA.POSBusiness.Prints
                     {
                         // SERI_END failures reuse the SERI_START message key, but the exception
                         // names SERI_END as the field.
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_SERI_START", TableName, "SERI_END", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_SERI_START", TableName, "SERI_END", 0);
                     }
                     // A series made only of spaces counts as empty because of the Trim.
                     if (row["SERIE_NO"].ToString().Trim() == String.Empty)
                     {
                         // The exception names VAT_TRAN_SERIE as the field, not SERIE_NO.
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_SERIE_NO", TableName, "VAT_TRAN_SERIE", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_SERIE_NO", TableName, "VAT_TRAN_SERIE", 0);
                     }
                     #endregion                    
                 }

@@ -97,12 +97,12 @@ namespace GARRERIA.POSBusiness.Purchase
                 
                 if (dr["CURRENCY_ID"].ToString().Trim().Length == 0)
                 {
-                    dr["CURRENCY_ID"] = (string)GARRERIAMain.MainCurrency;
+                    dr["CURRENCY_ID"] = GARRERIAMain.MainCurrency;
                 }
             }
             else
             {
-                dr["CURRENCY_ID"] = (string)GARRERIAMain.MainCurrency;
+                dr["CURRENCY_ID"] = GARRERIAMain.MainCurrency;
             }
             // The exchange rate is looked up after the currency is settled, so it always matches
             // the row's currency. TRAN_DATE must already hold a date when base.AddNew returns, or
@@ -110,7 +110,7 @@ namespace GARRERIA.POSBusiness.Purchase
             dr["exchange_rate"] = Dm_Exchange_Rate.GetExchangeRate(GARRERIAMain, dr["currency_ID"].ToString(), (System.DateTime)dr["TRAN_DATE"]);
             // The shift key, organization and employee come from the logged-in user, so every new
             // row belongs to the current shift.
-            dr["POS_SHIFT_PR_KEY"] = (Guid)GARRERIAMain.UserInfo.POSShiftKey;
+            dr["POS_SHIFT_PR_KEY"] = GARRERIAMain.UserInfo.POSShiftKey;
             dr["ORGANIZATION_ID"] = GARRERIAMain.UserInfo.OrganizationID;
             dr["EMPLOYEE_ID"] = GARRERIAMain.UserInfo.EmployeeId;
             return  dr;
@@ -131,46 +131,46 @@ namespace GARRERIA.POSBusiness.Purchase
 
                     if (mPos_PurchaseManager.GetDm("dm_currency").Rows.Find(dr["currency_ID"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_CURRENCY_ID", TableName, "CURRENCY_ID", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_CURRENCY_ID", TableName, "CURRENCY_ID", 0);
                     }
 
                     if (dr["Warehouse_ID"].ToString().Trim() != String.Empty && mPos_PurchaseManager.GetDm("dm_warehouse").Rows.Find(dr["Warehouse_ID"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_WAREHOUSE_ID", TableName, "WAREHOUSE_ID", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_WAREHOUSE_ID", TableName, "WAREHOUSE_ID", 0);
                     }
 
                     if (dr["VAT_PURCHASE_ID"].ToString().Trim() != String.Empty && mPos_PurchaseManager.GetDm("dm_VAT_PURCHASE").Rows.Find(dr["VAT_PURCHASE_ID"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_VAT_PURCHASE_ID", TableName, "VAT_PURCHASE_ID", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_VAT_PURCHASE_ID", TableName, "VAT_PURCHASE_ID", 0);
                     }
 
                     if (dr["ITEM_OP_ID"].ToString().Trim() != String.Empty && mPos_PurchaseManager.GetDm("DM_ITEM_OP").Rows.Find(dr["ITEM_OP_ID"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_ITEM_OP_ID", TableName, "ITEM_OP_ID", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_ITEM_OP_ID", TableName, "ITEM_OP_ID", 0);
                     }
 
                     if (dr["ITEM_SOURCE_ID"].ToString().Trim() != String.Empty && mPos_PurchaseManager.GetDm("DM_ITEM_SOURCE").Rows.Find(dr["ITEM_SOURCE_ID"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_ITEM_SOURCE_ID", TableName, "ITEM_SOURCE_ID", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_ITEM_SOURCE_ID", TableName, "ITEM_SOURCE_ID", 0);
                     }
 
                     // The detail code is checked with a table lookup through TableManager instead
                     // of a loaded dictionary table.
                     if (dr["PR_DETAIL_ID"].ToString().Trim() != String.Empty && !GARRERIAMain.TableManager.IsValidID(null, "DM_PR_DETAIL", "1=1", dr["PR_DETAIL_ID"].ToString()))
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_PR_DETAIL_ID", TableName, "PR_DETAIL_ID", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_PR_DETAIL_ID", TableName, "PR_DETAIL_ID", 0);
                     }
 
                     // The organization is enforced only in multi-organization mode, although the
                     // lookup runs in every mode.
                     if (mPos_PurchaseManager.GetDm("DM_ORGANIZATION").Rows.Find(dr["ORGANIZATION_ID"]) == null && GARRERIAMain.IsMultiOrganization)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_ORGANIZATION_ID", TableName, "ORGANIZATION_ID", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_ORGANIZATION_ID", TableName, "ORGANIZATION_ID", 0);
                     }
 
                     if (dr["TAX_OFFICE_ID"].ToString().Trim() != String.Empty && mPos_PurchaseManager.GetDm("DM_TAX_OFFICE").Rows.Find(dr["TAX_OFFICE_ID"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_TAX_OFFICE_ID", TableName, "TAX_OFFICE_ID", 0);
+                        throw new GARRERIAException(null, "MSG_INVALID_TAX_OFFICE_ID", TableName, "TAX_OFFICE_ID", 0);
                     }
 
                 }

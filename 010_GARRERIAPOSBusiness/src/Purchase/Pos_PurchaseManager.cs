@@ -821,15 +821,15 @@ namespace GARRERIA.POSBusiness.Purchase
 				// Normal vouchers may not be dated before the current fiscal year. Opening-balance
 				// vouchers must be dated before the first year. Both must be dated on or before
 				// the end of the current year.
-				if (!(bool)GetConfigValue("IS_OPENNING_BALANCE") && DateTime.Compare((DateTime)purchase.DataTable.Rows[0]["tran_date"], (DateTime)GARRERIAMain.DayStartOfCurrentYear) < 0)
+				if (!(bool)GetConfigValue("IS_OPENNING_BALANCE") && DateTime.Compare((DateTime)purchase.DataTable.Rows[0]["tran_date"], GARRERIAMain.DayStartOfCurrentYear) < 0)
 				{
 					throw (new GARRERIAException(null, "DATE_LESS_THAN_START_OF_YEAR", purchase.TableName, "TRAN_DATE", 0));
 				}
-				if ((bool)GetConfigValue("IS_OPENNING_BALANCE") && DateTime.Compare((DateTime)purchase.DataTable.Rows[0]["tran_date"], (DateTime)GARRERIAMain.DayStartOfFirstYear) >= 0)
+				if ((bool)GetConfigValue("IS_OPENNING_BALANCE") && DateTime.Compare((DateTime)purchase.DataTable.Rows[0]["tran_date"], GARRERIAMain.DayStartOfFirstYear) >= 0)
 				{
 					throw (new GARRERIAException(null, "DATE_GREATER_THAN_START_OF_YEAR", purchase.TableName, "TRAN_DATE", 0));
 				}
-				if (DateTime.Compare((DateTime)purchase.DataTable.Rows[0]["tran_date"], (DateTime)GARRERIAMain.DayEndOfCurrentYear) > 0)
+				if (DateTime.Compare((DateTime)purchase.DataTable.Rows[0]["tran_date"], GARRERIAMain.DayEndOfCurrentYear) > 0)
 				{
 					throw (new GARRERIAException(null, "DATE_GREATER_THAN_END_OF_YEAR", purchase.TableName, "TRAN_DATE", 0));
 				}
@@ -1715,7 +1715,7 @@ namespace GARRERIA.POSBusiness.Purchase
 							if (o.Expense_ID == string.Empty) o.Expense_ID = rr["EXPENSE_ID"].ToString();
 							if (o.Job_ID == string.Empty) o.Job_ID = rr["JOB_ID"].ToString();
 							if (o.Pr_Detail_ID == string.Empty) o.Pr_Detail_ID = rr["PR_DETAIL_ID"].ToString();
-							o.Is_Product_Cost = (short)0;
+							o.Is_Product_Cost = 0;
 							o.Quantity = (decimal)r["Quantity"];
 							o.Unit_Price = (decimal)r["Unit_Price"];
 							o.Unit_Price_Orig = (decimal)r["Unit_Price_Orig"];

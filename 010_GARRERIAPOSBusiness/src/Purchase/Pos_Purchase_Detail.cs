@@ -140,56 +140,56 @@ namespace GARRERIA.POSBusiness.Purchase
                     // the first failing line.
                     if (dataRow["ITEM_OP_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_ITEM_OP").Rows.Find(dataRow["ITEM_OP_ID"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_ITEM_OP_ID", this.TableName, "ITEM_OP_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_ITEM_OP_ID", this.TableName, "ITEM_OP_ID", num);
                     }
                     if (dataRow["ITEM_STATUS_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_ITEM_STATUS").Rows.Find(dataRow["ITEM_STATUS_ID"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_ITEM_STATUS_ID", this.TableName, "ITEM_STATUS_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_ITEM_STATUS_ID", this.TableName, "ITEM_STATUS_ID", num);
                     }
                     // Item codes are checked through IsValidID with the unloaded item list and a
                     // "1=1" filter, unlike the other codes, which are looked up by primary key
                     // with Rows.Find in lists already loaded.
                     if (dataRow["ITEM_ID"].ToString().Trim() != string.Empty && !base.GARRERIAMain.TableManager.IsValidID(this.mPos_PurchaseManager.GetDmNoLoad("DM_ITEM"), "DM_ITEM", "1=1", dataRow["ITEM_ID"].ToString()))
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_ITEM_ID", this.TableName, "ITEM_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_ITEM_ID", this.TableName, "ITEM_ID", num);
                     }
                     if (dataRow["PRICE_LEVEL_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("DM_PRICE_LEVEL").Rows.Find(dataRow["PRICE_LEVEL_ID"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_PRICE_LEVEL_ID", this.TableName, "PRICE_LEVEL_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_PRICE_LEVEL_ID", this.TableName, "PRICE_LEVEL_ID", num);
                     }
                     if (dataRow["WAREHOUSE_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_WAREHOUSE").Rows.Find(dataRow["WAREHOUSE_ID"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_WAREHOUSE_ID", this.TableName, "WAREHOUSE_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_WAREHOUSE_ID", this.TableName, "WAREHOUSE_ID", num);
                     }
                     if (dataRow["VAT_TAX_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_VAT_TAX").Rows.Find(dataRow["VAT_TAX_ID"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_VAT_TAX_ID", this.TableName, "VAT_TAX_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_VAT_TAX_ID", this.TableName, "VAT_TAX_ID", num);
                     }
                     if (dataRow["UNIT_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_UNIT").Rows.Find(dataRow["UNIT_ID"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_UNIT_ID", this.TableName, "UNIT_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_UNIT_ID", this.TableName, "UNIT_ID", num);
                     }
                     // The extra unit and the stock unit come from the item table through the join,
                     // yet are still checked against the same unit list as the entered unit.
                     if (dataRow["UNIT_ID_EXTRA"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_UNIT").Rows.Find(dataRow["UNIT_ID_EXTRA"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_UNIT_ID_EXTRA", this.TableName, "UNIT_ID_EXTRA", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_UNIT_ID_EXTRA", this.TableName, "UNIT_ID_EXTRA", num);
                     }
                     if (dataRow["UNIT_ID_WH"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_UNIT").Rows.Find(dataRow["UNIT_ID_WH"]) == null)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_UNIT_ID_WH", this.TableName, "UNIT_ID_WH", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_UNIT_ID_WH", this.TableName, "UNIT_ID_WH", num);
                     }
                     // Entered quantity and stock quantity must be zero together or nonzero
                     // together; a line with 5 entered and 0 in stock units fails here, and so does
                     // 0 entered with 5 in stock units.
                     if (Convert.ToDecimal(dataRow["QUANTITY"]) != decimal.Zero && Convert.ToDecimal(dataRow["QUANTITY_WH"]) == decimal.Zero)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_QUANTITY_WH", this.TableName, "QUANTITY_WH", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_QUANTITY_WH", this.TableName, "QUANTITY_WH", num);
                     }
                     // Both directions report the same message key against QUANTITY_WH.
                     if (Convert.ToDecimal(dataRow["QUANTITY"]) == decimal.Zero && Convert.ToDecimal(dataRow["QUANTITY_WH"]) != decimal.Zero)
                     {
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_QUANTITY_WH", this.TableName, "QUANTITY_WH", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_QUANTITY_WH", this.TableName, "QUANTITY_WH", num);
                     }
                 }
                 // The counter advances for deleted rows too, so the index passed with each error

@@ -506,7 +506,7 @@ namespace GARRERIA.POSBusiness.Sale
                                 // A voucher whose number still equals the DF_EMPTY_TRANS_NO value
                                 // gets a temporary number here and a final one from GetTranNo only
                                 // after all objects have been written inside the same transaction.
-                                if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO")).ToString())
+                                if (oldValue == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                                 {
                                     ObjectList[0].DataTable.Rows[0][TranNoField] = GetTranNoTemp(null);
                                     CheckDuplicateTranNo();
@@ -525,7 +525,7 @@ namespace GARRERIA.POSBusiness.Sale
                         UpdateOtherData(tran);
                         // GetTranNo runs after UpdateOtherData, so everything posted in
                         // UpdateOtherData sees the temporary number and not the final one.
-                        if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO")).ToString())
+                        if (oldValue == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                         {
                             GetTranNo(tran);
                         }
@@ -538,7 +538,7 @@ namespace GARRERIA.POSBusiness.Sale
                     {
                         // Nothing else changed, so the temporary number is put back and the
                         // voucher keeps showing as unnumbered.
-                        if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO")).ToString())
+                        if (oldValue == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                         {
                             ObjectList[0].DataTable.Rows[0][TranNoField] = oldValue;
                         }
@@ -550,7 +550,7 @@ namespace GARRERIA.POSBusiness.Sale
                 // On failure the placeholder number is restored before rethrowing, so a retried
                 // save asks for a new number again instead of keeping a temporary one that was
                 // never stored.
-                if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO")).ToString())
+                if (oldValue == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                 {
                     ObjectList[0].DataTable.Rows[0][TranNoField] = oldValue;
                 }
@@ -558,7 +558,7 @@ namespace GARRERIA.POSBusiness.Sale
             }
             catch (Exception e)
             {
-                if (oldValue == ((object)GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO")).ToString())
+                if (oldValue == GARRERIAMain.SystemVars.GetSystemVar("DF_EMPTY_TRANS_NO").ToString())
                 {
                     ObjectList[0].DataTable.Rows[0][TranNoField] = oldValue;
                 }

@@ -224,9 +224,9 @@ namespace GARRERIA.POSBusiness.Sale
                 while (reader.Read())
                 {
                     return new decimal[]{ 
-                        reader[0] == DBNull.Value ? (Decimal)0:reader.GetDecimal(0)
-                        ,reader[1] == DBNull.Value ? (Decimal)0:reader.GetDecimal(1)
-                        ,reader[2] == DBNull.Value ? (Decimal)0:reader.GetDecimal(2)
+                        reader[0] == DBNull.Value ? 0:reader.GetDecimal(0)
+                        ,reader[1] == DBNull.Value ? 0:reader.GetDecimal(1)
+                        ,reader[2] == DBNull.Value ? 0:reader.GetDecimal(2)
                     };
                 }
             }

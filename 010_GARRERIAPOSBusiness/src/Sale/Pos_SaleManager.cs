@@ -446,7 +446,7 @@ namespace GARRERIA.POSBusiness.Sale
                 //Kiem tra hóa đơn tự in có tồn tại trên DM_PRINT hay ko
                 if ((bool)this.GetConfigValue("USE_EINVOICE"))
                 {
-                    String TaxFileNumber = ((System.Object)this.Pos_Sale.GetValue("TAX_FILE_NUMBER")).ToString();
+                    String TaxFileNumber = this.Pos_Sale.GetValue("TAX_FILE_NUMBER").ToString();
                     // The tax code format is checked only when one is entered; an empty
                     // TAX_FILE_NUMBER passes.
                     if (TaxFileNumber != String.Empty)

@@ -1818,7 +1818,7 @@ namespace GARRERIA.POSBusiness.Sale
                     {
                         // The "0=1" filter loads no customers, only the schema. Rows are looked up
                         // one at a time elsewhere.
-                        if (((object) GetConfigValue("PR_DETAIL_TYPE_ID_LIST")).ToString() == string.Empty)
+                        if (GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString() == string.Empty)
                         {
                             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL",
                         "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS, PHONE",
@@ -1828,7 +1828,7 @@ namespace GARRERIA.POSBusiness.Sale
                         {
                             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL",
                         "PR_DETAIL_ID,PR_DETAIL_NAME,PRICE_LEVEL_ID,PR_DETAIL_CLASS_ID,ADDRESS, PHONE",
-                        "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(((object)GetConfigValue("PR_DETAIL_TYPE_ID_LIST")).ToString()));
+                        "0=1 AND PR_DETAIL_TYPE_ID IN " + Functions.PopulateString(GetConfigValue("PR_DETAIL_TYPE_ID_LIST").ToString()));
                         }
                     }
                     break;
@@ -1877,7 +1877,7 @@ namespace GARRERIA.POSBusiness.Sale
                 case "DM_ITEM_OP":
                     if (DataSet.Tables.IndexOf("DM_ITEM_OP") < 0)
                     {
-                        var listopstring = ((object) GARRERIAMain.SystemVars.GetSystemVar("LIST_ITEM_OP_ID_ORDER")).ToString().Replace(":", ",");
+                        var listopstring = GARRERIAMain.SystemVars.GetSystemVar("LIST_ITEM_OP_ID_ORDER").ToString().Replace(":", ",");
                         listopstring = Functions.PopulateString(listopstring);
                         string commandtext = string.Empty;
                         if (listopstring != string.Empty)
@@ -1915,7 +1915,7 @@ namespace GARRERIA.POSBusiness.Sale
                 case "DM_ITEM":
                     if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
                     {
-                        var listitemstring = ((object)GARRERIAMain.SystemVars.GetSystemVar("LIST_ITEM_ID_ORDER")).ToString().Replace(":", ",");
+                        var listitemstring = GARRERIAMain.SystemVars.GetSystemVar("LIST_ITEM_ID_ORDER").ToString().Replace(":", ",");
                         listitemstring = Functions.PopulateString(listitemstring);
                         string commandtext = string.Empty;
                         if (listitemstring != string.Empty)
@@ -2115,7 +2115,7 @@ namespace GARRERIA.POSBusiness.Sale
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HR_EMPLOYEE_INFO",
                 "EMPLOYEE_ID,EMPLOYEE_NAME,WORK_PHONE AS PHONE,'' AS FAX, WORK_EMAIL AS EMAIL", "1=1");
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
-            if (((object) GetConfigValue("ITEM_TYPE_ID_LIST")).ToString() == string.Empty)
+            if (GetConfigValue("ITEM_TYPE_ID_LIST").ToString() == string.Empty)
             {
                 GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                 "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE",
@@ -2125,7 +2125,7 @@ namespace GARRERIA.POSBusiness.Sale
             {
                 GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ITEM",
                 "ITEM_ID,ITEM_NAME,VAT_TAX_ID,ITEM_CLASS_ID,ORIGIN,WARRANTY_PERIOD,UNIT_ID,UNIT_ID_EXTRA,EXPORT_TAX_RATE,LUXURY_TAX_RATE,ACCOUNT_ID_COST,ACCOUNT_ID_SALE_COST,ACCOUNT_ID_INCOME,ACCOUNT_ID_RETURN,COST_METHOD,IS_WAREHOUSE_BALANCE",
-                "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(((object)GetConfigValue("ITEM_TYPE_ID_LIST")).ToString()));
+                "ACTIVE=1 AND IS_PARENT=0 AND ITEM_TYPE_ID IN " + Functions.PopulateString(GetConfigValue("ITEM_TYPE_ID_LIST").ToString()));
             }
             GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "ACTIVE=1");
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PRICE_LEVEL", "PRICE_LEVEL_ID,PRICE_LEVEL_NAME", "ACTIVE=1");

@@ -792,7 +792,7 @@ namespace GARRERIA.POSBusiness.So
             int amount_decimal = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             // For a foreign currency, the _ORIG formulas drive the calculation, and home values
             // follow through SetHomeValue.
-            if (currency_id != ((object) base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY")).ToString())
+            if (currency_id != base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 this.SetHomeValue(row, fieldName);
                 ArrayList args = new ArrayList();
@@ -970,7 +970,7 @@ namespace GARRERIA.POSBusiness.So
             decimal exchange_rate = (decimal) this.mPos_So.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = this.mPos_So.DataTable.Rows[0]["CURRENCY_ID"].ToString();
             int amount_decimal = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
-            if (currency_id != ((object) base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY")).ToString())
+            if (currency_id != base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow r in this.mPos_So_Detail.DataTable.Rows)
                 {
@@ -1033,7 +1033,7 @@ namespace GARRERIA.POSBusiness.So
             decimal exchange_rate = (decimal) this.mPos_So.DataTable.Rows[0]["EXCHANGE_RATE"];
             string currency_id = this.mPos_So.DataTable.Rows[0]["CURRENCY_ID"].ToString();
             int amount_decimal = (int) base.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
-            if (currency_id != ((object) base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY")).ToString())
+            if (currency_id != base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 DataRowState state = row.RowState;
             }
@@ -1141,7 +1141,7 @@ namespace GARRERIA.POSBusiness.So
                 return;
             }
             if (this.mPos_So.DataTable.Rows[0]["CURRENCY_ID"].ToString() ==
-                ((object) base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY")).ToString())
+                base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
             {
                 foreach (DataRow r in this.mPos_So_Detail.DataTable.Rows)
                 {
@@ -1173,7 +1173,7 @@ namespace GARRERIA.POSBusiness.So
                 return;
             }
             if ((this.mPos_So.DataTable.Rows[0]["CURRENCY_ID"].ToString() ==
-                ((object) base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY")).ToString()) &&
+                base.GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString()) &&
                 (row.RowState != DataRowState.Deleted))
             {
                 this.SetFieldValue(row, "UNIT_PRICE_ORIG", row["UNIT_PRICE"]);
@@ -1247,7 +1247,7 @@ namespace GARRERIA.POSBusiness.So
                     // formulas.
                     row["UNIT_PRICE"] = sale_price;
                     row["UNIT_PRICE_ORIG"] = sale_price;
-                    if (((object) this.mPos_So.GetValue("CURRENCY_ID")).ToString() == base.GARRERIAMain.MainCurrency)
+                    if (this.mPos_So.GetValue("CURRENCY_ID").ToString() == base.GARRERIAMain.MainCurrency)
                     {
                         this.ColumnValueChanged(row, "UNIT_PRICE");
                     }
