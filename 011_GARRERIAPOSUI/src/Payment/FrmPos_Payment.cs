@@ -316,7 +316,7 @@ namespace GARRERIA.POSUI.Payment
 
                         // This compares against the MAIN_CURRENCY system var. ShowingEditor and
                         // UpdateInfo use GARRERIAMain.MainCurrency instead.
-                        if ((string)row["CURRENCY_ID"] != ((object)GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY")).ToString())
+                        if ((string)row["CURRENCY_ID"] != GARRERIAMain.SystemVars.GetSystemVar("MAIN_CURRENCY").ToString())
                         {
                             amount += Functions.GetAmount(GARRERIAMain, decimal.Parse(e.EventChanging.NewValue.ToString(), System.Globalization.NumberStyles.Any), exchange_rate);
                         }

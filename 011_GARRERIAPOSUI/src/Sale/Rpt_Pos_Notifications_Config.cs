@@ -35,7 +35,7 @@ namespace GARRERIA.POSUI.Sale
         /// it before SetParameter fills the fields.
         /// </summary>
         public Rpt_Pos_Notifications_Config(GARRERIAMain garreriaMain, string tablename, string filename, int numberblank, object pr_key)
-            : base(garreriaMain, (ManagerBase)null, (DataTable)null, tablename, filename, numberblank)
+            : base(garreriaMain, null, null, tablename, filename, numberblank)
         {
             Pr_key = pr_key;
             ds = new DataSet();

@@ -40,7 +40,7 @@ namespace GARRERIA.POSUI.Sale
 		/// decide on blank padding.
 		/// </summary>
 		public Rpt_Pos_Sale_Order(GARRERIAMain ftsmain, GARRERIA.POSBusiness.Sale.Pos_Sale_OrderManager manager, string filename, int numberblank, bool printall)
-            :base(ftsmain, (ManagerBase) manager, null, ((Pos_Sale_Order_Detail) manager.ObjectList[1]).TableName,filename,numberblank)
+            :base(ftsmain, manager, null, ((Pos_Sale_Order_Detail) manager.ObjectList[1]).TableName,filename,numberblank)
 		{
 			mPrintAll=printall;
 			InitializeComponent();
@@ -53,7 +53,7 @@ namespace GARRERIA.POSUI.Sale
 		/// through the default case of GetParameter.
 		/// </summary>
 		public Rpt_Pos_Sale_Order(GARRERIAMain ftsmain, GARRERIA.POSBusiness.Sale.Pos_Sale_OrderManager manager, string filename, int numberblank, Hashtable expara)
-            : base(ftsmain, (ManagerBase)manager, null, ((Pos_Sale_Order_Detail)manager.ObjectList[1]).TableName, filename, numberblank)
+            : base(ftsmain, manager, null, ((Pos_Sale_Order_Detail)manager.ObjectList[1]).TableName, filename, numberblank)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -381,10 +381,10 @@ namespace GARRERIA.POSUI.Sale
                     DateTime dt = (DateTime)manager.ObjectList[0].DataTable.Rows[0]["TRAN_DATE"];
                     // Builds a sentence from localized words with a two-digit day and month. For
                     // example, day 5 and month 3 print as "05" and "03".
-                    return ((string)this.GARRERIAMain.MsgManager.Localize("MSG_DAY")) + " " + dt.Day.ToString().PadLeft(2, '0') + " " + ((string)this.GARRERIAMain.MsgManager.Localize("MSG_MONTH")) + " " + dt.Month.ToString().PadLeft(2, '0') + " " + ((string)this.GARRERIAMain.MsgManager.Localize("MSG_YEAR")) + " " + dt.Year.ToString();
+                    return this.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + dt.Day.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + dt.Month.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + dt.Year.ToString();
                 case "STRING_VAT_TRAN_DATE":
                     DateTime dtvat = (DateTime)manager.ObjectList[0].DataTable.Rows[0]["VAT_TRAN_DATE"];
-                    return ((string)this.GARRERIAMain.MsgManager.Localize("MSG_DAY")) + " " + dtvat.Day.ToString().PadLeft(2, '0') + " " + ((string)this.GARRERIAMain.MsgManager.Localize("MSG_MONTH")) + " " + dtvat.Month.ToString().PadLeft(2, '0') + " " + ((string)this.GARRERIAMain.MsgManager.Localize("MSG_YEAR")) + " " + dtvat.Year.ToString();
+                    return this.GARRERIAMain.MsgManager.Localize("MSG_DAY") + " " + dtvat.Day.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_MONTH") + " " + dtvat.Month.ToString().PadLeft(2, '0') + " " + this.GARRERIAMain.MsgManager.Localize("MSG_YEAR") + " " + dtvat.Year.ToString();
                 case "COMMENTS":
                     return manager.ObjectList[0].DataTable.Rows[0]["COMMENTS"].ToString();
                 case "CURRENCY_ID":
