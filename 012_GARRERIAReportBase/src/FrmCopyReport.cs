@@ -119,7 +119,7 @@ namespace GARRERIA.ReportBase
                             // delete commands are null.
                             resultDataSet.Tables["SOLTREPORT"].Rows.Add(insertRow);
 
-                            int cnt = GARRERIAMain.DbMain.UpdateDataSet(resultDataSet, "SOLTREPORT", GARRERIAMain.DbMain.CreateInsertCommand("SOLTREPORT", resultDataSet.Tables["SOLTREPORT"]), (System.Data.Common.DbCommand)null, (System.Data.Common.DbCommand)null, tx);
+                            int cnt = GARRERIAMain.DbMain.UpdateDataSet(resultDataSet, "SOLTREPORT", GARRERIAMain.DbMain.CreateInsertCommand("SOLTREPORT", resultDataSet.Tables["SOLTREPORT"]), null, null, tx);
 
                             // This marks the inserted header Unchanged. Later helpers share this
                             // DataSet, so it is not sent again.
@@ -244,8 +244,8 @@ namespace GARRERIA.ReportBase
 
             }
             // Lines are inserted before details, so each PARENTID already refers to a saved line.
-            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "SOLTEM16", GARRERIAMain.DbMain.CreateInsertCommand("SOLTEM16", dtSOLTEM16), (System.Data.Common.DbCommand)null, (System.Data.Common.DbCommand)null, transaction);
-            int cnt2 = GARRERIAMain.DbMain.UpdateDataSet(dts, "SOLTEM16DET", GARRERIAMain.DbMain.CreateInsertCommand("SOLTEM16DET", dtSOLTEM16DET), (System.Data.Common.DbCommand)null, (System.Data.Common.DbCommand)null, transaction);
+            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "SOLTEM16", GARRERIAMain.DbMain.CreateInsertCommand("SOLTEM16", dtSOLTEM16), null, null, transaction);
+            int cnt2 = GARRERIAMain.DbMain.UpdateDataSet(dts, "SOLTEM16DET", GARRERIAMain.DbMain.CreateInsertCommand("SOLTEM16DET", dtSOLTEM16DET), null, null, transaction);
             dts.AcceptChanges();
         }
 
@@ -280,7 +280,7 @@ namespace GARRERIA.ReportBase
                 insertRow["REPORTID"] = this.txtNewReportId.Textbox.Text.Trim().ToUpper();
                 dtSOLTINPORMTLINE.Rows.Add(insertRow);
             }
-            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "SOLTINPORMTLINE", GARRERIAMain.DbMain.CreateInsertCommand("SOLTINPORMTLINE", dtSOLTINPORMTLINE), (System.Data.Common.DbCommand)null, (System.Data.Common.DbCommand)null, transaction);
+            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "SOLTINPORMTLINE", GARRERIAMain.DbMain.CreateInsertCommand("SOLTINPORMTLINE", dtSOLTINPORMTLINE), null, null, transaction);
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace GARRERIA.ReportBase
                 insertRow["REPORTID"] = this.txtNewReportId.Textbox.Text.Trim().ToUpper();
                 dtSOLTINPORMTLINEDET.Rows.Add(insertRow);
             }
-            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "SOLTINPORMTLINEDET", GARRERIAMain.DbMain.CreateInsertCommand("SOLTINPORMTLINEDET", dtSOLTINPORMTLINEDET), (System.Data.Common.DbCommand)null, (System.Data.Common.DbCommand)null, transaction);
+            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "SOLTINPORMTLINEDET", GARRERIAMain.DbMain.CreateInsertCommand("SOLTINPORMTLINEDET", dtSOLTINPORMTLINEDET), null, null, transaction);
             dts.AcceptChanges();
         }
 
@@ -406,7 +406,7 @@ namespace GARRERIA.ReportBase
                 dtSOLTEXPORMTLINEDET1.Rows.Add(insertRow);
             }
 
-            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "SOLTEXPORMTLINEDET", GARRERIAMain.DbMain.CreateInsertCommand("SOLTEXPORMTLINEDET", dtSOLTEXPORMTLINEDET1), (System.Data.Common.DbCommand)null, (System.Data.Common.DbCommand)null, transaction);
+            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "SOLTEXPORMTLINEDET", GARRERIAMain.DbMain.CreateInsertCommand("SOLTEXPORMTLINEDET", dtSOLTEXPORMTLINEDET1), null, null, transaction);
             // This marks everything Unchanged, so the next formula table's update does not resend
             // these rows.
             dts.AcceptChanges();
@@ -475,7 +475,7 @@ namespace GARRERIA.ReportBase
                 dtSOLTEXPORMTLINE.Rows.Add(insertRow);
             }
 
-            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "SOLTEXPORMTLINE", GARRERIAMain.DbMain.CreateInsertCommand("SOLTEXPORMTLINE", dtSOLTEXPORMTLINE), (System.Data.Common.DbCommand)null, (System.Data.Common.DbCommand)null, transaction);
+            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "SOLTEXPORMTLINE", GARRERIAMain.DbMain.CreateInsertCommand("SOLTEXPORMTLINE", dtSOLTEXPORMTLINE), null, null, transaction);
             dts.AcceptChanges();
         }
 
@@ -539,7 +539,7 @@ namespace GARRERIA.ReportBase
                 dtFormula.Rows.Add(insertRow);
             }
 
-            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "A5771", GARRERIAMain.DbMain.CreateInsertCommand("A5771", dtFormula), (System.Data.Common.DbCommand)null, (System.Data.Common.DbCommand)null, transaction);
+            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "A5771", GARRERIAMain.DbMain.CreateInsertCommand("A5771", dtFormula), null, null, transaction);
             dts.AcceptChanges();
         }
 
@@ -603,7 +603,7 @@ namespace GARRERIA.ReportBase
                 dtFormula.Rows.Add(insertRow);
             }
 
-            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "A5913", GARRERIAMain.DbMain.CreateInsertCommand("A5913", dtFormula), (System.Data.Common.DbCommand)null, (System.Data.Common.DbCommand)null, transaction);
+            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "A5913", GARRERIAMain.DbMain.CreateInsertCommand("A5913", dtFormula), null, null, transaction);
             dts.AcceptChanges();
         }
 
@@ -667,7 +667,7 @@ namespace GARRERIA.ReportBase
                 dtFormula.Rows.Add(insertRow);
             }
 
-            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "A6055", GARRERIAMain.DbMain.CreateInsertCommand("A6055", dtFormula), (System.Data.Common.DbCommand)null, (System.Data.Common.DbCommand)null, transaction);
+            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "A6055", GARRERIAMain.DbMain.CreateInsertCommand("A6055", dtFormula), null, null, transaction);
             dts.AcceptChanges();
         }
 
@@ -731,7 +731,7 @@ namespace GARRERIA.ReportBase
                 dtFormula.Rows.Add(insertRow);
             }
 
-            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "A6201", GARRERIAMain.DbMain.CreateInsertCommand("A6201", dtFormula), (System.Data.Common.DbCommand)null, (System.Data.Common.DbCommand)null, transaction);
+            int cnt = GARRERIAMain.DbMain.UpdateDataSet(dts, "A6201", GARRERIAMain.DbMain.CreateInsertCommand("A6201", dtFormula), null, null, transaction);
             dts.AcceptChanges();
         }
 

@@ -35,7 +35,7 @@ namespace GARRERIA.ReportBase
         /// </summary>
         private string GetOrganizationFilterList()
         {
-            return GARRERIA.Base.Utilities.Functions.PopulateString(((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).UserInfo.ListOrganizationID);
+            return GARRERIA.Base.Utilities.Functions.PopulateString(GARRERIAMain.UserInfo.ListOrganizationID);
         }
     }
 }

@@ -312,80 +312,80 @@ namespace GARRERIA.ReportBase
                 // slot.
                 if (this.scmbSort1.ComboBox.SelectedIndex >= 0)
                 {
-                    ((GARRERIAReport)_fr).Sort_Field[0] = ((ObjectInfo)this.scmbSort1.ComboBox.SelectedItem).ID;
+                    _fr.Sort_Field[0] = ((ObjectInfo)this.scmbSort1.ComboBox.SelectedItem).ID;
                 }
                 else
                 {
-                    ((GARRERIAReport)_fr).Sort_Field[0] = "";
+                    _fr.Sort_Field[0] = "";
                 }
             }
             else
             {
-                ((GARRERIAReport)_fr).Sort_Field[0] = "";
+                _fr.Sort_Field[0] = "";
             }
 
             if (this.chkItem2.Checked)
             {
                 if (this.scmbSort2.ComboBox.SelectedIndex >= 0)
                 {
-                    ((GARRERIAReport)_fr).Sort_Field[1] = ((ObjectInfo)this.scmbSort2.ComboBox.SelectedItem).ID;
+                    _fr.Sort_Field[1] = ((ObjectInfo)this.scmbSort2.ComboBox.SelectedItem).ID;
                 }
                 else
                 {
-                    ((GARRERIAReport)_fr).Sort_Field[1] = "";
+                    _fr.Sort_Field[1] = "";
                 }
             }
             else
             {
-                ((GARRERIAReport)_fr).Sort_Field[1] = "";
+                _fr.Sort_Field[1] = "";
             }
 
             if (this.chkItem3.Checked)
             {
                 if (this.scmbSort3.ComboBox.SelectedIndex >= 0)
                 {
-                    ((GARRERIAReport)_fr).Sort_Field[2] = ((ObjectInfo)this.scmbSort3.ComboBox.SelectedItem).ID;
+                    _fr.Sort_Field[2] = ((ObjectInfo)this.scmbSort3.ComboBox.SelectedItem).ID;
                 }
                 else
                 {
-                    ((GARRERIAReport)_fr).Sort_Field[2] = "";
+                    _fr.Sort_Field[2] = "";
                 }
             }
             else
             {
-                ((GARRERIAReport)_fr).Sort_Field[2] = "";
+                _fr.Sort_Field[2] = "";
             }
 
             if (this.chkItem4.Checked)
             {
                 if (this.scmbSort4.ComboBox.SelectedIndex >= 0)
                 {
-                    ((GARRERIAReport)_fr).Sort_Field[3] = ((ObjectInfo)this.scmbSort4.ComboBox.SelectedItem).ID;
+                    _fr.Sort_Field[3] = ((ObjectInfo)this.scmbSort4.ComboBox.SelectedItem).ID;
                 }
                 else
                 {
-                    ((GARRERIAReport)_fr).Sort_Field[3] = "";
+                    _fr.Sort_Field[3] = "";
                 }
             }
             else
             {
-                ((GARRERIAReport)_fr).Sort_Field[3] = "";
+                _fr.Sort_Field[3] = "";
             }
 
             if (this.chkItem5.Checked)
             {
                 if (this.scmbSort5.ComboBox.SelectedIndex >= 0)
                 {
-                    ((GARRERIAReport)_fr).Sort_Field[4] = ((ObjectInfo)this.scmbSort5.ComboBox.SelectedItem).ID;
+                    _fr.Sort_Field[4] = ((ObjectInfo)this.scmbSort5.ComboBox.SelectedItem).ID;
                 }
                 else
                 {
-                    ((GARRERIAReport)_fr).Sort_Field[4] = "";
+                    _fr.Sort_Field[4] = "";
                 }
             }
             else
             {
-                ((GARRERIAReport)_fr).Sort_Field[4] = "";
+                _fr.Sort_Field[4] = "";
             }
 
             //sort direction
@@ -396,80 +396,80 @@ namespace GARRERIA.ReportBase
                 // keep "ASC" or "DESC" here.
                 if (this.scmbDir1.ComboBox.SelectedIndex >= 0)
                 {
-                    ((GARRERIAReport)_fr).Sort_Direction[0] = ((ItemCombobox)this.scmbDir1.ComboBox.SelectedItem).Id;
+                    _fr.Sort_Direction[0] = ((ItemCombobox)this.scmbDir1.ComboBox.SelectedItem).Id;
                 }
                 else
                 {
-                    ((GARRERIAReport)_fr).Sort_Direction[0] = "";
+                    _fr.Sort_Direction[0] = "";
                 }
             }
             else
             {
-                ((GARRERIAReport)_fr).Sort_Direction[0] = "";
+                _fr.Sort_Direction[0] = "";
             }
 
             if (this.chkItem2.Checked)
             {
                 if (this.scmbDir2.ComboBox.SelectedIndex >= 0)
                 {
-                    ((GARRERIAReport)_fr).Sort_Direction[1] = ((ItemCombobox)this.scmbDir2.ComboBox.SelectedItem).Id;
+                    _fr.Sort_Direction[1] = ((ItemCombobox)this.scmbDir2.ComboBox.SelectedItem).Id;
                 }
                 else
                 {
-                    ((GARRERIAReport)_fr).Sort_Direction[1] = "";
+                    _fr.Sort_Direction[1] = "";
                 }
             }
             else
             {
-                ((GARRERIAReport)_fr).Sort_Direction[1] = "";
+                _fr.Sort_Direction[1] = "";
             }
 
             if (this.chkItem3.Checked)
             {
                 if (this.scmbDir3.ComboBox.SelectedIndex >= 0)
                 {
-                    ((GARRERIAReport)_fr).Sort_Direction[2] = ((ItemCombobox)this.scmbDir3.ComboBox.SelectedItem).Id;
+                    _fr.Sort_Direction[2] = ((ItemCombobox)this.scmbDir3.ComboBox.SelectedItem).Id;
                 }
                 else
                 {
-                    ((GARRERIAReport)_fr).Sort_Direction[2] = "";
+                    _fr.Sort_Direction[2] = "";
                 }
             }
             else
             {
-                ((GARRERIAReport)_fr).Sort_Direction[2] = "";
+                _fr.Sort_Direction[2] = "";
             }
 
             if (this.chkItem4.Checked)
             {
                 if (this.scmbDir4.ComboBox.SelectedIndex >= 0)
                 {
-                    ((GARRERIAReport)_fr).Sort_Direction[3] = ((ItemCombobox)this.scmbDir4.ComboBox.SelectedItem).Id;
+                    _fr.Sort_Direction[3] = ((ItemCombobox)this.scmbDir4.ComboBox.SelectedItem).Id;
                 }
                 else
                 {
-                    ((GARRERIAReport)_fr).Sort_Direction[3] = "";
+                    _fr.Sort_Direction[3] = "";
                 }
             }
             else
             {
-                ((GARRERIAReport)_fr).Sort_Direction[3] = "";
+                _fr.Sort_Direction[3] = "";
             }
 
             if (this.chkItem5.Checked)
             {
                 if (this.scmbDir5.ComboBox.SelectedIndex >= 0)
                 {
-                    ((GARRERIAReport)_fr).Sort_Direction[4] = ((ItemCombobox)this.scmbDir5.ComboBox.SelectedItem).Id;
+                    _fr.Sort_Direction[4] = ((ItemCombobox)this.scmbDir5.ComboBox.SelectedItem).Id;
                 }
                 else
                 {
-                    ((GARRERIAReport)_fr).Sort_Direction[4] = "";
+                    _fr.Sort_Direction[4] = "";
                 }
             }
             else
             {
-                ((GARRERIAReport)_fr).Sort_Direction[4] = "";
+                _fr.Sort_Direction[4] = "";
             }
         }
 

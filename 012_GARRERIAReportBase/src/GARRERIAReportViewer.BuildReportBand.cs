@@ -333,14 +333,14 @@ namespace GARRERIA.ReportBase
                         // contentWidth 600, seventhSetting 30, intTotalColumnWidth 105 and a width
                         // of 20, the share is (570 / 105) * 20 = 108.57, which Convert.ToInt32
                         // rounds to 109.
-                        intWidth = System.Convert.ToInt32(((float)(contentWidth - seventhSetting) / (float)intTotalColumnWidth) * width);
+                        intWidth = System.Convert.ToInt32(((contentWidth - seventhSetting) / (float)intTotalColumnWidth) * width);
                     }
                     else
                     {
-                        intWidth = System.Convert.ToInt32(((float)contentWidth / (float)intTotalColumnWidth) * width);
+                        intWidth = System.Convert.ToInt32((contentWidth / (float)intTotalColumnWidth) * width);
                     }
 
-                    cellTmp.Angle = (float)System.Convert.ToInt32(dvColumTmp[r]["F_rotation_field"]);
+                    cellTmp.Angle = System.Convert.ToInt32(dvColumTmp[r]["F_rotation_field"]);
                     cellTmp.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
                     cellTmp.Width = intWidth;
 
@@ -409,11 +409,11 @@ namespace GARRERIA.ReportBase
                 int intWidth;
                 if (report.Show_Order)
                 {
-                    intWidth = System.Convert.ToInt32(((float)(contentWidth - seventhSetting) / (float)intTotalColumnWidth) * width);
+                    intWidth = System.Convert.ToInt32(((contentWidth - seventhSetting) / (float)intTotalColumnWidth) * width);
                 }
                 else
                 {
-                    intWidth = System.Convert.ToInt32(((float)contentWidth / (float)intTotalColumnWidth) * width);
+                    intWidth = System.Convert.ToInt32((contentWidth / (float)intTotalColumnWidth) * width);
                 }
 
                 
@@ -425,7 +425,7 @@ namespace GARRERIA.ReportBase
                     intWidth = contentWidth - intPosition;
                 }
 
-                cellTmp.Angle = (float)System.Convert.ToInt32(rowView["F_rotation_field"]);
+                cellTmp.Angle = System.Convert.ToInt32(rowView["F_rotation_field"]);
                 cellTmp.Width = intWidth;
                 cellTmp.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
 
@@ -433,7 +433,7 @@ namespace GARRERIA.ReportBase
                 {                    
                     XRTableCell cellFixedTmp3 = (XRTableCell)footerRow.Cells[strColumnNameTmp];
                     cellFixedTmp3.Left = intPosition;
-                    cellFixedTmp3.Angle = (float)Convert.ToInt32(rowView["F_rotation_field"]);
+                    cellFixedTmp3.Angle = Convert.ToInt32(rowView["F_rotation_field"]);
                     cellFixedTmp3.Width = intWidth;
                     cellFixedTmp3.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
 
@@ -597,7 +597,7 @@ namespace GARRERIA.ReportBase
                             }
                             // Only Saturday and Sunday get a colour here. Any other day keeps
                             // Transparent.
-                            periodStart = periodStart.AddDays((double)intDayTmp);
+                            periodStart = periodStart.AddDays(intDayTmp);
 
                             if (periodStart.DayOfWeek == DayOfWeek.Sunday)
                             {

@@ -126,7 +126,7 @@ namespace GARRERIA.ReportBase
                 }
 
                 ///หาตำแหน่งของ row แรกของ DataRow
-                int LeftPosition = (int)GARRERIA.Tools.GARRERIAEnum.DefaultPageWidthMinus100StartPoint;
+                int LeftPosition = Tools.GARRERIAEnum.DefaultPageWidthMinus100StartPoint;
                 // Assumes headerRow holds a cell named after the first summary field; the cast and
                 // the Left reads below depend on it.
                 XRTableCell _FirstCell = (XRTableCell)this.headerRow.Cells[_SummaryItemName];
@@ -177,13 +177,13 @@ namespace GARRERIA.ReportBase
             else if (report.Part == (int)GARRERIA.Tools.GARRERIAEnum.EnumReportPart.Header) ///ของ Header
             {
                 _FirstSummaryCell = (XRTableCell)this.SummaryRow.Cells[report.FirstColumnHeader];
-                _FirstSummaryCell.Left = (int)GARRERIA.Tools.GARRERIAEnum.DefaultPageWidthMinus100StartPoint;
+                _FirstSummaryCell.Left = Tools.GARRERIAEnum.DefaultPageWidthMinus100StartPoint;
                 _FirstSummaryCell.Width = this.contentWidth;
             }
             else ///ของ Group
             {
                 _FirstSummaryCell = (XRTableCell)this.SummaryRow.Cells[report.FirstColumnGroup];
-                _FirstSummaryCell.Left = (int)GARRERIA.Tools.GARRERIAEnum.DefaultPageWidthMinus100StartPoint;
+                _FirstSummaryCell.Left = Tools.GARRERIAEnum.DefaultPageWidthMinus100StartPoint;
                 _FirstSummaryCell.Width = this.contentWidth;
             }
 

@@ -30,7 +30,7 @@ namespace GARRERIA.ReportBase
             InitializeComponent();
         }
         public Rpt_ReportCustomize(GARRERIAMain garreriaMain, GARRERIAReport report, string tablename, string filename)
-            : base(garreriaMain, (GARRERIA.Base.Classes.ManagerBase)null, (DataTable)null, tablename, filename, Support.EmbeddedData.ReadInt(30684))
+            : base(garreriaMain, null, null, tablename, filename, Support.EmbeddedData.ReadInt(30684))
       {
             this.tablename = tablename;
             oReport = report;

@@ -27,7 +27,7 @@ namespace GARRERIA.ReportBase
                int s = str.IndexOf(StringPool.ReadPooledString(12887));
                if (newAlias.ToUpper().Trim() == StringPool.ReadPooledString(27051)) 
                {
-                 if (tableName == StringPool.ReadPooledString(12573) && (bool)((object)GARRERIAMain.SystemVars[StringPool.ReadPooledString(27060)]))
+                 if (tableName == StringPool.ReadPooledString(12573) && (bool)GARRERIAMain.SystemVars[StringPool.ReadPooledString(27060)])
                  {
                    String str1 = str.Substring(EmbeddedData.ReadInt(11048), s);
                    DataView dvRelationship = new DataView(detailTable, StringPool.ReadPooledString(27119) + str1 + StringPool.ReadPooledString(27162), string.Empty, (DataViewRowState)EmbeddedData.ReadInt(11052));
@@ -86,8 +86,8 @@ namespace GARRERIA.ReportBase
 				return sql;
          }
          int cnt = EmbeddedData.ReadInt(11096);
-         string prefix = ((object)GARRERIAMain.SystemVars[StringPool.ReadPooledString(27222)]).ToString();
-         string prefixID = ((object)GARRERIAMain.SystemVars[StringPool.ReadPooledString(27261)]).ToString();
+         string prefix = GARRERIAMain.SystemVars[StringPool.ReadPooledString(27222)].ToString();
+         string prefixID = GARRERIAMain.SystemVars[StringPool.ReadPooledString(27261)].ToString();
          if (prefix != string.Empty && prefixID != string.Empty)
          {
             for (int i = EmbeddedData.ReadInt(11100); i < tableFieldCount; i += EmbeddedData.ReadInt(11124))

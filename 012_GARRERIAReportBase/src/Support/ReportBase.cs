@@ -94,15 +94,15 @@ namespace Support
         {
             // Fallback and Caption share the caption store under the same resource name; only the
             // key differs, Tag alone here versus Tag plus a pooled suffix below.
-            get { return mGARRERIAMain.ResourceManager.GetFormattedString(msResourceName, (object)Tag); }
-            set { mGARRERIAMain.ResourceManager.SetFormattedString(msResourceName, (object)Tag, value); }
+            get { return mGARRERIAMain.ResourceManager.GetFormattedString(msResourceName, Tag); }
+            set { mGARRERIAMain.ResourceManager.SetFormattedString(msResourceName, Tag, value); }
         }
         internal string Caption
         {
             // Changing Tag moves both Fallback and Caption to different keys; the stored captions
             // stay under the old key and are not carried over.
-            get { return mGARRERIAMain.ResourceManager.GetFormattedString(msResourceName, (object)(Tag + StringPool.ReadPooledString(49987))); }
-            set { mGARRERIAMain.ResourceManager.SetFormattedString(msResourceName, (object)(Tag + StringPool.ReadPooledString(49987)), value); }
+            get { return mGARRERIAMain.ResourceManager.GetFormattedString(msResourceName, Tag + StringPool.ReadPooledString(49987)); }
+            set { mGARRERIAMain.ResourceManager.SetFormattedString(msResourceName, Tag + StringPool.ReadPooledString(49987), value); }
         }
         internal short Level
         {

@@ -46,12 +46,12 @@ namespace DORNEFEN.ReportBase
             System.Data.DataSet ds = new System.Data.DataSet("Table");
             // The placeholder comes from BuildParameterName so its syntax matches the database
             // provider. Its name must stay equal to the one passed to AddInParameter below.
-            string sql = string.Concat("SELECT * FROM Group_Field WHERE Report_ID = ", ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).BuildParameterName("v_report_id"), " ORDER BY Field_Masterkey");
+            string sql = string.Concat("SELECT * FROM Group_Field WHERE Report_ID = ", GARRERIAMain.BuildParameterName("v_report_id"), " ORDER BY Field_Masterkey");
             System.Data.DataTable dt = new System.Data.DataTable();
 
-            System.Data.Common.DbCommand sCmd = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).DbMain.AddInParameter(sCmd, "v_report_id", System.Data.DbType.String, _report.Report_ID);
-            ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(sCmd, ds, "dtTmp");
+            System.Data.Common.DbCommand sCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.AddInParameter(sCmd, "v_report_id", System.Data.DbType.String, _report.Report_ID);
+            GARRERIAMain.DbMain.LoadDataSet(sCmd, ds, "dtTmp");
 
             dt = ds.Tables["dtTmp"];
             foreach (System.Data.DataRow r in dt.Rows)
@@ -59,7 +59,7 @@ namespace DORNEFEN.ReportBase
                 // Field_Name2 is overwritten with the localized caption for this report and field
                 // key. The combos display this column, while Field_Masterkey stays as the stored
                 // value.
-                r["Field_Name2"] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).ResourceManager.GetFieldDisplayName(_report.Report_ID, r["Field_Masterkey"]);
+                r["Field_Name2"] = GARRERIAMain.ResourceManager.GetFieldDisplayName(_report.Report_ID, r["Field_Masterkey"]);
             }
             // All five field combos bind to the same "dtTmp" table, so every level offers the same
             // list of fields.
@@ -139,14 +139,14 @@ namespace DORNEFEN.ReportBase
             GARRERIA.Base.Utilities.Functions.ClearTable(dt);
 
             sql = "SELECT * FROM Group_Table";
-            sCmd = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).DbMain.GetSqlStringCommand(sql);
-            ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).DbMain.LoadDataSet(sCmd, ds, "dtTmp2");
+            sCmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
+            GARRERIAMain.DbMain.LoadDataSet(sCmd, ds, "dtTmp2");
             // From here on, dt refers to the group table list, not the field list.
             dt = ds.Tables["dtTmp2"];
 
             foreach (System.Data.DataRow r in dt.Rows)
             {
-                r["Table_Name2"] = ((GARRERIA.Base.Systems.GARRERIAMainBase)GARRERIAMain).TableManager.LoadTableDefinition(r["Table_Name"].ToString());
+                r["Table_Name2"] = GARRERIAMain.TableManager.LoadTableDefinition(r["Table_Name"].ToString());
                 // EndEdit commits the rewritten Table_Name2 on each row before the table is handed
                 // to the combos.
                 r.EndEdit();
