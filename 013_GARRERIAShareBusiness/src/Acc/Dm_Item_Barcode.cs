@@ -161,7 +161,7 @@ namespace GARRERIA.ShareBusiness.Acc
             // The counter starts at the save-change error code and rises by one per added or
             // modified row, so the thrown error carries the position of the failing row among
             // changed rows.
-            int i = (int)GARRERIAErrors.SaveChange_Br;
+            int i = GARRERIAErrors.SaveChange_Br;
 
             foreach (DataRow row in DataTable.Rows)
             {

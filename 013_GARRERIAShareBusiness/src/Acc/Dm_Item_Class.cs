@@ -151,7 +151,7 @@ namespace GARRERIA.ShareBusiness.Acc
 
             // The counter starts at the save-change error code and rises by one per valid row, so
             // the error points at the position of the failing row.
-            int i = (int)GARRERIAErrors.SaveChange_Br;
+            int i = GARRERIAErrors.SaveChange_Br;
 
             foreach (DataRow row in DataTable.Rows)
             {

@@ -159,13 +159,13 @@ namespace GARRERIA.ShareBusiness.Acc
                 if (dr.RowState == DataRowState.Added || dr.RowState == DataRowState.Modified)
                 {
                     if (dr["PHONE"].ToString() == string.Empty)
-                        throw new GARRERIAException((Exception)null, "MSG_INVALID_PHONE", TableName, "PHONE", row);
+                        throw new GARRERIAException(null, "MSG_INVALID_PHONE", TableName, "PHONE", row);
                     // Length is checked on the untrimmed value, while the format check uses the
                     // trimmed value.
                     if (dr["PHONE"].ToString().Length < 9)
-                        throw new GARRERIAException((Exception)null, "Số điện thoại có độ dài nhỏ hơn 9 ", TableName, "PHONE", row);
+                        throw new GARRERIAException(null, "Số điện thoại có độ dài nhỏ hơn 9 ", TableName, "PHONE", row);
                     if (!Functions.Is_Phone(dr["PHONE"].ToString().Trim()))
-                        throw new GARRERIAException((Exception)null, "Định dạng số điện thoại không đúng", TableName, "PHONE", row);
+                        throw new GARRERIAException(null, "Định dạng số điện thoại không đúng", TableName, "PHONE", row);
                 }
                 row++;
             }

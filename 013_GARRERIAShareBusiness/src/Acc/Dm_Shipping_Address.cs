@@ -183,7 +183,7 @@ namespace GARRERIA.ShareBusiness.Acc
                 {
                     // Rows.Find needs a primary key on DM_REGION, and only active regions are
                     // loaded. A row pointing at an inactive region therefore fails here.
-                    if ((row["REGION_ID"].ToString() != string.Empty) && (base.DataSet.Tables["DM_REGION"].Rows.Find((object) row["REGION_ID"]) == null))
+                    if ((row["REGION_ID"].ToString() != string.Empty) && (base.DataSet.Tables["DM_REGION"].Rows.Find(row["REGION_ID"]) == null))
                     {
                         throw new GARRERIAException(null, "MSG_INVALID_REGION_ID", new object[] { base.TableName, "REGION_ID", count });
                     }

@@ -114,7 +114,7 @@ namespace GARRERIA.ShareBusiness.Acc
                 {
                     // Rows.Find needs a primary key on DM_ACCOUNT. An account filtered out when
                     // the lookup was loaded is treated as invalid.
-                    if ((row["COST_ACCOUNT_ID"].ToString() != string.Empty) && (base.DataSet.Tables["DM_ACCOUNT"].Rows.Find((object) row["COST_ACCOUNT_ID"]) == null))
+                    if ((row["COST_ACCOUNT_ID"].ToString() != string.Empty) && (base.DataSet.Tables["DM_ACCOUNT"].Rows.Find(row["COST_ACCOUNT_ID"]) == null))
                     {
                         throw new GARRERIAException(null, "MSG_INVALID_COST_ACCOUNT_ID", new object[] { base.TableName, "COST_ACCOUNT_ID", count });
                     }

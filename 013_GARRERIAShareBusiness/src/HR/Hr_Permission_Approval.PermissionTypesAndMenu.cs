@@ -27,10 +27,10 @@ namespace GARRERIA.ShareBusiness.HR
             // The lookup key is the class name, a dot and the code, e.g.
             // "Hr_Permission_Approval_Type.Hr_Evaluation". Renaming a code value also changes the
             // resource key it needs.
-            names.Add(new Base.Classes.ItemCombobox(Hr_Request_Recruitment, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Permission_Approval_Type." + Hr_Request_Recruitment]));
-            names.Add(new Base.Classes.ItemCombobox(Hr_Candidates_Position, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Permission_Approval_Type." + Hr_Candidates_Position]));
-            names.Add(new Base.Classes.ItemCombobox(Hr_Employee_Leave, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Permission_Approval_Type." + Hr_Employee_Leave]));
-            names.Add(new Base.Classes.ItemCombobox(Hr_Evaluation, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Permission_Approval_Type." + Hr_Evaluation]));
+            names.Add(new Base.Classes.ItemCombobox(Hr_Request_Recruitment, ftsmain.MsgManager["Hr_Permission_Approval_Type." + Hr_Request_Recruitment]));
+            names.Add(new Base.Classes.ItemCombobox(Hr_Candidates_Position, ftsmain.MsgManager["Hr_Permission_Approval_Type." + Hr_Candidates_Position]));
+            names.Add(new Base.Classes.ItemCombobox(Hr_Employee_Leave, ftsmain.MsgManager["Hr_Permission_Approval_Type." + Hr_Employee_Leave]));
+            names.Add(new Base.Classes.ItemCombobox(Hr_Evaluation, ftsmain.MsgManager["Hr_Permission_Approval_Type." + Hr_Evaluation]));
             return names;
         }
 
@@ -49,10 +49,10 @@ namespace GARRERIA.ShareBusiness.HR
             // Captions here come from ResourceManager.GetString with the "StrName" argument, while
             // GetFunction_Type_List reads MsgManager. The two lists can show different text for
             // the same code if the sources disagree.
-            Row = Tbl.Rows.Add(Hr_Request_Recruitment, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Permission_Approval_Type." + Hr_Request_Recruitment, "StrName"));
-            Row = Tbl.Rows.Add(Hr_Candidates_Position, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Permission_Approval_Type." + Hr_Candidates_Position, "StrName"));
-            Row = Tbl.Rows.Add(Hr_Employee_Leave, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Permission_Approval_Type." + Hr_Employee_Leave, "StrName"));
-            Row = Tbl.Rows.Add(Hr_Evaluation, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Permission_Approval_Type." + Hr_Evaluation, "StrName"));
+            Row = Tbl.Rows.Add(Hr_Request_Recruitment, ftsmain.ResourceManager.GetLocalizedText("Hr_Permission_Approval_Type." + Hr_Request_Recruitment, "StrName"));
+            Row = Tbl.Rows.Add(Hr_Candidates_Position, ftsmain.ResourceManager.GetLocalizedText("Hr_Permission_Approval_Type." + Hr_Candidates_Position, "StrName"));
+            Row = Tbl.Rows.Add(Hr_Employee_Leave, ftsmain.ResourceManager.GetLocalizedText("Hr_Permission_Approval_Type." + Hr_Employee_Leave, "StrName"));
+            Row = Tbl.Rows.Add(Hr_Evaluation, ftsmain.ResourceManager.GetLocalizedText("Hr_Permission_Approval_Type." + Hr_Evaluation, "StrName"));
 
             // AcceptChanges runs before the key is set, so every row is Unchanged and the table
             // reports no pending edits. Setting PrimaryKey afterwards fails if two rows share a
@@ -87,11 +87,11 @@ namespace GARRERIA.ShareBusiness.HR
         public static System.Collections.Generic.List<Base.Classes.ItemCombobox> GetHr_Level_Permission_Type_List(Base.Systems.GARRERIAMain ftsmain)
         {
             System.Collections.Generic.List<Base.Classes.ItemCombobox> names = new System.Collections.Generic.List<Base.Classes.ItemCombobox>();
-            names.Add(new Base.Classes.ItemCombobox(Level1, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Level_Permission_Type." + Level1]));
-            names.Add(new Base.Classes.ItemCombobox(Level2, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Level_Permission_Type." + Level2]));
-            names.Add(new Base.Classes.ItemCombobox(Level3, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Level_Permission_Type." + Level3]));
-            names.Add(new Base.Classes.ItemCombobox(Level4, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Level_Permission_Type." + Level4]));
-            names.Add(new Base.Classes.ItemCombobox(Level9, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Level_Permission_Type." + Level9]));
+            names.Add(new Base.Classes.ItemCombobox(Level1, ftsmain.MsgManager["Hr_Level_Permission_Type." + Level1]));
+            names.Add(new Base.Classes.ItemCombobox(Level2, ftsmain.MsgManager["Hr_Level_Permission_Type." + Level2]));
+            names.Add(new Base.Classes.ItemCombobox(Level3, ftsmain.MsgManager["Hr_Level_Permission_Type." + Level3]));
+            names.Add(new Base.Classes.ItemCombobox(Level4, ftsmain.MsgManager["Hr_Level_Permission_Type." + Level4]));
+            names.Add(new Base.Classes.ItemCombobox(Level9, ftsmain.MsgManager["Hr_Level_Permission_Type." + Level9]));
             return names;
         }
 
@@ -105,11 +105,11 @@ namespace GARRERIA.ShareBusiness.HR
             System.Data.DataRow Row;
             // The key pattern is "Hr_Level_Permission_Type." plus the code, e.g.
             // "Hr_Level_Permission_Type.Level1".
-            Row = Tbl.Rows.Add(Level1, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level1, "StrName"));
-            Row = Tbl.Rows.Add(Level2, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level2, "StrName"));
-            Row = Tbl.Rows.Add(Level3, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level3, "StrName"));
-            Row = Tbl.Rows.Add(Level4, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level4, "StrName"));
-            Row = Tbl.Rows.Add(Level9, ((Base.Systems.GARRERIAMainBase)ftsmain).ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level9, "StrName"));
+            Row = Tbl.Rows.Add(Level1, ftsmain.ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level1, "StrName"));
+            Row = Tbl.Rows.Add(Level2, ftsmain.ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level2, "StrName"));
+            Row = Tbl.Rows.Add(Level3, ftsmain.ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level3, "StrName"));
+            Row = Tbl.Rows.Add(Level4, ftsmain.ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level4, "StrName"));
+            Row = Tbl.Rows.Add(Level9, ftsmain.ResourceManager.GetLocalizedText("Hr_Level_Permission_Type." + Level9, "StrName"));
             // Same order as in the approval table: rows are committed first, then Loc_Code becomes
             // the key.
             Tbl.AcceptChanges();
@@ -147,15 +147,15 @@ namespace GARRERIA.ShareBusiness.HR
         public static System.Collections.Generic.List<Base.Classes.ObjectInfo> GetHr_Show_Menu(Base.Systems.GARRERIAMain ftsmain)
         {
             System.Collections.Generic.List<Base.Classes.ObjectInfo> names = new System.Collections.Generic.List<Base.Classes.ObjectInfo>();
-            names.Add(new Base.Classes.ObjectInfo(MNUCHANGE_ORGANITION, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Change_Organition" + ".ITMPOSITION_MNGT"]));
-            names.Add(new Base.Classes.ObjectInfo(MNUCHANGE_LEVEL, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Change_Level" + ".ITMPOSITION_MNGT"]));
-            names.Add(new Base.Classes.ObjectInfo(MNUCHANGE_POSITION, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Change_Position" + ".ITMPOSITION_MNGT"]));
-            names.Add(new Base.Classes.ObjectInfo(MNUCHANGE_SALARY, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Change_Salary" + ".ITMPOSITION_MNGT"]));
-            names.Add(new Base.Classes.ObjectInfo(MNUCHANGE_CAREER, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Change_Career" + ".ITMPOSITION_MNGT"]));
-            names.Add(new Base.Classes.ObjectInfo(MNUCHANGE_WORKPLACEMENTS, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Change_WorkPlacements" + ".ITMPOSITION_MNGT"]));
-            names.Add(new Base.Classes.ObjectInfo(MNUPROSALARYDEV, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_List_Proposal_SalaryDev" + ".ITMINSURANCE"]));
-            names.Add(new Base.Classes.ObjectInfo(MNUREGISTER_RECORDS, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Register_Records" + ".ITMINSURANCE"]));
-            names.Add(new Base.Classes.ObjectInfo(MNUEMPLOYEE_UNIFORM, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Employee_Uniform" + ".ITMINSURANCE"]));
+            names.Add(new Base.Classes.ObjectInfo(MNUCHANGE_ORGANITION, ftsmain.MsgManager["Hr_Frm_Change_Organition" + ".ITMPOSITION_MNGT"]));
+            names.Add(new Base.Classes.ObjectInfo(MNUCHANGE_LEVEL, ftsmain.MsgManager["Hr_Frm_Change_Level" + ".ITMPOSITION_MNGT"]));
+            names.Add(new Base.Classes.ObjectInfo(MNUCHANGE_POSITION, ftsmain.MsgManager["Hr_Frm_Change_Position" + ".ITMPOSITION_MNGT"]));
+            names.Add(new Base.Classes.ObjectInfo(MNUCHANGE_SALARY, ftsmain.MsgManager["Hr_Frm_Change_Salary" + ".ITMPOSITION_MNGT"]));
+            names.Add(new Base.Classes.ObjectInfo(MNUCHANGE_CAREER, ftsmain.MsgManager["Hr_Frm_Change_Career" + ".ITMPOSITION_MNGT"]));
+            names.Add(new Base.Classes.ObjectInfo(MNUCHANGE_WORKPLACEMENTS, ftsmain.MsgManager["Hr_Frm_Change_WorkPlacements" + ".ITMPOSITION_MNGT"]));
+            names.Add(new Base.Classes.ObjectInfo(MNUPROSALARYDEV, ftsmain.MsgManager["Hr_Frm_List_Proposal_SalaryDev" + ".ITMINSURANCE"]));
+            names.Add(new Base.Classes.ObjectInfo(MNUREGISTER_RECORDS, ftsmain.MsgManager["Hr_Frm_Register_Records" + ".ITMINSURANCE"]));
+            names.Add(new Base.Classes.ObjectInfo(MNUEMPLOYEE_UNIFORM, ftsmain.MsgManager["Hr_Frm_Employee_Uniform" + ".ITMINSURANCE"]));
             return names;
         }
 
@@ -167,15 +167,15 @@ namespace GARRERIA.ShareBusiness.HR
         public static System.Collections.Generic.List<Base.Classes.ItemCombobox> GetHr_Show_Menu_Combobox(Base.Systems.GARRERIAMain ftsmain)
         {
             System.Collections.Generic.List<Base.Classes.ItemCombobox> names = new System.Collections.Generic.List<Base.Classes.ItemCombobox>();
-            names.Add(new Base.Classes.ItemCombobox(MNUCHANGE_ORGANITION, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Change_Organition" + ".ITMPOSITION_MNGT"]));
-            names.Add(new Base.Classes.ItemCombobox(MNUCHANGE_LEVEL, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Change_Level" + ".ITMPOSITION_MNGT"]));
-            names.Add(new Base.Classes.ItemCombobox(MNUCHANGE_POSITION, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Change_Position" + ".ITMPOSITION_MNGT"]));
-            names.Add(new Base.Classes.ItemCombobox(MNUCHANGE_SALARY, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Change_Salary" + ".ITMPOSITION_MNGT"]));
-            names.Add(new Base.Classes.ItemCombobox(MNUCHANGE_CAREER, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Change_Career" + ".ITMPOSITION_MNGT"]));
-            names.Add(new Base.Classes.ItemCombobox(MNUCHANGE_WORKPLACEMENTS, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Change_WorkPlacements" + ".ITMPOSITION_MNGT"]));
-            names.Add(new Base.Classes.ItemCombobox(MNUPROSALARYDEV, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_List_Proposal_SalaryDev" + ".ITMINSURANCE"]));
-            names.Add(new Base.Classes.ItemCombobox(MNUREGISTER_RECORDS, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Register_Records" + ".ITMINSURANCE"]));
-            names.Add(new Base.Classes.ItemCombobox(MNUEMPLOYEE_UNIFORM, ((Base.Systems.GARRERIAMainBase)ftsmain).MsgManager["Hr_Frm_Employee_Uniform" + ".ITMINSURANCE"]));
+            names.Add(new Base.Classes.ItemCombobox(MNUCHANGE_ORGANITION, ftsmain.MsgManager["Hr_Frm_Change_Organition" + ".ITMPOSITION_MNGT"]));
+            names.Add(new Base.Classes.ItemCombobox(MNUCHANGE_LEVEL, ftsmain.MsgManager["Hr_Frm_Change_Level" + ".ITMPOSITION_MNGT"]));
+            names.Add(new Base.Classes.ItemCombobox(MNUCHANGE_POSITION, ftsmain.MsgManager["Hr_Frm_Change_Position" + ".ITMPOSITION_MNGT"]));
+            names.Add(new Base.Classes.ItemCombobox(MNUCHANGE_SALARY, ftsmain.MsgManager["Hr_Frm_Change_Salary" + ".ITMPOSITION_MNGT"]));
+            names.Add(new Base.Classes.ItemCombobox(MNUCHANGE_CAREER, ftsmain.MsgManager["Hr_Frm_Change_Career" + ".ITMPOSITION_MNGT"]));
+            names.Add(new Base.Classes.ItemCombobox(MNUCHANGE_WORKPLACEMENTS, ftsmain.MsgManager["Hr_Frm_Change_WorkPlacements" + ".ITMPOSITION_MNGT"]));
+            names.Add(new Base.Classes.ItemCombobox(MNUPROSALARYDEV, ftsmain.MsgManager["Hr_Frm_List_Proposal_SalaryDev" + ".ITMINSURANCE"]));
+            names.Add(new Base.Classes.ItemCombobox(MNUREGISTER_RECORDS, ftsmain.MsgManager["Hr_Frm_Register_Records" + ".ITMINSURANCE"]));
+            names.Add(new Base.Classes.ItemCombobox(MNUEMPLOYEE_UNIFORM, ftsmain.MsgManager["Hr_Frm_Employee_Uniform" + ".ITMINSURANCE"]));
             return names;
         }
         
