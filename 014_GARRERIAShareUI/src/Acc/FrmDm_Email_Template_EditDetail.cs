@@ -43,7 +43,7 @@ namespace GARRERIA.ShareUI.Acc
 			// FlagNew and IdValue are set before the layout and load steps, because the LoadLayout
 			// override and the final new-or-load branch read them.
 			this.FlagNew = isnew;
-			this.FrmParent = (GARRERIAForm)frm;
+			this.FrmParent = frm;
 			this.IdValue = id;
 
 			InitializeComponent();

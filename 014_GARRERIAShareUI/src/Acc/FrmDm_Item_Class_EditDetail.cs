@@ -54,7 +54,7 @@ namespace GARRERIA.ShareUI.Acc
             // These fields must be set before the setup calls below, because SetControls,
             // LoadLayout and UpdateInfo branch on FlagNew.
             this.FlagNew = isnew;
-            this.FrmParent = (GARRERIAForm)frm;
+            this.FrmParent = frm;
             this.IdValue = id;
             this.InitializeComponent();
             this.LoadLayout();
@@ -378,7 +378,7 @@ namespace GARRERIA.ShareUI.Acc
         {
             // The record's data comes from a Dm_Item_Class business object, which supplies the
             // DataSet and table name the bindings use.
-            this.DataObject = (ObjectBase)new GARRERIA.ShareBusiness.Acc.Dm_Item_Class(this.GARRERIAMain, true);
+            this.DataObject = new GARRERIA.ShareBusiness.Acc.Dm_Item_Class(this.GARRERIAMain, true);
         }
 
         public override void BinControls()

@@ -40,7 +40,7 @@ namespace GARRERIA.ShareUI.Acc
             : base(ftsmain, SaveandClose, condition)
         {
             FlagNew = isnew;
-            FrmParent = (GARRERIAForm)frm;
+            FrmParent = frm;
             IdValue = id;
 
             InitializeComponent();

@@ -96,7 +96,7 @@ namespace GARRERIA.ShareUI.Acc
             ConfigAction();
             LoadLayout();
             // chọn dòng dữ liệu đang làm việc
-            if ((bool)((GARRERIAMain)GARRERIAMain).SystemVars["PrDetailTypeUserChanged"])
+            if ((bool)GARRERIAMain.SystemVars["PrDetailTypeUserChanged"])
             {
                 grid.ViewGrid.FocusedRowHandle = (0);
             }       
@@ -231,7 +231,7 @@ namespace GARRERIA.ShareUI.Acc
         /// </summary>
         public override void BindGrid()
         {
-            int prdetailUI = (int)((GARRERIAMain)GARRERIAMain).SystemVars["PrDetailTypeUI"];
+            int prdetailUI = (int)GARRERIAMain.SystemVars["PrDetailTypeUI"];
 
             // The grid is created from DataObject's tables before any column is configured, and
             // BindData runs last.
@@ -315,7 +315,7 @@ namespace GARRERIA.ShareUI.Acc
             {
                 // The DocumentType setting decides whether employees are edited in the HR employee
                 // form or in the general partner form.
-                if ((bool)((GARRERIAMain)GARRERIAMain).SystemVars["DocumentType"])
+                if ((bool)GARRERIAMain.SystemVars["DocumentType"])
                 {
                     frmDataEditDetail = new ShareUI.HRM.FrmHr_Employee_Info_EditDetail(GARRERIAMain, this, isnew, true, id, string.Empty);
                 }
@@ -372,15 +372,15 @@ namespace GARRERIA.ShareUI.Acc
             if (rowSearch != null)
             {
                 DialogResult r =
-                    GARRERIAMessageBox.ShowYesNoMessage(((GARRERIAMain)GARRERIAMain).MsgManager.Localize("ADD_DM_PR_DETAIL") +
+                    GARRERIAMessageBox.ShowYesNoMessage(GARRERIAMain.MsgManager.Localize("ADD_DM_PR_DETAIL") +
                                                      rowSearch[GARRERIAConstant.PrDetailName].ToString());
                 if (r == System.Windows.Forms.DialogResult.Yes)
                 {
                     // The database row is created by this command before the local row is built.
                     // The local table only mirrors it.
-                    DbCommand cmd = ((GARRERIAMain)GARRERIAMain).DbMain.GetSqlStringCommand("AddNewPrDetailByTaxFileNumber @PrDetailID");
-                    ((GARRERIAMain)GARRERIAMain).DbMain.AddInParameter(cmd, "PrDetailID", DbType.String, Convert.ToString(rowSearch[GARRERIAConstant.PrDetailID]));
-                    int cc = ((GARRERIAMain)GARRERIAMain).DbMain.ExecuteNonQuery(cmd);
+                    DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand("AddNewPrDetailByTaxFileNumber @PrDetailID");
+                    GARRERIAMain.DbMain.AddInParameter(cmd, "PrDetailID", DbType.String, Convert.ToString(rowSearch[GARRERIAConstant.PrDetailID]));
+                    int cc = GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
 
                     // ghi log
                     Functions.LogData(GARRERIAMain, GARRERIAConstant.Dm_Pr_Detail, GARRERIAConstant.PrDetailID, DbType.String, rowSearch[GARRERIAConstant.PrDetailID]);

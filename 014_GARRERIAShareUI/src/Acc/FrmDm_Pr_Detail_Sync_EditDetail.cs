@@ -30,7 +30,7 @@ namespace GARRERIA.ShareUI.Acc
             // FlagNew must be set before LoadLayout, because the LoadLayout override reads it to
             // show or hide "Save and new".
             FlagNew = isnew;
-            FrmParent = (GARRERIA.Base.Forms.GARRERIAForm)frm;
+            FrmParent = frm;
             IdValue = id;
 
             InitializeComponent();

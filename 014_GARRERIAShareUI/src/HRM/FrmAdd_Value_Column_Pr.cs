@@ -309,7 +309,7 @@ namespace GARRERIA.ShareUI.HRM
                     value_percent = Convert.ToDecimal(this.txtValue_percent.NumericTextBox.EditValue);
                     // The coefficient is entered as a percentage and returned as a fraction. For
                     // example, 15 becomes 0.15 and 100 becomes 1.
-                    value_percent = value_percent / (decimal)100;
+                    value_percent = value_percent / 100;
                     this.DialogResult = DialogResult.OK;
                     break;
                 case "DECIMAL":

@@ -43,7 +43,7 @@ namespace GARRERIA.ShareUI.HRM
 			// These are set before InitializeComponent and LoadLayout because the LoadLayout
 			// override reads FlagNew to pick the toolbar state.
 			base.FlagNew = isnew;
-			base.FrmParent = (GARRERIAForm)frm;
+			base.FrmParent = frm;
 			base.IdValue = id;
 			InitializeComponent();
 			base.LoadLayout();
@@ -71,7 +71,7 @@ namespace GARRERIA.ShareUI.HRM
 		}
 		public override void LoadData()
 		{
-			base.DataObject = (ObjectBase)new Dm_Assets_Suppliers(base.GARRERIAMain, NumberTable.GetInt32(3888) != 0);
+			base.DataObject = new Dm_Assets_Suppliers(base.GARRERIAMain, NumberTable.GetInt32(3888) != 0);
 		}
 		public override void SetControls()
 		{

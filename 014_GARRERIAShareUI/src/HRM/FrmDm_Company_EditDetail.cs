@@ -29,7 +29,7 @@ namespace GARRERIA.ShareUI.HRM
             : base(ftsmain, SaveandClose, condition)
         {
             FlagNew = isnew;
-            FrmParent = (GARRERIA.Base.Forms.GARRERIAForm)frm;
+            FrmParent = frm;
             IdValue = id;
 
             // The controls exist only after InitializeComponent, so layout, binding and control

@@ -45,7 +45,7 @@ namespace GARRERIA.ShareUI.HRM
             // FlagNew must be set before LoadLayout runs, because the LoadLayout override reads it
             // to decide whether Save-and-New is shown.
             this.FlagNew = isnew;
-            FrmParent = (GARRERIAForm)frm;
+            FrmParent = frm;
             IdValue = id;
             InitializeComponent();
             //Load layout

@@ -37,7 +37,7 @@ namespace GARRERIA.ShareUI.HRM
             : base(ftsmain, SaveandClose, condition)
         {
             FlagNew = isnew;
-            FrmParent = (GARRERIA.Base.Forms.GARRERIAForm)frm;
+            FrmParent = frm;
             IdValue = id;
 
             InitializeComponent();

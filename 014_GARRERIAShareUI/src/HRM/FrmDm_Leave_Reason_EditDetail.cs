@@ -35,7 +35,7 @@ namespace GARRERIA.ShareUI.HRM
 			// FlagNew and IdValue are set before layout and loading, because the load or
 			// new-record branch below reads them.
 			this.FlagNew = isnew;
-            this.FrmParent = (GARRERIAForm)frm;
+            this.FrmParent = frm;
 			this.IdValue = id;
 			InitializeComponent();
 			LoadLayout();

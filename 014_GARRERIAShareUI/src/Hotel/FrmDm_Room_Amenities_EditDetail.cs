@@ -34,7 +34,7 @@ namespace GARRERIA.ShareUI.Hotel
             // FlagNew must be set before InitializeComponent and LoadLayout, because the
             // LoadLayout override reads it to pick which save buttons are shown.
             FlagNew = isnew;
-            FrmParent = (GARRERIAForm)frm;
+            FrmParent = frm;
             IdValue = id;
             InitializeComponent();
             LoadLayout();

@@ -45,7 +45,7 @@ namespace GARRERIA.ShareUI.Hotel
             // Init var    
             FlagNew = isnew;
             // The cast throws if frm is not a GARRERIAForm. A null frm gives a null parent.
-            FrmParent = (GARRERIAForm) frm;
+            FrmParent = frm;
             IdValue = id;
             // Init
             InitializeComponent();

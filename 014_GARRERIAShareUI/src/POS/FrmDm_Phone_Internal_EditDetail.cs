@@ -54,7 +54,7 @@ namespace GARRERIA.ShareUI.POS
             // These are set before the controls are built and bound, so every step below sees this
             // call's values.
             FlagNew = isnew;
-            FrmParent = (GARRERIAForm) frm;
+            FrmParent = frm;
             IdValue = id;
             InitializeComponent();
             // Binds to DataObject.DataSet, so DataObject must already exist here; LoadData is what

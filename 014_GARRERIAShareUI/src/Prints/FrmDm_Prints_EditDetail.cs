@@ -43,7 +43,7 @@ namespace GARRERIA.ShareUI.Prints
             : base(ftsmain, SaveandClose, condition)
         {
             this.FlagNew = isnew;
-            this.FrmParent = (GARRERIAForm)frm;
+            this.FrmParent = frm;
             IdValue = id;
 
             this.InitializeComponent();

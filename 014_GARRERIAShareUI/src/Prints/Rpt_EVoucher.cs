@@ -36,7 +36,7 @@ namespace GARRERIA.ShareUI.Prints
         }
 
         public Rpt_EVoucher(GARRERIAMain ftsmain, DataTable table, string tablename, String filename, int numberblank)
-            : base(ftsmain, (ManagerBase)null, table, tablename, filename, numberblank)
+            : base(ftsmain, null, table, tablename, filename, numberblank)
         {
             InitializeComponent();
 
@@ -122,21 +122,21 @@ namespace GARRERIA.ShareUI.Prints
                 case "COMPANY_NAME":
                     String string_company;
                     string_company = GARRERIAMain.SystemVars.GetSystemVar("COMPANY_NAME").ToString().Trim();
-                    return (String)string_company;
+                    return string_company;
                 case "COMPANY_ADDRESS":
                     return GARRERIAMain.SystemVars.GetSystemVar("COMPANY_ADDRESS").ToString();
                 case "COMPANY_PHONE":
                     String string_phone;
                     string_phone = GARRERIAMain.SystemVars.GetSystemVar("PHONE_NUMBER").ToString().Trim();
-                    return (String)string_phone;
+                    return string_phone;
                 case "COMPANY_FAX":
                     String string_fax;
                     string_fax = GARRERIAMain.SystemVars.GetSystemVar("FAX").ToString().Trim();
-                    return (String)string_fax;
+                    return string_fax;
                 case "COMPANY_TAX_FILE_NUMBER":
                     String Tax_code;
                     Tax_code = GARRERIAMain.SystemVars.GetSystemVar("TAX_FILE_NUMBER").ToString().Trim();
-                    return (String)Tax_code;
+                    return Tax_code;
                 case "ORGANIZATION_ID":
                     return GARRERIAMain.SystemVars.GetSystemVar("ORGANIZATION_ID").ToString().Trim();
                 // Template and print ID come from the first data row only; an empty table yields

@@ -183,11 +183,11 @@ namespace GARRERIA.ShareUI.TP.Vehicle
         {
             if (mMergeForm == true)
             {
-                frmDataEditDetail = new FrmDm_Vehicle_Extra_EditDetail(this.GARRERIAMain, (FrmDataList)this, isnew, true, id, this.Condition, mVehicleId);
+                frmDataEditDetail = new FrmDm_Vehicle_Extra_EditDetail(this.GARRERIAMain, this, isnew, true, id, this.Condition, mVehicleId);
             }
             else
             {
-                frmDataEditDetail = new FrmDm_Vehicle_Extra_EditDetail(this.GARRERIAMain, (FrmDataList)this, isnew, true, id, this.Condition);
+                frmDataEditDetail = new FrmDm_Vehicle_Extra_EditDetail(this.GARRERIAMain, this, isnew, true, id, this.Condition);
             }
         }
         public override Type GetFrmDicEditList(string tablename)

@@ -109,7 +109,7 @@ namespace GARRERIA.ShareUI.TP.Vehicle
         /// </summary>
         public override void GetfrmDataEditDetail(bool isnew, object id)
         {
-            frmDataEditDetail = new FrmDm_Vehicle_EditDetail(this.GARRERIAMain, (FrmDataList)this, isnew, true, id, this.Condition);
+            frmDataEditDetail = new FrmDm_Vehicle_EditDetail(this.GARRERIAMain, this, isnew, true, id, this.Condition);
         }
         public override Type GetFrmDicEditList(string tablename)
         {
