@@ -626,7 +626,7 @@ namespace GARRERIA.Base.Classes
 			if (mTranIdField.Length > 0)
 				GARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, mTranId);
 			if (Convert.ToInt32(GARRERIAMain.DbMain.ExecuteScalar(cmd)) > 0)
-				throw new GARRERIAException((Exception)null, "NOT_ALLOW_DUPLICATE_TRAN_NO", head.TableName, mTranNoField, 0);
+				throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", head.TableName, mTranNoField, 0);
 		}
 
 		/// <summary>

@@ -753,7 +753,7 @@ namespace GARRERIA.Base.Classes
 			switch (type)
 			{
 				case DbType.Guid:
-					return iskey ? (object)Guid.NewGuid() : null;
+					return iskey ? Guid.NewGuid() : null;
 				case DbType.String:
 				case DbType.AnsiString:
 				case DbType.StringFixedLength:
@@ -1021,7 +1021,7 @@ namespace GARRERIA.Base.Classes
 					{
 						string id = dr[idfield].ToString().Trim();
 						if (ids.ContainsKey(id))
-							throw new GARRERIAException((Exception)null, "DUPLICATE", TableName, idfield, pos);
+							throw new GARRERIAException(null, "DUPLICATE", TableName, idfield, pos);
 						ids[id] = null;
 					}
 					if (dr.RowState == DataRowState.Added || dr.RowState == DataRowState.Modified)
@@ -1029,13 +1029,13 @@ namespace GARRERIA.Base.Classes
 						if (mFieldCollection != null)
 							foreach (FieldInfo fi in mFieldCollection)
 								if (fi.IsRequired && DataTable.Columns.IndexOf(fi.FieldName) >= 0 && dr[fi.FieldName].ToString().Trim().Length == 0)
-									throw new GARRERIAException((Exception)null, "REQUIRED_DATA", TableName, fi.FieldName, pos);
+									throw new GARRERIAException(null, "REQUIRED_DATA", TableName, fi.FieldName, pos);
 						if (checkid)
 						{
 							if (dr[idfield].ToString().Trim().Length == 0)
-								throw new GARRERIAException((Exception)null, "REQUIRED_ID", TableName, idfield, pos);
+								throw new GARRERIAException(null, "REQUIRED_ID", TableName, idfield, pos);
 							if (namefield.Length > 0 && DataTable.Columns.IndexOf(namefield) >= 0 && dr[namefield].ToString().Trim().Length == 0)
-								throw new GARRERIAException((Exception)null, "REQUIRED_NAME", TableName, namefield, pos);
+								throw new GARRERIAException(null, "REQUIRED_NAME", TableName, namefield, pos);
 							if (CheckIdStruct)
 							{
 								try
@@ -1047,7 +1047,7 @@ namespace GARRERIA.Base.Classes
 								}
 								catch (GARRERIAException ex)
 								{
-									throw new GARRERIAException((Exception)null, ex.ExceptionID, TableName, idfield, pos);
+									throw new GARRERIAException(null, ex.ExceptionID, TableName, idfield, pos);
 								}
 							}
 						}

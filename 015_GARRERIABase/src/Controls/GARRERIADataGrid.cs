@@ -696,7 +696,7 @@ namespace GARRERIA.Base.Controls
 
 		public GridColumn SetFreeComboColumn(FieldInfo fieldInfo, DataTable table, string displayMember)
 		{
-			return SetFreeComboColumn(fieldInfo, (IEnumerable)table.Rows, displayMember);
+			return SetFreeComboColumn(fieldInfo, table.Rows, displayMember);
 		}
 
 		/// <summary>

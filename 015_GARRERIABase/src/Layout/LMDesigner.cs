@@ -255,7 +255,7 @@ namespace GARRERIA.Base.Layout
                     {
                         if ((current as Form) == null)
                         {
-                            TypeDescriptor.Refresh((object) (current as Control));
+                            TypeDescriptor.Refresh(current as Control);
                         }
                     }
                 }
@@ -276,7 +276,7 @@ namespace GARRERIA.Base.Layout
         /// </summary>
         public void OnControlParentChanged(object sender, EventArgs e)
         {
-            TypeDescriptor.Refresh((object) (sender as Control));
+            TypeDescriptor.Refresh(sender as Control);
         }
 
         /// <summary>

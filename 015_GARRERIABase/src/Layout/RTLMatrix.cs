@@ -17,7 +17,7 @@ namespace GARRERIA.Base.Layout
             this.leftMargin = leftMargin;
             this.rightMargin = rightMargin;
             // Maps x to containerWidth - x; with width 200, x = 30 becomes 170.
-            this.m_Matrix = new Matrix(-1f, 0f, 0f, 1f, (float) containerWidth, 0f);
+            this.m_Matrix = new Matrix(-1f, 0f, 0f, 1f, containerWidth, 0f);
         }
 
         public Point TransformPoint(Point pt)

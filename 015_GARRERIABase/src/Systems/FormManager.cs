@@ -283,7 +283,7 @@ namespace GARRERIA.Base.Systems
 
                     }
 
-                    object cachedValue = value is bool ? (object)((bool)value ? ReadPackedString(3083) : ReadPackedString(3086)) : value;
+                    object cachedValue = value is bool ? (bool)value ? ReadPackedString(3083) : ReadPackedString(3086) : value;
                     resourceFields.Add(originalStr + ReadPackedString(359) + fieldName + ReadPackedString(359) + rc_type, new object[] { rc_field, cachedValue });
                     oldValue = cachedValue;
                 }

@@ -216,7 +216,7 @@ namespace GARRERIA.Base.Utilities
                             {
                                 // Non-null values are written as strings and converted to the column's type
                                 // by the DataTable.
-                                table.Rows[i][table2.Columns[j].ColumnName] = row3.IsNull(table2.Columns[j].ColumnName) ? DBNull.Value : (object)row3[table2.Columns[j].ColumnName].ToString();
+                                table.Rows[i][table2.Columns[j].ColumnName] = row3.IsNull(table2.Columns[j].ColumnName) ? DBNull.Value : row3[table2.Columns[j].ColumnName].ToString();
                             }
                         }
                     }
