@@ -86,14 +86,14 @@ namespace GARRERIA.TransportBusiness.TP
                     // SetMaxDistance runs for every row, so a trip is rescanned once per row it
                     // holds. It also zeroes DISTANCE_MAX and the fuel fields, so fuel set earlier
                     // never survives; only the second loop writes it again.
-                    this.SetMaxDistance(Convert.ToInt32(((DataRow)row)["TRIP_NO"]));
+                    this.SetMaxDistance(Convert.ToInt32(row["TRIP_NO"]));
                     if (tp_order.DataTable.Rows[0]["STATUS"].ToString() == TP_Status.TP_CONFIRM)
                     {
-                        TotalQuantity += Convert.ToDecimal(((DataRow)row)["QUANTITY_CONFIRM"]);
+                        TotalQuantity += Convert.ToDecimal(row["QUANTITY_CONFIRM"]);
                     }
                     else
                     {
-                        TotalQuantity += Convert.ToDecimal(((DataRow)row)["QUANTITY"]);
+                        TotalQuantity += Convert.ToDecimal(row["QUANTITY"]);
                     }
                 }
             }
@@ -105,11 +105,11 @@ namespace GARRERIA.TransportBusiness.TP
                     // UPLOADING_COST has to be set on every line before revenue; see
                     // GetLoadingCost(DataRow).
                     this.GetLoadingCost(row);
-                    decimal routepoint_inbound = Convert.ToDecimal(((DataRow)row)["ROUTE_POINT_INBOUND"]);
-                    decimal routepoint_outbound = Convert.ToDecimal(((DataRow)row)["ROUTE_POINT_OUTBOUND"]);
+                    decimal routepoint_inbound = Convert.ToDecimal(row["ROUTE_POINT_INBOUND"]);
+                    decimal routepoint_outbound = Convert.ToDecimal(row["ROUTE_POINT_OUTBOUND"]);
 
-                    decimal DISTANCE_INBOUND = Convert.ToDecimal(((DataRow)row)["DISTANCE_INBOUND"]);
-                    decimal DISTANCE_OUTBOUND = Convert.ToDecimal(((DataRow)row)["DISTANCE_OUTBOUND"]);
+                    decimal DISTANCE_INBOUND = Convert.ToDecimal(row["DISTANCE_INBOUND"]);
+                    decimal DISTANCE_OUTBOUND = Convert.ToDecimal(row["DISTANCE_OUTBOUND"]);
                     // km_hd covers both directions. km_hd_non below passes zero inbound distance
                     // and zero inbound points, so only the outbound leg counts.
                     decimal km_hd = TranFunctions.GetKM_hd(DISTANCE_INBOUND, DISTANCE_OUTBOUND,routepoint_inbound, routepoint_outbound);
@@ -123,7 +123,7 @@ namespace GARRERIA.TransportBusiness.TP
 
                     // Fuel goes only on the line flagged as the trip's longest leg, so each trip's
                     // fuel is counted once. Other lines keep the zeros written by SetMaxDistance.
-                    if (((DataRow)row)["DISTANCE_MAX"].ToString() == "1")
+                    if (row["DISTANCE_MAX"].ToString() == "1")
                     {
                         // For these two organizations fuel is split three ways: loaded use over
                         // the outbound distance with the whole order's load, empty use over both
@@ -131,23 +131,23 @@ namespace GARRERIA.TransportBusiness.TP
                         // one figure in FUEL_HAS_ITEM and zero in the other two fields.
                         if (this.GetOrganizationID() == "111000" || this.GetOrganizationID() == "111400")
                         {
-                            ((DataRow)row)["FUEL_HAS_ITEM"] = TranFunctions.GetFuel_Has_Item(this.GARRERIAMain, this.DataSet.Tables["TP_FUEL_CONSUMPTION"],tp_order.DataTable.Rows[0]["VEHICLE_QUALITY_ID"].ToString(), tp_order.DataTable.Rows[0]["VEHICLE_TYPE_ID"].ToString(),km_hd_non,TotalQuantity,VehicleLoadRatio,RouteRatio);
-                            ((DataRow)row)["FUEL_NON_ITEM"] = TranFunctions.GetFuel_Non_Item(this.GARRERIAMain, this.DataSet.Tables["TP_FUEL_CONSUMPTION"], tp_order.DataTable.Rows[0]["VEHICLE_QUALITY_ID"].ToString(), tp_order.DataTable.Rows[0]["VEHICLE_TYPE_ID"].ToString(),km_hd,VehicleLoadRatio,RouteRatio);
-                            ((DataRow)row)["FUEL_PUMP"] = TranFunctions.GetFuel_Pump(this.GARRERIAMain, this.DataSet.Tables["TP_CONSUMPTION_PUMP"], tp_order.DataTable.Rows[0]["VEHICLE_TYPE_ID"].ToString(), TotalQuantity);
+                            row["FUEL_HAS_ITEM"] = TranFunctions.GetFuel_Has_Item(this.GARRERIAMain, this.DataSet.Tables["TP_FUEL_CONSUMPTION"],tp_order.DataTable.Rows[0]["VEHICLE_QUALITY_ID"].ToString(), tp_order.DataTable.Rows[0]["VEHICLE_TYPE_ID"].ToString(),km_hd_non,TotalQuantity,VehicleLoadRatio,RouteRatio);
+                            row["FUEL_NON_ITEM"] = TranFunctions.GetFuel_Non_Item(this.GARRERIAMain, this.DataSet.Tables["TP_FUEL_CONSUMPTION"], tp_order.DataTable.Rows[0]["VEHICLE_QUALITY_ID"].ToString(), tp_order.DataTable.Rows[0]["VEHICLE_TYPE_ID"].ToString(),km_hd,VehicleLoadRatio,RouteRatio);
+                            row["FUEL_PUMP"] = TranFunctions.GetFuel_Pump(this.GARRERIAMain, this.DataSet.Tables["TP_CONSUMPTION_PUMP"], tp_order.DataTable.Rows[0]["VEHICLE_TYPE_ID"].ToString(), TotalQuantity);
                         }
                         else
                         {
-                            ((DataRow)row)["FUEL_HAS_ITEM"] = TranFunctions.GetFuel(this.GARRERIAMain, this.DataSet.Tables["TP_FUEL_CONSUMPTION"], tp_order.DataTable.Rows[0]["VEHICLE_QUALITY_ID"].ToString(), tp_order.DataTable.Rows[0]["VEHICLE_TYPE_ID"].ToString(), km_hd, VehicleLoadRatio, RouteRatio);
+                            row["FUEL_HAS_ITEM"] = TranFunctions.GetFuel(this.GARRERIAMain, this.DataSet.Tables["TP_FUEL_CONSUMPTION"], tp_order.DataTable.Rows[0]["VEHICLE_QUALITY_ID"].ToString(), tp_order.DataTable.Rows[0]["VEHICLE_TYPE_ID"].ToString(), km_hd, VehicleLoadRatio, RouteRatio);
 
-                            ((DataRow)row)["FUEL_NON_ITEM"] = 0;
-                            ((DataRow)row)["FUEL_PUMP"] = 0;
+                            row["FUEL_NON_ITEM"] = 0;
+                            row["FUEL_PUMP"] = 0;
                         }
                     }
 
                     // false keeps the stored DISTANCE_PAYMENT for the per-km method, so the route
                     // distance is not recomputed here.
                     this.GetRevenue(row, false);
-                    ((DataRow)row).EndEdit();
+                    row.EndEdit();
                 }
             }
         }
@@ -170,9 +170,9 @@ namespace GARRERIA.TransportBusiness.TP
                     {
                         // The casts need TRIP_NO typed as int and SALARY_POINT as decimal; a
                         // DBNull in either throws here.
-                        if ((this.tp_order_detail.IsValidRow(row)) && (int)(((DataRow)row)["TRIP_NO"]) == trip && (decimal)(((DataRow)row)["SALARY_POINT"]) >= max_salary_point)
+                        if ((this.tp_order_detail.IsValidRow(row)) && (int)(row["TRIP_NO"]) == trip && (decimal)(row["SALARY_POINT"]) >= max_salary_point)
                         {
-                            max_salary_point = (decimal)(((DataRow)row)["SALARY_POINT"]);
+                            max_salary_point = (decimal)(row["SALARY_POINT"]);
                         }
                     }
                     salary_point += max_salary_point;
@@ -189,7 +189,7 @@ namespace GARRERIA.TransportBusiness.TP
         public void SetQuantityWH(DataRow row)
         {
             string quantity_method = "";
-            if (((DataRow)row)["QUANTITY_CONFIRM"].ToString() == "0")
+            if (row["QUANTITY_CONFIRM"].ToString() == "0")
             {
                 quantity_method = "QUANTITY";
             }
@@ -198,8 +198,8 @@ namespace GARRERIA.TransportBusiness.TP
                 quantity_method = "QUANTITY_CONFIRM";
             }
 
-            ((DataRow)row)["QUANTITY_QD"] = this.quantityconversion.ConvertQuantity(Convert.ToDecimal(((DataRow)row)[quantity_method]), ((DataRow)row)["UNIT_ID"].ToString(), ((DataRow)row)["UNIT_ID_WH"].ToString());
-            ((DataRow)row).EndEdit();
+            row["QUANTITY_QD"] = this.quantityconversion.ConvertQuantity(Convert.ToDecimal(row[quantity_method]), row["UNIT_ID"].ToString(), row["UNIT_ID_WH"].ToString());
+            row.EndEdit();
         }
 
         public void ChangeFuelCostMethod(DataRow row)
@@ -682,9 +682,9 @@ namespace GARRERIA.TransportBusiness.TP
                 if (this.tp_order_detail.IsValidRow(row))
                 {
 
-                    if (!this.InList(triplist, (int)(((DataRow)row)["TRIP_NO"])))
+                    if (!this.InList(triplist, (int)(row["TRIP_NO"])))
                     {
-                        triplist.Add((int)(((DataRow)row)["TRIP_NO"]));
+                        triplist.Add((int)(row["TRIP_NO"]));
                     }
                 }
             }
@@ -790,8 +790,8 @@ namespace GARRERIA.TransportBusiness.TP
                     {
                         if (this.tp_order_detail.IsValidRow(row))
                         {
-                            ((DataRow)row)["QUANTITY_CONFIRM"] = ((DataRow)row)["QUANTITY"];
-                            ((DataRow)row)["QUANTITY_CONFIRM_IN"] = ((DataRow)row)["QUANTITY_IN"];
+                            row["QUANTITY_CONFIRM"] = row["QUANTITY"];
+                            row["QUANTITY_CONFIRM_IN"] = row["QUANTITY_IN"];
                         }
                     }
                 }
@@ -1098,16 +1098,16 @@ namespace GARRERIA.TransportBusiness.TP
             DataRow row_max = null;
             foreach (DataRow row in this.tp_order_detail.DataTable.Rows)
             {
-                if (this.tp_order_detail.IsValidRow(row) && (int)(((DataRow)row)["TRIP_NO"]) == trip)
+                if (this.tp_order_detail.IsValidRow(row) && (int)(row["TRIP_NO"]) == trip)
                 {
-                    ((DataRow)row)["DISTANCE_MAX"] = 0;
-                    ((DataRow)row)["FUEL_NON_ITEM"] = 0;
-                   ((DataRow)row)["FUEL_HAS_ITEM"] = 0;
-                    ((DataRow)row)["SALARY_POINT"] = 0;
-                    if ((decimal)((DataRow)row)["DISTANCE_INBOUND"] > max_distance)
+                    row["DISTANCE_MAX"] = 0;
+                    row["FUEL_NON_ITEM"] = 0;
+                    row["FUEL_HAS_ITEM"] = 0;
+                    row["SALARY_POINT"] = 0;
+                    if ((decimal)row["DISTANCE_INBOUND"] > max_distance)
                     {
-                        max_distance = (decimal)((DataRow)row)["DISTANCE_INBOUND"];
-                        row_max = ((DataRow)row);
+                        max_distance = (decimal)row["DISTANCE_INBOUND"];
+                        row_max = row;
                     }
                 }
             }
