@@ -207,24 +207,24 @@ namespace GARRERIA.AccReport.Contracts
                 if (dateExpire >= dateEnd)
                 {
                     TimeSpan ts = ((DateTime)row["DATE_END"]).Date - ((DateTime)row["TRAN_DATE"]).Date;
-                    row["RATE_AMOUNT"] = deAmt * (decimal)(ts.Days+1) * rateAmount / dayRate;
+                    row["RATE_AMOUNT"] = deAmt * (ts.Days + 1) * rateAmount / dayRate;
                     row["INTEREST_RATE"] = rateAmount * 100;
                     row["NUMBER_DAY_RATE"] = ts.Days + 1;
                 }
                 else if (dateTran < dateExpire)
                 {
                     TimeSpan tsRate = ((DateTime)row["EXPIRE_DATE"]).Date - ((DateTime)row["TRAN_DATE"]).Date;
-                    row["RATE_AMOUNT"] = deAmt * (decimal)(tsRate.Days+1) * rateAmount / dayRate;
+                    row["RATE_AMOUNT"] = deAmt * (tsRate.Days + 1) * rateAmount / dayRate;
                     row["INTEREST_RATE"] = rateAmount * 100;
 
                     TimeSpan tsRateOver = ((DateTime)row["DATE_END"]).Date - ((DateTime)row["EXPIRE_DATE"]).Date;
-                    row["OVER_RATE_AMOUNT"] = deAmt * (decimal)(tsRateOver.Days) * rateAmountOver / dayRate;
+                    row["OVER_RATE_AMOUNT"] = deAmt * tsRateOver.Days * rateAmountOver / dayRate;
                     row["NUMBER_DAY_RATE"] = tsRate.Days + tsRateOver.Days + 1;
                 }
                 else
                 {
                     TimeSpan ts = ((DateTime)row["DATE_END"]).Date - ((DateTime)row["TRAN_DATE"]).Date;
-                    row["OVER_RATE_AMOUNT"] = deAmt * (decimal)(ts.Days+1) * rateAmountOver / dayRate;
+                    row["OVER_RATE_AMOUNT"] = deAmt * (ts.Days + 1) * rateAmountOver / dayRate;
                     row["NUMBER_DAY_RATE"] = ts.Days + 1;
                 }
 

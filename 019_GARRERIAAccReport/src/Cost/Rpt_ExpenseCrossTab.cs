@@ -32,7 +32,7 @@ namespace GARRERIA.AccReport.Cost
 
         public override void CalculateReport()
         {
-            crosstablename = ((object)Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME")).ToString();
+            crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
             string _sqlstr = string.Empty;
             _sqlstr = "select ACCOUNT_ID,ACCOUNT_ID_CONTRA,EXPENSE_CLASS_ID,JOB_ID,JOB_CLASS_ID,ORGANIZATION_ID, sum(AMOUNT) as AMOUNT,sum(AMOUNT_EXTRA) as AMOUNT_EXTRA from CA_EXPENSE_RESULT_VIEW  where " + FilterString + " and DAY_START >= " + Functions.ParseDate(ReportPeriod.DayStart) + " and DAY_END <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " GROUP BY ACCOUNT_ID,ACCOUNT_ID_CONTRA,EXPENSE_CLASS_ID,JOB_ID,JOB_CLASS_ID,ORGANIZATION_ID";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(_sqlstr);

@@ -322,7 +322,7 @@ namespace GARRERIA.AccReport.Ledger
                         dr["ACCOUNT_NAME"].ToString();
                     dr1["AMOUNT"] = 0;
 
-                    foreach (DataRowView drv in (DataView)dvTemp)
+                    foreach (DataRowView drv in dvTemp)
                     {
                         dr1["TRAN_TYPE"] = drv["TRAN_TYPE"];
                         dr1["AMOUNT"] = (decimal)dr1["AMOUNT"] + (decimal)drv["AMOUNT"];

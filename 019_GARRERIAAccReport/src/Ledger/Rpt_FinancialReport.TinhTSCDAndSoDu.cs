@@ -182,7 +182,7 @@ namespace GARRERIA.AccReport.Ledger
             {
                 ngay_bdn = Convert.ToDateTime(slieu1.ToString(),GARRERIAMain.GARRERIACultureInfo);
             }
-            GARRERIAMainBase mainBase = (GARRERIAMainBase)GARRERIAMain;
+            GARRERIAMainBase mainBase = GARRERIAMain;
             string sql;
             if (ma_nguon_slieu == "KT0001" || ma_nguon_slieu == "KT2001")
             {
@@ -281,7 +281,7 @@ namespace GARRERIA.AccReport.Ledger
             {
                 ngay_bdn = Convert.ToDateTime(slieu1.ToString(), GARRERIAMain.GARRERIACultureInfo);
             }
-            GARRERIAMainBase mainBase = (GARRERIAMainBase)GARRERIAMain;
+            GARRERIAMainBase mainBase = GARRERIAMain;
             string sql;
             if (ma_nguon_slieu == "SL0001" || ma_nguon_slieu=="SL2001")
             {

@@ -306,8 +306,8 @@ namespace GARRERIA.AccReport.Ledger
                }
                foreach (DataRow dong in base.DataSet.Tables["pssum1"].Rows)
                {
-                   decimal tong = (decimal)new decimal();
-                   decimal tong_extra = (decimal)new decimal();
+                   decimal tong = new decimal();
+                   decimal tong_extra = new decimal();
                    // Every pssum row is scanned for each pssum1 row. The cost grows with the
                    // product of the two row counts.
                    foreach (DataRow dong2 in base.DataSet.Tables["pssum"].Rows)

@@ -31,7 +31,7 @@ namespace GARRERIA.AccReport.Prints
 			string sWhere = FilterString;
             if (this.mIsBranch) 
 			{
-                sWhere = sWhere.Replace(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.OrganizationID + "','" + GARRERIA.Base.Business.Dm_Organization.GetParentOrganizationID(this.GARRERIAMain, (DataTable) null, this.GARRERIAMain.UserInfo.OrganizationID));
+                sWhere = sWhere.Replace(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.OrganizationID + "','" + GARRERIA.Base.Business.Dm_Organization.GetParentOrganizationID(this.GARRERIAMain, null, this.GARRERIAMain.UserInfo.OrganizationID));
 				sWhere = sWhere + " AND WAREHOUSE_ID='" + GARRERIA.ShareBusiness.Acc.Dm_Organization_Mapping.GetWarehouseID(this.GARRERIAMain) + "'";
 			}
 			if(!mIsBranch)

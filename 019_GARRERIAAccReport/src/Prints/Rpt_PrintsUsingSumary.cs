@@ -38,7 +38,7 @@ namespace GARRERIA.AccReport.Prints
             string warehouse_class_id_in_use = string.Empty;
             try
             {
-                warehouse_class_id_in_use = ((object)Sys_Report_Config.GetConfigValue("WAREHOUSE_CLASS_ID_IN_USE")).ToString().Trim();
+                warehouse_class_id_in_use = Sys_Report_Config.GetConfigValue("WAREHOUSE_CLASS_ID_IN_USE").ToString().Trim();
             }
             catch (Exception) { throw; }
 			
@@ -219,12 +219,12 @@ namespace GARRERIA.AccReport.Prints
 
 
             // Crosstab
-            crosstablename = ((object)Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME")).ToString();
+            crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
             if (crosstablename != string.Empty && crosstablename != "DAY" && crosstablename != "MONTH" && crosstablename != "QUARTER")
             {
                 if (crosstablename == "DM_ORGANIZATION_RECEIPT")
                 {
-                    crosstablename = ((object)Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME")).ToString();
+                    crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
                     crosstabledata = new DataTable(crosstablename);
                     crossidfield = "ORGANIZATION_ID";
                     sqlCommand = "select distinct DM_WAREHOUSE.ORGANIZATION_ID as ORGANIZATION_ID from PRINTS_VIEW, DM_WAREHOUSE  WHERE WAREHOUSE_ID_RECEIPT = DM_WAREHOUSE.WAREHOUSE_ID and ISSUE_RECEIVE = 'X' and TRAN_DATE >= " + Functions.ParseDate(ReportPeriod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(ReportPeriod.DayEnd) + " AND " + FilterString;
@@ -243,7 +243,7 @@ namespace GARRERIA.AccReport.Prints
                 }
                 else if (crosstablename == "EXPORT_TYPE")
                 {
-                    crosstablename = ((object)Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME")).ToString();
+                    crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
                     crosstabledata = new DataTable(crosstablename);
                     crossidfield = "EXPORT_TYPE_ID";
                     col = new DataColumn(crossidfield, Type.GetType("System.String"));

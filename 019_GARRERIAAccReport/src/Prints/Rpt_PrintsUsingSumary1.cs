@@ -49,7 +49,7 @@ namespace GARRERIA.AccReport.Prints
 
             if (mIsBranch)
             {
-                string parentOrganizationID = GARRERIA.Base.Business.Dm_Organization.GetParentOrganizationID(this.GARRERIAMain, (DataTable)null, this.GARRERIAMain.UserInfo.OrganizationID);
+                string parentOrganizationID = GARRERIA.Base.Business.Dm_Organization.GetParentOrganizationID(this.GARRERIAMain, null, this.GARRERIAMain.UserInfo.OrganizationID);
                 string warehouseID = Dm_Organization_Mapping.GetWarehouseID(this.GARRERIAMain);
                 filterString = filterString.Replace(this.GARRERIAMain.UserInfo.OrganizationID, this.GARRERIAMain.UserInfo.OrganizationID + "','" + (parentOrganizationID == null ? null : parentOrganizationID.Replace("'", "''")));
                 filterString = filterString + " AND WAREHOUSE_ID='" + (warehouseID == null ? null : warehouseID.Replace("'", "''")) + "'";

@@ -251,7 +251,7 @@ namespace GARRERIA.AccReport.Prints
                     if (Convert.ToInt32(drvIn["SERI_END"]) < Convert.ToInt32(drvout["SERI_END"]))
                     {
                         dtr = dvOut.Table.NewRow();
-                        dtr.ItemArray = (object[])((DataRowView)drvout).Row.ItemArray.Clone();
+                        dtr.ItemArray = (object[])drvout.Row.ItemArray.Clone();
                         dtr["IS_INSERT"] = 0;
                         dtr["SERI_START"] = Convert.ToInt32(drvIn["SERI_END"]) + 1;
                         dtr["SERI_END"] = Convert.ToInt32(drvout["SERI_END"]);

@@ -762,13 +762,13 @@ namespace GARRERIA.AccReport.Prints
             sys_reportfield.DataTable.PrimaryKey = new DataColumn[] { sys_reportfield.DataTable.Columns["field_id"] };
             int countquantity = 0;
             int field_order = 0;
-            DataRow rows = (DataRow)sys_reportfield.DataTable.Rows.Find("QUANTITY_OUT");
+            DataRow rows = sys_reportfield.DataTable.Rows.Find("QUANTITY_OUT");
             if (rows != null && (short)rows["visible"] == 1)
             {
                 field_order = (int)rows["field_order"];
                 countquantity++;
             }
-            rows = (DataRow)sys_reportfield.DataTable.Rows.Find("SERI_QUANTITY_OUT");
+            rows = sys_reportfield.DataTable.Rows.Find("SERI_QUANTITY_OUT");
             if (rows != null && (short)rows["visible"] == 1)
             {
                 countquantity++;
@@ -792,12 +792,12 @@ namespace GARRERIA.AccReport.Prints
                 onlyone = true;
             }
 
-            rows = (DataRow)sys_reportfield.DataTable.Rows.Find("QUANTITY_OUT");
+            rows = sys_reportfield.DataTable.Rows.Find("QUANTITY_OUT");
             if (rows != null)
             {
                 UpdateField("QUANTITY_OUT", rows, onlyone);
             }
-            rows = (DataRow)sys_reportfield.DataTable.Rows.Find("SERI_QUANTITY_OUT");
+            rows = sys_reportfield.DataTable.Rows.Find("SERI_QUANTITY_OUT");
             if (rows != null)
             {
                 UpdateField("SERI_QUANTITY_OUT", rows, onlyone);

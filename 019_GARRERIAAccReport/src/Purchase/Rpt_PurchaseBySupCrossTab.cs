@@ -338,7 +338,7 @@ namespace GARRERIA.AccReport.Purchase
             int VisibleCount = 0;
             int FieldOrder = 0;
             DataRow QuantityField;
-            QuantityField = (DataRow)sys_reportfield.DataTable.Rows.Find("QUANTITY");
+            QuantityField = sys_reportfield.DataTable.Rows.Find("QUANTITY");
             if (QuantityField != null && (short)QuantityField["visible"] == 1)
             {
                 VisibleCount++;
@@ -352,7 +352,7 @@ namespace GARRERIA.AccReport.Purchase
                     FieldOrder = (int)QuantityField["field_order"];
                 }
             }
-            QuantityField = (DataRow)sys_reportfield.DataTable.Rows.Find("QUANTITY_WH");
+            QuantityField = sys_reportfield.DataTable.Rows.Find("QUANTITY_WH");
             if (QuantityField != null && (short)QuantityField["visible"] == 1)
             {
                 VisibleCount++;
@@ -366,7 +366,7 @@ namespace GARRERIA.AccReport.Purchase
                     FieldOrder = (int)QuantityField["field_order"];
                 }
             }
-            QuantityField = (DataRow)sys_reportfield.DataTable.Rows.Find("COG_AMOUNT");
+            QuantityField = sys_reportfield.DataTable.Rows.Find("COG_AMOUNT");
             if (QuantityField != null && (short)QuantityField["visible"] == 1)
             {
                 VisibleCount++;
@@ -380,7 +380,7 @@ namespace GARRERIA.AccReport.Purchase
                     FieldOrder = (int)QuantityField["field_order"];
                 }
             }
-            QuantityField = (DataRow)sys_reportfield.DataTable.Rows.Find("COG_AMOUNT_ORIG");
+            QuantityField = sys_reportfield.DataTable.Rows.Find("COG_AMOUNT_ORIG");
             if (QuantityField != null && (short)QuantityField["visible"] == 1)
             {
                 VisibleCount++;
@@ -394,7 +394,7 @@ namespace GARRERIA.AccReport.Purchase
                     FieldOrder = (int)QuantityField["field_order"];
                 }
             }
-            QuantityField = (DataRow)sys_reportfield.DataTable.Rows.Find("AMOUNT");
+            QuantityField = sys_reportfield.DataTable.Rows.Find("AMOUNT");
             if (QuantityField != null && (short)QuantityField["visible"] == 1)
             {
                 VisibleCount++;
@@ -408,7 +408,7 @@ namespace GARRERIA.AccReport.Purchase
                     FieldOrder = (int)QuantityField["field_order"];
                 }
             }
-            QuantityField = (DataRow)sys_reportfield.DataTable.Rows.Find("AMOUNT_ORIG");
+            QuantityField = sys_reportfield.DataTable.Rows.Find("AMOUNT_ORIG");
             if (QuantityField != null && (short)QuantityField["visible"] == 1)
             {
                 VisibleCount++;
@@ -430,37 +430,37 @@ namespace GARRERIA.AccReport.Purchase
             }
 
 
-            QuantityField = (DataRow)sys_reportfield.DataTable.Rows.Find("QUANTITY");
+            QuantityField = sys_reportfield.DataTable.Rows.Find("QUANTITY");
             if (QuantityField != null)
             {
                 UpdateField("QUANTITY", QuantityField, OnlyOne);
             }
 
-            QuantityField = (DataRow)sys_reportfield.DataTable.Rows.Find("QUANTITY_WH");
+            QuantityField = sys_reportfield.DataTable.Rows.Find("QUANTITY_WH");
             if (QuantityField != null)
             {
                 UpdateField("QUANTITY_WH", QuantityField, OnlyOne);
             }
 
-            QuantityField = (DataRow)sys_reportfield.DataTable.Rows.Find("COG_AMOUNT");
+            QuantityField = sys_reportfield.DataTable.Rows.Find("COG_AMOUNT");
             if (QuantityField != null)
             {
                 UpdateField("COG_AMOUNT", QuantityField, OnlyOne);
             }
 
-            QuantityField = (DataRow)sys_reportfield.DataTable.Rows.Find("COG_AMOUNT_ORIG");
+            QuantityField = sys_reportfield.DataTable.Rows.Find("COG_AMOUNT_ORIG");
             if (QuantityField != null)
             {
                 UpdateField("COG_AMOUNT_ORIG", QuantityField, OnlyOne);
             }
 
-            QuantityField = (DataRow)sys_reportfield.DataTable.Rows.Find("AMOUNT");
+            QuantityField = sys_reportfield.DataTable.Rows.Find("AMOUNT");
             if (QuantityField != null)
             {
                 UpdateField("AMOUNT", QuantityField, OnlyOne);
             }
 
-            QuantityField = (DataRow)sys_reportfield.DataTable.Rows.Find("AMOUNT_ORIG");
+            QuantityField = sys_reportfield.DataTable.Rows.Find("AMOUNT_ORIG");
             if (QuantityField != null)
             {
                 UpdateField("AMOUNT_ORIG", QuantityField, OnlyOne);
@@ -476,7 +476,7 @@ namespace GARRERIA.AccReport.Purchase
                 return;
             for (int i = 0; i < crosstable.Rows.Count; i++)
             {
-                DataRow Field = (DataRow)sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield]);
+                DataRow Field = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstable.Rows[i][crossidfield]);
                 if (Field != null)
                 {
                     Field["visible"] = 0;
@@ -485,7 +485,7 @@ namespace GARRERIA.AccReport.Purchase
 
             for (int i = 0; i < crosstabledata.Rows.Count; i++)
             {
-                DataRow Field = (DataRow)sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstabledata.Rows[i][crossidfield]);
+                DataRow Field = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstabledata.Rows[i][crossidfield]);
                 if (Field != null)
                 {
                     if (onlyone)

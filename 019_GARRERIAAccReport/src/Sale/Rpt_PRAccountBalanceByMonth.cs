@@ -31,7 +31,7 @@ namespace GARRERIA.AccReport.Sale
                 report.FilterString = FilterString;
                 report.ReportPeriod = reportPeriod;
                 report.CalculateReport();
-                DataTable tmpTable = (DataTable)report.DataSet.Tables[report.Template_Table_Tmp].Copy();
+                DataTable tmpTable = report.DataSet.Tables[report.Template_Table_Tmp].Copy();
                 tmpTable.TableName = Template_Table_Tmp;
                 DataColumn dcMONTH = new DataColumn("MONTH", Type.GetType("System.String"));
                 // DefaultValue fills the label into every row that is already in the copied table

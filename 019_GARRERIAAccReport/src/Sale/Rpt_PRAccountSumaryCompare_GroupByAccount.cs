@@ -338,14 +338,14 @@ namespace GARRERIA.AccReport.Sale
 					}
 					if (detailRow["DATA_TYPE"].ToString().Trim() != "GVB")
 					{
-						detailRow["AMOUNT_PS_DAYSTART_AVERAGE"] = ((daysDayStart != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_PS_DAYSTART"] / (decimal)daysDayStart) : decimal.Zero);
-						detailRow["AMOUNT_PS_DAYEND_AVERAGE"] = ((daysDayEnd != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_PS_DAYEND"] / (decimal)daysDayEnd) : decimal.Zero);
-						detailRow["AMOUNT_PS_DAYSTART_LASTYEAR_AVERAGE"] = ((daysDayStartLastYear != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_PS_DAYSTART_LASTYEAR"] / (decimal)daysDayStartLastYear) : decimal.Zero);
-						detailRow["AMOUNT_PS_DAYEND_LASTYEAR_AVERAGE"] = ((daysDayEndLastYear != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_PS_DAYEND_LASTYEAR"] / (decimal)daysDayEndLastYear) : decimal.Zero);
-						detailRow["AMOUNT_DAYSTART_AVERAGE"] = ((monthsDayStart != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_DAYSTART"] / (decimal)monthsDayStart) : decimal.Zero);
-						detailRow["AMOUNT_DAYEND_AVERAGE"] = ((monthsDayEnd != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_DAYEND"] / (decimal)monthsDayEnd) : decimal.Zero);
-						detailRow["AMOUNT_DAYSTART_LASTYEAR_AVERAGE"] = ((monthsDayStart != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_DAYSTART_LASTYEAR"] / (decimal)monthsDayStart) : decimal.Zero);
-						detailRow["AMOUNT_DAYEND_LASTYEAR_AVERAGE"] = ((monthsDayEnd != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_DAYEND_LASTYEAR"] / (decimal)monthsDayEnd) : decimal.Zero);
+						detailRow["AMOUNT_PS_DAYSTART_AVERAGE"] = ((daysDayStart != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_PS_DAYSTART"] / daysDayStart) : decimal.Zero);
+						detailRow["AMOUNT_PS_DAYEND_AVERAGE"] = ((daysDayEnd != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_PS_DAYEND"] / daysDayEnd) : decimal.Zero);
+						detailRow["AMOUNT_PS_DAYSTART_LASTYEAR_AVERAGE"] = ((daysDayStartLastYear != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_PS_DAYSTART_LASTYEAR"] / daysDayStartLastYear) : decimal.Zero);
+						detailRow["AMOUNT_PS_DAYEND_LASTYEAR_AVERAGE"] = ((daysDayEndLastYear != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_PS_DAYEND_LASTYEAR"] / daysDayEndLastYear) : decimal.Zero);
+						detailRow["AMOUNT_DAYSTART_AVERAGE"] = ((monthsDayStart != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_DAYSTART"] / monthsDayStart) : decimal.Zero);
+						detailRow["AMOUNT_DAYEND_AVERAGE"] = ((monthsDayEnd != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_DAYEND"] / monthsDayEnd) : decimal.Zero);
+						detailRow["AMOUNT_DAYSTART_LASTYEAR_AVERAGE"] = ((monthsDayStart != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_DAYSTART_LASTYEAR"] / monthsDayStart) : decimal.Zero);
+						detailRow["AMOUNT_DAYEND_LASTYEAR_AVERAGE"] = ((monthsDayEnd != 0) ? ((decimal)detailRow["TOTAL_AMOUNT_DAYEND_LASTYEAR"] / monthsDayEnd) : decimal.Zero);
 						detailRow["DAYS_DAYSTART_AVERAGE"] = ((decimal)detailRow["AMOUNT_PS_DAYSTART_AVERAGE"] != decimal.Zero) ? ((decimal)detailRow["AMOUNT_DAYSTART_AVERAGE"] / (decimal)detailRow["AMOUNT_PS_DAYSTART_AVERAGE"]) : decimal.Zero;
 						detailRow["DAYS_DAYEND_AVERAGE"] = ((decimal)detailRow["AMOUNT_PS_DAYEND_AVERAGE"] != decimal.Zero) ? ((decimal)detailRow["AMOUNT_DAYEND_AVERAGE"] / (decimal)detailRow["AMOUNT_PS_DAYEND_AVERAGE"]) : decimal.Zero;
 						detailRow["DAYS_DAYSTART_LASTYEAR_AVERAGE"] = ((decimal)detailRow["AMOUNT_PS_DAYSTART_LASTYEAR_AVERAGE"] != decimal.Zero) ? ((decimal)detailRow["AMOUNT_DAYSTART_LASTYEAR_AVERAGE"] / (decimal)detailRow["AMOUNT_PS_DAYSTART_LASTYEAR_AVERAGE"]) : decimal.Zero;

@@ -602,8 +602,8 @@ namespace GARRERIA.AccReport.Sale
                     // Required provision per bucket is the grand-total bucket amount times its
                     // rate divided by 100. For example, 1,000,000 at rate 20 gives 200,000. The
                     // sum over all buckets goes into OVERDUE_AMOUNT of this row.
-                    newrow["C" + (i + 1).ToString()] = (decimal)totalrow["C" + (i + 1).ToString()] * (decimal)this.ratioline[i] / 100;
-                    TotalRowFinalAmount = TotalRowFinalAmount + (decimal)totalrow["C" + (i + 1).ToString()] * (decimal)this.ratioline[i] / 100;
+                    newrow["C" + (i + 1).ToString()] = (decimal)totalrow["C" + (i + 1).ToString()] * this.ratioline[i] / 100;
+                    TotalRowFinalAmount = TotalRowFinalAmount + (decimal)totalrow["C" + (i + 1).ToString()] * this.ratioline[i] / 100;
                 }
                 newrow["OVERDUE_AMOUNT"] = TotalRowFinalAmount;
                 dt.Rows.Add(newrow);

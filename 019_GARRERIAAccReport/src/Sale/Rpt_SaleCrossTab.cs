@@ -625,7 +625,7 @@ namespace GARRERIA.AccReport.Sale
                         // a base order of 10, i = 0 gives 22, i = 1 gives 28 and i = 2 gives 34.
                         // This leaves room for the other base fields renumbered to consecutive
                         // orders, so their columns interleave per value.
-                        rowTmp["field_order"] = (int)row["field_order"] + (int)((i + 1) * 6 + 6);
+                        rowTmp["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }
                     else
                     {
@@ -646,7 +646,7 @@ namespace GARRERIA.AccReport.Sale
                             rowTmp["field_id"],
                             GARRERIAMain.ResourceManager.GetFieldDisplayName(this.Report_ID, row["FIELD_ID"]));
 
-                        rowTmp["field_order"] = (int)row["field_order"] + (int)((i + 1) * 6 + 6);
+                        rowTmp["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
                     }
                 }
             }

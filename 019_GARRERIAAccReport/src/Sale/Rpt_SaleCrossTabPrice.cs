@@ -24,7 +24,7 @@ namespace GARRERIA.AccReport.Sale
             Functions.GroupTable(DataSet, Template_Table_Tmp, Template_Table_Tmp, "ORGANIZATION_ID, ITEM_ID", "QUANTITY,QUANTITY_WH,AMOUNT,AMOUNT_ORIG, DISCOUNT_AMOUNT,DISCOUNT_AMOUNT_ORIG, VAT_TAX_AMOUNT,  VAT_TAX_AMOUNT_ORIG,TOTAL_AMOUNT,TOTAL_AMOUNT_ORIG,COG_AMOUNT,AMOUNT_EXTRA,DISCOUNT_AMOUNT_EXTRA,VAT_TAX_AMOUNT_EXTRA,TOTAL_AMOUNT_EXTRA");
 
             // Kiểm tra xem có bảng Crosstab hay không, nếu có kiểm tra tiếp xem có những crosstab nào đang dang active thì tạo crosstable hiển thị thômg tin theo crosstab tương ứng.
-            crosstabtablename = ((object)Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME")).ToString();
+            crosstabtablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
             crosstabidfield = GARRERIAMain.TableManager.GetKeyColumn(crosstabtablename);
             crosstabtable = GARRERIAMain.TableManager.LoadTableWithFilter(crosstabtablename, "ACTIVE=1");
 

@@ -2149,7 +2149,7 @@ namespace GARRERIA.AccReport.Sale
 			row	=	sys_reportfield.DataTable.Rows.Find("QUANTITY_WH_CURRENT");
 			// Only one source field is checked here, so visible_count is 0 or 1, and only_one is
 			// true exactly when QUANTITY_WH_CURRENT is visible.
-			if	(row != null && (short)row["visible"] == (short)1)
+			if	(row != null && (short)row["visible"] == 1)
 			{
 				visible_count = visible_count + 1;
 				// order_saved starts at 0, so this first visible field keeps its own order and

@@ -70,28 +70,28 @@ namespace GARRERIA.AccReport.Sale
             // filter by channel, and an empty TL skips the return queries.
             try
             {
-                TL = ((object)Sys_Report_Config.GetConfigValue("ITEM_OP_ID_RETURN")).ToString();
-                GB = ((object)Sys_Report_Config.GetConfigValue("ITEM_ID_GB")).ToString();
-                GR = ((object)Sys_Report_Config.GetConfigValue("ITEM_ID_GR")).ToString();
-                GAS = ((object)Sys_Report_Config.GetConfigValue("ITEM_CLASS_ID_GAS")).ToString();
-                GR_GAS = ((object)Sys_Report_Config.GetConfigValue("ITEM_GROUP_GR")).ToString();
-                GB_GAS = ((object)Sys_Report_Config.GetConfigValue("ITEM_GROUP_GB")).ToString();
-                BUDGET_TYPE_ID = ((object)Sys_Report_Config.GetConfigValue("BUDGET_TYPE_ID")).ToString();
+                TL = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_RETURN").ToString();
+                GB = Sys_Report_Config.GetConfigValue("ITEM_ID_GB").ToString();
+                GR = Sys_Report_Config.GetConfigValue("ITEM_ID_GR").ToString();
+                GAS = Sys_Report_Config.GetConfigValue("ITEM_CLASS_ID_GAS").ToString();
+                GR_GAS = Sys_Report_Config.GetConfigValue("ITEM_GROUP_GR").ToString();
+                GB_GAS = Sys_Report_Config.GetConfigValue("ITEM_GROUP_GB").ToString();
+                BUDGET_TYPE_ID = Sys_Report_Config.GetConfigValue("BUDGET_TYPE_ID").ToString();
                 // Comma-joined list of item prefixes for both item groups. It drives ITEM_FILTER
                 // below.
                 G = GB + "," + GR;
-                BQL_DTDM = ((object)Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_BL")).ToString();
-                BQL_DACBIET = ((object)Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_BB")).ToString();
-                BL1_DACBIET = ((object)Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_TG1")).ToString();
-                BL2_DACBIET = ((object)Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_TG2")).ToString();
-                YTE = ((object)Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_HK")).ToString();
+                BQL_DTDM = Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_BL").ToString();
+                BQL_DACBIET = Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_BB").ToString();
+                BL1_DACBIET = Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_TG1").ToString();
+                BL2_DACBIET = Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_TG2").ToString();
+                YTE = Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_HK").ToString();
 
-                BL1 = ((object)Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_BL1")).ToString();
-                BL2 = ((object)Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_BL2")).ToString();
-                BB = ((object)Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_BB")).ToString();
-                TG1 = ((object)Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_TG1")).ToString();
-                TG2 = ((object)Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_TG2")).ToString();
-                HK = ((object)Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_HK")).ToString();
+                BL1 = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_BL1").ToString();
+                BL2 = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_BL2").ToString();
+                BB = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_BB").ToString();
+                TG1 = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_TG1").ToString();
+                TG2 = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_TG2").ToString();
+                HK = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_HK").ToString();
                 // All sale channels that appear in the report. When it is non-empty, the sale and
                 // budget queries are restricted to these ITEM_OP_ID values.
                 BQL = BL1 + "," + BL2 + "," + BB + "," + HK + "," + TG1 + "," + TG2;
@@ -121,7 +121,7 @@ namespace GARRERIA.AccReport.Sale
             GROUP2_ITEM = GROUP2_ITEM.Replace("????", "[0-9,A-Z,a-z][0-9,A-Z,a-z]");
             GROUP2_ITEM = "(ITEM_ID LIKE '" + GROUP2_ITEM + "%')";
 
-            crosstablename = ((object)Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME")).ToString();
+            crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
             crosstabledata = new DataTable();
             // Whole months from the start month to the end month, counted as month + year*12. For
             // example, November of year Y through February of Y+1 gives (2 + 12(Y+1)) - (11 + 12Y)

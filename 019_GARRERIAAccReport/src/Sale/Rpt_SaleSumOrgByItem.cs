@@ -222,7 +222,7 @@ namespace GARRERIA.AccReport.Sale
 
             // 0 marks a detail row. The subtotal rows added below set it to 1.
             newCol = new DataColumn("FONT_BOLD", System.Type.GetType("System.Int16"));
-            newCol.DefaultValue = (int)0;
+            newCol.DefaultValue = 0;
             this.DataSet.Tables[this.Template_Table_Tmp].Columns.Add(newCol);
 
             string child_or = string.Empty;

@@ -62,7 +62,7 @@ namespace GARRERIA.AccReport.Sale
             string sSql;
             DbCommand cmd;
 
-            crosstablename = ((object) Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME")).ToString();
+            crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
             crosstabledata = new DataTable();
 
             // Any failure while reading the settings is swallowed. Values read before the failure
@@ -71,26 +71,26 @@ namespace GARRERIA.AccReport.Sale
             // unfiltered branch and skips the returns block.
             try
             {
-                ITEM_OP_ID_RETURN = ((object) Sys_Report_Config.GetConfigValue("ITEM_OP_ID_RETURN")).ToString();
-                ITEM_OP_ID_SALE_BL1 = ((object) Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_BL1")).ToString();
-                ITEM_OP_ID_SALE_BL2 = ((object) Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_BL2")).ToString();
-                ITEM_OP_ID_SALE_BB = ((object) Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_BB")).ToString();
+                ITEM_OP_ID_RETURN = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_RETURN").ToString();
+                ITEM_OP_ID_SALE_BL1 = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_BL1").ToString();
+                ITEM_OP_ID_SALE_BL2 = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_BL2").ToString();
+                ITEM_OP_ID_SALE_BB = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_BB").ToString();
                 // The three sale item ids are joined with commas so the combined string can serve
                 // both as an IN list and as the text searched by Contains further down.
                 ITEM_OP_ID_SALE = ITEM_OP_ID_SALE_BL1 + "," + ITEM_OP_ID_SALE_BL2 + "," + ITEM_OP_ID_SALE_BB;
-                ITEM_OP_ID_TG_1 = ((object) Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_TG1")).ToString();
-                ITEM_OP_ID_TG_2 = ((object) Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_TG2")).ToString();
+                ITEM_OP_ID_TG_1 = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_TG1").ToString();
+                ITEM_OP_ID_TG_2 = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_TG2").ToString();
                 ITEM_OP_ID_TG = ITEM_OP_ID_TG_1 + "," + ITEM_OP_ID_TG_2;
-                ITEM_OP_ID_HK = ((object) Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_HK")).ToString();
-                PR_DETAIL_CLASS_BL = ((object) Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_BL")).ToString();
-                PR_DETAIL_CLASS_BB = ((object) Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_BB")).ToString();
-                PR_DETAIL_CLASS_TG_1 = ((object) Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_TG1")).ToString();
-                PR_DETAIL_CLASS_TG_2 = ((object) Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_TG2")).ToString();
-                PR_DETAIL_CLASS_HK = ((object) Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_HK")).ToString();
-                budgettypeid = ((object) Sys_Report_Config.GetConfigValue("BUDGET_TYPE_ID")).ToString();
-                ITEM_OP_ID_GROUP_HK = ((object) Sys_Report_Config.GetConfigValue("ITEM_OP_ID_GROUP_HK")).ToString();
-                ITEM_OP_ID_GROUP_TG = ((object) Sys_Report_Config.GetConfigValue("ITEM_OP_ID_GROUP_TG")).ToString();
-                ITEM_OP_ID_GROUP_TT = ((object) Sys_Report_Config.GetConfigValue("ITEM_OP_ID_GROUP_TT")).ToString();
+                ITEM_OP_ID_HK = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_SALE_HK").ToString();
+                PR_DETAIL_CLASS_BL = Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_BL").ToString();
+                PR_DETAIL_CLASS_BB = Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_BB").ToString();
+                PR_DETAIL_CLASS_TG_1 = Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_TG1").ToString();
+                PR_DETAIL_CLASS_TG_2 = Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_TG2").ToString();
+                PR_DETAIL_CLASS_HK = Sys_Report_Config.GetConfigValue("PR_DETAIL_CLASS_HK").ToString();
+                budgettypeid = Sys_Report_Config.GetConfigValue("BUDGET_TYPE_ID").ToString();
+                ITEM_OP_ID_GROUP_HK = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_GROUP_HK").ToString();
+                ITEM_OP_ID_GROUP_TG = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_GROUP_TG").ToString();
+                ITEM_OP_ID_GROUP_TT = Sys_Report_Config.GetConfigValue("ITEM_OP_ID_GROUP_TT").ToString();
                 // ITEM_OP_ID is the full set of reported items (other goods, both TG items and all
                 // sale items). It drives the item filter of every query and the item name lookup.
                 ITEM_OP_ID = ITEM_OP_ID_HK + "," + ITEM_OP_ID_TG + "," + ITEM_OP_ID_SALE;

@@ -707,7 +707,7 @@ namespace GARRERIA.AccReport.Sale
 
                         // Order is base+6(i+1)+6. Example: base 10 gives 22, 28, 34, leaving gaps
                         // of 6 between the columns.
-                        templatefiel["field_order"] = ((int)row["field_order"]) + ((int)(i + 1) * 6 + 6);
+                        templatefiel["field_order"] = ((int)row["field_order"]) + ((i + 1) * 6 + 6);
                     }
                     else
                     {
@@ -720,7 +720,7 @@ namespace GARRERIA.AccReport.Sale
                         GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, templatefiel["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable,crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
                         GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, templatefiel["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
 
-                        templatefiel["field_order"] = ((int)row["field_order"]) + ((int)(i + 1) * 6 + 6);
+                        templatefiel["field_order"] = ((int)row["field_order"]) + ((i + 1) * 6 + 6);
                     }
                 }
             }

@@ -78,7 +78,7 @@ namespace GARRERIA.AccReport.Voucher
                 // second. Any column left out of the sum list keeps the value of only one half.
                 Functions.GroupTable(DataSet, Template_Table_Tmp, Template_Table_Tmp, "PR_KEY,ORGANIZATION_ID,TRAN_ID,TRAN_NO,TRAN_DATE,ACCOUNT_ID", "AMOUNT,AMOUNT_ORIG,AMOUNT_EXTRA,AMOUNT_DEBIT,AMOUNT_DEBIT_ORIG,AMOUNT_DEBIT_EXTRA,AMOUNT_CREDIT,AMOUNT_CREDIT_ORIG,AMOUNT_CREDIT_EXTRA");
                 
-                var ledgerManager = new LedgerManager(GARRERIAMain, (DataTable)null, (DataTable)null, (DataTable)null);
+                var ledgerManager = new LedgerManager(GARRERIAMain, null, null, null);
                 decimal[] balance;
                 balance = ledgerManager.GetBalance(FilterString, ReportPeriod.DayStart);
                 BeginningBalance = balance[0];

@@ -780,8 +780,8 @@ namespace GARRERIA.AccReport.Warehouse
                 }
 
 
-                DayStart = (int)(DayStart + 1);
-                Time = (int)(Time + 1);
+                DayStart = DayStart + 1;
+                Time = Time + 1;
 
                 foreach (DataRow dtrw in DataSet.Tables[Template_Table_Tmp].Rows)
                 {

@@ -237,7 +237,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitAmount;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "AMOUNT_BEGINNING <> 0 or ";
 			}
 				
@@ -245,7 +245,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitAmount;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "AMOUNT_IN <> 0 or ";
 			}
 				
@@ -253,7 +253,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitAmount;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "AMOUNT_OUT <> 0 or ";
 			}
 				
@@ -261,7 +261,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitAmount;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "AMOUNT_ENDING <> 0 or ";
 			}
 			
@@ -270,7 +270,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitAmountOrig;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "AMOUNT_BEGINNING_EXTRA <> 0 or ";
 			}
 				
@@ -278,7 +278,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitAmountOrig;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "AMOUNT_IN_EXTRA <> 0 or ";
 			}
 				
@@ -286,7 +286,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitAmountOrig;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "AMOUNT_OUT_EXTRA <> 0 or ";
 			}
 				
@@ -294,7 +294,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitAmountOrig;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "AMOUNT_ENDING_EXTRA <> 0 or ";
 			}
 			
@@ -303,7 +303,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitQty;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "QTY_BEGINNING <> 0 or ";
 			}
 				
@@ -311,7 +311,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitQty;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "QTY_IN <> 0 or ";
 			}	
 			
@@ -319,7 +319,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitQty;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "QTY_OUT <> 0 or ";
 			}
 				
@@ -327,7 +327,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitQty;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "QTY_ENDING <> 0 or ";
 			}
 				
@@ -336,7 +336,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitQty;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "QTY_BEGINNING_EXTRA <> 0 or ";
 			}
 			
@@ -344,7 +344,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitQty;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "QTY_IN_EXTRA <> 0 or ";
 			}
 			
@@ -352,7 +352,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitQty;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "QTY_OUT_EXTRA <> 0 or ";
 			}
 			
@@ -360,7 +360,7 @@ namespace GARRERIA.AccReport.Warehouse
 			if (tmpRow != null)
 			{
 				tmpRow["DECIMAL_DIGIT"] = decimalDigitQty;
-				if ((short)tmpRow["VISIBLE"] == (short) 1)
+				if ((short)tmpRow["VISIBLE"] == 1)
 					strExtraCondition += "QTY_ENDING_EXTRA <> 0 or ";
 			}
 			

@@ -144,7 +144,7 @@ namespace GARRERIA.AccReport.Warehouse
                                 row2["ITEM_ID"] = rdata["ITEM_ID"];
                                 row2["ITEM_NAME"] = rdata["ITEM_NAME"];
                                 row2["UNIT_ID"] = rdata["UNIT_ID"];
-                                row2["QTY_ENDDING"] = dvalue1 <= purchaseQuantity ? (decimal)dvalue1 : (decimal)purchaseQuantity;
+                                row2["QTY_ENDDING"] = dvalue1 <= purchaseQuantity ? dvalue1 : purchaseQuantity;
                                 row2["UNIT_PRICE"] = rdata["UNIT_PRICE"];
                                 row2["COG_UNIT_PRICE"] = idRow["COG_UNIT_PRICE"];
                                 row2["WH_PARENT"] = rdata["WAREHOUSE_ID"];

@@ -363,7 +363,7 @@ namespace GARRERIA.AccReport.Warehouse
 						drField["is_sum"]=row["is_sum"];
 						drField["field_group_id"]="";
 						this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID,drField["field_id"],GARRERIAMain.TableManager.GetRowValue(crosstable,crosstablename,crosstabledata.Rows[i][crossidfield].ToString()));
-						((DataRow)drField)["field_order"]=(int)row["field_order"] + (i+1)*6+6;
+                        drField["field_order"]=(int)row["field_order"] + (i+1)*6+6;
 					}
 					else
 					{
@@ -378,7 +378,7 @@ namespace GARRERIA.AccReport.Warehouse
 						// Inside a group, the column keeps the base measure's heading and the
 						// value name goes on the group heading.
 						this.GARRERIAMain.ResourceManager.SetFieldDisplayName(this.Report_ID,drField["field_id"],GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID,row["FIELD_ID"]));
-						((DataRow)drField)["field_order"]=(int)row["field_order"] + (i+1)*6+6;
+                        drField["field_order"]=(int)row["field_order"] + (i+1)*6+6;
 					}
 				}
 			}
