@@ -782,7 +782,7 @@ namespace GARRERIA.HotelUI.Hotel
                 if (dr != null)
                 {
                     // The laundry list is opened without a manager and receives the folio key.
-                    FrmHotel_Laundary_Listing pForm = new FrmHotel_Laundary_Listing(GARRERIAMain, (GARRERIA.HotelBusiness.Hotel.Ht_Laundary_Manager)null, "LAUNDARY", "LAUNDARY", "LAUNDARY", dr[PrKeyTranField], true);
+                    FrmHotel_Laundary_Listing pForm = new FrmHotel_Laundary_Listing(GARRERIAMain, null, "LAUNDARY", "LAUNDARY", "LAUNDARY", dr[PrKeyTranField], true);
                     pForm.ShowDialog();
                 }
             }

@@ -1363,7 +1363,7 @@ namespace GARRERIA.HotelUI.Hotel
 		{
 			try
 			{
-                FrmGuest_Listing frmGuest_Listing = new FrmGuest_Listing(this.GARRERIAMain, (Ht_Folio_Manager)null, "BILLING", "BILLING", true, GARRERIA.Base.Classes.FindMode.FIND, HotelEnum.GuestListingUsein.BookingIndividual);
+                FrmGuest_Listing frmGuest_Listing = new FrmGuest_Listing(this.GARRERIAMain, null, "BILLING", "BILLING", true, GARRERIA.Base.Classes.FindMode.FIND, HotelEnum.GuestListingUsein.BookingIndividual);
 
 				frmGuest_Listing.ShowDialog();
 				if (frmGuest_Listing.Ok)
@@ -1818,7 +1818,7 @@ namespace GARRERIA.HotelUI.Hotel
 				if (this.ht_booking_individual_manager.ht_Folio.IsValidRow(0))
 				{
 					CheckSecurityBussiess(DataAction.EditAction);
-					FrmHotel_Booking_Listing frmHotel_Booking_Listing = new FrmHotel_Booking_Listing(this.GARRERIAMain, (Ht_Booking_Manager)null, "BOOKING", "BOOKING", (string)this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["ROOM_CLASS_ID"], true);
+					FrmHotel_Booking_Listing frmHotel_Booking_Listing = new FrmHotel_Booking_Listing(this.GARRERIAMain, null, "BOOKING", "BOOKING", (string)this.ht_booking_individual_manager.ht_Folio.DataTable.Rows[0]["ROOM_CLASS_ID"], true);
 					frmHotel_Booking_Listing.ShowDialog();
 					if (frmHotel_Booking_Listing.Ok)
 					{

@@ -38,7 +38,7 @@ namespace GARRERIA.HotelUI.Hotel
             // FlagNew, FrmParent and IdValue are set before LoadLayout, which reads FlagNew to
             // pick the toolbar buttons, and before the record is created or loaded by IdValue.
             this.FlagNew = isnew;
-            this.FrmParent = (Base.Forms.GARRERIAForm)frm;
+            this.FrmParent = frm;
             this.IdValue = id;
 
             InitializeComponent();

@@ -34,7 +34,7 @@ namespace GARRERIA.HotelUI.Hotel
         }
 
         public FrmHt_Shift_Listing(GARRERIAMain ftsmain, Ht_Shift_Manager htshiftmanager, string tran_class, string tran_id, bool Dialog)
-            : base(ftsmain, (ManagerBase)htshiftmanager, tran_class, tran_id, Dialog)
+            : base(ftsmain, htshiftmanager, tran_class, tran_id, Dialog)
         {
             // Order matters. The schema is loaded before fields and grid binding, and SetControls
             // fills the date editors before Filter casts them to DateTime.

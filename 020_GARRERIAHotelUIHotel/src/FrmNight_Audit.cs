@@ -534,8 +534,8 @@ namespace GARRERIA.HotelUI.Hotel
                 {
                     // The display text uses the column caption, while the filter itself matches on
                     // the field name.
-                    string strExp = string.Format("[" + grid.ViewGrid.Columns["PR_KEY_BOOKING"].Caption + "] = '{0}'", ((object)cboBooking_Id.ComboBox.EditValue).ToString().Trim());
-                    grid.ViewGrid.Columns["PR_KEY_BOOKING"].FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo("[PR_KEY_BOOKING] = '" + cboBooking_Id.ComboBox.EditValue.ToString().Trim() + "'", strExp, ((object)cboBooking_Id.ComboBox.EditValue).ToString().Trim(), DevExpress.XtraGrid.Columns.ColumnFilterType.AutoFilter);
+                    string strExp = string.Format("[" + grid.ViewGrid.Columns["PR_KEY_BOOKING"].Caption + "] = '{0}'", cboBooking_Id.ComboBox.EditValue.ToString().Trim());
+                    grid.ViewGrid.Columns["PR_KEY_BOOKING"].FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo("[PR_KEY_BOOKING] = '" + cboBooking_Id.ComboBox.EditValue.ToString().Trim() + "'", strExp, cboBooking_Id.ComboBox.EditValue.ToString().Trim(), DevExpress.XtraGrid.Columns.ColumnFilterType.AutoFilter);
                 }
                 else
                 {

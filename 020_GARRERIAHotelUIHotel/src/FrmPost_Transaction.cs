@@ -572,7 +572,7 @@ namespace GARRERIA.HotelUI.Hotel
         }
         protected override CustomizationForm CreateCustomizationForm(GARRERIAMain ftsmain)
         {
-            return new CustomizationForm(this, (GARRERIADataGrid)null, ftsmain);
+            return new CustomizationForm(this, null, ftsmain);
         }
         #endregion Override from FrmBaseForm
         #region Windows Form Desinger generated code

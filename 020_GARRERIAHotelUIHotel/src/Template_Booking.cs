@@ -28,7 +28,7 @@ namespace GARRERIA.HotelUI.Hotel
         /// and the parameters are set up in SetParameter.
         /// </summary>
         public Template_Booking(GARRERIAMain ftsmain, Ht_Booking_Manager manager, string filename, int numberblank)
-            : base(ftsmain, manager, (DataTable)null, manager.ht_booking_detail.TableName, filename, numberblank)
+            : base(ftsmain, manager, null, manager.ht_booking_detail.TableName, filename, numberblank)
         {
             // This call is required by the Windows.Forms Designer.
             InitializeComponent();

@@ -266,7 +266,7 @@ namespace GARRERIA.HotelUI.Hotel
                 string caption = date.DayOfWeek.ToString().Substring(0,3) + " " + Functions.Number2String(date.Day) + "." + Functions.Number2String(date.Month);
                 bool weekend = false;
                 // A cast value of 0 is Sunday, so this marks both Saturday and Sunday.
-                if (date.DayOfWeek == DayOfWeek.Saturday||(int)date.DayOfWeek ==0)
+                if (date.DayOfWeek == DayOfWeek.Saturday|| date.DayOfWeek == DayOfWeek.Sunday)
                 {
                     weekend = true;
                 }
