@@ -38,7 +38,7 @@ namespace GARRERIA.POSReport.Pos
             {
                 // A NULL EXPIRED_DATE leaves the value empty. Expired goods give negative values.
                 // For example, expiry on the 20th with a period ending on the 18th gives 2.
-                dr["REMAIN_DAYS"] = dr["EXPIRED_DATE"] == DBNull.Value ? (object)DBNull.Value : (((DateTime)dr["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
+                dr["REMAIN_DAYS"] = dr["EXPIRED_DATE"] == DBNull.Value ? DBNull.Value : (((DateTime)dr["EXPIRED_DATE"]).Date - ReportPeriod.DayEnd.Date).Days;
                 dr.EndEdit();
             }
             DataSet.Tables[Template_Table_Tmp].AcceptChanges();
