@@ -569,9 +569,9 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand("Select DEPARTMENT_ID from DM_WAREHOUSE where WAREHOUSE_ID = " + GARRERIAMain.BuildParameterName("WAREHOUSE_ID"));
                 GARRERIAMain.DbMain.AddInParameter(cmd, "WAREHOUSE_ID", DbType.String, warehouse_id);
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                if (obj != null && obj != DBNull.Value)
-                    department_id = obj.ToString().Trim();
+                object departmentId = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                if (departmentId != null && departmentId != DBNull.Value)
+                    department_id = departmentId.ToString().Trim();
             }
             else
                 department_id = row["DEPARTMENT_ID"].ToString();
