@@ -329,11 +329,11 @@ namespace GARRERIA.AccBusiness.Sale
                         GARRERIAMain.DbMain.AddInParameter(objCommand, "tran_id", System.Data.DbType.String, row["tran_id"]);
                         GARRERIAMain.DbMain.AddInParameter(objCommand, "tran_no", System.Data.DbType.String, row["tran_no"]);
                         GARRERIAMain.DbMain.AddInParameter(objCommand, "pr_key", System.Data.DbType.Guid, row["pr_key"]);
-                        object obj = GARRERIAMain.DbMain.ExecuteScalar(objCommand);
+                        object duplicateKey = GARRERIAMain.DbMain.ExecuteScalar(objCommand);
                         // Both null (no row) and DBNull mean no duplicate was found.
-                        if (obj != null)
+                        if (duplicateKey != null)
                         {
-                            if (obj != DBNull.Value)
+                            if (duplicateKey != DBNull.Value)
                             {
                                 throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", interest.TableName, "TRAN_NO", 0, ":" + row["tran_no"].ToString().Trim());
                             }
@@ -370,10 +370,10 @@ namespace GARRERIA.AccBusiness.Sale
                         // stored in the header.
                         GARRERIAMain.DbMain.AddInParameter(objCommand, "tran_no", System.Data.DbType.String, tranno);
                         GARRERIAMain.DbMain.AddInParameter(objCommand, "pr_key", System.Data.DbType.Guid, row["pr_key"]);
-                        object obj = GARRERIAMain.DbMain.ExecuteScalar(objCommand);
-                        if (obj != null)
+                        object duplicateKey = GARRERIAMain.DbMain.ExecuteScalar(objCommand);
+                        if (duplicateKey != null)
                         {
-                            if (obj != DBNull.Value)
+                            if (duplicateKey != DBNull.Value)
                             {
                                 throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", interest.TableName, "TRAN_NO", 0, ":" + tranno);
                             }
