@@ -93,9 +93,9 @@ namespace GARRERIA.AccBusiness.Sale
             // SYS_TRAN_CALCULATION_ORIG must already exist in the DataSet when this runs.
             DataSet.Tables["SYS_TRAN_CALCULATION_ORIG"].Clear();
             DataSet.Tables.Remove("SYS_TRAN_CALCULATION_ORIG");
-            DataTable dataTable = DataSet.Tables["SYS_TRAN_CALCULATION"].Copy();
-            dataTable.TableName = "SYS_TRAN_CALCULATION_ORIG";
-            DataSet.Tables.Add(dataTable);
+            DataTable origCalculationTable = DataSet.Tables["SYS_TRAN_CALCULATION"].Copy();
+            origCalculationTable.TableName = "SYS_TRAN_CALCULATION_ORIG";
+            DataSet.Tables.Add(origCalculationTable);
 
             foreach (DataRow r in DataSet.Tables["SYS_TRAN_CALCULATION_ORIG"].Rows)
             {
@@ -259,19 +259,19 @@ namespace GARRERIA.AccBusiness.Sale
                         // becomes "AMOUNT_ORIG * VAT_TAX_RATE / 100". "SYSTEM:INT32" becomes
                         // "SYSTEM.INT32", and its casing is then restored so the type name
                         // resolves.
-                        DataColumn dataColumn = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), viewRow["FORMULA"].ToString().Replace(".", string.Empty).Replace(":", ".")
+                        DataColumn calculationColumn = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), viewRow["FORMULA"].ToString().Replace(".", string.Empty).Replace(":", ".")
                                                    .Replace(":", ".")
                                                    .Replace("SYSTEM.INT32", "System.Int32"));
                         // The CALCULATION column is temporary. It is added, read for this row and
                         // removed again in each pass, so no other column may use that name.
-                        so_detail.DataTable.Columns.Add(dataColumn);
+                        so_detail.DataTable.Columns.Add(calculationColumn);
                         SetFieldValue(row, viewRow["FIELD_ID"].ToString().Trim(), row["CALCULATION"]);
                         
 
                         row.EndEdit();
                         // The column is removed after every formula, so the next formula can add
                         // its own CALCULATION column.
-                        so_detail.DataTable.Columns.Remove(dataColumn);
+                        so_detail.DataTable.Columns.Remove(calculationColumn);
 
                 }
                 // Each field just recalculated is processed in turn, so fields that depend on it
@@ -297,13 +297,13 @@ namespace GARRERIA.AccBusiness.Sale
                             continue;
 
                         arrChange.Add(viewRow["FIELD_ID"].ToString().Trim());
-                        DataColumn dataColumn = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), viewRow["FORMULA"].ToString().Replace(".", string.Empty).Replace(":", ".")
+                        DataColumn calculationColumn = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), viewRow["FORMULA"].ToString().Replace(".", string.Empty).Replace(":", ".")
                                                     .Replace("SYSTEM.INT32", "System.Int32"));
-                        so_detail.DataTable.Columns.Add(dataColumn);
+                        so_detail.DataTable.Columns.Add(calculationColumn);
                         SetFieldValue(row, viewRow["FIELD_ID"].ToString().Trim(), row["CALCULATION"]);
 
                         row.EndEdit();
-                        so_detail.DataTable.Columns.Remove(dataColumn);
+                        so_detail.DataTable.Columns.Remove(calculationColumn);
  
                 }
                 foreach (object fieldId in arrChange)
@@ -344,9 +344,9 @@ namespace GARRERIA.AccBusiness.Sale
                 foreach (DataRowView viewRow in new DataView(GetDm("SYS_TRAN_CALCULATION_ORIG"), "FORMULA LIKE '*." + fieldName.ToUpper().Trim() + ".*'", string.Empty, DataViewRowState.CurrentRows))
                 {
                         arrChange.Add(viewRow["FIELD_ID"].ToString().Trim());
-                        DataColumn dataColumn = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), viewRow["FORMULA"].ToString().Replace(".", string.Empty).Replace(":", ".")
+                        DataColumn calculationColumn = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), viewRow["FORMULA"].ToString().Replace(".", string.Empty).Replace(":", ".")
                                                     .Replace("SYSTEM.INT32", "System.Int32"));
-                        so_detail.DataTable.Columns.Add(dataColumn);
+                        so_detail.DataTable.Columns.Add(calculationColumn);
                         // One temporary column serves all lines, so each formula is added and
                         // removed once per pass, not once per line.
                         foreach (DataRow row in so_detail.DataTable.Rows)
@@ -358,7 +358,7 @@ namespace GARRERIA.AccBusiness.Sale
                                 row.EndEdit();
                             }
                         }
-                        so_detail.DataTable.Columns.Remove(dataColumn);
+                        so_detail.DataTable.Columns.Remove(calculationColumn);
                 }
                 foreach (object fieldId in arrChange)
                 {
@@ -381,9 +381,9 @@ namespace GARRERIA.AccBusiness.Sale
                 foreach (DataRowView viewRow in new DataView(GetDm("SYS_TRAN_CALCULATION"), "FORMULA LIKE '*." + fieldName.ToUpper().Trim() + ".*'", string.Empty, DataViewRowState.CurrentRows))
                 {
                         arrChange.Add(viewRow["FIELD_ID"].ToString().Trim());
-                        DataColumn dataColumn = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), viewRow["FORMULA"].ToString().Replace(".", string.Empty).Replace(":", ".")
+                        DataColumn calculationColumn = new DataColumn("CALCULATION", System.Type.GetType("System.Decimal"), viewRow["FORMULA"].ToString().Replace(".", string.Empty).Replace(":", ".")
                                                     .Replace("SYSTEM.INT32", "System.Int32"));
-                        so_detail.DataTable.Columns.Add(dataColumn);
+                        so_detail.DataTable.Columns.Add(calculationColumn);
                         foreach (DataRow row in so_detail.DataTable.Rows)
                         {
                             if (row.RowState != DataRowState.Deleted)
@@ -393,7 +393,7 @@ namespace GARRERIA.AccBusiness.Sale
                                 row.EndEdit();
                             }
                         }
-                        so_detail.DataTable.Columns.Remove(dataColumn);
+                        so_detail.DataTable.Columns.Remove(calculationColumn);
                 }
                 foreach (object fieldId in arrChange)
                 {
