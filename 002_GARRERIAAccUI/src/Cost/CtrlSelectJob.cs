@@ -122,20 +122,20 @@ namespace GARRERIA.AccUI.Cost
 			// Assumes LoadReportPeriod returns at least one period; an empty list makes index 0
 			// invalid.
 			cboPeriod.ComboBox.SelectedIndex = 0;
-			DataSet dataSet = new DataSet();
-			base.GARRERIAMain.TableManager.LoadTableByFilter(dataSet, "DM_JOB", "ACTIVE=1");
-			base.GARRERIAMain.TableManager.LoadTableByFilter(dataSet, "DM_JOB_CLASS", "ACTIVE=1");
-			cboJob_Id.Set(base.GARRERIAMain, "DM_JOB", dataSet, "JOB_ID", "JOB_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
-			cboJob_Class_Id.Set(base.GARRERIAMain, "DM_JOB_CLASS", dataSet, "JOB_CLASS_ID", "JOB_CLASS_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+			DataSet jobDataSet = new DataSet();
+			base.GARRERIAMain.TableManager.LoadTableByFilter(jobDataSet, "DM_JOB", "ACTIVE=1");
+			base.GARRERIAMain.TableManager.LoadTableByFilter(jobDataSet, "DM_JOB_CLASS", "ACTIVE=1");
+			cboJob_Id.Set(base.GARRERIAMain, "DM_JOB", jobDataSet, "JOB_ID", "JOB_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
+			cboJob_Class_Id.Set(base.GARRERIAMain, "DM_JOB_CLASS", jobDataSet, "JOB_CLASS_ID", "JOB_CLASS_NAME", GARRERIA.Base.Controls.ComboComType.NameOnly, false);
 			// An empty table leaves the combo unset, and the Id properties then return an empty
 			// string.
-			if (dataSet.Tables["DM_JOB"].Rows.Count > 0)
+			if (jobDataSet.Tables["DM_JOB"].Rows.Count > 0)
 			{
-				cboJob_Id.ComboBox.EditValue = dataSet.Tables["DM_JOB"].Rows[0]["JOB_ID"];
+				cboJob_Id.ComboBox.EditValue = jobDataSet.Tables["DM_JOB"].Rows[0]["JOB_ID"];
 			}
-			if (dataSet.Tables["DM_JOB_CLASS"].Rows.Count > 0)
+			if (jobDataSet.Tables["DM_JOB_CLASS"].Rows.Count > 0)
 			{
-				cboJob_Class_Id.ComboBox.EditValue = dataSet.Tables["DM_JOB_CLASS"].Rows[0]["JOB_CLASS_ID"];
+				cboJob_Class_Id.ComboBox.EditValue = jobDataSet.Tables["DM_JOB_CLASS"].Rows[0]["JOB_CLASS_ID"];
 			}
 		}
 
