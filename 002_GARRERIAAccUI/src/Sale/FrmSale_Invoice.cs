@@ -95,7 +95,7 @@ namespace GARRERIA.AccUI.Sale
         public override void SetTextFooter()
         {
             string name = grid.CurrentColumnName.ToUpper();
-            string value = grid.CurrentCellValue.ToString();
+            string cellValue = grid.CurrentCellValue.ToString();
             // The footer is always cleared; the current column and cell value are read but not
             // used, and a null cell value throws here.
             grid.SetTextFooter(string.Empty);
