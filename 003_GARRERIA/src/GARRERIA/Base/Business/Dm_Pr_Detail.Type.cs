@@ -14,8 +14,8 @@ namespace GARRERIA.Base.Business
         {
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand("SELECT PR_DETAIL_TYPE_ID FROM dm_pr_detail WHERE PR_DETAIL_ID = @PR_DETAIL_ID");
             GARRERIAMain.DbMain.AddInParameter(cmd, "@PR_DETAIL_ID", DbType.String, Convert.ToString(id));
-            object value = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            return value == null || value == DBNull.Value ? string.Empty : value.ToString();
+            object prDetailTypeId = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            return prDetailTypeId == null || prDetailTypeId == DBNull.Value ? string.Empty : prDetailTypeId.ToString();
         }
     }
 }
