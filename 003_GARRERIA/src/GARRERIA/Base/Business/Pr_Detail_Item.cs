@@ -85,11 +85,11 @@ namespace GARRERIA.Base.Business
         {
             if (DataSet.Tables.IndexOf("DM_ITEM") < 0)
             {
-                string value = GARRERIAMain.SystemVars.GetSystemVar("LIST_ITEM_MAIN").ToString().Replace(":", ",");
-                value = Functions.PopulateString(value);
+                string itemIdList = GARRERIAMain.SystemVars.GetSystemVar("LIST_ITEM_MAIN").ToString().Replace(":", ",");
+                itemIdList = Functions.PopulateString(itemIdList);
                 string sql = string.Empty;
-                if (value != string.Empty)
-                    sql = "select * from DM_ITEM where ITEM_ID in "+value;
+                if (itemIdList != string.Empty)
+                    sql = "select * from DM_ITEM where ITEM_ID in "+itemIdList;
                 else
                     sql = "select * from DM_ITEM";
                 GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(sql), DataSet, "DM_ITEM");
