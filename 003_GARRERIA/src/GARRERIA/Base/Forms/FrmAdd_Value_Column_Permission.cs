@@ -174,11 +174,11 @@ namespace GARRERIA.Base.Forms
                     // format. For example, "F10" gives 10 and "#,##0.00" gives 0 from "00". A
                     // format of two characters or fewer, such as "n2", keeps 0, and unparsable
                     // digits also leave 0.
-                    string text = _columns.ColumnEdit.EditFormat.FormatString.ToString();
+                    string editFormat = _columns.ColumnEdit.EditFormat.FormatString.ToString();
                     int decimalplace = 0;
-                    if (text.Length > 2)
+                    if (editFormat.Length > 2)
                     {
-                        int.TryParse(text.Substring(text.Length - 2, 2), out decimalplace);
+                        int.TryParse(editFormat.Substring(editFormat.Length - 2, 2), out decimalplace);
                     }
                     SetDataByTypeV2(columnName, decimalplace);
                 }
