@@ -818,10 +818,10 @@ namespace GARRERIA.Base.Security
                 // Lấy XFARReport
                 string sCommand = "SELECT XFARReportId FROM ReportSystem WHERE ReportCode = 'Rpt_User_Account' AND ReportSystem.Disable = 0";
                 DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sCommand);
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
-                if (obj != null)
+                object xfarReportId = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+                if (xfarReportId != null)
                 {
-                    processId = FrmTranPrint.GetFile(GARRERIAMain, Convert.ToDecimal(obj));
+                    processId = FrmTranPrint.GetFile(GARRERIAMain, Convert.ToDecimal(xfarReportId));
                 }
                 // The report gets _cPassword, which is the password passed in or the last
                 // generated one, never text typed by hand into the password box.
