@@ -87,12 +87,12 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             if (this.mHt_Laundary.DataTable.Rows.Count != 0)
             {
-                ArrayList list = new ArrayList();
+                ArrayList changedFieldIds = new ArrayList();
                 // Formulas are matched by the field name wrapped in dots, so a field only triggers
                 // formulas that reference it as a whole token, not as part of a longer name.
                 foreach (DataRowView view in new DataView(base.DataSet.Tables["SYS_TRAN_CALCULATION_ORIG"], "FORMULA LIKE '*." + fieldName.ToUpper().Trim() + ".*'", string.Empty, DataViewRowState.CurrentRows))
                 {
-                    list.Add(view["FIELD_ID"].ToString().Trim());
+                    changedFieldIds.Add(view["FIELD_ID"].ToString().Trim());
                     // The configured formula names fields between dots; dropping every dot turns
                     // ".QUANTITY.*.UNIT_PRICE_ORIG." into a DataColumn expression over the detail
                     // columns, and ":" then stands for the decimal point, so "0:1" becomes 0.1.
@@ -108,7 +108,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // Each field just written may itself feed other formulas, so the change is
                 // propagated recursively; a formula chain that refers back to its own field would
                 // recurse without end.
-                foreach (object fieldId in list)
+                foreach (object fieldId in changedFieldIds)
                 {
                     this.ColumnValueChanged(row, fieldId.ToString());
                 }
@@ -123,10 +123,10 @@ namespace GARRERIA.HotelBusiness.Hotel
         {
             if (this.mHt_Laundary.DataTable.Rows.Count != 0)
             {
-                ArrayList list = new ArrayList();
+                ArrayList changedFieldIds = new ArrayList();
                 foreach (DataRowView view in new DataView(base.DataSet.Tables["SYS_TRAN_CALCULATION_ORIG"], "FORMULA LIKE '*." + fieldName.ToUpper().Trim() + ".*'", string.Empty, DataViewRowState.CurrentRows))
                 {
-                    list.Add(view["FIELD_ID"].ToString().Trim());
+                    changedFieldIds.Add(view["FIELD_ID"].ToString().Trim());
                     // This overload strips ":" only once; otherwise the formula text is turned
                     // into an expression exactly as in the single-row overload.
                     DataColumn column = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), view["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
@@ -141,7 +141,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     }
                     this.mHt_Laundary_Detail.DataTable.Columns.Remove(column);
                 }
-                foreach (object fieldId in list)
+                foreach (object fieldId in changedFieldIds)
                 {
                     this.ColumnValueChanged(fieldId.ToString());
                 }
@@ -283,8 +283,8 @@ namespace GARRERIA.HotelBusiness.Hotel
                 {
                     base.DataSet.Tables["DM_GUEST"].Clear();
                 }
-                string text = "select DM_GUEST.GUEST_ID,DM_GUEST.GUEST_FIRST_NAME + ',' + DM_GUEST.GUEST_LAST_NAME AS GUEST_NAME,DM_GUEST.GUEST_TITLE from DM_GUEST RIGHT OUTER JOIN HT_FOLIO_GUEST ON DM_GUEST.GUEST_ID = HT_FOLIO_GUEST.GUEST_ID RIGHT OUTER JOIN HT_FOLIO ON HT_FOLIO_GUEST.FR_KEY = HT_FOLIO.PR_KEY where HT_FOLIO.PR_KEY = " + base.GARRERIAMain.BuildParameterName("PR_KEY_FOLIO");
-                DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+                string guestSql = "select DM_GUEST.GUEST_ID,DM_GUEST.GUEST_FIRST_NAME + ',' + DM_GUEST.GUEST_LAST_NAME AS GUEST_NAME,DM_GUEST.GUEST_TITLE from DM_GUEST RIGHT OUTER JOIN HT_FOLIO_GUEST ON DM_GUEST.GUEST_ID = HT_FOLIO_GUEST.GUEST_ID RIGHT OUTER JOIN HT_FOLIO ON HT_FOLIO_GUEST.FR_KEY = HT_FOLIO.PR_KEY where HT_FOLIO.PR_KEY = " + base.GARRERIAMain.BuildParameterName("PR_KEY_FOLIO");
+                DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(guestSql);
                 base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "PR_KEY_FOLIO", DbType.Guid, this.mHt_Laundary.DataTable.Rows[0]["PR_KEY_LINK"]);
                 base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, "DM_GUEST");
             }
