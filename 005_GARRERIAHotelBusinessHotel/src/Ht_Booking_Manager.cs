@@ -295,11 +295,11 @@ namespace GARRERIA.HotelBusiness.Hotel
                 return;
             //Copy Data
             List<DataTable> listOfCopyData = new List<DataTable>();
-            foreach (ObjectBase obj in ObjectList)
+            foreach (ObjectBase dataObject in ObjectList)
             {
-                if (!(obj is HT_Folio_Price))
+                if (!(dataObject is HT_Folio_Price))
                 {
-                    DataTable dt = obj.DataTable.Copy();
+                    DataTable dt = dataObject.DataTable.Copy();
                     listOfCopyData.Add(dt);
                 }
             }
@@ -702,9 +702,9 @@ namespace GARRERIA.HotelBusiness.Hotel
             }
             // Cascades only after every formula for fieldName has been applied, so each dependent
             // field sees the updated values.
-            foreach (object obj in fieldList)
+            foreach (object fieldId in fieldList)
             {
-                this.ColumnValueChanged((string)obj);
+                this.ColumnValueChanged((string)fieldId);
             }
         }
 
@@ -778,9 +778,9 @@ namespace GARRERIA.HotelBusiness.Hotel
                     ht_booking_detail.DataTable.Columns.Remove(myDataColumn);
                 }
             }
-            foreach (object obj in fieldList)
+            foreach (object fieldId in fieldList)
             {
-                this.ColumnValueChanged(row, (string)obj);
+                this.ColumnValueChanged(row, (string)fieldId);
             }
         }
         /// <summary>
@@ -1511,10 +1511,10 @@ namespace GARRERIA.HotelBusiness.Hotel
             string sql = "select HT_BOOKING.LAST_NAME + ',' + HT_BOOKING.FIRST_NAME as BOOKING_NAME from HT_BOOKING LEFT OUTER JOIN HT_BOOKING_DETAIL ON HT_BOOKING.PR_KEY = HT_BOOKING_DETAIL.FR_KEY where HT_BOOKING_DETAIL.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Guid, pr_key_booking_detail);
-            object obj = ftsmain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object bookingName = ftsmain.DbMain.ExecuteScalar(cmd);
+            if (bookingName != null && bookingName != DBNull.Value)
             {
-                return obj.ToString();
+                return bookingName.ToString();
             }
             return string.Empty;
         }
