@@ -458,24 +458,24 @@ namespace GARRERIA.HotelBusiness.Hotel
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
 
-            DataTable dataTable = ftsmain.DbMain.LoadDataTable(cmd, "PLAN_BY_ROOM_CLASS");
+            DataTable planTable = ftsmain.DbMain.LoadDataTable(cmd, "PLAN_BY_ROOM_CLASS");
             // The primary key is required for Rows.Find below to match folio counts to their class
             // rows.
-            dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["ROOM_CLASS_ID"] };
+            planTable.PrimaryKey = new DataColumn[] { planTable.Columns["ROOM_CLASS_ID"] };
 
             for (int i = 0; i < days; i++)
             {
                 DateTime arr = start_at.AddDays(i);
                 string str = Functions.Number2String(arr.Day) + "_" + Functions.Number2String(arr.Month) + "_" + arr.Year.ToString();
-                DataColumn dataColumn = new DataColumn(str, System.Type.GetType("System.Int32"));
-                dataTable.Columns.Add(dataColumn);
+                DataColumn dayColumn = new DataColumn(str, System.Type.GetType("System.Int32"));
+                planTable.Columns.Add(dayColumn);
                 DataColumn dataColumn1 = new DataColumn(str + "_COUNT", System.Type.GetType("System.Int32"));
-                dataTable.Columns.Add(dataColumn1);
-                foreach (DataRow row in dataTable.Rows)
+                planTable.Columns.Add(dataColumn1);
+                foreach (DataRow row in planTable.Rows)
                 {
                     // Booked counts start at zero, so a class with no matching folios that day
                     // shows 0 rather than null.
-                    row[dataColumn] = 0;
+                    row[dayColumn] = 0;
                     row[dataColumn1] = Convert.ToInt32(row["COUNT"]) - Ht_Room_Out_Of_Order.GetCountOutOfOrderByRoomClass(ftsmain, row["ROOM_CLASS_ID"], arr);
                     row.EndEdit();
                 }
@@ -498,7 +498,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                     while (dr.Read())
                     {
 
-                        DataRow drRoomCLass = dataTable.Rows.Find(dr[0]);
+                        DataRow drRoomCLass = planTable.Rows.Find(dr[0]);
                         // Classes that are missing from the first query, for example because the
                         // organization filter excluded them, are skipped.
                         if (drRoomCLass != null)
@@ -510,7 +510,7 @@ namespace GARRERIA.HotelBusiness.Hotel
                 }
             }
 
-            return dataTable;
+            return planTable;
 
         }
         /// <summary>
