@@ -193,7 +193,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 string assets_no = string.Empty;
                 DataRow row3 = null;
                 DateTime today = DateTime.Today;
-                int num = 0;
+                int frequencyMonths = 0;
                 DateTime tomorrow = DateTime.Today;
                 DateTime time = DateTime.Today;
                 DateTime time1 = DateTime.Today;
@@ -205,13 +205,13 @@ namespace GARRERIA.HRMBusiness.ASM
                         {
                             assets_no = row4[As_Assets_Maintenance_Plan.Field.ASSETS_NO].ToString();
                             today = Convert.ToDateTime(row4[As_Assets_Maintenance_Plan.Field.PRE_MAINTENANCE_DATE]);
-                            num = Convert.ToInt32(row4["frequency"]);
-                            tomorrow = today.AddMonths(num);
+                            frequencyMonths = Convert.ToInt32(row4["frequency"]);
+                            tomorrow = today.AddMonths(frequencyMonths);
                             row2 = table3.Rows.Find(assets_no);
                             if (row2 != null)
                             {
                                 time = Convert.ToDateTime(row2["from_date"]);
-                                time1 = time.AddMonths(num);
+                                time1 = time.AddMonths(frequencyMonths);
                                 // Catch-up from the latest logged maintenance. Example: last log
                                 // from_date 2023-03-15, frequency 4, Year 2024. The loop steps
                                 // 2023-07-15, then 2023-11-15, then stops at 2024-03-15 because
@@ -220,10 +220,10 @@ namespace GARRERIA.HRMBusiness.ASM
                                 while (time1 < dayStart)
                                 {
                                     time = time1;
-                                    time1 = time.AddMonths(num);
+                                    time1 = time.AddMonths(frequencyMonths);
                                 }
                                 today = time1;
-                                tomorrow = today.AddMonths(num);
+                                tomorrow = today.AddMonths(frequencyMonths);
                             }
                             row3 = table2.Rows.Find(assets_no);
                             // Occurrences before dayStart still advance today and tomorrow but add
@@ -285,7 +285,7 @@ namespace GARRERIA.HRMBusiness.ASM
                                     row.EndEdit();
                                 }
                                 today = tomorrow;
-                                tomorrow = tomorrow.AddMonths(num);
+                                tomorrow = tomorrow.AddMonths(frequencyMonths);
                             }
                         }
                     }
@@ -531,7 +531,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 base.GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "@network", DbType.AnsiString, base.GARRERIAMain.UserInfo.Local_network);
                 // The output message is read as text of up to 1000 characters.
                 base.GARRERIAMain.DbMain.AddOutParameter(dbCommandWrapper, "@msgOut", DbType.AnsiString, 0x3e8);
-                int num = base.GARRERIAMain.DbMain.ExecuteNonQuery(dbCommandWrapper);
+                int affectedRows = base.GARRERIAMain.DbMain.ExecuteNonQuery(dbCommandWrapper);
                 string str2 = dbCommandWrapper.Parameters["@msgOut"].Value.ToString();
                 if (!str2.Equals(string.Empty))
                 {
@@ -564,7 +564,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 base.GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "@employee_id", DbType.AnsiString, base.GARRERIAMain.UserInfo.UserID);
                 base.GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "@network", DbType.AnsiString, base.GARRERIAMain.UserInfo.Local_network);
                 base.GARRERIAMain.DbMain.AddOutParameter(dbCommandWrapper, "@msgOut", DbType.AnsiString, 0x3e8);
-                int num = base.GARRERIAMain.DbMain.ExecuteNonQuery(dbCommandWrapper);
+                int affectedRows = base.GARRERIAMain.DbMain.ExecuteNonQuery(dbCommandWrapper);
                 string str2 = dbCommandWrapper.Parameters["@msgOut"].Value.ToString();
                 if (!str2.Equals(string.Empty))
                 {
@@ -590,7 +590,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 base.GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "@date_end", DbType.DateTime, new DateTime(year, 12, 0x1f));
                 base.GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, "@newStatus", DbType.AnsiString, Job_Tran_Status.DRAFT);
                 base.GARRERIAMain.DbMain.AddOutParameter(dbCommandWrapper, "@msgOut", DbType.AnsiString, 0x3e8);
-                int num = base.GARRERIAMain.DbMain.ExecuteNonQuery(dbCommandWrapper);
+                int affectedRows = base.GARRERIAMain.DbMain.ExecuteNonQuery(dbCommandWrapper);
                 string str2 = dbCommandWrapper.Parameters["@msgOut"].Value.ToString();
                 if (!str2.Equals(string.Empty))
                 {
