@@ -254,11 +254,11 @@ order by rd.sortindex";
         public override void CheckBusinessRules()
         {
             base.CheckBusinessRules();
-            int num = 0;
+            int rowCount = 0;
             foreach (DataRow row in base.DataTable.Rows)
             {
                 DataRowState state = row.RowState;
-                num++;
+                rowCount++;
             }
         }
 
