@@ -134,18 +134,18 @@ namespace GARRERIA.HRMBusiness.BRATENO
             string sSQL = "SELECT * FROM Bio_Biomass_Type_Price WHERE Bio_Type_Id =@Bio_Type_Id ORDER BY Bio_START_DATE DESC";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "Bio_Type_Id", DbType.String,typeid);
-            DataTable dataTable = new DataTable();
+            DataTable priceTable = new DataTable();
             using (IDataReader reader = GARRERIAMain.DbMain.ExecuteReader(dbCommand))
             {
-                dataTable.Load(reader);
+                priceTable.Load(reader);
             }
             // With no earlier prices for the type there is nothing to close off, so this step is
             // skipped.
-            if (dataTable.Rows.Count>0)
+            if (priceTable.Rows.Count>0)
             {
                 // The query orders by Bio_START_DATE descending, so row 0 holds the newest start
                 // date for this type.
-                DateTime Bio_START_DATE = Convert.ToDateTime(dataTable.Rows[0]["Bio_START_DATE"]);
+                DateTime Bio_START_DATE = Convert.ToDateTime(priceTable.Rows[0]["Bio_START_DATE"]);
                 // A start date in the future leaves existing end dates untouched; the price only
                 // takes over once AutoUpdateActiveByStartDate runs on its start day.
                 if (startDate <= DateTime.Today)
