@@ -166,16 +166,16 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 			GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Start_Date", DbType.DateTime, Start_Date);
 			GARRERIAMain.DbMain.AddInParameter(dbCommand, "@End_Date", DbType.DateTime, End_Date);
 			GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Contract_EvaluationType", DbType.AnsiString, Contract_EvaluationType);
-			DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, TableName);
+			DataTable evaluationTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, TableName);
 
 			// Rows are keyed by Hr_Job_Tran_Id. Setting the key throws if the query returns
 			// duplicate ids.
-			dataTable.PrimaryKey = new[] { dataTable.Columns["Hr_Job_Tran_Id"] };
+			evaluationTable.PrimaryKey = new[] { evaluationTable.Columns["Hr_Job_Tran_Id"] };
 			// The table is keyed before this call, and each row's approval step is set relative to
 			// Encoding.
-			jt_Config.SetStepToTable(dataTable, StepBy.Encoding);
+			jt_Config.SetStepToTable(evaluationTable, StepBy.Encoding);
 
-			return dataTable;
+			return evaluationTable;
 		}
 	}
 }
