@@ -9,8 +9,8 @@ namespace GARRERIA.HRMBusiness.HR
 
         public static bool ToBoolean(object value)
         {
-            string text = ToString(value);
-            return text == "1" || string.Equals(text, "true", System.StringComparison.OrdinalIgnoreCase);
+            string valueText = ToString(value);
+            return valueText == "1" || string.Equals(valueText, "true", System.StringComparison.OrdinalIgnoreCase);
         }
     }
 }
