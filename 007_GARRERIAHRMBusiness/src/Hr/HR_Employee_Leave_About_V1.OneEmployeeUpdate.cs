@@ -193,7 +193,7 @@ namespace GARRERIA.HRMBusiness.HR
 				{
 					UpdateIdOneRow(tblLeaveAbout.Rows[0], indexRow, time_now);
 				}
-				bool flag = Usp_UpdateLeaveOneEmployee(base.GARRERIAMain, tblLeaveAbout, tblLeave, string.Empty, ref msg);
+				bool updated = Usp_UpdateLeaveOneEmployee(base.GARRERIAMain, tblLeaveAbout, tblLeave, string.Empty, ref msg);
 				// Any message from the procedure, including a caught exception text, is raised as
 				// a GARRERIAException tied to Hr_Leave_ReasonId.
 				if (!string.Equals(msg, string.Empty))
@@ -283,8 +283,8 @@ namespace GARRERIA.HRMBusiness.HR
 				base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Hr_EmployeeId", DbType.String, employee_id);
 				base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Month", DbType.Int32, date.Month);
 				base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Year", DbType.Int32, date.Year);
-				object obj = base.GARRERIAMain.DbMain.ExecuteScalar(sqlStringCommand);
-				return (obj != null) ? obj.ToString() : string.Empty;
+				object shiftsInfoId = base.GARRERIAMain.DbMain.ExecuteScalar(sqlStringCommand);
+				return (shiftsInfoId != null) ? shiftsInfoId.ToString() : string.Empty;
 			}
 			catch
 			{
