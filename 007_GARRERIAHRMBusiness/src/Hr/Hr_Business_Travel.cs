@@ -920,7 +920,7 @@ namespace GARRERIA.HRMBusiness.HR
                                         }
                                     }
                                     DayOfWeek day = _inp.DayOfWeek;
-                                    bool flag = Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(day.ToString(), row4["Hr_Leave_Reason_Id"].ToString());
+                                    bool isListedDay = Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(day.ToString(), row4["Hr_Leave_Reason_Id"].ToString());
                                     mRow = leave.DataTable.Rows.Find(new object[] {
                 Functions.NVL(row4["Employee_Id"]),
                 _inp,
@@ -928,7 +928,7 @@ namespace GARRERIA.HRMBusiness.HR
             });
                                     if (mRow == null)
                                     {
-                                        if (flag)
+                                        if (isListedDay)
                                         {
                                             continue;
                                         }
@@ -945,7 +945,7 @@ namespace GARRERIA.HRMBusiness.HR
                                     }
                                     else
                                     {
-                                        if (flag)
+                                        if (isListedDay)
                                         {
                                             mRow.Delete();
                                             continue;
