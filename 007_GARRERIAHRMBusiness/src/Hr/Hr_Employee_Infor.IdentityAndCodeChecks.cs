@@ -171,9 +171,9 @@ WHERE EMPLOYEE_ID=@pEMPLOYEE_ID";
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(query);
             garreriaMain.DbMain.AddInParameter(cmd, "pEMPLOYEE_ID", DbType.String, employeeId);
 
-            object obj = garreriaMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null)
-                return obj.ToString();
+            object employeeName = garreriaMain.DbMain.ExecuteScalar(cmd);
+            if (employeeName != null)
+                return employeeName.ToString();
             else
                 return string.Empty;
         }
@@ -188,10 +188,10 @@ WHERE EMPLOYEE_ID = {0}", ftsmain.BuildParameterName("pEMPLOYEE_ID"));
 
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "pEMPLOYEE_ID", DbType.String, pEmployee_ID);
-            object obj = ftsmain.DbMain.ExecuteScalar(cmd);
-            if (obj != null)
+            object existingEmployeeId = ftsmain.DbMain.ExecuteScalar(cmd);
+            if (existingEmployeeId != null)
             {
-                if (obj != DBNull.Value)
+                if (existingEmployeeId != DBNull.Value)
                     return true;
             }
             return false;
@@ -213,10 +213,10 @@ WHERE EMPLOYEE_ID = {0}", ftsmain.BuildParameterName("pEMPLOYEE_ID"));
             {
                 ftsmain.DbMain.AddInParameter(cmd, "pEMPLOYEE_ID", DbType.String, employee_id);
             }
-            object obj = ftsmain.DbMain.ExecuteScalar(cmd);
-            if (obj != null)
+            object existingEmployeeId = ftsmain.DbMain.ExecuteScalar(cmd);
+            if (existingEmployeeId != null)
             {
-                if (obj != DBNull.Value)
+                if (existingEmployeeId != DBNull.Value)
                     return true;
             }
             return false;
@@ -238,10 +238,10 @@ WHERE EMPLOYEE_ID = {0}", ftsmain.BuildParameterName("pEMPLOYEE_ID"));
             {
                 ftsmain.DbMain.AddInParameter(cmd, "pEMPLOYEE_ID", DbType.String, employee_id);
             }
-            object obj = ftsmain.DbMain.ExecuteScalar(cmd);
-            if (obj != null)
+            object existingEmployeeId = ftsmain.DbMain.ExecuteScalar(cmd);
+            if (existingEmployeeId != null)
             {
-                if (obj != DBNull.Value)
+                if (existingEmployeeId != DBNull.Value)
                     return true;
             }
             return false;
@@ -263,10 +263,10 @@ WHERE EMPLOYEE_ID = {0}", ftsmain.BuildParameterName("pEMPLOYEE_ID"));
             {
                 ftsmain.DbMain.AddInParameter(cmd, "pEMPLOYEE_ID", DbType.String, employee_id);
             }
-            object obj = ftsmain.DbMain.ExecuteScalar(cmd);
-            if (obj != null)
+            object existingEmployeeId = ftsmain.DbMain.ExecuteScalar(cmd);
+            if (existingEmployeeId != null)
             {
-                if (obj != DBNull.Value)
+                if (existingEmployeeId != DBNull.Value)
                     return true;
             }
             return false;
@@ -307,11 +307,11 @@ WHERE CANDIDATES_ID = {0}", garreriaMain.BuildParameterName("pCANDIDATES_ID"));
 
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(query);
             garreriaMain.DbMain.AddInParameter(cmd, "pCANDIDATES_ID", DbType.String, candidates_id);
-            object obj = garreriaMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null)
+            object existingCandidateId = garreriaMain.DbMain.ExecuteScalar(cmd);
+            if (existingCandidateId != null)
             {
-                if (obj != DBNull.Value)
-                    return obj.ToString();
+                if (existingCandidateId != DBNull.Value)
+                    return existingCandidateId.ToString();
             }
             return string.Empty;
         }
