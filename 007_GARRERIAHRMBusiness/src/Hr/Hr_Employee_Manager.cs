@@ -339,11 +339,11 @@ namespace GARRERIA.HRMBusiness.HR
             // Each dependent row copies EMPLOYEE_ID from the new info row, so all parts share one
             // key before any save.
             Hr_Position.AddNew()["EMPLOYEE_ID"] = drEmployeeInfor["EMPLOYEE_ID"].ToString();
-            DataRow dataRow = Hr_Contract.AddNew();
+            DataRow drContract = Hr_Contract.AddNew();
             // Each call moves DateNextRecord 28 days later than its previous value. Two AddNewData
             // calls on one manager therefore shift it by 56 days.
             Hr_Contract.DateNextRecord = Hr_Contract.DateNextRecord.AddDays(28);
-            dataRow["EMPLOYEE_ID"] = drEmployeeInfor["EMPLOYEE_ID"].ToString();
+            drContract["EMPLOYEE_ID"] = drEmployeeInfor["EMPLOYEE_ID"].ToString();
             Hr_Status.AddNew()["EMPLOYEE_ID"] = drEmployeeInfor["EMPLOYEE_ID"].ToString();
             Hr_Img.AddNew()["EMPLOYEE_ID"] = drEmployeeInfor["EMPLOYEE_ID"].ToString();
             DataRow drOther = Hr_Other.AddNew();
@@ -942,8 +942,8 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 else
                 {
-                    Json_Data obj = new Json_Data(this.GARRERIAMain, true);
-                    obj.AddToTable(this, "", "");
+                    Json_Data jsonData = new Json_Data(this.GARRERIAMain, true);
+                    jsonData.AddToTable(this, "", "");
                 }
                 #endregion
             }
