@@ -80,13 +80,13 @@ namespace GARRERIA.HRMBusiness.HR
                     // The employee table is filled from its view and keyed on employee id through
                     // TableManager; the returned table is not used here because it is reached
                     // through the DataSet.
-                    DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_My_Constant.TABLE_HR_EMPLOYEE_INFOR, Hr_My_Constant.VIEW_HR_EMPLOYEE_INFOR,
+                    DataTable employeeTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_My_Constant.TABLE_HR_EMPLOYEE_INFOR, Hr_My_Constant.VIEW_HR_EMPLOYEE_INFOR,
                         Hr_My_Constant.COLUMN_EMPLOYEE_ID);
                 }
 
                 if (DataSet.Tables.IndexOf((Hr_My_Constant.TABLE_DM_ORGANIZATION)) < 0)
                 {
-                    DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_My_Constant.TABLE_DM_ORGANIZATION, Hr_My_Constant.TABLE_DM_ORGANIZATION,
+                    DataTable organizationTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Hr_My_Constant.TABLE_DM_ORGANIZATION, Hr_My_Constant.TABLE_DM_ORGANIZATION,
                         Hr_My_Constant.COLUMN_ORGANIZATION_ID);
                 }
             }
