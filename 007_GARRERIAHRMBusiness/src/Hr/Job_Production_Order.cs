@@ -168,7 +168,7 @@ namespace GARRERIA.HRMBusiness.Hr
 		{
 			if(!string.IsNullOrEmpty(this.pr_key))
 			{
-				DataTable dataTable = this.LoadDataBase(" Where a.pr_key = @pr_key", delegate(System.Data.Common.DbCommand selectCommand)
+				DataTable orderTable = this.LoadDataBase(" Where a.pr_key = @pr_key", delegate(System.Data.Common.DbCommand selectCommand)
 					{
 						// new Guid throws FormatException when pr_key is not in a Guid format. An
 						// empty pr_key never reaches this line because it takes the unfiltered
@@ -179,13 +179,13 @@ namespace GARRERIA.HRMBusiness.Hr
 			else
 			{
 				// An empty pr_key loads every row of job_production_order with no filter.
-				DataTable dataTable = this.LoadDataBase("", null);
+				DataTable orderTable = this.LoadDataBase("", null);
 			}
 		}
 		
 		public void LoadDataByEMPLOYEE_ID()
 		{
-			DataTable dataTable = this.LoadDataBase(" Where a.employee_id = @employee_id", delegate(System.Data.Common.DbCommand selectCommand)
+			DataTable orderTable = this.LoadDataBase(" Where a.employee_id = @employee_id", delegate(System.Data.Common.DbCommand selectCommand)
 				{
 					this.GARRERIAMain.DbMain.AddInParameter(selectCommand, "employee_id", DbType.String, this.employee_id);
 				});
@@ -195,7 +195,7 @@ namespace GARRERIA.HRMBusiness.Hr
 		{
 			// Both sides are cut to Date in SQL, so any time of day on tran_date or on the
 			// parameter is ignored. For example, 09:30 and 17:00 on the same day both match.
-			DataTable dataTable = this.LoadDataBase(" Where Convert(Date,a.tran_date) = Convert(Date,@tran_date)", delegate(System.Data.Common.DbCommand selectCommand)
+			DataTable orderTable = this.LoadDataBase(" Where Convert(Date,a.tran_date) = Convert(Date,@tran_date)", delegate(System.Data.Common.DbCommand selectCommand)
 				{
 					this.GARRERIAMain.DbMain.AddInParameter(selectCommand, "tran_date", DbType.DateTime, this.tran_date);
 				});
@@ -205,7 +205,7 @@ namespace GARRERIA.HRMBusiness.Hr
 		{
 			// The date filter uses the same day-only comparison as LoadDataByTRAN_DATE, narrowed
 			// further to a single employee.
-			DataTable dataTable = this.LoadDataBase(" Where Convert(Date,a.tran_date) = Convert(Date,@tran_date)" +
+			DataTable orderTable = this.LoadDataBase(" Where Convert(Date,a.tran_date) = Convert(Date,@tran_date)" +
 				" And a.employee_id = @employee_id", delegate(System.Data.Common.DbCommand selectCommand)
 				{
 					this.GARRERIAMain.DbMain.AddInParameter(selectCommand, "tran_date", DbType.DateTime, this.tran_date);
@@ -215,7 +215,7 @@ namespace GARRERIA.HRMBusiness.Hr
 		
 		public void LoadDataByPR_KEY_PARENT()
 		{
-			DataTable dataTable = this.LoadDataBase(" Where a.pr_key_parent = @pr_key_parent", delegate(System.Data.Common.DbCommand selectCommand)
+			DataTable orderTable = this.LoadDataBase(" Where a.pr_key_parent = @pr_key_parent", delegate(System.Data.Common.DbCommand selectCommand)
 				{
 					// If pr_key_parent is left at Guid.Empty, the query matches only rows whose
 					// stored parent is that empty value.
@@ -225,7 +225,7 @@ namespace GARRERIA.HRMBusiness.Hr
 		
 		public void LoadDataByPR_KEY(string prKey)
 		{
-			DataTable dataTable = this.LoadDataBase(" Where a.pr_key = @pr_key", delegate(System.Data.Common.DbCommand selectCommand)
+			DataTable orderTable = this.LoadDataBase(" Where a.pr_key = @pr_key", delegate(System.Data.Common.DbCommand selectCommand)
 				{
 					// This overload binds the same pr_key as a string, so the key text is not
 					// checked for Guid format before the query runs.
@@ -237,7 +237,7 @@ namespace GARRERIA.HRMBusiness.Hr
 		{
 			// The always-false condition returns the column schema and no rows. LoadOtherDm still
 			// runs afterwards.
-			DataTable dataTable = this.LoadDataBase(" Where 1=2", null);
+			DataTable orderTable = this.LoadDataBase(" Where 1=2", null);
 		}
 		
 		public override void LoadOtherDm()
