@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         /// </summary>
         public string GetEmployeeCheckFirst(string employee_id, string job_tran_id, string pr_organization_id)
         {
-            string value = string.Empty;
+            string typeImplement = string.Empty;
             string strCmd = string.Empty;
             DbCommand dbCommand;
             bool blkq = false;
@@ -143,7 +143,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                     if (Functions.InListAbsolute(employee_id, pr_emp_ids))
                     {
                         bool is_check = Convert.ToBoolean(dr[DefineKeyJson.IS_TYPE_IMPLIMENT]);
-                        value = dr[DefineKeyJson.TYPE_IMPLEMENT].ToString();
+                        typeImplement = dr[DefineKeyJson.TYPE_IMPLEMENT].ToString();
                         blkq = true;
                     }
                 }
@@ -156,14 +156,14 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                         if (id_org == pr_organization_id)
                         {
                             bool is_check = Convert.ToBoolean(dr[DefineKeyJson.IS_TYPE_IMPLIMENT]);
-                            value = dr[DefineKeyJson.TYPE_IMPLEMENT].ToString();
+                            typeImplement = dr[DefineKeyJson.TYPE_IMPLEMENT].ToString();
                             blkq = true;
                         }
                     }
                 }
                 // An empty TYPE_IMPLEMENT from an earlier match leaves value empty, so this
                 // parent-organization search still runs.
-                if (value.Length == 0) // kiểm tra toàn bộ doanh nghiệp
+                if (typeImplement.Length == 0) // kiểm tra toàn bộ doanh nghiệp
                 {
                     foreach (DataRow dr in dt.Rows)
                     {
@@ -178,7 +178,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                             if (Functions.InListAbsolute(pr_organization_id, list_empl))
                             {
                                 bool is_check = Convert.ToBoolean(dr[DefineKeyJson.IS_TYPE_IMPLIMENT]);
-                                value = dr[DefineKeyJson.TYPE_IMPLEMENT].ToString();
+                                typeImplement = dr[DefineKeyJson.TYPE_IMPLEMENT].ToString();
                                 blkq = true;
                             }
                         }
@@ -187,9 +187,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 // A match with an empty type does not return. It falls through to the reset check.
                 if (blkq)
                 {
-                    if (value.Length > 0)
+                    if (typeImplement.Length > 0)
                     {
-                        return value;
+                        return typeImplement;
                     }
                 }
 
@@ -208,12 +208,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 {
                     if (rs.GetValue(0) != DBNull.Value)
                     {
-                        value = rs.GetString(0);
+                        typeImplement = rs.GetString(0);
                     }
                 }
             }
             #endregion Kiểm tra reset thông tin
-            return value;
+            return typeImplement;
         }
 
     }
