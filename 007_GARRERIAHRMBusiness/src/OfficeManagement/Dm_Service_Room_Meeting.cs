@@ -77,12 +77,12 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
         public override DataRow AddNew()
         {
-            DataRow dataRow = base.AddNew();
+            DataRow newRow = base.AddNew();
             // Each new row gets a fresh Guid Id here, so callers need not set it before saving.
-            dataRow["Id"] = Guid.NewGuid();
+            newRow["Id"] = Guid.NewGuid();
             // Ends the edit so the assigned Id is committed to the row before it is returned.
-            dataRow.EndEdit();
-            return dataRow;
+            newRow.EndEdit();
+            return newRow;
         }
     }
 }
