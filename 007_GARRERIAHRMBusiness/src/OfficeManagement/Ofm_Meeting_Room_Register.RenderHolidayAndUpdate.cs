@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             // bookings, which the matching below relies on.
             GARRERIAMain.DbMain.LoadDataSet(cmd, DataSet, TableName);
             DataTable = DataSet.Tables[TableName];
-            bool flag = false;
+            bool eventsChanged = false;
             foreach (DataRow dr in dtHoliday.Rows)
             {
                 // If the holiday end time cannot be converted, endTime stays at the current time
@@ -114,7 +114,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                     newR[Ofm_Meeting_Room_Register.cot_Type] = Dm_Ofm_Status.Holiday;
                     newR[Job_Tran_Status.Status] = string.Empty;
                     newR[Ofm_Meeting_Room_Register.cot_Status] = Dm_Ofm_Status.Company_Events;
-                    flag = true;
+                    eventsChanged = true;
                 }
                 else
                 {
@@ -134,13 +134,13 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                             r[Ofm_Meeting_Room_Register.cot_Start_Time] = dr[Dm_Holiday.cot_Holiday_Start_Time];
                             r[Ofm_Meeting_Room_Register.cot_End_Time] = endTime;
                             r[Ofm_Meeting_Room_Register.cot_Purpose] = dr[Dm_Holiday.cot_Note];
-                            flag = true;
+                            eventsChanged = true;
                         }
                     }
                 }
             }
             // The save runs only when at least one event was added or changed.
-            if (flag)
+            if (eventsChanged)
             {
                 // Setting this flag makes UpdateData save without sending mail, and nothing in
                 // this class resets it, so later saves on the same object also skip mail.
