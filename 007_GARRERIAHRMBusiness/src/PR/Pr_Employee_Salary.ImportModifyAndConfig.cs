@@ -65,9 +65,9 @@ namespace GARRERIA.HRMBusiness.PR
 
                         // When nothing matches, the sheet row is left in excelData untouched and
                         // no new record is added in this mode.
-                        DataRow dataRow = this.DataTable.Rows.Find(keyValues);
+                        DataRow matchedRow = this.DataTable.Rows.Find(keyValues);
 
-                        if (dataRow != null)
+                        if (matchedRow != null)
                         {
                             foreach (DataColumn column in excelData.Columns)
                             {
@@ -84,11 +84,11 @@ namespace GARRERIA.HRMBusiness.PR
                                     {
                                         if (this.DataTable.Columns[column.ColumnName].DataType == Type.GetType("System.String"))
                                         {
-                                            dataRow[column.ColumnName] = row[column.ColumnName].ToString().Trim();
+                                            matchedRow[column.ColumnName] = row[column.ColumnName].ToString().Trim();
                                         }
                                         else
                                         {
-                                            dataRow[column.ColumnName] = row[column.ColumnName];
+                                            matchedRow[column.ColumnName] = row[column.ColumnName];
                                         }
                                     }
                                 }
@@ -96,8 +96,8 @@ namespace GARRERIA.HRMBusiness.PR
 
                             // Matched rows are marked INSERT just like rows added in the other
                             // branch.
-                            dataRow["status"] = STATE_STATUS.INSERT;
-                            dataRow.EndEdit();
+                            matchedRow["status"] = STATE_STATUS.INSERT;
+                            matchedRow.EndEdit();
 
                             dr_Delete.Add(row);
                         }
@@ -136,7 +136,7 @@ namespace GARRERIA.HRMBusiness.PR
                         {
                             if (this.DataTable.Rows.Find(this.IdFieldType == IdFieldDataType.CHAR ? (object)row[this.IdField].ToString().ToUpper().Trim() : row[this.IdField]) == null)
                             {
-                                DataRow dataRow = this.AddNew();
+                                DataRow newRow = this.AddNew();
 
                                 foreach (DataColumn column in excelData.Columns)
                                 {
@@ -149,11 +149,11 @@ namespace GARRERIA.HRMBusiness.PR
                                         {
                                             if (this.DataTable.Columns[column.ColumnName].DataType == System.Type.GetType("System.String"))
                                             {
-                                                dataRow[column.ColumnName] = row[column.ColumnName].ToString().Trim();
+                                                newRow[column.ColumnName] = row[column.ColumnName].ToString().Trim();
                                             }
                                             else
                                             {
-                                                dataRow[column.ColumnName] = row[column.ColumnName];
+                                                newRow[column.ColumnName] = row[column.ColumnName];
                                             }
                                         }
                                     }
@@ -163,18 +163,18 @@ namespace GARRERIA.HRMBusiness.PR
                                 // is stored as "AB1", as in the duplicate check above.
                                 if (this.IdFieldType == IdFieldDataType.CHAR)
                                 {
-                                    dataRow[this.IdField] = dataRow[this.IdField].ToString().ToUpper().Trim();
+                                    newRow[this.IdField] = newRow[this.IdField].ToString().ToUpper().Trim();
                                 }
 
-                                dataRow["status"] = STATE_STATUS.INSERT;
-                                dataRow.EndEdit();
+                                newRow["status"] = STATE_STATUS.INSERT;
+                                newRow.EndEdit();
 
                                 dr_Delete.Add(row);
                             }
                         }
                         else
                         {
-                            DataRow dataRow = this.AddNew();
+                            DataRow newRow = this.AddNew();
 
                             foreach (DataColumn column in excelData.Columns)
                             {
@@ -186,18 +186,18 @@ namespace GARRERIA.HRMBusiness.PR
                                     {
                                         if (this.DataTable.Columns[column.ColumnName].DataType == System.Type.GetType("System.String"))
                                         {
-                                            dataRow[column.ColumnName] = row[column.ColumnName].ToString().Trim();
+                                            newRow[column.ColumnName] = row[column.ColumnName].ToString().Trim();
                                         }
                                         else
                                         {
-                                            dataRow[column.ColumnName] = row[column.ColumnName];
+                                            newRow[column.ColumnName] = row[column.ColumnName];
                                         }
                                     }
                                 }
                             }
 
-                            dataRow["status"] = STATE_STATUS.INSERT;
-                            dataRow.EndEdit();
+                            newRow["status"] = STATE_STATUS.INSERT;
+                            newRow.EndEdit();
 
                             dr_Delete.Add(row);
                         }
