@@ -16,24 +16,24 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         private DataRow GetStrSearchInDT(string pstrEmpID, DateTime pdtpPayRollPeriodDate)
         {
-            bool flag = false;
-            foreach (DataRow dataRow in base.DataSet.Tables["HRM_EMPLOYEE_PS"].Rows)
+            bool employeeFound = false;
+            foreach (DataRow setupRow in base.DataSet.Tables["HRM_EMPLOYEE_PS"].Rows)
             {
-                if (dataRow.RowState != DataRowState.Deleted)
+                if (setupRow.RowState != DataRowState.Deleted)
                 {
-                    if (StringHelper.IsSame(pstrEmpID, dataRow["EMPLOYEE_ID"].ToString()))
+                    if (StringHelper.IsSame(pstrEmpID, setupRow["EMPLOYEE_ID"].ToString()))
                     {
-                        flag = true;
-                        if (Convert.ToDateTime(dataRow["R_DATE"]).CompareTo(pdtpPayRollPeriodDate) <= 0)
+                        employeeFound = true;
+                        if (Convert.ToDateTime(setupRow["R_DATE"]).CompareTo(pdtpPayRollPeriodDate) <= 0)
                         {
                             // Returns the first row in table order whose R_DATE is on or before
                             // the period date. The table order therefore decides which setup
                             // counts as in effect.
-                            return dataRow;
+                            return setupRow;
                         }
                         continue;
                     }
-                    if (flag)
+                    if (employeeFound)
                     {
                         break;
                     }
@@ -45,11 +45,11 @@ namespace GARRERIA.HRMBusiness.PR
 
         private int intGetMinLeaveNumDayOfAnEmployee(string pstrEmpID)
         {
-            foreach (DataRow dataRow in base.DataSet.Tables["HRM_LEAVE_EMP_INFO"].Rows)
+            foreach (DataRow leaveRow in base.DataSet.Tables["HRM_LEAVE_EMP_INFO"].Rows)
             {
-                if (dataRow.RowState != DataRowState.Deleted && StringHelper.IsSame(pstrEmpID, dataRow["EMPLOYEE_ID"].ToString()))
+                if (leaveRow.RowState != DataRowState.Deleted && StringHelper.IsSame(pstrEmpID, leaveRow["EMPLOYEE_ID"].ToString()))
                 {
-                    return Convert.ToInt32(dataRow["LEAVE_NUM_DAY"]);
+                    return Convert.ToInt32(leaveRow["LEAVE_NUM_DAY"]);
                 }
             }
             // A return of -1 means the employee has no live entitlement row.
@@ -58,11 +58,11 @@ namespace GARRERIA.HRMBusiness.PR
 
         private decimal DecGetNumDayNotOffPaidOfTheEmployee(string pstrEmpID)
         {
-            foreach (DataRow dataRow in base.DataSet.Tables["HRM_LEAVE_EMP_INFO"].Rows)
+            foreach (DataRow leaveRow in base.DataSet.Tables["HRM_LEAVE_EMP_INFO"].Rows)
             {
-                if (dataRow.RowState != DataRowState.Deleted && StringHelper.IsSame(pstrEmpID, dataRow["EMPLOYEE_ID"].ToString()))
+                if (leaveRow.RowState != DataRowState.Deleted && StringHelper.IsSame(pstrEmpID, leaveRow["EMPLOYEE_ID"].ToString()))
                 {
-                    return Convert.ToDecimal(dataRow["NUM_DAY_NO_PAID"]);
+                    return Convert.ToDecimal(leaveRow["NUM_DAY_NO_PAID"]);
                 }
             }
             // A return of -1 means the employee has no live unpaid-leave row.
