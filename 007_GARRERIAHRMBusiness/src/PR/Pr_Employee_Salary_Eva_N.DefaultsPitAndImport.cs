@@ -40,9 +40,9 @@ namespace GARRERIA.HRMBusiness.PR
 
                             else if (dr["Ma_phong"] != null && dr["Ma_phong"].ToString().Length > 0)
                             {
-                                string list = dr["Ma_phong"].ToString();
+                                string departmentList = dr["Ma_phong"].ToString();
                                 char[] delimiterChars = { ';' };
-                                string[] words = list.Split(delimiterChars);
+                                string[] words = departmentList.Split(delimiterChars);
                                 // The last element is never tried. For a list ending in ';', that
                                 // element is the empty string after the final separator.
                                 for (int i = 0; i < words.Length - 1; i++)
