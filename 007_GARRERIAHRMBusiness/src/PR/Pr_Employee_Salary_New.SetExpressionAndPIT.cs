@@ -241,14 +241,14 @@ namespace GARRERIA.HRMBusiness.PR
                 string selectQuery = "SELECT * FROM pr.dbo.PR_Totals_ACC_Detail WHERE 1 = 0";
                 DbCommand dbCommandSelect = GARRERIAMain.DbMain.GetSqlStringCommand(selectQuery);
                 GARRERIAMain.DbMain.LoadDataSet(dbCommandSelect, dset, "Data");
-                DataTable dataTable = dset.Tables["Data"];
+                DataTable detailTable = dset.Tables["Data"];
                 // With a key on Employee_Id and PR_Totals_Code, a row loaded again under the same
                 // key is merged into the existing row rather than added twice, even when several
                 // totals rows return it.
                 DataColumn[] key = new DataColumn[2];
                 key[0] = dset.Tables["Data"].Columns["Employee_Id"];
                 key[1] = dset.Tables["Data"].Columns["PR_Totals_Code"];
-                dataTable.PrimaryKey = key;
+                detailTable.PrimaryKey = key;
 
                 // Each totals row from the service pulls its detail rows for the current period
                 // and payroll type into the same "Data" table.
