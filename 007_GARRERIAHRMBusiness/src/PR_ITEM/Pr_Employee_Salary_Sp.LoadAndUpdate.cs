@@ -134,7 +134,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             }
             // Called for its side effect: the lock flag is refreshed for Date_Work on every load,
             // so UpdateData sees the lock state of the date just loaded.
-            bool value = Check_LockData(Date_Work);
+            bool isLocked = Check_LockData(Date_Work);
         }
         //---------------------------------------
         public override void LoadEmptyData()
