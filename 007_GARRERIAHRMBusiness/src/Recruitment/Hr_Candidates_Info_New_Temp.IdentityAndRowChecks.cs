@@ -66,13 +66,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 DbCommand dbCommandWrapper = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommandWrapper, GARRERIAConstant.FIELD_IDENTITY_NO, DbType.String, pIDENTITY_NO);
 
-                DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommandWrapper, GARRERIAConstant.VIEW_TableTemp);
+                DataTable identityMatches = GARRERIAMain.DbMain.LoadDataTable(dbCommandWrapper, GARRERIAConstant.VIEW_TableTemp);
                 // A null table and an empty table both report "not found" with dr set to null.
-                if (dataTable != null)
+                if (identityMatches != null)
                 {
-                    if (dataTable.Rows.Count > 0)
+                    if (identityMatches.Rows.Count > 0)
                     {
-                        dr = dataTable.Rows[0];
+                        dr = identityMatches.Rows[0];
                         return true;
                     }
                     dr = null;
@@ -177,10 +177,10 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                           GARRERIAConstant.FIELD_Candidates_ID,
                                           DbType.String,
                                           pCandidates_ID);
-            object obj = ftsmain.DbMain.ExecuteScalar(dbCommandWrapper);
-            if (obj != null)
+            object existingCandidateId = ftsmain.DbMain.ExecuteScalar(dbCommandWrapper);
+            if (existingCandidateId != null)
             {
-                if (obj != System.DBNull.Value)
+                if (existingCandidateId != System.DBNull.Value)
                 {
                     return true;
                 }
