@@ -83,17 +83,17 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             // The cast runs in SQL, so any fcategory_code that is not an integer makes the query
             // fail rather than be skipped.
-            object value = GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(@" SELECT MAX(cast(fcategory_code AS int)) AS fcategory_code FROM Dm_Product_Category"));
-            if (value != null)
+            object maxCategoryCode = GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(@" SELECT MAX(cast(fcategory_code AS int)) AS fcategory_code FROM Dm_Product_Category"));
+            if (maxCategoryCode != null)
             {
-                if (value != DBNull.Value)
+                if (maxCategoryCode != DBNull.Value)
                 {
                     try
                     {
                         // Example: a maximum of 9 gives "10"; the width comes from the integer's
                         // own digits, so zeros stored in codes are not kept.
-                        int ms = Convert.ToInt32(value) + 1;
-                        return ms.ToString().PadLeft(value.ToString().Length, '0');
+                        int ms = Convert.ToInt32(maxCategoryCode) + 1;
+                        return ms.ToString().PadLeft(maxCategoryCode.ToString().Length, '0');
                     }
                     catch (Exception)
                     {
