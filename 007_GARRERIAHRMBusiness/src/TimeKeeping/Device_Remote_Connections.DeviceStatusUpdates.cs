@@ -157,8 +157,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             short _V = 0;
             try
             {
-                string text = "Select F_10030403 From FH_10030 where F_10030501=" + this.GARRERIAMain.BuildParameterName("@00001");
-                DbCommand _Cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+                string serverTypeSql = "Select F_10030403 From FH_10030 where F_10030501=" + this.GARRERIAMain.BuildParameterName("@00001");
+                DbCommand _Cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(serverTypeSql);
                 this.GARRERIAMain.DbMain.AddInParameter(_Cmd, "@00001", DbType.String, c060f038a9bf3eb439dd5aaa03adb8aa0);
                 object _objRs = this.GARRERIAMain.DbMain.ExecuteScalar(_Cmd);
                 if (_objRs != null)
