@@ -165,15 +165,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string strSQL = "SELECT IsFace FROM ATT_Device_Remote_Connections " + this.GARRERIAMain.BuildParameterName("device_id");
                 DbCommand cm = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                 this.GARRERIAMain.DbMain.AddInParameter(cm, "device_id", DbType.Int32, device_id);
-                object obj = new object();
-                obj = this.GARRERIAMain.DbMain.ExecuteScalar(cm);
+                object isFaceValue = new object();
+                isFaceValue = this.GARRERIAMain.DbMain.ExecuteScalar(cm);
                 // Both a missing device (null) and a NULL IsFace (DBNull) count as false, as do
                 // any errors.
-                if (obj != null)
+                if (isFaceValue != null)
                 {
-                    if (obj != DBNull.Value)
+                    if (isFaceValue != DBNull.Value)
                     {
-                        result = Convert.ToBoolean(obj);
+                        result = Convert.ToBoolean(isFaceValue);
                     }
                 }
                 return result;
@@ -192,15 +192,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 string strSQL = "SELECT IsFinger FROM ATT_Device_Remote_Connections " + this.GARRERIAMain.BuildParameterName("device_id");
                 DbCommand cm = this.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
                 this.GARRERIAMain.DbMain.AddInParameter(cm, "device_id", DbType.Int32, device_id);
-                object obj = new object();
-                obj = this.GARRERIAMain.DbMain.ExecuteScalar(cm);
+                object isFingerValue = new object();
+                isFingerValue = this.GARRERIAMain.DbMain.ExecuteScalar(cm);
                 // Both a missing device (null) and a NULL IsFinger (DBNull) count as false, as do
                 // any errors.
-                if (obj != null)
+                if (isFingerValue != null)
                 {
-                    if (obj != DBNull.Value)
+                    if (isFingerValue != DBNull.Value)
                     {
-                        result = Convert.ToBoolean(obj);
+                        result = Convert.ToBoolean(isFingerValue);
                     }
                 }
                 return result;
