@@ -579,23 +579,23 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             if (DataTable.Rows.Count > 0)
             {
-                foreach (DataRow dataRow in DataTable.Rows)
+                foreach (DataRow row in DataTable.Rows)
                 {
-                    if (IsValidRow(dataRow))
+                    if (IsValidRow(row))
                     {
-                        if (dataRow.RowState == DataRowState.Added)
+                        if (row.RowState == DataRowState.Added)
                         {
                             // Dates are written as dd/MM/yyyy regardless of the current culture.
-                            Logging.Log(GARRERIAMain, ActionType.ADD, string.Concat(new string[] { TableName, "Date_work == ", Convert.ToDateTime(dataRow["DATE_WORK"]).ToString("dd/MM/yyyy"), "Code == ", dataRow["ORGANIZATION_ID"].ToString(), "Id == ", dataRow["EMPLOYEE_ID"].ToString(), " Added by ", GARRERIAMain.UserInfo.UserID, ", ", GARRERIAMain.UserInfo.ClientMachineName }), false);
+                            Logging.Log(GARRERIAMain, ActionType.ADD, string.Concat(new string[] { TableName, "Date_work == ", Convert.ToDateTime(row["DATE_WORK"]).ToString("dd/MM/yyyy"), "Code == ", row["ORGANIZATION_ID"].ToString(), "Id == ", row["EMPLOYEE_ID"].ToString(), " Added by ", GARRERIAMain.UserInfo.UserID, ", ", GARRERIAMain.UserInfo.ClientMachineName }), false);
                         }
-                        else if (dataRow.RowState == DataRowState.Modified)
+                        else if (row.RowState == DataRowState.Modified)
                         {
-                            Logging.Log(GARRERIAMain, ActionType.EDIT, string.Concat(new string[] { TableName, "Date_work == ", Convert.ToDateTime(dataRow["DATE_WORK"]).ToString("dd/MM/yyyy"), "Code == ", dataRow["ORGANIZATION_ID"].ToString(), "Id == ", dataRow["EMPLOYEE_ID"].ToString(), " Edited by ", GARRERIAMain.UserInfo.UserID, ", ", GARRERIAMain.UserInfo.ClientMachineName }), false);
+                            Logging.Log(GARRERIAMain, ActionType.EDIT, string.Concat(new string[] { TableName, "Date_work == ", Convert.ToDateTime(row["DATE_WORK"]).ToString("dd/MM/yyyy"), "Code == ", row["ORGANIZATION_ID"].ToString(), "Id == ", row["EMPLOYEE_ID"].ToString(), " Edited by ", GARRERIAMain.UserInfo.UserID, ", ", GARRERIAMain.UserInfo.ClientMachineName }), false);
                         }
                     }
                     else
                     {
-                        Logging.Log(GARRERIAMain, ActionType.DELETE, string.Concat(new string[] { TableName, "Date_work == ", Convert.ToDateTime(dataRow["DATE_WORK", DataRowVersion.Original]).ToString("dd/MM/yyyy"), "Code == ", dataRow["ORGANIZATION_ID", DataRowVersion.Original].ToString(), "Id == ", dataRow["EMPLOYEE_ID", DataRowVersion.Original].ToString(), " Deleted by ", GARRERIAMain.UserInfo.UserID, ", ", GARRERIAMain.UserInfo.ClientMachineName }), false);
+                        Logging.Log(GARRERIAMain, ActionType.DELETE, string.Concat(new string[] { TableName, "Date_work == ", Convert.ToDateTime(row["DATE_WORK", DataRowVersion.Original]).ToString("dd/MM/yyyy"), "Code == ", row["ORGANIZATION_ID", DataRowVersion.Original].ToString(), "Id == ", row["EMPLOYEE_ID", DataRowVersion.Original].ToString(), " Deleted by ", GARRERIAMain.UserInfo.UserID, ", ", GARRERIAMain.UserInfo.ClientMachineName }), false);
                     }
                 }
             }
@@ -663,19 +663,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             try
             {
                 string strProc = string.Empty;
-                object value = null;
+                object workDayTypeId = null;
 
                 strProc = string.Concat("EXEC GET_WORK_DAY_TYPE_ID_3 ", ftsmain.BuildParameterName("EMPLOYEE_ID"), ", ", ftsmain.BuildParameterName("@DATE_WORK"));
                 DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(strProc);
                 ftsmain.DbMain.AddInParameter(cmd, "@DATE_WORK", DbType.DateTime, date_work);
                 ftsmain.DbMain.AddInParameter(cmd, "EMPLOYEE_ID", DbType.String, employee_id);
-                value = ftsmain.DbMain.ExecuteScalar(cmd);
+                workDayTypeId = ftsmain.DbMain.ExecuteScalar(cmd);
                 // An employee-specific type takes precedence over anything set for the
                 // organisation.
-                if (value != null)
+                if (workDayTypeId != null)
                 {
-                    if (value != DBNull.Value)
-                        return value.ToString();
+                    if (workDayTypeId != DBNull.Value)
+                        return workDayTypeId.ToString();
                 }
 
                 strProc = string.Empty;
@@ -685,10 +685,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // The chain below is walked only when one does; otherwise the result is empty.
                 ftsmain.DbMain.AddInParameter(cmd, "ORGANIZATION_ID", DbType.String, string.Empty);
                 ftsmain.DbMain.AddInParameter(cmd, "DATE_WORK", DbType.DateTime, date_work);
-                value = ftsmain.DbMain.ExecuteScalar(cmd);
-                if (value != null)
+                workDayTypeId = ftsmain.DbMain.ExecuteScalar(cmd);
+                if (workDayTypeId != null)
                 {
-                    if (value != DBNull.Value)
+                    if (workDayTypeId != DBNull.Value)
                     {
                         DataTable dt_result = null;
 
@@ -712,11 +712,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     cmd = ftsmain.DbMain.GetSqlStringCommand(strProc);
                                     ftsmain.DbMain.AddInParameter(cmd, "ORGANIZATION_ID", DbType.String, lstParentOrgPrID[i]);
                                     ftsmain.DbMain.AddInParameter(cmd, "DATE_WORK", DbType.DateTime, date_work);
-                                    value = null;
-                                    value = ftsmain.DbMain.ExecuteScalar(cmd);
-                                    if (value != null && value != DBNull.Value)
+                                    workDayTypeId = null;
+                                    workDayTypeId = ftsmain.DbMain.ExecuteScalar(cmd);
+                                    if (workDayTypeId != null && workDayTypeId != DBNull.Value)
                                     {
-                                        return value.ToString();
+                                        return workDayTypeId.ToString();
                                     }
                                 }
 
