@@ -423,13 +423,13 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 		{
 			return 3;
 		}
-		string text = fileBio;
+		string bioText = fileBio;
 		char[] separator = new char[1] { '\t' };
-		string[] array = text.Split(separator);
+		string[] bioParts = bioText.Split(separator);
 		// Split returns one more part than there are tabs, so Length - 1 is the tab count.
-		if (array.Length - 1 >= 7)
+		if (bioParts.Length - 1 >= 7)
 		{
-			return array.Length - 1;
+			return bioParts.Length - 1;
 		}
 		return 1;
 	}
@@ -443,9 +443,9 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 		base.DataTable.PrimaryKey = new DataColumn[1] { base.DataTable.Columns["Employee_Id"] };
 		if (!base.DataTable.Columns.Contains("Face_Image"))
 		{
-			var dataColumn = new DataColumn("Face_Image", typeof(System.Drawing.Image));
-			dataColumn.DefaultValue = null;
-			base.DataTable.Columns.Add(dataColumn);
+			var faceImageColumn = new DataColumn("Face_Image", typeof(System.Drawing.Image));
+			faceImageColumn.DefaultValue = null;
+			base.DataTable.Columns.Add(faceImageColumn);
 		}
 		LoadOtherDm();
 	}
@@ -559,7 +559,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 
 		foreach (DataRowView employeeView in vHr_Finger)
 		{
-			string value = string.Empty;
+			string fingerTemplate = string.Empty;
 			for (int fingerIndex = 0; fingerIndex <= 9; fingerIndex++)
 			{
 				// Finger rows are found by the pair (Enroll, finger index), so the temp table's
@@ -567,16 +567,16 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 				DataRow fingerRow = hr_Temp.DataTable.Rows.Find(new object[2] { employeeView["Enroll"], fingerIndex });
 				if (fingerRow != null && fingerRow["Pr_Detail_Finger"].ToString() != string.Empty)
 				{
-					value = value + fingerRow["FingerTemp"].ToString() + fingerRow["Pr_Detail_Finger"].ToString() + "\t";
+					fingerTemplate = fingerTemplate + fingerRow["FingerTemp"].ToString() + fingerRow["Pr_Detail_Finger"].ToString() + "\t";
 					// Marks the finger row as merged. It is saved by hr_Temp.UpdateData below.
 					fingerRow["Status"] = 1;
 				}
 			}
 			// Rows with no finger parts keep their current template. It is only replaced when the
 			// rebuilt text actually differs.
-			if (value != string.Empty && employeeView["Pr_Detail_Finger"].ToString() != value)
+			if (fingerTemplate != string.Empty && employeeView["Pr_Detail_Finger"].ToString() != fingerTemplate)
 			{
-				employeeView["Pr_Detail_Finger"] = value;
+				employeeView["Pr_Detail_Finger"] = fingerTemplate;
 				employeeView.EndEdit();
 			}
 			DataRow storedRow = dtAllFinger.Rows.Find(employeeView["Enroll"]);
@@ -1221,19 +1221,19 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 		try
 		{
 			// Tạo DataTable với các cột cần thiết
-			DataTable dataTable = new DataTable();
-			dataTable.Columns.Add("Enroll", typeof(string));
-			dataTable.Columns.Add("EmployeeName", typeof(string));
-			dataTable.Columns.Add("Admin_Level", typeof(int));
-			dataTable.Columns.Add("Password", typeof(string));
-			dataTable.Columns.Add("Card_Number", typeof(string));
-			dataTable.Columns.Add("Pr_Detail_Finger", typeof(string));
-			dataTable.Columns.Add("Facial_Finger", typeof(string));
-			dataTable.Columns.Add("Auto_Create", typeof(int));
+			DataTable employeeTable = new DataTable();
+			employeeTable.Columns.Add("Enroll", typeof(string));
+			employeeTable.Columns.Add("EmployeeName", typeof(string));
+			employeeTable.Columns.Add("Admin_Level", typeof(int));
+			employeeTable.Columns.Add("Password", typeof(string));
+			employeeTable.Columns.Add("Card_Number", typeof(string));
+			employeeTable.Columns.Add("Pr_Detail_Finger", typeof(string));
+			employeeTable.Columns.Add("Facial_Finger", typeof(string));
+			employeeTable.Columns.Add("Auto_Create", typeof(int));
 
 			foreach (var employee in employees)
 			{
-				DataRow row = dataTable.NewRow();
+				DataRow row = employeeTable.NewRow();
 				row["Enroll"] = employee.EnrollNumber ?? string.Empty;
 				row["EmployeeName"] = employee.EmployeeName ?? string.Empty;
 				row["Admin_Level"] = employee.IsManager;
@@ -1243,10 +1243,10 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 				row["Facial_Finger"] = employee.FaceTemplate ?? string.Empty;
 				row["Auto_Create"] = 1;
 
-				dataTable.Rows.Add(row);
+				employeeTable.Rows.Add(row);
 			}
 
-			return new DataView(dataTable) 
+			return new DataView(employeeTable) 
 			{ 
 				RowFilter = "Auto_Create = 1" 
 			};
@@ -1282,7 +1282,7 @@ public class Hr_Employee_FingerDataFaceWeb : GARRERIA.Base.Classes.ObjectBase
 					{
 						hr_Device_Commands.Commands = "C:" ;
 						hr_Device_Commands.UpdateStamp();						
-						DataRow obj = hr_Device_Commands.AddNew();
+						DataRow commandRow = hr_Device_Commands.AddNew();
 						hr_Device_Commands.UpdateData();
 						return new ExecuteCommandResponse { Success = true, Message = "Gửi thao tác kiểm tra attlog thành công." };
 					}
