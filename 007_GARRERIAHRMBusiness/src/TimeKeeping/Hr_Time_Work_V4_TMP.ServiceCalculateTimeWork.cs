@@ -57,20 +57,20 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				// The config table's primary key must be the form id plus the column name, in that
 				// order, or Find throws. That exception, like any conversion error, is caught
 				// below and returns 2.
-				DataRow dataRow = dataTableConfig.Rows.Find(new object[]{
+				DataRow configRow = dataTableConfig.Rows.Find(new object[]{
 					HRMHrTimeWork.SysFormId,
 					name_columns
 				});
 
-				if (dataRow != null)
+				if (configRow != null)
 				{
 					if (is_grid)
 					{
 						// In grid mode a stored value of zero or less falls back to 2. A positive
 						// value is lowered by one, so a stored 3 gives 2 and a stored 1 gives 0.
-						if (Convert.ToInt16(dataRow[HrDB.HrDB.decimal_places]) > 0)
+						if (Convert.ToInt16(configRow[HrDB.HrDB.decimal_places]) > 0)
 						{
-							decimalPlaces = Convert.ToInt16(dataRow[HrDB.HrDB.decimal_places]);
+							decimalPlaces = Convert.ToInt16(configRow[HrDB.HrDB.decimal_places]);
 							if (decimalPlaces >= 1)
 							{
 								decimalPlaces = Convert.ToInt16(decimalPlaces - 1);
@@ -85,7 +85,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 					{
 						// Outside the grid a positive value is lowered by one and a value of zero
 						// or less is raised by one, so a stored 0 gives 1 and a stored 3 gives 2.
-						decimalPlaces = Convert.ToInt16(dataRow[HrDB.HrDB.decimal_places]);
+						decimalPlaces = Convert.ToInt16(configRow[HrDB.HrDB.decimal_places]);
 						if (decimalPlaces >= 1)
 						{
 							decimalPlaces = Convert.ToInt16(decimalPlaces - 1);
