@@ -507,7 +507,7 @@ namespace GARRERIA.HRMUI.ASM
         public override void SetTextFooter()
         {
             string columnName = grid.CurrentColumnName.ToUpper();
-            string text = grid.CurrentCellValue.ToString();
+            string cellValue = grid.CurrentCellValue.ToString();
             grid.SetTextFooter(string.Empty);
         }
 
