@@ -112,21 +112,21 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
         protected override void RemoveRow(int prerowhandle)
         {
-            DataRow dataRow = Grid.ViewGrid.GetDataRow(prerowhandle);
-            if (dataRow != null)
+            DataRow previousRow = Grid.ViewGrid.GetDataRow(prerowhandle);
+            if (previousRow != null)
             {
                 // A row is reverted only when its state equals the configured value and the keyed
                 // column is blank or whitespace; any row with a value in that column stays, so the
                 // user's typed data is not thrown away.
-                if ((int)dataRow.RowState == IntConstants.Get(453272))
+                if ((int)previousRow.RowState == IntConstants.Get(453272))
                 {
-                    if (dataRow[StringTable.Get(307945)].ToString().Trim().Length == 0)
+                    if (previousRow[StringTable.Get(307945)].ToString().Trim().Length == 0)
                     {
                         // RejectChanges runs inside BeginInit/EndInit so the grid does not redraw
                         // part-way through the revert, and focus then returns to the grid for
                         // further entry.
                         Grid.BeginInit();
-                        dataRow.RejectChanges();
+                        previousRow.RejectChanges();
                         Grid.EndInit();
                         Grid.Focus();
                     }
@@ -161,28 +161,28 @@ namespace GARRERIA.HRMUI.ASSET_V2
             string currentColumnName = Grid.CurrentColumnName.ToUpper();
             // CurrentCellValue is turned into text before any column check, so it must not be null
             // even when the footer ends up cleared.
-            string text = Grid.CurrentCellValue.ToString();
+            string cellValue = Grid.CurrentCellValue.ToString();
             if (currentColumnName == StringTable.Get(1235380))
             {
                 // Each branch uses the same table name for GetDm and GetName, so the name shown is
                 // looked up in the table that matches the selected column's code.
-                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1235561)), StringTable.Get(1235561), text));
+                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1235561)), StringTable.Get(1235561), cellValue));
             }
             else if (currentColumnName == StringTable.Get(1235401))
             {
-                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1235582)), StringTable.Get(1235582), text));
+                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1235582)), StringTable.Get(1235582), cellValue));
             }
             else if (currentColumnName == StringTable.Get(1235459))
             {
-                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1235611)), StringTable.Get(1235611), text));
+                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1235611)), StringTable.Get(1235611), cellValue));
             }
             else if (currentColumnName == StringTable.Get(1215864))
             {
-                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1215810)), StringTable.Get(1215810), text));
+                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(1215810)), StringTable.Get(1215810), cellValue));
             }
             else if (currentColumnName == StringTable.Get(22259))
             {
-                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(22244)), StringTable.Get(22244), text));
+                Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(mHr_Inv_Asset_Manager.GetDm(StringTable.Get(22244)), StringTable.Get(22244), cellValue));
             }
             else
             {
@@ -272,7 +272,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
 
         public override void UpdateRecord()
         {
-            string text = Mode.ToString();
+            string modeText = Mode.ToString();
             // Mode is read before base.UpdateRecord runs, since the base call may change it.
             base.UpdateRecord();
             // Ok reports this flag, which is set after each update.
