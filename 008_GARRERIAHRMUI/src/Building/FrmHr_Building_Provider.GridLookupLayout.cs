@@ -84,7 +84,7 @@ namespace GARRERIA.HRMUI.Building
         {
             try
             {
-                string value = string.Empty;
+                string folderPath = string.Empty;
                 string fieldName = ncol.FieldName.ToUpper();
 
                 // Lookup is ignored for this column: leaving early means no picker or lookup
@@ -112,26 +112,26 @@ namespace GARRERIA.HRMUI.Building
                 }
                 else if (fieldName == StringTable.Get(1162164))
                 {
-                    value = PickFolderPath(((System.Object)((GridView)grid.ViewGrid).GetRowCellValue(nrow, ncol)).ToString());
-                    if (String.Compare(value, string.Empty) != 0)
+                    folderPath = PickFolderPath(((System.Object)((GridView)grid.ViewGrid).GetRowCellValue(nrow, ncol)).ToString());
+                    if (String.Compare(folderPath, string.Empty) != 0)
                     {
-                        ((GridView)grid.ViewGrid).SetRowCellValue(nrow, ncol, value);
+                        ((GridView)grid.ViewGrid).SetRowCellValue(nrow, ncol, folderPath);
                     }
                 }
                 else if (fieldName == StringTable.Get(1162191))
                 {
-                    value = PickFolderPath(((System.Object)((GridView)grid.ViewGrid).GetRowCellValue(nrow, ncol)).ToString());
-                    if (String.Compare(value, string.Empty) != 0)
+                    folderPath = PickFolderPath(((System.Object)((GridView)grid.ViewGrid).GetRowCellValue(nrow, ncol)).ToString());
+                    if (String.Compare(folderPath, string.Empty) != 0)
                     {
-                        ((GridView)grid.ViewGrid).SetRowCellValue(nrow, ncol, value);
+                        ((GridView)grid.ViewGrid).SetRowCellValue(nrow, ncol, folderPath);
                     }
                 }
                 else if (fieldName == StringTable.Get(1162216))
                 {
-                    value = PickFolderPath(((System.Object)((GridView)grid.ViewGrid).GetRowCellValue(nrow, ncol)).ToString());
-                    if (String.Compare(value, string.Empty) != 0)
+                    folderPath = PickFolderPath(((System.Object)((GridView)grid.ViewGrid).GetRowCellValue(nrow, ncol)).ToString());
+                    if (String.Compare(folderPath, string.Empty) != 0)
                     {
-                        ((GridView)grid.ViewGrid).SetRowCellValue(nrow, ncol, value);
+                        ((GridView)grid.ViewGrid).SetRowCellValue(nrow, ncol, folderPath);
                     }
                 }
             }
