@@ -580,16 +580,16 @@ namespace GARRERIA.HRMUI.EVALUATION
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
-            list.Add("rpt_title");
-            list.Add("dhhr_test1");
-            list.Add("vhhr_test1");
-            list.Add("vhhr_tel");
-            list.Add("vhhr_email");
-            list.Add("PR_CODE");
-            list.Add("DB_DHHR_NAME");
+            ArrayList parameterNames = new ArrayList();
+            parameterNames.Add("rpt_title");
+            parameterNames.Add("dhhr_test1");
+            parameterNames.Add("vhhr_test1");
+            parameterNames.Add("vhhr_tel");
+            parameterNames.Add("vhhr_email");
+            parameterNames.Add("PR_CODE");
+            parameterNames.Add("DB_DHHR_NAME");
 
-            return list;
+            return parameterNames;
         }
 
         #endregion
