@@ -138,12 +138,12 @@ namespace GARRERIA.HRMUI.HR
                                 startDate,
                                 endDate);
 
-                            DataTable dataTable = mDataTable;
+                            DataTable uploadTable = mDataTable;
                             // Setting this key throws on duplicate or null values in the first
                             // result column. The catch then reports the whole upload as failed.
                             // Columns filled from earlier config rows keep their new values.
                             DataColumn[] columns = new DataColumn[1] { mDataTable.Columns[0] };
-                            dataTable.PrimaryKey = columns;
+                            uploadTable.PrimaryKey = columns;
                             // Each upload result must hold the key in column 0 and the value in
                             // column 1. A one-column result is reported and that config row is
                             // skipped.
@@ -157,8 +157,8 @@ namespace GARRERIA.HRMUI.HR
                             {
                                 // Rows.Find depends on the ID primary key set above. Result rows
                                 // whose key has no matching ID are skipped silently.
-                                DataRow dataRow = base.DataObject.DataTable.Rows.Find(dr[0]);
-                                if (dataRow != null)
+                                DataRow targetRow = base.DataObject.DataTable.Rows.Find(dr[0]);
+                                if (targetRow != null)
                                 {
                                     foreach (DataColumn dc in base.DataObject.DataTable.Columns)
                                     {
@@ -169,7 +169,7 @@ namespace GARRERIA.HRMUI.HR
                                             // row, so a large upload can raise many dialogs.
                                             if (mDataTable.Columns[1].DataType == base.DataObject.DataTable.Columns[drTemplate["FIELD_CODE"].ToString()].DataType)
                                             {
-                                                dataRow[drTemplate["FIELD_CODE"].ToString()] = dr[1];
+                                                targetRow[drTemplate["FIELD_CODE"].ToString()] = dr[1];
                                             }
                                             else
                                             {
