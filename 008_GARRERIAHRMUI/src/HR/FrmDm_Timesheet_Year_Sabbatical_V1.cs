@@ -72,27 +72,27 @@ namespace GARRERIA.HRMUI.HR
             // be a month with 31 days or the constructor throws. With 3, the current period's
             // bounds are 31 March of year Y and 31 March of Y+1 minus 6 days (25 March).
             int day_of_beginning = Convert.ToInt16(GARRERIAMain.SystemVars["Oper_Day_Of_Beginning"].ToString());
-            ArrayList list = new ArrayList();
+            ArrayList periods = new ArrayList();
             ReportPeriod period;
             if (Language.VN == GARRERIAMain.Language)
             {
                 string mNay = GARRERIAMain.MsgManager.Localize("FrmDm_Timesheet_Year_Sabbatical_V1.Dm_Timesheet_Year_Sabbatical");
                 period = new ReportPeriod(mNay + @" " + GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).Year.ToString(), GARRERIAMain.DayStartOfFirstYear, new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, day_of_beginning, 31).AddYears(-1), new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, day_of_beginning, 31).AddDays(6),
                     GARRERIAMain.DayStartOfCurrentYear.AddYears(-2));
-                list.Add(period);
+                periods.Add(period);
                 period = new ReportPeriod(mNay + @" " + GARRERIAMain.DayStartOfCurrentYear.AddYears(1).AddDays(-1).Year.ToString(), GARRERIAMain.DayStartOfFirstYear, new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, day_of_beginning, 31), new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, day_of_beginning, 31).AddYears(1).AddDays(-6), GARRERIAMain.DayStartOfCurrentYear);
-                list.Add(period);
+                periods.Add(period);
             }
             else
             {
                 string mNay = GARRERIAMain.MsgManager.Localize("FrmDm_Timesheet_Year_Sabbatical_V1.Dm_Timesheet_Year_Sabbatical");
                 period = new ReportPeriod(mNay + @" " + GARRERIAMain.DayStartOfCurrentYear.AddYears(-1).Year.ToString(), GARRERIAMain.DayStartOfFirstYear, new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, day_of_beginning, 31).AddYears(-1), new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, day_of_beginning, 31).AddDays(6),
                     GARRERIAMain.DayStartOfCurrentYear.AddYears(-2));
-                list.Add(period);
+                periods.Add(period);
                 period = new ReportPeriod(mNay + @" " + GARRERIAMain.DayStartOfCurrentYear.AddYears(1).AddDays(-1).Year.ToString(), GARRERIAMain.DayStartOfFirstYear, new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, day_of_beginning, 31), new DateTime(GARRERIAMain.DayStartOfCurrentYear.Year, day_of_beginning, 31).AddYears(1).AddDays(-6), GARRERIAMain.DayStartOfCurrentYear);
-                list.Add(period);
+                periods.Add(period);
             }
-            periodCombo.Set(list);
+            periodCombo.Set(periods);
             // Index 1 is the current-year item and is kept only if no item's DayStart falls in the
             // current year.
             periodCombo.ComboBox.SelectedIndex = 1;
