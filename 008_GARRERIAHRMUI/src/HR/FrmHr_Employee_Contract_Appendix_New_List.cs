@@ -150,21 +150,21 @@ namespace GARRERIA.HRMUI.HR
 			// filter reads IsSelect.
 			base.ToolBar.Focus();
 			string cSql = string.Empty;
-			DataView dataView = new DataView(base.DataObject.DataTable);
-			dataView.RowFilter = "IsSelect = 1";
-			string text = string.Empty;
+			DataView selectedView = new DataView(base.DataObject.DataTable);
+			selectedView.RowFilter = "IsSelect = 1";
+			string contractCode = string.Empty;
 			// Codes are trimmed and joined with "?" and no trailing separator. For example, "A1"
 			// and "B2" become "A1?B2".
-			foreach (DataRowView item in dataView)
+			foreach (DataRowView item in selectedView)
 			{
-				text = item.Row["Contract_code"].ToString().Trim();
+				contractCode = item.Row["Contract_code"].ToString().Trim();
 				if (cSql.Length == 0)
 				{
-					cSql = text;
+					cSql = contractCode;
 				}
 				else
 				{
-					cSql = cSql + "?" + text;
+					cSql = cSql + "?" + contractCode;
 				}
 			}
 			// Nothing opens when no row is ticked. A joined string of a single character is also
@@ -184,12 +184,12 @@ namespace GARRERIA.HRMUI.HR
 		public override void LoadLayout(GARRERIAMain ftsmain)
 		{
 			base.LoadLayout(ftsmain);
-			IEnumerator enumerator = ((CollectionBase)((ColumnView)grid.ViewGrid).Columns).GetEnumerator();
+			IEnumerator columnEnumerator = ((CollectionBase)((ColumnView)grid.ViewGrid).Columns).GetEnumerator();
 			try
 			{
-				while (enumerator.MoveNext())
+				while (columnEnumerator.MoveNext())
 				{
-					GridColumn gridColumn = (GridColumn)enumerator.Current;
+					GridColumn gridColumn = (GridColumn)columnEnumerator.Current;
 					if (gridColumn.FieldName.Equals("IsSelect"))
 					{
 						gridColumn.OptionsColumn.AllowEdit = IntConstants.Get(536548) != 0;
@@ -202,7 +202,7 @@ namespace GARRERIA.HRMUI.HR
 			}
 			finally
 			{
-				IDisposable disposable = enumerator as IDisposable;
+				IDisposable disposable = columnEnumerator as IDisposable;
 				if (disposable != null)
 				{
 					disposable.Dispose();
@@ -286,15 +286,15 @@ namespace GARRERIA.HRMUI.HR
 			{
 				// A non-empty selection replaces the focused-row value entirely.
 				cSql = string.Empty;
-				int num = 0;
-				while (num < ((ColumnView)grid.ViewGrid).SelectedRowsCount)
+				int selectedIndex = 0;
+				while (selectedIndex < ((ColumnView)grid.ViewGrid).SelectedRowsCount)
 				{
-					DataRow dataRow = ((ColumnView)grid.ViewGrid).GetDataRow(selectedRows[num]);
-					if (dataRow != null)
+					DataRow selectedRow = ((ColumnView)grid.ViewGrid).GetDataRow(selectedRows[selectedIndex]);
+					if (selectedRow != null)
 					{
-						cSql = cSql + dataRow["Contract_code"].ToString() + "?";
+						cSql = cSql + selectedRow["Contract_code"].ToString() + "?";
 					}
-					num++;
+					selectedIndex++;
 				}
 			}
 			if (cSql.Length > 1)
