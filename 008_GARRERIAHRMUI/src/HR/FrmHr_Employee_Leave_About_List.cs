@@ -560,9 +560,9 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                object value = grid.ViewGrid.GetFocusedRowCellValue("EMPLOYEELEAVEABOUT");
+                object leaveAboutKey = grid.ViewGrid.GetFocusedRowCellValue("EMPLOYEELEAVEABOUT");
                 // A null or empty key means there is no request to look up, so no window opens.
-                string key = (value == null ? null : value.ToString()) ?? string.Empty;
+                string key = (leaveAboutKey == null ? null : leaveAboutKey.ToString()) ?? string.Empty;
                 if (key == string.Empty)
                 {
                     return;
