@@ -189,8 +189,8 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         private void LoadPeriod(DateTime dayStart, DateTime dayEnd)
         {
-            System.Collections.ArrayList list = ReportPeriod.LoadReportPeriod(GARRERIAMain, false);
-            cbo_day.Set(list);
+            System.Collections.ArrayList periods = ReportPeriod.LoadReportPeriod(GARRERIAMain, false);
+            cbo_day.Set(periods);
             // This is the fallback selection when the loop below finds no match. With an empty
             // period list this index is out of range.
             cbo_day.ComboBox.SelectedIndex = 0;
@@ -225,9 +225,9 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Every combo item must be a ReportPeriod, because LoadPeriod fills the combo from
                 // ReportPeriod.LoadReportPeriod.
-                ReportPeriod value = (ReportPeriod)cbo_day.ComboBox.SelectedItem;
-                reportOptionTwo = value.DayStart;
-                reportPeriodDate = value.DayEnd;
+                ReportPeriod selectedPeriod = (ReportPeriod)cbo_day.ComboBox.SelectedItem;
+                reportOptionTwo = selectedPeriod.DayStart;
+                reportPeriodDate = selectedPeriod.DayEnd;
                 dpk_day.DateTime.EditValue = reportOptionTwo;
                 dpk_day_end.DateTime.EditValue = reportPeriodDate;
             }
