@@ -200,20 +200,20 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override System.Collections.ArrayList GetPrarameterList()
         {
-            ArrayList array = new ArrayList();
-            int i = array.Add("Employee_Name");
-            i = array.Add("Check_Lang");
-            i = array.Add("Employee_ID");
-            i = array.Add("Parameter_4");
-            i = array.Add("TxtTitlehotel");
-            i = array.Add("TxtAddress");
-            i = array.Add("Check_Langeg");
-            i = array.Add("Parameter_8");
-            i = array.Add("Today");
-            i = array.Add("Parameter_10");
-            i = array.Add("Full_Name");
-            i = array.Add("Position");
-            return array;
+            ArrayList parameterNames = new ArrayList();
+            int i = parameterNames.Add("Employee_Name");
+            i = parameterNames.Add("Check_Lang");
+            i = parameterNames.Add("Employee_ID");
+            i = parameterNames.Add("Parameter_4");
+            i = parameterNames.Add("TxtTitlehotel");
+            i = parameterNames.Add("TxtAddress");
+            i = parameterNames.Add("Check_Langeg");
+            i = parameterNames.Add("Parameter_8");
+            i = parameterNames.Add("Today");
+            i = parameterNames.Add("Parameter_10");
+            i = parameterNames.Add("Full_Name");
+            i = parameterNames.Add("Position");
+            return parameterNames;
         }
 
         #region  Windows Form Designer generated code
