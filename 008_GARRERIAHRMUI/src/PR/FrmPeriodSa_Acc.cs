@@ -45,21 +45,21 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>
         public FrmPeriodSa_Acc(GARRERIAMain ftsmain, bool bymonth, int month_value, bool show_cb_type_sa, string nameTableSA) : base(ftsmain, true)
         {
-            ArrayList list;
+            ArrayList periods;
             this.InitializeComponent();
             this.LoadLayout(base.GARRERIAMain);
             if (bymonth)
             {
-                list = ReportPeriod.LoadReportPeriodByMonth_PR(base.GARRERIAMain, true);
-                this.cboDuration.Set(list);
+                periods = ReportPeriod.LoadReportPeriodByMonth_PR(base.GARRERIAMain, true);
+                this.cboDuration.Set(periods);
                 // Default when no period starts in month_value; the by-month list must hold at
                 // least three entries or this assignment fails.
                 this.cboDuration.ComboBox.SelectedIndex = 2;
             }
             else
             {
-                list = ReportPeriod.LoadReportPeriodByYear_PR(base.GARRERIAMain, month_value);
-                this.cboDuration.Set(list);
+                periods = ReportPeriod.LoadReportPeriodByYear_PR(base.GARRERIAMain, month_value);
+                this.cboDuration.Set(periods);
                 this.cboDuration.ComboBox.SelectedIndex = 0;
             }
             // Overrides the default selection with the first period whose start month equals
@@ -89,9 +89,9 @@ namespace GARRERIA.HRMUI.PR
                 {
                     // The table name is placed into the SQL text directly, since identifiers
                     // cannot be parameters; only the employee id travels as a parameter.
-                    string text = string.Format("SELECT * FROM {0} WHERE {1} = {2}", nameTableSA, "EmployeeID", base.GARRERIAMain.DbMain.BuildParameterName("EmployeeID"));
-                    text = string.Concat(text, " ORDER BY SortTypeData DESC, LayoutId DESC");
-                    DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+                    string layoutSql = string.Format("SELECT * FROM {0} WHERE {1} = {2}", nameTableSA, "EmployeeID", base.GARRERIAMain.DbMain.BuildParameterName("EmployeeID"));
+                    layoutSql = string.Concat(layoutSql, " ORDER BY SortTypeData DESC, LayoutId DESC");
+                    DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(layoutSql);
                     base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "EmployeeID", DbType.String, base.GARRERIAMain.UserInfo.EmployeeId);
                     this.layoutTable = base.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, "Layout");
                 }
