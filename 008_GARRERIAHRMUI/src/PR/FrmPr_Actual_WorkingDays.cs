@@ -161,14 +161,14 @@ namespace GARRERIA.HRMUI.PR
             {
                 OrganizationCombo.ComboBox.EditValue = DefaultSalaryTypeId;
                 OrganizationCombo.ComboBox.Properties.ReadOnly = true;
-                short num = (short)0;
-                num = _pr_actual_workingdays.GetDecimalPlaceBySalaryType(_salary_type_id);
+                short decimalPlaces = (short)0;
+                decimalPlaces = _pr_actual_workingdays.GetDecimalPlaceBySalaryType(_salary_type_id);
                 RepositoryItemTextEdit dayWorkNCCTK = (RepositoryItemTextEdit)grid.ViewGrid.Columns["DAY_WORKS"].ColumnEdit;
-                dayWorkNCCTK.DisplayFormat.FormatString = "N" + num;
+                dayWorkNCCTK.DisplayFormat.FormatString = "N" + decimalPlaces;
                 dayWorkNCCTK.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                dayWorkNCCTK.EditFormat.FormatString = "N" + num;
+                dayWorkNCCTK.EditFormat.FormatString = "N" + decimalPlaces;
                 dayWorkNCCTK.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-                dayWorkNCCTK.Mask.EditMask = "N" + num;
+                dayWorkNCCTK.Mask.EditMask = "N" + decimalPlaces;
                 dayWorkNCCTK.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
                 dayWorkNCCTK.EndInit();
             }
