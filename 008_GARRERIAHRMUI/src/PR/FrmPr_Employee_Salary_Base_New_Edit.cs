@@ -785,7 +785,7 @@ namespace GARRERIA.HRMUI.PR
                 if (grid.ViewGrid.FocusedRowHandle < 0)
                     return;//đi ra ngoài
                 int[] selectedRows = grid.ViewGrid.GetSelectedRows();
-                String value = grid.ViewGrid.GetFocusedRowCellValue(Hr_Employee.FIELD_CODE).ToString();
+                String employeeCode = grid.ViewGrid.GetFocusedRowCellValue(Hr_Employee.FIELD_CODE).ToString();
                 String name = grid.ViewGrid.GetFocusedRowCellValue(Hr_Employee.FIELD_NAME).ToString();
                 String colName = grid.CurrentColumnName;
                 bool colAllowEdit = grid.ViewGrid.Columns[colName].OptionsColumn.AllowEdit;
@@ -802,7 +802,7 @@ namespace GARRERIA.HRMUI.PR
                         }
                         else
                         {
-                            ArrayList list = new ArrayList();
+                            ArrayList selectedDataRows = new ArrayList();
                             // Only non-negative handles are kept, so group rows in the selection
                             // are skipped. The data rows are collected before any edit, because
                             // edits can re-sort the grid and change the handles.
@@ -810,7 +810,7 @@ namespace GARRERIA.HRMUI.PR
                             {
                                 if (selectedRows[i] >= 0)
                                 {
-                                    list.Add(grid.ViewGrid.GetDataRow(selectedRows[i]));
+                                    selectedDataRows.Add(grid.ViewGrid.GetDataRow(selectedRows[i]));
                                 }
                             }
 
@@ -823,9 +823,9 @@ namespace GARRERIA.HRMUI.PR
                                 grid.ViewGrid.BeginUpdate();
                                 try
                                 {
-                                    for (int nRow = 0; nRow < list.Count; nRow++)
+                                    for (int nRow = 0; nRow < selectedDataRows.Count; nRow++)
                                     {
-                                        DataRow row = (DataRow)list[nRow];
+                                        DataRow row = (DataRow)selectedDataRows[nRow];
                                         // The percent is a fraction. A current value of 1000 with
                                         // a percent of 0.1 becomes 1100. With a current value of
                                         // 0, the value 5000 with a percent of 0.1 gives 500. With
@@ -867,20 +867,20 @@ namespace GARRERIA.HRMUI.PR
                     {
                         return;
                     }
-                    ArrayList list = new ArrayList();
+                    ArrayList selectedDataRows = new ArrayList();
                     for (int i = 0; i < grid.ViewGrid.SelectedRowsCount; i++)
                     {
                         if (selectedRows[i] >= 0)
                         {
-                            list.Add(grid.ViewGrid.GetDataRow(selectedRows[i]));
+                            selectedDataRows.Add(grid.ViewGrid.GetDataRow(selectedRows[i]));
                         }
                     }
                     try
                     {
                         grid.ViewGrid.BeginUpdate();
-                        for (int nRow = 0; nRow < list.Count; nRow++)
+                        for (int nRow = 0; nRow < selectedDataRows.Count; nRow++)
                         {
-                            DataRow row = (DataRow)list[nRow];
+                            DataRow row = (DataRow)selectedDataRows[nRow];
                             // "Effective from start date" copies DATE_FROM into the recruit date
                             // of every selected row.
                             row[Hr_Employee.FIELD_DATE_RECRUIT] = row[Pr_Employee_Salary_Base_New.FIELD_DATE_FROM];
@@ -901,20 +901,20 @@ namespace GARRERIA.HRMUI.PR
                     {
                         return;
                     }
-                    ArrayList list = new ArrayList();
+                    ArrayList selectedDataRows = new ArrayList();
                     for (int i = 0; i < grid.ViewGrid.SelectedRowsCount; i++)
                     {
                         if (selectedRows[i] >= 0)
                         {
-                            list.Add(grid.ViewGrid.GetDataRow(selectedRows[i]));
+                            selectedDataRows.Add(grid.ViewGrid.GetDataRow(selectedRows[i]));
                         }
                     }
                     try
                     {
                         grid.ViewGrid.BeginUpdate();
-                        for (int nRow = 0; nRow < list.Count; nRow++)
+                        for (int nRow = 0; nRow < selectedDataRows.Count; nRow++)
                         {
-                            DataRow row = (DataRow)list[nRow];
+                            DataRow row = (DataRow)selectedDataRows[nRow];
                             // "Effective from end date" copies DATE_TO into the recruit date
                             // instead.
                             row[Hr_Employee.FIELD_DATE_RECRUIT] = row[Pr_Employee_Salary_Base_New.FIELD_DATE_TO];
@@ -977,13 +977,13 @@ namespace GARRERIA.HRMUI.PR
                         if (_dataObject.DataSet.Tables[Pr_Contract_Type.DM_SALARY_TYPE_FOR_SALARY].Rows.Count > 0)
                         {
                             bool is_change = false;
-                            string value = grid.ViewGrid.GetFocusedRowCellValue(Hr_Employee.FIELD_GROUP_SALARY).ToString();
+                            string groupSalaryCode = grid.ViewGrid.GetFocusedRowCellValue(Hr_Employee.FIELD_GROUP_SALARY).ToString();
                             DataRowCollection rows = _dataObject.DataSet.Tables[Dm_Hr_Group_Salary.TABLE_NAME].Rows;
                             // The group table is searched by its two-part key: contract type, then
                             // group code.
                             object[] keys = new object[2];
                             keys[0] = ContractTypeCode;
-                            keys[1] = value;
+                            keys[1] = groupSalaryCode;
                             DataRow row = rows.Find(keys);
                             if (row != null)
                             {
