@@ -263,18 +263,18 @@ namespace GARRERIA.HRMUI.PR {
                     string[] ts = new string[11];
                     ts[0] = this.GARRERIAMain.MsgManager.Localize("+Report.Date");
                     ts[1] = " ";
-                    int num = DateTime.Today.Day;
-                    ts[2] = num.ToString().PadLeft(2, '0');
+                    int datePart = DateTime.Today.Day;
+                    ts[2] = datePart.ToString().PadLeft(2, '0');
                     ts[3] = " ";
                     ts[4] = this.GARRERIAMain.MsgManager.Localize("+Report.Month");
                     ts[5] = " ";
-                    num = DateTime.Today.Month;
-                    ts[6] = num.ToString().PadLeft(2, '0');
+                    datePart = DateTime.Today.Month;
+                    ts[6] = datePart.ToString().PadLeft(2, '0');
                     ts[7] = " ";
                     ts[8] = this.GARRERIAMain.MsgManager.Localize("+Report.Year");
                     ts[9] = " ";
-                    num = DateTime.Today.Year;
-                    ts[10] = num.ToString();
+                    datePart = DateTime.Today.Year;
+                    ts[10] = datePart.ToString();
                     return string.Concat(ts);
                 // Unlike m7, the month here is not padded, and it comes from the report period's
                 // start rather than today. Two spaces separate month and year.
@@ -282,11 +282,11 @@ namespace GARRERIA.HRMUI.PR {
                     string[] tu = new string[5];
                     tu[0] = this.GARRERIAMain.MsgManager.Localize("+Report.Month");
                     tu[1] = " ";
-                    num = this.ReportPeriod.DayStart.Month;
-                    tu[2] = num.ToString();
+                    datePart = this.ReportPeriod.DayStart.Month;
+                    tu[2] = datePart.ToString();
                     tu[3] = "  ";
-                    num = this.ReportPeriod.DayStart.Year;
-                    tu[4] = num.ToString();
+                    datePart = this.ReportPeriod.DayStart.Year;
+                    tu[4] = datePart.ToString();
                     return string.Concat(tu);
                 default:
                     return "";
