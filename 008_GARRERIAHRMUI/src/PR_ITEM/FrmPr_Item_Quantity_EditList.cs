@@ -144,9 +144,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
         private void BindCombobox(DateTime dtStart, DateTime dtEnd)
         {
-            System.Collections.ArrayList list = ReportPeriod.LoadReportPeriod(GARRERIAMain, GlobVar.UseInstallWorkdateMonth);
+            System.Collections.ArrayList periods = ReportPeriod.LoadReportPeriod(GARRERIAMain, GlobVar.UseInstallWorkdateMonth);
 
-            this.cmbPeriod.Set(list);
+            this.cmbPeriod.Set(periods);
 
             // A period is selected only if both its start and end equal the passed dates exactly,
             // time part included. If none matches, the selection stays as it is, but the date
