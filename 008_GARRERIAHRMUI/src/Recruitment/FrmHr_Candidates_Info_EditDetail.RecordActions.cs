@@ -21,24 +21,24 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             try
             {
-                string value = string.Empty;
+                string reportKey = string.Empty;
                 string strFull_name = string.Empty;
                 string strDate_of_birth = string.Empty;
                 string strStrError = string.Empty;
                 // The report key is the candidate ID wrapped in fixed text on both sides; both
                 // print forms take it in this same shape.
-                value = "Candidates_ID" + this.DataObject.DataTable.Rows[0][Hr_Candidates_Info.f_Candidates_ID].ToString() + "System";
+                reportKey = "Candidates_ID" + this.DataObject.DataTable.Rows[0][Hr_Candidates_Info.f_Candidates_ID].ToString() + "System";
                 // The flag is set only by the name card button, so PrintRecord reached any other
                 // way prints the CV.
                 if (isInitialized)
                 {
                     //kiểm tra nếu thu NameCard
-                    FrmRpt_NameCard_Print frm = new FrmRpt_NameCard_Print(this.GARRERIAMain, value);
+                    FrmRpt_NameCard_Print frm = new FrmRpt_NameCard_Print(this.GARRERIAMain, reportKey);
                     frm.ShowDialog();
                 }
                 else
                 {
-                    FrmHr_Candidates_CV_Print frm = new FrmHr_Candidates_CV_Print(this.GARRERIAMain, value);
+                    FrmHr_Candidates_CV_Print frm = new FrmHr_Candidates_CV_Print(this.GARRERIAMain, reportKey);
                     frm.ShowDialog();
                 }
             }
