@@ -692,10 +692,10 @@ namespace GARRERIA.HRMUI.Recruitment
                         // index remembers where the first removed row sat, so the new rows are put
                         // back in the same place and the grid order does not jump.
                         int index = -1;
-                        DataRow dataRow = args.ManagerBase.ObjectList[Consts.MASTER].DataTable.Rows[0];
-                        if (dataRow.RowState != DataRowState.Deleted)
+                        DataRow masterRow = args.ManagerBase.ObjectList[Consts.MASTER].DataTable.Rows[0];
+                        if (masterRow.RowState != DataRowState.Deleted)
                         {
-                            Guid tempId = (Guid)dataRow[args.ManagerBase.ObjectList[Consts.MASTER].IdField];
+                            Guid tempId = (Guid)masterRow[args.ManagerBase.ObjectList[Consts.MASTER].IdField];
                             foreach (DataRowView rowview in new DataView(this.DataTable, Hr_Candidates_Position.candidates_id + " = '" + tempId.ToString() + "'", Hr_Candidates_Position.candidates_position_id, DataViewRowState.CurrentRows))
                             {
                                 if (rowview.Row.RowState != DataRowState.Deleted)
@@ -724,7 +724,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                         {
                                             try
                                             {
-                                                newRow[dc.ColumnName] = dataRow[dc.ColumnName];
+                                                newRow[dc.ColumnName] = masterRow[dc.ColumnName];
                                             }
                                             catch
                                             {
@@ -766,10 +766,10 @@ namespace GARRERIA.HRMUI.Recruitment
 
                     if (args.ManagerBase.ObjectList[Consts.MASTER].DataTable.Rows.Count > 0)
                     {
-                        DataRow dataRow = args.ManagerBase.ObjectList[Consts.MASTER].DataTable.Rows[0];
-                        if (dataRow.RowState != DataRowState.Deleted)
+                        DataRow masterRow = args.ManagerBase.ObjectList[Consts.MASTER].DataTable.Rows[0];
+                        if (masterRow.RowState != DataRowState.Deleted)
                         {
-                            Guid tempId = (Guid)dataRow[args.ManagerBase.ObjectList[Consts.MASTER].IdField];
+                            Guid tempId = (Guid)masterRow[args.ManagerBase.ObjectList[Consts.MASTER].IdField];
                             // On Save, the grid only accepts its pending changes. No row data is
                             // copied here.
                             DataTable.AcceptChanges();
