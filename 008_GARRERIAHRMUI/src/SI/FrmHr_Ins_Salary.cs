@@ -292,8 +292,8 @@ namespace GARRERIA.HRMUI.SI
 		/// </summary>
 		private void LoadPeriod(DateTime day_start, DateTime day_end)
 		{
-			System.Collections.ArrayList list = GARRERIA.Base.Systems.ReportPeriod.LoadReportPeriodByMonth(this.GARRERIAMain);
-			this.comPeriod.Set(list);
+			System.Collections.ArrayList periods = GARRERIA.Base.Systems.ReportPeriod.LoadReportPeriodByMonth(this.GARRERIAMain);
+			this.comPeriod.Set(periods);
 			for (int i = 0; i < this.comPeriod.ComboBox.Properties.Items.Count; i++)
 			{
 				ReportPeriod cl = (ReportPeriod)(this.comPeriod.ComboBox.Properties.Items[i]);
