@@ -397,13 +397,13 @@ namespace GARRERIA.HRMUI.SI
             str = StringTable.Get(65332) + GARRERIAMain.BuildParameterName(Const.T_Hr_Employee.EMPLOYEENO);
             DbCommand ReadPathCommand = GARRERIAMain.DbMain.GetSqlStringCommand(str);
             GARRERIAMain.DbMain.AddInParameter(ReadPathCommand, Const.T_Hr_Employee.EMPLOYEENO, DbType.String, numb);
-            object value = GARRERIAMain.DbMain.ExecuteScalar(ReadPathCommand);
+            object imageData = GARRERIAMain.DbMain.ExecuteScalar(ReadPathCommand);
 
-            if (value != null)
+            if (imageData != null)
             {
-                if (value != System.DBNull.Value)
+                if (imageData != System.DBNull.Value)
                 {
-                    byte[] imagesByte = (byte[])value;
+                    byte[] imagesByte = (byte[])imageData;
 
                     string file = Functions.GetTempFilePathWithExtension(Const.BLANK_SPACE);
                     FileStream fs = new FileStream(file, FileMode.Create, FileAccess.Write);
@@ -461,21 +461,21 @@ namespace GARRERIA.HRMUI.SI
         }
         public string GetNumber(decimal num)
         {
-            string value;
+            string numberText;
 
             char[] separator = Const.CHARACTER_DOT.ToCharArray();
             separator[Const.CONST_INT_0] = System.Convert.ToChar(Const.CHARACTER_ONEBLANK);
 
-            value = num.ToString();
-            value = value.Split(separator)[Const.CONST_INT_1];
+            numberText = num.ToString();
+            numberText = numberText.Split(separator)[Const.CONST_INT_1];
 
             for (int i = 0, count = num.ToString().Length; i < count; i += 1)
             {
-                value = value.Insert(count - i, StringTable.Get(4915));
+                numberText = numberText.Insert(count - i, StringTable.Get(4915));
 
             }
 
-            return value;
+            return numberText;
         }
 
         protected override string GetParameter(string paraname)
@@ -517,17 +517,17 @@ namespace GARRERIA.HRMUI.SI
         }
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
+            ArrayList parameterNames = new ArrayList();
 
-            int Wa_Hr_WorkFlow_EmpAssessandReward2 = list.Add(Const.W_Hr_WorkFlow_EmpAssessandReward2.DEPARTMENTDESC);
-            int Hr_Emp_FnF_Rpt01 = list.Add(Const.Hr_Emp_FnF_Rpt01.REGION_PRESENT);
-            int Hr_Emp_FnF_Rpt01_1 = list.Add(Const.Hr_Emp_FnF_Rpt01.REGION_PERMANENT);
-            int Hr_Emp_FnF_Rpt01_2 = list.Add(Const.Hr_Emp_FnF_Rpt01.REGION_PLACEOFBIRTH);
-            int Hr_Emp_FnF_Rpt01_3 = list.Add(Const.Hr_Emp_FnF_Rpt01.COMPANYADDRESS);
-            int Hr_Emp_FnF_Rpt01_4 = list.Add(Const.Hr_Emp_FnF_Rpt01.COMPANYWEB);
-            int Hr_HU0025B_0 = list.Add(Const.Hr_HU0025B.COMPUTE_COLUMNNAME);
+            int Wa_Hr_WorkFlow_EmpAssessandReward2 = parameterNames.Add(Const.W_Hr_WorkFlow_EmpAssessandReward2.DEPARTMENTDESC);
+            int Hr_Emp_FnF_Rpt01 = parameterNames.Add(Const.Hr_Emp_FnF_Rpt01.REGION_PRESENT);
+            int Hr_Emp_FnF_Rpt01_1 = parameterNames.Add(Const.Hr_Emp_FnF_Rpt01.REGION_PERMANENT);
+            int Hr_Emp_FnF_Rpt01_2 = parameterNames.Add(Const.Hr_Emp_FnF_Rpt01.REGION_PLACEOFBIRTH);
+            int Hr_Emp_FnF_Rpt01_3 = parameterNames.Add(Const.Hr_Emp_FnF_Rpt01.COMPANYADDRESS);
+            int Hr_Emp_FnF_Rpt01_4 = parameterNames.Add(Const.Hr_Emp_FnF_Rpt01.COMPANYWEB);
+            int Hr_HU0025B_0 = parameterNames.Add(Const.Hr_HU0025B.COMPUTE_COLUMNNAME);
 
-            return list;
+            return parameterNames;
         }
         
         #endregion
