@@ -306,14 +306,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 else
                 {
-                    ArrayList list = GetCheckedItems();
+                    ArrayList checkedDeviceIds = GetCheckedItems();
 
                     // Importing needs exactly one checked device. With none or several, only the
                     // error is shown.
-                    if (list.Count == 1)
+                    if (checkedDeviceIds.Count == 1)
                     {
                         waitDialog = new WaitDialogForm("Please wait...", GARRERIAMain.MsgManager.Localize("HRM000013"), new Size(250, 50));
-                        int id = Convert.ToInt16(list[0]);
+                        int id = Convert.ToInt16(checkedDeviceIds[0]);
 
                         DataTable tbl = timeDevice.DownAllUserInfo(id);
                         if (this.employeeFingerData.DataTable != null)
