@@ -24,11 +24,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // DayOfWeek name, e.g. "3 Monday".
             if (base.GARRERIAMain.Language != Resources.StringTable.Get(323650) && base.GARRERIAMain.Language == "vi-VN")
             {
-                string text = dayName.ToUpper();
+                string upperDayName = dayName.ToUpper();
                 // DayOfWeek.ToString() returns English enum names, so the upper-cased text is
                 // compared against Vietnamese labels and no case here is reached from that value;
                 // dayName stays unchanged.
-                switch (text)
+                switch (upperDayName)
                 {
                     case "THỨ BẢY":
                         // The resource key is the prefix, the separator from StringTable entry
