@@ -23,7 +23,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             grid.ViewGrid.OptionsView.ShowAutoFilterRow = true;
 
             DateTime mTime = dayStart;
-            int num = 0;
+            int day1Width = 0;
 
             // First pass: set visibility indices
             foreach (GridColumn col in grid.ViewGrid.Columns)
@@ -52,7 +52,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         // Day1's saved width is captured here and then applied to every visible
                         // day column further down. This relies on Day1 being reached before the
                         // other Day columns in the Columns collection.
-                        num = col.Width;
+                        day1Width = col.Width;
                     }
                     int day = Convert.ToInt32(col.FieldName.Substring(3));
 
@@ -106,7 +106,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             DateTime colTime = new DateTime(mTime.Year, mTime.Month, day);
                             // Every valid day in the month gets Day1's width, so the day columns
                             // stay uniform whatever widths were saved for them.
-                            col.Width = num;
+                            col.Width = day1Width;
                         }
                         catch
                         {
@@ -157,7 +157,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (col.Visible)
                         {
-                            bool flag = int.TryParse(col.FieldName.Replace("Day", "").ToString(), out count);
+                            bool isDayNumber = int.TryParse(col.FieldName.Replace("Day", "").ToString(), out count);
                             // Day n is placed n positions after Day1's index, so the days stay in
                             // calendar order next to Day1. If the suffix does not parse, TryParse
                             // sets count to 0 and the column lands on Day1's index.
