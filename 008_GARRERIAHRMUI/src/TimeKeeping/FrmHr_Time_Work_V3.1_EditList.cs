@@ -107,7 +107,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     // Recalculates only dayStart for this employee. An exception
                                     // is reported as a generic system error instead of being left
                                     // to reach the outer catch.
-                                    bool flag = ProcessTimeSheetRange(dayStart, dayStart, employee, true, ref mess, false);
+                                    bool processed = ProcessTimeSheetRange(dayStart, dayStart, employee, true, ref mess, false);
                                     if (mess != string.Empty)
                                     {
                                         GARRERIAMessageBox.ShowErrorMessage($"{GARRERIAMain.MsgManager.Localize(EventMessages.ERR_SYSTEMERROR)}{mess}");
@@ -159,7 +159,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             {
                                 grid.ViewGrid.FocusedRowHandle = currentRow;
                                 string mess = string.Empty;
-                                bool flag = ProcessTimeSheetRange(dayStart, dayStart, employee, true, ref mess, false);
+                                bool processed = ProcessTimeSheetRange(dayStart, dayStart, employee, true, ref mess, false);
                                 if (mess != string.Empty)
                                 {
                                     GARRERIAMessageBox.ShowErrorMessage($"{GARRERIAMain.MsgManager.Localize(EventMessages.ERR_SYSTEMERROR)}{mess}");
@@ -242,7 +242,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         try
                         {
                             string mess = string.Empty;
-                            bool flag = ProcessTimeSheetRange(dayStart, dayStart, employee, true, ref mess, false);
+                            bool processed = ProcessTimeSheetRange(dayStart, dayStart, employee, true, ref mess, false);
                             if (mess != string.Empty)
                             {
                                 GARRERIAMessageBox.ShowErrorMessage($"{GARRERIAMain.MsgManager.Localize(EventMessages.ERR_SYSTEMERROR)}{mess}");
