@@ -287,7 +287,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     empcodelist = grid.ViewGrid.GetRowCellValue(grid.ViewGrid.FocusedRowHandle, "El_Employee_Code").ToString();
                 }
                 string OuErr = string.Empty;
-                bool flag = ProcessTimeSheetRange(datefrom, dateto, empcodelist, frm.IsRunSQL, ref OuErr, false);
+                bool processed = ProcessTimeSheetRange(datefrom, dateto, empcodelist, frm.IsRunSQL, ref OuErr, false);
             }
             catch (GARRERIAException ex)
             {
