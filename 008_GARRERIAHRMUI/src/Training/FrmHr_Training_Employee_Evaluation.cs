@@ -299,12 +299,12 @@ namespace GARRERIA.HRMUI.Training
                 {
                     if (e.Column.FieldName.Equals(Hr_Training_Score_Criterion_Tmp.cst_Col_Results_Point))
                     {
-                        object obj = new object();
-                        obj = grid.ViewGrid.GetRowCellValue(e.RowHandle, Hr_Training_Score_Criterion_Tmp.cst_Col_Results_Point);
+                        object resultPoint = new object();
+                        resultPoint = grid.ViewGrid.GetRowCellValue(e.RowHandle, Hr_Training_Score_Criterion_Tmp.cst_Col_Results_Point);
 
-                        if (obj != null && obj != DBNull.Value)
+                        if (resultPoint != null && resultPoint != DBNull.Value)
                         {
-                            decimal r = Convert.ToDecimal(obj);
+                            decimal r = Convert.ToDecimal(resultPoint);
                             if (r >= 90)
                             {
                                 e.Appearance.BackColor = Functions.String2Color("Ч:Green");
