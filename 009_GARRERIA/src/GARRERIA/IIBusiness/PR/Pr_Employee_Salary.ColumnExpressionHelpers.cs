@@ -15,38 +15,38 @@ namespace GARRERIA.IIBusiness.PR
 
         private decimal GetCellDecimal(string pr_position_type, string code_id, int index_column_source, int index_column_compare)
         {
-            decimal value = 0;
+            decimal cellValue = 0;
             try
             {
-                value = 0;
+                cellValue = 0;
                 // Type names are matched case-insensitively. A null type throws and ends in the
                 // catch, which shows the message and returns 0.
                 switch (pr_position_type.ToUpper())
                 {
                     case "NONE":
-                        value = 0;
+                        cellValue = 0;
                         break;
                     case "SERIAL_NO":
-                        value = 1;
+                        cellValue = 1;
                         break;
                     case "INDEPENDENT":
                         // INDEPENDENT reads the source row and DEPENDENT reads the compare row,
                         // both at column code_id.
-                        value = Convert.ToDecimal(view_DataTable[index_column_source][code_id]);
+                        cellValue = Convert.ToDecimal(view_DataTable[index_column_source][code_id]);
                         break;
                     case "DEPENDENT":
-                        value = Convert.ToDecimal(view_DataTable[index_column_compare][code_id]);
+                        cellValue = Convert.ToDecimal(view_DataTable[index_column_compare][code_id]);
                         break;
                     case "CONSTANT":
-                        value = 0;
+                        cellValue = 0;
                         break;
                     default:
                         // Unknown position types give -1, which callers can tell apart from the 0
                         // used by NONE and CONSTANT.
-                        value = -1;
+                        cellValue = -1;
                         break;
                 }
-                return value;
+                return cellValue;
             }
             catch (Exception ex)
             {
