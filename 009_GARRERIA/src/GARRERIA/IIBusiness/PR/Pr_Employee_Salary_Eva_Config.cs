@@ -101,12 +101,12 @@ namespace GARRERIA.IIBusiness.PR
                 {
                     foreach (DataRow dtr in DataSet.Tables["Pr_Employee_Salary_Eva_Config_new"].Rows)
                     {
-                        DataRow dataRow = AddNew();
-                        dataRow["form_name"] = dtr["form_name"];
-                        dataRow["error_true"] = dtr["error_true"];
-                        dataRow["errrors"] = dtr["errrors"];
-                        dataRow["errrors_text"] = dtr["errrors_text"];
-                        dataRow.EndEdit();
+                        DataRow newRow = AddNew();
+                        newRow["form_name"] = dtr["form_name"];
+                        newRow["error_true"] = dtr["error_true"];
+                        newRow["errrors"] = dtr["errrors"];
+                        newRow["errrors_text"] = dtr["errrors_text"];
+                        newRow.EndEdit();
                     }
                 }
                 else
@@ -122,12 +122,12 @@ namespace GARRERIA.IIBusiness.PR
 
                         if (dtRowq == null)
                         {
-                            DataRow dataRow = AddNew();
-                            dataRow["errrors_text"] = drc["errrors_text"];
-                            dataRow["form_name"] = drc["form_name"];
-                            dataRow["error_true"] = drc["error_true"];
-                            dataRow["errrors"] = drc["errrors"];
-                            dataRow.EndEdit();
+                            DataRow newRow = AddNew();
+                            newRow["errrors_text"] = drc["errrors_text"];
+                            newRow["form_name"] = drc["form_name"];
+                            newRow["error_true"] = drc["error_true"];
+                            newRow["errrors"] = drc["errrors"];
+                            newRow.EndEdit();
                         }
 
                     }
