@@ -25,7 +25,7 @@ namespace GARRERIA.POSBusiness.Sale
         /// </summary>
         public static string GetSEND_SMS_PASS(GARRERIAMain mGARRERIAMain)
         {
-            string value = string.Empty;
+            string smsPass = string.Empty;
             try
             {
                 // L?y gia tr? c?a SEND_SMS_PASS
@@ -35,14 +35,14 @@ namespace GARRERIA.POSBusiness.Sale
                 // Ki?m tra k?t qu?
                 if (result != null && result != DBNull.Value)
                 {
-                    value = result.ToString();
+                    smsPass = result.ToString();
                 }
             }
             catch (Exception ex)
             {
                 mGARRERIAMain.ExceptionManager.ProcessException(ex);
             }
-            return value;
+            return smsPass;
         }
         public static void SendZNS(GARRERIAMain garreriaMain, DataTable pos_sendSms_detail,string itemid, DateTime senddate, string templateid, string cost, ref string err)
         {
