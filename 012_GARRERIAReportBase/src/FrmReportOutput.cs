@@ -299,7 +299,7 @@ public class FrmReportOutput : ReportForm
 				FileStream fs = new FileStream(filename, System.IO.FileMode.Create,System.IO.FileAccess.Write);
 				StreamWriter tw = new StreamWriter(fs);
 				string field = string.Empty;
-				string value = string.Empty;
+				string fieldValue = string.Empty;
 				string  type = string.Empty;
 				var decimalValue = (decimal)0;
 				// The filter keeps only this report's fields and orders them by fld_Seq, so every
@@ -317,12 +317,12 @@ public class FrmReportOutput : ReportForm
 							// Each field named in the setup must exist as a column in the template
 							// table; a missing one throws and the whole export ends in the error
 							// message.
-							value = rowTmp[field].ToString().Trim();
+							fieldValue = rowTmp[field].ToString().Trim();
 							type = dv[i]["Fld_Data_Type"].ToString().ToUpper();
 							// Empty values are written as empty text whatever their type, so a
 							// blank numeric or date cell never becomes the zero text or a
 							// formatted date.
-							if(value.Length > 0)								
+							if(fieldValue.Length > 0)								
 							{							
 								if(type == "N") 
 								{
@@ -339,32 +339,32 @@ public class FrmReportOutput : ReportForm
 									}
 									if(decimalValue == 0)
 									{
-										value = decimalZero;
+										fieldValue = decimalZero;
 									}
 									else
 									{
 										// Non-zero numbers always carry two decimals, for example
 										// 1234.5 is written as 1234.50 and 7 as 7.00.
-										value = decimalValue.ToString("0.00");
+										fieldValue = decimalValue.ToString("0.00");
 									}								
 								}
 								else
 								{
 									if(type == "D")
 									{
-										value = Convert.ToDateTime(rowTmp[field]).ToString(timeFormat);
+										fieldValue = Convert.ToDateTime(rowTmp[field]).ToString(timeFormat);
 									}
 								}
 							}
 							if(strBuf.Length == 0)
 							{
-								strBuf = value;
+								strBuf = fieldValue;
 							}
 							else
 							{
 								// The separator goes only between values, so a row of three fields
 								// gives "a" + sep + "b" + sep + "c" with none at either end.
-								strBuf = strBuf + columnspace + value;								
+								strBuf = strBuf + columnspace + fieldValue;								
 							}						
 						}
 						tw.WriteLine(strBuf); 
