@@ -86,12 +86,12 @@ namespace GARRERIA.ReportBase
                 {
                     // The enumerator is walked by hand so it can be disposed in the finally block
                     // even when the scan stops after a delete.
-                    IEnumerator enumerator = this.report.DataSet.Tables[this.report.Template_Table_Tmp].Rows.GetEnumerator();
+                    IEnumerator rowEnumerator = this.report.DataSet.Tables[this.report.Template_Table_Tmp].Rows.GetEnumerator();
                     try
                     {
-                        while (enumerator.MoveNext())
+                        while (rowEnumerator.MoveNext())
                         {
-                            DataRow current = (DataRow) enumerator.Current;
+                            DataRow current = (DataRow) rowEnumerator.Current;
                             // Rows already marked deleted are skipped, so the rows of earlier
                             // passes are not tested again.
                             if (current.RowState != DataRowState.Deleted)
@@ -113,7 +113,7 @@ namespace GARRERIA.ReportBase
                     }
                     finally
                     {
-                        IDisposable disposable = enumerator as IDisposable;
+                        IDisposable disposable = rowEnumerator as IDisposable;
                         if (disposable != null)
                         {
                             disposable.Dispose();
@@ -267,7 +267,7 @@ namespace GARRERIA.ReportBase
             XRTableCell cell = (XRTableCell) sender;
             if (cell.DataBindings.Count > 0)
             {
-                decimal num;
+                decimal zeroTotal;
                 string dataMember = cell.DataBindings[0].DataMember;
                 Hashtable hashtable2 = null;
                 // The name prefixes are all different, so at most one of these checks can match.
@@ -293,17 +293,17 @@ namespace GARRERIA.ReportBase
                 }
                 if (hashtable2 != null)
                 {
-                    num = 0m;
+                    zeroTotal = 0m;
                     // Hashtable.Add throws on a duplicate key, so an existing entry is removed
                     // before the zero is added again.
                     if (hashtable2[dataMember] != null)
                     {
                         hashtable2.Remove(dataMember);
-                        hashtable2.Add(dataMember, num);
+                        hashtable2.Add(dataMember, zeroTotal);
                     }
                     else
                     {
-                        hashtable2.Add(dataMember, num);
+                        hashtable2.Add(dataMember, zeroTotal);
                     }
                 }
             }
