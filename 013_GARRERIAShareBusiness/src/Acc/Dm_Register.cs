@@ -70,7 +70,7 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "feab12", "A21b39c-1", "select * from acc_m_region order by A21d39c-3");
+            DataTable regionTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "feab12", "A21b39c-1", "select * from acc_m_region order by A21d39c-3");
         }
 
         /// <summary>
