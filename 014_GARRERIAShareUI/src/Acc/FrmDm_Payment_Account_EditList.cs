@@ -54,19 +54,19 @@ namespace GARRERIA.ShareUI.Acc
 			{
 				BaseEdit baseEdit = null;
 				baseEdit = gridview.ActiveEditor;
-				bool flag = false;
+				bool editorTagSet = false;
 				try
 				{
 					// A Tag that is null or not a bool throws here and leaves flag false, which
 					// skips the lookup handling below.
-					flag = (bool)baseEdit.Tag;
+					editorTagSet = (bool)baseEdit.Tag;
 				}
 				catch (Exception)
 				{
 				}
 				// Only plain text editors whose Tag is true, on a focused data row (handle 0 or
 				// above), are handled. Lookup editors are left to their own lookup.
-				if (!(gridview.ActiveEditor is LookUpEdit) && gridview.ActiveEditor is TextEdit && baseEdit != null && baseEdit.Tag != null && flag && gridview.FocusedColumn != null && gridview.FocusedRowHandle >= 0)
+				if (!(gridview.ActiveEditor is LookUpEdit) && gridview.ActiveEditor is TextEdit && baseEdit != null && baseEdit.Tag != null && editorTagSet && gridview.FocusedColumn != null && gridview.FocusedRowHandle >= 0)
 				{
 					GridColumn focusedColumn = gridview.FocusedColumn;
 					int focusedRowHandle = gridview.FocusedRowHandle;
