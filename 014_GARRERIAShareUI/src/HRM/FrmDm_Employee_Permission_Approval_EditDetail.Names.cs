@@ -11,8 +11,8 @@ namespace GARRERIA.ShareUI.HRM
 	{
 		public static int GetInt32(string key)
 		{
-			int value;
-			return int.TryParse(ConfigurationManager.AppSettings[key], out value) ? value : 0;
+			int configuredValue;
+			return int.TryParse(ConfigurationManager.AppSettings[key], out configuredValue) ? configuredValue : 0;
 		}
 	}
 
