@@ -66,8 +66,8 @@ namespace GARRERIA.Base.Controls
 		{
 			if (max <= min || e.NewValue == null || e.NewValue is DBNull)
 				return;
-			decimal value;
-			if (decimal.TryParse(Convert.ToString(e.NewValue), out value) && (value < min || value > max))
+			decimal newValue;
+			if (decimal.TryParse(Convert.ToString(e.NewValue), out newValue) && (newValue < min || newValue > max))
 				e.Cancel = true;
 		}
 	}
