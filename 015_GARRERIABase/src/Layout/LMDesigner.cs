@@ -245,12 +245,12 @@ namespace GARRERIA.Base.Layout
         /// </summary>
         private void OnContainerControlChanged(object sender, EventArgs e)
         {
-            IEnumerator enumerator = ((IDesignerHost) base.GetService(typeof(IDesignerHost))).Container.Components.GetEnumerator();
+            IEnumerator componentEnumerator = ((IDesignerHost) base.GetService(typeof(IDesignerHost))).Container.Components.GetEnumerator();
             try
             {
-                while (enumerator.MoveNext())
+                while (componentEnumerator.MoveNext())
                 {
-                    IComponent current = (IComponent) enumerator.Current;
+                    IComponent current = (IComponent) componentEnumerator.Current;
                     if ((current as Control) != null)
                     {
                         if ((current as Form) == null)
@@ -262,7 +262,7 @@ namespace GARRERIA.Base.Layout
             }
             finally
             {
-                IDisposable disposable = enumerator as IDisposable;
+                IDisposable disposable = componentEnumerator as IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
@@ -298,7 +298,7 @@ namespace GARRERIA.Base.Layout
                         {
                             serializationManager.SerializationComplete += new EventHandler(this.OnSerializationComplete);
                         }
-                        bool flag = loaderService.Reload();
+                        bool reloaded = loaderService.Reload();
                     }
                 }
             }
