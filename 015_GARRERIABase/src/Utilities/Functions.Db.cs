@@ -75,9 +75,9 @@ namespace GARRERIA.Base.Utilities
             Database db = ftsmain.DbMain;
             DbCommand cmd = db.GetSqlStringCommand("SELECT LAST_NUM FROM SYS_KEY WHERE TABLE_NAME = @TABLE_NAME");
             db.AddInParameter(cmd, "@TABLE_NAME", DbType.String, tablename);
-            object value = ExecuteScalar(db, cmd, tran);
-            decimal number = value == null || value == DBNull.Value ? 1 : Convert.ToDecimal(value);
-            if (value == null)
+            object lastNum = ExecuteScalar(db, cmd, tran);
+            decimal number = lastNum == null || lastNum == DBNull.Value ? 1 : Convert.ToDecimal(lastNum);
+            if (lastNum == null)
             {
                 cmd = db.GetSqlStringCommand("INSERT INTO SYS_KEY (TABLE_NAME, LAST_NUM) VALUES (@TABLE_NAME, @LAST_NUM)");
                 db.AddInParameter(cmd, "@TABLE_NAME", DbType.String, tablename);
