@@ -332,19 +332,19 @@ namespace GARRERIA.AccReport.Prints
             sys_reportfield.DataTable.PrimaryKey = new DataColumn[] { 
                 sys_reportfield.DataTable.Columns["field_id"] };
 
-            int num = 0;
+            int visibleQuantityFields = 0;
             int orderNum = 0;
 
             DataRow drCheck = sys_reportfield.DataTable.Rows.Find("QUANTITY_OUT");
             if (drCheck != null && (short)drCheck["visible"] == 1)
             {
                 orderNum = (int)drCheck["field_order"];
-                num++;
+                visibleQuantityFields++;
             }
             drCheck = sys_reportfield.DataTable.Rows.Find("SERI_QUANTITY_OUT");
             if (drCheck != null && (short)drCheck["visible"] == 1)
             {
-                num++;
+                visibleQuantityFields++;
                 if (orderNum > 0)
                 {
                     orderNum++;
@@ -356,7 +356,7 @@ namespace GARRERIA.AccReport.Prints
                 }
             }
             bool onlyone = false;
-            if (num == 1)
+            if (visibleQuantityFields == 1)
             {
                 onlyone = true;
             }
