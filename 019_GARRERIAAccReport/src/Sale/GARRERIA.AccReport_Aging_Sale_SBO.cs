@@ -88,7 +88,7 @@ namespace GARRERIA.AccReport.Sale
                 , "ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID,PR_DETAIL_CLASS_ID,SALE_PR_KEY, SALE_TRAN_ID,SALE_TRAN_DATE,SALE_TRAN_NO,SALE_CURRENCY_ID,SALE_ITEM_ID"
                 , "REMAIN_AMOUNT,REMAIN_AMOUNT_ORIG,REMAIN_AMOUNT_EXTRA");
 
-            DataTable dataTable = DataSet.Tables[Template_Table_Tmp];
+            DataTable templateTable = DataSet.Tables[Template_Table_Tmp];
             DataTable dtSBO;
             if ((bool)GARRERIAMain.SystemVars.GetSystemVar("CREDIT_LIMIT_BY_ITEM_CLASS1"))
             {
@@ -192,7 +192,7 @@ namespace GARRERIA.AccReport.Sale
             DataTable dtItem = GARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ITEM", "ITEM_ID,ITEM_CLASS1_ID", "1=1");
             // Every grouped row gets its item class, credit agreement, payment date and aging
             // buckets before any credit-limit regrouping.
-            foreach (DataRow dr in dataTable.Rows)
+            foreach (DataRow dr in templateTable.Rows)
             {
                 //Neu co nhieu chi nhanh tren 1 chi nhanh cha thi cung hien thi
                 dr["ORGANIZATION_ID"] = Dm_Organization.GetCompanyParentOrganization(dtOrganization, dr["ORGANIZATION_ID"].ToString());
@@ -973,10 +973,10 @@ namespace GARRERIA.AccReport.Sale
                 // Rows that share one customer-wide limit are sorted so that rows for the same
                 // organization and customer are adjacent. Only the first keeps CREDIT_LIMIT, and
                 // the rest are zeroed, so totals count the limit once.
-                DataView dataView = new DataView(DataSet.Tables[Template_Table_Tmp], "IS_DUPLICATE=1", "ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID", DataViewRowState.CurrentRows);
+                DataView duplicateView = new DataView(DataSet.Tables[Template_Table_Tmp], "IS_DUPLICATE=1", "ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID", DataViewRowState.CurrentRows);
                 string orgID = string.Empty;
                 string pr_detail = string.Empty;
-                foreach (DataRowView drView in dataView)
+                foreach (DataRowView drView in duplicateView)
                 {
                     // The comparison uses only organization and customer, although the sort also
                     // includes ACCOUNT_ID.
