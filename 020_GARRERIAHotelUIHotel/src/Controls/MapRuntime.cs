@@ -67,23 +67,23 @@ namespace GARRERIA.HotelUI.Controls
                     ((Label)room).TextAlign = ContentAlignment.MiddleCenter;
                     page.Controls.Add(room);
                 }
-                string value = row["PROPERTY_VALUE"].ToString();
+                string propertyValue = row["PROPERTY_VALUE"].ToString();
                 switch (row["PROPERTY_NAME"].ToString())
                 {
                     case "ROOM_NAME":
-                        room.Text = value;
+                        room.Text = propertyValue;
                         break;
                     case "X":
-                        room.Left = Convert.ToInt32(value);
+                        room.Left = Convert.ToInt32(propertyValue);
                         break;
                     case "Y":
-                        room.Top = Convert.ToInt32(value);
+                        room.Top = Convert.ToInt32(propertyValue);
                         break;
                     case "WIDTH":
-                        room.Width = Convert.ToInt32(value);
+                        room.Width = Convert.ToInt32(propertyValue);
                         break;
                     case "HEIGHT":
-                        room.Height = Convert.ToInt32(value);
+                        room.Height = Convert.ToInt32(propertyValue);
                         break;
                 }
             }
