@@ -78,8 +78,8 @@ namespace GARRERIA.POSReport.Pos
                     // year. For example, a start in month 11 and an end in month 2 of the next
                     // year gives (2 + 12·(Y+1)) − 11 − 12·Y = 3. The loop runs i = 0..3, which
                     // gives four months.
-                    int num = ((((this.ReportPeriod.DayEnd.Month + (this.ReportPeriod.DayEnd.Year * 12)) - this.ReportPeriod.DayStart.Month) - (this.ReportPeriod.DayStart.Year * 12)));
-                    for (int i = 0; i <= Math.Min(num, 11); i++)
+                    int monthSpan = ((((this.ReportPeriod.DayEnd.Month + (this.ReportPeriod.DayEnd.Year * 12)) - this.ReportPeriod.DayStart.Month) - (this.ReportPeriod.DayStart.Year * 12)));
+                    for (int i = 0; i <= Math.Min(monthSpan, 11); i++)
                     {
                         DataRow newrow3 = crosstabledata.NewRow();
                         // Only the month number is stored, not the year. MONTH_NAME is where the
