@@ -207,8 +207,8 @@ namespace GARRERIA.AccBusiness.Asset
                        GARRERIAMain.DbMain.AddInParameter(cmd, "tran_id", DbType.String, row["tran_id"]);
                        GARRERIAMain.DbMain.AddInParameter(cmd, "asset_no", DbType.String, row["asset_no"]);
                        GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Guid, row["pr_key"]);
-                       object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                       if (obj != null && obj != System.DBNull.Value)
+                       object duplicatePrKey = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                       if (duplicatePrKey != null && duplicatePrKey != System.DBNull.Value)
                        {
                            throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", this.asset.TableName, "TRAN_NO", 0, ":" + row["asset_no"].ToString().Trim());
                        }
@@ -237,8 +237,8 @@ namespace GARRERIA.AccBusiness.Asset
                        GARRERIAMain.DbMain.AddInParameter(cmd, "tran_id", DbType.String, row["tran_id"]);
                        GARRERIAMain.DbMain.AddInParameter(cmd, "asset_no", DbType.String, tranno);
                        GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Guid, row["pr_key"]);
-                       object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                       if (obj != null && obj != System.DBNull.Value)
+                       object duplicatePrKey = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                       if (duplicatePrKey != null && duplicatePrKey != System.DBNull.Value)
                        {
                            throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", this.asset.TableName, "TRAN_NO", 0, ":" + tranno);
                        }
