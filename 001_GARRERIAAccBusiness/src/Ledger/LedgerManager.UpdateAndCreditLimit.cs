@@ -49,15 +49,15 @@ namespace GARRERIA.AccBusiness.Ledger
                 this.mDataLog.Clear();
                 foreach (DataRow row in data.Rows)
                 {
-                    object obj = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
+                    object ledgerLogObject = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
                     bool isWrite = false;
                     // When deletes of LEDGER are not set to be communicated, no log row is built
                     // even though the ledger rows are still deleted.
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                     {
                         isWrite = true;
-                        ((GARRERIA.Global.Interface.IHead)obj).DataState = DataState.DELETED;
-                        ((GARRERIA.Global.Interface.IHead)obj).IdValue = row["PR_KEY_LEDGER"];
+                        ((GARRERIA.Global.Interface.IHead)ledgerLogObject).DataState = DataState.DELETED;
+                        ((GARRERIA.Global.Interface.IHead)ledgerLogObject).IdValue = row["PR_KEY_LEDGER"];
                     }
 
                     if (isWrite)
@@ -65,7 +65,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         DataRow r = this.mDataLog.NewRow();
                         r["TABLE_NAME"] = "LEDGER";
                         r["LOG_TIME"] = DateTime.Now;
-                        r["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        r["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(ledgerLogObject));
                         r["IS_UPLOAD"] = 0;
                         r["USER_ID"] = this.mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -152,124 +152,124 @@ namespace GARRERIA.AccBusiness.Ledger
 
             // Thêm bảng giao dịch vào DataSet - ENGAS 2021
             ls.Tables.Add(this.mBlankLedger.Clone());            
-            DataTable dataTable = ls.Tables["ledger"];
+            DataTable ledgerTable = ls.Tables["ledger"];
 
             // Chèn từng dòng giao dịch vào Ledger - ENGAS 2021
-            foreach (LedgerObject obj in this.ledgerObjectList)
+            foreach (LedgerObject ledgerEntry in this.ledgerObjectList)
             {
                 // Kiểm tra dòng giao dịch có bị lặp lại hay không, tham chiếu IsTrung() - ENGAS 2021
-                if (IsTrung(obj) == false)
+                if (IsTrung(ledgerEntry) == false)
                 {
                     // Lines where all three amounts are zero are skipped unless they are
                     // product-cost lines.
-                    if (obj.Is_Product_Cost==1 || obj.Amount != 0 || obj.Amount_Orig != 0 || obj.Amount_Extra != 0)
+                    if (ledgerEntry.Is_Product_Cost==1 || ledgerEntry.Amount != 0 || ledgerEntry.Amount_Orig != 0 || ledgerEntry.Amount_Extra != 0)
                     {
-                        DataRow Row = dataTable.NewRow();                        
+                        DataRow Row = ledgerTable.NewRow();                        
                         // Each ledger row gets a new GUID key, which the sync log below also
                         // records as its IdValue.
                         Row["PR_KEY_LEDGER"] = Guid.NewGuid();
-                        Row["pr_key"] = obj.Pr_Key;                        
-                        Row["Pr_Key_Detail"] = obj.Pr_Key_Detail;
-                        Row["Pos_Shift_Pr_Key"] = obj.Pos_Shift_Pr_Key;
-                        Row["Organization_ID"] = obj.Organization_ID;
-                        Row["Tran_ID"] = obj.Tran_ID;
-                        Row["Tran_Date"] = obj.Tran_Date;
-                        Row["Receive_Date"] = obj.Receive_Date;
-                        Row["Tran_No"] = obj.Tran_No;
-                        Row["Tran_ID"] = obj.Tran_ID;
-                        Row["Register_Date"] = obj.Register_Date;
-                        Row["Register_No"] = obj.Register_No;
-                        Row["Reference_No"] = obj.Reference_No;
-                        Row["Reference_Amount"] = obj.Reference_Amount;
-                        Row["Contract_No"] = obj.Contract_No;
-                        Row["Contract_Date"] = obj.Contract_Date;
-                        Row["Vat_Tran_No"] = obj.Vat_Tran_No;
+                        Row["pr_key"] = ledgerEntry.Pr_Key;                        
+                        Row["Pr_Key_Detail"] = ledgerEntry.Pr_Key_Detail;
+                        Row["Pos_Shift_Pr_Key"] = ledgerEntry.Pos_Shift_Pr_Key;
+                        Row["Organization_ID"] = ledgerEntry.Organization_ID;
+                        Row["Tran_ID"] = ledgerEntry.Tran_ID;
+                        Row["Tran_Date"] = ledgerEntry.Tran_Date;
+                        Row["Receive_Date"] = ledgerEntry.Receive_Date;
+                        Row["Tran_No"] = ledgerEntry.Tran_No;
+                        Row["Tran_ID"] = ledgerEntry.Tran_ID;
+                        Row["Register_Date"] = ledgerEntry.Register_Date;
+                        Row["Register_No"] = ledgerEntry.Register_No;
+                        Row["Reference_No"] = ledgerEntry.Reference_No;
+                        Row["Reference_Amount"] = ledgerEntry.Reference_Amount;
+                        Row["Contract_No"] = ledgerEntry.Contract_No;
+                        Row["Contract_Date"] = ledgerEntry.Contract_Date;
+                        Row["Vat_Tran_No"] = ledgerEntry.Vat_Tran_No;
                         // A null VAT date is stored as DBNull, since a DataRow needs DBNull rather
                         // than null for a missing value.
-                        if (obj.Vat_Tran_Date == null)
+                        if (ledgerEntry.Vat_Tran_Date == null)
                             Row["Vat_Tran_Date"] = DBNull.Value;
                         else
-                            Row["Vat_Tran_Date"] = obj.Vat_Tran_Date;
-                        Row["Vat_Tran_Serie"] = obj.Vat_Tran_Serie;
-                        Row["Payment_Method_Id"] = obj.Payment_Method_Id;
-                        Row["Payment_Term_Id"] = obj.Payment_Term_Id;
-                        Row["Payment_Date"] = obj.Payment_Date;
-                        Row["Contact_Person"] = obj.Contact_Person;
-                        Row["Address"] = obj.Address;
-                        Row["Comments"] = obj.Comments;
-                        Row["Description"] = obj.Description;
-                        Row["Description_Uls"] = obj.Description_Uls;
-                        Row["Pr_Detail_ID"] = obj.Pr_Detail_ID;
-                        Row["Quantity"] = obj.Quantity;
-                        Row["Expense_ID"] = obj.Expense_ID;
-                        Row["Bank_ID"] = obj.Bank_ID;
-                        Row["Job_ID"] = obj.Job_ID;
-                        Row["Capital_Source_ID"] = obj.Capital_Source_ID;
-                        Row["Chapter_ID"] = obj.Chapter_ID;
-                        Row["Item_ID"] = obj.Item_ID;
-                        Row["Item_Op_ID"] = obj.Item_Op_ID;
-                        Row["Debit_Credit"] = obj.Debit_Credit;
-                        Row["Account_ID"] = obj.Account_ID;
-                        Row["Account_ID_Contra"] = obj.Account_ID_Contra;
+                            Row["Vat_Tran_Date"] = ledgerEntry.Vat_Tran_Date;
+                        Row["Vat_Tran_Serie"] = ledgerEntry.Vat_Tran_Serie;
+                        Row["Payment_Method_Id"] = ledgerEntry.Payment_Method_Id;
+                        Row["Payment_Term_Id"] = ledgerEntry.Payment_Term_Id;
+                        Row["Payment_Date"] = ledgerEntry.Payment_Date;
+                        Row["Contact_Person"] = ledgerEntry.Contact_Person;
+                        Row["Address"] = ledgerEntry.Address;
+                        Row["Comments"] = ledgerEntry.Comments;
+                        Row["Description"] = ledgerEntry.Description;
+                        Row["Description_Uls"] = ledgerEntry.Description_Uls;
+                        Row["Pr_Detail_ID"] = ledgerEntry.Pr_Detail_ID;
+                        Row["Quantity"] = ledgerEntry.Quantity;
+                        Row["Expense_ID"] = ledgerEntry.Expense_ID;
+                        Row["Bank_ID"] = ledgerEntry.Bank_ID;
+                        Row["Job_ID"] = ledgerEntry.Job_ID;
+                        Row["Capital_Source_ID"] = ledgerEntry.Capital_Source_ID;
+                        Row["Chapter_ID"] = ledgerEntry.Chapter_ID;
+                        Row["Item_ID"] = ledgerEntry.Item_ID;
+                        Row["Item_Op_ID"] = ledgerEntry.Item_Op_ID;
+                        Row["Debit_Credit"] = ledgerEntry.Debit_Credit;
+                        Row["Account_ID"] = ledgerEntry.Account_ID;
+                        Row["Account_ID_Contra"] = ledgerEntry.Account_ID_Contra;
 
                         // Kiểm tra đơn vị tiền tệ trên trên tài khoản cuối - ENGAS 2021
-                        string currenycyId = Dm_Account.GetCurrencyID(this.mGARRERIAMain, this.mDmAccount, obj.Account_ID);
+                        string currenycyId = Dm_Account.GetCurrencyID(this.mGARRERIAMain, this.mDmAccount, ledgerEntry.Account_ID);
 
                         // Hạch toán đồng bản vị (tiền gốc = tiền tệ phát sinh) - ENGAS 2021
-                        if (currenycyId == string.Empty || currenycyId == obj.Currency_ID)
+                        if (currenycyId == string.Empty || currenycyId == ledgerEntry.Currency_ID)
                         {
-                            Row["Unit_Price"] = obj.Unit_Price;
-                            Row["Unit_Price_Orig"] = obj.Unit_Price_Orig;
-                            Row["Amount"] = obj.Amount;
-                            Row["Amount_Orig"] = obj.Amount_Orig;
+                            Row["Unit_Price"] = ledgerEntry.Unit_Price;
+                            Row["Unit_Price_Orig"] = ledgerEntry.Unit_Price_Orig;
+                            Row["Amount"] = ledgerEntry.Amount;
+                            Row["Amount_Orig"] = ledgerEntry.Amount_Orig;
                             // Hạch toán ngoại tệ 2 (tiền 2 = tiền tệ phát sinh)
                             if (mGARRERIAMain.MainCurrency != mGARRERIAMain.SecondCurrency)
-                                Row["Amount_Extra"] = obj.Amount_Extra;
+                                Row["Amount_Extra"] = ledgerEntry.Amount_Extra;
                             else
-                                Row["Amount_Extra"] = obj.Amount;
-                            Row["Currency_ID"] = obj.Currency_ID;
-                            Row["Exchange_Rate"] = obj.Exchange_Rate;
-                            Row["Exchange_Rate_Extra"] = obj.Exchange_Rate_Extra;
-                            Row["Exchange_Rate_Cost"] = obj.Exchange_Rate_Cost;
-                            Row["Amount_Cost"] = obj.Amount_Cost;
+                                Row["Amount_Extra"] = ledgerEntry.Amount;
+                            Row["Currency_ID"] = ledgerEntry.Currency_ID;
+                            Row["Exchange_Rate"] = ledgerEntry.Exchange_Rate;
+                            Row["Exchange_Rate_Extra"] = ledgerEntry.Exchange_Rate_Extra;
+                            Row["Exchange_Rate_Cost"] = ledgerEntry.Exchange_Rate_Cost;
+                            Row["Amount_Cost"] = ledgerEntry.Amount_Cost;
                         }
 
                         // Hạch toán khác bản vị (tiền gốc != tiền tệ phát sinh) - ENGAS 2021
                         else
                         {
-                            Row["Unit_Price"] = obj.Unit_Price;
+                            Row["Unit_Price"] = ledgerEntry.Unit_Price;
                             // When the account's currency differs from the line's currency, the
                             // original-currency columns are overwritten with main-currency values,
                             // the currency is set to MainCurrency, and the rate is set to 1.
-                            Row["Unit_Price_Orig"] = obj.Unit_Price;
-                            Row["Amount"] = obj.Amount;
-                            Row["Amount_Orig"] = obj.Amount;
+                            Row["Unit_Price_Orig"] = ledgerEntry.Unit_Price;
+                            Row["Amount"] = ledgerEntry.Amount;
+                            Row["Amount_Orig"] = ledgerEntry.Amount;
                             // Hạch toán ngoại tệ 2 (tiền 2 = tiền tệ phát sinh)
                             if (mGARRERIAMain.MainCurrency != mGARRERIAMain.SecondCurrency)
-                                Row["Amount_Extra"] = obj.Amount_Extra;
+                                Row["Amount_Extra"] = ledgerEntry.Amount_Extra;
                             else
-                                Row["Amount_Extra"] = obj.Amount;
+                                Row["Amount_Extra"] = ledgerEntry.Amount;
                             
                             Row["Currency_ID"] = mGARRERIAMain.MainCurrency;
                             Row["Exchange_Rate"] = 1;
-                            Row["Exchange_Rate_Extra"] = obj.Exchange_Rate_Extra;
-                            Row["Exchange_Rate_Cost"] = obj.Exchange_Rate_Cost;
-                            Row["Amount_Cost"] = obj.Amount_Cost;
+                            Row["Exchange_Rate_Extra"] = ledgerEntry.Exchange_Rate_Extra;
+                            Row["Exchange_Rate_Cost"] = ledgerEntry.Exchange_Rate_Cost;
+                            Row["Amount_Cost"] = ledgerEntry.Amount_Cost;
                         }
-                        Row["Is_Booked"] = obj.Is_Booked;
-                        Row["Is_Product_Cost"] = obj.Is_Product_Cost;
-                        Row["RECEIVE_DATE"] = obj.Receive_Date;                        
+                        Row["Is_Booked"] = ledgerEntry.Is_Booked;
+                        Row["Is_Product_Cost"] = ledgerEntry.Is_Product_Cost;
+                        Row["RECEIVE_DATE"] = ledgerEntry.Receive_Date;                        
                         // On accounts beginning with 641, lines for these two Item_Op_ID values
                         // get PR_DETAIL_ID from the organization mapping, replacing the value set
                         // above.
-                        if (obj.Account_ID.Length >= 3 && obj.Account_ID.Substring(0, 3) == "641")
+                        if (ledgerEntry.Account_ID.Length >= 3 && ledgerEntry.Account_ID.Substring(0, 3) == "641")
                         {
-                            if (obj.Item_Op_ID == "13000013" || obj.Item_Op_ID == "13000022")//kho2,3
+                            if (ledgerEntry.Item_Op_ID == "13000013" || ledgerEntry.Item_Op_ID == "13000022")//kho2,3
                             {
                                 Row["PR_DETAIL_ID"] = Dm_Organization_Mapping.GetPrDetailID(this.mGARRERIAMain);
                             }                            
                         }
-                        dataTable.Rows.Add(Row);
+                        ledgerTable.Rows.Add(Row);
                     }
                 }
             }
@@ -280,18 +280,18 @@ namespace GARRERIA.AccBusiness.Ledger
                 // The log rows are built from the rows about to be inserted, so they carry the
                 // same GUID keys. They are written before the ledger insert itself.
                 this.mDataLog.Clear();
-                foreach (DataRow row in dataTable.Rows)
+                foreach (DataRow row in ledgerTable.Rows)
                 {
                     ClassInfo cls = (ClassInfo)Registrator.Hash["LEDGER"];
-                    object obj = Activator.CreateInstance(cls.Type);
+                    object ledgerLogObject = Activator.CreateInstance(cls.Type);
 
                     bool isWrite = false;
                     if (this.mGARRERIAMain.CommunicateManager.IsVisibleField("LEDGER"))
                     {
                         isWrite = true;
-                        ((GARRERIA.Global.Interface.IHead)obj).DataState = DataState.NEW;
-                        ((GARRERIA.Global.Interface.IHead)obj).IdValue = row[cls.IdField];
-                        GARRERIA.Global.Utilities.Functions.CopyObjectFromDataRow(row, obj);
+                        ((GARRERIA.Global.Interface.IHead)ledgerLogObject).DataState = DataState.NEW;
+                        ((GARRERIA.Global.Interface.IHead)ledgerLogObject).IdValue = row[cls.IdField];
+                        GARRERIA.Global.Utilities.Functions.CopyObjectFromDataRow(row, ledgerLogObject);
                     }
 
                     if (isWrite)
@@ -299,7 +299,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         DataRow r = this.mDataLog.NewRow();
                         r["TABLE_NAME"] = "LEDGER";
                         r["LOG_TIME"] = DateTime.Now;
-                        r["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        r["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(ledgerLogObject));
                         r["IS_UPLOAD"] = 0;
                         r["USER_ID"] = this.mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -337,7 +337,7 @@ namespace GARRERIA.AccBusiness.Ledger
             }
 
             // Gửi DataSet đi Update vào CSDL - ENGAS 2021
-            this.mGARRERIAMain.DbMain.UpdateDataSet(ls, "ledger", this.mGARRERIAMain.DbMain.CreateInsertCommand("ledger", dataTable, ""), null, null, UpdateBehavior.Standard);
+            this.mGARRERIAMain.DbMain.UpdateDataSet(ls, "ledger", this.mGARRERIAMain.DbMain.CreateInsertCommand("ledger", ledgerTable, ""), null, null, UpdateBehavior.Standard);
             // ls is cleared after the insert so the cloned table is not kept between calls.
             Functions.ClearDataSet(ls);
 
