@@ -572,8 +572,8 @@ namespace GARRERIA.AccBusiness.Purchase
                                           " AND REPLACE_PR_KEY != '" + Guid.Empty.ToString() + "' ";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@REPLACE_PR_KEY", DbType.String, purchase.GetValue("REFERENCE_PR_KEY").ToString());
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object replacingSaleMatch = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (replacingSaleMatch != null && replacingSaleMatch != DBNull.Value)
                 return true;
             return false;
         }
