@@ -1201,10 +1201,10 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             // No PDF_FILE row, or a NULL verification_code, leaves verificationCode empty.
             DbCommand cmdCode = GARRERIAMain.DbMain.GetSqlStringCommand("SELECT verification_code FROM PDF_FILE WHERE PR_KEY = " + GARRERIAMain.BuildParameterName("PR_KEY"));
             GARRERIAMain.DbMain.AddInParameter(cmdCode, "PR_KEY", DbType.String, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString());
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmdCode);
-            if (obj != null && obj != DBNull.Value)
+            object verificationCodeValue = GARRERIAMain.DbMain.ExecuteScalar(cmdCode);
+            if (verificationCodeValue != null && verificationCodeValue != DBNull.Value)
             {
-                verificationCode = obj.ToString();
+                verificationCode = verificationCodeValue.ToString();
             }
 
             string THOUSAND_SYMBOL = string.Empty;
@@ -1344,10 +1344,10 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             }
             DbCommand cmdCode = GARRERIAMain.DbMain.GetSqlStringCommand("SELECT verification_code FROM PDF_FILE WHERE PR_KEY = " + GARRERIAMain.BuildParameterName("PR_KEY"));
             GARRERIAMain.DbMain.AddInParameter(cmdCode, "PR_KEY", DbType.String, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString());
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmdCode);
-            if (obj != null && obj != DBNull.Value)
+            object verificationCodeValue = GARRERIAMain.DbMain.ExecuteScalar(cmdCode);
+            if (verificationCodeValue != null && verificationCodeValue != DBNull.Value)
             {
-                verificationCode = obj.ToString();
+                verificationCode = verificationCodeValue.ToString();
             }
 
             string THOUSAND_SYMBOL = string.Empty;
@@ -1477,10 +1477,10 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             }
             DbCommand cmdCode = GARRERIAMain.DbMain.GetSqlStringCommand("SELECT verification_code FROM PDF_FILE WHERE PR_KEY = " + GARRERIAMain.BuildParameterName("PR_KEY"));
             GARRERIAMain.DbMain.AddInParameter(cmdCode, "PR_KEY", DbType.String, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString());
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmdCode);
-            if (obj != null && obj != DBNull.Value)
+            object verificationCodeValue = GARRERIAMain.DbMain.ExecuteScalar(cmdCode);
+            if (verificationCodeValue != null && verificationCodeValue != DBNull.Value)
             {
-                verificationCode = obj.ToString();
+                verificationCode = verificationCodeValue.ToString();
             }
 
             string THOUSAND_SYMBOL = string.Empty;
@@ -1584,10 +1584,10 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             {
                 DbCommand cmdCode = GARRERIAMain.DbMain.GetSqlStringCommand("SELECT verification_code FROM PDF_FILE WHERE PR_KEY = " + GARRERIAMain.BuildParameterName("PR_KEY"));
                 GARRERIAMain.DbMain.AddInParameter(cmdCode, "PR_KEY", DbType.String, voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString());
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(cmdCode);
-                if (obj != null && obj != DBNull.Value)
+                object verificationCodeValue = GARRERIAMain.DbMain.ExecuteScalar(cmdCode);
+                if (verificationCodeValue != null && verificationCodeValue != DBNull.Value)
                 {
-                    verificationCode = obj.ToString();
+                    verificationCode = verificationCodeValue.ToString();
                 }
 
                 string error = string.Empty;
@@ -2341,10 +2341,10 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             string sqlString = "SELECT REPORT_FILE_DATA FROM SYS_TRAN_OUTPUT_NO_TRAN WHERE PR_KEY=" + GARRERIAMain.BuildParameterName("PR_KEY");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             GARRERIAMain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Currency, pr_key);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object reportFileData = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (reportFileData != null && reportFileData != DBNull.Value)
             {
-                byte[] rData = (byte[])obj;
+                byte[] rData = (byte[])reportFileData;
                 string filename = Functions.GetTempFilePathWithExtension(".repx");
                 FileStream stream = new FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                 stream.Write(rData, 0, rData.Length);
@@ -2365,10 +2365,10 @@ GARRERIAMain.GetDateTimeServer().Date.ToString("yyyy-MM-dd") + ".pdf";
             string sqlString = "SELECT REPORT_FILE_DATA FROM SYS_TRAN_OUTPUT_NO_TRAN WHERE PR_KEY=" + GARRERIAMain.BuildParameterName("PR_KEY");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             GARRERIAMain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Currency, pr_key);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object reportFileData = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (reportFileData != null && reportFileData != DBNull.Value)
             {
-                byte[] rData = (byte[])obj;
+                byte[] rData = (byte[])reportFileData;
                 FileStream stream = new FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                 stream.Write(rData, 0, rData.Length);
                 stream.Close();
