@@ -48,8 +48,8 @@ namespace GARRERIA.AccUI.Ledger
             InitializeComponent();
             LoadLayout();
             QD = GARRERIAMain.SystemVars.GetSystemVar("ACCOUNTING_DECREE").ToString();
-            ArrayList list = ReportPeriod.LoadReportPeriod(GARRERIAMain, false);
-            cboKybaocao.Set(list);
+            ArrayList reportPeriods = ReportPeriod.LoadReportPeriod(GARRERIAMain, false);
+            cboKybaocao.Set(reportPeriods);
             // Assumes LoadReportPeriod returns at least one period. An empty list makes index 0
             // throw here.
             cboKybaocao.ComboBox.SelectedIndex = 0;
