@@ -531,10 +531,10 @@ namespace GARRERIA.AccUI.Prints
                             DbCommand invoiceFileCommand = GARRERIAMain.DbMain.GetSqlStringCommand(@"SELECT TOP 1 REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = @PRINTS_ID AND PRINTS_SERIE = @PRINTS_SERIE AND IS_DEFAULT = 1");
                             AddParameter(invoiceFileCommand, "@PRINTS_ID", prints_id);
                             AddParameter(invoiceFileCommand, "@PRINTS_SERIE", draccListing["PRINTS_SERIE"].ToString());
-                            object obj = GARRERIAMain.DbMain.ExecuteScalar(invoiceFileCommand);
-                            if (obj != null && obj != DBNull.Value)
+                            object defaultReportName = GARRERIAMain.DbMain.ExecuteScalar(invoiceFileCommand);
+                            if (defaultReportName != null && defaultReportName != DBNull.Value)
                             {
-                                report_name = obj.ToString();
+                                report_name = defaultReportName.ToString();
                             }
                             else
                             {
@@ -921,17 +921,17 @@ namespace GARRERIA.AccUI.Prints
             try
             {
                 string fieldname = this.grid.CurrentColumnName.ToUpper();
-                string value = this.grid.CurrentCellValue.ToString();
+                string cellValue = this.grid.CurrentCellValue.ToString();
 
                 switch (fieldname)
                 {
                     case "ORGANIZATION_ID":
                         grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_ORGANIZATION"], "DM_ORGANIZATION"
-                            , value));
+                            , cellValue));
                         break;
                     case "WAREHOUSE_ID":
                         grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE"
-                            , value));
+                            , cellValue));
                         break;
                     default:
                         grid.SetTextFooter(footerTextGrid);
@@ -1323,10 +1323,10 @@ namespace GARRERIA.AccUI.Prints
 
             DbCommand codeCommand = GARRERIAMain.DbMain.GetSqlStringCommand(@"SELECT verification_code FROM PDF_FILE WHERE PR_KEY = @PR_KEY");
             AddParameter(codeCommand, "@PR_KEY", voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString());
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(codeCommand);
-            if (obj != null && obj != DBNull.Value)
+            object verificationCodeValue = GARRERIAMain.DbMain.ExecuteScalar(codeCommand);
+            if (verificationCodeValue != null && verificationCodeValue != DBNull.Value)
             {
-                verification_code = obj.ToString();
+                verification_code = verificationCodeValue.ToString();
             }
             
             string thousand_symbol = string.Empty;
@@ -1431,10 +1431,10 @@ namespace GARRERIA.AccUI.Prints
 
             DbCommand codeCommand = GARRERIAMain.DbMain.GetSqlStringCommand(@"SELECT verification_code FROM PDF_FILE WHERE PR_KEY = @PR_KEY");
             AddParameter(codeCommand, "@PR_KEY", voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString());
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(codeCommand);
-            if (obj != null && obj != DBNull.Value)
+            object verificationCodeValue = GARRERIAMain.DbMain.ExecuteScalar(codeCommand);
+            if (verificationCodeValue != null && verificationCodeValue != DBNull.Value)
             {
-                verification_code = obj.ToString();
+                verification_code = verificationCodeValue.ToString();
             }
             
             string thousand_symbol = string.Empty;
@@ -1531,10 +1531,10 @@ namespace GARRERIA.AccUI.Prints
 
             DbCommand codeCommand = GARRERIAMain.DbMain.GetSqlStringCommand(@"SELECT verification_code FROM PDF_FILE WHERE PR_KEY = @PR_KEY");
             AddParameter(codeCommand, "@PR_KEY", voucherManaer.ObjectList[0].GetValue("PR_KEY").ToString());
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(codeCommand);
-            if (obj != null && obj != DBNull.Value)
+            object verificationCodeValue = GARRERIAMain.DbMain.ExecuteScalar(codeCommand);
+            if (verificationCodeValue != null && verificationCodeValue != DBNull.Value)
             {
-                verification_code = obj.ToString();
+                verification_code = verificationCodeValue.ToString();
             }
             
             string thousand_symbol = string.Empty;
@@ -1847,10 +1847,10 @@ namespace GARRERIA.AccUI.Prints
                         DbCommand invoiceFileCommand = GARRERIAMain.DbMain.GetSqlStringCommand(@"SELECT TOP 1 REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = @PRINTS_ID AND PRINTS_SERIE = @PRINTS_SERIE AND IS_DEFAULT = 1");
                         AddParameter(invoiceFileCommand, "@PRINTS_ID", printsId);
                         AddParameter(invoiceFileCommand, "@PRINTS_SERIE", row["PRINTS_SERIE"].ToString());
-                        object obj = GARRERIAMain.DbMain.ExecuteScalar(invoiceFileCommand);
-                        if (obj != null && obj != DBNull.Value)
+                        object defaultReportName = GARRERIAMain.DbMain.ExecuteScalar(invoiceFileCommand);
+                        if (defaultReportName != null && defaultReportName != DBNull.Value)
                         {
-                            report_name = obj.ToString();
+                            report_name = defaultReportName.ToString();
                         }
                         else
                         {
@@ -2308,10 +2308,10 @@ namespace GARRERIA.AccUI.Prints
                     DbCommand invoiceFileCommand = GARRERIAMain.DbMain.GetSqlStringCommand(@"SELECT TOP 1 REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = @PRINTS_ID AND PRINTS_SERIE = @PRINTS_SERIE AND IS_DEFAULT = 1");
                     AddParameter(invoiceFileCommand, "@PRINTS_ID", printsId);
                     AddParameter(invoiceFileCommand, "@PRINTS_SERIE", row["PRINTS_SERIE"].ToString());
-                    object obj = GARRERIAMain.DbMain.ExecuteScalar(invoiceFileCommand);
-                    if (obj != null && obj != DBNull.Value)
+                    object defaultReportName = GARRERIAMain.DbMain.ExecuteScalar(invoiceFileCommand);
+                    if (defaultReportName != null && defaultReportName != DBNull.Value)
                     {
-                        report_name = obj.ToString();
+                        report_name = defaultReportName.ToString();
                     }
                     else
                     {
