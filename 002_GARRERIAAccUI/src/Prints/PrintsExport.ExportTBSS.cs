@@ -620,10 +620,10 @@ namespace GARRERIA.AccUI.Prints
             DbCommand command = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(command, "@PR_KEY", DbType.String, pr_key);
             // An empty string is returned both when there is no row and when MA_GDICH is NULL.
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(command);
-            if (obj != null && obj != DBNull.Value)
+            object maGdich = GARRERIAMain.DbMain.ExecuteScalar(command);
+            if (maGdich != null && maGdich != DBNull.Value)
             {
-                return obj.ToString();
+                return maGdich.ToString();
             }
             return string.Empty;
         }
@@ -634,10 +634,10 @@ namespace GARRERIA.AccUI.Prints
             string sql = "SELECT PR_KEY FROM PRINTS_NOTIFICATION  WHERE MA_GDICH = @MA_GDICH";
             DbCommand command = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(command, "@MA_GDICH", DbType.String, mtdiep);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(command);
-            if (obj != null && obj != DBNull.Value)
+            object notificationPrKey = GARRERIAMain.DbMain.ExecuteScalar(command);
+            if (notificationPrKey != null && notificationPrKey != DBNull.Value)
             {
-                return obj.ToString();
+                return notificationPrKey.ToString();
             }
             return string.Empty;
         }
