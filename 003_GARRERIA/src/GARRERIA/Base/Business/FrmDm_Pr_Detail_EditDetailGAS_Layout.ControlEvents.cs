@@ -166,13 +166,13 @@ namespace GARRERIA.Base.Business
                 // against the current ID.
                 UpdateRecord();
                 FrmDm_Pr_Detail_Phone_EditList frmDm_Pr_Detail_Phone_EditList = new FrmDm_Pr_Detail_Phone_EditList(GARRERIAMain, txtPr_Detail_Id.Textbox.EditValue.ToString());
-                string text = frmDm_Pr_Detail_Phone_EditList.Text;
+                string originalCaption = frmDm_Pr_Detail_Phone_EditList.Text;
                 frmDm_Pr_Detail_Phone_EditList.Text = frmDm_Pr_Detail_Phone_EditList.Text + " - " + txtPr_Detail_Id.Textbox.EditValue.ToString() + " : " + txtPr_Detail_Name.Textbox.EditValue.ToString();
                 frmDm_Pr_Detail_Phone_EditList.MdiParent = null;
                 frmDm_Pr_Detail_Phone_EditList.ShowDialog();
                 // The caption is restored after the dialog closes, in case the form instance is
                 // shown again.
-                frmDm_Pr_Detail_Phone_EditList.Text = text;
+                frmDm_Pr_Detail_Phone_EditList.Text = originalCaption;
                 // A new record has no IdValue yet, so it is reloaded by the ID typed in the form.
                 if (FlagNew)
                 {
