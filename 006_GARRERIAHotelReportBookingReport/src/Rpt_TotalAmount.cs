@@ -23,7 +23,7 @@ namespace GARRERIA.HotelReport.BookingReport
             string sSql = string.Empty;
             DbCommand cmd = null;
 
-            object obj;
+            object guestName;
 
             if (FilterStringTables.Contains("DM_HT_BOOKING") && FilterStringTables["DM_HT_BOOKING"].ToString() != string.Empty)
             {
@@ -152,9 +152,9 @@ namespace GARRERIA.HotelReport.BookingReport
                         sSql = "SELECT HT_BOOKING.FIRST_NAME + ',' + HT_BOOKING.LAST_NAME AS NAME FROM HT_BOOKING WHERE PR_KEY = " + GARRERIAMain.BuildParameterName("PR_KEY");
                         cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                         GARRERIAMain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Guid, dr["PR_KEY"]);
-                        obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                        if (obj != null && obj != DBNull.Value)
-                            dr["NAME"] = obj;
+                        guestName = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                        if (guestName != null && guestName != DBNull.Value)
+                            dr["NAME"] = guestName;
 
                         if (FilterStringTables.Contains("DM_HT_FOLIO") && FilterStringTables["DM_HT_FOLIO"].ToString() != string.Empty)
                         {
@@ -221,9 +221,9 @@ namespace GARRERIA.HotelReport.BookingReport
                         sSql = "SELECT HT_FOLIO.FIRST_NAME + ',' + HT_FOLIO.LAST_NAME AS NAME FROM HT_FOLIO WHERE PR_KEY = " + GARRERIAMain.BuildParameterName("PR_KEY");
                         cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
                         GARRERIAMain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Guid, dr["PR_KEY"]);
-                        obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                        if (obj != null && obj != DBNull.Value)
-                            dr["NAME"] = obj;
+                        guestName = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                        if (guestName != null && guestName != DBNull.Value)
+                            dr["NAME"] = guestName;
 
                         sSql = @"SELECT HT_FOLIO_BILLING.SERVICE_ID, SUM(HT_FOLIO_BILLING.TOTAL_AMOUNT_ORIG) AS AMOUNT FROM HT_FOLIO LEFT OUTER JOIN HT_FOLIO_BILLING ON HT_FOLIO.PR_KEY = HT_FOLIO_BILLING.FR_KEY
                                 WHERE (HT_FOLIO.STATUS = 'CHECKOUT') AND " + FilterString.Replace("ORGANIZATION_ID", "HT_FOLIO.ORGANIZATION_ID") + " AND HT_FOLIO.DEPART_DATE >= " + GARRERIAMain.BuildParameterName("DEPART_DATE1") + " AND HT_FOLIO.DEPART_DATE <= " + GARRERIAMain.BuildParameterName("DEPART_DATE2") + " AND " +
