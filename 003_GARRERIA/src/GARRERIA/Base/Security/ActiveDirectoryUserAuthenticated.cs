@@ -20,7 +20,7 @@ namespace GARRERIA.Base.Security {
             try {
                 // Reading NativeObject forces the bind, so bad credentials throw here and land in
                 // the catch.
-                object obj = entry.NativeObject;
+                object nativeObject = entry.NativeObject;
                 DirectorySearcher searcher = new DirectorySearcher(entry);
                 // The raw, untrimmed name is escaped, while the bind used the trimmed one.
                 searcher.Filter = "(sAMAccountName=" + EscapeFilterValue(userName) + ")";
@@ -50,7 +50,7 @@ namespace GARRERIA.Base.Security {
             DirectoryEntry entry = new DirectoryEntry(this.directoryPath, userName.Trim(), password.Trim());
             errorCode = 1;
             try {
-                object obj = entry.NativeObject;
+                object nativeObject = entry.NativeObject;
                 DirectorySearcher searcher = new DirectorySearcher(entry);
                 searcher.Filter = "(sAMAccountName=" + EscapeFilterValue(userName) + ")";
                 searcher.PropertiesToLoad.Add("sAMAccountName");
