@@ -246,12 +246,12 @@ namespace GARRERIA.Base.Security
 
             // Sec_Menu is keyed on ParentId only for this lookup, so Rows.Find can locate the row
             // for the user's group. The key is restored to MenuId right after, because every later
-            // Rows.Find on Sec_Menu in this form looks up by MenuId. A missing row makes dataRow
+            // Rows.Find on Sec_Menu in this form looks up by MenuId. A missing row makes userGroupMenuRow
             // null and the next line throws.
             DataObject.DataSet.Tables["Sec_Menu"].PrimaryKey = new DataColumn[] { DataObject.DataSet.Tables["Sec_Menu"].Columns["ParentId"] };
 
-            DataRow dataRow = DataObject.DataSet.Tables["Sec_Menu"].Rows.Find(GARRERIAMain.UserInfo.UserGroupID);
-            string moduleGroups = dataRow["GroupPermissions"].ToString();
+            DataRow userGroupMenuRow = DataObject.DataSet.Tables["Sec_Menu"].Rows.Find(GARRERIAMain.UserInfo.UserGroupID);
+            string moduleGroups = userGroupMenuRow["GroupPermissions"].ToString();
             string[] ArrGroups = moduleGroups.Split(',');
 
             DataObject.DataSet.Tables["Sec_Menu"].PrimaryKey = new DataColumn[] { DataObject.DataSet.Tables["Sec_Menu"].Columns["MenuId"] };
