@@ -185,7 +185,7 @@ namespace GARRERIA.HRMBusiness.ASM
             if (this.hr_assets.DataTable.Rows.Count == 0)
                 return;
 
-            System.Collections.ArrayList list = new System.Collections.ArrayList();
+            System.Collections.ArrayList targetColumns = new System.Collections.ArrayList();
             // Formulas are matched on the upper-cased, trimmed field name, so ref_column values
             // must be stored in upper case for this overload to find them.
             DataView dv = new DataView(this.DataSet.Tables["sy_formuala"],
@@ -193,7 +193,7 @@ namespace GARRERIA.HRMBusiness.ASM
 
             foreach (DataRowView rowView in dv)
             {
-                list.Add(rowView["target_column"].ToString().Trim());
+                targetColumns.Add(rowView["target_column"].ToString().Trim());
                 // The column's expression is the formula text with "System." removed, so it can
                 // name the detail table's columns directly; DataTable evaluates it per row and
                 // casts the result to decimal.
@@ -220,7 +220,7 @@ namespace GARRERIA.HRMBusiness.ASM
             // Each written target column is then treated as changed, so formulas that depend on it
             // are applied in turn; a formula chain that loops back to its own source never
             // terminates.
-            foreach (object columnName in list)
+            foreach (object columnName in targetColumns)
             {
                 ColumnValueChanged((string)columnName);
             }
@@ -231,7 +231,7 @@ namespace GARRERIA.HRMBusiness.ASM
             if (this.hr_assets.DataTable.Rows.Count == 0)
                 return;
 				
-			System.Collections.ArrayList list = new System.Collections.ArrayList();
+			System.Collections.ArrayList targetColumns = new System.Collections.ArrayList();
 			// Unlike the table-wide overload, this one does not upper-case the field name, so the
 			// caller's casing must match ref_column exactly.
 			DataView dv = new DataView(this.DataSet.Tables["sy_formuala"],
@@ -244,7 +244,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 // throws.
                 if (rowView["is_column_value_changed"].ToString() != "Y" || Convert.ToDecimal(row["org_id"]) != decimal.Zero)
                 {
-                    list.Add(rowView["target_column"].ToString().Trim());
+                    targetColumns.Add(rowView["target_column"].ToString().Trim());
                     DataColumn columnExp = new DataColumn("FormulaField", Type.GetType("System.Decimal"), rowView["target_column_type"].ToString().Replace("System.", string.Empty));
 
                     // The expression column is added to the detail table, so the row passed in
@@ -258,7 +258,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 }
             }
 			
-            foreach(object columnName in list)
+            foreach(object columnName in targetColumns)
             {
 				ColumnValueChanged(row, (string)columnName);
             }
