@@ -12,8 +12,8 @@ namespace GARRERIA.HRMBusiness.CDM
 		/// </summary>
 		internal static bool CBool(string value)
 		{
-			bool flag;
-			return value == "1" || (bool.TryParse(value, out flag) && flag);
+			bool parsed;
+			return value == "1" || (bool.TryParse(value, out parsed) && parsed);
 		}
 
 		internal static bool CBool(int value)
