@@ -80,10 +80,10 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
                     DataColumn dataColumnName = dataTableTypeDocument.Columns.Add("Name");
                     foreach (var item in listType)
                     {
-                        DataRow dataRow = dataTableTypeDocument.NewRow();
-                        dataRow["Id"] = item.Id;
-                        dataRow["Name"] = item.Name;
-                        dataTableTypeDocument.Rows.Add(dataRow);
+                        DataRow typeDocumentRow = dataTableTypeDocument.NewRow();
+                        typeDocumentRow["Id"] = item.Id;
+                        typeDocumentRow["Name"] = item.Name;
+                        dataTableTypeDocument.Rows.Add(typeDocumentRow);
                     }
                     DataSet.Tables.Add(dataTableTypeDocument);
                 }
@@ -107,10 +107,10 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
                     DataColumn dataColumnNameEmergency = TableEmergency.Columns.Add("Name");
                     foreach (var item in listTypeEmergency)
                     {
-                        DataRow dataRow = TableEmergency.NewRow();
-                        dataRow["Id"] = item.Id;
-                        dataRow["Name"] = item.Name;
-                        TableEmergency.Rows.Add(dataRow);
+                        DataRow emergencyRow = TableEmergency.NewRow();
+                        emergencyRow["Id"] = item.Id;
+                        emergencyRow["Name"] = item.Name;
+                        TableEmergency.Rows.Add(emergencyRow);
                     }
                     DataSet.Tables.Add(TableEmergency);
                 }
@@ -124,10 +124,10 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
                     DataColumn dataColumnNameParture = TableParture.Columns.Add("Name");
                     foreach (var item in listTemParture)
                     {
-                        DataRow dataRow = TableParture.NewRow();
-                        dataRow["Id"] = item.Id;
-                        dataRow["Name"] = item.Name;
-                        TableParture.Rows.Add(dataRow);
+                        DataRow statusRow = TableParture.NewRow();
+                        statusRow["Id"] = item.Id;
+                        statusRow["Name"] = item.Name;
+                        TableParture.Rows.Add(statusRow);
                     }
                     DataSet.Tables.Add(TableParture);
                 }
