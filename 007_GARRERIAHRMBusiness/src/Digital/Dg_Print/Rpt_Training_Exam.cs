@@ -253,15 +253,15 @@ namespace GARRERIA.HRMBusiness.Digital.Dg_Print
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new System.Collections.ArrayList();
-            list.Add("COMPANY_NAME");
-            list.Add("COMPANY_ADDRESS");
-            list.Add("COMPANY_NAME_PARENT");
-            list.Add("COMPANY_ADDRESS_PARENT");
-            list.Add("COMPANY_ADDRESS_EN");
-            list.Add("DATE_PRINT");
+            ArrayList parameterNames = new System.Collections.ArrayList();
+            parameterNames.Add("COMPANY_NAME");
+            parameterNames.Add("COMPANY_ADDRESS");
+            parameterNames.Add("COMPANY_NAME_PARENT");
+            parameterNames.Add("COMPANY_ADDRESS_PARENT");
+            parameterNames.Add("COMPANY_ADDRESS_EN");
+            parameterNames.Add("DATE_PRINT");
 
-            return list;
+            return parameterNames;
         }
 
         protected override void Dispose(bool disposing)
