@@ -36,7 +36,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             //send mail tbh moi
             if (RowTransfer == null)
             {
-                string list = string.Empty;
+                string recipientUserIds = string.Empty;
                 //gui mail theo cac tblthantham
                 if (!isAllowNewForm || Hr_CommonFunction.StringCompareNotNull(Row[StringClasses.PERMIT_CODE].ToString(), Job_Tran_Status.CHECK))
                 {
@@ -45,11 +45,11 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                     if (Row.Table.Columns.IndexOf(StringClasses.ReAuto_List_Permit_Code) >= 0)
                     {
                         DataTable dt = StaticMain.ConvertDataTable(Row[StringClasses.ReAuto_List_Permit_Code].ToString());
-                        list = string.Join(",", dt.AsEnumerable().Select(u => u[StringClasses.USER]).Distinct());
+                        recipientUserIds = string.Join(",", dt.AsEnumerable().Select(u => u[StringClasses.USER]).Distinct());
                     }
                     else
                     {
-                        list = string.Join(",", DataSet.Tables[CoreKeyJobOfferManagementConstant.TABLE_PERMIT_CODE].AsEnumerable()
+                        recipientUserIds = string.Join(",", DataSet.Tables[CoreKeyJobOfferManagementConstant.TABLE_PERMIT_CODE].AsEnumerable()
                             .Where(u => u[StringClasses.EmployeeContractID].ToString() == Row[StringClasses.EmployeeContractID].ToString())
                             .Select(u => u[StringClasses.USER].ToString()).Distinct());
                     }
@@ -58,7 +58,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 {
                     // With the new form in use and a code other than CHECK, only the next user is
                     // mailed.
-                    list = Row[StringClasses.Next_User_Id].ToString();
+                    recipientUserIds = Row[StringClasses.Next_User_Id].ToString();
                 }
                 var template = new Rpt_Email_Contract_Evaluation_New(GARRERIAMain, Row[StringClasses.EmployeeContractID].ToString(), Sys_Language.GetLanguageText(TokenKeys.Template_Approve, StringClasses.NoneAccent));
 
@@ -69,7 +69,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
                 // An empty list still gives one empty entry, so the query is never built with an
                 // empty OR group.
-                var userIds = list.Split(',');
+                var userIds = recipientUserIds.Split(',');
                 // Each user id is bound to its own @UserN parameter rather than written into the
                 // SQL text. LIKE makes any % or _ in an id act as a wildcard.
                 var sql_thantham = StringClasses.SELECT_STAR +
