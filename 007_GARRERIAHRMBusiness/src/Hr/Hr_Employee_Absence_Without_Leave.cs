@@ -268,9 +268,9 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public override DataRow AddNew()
         {
-            DataRow dataRow = base.AddNew();
-            dataRow[@"Active"] = (int)Base.Enums.Active.Active;
-            return dataRow;
+            DataRow newRow = base.AddNew();
+            newRow[@"Active"] = (int)Base.Enums.Active.Active;
+            return newRow;
         }
 
         /// <summary>
@@ -280,29 +280,29 @@ namespace GARRERIA.HRMBusiness.HR
         public override void CheckBusinessRules()
         {
             base.CheckBusinessRules();
-            foreach (DataRow dataRow in DataTable.Rows)
+            foreach (DataRow row in DataTable.Rows)
             {
-                if (dataRow.RowState != DataRowState.Added && dataRow.RowState != DataRowState.Modified)
+                if (row.RowState != DataRowState.Added && row.RowState != DataRowState.Modified)
                     continue;
                 // A blank employee stops the whole save with an exception. This check sits outside
                 // the try below, so it is never swallowed.
-                if (string.IsNullOrEmpty(dataRow[@"Employee_no"].ToString()))
+                if (string.IsNullOrEmpty(row[@"Employee_no"].ToString()))
                     throw new GARRERIAException(null, @"Vui lòng chọn nhân viên!");
                 // Each derived value is computed only when its target is empty, so values already
                 // on the row are kept. Any exception from these steps is ignored. The row then
                 // saves with whatever was filled in before the failure.
                 try
                 {
-                    if (string.IsNullOrEmpty(dataRow[@"Date_1"].ToString()) || string.IsNullOrEmpty(dataRow[@"Date_2"].ToString()))
-                        CalculateDaysLeave(dataRow);
-                    if (string.IsNullOrEmpty(dataRow[@"Notification_No"].ToString()) || string.IsNullOrEmpty(dataRow[@"TryOFF"].ToString()))
-                        CalculateNotification_No(dataRow);
-                    if (string.IsNullOrEmpty(dataRow[@"Notification_Day"].ToString()) || dataRow[@"Notification_Day"] == null || dataRow[@"Notification_Day"] == DBNull.Value)
-                        CalculateNotification_Day(dataRow);
+                    if (string.IsNullOrEmpty(row[@"Date_1"].ToString()) || string.IsNullOrEmpty(row[@"Date_2"].ToString()))
+                        CalculateDaysLeave(row);
+                    if (string.IsNullOrEmpty(row[@"Notification_No"].ToString()) || string.IsNullOrEmpty(row[@"TryOFF"].ToString()))
+                        CalculateNotification_No(row);
+                    if (string.IsNullOrEmpty(row[@"Notification_Day"].ToString()) || row[@"Notification_Day"] == null || row[@"Notification_Day"] == DBNull.Value)
+                        CalculateNotification_Day(row);
                     // Either target field being empty recomputes both Date_work_Off and
                     // Status_Off_Day.
-                    if (string.IsNullOrEmpty(dataRow[@"Date_work_Off"].ToString()) || dataRow[@"Date_work_Off"] == null || dataRow[@"Date_work_Off"] == DBNull.Value || string.IsNullOrEmpty(dataRow[@"Status_Off_Day"].ToString()) || dataRow[@"Status_Off_Day"] == null || dataRow[@"Status_Off_Day"] == DBNull.Value)
-                        CalculateStatus_Off_Day(dataRow);
+                    if (string.IsNullOrEmpty(row[@"Date_work_Off"].ToString()) || row[@"Date_work_Off"] == null || row[@"Date_work_Off"] == DBNull.Value || string.IsNullOrEmpty(row[@"Status_Off_Day"].ToString()) || row[@"Status_Off_Day"] == null || row[@"Status_Off_Day"] == DBNull.Value)
+                        CalculateStatus_Off_Day(row);
                 }
                 catch { }
             }
