@@ -941,12 +941,12 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (DataSet.Tables[T.Hr_Contract_Unit_Type] != null)
                 {
-                    IEnumerator enumerator = DataSet.Tables[T.Hr_Contract_Unit_Type].Rows.GetEnumerator();
+                    IEnumerator unitTypeRows = DataSet.Tables[T.Hr_Contract_Unit_Type].Rows.GetEnumerator();
                     try
                     {
-                        while (enumerator.MoveNext())
+                        while (unitTypeRows.MoveNext())
                         {
-                            DataRow r = (DataRow)enumerator.Current;
+                            DataRow r = (DataRow)unitTypeRows.Current;
                             // Ids are compared as strings, and the first match with a non-empty
                             // name wins.
                             if (r[F.Hr_Contract_Unit_Type_Id].ToString().Equals(row[F.Hr_Contract_Unit_Type_Id].ToString()))
@@ -961,7 +961,7 @@ namespace GARRERIA.HRMBusiness.HR
                     }
                     finally
                     {
-                        IDisposable disposable = enumerator as IDisposable;
+                        IDisposable disposable = unitTypeRows as IDisposable;
                         if (disposable != null)
                         {
                             disposable.Dispose();
@@ -1037,12 +1037,12 @@ namespace GARRERIA.HRMBusiness.HR
 
                 if (DataSet.Tables[T.Hr_Contract_Unit_Type] != null)
                 {
-                    IEnumerator enumerator = DataSet.Tables[T.Hr_Contract_Unit_Type].Rows.GetEnumerator();
+                    IEnumerator unitTypeRows = DataSet.Tables[T.Hr_Contract_Unit_Type].Rows.GetEnumerator();
                     try
                     {
-                        while (enumerator.MoveNext())
+                        while (unitTypeRows.MoveNext())
                         {
-                            DataRow r = (DataRow)enumerator.Current;
+                            DataRow r = (DataRow)unitTypeRows.Current;
                             if (r[F.Hr_Contract_Unit_Type_Id].ToString().Equals(row[F.Hr_Contract_Unit_Type_Id].ToString()))
                             {
                                 // The row's Period is overwritten by the unit type's default
@@ -1102,7 +1102,7 @@ namespace GARRERIA.HRMBusiness.HR
                     }
                     finally
                     {
-                        IDisposable disposable = enumerator as IDisposable;
+                        IDisposable disposable = unitTypeRows as IDisposable;
                         if (disposable != null)
                         {
                             disposable.Dispose();
