@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.HR
 
                 // This one employee table is loaded once and shared by every rule. A rule never
                 // re-queries it, so changes made during the run are not seen.
-                DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, VariableName.Const_Common_Connectstr);
+                DataTable employeeTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, VariableName.Const_Common_Connectstr);
                 DateTime today = Functions.GetShortDateTimeServer(GARRERIAMain);
                 // The time part is dropped so that "today" compares equal to date-only columns.
                 // The birthday rule depends on this, because it tests for an exact match with
@@ -131,7 +131,7 @@ namespace GARRERIA.HRMBusiness.HR
                 // First pass: rules whose Activation flag is false. These notify the employee row
                 // itself. The second pass further down handles rules whose Activation flag is
                 // true, and sends per organisation unit.
-                foreach (DataRow dataRow in notications_Config.DataTable.Rows)
+                foreach (DataRow ruleRow in notications_Config.DataTable.Rows)
                 {
                     // The chat content is cleared for each rule, so one rule's chat text cannot
                     // carry over to the next rule.
@@ -140,13 +140,13 @@ namespace GARRERIA.HRMBusiness.HR
                     // when the last row has been reached, which matters for File_Auto rules and
                     // for rows that were already logged.
                     int do_something_data_col = (int)SystemType.Global_Const_Zero;
-                    if (dataRow.RowState != DataRowState.Deleted)
+                    if (ruleRow.RowState != DataRowState.Deleted)
                     {
                         // A rule is skipped unless at least one channel (email, popup/SMS or
                         // organisation chat) is switched on.
-                        if (Convert.ToBoolean(dataRow["Email"]) || Convert.ToBoolean(dataRow["Pop_Up"]) || Convert.ToBoolean(dataRow["Für Unternehmen/Organisation"]))
+                        if (Convert.ToBoolean(ruleRow["Email"]) || Convert.ToBoolean(ruleRow["Pop_Up"]) || Convert.ToBoolean(ruleRow["Für Unternehmen/Organisation"]))
                         {
-                            if (!Convert.ToBoolean(dataRow["Activation"]))
+                            if (!Convert.ToBoolean(ruleRow["Activation"]))
                             {
                                 try
                                 {
@@ -157,7 +157,7 @@ namespace GARRERIA.HRMBusiness.HR
                                         // finally block, so the log is still saved.
                                         if (Notications_Type_List.Trim().Length > (int)SystemType.Global_Const_Zero)
                                         {
-                                            if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(dataRow["Notifications_type"].ToString().Trim(), Notications_Type_List))
+                                            if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(ruleRow["Notifications_type"].ToString().Trim(), Notications_Type_List))
                                             {
                                                 continue;
                                             }
@@ -167,12 +167,12 @@ namespace GARRERIA.HRMBusiness.HR
                                         // days. For example, with today = 10 Jan,
                                         // nums_day_before_look = 3 and nums_date_before_exec = 7,
                                         // the window is 7 Jan to 17 Jan.
-                                        int nums_date_before_exec = Convert.ToInt32(dataRow["nums_date_before_exec"]);
-                                        int nums_day_before_look = Convert.ToInt32(dataRow["nums_day_before_look"]);
+                                        int nums_date_before_exec = Convert.ToInt32(ruleRow["nums_date_before_exec"]);
+                                        int nums_day_before_look = Convert.ToInt32(ruleRow["nums_day_before_look"]);
                                         DateTime newdate = today.AddDays(nums_date_before_exec);
                                         hr_Notifications_Log.Start_day = today.AddDays(-nums_day_before_look);
                                         hr_Notifications_Log.End_day = newdate;
-                                        hr_Notifications_Log.Notifications_type = dataRow["Notifications_type"].ToString();
+                                        hr_Notifications_Log.Notifications_type = ruleRow["Notifications_type"].ToString();
                                         // The log rows for this rule type and window are loaded
                                         // before the employee loop, so check_had_log can find
                                         // sends made earlier in the window.
@@ -180,22 +180,22 @@ namespace GARRERIA.HRMBusiness.HR
 
                                         fileid = 0;
                                         string fullfilename = string.Empty;
-                                        string email_Subject = dataRow["Email_subject"].ToString();
-                                        string filepath = dataRow["File_Dept"].ToString();
-                                        string htmlTempate = dataRow["Template_Logs"].ToString();
+                                        string email_Subject = ruleRow["Email_subject"].ToString();
+                                        string filepath = ruleRow["File_Dept"].ToString();
+                                        string htmlTempate = ruleRow["Template_Logs"].ToString();
                                         try
                                         {
                                             // The chat text and the template file are optional. A
                                             // bad FileId or a failed GetFile leaves the file name
                                             // empty and the rule falls back to the other
                                             // templates.
-                                            if (dataRow["Zalo_Content"].ToString().Length > (int)SystemType.Global_Const_Zero)
+                                            if (ruleRow["Zalo_Content"].ToString().Length > (int)SystemType.Global_Const_Zero)
                                             {
-                                                regularEx = dataRow["Zalo_Content"].ToString();
+                                                regularEx = ruleRow["Zalo_Content"].ToString();
                                             }
-                                            if (dataRow["FileId"].ToString().Length > (int)SystemType.Global_Const_Zero)
+                                            if (ruleRow["FileId"].ToString().Length > (int)SystemType.Global_Const_Zero)
                                             {
-                                                fileid = Convert.ToDecimal(dataRow["FileId"]);
+                                                fileid = Convert.ToDecimal(ruleRow["FileId"]);
                                                 fullfilename = notications_Config.GetFile(fileid);
                                             }
                                         }
@@ -216,9 +216,9 @@ namespace GARRERIA.HRMBusiness.HR
                                                 }
                                             }
                                         }
-                                        string emailTo = dataRow["Email_to"].ToString();
-                                        string emailCc = dataRow["Email_cc"].ToString();
-                                        string emailBcc = dataRow["Email_bcc"].ToString();
+                                        string emailTo = ruleRow["Email_to"].ToString();
+                                        string emailCc = ruleRow["Email_cc"].ToString();
+                                        string emailBcc = ruleRow["Email_bcc"].ToString();
 
                                         List<MailAddress> Cc = new List<MailAddress>();
                                         List<MailAddress> Bcc = new List<MailAddress>();
@@ -282,11 +282,11 @@ namespace GARRERIA.HRMBusiness.HR
                                             zala_access_token = string.Empty;
                                         }
                                         catch { }
-                                        foreach (DataRow row in dataTable.Rows)
+                                        foreach (DataRow row in employeeTable.Rows)
                                         {
                                             // The counter is increased before the deleted-row
                                             // check, so deleted rows also count toward reaching
-                                            // dataTable.Rows.Count.
+                                            // employeeTable.Rows.Count.
                                             do_something_data_col = do_something_data_col + (int)SystemType.Int_Financial_Default_Hr_SLNT_Int;
                                             if (row.RowState != DataRowState.Deleted)
                                             {
@@ -296,9 +296,9 @@ namespace GARRERIA.HRMBusiness.HR
                                                 // minute is skipped, unless it is the last row.
                                                 // Skipping the last row would stop a batched
                                                 // File_Auto message from ever being sent.
-                                                if (notications_Config.check_had_log(hr_Notifications_Log.DataTable, dataRow["Notifications_type"].ToString(), row["Hr_Employee_ID"].ToString(), dateTimeServer))
+                                                if (notications_Config.check_had_log(hr_Notifications_Log.DataTable, ruleRow["Notifications_type"].ToString(), row["Hr_Employee_ID"].ToString(), dateTimeServer))
                                                 {
-                                                    if (do_something_data_col != dataTable.Rows.Count)
+                                                    if (do_something_data_col != employeeTable.Rows.Count)
                                                     {
                                                         continue;
                                                     }
@@ -316,12 +316,12 @@ namespace GARRERIA.HRMBusiness.HR
                                                     // through. After that, an employee in the
                                                     // supervision list re-enters this branch and resets
                                                     // the text to the label.
-                                                    if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CHECK_SERVICE_STATUS) && (!Use_Type_SrviceAction || !supervision_Employee_IDs.Equals(string.Empty) && Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(employee_ID, supervision_Employee_IDs)))
+                                                    if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CHECK_SERVICE_STATUS) && (!Use_Type_SrviceAction || !supervision_Employee_IDs.Equals(string.Empty) && Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(employee_ID, supervision_Employee_IDs)))
                                                     {
                                                         Use_Type_SrviceAction = (bool)SystemType.Boolean_True;
                                                         check_employee_status_rela = Hr_Notifications_Const_Label.EMPLOYEE_NAME_INSERT;
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CONTRACT_EXP)
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CONTRACT_EXP)
                                                         && (!row["Contract_Type_ID"].ToString().Equals(name_CopyTo) && row["IDENTITY_DATE"] != null && row["IDENTITY_DATE"] != DBNull.Value && Convert.ToDateTime(row["IDENTITY_DATE"]).CompareTo(today.AddDays(Convert.ToInt16(row["LAST_DAY_LABORER"]))) <= (int)SystemType.Global_Const_Zero
                                                             || !supervision_Employee_IDs.Equals(string.Empty) && Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(employee_ID, supervision_Employee_IDs)))
                                                     {
@@ -330,7 +330,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                         // clears it.
                                                         check_employee_status_rela += "  " + row["Employee_Name_Complete"].ToString() + Constants.Str_Space;
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.WORK_OFF))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.WORK_OFF))
                                                     {
                                                         // Whether an employee counts as off work is decided
                                                         // by the status helper for the end of the window.
@@ -339,7 +339,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             check_employee_status_rela = check_employee_status_rela + "  " + row["Employee_Name_Complete"].ToString() + Constants.Str_Space;
                                                         }
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.BIRTHDAY))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.BIRTHDAY))
                                                     {
                                                         if (row["DATE_OF_BIRTH"] != null)
                                                         {
@@ -357,7 +357,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             }
                                                         }
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_8_3))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_8_3))
                                                     {
                                                         // This rule fires only on the fixed day and month
                                                         // given by the constants, and only for rows whose
@@ -373,17 +373,17 @@ namespace GARRERIA.HRMBusiness.HR
                                                             }
                                                         }
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_30_4) && (today.Day == (int)SystemType.Global_Const_30 && today.Month == (int)SystemType.Global_Const_Four)
-                                                        || dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_30_4) && !supervision_Employee_IDs.Equals(string.Empty) && Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(employee_ID, supervision_Employee_IDs))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_30_4) && (today.Day == (int)SystemType.Global_Const_30 && today.Month == (int)SystemType.Global_Const_Four)
+                                                        || ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_30_4) && !supervision_Employee_IDs.Equals(string.Empty) && Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(employee_ID, supervision_Employee_IDs))
                                                     {
                                                         check_employee_status_rela = check_employee_status_rela + "  " + row["Hr_Employee_ID"].ToString() + Constants.Str_Space;
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_20_10) && (today.Day == (int)SystemType.Global_Const_20 && today.Month == (int)SystemType.Global_Const_10 && row["SEX"].ToString().Equals(GARRERIA_ActionServiceUser_Name) && (row["SON_DAU"].ToString().Equals(Constants.Global_Const_String_1.ToString()) || row["SON_DAU"].ToString().Equals("")))
-                                                        || dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_30_4) && !supervision_Employee_IDs.Equals(string.Empty) && Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(employee_ID, supervision_Employee_IDs))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_20_10) && (today.Day == (int)SystemType.Global_Const_20 && today.Month == (int)SystemType.Global_Const_10 && row["SEX"].ToString().Equals(GARRERIA_ActionServiceUser_Name) && (row["SON_DAU"].ToString().Equals(Constants.Global_Const_String_1.ToString()) || row["SON_DAU"].ToString().Equals("")))
+                                                        || ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_30_4) && !supervision_Employee_IDs.Equals(string.Empty) && Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(employee_ID, supervision_Employee_IDs))
                                                     {
                                                         check_employee_status_rela = check_employee_status_rela + "  " + row["Hr_Employee_ID"].ToString() + Constants.Str_Space;
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.RETIREMENT_AGE))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.RETIREMENT_AGE))
                                                     {
                                                         if (row["YEAR_RETIRED"] != null)
                                                         {
@@ -406,7 +406,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             }
                                                         }
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.POSITION_EXP))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.POSITION_EXP))
                                                     {
                                                         if (row["POSITION_END_DATE"] != null)
                                                         {
@@ -430,7 +430,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             }
                                                         }
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.MATERNITY_LEAVE))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.MATERNITY_LEAVE))
                                                     {
                                                         // The null test here is on the END_DATE column, but
                                                         // the value compared below is EN_MATER_PATER_DATE. A
@@ -454,7 +454,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             }
                                                         }
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_IDENTITY))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_IDENTITY))
                                                     {
                                                         if (row["EXP_IDENTITY"] != null)
                                                         {
@@ -472,7 +472,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             }
                                                         }
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_PASSPORT))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_PASSPORT))
                                                     {
                                                         if (row["EXP_PASSPORT"] != null)
                                                         {
@@ -490,7 +490,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             }
                                                         }
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_WORK_PERMIT))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_WORK_PERMIT))
                                                     {
                                                         if (row["EXP_WORK_PERMIT"] != null)
                                                         {
@@ -508,7 +508,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             }
                                                         }
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_VISA))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_VISA))
                                                     {
                                                         if (row["EXP_VISA"] != null)
                                                         {
@@ -526,7 +526,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             }
                                                         }
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.NEW_EMPLOYEE))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.NEW_EMPLOYEE))
                                                     {
                                                         // New-employee and organisation-change rows have no
                                                         // null check, so a null ORDERING or DATE_ASSIGNMENTS
@@ -543,7 +543,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             }
                                                         }
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EDIT_POSITION))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EDIT_POSITION))
                                                     {
                                                         date_value = Convert.ToDateTime(row["DATE_ASSIGNMENTS"]);
                                                         // Position and organisation changes use the
@@ -564,7 +564,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             }
                                                         }
                                                     }
-                                                    else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EDIT_PR_ORGANIZATION))
+                                                    else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EDIT_PR_ORGANIZATION))
                                                     {
                                                         date_value = Convert.ToDateTime(row["DATE_ASSIGNMENTS"]);
                                                         if (date_value.CompareTo(hr_Notifications_Log.Start_day) >= (int)SystemType.Global_Const_Zero)
@@ -580,7 +580,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                         }
                                                     }
                                                 }
-                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.WORK_OFF))
+                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.WORK_OFF))
                                                 {
                                                     date_value = Convert.ToDateTime(row["ORDERING"]);
                                                     if (date_value.CompareTo(hr_Notifications_Log.Start_day) >= (int)SystemType.Global_Const_Zero)
@@ -620,8 +620,8 @@ namespace GARRERIA.HRMBusiness.HR
                                                 // sends all the collected names in one message. Any
                                                 // other rule sends as soon as the text is non-empty,
                                                 // once per matching row.
-                                                if ((Convert.ToBoolean(dataRow["File_Auto"]) && !fullfilename.Equals(string.Empty) && do_something_data_col == dataTable.Rows.Count && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero)
-                                                    || (!Convert.ToBoolean(dataRow["File_Auto"]) && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero))
+                                                if ((Convert.ToBoolean(ruleRow["File_Auto"]) && !fullfilename.Equals(string.Empty) && do_something_data_col == employeeTable.Rows.Count && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero)
+                                                    || (!Convert.ToBoolean(ruleRow["File_Auto"]) && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero))
                                                 {
                                                     string return_mail = string.Empty;
                                                     string sms_result = string.Empty;
@@ -635,7 +635,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                     string zalo_message = string.Empty;
                                                     List<MailAddress> To_Email = new List<MailAddress>();
                                                     #region Sent by email
-                                                    if (Convert.ToBoolean(dataRow["Email"]))
+                                                    if (Convert.ToBoolean(ruleRow["Email"]))
                                                     {
                                                         // The recipients are built from the row's
                                                         // root-department email (when the rule sets this
@@ -643,7 +643,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                         // enables it) and the rule's own semicolon-separated
                                                         // To list. Each entry passes the same marker and
                                                         // underscore tests as Cc and Bcc.
-                                                        if (Convert.ToBoolean(dataRow["Official_Cadastral_Email_Organization"]))
+                                                        if (Convert.ToBoolean(ruleRow["Official_Cadastral_Email_Organization"]))
                                                         {
                                                             if (row["Hr_Dept_Root_Email"].ToString().Trim().Length > (int)SystemType.Global_Const_Zero)
                                                             {
@@ -656,7 +656,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                 }
                                                             }
                                                         }
-                                                        if (Convert.ToBoolean(dataRow["Email_Others"]))
+                                                        if (Convert.ToBoolean(ruleRow["Email_Others"]))
                                                         {
                                                             if (row["Email_Others"] != null)
                                                             {
@@ -695,7 +695,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                         // collected text is dropped and the row is not
                                                         // logged. For a File_Auto rule at its last row, this
                                                         // loses the whole batch.
-                                                        if (To_Email.Count == (int)SystemType.Global_Const_Zero && !Convert.ToBoolean(dataRow["Pop_Up"]) && !Convert.ToBoolean(dataRow["Für Unternehmen/Organisation"]))
+                                                        if (To_Email.Count == (int)SystemType.Global_Const_Zero && !Convert.ToBoolean(ruleRow["Pop_Up"]) && !Convert.ToBoolean(ruleRow["Für Unternehmen/Organisation"]))
                                                         {
                                                             check_employee_status_rela = string.Empty;
                                                             continue;
@@ -710,7 +710,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             // which is the trailing separator. The text is
                                                             // non-empty here, so Remove(Length - 1) is always in
                                                             // range.
-                                                            str_result = Add_SignPdf(dataRow["Notifications_type"].ToString(), fullfilename, (int)SystemType.Global_Const_Zero, Constants.Message_Warning_Text + check_employee_status_rela.Remove(check_employee_status_rela.Length - (int)SystemType.Int_Financial_Default_Day_StartDate) + Constants.Str_Space, ref bytes_content);
+                                                            str_result = Add_SignPdf(ruleRow["Notifications_type"].ToString(), fullfilename, (int)SystemType.Global_Const_Zero, Constants.Message_Warning_Text + check_employee_status_rela.Remove(check_employee_status_rela.Length - (int)SystemType.Int_Financial_Default_Day_StartDate) + Constants.Str_Space, ref bytes_content);
                                                         }
                                                         else if (htmlTempate.Length > (int)SystemType.Global_Const_Zero)
                                                         {
@@ -739,7 +739,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         str_result.IndexOf(Convert.ToChar(SystemType.Char_Space_End)) - str_result.IndexOf(Convert.ToChar(SystemType.Char_Space_Start)) - (int)SystemType.Int_Financial_Default_Day_StartDate);
                                                                     if (namefield.Length > (int)SystemType.Global_Const_Zero)
                                                                     {
-                                                                        if (dataTable.Columns.Contains(namefield))
+                                                                        if (employeeTable.Columns.Contains(namefield))
                                                                         {
                                                                             if (row[namefield] != null)
                                                                             {
@@ -749,17 +749,17 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                     // The value is formatted by the column's CLR type.
                                                                                     // Dates, decimals and ints use the EmailSend
                                                                                     // formats, and every other type uses ToString.
-                                                                                    if (dataTable.Columns[namefield].DataType == typeof(DateTime))
+                                                                                    if (employeeTable.Columns[namefield].DataType == typeof(DateTime))
                                                                                     {
                                                                                         date_value = Convert.ToDateTime(row[namefield]);
                                                                                         contentValue = date_value.ToString(EmailSend.GARRERIA_DateTime_Format);
                                                                                     }
-                                                                                    else if (dataTable.Columns[namefield].DataType == typeof(decimal))
+                                                                                    else if (employeeTable.Columns[namefield].DataType == typeof(decimal))
                                                                                     {
                                                                                         decimal number_add_money = Convert.ToDecimal(row[namefield]);
                                                                                         contentValue = number_add_money.ToString(EmailSend.GARRERIA_Float_Format);
                                                                                     }
-                                                                                    else if (dataTable.Columns[namefield].DataType == typeof(int))
+                                                                                    else if (employeeTable.Columns[namefield].DataType == typeof(int))
                                                                                     {
                                                                                         int do_something_int = Convert.ToInt32(row[namefield]);
                                                                                         contentValue = do_something_int.ToString(EmailSend.GARRERIA_Int_Format);
@@ -788,7 +788,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             // filled content as the message body directly. Every
                                                             // other case goes through the HTML view built below,
                                                             // which can carry an embedded image.
-                                                            if (!fullfilename.Equals(string.Empty) && !dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.BIRTHDAY))
+                                                            if (!fullfilename.Equals(string.Empty) && !ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.BIRTHDAY))
                                                             {
                                                                 return_mail = notications_Config.SendEmail(To_Email, Cc, Bcc, email_Subject, str_result, (bool)SystemType.Boolean_True, textLog_Into_MoneyFile, textLog_Into_File, pass_temp, GARRERIA_MailPort, GARRERIA_MailTimeout, GARRERIA_MailSsl, account_CopyTo);
                                                             }
@@ -854,14 +854,14 @@ namespace GARRERIA.HRMBusiness.HR
                                                     // the popup account from the rule row. These are the
                                                     // two possible targets for SMS and chat.
                                                     string str_mobile = row[HiddenText.FIELD_NAME_MP].ToString().Trim();
-                                                    string str_PopUp = dataRow[EmployeeVar.ACCOUNT_NO_BANK].ToString();
+                                                    string str_PopUp = ruleRow[EmployeeVar.ACCOUNT_NO_BANK].ToString();
                                                     #region Sent by SMS
-                                                    if (Convert.ToBoolean(dataRow["Pop_Up"]))
+                                                    if (Convert.ToBoolean(ruleRow["Pop_Up"]))
                                                     {
                                                         // && binds before ||. The channel is used when the
                                                         // rule flag is set and the employee has a mobile
                                                         // number, or whenever the rule has a popup account.
-                                                        if (Convert.ToBoolean(dataRow["Official_Cadastral_Email_Organization"]) && str_mobile.Length > (int)SystemType.Global_Const_Zero || str_PopUp.Length > (int)SystemType.Global_Const_Zero)
+                                                        if (Convert.ToBoolean(ruleRow["Official_Cadastral_Email_Organization"]) && str_mobile.Length > (int)SystemType.Global_Const_Zero || str_PopUp.Length > (int)SystemType.Global_Const_Zero)
                                                         {
                                                             string textContent = string.Empty;
                                                             // SMS text comes only from the rule's text template,
@@ -881,7 +881,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         textContent.IndexOf(Convert.ToChar(SystemType.Char_Space_End)) - textContent.IndexOf(Convert.ToChar(SystemType.Char_Space_Start)) - (int)SystemType.Int_Financial_Default_Day_StartDate);
                                                                     if (namefield.Length > (int)SystemType.Global_Const_Zero)
                                                                     {
-                                                                        if (dataTable.Columns.Contains(namefield))
+                                                                        if (employeeTable.Columns.Contains(namefield))
                                                                         {
                                                                             if (row[namefield] != null)
                                                                             {
@@ -893,17 +893,17 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                     if (row[namefield].ToString().Length > (int)SystemType.Global_Const_Zero)
                                                                                     {
                                                                                         string contentValue = string.Empty;
-                                                                                        if (dataTable.Columns[namefield].DataType == typeof(DateTime))
+                                                                                        if (employeeTable.Columns[namefield].DataType == typeof(DateTime))
                                                                                         {
                                                                                             date_value = Convert.ToDateTime(row[namefield]);
                                                                                             contentValue = date_value.ToString(EmailSend.GARRERIA_DateTime_Format);
                                                                                         }
-                                                                                        else if (dataTable.Columns[namefield].DataType == typeof(decimal))
+                                                                                        else if (employeeTable.Columns[namefield].DataType == typeof(decimal))
                                                                                         {
                                                                                             decimal number_add_money = Convert.ToDecimal(row[namefield]);
                                                                                             contentValue = number_add_money.ToString(EmailSend.GARRERIA_Float_Format);
                                                                                         }
-                                                                                        else if (dataTable.Columns[namefield].DataType == typeof(int))
+                                                                                        else if (employeeTable.Columns[namefield].DataType == typeof(int))
                                                                                         {
                                                                                             int do_something_int = Convert.ToInt32(row[namefield]);
                                                                                             contentValue = do_something_int.ToString(EmailSend.GARRERIA_Int_Format);
@@ -931,7 +931,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                     // first, so only the last reply is kept.
                                                                     sms_result = notications_Config.SendSMS(sms_url, sms_token, sms_id, sms_from, sms_to, str_PopUp, textContent, "");
                                                                 }
-                                                                if (Convert.ToBoolean(dataRow["Official_Cadastral_Email_Organization"]))
+                                                                if (Convert.ToBoolean(ruleRow["Official_Cadastral_Email_Organization"]))
                                                                 {
                                                                     if (str_mobile.Length > (int)SystemType.Global_Const_Zero)
                                                                     {
@@ -951,9 +951,9 @@ namespace GARRERIA.HRMBusiness.HR
                                                         }
                                                     }
                                                     #endregion Sent by SMS
-                                                    if (Convert.ToBoolean(dataRow["Für Unternehmen/Organisation"]))
+                                                    if (Convert.ToBoolean(ruleRow["Für Unternehmen/Organisation"]))
                                                     {
-                                                        if (Convert.ToBoolean(dataRow["Official_Cadastral_Email_Organization"]) && str_mobile.Length > (int)SystemType.Global_Const_Zero || str_PopUp.Length > (int)SystemType.Global_Const_Zero)
+                                                        if (Convert.ToBoolean(ruleRow["Official_Cadastral_Email_Organization"]) && str_mobile.Length > (int)SystemType.Global_Const_Zero || str_PopUp.Length > (int)SystemType.Global_Const_Zero)
                                                         {
                                                             if (zalo_oa != null)
                                                             {
@@ -964,7 +964,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                 // the rule's chat content.
                                                                 if (!string.IsNullOrEmpty(fullfilename))
                                                                 {
-                                                                    zalo_file_content = GetContent_Zalo(dataRow["Notifications_type"].ToString(), fullfilename, Constants.Message_Warning_Text + check_employee_status_rela.Remove(check_employee_status_rela.Length - (int)SystemType.Int_Financial_Default_Day_StartDate) + Constants.Str_Space);
+                                                                    zalo_file_content = GetContent_Zalo(ruleRow["Notifications_type"].ToString(), fullfilename, Constants.Message_Warning_Text + check_employee_status_rela.Remove(check_employee_status_rela.Length - (int)SystemType.Int_Financial_Default_Day_StartDate) + Constants.Str_Space);
                                                                 }
                                                                 else
                                                                 {
@@ -983,7 +983,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                             zalo_content.IndexOf(Convert.ToChar(SystemType.Char_Space_End)) - zalo_content.IndexOf(Convert.ToChar(SystemType.Char_Space_Start)) - (int)SystemType.Int_Financial_Default_Day_StartDate);
                                                                         if (namefield.Length > (int)SystemType.Global_Const_Zero)
                                                                         {
-                                                                            if (dataTable.Columns.Contains(namefield))
+                                                                            if (employeeTable.Columns.Contains(namefield))
                                                                             {
                                                                                 if (row[namefield] != null)
                                                                                 {
@@ -992,17 +992,17 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                         if (row[namefield].ToString().Length > (int)SystemType.Global_Const_Zero)
                                                                                         {
                                                                                             string contentValue = string.Empty;
-                                                                                            if (dataTable.Columns[namefield].DataType == typeof(DateTime))
+                                                                                            if (employeeTable.Columns[namefield].DataType == typeof(DateTime))
                                                                                             {
                                                                                                 date_value = Convert.ToDateTime(row[namefield]);
                                                                                                 contentValue = date_value.ToString(EmailSend.GARRERIA_DateTime_Format);
                                                                                             }
-                                                                                            else if (dataTable.Columns[namefield].DataType == typeof(decimal))
+                                                                                            else if (employeeTable.Columns[namefield].DataType == typeof(decimal))
                                                                                             {
                                                                                                 decimal number_add_money = Convert.ToDecimal(row[namefield]);
                                                                                                 contentValue = number_add_money.ToString(EmailSend.GARRERIA_Float_Format);
                                                                                             }
-                                                                                            else if (dataTable.Columns[namefield].DataType == typeof(int))
+                                                                                            else if (employeeTable.Columns[namefield].DataType == typeof(int))
                                                                                             {
                                                                                                 int do_something_int = Convert.ToInt32(row[namefield]);
                                                                                                 contentValue = do_something_int.ToString(EmailSend.GARRERIA_Int_Format);
@@ -1037,7 +1037,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         zalo_sent = zalo_oa.SendMsgZaloBoolean(zala_access_token, str_PopUp, zalo_content, zalo_file_content, out zalo_message);
                                                                         zalo_result = zalo_message;
                                                                     }
-                                                                    if (Convert.ToBoolean(dataRow["Official_Cadastral_Email_Organization"]))
+                                                                    if (Convert.ToBoolean(ruleRow["Official_Cadastral_Email_Organization"]))
                                                                     {
                                                                         if (str_mobile.Length > (int)SystemType.Global_Const_Zero)
                                                                         {
@@ -1075,7 +1075,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                         GARRERIAMain.UserInfo.ClientMachineName, GARRERIAMain.UserInfo.ClientIP,
                                                         row["Hr_Employee_ID"].ToString(),
                                                         row["Hr_Dept_ID_Root"].ToString(),
-                                                        dataRow["Notifications_type"].ToString(),
+                                                        ruleRow["Notifications_type"].ToString(),
                                                         return_mail + Environment.NewLine + zalo_result + Environment.NewLine + email_Subject,
                                                         To_Email, Cc, Bcc,
                                                         Convert_Replace_Value_Email, Convert_Replace_Value_SMS, Convert_Replace_Value, new Guid());
@@ -1115,11 +1115,11 @@ namespace GARRERIA.HRMBusiness.HR
                     // Second pass: rules whose Activation flag is true. Unlike the first pass,
                     // this pass checks only the Email and Pop_Up flags, and each employee is
                     // reported to every organisation unit listed for that employee.
-                    if (dataRow.RowState != DataRowState.Deleted)
+                    if (ruleRow.RowState != DataRowState.Deleted)
                     {
-                        if (Convert.ToBoolean(dataRow["Email"]) || Convert.ToBoolean(dataRow["Pop_Up"]))
+                        if (Convert.ToBoolean(ruleRow["Email"]) || Convert.ToBoolean(ruleRow["Pop_Up"]))
                         {
-                            if (Convert.ToBoolean(dataRow["Activation"]))
+                            if (Convert.ToBoolean(ruleRow["Activation"]))
                             {
                                 try
                                 {
@@ -1127,29 +1127,29 @@ namespace GARRERIA.HRMBusiness.HR
                                     {
                                         if (Notications_Type_List.Trim().Length > (int)SystemType.Global_Const_Zero)
                                         {
-                                            if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(dataRow["Notifications_type"].ToString().Trim(), Notications_Type_List))
+                                            if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(ruleRow["Notifications_type"].ToString().Trim(), Notications_Type_List))
                                             {
                                                 continue;
                                             }
                                         }
-                                        int nums_date_before_exec = Convert.ToInt32(dataRow["nums_date_before_exec"]);
-                                        int nums_day_before_look = Convert.ToInt32(dataRow["nums_day_before_look"]);
+                                        int nums_date_before_exec = Convert.ToInt32(ruleRow["nums_date_before_exec"]);
+                                        int nums_day_before_look = Convert.ToInt32(ruleRow["nums_day_before_look"]);
                                         DateTime newdate = today.AddDays(nums_date_before_exec);
                                         hr_Notifications_Log.Start_day = today.AddDays(-nums_day_before_look);
                                         hr_Notifications_Log.End_day = newdate;
-                                        hr_Notifications_Log.Notifications_type = dataRow["Notifications_type"].ToString();
+                                        hr_Notifications_Log.Notifications_type = ruleRow["Notifications_type"].ToString();
                                         hr_Notifications_Log.LoadData();
 
                                         fileid = 0;
                                         string fullfilename = string.Empty;
-                                        string email_Subject = dataRow["Email_subject"].ToString();
-                                        string filepath = dataRow["File_Dept"].ToString();
-                                        string htmlTempate = dataRow["Template_Logs"].ToString();
+                                        string email_Subject = ruleRow["Email_subject"].ToString();
+                                        string filepath = ruleRow["File_Dept"].ToString();
+                                        string htmlTempate = ruleRow["Template_Logs"].ToString();
                                         try
                                         {
-                                            if (dataRow["FileId"].ToString().Length > (int)SystemType.Global_Const_Zero)
+                                            if (ruleRow["FileId"].ToString().Length > (int)SystemType.Global_Const_Zero)
                                             {
-                                                fileid = Convert.ToDecimal(dataRow["FileId"]);
+                                                fileid = Convert.ToDecimal(ruleRow["FileId"]);
                                                 fullfilename = notications_Config.GetFile(fileid);
                                             }
                                         }
@@ -1183,10 +1183,10 @@ namespace GARRERIA.HRMBusiness.HR
                                         bool editlog = (bool)SystemType.Boolean_False;
                                         foreach (DataRow dept_Root in Dept_Root_Ids.Rows)
                                         {
-                                            foreach (DataRow row in dataTable.Rows)
+                                            foreach (DataRow row in employeeTable.Rows)
                                             {
                                                 // The counter keeps rising across units. It equals
-                                                // dataTable.Rows.Count only within the first unit,
+                                                // employeeTable.Rows.Count only within the first unit,
                                                 // and equals units × employees at the very last row.
                                                 do_something_data_col = do_something_data_col + (int)SystemType.Int_Financial_Default_Hr_SLNT_Int;
                                                 if (row.RowState != DataRowState.Deleted)
@@ -1209,9 +1209,9 @@ namespace GARRERIA.HRMBusiness.HR
                                                             // unit's row count. For File_Auto rules the last row
                                                             // of every unit is kept, as the first File_Auto test
                                                             // below sends the batch at the end of each unit.
-                                                            if (notications_Config.check_had_log(hr_Notifications_Log.DataTable, dataRow["Notifications_type"].ToString(), row["Hr_Employee_ID"].ToString(), dateTimeServer))
+                                                            if (notications_Config.check_had_log(hr_Notifications_Log.DataTable, ruleRow["Notifications_type"].ToString(), row["Hr_Employee_ID"].ToString(), dateTimeServer))
                                                             {
-                                                                if (do_something_data_col != dataTable.Rows.Count && !(Convert.ToBoolean(dataRow["File_Auto"]) && do_something_data_col % dataTable.Rows.Count == (int)SystemType.Global_Const_Zero))
+                                                                if (do_something_data_col != employeeTable.Rows.Count && !(Convert.ToBoolean(ruleRow["File_Auto"]) && do_something_data_col % employeeTable.Rows.Count == (int)SystemType.Global_Const_Zero))
                                                                 {
                                                                     continue;
                                                                 }
@@ -1222,23 +1222,23 @@ namespace GARRERIA.HRMBusiness.HR
                                                                 // In this pass the service-status rule inserts its
                                                                 // label only once per rule. There is no
                                                                 // supervision-list override here.
-                                                                if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CHECK_SERVICE_STATUS) && !Use_Type_SrviceAction)
+                                                                if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CHECK_SERVICE_STATUS) && !Use_Type_SrviceAction)
                                                                 {
                                                                     Use_Type_SrviceAction = (bool)SystemType.Boolean_True;
                                                                     check_employee_status_rela = Hr_Notifications_Const_Label.EMPLOYEE_NAME_INSERT;
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CONTRACT_EXP) && !row["Contract_Type_ID"].ToString().Equals(name_CopyTo) && row["IDENTITY_DATE"] != null && row["IDENTITY_DATE"] != DBNull.Value && Convert.ToDateTime(row["IDENTITY_DATE"]).CompareTo(today.AddDays(Convert.ToInt16(row["LAST_DAY_LABORER"]))) <= (int)SystemType.Global_Const_Zero)
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CONTRACT_EXP) && !row["Contract_Type_ID"].ToString().Equals(name_CopyTo) && row["IDENTITY_DATE"] != null && row["IDENTITY_DATE"] != DBNull.Value && Convert.ToDateTime(row["IDENTITY_DATE"]).CompareTo(today.AddDays(Convert.ToInt16(row["LAST_DAY_LABORER"]))) <= (int)SystemType.Global_Const_Zero)
                                                                 {
                                                                     check_employee_status_rela += "  " + row["Employee_Name_Complete"].ToString() + Constants.Str_Space;
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.WORK_OFF))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.WORK_OFF))
                                                                 {
                                                                     if (Hr_Employee_Status.IS_Employee_Status_WorkOff(GARRERIAMain, employee_ID, newdate, name_From))
                                                                     {
                                                                         check_employee_status_rela = check_employee_status_rela + "  " + row["Employee_Name_Complete"].ToString() + Constants.Str_Space;
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.BIRTHDAY))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.BIRTHDAY))
                                                                 {
                                                                     if (row["DATE_OF_BIRTH"] != null)
                                                                     {
@@ -1252,7 +1252,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_8_3))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_8_3))
                                                                 {
                                                                     if (today.Day == (int)SystemType.Global_Const_Eight)
                                                                     {
@@ -1265,7 +1265,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_30_4))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_30_4))
                                                                 {
                                                                     if (today.Day == (int)SystemType.Global_Const_30)
                                                                     {
@@ -1275,7 +1275,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_20_10))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.CM_20_10))
                                                                 {
                                                                     if (today.Day == (int)SystemType.Global_Const_20)
                                                                     {
@@ -1291,7 +1291,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.RETIREMENT_AGE))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.RETIREMENT_AGE))
                                                                 {
                                                                     if (row["YEAR_RETIRED"] != null)
                                                                     {
@@ -1310,7 +1310,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.POSITION_EXP))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.POSITION_EXP))
                                                                 {
                                                                     if (row["POSITION_END_DATE"] != null)
                                                                     {
@@ -1328,7 +1328,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.MATERNITY_LEAVE))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.MATERNITY_LEAVE))
                                                                 {
                                                                     if (row["EN_MATER_PATER_END_DATE"] != null)
                                                                     {
@@ -1349,7 +1349,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_IDENTITY))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_IDENTITY))
                                                                 {
                                                                     if (row["EXP_IDENTITY"] != null)
                                                                     {
@@ -1367,7 +1367,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_PASSPORT))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_PASSPORT))
                                                                 {
                                                                     if (row["EXP_PASSPORT"] != null)
                                                                     {
@@ -1385,7 +1385,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_WORK_PERMIT))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_WORK_PERMIT))
                                                                 {
                                                                     if (row["EXP_WORK_PERMIT"] != null)
                                                                     {
@@ -1403,7 +1403,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_VISA))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EXP_VISA))
                                                                 {
                                                                     if (row["EXP_VISA"] != null)
                                                                     {
@@ -1421,7 +1421,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.NEW_EMPLOYEE))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.NEW_EMPLOYEE))
                                                                 {
                                                                     date_value = Convert.ToDateTime(row["ORDERING"]);
                                                                     if (date_value.CompareTo(today) >= (int)SystemType.Global_Const_Zero)
@@ -1433,7 +1433,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EDIT_POSITION))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EDIT_POSITION))
                                                                 {
                                                                     date_value = Convert.ToDateTime(row["DATE_ASSIGNMENTS"]);
                                                                     if (date_value.CompareTo(hr_Notifications_Log.Start_day) >= (int)SystemType.Global_Const_Zero)
@@ -1451,7 +1451,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                         }
                                                                     }
                                                                 }
-                                                                else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EDIT_PR_ORGANIZATION))
+                                                                else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.EDIT_PR_ORGANIZATION))
                                                                 {
                                                                     date_value = Convert.ToDateTime(row["DATE_ASSIGNMENTS"]);
                                                                     if (date_value.CompareTo(hr_Notifications_Log.Start_day) >= (int)SystemType.Global_Const_Zero)
@@ -1467,7 +1467,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                     }
                                                                 }
                                                             }
-                                                            else if (dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.WORK_OFF))
+                                                            else if (ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.WORK_OFF))
                                                             {
                                                                 date_value = Convert.ToDateTime(row["ORDERING"]);
                                                                 if (date_value.CompareTo(hr_Notifications_Log.Start_day) >= (int)SystemType.Global_Const_Zero)
@@ -1499,9 +1499,9 @@ namespace GARRERIA.HRMBusiness.HR
                                                     // the end of each unit, and the second covers the
                                                     // very last row. The third condition sends each
                                                     // matching row at once for non-File_Auto rules.
-                                                    if ((Convert.ToBoolean(dataRow["File_Auto"]) && !fullfilename.Equals(string.Empty) && do_something_data_col % dataTable.Rows.Count == (int)SystemType.Global_Const_Zero && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero)
-                                                        || (Convert.ToBoolean(dataRow["File_Auto"]) && !fullfilename.Equals(string.Empty) && do_something_data_col == dataTable.Rows.Count * Dept_Root_Ids.Rows.Count && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero)
-                                                        || (!Convert.ToBoolean(dataRow["File_Auto"]) && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero))
+                                                    if ((Convert.ToBoolean(ruleRow["File_Auto"]) && !fullfilename.Equals(string.Empty) && do_something_data_col % employeeTable.Rows.Count == (int)SystemType.Global_Const_Zero && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero)
+                                                        || (Convert.ToBoolean(ruleRow["File_Auto"]) && !fullfilename.Equals(string.Empty) && do_something_data_col == employeeTable.Rows.Count * Dept_Root_Ids.Rows.Count && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero)
+                                                        || (!Convert.ToBoolean(ruleRow["File_Auto"]) && check_employee_status_rela.Length > (int)SystemType.Global_Const_Zero))
                                                     {
                                                         string return_mail = string.Empty;
                                                         string sms_result = string.Empty;
@@ -1510,9 +1510,9 @@ namespace GARRERIA.HRMBusiness.HR
                                                         List<MailAddress> To_address = new List<MailAddress>();
                                                         string str_mobile;
                                                         string str_PopUp;
-                                                        if (Convert.ToBoolean(dataRow["Email"]))
+                                                        if (Convert.ToBoolean(ruleRow["Email"]))
                                                         {
-                                                            if (Convert.ToBoolean(dataRow["Official_Cadastral_Email_Organization"]))
+                                                            if (Convert.ToBoolean(ruleRow["Official_Cadastral_Email_Organization"]))
                                                             {
                                                                 if (row["Hr_Dept_Root_Email"].ToString().Trim().Length > (int)SystemType.Global_Const_Zero)
                                                                 {
@@ -1525,7 +1525,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                     }
                                                                 }
                                                             }
-                                                            if (Convert.ToBoolean(dataRow["Email_Others"]))
+                                                            if (Convert.ToBoolean(ruleRow["Email_Others"]))
                                                             {
                                                                 if (row["Email_Others"] != null)
                                                                 {
@@ -1568,7 +1568,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             // With no recipient and SMS off, the collected text
                                                             // for this row is dropped, and the loop moves on to
                                                             // the next employee of the same unit.
-                                                            if (To_address.Count == (int)SystemType.Global_Const_Zero && !Convert.ToBoolean(dataRow["Pop_Up"]))
+                                                            if (To_address.Count == (int)SystemType.Global_Const_Zero && !Convert.ToBoolean(ruleRow["Pop_Up"]))
                                                             {
                                                                 check_employee_status_rela = string.Empty;
                                                                 continue;
@@ -1577,7 +1577,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             string result_msg = string.Empty;
                                                             if (!fullfilename.Equals(string.Empty))
                                                             {
-                                                                result_msg = Add_SignPdf(dataRow["Notifications_type"].ToString(), fullfilename, (int)SystemType.Global_Const_Zero, Constants.Message_Warning_Text + check_employee_status_rela.Remove(check_employee_status_rela.Length - (int)SystemType.Int_Financial_Default_Day_StartDate) + Constants.Str_Space, ref bytes_content);
+                                                                result_msg = Add_SignPdf(ruleRow["Notifications_type"].ToString(), fullfilename, (int)SystemType.Global_Const_Zero, Constants.Message_Warning_Text + check_employee_status_rela.Remove(check_employee_status_rela.Length - (int)SystemType.Int_Financial_Default_Day_StartDate) + Constants.Str_Space, ref bytes_content);
                                                             }
                                                             else if (htmlTempate.Length > (int)SystemType.Global_Const_Zero)
                                                             {
@@ -1597,24 +1597,24 @@ namespace GARRERIA.HRMBusiness.HR
                                                                             result_msg.IndexOf(Convert.ToChar(SystemType.Char_Space_End)) - result_msg.IndexOf(Convert.ToChar(SystemType.Char_Space_Start)) - (int)SystemType.Int_Financial_Default_Day_StartDate);
                                                                         if (namefield.Length > (int)SystemType.Global_Const_Zero)
                                                                         {
-                                                                            if (dataTable.Columns.Contains(namefield))
+                                                                            if (employeeTable.Columns.Contains(namefield))
                                                                             {
                                                                                 if (row[namefield] != null)
                                                                                 {
                                                                                     if (row[namefield] != DBNull.Value)
                                                                                     {
                                                                                         string contentValue = string.Empty;
-                                                                                        if (dataTable.Columns[namefield].DataType == typeof(DateTime))
+                                                                                        if (employeeTable.Columns[namefield].DataType == typeof(DateTime))
                                                                                         {
                                                                                             date_value = Convert.ToDateTime(row[namefield]);
                                                                                             contentValue = date_value.ToString(EmailSend.GARRERIA_DateTime_Format);
                                                                                         }
-                                                                                        else if (dataTable.Columns[namefield].DataType == typeof(decimal))
+                                                                                        else if (employeeTable.Columns[namefield].DataType == typeof(decimal))
                                                                                         {
                                                                                             decimal number_add_money = Convert.ToDecimal(row[namefield]);
                                                                                             contentValue = number_add_money.ToString(EmailSend.GARRERIA_Float_Format);
                                                                                         }
-                                                                                        else if (dataTable.Columns[namefield].DataType == typeof(int))
+                                                                                        else if (employeeTable.Columns[namefield].DataType == typeof(int))
                                                                                         {
                                                                                             int do_something_int = Convert.ToInt32(row[namefield]);
                                                                                             contentValue = do_something_int.ToString(EmailSend.GARRERIA_Int_Format);
@@ -1638,7 +1638,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             {
                                                                 // This email step matches the first pass, but sends
                                                                 // with empty Cc and Bcc lists.
-                                                                if (!fullfilename.Equals(string.Empty) && !dataRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.BIRTHDAY))
+                                                                if (!fullfilename.Equals(string.Empty) && !ruleRow["Notifications_type"].ToString().Equals(Hr_Notifications_Type.BIRTHDAY))
                                                                 {
                                                                     return_mail = notications_Config.SendEmail(To_address, new List<MailAddress>(), new List<MailAddress>(),
                                                                         email_Subject, result_msg, (bool)SystemType.Boolean_True,
@@ -1695,10 +1695,10 @@ namespace GARRERIA.HRMBusiness.HR
                                                         // are read after the email step and only feed the
                                                         // SMS step. There is no chat sending in this pass.
                                                         str_mobile = row[HiddenText.FIELD_NAME_MP].ToString().Trim();
-                                                        str_PopUp = dataRow[EmployeeVar.ACCOUNT_NO_BANK].ToString();
-                                                        if (Convert.ToBoolean(dataRow["Pop_Up"]))
+                                                        str_PopUp = ruleRow[EmployeeVar.ACCOUNT_NO_BANK].ToString();
+                                                        if (Convert.ToBoolean(ruleRow["Pop_Up"]))
                                                         {
-                                                            if (Convert.ToBoolean(dataRow["Official_Cadastral_Email_Organization"]) && str_mobile.Length > (int)SystemType.Global_Const_Zero || str_PopUp.Length > (int)SystemType.Global_Const_Zero)
+                                                            if (Convert.ToBoolean(ruleRow["Official_Cadastral_Email_Organization"]) && str_mobile.Length > (int)SystemType.Global_Const_Zero || str_PopUp.Length > (int)SystemType.Global_Const_Zero)
                                                             {
                                                                 string textContent = string.Empty;
                                                                 if (filepath.Length > (int)SystemType.Global_Const_Zero)
@@ -1714,7 +1714,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                             textContent.IndexOf(Convert.ToChar(SystemType.Char_Space_End)) - textContent.IndexOf(Convert.ToChar(SystemType.Char_Space_Start)) - (int)SystemType.Int_Financial_Default_Day_StartDate);
                                                                         if (namefield.Length > (int)SystemType.Global_Const_Zero)
                                                                         {
-                                                                            if (dataTable.Columns.Contains(namefield))
+                                                                            if (employeeTable.Columns.Contains(namefield))
                                                                             {
                                                                                 if (row[namefield] != null)
                                                                                 {
@@ -1723,17 +1723,17 @@ namespace GARRERIA.HRMBusiness.HR
                                                                                         if (row[namefield].ToString().Length > (int)SystemType.Global_Const_Zero)
                                                                                         {
                                                                                             string contentValue = string.Empty;
-                                                                                            if (dataTable.Columns[namefield].DataType == typeof(DateTime))
+                                                                                            if (employeeTable.Columns[namefield].DataType == typeof(DateTime))
                                                                                             {
                                                                                                 date_value = Convert.ToDateTime(row[namefield]);
                                                                                                 contentValue = date_value.ToString(EmailSend.GARRERIA_DateTime_Format);
                                                                                             }
-                                                                                            else if (dataTable.Columns[namefield].DataType == typeof(decimal))
+                                                                                            else if (employeeTable.Columns[namefield].DataType == typeof(decimal))
                                                                                             {
                                                                                                 decimal number_add_money = Convert.ToDecimal(row[namefield]);
                                                                                                 contentValue = number_add_money.ToString(EmailSend.GARRERIA_Float_Format);
                                                                                             }
-                                                                                            else if (dataTable.Columns[namefield].DataType == typeof(int))
+                                                                                            else if (employeeTable.Columns[namefield].DataType == typeof(int))
                                                                                             {
                                                                                                 int do_something_int = Convert.ToInt32(row[namefield]);
                                                                                                 contentValue = do_something_int.ToString(EmailSend.GARRERIA_Int_Format);
@@ -1759,7 +1759,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                                     {
                                                                         sms_result = notications_Config.SendSMS(sms_url, sms_token, sms_id, sms_from, sms_to, str_PopUp, textContent, "");
                                                                     }
-                                                                    if (Convert.ToBoolean(dataRow["Official_Cadastral_Email_Organization"]))
+                                                                    if (Convert.ToBoolean(ruleRow["Official_Cadastral_Email_Organization"]))
                                                                     {
                                                                         if (str_mobile.Length > (int)SystemType.Global_Const_Zero)
                                                                         {
@@ -1783,7 +1783,7 @@ namespace GARRERIA.HRMBusiness.HR
                                                             GARRERIAMain.UserInfo.ClientMachineName, GARRERIAMain.UserInfo.ClientIP,
                                                             row["Hr_Employee_ID"].ToString(),
                                                             row["Hr_Dept_ID_Root"].ToString(),
-                                                            dataRow["Notifications_type"].ToString(),
+                                                            ruleRow["Notifications_type"].ToString(),
                                                             return_mail + Environment.NewLine + sms_result + Environment.NewLine + email_Subject,
                                                             To_address, new List<MailAddress>(), new List<MailAddress>(),
                                                             Convert_Replace_Value_Email, Convert_Replace_Value_SMS, new Guid());
