@@ -57,45 +57,45 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                                         // dictionary also blocks duplicate-key errors on Add.
                                         if (!taskLog.ContainsKey(taskRow["task_code"].ToString()))
                                         {
-                                            DataRow dataRow = AddNew();
-                                            dataRow["task_name"] = taskRow["task_name"];
-                                            dataRow["task_code"] = taskRow["task_code"];
-                                            dataRow["task_type_id"] = taskRow["task_type_id"];
-                                            dataRow["group_project_id"] = taskRow["group_project_id"];
-                                            dataRow["group_project_name"] = taskRow["group_project_name"];
-                                            dataRow["project_id"] = projectId;
-                                            dataRow["project_name"] = tblCalendarLog.Rows[0]["project_name"];
+                                            DataRow headerTaskRow = AddNew();
+                                            headerTaskRow["task_name"] = taskRow["task_name"];
+                                            headerTaskRow["task_code"] = taskRow["task_code"];
+                                            headerTaskRow["task_type_id"] = taskRow["task_type_id"];
+                                            headerTaskRow["group_project_id"] = taskRow["group_project_id"];
+                                            headerTaskRow["group_project_name"] = taskRow["group_project_name"];
+                                            headerTaskRow["project_id"] = projectId;
+                                            headerTaskRow["project_name"] = tblCalendarLog.Rows[0]["project_name"];
                                             // Every generated row is dated today, from 08:30:59 to
                                             // 17:30:59. The shared date variable keeps all rows on
                                             // one day even if the loop runs past midnight.
-                                            dataRow["start_day"] = new DateTime(date.Year, date.Month, date.Day, 08, 30, 59);
-                                            dataRow["end_day"] = new DateTime(date.Year, date.Month, date.Day, 17, 30, 59);
-                                            dataRow["task_process"] = Task_Process.Draft;
-                                            dataRow["status_id"] = GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT;
-                                            dataRow["task_priority_level"] = Job_Priority_Level.LOW;
-                                            dataRow["creator_employee_id"] = GARRERIAMain.UserInfo.EmployeeId;
-                                            dataRow["creator_employee_name"] = GARRERIAMain.UserInfo.UserName;
-                                            dataRow["was_editable"] = false;
-                                            dataRow["was_deletable"] = false;
-                                            dataRow["was_assignable"] = false;
-                                            dataRow["task_user_assign"] = System.DBNull.Value;
+                                            headerTaskRow["start_day"] = new DateTime(date.Year, date.Month, date.Day, 08, 30, 59);
+                                            headerTaskRow["end_day"] = new DateTime(date.Year, date.Month, date.Day, 17, 30, 59);
+                                            headerTaskRow["task_process"] = Task_Process.Draft;
+                                            headerTaskRow["status_id"] = GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.DRAFT;
+                                            headerTaskRow["task_priority_level"] = Job_Priority_Level.LOW;
+                                            headerTaskRow["creator_employee_id"] = GARRERIAMain.UserInfo.EmployeeId;
+                                            headerTaskRow["creator_employee_name"] = GARRERIAMain.UserInfo.UserName;
+                                            headerTaskRow["was_editable"] = false;
+                                            headerTaskRow["was_deletable"] = false;
+                                            headerTaskRow["was_assignable"] = false;
+                                            headerTaskRow["task_user_assign"] = System.DBNull.Value;
                                             // task_user_assign is DBNull at this point, so the
                                             // name lookup receives the text form of DBNull. The
                                             // result is whatever GetListEmployeeName returns for
                                             // that input.
-                                            dataRow["task_user_assign_name"] = Hrm_Job.Hr_Employee_Task_Assign.GetListEmployeeName(this.GARRERIAMain, dataRow["task_user_assign"].ToString());
-                                            dataRow["plan_name"] = tblCalendarLog.Rows[0]["plan_name"];
+                                            headerTaskRow["task_user_assign_name"] = Hrm_Job.Hr_Employee_Task_Assign.GetListEmployeeName(this.GARRERIAMain, headerTaskRow["task_user_assign"].ToString());
+                                            headerTaskRow["plan_name"] = tblCalendarLog.Rows[0]["plan_name"];
                                             // Ticks serve as an ordering key. Rows created within
                                             // the same clock tick can get equal values, so the
                                             // order between them is not guaranteed.
-                                            dataRow["task_order"] = DateTime.Now.Ticks;
-                                            dataRow["user_update_code"] = GARRERIAMain.UserInfo.EmployeeId;
-                                            dataRow["milestone_sub_name"] = tblCalendarLog.Rows[0]["milestone_sub_name"];
-                                            dataRow["milestone_sub_id"] = tblCalendarLog.Rows[0]["milestone_sub_id"];
-                                            dataRow["time_limit"] = tblCalendarLog.Rows[0]["total_minute"];
-                                            dataRow["group_project_item_id"] = tblCalendarLog.Rows[0]["group_project_item_id"];
-                                            dataRow["last_day"] = 1;
-                                            dataRow["last_day_work"] = false;
+                                            headerTaskRow["task_order"] = DateTime.Now.Ticks;
+                                            headerTaskRow["user_update_code"] = GARRERIAMain.UserInfo.EmployeeId;
+                                            headerTaskRow["milestone_sub_name"] = tblCalendarLog.Rows[0]["milestone_sub_name"];
+                                            headerTaskRow["milestone_sub_id"] = tblCalendarLog.Rows[0]["milestone_sub_id"];
+                                            headerTaskRow["time_limit"] = tblCalendarLog.Rows[0]["total_minute"];
+                                            headerTaskRow["group_project_item_id"] = tblCalendarLog.Rows[0]["group_project_item_id"];
+                                            headerTaskRow["last_day"] = 1;
+                                            headerTaskRow["last_day_work"] = false;
 
                                             // Each optional template column is copied only when
                                             // the column exists and its value is neither DBNull,
@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                                                     {
                                                         if (ObjectAndString.ObjectToString(taskRow["task_user_assign_id"]) != string.Empty)
                                                         {
-                                                            dataRow["task_user_assign"] = taskRow["task_user_assign_id"];
+                                                            headerTaskRow["task_user_assign"] = taskRow["task_user_assign_id"];
                                                         }
                                                     }
                                                 }
@@ -122,7 +122,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                                                     {
                                                         if (ObjectAndString.ObjectToString(taskRow["progress_value"]) != string.Empty)
                                                         {
-                                                            dataRow["completion_percent"] = taskRow["progress_value"];
+                                                            headerTaskRow["completion_percent"] = taskRow["progress_value"];
                                                         }
                                                     }
                                                 }
@@ -135,7 +135,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                                                     {
                                                         if (ObjectAndString.ObjectToString(taskRow["points"]) != string.Empty)
                                                         {
-                                                            dataRow["volum_total"] = taskRow["points"];
+                                                            headerTaskRow["volum_total"] = taskRow["points"];
                                                         }
                                                     }
                                                 }
@@ -152,7 +152,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                                                     {
                                                         if (ObjectAndString.ObjectToString(taskRow["level_1"]) != string.Empty)
                                                         {
-                                                            dataRow["manager_user_code"] = taskRow["level_1"];
+                                                            headerTaskRow["manager_user_code"] = taskRow["level_1"];
                                                         }
                                                     }
                                                 }
@@ -165,7 +165,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                                                     {
                                                         if (ObjectAndString.ObjectToString(taskRow["level_2"]) != string.Empty)
                                                         {
-                                                            dataRow["level_1"] = taskRow["level_2"];
+                                                            headerTaskRow["level_1"] = taskRow["level_2"];
                                                         }
                                                     }
                                                 }
@@ -178,8 +178,8 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                                                     {
                                                         if (ObjectAndString.ObjectToString(taskRow["level_3"]) != string.Empty)
                                                         {
-                                                            dataRow["level_2"] = taskRow["level_3"];
-                                                            dataRow["incharge_user_code"] = taskRow["level_3"];
+                                                            headerTaskRow["level_2"] = taskRow["level_3"];
+                                                            headerTaskRow["incharge_user_code"] = taskRow["level_3"];
                                                         }
                                                     }
                                                 }
@@ -192,7 +192,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                                                     {
                                                         if (ObjectAndString.ObjectToString(taskRow["level_4"]) != string.Empty)
                                                         {
-                                                            dataRow["level_3"] = taskRow["level_4"];
+                                                            headerTaskRow["level_3"] = taskRow["level_4"];
                                                         }
                                                     }
                                                 }
@@ -201,25 +201,25 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                                             // This records the code so that later template rows
                                             // with the same code skip header creation. The stored
                                             // name is then used for the parent lookup below.
-                                            taskLog.Add(taskRow["task_code"].ToString(), dataRow["task_name"].ToString());
+                                            taskLog.Add(taskRow["task_code"].ToString(), headerTaskRow["task_name"].ToString());
                                         }
 
                                         string parentCode = string.Empty;
                                         string parentName = string.Empty;
                                         DataRow dataRowD = AddNew();
 
-                                        string value = string.Empty;
+                                        string storedTaskName = string.Empty;
                                         // The dictionary holds the task_name stored for this code
                                         // when its first row was built, so a repeated code looks
                                         // up the name from that first row, not the current one.
-                                        if (taskLog.TryGetValue(taskRow["task_code"].ToString(), out value))
+                                        if (taskLog.TryGetValue(taskRow["task_code"].ToString(), out storedTaskName))
                                         {
                                             // Single quotes are doubled because the name is built
                                             // into a DataTable filter expression; an unescaped
                                             // quote in a task name would break the Select call.
                                             // The filter runs on the template table, not on the
                                             // rows being created.
-                                            var taskItemTmps = taskTmp.DataTable.Select("task_name = '" + value.Replace("'", "''") + "'");
+                                            var taskItemTmps = taskTmp.DataTable.Select("task_name = '" + storedTaskName.Replace("'", "''") + "'");
                                             if (taskItemTmps.Length > 0)
                                             {
                                                 // task_parent_code receives the matched template's
