@@ -30,10 +30,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement {
 			object result = null;
 			// The window in days comes from a system setting. A value of 2 or less skips the
 			// marking and the save entirely.
-			int num = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(CommonFn.HUYNNYSQHBUPML_LWJAGT));
-			if (num > 2) {
-				// For example, num = 5 on the 15th gives the 10th of this month.
-				DateTime date = today.AddDays(-num);
+			int windowDays = Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(CommonFn.HUYNNYSQHBUPML_LWJAGT));
+			if (windowDays > 2) {
+				// For example, windowDays = 5 on the 15th gives the 10th of this month.
+				DateTime date = today.AddDays(-windowDays);
 				// This is the value bound to the date parameter of every lookup below; date itself
 				// is only used in the gate that follows.
 				DateTime date2 = GARRERIA.Base.Utilities.Functions.DayEndOfMonth(today.Month, today.Year).AddMonths(2);
