@@ -261,8 +261,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 
         private static string EscapeValue(object value)
         {
-            string text = value == null ? string.Empty : value.ToString();
-            return text.Replace("'", "''");
+            string valueText = value == null ? string.Empty : value.ToString();
+            return valueText.Replace("'", "''");
         }
     }
 
