@@ -55,19 +55,19 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             List<ItemCombobox> dmdata = GetTypeClient(ftsmain);
 
-            DataTable dataTable = new DataTable("Dm_Type_Client_Ofm");
+            DataTable clientTypeTable = new DataTable("Dm_Type_Client_Ofm");
 
-            DataColumn colId = dataTable.Columns.Add("Id");
-            DataColumn colName = dataTable.Columns.Add("Name");
+            DataColumn colId = clientTypeTable.Columns.Add("Id");
+            DataColumn colName = clientTypeTable.Columns.Add("Name");
             foreach (var row in dmdata)
             {
-                DataRow dataRow = dataTable.NewRow();
-                dataRow["Id"] = row.Id;
-                dataRow["Name"] = row.Name;
-                dataTable.Rows.Add(dataRow);
+                DataRow clientTypeRow = clientTypeTable.NewRow();
+                clientTypeRow["Id"] = row.Id;
+                clientTypeRow["Name"] = row.Name;
+                clientTypeTable.Rows.Add(clientTypeRow);
             }
 
-            return dataTable;
+            return clientTypeTable;
         }
 
         /// <summary>
@@ -78,19 +78,19 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         {
             List<ItemCombobox> dmdata = GetStatusBooking(ftsmain);
 
-            DataTable dataTable = new DataTable("Dm_Status_Booking_Ofm");
+            DataTable bookingStatusTable = new DataTable("Dm_Status_Booking_Ofm");
 
-            DataColumn colId = dataTable.Columns.Add("Id");
-            DataColumn colName = dataTable.Columns.Add("Name");
+            DataColumn colId = bookingStatusTable.Columns.Add("Id");
+            DataColumn colName = bookingStatusTable.Columns.Add("Name");
             foreach (var row in dmdata)
             {
-                DataRow dataRow = dataTable.NewRow();
-                dataRow["Id"] = row.Id;
-                dataRow["Name"] = row.Name;
-                dataTable.Rows.Add(dataRow);
+                DataRow bookingStatusRow = bookingStatusTable.NewRow();
+                bookingStatusRow["Id"] = row.Id;
+                bookingStatusRow["Name"] = row.Name;
+                bookingStatusTable.Rows.Add(bookingStatusRow);
             }
 
-            return dataTable;
+            return bookingStatusTable;
         }
     }
 }
