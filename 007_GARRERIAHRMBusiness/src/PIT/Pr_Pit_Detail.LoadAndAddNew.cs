@@ -93,7 +93,7 @@ namespace GARRERIA.HRMBusiness.PIT
         {
             try
             {
-                DataRow dataRow = DataTable.NewRow();
+                DataRow newRow = DataTable.NewRow();
                 bool IsSysDate = false;
                 foreach (FieldInfo objField in FieldCollection)
                 {
@@ -108,48 +108,48 @@ namespace GARRERIA.HRMBusiness.PIT
                             {
                                 if ((objField.FieldType).ToString() == "System.Guid")
                                 {
-                                    dataRow[objField.FieldName] = Guid.NewGuid();
+                                    newRow[objField.FieldName] = Guid.NewGuid();
                                 }
                                 else
                                 {
-                                    dataRow[objField.FieldName] = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
+                                    newRow[objField.FieldName] = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                                 }
                                 IsSysDate = true;
                             }
                             else if (objField.FieldName == "USER_ID")
                             {
-                                dataRow[objField.FieldName] = GARRERIAMain.UserInfo.UserID;
+                                newRow[objField.FieldName] = GARRERIAMain.UserInfo.UserID;
                             }
                             else if (objField.FieldName == "ACTIVED")
                             {
-                                dataRow[objField.FieldName] = true;
+                                newRow[objField.FieldName] = true;
                             }
                             else if (objField.FieldName == "ORDERS")
                             {
                                 // ORDERS continues after the current last order, e.g. last order 7
                                 // gives 8.
-                                dataRow[objField.FieldName] = this.GetLastOrder() + 1;
+                                newRow[objField.FieldName] = this.GetLastOrder() + 1;
                             }
                             else if (!objField.AllowDbNull)
                             {
                                 if ((objField.FieldType).ToString() == "System.String")
                                 {
-                                    dataRow[objField.FieldName] = string.Empty;
+                                    newRow[objField.FieldName] = string.Empty;
                                 }
                                 else if ((objField.FieldType).ToString() == "System.DateTime")
                                 {
-                                    dataRow[objField.FieldName] = GARRERIAMain.WorkingDay;
+                                    newRow[objField.FieldName] = GARRERIAMain.WorkingDay;
                                 }
                                 else
                                 {
-                                    dataRow[objField.FieldName] = 0;
+                                    newRow[objField.FieldName] = 0;
                                 }
                             }
                             // A registered default overrides every value set above for the same
                             // column, including the generated id.
                             if (this.DefaultHashTable[objField.FieldName] != null)
                             {
-                                dataRow[objField.FieldName] = this.DefaultHashTable[objField.FieldName];
+                                newRow[objField.FieldName] = this.DefaultHashTable[objField.FieldName];
                             }
                         }
                     }
@@ -163,12 +163,12 @@ namespace GARRERIA.HRMBusiness.PIT
                         string strID = GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                         if (!string.IsNullOrEmpty(strID))
                         {
-                            dataRow[this.IdField] = strID;
+                            newRow[this.IdField] = strID;
                         }
                     }
                 }
-                DataTable.Rows.Add(dataRow);
-                return dataRow;
+                DataTable.Rows.Add(newRow);
+                return newRow;
             }
             catch (GARRERIAException fe)
             {
