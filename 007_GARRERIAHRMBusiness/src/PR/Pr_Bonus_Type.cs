@@ -387,12 +387,12 @@ namespace GARRERIA.HRMBusiness.PR
                                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, mday_start);
                                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, mday_end);
                                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "employee_id", DbType.String, employee_id);
-                                object value = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                                object revenueSum = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
                                 // SUM returns DBNull when the employee has no revenue rows. amount
                                 // then stays zero and average_amount is never computed.
-                                if (value != null && value != DBNull.Value)
+                                if (revenueSum != null && revenueSum != DBNull.Value)
                                 {
-                                    amount = Convert.ToDecimal(value);
+                                    amount = Convert.ToDecimal(revenueSum);
                                     employee_count = Convert.ToDecimal(drtimehsheet["employee_count"]);
                                     // A zero or negative head count would divide by zero.
                                     // average_amount is then left at zero, which also skips
@@ -1109,7 +1109,7 @@ namespace GARRERIA.HRMBusiness.PR
             decimal fund_rate = decimal.Zero;
             string sqls;
             DbCommand cmd;
-            object value;
+            object fundRateSum;
             // When the unit's total bonus is zero or less, bonus_rate stays zero. Every
             // bonus_total for the unit is then set to zero, and the guard keeps the division from
             // ever seeing zero.
@@ -1124,10 +1124,10 @@ namespace GARRERIA.HRMBusiness.PR
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "pr_organization_id", DbType.String, pr_organization_id);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "day_start", DbType.DateTime, mday_start);
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, mday_end);
-                value = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                if (value != null && value != DBNull.Value)
+                fundRateSum = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                if (fundRateSum != null && fundRateSum != DBNull.Value)
                 {
-                    fund_rate = Convert.ToDecimal(value);
+                    fund_rate = Convert.ToDecimal(fundRateSum);
                 }
                 // For example, a payment base of 10,000,000, a fund rate of 0.1 and total bonuses
                 // of 2,000,000 give bonus_rate = 0.5, so each bonus_total becomes half its
