@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.PR
                     {
                         return ProgressReturnCode.Success + 3;
                     }
-                    string value = string.Empty;
+                    string formulaExpression = string.Empty;
                     string fieldName = string.Empty;
                     DataSet ds = new DataSet("Transaction");
 
@@ -117,9 +117,9 @@ namespace GARRERIA.HRMBusiness.PR
 
                     foreach (DataRow params_row in paramsTable.Rows)
                     {
-                        value = params_row["VALUE"].ToString();
+                        formulaExpression = params_row["VALUE"].ToString();
                         fieldName = params_row["UX_CODE"].ToString();
-                        string[] transParams = new string[11] { "SELECT ", GARRERIAMain.BuildParameterName("UX_CODE"), " AS UX_CODE, ", value, " AS VALUE FROM PR_Employee_Salary WHERE Day_Start >= ", GARRERIAMain.BuildParameterName("Day_Start"), " AND Day_End <= ", GARRERIAMain.BuildParameterName("Day_End"), " AND Payroll_Type = ", GARRERIAMain.BuildParameterName("Payroll_Type"), string.Empty };
+                        string[] transParams = new string[11] { "SELECT ", GARRERIAMain.BuildParameterName("UX_CODE"), " AS UX_CODE, ", formulaExpression, " AS VALUE FROM PR_Employee_Salary WHERE Day_Start >= ", GARRERIAMain.BuildParameterName("Day_Start"), " AND Day_End <= ", GARRERIAMain.BuildParameterName("Day_End"), " AND Payroll_Type = ", GARRERIAMain.BuildParameterName("Payroll_Type"), string.Empty };
                         string sqlFormula = string.Concat(transParams);
                         dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlFormula);
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, "UX_CODE", DbType.String, fieldName);
