@@ -194,7 +194,7 @@ namespace GARRERIA.HRMBusiness.PR
 
         /// <summary>
         /// Rounds half away from zero. A negative decimal_places rounds to tens, hundreds and so
-        /// on. For example, -2 gives value = 100, so 1250 becomes round(12.5) * 100 = 1300. Any
+        /// on. For example, -2 gives roundingUnit = 100, so 1250 becomes round(12.5) * 100 = 1300. Any
         /// exception returns 0.
         /// </summary>
         public decimal MathRoundDecimal(decimal valueNumber, short decimal_places)
@@ -204,12 +204,12 @@ namespace GARRERIA.HRMBusiness.PR
             {
                 if (decimal_places < Convert.ToDecimal(0))
                 {
-                    decimal value = 1;
+                    decimal roundingUnit = 1;
                     for (int i = 0; i > decimal_places; i -= 1)
                     {
-                        value *= Convert.ToDecimal(10);
+                        roundingUnit *= Convert.ToDecimal(10);
                     }
-                    _ret = (Decimal)(Math.Round(((valueNumber / value)), 0, System.MidpointRounding.AwayFromZero)) * value;
+                    _ret = (Decimal)(Math.Round(((valueNumber / roundingUnit)), 0, System.MidpointRounding.AwayFromZero)) * roundingUnit;
                 }
                 else
                 {
