@@ -31,7 +31,7 @@ namespace GARRERIA.HRMBusiness.PR
                 string tempFilter;
                 tempFilter = String.Concat(arrayFilter);
 
-                DataTable dataTable = this.GARRERIAMain.TableManager.LoadTableByCommand(
+                DataTable organizationTable = this.GARRERIAMain.TableManager.LoadTableByCommand(
                     this.DataSet,
                     Dm_Pr_Organization.__TableName,
                     Dm_Pr_Organization.__View,
@@ -54,7 +54,7 @@ namespace GARRERIA.HRMBusiness.PR
 
             if (DataSet.Tables.IndexOf(Dm_Pr_Employee_Personal_Info.__TableName) < 0)
             {
-                DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(
+                DataTable personalInfoTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(
                     this.DataSet,
                     Dm_Pr_Employee_Personal_Info.__TableName,
                     Dm_Pr_Employee_Personal_Info.__View,
@@ -78,14 +78,14 @@ namespace GARRERIA.HRMBusiness.PR
                 DataTable tblPr_Time_Sheet = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Pr_Time_Sheet.__TableName, Sys_Dm_Insurance_List.__View, Pr_Time_Sheet._F_ObjectID);
 
                 // Thiết lập khóa chính
-                DataTable dataTable = DataSet.Tables[Pr_Time_Sheet.__TableName];
+                DataTable timeSheetTable = DataSet.Tables[Pr_Time_Sheet.__TableName];
                 // The composite key of employee and date lets rows be found with Rows.Find and
                 // rejects a second timesheet row for the same employee on the same day. Setting it
                 // throws if the loaded data already has such duplicates.
                 DataColumn[] pk = new DataColumn[2];
                 pk[0] = DataSet.Tables[Pr_Time_Sheet.__TableName].Columns[Pr_Time_Sheet._F_Employee_ID];
                 pk[1] = DataSet.Tables[Pr_Time_Sheet.__TableName].Columns[Pr_Time_Sheet._F_Date];
-                dataTable.PrimaryKey = pk;
+                timeSheetTable.PrimaryKey = pk;
             }
             #endregion
 
@@ -113,11 +113,11 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public decimal MathRoundDecimal(decimal valueNumber, short decimal_places)
         {
-            decimal value = 0;
+            decimal roundedValue = 0;
             try
             {
                 #region DH giá trị kiểu dữ liệu decimal vì cần độ chính xác cao
-                value = new decimal(0);
+                roundedValue = new decimal(0);
                 #endregion
 
                 #region >> Math.Round
@@ -145,15 +145,15 @@ namespace GARRERIA.HRMBusiness.PR
                     {
                         div *= 10;
                     }
-                    value = Math.Round(valueNumber / div, 0, MidpointRounding.AwayFromZero) * div;
+                    roundedValue = Math.Round(valueNumber / div, 0, MidpointRounding.AwayFromZero) * div;
                 }
                 else
                 {
-                    value = Convert.ToDecimal(Math.Round(valueNumber, (int)decimal_places, MidpointRounding.AwayFromZero));
+                    roundedValue = Convert.ToDecimal(Math.Round(valueNumber, (int)decimal_places, MidpointRounding.AwayFromZero));
                 }
                 #endregion
 
-                return value;
+                return roundedValue;
             }
             catch (Exception ex)
             {
@@ -229,13 +229,13 @@ namespace GARRERIA.HRMBusiness.PR
             DataTable tblPr_Time_Sheet = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, Pr_Time_Sheet.__TableName, Pr_Time_Sheet.__View, Pr_Time_Sheet._F_ObjectID);
 
             // Thiết lập khóa chính
-            DataTable dataTable = DataSet.Tables[Pr_Time_Sheet.__TableName];
+            DataTable timeSheetTable = DataSet.Tables[Pr_Time_Sheet.__TableName];
             // The key is set again after reloading, so lookups by key keep working on the
             // refreshed table.
             DataColumn[] pk = new DataColumn[2];
             pk[0] = DataSet.Tables[Pr_Time_Sheet.__TableName].Columns[thuc_day._F_ObjectID];
             pk[1] = DataSet.Tables[Pr_Time_Sheet.__TableName].Columns[Pr_Time_Sheet._F_Date];
-            dataTable.PrimaryKey = pk;
+            timeSheetTable.PrimaryKey = pk;
             
         }
 
