@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public DataTable CalculateManual_Function(string function_name)
         {
-            DataTable dataTable = new DataTable();
+            DataTable resultTable = new DataTable();
             // An empty name, or a name other than P_PARTICULE_NEW, returns a new empty table
             // rather than null.
             if (function_name.Length > 0)
@@ -131,14 +131,14 @@ namespace GARRERIA.HRMBusiness.PR
                 else if (function_name == "P_PARTICULE_NEW")
                 {
                     // The false argument is passed straight into p_PARTICULE_NEW.
-                    dataTable = p_PARTICULE_NEW(false);
+                    resultTable = p_PARTICULE_NEW(false);
                 }
                 else if (function_name == "P_PARTICULE_VER2")
                 {
 
                 }
             }
-            return dataTable;
+            return resultTable;
 
         }
 
@@ -195,7 +195,7 @@ namespace GARRERIA.HRMBusiness.PR
         {
             try
             {
-                var dataTable = new DataTable();
+                var generatedTimeSheet = new DataTable();
                 string ssql;
                 // The new GUID tags every row this run generates, so the second procedure can pick
                 // out exactly this batch among the rows already in Pr_TimeSheet.
@@ -230,7 +230,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 try
                                 {
                                     var sqldadapter = new SqlDataAdapter(cmd);
-                                    var nums = sqldadapter.Fill(dataTable);
+                                    var nums = sqldadapter.Fill(generatedTimeSheet);
                                     msg = cmd.Parameters["@msg"].Value.ToString();
                                     if (!string.IsNullOrEmpty(msg))
                                     {
@@ -258,7 +258,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 // they still commit or roll back together.
                                 bulkCopy.BatchSize = 1000;
                                 bulkCopy.DestinationTableName = "dbo.Pr_TimeSheet";
-                                bulkCopy.WriteToServer(dataTable);
+                                bulkCopy.WriteToServer(generatedTimeSheet);
                             }
 
                             using (SqlCommand cmd = new SqlCommand("usp_Global_GenerateCreateTimeSheet_New", sqlConnection))
