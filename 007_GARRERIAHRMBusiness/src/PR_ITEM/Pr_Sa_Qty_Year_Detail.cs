@@ -235,7 +235,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             base.CheckBusinessRules();
             // The number passed with each error advances by 20 per row, counting deleted rows as
             // well, so the first row reports 2126768, the second 2126788 and the third 2126808.
-            int num = 2126768;
+            int errorNumber = 2126768;
             foreach (DataRow oRow in this.DataTable.Rows)
             {
                 if (oRow.RowState != DataRowState.Deleted)
@@ -244,16 +244,16 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     // blanks counts as empty.
                     if (Tools.CTypeService.GetInstance().IsNull(oRow["ADJ_FIRST"].ToString().Trim(), string.Empty))
                     {
-                        throw new GARRERIA.Base.Systems.GARRERIAException("ERP_JS_3006", "ADJ_FIRST", num, "PR_SA_QTY_YEAR_DETAIL");
+                        throw new GARRERIA.Base.Systems.GARRERIAException("ERP_JS_3006", "ADJ_FIRST", errorNumber, "PR_SA_QTY_YEAR_DETAIL");
                     }
                     // A row may leave EMPLOYEE_ID empty only while an organization filter is set
                     // on this object.
                     if (Tools.CTypeService.GetInstance().IsNull(oRow["EMPLOYEE_ID"].ToString().Trim(), string.Empty) && Tools.CTypeService.GetInstance().IsNull(this.PrOrgId, string.Empty))
                     {
-                        throw new GARRERIA.Base.Systems.GARRERIAException("2006921", "EMPLOYEE_ID", num, "PR_SA_QTY_YEAR_DETAIL");
+                        throw new GARRERIA.Base.Systems.GARRERIAException("2006921", "EMPLOYEE_ID", errorNumber, "PR_SA_QTY_YEAR_DETAIL");
                     }
                 }
-                num += 20;
+                errorNumber += 20;
             }
         }
 
