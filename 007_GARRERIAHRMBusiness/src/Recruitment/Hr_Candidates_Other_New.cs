@@ -69,14 +69,14 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 sql += " WHERE LOWER(CANDIDATES_ID) =LOWER(@CANDIDATES_ID)";
                 DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(sql);
                 garreriaMain.DbMain.AddInParameter(dbCommand, "@CANDIDATES_ID", DbType.String, candidateID);
-                DataTable dataTable = garreriaMain.DbMain.LoadDataTable(dbCommand, "HR_CANDIDATES_OTHER");
-                if (dataTable != null)
+                DataTable imageTable = garreriaMain.DbMain.LoadDataTable(dbCommand, "HR_CANDIDATES_OTHER");
+                if (imageTable != null)
                 {
                     // Returns null both when no row matches and when the row exists but IMAGE is
                     // DBNull, so callers cannot tell the two apart.
-                    if ((dataTable.Rows.Count > 0) && (dataTable.Rows[0]["IMAGE"] != DBNull.Value))
+                    if ((imageTable.Rows.Count > 0) && (imageTable.Rows[0]["IMAGE"] != DBNull.Value))
                     {
-                        return ((byte[])dataTable.Rows[0]["IMAGE"]);
+                        return ((byte[])imageTable.Rows[0]["IMAGE"]);
                     }
                     return null;
                 }
@@ -96,12 +96,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 sql += " WHERE LOWER(CANDIDATES_ID) =LOWER(@CANDIDATES_ID)";
                 DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(sql);
                 garreriaMain.DbMain.AddInParameter(dbCommand, "@CANDIDATES_ID", DbType.String, candidateID);
-                DataTable dataTable = garreriaMain.DbMain.LoadDataTable(dbCommand, "HR_CANDIDATES_OTHER");
-                if (dataTable != null)
+                DataTable cvTable = garreriaMain.DbMain.LoadDataTable(dbCommand, "HR_CANDIDATES_OTHER");
+                if (cvTable != null)
                 {
-                    if ((dataTable.Rows.Count > 0) && (dataTable.Rows[0]["CV_FILE"] != DBNull.Value))
+                    if ((cvTable.Rows.Count > 0) && (cvTable.Rows[0]["CV_FILE"] != DBNull.Value))
                     {
-                        return ((byte[])dataTable.Rows[0]["CV_FILE"]);
+                        return ((byte[])cvTable.Rows[0]["CV_FILE"]);
                     }
                     return null;
                 }
@@ -120,12 +120,12 @@ namespace GARRERIA.HRMBusiness.Recruitment
             sql += " WHERE LOWER(CANDIDATES_ID) =LOWER(@CANDIDATES_ID)";
             DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(dbCommand, "@CANDIDATES_ID", DbType.String, candidateID);
-            DataTable dataTable = garreriaMain.DbMain.LoadDataTable(dbCommand, "HR_CANDIDATES_OTHER");
-            if (dataTable != null)
+            DataTable cvTypeTable = garreriaMain.DbMain.LoadDataTable(dbCommand, "HR_CANDIDATES_OTHER");
+            if (cvTypeTable != null)
             {
-                if ((dataTable.Rows.Count > 0) && (dataTable.Rows[0]["CV_FILE_TYPE"] != DBNull.Value))
+                if ((cvTypeTable.Rows.Count > 0) && (cvTypeTable.Rows[0]["CV_FILE_TYPE"] != DBNull.Value))
                 {
-                    return (dataTable.Rows[0]["CV_FILE_TYPE"].ToString());
+                    return (cvTypeTable.Rows[0]["CV_FILE_TYPE"].ToString());
                 }
                 return null;
             }
