@@ -430,7 +430,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                     // duplicates are accepted without a query.
                     if (!GARRERIA.Base.Utilities.Functions.ConvertToBool(GetConfigValue(Hr_Config.IS_DUPLICATE_TRAN_NO)))
                     {
-                        DataRow dataRow = _Hr_Recruitment_New.DataTable.Rows[0];
+                        DataRow headerRow = _Hr_Recruitment_New.DataTable.Rows[0];
 
                         string sqlString
                             = "SELECT TOP 1 1 "
@@ -443,18 +443,18 @@ namespace GARRERIA.HRMBusiness.Recruitment
                             + "AND (" + Hr_Recruitment_New.Fields.FState + " = 0) ";
 
                         System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
-                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Tran_No, System.Data.DbType.String, dataRow[Hr_Recruitment_New.Fields.Tran_No]);
-                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Org_Code, System.Data.DbType.String, dataRow[Hr_Recruitment_New.Fields.Org_Code]);
+                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Tran_No, System.Data.DbType.String, headerRow[Hr_Recruitment_New.Fields.Tran_No]);
+                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Org_Code, System.Data.DbType.String, headerRow[Hr_Recruitment_New.Fields.Org_Code]);
                         // The duplicate search covers only the current year: Tran_Date must fall
                         // between the first and last day of it. The same number may therefore be
                         // reused in another year.
                         GARRERIAMain.DbMain.AddInParameter(cmd, "Start_Date", System.Data.DbType.DateTime, GARRERIA.Base.Utilities.Functions.ParseDate(GARRERIAMain.DayStartOfCurrentYear));
-                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Command_Type_Id, System.Data.DbType.String, dataRow[Hr_Recruitment_New.Fields.Command_Type_Id]);
+                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Command_Type_Id, System.Data.DbType.String, headerRow[Hr_Recruitment_New.Fields.Command_Type_Id]);
                         GARRERIAMain.DbMain.AddInParameter(cmd, "End_Date", System.Data.DbType.DateTime, GARRERIA.Base.Utilities.Functions.ParseDate(GARRERIAMain.DayEndOfCurrentYear));
                         // This row's own Tran_Id is excluded so that saving an existing request
                         // does not find itself as a duplicate. Only rows with FState 0 count, and
                         // a match also needs the same command type and organisation code.
-                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Tran_Id, System.Data.DbType.Guid, dataRow[Hr_Recruitment_New.Fields.Tran_Id]);
+                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Tran_Id, System.Data.DbType.Guid, headerRow[Hr_Recruitment_New.Fields.Tran_Id]);
 
                         // The query selects a constant 1 from the first match. ExecuteScalar
                         // returns null when nothing matches, so any non-null, non-DBNull result
@@ -467,7 +467,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                                     _Hr_Recruitment_New.TableName,
                                     Hr_Recruitment_New.Fields.Tran_No,
                                     MsgID.GARRERIA_VALUE,
-                                    String.Format(Message.FTSMSG_WRONG_DUPLICATE_VALUE_CONTENT, Hr_Recruitment_New.Fields.Tran_No, dataRow[Hr_Recruitment_New.Fields.Tran_No].ToString().Trim()));
+                                    String.Format(Message.FTSMSG_WRONG_DUPLICATE_VALUE_CONTENT, Hr_Recruitment_New.Fields.Tran_No, headerRow[Hr_Recruitment_New.Fields.Tran_No].ToString().Trim()));
                         }
                     }
 
@@ -488,7 +488,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 {
                     if (!GARRERIA.Base.Utilities.Functions.ConvertToBool(GetConfigValue(Hr_Config.IS_DUPLICATE_TRAN_NO)))
                     {
-                        DataRow dataRow = _Hr_Recruitment_New.DataTable.Rows[0];
+                        DataRow headerRow = _Hr_Recruitment_New.DataTable.Rows[0];
 
                         string sqlString
                             = "SELECT TOP 1 1 "
@@ -504,11 +504,11 @@ namespace GARRERIA.HRMBusiness.Recruitment
                         // Only the tested number differs from the other overload. The remaining
                         // parameters are read from the current header row.
                         GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Tran_No, System.Data.DbType.String, tranno);
-                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Org_Code, System.Data.DbType.String, dataRow[Hr_Recruitment_New.Fields.Org_Code]);
+                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Org_Code, System.Data.DbType.String, headerRow[Hr_Recruitment_New.Fields.Org_Code]);
                         GARRERIAMain.DbMain.AddInParameter(cmd, "Start_Date", System.Data.DbType.DateTime, GARRERIA.Base.Utilities.Functions.ParseDate(GARRERIAMain.DayStartOfCurrentYear));
-                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Command_Type_Id, System.Data.DbType.String, dataRow[Hr_Recruitment_New.Fields.Command_Type_Id]);
+                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Command_Type_Id, System.Data.DbType.String, headerRow[Hr_Recruitment_New.Fields.Command_Type_Id]);
                         GARRERIAMain.DbMain.AddInParameter(cmd, "End_Date", System.Data.DbType.DateTime, GARRERIA.Base.Utilities.Functions.ParseDate(GARRERIAMain.DayEndOfCurrentYear));
-                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Tran_Id, System.Data.DbType.Guid, dataRow[Hr_Recruitment_New.Fields.Tran_Id]);
+                        GARRERIAMain.DbMain.AddInParameter(cmd, Hr_Recruitment_New.Fields.Tran_Id, System.Data.DbType.Guid, headerRow[Hr_Recruitment_New.Fields.Tran_Id]);
 
                         object existed = GARRERIAMain.DbMain.ExecuteScalar(cmd);
                         if (existed != null && existed != DBNull.Value)
