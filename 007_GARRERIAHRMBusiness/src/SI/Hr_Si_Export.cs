@@ -319,7 +319,7 @@ namespace GARRERIA.HRMBusiness.SI
         /// </summary>
         public bool Check_Ins_Period(string Ins_Period_id, out DateTime day_start, out DateTime day_end)
         {
-            bool flag = true;
+            bool periodFound = true;
             day_start = DateTime.Today;
             day_end = DateTime.Today;
             string sql = String.Concat("Select * from hr_ins_period_list where newly_organization_id=", this.GARRERIAMain.BuildParameterName("newly_organization_id"), " ", this.GetOrganizationFilter());
@@ -330,15 +330,15 @@ namespace GARRERIA.HRMBusiness.SI
 
             if (data_Table.Rows.Count == 0)
             {
-                flag = false;
+                periodFound = false;
             }
             else
             {
                 day_start = Convert.ToDateTime(data_Table.Rows[0]["start_date"]);
                 day_end = Convert.ToDateTime(data_Table.Rows[0]["end_date"]);
-                flag = true;
+                periodFound = true;
             }
-            return flag;
+            return periodFound;
         }
 
         /// <summary>
