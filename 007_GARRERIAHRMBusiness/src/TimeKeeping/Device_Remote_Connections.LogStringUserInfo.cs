@@ -94,77 +94,77 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string value;
+                string monthNumber;
 
                 switch (pos)
                 {
                     case "Jan":
 
-                        value = "01";
+                        monthNumber = "01";
 
                         break;
                     case "Feb":
 
-                        value = "02";
+                        monthNumber = "02";
 
                         break;
                     case "Mar":
 
-                        value = "03";
+                        monthNumber = "03";
 
                         break;
                     case "Apr":
 
-                        value = "04";
+                        monthNumber = "04";
 
                         break;
                     case "May":
 
-                        value = "05";
+                        monthNumber = "05";
 
                         break;
                     case "Jun":
 
-                        value = "06";
+                        monthNumber = "06";
 
                         break;
                     case "Jul":
 
-                        value = "07";
+                        monthNumber = "07";
 
                         break;
                     case "Aug":
 
-                        value = "08";
+                        monthNumber = "08";
 
                         break;
                     case "Sep":
 
-                        value = "09";
+                        monthNumber = "09";
 
                         break;
                     case "Oct":
 
-                        value = "10";
+                        monthNumber = "10";
 
                         break;
                     case "Nov":
 
-                        value = "11";
+                        monthNumber = "11";
 
                         break;
                     case "Dec":
 
-                        value = "12";
+                        monthNumber = "12";
 
                         break;
                     default:
 
-                        value = partten;
+                        monthNumber = partten;
                         break;
                 }
 
-                return value;
+                return monthNumber;
             }
             catch (Exception ex)
             {
