@@ -37,7 +37,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             int idwWorkCode1 = default;
 
             string sql;
-            DateTime dateTime;
+            DateTime punchTime;
             // The window is built from server time, not the clock's own time, so a device whose
             // clock runs ahead has its newest punches fall outside the window.
             DateTime dt = Functions.GetDateTimeServer(GARRERIAMain);
@@ -69,13 +69,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 GARRERIAMain.DbMain.AddInParameter(cmd, "@Machine_Id", DbType.Int32, Machine_Id);
                 // Latest stored punch time for this machine. It becomes the lower bound, and that
                 // bound is inclusive.
-                object value = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                if (value != null && value != DBNull.Value)
+                object lastPunchTime = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                if (lastPunchTime != null && lastPunchTime != DBNull.Value)
                 {
                     // The bound is inclusive (">= date"), so the punch already stored at this
                     // exact minute is read again. Only FindTimeLog, when the dedupe config is on,
                     // keeps it from being stored twice.
-                    date = Convert.ToDateTime(value);
+                    date = Convert.ToDateTime(lastPunchTime);
                 }
                 else
                 {
@@ -153,13 +153,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         // Seconds are dropped. Two punches by one person in the
                                         // same minute get the same DATE_TIME, and with dedupe on,
                                         // the second one is skipped.
-                                        dateTime = new DateTime(idwYear, idwMonth, idwDay, idwHour, idwMinute, 0);
+                                        punchTime = new DateTime(idwYear, idwMonth, idwDay, idwHour, idwMinute, 0);
                                         count += 1;
-                                        // Keeps only records where date <= dateTime <= dateFrom.
+                                        // Keeps only records where date <= punchTime <= dateFrom.
                                         // Records outside this window are counted but not stored.
-                                        if (dateTime.CompareTo(date) >= 0)
+                                        if (punchTime.CompareTo(date) >= 0)
                                         {
-                                            if (dateTime.CompareTo(dateFrom) <= 0)
+                                            if (punchTime.CompareTo(dateFrom) <= 0)
                                             {
                                                 // Records with an enroll number of zero or less are
                                                 // skipped.
@@ -184,7 +184,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                         }
                                                         // A record counts as a duplicate by enroll number,
                                                         // machine and minute.
-                                                        if (this.FindTimeLog(rows, idwEnrollNumber, Machine_Id, dateTime) == null)
+                                                        if (this.FindTimeLog(rows, idwEnrollNumber, Machine_Id, punchTime) == null)
                                                         {
                                                             // USE_GEN_KEY_TIMELOG = "1" writes each row to the
                                                             // database at once through sqlHelper. That row is
@@ -199,7 +199,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                                                 dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                                 dr["MACHINE_ID"] = Machine_Id;
-                                                                dr["DATE_TIME"] = dateTime;
+                                                                dr["DATE_TIME"] = punchTime;
                                                                 // The date part only, used for grouping by day.
                                                                 dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
@@ -230,7 +230,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                 DataRow dr = dmTimeCheckInout.AddNew();
                                                                 dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                                 dr["MACHINE_ID"] = Machine_Id;
-                                                                dr["DATE_TIME"] = dateTime;
+                                                                dr["DATE_TIME"] = punchTime;
                                                                 dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                                 dr["INOUTTIME"] = idwVerifyMode;
@@ -258,7 +258,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                                             dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                             dr["MACHINE_ID"] = Machine_Id;
-                                                            dr["DATE_TIME"] = dateTime;
+                                                            dr["DATE_TIME"] = punchTime;
                                                             dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                             dr["INOUTTIME"] = idwVerifyMode;
@@ -279,7 +279,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                             DataRow dr = dmTimeCheckInout.AddNew();
                                                             dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                             dr["MACHINE_ID"] = Machine_Id;
-                                                            dr["DATE_TIME"] = dateTime;
+                                                            dr["DATE_TIME"] = punchTime;
                                                             dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                             dr["INOUTTIME"] = idwVerifyMode;
@@ -326,11 +326,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                 // string form, so leading zeros are kept.
                                                 if (int.TryParse(sql,out empcode_temp))
                                                 {
-                                                    dateTime = new DateTime(idwYear, idwMonth, idwDay, idwHour, idwMinute, 0);
-                                                    if (dateTime.CompareTo(date) >= 0)
+                                                    punchTime = new DateTime(idwYear, idwMonth, idwDay, idwHour, idwMinute, 0);
+                                                    if (punchTime.CompareTo(date) >= 0)
                                                     {
 
-                                                        if (dateTime.CompareTo(dateFrom) <= 0)
+                                                        if (punchTime.CompareTo(dateFrom) <= 0)
                                                         {
                                                             // Zero or negative parsed enroll numbers are
                                                             // skipped.
@@ -346,7 +346,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                     }
                                                                     // Duplicate check by the string enroll number,
                                                                     // machine and minute.
-                                                                    if (this.FindTimeLog(rows, sql, Machine_Id, dateTime) == null)
+                                                                    if (this.FindTimeLog(rows, sql, Machine_Id, punchTime) == null)
                                                                     {
                                                                         if (GARRERIAMain.SpConfigs.GetReader(Global.Config_Real.USE_GEN_KEY_TIMELOG) == "1")
                                                                         {
@@ -354,7 +354,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                                                             dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                                             dr["MACHINE_ID"] = Machine_Id;
-                                                                            dr["DATE_TIME"] = dateTime;
+                                                                            dr["DATE_TIME"] = punchTime;
                                                                             dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                                             dr["INOUTTIME"] = idwVerifyMode;
@@ -377,7 +377,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                             DataRow dr = dmTimeCheckInout.AddNew();
                                                                             dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                                             dr["MACHINE_ID"] = Machine_Id;
-                                                                            dr["DATE_TIME"] = dateTime;
+                                                                            dr["DATE_TIME"] = punchTime;
                                                                             dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                                             dr["INOUTTIME"] = idwVerifyMode;
@@ -401,7 +401,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                                                         dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                                         dr["MACHINE_ID"] = Machine_Id;
-                                                                        dr["DATE_TIME"] = dateTime;
+                                                                        dr["DATE_TIME"] = punchTime;
                                                                         dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                                         dr["INOUTTIME"] = idwVerifyMode;
@@ -422,7 +422,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                         DataRow dr = dmTimeCheckInout.AddNew();
                                                                         dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                                         dr["MACHINE_ID"] = Machine_Id;
-                                                                        dr["DATE_TIME"] = dateTime;
+                                                                        dr["DATE_TIME"] = punchTime;
                                                                         dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                                         dr["INOUTTIME"] = idwVerifyMode;
@@ -470,11 +470,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                 int empcode_temp = 0;
                                                 if (int.TryParse(sql, out empcode_temp))
                                                 {
-                                                    dateTime = new DateTime(idwYear, idwMonth, idwDay, idwHour, idwMinute, 0);
-                                                    if (dateTime.CompareTo(date) >= 0)
+                                                    punchTime = new DateTime(idwYear, idwMonth, idwDay, idwHour, idwMinute, 0);
+                                                    if (punchTime.CompareTo(date) >= 0)
                                                     {
 
-                                                        if (dateTime.CompareTo(dateFrom) <= 0)
+                                                        if (punchTime.CompareTo(dateFrom) <= 0)
                                                         {
                                                             if (empcode_temp > 0)
                                                             {
@@ -486,7 +486,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                         dmTimeCheckInout.UpdateData();
                                                                         rows.Clear();
                                                                     }
-                                                                    if (this.FindTimeLog(rows, sql, Machine_Id, dateTime) == null)
+                                                                    if (this.FindTimeLog(rows, sql, Machine_Id, punchTime) == null)
                                                                         {
                                                                         if (GARRERIAMain.SpConfigs.GetReader(Global.Config_Real.USE_GEN_KEY_TIMELOG) == "1")
                                                                         {
@@ -494,7 +494,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                                                             dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                                             dr["MACHINE_ID"] = Machine_Id;
-                                                                            dr["DATE_TIME"] = dateTime;
+                                                                            dr["DATE_TIME"] = punchTime;
                                                                             dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                                             dr["INOUTTIME"] = idwVerifyMode;
@@ -514,7 +514,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                             DataRow dr = dmTimeCheckInout.AddNew();
                                                                             dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                                             dr["MACHINE_ID"] = Machine_Id;
-                                                                            dr["DATE_TIME"] = dateTime;
+                                                                            dr["DATE_TIME"] = punchTime;
                                                                             dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                                             dr["INOUTTIME"] = idwVerifyMode;
@@ -538,7 +538,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                                                         dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                                         dr["MACHINE_ID"] = Machine_Id;
-                                                                        dr["DATE_TIME"] = dateTime;
+                                                                        dr["DATE_TIME"] = punchTime;
                                                                         dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                                         dr["INOUTTIME"] = idwVerifyMode;
@@ -556,7 +556,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                         DataRow dr = dmTimeCheckInout.AddNew();
                                                                         dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                                         dr["MACHINE_ID"] = Machine_Id;
-                                                                        dr["DATE_TIME"] = dateTime;
+                                                                        dr["DATE_TIME"] = punchTime;
                                                                         dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                                         dr["INOUTTIME"] = idwVerifyMode;
@@ -593,11 +593,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                     while (Device.GetGeneralExtLogData(Machine_Id, ref idwTaskID, ref idwEnrollNumber, ref idwWorkCode1, ref idwYear, ref idwMonth, ref idwDay, ref idwHour, ref idwMinute, ref idwSecond
                                             , ref idwMachineNumberCode, ref idwVerifyMode, ref idwInOutMode))
                                     {
-                                        dateTime = new DateTime(idwYear, idwMonth, idwDay, idwHour, idwMinute, 0);
+                                        punchTime = new DateTime(idwYear, idwMonth, idwDay, idwHour, idwMinute, 0);
                                         count += 1;
-                                        if (dateTime.CompareTo(date) >= 0)
+                                        if (punchTime.CompareTo(date) >= 0)
                                         {
-                                            if (dateTime.CompareTo(dateFrom) <= 0)
+                                            if (punchTime.CompareTo(dateFrom) <= 0)
                                             {
                                                 if (idwEnrollNumber > 0)
                                                 {
@@ -609,7 +609,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                             dmTimeCheckInout.UpdateData();
                                                             rows.Clear();
                                                         }
-                                                        if (this.FindTimeLog(rows,idwEnrollNumber,Machine_Id,dateTime)==null)
+                                                        if (this.FindTimeLog(rows,idwEnrollNumber,Machine_Id,punchTime)==null)
                                                         {
                                                             if (GARRERIAMain.SpConfigs.GetReader(Global.Config_Real.USE_GEN_KEY_TIMELOG) == "1")
                                                             {
@@ -617,7 +617,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                                                 dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                                 dr["MACHINE_ID"] = Machine_Id;
-                                                                dr["DATE_TIME"] = dateTime;
+                                                                dr["DATE_TIME"] = punchTime;
                                                                 dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                                 dr["INOUTTIME"] = idwVerifyMode;
@@ -638,7 +638,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                 DataRow dr = dmTimeCheckInout.AddNew();
                                                                 dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                                 dr["MACHINE_ID"] = Machine_Id;
-                                                                dr["DATE_TIME"] = dateTime;
+                                                                dr["DATE_TIME"] = punchTime;
                                                                 dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                                 dr["INOUTTIME"] = idwVerifyMode;
@@ -662,7 +662,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                                                             dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                             dr["MACHINE_ID"] = Machine_Id;
-                                                            dr["DATE_TIME"] = dateTime;
+                                                            dr["DATE_TIME"] = punchTime;
                                                             dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                             dr["INOUTTIME"] = idwVerifyMode;
@@ -683,7 +683,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                             DataRow dr = dmTimeCheckInout.AddNew();
                                                             dr["INOUT_TYPE_ID"] = idwInOutMode;
                                                             dr["MACHINE_ID"] = Machine_Id;
-                                                            dr["DATE_TIME"] = dateTime;
+                                                            dr["DATE_TIME"] = punchTime;
                                                             dr["INOUTDATE"] = new DateTime(idwYear, idwMonth, idwDay);
 
                                                             dr["INOUTTIME"] = idwVerifyMode;
