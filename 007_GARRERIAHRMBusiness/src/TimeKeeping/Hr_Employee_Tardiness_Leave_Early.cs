@@ -663,16 +663,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // organisation fields of the row.
             if (job_tran_step.Tables[K_FULL_MANAGER_TABLE].Rows.Count > 0)
             {
-                DataRow list = job_tran_step.Tables[K_FULL_MANAGER_TABLE].Rows[0];
-                row[GARRERIA.HRMBusiness.FieldName.EMPLOYEE_ID] = list[GARRERIA.HRMBusiness.FieldName.EMPLOYEE_ID];
-                row[GARRERIA.HRMBusiness.FieldName.PR_ORGANIZATION_CODE] = list[GARRERIA.HRMBusiness.FieldName.PR_ORGANIZATION_CODE];
-                row[GARRERIA.HRMBusiness.FieldName.PR_ORGANIZATION_ID] = list[GARRERIA.HRMBusiness.FieldName.PR_ORGANIZATION_ID];
-                row[GARRERIA.HRMBusiness.FieldName.PR_ORGANIZATION_NAME] = list[GARRERIA.HRMBusiness.FieldName.PR_ORGANIZATION_NAME];
-                row[GARRERIA.HRMBusiness.FieldName.MANAGER] = list[GARRERIA.HRMBusiness.FieldName.MANAGER];
-                row[GARRERIA.HRMBusiness.FieldName.MANAGER_NAME] = list[GARRERIA.HRMBusiness.FieldName.MANAGER_NAME];
-                row[FieldName.JOB_TRAN_CONFIG_STEP_ID] = list[FieldName.JOB_TRAN_CONFIG_STEP_ID];
-                row[GARRERIA.HRMBusiness.FieldName.USER_MANAGER] = list[GARRERIA.HRMBusiness.FieldName.USER_MANAGER];
-                row[FieldName.IS_TODO] = list[FieldName.IS_TODO];
+                DataRow managerRow = job_tran_step.Tables[K_FULL_MANAGER_TABLE].Rows[0];
+                row[GARRERIA.HRMBusiness.FieldName.EMPLOYEE_ID] = managerRow[GARRERIA.HRMBusiness.FieldName.EMPLOYEE_ID];
+                row[GARRERIA.HRMBusiness.FieldName.PR_ORGANIZATION_CODE] = managerRow[GARRERIA.HRMBusiness.FieldName.PR_ORGANIZATION_CODE];
+                row[GARRERIA.HRMBusiness.FieldName.PR_ORGANIZATION_ID] = managerRow[GARRERIA.HRMBusiness.FieldName.PR_ORGANIZATION_ID];
+                row[GARRERIA.HRMBusiness.FieldName.PR_ORGANIZATION_NAME] = managerRow[GARRERIA.HRMBusiness.FieldName.PR_ORGANIZATION_NAME];
+                row[GARRERIA.HRMBusiness.FieldName.MANAGER] = managerRow[GARRERIA.HRMBusiness.FieldName.MANAGER];
+                row[GARRERIA.HRMBusiness.FieldName.MANAGER_NAME] = managerRow[GARRERIA.HRMBusiness.FieldName.MANAGER_NAME];
+                row[FieldName.JOB_TRAN_CONFIG_STEP_ID] = managerRow[FieldName.JOB_TRAN_CONFIG_STEP_ID];
+                row[GARRERIA.HRMBusiness.FieldName.USER_MANAGER] = managerRow[GARRERIA.HRMBusiness.FieldName.USER_MANAGER];
+                row[FieldName.IS_TODO] = managerRow[FieldName.IS_TODO];
             }
         }
 
