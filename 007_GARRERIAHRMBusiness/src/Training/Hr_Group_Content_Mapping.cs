@@ -288,15 +288,15 @@ namespace GARRERIA.HRMBusiness.Training
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sqlQuery);
             GARRERIAMain.DbMain.AddInParameter(cmd, "GROUP_ID", DbType.String, GroupID);
             GARRERIAMain.DbMain.AddInParameter(cmd, "YEAR_PLAN", DbType.Int32, YearPlan);
-            object value = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            object maxSequence = GARRERIAMain.DbMain.ExecuteScalar(cmd);
                                    
             // When no row matches, MAX returns DBNull rather than null, so this check passes.
             // Convert.ToInt32 then throws on DBNull, and the catch sets the result back to 1000.
-            if (value != null)
+            if (maxSequence != null)
             {
                 try
                 {
-                    result = Convert.ToInt32(value) + 1;
+                    result = Convert.ToInt32(maxSequence) + 1;
                 }
                 catch (Exception)
                 {
