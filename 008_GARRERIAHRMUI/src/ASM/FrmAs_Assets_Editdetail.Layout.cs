@@ -134,9 +134,9 @@ namespace GARRERIA.HRMUI.ASM
 			{
 				// The current id is passed so the dialog can start from it. A null EditValue
 				// throws here and is reported through the exception manager.
-				string text = NameIdField68.txtID.EditValue.ToString();
+				string currentEmployeeId = NameIdField68.txtID.EditValue.ToString();
 				System.DateTime dateTimeServer = Functions.GetDateTimeServer(base.GARRERIAMain);
-				FrmSelectEmployeeTax frmSelectEmployeeTax = new FrmSelectEmployeeTax(base.GARRERIAMain, dateTimeServer.Date, dateTimeServer.Date, text, IntConstants.Get(721420) != 0, string.Empty, string.Empty, string.Empty);
+				FrmSelectEmployeeTax frmSelectEmployeeTax = new FrmSelectEmployeeTax(base.GARRERIAMain, dateTimeServer.Date, dateTimeServer.Date, currentEmployeeId, IntConstants.Get(721420) != 0, string.Empty, string.Empty, string.Empty);
 				if (frmSelectEmployeeTax.ShowDialog(this) == DialogResult.OK)
 				{
 					System.Data.DataTable tblResult = frmSelectEmployeeTax.TblResult;
@@ -221,22 +221,22 @@ namespace GARRERIA.HRMUI.ASM
 			{
 				string edit = ComboField86.ComboBox.EditValue.ToString();
 				System.DateTime t = Convert.ToDateTime(DateField88.DateTime.EditValue);
-				int num = Convert.ToInt32(NumericField85.NumericTextBox.EditValue);
-				if (num > IntConstants.Get(721452))
+				int periodLength = Convert.ToInt32(NumericField85.NumericTextBox.EditValue);
+				if (periodLength > IntConstants.Get(721452))
 				{
 					if (StringComparer2.NotEqual(edit, string.Empty))
 					{
 						if (StringComparer.AreEqual(edit, StringTable.Get(2290446)))
 						{
-							DateField87.DateTime.EditValue = t.AddDays(num);
+							DateField87.DateTime.EditValue = t.AddDays(periodLength);
 						}
 						if (StringComparer.AreEqual(edit, StringTable.Get(6458)))
 						{
-							DateField87.DateTime.EditValue = t.AddMonths(num);
+							DateField87.DateTime.EditValue = t.AddMonths(periodLength);
 						}
 						if (StringComparer.AreEqual(edit, StringTable.Get(1513983)))
 						{
-							DateField87.DateTime.EditValue = t.AddYears(num);
+							DateField87.DateTime.EditValue = t.AddYears(periodLength);
 						}
 					}
 				}
@@ -250,24 +250,24 @@ namespace GARRERIA.HRMUI.ASM
 		{
 			try
 			{
-				int num = Convert.ToInt32(NumericField85.NumericTextBox.EditValue);
+				int periodLength = Convert.ToInt32(NumericField85.NumericTextBox.EditValue);
 				string edit = ComboField86.ComboBox.EditValue.ToString();
 				System.DateTime t = Convert.ToDateTime(DateField88.DateTime.EditValue);
-				if (num > IntConstants.Get(721456))
+				if (periodLength > IntConstants.Get(721456))
 				{
 					if (StringComparer2.NotEqual(edit, string.Empty))
 					{
 						if (StringComparer.AreEqual(edit, StringTable.Get(2290446)))
 						{
-							DateField87.DateTime.EditValue = t.AddDays(num);
+							DateField87.DateTime.EditValue = t.AddDays(periodLength);
 						}
 						if (StringComparer.AreEqual(edit, StringTable.Get(6458)))
 						{
-							DateField87.DateTime.EditValue = t.AddMonths(num);
+							DateField87.DateTime.EditValue = t.AddMonths(periodLength);
 						}
 						if (StringComparer.AreEqual(edit, StringTable.Get(1513983)))
 						{
-							DateField87.DateTime.EditValue = t.AddYears(num);
+							DateField87.DateTime.EditValue = t.AddYears(periodLength);
 						}
 					}
 				}
@@ -281,24 +281,24 @@ namespace GARRERIA.HRMUI.ASM
 		{
 			try
 			{
-				int num = Convert.ToInt32(NumericField85.NumericTextBox.EditValue);
+				int periodLength = Convert.ToInt32(NumericField85.NumericTextBox.EditValue);
 				string edit = ComboField86.ComboBox.EditValue.ToString();
 				System.DateTime t = Convert.ToDateTime(DateField88.DateTime.EditValue);
-				if (num > IntConstants.Get(721460))
+				if (periodLength > IntConstants.Get(721460))
 				{
 					if (StringComparer2.NotEqual(edit, string.Empty))
 					{
 						if (StringComparer.AreEqual(edit, StringTable.Get(2290446)))
 						{
-							DateField87.DateTime.EditValue = t.AddDays(num);
+							DateField87.DateTime.EditValue = t.AddDays(periodLength);
 						}
 						if (StringComparer.AreEqual(edit, StringTable.Get(6458)))
 						{
-							DateField87.DateTime.EditValue = t.AddMonths(num);
+							DateField87.DateTime.EditValue = t.AddMonths(periodLength);
 						}
 						if (StringComparer.AreEqual(edit, StringTable.Get(1513983)))
 						{
-							DateField87.DateTime.EditValue = t.AddYears(num);
+							DateField87.DateTime.EditValue = t.AddYears(periodLength);
 						}
 					}
 				}
