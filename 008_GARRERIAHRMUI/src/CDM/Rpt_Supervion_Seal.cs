@@ -169,20 +169,20 @@ namespace GARRERIA.HRMUI.CDM
 
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
-            list.Add("comp_name");
-            list.Add("comp_manager");
-            list.Add("comp_code");
-            list.Add("sosohuu");
-            list.Add("hotentai");
-            list.Add("hotenvp");
-            list.Add("surr_code");
-            list.Add("regent_position");
-            list.Add("pl_decleration");
-            list.Add("regent_name");
-            list.Add("manager_name");
-            list.Add("manager_position");
-            return list;
+            ArrayList parameterNames = new ArrayList();
+            parameterNames.Add("comp_name");
+            parameterNames.Add("comp_manager");
+            parameterNames.Add("comp_code");
+            parameterNames.Add("sosohuu");
+            parameterNames.Add("hotentai");
+            parameterNames.Add("hotenvp");
+            parameterNames.Add("surr_code");
+            parameterNames.Add("regent_position");
+            parameterNames.Add("pl_decleration");
+            parameterNames.Add("regent_name");
+            parameterNames.Add("manager_name");
+            parameterNames.Add("manager_position");
+            return parameterNames;
         }
 
         #region check changes
