@@ -18,7 +18,7 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         private void InitializeCombos(object sender, EventArgs e)
         {
-            DataSet dataSet = employeeManager.DataSet;
+            DataSet employeeDataSet = employeeManager.DataSet;
             string targetTable = StringTable.Get(915425);
             string sourceTable = StringTable.Get(136485);
             string filterPrefix = StringTable.Get(446095);
@@ -33,7 +33,7 @@ namespace GARRERIA.HRMUI.HR
                 branchId = branchValue.ToString();
             }
             // The text filter and the last argument both use the null-safe branch id.
-            CreateFilteredTable(dataSet, targetTable, sourceTable, StringConcatenator2.Concatenate(filterPrefix, branchId, StringTable.Get(6511)), branchId);
+            CreateFilteredTable(employeeDataSet, targetTable, sourceTable, StringConcatenator2.Concatenate(filterPrefix, branchId, StringTable.Get(6511)), branchId);
             alternateDepartmentCombo.Set(GARRERIAMain, StringTable.Get(915425), employeeManager.DataSet, StringTable.Get(189320), StringTable.Get(189293), (ComboComType)IntConstants.Get(610592), IntConstants.Get(610596) != 0);
         }
 
@@ -100,7 +100,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                DataSet dataSet = employeeManager.DataSet;
+                DataSet employeeDataSet = employeeManager.DataSet;
                 string targetTable = StringTable.Get(915731);
                 string sourceTable = StringTable.Get(136541);
                 string filterPrefix = StringTable.Get(446064);
@@ -116,7 +116,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 // As with the branch filter, both the filter text and the last argument use the
                 // null-safe grade id.
-                CreateFilteredTable(dataSet, targetTable, sourceTable, StringConcatenator2.Concatenate(filterPrefix, gradeId, StringTable.Get(6511)), gradeId);
+                CreateFilteredTable(employeeDataSet, targetTable, sourceTable, StringConcatenator2.Concatenate(filterPrefix, gradeId, StringTable.Get(6511)), gradeId);
                 gradeDetailCombo.Set(GARRERIAMain, StringTable.Get(915731), employeeManager.DataSet, StringTable.Get(189320), StringTable.Get(189293), (ComboComType)IntConstants.Get(610644), IntConstants.Get(610648) != 0);
             }
             catch (GARRERIAException ex)
@@ -129,7 +129,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                DataSet dataSet = employeeManager.DataSet;
+                DataSet employeeDataSet = employeeManager.DataSet;
                 string targetTable = StringTable.Get(915803);
                 // The grade and cost-centre filters both read the same source table and filter
                 // prefix and differ only in the target table, so each combo gets its own filtered
@@ -146,7 +146,7 @@ namespace GARRERIA.HRMUI.HR
                 {
                     costCenterId = costCenterValue.ToString();
                 }
-                CreateFilteredTable(dataSet, targetTable, sourceTable, StringConcatenator2.Concatenate(filterPrefix, costCenterId, StringTable.Get(6511)), costCenterId);
+                CreateFilteredTable(employeeDataSet, targetTable, sourceTable, StringConcatenator2.Concatenate(filterPrefix, costCenterId, StringTable.Get(6511)), costCenterId);
                 // This rebinds evaluationResultCombo, which LoadDepartmentDetails also binds, to
                 // the unfiltered table. Whichever handler runs last decides the list it shows.
                 evaluationResultCombo.Set(GARRERIAMain, StringTable.Get(915803), employeeManager.DataSet, StringTable.Get(189320), StringTable.Get(189293), (ComboComType)IntConstants.Get(610652), IntConstants.Get(610656) != 0);
