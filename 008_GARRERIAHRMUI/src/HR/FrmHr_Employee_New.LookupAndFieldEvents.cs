@@ -398,17 +398,17 @@ namespace GARRERIA.HRMUI.HR
             // Captions are not restored from the saved layout, so the language-specific captions
             // set on the form stay in place.
             this.layoutControl.OptionsSerialization.RestoreAppearanceItemCaption = false;
-            object value = (object)this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(
+            object savedLayout = (object)this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(
                 GARRERIASql.GetCountColumnNameInTable(cHr_Employee._YEAR, this.Name.ToUpper(),
                 cTABLE._TRAN_FORM_DETAIL_LIST, this.GARRERIAMain.Language.ToString().ToUpper(), cCOMMON._CHECK
                 )));
             // Both null and DBNull mean no saved layout for this form and language.
-            if (value == null || value == (object)DBNull.Value)
+            if (savedLayout == null || savedLayout == (object)DBNull.Value)
             {
                 SaveLayoutToDatabase(false);
                 return;
             }
-            RestoreLayoutFromText(value.ToString());
+            RestoreLayoutFromText(savedLayout.ToString());
         }
         #endregion
     }
