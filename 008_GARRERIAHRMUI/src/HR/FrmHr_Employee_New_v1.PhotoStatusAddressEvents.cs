@@ -298,7 +298,7 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                DataSet dataSet = this.DataObject.DataSet;
+                DataSet employeeDataSet = this.DataObject.DataSet;
                 string tableName = Lookups.StringLookup.Get(915803);
                 string sourceTable = Lookups.StringLookup.Get(136541);
                 string filterPrefix = Lookups.StringLookup.Get(446064);
@@ -308,7 +308,7 @@ namespace GARRERIA.HRMUI.HR
                 // The row filter is the prefix, then the selected value, then the closing part,
                 // joined together. A null selection contributes nothing, which leaves only the
                 // prefix and the closing part. The last argument is then an empty string.
-                CreateFilteredTable(dataSet, tableName, sourceTable,
+                CreateFilteredTable(employeeDataSet, tableName, sourceTable,
                     string.Concat(filterPrefix, selectedText, Lookups.StringLookup.Get(6511)),
                     selectedText ?? string.Empty);
 
@@ -328,14 +328,14 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                DataSet dataSet = this.DataObject.DataSet;
+                DataSet employeeDataSet = this.DataObject.DataSet;
                 string tableName = Lookups.StringLookup.Get(915731);
                 string sourceTable = Lookups.StringLookup.Get(136541);
                 string filterPrefix = Lookups.StringLookup.Get(446064);
                 object selected = comboBoxField9.ComboBox.EditValue;
                 string selectedText = selected == null ? null : selected.ToString();
 
-                CreateFilteredTable(dataSet, tableName, sourceTable,
+                CreateFilteredTable(employeeDataSet, tableName, sourceTable,
                     string.Concat(filterPrefix, selectedText, Lookups.StringLookup.Get(6511)),
                     selectedText ?? string.Empty);
 
