@@ -581,9 +581,9 @@ namespace GARRERIA.HRMUI.HR
                 System.Data.DataTable dataTableExport = GARRERIAMain.TableManager.LoadTableByFilter(DsSource, HrmDbConst.TableName.ExcelSheet,
                     "Table_Name = '" + EscapeFilterValue(sheetname) + "' and EocValue is not null and EocValue<>''");
                 System.Data.DataTable dtTemp = new System.Data.DataTable();
-                foreach (System.Data.DataRow dataRow in DsSource.Tables[HrmDbConst.TableName.ExcelSheet].Rows)
+                foreach (System.Data.DataRow mappingRow in DsSource.Tables[HrmDbConst.TableName.ExcelSheet].Rows)
                 {
-                    System.Data.DataColumn dataColumn = dtTemp.Columns.Add(dataRow["EocField"].ToString().Trim());
+                    System.Data.DataColumn templateColumn = dtTemp.Columns.Add(mappingRow["EocField"].ToString().Trim());
                 }
                 dtTemp.AcceptChanges();
                 grid.DataSource = dtTemp;
