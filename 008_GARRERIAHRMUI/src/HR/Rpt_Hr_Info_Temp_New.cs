@@ -234,23 +234,23 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
-            int i1 = list.Add("CompanyName");
-            int i2 = list.Add("LbCompanyName_EN");
-            int i3 = list.Add("LbAddress");
-            int i4 = list.Add("LbTaxCode");
-            int i5 = list.Add("LbFax");
-            int i6 = list.Add("LbTelephone");
-            int i7 = list.Add("LbTime");
-            int i8 = list.Add("EmployeeId");
-            int i9 = list.Add("UserName");
-            int i10 = list.Add("OrganizationID");
-            int i11 = list.Add("OrganizationName");
-            int i12 = list.Add("LbReportTitle");
-            int i13 = list.Add("LbReportNote");
-            int i14 = list.Add("FDATE");
-            int i15 = list.Add("TDATE");
-            return list;
+            ArrayList parameterNames = new ArrayList();
+            int i1 = parameterNames.Add("CompanyName");
+            int i2 = parameterNames.Add("LbCompanyName_EN");
+            int i3 = parameterNames.Add("LbAddress");
+            int i4 = parameterNames.Add("LbTaxCode");
+            int i5 = parameterNames.Add("LbFax");
+            int i6 = parameterNames.Add("LbTelephone");
+            int i7 = parameterNames.Add("LbTime");
+            int i8 = parameterNames.Add("EmployeeId");
+            int i9 = parameterNames.Add("UserName");
+            int i10 = parameterNames.Add("OrganizationID");
+            int i11 = parameterNames.Add("OrganizationName");
+            int i12 = parameterNames.Add("LbReportTitle");
+            int i13 = parameterNames.Add("LbReportNote");
+            int i14 = parameterNames.Add("FDATE");
+            int i15 = parameterNames.Add("TDATE");
+            return parameterNames;
         }
 
         #endregion
