@@ -183,16 +183,16 @@ namespace GARRERIA.HRMUI.PR
         {
             try
             {
-                DataRow dataRow = this.salaryBusiness.mPr_Employee_Salary_Config.DataTable.Rows.Find(new object[]
+                DataRow functionConfigRow = this.salaryBusiness.mPr_Employee_Salary_Config.DataTable.Rows.Find(new object[]
                 {
                     this.Name.ToUpper(),
                     StringTable.Get(24628),
                     mStrFunction
                 });
                 // A field with no config row counts as permitted.
-                if (dataRow != null)
+                if (functionConfigRow != null)
                 {
-                    return Convert.ToBoolean(dataRow[StringTable.Get(384626)]);
+                    return Convert.ToBoolean(functionConfigRow[StringTable.Get(384626)]);
                 }
                 return true;
             }
