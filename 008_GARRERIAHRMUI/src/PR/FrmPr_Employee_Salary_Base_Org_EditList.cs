@@ -120,7 +120,7 @@ namespace GARRERIA.HRMUI.PR
                 // has no Nodes[0].
                 if (this.treeList.Nodes.Count > 0)
                 {
-                    int num = this.treeList.SetFocusedNode(this.treeList.Nodes[0]);
+                    int focusedNodeIndex = this.treeList.SetFocusedNode(this.treeList.Nodes[0]);
                 }
                 // This first LoadData creates salaryBaseOrg, so it must run before BindGrid, which
                 // dereferences it.
@@ -254,7 +254,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     // Picking an org from the tree lookup also copies its ORG_CODE into the grid
                     // row.
-                    bool flag = this.ProcessLookupColumnTree(gr, textbox, Pr_Employee_Salary_Base_Org.TABLE_NAME, GARRERIADataGrid.TRUEEXPRESSION, nrow, ncol, new string[] { HR_Org.FIELD_ORG_CODE }, new string[] { HR_Org.FIELD_ORG_CODE });
+                    bool lookupChosen = this.ProcessLookupColumnTree(gr, textbox, Pr_Employee_Salary_Base_Org.TABLE_NAME, GARRERIADataGrid.TRUEEXPRESSION, nrow, ncol, new string[] { HR_Org.FIELD_ORG_CODE }, new string[] { HR_Org.FIELD_ORG_CODE });
                 }
             }
             catch (GARRERIAException exception)
