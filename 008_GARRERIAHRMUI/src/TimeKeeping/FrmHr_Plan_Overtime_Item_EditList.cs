@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             ConfigTreeList();
 
             // Set focus
-            int flag = treeList.SetFocusedNode(treeList.Nodes[0]);
+            int focusedNodeIndex = treeList.SetFocusedNode(treeList.Nodes[0]);
 
             // Load reportperiod
             LoadReportPeriod();
@@ -201,7 +201,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     // The organisation lookup is limited to the user's PrOrganizationID list. The
                     // same five fields appear in both arrays.
-                    bool flag = ProcessLookupColumn(sendgrid, textbox,
+                    bool lookupChosen = ProcessLookupColumn(sendgrid, textbox,
                         "Org_Organization_View",
                         " PrOrganizationID IN " + Functions.PopulateString(GARRERIAMain.UserInfo.ListPrOrganizationID),
                         nrow, ncol, new[] { "Hr_Surcharge_Type2ID", "Hr_Surcharge_Type3ID", "Hr_Plan_OvertimeID", "Hr_OvertimeTypeID", "Hr_Surcharge_Type1ID" },
@@ -211,7 +211,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 {
                     // The status lookup passes a "Name|ID" pair instead of a filter and fills only
                     // the status name.
-                    bool flag = ProcessLookupColumn(sendgrid, textbox,
+                    bool lookupChosen = ProcessLookupColumn(sendgrid, textbox,
                         "Hr_Employee_Status", "Hr_Employee_StatusName|Hr_Employee_StatusID",
                         nrow, ncol, new[] { "Hr_Employee_StatusName" },
                         new[] { "Hr_Employee_StatusName" });
