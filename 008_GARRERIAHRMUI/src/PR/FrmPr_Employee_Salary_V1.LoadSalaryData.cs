@@ -51,7 +51,7 @@ namespace GARRERIA.HRMUI.PR
                 // UpdateImportedValue.
                 if (definationSalaryIO == string.Empty && definationSalary == string.Empty)
                 {
-                    DataRow dataRow = null;
+                    DataRow columnConfigRow = null;
                     foreach (GridColumn column in grid.ViewGrid.Columns)
                     {
                         column.OptionsColumn.AllowSort = DefaultBoolean.True;
@@ -63,7 +63,7 @@ namespace GARRERIA.HRMUI.PR
                         }
                         // Looks up the row by the form name in upper case, a fixed string-table
                         // key and the column name.
-                        dataRow = salaryBusiness.mPr_Employee_Salary_Config_V1.DataTable.Rows.Find(new object[3]
+                        columnConfigRow = salaryBusiness.mPr_Employee_Salary_Config_V1.DataTable.Rows.Find(new object[3]
                         {
                      base.Name.ToUpper(),
                      StringTable.Get(24628),
@@ -71,13 +71,13 @@ namespace GARRERIA.HRMUI.PR
                         });
                         // Columns with no configuration row, an empty formula or an imported value
                         // keep their current expression.
-                        if (dataRow == null || dataRow["FORMULA"].ToString() == string.Empty || salaryBusiness.Check_Column_IsImport(column.Name))
+                        if (columnConfigRow == null || columnConfigRow["FORMULA"].ToString() == string.Empty || salaryBusiness.Check_Column_IsImport(column.Name))
                         {
                             continue;
                         }
                         try
                         {
-                            definationSalaryIO = dataRow["FORMULA"].ToString();
+                            definationSalaryIO = columnConfigRow["FORMULA"].ToString();
                             // Skips columns whose expression already matches, so unchanged
                             // formulas are not set again.
                             if (definationSalaryIO != column.UnboundExpression)
@@ -88,9 +88,9 @@ namespace GARRERIA.HRMUI.PR
                         }
                         catch (Exception)
                         {
-                            errorMessage = string.Concat(errorMessage, StringTable.Get(383734), column.Name, StringTable.Get(383783), dataRow["FORMULA"].ToString(), StringTable.Get(383824));
-                            dataRow["FORMULA"] = string.Empty;
-                            dataRow.EndEdit();
+                            errorMessage = string.Concat(errorMessage, StringTable.Get(383734), column.Name, StringTable.Get(383783), columnConfigRow["FORMULA"].ToString(), StringTable.Get(383824));
+                            columnConfigRow["FORMULA"] = string.Empty;
+                            columnConfigRow.EndEdit();
                             column.UnboundExpression = StringTable.Get(33837);
                         }
                     }
