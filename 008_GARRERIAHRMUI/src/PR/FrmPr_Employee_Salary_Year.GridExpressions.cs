@@ -37,12 +37,12 @@ namespace GARRERIA.HRMUI.PR {
 				string errorMessage = string.Empty;
 				string expression = string.Empty;
 				DataRow dr = Resources.DataRowHolder.CurrentRow;
-				System.Collections.IEnumerator enumerator = this.grid.ViewGrid.Columns.GetEnumerator();
+				System.Collections.IEnumerator gridColumnEnumerator = this.grid.ViewGrid.Columns.GetEnumerator();
 
 				try {
-					while (enumerator.MoveNext()) {
+					while (gridColumnEnumerator.MoveNext()) {
 
-						GridColumn column = Resources.GridColumnCaster.Cast(enumerator.Current);
+						GridColumn column = Resources.GridColumnCaster.Cast(gridColumnEnumerator.Current);
 
 						column.OptionsColumn.AllowSort = (DefaultBoolean)Resources.IntConstants.Get(178920);
 						// Only columns whose names start with either prefix and do not end with
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMUI.PR {
 						}
 					}
 				} finally {
-					System.IDisposable ruleVarEnumCount5 = Resources.DisposableCaster.TryCast(enumerator);
+					System.IDisposable ruleVarEnumCount5 = Resources.DisposableCaster.TryCast(gridColumnEnumerator);
 					if (ruleVarEnumCount5 != null) {
 						ruleVarEnumCount5.Dispose();
 					}
@@ -150,11 +150,11 @@ namespace GARRERIA.HRMUI.PR {
 					// save.
 					if (this.GARRERIAMain.DbMain.WorkingMode == DA.WorkingMode.LAN) {
 
-						System.Collections.IEnumerator enumerator = crosstable.Columns.GetEnumerator();
+						System.Collections.IEnumerator crossColumnEnumerator = crosstable.Columns.GetEnumerator();
 						try {
-							while (enumerator.MoveNext()) {
+							while (crossColumnEnumerator.MoveNext()) {
 
-								DataColumn crossColumn = Resources.DataColumnCaster.Cast(enumerator.Current);
+								DataColumn crossColumn = Resources.DataColumnCaster.Cast(crossColumnEnumerator.Current);
 								if (
 								    crossColumn.ColumnName.StartsWith(Resources.StringTable.Get(383711)) &&
 								    crossColumn.ColumnName.EndsWith(Resources.StringTable.Get(383718)) ||
@@ -169,7 +169,7 @@ namespace GARRERIA.HRMUI.PR {
 								}
 							}
 						} finally {
-							System.IDisposable ruleVarEnumCount5 = Resources.DisposableCaster.TryCast(enumerator);
+							System.IDisposable ruleVarEnumCount5 = Resources.DisposableCaster.TryCast(crossColumnEnumerator);
 							if (ruleVarEnumCount5 != null) {
 								ruleVarEnumCount5.Dispose();
 							}
@@ -190,12 +190,12 @@ namespace GARRERIA.HRMUI.PR {
 
 						string col_name = string.Empty;
 
-						System.Collections.IEnumerator enumerator = crosstable.Columns.GetEnumerator();
+						System.Collections.IEnumerator crossColumnEnumerator = crosstable.Columns.GetEnumerator();
 
 						try {
-							while (enumerator.MoveNext()) {
+							while (crossColumnEnumerator.MoveNext()) {
 
-								DataColumn crossColumn = Resources.DataColumnCaster.Cast(enumerator.Current);
+								DataColumn crossColumn = Resources.DataColumnCaster.Cast(crossColumnEnumerator.Current);
 
 								// Only columns dropped before the save are missing here, so only
 								// those are rebuilt; columns that survived the save are left as
@@ -234,7 +234,7 @@ namespace GARRERIA.HRMUI.PR {
 								}
 							}
 						} finally {
-							System.IDisposable ruleVarEnumCount5 = Resources.DisposableCaster.TryCast(enumerator);
+							System.IDisposable ruleVarEnumCount5 = Resources.DisposableCaster.TryCast(crossColumnEnumerator);
 							if (ruleVarEnumCount5 != null) {
 								ruleVarEnumCount5.Dispose();
 							}
@@ -263,11 +263,11 @@ namespace GARRERIA.HRMUI.PR {
 		private void SaveGridExpressions()
 		{
 			DataRow dr = Resources.DataRowHolder.CurrentRow;
-			System.Collections.IEnumerator enumerator = this.grid.ViewGrid.Columns.GetEnumerator();
+			System.Collections.IEnumerator gridColumnEnumerator = this.grid.ViewGrid.Columns.GetEnumerator();
 			try {
-				while (enumerator.MoveNext()) {
+				while (gridColumnEnumerator.MoveNext()) {
 
-					GridColumn column = Resources.GridColumnCaster.Cast(enumerator.Current);
+					GridColumn column = Resources.GridColumnCaster.Cast(gridColumnEnumerator.Current);
 
 					if (
 					    !column.FieldName.ToUpper().StartsWith(Resources.StringTable.Get(383711)) &&
@@ -298,7 +298,7 @@ namespace GARRERIA.HRMUI.PR {
 					}
 				}
 			} finally {
-				System.IDisposable ruleVarEnumCount5 = Resources.DisposableCaster.TryCast(enumerator);
+				System.IDisposable ruleVarEnumCount5 = Resources.DisposableCaster.TryCast(gridColumnEnumerator);
 				if (ruleVarEnumCount5 != null) {
 					ruleVarEnumCount5.Dispose();
 				}
