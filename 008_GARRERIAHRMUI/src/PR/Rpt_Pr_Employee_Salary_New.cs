@@ -67,16 +67,16 @@ namespace GARRERIA.HRMUI.PR
 
         public override System.Collections.ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
-            list.Add("IsGetDetail");
-            list.Add("Department");
-            list.Add("AuthGroup");
-            list.Add("DateStart");
-            list.Add("DateEnd");
-            list.Add("Auth_Province");
-            list.Add("SecurityProvince");
-            list.Add("SecurityCompany"); 
-            return list;
+            ArrayList parameterNames = new ArrayList();
+            parameterNames.Add("IsGetDetail");
+            parameterNames.Add("Department");
+            parameterNames.Add("AuthGroup");
+            parameterNames.Add("DateStart");
+            parameterNames.Add("DateEnd");
+            parameterNames.Add("Auth_Province");
+            parameterNames.Add("SecurityProvince");
+            parameterNames.Add("SecurityCompany"); 
+            return parameterNames;
         }
 
         public void LoadData()
