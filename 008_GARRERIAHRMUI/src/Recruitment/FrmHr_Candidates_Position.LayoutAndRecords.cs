@@ -180,17 +180,17 @@ namespace GARRERIA.HRMUI.Recruitment
                     // detail row is made without a factor.
                     if (row.RowState != DataRowState.Deleted && row["Factor_ID"].ToString() != string.Empty)
                     {
-                        DataRow dataRow = hr_can_position_manager.hr_detail.AddNew();
+                        DataRow detailRow = hr_can_position_manager.hr_detail.AddNew();
                         // The detail's Candidates_Position_ID and Candidates_ID take the master's,
                         // which ties each criterion to this application and its candidate.
-                        dataRow["Candidates_Position_ID"] = hr_can_position_manager.hr_master.DataTable.Rows[0]["Candidates_Position_ID"];
-                        dataRow["Candidates_ID"] = hr_can_position_manager.hr_master.DataTable.Rows[0]["Candidates_ID"];
-                        dataRow["Factor_ID"] = row["Factor_ID"];
-                        dataRow["Factor_Group_ID"] = row["Factor_Group_ID"];
-                        dataRow["Explanation"] = row["Explanation"];
+                        detailRow["Candidates_Position_ID"] = hr_can_position_manager.hr_master.DataTable.Rows[0]["Candidates_Position_ID"];
+                        detailRow["Candidates_ID"] = hr_can_position_manager.hr_master.DataTable.Rows[0]["Candidates_ID"];
+                        detailRow["Factor_ID"] = row["Factor_ID"];
+                        detailRow["Factor_Group_ID"] = row["Factor_Group_ID"];
+                        detailRow["Explanation"] = row["Explanation"];
                         // EndEdit commits the new row so it shows in the grid and is kept with the
                         // record.
-                        dataRow.EndEdit();
+                        detailRow.EndEdit();
                     }
                 }
             }
