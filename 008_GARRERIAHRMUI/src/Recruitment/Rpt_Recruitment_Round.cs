@@ -44,10 +44,10 @@ namespace GARRERIA.HRMUI.Recruitment
             {
                 foreach (string item in keys.Split(','))
                 {
-                    decimal value;
-                    if (decimal.TryParse(item.Trim().Trim('\''), NumberStyles.Number, CultureInfo.InvariantCulture, out value))
+                    decimal parsedKey;
+                    if (decimal.TryParse(item.Trim().Trim('\''), NumberStyles.Number, CultureInfo.InvariantCulture, out parsedKey))
                     {
-                        lst.Add(value.ToString(CultureInfo.InvariantCulture));
+                        lst.Add(parsedKey.ToString(CultureInfo.InvariantCulture));
                     }
                 }
             }
@@ -260,10 +260,10 @@ namespace GARRERIA.HRMUI.Recruitment
             DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand(query);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, Schema.Hr_Candidates_Register.pr_key, DbType.Decimal, pKey);
 
-            object obj = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object imageData = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (imageData != null && imageData != DBNull.Value)
             {
-                byte[] file_bytes = (byte[])obj;
+                byte[] file_bytes = (byte[])imageData;
                 string fileName = Functions.GetTempFilePathWithExtension("img");
                 FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write);
                 fs.Write(file_bytes, 0, file_bytes.Length);
