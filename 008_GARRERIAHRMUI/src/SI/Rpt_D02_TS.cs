@@ -176,21 +176,21 @@ namespace GARRERIA.HRMUI.SI
 
         public override System.Collections.ArrayList GetPrarameterList()
         {           
-            ArrayList list = new ArrayList();
-            list.Add(StringTable.Get(201489));
-            list.Add(StringTable.Get(19123));
-            list.Add(StringTable.Get(19148));
-            list.Add(StringTable.Get(19179));
-            list.Add(StringTable.Get(36343));
-            list.Add(StringTable.Get(19206));
-            list.Add(StringTable.Get(19275));
-            list.Add(StringTable.Get(19229));
-            list.Add(StringTable.Get(19252));
-            list.Add(StringTable.Get(201489));
-            list.Add(StringTable.Get(201533));
-            list.Add(StringTable.Get(201877));
-            list.Add(StringTable.Get(201900));
-            return list;
+            ArrayList parameterNames = new ArrayList();
+            parameterNames.Add(StringTable.Get(201489));
+            parameterNames.Add(StringTable.Get(19123));
+            parameterNames.Add(StringTable.Get(19148));
+            parameterNames.Add(StringTable.Get(19179));
+            parameterNames.Add(StringTable.Get(36343));
+            parameterNames.Add(StringTable.Get(19206));
+            parameterNames.Add(StringTable.Get(19275));
+            parameterNames.Add(StringTable.Get(19229));
+            parameterNames.Add(StringTable.Get(19252));
+            parameterNames.Add(StringTable.Get(201489));
+            parameterNames.Add(StringTable.Get(201533));
+            parameterNames.Add(StringTable.Get(201877));
+            parameterNames.Add(StringTable.Get(201900));
+            return parameterNames;
         }
         #region -- Dispose --
         protected override void Dispose(bool disposing)
