@@ -157,7 +157,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             WaitDialogForm form = new WaitDialogForm("Hey, I'm working!", base.GARRERIAMain.MsgManager.Localize("m_Loading_data_is_running"), new Size(0x12e, 50));
             try
             {
-                bool flag = false;
+                bool saved = false;
                 DbTransaction transaction = null;
                 string tablename = "Hr_Employee_Other";
                 DataTable table = base.GARRERIAMain.TableManager.LoadTableByFilter(this.hrEmployeeOtherTemp.DataSet, "Hr_Employee_Other", tablename);
@@ -234,7 +234,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 }
                 if (table2 != null)
                 {
-                    // An empty table skips the save. flag then stays false, so no success message
+                    // An empty table skips the save. saved then stays false, so no success message
                     // appears.
                     if (table2.Rows.Count > 0)
                     {
@@ -251,14 +251,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             // Accepting changes only after the commit means a failed save leaves
                             // the rows pending, so they are sent again on the next attempt.
                             table2.AcceptChanges();
-                            flag = true;
+                            saved = true;
                         }
                     }
                 }
                 // The wait dialog is hidden before any message box, on both the success path and
                 // the error path.
                 form.Hide();
-                if (flag)
+                if (saved)
                 {
                     GARRERIAMessageBox.ShowInfoMessage(base.GARRERIAMain.MsgManager.Localize("s_save_message_success"));
                 }
