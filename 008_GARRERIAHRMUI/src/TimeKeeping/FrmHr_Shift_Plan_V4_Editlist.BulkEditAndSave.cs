@@ -285,7 +285,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 {
                                     // If the suffix is not an integer, TryParse sets i to 0 and
                                     // the column moves onto W1's index.
-                                    bool flag = int.TryParse(row.FieldName.Replace(LANG_CAPTION.W_W, "").ToString(), out i);
+                                    bool suffixParsed = int.TryParse(row.FieldName.Replace(LANG_CAPTION.W_W, "").ToString(), out i);
                                     row.VisibleIndex = visibleindex + i;
                                 }
                             }
