@@ -38,15 +38,15 @@ public partial class FrmHr_Shift_Plan_V4_Tmp_Editlist : FrmDataEditList {
             if (!e.Column.Name.InList(FixedColumnNames)) {
                 // Find looks up by the table's primary key, so a column whose name matches a key
                 // gets the color stored in that row's SortId.
-                DataRow dataRow = mHr_Shift_Plan_V4_Tmp.DataSet.Tables["Hr_Shift_Plan_V4_Tmp"].Rows.Find(e.Column.Name);
-                if (dataRow != null) {
-                    e.Appearance.ForeColor = GARRERIA.Base.Utilities.Functions.String2Color((string)dataRow["SortId"]);
+                DataRow shiftRow = mHr_Shift_Plan_V4_Tmp.DataSet.Tables["Hr_Shift_Plan_V4_Tmp"].Rows.Find(e.Column.Name);
+                if (shiftRow != null) {
+                    e.Appearance.ForeColor = GARRERIA.Base.Utilities.Functions.String2Color((string)shiftRow["SortId"]);
                     e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold | FontStyle.Italic);
                 } else {
-                    int num = e.Column.Caption.IndexOf('/');
+                    int slashIndex = e.Column.Caption.IndexOf('/');
                     // Caption text before the '/' holds the day of month, which is parsed from
                     // index 4 of the caption.
-                    int index = Convert.ToInt16(e.Column.Caption.Substring(4, num - 4));
+                    int index = Convert.ToInt16(e.Column.Caption.Substring(4, slashIndex - 4));
                     // A day number past the end of dayStart's month throws here; the outer catch
                     // logs it and the header is drawn unstyled.
                     DateTime date = new DateTime(dayStart.Year, dayStart.Month, index);
