@@ -159,18 +159,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     SaveGridLayout();
                     timeWork.mHr_Time_Work_Config.UpdateData();
                     List<ItemCombobox> Columns = new List<ItemCombobox>();
-                    IEnumerator enumerator = ((System.Collections.CollectionBase)((DevExpress.XtraGrid.Views.Base.ColumnView)grid.ViewGrid).Columns).GetEnumerator();
+                    IEnumerator columnEnumerator = ((System.Collections.CollectionBase)((DevExpress.XtraGrid.Views.Base.ColumnView)grid.ViewGrid).Columns).GetEnumerator();
                     try
                     {
-                        while (enumerator.MoveNext())
+                        while (columnEnumerator.MoveNext())
                         {
-                            DevExpress.XtraGrid.Columns.GridColumn gridColumn = (DevExpress.XtraGrid.Columns.GridColumn)enumerator.Current;
+                            DevExpress.XtraGrid.Columns.GridColumn gridColumn = (DevExpress.XtraGrid.Columns.GridColumn)columnEnumerator.Current;
                             Columns.Add(new ItemCombobox(gridColumn.Name, gridColumn.Caption == string.Empty ? gridColumn.Name : gridColumn.Caption));
                         }
                     }
                     finally
                     {
-                        IDisposable disposable = enumerator as System.IDisposable;
+                        IDisposable disposable = columnEnumerator as System.IDisposable;
                         if (disposable != null)
                         {
                             disposable.Dispose();
