@@ -529,14 +529,14 @@ namespace GARRERIA.HRMUI.Uniform
                 string quota = ((GridView)(base.grid.ViewGrid)).GetFocusedRowCellValue(Hr_Uniform_Info_Temp.CONST_EMPLOYEE_CODE).ToString();
                 DataRow focusedDataRow = ((GridView)(base.grid.ViewGrid)).GetFocusedDataRow();
                 FrmHr_Uniform_Info_New new2 = new FrmHr_Uniform_Info_New(this.GARRERIAMain, false, quota, focusedDataRow);
-                string text = ((Form)new2).Text;
+                string originalCaption = ((Form)new2).Text;
 
-                ((Form)new2).Text = string.Concat(new string[] { text, " - ", focusedDataRow[Hr_Uniform_Info_Temp.CONST_EMPLOYEE_NAME].ToString(), " - ", focusedDataRow[Hr_Uniform_Type_Group.CONST_UNIFORM_TYPE_GROUP_LEVEL].ToString() });
+                ((Form)new2).Text = string.Concat(new string[] { originalCaption, " - ", focusedDataRow[Hr_Uniform_Info_Temp.CONST_EMPLOYEE_NAME].ToString(), " - ", focusedDataRow[Hr_Uniform_Type_Group.CONST_UNIFORM_TYPE_GROUP_LEVEL].ToString() });
                 if (((Form)new2).ShowDialog() == DialogResult.OK)
                 {
                     this.LoadData();
                 }
-                ((Form)new2).Text = text;
+                ((Form)new2).Text = originalCaption;
             }
             catch (Exception exception)
             {
