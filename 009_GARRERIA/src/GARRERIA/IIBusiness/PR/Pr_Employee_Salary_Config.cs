@@ -811,8 +811,8 @@ namespace GARRERIA.IIBusiness.PR
                 {
                     int FACTOR = Convert.ToInt32(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["REDUCE_SI_PE"]);
                     decimal REDUCE_MONEY = Convert.ToDecimal(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["AMOUNT_SI"]);
-                    string value = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
-                    formula = string.Format("{0} * {1}", FACTOR.ToString("0.####"), "(" + value + "/4.0)");
+                    string reduceMoneyText = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
+                    formula = string.Format("{0} * {1}", FACTOR.ToString("0.####"), "(" + reduceMoneyText + "/4.0)");
                 }
             }
             return Expression_Empty(formula);
@@ -826,8 +826,8 @@ namespace GARRERIA.IIBusiness.PR
                 {
                     int FACTOR = Convert.ToInt32(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["REDUCE_HI_PE"]);
                     decimal REDUCE_MONEY = Convert.ToDecimal(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["AMOUNT_HI"]);
-                    string value = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
-                    formula = string.Format("{0} * {1}", FACTOR.ToString(), "(" + value + "/4.0)");
+                    string reduceMoneyText = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
+                    formula = string.Format("{0} * {1}", FACTOR.ToString(), "(" + reduceMoneyText + "/4.0)");
                 }
             }
             return Expression_Empty(formula);
@@ -841,8 +841,8 @@ namespace GARRERIA.IIBusiness.PR
                 {
                     int FACTOR = Convert.ToInt32(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["REDUCE_UI_PE"]);
                     decimal REDUCE_MONEY = Convert.ToDecimal(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["AMOUNT_UI"]);
-                    string value = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
-                    formula = string.Format("{0} * {1}", FACTOR.ToString(), "(" + value + "/4.0)");
+                    string reduceMoneyText = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
+                    formula = string.Format("{0} * {1}", FACTOR.ToString(), "(" + reduceMoneyText + "/4.0)");
                 }
             }
             return Expression_Empty(formula);
@@ -859,8 +859,8 @@ namespace GARRERIA.IIBusiness.PR
                 {
                     int FACTOR = Convert.ToInt32(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["REDUCE_SI_PE"]);
                     decimal REDUCE_MONEY = Convert.ToDecimal(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["AMOUNT_UNION"]);
-                    string value = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
-                    formula = string.Format("{0} * {1}", FACTOR.ToString(), "(" + value + "/4.0)");
+                    string reduceMoneyText = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
+                    formula = string.Format("{0} * {1}", FACTOR.ToString(), "(" + reduceMoneyText + "/4.0)");
                 }
             }
             return Expression_Empty(formula);
@@ -878,8 +878,8 @@ namespace GARRERIA.IIBusiness.PR
                 {
                     int FACTOR = Convert.ToInt32(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["REDUCE_SI_PE"]);
                     decimal REDUCE_MONEY = Convert.ToDecimal(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["AMOUNT_SI_COMPANY"]);
-                    string value = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
-                    formula = string.Format("{0} * {1}", FACTOR.ToString("0.####"), "(" + value + "/4.0)");
+                    string reduceMoneyText = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
+                    formula = string.Format("{0} * {1}", FACTOR.ToString("0.####"), "(" + reduceMoneyText + "/4.0)");
                 }
             }
             return Expression_Empty(formula);
@@ -893,8 +893,8 @@ namespace GARRERIA.IIBusiness.PR
                 {
                     int FACTOR = Convert.ToInt32(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["REDUCE_HI_PE"]);
                     decimal REDUCE_MONEY = Convert.ToDecimal(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["AMOUNT_HI_COMPANY"]);
-                    string value = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
-                    formula = string.Format("{0} * {1}", FACTOR.ToString(), "(" + value + "/4.0)");
+                    string reduceMoneyText = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
+                    formula = string.Format("{0} * {1}", FACTOR.ToString(), "(" + reduceMoneyText + "/4.0)");
                 }
             }
             return Expression_Empty(formula);
@@ -908,8 +908,8 @@ namespace GARRERIA.IIBusiness.PR
                 {
                     int FACTOR = Convert.ToInt32(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["REDUCE_UI_PE"]);
                     decimal REDUCE_MONEY = Convert.ToDecimal(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["AMOUNT_UI_COMPANY"]);
-                    string value = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
-                    formula = string.Format("{0} * {1}", FACTOR.ToString(), "(" + value + "/4.0)");
+                    string reduceMoneyText = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
+                    formula = string.Format("{0} * {1}", FACTOR.ToString(), "(" + reduceMoneyText + "/4.0)");
                 }
             }
             return Expression_Empty(formula);
@@ -923,8 +923,8 @@ namespace GARRERIA.IIBusiness.PR
                 {
                     int FACTOR = Convert.ToInt32(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["REDUCE_SI_PE"]);
                     decimal REDUCE_MONEY = Convert.ToDecimal(DataSet.Tables["DM_SA_CALC_UPDATE"].Rows[0]["AMOUNT_UNION_COMPANY"]);
-                    string value = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
-                    formula = string.Format("{0} * {1}", FACTOR.ToString(), "(" + value + "/4.0)");
+                    string reduceMoneyText = REDUCE_MONEY.ToString("0.####", CultureInfo.InvariantCulture);
+                    formula = string.Format("{0} * {1}", FACTOR.ToString(), "(" + reduceMoneyText + "/4.0)");
                 }
             }
             return Expression_Empty(formula);
