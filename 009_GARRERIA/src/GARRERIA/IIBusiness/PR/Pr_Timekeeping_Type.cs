@@ -149,9 +149,9 @@ namespace GARRERIA.IIBusiness.PR
         public override void CheckBusinessRules()
         {
             base.CheckBusinessRules();
-            // num counts only rows that were not deleted, so the index passed to the exception is
+            // rowIndex counts only rows that were not deleted, so the index passed to the exception is
             // the row's position among the rows still checked.
-            int num = 0;
+            int rowIndex = 0;
             foreach (DataRow row in this.DataTable.Rows)
             {
                 if (row.RowState == DataRowState.Deleted)
@@ -162,16 +162,16 @@ namespace GARRERIA.IIBusiness.PR
                 // Mã kiểu chấm công
                 if (row["type_tmk"].ToString().Trim().Length == 0)
                 {
-                    throw new GARRERIAException(null, "Yêu cầu không được để trống mã chấm công", this.TableName, "type_tmk", num);
+                    throw new GARRERIAException(null, "Yêu cầu không được để trống mã chấm công", this.TableName, "type_tmk", rowIndex);
                 }
                 // The codes 0 and 000 are reserved and rejected by exact match. Other zero forms
                 // such as 00 are not matched.
                 if (row["type_tmk"].ToString() == "000" || row["type_tmk"].ToString() == "0")
                 {
                     // Đây là mã chấm công đặc biệt, không cho phép sử dụng
-                    throw new GARRERIAException(null, "Không cho sử dụng đối tượng chấm công có mã 0 và 000", this.TableName, "type_tmk", num);
+                    throw new GARRERIAException(null, "Không cho sử dụng đối tượng chấm công có mã 0 và 000", this.TableName, "type_tmk", rowIndex);
                 }
-                num++;
+                rowIndex++;
             }
         }
 
