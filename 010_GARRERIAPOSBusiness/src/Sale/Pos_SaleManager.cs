@@ -576,7 +576,7 @@ namespace GARRERIA.POSBusiness.Sale
                 DataView dm = new DataView(this.GetDm("SYS_TRAN_CALCULATION_ORIG"),
                     "FORMULA LIKE '*" + "." + fieldName.ToUpper().Trim() + ".*'", string.Empty, DataViewRowState.CurrentRows);
 
-                ArrayList list = new ArrayList();
+                ArrayList calculatedFields = new ArrayList();
                 foreach (DataRowView field_calc in dm)
                 {
                     // When DISCOUNT_RATE is zero, the discount amount is not recomputed, so a
@@ -584,7 +584,7 @@ namespace GARRERIA.POSBusiness.Sale
                     // also never triggers its own dependents here.
                     if (field_calc["field_id"].ToString() == "DISCOUNT_AMOUNT_ORIG" && (decimal)row["DISCOUNT_RATE"] == decimal.Zero)
                         continue;
-                    list.Add(field_calc["FIELD_ID"].ToString().Trim());
+                    calculatedFields.Add(field_calc["FIELD_ID"].ToString().Trim());
 
                     // Formulas name fields as .FIELD., which the filter above relies on. Removing
                     // the dots leaves plain column names, and ':' then becomes the decimal point;
@@ -602,7 +602,7 @@ namespace GARRERIA.POSBusiness.Sale
                     row.EndEdit();
                     mPos_Sale_Detail.DataTable.Columns.Remove(calcColumn);
                 }
-                foreach (object fieldName1 in list)
+                foreach (object fieldName1 in calculatedFields)
                 {
                     ColumnValueChanged(row, (string)fieldName1);
                 }
@@ -613,12 +613,12 @@ namespace GARRERIA.POSBusiness.Sale
                 DataView dm = new DataView(this.GetDm("SYS_TRAN_CALCULATION"),
                     "FORMULA LIKE '*" + "." + fieldName.ToUpper().Trim() + ".*'", string.Empty, DataViewRowState.CurrentRows);
 
-                ArrayList list = new ArrayList();
+                ArrayList calculatedFields = new ArrayList();
                 foreach (DataRowView field_calc in dm)
                 {
                     if (field_calc["field_id"].ToString() == "DISCOUNT_AMOUNT" && (decimal)row["DISCOUNT_RATE"] == decimal.Zero)
                         continue;
-                    list.Add(field_calc["FIELD_ID"].ToString().Trim());
+                    calculatedFields.Add(field_calc["FIELD_ID"].ToString().Trim());
                     DataColumn calcColumn = new DataColumn("CALCULATION",
                         Type.GetType("System.Decimal"),
                         field_calc["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
@@ -627,7 +627,7 @@ namespace GARRERIA.POSBusiness.Sale
                     row.EndEdit();
                     mPos_Sale_Detail.DataTable.Columns.Remove(calcColumn);
                 }
-                foreach (object fieldName1 in list)
+                foreach (object fieldName1 in calculatedFields)
                 {
                     ColumnValueChanged(row, (string)fieldName1);
                 }
