@@ -159,10 +159,10 @@ namespace GARRERIA.POSUI.Prints
             try
             {
                 BaseEdit edit = gridview.ActiveEditor;
-                bool flag;
+                bool editorTag;
                 try
                 {
-                    flag = (bool)edit.Tag;
+                    editorTag = (bool)edit.Tag;
                 }
                 catch (Exception)
                 {
