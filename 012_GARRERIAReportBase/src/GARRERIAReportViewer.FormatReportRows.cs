@@ -111,8 +111,8 @@ namespace GARRERIA.ReportBase
             #region == Detail Column ==
             // Detail pass takes only the fields of the current Part, in Sort order, and styles
             // their header cells by type.
-            System.Data.DataView dataView = new System.Data.DataView(report.sys_reportfield.DataTable, "Part=" + report.Part.ToString(), "Sort", System.Data.DataViewRowState.CurrentRows);
-            System.Collections.IEnumerator myEnumerator = dataView.GetEnumerator();
+            System.Data.DataView partFieldsView = new System.Data.DataView(report.sys_reportfield.DataTable, "Part=" + report.Part.ToString(), "Sort", System.Data.DataViewRowState.CurrentRows);
+            System.Collections.IEnumerator myEnumerator = partFieldsView.GetEnumerator();
             try
             {
                 while (myEnumerator.MoveNext())
