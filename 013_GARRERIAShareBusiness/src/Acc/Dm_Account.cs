@@ -228,13 +228,13 @@ namespace GARRERIA.ShareBusiness.Acc
             
             string sql = Resource.Q_DM_ACCOUNT_ISOOB + EscapeQuotes(account_id) + Resource.GARRERIA_BUSSDATE;
 
-            object obj = ftsmain.DbMain.ExecuteScalar(ftsmain.DbMain.GetSqlStringCommand(sql));
+            object oobFlag = ftsmain.DbMain.ExecuteScalar(ftsmain.DbMain.GetSqlStringCommand(sql));
 
             // A missing or null flag counts as on-balance-sheet; only a value whose first
             // character is 'Y' marks the account as off-balance-sheet.
-            if (obj != null && obj != DBNull.Value)
+            if (oobFlag != null && oobFlag != DBNull.Value)
             {
-                return Convert.ToChar(obj) == 'Y';
+                return Convert.ToChar(oobFlag) == 'Y';
             }
             else
                 return false;
@@ -300,11 +300,11 @@ namespace GARRERIA.ShareBusiness.Acc
             
             string sql = Resource.Q_DM_ACCOUNT_ISPARENTACCOUNT + EscapeQuotes(account_id) + Resource.GARRERIA_BUSSDATE;
 
-            object obj = ftsmain.DbMain.ExecuteScalar(ftsmain.DbMain.GetSqlStringCommand(sql));
+            object parentFlag = ftsmain.DbMain.ExecuteScalar(ftsmain.DbMain.GetSqlStringCommand(sql));
 
-            if (obj != null && obj != DBNull.Value)
+            if (parentFlag != null && parentFlag != DBNull.Value)
             {
-                return (Convert.ToInt16(obj) == 1);
+                return (Convert.ToInt16(parentFlag) == 1);
             }
             else
                 return true;
