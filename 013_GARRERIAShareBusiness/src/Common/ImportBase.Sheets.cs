@@ -71,10 +71,10 @@ namespace GARRERIA.ShareBusiness.Common
                         bool hasValue = false;
                         for (int i = 0; i < sourceCols.Count; i++)
                         {
-                            object value = sheet.Cells[row, sourceCols[i]].Value;
-                            if (value != null && value.ToString().Trim() != string.Empty)
+                            object cellValue = sheet.Cells[row, sourceCols[i]].Value;
+                            if (cellValue != null && cellValue.ToString().Trim() != string.Empty)
                                 hasValue = true;
-                            dr[i] = value ?? DBNull.Value;
+                            dr[i] = cellValue ?? DBNull.Value;
                         }
                         if (hasValue)
                             table.Rows.Add(dr);
