@@ -22,9 +22,9 @@ namespace GARRERIA.ShareBusiness.HR
 
 		private static int Read(Configuration config, string key)
 		{
-			int value;
+			int parsedSetting;
 			KeyValueConfigurationElement setting = config == null ? null : config.AppSettings.Settings[key];
-			return setting != null && int.TryParse(setting.Value, out value) ? value : 0;
+			return setting != null && int.TryParse(setting.Value, out parsedSetting) ? parsedSetting : 0;
 		}
 	}
 }
