@@ -27,11 +27,11 @@ namespace GARRERIA.Base.Classes
 			GARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, tranid);
 			foreach (DataRow row in GARRERIAMain.DbMain.LoadDataTable(cmd, "SYS_TRAN_CONFIG").Rows)
 			{
-				string text = row["CONFIG_VALUE"] == DBNull.Value ? string.Empty : row["CONFIG_VALUE"].ToString().Trim();
-				object value = text;
-				if (text == "1" || string.Equals(text, "TRUE", StringComparison.OrdinalIgnoreCase)) value = true;
-				else if (text == "0" || string.Equals(text, "FALSE", StringComparison.OrdinalIgnoreCase)) value = false;
-				values[row["CONFIG_ID"].ToString().Trim().ToUpper()] = value;
+				string configText = row["CONFIG_VALUE"] == DBNull.Value ? string.Empty : row["CONFIG_VALUE"].ToString().Trim();
+				object configValue = configText;
+				if (configText == "1" || string.Equals(configText, "TRUE", StringComparison.OrdinalIgnoreCase)) configValue = true;
+				else if (configText == "0" || string.Equals(configText, "FALSE", StringComparison.OrdinalIgnoreCase)) configValue = false;
+				values[row["CONFIG_ID"].ToString().Trim().ToUpper()] = configValue;
 			}
 			ConfigHashTable = values;
 		}
@@ -39,8 +39,8 @@ namespace GARRERIA.Base.Classes
 		/// <summary>A loaded configuration value ("1"/"0" read as true/false); false when the item is not set.</summary>
 		public object GetConfigValue(string configid)
 		{
-			object value = ConfigHashTable == null ? null : ConfigHashTable[configid.ToUpper()];
-			return value ?? false;
+			object configValue = ConfigHashTable == null ? null : ConfigHashTable[configid.ToUpper()];
+			return configValue ?? false;
 		}
 	}
 }
