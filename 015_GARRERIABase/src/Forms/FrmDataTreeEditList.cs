@@ -114,12 +114,12 @@ namespace GARRERIA.Base.Forms
 		public bool ProcessLookupColumn(GARRERIATreeList tree, BaseEdit textbox, string tablename, string condition, TreeListColumn ncol,
 			string[] srcFields, string[] dstFields)
 		{
-			string value = textbox.EditValue == null ? string.Empty : textbox.EditValue.ToString().Trim();
-			if (value.Length == 0 || tree.FocusedNode == null)
+			string typedCode = textbox.EditValue == null ? string.Empty : textbox.EditValue.ToString().Trim();
+			if (typedCode.Length == 0 || tree.FocusedNode == null)
 			{
 				return true;
 			}
-			DataRow row = GridFormHelper.LookupRow(this, tablename, null, condition, ncol.FieldName, value, srcFields);
+			DataRow row = GridFormHelper.LookupRow(this, tablename, null, condition, ncol.FieldName, typedCode, srcFields);
 			if (row == null)
 			{
 				return false;
