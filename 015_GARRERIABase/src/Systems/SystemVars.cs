@@ -247,9 +247,9 @@ namespace GARRERIA.Base.Systems
         /// <summary>A numeric system variable (of mainControl's variables); 0 when it is empty or not a number.</summary>
         internal decimal GetFixDecimal(string sysVarID, GARRERIAMainBase mainControl)
         {
-            object value = mainControl.SystemVars.GetSystemVar(sysVarID);
+            object sysVarValue = mainControl.SystemVars.GetSystemVar(sysVarID);
             decimal result;
-            return value != null && decimal.TryParse(value.ToString(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out result) ? result : 0M;
+            return sysVarValue != null && decimal.TryParse(sysVarValue.ToString(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out result) ? result : 0M;
         }
 
         /// <summary>
@@ -414,7 +414,7 @@ namespace GARRERIA.Base.Systems
                 DbCommand SQLStringCommand = this.mainControl.DbMain.GetSqlStringCommand(strSQL);
                 this.mainControl.DbMain.AddInParameter(SQLStringCommand, "value", DbType.String, strValue);
                 this.mainControl.DbMain.AddInParameter(SQLStringCommand, "parameter_name", DbType.String, sysVarID);
-                int num = this.mainControl.DbMain.ExecuteNonQuery(SQLStringCommand);
+                int updatedRowCount = this.mainControl.DbMain.ExecuteNonQuery(SQLStringCommand);
 
                 // Only these ids are copied to the top-level organization. Other ids are written
                 // to system_var alone.
@@ -545,7 +545,7 @@ namespace GARRERIA.Base.Systems
                 DbCommand SQLStringCommand = this.mainControl.DbMain.GetSqlStringCommand(strSQL);
                 this.mainControl.DbMain.AddInParameter(SQLStringCommand, "value", DbType.String, strValue ? "Y" : "N");
                 this.mainControl.DbMain.AddInParameter(SQLStringCommand, "parameter_name", DbType.String, sysVarID);
-                int num = this.mainControl.DbMain.ExecuteNonQuery(SQLStringCommand);
+                int updatedRowCount = this.mainControl.DbMain.ExecuteNonQuery(SQLStringCommand);
             }
         }
 
@@ -564,7 +564,7 @@ namespace GARRERIA.Base.Systems
                 DbCommand SQLStringCommand = this.mainControl.DbMain.GetSqlStringCommand(strSQL);
                 this.mainControl.DbMain.AddInParameter(SQLStringCommand, "value", DbType.String, strValue.ToString());
                 this.mainControl.DbMain.AddInParameter(SQLStringCommand, "parameter_name", DbType.String, sysVarID);
-                int num = this.mainControl.DbMain.ExecuteNonQuery(SQLStringCommand);
+                int updatedRowCount = this.mainControl.DbMain.ExecuteNonQuery(SQLStringCommand);
             }
         }
         #endregion
