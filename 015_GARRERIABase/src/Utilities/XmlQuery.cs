@@ -60,19 +60,19 @@ namespace GARRERIA.Base.Utilities
         /// </summary>
         public string  GetListID(string strExtra, string sql, string fieldID)
         {
-            string list = "";
+            string idList = "";
             foreach (DataRow dr in GetDataTableByQuery(sql).Rows)
             {
                 if (dr[fieldID].ToString() != "")
                 {
-                    string[] parts = new string[5] { list, "'", strExtra, dr[fieldID].ToString(), "," };
-                    list = string.Concat(parts);
+                    string[] parts = new string[5] { idList, "'", strExtra, dr[fieldID].ToString(), "," };
+                    idList = string.Concat(parts);
                 }
             }
-            if (list.Length > 0)
+            if (idList.Length > 0)
             {
                 // Drops the trailing comma left by the last value.
-                return list.Remove(list.Length - 1, 1);
+                return idList.Remove(idList.Length - 1, 1);
             }
             return "";
         }
