@@ -155,19 +155,19 @@ namespace GARRERIA.AccReport.Purchase
             }
             int amountDecimal = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             //Cac truong bo sung
-            DataTable dataTable = DataSet.Tables[Template_Table_Tmp];
+            DataTable reportTable = DataSet.Tables[Template_Table_Tmp];
             DataColumn column;
             foreach (string id in item_op_id)
             {
                 column = new DataColumn("QUANTITY_" + id.ToString(), System.Type.GetType("System.Decimal"), "iif(ITEM_OP_ID = '" + id.ToString().Trim() + "',QUANTITY,0)");
-                dataTable.Columns.Add(column);
+                reportTable.Columns.Add(column);
 
                 column = new DataColumn("QUANTITY_WH_" + id.ToString(), System.Type.GetType("System.Decimal"), "iif(ITEM_OP_ID = '" + id.ToString().Trim() + "',QUANTITY_WH,0)");
-                dataTable.Columns.Add(column);
+                reportTable.Columns.Add(column);
                 column = new DataColumn("AMOUNT_" + id.ToString(), System.Type.GetType("System.Decimal"), "iif(ITEM_OP_ID = '" + id.ToString().Trim() + "',AMOUNT,0)");
-                dataTable.Columns.Add(column);
+                reportTable.Columns.Add(column);
                 column = new DataColumn("PRICE_" + id.ToString(), System.Type.GetType("System.Decimal"), "iif(QUANTITY_" + id + " <> 0,AMOUNT_" + id + "/QUANTITY_" + id + ",0)");
-                dataTable.Columns.Add(column);
+                reportTable.Columns.Add(column);
             }
             //Tinh so cot se hien thi tren bao cao
             if (crosstablename != String.Empty && crosstablename != "DAY" && crosstablename != "MONTH" && crosstablename != "QUARTER")
@@ -187,13 +187,13 @@ namespace GARRERIA.AccReport.Purchase
                         if (row["ITEM_OP_ID"].ToString().Trim() == id)
                         {
                             column = new DataColumn("QUANTITY_" + id.ToString() + "_" + row[crossidfield], System.Type.GetType("System.Decimal"), "iif(ITEM_OP_ID = '" + id.ToString().Trim() + "' and " + crossidfield + "='" + row[crossidfield].ToString() + "',QUANTITY,0)");
-                            dataTable.Columns.Add(column);
+                            reportTable.Columns.Add(column);
                             column = new DataColumn("QUANTITY_WH_" + id.ToString() + "_" + row[crossidfield], System.Type.GetType("System.Decimal"), "iif(ITEM_OP_ID = '" + id.ToString().Trim() + "' and " + crossidfield + "='" + row[crossidfield].ToString() + "',QUANTITY_WH,0)");
-                            dataTable.Columns.Add(column);
+                            reportTable.Columns.Add(column);
                             column = new DataColumn("AMOUNT_" + id.ToString() + "_" + row[crossidfield], System.Type.GetType("System.Decimal"), "iif(ITEM_OP_ID = '" + id.ToString().Trim() + "' and " + crossidfield + "='" + row[crossidfield].ToString() + "',AMOUNT,0)");
-                            dataTable.Columns.Add(column);
+                            reportTable.Columns.Add(column);
                             column = new DataColumn("PRICE_" + id.ToString() + "_" + row[crossidfield], System.Type.GetType("System.Decimal"), "iif(QUANTITY_" + id.ToString() + "_" + row[crossidfield] + " <> 0,AMOUNT_" + id.ToString() + "_" + row[crossidfield] + "/QUANTITY_" + id.ToString() + "_" + row[crossidfield] + ",0)");
-                            dataTable.Columns.Add(column);
+                            reportTable.Columns.Add(column);
                         }
                 }
                 crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
