@@ -678,11 +678,11 @@ namespace GARRERIA.HotelUI.Hotel
         /// </summary>
         private void UpdateAmountTotal(int row, decimal val)
         {
-            decimal num = 0;
+            decimal amountTotal = 0;
             for (int i = 0; i < Grid.ViewGrid.RowCount; i++)
-                if (row == i) num += val;
-                else num += decimal.Parse(Grid.GetValue(i, "AMOUNT").ToString(), System.Globalization.NumberStyles.Any);
-            numAmount_Total.NumericTextBox.EditValue = num;
+                if (row == i) amountTotal += val;
+                else amountTotal += decimal.Parse(Grid.GetValue(i, "AMOUNT").ToString(), System.Globalization.NumberStyles.Any);
+            numAmount_Total.NumericTextBox.EditValue = amountTotal;
         }
 
         private void NumericTextBox_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
