@@ -23,7 +23,7 @@ namespace GARRERIA.AccBusiness.Ledger
             , string organizationId
             , string accountId)
         {
-            DataSet dataSet = new DataSet();
+            DataSet balanceDataSet = new DataSet();
             string strFilter = " AND 1=1 ";
             string strFilterOrg = Dm_Organization.GetOrganizationFilter(mGARRERIAMain, mDmOrganization, organizationId);
 
@@ -68,7 +68,7 @@ namespace GARRERIA.AccBusiness.Ledger
             // The timeout is raised to 360 seconds because these aggregates scan a whole year of
             // data.
             dbCommandWrapper.CommandTimeout = 360;
-            mGARRERIAMain.DbMain.LoadDataSet(dbCommandWrapper, dataSet, "BALANCE");
+            mGARRERIAMain.DbMain.LoadDataSet(dbCommandWrapper, balanceDataSet, "BALANCE");
 
             strSql = "select BALANCE_VIEW.ORGANIZATION_ID, BALANCE_VIEW.ACCOUNT_ID, BALANCE_VIEW.BANK_ID, BALANCE_VIEW.CURRENCY_ID, SUM(AMOUNT * 0) AS AMOUNT_DEBIT_BEGINNING," +
                     "SUM(AMOUNT) AS AMOUNT_CREDIT_BEGINNING, SUM(AMOUNT_ORIG*0) AS AMOUNT_DEBIT_BEGINNING_ORIG,SUM(AMOUNT_ORIG) AS AMOUNT_CREDIT_BEGINNING_ORIG " +
@@ -81,7 +81,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     " GROUP BY BALANCE_VIEW.ORGANIZATION_ID, BALANCE_VIEW.ACCOUNT_ID, BALANCE_VIEW.BANK_ID, BALANCE_VIEW.CURRENCY_ID ";
             dbCommandWrapper = mGARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             dbCommandWrapper.CommandTimeout = 360;
-            mGARRERIAMain.DbMain.LoadDataSet(dbCommandWrapper, dataSet, "BALANCE");
+            mGARRERIAMain.DbMain.LoadDataSet(dbCommandWrapper, balanceDataSet, "BALANCE");
 
             // Ledger movements run from DayStartOfFirstYear up to but not including daystart.
             // Postings dated on daystart itself are therefore left out of the new opening balance.
@@ -95,7 +95,7 @@ namespace GARRERIA.AccBusiness.Ledger
                     " GROUP BY  LEDGER_SUMMARY_VIEW.ORGANIZATION_ID, LEDGER_SUMMARY_VIEW.ACCOUNT_ID, LEDGER_SUMMARY_VIEW.BANK_ID, LEDGER_SUMMARY_VIEW.CURRENCY_ID ";
             dbCommandWrapper = mGARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             dbCommandWrapper.CommandTimeout = 360;
-            mGARRERIAMain.DbMain.LoadDataSet(dbCommandWrapper, dataSet, "BALANCE");
+            mGARRERIAMain.DbMain.LoadDataSet(dbCommandWrapper, balanceDataSet, "BALANCE");
 
             strSql = "select LEDGER_SUMMARY_VIEW.ORGANIZATION_ID, LEDGER_SUMMARY_VIEW.ACCOUNT_ID, LEDGER_SUMMARY_VIEW.BANK_ID, LEDGER_SUMMARY_VIEW.CURRENCY_ID, SUM(AMOUNT * 0) AS AMOUNT_DEBIT_BEGINNING," +
                     "SUM(AMOUNT) AS AMOUNT_CREDIT_BEGINNING, SUM(AMOUNT_ORIG * 0) AS AMOUNT_DEBIT_BEGINNING_ORIG,SUM(AMOUNT_ORIG) AS AMOUNT_CREDIT_BEGINNING_ORIG " +
@@ -107,25 +107,25 @@ namespace GARRERIA.AccBusiness.Ledger
                     " GROUP BY  LEDGER_SUMMARY_VIEW.ORGANIZATION_ID, LEDGER_SUMMARY_VIEW.ACCOUNT_ID, LEDGER_SUMMARY_VIEW.BANK_ID, LEDGER_SUMMARY_VIEW.CURRENCY_ID ";
             dbCommandWrapper = mGARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             dbCommandWrapper.CommandTimeout = 360;
-            mGARRERIAMain.DbMain.LoadDataSet(dbCommandWrapper, dataSet, "BALANCE");
+            mGARRERIAMain.DbMain.LoadDataSet(dbCommandWrapper, balanceDataSet, "BALANCE");
 
             // The four queries append rows to the same BALANCE table, so one key can appear up to
             // four times. Grouping by organization, account, bank and currency merges them into a
             // single row per key, summing the beginning columns. The ending computations below
             // assume this one row per key.
-            Functions.GroupTable(dataSet, "BALANCE", "BALANCE", "ORGANIZATION_ID,ACCOUNT_ID,BANK_ID,CURRENCY_ID", "AMOUNT_DEBIT_BEGINNING,AMOUNT_CREDIT_BEGINNING,AMOUNT_DEBIT_BEGINNING_ORIG,AMOUNT_CREDIT_BEGINNING_ORIG");
+            Functions.GroupTable(balanceDataSet, "BALANCE", "BALANCE", "ORGANIZATION_ID,ACCOUNT_ID,BANK_ID,CURRENCY_ID", "AMOUNT_DEBIT_BEGINNING,AMOUNT_CREDIT_BEGINNING,AMOUNT_DEBIT_BEGINNING_ORIG,AMOUNT_CREDIT_BEGINNING_ORIG");
 
             DataColumn dColumn = new DataColumn("AMOUNT_DEBIT_ENDING", System.Type.GetType("System.Decimal"));
-            dataSet.Tables["BALANCE"].Columns.Add(dColumn);
+            balanceDataSet.Tables["BALANCE"].Columns.Add(dColumn);
 
             dColumn = new DataColumn("AMOUNT_CREDIT_ENDING", System.Type.GetType("System.Decimal"));
-            dataSet.Tables["BALANCE"].Columns.Add(dColumn);
+            balanceDataSet.Tables["BALANCE"].Columns.Add(dColumn);
 
             dColumn = new DataColumn("AMOUNT_DEBIT_ENDING_ORIG", System.Type.GetType("System.Decimal"));
-            dataSet.Tables["BALANCE"].Columns.Add(dColumn);
+            balanceDataSet.Tables["BALANCE"].Columns.Add(dColumn);
 
             dColumn = new DataColumn("AMOUNT_CREDIT_ENDING_ORIG", System.Type.GetType("System.Decimal"));
-            dataSet.Tables["BALANCE"].Columns.Add(dColumn);
+            balanceDataSet.Tables["BALANCE"].Columns.Add(dColumn);
 
             // The account table is loaded once and reused for every row, both to look up balance
             // types and to find rows by ACCOUNT_ID. The Rows.Find call below depends on this table
@@ -133,7 +133,7 @@ namespace GARRERIA.AccBusiness.Ledger
             DataTable dmAccountCache = mGARRERIAMain.TableManager.LoadLocalizedTableDefinition("DM_ACCOUNT", "ACCOUNT_ID,ACCOUNT_ID_ULS,ACCOUNT_NAME,ACCOUNT_TYPE_ID,BALANCE_TYPE,PARENT_ACCOUNT_ID,IS_OOB,IS_PR_DETAIL", "1=1");
 
             strSql = string.Empty;
-            foreach (DataRow dr in dataSet.Tables["BALANCE"].Rows)
+            foreach (DataRow dr in balanceDataSet.Tables["BALANCE"].Rows)
             {
                 // If GetBalanceType returns a value other than DEB, CRD or DEBCRD, none of the
                 // branches run. The ending columns then stay DBNull, and they are written as 0
@@ -174,7 +174,7 @@ namespace GARRERIA.AccBusiness.Ledger
             }
 
             LedgerManager ledgerManager = new LedgerManager(mGARRERIAMain, null, null, dmAccountCache);
-            foreach (DataRow dr in dataSet.Tables["BALANCE"].Rows)
+            foreach (DataRow dr in balanceDataSet.Tables["BALANCE"].Rows)
             {
                 DataRow dmAccountRow = dmAccountCache.Rows.Find(dr["ACCOUNT_ID"]);
 
@@ -192,7 +192,7 @@ namespace GARRERIA.AccBusiness.Ledger
             }
             // AcceptChanges clears the row states left by the edits, so the dataset holds plain
             // values from here on; the inserts below read the rows directly.
-            dataSet.Tables["BALANCE"].AcceptChanges();
+            balanceDataSet.Tables["BALANCE"].AcceptChanges();
 
 
 
@@ -206,7 +206,7 @@ namespace GARRERIA.AccBusiness.Ledger
             DbCommand dbCommand;
 
             string strInsert = string.Empty;
-            foreach (DataRow row in dataSet.Tables["BALANCE"].Rows)
+            foreach (DataRow row in balanceDataSet.Tables["BALANCE"].Rows)
             {
                 strInsert = string.Empty;
 
@@ -343,7 +343,7 @@ namespace GARRERIA.AccBusiness.Ledger
             #endregion
             
             // The working dataset is cleared once all rows are written.
-            Functions.ClearDataSet(dataSet);
+            Functions.ClearDataSet(balanceDataSet);
         }
            
                   
