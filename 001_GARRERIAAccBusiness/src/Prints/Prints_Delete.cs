@@ -187,10 +187,10 @@ namespace GARRERIA.AccBusiness.Prints
                 if (DataTable.Rows[0].RowState == DataRowState.Added)
                 {
                     this.GARRERIAMain.Sys_Lock.CheckLock(Tran_Id, (DateTime)GetValue("TRAN_DATE"));
-                    string value = Convert.ToString(GetValue("ORGANIZATION_ID"));
-                    if (value != GARRERIAMain.UserInfo.OrganizationID)
+                    string organizationId = Convert.ToString(GetValue("ORGANIZATION_ID"));
+                    if (organizationId != GARRERIAMain.UserInfo.OrganizationID)
                     {
-                        if (Dm_Organization.IsDependentChild(GARRERIAMain, GetDm("DM_ORGANIZATION"), value, GARRERIAMain.UserInfo.OrganizationID))
+                        if (Dm_Organization.IsDependentChild(GARRERIAMain, GetDm("DM_ORGANIZATION"), organizationId, GARRERIAMain.UserInfo.OrganizationID))
                         {
                             if (!((bool)GARRERIAMain.SystemVars.GetSystemVar("ALLOW_EDIT_DEPENDENT_ORG")))
                             {
@@ -204,10 +204,10 @@ namespace GARRERIA.AccBusiness.Prints
                 else if (DataTable.Rows.Count > 0 && DataTable.Rows[0].RowState == DataRowState.Deleted)
                 {
                     this.GARRERIAMain.Sys_Lock.CheckLock(Tran_Id, (DateTime)DataTable.Rows[0]["TRAN_DATE", DataRowVersion.Original]);
-                    string value = Convert.ToString(DataTable.Rows[0]["ORGANIZATION_ID", DataRowVersion.Original]);
-                    if (value != GARRERIAMain.UserInfo.OrganizationID)
+                    string organizationId = Convert.ToString(DataTable.Rows[0]["ORGANIZATION_ID", DataRowVersion.Original]);
+                    if (organizationId != GARRERIAMain.UserInfo.OrganizationID)
                     {
-                        if (Dm_Organization.IsDependentChild(GARRERIAMain, GetDm("DM_ORGANIZATION"), value, GARRERIAMain.UserInfo.OrganizationID))
+                        if (Dm_Organization.IsDependentChild(GARRERIAMain, GetDm("DM_ORGANIZATION"), organizationId, GARRERIAMain.UserInfo.OrganizationID))
                         {
                             if (!((bool)GARRERIAMain.SystemVars.GetSystemVar("ALLOW_EDIT_DEPENDENT_ORG")))
                             {
