@@ -1574,8 +1574,8 @@ namespace GARRERIA.AccBusiness.Prints
                 GARRERIAMain.DbMain.AddInParameter(command, "tran_id", DbType.String, row["tran_id"]);
                 GARRERIAMain.DbMain.AddInParameter(command, "tran_no", DbType.String, row["tran_no"]);
                 GARRERIAMain.DbMain.AddInParameter(command, "pr_key", DbType.Guid, row["pr_key"]);
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(command);
-                if (obj != null && obj != DBNull.Value)
+                object duplicateKey = GARRERIAMain.DbMain.ExecuteScalar(command);
+                if (duplicateKey != null && duplicateKey != DBNull.Value)
                 {
                     throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", mPrint_Receipt.TableName, "TRAN_NO", 0, ":" + row["tran_no"].ToString().Trim());
                 }
@@ -1610,8 +1610,8 @@ namespace GARRERIA.AccBusiness.Prints
                 // value.
                 GARRERIAMain.DbMain.AddInParameter(command, "tran_no", DbType.String, tranno);
                 GARRERIAMain.DbMain.AddInParameter(command, "pr_key", DbType.Guid, row["pr_key"]);
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(command);
-                if (obj != null && obj != DBNull.Value)
+                object duplicateKey = GARRERIAMain.DbMain.ExecuteScalar(command);
+                if (duplicateKey != null && duplicateKey != DBNull.Value)
                 {
                     throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", mPrint_Receipt.TableName, "TRAN_NO", 0, ":" + tranno);
                 }
@@ -1639,10 +1639,10 @@ namespace GARRERIA.AccBusiness.Prints
 
             DbCommand command = ftsmain.DbMain.GetSqlStringCommand("SELECT IS_SUB FROM DM_ORGANIZATION WHERE ORGANIZATION_ID=" + ftsmain.BuildParameterName("organization_id"));
             ftsmain.DbMain.AddInParameter(command, "organization_id", DbType.String, organizationid ?? string.Empty);
-            object obj = ftsmain.DbMain.ExecuteScalar(command);
-            if (obj != null && obj != DBNull.Value)
+            object isSub = ftsmain.DbMain.ExecuteScalar(command);
+            if (isSub != null && isSub != DBNull.Value)
             {
-                if ((short)obj != 1)
+                if ((short)isSub != 1)
                 {
                     return false;
                 }
@@ -1700,13 +1700,13 @@ namespace GARRERIA.AccBusiness.Prints
                 + mPrint_Receipt.GetValue("PR_KEY")?.ToString() + "'";
             DbCommand command = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(command, "tran_id", DbType.String, tranid ?? string.Empty);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(command);
+            object correspondingKey = GARRERIAMain.DbMain.ExecuteScalar(command);
             // Returns null both when there is no match and when the key is DBNull.
-            if (obj == DBNull.Value)
+            if (correspondingKey == DBNull.Value)
             {
                 return null;
             }
-            return obj;
+            return correspondingKey;
         }
         public void CreatePrintsTransaction(Prints_ReceiptManager prints_ReceiptManager)
         {
