@@ -419,7 +419,7 @@ namespace GARRERIA.AccUI.Prints
 			try
 			{
                 string columnname = grid.CurrentColumnName.ToUpper();
-                string value = grid.CurrentCellValue.ToString();
+                string cellValue = grid.CurrentCellValue.ToString();
 
                 grid.SetTextFooter(string.Empty);
 				grid.Refresh();
