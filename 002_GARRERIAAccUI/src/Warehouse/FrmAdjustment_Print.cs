@@ -243,12 +243,12 @@ namespace GARRERIA.AccUI.Warehouse
             string sql = "SELECT REPORT_FILE_DATA FROM SYS_TRAN_OUTPUT_NO_TRAN WHERE PR_KEY=" + GARRERIAMain.BuildParameterName("PR_KEY");
             DbCommand cmdSelect = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmdSelect, "PR_KEY", DbType.Currency, pr_key);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmdSelect);
+            object fileData = GARRERIAMain.DbMain.ExecuteScalar(cmdSelect);
             // ExecuteScalar returns null when no row matches and DBNull when the column is empty;
             // in both cases no file is written.
-            if (obj != null && obj != System.DBNull.Value)
+            if (fileData != null && fileData != System.DBNull.Value)
             {
-                byte[] b = (byte[])obj;
+                byte[] b = (byte[])fileData;
                 string path = GARRERIA.Base.Utilities.Functions.GetTempFilePathWithExtension(".repx");
                 FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
                 fs.Write(b, 0, b.Length);
@@ -266,10 +266,10 @@ namespace GARRERIA.AccUI.Warehouse
             string sql = "SELECT REPORT_FILE_DATA FROM SYS_TRAN_OUTPUT_NO_TRAN WHERE PR_KEY=" + GARRERIAMain.BuildParameterName("PR_KEY");
             DbCommand cmdSelect = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmdSelect, "PR_KEY", DbType.Currency, pr_key);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmdSelect);
-            if (obj != null && obj != System.DBNull.Value)
+            object fileData = GARRERIAMain.DbMain.ExecuteScalar(cmdSelect);
+            if (fileData != null && fileData != System.DBNull.Value)
             {
-                byte[] b = (byte[])obj;
+                byte[] b = (byte[])fileData;
                 // FileMode.Create truncates an existing file, so old content longer than the new
                 // bytes cannot remain.
                 FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write);
