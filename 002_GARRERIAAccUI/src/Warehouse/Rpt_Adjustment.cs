@@ -205,7 +205,7 @@ namespace GARRERIA.AccUI.Warehouse {
         public override System.Collections.ArrayList GetPrarameterList() {
             // Each name here should have a matching case in GetParameter, or its field prints
             // empty.
-            System.Collections.ArrayList list = new System.Collections.ArrayList() {
+            System.Collections.ArrayList parameterNames = new System.Collections.ArrayList() {
 				"COMPANY_NAME",
 				"COMPANY_ADDRESS",
 				"COMPANY_PHONE",
@@ -219,7 +219,7 @@ namespace GARRERIA.AccUI.Warehouse {
 				"CURRENT_DATE",
 				"STRING_CURRENT_DATE"
 			};
-            return list;
+            return parameterNames;
         }
     }
 }
