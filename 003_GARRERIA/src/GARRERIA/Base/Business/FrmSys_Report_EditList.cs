@@ -174,11 +174,11 @@ namespace GARRERIA.Base.Business {
                   // Every captured row gets the same value; with no valid data rows selected (only
                   // group rows) the loop does nothing and no error is shown.
                   for (int i = 0; i < rowSel.Count; i++) {
-                    DataRow dataRow = (DataRow)rowSel[i];
-                    dataRow[colName] = frm.value;
+                    DataRow selectedRow = (DataRow)rowSel[i];
+                    selectedRow[colName] = frm.value;
                     // EndEdit commits each row right away so the grid and its summaries see the
                     // new value once EndUpdate runs.
-                    dataRow.EndEdit();
+                    selectedRow.EndEdit();
                   }
                 }
                 finally {
