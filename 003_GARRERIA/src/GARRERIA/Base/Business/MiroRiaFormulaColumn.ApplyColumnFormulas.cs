@@ -154,12 +154,12 @@ namespace GARRERIA.Base.Business
                             {
                                 // The initial value is only a placeholder. TryParse always
                                 // overwrites it.
-                                DateTime value = DateTime.Now;
+                                DateTime parsedDate = DateTime.Now;
                                 // TryParse uses the current culture, so whether a text value is
                                 // accepted depends on the machine's date settings. A failure on a
                                 // later row returns false, but rows already written keep their new
                                 // values.
-                                if (!DateTime.TryParse(lcValorDevolver.ToString(), out value))
+                                if (!DateTime.TryParse(lcValorDevolver.ToString(), out parsedDate))
                                 {
                                     pcMessage = String.Format("{0} {1} \r\n {2} {3}",
                                                                                     pcNombreColumna,
@@ -173,7 +173,7 @@ namespace GARRERIA.Base.Business
                                     // The result is always six digits: a two-digit year, then
                                     // month and day. It is stored as a string even when the target
                                     // column is numeric.
-                                    lcValorDevolver = value.ToString("yyMMdd");
+                                    lcValorDevolver = parsedDate.ToString("yyMMdd");
                                 }
                             }
 
@@ -210,8 +210,8 @@ namespace GARRERIA.Base.Business
                             }
                             else
                             {
-                                DateTime value = DateTime.Now;
-                                if (!DateTime.TryParse(lcValorDevolver.ToString(), out value))
+                                DateTime parsedDate = DateTime.Now;
+                                if (!DateTime.TryParse(lcValorDevolver.ToString(), out parsedDate))
                                 {
                                     pcMessage = String.Format("{0} {1} \r\n {2} {3}",
                                                                                     pcNombreColumna,
@@ -222,7 +222,7 @@ namespace GARRERIA.Base.Business
                                 }
                                 else
                                 {
-                                    lcValorDevolver = value.ToString("yyMMdd");
+                                    lcValorDevolver = parsedDate.ToString("yyMMdd");
                                 }
                             }
 
@@ -260,8 +260,8 @@ namespace GARRERIA.Base.Business
                             }
                             else
                             {
-                                DateTime value = DateTime.Now;
-                                if (!DateTime.TryParse(lcValorDevolver.ToString(), out value))
+                                DateTime parsedDate = DateTime.Now;
+                                if (!DateTime.TryParse(lcValorDevolver.ToString(), out parsedDate))
                                 {
                                     pcMessage = String.Format("{0} {1} \r\n {2} {3}",
                                                                                     pcNombreColumna,
@@ -272,7 +272,7 @@ namespace GARRERIA.Base.Business
                                 }
                                 else
                                 {
-                                    lcValorDevolver = value.ToString("yyMMdd");
+                                    lcValorDevolver = parsedDate.ToString("yyMMdd");
                                 }
                             }
 
