@@ -26,14 +26,14 @@ namespace GARRERIA.Base
 
             internal bool CellMatchesKey(ExcelRangeBase cell)
             {
-                object value = cell.Value;
+                object cellValue = cell.Value;
                 // Empty cells take a fixed result from embedded data instead of being searched,
                 // which keeps ToString off a null value.
-                if (value == null)
+                if (cellValue == null)
                 {
                     return EmbeddedDataReader.ReadInt32(148100) != 0;
                 }
-                return value.ToString().IndexOf(StringTable.ReadInternedString(1495) + Pair.Key + StringTable.ReadInternedString(1501)) > EmbeddedDataReader.ReadInt32(148104);
+                return cellValue.ToString().IndexOf(StringTable.ReadInternedString(1495) + Pair.Key + StringTable.ReadInternedString(1501)) > EmbeddedDataReader.ReadInt32(148104);
             }
         }
 
@@ -43,14 +43,14 @@ namespace GARRERIA.Base
 
             internal bool CellContainsRowValue(ExcelRangeBase cell)
             {
-                object value = cell.Value;
-                if (value == null)
+                object cellValue = cell.Value;
+                if (cellValue == null)
                 {
                     return EmbeddedDataReader.ReadInt32(148108) != 0;
                 }
                 // Matching is by substring, so a row value that is part of a longer cell text also
                 // matches.
-                return value.ToString().IndexOf(Row[StringTable.ReadInternedString(1745)].ToString()) > EmbeddedDataReader.ReadInt32(148112);
+                return cellValue.ToString().IndexOf(Row[StringTable.ReadInternedString(1745)].ToString()) > EmbeddedDataReader.ReadInt32(148112);
             }
         }
 
@@ -82,19 +82,19 @@ namespace GARRERIA.Base
 
             internal bool CellContainsFormatted(ExcelRangeBase cell)
             {
-                object value = cell.Value;
-                if (value == null)
+                object cellValue = cell.Value;
+                if (cellValue == null)
                 {
                     return EmbeddedDataReader.ReadInt32(148156) != 0;
                 }
-                return value.ToString().IndexOf(string.Format(StringTable.ReadInternedString(457811), Replacer.Context.Context.ColumnNames, Row[StringTable.ReadInternedString(2046)], Row[StringTable.ReadInternedString(14676)])) > EmbeddedDataReader.ReadInt32(148160);
+                return cellValue.ToString().IndexOf(string.Format(StringTable.ReadInternedString(457811), Replacer.Context.Context.ColumnNames, Row[StringTable.ReadInternedString(2046)], Row[StringTable.ReadInternedString(14676)])) > EmbeddedDataReader.ReadInt32(148160);
             }
 
             internal bool CellMatchesUpperFormat(ExcelRangeBase cell)
             {
-                object value = cell.Value;
+                object cellValue = cell.Value;
                 int found;
-                if (value == null)
+                if (cellValue == null)
                 {
                     found = EmbeddedDataReader.ReadInt32(148164);
                 }
@@ -103,7 +103,7 @@ namespace GARRERIA.Base
                     // The match is tried first with the formatted text as built, and only if that
                     // fails is it tried again in upper case, so a template written in either case
                     // is found.
-                    found = value.ToString().IndexOf(string.Format(StringTable.ReadInternedString(457838), Row[StringTable.ReadInternedString(14657)], Replacer.Context.Context.ColumnNames, Row[StringTable.ReadInternedString(2046)])) > EmbeddedDataReader.ReadInt32(148168) ? 1 : 0;
+                    found = cellValue.ToString().IndexOf(string.Format(StringTable.ReadInternedString(457838), Row[StringTable.ReadInternedString(14657)], Replacer.Context.Context.ColumnNames, Row[StringTable.ReadInternedString(2046)])) > EmbeddedDataReader.ReadInt32(148168) ? 1 : 0;
                 }
                 if (found == 0)
                 {
@@ -121,12 +121,12 @@ namespace GARRERIA.Base
 
             internal bool CellContainsPlaceholder(ExcelRangeBase cell)
             {
-                object value = cell.Value;
-                if (value == null)
+                object cellValue = cell.Value;
+                if (cellValue == null)
                 {
                     return EmbeddedDataReader.ReadInt32(148184) != 0;
                 }
-                return value.ToString().IndexOf(string.Format(StringTable.ReadInternedString(457936), Replacer.Context.Context.ColumnNames, Row[StringTable.ReadInternedString(2046)])) > EmbeddedDataReader.ReadInt32(148188);
+                return cellValue.ToString().IndexOf(string.Format(StringTable.ReadInternedString(457936), Replacer.Context.Context.ColumnNames, Row[StringTable.ReadInternedString(2046)])) > EmbeddedDataReader.ReadInt32(148188);
             }
         }
 
@@ -165,12 +165,12 @@ namespace GARRERIA.Base
             internal decimal ToDecimal(DataRow dataRow)
             {
                 // A null value in the summed column counts as zero.
-                object value = dataRow[Row[StringTable.ReadInternedString(2046)].ToString()];
-                if (value == DBNull.Value)
+                object fieldValue = dataRow[Row[StringTable.ReadInternedString(2046)].ToString()];
+                if (fieldValue == DBNull.Value)
                 {
                     return 0m;
                 }
-                return Convert.ToDecimal(value);
+                return Convert.ToDecimal(fieldValue);
             }
 
             internal decimal FieldDecimal(DataRow dataRow)
