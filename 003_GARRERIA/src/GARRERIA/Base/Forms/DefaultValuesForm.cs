@@ -121,10 +121,10 @@ namespace GARRERIA.Base.Forms
 
             string strSQl = SqlHelper.ReplaceWhere(SQLManager.GetSQL(SQLManager.SQLType.QUERY, 1049), _tablename,SqlHelper.NotActiveCondition());
             DbCommand dbCommand = _GARRERIAMain.DbMain.GetSqlStringCommand(strSQl);
-            DataTable dataTable = _GARRERIAMain.DbMain.LoadDataTable(dbCommand, "DefaultValues");
+            DataTable defaultValueColumns = _GARRERIAMain.DbMain.LoadDataTable(dbCommand, "DefaultValues");
             // Column names stored for this table are appended to the picker after the hashtable
             // keys, so a name can appear twice in the list.
-            foreach (DataRow dr in dataTable.Rows)
+            foreach (DataRow dr in defaultValueColumns.Rows)
             {
                 colHashKey.Items.Add(new ItemCombobox(dr[GARRERIAColumnNames.COL_NAME].ToString(), dr[GARRERIAColumnNames.COL_NAME].ToString()));
             }
