@@ -850,10 +850,10 @@ namespace GARRERIA.Base.Security
 								{
 									string strSql="SELECT LANGUAGE_DOWNLOAD FROM HRM_COMPANY";
 									SqlCommand cmd=new SqlCommand(strSql, cnn);
-									object value=cmd.ExecuteScalar();
-									if(value!=DBNull.Value && value!=null)
+									object downloadLanguage=cmd.ExecuteScalar();
+									if(downloadLanguage!=DBNull.Value && downloadLanguage!=null)
 									{
-										languageDownload=value.ToString();
+										languageDownload=downloadLanguage.ToString();
 									}
 								}
 								catch(Exception)
