@@ -151,24 +151,24 @@ namespace GARRERIA.Base.Web
         public static System.Data.DataTable GetTypeForm_Signature(GARRERIA.Base.Systems.GARRERIAMain garreRiaMain)
         {
             System.Data.DataTable dmForm_Signature = new System.Data.DataTable("dm_form_signature");
-            System.Data.DataColumn dataColumn = dmForm_Signature.Columns.Add("ID");
+            System.Data.DataColumn idColumn = dmForm_Signature.Columns.Add("ID");
             System.Data.DataColumn descColumn = dmForm_Signature.Columns.Add("Name");
-            System.Data.DataRow dataRow = dmForm_Signature.NewRow();
+            System.Data.DataRow signatureRow = dmForm_Signature.NewRow();
             // These ID literals match the FORM_* constants above and must change together with
             // them.
-            dataRow["ID"] = "FORM_PRINT";
-            dataRow["Name"] = garreRiaMain.ResourceManager.GetLocalizedText("MayChamCong", "Tin_Hieu_In");
-            dmForm_Signature.Rows.Add(dataRow);
+            signatureRow["ID"] = "FORM_PRINT";
+            signatureRow["Name"] = garreRiaMain.ResourceManager.GetLocalizedText("MayChamCong", "Tin_Hieu_In");
+            dmForm_Signature.Rows.Add(signatureRow);
 
-            dataRow = dmForm_Signature.NewRow();
-            dataRow["ID"] = "FORM_REPORT";
-            dataRow["Name"] = garreRiaMain.ResourceManager.GetLocalizedText("MayChamCong", "Tin_Hieu_BaoCao");
-            dmForm_Signature.Rows.Add(dataRow);
+            signatureRow = dmForm_Signature.NewRow();
+            signatureRow["ID"] = "FORM_REPORT";
+            signatureRow["Name"] = garreRiaMain.ResourceManager.GetLocalizedText("MayChamCong", "Tin_Hieu_BaoCao");
+            dmForm_Signature.Rows.Add(signatureRow);
 
-            dataRow = dmForm_Signature.NewRow();
-            dataRow["ID"] = "FORM_FILE";
-            dataRow["Name"] = garreRiaMain.ResourceManager.GetLocalizedText("MayChamCong", "Tin_Hieu_TapTin");
-            dmForm_Signature.Rows.Add(dataRow);
+            signatureRow = dmForm_Signature.NewRow();
+            signatureRow["ID"] = "FORM_FILE";
+            signatureRow["Name"] = garreRiaMain.ResourceManager.GetLocalizedText("MayChamCong", "Tin_Hieu_TapTin");
+            dmForm_Signature.Rows.Add(signatureRow);
 
             return dmForm_Signature;
 
