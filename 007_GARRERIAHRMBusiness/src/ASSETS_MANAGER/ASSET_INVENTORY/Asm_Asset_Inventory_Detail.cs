@@ -265,19 +265,19 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
                     // The inventory type list is built in memory from the two fixed types in
                     // All_Type_Inventory, not read from the database.
                     List<ItemCombobox> lstSource = All_Type_Inventory.GetAllTypeInventory(GARRERIAMain);
-                    DataTable dataTable = new DataTable();
-                    dataTable.TableName = DmTypeInventoryTable.TABLE_NAME;
-                    dataTable.Clear();
-                    var ID = dataTable.Columns.Add(DmTypeInventoryTable.ID);
-                    var NAME = dataTable.Columns.Add(DmTypeInventoryTable.NAME);
+                    DataTable typeInventoryTable = new DataTable();
+                    typeInventoryTable.TableName = DmTypeInventoryTable.TABLE_NAME;
+                    typeInventoryTable.Clear();
+                    var ID = typeInventoryTable.Columns.Add(DmTypeInventoryTable.ID);
+                    var NAME = typeInventoryTable.Columns.Add(DmTypeInventoryTable.NAME);
                     foreach (var column in lstSource)
                     {
-                        DataRow dr = dataTable.NewRow();
+                        DataRow dr = typeInventoryTable.NewRow();
                         dr[DmTypeInventoryTable.ID] = column.Id;
                         dr[DmTypeInventoryTable.NAME] = column.Name;
-                        dataTable.Rows.Add(dr);
+                        typeInventoryTable.Rows.Add(dr);
                     }
-                    DataSet.Tables.Add(dataTable);
+                    DataSet.Tables.Add(typeInventoryTable);
                 }
             }
         }
@@ -477,10 +477,10 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER.ASSET_INVENTORY
             }
             // row["JOB_TRAN_ID"] and row["EMPLOYEE_ID"] are read after the optional overrides
             // above, so the arguments take effect when they are non-empty.
-            var dataSet = Job_Tran_Config_Employee_Step.GetManager(GARRERIAMain, row["JOB_TRAN_ID"].ToString(), row["EMPLOYEE_ID"].ToString(), Pr_Org_Contly, managerEmployeeIdList, null);
-            if (dataSet.Tables["GARRERIA_JOB_TRAN_CONFIG_EMPLOYEE_STEP_GET_TOP"].Rows.Count > 0)
+            var managerDataSet = Job_Tran_Config_Employee_Step.GetManager(GARRERIAMain, row["JOB_TRAN_ID"].ToString(), row["EMPLOYEE_ID"].ToString(), Pr_Org_Contly, managerEmployeeIdList, null);
+            if (managerDataSet.Tables["GARRERIA_JOB_TRAN_CONFIG_EMPLOYEE_STEP_GET_TOP"].Rows.Count > 0)
             {
-                DataRow row2 = dataSet.Tables["GARRERIA_JOB_TRAN_CONFIG_EMPLOYEE_STEP_GET_TOP"].Rows[0];
+                DataRow row2 = managerDataSet.Tables["GARRERIA_JOB_TRAN_CONFIG_EMPLOYEE_STEP_GET_TOP"].Rows[0];
                 // The first returned step overwrites EMPLOYEE_ID, including any employee_id passed
                 // in, and the department and working place columns.
                 row["EMPLOYEE_ID"] = row2["EMPLOYEE_ID"];
