@@ -356,12 +356,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             {
                 if (this.DataSet.Tables.IndexOf("Dm_Organization") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
+                    System.Data.DataTable organizationTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Dm_Organization", "Id", "Full_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Employee") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
+                    System.Data.DataTable employeeTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Employee", "Id", "Full_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Pr_Hr_Organization") < 0)
@@ -372,48 +372,48 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 }
                 if (this.DataSet.Tables.IndexOf("Job.Job_Tran") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
+                    System.Data.DataTable jobTranTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Job.Job_Tran", "Id", "Full_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Job_Tran_Status") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
+                    System.Data.DataTable jobTranStatusTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Job_Tran_Status", "Id", "Full_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Emp_Tran") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
+                    System.Data.DataTable empTranTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Emp_Tran", "Id", "Full_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Pr_Employee") < 0)
                 {
                     // The employee lookup is limited by the organization filters. The
                     // pr_hr_organization prefix is renamed to the P alias.
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
+                    System.Data.DataTable prEmployeeTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Pr_Employee", "Pr_Employee_Id",
                         string.Concat(this.GetOrganizationFilter(), " and ",
                         this.GetPrOrganizationFilter().Replace("pr_hr_organization", "P"), " "));
                 }
                 if (this.DataSet.Tables.IndexOf("Job_Tran_Process") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
+                    System.Data.DataTable processTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Job_Tran_Process", "Job_Tran_Process_Id",
                         "Process_Name");
                 }
                 if (this.DataSet.Tables.IndexOf("Asm_Category") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
+                    System.Data.DataTable categoryTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "Asm_Category", "Asm_Category_Id", "Name");
                 }
                 if (this.DataSet.Tables.IndexOf("pr_employee_transfer") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
+                    System.Data.DataTable employeeTransferTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "pr_employee_transfer", "employee_transfer_id",
                         "Name");
                 }
                 if (this.DataSet.Tables.IndexOf("pr_employee_transfer_detail") < 0)
                 {
-                    System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(
+                    System.Data.DataTable employeeTransferDetailTable = GARRERIAMain.TableManager.LoadLocalizedTable(
                         this.DataSet, "pr_employee_transfer_detail", "employee_transfer_detail_id",
                         "Name");
                 }
