@@ -242,9 +242,9 @@ namespace GARRERIA.HRMBusiness.CheckInOut
 
                 // A false return is only logged. The recipients and subject are written into the
                 // log entry so the failed mail can be traced.
-                bool flag = mailer.Send_Mail(false);
+                bool mailSent = mailer.Send_Mail(false);
 
-                if (!flag)
+                if (!mailSent)
                 {
                     Error_Log.Logging(GarreriaMain, Hr_Time_Checkinout_Map.TABLE_NAME, Row[Hr_Time_Checkinout_Map.FORM].ToString(),
                        string.Concat("Send mail error. ", list_to, "<->", list_cc, "<->", SubJect));
