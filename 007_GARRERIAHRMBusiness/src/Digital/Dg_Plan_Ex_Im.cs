@@ -419,14 +419,14 @@ namespace GARRERIA.HRMBusiness.Digital
             // The LIKE pattern is the prefix plus "_%", so only keys that have at least one
             // character after the "-" are searched.
             GARRERIAMain.DbMain.AddInParameter(c, "Pr_Key", DbType.String, string.Concat(strid, "_%"));
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(c);
-            if (obj != null)
+            object maxKey = GARRERIAMain.DbMain.ExecuteScalar(c);
+            if (maxKey != null)
             {
                 try
                 {
                     // The key is the scalar result plus one. For example, a scalar of 7 gives a
                     // key of 8 and a Pr_Key of "U1050324-8".
-                    key = Convert.ToInt32(obj) + 1;
+                    key = Convert.ToInt32(maxKey) + 1;
                 }
                 catch (Exception)
                 {
@@ -469,18 +469,18 @@ namespace GARRERIA.HRMBusiness.Digital
                 if (getManager.Tables["Epr_Employee"].Rows.Count > 0)
                 {
                     // Only the first returned manager row is used.
-                    DataRow dataRow = getManager.Tables["Epr_Employee"].Rows[0];
-                    row["Employee_Id"] = dataRow["Employee_Id"];
-                    row["Pr_organization_id"] = dataRow["Pr_organization_id"];
-                    row["Pr_Depart_Id"] = dataRow["Pr_Depart_Id"];
-                    row["Depart_Id"] = dataRow["Depart_Id"];
-                    row["Start_Plan"] = dataRow["Start_Plan"];
-                    row["End_Plan"] = dataRow["End_Plan"];
-                    row["Job_Position_Id"] = dataRow["Job_Position_Id"];
-                    row["Group_level_Id"] = dataRow["Group_level_Id"];
-                    row["Name"] = dataRow["Name"];
-                    row["Position_Name"] = dataRow["Position_Name"];
-                    row["Fr_key"] = dataRow["Fr_key"];
+                    DataRow managerRow = getManager.Tables["Epr_Employee"].Rows[0];
+                    row["Employee_Id"] = managerRow["Employee_Id"];
+                    row["Pr_organization_id"] = managerRow["Pr_organization_id"];
+                    row["Pr_Depart_Id"] = managerRow["Pr_Depart_Id"];
+                    row["Depart_Id"] = managerRow["Depart_Id"];
+                    row["Start_Plan"] = managerRow["Start_Plan"];
+                    row["End_Plan"] = managerRow["End_Plan"];
+                    row["Job_Position_Id"] = managerRow["Job_Position_Id"];
+                    row["Group_level_Id"] = managerRow["Group_level_Id"];
+                    row["Name"] = managerRow["Name"];
+                    row["Position_Name"] = managerRow["Position_Name"];
+                    row["Fr_key"] = managerRow["Fr_key"];
                     row["Note"] = 0;
                 }
 
