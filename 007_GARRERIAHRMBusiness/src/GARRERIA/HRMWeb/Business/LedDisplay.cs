@@ -648,15 +648,15 @@ namespace GARRERIA.HRMWeb.Business
             foreach (var kvp in textLines.OrderBy(x => x.Key))
             {
                 int row = kvp.Key;
-                string text = kvp.Value;
+                string lineText = kvp.Value;
 
-                if (!string.IsNullOrEmpty(text))
+                if (!string.IsNullOrEmpty(lineText))
                 {
                     // Lấy màu cho dòng này
                     string color = colors?.ContainsKey(row) == true ? colors[row] : "A";
 
                     // Thêm dòng: H{số}{màu}FixedSpace{text}
-                    cmd.Append(string.Format("+H{0}{1}FixedSpace{2}", row, color, text));
+                    cmd.Append(string.Format("+H{0}{1}FixedSpace{2}", row, color, lineText));
                 }
             }
 
