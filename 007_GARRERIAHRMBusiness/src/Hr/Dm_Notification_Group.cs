@@ -112,12 +112,12 @@ namespace GARRERIA.HRMBusiness.HR
             DbCommand Cmd = ftsmain.DbMain.GetSqlStringCommand(sqlCmd);
             // The code is sent as a parameter rather than joined into the SQL text.
             ftsmain.DbMain.AddInParameter(Cmd, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(5236825), (DbType)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(424720), notification_group_id);
-            object value = ftsmain.DbMain.ExecuteScalar(Cmd);
+            object notificationName = ftsmain.DbMain.ExecuteScalar(Cmd);
 			// ExecuteScalar gives null when no row comes back and DBNull when the column is null;
 			// both map to an empty string.
-			if (value != null && value != DBNull.Value)
+			if (notificationName != null && notificationName != DBNull.Value)
             {
-                return value.ToString();
+                return notificationName.ToString();
 			}
 			return string.Empty;
 		}
