@@ -26,17 +26,17 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     try
                     {
-                        Hr_Employee_Info_View obj = new Hr_Employee_Info_View(garreriaMain, employee_id);
+                        Hr_Employee_Info_View employeeInfo = new Hr_Employee_Info_View(garreriaMain, employee_id);
                         //--Cập nhật lại thông tin		
-                        if (obj.DataTable.Rows.Count > 0)
+                        if (employeeInfo.DataTable.Rows.Count > 0)
                         {
-                            obj.DataTable.Rows[0]["SI_BOOK_NO"] = social_book_no;
+                            employeeInfo.DataTable.Rows[0]["SI_BOOK_NO"] = social_book_no;
                             if (social_book_issue_place != null && social_book_issue_place != string.Empty)
                             {
-                                obj.DataTable.Rows[0]["SI_BOOK_ISSUE_PLACE"] = social_book_issue_place;
+                                employeeInfo.DataTable.Rows[0]["SI_BOOK_ISSUE_PLACE"] = social_book_issue_place;
                             }
-                            obj.DataTable.Rows[0]["SI_BOOK_ISSUE_DATE"] = social_book_issue_date;
-                            obj.UpdateData();
+                            employeeInfo.DataTable.Rows[0]["SI_BOOK_ISSUE_DATE"] = social_book_issue_date;
+                            employeeInfo.UpdateData();
                         }
                     }
                     catch (Exception error)
@@ -204,10 +204,10 @@ namespace GARRERIA.HRMBusiness.HR
                 dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(dbCommand, "remuneration_mode_id", DbType.AnsiString, remuneration_mode_id);
                 ftsmain.DbMain.AddInParameter(dbCommand, "datetime_current", DbType.DateTime, datetime_current);
-                object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
-                if (obj != null && obj != DBNull.Value)
+                object grossIncomeAmount = ftsmain.DbMain.ExecuteScalar(dbCommand);
+                if (grossIncomeAmount != null && grossIncomeAmount != DBNull.Value)
                 {
-                    thirteen_month_salary = Convert.ToDecimal(obj);
+                    thirteen_month_salary = Convert.ToDecimal(grossIncomeAmount);
                 }
 
                 foreach (DataRow dr in tblemployee.Rows)
