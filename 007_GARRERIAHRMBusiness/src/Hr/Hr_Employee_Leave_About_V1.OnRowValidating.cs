@@ -312,19 +312,19 @@ namespace GARRERIA.HRMBusiness.HR {
 						bool lb_found = false;
 						if (Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar(FieldInfo.Fieldname.USING_SABBATICAL))) {
 							string ls_error = string.Empty;
-							DataSet dataSet = new DataSet();
+							DataSet sabbaticalDataSet = new DataSet();
 							// A failed calculation throws only when it returns an error text. A
 							// silent failure goes on, lb_found stays false and the accumulated
 							// days are dropped.
-							if (!Dm_Timesheet_Year_Sabbatical_New.CalcSabbaticalService(GARRERIAMain, Convert.ToDateTime(dr[FieldInfo.Fieldname.END_MONTH]), null, dataSet, ref ls_error, Convert.ToString(dr[FieldInfo.Fieldname.EMPLOYEE_ID]), 0, false, ""))
+							if (!Dm_Timesheet_Year_Sabbatical_New.CalcSabbaticalService(GARRERIAMain, Convert.ToDateTime(dr[FieldInfo.Fieldname.END_MONTH]), null, sabbaticalDataSet, ref ls_error, Convert.ToString(dr[FieldInfo.Fieldname.EMPLOYEE_ID]), 0, false, ""))
 								if (ls_error != string.Empty)
 									throw new GARRERIAException(new Exception(ls_error), string.Empty, TableName, FieldInfo.Fieldname.LEAVE_REASON_ID, pv_RowIndex);
-							if (dataSet != null) {
-								if (dataSet.Tables[Dm_Timesheet_Year_Sabbatical_Info.TABLE_NAME] != null) {
-									if (dataSet.Tables[Dm_Timesheet_Year_Sabbatical_Info.TABLE_NAME].Rows.Count > 0) {
-										ln_balance_new = Convert.ToDecimal(dataSet.Tables[Dm_Timesheet_Year_Sabbatical_Info.TABLE_NAME].Rows[0][Dm_Timesheet_Year_Sabbatical_Info.Fieldname.DAYLEAVELASTYEAR]);
-										from_date = Convert.ToDateTime(dataSet.Tables[Dm_Timesheet_Year_Sabbatical_Info.TABLE_NAME].Rows[0][Dm_Timesheet_Year_Sabbatical_Info.Fieldname.FROM_DATE]);
-										to_date = Convert.ToDateTime(dataSet.Tables[Dm_Timesheet_Year_Sabbatical_Info.TABLE_NAME].Rows[0][Dm_Timesheet_Year_Sabbatical_Info.Fieldname.TO_DATE]);
+							if (sabbaticalDataSet != null) {
+								if (sabbaticalDataSet.Tables[Dm_Timesheet_Year_Sabbatical_Info.TABLE_NAME] != null) {
+									if (sabbaticalDataSet.Tables[Dm_Timesheet_Year_Sabbatical_Info.TABLE_NAME].Rows.Count > 0) {
+										ln_balance_new = Convert.ToDecimal(sabbaticalDataSet.Tables[Dm_Timesheet_Year_Sabbatical_Info.TABLE_NAME].Rows[0][Dm_Timesheet_Year_Sabbatical_Info.Fieldname.DAYLEAVELASTYEAR]);
+										from_date = Convert.ToDateTime(sabbaticalDataSet.Tables[Dm_Timesheet_Year_Sabbatical_Info.TABLE_NAME].Rows[0][Dm_Timesheet_Year_Sabbatical_Info.Fieldname.FROM_DATE]);
+										to_date = Convert.ToDateTime(sabbaticalDataSet.Tables[Dm_Timesheet_Year_Sabbatical_Info.TABLE_NAME].Rows[0][Dm_Timesheet_Year_Sabbatical_Info.Fieldname.TO_DATE]);
 										lb_found = true;
 									}
 								}
@@ -371,9 +371,9 @@ namespace GARRERIA.HRMBusiness.HR {
 						GARRERIAMain.DbMain.AddInParameter(cmm, FieldInfo.Fieldname.MODIFY_USER, DbType.String, dr[FieldInfo.Fieldname.MODIFY_USER].ToString());
 						GARRERIAMain.DbMain.AddInParameter(cmm, "param_status", DbType.String, GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CHECK);
 						GARRERIAMain.DbMain.AddInParameter(cmm, "param_status_1", DbType.String, GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_Status.CHECKED);
-						object obj = GARRERIAMain.DbMain.ExecuteScalar(cmm);
+						object usedDays = GARRERIAMain.DbMain.ExecuteScalar(cmm);
 						// SUM over no rows gives NULL, which is read as zero used days.
-						decimal abt = obj == null || obj == DBNull.Value ? decimal.Zero : Convert.ToDecimal(obj);
+						decimal abt = usedDays == null || usedDays == DBNull.Value ? decimal.Zero : Convert.ToDecimal(usedDays);
 						// Balance = last-year days + accumulated days - days already used. For
 						// example 12 + 3 - 10 = 5, so a request of 6 days throws with a shortfall
 						// of 1.
