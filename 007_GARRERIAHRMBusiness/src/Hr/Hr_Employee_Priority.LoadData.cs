@@ -57,8 +57,8 @@ namespace GARRERIA.HRMBusiness.HR
 
         public override void LoadEmptyData()
         {
-            string text = string.Concat("", GetSelectFrom(""), " WHERE 1=0");
-            DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+            string sql = string.Concat("", GetSelectFrom(""), " WHERE 1=0");
+            DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             if (base.DataTable != null)
             {
                 base.DataTable.Clear();
@@ -91,23 +91,23 @@ WHERE (( DATE_FORMAT(CONVERT(DATETIME,Hr0009.Day_Start,110),'%Y/%m/%d %H:%i:%s')
                 @"
 ),0))"
             };
-            string text = string.Concat(strArray);
+            string sql = string.Concat(strArray);
             if (base.Condittion != string.Empty)
             {
                 if (base.Condittion != "filter")
                 {
-                    text = string.Concat(text, " AND ", base.Condittion);
+                    sql = string.Concat(sql, " AND ", base.Condittion);
                 }
             }
             if (base.GARRERIAMain.UserInfo.OrganizationID != "60F40C80-F017-4E0D-8504-CB83D77D9E31")
             {
-                text = string.Concat(text, " AND ", base.GetOrganizationFilter().Replace("DepartmentID IN", "Organization_Id IN"));
+                sql = string.Concat(sql, " AND ", base.GetOrganizationFilter().Replace("DepartmentID IN", "Organization_Id IN"));
             }
             if (base.GARRERIAMain.UserInfo.ListPrOrganizationID != "")
             {
-                text = string.Concat(text, " AND ", base.GetPrOrganizationFilter().Replace("DepartmentID", "OrgID"));
+                sql = string.Concat(sql, " AND ", base.GetPrOrganizationFilter().Replace("DepartmentID", "OrgID"));
             }
-            DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+            DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Day_Start", DbType.String, this.Day_Start);
             base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Day_End", DbType.String, this.Day_End);
             if (base.DataTable != null)
@@ -126,12 +126,12 @@ SELECT TOP 1 Hr0009.Employee_ID,Day_Start,Day_End,Employee_Status,Status_Type,Sh
  
 WHERE Hr0009.BEGIN_ID=",base.IdField," and ",base.GARRERIAMain.BuildParameterName(base.IdField)
             };
-            string text = string.Concat(strArray);
+            string sql = string.Concat(strArray);
             if (base.DataTable != null)
             {
                 base.DataTable.Clear();
             }
-            DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+            DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, base.IdField, base.IdFieldType, idvalue);
             base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
             base.DataTable = base.DataSet.Tables[base.TableName];
