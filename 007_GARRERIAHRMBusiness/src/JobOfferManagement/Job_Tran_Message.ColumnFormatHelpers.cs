@@ -18,11 +18,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             string mStrQuery = Business_Tran_SQL.cmd_Get_Position();
             System.Data.Common.DbCommand mDbCommand = mGARRERIAMain.DbMain.GetSqlStringCommand(mStrQuery);
             mGARRERIAMain.DbMain.AddInParameter(mDbCommand, "@PositionID", DbType.String, mPOSITION_ID);
-            object obj = mGARRERIAMain.DbMain.ExecuteScalar(mDbCommand);
-            if (obj != null)
+            object positionName = mGARRERIAMain.DbMain.ExecuteScalar(mDbCommand);
+            if (positionName != null)
             {
                 // A DBNull result also becomes an empty string here.
-                str = obj.ToString();
+                str = positionName.ToString();
             }
             return str;
         }
