@@ -193,16 +193,16 @@ namespace GARRERIA.HRMBusiness.MES
                 {
                     // The flag is the current time to hundredths, for example 20240131 + 142530 +
                     // 07 gives "2024013114253007".
-                    string flag = DateTime.Now.ToString("yyyyMMdd") + DateTime.Now.ToString("HHmmss") + DateTime.Now.ToString("ff");
+                    string timeStamp = DateTime.Now.ToString("yyyyMMdd") + DateTime.Now.ToString("HHmmss") + DateTime.Now.ToString("ff");
                     // The key request is tagged with a time flag so that each call uses a separate
                     // key name.
-                    decimal key = Functions.GetPr_key("HRM.Po_Plan[PLAN" + flag, this.GARRERIAMain, PrimaryKey.STANDARD);
+                    decimal key = Functions.GetPr_key("HRM.Po_Plan[PLAN" + timeStamp, this.GARRERIAMain, PrimaryKey.STANDARD);
                     string returnvalue = key.ToString("0000000000000000");
                     // The flag is built again after the key call, so the value appended to the
                     // code can differ from the one used in the request.
-                    flag = DateTime.Now.ToString("yyyyMMdd") + DateTime.Now.ToString("HHmmss") + DateTime.Now.ToString("ff");
+                    timeStamp = DateTime.Now.ToString("yyyyMMdd") + DateTime.Now.ToString("HHmmss") + DateTime.Now.ToString("ff");
                     if (row["Pr_Key"].ToString() == "1980-01-01 00:00:00.000")
-                        row["Pr_Key"] = returnvalue + flag;
+                        row["Pr_Key"] = returnvalue + timeStamp;
                 }
                 
             }
