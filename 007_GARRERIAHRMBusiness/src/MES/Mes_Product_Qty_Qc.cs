@@ -217,7 +217,7 @@ namespace GARRERIA.HRMBusiness.MES
             //Add column
             for (int i = 1; i <= 31; i++)
             {
-                DataColumn dataColumn = DataTableTmp.Columns.Add(string.Concat(FieldName.Column_Id, i.ToString()), typeof(Double));
+                DataColumn dayColumn = DataTableTmp.Columns.Add(string.Concat(FieldName.Column_Id, i.ToString()), typeof(Double));
                 // A default of 0 keeps days without a row at zero instead of null.
                 DataTableTmp.Columns[string.Concat(FieldName.Column_Id, i.ToString())].DefaultValue = 0;
             }
@@ -361,12 +361,12 @@ namespace GARRERIA.HRMBusiness.MES
         /// </summary>
         public DateTime GetTimeIn(string timeline_id)
         {
-            DateTime dateTime = DateTime.Now;
+            DateTime timeIn = DateTime.Now;
             DataRow drFind = DataSet.Tables[Table_Name.Mes_Timeline_Column].Rows.Find(timeline_id);
             if (drFind != null)
             {
-                dateTime = Convert.ToDateTime(drFind["Time_In"]);
-                return new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, dateTime.Hour, dateTime.Minute, 0);
+                timeIn = Convert.ToDateTime(drFind["Time_In"]);
+                return new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, timeIn.Hour, timeIn.Minute, 0);
             }
             else
             {
@@ -380,12 +380,12 @@ namespace GARRERIA.HRMBusiness.MES
         /// </summary>
         public DateTime GetTimeOut(string timeline_id)
         {
-            DateTime dateTime = DateTime.Now;
+            DateTime timeOut = DateTime.Now;
             DataRow drFind = DataSet.Tables[Table_Name.Mes_Timeline_Column].Rows.Find(timeline_id);
             if (drFind != null)
             {
-                dateTime = Convert.ToDateTime(drFind["Time_Out"]);
-                return new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, dateTime.Hour, dateTime.Minute, 59);
+                timeOut = Convert.ToDateTime(drFind["Time_Out"]);
+                return new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, timeOut.Hour, timeOut.Minute, 59);
             }
             else
             {
