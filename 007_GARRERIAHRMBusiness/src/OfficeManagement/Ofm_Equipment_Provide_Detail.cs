@@ -128,8 +128,8 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             string sql = GARRERIAMain.DbMain.AddSp("SELECT * FROM {Ofm_Equipment_Provide_Detail}");
             if (DataTable != null)
             {
-                DataColumn dataColumn = DataTable.Columns["fr_key"];
-                if (DataTable.Columns.IndexOf(dataColumn) >= 0)
+                DataColumn frKeyColumn = DataTable.Columns["fr_key"];
+                if (DataTable.Columns.IndexOf(frKeyColumn) >= 0)
                 {
                     sql += " WHERE {fr_key}= @fr_key";
                 }
