@@ -326,7 +326,7 @@ namespace GARRERIA.HRMBusiness.PR
             // placeholder or a value from DefaultHashTable, then organization, period dates and
             // salary type are stamped last.
             DataRow myrow = DataTable.NewRow();           
-            bool flag = false;
+            bool idFieldMatched = false;
 
            
 
@@ -353,7 +353,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 myrow[myfieldinfo.FieldName] =
                                 this.GARRERIAMain.CodeManager.AutoCode(TableName, GARRERIAMain);
                             }
-                            flag = true;
+                            idFieldMatched = true;
                         }
                         else if (myfieldinfo.FieldName == "CREATEDUSERID")
                         {
@@ -397,7 +397,7 @@ namespace GARRERIA.HRMBusiness.PR
 
             // flag is false when no bound field matched IdField; the key then comes from
             // GetNextKey, but only for string key types and only when a non-empty key comes back.
-            if (!flag)
+            if (!idFieldMatched)
             {
                 if (this.IdFieldType == DbType.String)
                 {
