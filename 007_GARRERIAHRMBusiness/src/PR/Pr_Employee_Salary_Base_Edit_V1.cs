@@ -174,11 +174,11 @@ namespace GARRERIA.HRMBusiness.PR
                 this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, this.DataSet, names);
                 // Keying #TEMP_budget_date on Column_Name_Tbl lets a criteria column be looked up
                 // by name. A duplicate column name in the result makes setting this key throw.
-                DataTable dataTable = this.DataSet.Tables["#TEMP_budget_date"];
+                DataTable budgetDateTable = this.DataSet.Tables["#TEMP_budget_date"];
                 DataColumn dataColumn1 = this.DataSet.Tables["#TEMP_budget_date"].Columns["Column_Name_Tbl"];
                 DataColumn[] dataColumnArray1 = new DataColumn[1];
                 dataColumnArray1[0] = dataColumn1;
-                dataTable.PrimaryKey = dataColumnArray1;
+                budgetDateTable.PrimaryKey = dataColumnArray1;
             }
             catch (GARRERIAException ex)
             {
