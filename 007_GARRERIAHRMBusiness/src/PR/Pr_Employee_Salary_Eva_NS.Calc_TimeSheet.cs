@@ -40,10 +40,10 @@ namespace GARRERIA.HRMBusiness.PR
                     // The reason code is set as the key so that rows stay unique per reason.
                     table.PrimaryKey = columnArray1;
                 }
-                List<leave_reason> list = new List<leave_reason>();
+                List<leave_reason> leaveReasons = new List<leave_reason>();
                 foreach (DataRow row in base.DataSet.Tables[StringTable.Get(3028643)].Rows)
                 {
-                    list.Add(new leave_reason(row[StringTable.Get(175000)].ToString(), row[StringTable.Get(7342)].ToString(), decimal.Zero));
+                    leaveReasons.Add(new leave_reason(row[StringTable.Get(175000)].ToString(), row[StringTable.Get(7342)].ToString(), decimal.Zero));
                 }
                 // This runs before the per-employee loop, which then reads the time-sheet table.
                 Prepare_TimeSheet(string.Empty, period_from, period_to, hr_time_type_tmp);
@@ -190,7 +190,7 @@ namespace GARRERIA.HRMBusiness.PR
                         // Edits are ended after the copied and leave fields are set, and again
                         // after the time-sheet fields.
                         dr.EndEdit();
-                        bool flag = false;
+                        bool employeeFound = false;
                         // These nine fields are zeroed before the scan. An employee with no
                         // time-sheet rows ends with zeros rather than values left from an earlier
                         // run.
@@ -215,7 +215,7 @@ namespace GARRERIA.HRMBusiness.PR
                                     // different types still compare equal.
                                     if (dr[StringTable.Get(36984)].ToString() == row4[StringTable.Get(36984)].ToString())
                                     {
-                                        flag = true;
+                                        employeeFound = true;
                                         // The hours field is set from every matching row. It ends
                                         // with the value from the last matching row.
                                         dr[StringTable.Get(2984783)] = row4[StringTable.Get(2228758)];
@@ -273,7 +273,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 // match, the first such row stops the scan. This assumes each
                                 // employee's time-sheet rows sit together. Matching rows that come
                                 // after a gap are never read.
-                                if (flag)
+                                if (employeeFound)
                                 {
                                     break;
                                 }
