@@ -203,14 +203,14 @@ namespace GARRERIA.HRMBusiness.PR
             // The fixed columns are all registered before this point, so the columns from
             // ARR_LIST_COLUMN_TMP always come after them in FieldCollection. An empty array adds
             // nothing.
-            int num = 0;
-            while (num < ARR_LIST_COLUMN_TMP.Length)
+            int columnIndex = 0;
+            while (columnIndex < ARR_LIST_COLUMN_TMP.Length)
             {
                 // The array entries are passed as column names directly, without ToField(). Each
                 // becomes a nullable Boolean column. For example, three entries add three nullable
                 // Boolean fields after SALARY_PAYMENT_TYPE_MANAGER.
-                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ARR_LIST_COLUMN_TMP[num], DbType.Boolean, true));
-                num += 1;
+                FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, ARR_LIST_COLUMN_TMP[columnIndex], DbType.Boolean, true));
+                columnIndex += 1;
             }
             // Column names here are kept out of generic handling. The list is one comma-separated
             // string in mixed case, with spaces around some entries, and some names appear more
