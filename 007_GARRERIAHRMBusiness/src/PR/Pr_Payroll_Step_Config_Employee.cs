@@ -209,7 +209,7 @@ namespace GARRERIA.HRMBusiness.PR
 
         public static DataSet GetManagerByStep(GARRERIAMain ftsmain, string fr_key_step)
         {
-            DataSet dataSet = new DataSet();
+            DataSet stepDataSet = new DataSet();
             DataTable allTalbe = new DataTable("data");
             DataTable managerTalbe = new DataTable("manager");
 
@@ -233,15 +233,15 @@ namespace GARRERIA.HRMBusiness.PR
                 }
             }
             // The tables are copied because a DataTable can belong to only one DataSet.
-            dataSet.Tables.Add(step_level.Copy());
-            dataSet.Tables.Add(allTalbe.Copy());
-            dataSet.Tables.Add(managerTalbe.Copy());
-            return dataSet;
+            stepDataSet.Tables.Add(step_level.Copy());
+            stepDataSet.Tables.Add(allTalbe.Copy());
+            stepDataSet.Tables.Add(managerTalbe.Copy());
+            return stepDataSet;
         }
 
         public static DataSet GetManager(GARRERIAMain ftsmain, string job_tran_id, string timekeeping_type_id)
         {
-            DataSet dataSet = new DataSet();
+            DataSet stepDataSet = new DataSet();
             DataTable allTalbe = new DataTable("data");
             DataTable managerTalbe = new DataTable("manager");
             DataTable step_level = Get_Step_Tran(ftsmain, job_tran_id, timekeeping_type_id);
@@ -258,10 +258,10 @@ namespace GARRERIA.HRMBusiness.PR
                     managerTalbe.TableName = "manager";
                 }
             }
-            dataSet.Tables.Add(step_level.Copy());
-            dataSet.Tables.Add(allTalbe.Copy());
-            dataSet.Tables.Add(managerTalbe.Copy());
-            return dataSet;
+            stepDataSet.Tables.Add(step_level.Copy());
+            stepDataSet.Tables.Add(allTalbe.Copy());
+            stepDataSet.Tables.Add(managerTalbe.Copy());
+            return stepDataSet;
         }
 
         static DataTable Get_Step_Tran(GARRERIAMain ftsmain, string job_tran_id, string timekeeping_type_id)
@@ -410,7 +410,7 @@ namespace GARRERIA.HRMBusiness.PR
                 ftsmain.DbMain.AddInParameter(dbCommand, "@Today", DbType.Date, DateTime.Today);
                 ftsmain.DbMain.AddInParameter(dbCommand, "@Employee_List", DbType.String, str);
 
-                DataTable dataTable = ftsmain.DbMain.LoadDataTable(dbCommand, "ACL_Manager");
+                DataTable aclManagers = ftsmain.DbMain.LoadDataTable(dbCommand, "ACL_Manager");
                 bool timekeeping_store = false;
                 string timekeeping_roundid = string.Empty;
                 // A missing or unparsable setting leaves the store flag false.
@@ -425,7 +425,7 @@ namespace GARRERIA.HRMBusiness.PR
                     timekeeping_roundid = ftsmain.SystemVars["Timekeeping_RoundId"].ToString();
                 }
                 catch (Exception) { }
-                if (dataTable.Rows.Count > 0)
+                if (aclManagers.Rows.Count > 0)
                 {
                     // The loop bound is taken once, before manager rows are appended, so rows
                     // added below are never visited; j advances by one, so every original
@@ -435,7 +435,7 @@ namespace GARRERIA.HRMBusiness.PR
                         DataRow item_multi_manager = steps.Rows[j];
                         // A manager row matches when its Position_Id contains this step's
                         // Employee_Id anywhere in the text, and only the first match is used.
-                        DataRow[] managerMulti = dataTable.Select("Position_Id like '%" + item_multi_manager["Employee_Id"].ToString() + "%'");
+                        DataRow[] managerMulti = aclManagers.Select("Position_Id like '%" + item_multi_manager["Employee_Id"].ToString() + "%'");
                         if (managerMulti.Length > 0)
                         {
                             DataRow newRow = CopyStepRow(steps.NewRow(), item_multi_manager);
@@ -501,16 +501,16 @@ namespace GARRERIA.HRMBusiness.PR
                 newRow["Current_Emp_Step"] = row["Current_Emp_Step"];
             }
             stepConfig.UpdateData();
-            DataTable dataTable = new DataTable("Pr_Payroll_Step_Config_Employee");
+            DataTable savedSteps = new DataTable("Pr_Payroll_Step_Config_Employee");
             // Only rows whose Receive_Date year is 2020 are returned; SaveSteps and CopyStepRow
             // stamp every row they create with a 2020 Receive_Date, while the non-new branch sets
             // older rows to today. CopyToDataTable throws if no row matches, so this relies on at
             // least one step having been added.
-            dataTable = (from p in stepConfig.DataTable.AsEnumerable()
+            savedSteps = (from p in stepConfig.DataTable.AsEnumerable()
                          where p.Field<DateTime>("Receive_Date").Year == 2020
                          select p).CopyToDataTable<DataRow>();
-            dataTable.TableName = "Pr_Payroll_Step_Config_Employee";
-            return dataTable;
+            savedSteps.TableName = "Pr_Payroll_Step_Config_Employee";
+            return savedSteps;
         }
     }
 }
