@@ -12,8 +12,8 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             /// <summary>The appSettings value of key as a number; 0 when it is missing or no number.</summary>
             internal static decimal GetIniGARRERIAConfigDecimal(string key)
             {
-                decimal value;
-                return decimal.TryParse(ConfigurationManager.AppSettings[key], NumberStyles.Number, CultureInfo.InvariantCulture, out value) ? value : 0m;
+                decimal configValue;
+                return decimal.TryParse(ConfigurationManager.AppSettings[key], NumberStyles.Number, CultureInfo.InvariantCulture, out configValue) ? configValue : 0m;
             }
         }
     }
