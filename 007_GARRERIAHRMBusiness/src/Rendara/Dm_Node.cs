@@ -104,20 +104,20 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             // Only the longest Ids are compared, because string ordering alone would put "9" above
             // "10"; among equal lengths, descending string order matches numeric order for digits.
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(
+            object highestId = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(
                 "SELECT TOP 1 [Id] FROM Dm_Node WHERE LEN( [Id]) = (SELECT MAX(LEN([Id])) FROM Dm_Node) ORDER BY [Id] DESC"
              ));
 
-            if (obj != null)
+            if (highestId != null)
             {
-                if (obj != System.DBNull.Value)
+                if (highestId != System.DBNull.Value)
                 {
                     try
                     {
                         // The width of the current highest Id is kept, e.g. "0041" becomes "0042";
                         // "9999" becomes "10000", which is longer and so wins the next length
                         // check.
-                        return (System.Convert.ToInt32(obj) + 1).ToString().PadLeft(obj.ToString().Length, '0');
+                        return (System.Convert.ToInt32(highestId) + 1).ToString().PadLeft(highestId.ToString().Length, '0');
                     }
                     catch (System.Exception)
                     {
