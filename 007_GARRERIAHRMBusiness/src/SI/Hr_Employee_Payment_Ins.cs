@@ -570,15 +570,15 @@ namespace GARRERIA.HRMBusiness.SI
                         // is kept.
                         if (DataTable.Rows[0]["ins_time"].ToString() == string.Empty)
                         {
-                            short value;
+                            short insTimePart;
                             // Maternity claims show the qualifying count. Reason 10301 shows only
                             // the bands "30+" or "20+", and blank when under 20 years. Other
                             // claims show "years/months", such as "10/5", or just months when
                             // under a year.
                             if (DataTable.Rows[0]["embt_name_ref"].ToString() == Si_Pay_Tran_Type.MATERNITY)
                             {
-                                value = Convert.ToInt16(DataTable.Rows[0]["num_month_condition"]);
-                                DataTable.Rows[0]["ins_time"] = value.ToString("0");
+                                insTimePart = Convert.ToInt16(DataTable.Rows[0]["num_month_condition"]);
+                                DataTable.Rows[0]["ins_time"] = insTimePart.ToString("0");
                             }
                             else if (Convert.ToString(row["payment_reason_type_id"]) == "10301")
                             {
@@ -597,15 +597,15 @@ namespace GARRERIA.HRMBusiness.SI
                             }
                             else if (Convert.ToInt16(DataTable.Rows[0]["num_year_ins"]) > 0)
                             {
-                                value = Convert.ToInt16(DataTable.Rows[0]["num_year_ins"]);
-                                string years = value.ToString("0");
-                                value = Convert.ToInt16(DataTable.Rows[0]["num_month_ins"]);
-                                DataTable.Rows[0]["ins_time"] = years + "/" + value.ToString("0");
+                                insTimePart = Convert.ToInt16(DataTable.Rows[0]["num_year_ins"]);
+                                string years = insTimePart.ToString("0");
+                                insTimePart = Convert.ToInt16(DataTable.Rows[0]["num_month_ins"]);
+                                DataTable.Rows[0]["ins_time"] = years + "/" + insTimePart.ToString("0");
                             }
                             else
                             {
-                                value = Convert.ToInt16(DataTable.Rows[0]["num_month_ins"]);
-                                DataTable.Rows[0]["ins_time"] = value.ToString("0");
+                                insTimePart = Convert.ToInt16(DataTable.Rows[0]["num_month_ins"]);
+                                DataTable.Rows[0]["ins_time"] = insTimePart.ToString("0");
                             }
                         }
                     }
@@ -695,25 +695,25 @@ namespace GARRERIA.HRMBusiness.SI
 				{
 					decimal numday = 0;
 					string payment_reason_type_id = DataTable.Rows[0]["payment_reason_type_id"].ToString();
-					string value = string.Empty;
+					string workingDays = string.Empty;
 					// With no reason chosen yet, the count stays 0.
 					if (payment_reason_type_id.Length > 0)
 					{
 						bool count_holiday = false;
-						value = Dm_Hr_Payment_Reason_Type.GetList_Working_Day(GARRERIAMain, payment_reason_type_id, ref count_holiday);
+						workingDays = Dm_Hr_Payment_Reason_Type.GetList_Working_Day(GARRERIAMain, payment_reason_type_id, ref count_holiday);
 						// An empty working-day list for the reason falls back to the system
 						// work_week_day setting.
-						if (value == string.Empty)
+						if (workingDays == string.Empty)
 						{
-							value = GARRERIAMain.SystemVars["work_week_day"].ToString();
+							workingDays = GARRERIAMain.SystemVars["work_week_day"].ToString();
 						}
-						value = value.Replace("|", ",");
+						workingDays = workingDays.Replace("|", ",");
 						// Both end dates are counted. If day_start is after day_end, the count is
 						// 0. For example, Monday to Sunday with a Monday-to-Friday list and no
 						// holidays counts 5.
 						for (DateTime d = day_start; d <= day_end; d = d.AddDays(1))
 						{
-							if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(d.DayOfWeek.ToString(), value))
+							if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(d.DayOfWeek.ToString(), workingDays))
 							{
 								continue;
 							}
