@@ -73,10 +73,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
         {
             var sysDate = GARRERIAMain.SystemVars["SYSDATE"].ToString();
 
-            DataRow dataRow = null;
+            DataRow reportRow = null;
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
-                dataRow = mDataSet.Tables[mTableName].Rows[0];
+                reportRow = mDataSet.Tables[mTableName].Rows[0];
             }
 
             var list_checker = GenListChecker(pListChecker);
@@ -100,14 +100,14 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "LIST_CHECKER":
                     return list_checker;
                 case "Employee_ID":
-                    if (dataRow != null)
+                    if (reportRow != null)
                     {
                         var dataResult = sysDate + "HTML";
                         return "@Value".Replace(dataResult, "&nbsp;");
                     }
                     return "";
                 case "Employee_Name":
-                    if (dataRow != null)
+                    if (reportRow != null)
                     {
                         var dataResult = sysDate + "HTML";
                         return "@Value".Replace(dataResult, "&nbsp;");
@@ -115,9 +115,9 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     return "";
                 
                 case "Year":
-                    if (dataRow != null)
+                    if (reportRow != null)
                     {
-                        var dataResult = sysDate.Replace("@Year", dataRow["dtWorkingTimePrevious"].ToString());
+                        var dataResult = sysDate.Replace("@Year", reportRow["dtWorkingTimePrevious"].ToString());
                         return "@Value".Replace(dataResult, "&nbsp;");
                     }
                     return "";
