@@ -28,9 +28,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				DateTime checktime = Functions.GetDateTimeServer(cf21f16a9cc598330f22e380fc8945cfd);
 				bool ischeckout = false;
 				int file_id = 0;
-				int num = sCommand.Length - 1;
+				int lastIndex = sCommand.Length - 1;
 
-				for (int i = file_id; i <= num; i++)
+				for (int i = file_id; i <= lastIndex; i++)
 				{
 					if (sCommand[0] == "")
 						continue;
@@ -155,7 +155,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				GARRERIAMain.DbMain.AddInParameter(command, "DATE_MODIFIED", DbType.DateTime, Functions.GetDateTimeServer(base.GARRERIAMain));
 				GARRERIAMain.DbMain.AddInParameter(command, "COMMAND_STATUS_ID", DbType.Int32, 1);
 				GARRERIAMain.DbMain.AddInParameter(command, "ID", DbType.String, sID);
-				int num = GARRERIAMain.DbMain.ExecuteNonQuery(command);
+				int rowsAffected = GARRERIAMain.DbMain.ExecuteNonQuery(command);
 			}
 			catch (Exception ex)
 			{
@@ -175,7 +175,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				GARRERIAMain.DbMain.AddInParameter(command, "RETURN_TIME", DbType.DateTime, Functions.GetDateTimeServer(base.GARRERIAMain));
 				GARRERIAMain.DbMain.AddInParameter(command, "RETURN_VALUE", DbType.Int32, iReturn);
 				GARRERIAMain.DbMain.AddInParameter(command, "ID", DbType.String, sID);
-				int num = GARRERIAMain.DbMain.ExecuteNonQuery(command);
+				int rowsAffected = GARRERIAMain.DbMain.ExecuteNonQuery(command);
 			}
 			catch (Exception ex)
 			{
@@ -219,7 +219,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				var cmd = garreriaMain.DbMain.GetSqlStringCommand(sSql);
 				garreriaMain.DbMain.AddInParameter(cmd, "Stamp", DbType.String, Stamp);
 				garreriaMain.DbMain.AddInParameter(cmd, "SerialNumber", DbType.String, SerialNumber);
-				int num = garreriaMain.DbMain.ExecuteNonQuery(cmd);
+				int rowsAffected = garreriaMain.DbMain.ExecuteNonQuery(cmd);
 			}
 			catch (Exception ex)
 			{
@@ -237,7 +237,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				var cmd = garreriaMain.DbMain.GetSqlStringCommand(sSql);
 				garreriaMain.DbMain.AddInParameter(cmd, "OpStamp", DbType.String, OpStamp);
 				garreriaMain.DbMain.AddInParameter(cmd, "SerialNumber", DbType.String, SerialNumber);
-				int num = garreriaMain.DbMain.ExecuteNonQuery(cmd);
+				int rowsAffected = garreriaMain.DbMain.ExecuteNonQuery(cmd);
 			}
 			catch (Exception ex)
 			{
