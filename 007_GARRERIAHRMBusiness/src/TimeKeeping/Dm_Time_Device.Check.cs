@@ -25,8 +25,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 DbCommand cmd = this.GARRERIAMain.DbMain.GetSqlStringCommand("SELECT " + column + " FROM WorkPermission..HRM_Timekeeping_Devices WHERE device_id = @device_id");
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "@device_id", DbType.Int32, device_id);
-                object value = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                return value != null && value != DBNull.Value && Convert.ToBoolean(value);
+                object flagValue = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                return flagValue != null && flagValue != DBNull.Value && Convert.ToBoolean(flagValue);
             }
             catch (Exception ex)
             {
