@@ -277,7 +277,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
         public bool Check_Is_Face(int device_id)
         {
-            bool value = false;
+            bool isFace = false;
             string SQL = "SELECT Is_Face FROM Dm_Time_Device Where Device_ID = " + GARRERIAMain.BuildParameterName("Device_ID");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
             GARRERIAMain.DbMain.AddInParameter(cmd, "Device_ID", DbType.Int32, device_id);
@@ -291,15 +291,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     // Is_Face is stored as Int32, so Convert.ToBoolean gives true for any non-zero
                     // value.
-                    value = Convert.ToBoolean(o);                    
+                    isFace = Convert.ToBoolean(o);                    
                 }
             }
-            return value;
+            return isFace;
         }
 
         public bool Check_Is_Finger(int device_id)
         {
-            bool value = false;
+            bool isFinger = false;
             string SQL = "SELECT Is_Finger FROM Dm_Time_Device Where Device_ID = " + GARRERIAMain.BuildParameterName("Device_ID");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
             GARRERIAMain.DbMain.AddInParameter(cmd, "Device_ID", DbType.Int32, device_id);
@@ -311,17 +311,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     // Is_Finger is stored as Int32, so Convert.ToBoolean gives true for any
                     // non-zero value.
-                    value = Convert.ToBoolean(o);
+                    isFinger = Convert.ToBoolean(o);
                 }
             }
-            return value;
+            return isFinger;
         }
 
         public string Check_Type_Connect_Device(int device_id)
         {
             // Returns an empty string when the device is missing or Connect_Type is NULL. Callers
             // cannot tell these cases from a stored empty value.
-            string value = string.Empty;
+            string connectType = string.Empty;
             string SQL = "SELECT Connect_Type FROM Dm_Time_Device WHERE Device_ID = " + GARRERIAMain.BuildParameterName("Device_ID");
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
             GARRERIAMain.DbMain.AddInParameter(cmd, "Device_ID", DbType.Int32, device_id);
@@ -331,10 +331,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (!DBNull.Value.Equals(o))
                 {
-                    value = o.ToString();
+                    connectType = o.ToString();
                 }
             }
-            return value;
+            return connectType;
         }
 
         public bool ExtMachines(string serialnumber)
