@@ -473,15 +473,15 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         /// <returns></returns>
         public static List<DateTime> GetDateList(DateTime daystart, DateTime dayend)
         {
-            List<DateTime> list = new List<DateTime>();
+            List<DateTime> dates = new List<DateTime>();
             // The range includes both ends, and an end earlier than the start gives an empty list.
             // The time of day of daystart is kept on every entry, which then affects IndexOf
             // matching in LoadDataTableTmp.
             for (DateTime d = daystart; d <= dayend; d = d.AddDays(1))
             {
-                list.Add(d);
+                dates.Add(d);
             }
-            return list;
+            return dates;
         }
 
         /// <summary>
@@ -590,12 +590,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                 // target day from n minus the PRYEAR system value
                                                 // plus ConstAdd. For example, n = 5 with PRYEAR = 1
                                                 // gives day 5 when ConstAdd is 1.
-                                                int num = (Convert.ToInt32(col_sou.ColumnName.Substring(Const.ConstZero, col_sou.ColumnName.IndexOf(Const.SqlStatement.SEMI_COLON))) - Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(Const.SqlStatement.PRYEAR)) + Const.ConstAdd);
+                                                int targetDay = (Convert.ToInt32(col_sou.ColumnName.Substring(Const.ConstZero, col_sou.ColumnName.IndexOf(Const.SqlStatement.SEMI_COLON))) - Convert.ToInt32(GARRERIAMain.SystemVars.GetSystemVar(Const.SqlStatement.PRYEAR)) + Const.ConstAdd);
 
                                                 // When that offset is not positive, the column falls
                                                 // back to a running counter, stt_dy, which continues
                                                 // from the last positive day plus one.
-                                                if (num > Const.ConstZero)
+                                                if (targetDay > Const.ConstZero)
                                                 {
                                                     if (row[col_sou.ColumnName].ToString().Trim().Length > Const.ConstZero)
                                                     {
@@ -603,7 +603,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                         {
                                                             if (row[col_sou.ColumnName] != DBNull.Value)
                                                             {
-                                                                if (Convert.ToString(num) == col.ColumnName.Substring(Const.ConstFormat))
+                                                                if (Convert.ToString(targetDay) == col.ColumnName.Substring(Const.ConstFormat))
                                                                 {
                                                                     // Codes found in the leave-day list are stored
                                                                     // trimmed and upper-cased; unknown codes become
@@ -616,7 +616,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                             }
                                                         }
                                                     }
-                                                    stt_dy = num + Const.ConstAdd;
+                                                    stt_dy = targetDay + Const.ConstAdd;
                                                 }
                                                 else
                                                 {
