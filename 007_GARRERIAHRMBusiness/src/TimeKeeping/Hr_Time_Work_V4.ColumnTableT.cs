@@ -248,23 +248,23 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 error = string.Empty;
                 DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
 
-                DataTable dataTable = null;
+                DataTable shiftTable = null;
                 try
                 {
-                    dataTable = ftsmain.DbMain.LoadDataTable(dbCommand, "temp1");
+                    shiftTable = ftsmain.DbMain.LoadDataTable(dbCommand, "temp1");
                     try
                     {
                         // The key on SHIFT_ID and FDATE lets callers use Rows.Find by shift and
                         // date. Setting it fails if either column is absent or if a shift and date
                         // pair repeats.
-                        dataTable.PrimaryKey = new[] { dataTable.Columns["SHIFT_ID"], dataTable.Columns["FDATE"] };
+                        shiftTable.PrimaryKey = new[] { shiftTable.Columns["SHIFT_ID"], shiftTable.Columns["FDATE"] };
                     }
                     catch
                     {
                         error = "Lỗi bảng không chứa dữ liệu SHIFT_ID - FDATE";
                         return null;
                     }
-                    return dataTable;
+                    return shiftTable;
                 }
                 catch
                 {
