@@ -237,31 +237,31 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 else
                     mPendingColumns.Clear();
 
-                DataRow dataRow = null;
-                string text = string.Empty;
+                DataRow configRow = null;
+                string configCode = string.Empty;
                 for (int i = 0; i < ARR_LIST_COLUMN_TMP.Length; i++)
                 {
                     // Config rows are keyed without the trailing "_T", so two characters are
                     // dropped: "EX_A1_T" is looked up as "EX_A1". Every entry in the list must
                     // keep that suffix.
-                    text = ARR_LIST_COLUMN_TMP[i].Substring(0, ARR_LIST_COLUMN_TMP[i].Length - 2);
+                    configCode = ARR_LIST_COLUMN_TMP[i].Substring(0, ARR_LIST_COLUMN_TMP[i].Length - 2);
 
                     // Rows.Find needs the config table to have a two-column primary key (type,
                     // code), or it throws. A column with no config row is left out of every list.
-                    dataRow = dataTableConfig.Rows.Find(new object[]
+                    configRow = dataTableConfig.Rows.Find(new object[]
 				        {
 					        "EXTRA_TYPES",
-					        text
+					        configCode
 				        });
 
-                    if (dataRow != null)
+                    if (configRow != null)
                     {
-                        if (!string.IsNullOrEmpty(dataRow["FORMULA"].ToString()))
+                        if (!string.IsNullOrEmpty(configRow["FORMULA"].ToString()))
                         {
                             // The pending list is a SortedList, so the loop below always takes
                             // columns in key order. Add throws on a duplicate key, so the column
                             // names in the list must stay unique.
-                            mPendingColumns.Add(ARR_LIST_COLUMN_TMP[i], dataRow["FORMULA"].ToString());
+                            mPendingColumns.Add(ARR_LIST_COLUMN_TMP[i], configRow["FORMULA"].ToString());
                         }
                         else
                         {
@@ -269,7 +269,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             // Columns without a formula go straight into the resolved set, with an
                             // empty formula, so formula columns that depend on them find them
                             // already resolved.
-                            mResolvedColumns.Add(ARR_LIST_COLUMN_TMP[i], dataRow["FORMULA"].ToString());
+                            mResolvedColumns.Add(ARR_LIST_COLUMN_TMP[i], configRow["FORMULA"].ToString());
                         }
                     }
                 }
