@@ -301,8 +301,8 @@ namespace GARRERIA.HRMUI.ASSET_V2
         {
             // Fills the combo with all report periods, then selects the first one that covers the
             // whole range dateStart to dateEnd.
-            System.Collections.ArrayList list = Base.Systems.ReportPeriod.LoadReportPeriod(GARRERIAMain);
-            cbRePeriod.Set(list);
+            System.Collections.ArrayList periods = Base.Systems.ReportPeriod.LoadReportPeriod(GARRERIAMain);
+            cbRePeriod.Set(periods);
             for (int i = 0; i < cbRePeriod.ComboBox.Properties.Items.Count; i++)
             {
                 Base.Systems.ReportPeriod period = (Base.Systems.ReportPeriod)cbRePeriod.ComboBox.Properties.Items[i];
@@ -378,13 +378,13 @@ namespace GARRERIA.HRMUI.ASSET_V2
                     // The supplier check list value is a comma-separated list of ids. Each id is
                     // quoted for the SQL IN list, and empty entries are skipped. "A,B" becomes
                     // 'A','B'.
-                    string[] array = Functions.ParseStringbySymbol(garreriaCheckListCom1.PopupEdit.EditValue.ToString().Trim(), GetGARRERIA.PARA_COMMA);
+                    string[] supplierIds = Functions.ParseStringbySymbol(garreriaCheckListCom1.PopupEdit.EditValue.ToString().Trim(), GetGARRERIA.PARA_COMMA);
 
-                    for (int i = 0; i < array.Count(); i++)
+                    for (int i = 0; i < supplierIds.Count(); i++)
                     {
                         // Single quotes are doubled so a value cannot end the SQL string literal
                         // early.
-                        string rs = array[i].Replace("'", "''");
+                        string rs = supplierIds[i].Replace("'", "''");
                         // The first non-empty id opens the list without a leading separator; later
                         // ones are appended as ",'id'".
                         if (a.Length == 0)
