@@ -295,13 +295,13 @@ namespace GARRERIA.HRMUI.EVALUATION
 		{
 			ArrayList paramList = new ArrayList();
 			// The index returned by Add is not used.
-			int flag = paramList.Add("USERNAME");
-			flag = paramList.Add("USERLONGNAME");
-			flag = paramList.Add("PRKEY");
-			flag = paramList.Add("JOBORGANNAME");
-			flag = paramList.Add("PRTEST");
-			flag = paramList.Add("COMJOB");
-			flag = paramList.Add("PRTRAININGSUBTITLE");
+			int addedIndex = paramList.Add("USERNAME");
+			addedIndex = paramList.Add("USERLONGNAME");
+			addedIndex = paramList.Add("PRKEY");
+			addedIndex = paramList.Add("JOBORGANNAME");
+			addedIndex = paramList.Add("PRTEST");
+			addedIndex = paramList.Add("COMJOB");
+			addedIndex = paramList.Add("PRTRAININGSUBTITLE");
 
 			return paramList;
 		}
