@@ -28,13 +28,13 @@ namespace GARRERIA.HRMUI.HR
 					{
 						// A null value converts to zero and is coloured as zero.
 						object cellValue = this.grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName);
-						decimal value = cellValue is DBNull ? decimal.Zero : Convert.ToDecimal(cellValue);
-						if (value == decimal.Zero)
+						decimal cellAmount = cellValue is DBNull ? decimal.Zero : Convert.ToDecimal(cellValue);
+						if (cellAmount == decimal.Zero)
 						{
 							e.Appearance.BackColor = Color.YellowGreen;
 							this.grid.AddListItemCellColor(e.Column.FieldName, this.grid.ViewGrid.GetRowCellDisplayText(e.RowHandle, e.Column.FieldName), Color.YellowGreen);
 						}
-						else if (value < decimal.Zero)
+						else if (cellAmount < decimal.Zero)
 						{
 							e.Appearance.BackColor = Color.OrangeRed;
 							this.grid.AddListItemCellColor(e.Column.FieldName, this.grid.ViewGrid.GetRowCellDisplayText(e.RowHandle, e.Column.FieldName), Color.OrangeRed);
