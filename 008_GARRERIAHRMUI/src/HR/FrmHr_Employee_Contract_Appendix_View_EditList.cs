@@ -150,7 +150,7 @@ namespace GARRERIA.HRMUI.HR
         {
             // Number of decimal digits for quantities. Only Salary_Group uses it; the other number
             // columns show whole numbers.
-            short num = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar(GARRERIAVar.SYS_NumberDecimalDigitQuantity));
+            short quantityDecimalDigits = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar(GARRERIAVar.SYS_NumberDecimalDigitQuantity));
             // Every column set up below must exist in this table. LoadLayout looks each one up by
             // name and dereferences the result without a null check.
             grid.CreateGrid(DataObject.DataSet, DataObject.DataTable, DataObject.TableName);
@@ -170,7 +170,7 @@ namespace GARRERIA.HRMUI.HR
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAItem.Hr_Contract_Status_Name), CfgMain.HRM_Base_Allow_Edit_Text != 0, CfgMain.HRM_Base_Show_Column_Text != 0);
             grid.SetDateColumn(DataObject.GetFieldInfo(GARRERIAItem.Contract_Start_Date), "", "");
             grid.SetDateColumn(DataObject.GetFieldInfo(GARRERIAItem.Contract_End_Date), "", "");
-            grid.SetNumberColumn(DataObject.GetFieldInfo(GARRERIAItem.Salary_Group), num);
+            grid.SetNumberColumn(DataObject.GetFieldInfo(GARRERIAItem.Salary_Group), quantityDecimalDigits);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIAItem.Hr_Type_Code), GARRERIA.ShareBusiness.HR.HR_Type.GetComBoList(GARRERIAMain));
             grid.SetTextColumn(DataObject.GetFieldInfo(GARRERIAItem.Hr_Contract_Approve_Status_Code), CfgMain.HRM_Base_Allow_Edit_Text != 0, CfgMain.HRM_Base_Show_Column_Text != 0);
             grid.SetComboMultiColumn(DataObject.GetFieldInfo(GARRERIAItem.Hr_Contract_Approve_Status_Name), GARRERIA.HRMBusiness.Recruitment.Hr_Candidates_Position_Status.GetStatuApprove_Contract(GARRERIAMain));
