@@ -424,8 +424,8 @@ namespace GARRERIA.HRMUI.HR
                                         DialogResult result = frm.ShowDialog();
                                         if (frm.DialogResult == DialogResult.OK)
                                         {
-                                            string obj = frm.value.ToString();
-                                            String[] strValue = obj.Split(new Char[] { ';' });
+                                            string selectedValue = frm.value.ToString();
+                                            String[] strValue = selectedValue.Split(new Char[] { ';' });
                                             // The dialog value must be "id;code", giving exactly
                                             // two parts. For example "P01;Manager" writes P01 to
                                             // the column and Manager to FieldCode. Any other shape
