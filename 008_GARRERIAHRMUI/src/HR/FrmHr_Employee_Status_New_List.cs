@@ -169,15 +169,15 @@ namespace GARRERIA.HRMUI.HR
             emp_list = string.Empty;
             string str = string.Empty;
             this.emp_list_print = string.Empty;
-            foreach (DataRow dataRow in this.DataObject.DataTable.Rows)
+            foreach (DataRow employeeRow in this.DataObject.DataTable.Rows)
             {
-                if (dataRow.RowState != DataRowState.Deleted && Convert.ToInt16(dataRow["istickstatus"]) == (short)1)
+                if (employeeRow.RowState != DataRowState.Deleted && Convert.ToInt16(employeeRow["istickstatus"]) == (short)1)
                 {
-                    str = dataRow["key_semm"].ToString().Trim();
+                    str = employeeRow["key_semm"].ToString().Trim();
                     // Each ticked row adds a comma, the key and a quote. Keys A and B give
                     // ",A',B'", and the trailing quote is removed below, leaving ",A',B".
                     this.emp_list_print = this.emp_list_print + "," + str + "'";
-                    this.emp_list = this.emp_list + "," + dataRow["key_empno"].ToString().Trim() + "'";
+                    this.emp_list = this.emp_list + "," + employeeRow["key_empno"].ToString().Trim() + "'";
                 }
             }
             // emp_list is non-empty only when at least one row is ticked; with none ticked, no
@@ -243,9 +243,9 @@ namespace GARRERIA.HRMUI.HR
 
         private void createListPeriodTime(DateTime from, DateTime to)
         {
-            ArrayList arrayList;
-            arrayList = GARRERIA.Base.Systems.ReportPeriod.LoadReportPeriod(this.GARRERIAMain);
-            this.cbReportPeriod.Set(arrayList);
+            ArrayList periods;
+            periods = GARRERIA.Base.Systems.ReportPeriod.LoadReportPeriod(this.GARRERIAMain);
+            this.cbReportPeriod.Set(periods);
             // Preselects the fourth period in the list, so the list must hold at least four
             // entries.
             cbReportPeriod.ComboBox.SelectedIndex = 3;
@@ -354,25 +354,25 @@ namespace GARRERIA.HRMUI.HR
                 this.emp_list = string.Empty;
                 string str = string.Empty;
                 this.emp_list_print = string.Empty;
-                DataView dataView = new DataView(this.DataObject.DataTable);
+                DataView filteredView = new DataView(this.DataObject.DataTable);
                 // The filter drops rows without an employee key. ToTable works on a copy, so later
                 // changes to the grid table do not affect this loop.
-                dataView.RowFilter = "key_empno is not null";
-                DataTable dataTable = dataView.ToTable();
-                foreach (DataRow dataRow in dataTable.Rows)
+                filteredView.RowFilter = "key_empno is not null";
+                DataTable filteredTable = filteredView.ToTable();
+                foreach (DataRow employeeRow in filteredTable.Rows)
                 {
-                    if (dataRow.RowState != DataRowState.Deleted)
+                    if (employeeRow.RowState != DataRowState.Deleted)
                     {
-                        if (Convert.ToInt16(dataRow["istickstatus"]) == (short)1)
+                        if (Convert.ToInt16(employeeRow["istickstatus"]) == (short)1)
                         {
                             // Only ticked rows whose key_dept equals the signed-in user's
                             // department code are counted. Ticked rows of other departments are
                             // skipped without a message.
-                            if (Convert.ToString(dataRow["key_dept"]).Equals(this.GARRERIAMain.SystemVars[SystemConstant.s_DEPTCODE].ToString()))
+                            if (Convert.ToString(employeeRow["key_dept"]).Equals(this.GARRERIAMain.SystemVars[SystemConstant.s_DEPTCODE].ToString()))
                             {
-                                str = dataRow["key_semm"].ToString().Trim();
+                                str = employeeRow["key_semm"].ToString().Trim();
                                 this.emp_list_print = this.emp_list_print + "," + str + "'";
-                                this.emp_list = this.emp_list + "," + dataRow["key_empno"].ToString().Trim() + "'";
+                                this.emp_list = this.emp_list + "," + employeeRow["key_empno"].ToString().Trim() + "'";
                                 this.count_emp_print += 1;
                             }
                         }
@@ -426,13 +426,13 @@ namespace GARRERIA.HRMUI.HR
                     DataRow data = null;
                     // This pass repeats the same tick and department filter as the first loop, so
                     // it touches exactly the rows that were counted.
-                    foreach (DataRow dataRow in dataTable.Rows)
+                    foreach (DataRow employeeRow in filteredTable.Rows)
                     {
-                        if (dataRow.RowState != DataRowState.Deleted)
+                        if (employeeRow.RowState != DataRowState.Deleted)
                         {
-                            if (Convert.ToInt16(dataRow["istickstatus"]) == (short)1)
+                            if (Convert.ToInt16(employeeRow["istickstatus"]) == (short)1)
                             {
-                                if (Convert.ToString(dataRow["key_dept"]).Equals(this.GARRERIAMain.SystemVars[SystemConstant.s_DEPTCODE].ToString()))
+                                if (Convert.ToString(employeeRow["key_dept"]).Equals(this.GARRERIAMain.SystemVars[SystemConstant.s_DEPTCODE].ToString()))
                                 {
                                     _dataRow = null;
                                     if (this.tempEStatus.IsUseEStatus)
@@ -443,19 +443,19 @@ namespace GARRERIA.HRMUI.HR
                                             // row is found, data is null, the read of
                                             // txtstatus_codes throws, and the empty catch skips
                                             // this employee.
-                                            data = _dataObject.DataSet.Tables["Get_Log_Status"].Rows.Find(new object[] { dataRow["key_empno"].ToString() });
+                                            data = _dataObject.DataSet.Tables["Get_Log_Status"].Rows.Find(new object[] { employeeRow["key_empno"].ToString() });
                                             // The key is wrapped in commas, for example ",E001,",
                                             // and passed as the report's status key.
-                                            filekeyword = "," + dataRow["key_empno"].ToString() + ",";
+                                            filekeyword = "," + employeeRow["key_empno"].ToString() + ",";
                                             _temp_word_filepath = CreateEStatusBinary(result, filekeyword);
                                             // The lookup uses the pair (key_empno, key_semm). A
                                             // matching entry is overwritten, otherwise a new entry
                                             // is added with the generated PDF bytes.
-                                            _dataRow = this.tempEStatus.DataTable.Rows.Find(new object[] { dataRow["key_empno"], dataRow["key_semm"] });
+                                            _dataRow = this.tempEStatus.DataTable.Rows.Find(new object[] { employeeRow["key_empno"], employeeRow["key_semm"] });
                                             if (_dataRow != null)
                                             {
-                                                _dataRow["start_date"] = Convert.ToDateTime(dataRow["start_date"]);
-                                                _dataRow["pregnancy_tune"] = dataRow["pregnancy_tune"].ToString();
+                                                _dataRow["start_date"] = Convert.ToDateTime(employeeRow["start_date"]);
+                                                _dataRow["pregnancy_tune"] = employeeRow["pregnancy_tune"].ToString();
                                                 _dataRow["key_status"] = Convert.ToString(data["txtstatus_codes"]);
                                                 _dataRow["key_TimeTable"] = result;
 
@@ -465,7 +465,7 @@ namespace GARRERIA.HRMUI.HR
                                             }
                                             else
                                             {
-                                                var drEStatus = this.tempEStatus.AddNewEStatusByObject(dataRow, Convert.ToString(data["txtstatus_codes"]), result, _temp_word_filepath);
+                                                var drEStatus = this.tempEStatus.AddNewEStatusByObject(employeeRow, Convert.ToString(data["txtstatus_codes"]), result, _temp_word_filepath);
                                             }
                                         }
                                         catch
