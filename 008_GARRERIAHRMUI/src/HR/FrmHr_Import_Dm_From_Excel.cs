@@ -99,14 +99,14 @@ namespace GARRERIA.HRMUI.HR
                 // so the import uses the sheet currently selected in the combo.
                 if (this.garreriaComboCom1.ComboBox.ItemIndex >= 0)
                 {
-                    DataTable dataTable = new DataTable();
+                    DataTable sheetData = new DataTable();
                     // Only ".xlsx" is read. For an ".xls" file the table stays empty, so the row
                     // check below falls through to the "no column" error.
                     if (this.file_extendtion == ".xlsx")
                     {
                         try
                         {
-                            dataTable = ImportBase.GetSheetData2007(this.mPathFile, this.garreriaComboCom1.ComboBox.ItemIndex);
+                            sheetData = ImportBase.GetSheetData2007(this.mPathFile, this.garreriaComboCom1.ComboBox.ItemIndex);
                         }
                         catch (Exception exception3)
                         {
@@ -121,8 +121,8 @@ namespace GARRERIA.HRMUI.HR
                     {
                         this.tblExcelColumn = null;
                     }
-                    this.tblExcelColumn = dataTable;
-                    this.tblExcelColumn.TableName = dataTable.TableName;
+                    this.tblExcelColumn = sheetData;
+                    this.tblExcelColumn.TableName = sheetData.TableName;
                 }
                 if (this.tblExcelColumn != null)
                 {
@@ -221,15 +221,15 @@ namespace GARRERIA.HRMUI.HR
                     // with no dot makes LastIndexOf return -1 and Substring throw, which the catch
                     // reports.
                     this.file_extendtion = this.openFileDlg.FileName.Substring(index, this.openFileDlg.FileName.Length - index);
-                    DataTable dataTable = new DataTable();
+                    DataTable sheetNames = new DataTable();
                     if (this.file_extendtion == ".xlsx")
                     {
-                        dataTable = ImportBase.GetExcelSheetNames2007(this.mPathFile);
+                        sheetNames = ImportBase.GetExcelSheetNames2007(this.mPathFile);
                     }
                     // The sheet list table is renamed so the combo can bind to a column called
                     // "TableName" for both display and value.
-                    dataTable.TableName = "TableName";
-                    this.garreriaComboCom1.Set(this.mGARRERIAMain, dataTable, "TableName", "TableName", ComboComType.NameOnly, true);
+                    sheetNames.TableName = "TableName";
+                    this.garreriaComboCom1.Set(this.mGARRERIAMain, sheetNames, "TableName", "TableName", ComboComType.NameOnly, true);
                     // Choosing the first sheet here may raise ComboChange, which loads that sheet
                     // into tblExcelColumn as a preview.
                     this.garreriaComboCom1.ComboBox.ItemIndex = 0;
@@ -250,16 +250,16 @@ namespace GARRERIA.HRMUI.HR
                 // sheetindex mirrors the combo position; sheets are addressed by index, not by
                 // name.
                 this.sheetindex = this.garreriaComboCom1.ComboBox.ItemIndex;
-                DataTable dataTable = new DataTable();
+                DataTable sheetData = new DataTable();
                 if (this.file_extendtion == ".xlsx")
                 {
-                    dataTable = ImportBase.GetSheetData2007(this.mPathFile, this.garreriaComboCom1.ComboBox.ItemIndex);
+                    sheetData = ImportBase.GetSheetData2007(this.mPathFile, this.garreriaComboCom1.ComboBox.ItemIndex);
                 }
                 if (this.tblExcelColumn != null)
                 {
                     this.tblExcelColumn = null;
                 }
-                this.tblExcelColumn = dataTable;
+                this.tblExcelColumn = sheetData;
             }
             catch (Exception exception)
             {
