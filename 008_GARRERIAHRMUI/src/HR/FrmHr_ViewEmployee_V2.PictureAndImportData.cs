@@ -22,10 +22,10 @@ namespace GARRERIA.HRMUI.HR
             // the new-item row fail the test.
             if (((ColumnView)grid.ViewGrid).FocusedRowHandle >= global::Lookups.IntConstants.Get(692320))
             {
-                string text = ((ColumnView)grid.ViewGrid).GetFocusedRowCellValue(global::Lookups.StringTable.Get(4996)).ToString();
+                string employeeId = ((ColumnView)grid.ViewGrid).GetFocusedRowCellValue(global::Lookups.StringTable.Get(4996)).ToString();
                 // Without an employee key there is no row to store the picture against, so the
                 // dialog is never opened.
-                if (text == string.Empty)
+                if (employeeId == string.Empty)
                 {
                     return;
                 }
@@ -37,11 +37,11 @@ namespace GARRERIA.HRMUI.HR
                 {
                     // The focused row's employee key is passed both to the constructor and to
                     // SetImageByEmployeeID, so both calls must refer to the same employee.
-                    Hr_Employee_Images hr_Employee_Images = new Hr_Employee_Images(base.GARRERIAMain, employeeViewQuick.DataSet, global::Lookups.IntConstants.Get(692332) != 0, text);
+                    Hr_Employee_Images hr_Employee_Images = new Hr_Employee_Images(base.GARRERIAMain, employeeViewQuick.DataSet, global::Lookups.IntConstants.Get(692332) != 0, employeeId);
                     // Image.FromFile keeps the source file open for as long as the image lives,
                     // and this image stays on the photo editor.
                     image = Image.FromFile(openFileDialog.FileName);
-                    hr_Employee_Images.SetImageByEmployeeID(text, ImageToBytes(image));
+                    hr_Employee_Images.SetImageByEmployeeID(employeeId, ImageToBytes(image));
                     hr_Employee_Images.UpdateData();
                     ((PictureEdit)photoEdit).Image = image;
                 }
@@ -60,8 +60,8 @@ namespace GARRERIA.HRMUI.HR
 
         private void LoadReportPeriods()
         {
-            ArrayList arrayList = ReportPeriod.LoadReportPeriod(base.GARRERIAMain, global::Lookups.IntConstants.Get(692336) != 0);
-            reportPeriodCombo.Set(arrayList);
+            ArrayList periods = ReportPeriod.LoadReportPeriod(base.GARRERIAMain, global::Lookups.IntConstants.Get(692336) != 0);
+            reportPeriodCombo.Set(periods);
             // This sets a default selection before the search, so a period stays selected even
             // when no item matches reportDate.
             reportPeriodCombo.ComboBox.SelectedIndex = global::Lookups.IntConstants.Get(692340);
@@ -101,8 +101,8 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                bool flag = global::Lookups.IntConstants.Get(692360) != 0;
-                string text = string.Empty;
+                bool imported = global::Lookups.IntConstants.Get(692360) != 0;
+                string importMessage = string.Empty;
                 dateTo = Convert.ToDateTime(dateEdit.DateTime.EditValue);
                 string empty = string.Empty;
                 empty = importTypeCombo.ComboBox.EditValue.ToString();
@@ -110,34 +110,34 @@ namespace GARRERIA.HRMUI.HR
                 {
                     string commandText = global::Lookups.StringTable.Get(1751637);
                     DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText);
-                    DataTable dataTable = base.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, global::Lookups.StringTable.Get(1751712));
+                    DataTable importTable = base.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, global::Lookups.StringTable.Get(1751712));
                     // The same staging table feeds each step in this order, so employee rows are
                     // imported before the statuses, positions, contracts and other records that
                     // follow.
-                    ImportEmployeeRows(dataTable, ref text);
-                    ImportEmployeeStatuses(dataTable);
-                    ImportEmployeePositions(dataTable);
-                    ImportEmployeeContracts(dataTable);
-                    ImportOtherEmployees(dataTable);
-                    ImportEmployeeRows(dataTable, global::Lookups.IntConstants.Get(692364) != 0);
+                    ImportEmployeeRows(importTable, ref importMessage);
+                    ImportEmployeeStatuses(importTable);
+                    ImportEmployeePositions(importTable);
+                    ImportEmployeeContracts(importTable);
+                    ImportOtherEmployees(importTable);
+                    ImportEmployeeRows(importTable, global::Lookups.IntConstants.Get(692364) != 0);
                     employeeViewQuick.Update_Start_Date_Contract_Position();
-                    flag = global::Lookups.IntConstants.Get(692368) != 0;
+                    imported = global::Lookups.IntConstants.Get(692368) != 0;
                 }
                 else if (empty == Hr_List_Import.DM_PR_HR_ORGANIZATION_IMPORT)
                 {
                     SyncOrganizationData();
-                    flag = global::Lookups.IntConstants.Get(692372) != 0;
+                    imported = global::Lookups.IntConstants.Get(692372) != 0;
                 }
                 else
                 {
-                    flag = global::Lookups.IntConstants.Get(692376) != 0;
+                    imported = global::Lookups.IntConstants.Get(692376) != 0;
                     GARRERIAMessageBox.ShowInfoMessage(global::Lookups.StringTable.Get(1751743));
                 }
-                if (flag)
+                if (imported)
                 {
                     // The collected text from the first row import is appended to the success
                     // message, so it is empty unless that step filled it.
-                    GARRERIAMessageBox.ShowInfoMessage(global::Lookups.StringTable.Get(1751790) + text);
+                    GARRERIAMessageBox.ShowInfoMessage(global::Lookups.StringTable.Get(1751790) + importMessage);
                     base.GARRERIAMain.SystemVars.VariableSet(global::Lookups.StringTable.Get(123053), global::Lookups.StringTable.Get(1751835));
                 }
             }
