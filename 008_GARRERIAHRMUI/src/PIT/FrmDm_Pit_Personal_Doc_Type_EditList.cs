@@ -68,7 +68,7 @@ namespace GARRERIA.HRMUI.PIT
         public override void SetTextFooter()
         {
             string colname = this.grid.CurrentColumnName.ToUpper();
-            string value = (this.grid.CurrentCellValue).ToString();
+            string cellValue = (this.grid.CurrentCellValue).ToString();
             
             // The footer is always left empty, whatever column or cell is current.
             this.grid.SetTextFooter(string.Empty);
