@@ -666,9 +666,9 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>        
         private void SetDefaultMonth(DateTime day_start, DateTime day_end)
         {
-            ArrayList list = GARRERIA.Base.Systems.ReportPeriod.LoadReportPeriodByMonth_PR(this.GARRERIAMain, true);
-            this.cbReportPeriod.Set(list);
-            this.cbReportPeriodCopy.Set(list);
+            ArrayList periods = GARRERIA.Base.Systems.ReportPeriod.LoadReportPeriodByMonth_PR(this.GARRERIAMain, true);
+            this.cbReportPeriod.Set(periods);
+            this.cbReportPeriodCopy.Set(periods);
             int i = 0;
             // Matching is by month number only, so the first period in the list with that month
             // wins whatever its year. If nothing matches, the selection is left unchanged.
