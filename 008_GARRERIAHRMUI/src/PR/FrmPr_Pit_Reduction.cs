@@ -427,8 +427,8 @@ namespace GARRERIA.HRMUI.PR
         }
         private void FillReportPeriod()
         {
-            ArrayList list = ReportPeriod.LoadReportPeriodByMonth(this.GARRERIAMain);
-            this.fillReport.Set(list);
+            ArrayList periods = ReportPeriod.LoadReportPeriodByMonth(this.GARRERIAMain);
+            this.fillReport.Set(periods);
             this.fillReport.ComboBox.SelectedIndex = 0;
             // Index 0 stays selected when no later period falls inside the current month. Only the
             // month numbers are compared, not the year, and the first match wins.
