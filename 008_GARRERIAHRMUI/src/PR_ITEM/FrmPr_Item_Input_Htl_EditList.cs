@@ -846,8 +846,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
                 foreach (DataColumn column in dt.Columns)
                 {
-                    DataColumn dataColumn = column;
-                    headerRow.Append(ConstructCell1(dataColumn.ColumnName));
+                    DataColumn headerColumn = column;
+                    headerRow.Append(ConstructCell1(headerColumn.ColumnName));
                 }
                 
                 sheetData.Append(headerRow);
@@ -855,9 +855,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
                
                 foreach (DataRow row in dt.Rows)
                 {
-                    DataRow dataRow = row;
+                    DataRow sourceRow = row;
                     DocumentFormat.OpenXml.Spreadsheet.Row newRow = new DocumentFormat.OpenXml.Spreadsheet.Row();
-                    foreach (object col in dataRow.ItemArray)
+                    foreach (object col in sourceRow.ItemArray)
                     {
                         // DBNull values become empty text through ToString.
                         newRow.Append(ConstructCell1(col == null ? string.Empty : col.ToString()));
