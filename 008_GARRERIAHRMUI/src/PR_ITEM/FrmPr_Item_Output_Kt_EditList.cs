@@ -158,8 +158,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// </summary>
         private void ShowDate(DateTime dayStart, DateTime dayEnd)
         {
-            ArrayList array = ReportPeriod.LoadReportPeriodByMonth(GARRERIAMain);
-            cbReportPeriod.Set(array);
+            ArrayList periods = ReportPeriod.LoadReportPeriodByMonth(GARRERIAMain);
+            cbReportPeriod.Set(periods);
 
             int i = 0;
             while (i < cbReportPeriod.ComboBox.Properties.Items.Count)
