@@ -150,9 +150,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// employee changes; the period stays as it was passed to the constructor.
         /// </summary>
         private void cboEmployee_ComboChange(object sender, EventArgs e) {
-            string text = (cboEmployee.ComboBox.EditValue ?? string.Empty).ToString();
-            if (text.Length > 0) {
-                Employee_ID = text;
+            string selectedEmployeeId = (cboEmployee.ComboBox.EditValue ?? string.Empty).ToString();
+            if (selectedEmployeeId.Length > 0) {
+                Employee_ID = selectedEmployeeId;
                 LoadData();
             }
         }
