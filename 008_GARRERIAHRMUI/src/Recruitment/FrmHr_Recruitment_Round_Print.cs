@@ -202,8 +202,8 @@ namespace GARRERIA.HRMUI.Recruitment
                             DataRow dr = dsData.Tables["TBLTYPE"].Rows.Find(to.Trim());
                             if (dr != null)
                             {
-                                string list = dr["TBLTYPE_EMAILS"].ToString();
-                                List<string> emails = list.Split(';', ',').ToList();
+                                string employeeCodes = dr["TBLTYPE_EMAILS"].ToString();
+                                List<string> emails = employeeCodes.Split(';', ',').ToList();
                                 // TBLTYPE_EMAILS holds employee codes separated by ';' or ','.
                                 // Each code is trimmed, its single quotes doubled and the whole
                                 // code quoted, so "A01; B'2" becomes "'A01','B''2'" for the IN
