@@ -232,8 +232,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // Selects the first monthly period whose DayStart..DayEnd range contains start_date.
             // For example, a start_date of the 10th picks the period from the 1st to the 30th of
             // that month.
-            ArrayList arrayList = ReportPeriod.LoadReportPeriodByMonth_PR(base.GARRERIAMain, false);
-            cboPeriod.Set(arrayList);
+            ArrayList periods = ReportPeriod.LoadReportPeriodByMonth_PR(base.GARRERIAMain, false);
+            cboPeriod.Set(periods);
             for (int i = 0; i < cboPeriod.ComboBox.Properties.Items.Count; i++)
             {
                 ReportPeriod reportPeriod = (ReportPeriod)cboPeriod.ComboBox.Properties.Items[i];
@@ -321,14 +321,14 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         {
                             // The rows are collected before the dialog opens, so the set of
                             // selected rows cannot change while the value is being chosen.
-                            ArrayList arrayList = new ArrayList();
+                            ArrayList pickedRows = new ArrayList();
                             for (int i = 0; i < grid.ViewGrid.SelectedRowsCount; i++)
                             {
                                 // Negative handles are group rows in the grouped grid and have no
                                 // DataRow, so they are skipped.
                                 if (selectedRows[i] >= 0)
                                 {
-                                    arrayList.Add(grid.ViewGrid.GetDataRow(selectedRows[i]));
+                                    pickedRows.Add(grid.ViewGrid.GetDataRow(selectedRows[i]));
                                 }
                             }
                             GridColumn gridColumn = grid.ViewGrid.Columns[currentColumnName];
@@ -342,13 +342,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     // finally block makes sure EndUpdate runs even if an
                                     // assignment throws.
                                     grid.ViewGrid.BeginUpdate();
-                                    for (int j = 0; j < arrayList.Count; j++)
+                                    for (int j = 0; j < pickedRows.Count; j++)
                                     {
-                                        DataRow dataRow = (DataRow)arrayList[j];
-                                        dataRow[currentColumnName] = frmAdd_Value_Column.value;
+                                        DataRow selectedRow = (DataRow)pickedRows[j];
+                                        selectedRow[currentColumnName] = frmAdd_Value_Column.value;
                                         // EndEdit commits each row at once, so the grid and later
                                         // queries see the new value.
-                                        dataRow.EndEdit();
+                                        selectedRow.EndEdit();
                                     }
                                 }
                                 finally
