@@ -534,15 +534,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
         {
             this.c10Day.ComboBox.Properties.Items.Clear();
             this.c11Day.ComboBox.Properties.Items.Clear();
-            ArrayList list = new ArrayList();
+            ArrayList days = new ArrayList();
 
             for (int i = CodeUtilities.BasicNumeric.Numeric_1_Value; i <= _end_work.Day; i++)
             {
-                list.Add(i);
+                days.Add(i);
             }
 
-            c10Day.Set(list);
-            c11Day.Set(list);
+            c10Day.Set(days);
+            c11Day.Set(days);
             // chon ngay hien tai
             int selDay = (toDay.Date >= _from_work.Date && toDay.Date <= _end_work.Date) ? toDay.Day : _from_work.Day;
             selDay = Math.Min(selDay, _end_work.Day);
@@ -1005,15 +1005,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             break;
                         }
                         DateTime dt = new DateTime(dayStart.Year, dayStart.Month, i);
-                        Hr_Time_Work_V3 obj = new Hr_Time_Work_V3(this.GARRERIAMain, false);
+                        Hr_Time_Work_V3 timeWork = new Hr_Time_Work_V3(this.GARRERIAMain, false);
                         // A locked period is refused here before any row of that day is loaded or
                         // changed.
-                        if (!obj.Check_LockData(dt))
+                        if (!timeWork.Check_LockData(dt))
                         {
                             // Loads the existing work rows for this one day; rows are then matched
                             // by the key pair (work date, employee id), so an employee with no row
                             // for the day is skipped and nothing new is added.
-                            obj.LoadDataImport(string.Empty, dt, string.Empty, out val_in);
+                            timeWork.LoadDataImport(string.Empty, dt, string.Empty, out val_in);
                             DataView dv = new DataView(tbl);
                             // The filter matches rows by the date text of dt; WorkDate values were
                             // built with no time part, so both sides have midnight for the time.
@@ -1021,7 +1021,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             for (int j = CodeUtilities.BasicNumeric.Numeric_0_Value; j < dv.Count; j++)
                             {
 
-                                DataRow r = obj.DataTable.Rows.Find(new object[] { dv[j][CodeUtilities.BasicField.WorkDate], dv[j][CodeUtilities.BasicField.Employid] });
+                                DataRow r = timeWork.DataTable.Rows.Find(new object[] { dv[j][CodeUtilities.BasicField.WorkDate], dv[j][CodeUtilities.BasicField.Employid] });
                                 if (r != null)
                                 {
                                     // The shift code itself names the target column: the imported
@@ -1049,7 +1049,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                         // Each day is written on its own, so one save call covers one calendar
                         // date.
-                        obj.UpdateData();
+                        timeWork.UpdateData();
                     }
                 }
             }
