@@ -88,13 +88,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
 								// decide which rows are recalculated and in what order.
 								while (rowIndex < this.grid.ViewGrid.RowCount)
 								{
-									DataRow dataRow = this.grid.ViewGrid.GetDataRow(rowIndex);
+									DataRow gridRow = this.grid.ViewGrid.GetDataRow(rowIndex);
 									errorMessage = string.Empty;
-									success = this.mHr_Time_Work.GetAllDataLogTimeAndCalculate(frmTypeData.IsCal_InOut_Show, dataRow, ref errorMessage);
+									success = this.mHr_Time_Work.GetAllDataLogTimeAndCalculate(frmTypeData.IsCal_InOut_Show, gridRow, ref errorMessage);
 									// idList is built as "|id1|id2…", with a leading separator,
 									// and is passed to Run_SQL_Scripts; in the all-employee scope
 									// it stays empty.
-									idList = string.Concat(idList, "|", dataRow["Id_nh"].ToString());
+									idList = string.Concat(idList, "|", gridRow["Id_nh"].ToString());
 									if (errorMessage != string.Empty)
 									{
 										GARRERIA.Base.Utilities.GARRERIAMessageBox.ShowErrorMessage(errorMessage);
@@ -292,10 +292,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
 											if (employeeId != null && employeeId != previousId)
 											{
 												previousId = employeeId;
-												string value = organizationRow["Id_org"].ToString();
+												string organizationId = organizationRow["Id_org"].ToString();
 												// searchText holds the organisation selection; only
 												// rows whose Id_org is in it are recalculated.
-												if (Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(this.searchText, value))
+												if (Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(this.searchText, organizationId))
 												{
 													organizationFound = true;
 													errorMessage = string.Empty;
