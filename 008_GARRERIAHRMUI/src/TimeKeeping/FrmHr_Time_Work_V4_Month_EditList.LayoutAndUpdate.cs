@@ -141,12 +141,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 WaitDialogShow(GARRERIAMain.ResourceManager.GetLocalizedText("Lang_Message_Handling", "Lang_Message_Handling_Title"));
                 // On success, a non-empty msg is shown as information after the toolbar message.
                 // On failure, the log session is shown ahead of msg in the error box.
-                bool flag = timeWorkBusiness.UpdateDataMonth(ref msg, ref logSession);
+                bool updated = timeWorkBusiness.UpdateDataMonth(ref msg, ref logSession);
                 // The wait dialog is hidden before any message box, so it never covers the result.
                 // If UpdateDataMonth throws, the catch does not hide it.
                 WaitDialogHide();
 
-                if (flag)
+                if (updated)
                 {
                     ShowToolBarMSG(GARRERIAMain.MsgManager.Localize("0001"));
                     if (msg != string.Empty)
