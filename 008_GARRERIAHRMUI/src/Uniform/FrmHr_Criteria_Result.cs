@@ -68,7 +68,7 @@ namespace GARRERIA.HRMUI.Uniform
             // before the layout is loaded.
             if (this.treeList.Nodes.Count > int.Parse("0"))
             {
-                int num = this.treeList.SetFocusedNode(this.treeList.Nodes[int.Parse("0")]);
+                int focusedNodeIndex = this.treeList.SetFocusedNode(this.treeList.Nodes[int.Parse("0")]);
             }
             
             base.LoadLayout();
@@ -150,14 +150,14 @@ namespace GARRERIA.HRMUI.Uniform
             this.grid.SetDateColumn(base.DataObject.GetFieldInfo("Criteria_Enddate"), "", "");
             // Only criterion rows whose RowState is not Unchanged get a date column and a status
             // column. Rows that are still Unchanged get no typed column here.
-            foreach (DataRow dataRow in this._datatmp.DataSet.Tables["Hr_Criteria_Result_Criteria"].Rows)
+            foreach (DataRow criteriaRow in this._datatmp.DataSet.Tables["Hr_Criteria_Result_Criteria"].Rows)
             {
-                if (dataRow.RowState != DataRowState.Unchanged)
+                if (criteriaRow.RowState != DataRowState.Unchanged)
                 {
-                    this.grid.SetDateTimeColumn(base.DataObject.GetFieldInfo(dataRow["Criteria_Column_Name"].ToString()), "dd/MM/yyyy");
+                    this.grid.SetDateTimeColumn(base.DataObject.GetFieldInfo(criteriaRow["Criteria_Column_Name"].ToString()), "dd/MM/yyyy");
                     // The status column uses the status list from Hr_Criteria_Result_Status.
                     // OnRowCellStyle compares against those same values when it picks a colour.
-                    this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo(string.Concat(dataRow["Criteria_Column_Name"].ToString(), "_Criteria_Result_Status")), Hr_Criteria_Result_Status.GetHr_Criteria_Result_Status(base.GARRERIAMain), (int.Parse("0") != 0));
+                    this.grid.SetComboMultiColumn(base.DataObject.GetFieldInfo(string.Concat(criteriaRow["Criteria_Column_Name"].ToString(), "_Criteria_Result_Status")), Hr_Criteria_Result_Status.GetHr_Criteria_Result_Status(base.GARRERIAMain), (int.Parse("0") != 0));
                 }
             }
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("Department"), (int.Parse("0") != 0), (int.Parse("0") != 0));
@@ -173,7 +173,7 @@ namespace GARRERIA.HRMUI.Uniform
 
         protected override void LayoutGrid()
         {
-            string text = "Employee_Code,Employee_Fullname,Employee_Date_of_Birth,Employee_Position,Employee_Start_Date,CriteriaGroup_ID,Criteria_ID,CriteriaGroup_Display_Name,Criteria_list,Department,Department_Name,Employee_ID,Employee_Status,Option_1,Option_2,Option_3,Option_4,Option_5,c1,c2,c3,c4,c5,c6,c7,c8,c9,c10,Criteria_Startdate,Criteria_Enddate,Sequence";
+            string fixedColumns = "Employee_Code,Employee_Fullname,Employee_Date_of_Birth,Employee_Position,Employee_Start_Date,CriteriaGroup_ID,Criteria_ID,CriteriaGroup_Display_Name,Criteria_list,Department,Department_Name,Employee_ID,Employee_Status,Option_1,Option_2,Option_3,Option_4,Option_5,c1,c2,c3,c4,c5,c6,c7,c8,c9,c10,Criteria_Startdate,Criteria_Enddate,Sequence";
             base.LayoutGrid();
             // The grid itself is not editable. Result values change only through the dialogs,
             // which reload data when they return OK.
@@ -195,7 +195,7 @@ namespace GARRERIA.HRMUI.Uniform
                 this.grid.ViewGrid.ColumnPanelRowHeight = int.Parse("33");
                 // This list must match the one in OnRowCellStyle. A fixed field missing from
                 // either list would be treated as a criterion column.
-                if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(gridcol.FieldName, text))
+                if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(gridcol.FieldName, fixedColumns))
                 {
                     // A field name outside the fixed list that has no status suffix is taken as a
                     // criterion date column. Its short name becomes the caption and its full name
@@ -338,10 +338,10 @@ namespace GARRERIA.HRMUI.Uniform
                 // values, so they keep the default style.
                 if (e.RowHandle >= int.Parse("0"))
                 {
-                    string text = "Employee_Code,Employee_Fullname,Employee_Date_of_Birth,Employee_Position,Employee_Start_Date,CriteriaGroup_ID,Criteria_ID,CriteriaGroup_Display_Name,Criteria_list,Department,Department_Name,Employee_ID,Employee_Status,Option_1,Option_2,Option_3,Option_4,Option_5,c1,c2,c3,c4,c5,c6,c7,c8,c9,c10,Criteria_Startdate,Criteria_Enddate,Sequence";
+                    string fixedColumns = "Employee_Code,Employee_Fullname,Employee_Date_of_Birth,Employee_Position,Employee_Start_Date,CriteriaGroup_ID,Criteria_ID,CriteriaGroup_Display_Name,Criteria_list,Department,Department_Name,Employee_ID,Employee_Status,Option_1,Option_2,Option_3,Option_4,Option_5,c1,c2,c3,c4,c5,c6,c7,c8,c9,c10,Criteria_Startdate,Criteria_Enddate,Sequence";
                     // Fixed employee and criterion fields are never coloured. Only the
                     // per-criterion date columns and their status columns reach this point.
-                    if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(e.Column.FieldName, text))
+                    if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(e.Column.FieldName, fixedColumns))
                     {
                         // Only a date column is coloured. Its status is read from the paired
                         // column named "<date column>_Criteria_Result_Status" on the same row. If
@@ -627,13 +627,13 @@ namespace GARRERIA.HRMUI.Uniform
                 // An empty group id opens the editor in its general setting mode, as the "Setting"
                 // title suffix shows.
                 FrmHr_Criteria_Result_Editlist frmHr_Criteria_Result_Editlist = new FrmHr_Criteria_Result_Editlist(base.GARRERIAMain, (int.Parse("1") != 0), "");
-                string text = frmHr_Criteria_Result_Editlist.Text;
-                frmHr_Criteria_Result_Editlist.Text = string.Concat(text, " : Setting");
+                string originalTitle = frmHr_Criteria_Result_Editlist.Text;
+                frmHr_Criteria_Result_Editlist.Text = string.Concat(originalTitle, " : Setting");
                 if (frmHr_Criteria_Result_Editlist.ShowDialog() == DialogResult.OK)
                 {
                     this.LoadData();
                 }
-                frmHr_Criteria_Result_Editlist.Text = text;
+                frmHr_Criteria_Result_Editlist.Text = originalTitle;
             }
             catch (Exception ex)
             {
