@@ -271,7 +271,7 @@ namespace GARRERIA.HRMUI.VM
 			{
 				// Read before any branch clears the checkbox, so the choice to send a feedback
 				// mail outlives the reset below.
-				bool flag = chkForming.CheckBox.Checked;
+				bool sendFeedbackMail = chkForming.CheckBox.Checked;
 				// The status logic only runs when the table holds exactly one row, the record
 				// being edited; otherwise nothing is saved here.
 				if (objBase.DataTable.Rows.Count == 1)
@@ -288,7 +288,7 @@ namespace GARRERIA.HRMUI.VM
 						// false and the mail choice is applied only through flag.
 						chkForming.CheckBox.Checked = false;
 						base.UpdateRecord();
-						if (flag == true) SaveRow(objBase.DataTable.Rows[0], objBase);
+						if (sendFeedbackMail == true) SaveRow(objBase.DataTable.Rows[0], objBase);
 						return;
 					}
 
@@ -303,7 +303,7 @@ namespace GARRERIA.HRMUI.VM
 					{
 						chkForming.CheckBox.Checked = false;
 						base.UpdateRecord();
-						if (flag == true) SaveRow(objBase.DataTable.Rows[0], objBase);
+						if (sendFeedbackMail == true) SaveRow(objBase.DataTable.Rows[0], objBase);
 					}
 					else
 					{
@@ -339,7 +339,7 @@ namespace GARRERIA.HRMUI.VM
 							// list is then reloaded, and each cancelled booking gets its own
 							// feedback mail.
 							base.UpdateRecord();
-							if (flag == true) SaveRow(objBase.DataTable.Rows[0], objBase);
+							if (sendFeedbackMail == true) SaveRow(objBase.DataTable.Rows[0], objBase);
 							
 							objupdate.UpdateData();
 							frm_list.LoadData();
