@@ -360,10 +360,10 @@ WHERE DM_PR_DETAIL_PHONE_LOG.TRAN_DATE >=  " + this.GARRERIAMain.BuildParameterN
             garreriaMain.DbMain.AddInParameter(cmd, "FR_KEY", DbType.String, fr_key);
             // ExecuteScalar gives the pr_key of the first row only, even when several
             // notifications share the fr_key. An empty string means none was found.
-            object value = garreriaMain.DbMain.ExecuteScalar(cmd);
-            if ((value != null) && (value != DBNull.Value))
+            object notificationKey = garreriaMain.DbMain.ExecuteScalar(cmd);
+            if ((notificationKey != null) && (notificationKey != DBNull.Value))
             {
-                return value.ToString();
+                return notificationKey.ToString();
             }
             return String.Empty;
         }
