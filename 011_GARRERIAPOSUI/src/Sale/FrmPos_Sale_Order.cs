@@ -1142,24 +1142,24 @@ namespace GARRERIA.POSUI.Sale
 		{
 			string fieldname = base.Grid.CurrentColumnName.ToUpper();
 			// CurrentCellValue must not be null, because ToString is called on it.
-			string value = base.Grid.CurrentCellValue.ToString();
+			string cellValue = base.Grid.CurrentCellValue.ToString();
 			string rValue = string.Empty;
 			switch (fieldname)
 			{
 				case "ITEM_OP_ID":
-					rValue = this.GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", value);
+					rValue = this.GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", cellValue);
 					base.Grid.SetTextFooter(rValue);
 					break;
 				case "ITEM_STATUS_ID":
-					rValue = this.GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_ITEM_STATUS"), "DM_ITEM_STATUS", value);
+					rValue = this.GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_ITEM_STATUS"), "DM_ITEM_STATUS", cellValue);
 					base.Grid.SetTextFooter(rValue);
 					break;
 				case "WAREHOUSE_ID":
-					rValue = this.GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", value);
+					rValue = this.GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", cellValue);
 					base.Grid.SetTextFooter(rValue);
 					break;
 				case "UNIT_ID":
-					rValue = this.GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_UNIT"), "DM_UNIT", value);
+					rValue = this.GARRERIAMain.TableManager.GetRowValue(mPos_Sale_OrderManager.GetDm("DM_UNIT"), "DM_UNIT", cellValue);
 					base.Grid.SetTextFooter(rValue);
 					break;
 				default:
@@ -1243,7 +1243,7 @@ namespace GARRERIA.POSUI.Sale
                 string fieldname = string.Empty;
                 string fieldname1 = string.Empty;
                 bool changed = false;
-                decimal value = 0;
+                decimal amount = 0;
 				// Dispatch is by control name, so renaming txtDiscount, txtSale_Cost or txtVat_Tax
 				// in the designer silently disables that branch.
 				switch (((Control)sender).Name.ToUpper()) 
@@ -1254,27 +1254,27 @@ namespace GARRERIA.POSUI.Sale
                         changed = txtDiscount.IsAmountChanged;
                         // The direct cast requires EditValue to be a boxed decimal. Any other type
                         // throws, and the catch below reports it.
-                        value = (decimal)txtDiscount.txtAmount.EditValue;
+                        amount = (decimal)txtDiscount.txtAmount.EditValue;
                         break;
 					case "TXTSALE_COST":
                         fieldname = "SALE_COST";
                         fieldname1 = "SALE_COST_ORIG";
-                        value = System.Convert.ToDecimal(txtSale_Cost.NumericTextBox.EditValue);
+                        amount = System.Convert.ToDecimal(txtSale_Cost.NumericTextBox.EditValue);
 
                         break;
 					case "TXTVAT_TAX":
                         fieldname = "VAT_TAX_AMOUNT";
                         fieldname1 = "VAT_TAX_AMOUNT_ORIG";
                         changed = txtVat_Tax.IsAmountChanged;
-                        value = (decimal)txtVat_Tax.txtAmount.EditValue;
+                        amount = (decimal)txtVat_Tax.txtAmount.EditValue;
 
                         // A VAT amount without a VAT code is not kept. The box is reset to zero
                         // and forced through as a change, so the detail rows lose their VAT
                         // amounts as well.
-                        if (txtVat_Tax.txtID.EditValue.ToString() == string.Empty && value != decimal.Zero)
+                        if (txtVat_Tax.txtID.EditValue.ToString() == string.Empty && amount != decimal.Zero)
                         {
                             txtVat_Tax.txtAmount.EditValue = 0;
-                            value = 0;
+                            amount = 0;
                             changed = true;
                         }
                         break;
@@ -1303,7 +1303,7 @@ namespace GARRERIA.POSUI.Sale
                         // entirely onto the first detail row. For example, a typed total of 100
                         // over rows summing 90 gives sumB = 10, and the first row grows by 10.
                         // Other rows keep their own amounts.
-                        decimal sumB = value - this.mPos_Sale_OrderManager.Pos_Sale_Order_Detail.SumColumn(fieldname1);
+                        decimal sumB = amount - this.mPos_Sale_OrderManager.Pos_Sale_Order_Detail.SumColumn(fieldname1);
                         // A zero gap leaves the rows untouched, so leaving the box without
                         // changing it writes nothing.
                         if (sumB != decimal.Zero)
@@ -1323,7 +1323,7 @@ namespace GARRERIA.POSUI.Sale
 					}
 					else
 					{
-                        decimal sumB = value - this.mPos_Sale_OrderManager.Pos_Sale_Order_Detail.SumColumn(fieldname);
+                        decimal sumB = amount - this.mPos_Sale_OrderManager.Pos_Sale_Order_Detail.SumColumn(fieldname);
                         if (sumB != decimal.Zero)
                         {
                             DataRow r = this.mPos_Sale_OrderManager.Pos_Sale_Order_Detail.GetFirstRow();
