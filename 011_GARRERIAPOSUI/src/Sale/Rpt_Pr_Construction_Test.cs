@@ -162,8 +162,8 @@ namespace GARRERIA.POSUI.Sale
         {
             // These names must match the cases handled in GetParameter for the report header to be
             // filled.
-            ArrayList list = new ArrayList() { "COMPANY_NAME", "COMPANY_ADDRESS", "COMPANY_PHONE", "COMPANY_FAX", "COMPANY_TAX_FILE_NUMBER", "ORGANIZATION_ID", "DATE_SERVER","DATE_SERVER_TEXT" };
-            return list;
+            ArrayList parameterNames = new ArrayList() { "COMPANY_NAME", "COMPANY_ADDRESS", "COMPANY_PHONE", "COMPANY_FAX", "COMPANY_TAX_FILE_NUMBER", "ORGANIZATION_ID", "DATE_SERVER","DATE_SERVER_TEXT" };
+            return parameterNames;
         }
         #endregion
         #region Dispose method
