@@ -402,10 +402,10 @@ namespace GARRERIA.ReportBase
 					{
 						trvNode.Text = tb.EditText;
 						((ResourceGroup) trvNode.Tag).Text = tb.EditText;
-						IEnumerator enumerator = trvNode.Nodes.GetEnumerator();
-						while (enumerator.MoveNext()) 
+						IEnumerator childNodes = trvNode.Nodes.GetEnumerator();
+						while (childNodes.MoveNext()) 
 						{
-							((ResourceRecord) ((TreeNode) enumerator.Current).Tag).Text = tb.EditText;
+							((ResourceRecord) ((TreeNode) childNodes.Current).Tag).Text = tb.EditText;
 						}
 					}
 				}
