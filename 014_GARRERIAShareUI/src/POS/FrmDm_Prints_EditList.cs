@@ -84,7 +84,7 @@ namespace GARRERIA.ShareUI.POS
         public override void SetTextFooter()
         {
             string columnname = grid.CurrentColumnName.ToUpper();
-            string value = grid.CurrentCellValue.ToString();
+            string cellValue = grid.CurrentCellValue.ToString();
 
             // The footer is cleared whichever cell is current.
             grid.SetTextFooter(string.Empty);
