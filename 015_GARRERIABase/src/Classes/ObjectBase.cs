@@ -625,10 +625,10 @@ namespace GARRERIA.Base.Classes
 		/// </summary>
 		public static string GetPrOrganizationFilter(GARRERIAMain ftsmain)
 		{
-			string list = ftsmain.UserInfo.ListPrOrganizationID;
-			if (list == null || list.Trim().Length == 0)
+			string organizationIds = ftsmain.UserInfo.ListPrOrganizationID;
+			if (organizationIds == null || organizationIds.Trim().Length == 0)
 				return " 1=1 ";
-			return " PR_ORGANIZATION_ID IN (" + QuoteList(list) + ") ";
+			return " PR_ORGANIZATION_ID IN (" + QuoteList(organizationIds) + ") ";
 		}
 
 		static string QuoteList(string list)
@@ -718,9 +718,9 @@ namespace GARRERIA.Base.Classes
 					DataColumn col = row.Table.Columns[fi.FieldName];
 					if (col == null || col.AutoIncrement || col.ReadOnly)
 						continue;
-					object value = EmptyValue(fi.FieldType, fi.IsPrkey);
-					if (value != null)
-						SetColumn(row, col, value);
+					object emptyFieldValue = EmptyValue(fi.FieldType, fi.IsPrkey);
+					if (emptyFieldValue != null)
+						SetColumn(row, col, emptyFieldValue);
 				}
 			}
 			foreach (DictionaryEntry entry in mDefaultHashTable)
