@@ -49,10 +49,10 @@ namespace GARRERIA.Base.Systems
 				" AND (MODULE_ID = " + mGARRERIAMain.BuildParameterName("MODULE_ID") + " OR ISNULL(MODULE_ID, '') = '')");
 			mGARRERIAMain.DbMain.AddInParameter(cmd, "DES_ORGANIZATION_ID", DbType.String, mGARRERIAMain.UserInfo.OrganizationID);
 			mGARRERIAMain.DbMain.AddInParameter(cmd, "MODULE_ID", DbType.String, moduleId);
-			object value = mGARRERIAMain.DbMain.ExecuteScalar(cmd);
-			if (value == null || value == DBNull.Value)
+			object lockToDate = mGARRERIAMain.DbMain.ExecuteScalar(cmd);
+			if (lockToDate == null || lockToDate == DBNull.Value)
 				return DateTime.MinValue;
-			return Convert.ToDateTime(value);
+			return Convert.ToDateTime(lockToDate);
 		}
 
 		/// <summary>
