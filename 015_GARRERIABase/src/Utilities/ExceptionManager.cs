@@ -32,19 +32,19 @@ namespace GARRERIA.Base.Systems
 			GARRERIAException fex = ex as GARRERIAException;
 			if (fex == null)
 				return ex.Message;
-			string text = fex.ExceptionID ?? string.Empty;
-			if (mGARRERIAMain != null && mGARRERIAMain.MsgManager != null && text != string.Empty)
-				text = mGARRERIAMain.MsgManager.Localize(text);
+			string message = fex.ExceptionID ?? string.Empty;
+			if (mGARRERIAMain != null && mGARRERIAMain.MsgManager != null && message != string.Empty)
+				message = mGARRERIAMain.MsgManager.Localize(message);
 			if (fex.Parameter != null && fex.Parameter.Length > 0)
 			{
-				try { text = string.Format(text, fex.Parameter); }
+				try { message = string.Format(message, fex.Parameter); }
 				catch (FormatException) { }
 			}
 			if (!string.IsNullOrEmpty(fex.ExtraInformation))
-				text = text + " " + fex.ExtraInformation;
-			if (text.Trim() == string.Empty && fex.SystemException != null)
-				text = fex.SystemException.Message;
-			return text;
+				message = message + " " + fex.ExtraInformation;
+			if (message.Trim() == string.Empty && fex.SystemException != null)
+				message = fex.SystemException.Message;
+			return message;
 		}
 
 		/// <summary>
@@ -69,10 +69,10 @@ namespace GARRERIA.Base.Systems
 		/// </summary>
 		public string ShowException(Exception ex)
 		{
-			string text = GetMessage(ex);
+			string message = GetMessage(ex);
 			SaveLogError(ex);
-			GARRERIAMessageBox.ShowErrorMessage(text);
-			return text;
+			GARRERIAMessageBox.ShowErrorMessage(message);
+			return message;
 		}
 
 		/// <summary>
