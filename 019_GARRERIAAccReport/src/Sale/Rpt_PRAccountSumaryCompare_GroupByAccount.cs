@@ -166,13 +166,13 @@ namespace GARRERIA.AccReport.Sale
 			};
 			foreach (string columnName in amountColumns)
 			{
-				DataColumn dataColumn = new DataColumn(columnName, typeof(decimal));
-				dataColumn.DefaultValue = 0;
-				base.DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
+				DataColumn amountColumn = new DataColumn(columnName, typeof(decimal));
+				amountColumn.DefaultValue = 0;
+				base.DataSet.Tables[Template_Table_Tmp].Columns.Add(amountColumn);
 			}
 			base.DataSet.Tables[Template_Table_Tmp].AcceptChanges();
-			bool flag = (bool)garreriaMainBase.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION");
-			if (flag)
+			bool groupByOrganization = (bool)garreriaMainBase.SystemVars.GetSystemVar("GROUP_PR_BY_ORGANIZATION");
+			if (groupByOrganization)
 			{
 				this.fieldlist = "ORGANIZATION_ID,ACCOUNT_ID,PR_DETAIL_ID";
 			}
@@ -181,56 +181,56 @@ namespace GARRERIA.AccReport.Sale
 				this.fieldlist = "PARENT_ID,ACCOUNT_ID,PR_DETAIL_ID";
 			}
 			Functions.GroupTable(base.DataSet, Template_Table_Tmp, Template_Table_Tmp, "DATA_TYPE,DATE_MONTH," + this.fieldlist, "AMOUNT,AMOUNT_EXTRA,AMOUNT_ORIG,AMOUNT_DEBIT_PS,AMOUNT_DEBIT_PS_EXTRA,AMOUNT_DEBIT_PS_ORIG,AMOUNT_CREDIT_PS,AMOUNT_CREDIT_PS_EXTRA,AMOUNT_CREDIT_PS_ORIG,AMOUNT_DEBIT_PS,AMOUNT_DEBIT_PS_EXTRA,AMOUNT_DEBIT_PS_ORIG,AMOUNT_CREDIT_PS,AMOUNT_CREDIT_PS_EXTRA,AMOUNT_CREDIT_PS_ORIG");
-			foreach (DataRow dataRow in base.DataSet.Tables[Template_Table_Tmp].Rows)
+			foreach (DataRow templateRow in base.DataSet.Tables[Template_Table_Tmp].Rows)
 			{
-				string dateMonth = dataRow["DATE_MONTH"].ToString().Trim();
-				if (dateMonth == reportPeriod_DayStart && (decimal)dataRow["AMOUNT"] > 0m)
+				string dateMonth = templateRow["DATE_MONTH"].ToString().Trim();
+				if (dateMonth == reportPeriod_DayStart && (decimal)templateRow["AMOUNT"] > 0m)
 				{
-					dataRow["AMOUNT_DAYSTART"] = dataRow["AMOUNT"];
+					templateRow["AMOUNT_DAYSTART"] = templateRow["AMOUNT"];
 				}
-				if (dateMonth == reportPeriod_DayEnd && (decimal)dataRow["AMOUNT"] > 0m)
+				if (dateMonth == reportPeriod_DayEnd && (decimal)templateRow["AMOUNT"] > 0m)
 				{
-					dataRow["AMOUNT_DAYEND"] = dataRow["AMOUNT"];
+					templateRow["AMOUNT_DAYEND"] = templateRow["AMOUNT"];
 				}
-				if (dateMonth == dayStart_LastYear && (decimal)dataRow["AMOUNT"] > 0m)
+				if (dateMonth == dayStart_LastYear && (decimal)templateRow["AMOUNT"] > 0m)
 				{
-					dataRow["AMOUNT_DAYSTART_LASTYEAR"] = dataRow["AMOUNT"];
+					templateRow["AMOUNT_DAYSTART_LASTYEAR"] = templateRow["AMOUNT"];
 				}
-				if (dateMonth == dayEnd_LastYear && (decimal)dataRow["AMOUNT"] > 0m)
+				if (dateMonth == dayEnd_LastYear && (decimal)templateRow["AMOUNT"] > 0m)
 				{
-					dataRow["AMOUNT_DAYEND_LASTYEAR"] = dataRow["AMOUNT"];
+					templateRow["AMOUNT_DAYEND_LASTYEAR"] = templateRow["AMOUNT"];
 				}
 				if (dateMonth == "DAYSTART")
 				{
-					if ((decimal)dataRow["AMOUNT"] > 0m)
+					if ((decimal)templateRow["AMOUNT"] > 0m)
 					{
-						dataRow["TOTAL_AMOUNT_DAYSTART"] = dataRow["AMOUNT"];
+						templateRow["TOTAL_AMOUNT_DAYSTART"] = templateRow["AMOUNT"];
 					}
-					dataRow["TOTAL_AMOUNT_PS_DAYSTART"] = dataRow["AMOUNT_DEBIT_PS"];
+					templateRow["TOTAL_AMOUNT_PS_DAYSTART"] = templateRow["AMOUNT_DEBIT_PS"];
 				}
 				if (dateMonth == "DAYEND")
 				{
-					if ((decimal)dataRow["AMOUNT"] > 0m)
+					if ((decimal)templateRow["AMOUNT"] > 0m)
 					{
-						dataRow["TOTAL_AMOUNT_DAYEND"] = dataRow["AMOUNT"];
+						templateRow["TOTAL_AMOUNT_DAYEND"] = templateRow["AMOUNT"];
 					}
-					dataRow["TOTAL_AMOUNT_PS_DAYEND"] = dataRow["AMOUNT_DEBIT_PS"];
+					templateRow["TOTAL_AMOUNT_PS_DAYEND"] = templateRow["AMOUNT_DEBIT_PS"];
 				}
 				if (dateMonth == "DAYSTART_LASTYEAR")
 				{
-					if ((decimal)dataRow["AMOUNT"] > 0m)
+					if ((decimal)templateRow["AMOUNT"] > 0m)
 					{
-						dataRow["TOTAL_AMOUNT_DAYSTART_LASTYEAR"] = dataRow["AMOUNT"];
+						templateRow["TOTAL_AMOUNT_DAYSTART_LASTYEAR"] = templateRow["AMOUNT"];
 					}
-					dataRow["TOTAL_AMOUNT_PS_DAYSTART_LASTYEAR"] = dataRow["AMOUNT_DEBIT_PS"];
+					templateRow["TOTAL_AMOUNT_PS_DAYSTART_LASTYEAR"] = templateRow["AMOUNT_DEBIT_PS"];
 				}
 				if (dateMonth == "DAYEND_LASTYEAR")
 				{
-					if ((decimal)dataRow["AMOUNT"] > 0m)
+					if ((decimal)templateRow["AMOUNT"] > 0m)
 					{
-						dataRow["TOTAL_AMOUNT_DAYEND_LASTYEAR"] = dataRow["AMOUNT"];
+						templateRow["TOTAL_AMOUNT_DAYEND_LASTYEAR"] = templateRow["AMOUNT"];
 					}
-					dataRow["TOTAL_AMOUNT_PS_DAYEND_LASTYEAR"] = dataRow["AMOUNT_DEBIT_PS"];
+					templateRow["TOTAL_AMOUNT_PS_DAYEND_LASTYEAR"] = templateRow["AMOUNT_DEBIT_PS"];
 				}
 			}
 			string columns = "AMOUNT,AMOUNT_EXTRA,AMOUNT_ORIG,AMOUNT_DAYSTART,AMOUNT_DAYEND,AMOUNT_DAYSTART_LASTYEAR,AMOUNT_DAYEND_LASTYEAR,TOTAL_AMOUNT_DAYSTART,TOTAL_AMOUNT_DAYEND,TOTAL_AMOUNT_DAYSTART_LASTYEAR,TOTAL_AMOUNT_DAYEND_LASTYEAR,TOTAL_AMOUNT_PS_DAYSTART,TOTAL_AMOUNT_PS_DAYEND,TOTAL_AMOUNT_PS_DAYSTART_LASTYEAR,TOTAL_AMOUNT_PS_DAYEND_LASTYEAR";
@@ -256,9 +256,9 @@ namespace GARRERIA.AccReport.Sale
 			};
 			foreach (string columnName in averageColumns)
 			{
-				DataColumn dataColumn = new DataColumn(columnName, typeof(decimal));
-				dataColumn.DefaultValue = 0;
-				base.DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
+				DataColumn averageColumn = new DataColumn(columnName, typeof(decimal));
+				averageColumn.DefaultValue = 0;
+				base.DataSet.Tables[Template_Table_Tmp].Columns.Add(averageColumn);
 			}
 			DataColumn listOrderColumn = new DataColumn("LIST_ORDER", typeof(string));
 			listOrderColumn.DefaultValue = string.Empty;
@@ -269,7 +269,7 @@ namespace GARRERIA.AccReport.Sale
 			int daysDayEnd = (base.ReportPeriod.DayEnd - dayStartOfCurrentYear).Days + 1;
 			int daysDayStartLastYear = (base.ReportPeriod.DayStart.AddYears(-1).AddDays(-1.0) - dayStartOfCurrentYear.AddYears(-1)).Days + 1;
 			int daysDayEndLastYear = (base.ReportPeriod.DayEnd.AddYears(-1) - dayStartOfCurrentYear.AddYears(-1)).Days + 1;
-			DataTable dataTable = base.DataSet.Tables[Template_Table_Tmp];
+			DataTable templateTable = base.DataSet.Tables[Template_Table_Tmp];
 			string[] sumColumns = columns.Split(new char[]
 			{
 				','
@@ -278,24 +278,24 @@ namespace GARRERIA.AccReport.Sale
 			foreach (DataRowView organizationRow in organizationView)
 			{
 				organizationOrder++;
-				DataRow totalRow = dataTable.NewRow();
-				foreach (DataColumn dataColumn in dataTable.Columns)
+				DataRow totalRow = templateTable.NewRow();
+				foreach (DataColumn templateColumn in templateTable.Columns)
 				{
-					if (dataColumn.DataType == typeof(string))
+					if (templateColumn.DataType == typeof(string))
 					{
-						totalRow[dataColumn.ColumnName] = string.Empty;
+						totalRow[templateColumn.ColumnName] = string.Empty;
 					}
-					else if (dataColumn.DataType == typeof(DateTime))
+					else if (templateColumn.DataType == typeof(DateTime))
 					{
-						totalRow[dataColumn.ColumnName] = DateTime.Today;
+						totalRow[templateColumn.ColumnName] = DateTime.Today;
 					}
-					else if (dataColumn.DataType == typeof(Guid))
+					else if (templateColumn.DataType == typeof(Guid))
 					{
-						totalRow[dataColumn.ColumnName] = Guid.NewGuid();
+						totalRow[templateColumn.ColumnName] = Guid.NewGuid();
 					}
 					else
 					{
-						totalRow[dataColumn.ColumnName] = 0;
+						totalRow[templateColumn.ColumnName] = 0;
 					}
 				}
 				totalRow["ORGANIZATION_ID"] = organizationRow["ORGANIZATION_ID"];
@@ -307,8 +307,8 @@ namespace GARRERIA.AccReport.Sale
 				{
 					totalRow[sumColumn] = this.SumField(sumColumn, organizationRow["ORGANIZATION_ID"].ToString().Trim());
 				}
-				dataTable.Rows.Add(totalRow);
-				DataView detailView = new DataView(dataTable, "PARENT_ID = '" + organizationRow["ORGANIZATION_ID"] + "'", "DATA_TYPE", DataViewRowState.CurrentRows);
+				templateTable.Rows.Add(totalRow);
+				DataView detailView = new DataView(templateTable, "PARENT_ID = '" + organizationRow["ORGANIZATION_ID"] + "'", "DATA_TYPE", DataViewRowState.CurrentRows);
 				int detailOrder = 0;
 				foreach (DataRowView detailRow in detailView)
 				{
@@ -353,7 +353,7 @@ namespace GARRERIA.AccReport.Sale
 					}
 				}
 			}
-			dataTable.AcceptChanges();
+			templateTable.AcceptChanges();
 		}
 		/// <summary>
 		/// Get data from transactions
@@ -686,18 +686,18 @@ namespace GARRERIA.AccReport.Sale
 			decimal result = default(decimal);
 			checked
 			{
-				foreach (DataRow dataRow in base.DataSet.Tables[Template_Table_Tmp].Rows)
+				foreach (DataRow templateRow in base.DataSet.Tables[Template_Table_Tmp].Rows)
 				{
 					if (organization_id != string.Empty)
 					{
-						if (dataRow["PARENT_ID"].ToString().Trim() == organization_id)
+						if (templateRow["PARENT_ID"].ToString().Trim() == organization_id)
 						{
-							result += (decimal)dataRow[fieldname];
+							result += (decimal)templateRow[fieldname];
 						}
 					}
 					else
 					{
-						result += (decimal)dataRow[fieldname];
+						result += (decimal)templateRow[fieldname];
 					}
 				}
 				return result;
