@@ -108,14 +108,14 @@ namespace GARRERIA.AccReport.Voucher
             //-------------------------------------------------
 
             // Lấy bảng dữ liệu
-            DataTable dataTable = DataSet.Tables[Template_Table_Tmp];
+            DataTable templateTable = DataSet.Tables[Template_Table_Tmp];
 
             DataColumn dcNew = new DataColumn("group_column", System.Type.GetType("System.String"));
             dcNew.DefaultValue = "";
-            dataTable.Columns.Add(dcNew);
+            templateTable.Columns.Add(dcNew);
 
             // Tạo mã nhóm để sắp xếp
-            foreach (DataRow dr in dataTable.Rows)
+            foreach (DataRow dr in templateTable.Rows)
             {
                 for (int i = 0; i < Group_Field.Length; i++)
                 {
@@ -156,7 +156,7 @@ namespace GARRERIA.AccReport.Voucher
             decimal BeginningBalance1NTE = BeginningBalanceNte;
             decimal BeginningBalance1Extra = BeginningBalanceExtra;
 
-            DataView dv = new DataView(dataTable, "1=1", strSort, DataViewRowState.CurrentRows);
+            DataView dv = new DataView(templateTable, "1=1", strSort, DataViewRowState.CurrentRows);
             strSort = null;
 
 
@@ -253,8 +253,8 @@ namespace GARRERIA.AccReport.Voucher
                 }
             }
 
-            dataTable.AcceptChanges();
-            dataTable = null;
+            templateTable.AcceptChanges();
+            templateTable = null;
 
             if (PrintULSAccount)
             {
