@@ -74,18 +74,18 @@ namespace GARRERIA.HotelUI.Hotel
 
         public Cursor GetDragCursorRow(int rowHandle, Point location)
         {
-            string text = string.Empty;
+            string rowText = string.Empty;
             foreach (GridColumn column in mView.Columns)
                 if (column.Visible)
-                    text += mView.GetRowCellDisplayText(rowHandle, column) + "  ";
+                    rowText += mView.GetRowCellDisplayText(rowHandle, column) + "  ";
             Font font = Control.DefaultFont;
-            using (Bitmap bmp = new Bitmap(Math.Min(300, 8 + TextRenderer.MeasureText(text, font).Width), font.Height + 6))
+            using (Bitmap bmp = new Bitmap(Math.Min(300, 8 + TextRenderer.MeasureText(rowText, font).Width), font.Height + 6))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
                     g.Clear(SystemColors.Info);
                     g.DrawRectangle(SystemPens.ControlDark, 0, 0, bmp.Width - 1, bmp.Height - 1);
-                    TextRenderer.DrawText(g, text, font, new Point(4, 3), SystemColors.InfoText);
+                    TextRenderer.DrawText(g, rowText, font, new Point(4, 3), SystemColors.InfoText);
                 }
                 return new Cursor(bmp.GetHicon());
             }
