@@ -383,14 +383,14 @@ namespace GARRERIA.AccBusiness.Ledger
             // built.
             CheckBusinessRules(tran);
 
-            DataSet dataSet = new DataSet();
+            DataSet ledgerDataSet = new DataSet();
             // A schema-only copy of the blank ledger is used, so every call starts with an empty
             // table.
-            dataSet.Tables.Add(mBlankLedger.Clone());
+            ledgerDataSet.Tables.Add(mBlankLedger.Clone());
 
             // The table was loaded as "LEDGER". DataSet table lookup ignores case when only one
             // table matches, so "ledger" finds it.
-            DataTable dataTableLedger = dataSet.Tables["ledger"];
+            DataTable dataTableLedger = ledgerDataSet.Tables["ledger"];
 
             foreach (GARRERIA.AccBusiness.Ledger.LedgerObject itemLedger in this.ledgerObjectList)
             {
@@ -611,11 +611,11 @@ namespace GARRERIA.AccBusiness.Ledger
 
             // The ledger rows are inserted after the log rows and in the same transaction, so a
             // failure in either leaves both to the caller's rollback.
-            this.mGARRERIAMain.DbMain.UpdateDataSet(dataSet, "ledger", mGARRERIAMain.DbMain.CreateInsertCommand("ledger" , dataTableLedger, ""), null, null, tran);
+            this.mGARRERIAMain.DbMain.UpdateDataSet(ledgerDataSet, "ledger", mGARRERIAMain.DbMain.CreateInsertCommand("ledger" , dataTableLedger, ""), null, null, tran);
             
             // The working DataSet is emptied once the insert has run. Entries queued with Add stay
             // in the list until Clear is called.
-            GARRERIA.Base.Utilities.Functions.ClearDataSet(dataSet);
+            GARRERIA.Base.Utilities.Functions.ClearDataSet(ledgerDataSet);
         }
     }
 }
