@@ -306,8 +306,8 @@ namespace GARRERIA.AccBusiness.Prints
 			}
 			// Fields that were just recomputed cascade to their own dependants. Formulas must not
 			// refer to each other in a cycle, or this recursion never ends.
-			foreach (object obj in fields)
-				ColumnValueChanged(row,obj.ToString());
+			foreach (object fieldId in fields)
+				ColumnValueChanged(row,fieldId.ToString());
 		}
 
 		public void ColumnValueChanged(string fieldName)
@@ -334,8 +334,8 @@ namespace GARRERIA.AccBusiness.Prints
 				}
 				mPrint_Issue_Detail.DataTable.Columns.Remove(col);				
 			}
-			foreach (object obj in fields)
-				ColumnValueChanged(obj.ToString());
+			foreach (object fieldId in fields)
+				ColumnValueChanged(fieldId.ToString());
 		}
 
 		private void SetFieldValue(DataRow row,string fieldname, object value)
@@ -1445,20 +1445,20 @@ namespace GARRERIA.AccBusiness.Prints
             GARRERIAMain.DbMain.AddInParameter(cmd, "organization_id", DbType.String, organization_id);
             if (tran == null)
             {
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                if (obj != null && obj != DBNull.Value)
+                object prDetailId = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                if (prDetailId != null && prDetailId != DBNull.Value)
                 {
-                    return obj.ToString().Trim();
+                    return prDetailId.ToString().Trim();
                 }
                 else
                     return string.Empty;
             }
             else
             {
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd, tran);
-                if (obj != null && obj != DBNull.Value)
+                object prDetailId = GARRERIAMain.DbMain.ExecuteScalar(cmd, tran);
+                if (prDetailId != null && prDetailId != DBNull.Value)
                 {
-                    return obj.ToString().Trim();
+                    return prDetailId.ToString().Trim();
                 }
                 else
                     return string.Empty;
@@ -1478,10 +1478,10 @@ namespace GARRERIA.AccBusiness.Prints
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "prints_id", DbType.String, prints_id);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "warehouse_id", DbType.String, warehouse_id);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "prints_serie", DbType.String, prints_serie);
-            object obj = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object validDateEnd = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (validDateEnd != null && validDateEnd != DBNull.Value)
             {
-                row["VALID_DATE_END"] = obj;
+                row["VALID_DATE_END"] = validDateEnd;
             }
         }
 
@@ -1501,10 +1501,10 @@ namespace GARRERIA.AccBusiness.Prints
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "prints_id", DbType.String, prints_id);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "warehouse_id", DbType.String, warehouse_id);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "prints_serie", DbType.String, prints_serie);
-            object obj = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object stockItemId = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (stockItemId != null && stockItemId != DBNull.Value)
             {
-                if (obj.ToString().Trim() != row["ITEM_ID"].ToString().Trim())
+                if (stockItemId.ToString().Trim() != row["ITEM_ID"].ToString().Trim())
                 {
                     throw new GARRERIAException(null, "MSG_INVALID_PRINTS_USING_ITEM_ID", mPrint_Issue_Detail.TableName, "ITEM_ID", pos);
                 }                
@@ -1537,10 +1537,10 @@ namespace GARRERIA.AccBusiness.Prints
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "prints_id", DbType.String, prints_id);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "warehouse_id", DbType.String, warehouse_id);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "prints_serie", DbType.String, prints_serie);
-            object obj = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object validDateEnd = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (validDateEnd != null && validDateEnd != DBNull.Value)
             {
-                row["VALID_DATE_END"] = obj;
+                row["VALID_DATE_END"] = validDateEnd;
             }
 
             int batch_quantity = PrintsManager.GetBatchQuantity(row["PRINTS_ID"].ToString(), (DateTime)mPrint_Issue.DataTable.Rows[0]["TRAN_DATE"], GetDm("DM_PRINTS_BATCH"));
@@ -1849,8 +1849,8 @@ namespace GARRERIA.AccBusiness.Prints
                     GARRERIAMain.DbMain.AddInParameter(cmd, "tran_id", DbType.String, row["tran_id"]);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "tran_no", DbType.String, row["tran_no"]);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Guid, row["pr_key"]);
-                    object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                    if (obj != null && obj != DBNull.Value) throw (new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", mPrint_Issue.TableName, "TRAN_NO", 0, ":" + row["tran_no"].ToString().Trim()));
+                    object duplicatePrKey = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                    if (duplicatePrKey != null && duplicatePrKey != DBNull.Value) throw (new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", mPrint_Issue.TableName, "TRAN_NO", 0, ":" + row["tran_no"].ToString().Trim()));
                 }
             }
 		}
@@ -1886,8 +1886,8 @@ namespace GARRERIA.AccBusiness.Prints
                     GARRERIAMain.DbMain.AddInParameter(cmd, "tran_id", DbType.String, row["tran_id"]);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "tran_no", DbType.String, tranno);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Guid, row["pr_key"]);
-                    object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                    if (obj != null && obj != DBNull.Value) throw (new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", mPrint_Issue.TableName, "TRAN_NO", 0, ":" + tranno));
+                    object duplicatePrKey = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                    if (duplicatePrKey != null && duplicatePrKey != DBNull.Value) throw (new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", mPrint_Issue.TableName, "TRAN_NO", 0, ":" + tranno));
                 }
             }
         }
