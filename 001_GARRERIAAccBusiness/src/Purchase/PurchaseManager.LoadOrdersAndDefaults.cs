@@ -372,7 +372,7 @@ namespace GARRERIA.AccBusiness.Purchase
             int amount_decimal = (int)(this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
             // set home_value
             this.SetHomeValue(row, fieldName);
-            ArrayList list = new ArrayList();
+            ArrayList recalculatedFields = new ArrayList();
             
             // Duyet qua tat ca cac $TRAN_INFO_SYSTEM$ co lien quan
             foreach(DataRowView drv in new DataView(this.GetDm("SYS_TRAN_CALCULATION"),"FORMULA LIKE '*." + fieldName.ToUpper().Trim() + ".*'",string.Empty,DataViewRowState.CurrentRows ))
@@ -380,7 +380,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 if (drv["field_id"].ToString() == "DISCOUNT_AMOUNT_ORIG" || drv["field_id"].ToString() == "DISCOUNT_AMOUNT")
                     if ((decimal)row["DISCOUNT_RATE"] == 0)
                         continue;
-                list.Add(drv["FIELD_ID"].ToString().Trim());
+                recalculatedFields.Add(drv["FIELD_ID"].ToString().Trim());
                 //tinh "CALCULATION" tren datarow de dung field recal
                 DataColumn exRateCol = new DataColumn("EXCHANGE_RATE", System.Type.GetType("System.Decimal"));
                 exRateCol.DefaultValue = 1;
@@ -405,7 +405,7 @@ namespace GARRERIA.AccBusiness.Purchase
             // Each field that was recalculated is processed in turn, so formulas that depend on it
             // are also recalculated, top-down. Recursion ends only when no formula refers to the
             // field any more. A formula chain that loops back on itself would never end.
-            foreach(object field in list)
+            foreach(object field in recalculatedFields)
             {
                 ColumnValueChanged(row,field.ToString());
             }
@@ -425,13 +425,13 @@ namespace GARRERIA.AccBusiness.Purchase
             decimal exchangeRateExtra = (decimal)this.purchase.DataTable.Rows[0]["exchange_rate"];
             string currencyIdExtra = this.purchase.DataTable.Rows[0]["currency_id"].ToString();
             int amount_decimal = (int)(this.GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT"));
-            ArrayList list = new ArrayList();
+            ArrayList recalculatedFields = new ArrayList();
 
             // Duyet qua tat ca cac $TRAN_INFO_SYSTEM$ co lien quan
             foreach (DataRowView drv in new DataView(this.GetDm("SYS_TRAN_CALCULATION"), "FORMULA LIKE '*." + fieldName.ToUpper().Trim() + ".*'",
                 string.Empty, DataViewRowState.CurrentRows))
             {
-                list.Add(drv["FIELD_ID"].ToString().Trim());
+                recalculatedFields.Add(drv["FIELD_ID"].ToString().Trim());
                 //tinh "CALCULATION" tren datarow de dung field recal
                 DataColumn exRateCol = new DataColumn("EXCHANGE_RATE", System.Type.GetType("System.Decimal"));
                 exRateCol.DefaultValue = 1;
@@ -469,7 +469,7 @@ namespace GARRERIA.AccBusiness.Purchase
             }
             // Dependent fields are recalculated across all rows, once per field that was
             // recalculated.
-            foreach (object field in list)
+            foreach (object field in recalculatedFields)
             {
                 ColumnValueChanged(field.ToString());
             }
