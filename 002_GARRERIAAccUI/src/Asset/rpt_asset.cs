@@ -326,61 +326,61 @@ namespace GARRERIA.AccUI.Asset
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
+            ArrayList parameterNames = new ArrayList();
             
-            list.Add("COMPANY_NAME");
-            list.Add("COMPANY_ADDRESS");
-            list.Add("COMPANY_PHONE");
-            list.Add("COMPANY_FAX");
-            list.Add("COMPANY_TAX_FILE_NUMBER");
-            list.Add("ORGANIZATION_ID");
+            parameterNames.Add("COMPANY_NAME");
+            parameterNames.Add("COMPANY_ADDRESS");
+            parameterNames.Add("COMPANY_PHONE");
+            parameterNames.Add("COMPANY_FAX");
+            parameterNames.Add("COMPANY_TAX_FILE_NUMBER");
+            parameterNames.Add("ORGANIZATION_ID");
 
-            list.Add("ASSET_NO");
-            list.Add("VAT_TRAN_NO");
-            list.Add("ASSET_ID");
-            list.Add("OBJECT_USE");
-            list.Add("YEAR_USE");
-            list.Add("STRING_TRAN_DATE");
-            list.Add("STRING_VAT_TRAN_DATE");
+            parameterNames.Add("ASSET_NO");
+            parameterNames.Add("VAT_TRAN_NO");
+            parameterNames.Add("ASSET_ID");
+            parameterNames.Add("OBJECT_USE");
+            parameterNames.Add("YEAR_USE");
+            parameterNames.Add("STRING_TRAN_DATE");
+            parameterNames.Add("STRING_VAT_TRAN_DATE");
 
-            list.Add("PAUSE_USE");
-            list.Add("REASON_PAUSE");
-            list.Add("DESCRIPTION");
-            list.Add("MANU_YEAR");
-            list.Add("MANU_COUNTRY");
-            list.Add("USE_DATE");
-            list.Add("LIQUID_DATE");
-            list.Add("COMMENT");
-            list.Add("PURCHASE_DATE");
-            list.Add("TRAN_NO");
-            list.Add("FA_CLASS_ID");
-            list.Add("FA_CLASS_NAME");
+            parameterNames.Add("PAUSE_USE");
+            parameterNames.Add("REASON_PAUSE");
+            parameterNames.Add("DESCRIPTION");
+            parameterNames.Add("MANU_YEAR");
+            parameterNames.Add("MANU_COUNTRY");
+            parameterNames.Add("USE_DATE");
+            parameterNames.Add("LIQUID_DATE");
+            parameterNames.Add("COMMENT");
+            parameterNames.Add("PURCHASE_DATE");
+            parameterNames.Add("TRAN_NO");
+            parameterNames.Add("FA_CLASS_ID");
+            parameterNames.Add("FA_CLASS_NAME");
 
-            list.Add("OBJECT_USE_ID");
-            list.Add("FA_STATUS");
-            list.Add("FA_ACCOUNT_ID");
-            list.Add("DEP_ACCOUNT_ID");
-            list.Add("EXPENSE_ACCOUNT_ID");
-            list.Add("JOB_ID");
-            list.Add("JOB_NAME");
-            list.Add("EXPENSE_ID");
-            list.Add("EXPENSE_NAME");
-            list.Add("FA_SOURCE_NAME");
-            list.Add("FA_OPERATION_NAME");
-            list.Add("DEP_LENGTH");
-            list.Add("DEP_METHOD");
+            parameterNames.Add("OBJECT_USE_ID");
+            parameterNames.Add("FA_STATUS");
+            parameterNames.Add("FA_ACCOUNT_ID");
+            parameterNames.Add("DEP_ACCOUNT_ID");
+            parameterNames.Add("EXPENSE_ACCOUNT_ID");
+            parameterNames.Add("JOB_ID");
+            parameterNames.Add("JOB_NAME");
+            parameterNames.Add("EXPENSE_ID");
+            parameterNames.Add("EXPENSE_NAME");
+            parameterNames.Add("FA_SOURCE_NAME");
+            parameterNames.Add("FA_OPERATION_NAME");
+            parameterNames.Add("DEP_LENGTH");
+            parameterNames.Add("DEP_METHOD");
 
-            list.Add("FA_ID_NAME");
-            list.Add("FA_CLASS_ID_NAME");
-            list.Add("FA_SOURCE_ID_NAME");
-            list.Add("FA_OPERATION_ID_NAME");
-            list.Add("OBJECT_USE_ID_NAME");
+            parameterNames.Add("FA_ID_NAME");
+            parameterNames.Add("FA_CLASS_ID_NAME");
+            parameterNames.Add("FA_SOURCE_ID_NAME");
+            parameterNames.Add("FA_OPERATION_ID_NAME");
+            parameterNames.Add("OBJECT_USE_ID_NAME");
 
-            list.Add("END_DATE");
-            list.Add("VALUE_ORIG");
-            list.Add("DEP_VALUE_ORIG");
+            parameterNames.Add("END_DATE");
+            parameterNames.Add("VALUE_ORIG");
+            parameterNames.Add("DEP_VALUE_ORIG");
 
-            return list;
+            return parameterNames;
         }
         /// <summary>
         /// The designer container is disposed before the base, and only on explicit disposal.
