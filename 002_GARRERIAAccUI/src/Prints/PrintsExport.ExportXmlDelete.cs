@@ -307,21 +307,21 @@ namespace GARRERIA.AccUI.Prints
 
         public static decimal SumColumn(DataTable dt, string fieldname)
         {
-            decimal value = 0;
+            decimal total = 0;
             foreach (DataRow row in dt.Rows)
             {
                 // Rows are skipped when the column is absent or null; the cast requires the column
                 // to hold decimal values.
                 if (row.Table.Columns.IndexOf(fieldname) >= 0 && row[fieldname] != DBNull.Value)
                 {
-                    value += (decimal)row[fieldname];
+                    total += (decimal)row[fieldname];
                 }
             }
-            return value;
+            return total;
         }
         public static decimal SumGas(DataTable dt, string fieldname, ManagerBase saleManager, GARRERIAMain garreriaMain)
         {
-            decimal value = 0;
+            decimal total = 0;
             foreach (DataRow row in dt.Rows)
             {
                 // Gas totals take every row whose item class differs from the VB_ITEM_CLASS
@@ -329,22 +329,22 @@ namespace GARRERIA.AccUI.Prints
                 // non-null rows.
                 if (row["ITEM_CLASS_ID"].ToString() !=  ((garreriaMain.SystemVars.GetSystemVar("VB_ITEM_CLASS"))).ToString() && row[fieldname] != DBNull.Value)
                 {
-                    value += (decimal)row[fieldname];
+                    total += (decimal)row[fieldname];
                 }
             }
-            return value;
+            return total;
         }
         public static decimal SumShell(DataTable dt, string fieldname, ManagerBase saleManager, GARRERIAMain garreriaMain)
         {
-            decimal value = 0;
+            decimal total = 0;
             foreach (DataRow row in dt.Rows)
             {
                 if (row["ITEM_CLASS_ID"].ToString() == ((garreriaMain.SystemVars.GetSystemVar("VB_ITEM_CLASS"))).ToString() && row[fieldname] != DBNull.Value)
                 {
-                    value += (decimal)row[fieldname];
+                    total += (decimal)row[fieldname];
                 }
             }
-            return value;
+            return total;
         }
 
         public static void AddAttribute(XmlNode node, string attribute, string value)
@@ -660,22 +660,22 @@ namespace GARRERIA.AccUI.Prints
             // regardless of the machine culture; grouping is not applied by Convert.ToString, so
             // the integer part has no separators yet.
             cul.NumberFormat.NumberDecimalSeparator = ",";
-            string text = Convert.ToString(number, cul);
+            string numberText = Convert.ToString(number, cul);
             // The search excludes the last character, so a separator in final position is never
             // found; pos_comma > 0 also ignores a separator at index 0.
-            int pos_comma = text.IndexOf(",", 0, text.Length - 1);
+            int pos_comma = numberText.IndexOf(",", 0, numberText.Length - 1);
             string value_int = "";
             string value_dec = "";
 
             if (pos_comma > 0)
             {
-                value_int = text.Substring(0, pos_comma);
+                value_int = numberText.Substring(0, pos_comma);
                 // Spaces in the fraction are turned into zeros before grouping.
-                value_dec = text.Substring(pos_comma + 1).Replace(' ', '0');
+                value_dec = numberText.Substring(pos_comma + 1).Replace(' ', '0');
             }
             else
             {
-                value_int = text;
+                value_int = numberText;
             }
 
             result = ProcessConvertToString(value_int, thousandsymbol);
