@@ -246,10 +246,10 @@ namespace GARRERIA.Base.Business
                 string listKeyTable_name = listKeyTable;
 
                 var command = ftsmain.DbMain.GetSqlStringCommand(sql);
-                DataTable dataTable = null;
+                DataTable resultTable = null;
                 try
                 {
-                    dataTable = ftsmain.DbMain.LoadDataTable(command, "dataTable");
+                    resultTable = ftsmain.DbMain.LoadDataTable(command, "dataTable");
                     string[] strTopic;
                     DataColumn[] colPrimaryKey;
 
@@ -257,17 +257,17 @@ namespace GARRERIA.Base.Business
                     {
                         // "o" and "Codeall_" are added to the key ahead of any "PK" columns, so
                         // they come first in the composite key.
-                        if (dataTable.Columns.Contains("o"))
+                        if (resultTable.Columns.Contains("o"))
                         {
                             listKeyTable = (listKeyTable + (listKeyTable == string.Empty ? "o" : ",o"));
                             listKeyTable_name = (listKeyTable_name + (listKeyTable_name == string.Empty ? "o" : ",o"));
                         }
-                        if (dataTable.Columns.Contains("Codeall_"))
+                        if (resultTable.Columns.Contains("Codeall_"))
                         {
                             listKeyTable = (listKeyTable + (listKeyTable == string.Empty ? "Codeall_" : ",Codeall_"));
                             listKeyTable_name = (listKeyTable_name + (listKeyTable_name == string.Empty ? "Codeall_" : ",Codeall_"));
                         }
-                        foreach (DataColumn column_ in dataTable.Columns)
+                        foreach (DataColumn column_ in resultTable.Columns)
                         {
                             if (column_.ColumnName.StartsWith("PRIMARY"))
                             {
@@ -294,7 +294,7 @@ namespace GARRERIA.Base.Business
 
                         for (int i = 0; i < strTopic.Length; i++)
                         {
-                            if (!dataTable.Columns.Contains(strTopic[i]))
+                            if (!resultTable.Columns.Contains(strTopic[i]))
                             {
                                 error = "Key '" + strTopic[i] + "' fail with " + listKeyTable_name;
 
@@ -302,13 +302,13 @@ namespace GARRERIA.Base.Business
                             }
                             else
                             {
-                                colPrimaryKey[i] = dataTable.Columns[strTopic[i]];
+                                colPrimaryKey[i] = resultTable.Columns[strTopic[i]];
                             }
                         }
 
                         // Setting the primary key throws when the key columns hold duplicate or
                         // null values; the catch below reports that as a primary key error.
-                        dataTable.PrimaryKey = colPrimaryKey;
+                        resultTable.PrimaryKey = colPrimaryKey;
                     }
                     catch
                     {
@@ -316,7 +316,7 @@ namespace GARRERIA.Base.Business
                         return null;
                     }
 
-                    return dataTable;
+                    return resultTable;
 
                 }
                 catch
