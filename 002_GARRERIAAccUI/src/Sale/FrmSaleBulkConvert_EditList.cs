@@ -110,12 +110,12 @@ namespace GARRERIA.AccUI.Sale
                 // new-item row, so nothing is opened.
                 if (((status == ChangedStatus.No) || (status == ChangedStatus.Cancel)) && (this.grid.ViewGrid.FocusedRowHandle >= 0))
                 {
-                    DataRow dataRow = base.Grid.ViewGrid.GetDataRow(this.grid.ViewGrid.FocusedRowHandle);
-                    if (dataRow != null)
+                    DataRow focusedRow = base.Grid.ViewGrid.GetDataRow(this.grid.ViewGrid.FocusedRowHandle);
+                    if (focusedRow != null)
                     {
                         // TRAN_ID picks the document type and PR_KEY_CTU the document key; both
                         // columns must exist in the loaded table.
-                        FrmSale d = new FrmSale(base.GARRERIAMain, dataRow["TRAN_ID"].ToString(), dataRow["PR_KEY_CTU"]);
+                        FrmSale d = new FrmSale(base.GARRERIAMain, focusedRow["TRAN_ID"].ToString(), focusedRow["PR_KEY_CTU"]);
                         // Clearing MdiParent is needed because ShowDialog cannot show a form that
                         // is an MDI child.
                         d.MdiParent = null;
