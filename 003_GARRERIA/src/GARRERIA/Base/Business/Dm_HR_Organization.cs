@@ -522,8 +522,8 @@ namespace GARRERIA.Base.Business
             string decim = Dm_HR_Organization_SqlInfo.CHECK_EXIST_CHILD_ORGANIZATION + GARRERIAMain.BuildParameterName(cls_Dm_HR_Organization._ORGANIZATION_ID);
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(decim);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, cls_Dm_HR_Organization._ORGANIZATION_ID, DbType.String, organizationId);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
-            if (obj != null && obj != DBNull.Value)
+            object existingChild = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+            if (existingChild != null && existingChild != DBNull.Value)
             {
                 return true;
             }
