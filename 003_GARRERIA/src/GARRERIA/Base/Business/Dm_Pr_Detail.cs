@@ -874,10 +874,10 @@ namespace GARRERIA.Base.Business
                 cmd = cmd = garreriaMain.DbMain.GetSqlStringCommand(query);
                 garreriaMain.DbMain.AddInParameter(cmd, "PR_DETAIL_ID", DbType.String, pr_detail_id);
 
-                object obj = garreriaMain.DbMain.ExecuteScalar(cmd);
-                if (obj != null && obj != DBNull.Value)
+                object firstSellDate = garreriaMain.DbMain.ExecuteScalar(cmd);
+                if (firstSellDate != null && firstSellDate != DBNull.Value)
                 {
-                    date_Sell_First = Convert.ToDateTime(obj);
+                    date_Sell_First = Convert.ToDateTime(firstSellDate);
                     query = "update DM_PR_DETAIL set DATE_SELL_FIRST = " + garreriaMain.DbMain.BuildParameterName("DATE_SELL_FIRST") + " where PR_DETAIL_ID = " + garreriaMain.DbMain.BuildParameterName("PR_DETAIL_ID");
                     cmd = cmd = garreriaMain.DbMain.GetSqlStringCommand(query);
                     garreriaMain.DbMain.AddInParameter(cmd, "PR_DETAIL_ID", DbType.String, pr_detail_id);
@@ -939,17 +939,17 @@ namespace GARRERIA.Base.Business
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "ACCOUNT_ID", DbType.String, account_id ?? string.Empty);
             ftsmain.DbMain.AddInParameter(cmd, "PR_DETAIL_ID", DbType.String, pr_detail_id ?? string.Empty);
-            object obj = ftsmain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
-                sum += (decimal)obj;
+            object partialSum = ftsmain.DbMain.ExecuteScalar(cmd);
+            if (partialSum != null && partialSum != DBNull.Value)
+                sum += (decimal)partialSum;
 
             query = "select SUM(AMOUNT) FROM BALANCE_VIEW WHERE DEBIT_CREDIT='CRD' AND ACCOUNT_ID=" + ftsmain.BuildParameterName("ACCOUNT_ID") + "  and PR_DETAIL_ID=" + ftsmain.BuildParameterName("PR_DETAIL_ID") + " AND TRAN_DATE <= " + Functions.ParseDate(ftsmain.DayStartOfCurrentYear);
             cmd = ftsmain.DbMain.GetSqlStringCommand(query);
             ftsmain.DbMain.AddInParameter(cmd, "ACCOUNT_ID", DbType.String, account_id ?? string.Empty);
             ftsmain.DbMain.AddInParameter(cmd, "PR_DETAIL_ID", DbType.String, pr_detail_id ?? string.Empty);
-            obj = ftsmain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
-                sum -= (decimal)obj;
+            partialSum = ftsmain.DbMain.ExecuteScalar(cmd);
+            if (partialSum != null && partialSum != DBNull.Value)
+                sum -= (decimal)partialSum;
 
             query = "select SUM(AMOUNT) FROM LEDGER_VIEW WHERE DEBIT_CREDIT='DEB' AND ACCOUNT_ID=" + ftsmain.BuildParameterName("ACCOUNT_ID") + "  and PR_DETAIL_ID=" + ftsmain.BuildParameterName("PR_DETAIL_ID") + " AND TRAN_DATE >= " + Functions.ParseDate(ftsmain.DayStartOfFirstYear) + " and (TRAN_ID <> " + ftsmain.BuildParameterName("TRAN_ID") + "  or PR_KEY <> " + ftsmain.BuildParameterName("PR_KEY")  + ")";
             cmd = ftsmain.DbMain.GetSqlStringCommand(query); 
@@ -957,9 +957,9 @@ namespace GARRERIA.Base.Business
             ftsmain.DbMain.AddInParameter(cmd, "PR_DETAIL_ID", DbType.String, pr_detail_id ?? string.Empty);
             ftsmain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, tran_id ?? string.Empty);
             ftsmain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Guid, pr_key);
-            obj = ftsmain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
-                sum += (decimal)obj;
+            partialSum = ftsmain.DbMain.ExecuteScalar(cmd);
+            if (partialSum != null && partialSum != DBNull.Value)
+                sum += (decimal)partialSum;
 
             query = "select SUM(AMOUNT) FROM LEDGER_VIEW WHERE DEBIT_CREDIT='CRD' AND ACCOUNT_ID=" + ftsmain.BuildParameterName("ACCOUNT_ID") + "  and PR_DETAIL_ID=" + ftsmain.BuildParameterName("PR_DETAIL_ID") + " AND TRAN_DATE >= " + Functions.ParseDate(ftsmain.DayStartOfFirstYear) + " and (TRAN_ID <> " + ftsmain.BuildParameterName("TRAN_ID") + "  or PR_KEY <> " + ftsmain.BuildParameterName("PR_KEY") + ")";
             cmd = ftsmain.DbMain.GetSqlStringCommand(query);
@@ -967,9 +967,9 @@ namespace GARRERIA.Base.Business
             ftsmain.DbMain.AddInParameter(cmd, "PR_DETAIL_ID", DbType.String, pr_detail_id ?? string.Empty);
             ftsmain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, tran_id ?? string.Empty);
             ftsmain.DbMain.AddInParameter(cmd, "PR_KEY", DbType.Guid, pr_key);
-            obj = ftsmain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
-                sum -= (decimal)obj;
+            partialSum = ftsmain.DbMain.ExecuteScalar(cmd);
+            if (partialSum != null && partialSum != DBNull.Value)
+                sum -= (decimal)partialSum;
 
             return sum;
         }
