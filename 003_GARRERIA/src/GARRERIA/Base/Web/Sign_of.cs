@@ -32,7 +32,7 @@ namespace GARRERIA.Base.Web
         {
             System.Data.DataTable Dm = new System.Data.DataTable();
             Dm.TableName = "dm_signof";
-            System.Data.DataColumn dataColumn = Dm.Columns.Add("ID", typeof(System.String));
+            System.Data.DataColumn idColumn = Dm.Columns.Add("ID", typeof(System.String));
             System.Data.DataColumn shortnameColumn = Dm.Columns.Add("Name", typeof(System.String));
             System.Data.DataRow dr = Dm.Rows.Add(new object[] { Sign_Of.Manager, ftsmain.MsgManager.Localize("MayChamCong.Signof.Manager") });
 
@@ -67,7 +67,7 @@ namespace GARRERIA.Base.Web
         {
             System.Data.DataTable Dm = new System.Data.DataTable();
             Dm.TableName = "dm_signof_contract";
-            System.Data.DataColumn dataColumn = Dm.Columns.Add("ID", typeof(System.String));
+            System.Data.DataColumn idColumn = Dm.Columns.Add("ID", typeof(System.String));
             System.Data.DataColumn shortnameColumn = Dm.Columns.Add("Name", typeof(System.String));
             System.Data.DataRow dr = Dm.Rows.Add(new object[] { Sign_Of.Manager, ftsmain.MsgManager.Localize("MayChamCong.Signof.Manager2") });
             dr = Dm.Rows.Add(new object[] { Sign_Of.Employee, ftsmain.MsgManager.Localize("MayChamCong.Signof.Employee2") });
