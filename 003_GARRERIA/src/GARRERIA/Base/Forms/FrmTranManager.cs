@@ -140,7 +140,7 @@ namespace GARRERIA.Base.Forms
                         // The values are positional and must match the column order of
                         // SECURITY_TXNLSTD. The two zeros and the current user id fill the columns
                         // between OutputForm and TranSubClass.
-                        DataRow dataRow = _dtTemplateLine.Rows.Add(itemTranId.TranId,
+                        DataRow templateRow = _dtTemplateLine.Rows.Add(itemTranId.TranId,
                             itemTranId.TranClass,
                             itemTranId.OutputForm,
                             0,
