@@ -262,7 +262,7 @@ namespace GARRERIA.Base.Security
                 if (userGroupId != string.Empty)
                     GARRERIAMain.DbMain.AddInParameter(group_command, Sec_Permission_New_Fname.USER_GROUP_ID, DbType.String, userGroupId);
                 DataTable table = GARRERIAMain.DbMain.LoadDataTable(group_command, TableName_Dic.SEC_USER_GROUP);
-                bool flag = false;
+                bool hasChanges = false;
                 foreach (DataRow group in table.Rows)
                 {
                     string usergroup = group[Sec_Permission_New_Fname.USER_GROUP_ID].ToString();
@@ -292,7 +292,7 @@ namespace GARRERIA.Base.Security
                             row[Sec_Permission_New_Fname.INSERT_MAC] = Constant.NotAccessibleString;
                             row[Sec_Permission_New_Fname.INSERT_TERMINAL] = Constant.NotAccessibleString;
                             row[Sec_Permission_New_Fname.IS_ACTIVE] = Constant.One;
-                            flag = true;
+                            hasChanges = true;
                         }
 
                     }
@@ -326,7 +326,7 @@ namespace GARRERIA.Base.Security
                             row[Sec_Permission_New_Fname.INSERT_MAC] = Constant.NotAccessibleString;
                             row[Sec_Permission_New_Fname.INSERT_TERMINAL] = Constant.NotAccessibleString;
                             row[Sec_Permission_New_Fname.IS_ACTIVE] = Constant.One;
-                            flag = true;
+                            hasChanges = true;
                         }
                     }
                 }
@@ -365,16 +365,16 @@ namespace GARRERIA.Base.Security
                             row[Sec_Permission_New_Fname.INSERT_MAC] = Constant.NotAccessibleString;
                             row[Sec_Permission_New_Fname.INSERT_TERMINAL] = Constant.NotAccessibleString;
                             row[Sec_Permission_New_Fname.IS_ACTIVE] = Constant.One;
-                            flag = true;
+                            hasChanges = true;
                         }
                     }
                 }
                 // New rows are saved before the cleanup so the delete pass below works on rows the
                 // server already holds.
-                if (flag)
+                if (hasChanges)
                 {
                     UpdateData();
-                    flag = false;
+                    hasChanges = false;
                 }
 
                 // Cleanup removes only WIN rows whose name matches no registered function and has
@@ -396,19 +396,19 @@ namespace GARRERIA.Base.Security
                                 if (permissionRow[Sec_Permission_New_Fname.TYPE].ToString() == Sec_Permission_New_Type.WIN)
                                 {
                                     permissionRow.Delete();
-                                    flag = true;
+                                    hasChanges = true;
                                 }
                             }
                         }
                     }
                 }
-                if (flag)
+                if (hasChanges)
                 {
                     UpdateData();
                 }
 
                 sql = "SELECT COUNT(*) FROM {0}";
-                object obj = this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(sql));
+                object rowCount = this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(sql));
             }
             catch (GARRERIAException f)
             {
@@ -430,10 +430,10 @@ namespace GARRERIA.Base.Security
             Clear();
             string sql = "SELECT * FROM " + TABLE_NAME;
             DataTable _loadDataTable_Permission = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(sql), TABLE_NAME);
-            foreach (DataRow dataRow in _loadDataTable_Permission.Rows)
+            foreach (DataRow sourceRow in _loadDataTable_Permission.Rows)
             {
-                dataRow[Sec_Permission_New_Fname.USER_GROUP_ID] = user_group_id;
-                DataRow row = this.AddNew(dataRow);
+                sourceRow[Sec_Permission_New_Fname.USER_GROUP_ID] = user_group_id;
+                DataRow row = this.AddNew(sourceRow);
             }
             UpdateData();
         }
@@ -450,10 +450,10 @@ namespace GARRERIA.Base.Security
                 DbCommand sql_command = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(sql_command, Sec_Permission_New_Fname.USER_GROUP_ID, DbType.String, user_group_id_copy);
                 DataTable _loadDataTable_Permission = GARRERIAMain.DbMain.LoadDataTable(sql_command, TABLE_NAME);
-                foreach (DataRow dataRow in _loadDataTable_Permission.Rows)
+                foreach (DataRow sourceRow in _loadDataTable_Permission.Rows)
                 {
-                    dataRow[Sec_Permission_New_Fname.USER_GROUP_ID] = user_group_id;
-                    DataRow row = this.AddNew(dataRow);
+                    sourceRow[Sec_Permission_New_Fname.USER_GROUP_ID] = user_group_id;
+                    DataRow row = this.AddNew(sourceRow);
                 }
                 UpdateData();
 
@@ -492,15 +492,15 @@ namespace GARRERIA.Base.Security
             this.CheckBusinessRules();
             string query = "SELECT * FROM SEC_AUTHOR WHERE 1 <> 1";
             DbCommand sql_coammnd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
-            DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(sql_coammnd, TableName);
+            DataTable changesTable = GARRERIAMain.DbMain.LoadDataTable(sql_coammnd, TableName);
             // Only rows that are Added, Modified or Deleted are copied into the outgoing table, so
             // an unchanged DataTable never reaches the procedure.
             foreach (DataRow row in DataTable.Rows)
             {
                 if (row.RowState != DataRowState.Unchanged)
                 {
-                    DataRow v_row = dataTable.NewRow();
-                    foreach (DataColumn col in dataTable.Columns)
+                    DataRow v_row = changesTable.NewRow();
+                    foreach (DataColumn col in changesTable.Columns)
                     {
                         // Deleted rows can only be read through their Original version, so every
                         // column except the state column is copied from it; the state column
@@ -529,12 +529,12 @@ namespace GARRERIA.Base.Security
                         }
                     }
                     v_row.EndEdit();
-                    dataTable.Rows.Add(v_row);
+                    changesTable.Rows.Add(v_row);
                 }
             }
             try
             {
-                if (dataTable.Rows.Count > 0)
+                if (changesTable.Rows.Count > 0)
                 {
                     // Encryption is switched on only for this call and always switched back off in
                     // the finally block, even when the procedure reports an error.
@@ -545,7 +545,7 @@ namespace GARRERIA.Base.Security
                     query = "[APP_HRM].[SP_CLOUD_UPDATE]";
                     sql_coammnd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
                     sql_coammnd.CommandType = CommandType.StoredProcedure;
-                    sql_coammnd.Parameters.Add(new SqlParameter(Constant.PKeyTable, dataTable)
+                    sql_coammnd.Parameters.Add(new SqlParameter(Constant.PKeyTable, changesTable)
                     {
                         SqlDbType = SqlDbType.Structured
                     });
