@@ -323,8 +323,8 @@ namespace GARRERIA.HotelBusiness.Hotel
             ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_booking);
             // ExecuteScalar returns the first column of the first row, or null when nothing
             // matches. Only existence matters here, not the key returned.
-            object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
-            if (obj != null && obj != DBNull.Value)
+            object folioPrKey = ftsmain.DbMain.ExecuteScalar(dbCommand);
+            if (folioPrKey != null && folioPrKey != DBNull.Value)
             {
                 return false;
             }
@@ -339,8 +339,8 @@ namespace GARRERIA.HotelBusiness.Hotel
             string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY WHERE HT_FOLIO.STATUS = '" + FolioStatus.BOOKING.ToString() + "' AND HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_booking);
-            object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
-            if (obj != null && obj != DBNull.Value)
+            object folioPrKey = ftsmain.DbMain.ExecuteScalar(dbCommand);
+            if (folioPrKey != null && folioPrKey != DBNull.Value)
             {
                 return true;
             }
@@ -355,8 +355,8 @@ namespace GARRERIA.HotelBusiness.Hotel
             string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY WHERE HT_FOLIO.STATUS = '" + FolioStatus.CHECKOUT.ToString() + "' AND HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_booking);
-            object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
-            if (obj != null && obj != DBNull.Value)
+            object folioPrKey = ftsmain.DbMain.ExecuteScalar(dbCommand);
+            if (folioPrKey != null && folioPrKey != DBNull.Value)
             {
                 return true;
             }
@@ -371,8 +371,8 @@ namespace GARRERIA.HotelBusiness.Hotel
             string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY WHERE HT_FOLIO.STATUS = '" + FolioStatus.CHECKOUT.ToString() + "' AND HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_booking);
-            object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
-            if (obj != null && obj != DBNull.Value)
+            object folioPrKey = ftsmain.DbMain.ExecuteScalar(dbCommand);
+            if (folioPrKey != null && folioPrKey != DBNull.Value)
             {
                 return true;
             }
@@ -386,8 +386,8 @@ namespace GARRERIA.HotelBusiness.Hotel
             string sql = "SELECT HT_FOLIO.PR_KEY FROM HT_FOLIO INNER JOIN HT_BOOKING_DETAIL ON HT_FOLIO.PR_KEY_BOOKING_DETAIL = HT_BOOKING_DETAIL.PR_KEY INNER JOIN HT_BOOKING ON HT_BOOKING_DETAIL.FR_KEY = HT_BOOKING.PR_KEY WHERE HT_FOLIO.STATUS = '" + FolioStatus.CHECKOUT.ToString() + "' AND HT_BOOKING.PR_KEY = " + ftsmain.BuildParameterName("PR_KEY");
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_booking);
-            object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
-            if (obj != null && obj != DBNull.Value)
+            object folioPrKey = ftsmain.DbMain.ExecuteScalar(dbCommand);
+            if (folioPrKey != null && folioPrKey != DBNull.Value)
             {
                 return true;
             }
@@ -406,8 +406,8 @@ namespace GARRERIA.HotelBusiness.Hotel
                             " AND HT_FOLIO_GUEST.GUEST_STATUS = '" + FolioStatus.BOOKING.ToString() + "'";
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(dbCommand, "PR_KEY", DbType.Guid, pr_key_folio);
-            object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
-            if (obj != null && obj != DBNull.Value)
+            object folioPrKey = ftsmain.DbMain.ExecuteScalar(dbCommand);
+            if (folioPrKey != null && folioPrKey != DBNull.Value)
             {
                 return true;
             }
