@@ -555,7 +555,7 @@ namespace GARRERIA.HotelBusiness.Hotel
 
         public void ColumnUnitPriceValueChanged()
         {
-            decimal value = (decimal)ht_Folio.GetValue(0, "UNIT_PRICE");
+            decimal unitPrice = (decimal)ht_Folio.GetValue(0, "UNIT_PRICE");
         }
 
         public void PaxValueChanged(int pax)
