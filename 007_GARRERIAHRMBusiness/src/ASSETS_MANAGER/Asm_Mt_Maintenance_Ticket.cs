@@ -136,13 +136,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 }
                 // Same as above, but the latest assignment is looked up only among rows of the
                 // given HANDLE_TYPE. Type is placed directly into the SQL text.
-                string[] array = new string[5];
-                array[0] = "and (a.ASSIGN_LAST_DATE IN (select max(ASSIGN_LAST_DATE) from Asm_Mt_Ticket aa where aa.JOB_TRAN_ID = a.JOB_TRAN_ID and aa.HANDLE_TYPE='";
-                array[1] = Type;
-                array[2] = "' and aa.PR_ORG=a.PR_ORG)) and a.HANDLER=";
-                array[3] = this.GARRERIAMain.BuildParameterName("HANDLER");
-                array[4] = " ";
-                return string.Concat(array);
+                string[] sqlParts = new string[5];
+                sqlParts[0] = "and (a.ASSIGN_LAST_DATE IN (select max(ASSIGN_LAST_DATE) from Asm_Mt_Ticket aa where aa.JOB_TRAN_ID = a.JOB_TRAN_ID and aa.HANDLE_TYPE='";
+                sqlParts[1] = Type;
+                sqlParts[2] = "' and aa.PR_ORG=a.PR_ORG)) and a.HANDLER=";
+                sqlParts[3] = this.GARRERIAMain.BuildParameterName("HANDLER");
+                sqlParts[4] = " ";
+                return string.Concat(sqlParts);
             }
             return string.Empty;
         }
@@ -284,17 +284,17 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 }
                 if (!string.IsNullOrEmpty(Step_Employee_Id))
                 {
-                    string[] array = new string[6];
-                    array[0] = concat;
-                    array[1] = " and a.TICKET_STATUS='";
-                    array[2] = Asset_Ticket_Status.ACCEPTED;
-                    array[3] = "' and a.IS_CHECKED <>'";
-                    int num = 4;
+                    string[] sqlParts = new string[6];
+                    sqlParts[0] = concat;
+                    sqlParts[1] = " and a.TICKET_STATUS='";
+                    sqlParts[2] = Asset_Ticket_Status.ACCEPTED;
+                    sqlParts[3] = "' and a.IS_CHECKED <>'";
+                    int checkedValueIndex = 4;
                     string
                         CONCAT = this.GARRERIAMain.BuildParameterName("Y");
-                    array[num] = CONCAT;
-                    array[5] = "'";
-                    concat = string.Concat(array);
+                    sqlParts[checkedValueIndex] = CONCAT;
+                    sqlParts[5] = "'";
+                    concat = string.Concat(sqlParts);
                 }
                 // Start and End keep their default of DateTime.MinValue until set. Because of the
                 // 1930 threshold, an unset range adds no date filter. Inside the range, a ticket
