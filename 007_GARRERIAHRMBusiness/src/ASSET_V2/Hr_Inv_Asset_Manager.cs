@@ -354,9 +354,9 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, "voucher_no", DbType.AnsiString, rowObj["voucher_no"]);
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, "entry_type_id", DbType.AnsiString, rowObj["entry_type_id"]);
 
-                        Object obj = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+                        Object duplicateTranId = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
                         // Any row returned counts as a duplicate and raises TAN_DUP_EXP.
-                        if (obj != null && obj != System.DBNull.Value)
+                        if (duplicateTranId != null && duplicateTranId != System.DBNull.Value)
                         {
                             throw new GARRERIAException(null, "TAN_DUP_EXP", fHr_Inv_Asset.TableName, "tran_no", 3553,
                                 String.Concat("@idtran_no", rowObj["voucher_no"].ToString().Trim()));
@@ -402,8 +402,8 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, "voucher_no", DbType.AnsiString, tranno);
                         GARRERIAMain.DbMain.AddInParameter(dbCommand, "entry_type_id", DbType.AnsiString, rowObj["entry_type_id"]);
 
-                        Object obj = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
-                        if (obj != null && obj != System.DBNull.Value)
+                        Object duplicateTranId = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+                        if (duplicateTranId != null && duplicateTranId != System.DBNull.Value)
                         {
                             throw new GARRERIAException(null, "TAN_DUP_EXP", fHr_Inv_Asset.TableName, "tran_no", 3557,
                                 String.Concat("@idtran_no", tranno));
@@ -610,10 +610,10 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, DataSet, "dm_lot_item");
                 foreach (DataRow item in base.DataSet.Tables["dm_lot_item"].Rows)
                 {
-                    DataRow dataRow = item;
+                    DataRow lotRow = item;
                     // display_name joins lot, due date and profile name with no separator, for
                     // example "L01" and "P1" with an empty date give "L01P1".
-                    dataRow["display_name"] = String.Concat(item["lot_id"].ToString(), item["due_date"]?.ToString(), item["profile_name"]?.ToString() ?? string.Empty);
+                    lotRow["display_name"] = String.Concat(item["lot_id"].ToString(), item["due_date"]?.ToString(), item["profile_name"]?.ToString() ?? string.Empty);
                 }
                 // Keying on display_name lets lots be found by their display text. Two lots with
                 // the same text would break the key.
