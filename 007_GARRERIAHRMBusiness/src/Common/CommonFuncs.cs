@@ -12,15 +12,15 @@ namespace GARRERIA.Base.Classes
         /// </summary>
         internal static string Merge(string sql, string clause)
         {
-            string text = clause.Trim();
-            if (!Regex.IsMatch(text, @"^WHERE\b", RegexOptions.IgnoreCase))
-                return sql + " " + text;
+            string trimmedClause = clause.Trim();
+            if (!Regex.IsMatch(trimmedClause, @"^WHERE\b", RegexOptions.IgnoreCase))
+                return sql + " " + trimmedClause;
             Match order = Regex.Match(sql, @"\bORDER\s+BY\b", RegexOptions.IgnoreCase | RegexOptions.RightToLeft);
             string head = order.Success ? sql.Substring(0, order.Index) : sql;
             string tail = order.Success ? " " + sql.Substring(order.Index) : string.Empty;
             if (Regex.IsMatch(head, @"\bWHERE\b", RegexOptions.IgnoreCase))
-                text = "AND" + text.Substring(5);
-            return head.TrimEnd() + " " + text + tail;
+                trimmedClause = "AND" + trimmedClause.Substring(5);
+            return head.TrimEnd() + " " + trimmedClause + tail;
         }
     }
 }
