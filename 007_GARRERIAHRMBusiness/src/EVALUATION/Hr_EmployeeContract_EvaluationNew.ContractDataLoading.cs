@@ -115,10 +115,10 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             decimal thang = 0;
             try
             {
-                DataRow dataRow = DataSet.Tables[GARRERIA.Base.Global.SQL.HRMBusiness.APPROVALS.HR_CONTRACTTYPES].Rows.Find(contract_type_id);
-                if (dataRow != null)
+                DataRow contractTypeRow = DataSet.Tables[GARRERIA.Base.Global.SQL.HRMBusiness.APPROVALS.HR_CONTRACTTYPES].Rows.Find(contract_type_id);
+                if (contractTypeRow != null)
                 {
-                    thang = Convert.ToDecimal(dataRow[GARRERIA.Base.Global.SQL.HRMBusiness.Identity.PERIOD_VALUE]);
+                    thang = Convert.ToDecimal(contractTypeRow[GARRERIA.Base.Global.SQL.HRMBusiness.Identity.PERIOD_VALUE]);
                 }
             }
             catch { }
