@@ -464,13 +464,13 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 GARRERIAMain.DbMain.AddInParameter(cmd, "from_date", DbType.DateTime, start_date);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "organization_id", DbType.String, GARRERIAMain.UserInfo.OrganizationID);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "pr_lock_type_id", DbType.String, Pr_Sa_Lock_Type.HR_EVALUATION_CLOCK);
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                object lockValue = GARRERIAMain.DbMain.ExecuteScalar(cmd);
                 // No lock row, or a null LOCK value, counts as unlocked.
-                if (obj != null)
+                if (lockValue != null)
                 {
-                    if (obj != DBNull.Value)
+                    if (lockValue != DBNull.Value)
                     {
-                        return Convert.ToBoolean(obj);
+                        return Convert.ToBoolean(lockValue);
                     }
                 }
                 return false;
@@ -502,12 +502,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 garreriaMain.DbMain.AddInParameter(cmd, "from_date", DbType.DateTime, start_date);
                 garreriaMain.DbMain.AddInParameter(cmd, "organization_id", DbType.String, garreriaMain.UserInfo.OrganizationID);
                 garreriaMain.DbMain.AddInParameter(cmd, "pr_lock_type_id", DbType.String, Pr_Sa_Lock_Type.HR_EVALUATION_CLOCK);
-                object obj = garreriaMain.DbMain.ExecuteScalar(cmd);
-                if (obj != null)
+                object lockValue = garreriaMain.DbMain.ExecuteScalar(cmd);
+                if (lockValue != null)
                 {
-                    if (obj != DBNull.Value)
+                    if (lockValue != DBNull.Value)
                     {
-                        return Convert.ToBoolean(obj);
+                        return Convert.ToBoolean(lockValue);
                     }
                 }
                 return false;
