@@ -257,10 +257,10 @@ namespace GARRERIA.HRMBusiness.HR.Certification
                 {
                     // Drops surrounding spaces and single quotes, so "'A1', 'B2'" yields A1 and
                     // B2. Blank entries such as a trailing comma are skipped.
-                    string value = key.Trim().Trim('\'');
-                    if (value.Length > 0)
+                    string prKey = key.Trim().Trim('\'');
+                    if (prKey.Length > 0)
                     {
-                        values.Add(value);
+                        values.Add(prKey);
                     }
                 }
             }
