@@ -27,10 +27,10 @@ namespace GARRERIA.HRMBusiness.HR
         private string DepartmentManagerEmail(string Department_id)
         {
             string SQLString = Functions.String_Format(HRMSqlSelect.Get_HrEmployees_Info, Department_id, HRMCatalogTable.Hr_Configs);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(SQLString));
-            if (obj != null)
+            object managerEmail = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(SQLString));
+            if (managerEmail != null)
             {
-                return obj.ToString();
+                return managerEmail.ToString();
             }
             else
             {
