@@ -472,10 +472,10 @@ namespace GARRERIA.HRMBusiness.HR
             garreRiaMain.DbMain.AddInParameter(cmd, "@name", DbType.String, name);
             garreRiaMain.DbMain.AddInParameter(cmd, "@provinceid", DbType.String, pPROVINCE_ID);
 
-            object obj = garreRiaMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object communesId = garreRiaMain.DbMain.ExecuteScalar(cmd);
+            if (communesId != null && communesId != DBNull.Value)
             {
-                return obj.ToString();
+                return communesId.ToString();
             }
             return string.Empty;
         }
@@ -492,10 +492,10 @@ namespace GARRERIA.HRMBusiness.HR
             DbCommand cmd = garreRiaMain.DbMain.GetSqlStringCommand(sql);
             garreRiaMain.DbMain.AddInParameter(cmd, "@province_name", DbType.String, name);
 
-            object obj = garreRiaMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object provinceId = garreRiaMain.DbMain.ExecuteScalar(cmd);
+            if (provinceId != null && provinceId != DBNull.Value)
             {
-                return obj.ToString();
+                return provinceId.ToString();
             }
             return string.Empty;
         }
@@ -510,10 +510,10 @@ namespace GARRERIA.HRMBusiness.HR
             DbCommand cmd = garreRiaMain.DbMain.GetSqlStringCommand(sql);
             garreRiaMain.DbMain.AddInParameter(cmd, "@province_name", DbType.String, name);
 
-            object obj = garreRiaMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object oldProvinceId = garreRiaMain.DbMain.ExecuteScalar(cmd);
+            if (oldProvinceId != null && oldProvinceId != DBNull.Value)
             {
-                return obj.ToString();
+                return oldProvinceId.ToString();
             }
             return string.Empty;
         }
@@ -529,10 +529,10 @@ namespace GARRERIA.HRMBusiness.HR
             garreRiaMain.DbMain.AddInParameter(cmd, "@province_id", DbType.String, pPROVINCE_ID);
             garreRiaMain.DbMain.AddInParameter(cmd, "@district_name", DbType.String, name);
 
-            object obj = garreRiaMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object oldDistrictId = garreRiaMain.DbMain.ExecuteScalar(cmd);
+            if (oldDistrictId != null && oldDistrictId != DBNull.Value)
             {
-                return obj.ToString();
+                return oldDistrictId.ToString();
             }
             return string.Empty;
         }
@@ -548,10 +548,10 @@ namespace GARRERIA.HRMBusiness.HR
             garreRiaMain.DbMain.AddInParameter(cmd, "@districtid", DbType.String, pDISTRICT_ID);
             garreRiaMain.DbMain.AddInParameter(cmd, "@name", DbType.String, name);
 
-            object obj = garreRiaMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object oldCommunesId = garreRiaMain.DbMain.ExecuteScalar(cmd);
+            if (oldCommunesId != null && oldCommunesId != DBNull.Value)
             {
-                return obj.ToString();
+                return oldCommunesId.ToString();
             }
             return string.Empty;
         }
@@ -702,10 +702,10 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string name = Functions.GetProvincesNew(province_id_new);
             DbCommand cmd = garreRiaMain.DbMain.GetSqlStringCommand(name);
-            object obj = garreRiaMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object provinceName = garreRiaMain.DbMain.ExecuteScalar(cmd);
+            if (provinceName != null && provinceName != DBNull.Value)
             {
-                return (obj.ToString() + "_" + Hr_Employee_Info_View_Now.Process_Address_To_EN(obj));
+                return (provinceName.ToString() + "_" + Hr_Employee_Info_View_Now.Process_Address_To_EN(provinceName));
             }
             return string.Empty;
         }
@@ -717,10 +717,10 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string name = Functions.GetCommunesNew(communes_id_new);
             DbCommand cmd = garreRiaMain.DbMain.GetSqlStringCommand(name);
-            object obj = garreRiaMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object communesName = garreRiaMain.DbMain.ExecuteScalar(cmd);
+            if (communesName != null && communesName != DBNull.Value)
             {
-                return (obj.ToString() + "_" + Hr_Employee_Info_View_Now.Process_Address_To_EN(obj));
+                return (communesName.ToString() + "_" + Hr_Employee_Info_View_Now.Process_Address_To_EN(communesName));
             }
             return string.Empty;
         }
@@ -986,10 +986,10 @@ namespace GARRERIA.HRMBusiness.HR
             // and also split parts. For example "12 Lê Lợi; Phường A" splits into "12 Lê Lợi" and
             // "Phường A".
             addressVi = CleanAddress(addressVi);
-            string text = addressVi;
+            string cleanedAddress = addressVi;
             // Parts that are empty after trimming are dropped, so ",," or trailing commas leave no
             // empty entries in the result.
-            var parts = text.Split(',')
+            var parts = cleanedAddress.Split(',')
                                    .Select(x => x.Trim())
                                    .Where(x => !string.IsNullOrWhiteSpace(x))
                                    .ToList();
