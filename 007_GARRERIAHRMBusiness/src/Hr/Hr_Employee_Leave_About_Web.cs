@@ -101,8 +101,8 @@ namespace GARRERIA.HRMBusiness.HR
                 // Reads the configured time mode via null-conditional access, so a missing main
                 // object, missing system variables or an unset key all yield null and fall back to
                 // 3.
-                object obj = (base.GARRERIAMain?.SystemVars?.GetSystemVar("leave_json_time_mode"));
-                leave_json_time_mode = obj != null ? Convert.ToInt32(obj.ToString()) : 3;
+                object timeModeSetting = (base.GARRERIAMain?.SystemVars?.GetSystemVar("leave_json_time_mode"));
+                leave_json_time_mode = timeModeSetting != null ? Convert.ToInt32(timeModeSetting.ToString()) : 3;
             }
             catch
             {
