@@ -58,19 +58,19 @@ namespace GARRERIA.HRMBusiness.HR
             string sqlCommand = "exec Check_Start_Date_Status_Contract_Position " + this.GARRERIAMain.BuildParameterName("Status") + ";";
             DbCommand sqlStringCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             this.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Status", DbType.Int32, Hr_Default_Values.GetEmployee_Status_Default(this.GARRERIAMain));
-            DataTable dataTable = this.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, "Check_Start_Date_Status_contract_Position");
-            foreach (object obj in dataTable.Rows)
+            DataTable invalidEmployeeTable = this.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, "Check_Start_Date_Status_contract_Position");
+            foreach (object rowObject in invalidEmployeeTable.Rows)
             {
-                DataRow dataRow = (DataRow)obj;
-                if (dataRow.RowState != DataRowState.Deleted)
+                DataRow employeeRow = (DataRow)rowObject;
+                if (employeeRow.RowState != DataRowState.Deleted)
                 {
                     if (list_em_error.Length == 0)
                     {
-                        list_em_error = "\n" + dataRow["Code"].ToString() + "\n";
+                        list_em_error = "\n" + employeeRow["Code"].ToString() + "\n";
                     }
                     else
                     {
-                        list_em_error = list_em_error + ", " + dataRow["Code"].ToString() + "\n";
+                        list_em_error = list_em_error + ", " + employeeRow["Code"].ToString() + "\n";
                     }
                 }
             }
