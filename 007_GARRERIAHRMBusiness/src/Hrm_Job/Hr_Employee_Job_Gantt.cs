@@ -110,14 +110,14 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 
 		public override void LoadData()
 		{
-			string text = "[GARRERIA].[HR_SP0046] @CONDITION='ALL'";
+			string sql = "[GARRERIA].[HR_SP0046] @CONDITION='ALL'";
 			string filter = "*";
 			bool noKey = this.pr_key == null || this.pr_key.Equals(string.Empty);
 			if (noKey)
 			{
-				text = string.Concat(new string[]
+				sql = string.Concat(new string[]
 				{
-					text,
+					sql,
 					", @LEVEL=",
 					base.GARRERIAMain.BuildParameterName("LEVEL"),
 					", @BASELINE_ID=",
@@ -130,20 +130,20 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 			}
 			else
 			{
-				text = string.Concat(new string[]
+				sql = string.Concat(new string[]
 				{
-					text,
+					sql,
 					",@LEVEL=",
 					base.GARRERIAMain.BuildParameterName("LEVEL")
 				});
 			}
-			text = string.Concat(new string[]
+			sql = string.Concat(new string[]
 			{
-				text,
+				sql,
 				",@FILTER_CONDITION=",
 				base.GARRERIAMain.BuildParameterName("FILTER_CONDITION")
 			});
-			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "LEVEL", DbType.String, noKey ? this.job_id : this.pr_key);
 			if (noKey)
 			{
@@ -160,15 +160,15 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 
 		public override void LoadEmptyData()
 		{
-			string text = "[GARRERIA].[HR_SP0046] @CONDITION='NONE'";
-			base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(text), base.DataSet, base.TableName);
+			string sql = "[GARRERIA].[HR_SP0046] @CONDITION='NONE'";
+			base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sql), base.DataSet, base.TableName);
 			base.DataTable = base.DataSet.Tables[base.TableName];
 			this.LoadOtherDm();
 		}
 
 		public override void LoadDataByID(object idvalue)
 		{
-			string text = string.Concat(new string[]
+			string sql = string.Concat(new string[]
 			{
 				"SELECT * FROM ",
 				base.TableName,
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
 			{
 				base.DataTable.Clear();
 			}
-			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
 			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, base.IdField, base.IdFieldType, idvalue);
 			base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, base.TableName);
 			base.DataTable = base.DataSet.Tables[base.TableName];
