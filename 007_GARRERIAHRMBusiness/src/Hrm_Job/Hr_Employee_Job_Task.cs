@@ -177,7 +177,7 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "job_id", DbType.String, job_id);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, "job_id_reference", DbType.String, job_id_reference ?? string.Empty);
-                DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "Dm_Job");
+                DataTable missingJobTypes = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "Dm_Job");
 
                 bool pbUpdate = false;
 
@@ -192,20 +192,20 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                 DataTable dataTableORGEmployee = GARRERIAMain.DBFTSERP.LoadDataTable(dbCommand, "Hr_Employee_Org");
                 if (dataTableORGEmployee.Rows.Count > 0) drORGEmployee = dataTableORGEmployee.Rows[0];
                 // employee cũ
-                foreach (DataRow dataRow in DataTable.Rows)
+                foreach (DataRow taskRow in DataTable.Rows)
                 {
-                    if (dataRow["employee_id"] == System.DBNull.Value || dataRow["employee_id"].ToString() == string.Empty)
+                    if (taskRow["employee_id"] == System.DBNull.Value || taskRow["employee_id"].ToString() == string.Empty)
                     {
-                        dataRow["employee_id"] = GetEmployeeOrgID(drORGEmployee, dataRow["job_type_id"].ToString(), dataRow);
+                        taskRow["employee_id"] = GetEmployeeOrgID(drORGEmployee, taskRow["job_type_id"].ToString(), taskRow);
                         pbUpdate = true;
                     }
                 }
                 // employee mới
-                if (dataTable != null && dataTable.Rows.Count > 0)
+                if (missingJobTypes != null && missingJobTypes.Rows.Count > 0)
                 {
                     // Each missing role becomes a new row, starting today, not current and not
                     // primary, stamped with the current user.
-                    foreach (DataRow jobRow in dataTable.Rows)
+                    foreach (DataRow jobRow in missingJobTypes.Rows)
                     {
                         DataRow newRow = this.AddNew();
                         newRow["employee_id"] = GetEmployeeOrgID(drORGEmployee, jobRow["job_type_id"].ToString(), newRow);
