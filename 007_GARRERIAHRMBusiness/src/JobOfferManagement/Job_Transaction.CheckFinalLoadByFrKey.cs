@@ -31,7 +31,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             employee_id_final = string.Empty; job_tran_status_id = string.Empty;
             job_tran_status_id = "";
             list_employee_approved = "";list_employee_check="";
-            bool flag = false;
+            bool approvalFound = false;
             strSQL = string.Format(Constants.JobTransactionApproval.SelectByPrKey, base.GARRERIAMain.BuildParameterName(Constants.JobTransactionApproval.ColJob_Tran_Id), Constants.JobTransactionApproval.Collective);
             cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             base.GARRERIAMain.DbMain.AddInParameter(cmd,Constants.JobTransactionApproval.ColJob_Tran_Id, DbType.String, job_tran_id);
@@ -48,11 +48,11 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                         list_employee_check = dr[Constants.JobTransactionApproval.ColList_Employee_Check].ToString();
                         list_employee_approved = dr[Constants.JobTransactionApproval.ColList_Employee_Approved].ToString();
 
-                        flag = true;
+                        approvalFound = true;
                     }
                 }
                 #region theo ncc tiep theo
-                if (!flag)
+                if (!approvalFound)
                 {
                     foreach (DataRow dr in dt.Rows)
                     {
@@ -63,7 +63,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                             job_tran_status_id = dr[Constants.JobTransactionApproval.ColJob_Tran_Status_Id].ToString();
                             list_employee_check = dr[Constants.JobTransactionApproval.ColList_Employee_Check].ToString();
                             list_employee_approved = dr[Constants.JobTransactionApproval.ColList_Employee_Approved].ToString();
-                            flag = true;
+                            approvalFound = true;
                         }
                     }
                 }
@@ -71,7 +71,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
                
                 #region theo ds cac ncc con cua ncc minh hien tai
-                if (!flag)
+                if (!approvalFound)
                 {
                     if (employee_id_final.Length == 0)
                     {
@@ -88,7 +88,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                                     job_tran_status_id = dr[Constants.JobTransactionApproval.ColJob_Tran_Status_Id].ToString();
                                     list_employee_check = dr[Constants.JobTransactionApproval.ColList_Employee_Check].ToString();
                                     list_employee_approved = dr[Constants.JobTransactionApproval.ColList_Employee_Approved].ToString();
-                                    flag = true;
+                                    approvalFound = true;
                                 }
                             }
                         }
