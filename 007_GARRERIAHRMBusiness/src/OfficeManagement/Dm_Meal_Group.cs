@@ -19,30 +19,30 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         public static string CBCNV = "CBCNV";
         public static DataTable GetDataTable(GARRERIAMain ftsmain)
         {
-            DataTable dataTable = new DataTable();
-            dataTable.TableName = "Ofm_Meal_Group";
-            DataColumn column = dataTable.Columns.Add("MealType", typeof(string));
-            DataColumn column2 = dataTable.Columns.Add("Name", typeof(string));
-            DataRowCollection clientRows = dataTable.Rows;
+            DataTable mealGroupTable = new DataTable();
+            mealGroupTable.TableName = "Ofm_Meal_Group";
+            DataColumn column = mealGroupTable.Columns.Add("MealType", typeof(string));
+            DataColumn column2 = mealGroupTable.Columns.Add("Name", typeof(string));
+            DataRowCollection clientRows = mealGroupTable.Rows;
             object[] clientValues = new object[2];
             clientValues[0] = Dm_Meal_Group.CLIENT;
             // The display text comes from resource key "Client_KEY" in group "TableCol". The staff
             // row below uses "CBCNV_KEY".
             clientValues[1] = ftsmain.ResourceManager.GetLocalizedText(string.Format("{0}_KEY", Dm_Meal_Group.CLIENT), "TableCol");
             DataRow dr = clientRows.Add(clientValues);
-            DataRowCollection cbcnvRows = dataTable.Rows;
+            DataRowCollection cbcnvRows = mealGroupTable.Rows;
             object[] cbcnvValues = new object[2];
             cbcnvValues[0] = Dm_Meal_Group.CBCNV;
             cbcnvValues[1] = ftsmain.ResourceManager.GetLocalizedText(string.Format("{0}_KEY", Dm_Meal_Group.CBCNV), "TableCol");
             DataRow dr2 = cbcnvRows.Add(cbcnvValues);
             // AcceptChanges marks both rows unchanged, so they are not treated as new inserts. The
             // MealType primary key makes a duplicate code fail.
-            dataTable.AcceptChanges();
-            dataTable.PrimaryKey = new DataColumn[]
+            mealGroupTable.AcceptChanges();
+            mealGroupTable.PrimaryKey = new DataColumn[]
             {
-                dataTable.Columns["MealType"]
+                mealGroupTable.Columns["MealType"]
             };
-            return dataTable;
+            return mealGroupTable;
         }
     }
 }
