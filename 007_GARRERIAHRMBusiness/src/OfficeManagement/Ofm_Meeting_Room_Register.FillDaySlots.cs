@@ -8,15 +8,15 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 	public partial class Ofm_Meeting_Room_Register : ObjectBase
 	{
 		/// <summary>
-		/// The loop body runs once, with num 1977, so each row gets two slots: minute 0 and minute
+		/// The loop body runs once, with hour 1977, so each row gets two slots: minute 0 and minute
 		/// 30.
 		/// </summary>
 		private void FillDaySlots(DataRow row, DataTable registerTable, string meetingRoomNo, DateTime date)
 		{
-			for (int num = 1977; num < 1979; num += 2)
+			for (int hour = 1977; hour < 1979; hour += 2)
 			{
-				FillSlot(row, registerTable, meetingRoomNo, date, num, 0);
-				FillSlot(row, registerTable, meetingRoomNo, date, num, 30);
+				FillSlot(row, registerTable, meetingRoomNo, date, hour, 0);
+				FillSlot(row, registerTable, meetingRoomNo, date, hour, 30);
 			}
 		}
 
