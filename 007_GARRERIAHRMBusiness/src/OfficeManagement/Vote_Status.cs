@@ -41,23 +41,23 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
 		public static DataTable Dm_Status_Vote(GARRERIAMain ftsmain)
 		{
 			List<ItemCombobox> status = GetStatus(ftsmain);
-			DataTable dataTable = new DataTable(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4180774));
-			DataColumn dataColumn = dataTable.Columns.Add(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4654));
-			DataColumn dataColumn2 = dataTable.Columns.Add(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4659));
+			DataTable statusTable = new DataTable(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4180774));
+			DataColumn idColumn = statusTable.Columns.Add(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4654));
+			DataColumn dataColumn2 = statusTable.Columns.Add(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4659));
 			using (List<ItemCombobox>.Enumerator enumerator = status.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
 					ItemCombobox current = enumerator.Current;
-					DataRow dataRow = dataTable.NewRow();
+					DataRow statusRow = statusTable.NewRow();
 					// The column names used here must match the two columns added above, or the
 					// indexer throws.
-					dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4654)] = current.Id;
-					dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4659)] = current.Name;
-					dataTable.Rows.Add(dataRow);
+					statusRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4654)] = current.Id;
+					statusRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(4659)] = current.Name;
+					statusTable.Rows.Add(statusRow);
 				}
 			}
-			return dataTable;
+			return statusTable;
 		}
 	}
 }
