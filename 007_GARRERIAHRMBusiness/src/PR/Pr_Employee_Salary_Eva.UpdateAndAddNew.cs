@@ -135,7 +135,7 @@ namespace GARRERIA.HRMBusiness.PR
         public override DataRow AddNew()
         {
             DataRow row = base.DataTable.NewRow();
-            bool flag = true;
+            bool noCodeField = true;
             foreach (FieldInfo info in this.FieldCollection)
             {
                 if (info.IsBound)
@@ -151,7 +151,7 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 row[info.FieldName] = this.GARRERIAMain.TableManager.GenerateNewId(this.TableName);
                             }
-                            flag = false;
+                            noCodeField = false;
                             break;
 
                         case "OrgID":
@@ -221,9 +221,9 @@ namespace GARRERIA.HRMBusiness.PR
                     }
                 }
             }
-            // flag is cleared only when a bound Code field exists. In that case a Guid id field
+            // noCodeField is cleared only when a bound Code field exists. In that case a Guid id field
             // gets a new unique id, unless the table manager returns an empty string.
-            if (!flag)
+            if (!noCodeField)
             {
                 switch (this.IdFieldType)
                 {
