@@ -196,9 +196,9 @@ namespace GARRERIA.HRMBusiness.PR
                     base.DataSet.Tables["TimeSheet_Data"].Clear();
                 }
                 base.GARRERIAMain.DbMain.LoadDataSet(cmd, base.DataSet, "TimeSheet_Data");
-                DataTable dataTable = base.DataSet.Tables["TimeSheet_Data"];
+                DataTable timeSheetTable = base.DataSet.Tables["TimeSheet_Data"];
                 DataColumn[] dataKeys = new DataColumn[] { base.DataSet.Tables["TimeSheet_Data"].Columns["Em_ID"], base.DataSet.Tables["TimeSheet_Data"].Columns["Month_Pay"] };
-                dataTable.PrimaryKey = dataKeys;
+                timeSheetTable.PrimaryKey = dataKeys;
                 sql = string.Concat(new string[] { "XML", base.GARRERIAMain.BuildParameterName("day_end"), "", base.GARRERIAMain.BuildParameterName("Lock_Date"), "" });
                 cmd = base.GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 base.GARRERIAMain.DbMain.AddInParameter(cmd, "day_end", DbType.DateTime, Day_End);
