@@ -108,20 +108,20 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public DataTable CalculateManual_Function(string function_name)
         {
-            DataTable value = null;
+            DataTable resultTable = null;
         
             if (function_name.Length > 0)
             {
                 if (function_name.Equal(Pr_Timesheet.c697e0600fb9618fedb002d64850ce265(8849410)))
                 {
-                    value = CalculateGroup(true);
+                    resultTable = CalculateGroup(true);
                 }
                 else if (function_name.Equal(Pr_Timesheet.c697e0600fb9618fedb002d64850ce265(8849479)))
                 {
-                    value = CalculateGroup(false);
+                    resultTable = CalculateGroup(false);
                 }
             }
-            return value;
+            return resultTable;
            
         }
 
