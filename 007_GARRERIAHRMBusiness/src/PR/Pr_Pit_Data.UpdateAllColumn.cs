@@ -41,22 +41,22 @@ namespace GARRERIA.HRMBusiness.PR
                         st_column = this.ARR_COLUMN_TMP_NOT_EXPRESSION[i].ToString().Substring(1, this.ARR_COLUMN_TMP_NOT_EXPRESSION[i].ToString().Length - 1);
                         // The first letter of the stripped name picks the decimal-place rule: 'S'
                         // passes true, anything else passes false.
-                        short num = GetDecimalPlaces(st_column, st_column[0] == 'S');
-                        decTemp = MathRoundDecimal(Convert.ToDecimal(dr[this.ARR_COLUMN_TMP_NOT_EXPRESSION[i].ToString()]), num);
+                        short decimalPlaces = GetDecimalPlaces(st_column, st_column[0] == 'S');
+                        decTemp = MathRoundDecimal(Convert.ToDecimal(dr[this.ARR_COLUMN_TMP_NOT_EXPRESSION[i].ToString()]), decimalPlaces);
                         // Writes only when the stored value differs from the rounded prefixed
                         // value, so rows whose value already matches are not touched.
                         if (Convert.ToDecimal(dr[st_column]) != decTemp ||
-                            MathRoundDecimal(Convert.ToDecimal(dr[st_column]), num) != decTemp
+                            MathRoundDecimal(Convert.ToDecimal(dr[st_column]), decimalPlaces) != decTemp
                             )
                             dr[st_column] = decTemp;
                     }
                     for (int i = 0; i < this.ARR_COLUMN_TMP_EXPRESSION_INDEX.Count; i++)
                     {
                         st_column = this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i].ToString().Substring(1, this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i].ToString().Length - 1);
-                        short num = GetDecimalPlaces(st_column, st_column[0] == 'S');
-                        decTemp = MathRoundDecimal(Convert.ToDecimal(dr[this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i].ToString()]), num);
+                        short decimalPlaces = GetDecimalPlaces(st_column, st_column[0] == 'S');
+                        decTemp = MathRoundDecimal(Convert.ToDecimal(dr[this.ARR_COLUMN_TMP_EXPRESSION_INDEX[i].ToString()]), decimalPlaces);
                         if (Convert.ToDecimal(dr[st_column]) != decTemp ||
-                            MathRoundDecimal(Convert.ToDecimal(dr[st_column]), num) != decTemp
+                            MathRoundDecimal(Convert.ToDecimal(dr[st_column]), decimalPlaces) != decTemp
                             )
                             dr[st_column] = decTemp;
                     }
