@@ -175,7 +175,7 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 		/// </summary>
 		public override void RefreshDm()
 		{
-			DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SHR_EMPLOYEE", "FULL_NAME", "ID"); ;
+			DataTable employeeTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "SHR_EMPLOYEE", "FULL_NAME", "ID"); ;
 		}
 
 		/// <summary>
