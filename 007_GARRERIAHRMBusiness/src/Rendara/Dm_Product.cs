@@ -94,20 +94,20 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             // The cast to int runs in SQL, so a single non-numeric fpro_code makes the whole query
             // fail instead of returning a value.
-            object value = GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(@" SELECT MAX(cast(fpro_code AS int)) AS fpro_code FROM Dm_Product"));
-            if (value != null)
+            object maxCode = GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(@" SELECT MAX(cast(fpro_code AS int)) AS fpro_code FROM Dm_Product"));
+            if (maxCode != null)
             {
-                if (value != DBNull.Value)
+                if (maxCode != DBNull.Value)
                 {
                     try
                     {
                         // The padding width comes from the old maximum's digits, not from the
                         // stored text. Example: max 41 gives "42", max 99 gives "100"; zeros
                         // stored in codes such as "007" are dropped by the cast.
-                        int ms = Convert.ToInt32(value) + 1;
+                        int ms = Convert.ToInt32(maxCode) + 1;
                         // Because the length of the integer text is used, PadLeft never adds zeros
                         // here; the result is just the next number as text.
-                        return ms.ToString().PadLeft(value.ToString().Length, '0');
+                        return ms.ToString().PadLeft(maxCode.ToString().Length, '0');
                     }
                     catch (Exception)
                     {
