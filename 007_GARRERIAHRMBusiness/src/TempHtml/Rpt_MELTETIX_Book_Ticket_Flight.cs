@@ -106,12 +106,12 @@ namespace GARRERIA.HRMBusiness.TempHtml
 
         private int GetSumWorkingDays(DateTime StartDate, DateTime EndDate)
         {
-            int num = 1;
-            for (DateTime dateTime = StartDate; DateTime.Compare(dateTime, EndDate) < 0; dateTime = dateTime.AddDays(1.0))
+            int dayCount = 1;
+            for (DateTime day = StartDate; DateTime.Compare(day, EndDate) < 0; day = day.AddDays(1.0))
             {
-                num++;
+                dayCount++;
             }
-            return num;
+            return dayCount;
         }
     }
 }
