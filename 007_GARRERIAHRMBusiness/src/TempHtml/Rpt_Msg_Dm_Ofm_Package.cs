@@ -86,7 +86,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
             }
             if (mDataSet.Tables[this.mTableName].Rows.Count > 0)
             {
-                DataRow dataRow = mDataSet.Tables[this.mTableName].Rows[0];
+                DataRow firstRow = mDataSet.Tables[this.mTableName].Rows[0];
             }
             if (paraname != null)
             {
