@@ -43,16 +43,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				r[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107768)] = garreriaMain.BuildParameterName(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1735255));
 				// The pieces are joined in array order, so the index given to each piece decides
 				// where it lands in the statement.
-				string text = A.c8ca0e9e7ddaee987de04b9305293229e.c324b81e19024e7536cd92dffc5038cd9(r);
+				string sql = A.c8ca0e9e7ddaee987de04b9305293229e.c324b81e19024e7536cd92dffc5038cd9(r);
 				checked
 				{
 					// This replacement uses the same formatted name as the enrollment-number
 					// parameter, so the replaced token must stay in step with that parameter.
-					text = A.c4a1f921514c1d803f1956fd34aa4f501.c324b81e19024e7536cd92dffc5038cd9(text, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1735525), garreriaMain.BuildParameterName(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1731810)));
+					sql = A.c4a1f921514c1d803f1956fd34aa4f501.c324b81e19024e7536cd92dffc5038cd9(sql, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1735525), garreriaMain.BuildParameterName(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1731810)));
 					// Values go in as parameters rather than being pasted into the text, so
 					// device-supplied strings such as the user name or extra info cannot change
 					// the statement.
-					DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(text);
+					DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(sql);
 					garreriaMain.DbMain.AddInParameter(sqlStringCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(421424), (System.Data.DbType)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107772), deviceId);
 					garreriaMain.DbMain.AddInParameter(sqlStringCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1731810), (System.Data.DbType)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107776), enrollNumber);
 					garreriaMain.DbMain.AddInParameter(sqlStringCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1736320), (System.Data.DbType)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107780), userName);
@@ -66,7 +66,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 					garreriaMain.DbMain.AddInParameter(sqlStringCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1735255), (System.Data.DbType)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107812), isUpdate);
 					// The affected-row count is not checked. A statement that matches no rows
 					// still counts as success.
-					int num = garreriaMain.DbMain.ExecuteNonQuery(sqlStringCommand);
+					int affectedRows = garreriaMain.DbMain.ExecuteNonQuery(sqlStringCommand);
 				}
 			}
 			catch (Exception ex)
@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 						garreriaMain.DbMain.AddInParameter(sqlStringCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1735255), (System.Data.DbType)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107836), is_update);
 						// The row count is ignored, so an update that matches no existing record
 						// passes unnoticed.
-						int num = garreriaMain.DbMain.ExecuteNonQuery(sqlStringCommand);
+						int affectedRows = garreriaMain.DbMain.ExecuteNonQuery(sqlStringCommand);
 					}
 				}
 			}
@@ -129,10 +129,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				string commandText = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1749429);
 				DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(commandText);
 				garreriaMain.DbMain.AddInParameter(sqlStringCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(1731810), (System.Data.DbType)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(107840), enrollNumber);
-				object obj = garreriaMain.DbMain.ExecuteScalar(sqlStringCommand);
+				object existingCardTemp = garreriaMain.DbMain.ExecuteScalar(sqlStringCommand);
 				// Both a null result and DBNull mean that no row was returned. Only a real value
 				// reaches the first return.
-				if (obj != null && obj != System.DBNull.Value)
+				if (existingCardTemp != null && existingCardTemp != System.DBNull.Value)
 				{
 					checked
 					{
