@@ -205,14 +205,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     }
 
                     //Tinh So lan cham vao ra
-                    int value = 0;
-                    // value is the number of set slots among the four (0–4) and decides which
+                    int punchCount = 0;
+                    // punchCount is the number of set slots among the four (0–4) and decides which
                     // half-days count as worked.
                     for (int i = 0; i < Check.Length; i++)
                     {
                         if (Check[i].CompareTo(GARRERIAMain.DATETIME_MIN) != 0)
                         {
-                            value = value + 1;
+                            punchCount = punchCount + 1;
                         }
                     }
 
@@ -220,7 +220,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 
                     // Four punches still mean "no work" when the work time came out at zero or
                     // below.
-                    if (value == 4)
+                    if (punchCount == 4)
                     {
                         if (Convert.ToBoolean(MathUtils.LessThanOrEqual(work_time, decimal.Zero)))
                         {
@@ -233,7 +233,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             rowUpdate["AFTERNOON_CODE"] = Is_Working;
                         }
                     }
-                    else if (value == 2)
+                    else if (punchCount == 2)
                     {
                         if (Check[0].CompareTo(GARRERIAMain.DATETIME_MIN) != 0 && Check[1].CompareTo(GARRERIAMain.DATETIME_MIN) != 0)
                         {
@@ -246,7 +246,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             rowUpdate["AFTERNOON_CODE"] = Is_Working;
                         }
                     }
-                    else if (value == 3)
+                    else if (punchCount == 3)
                     {
                         // Three punches: a complete morning pair or a complete afternoon pair
                         // decides which half is worked; otherwise the outcome depends on
@@ -284,7 +284,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             rowUpdate["AFTERNOON_CODE"] = keyWork;
                         }
                     }
-                    else if (value == 1)
+                    else if (punchCount == 1)
                     {
                         // A single punch never earns work time, whatever was passed in.
                         MathUtils.Set0(ref work_time);
@@ -350,7 +350,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     // The worked branch also runs with zero work time when there are at least two
                     // punches and the shift has already ended, so late and early minutes are still
                     // recorded.
-                    if (Convert.ToBoolean(MathUtils.GreaterThan(work_time, decimal.Zero)) || ((value > 1) && (time_Of_LOT[3].CompareTo(dateTimeServer) < 0)))
+                    if (Convert.ToBoolean(MathUtils.GreaterThan(work_time, decimal.Zero)) || ((punchCount > 1) && (time_Of_LOT[3].CompareTo(dateTimeServer) < 0)))
                     {
                         bool Round_Down_Time = Convert.ToBoolean(rowShiftInfo["ROUND_DOWN_TIME"]);
                         bool RouteToTime2 = Convert.ToBoolean(rowShiftInfo["Route_To_Time_2"]);
