@@ -584,12 +584,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 DbCommand command = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(command, "@employee_id", DbType.String, employee_id);
                 ftsmain.DbMain.AddInParameter(command, "@work_date", DbType.DateTime, day_work);
-                object value = ftsmain.DbMain.ExecuteScalar(command);
-                if (value != null)
+                object shiftCode = ftsmain.DbMain.ExecuteScalar(command);
+                if (shiftCode != null)
                 {
-                    if (value != DBNull.Value)
+                    if (shiftCode != DBNull.Value)
                     {
-                        return value.ToString();
+                        return shiftCode.ToString();
                     }
                 }
                 return string.Empty;
