@@ -176,10 +176,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             if (device_commands_id == 0)
             {
                 string sql = @"SELECT MAX(device_commands_id) AS device_commands_id FROM {databaseName}.dbo.hr_device_commands";
-                object obj = this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(sql));
-                if (obj != null)
+                object maxCommandId = this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(sql));
+                if (maxCommandId != null)
                 {
-                    bool b = Int32.TryParse(obj.ToString(), out result);
+                    bool b = Int32.TryParse(maxCommandId.ToString(), out result);
                     result += 1;
                 }
             }
