@@ -310,11 +310,11 @@ namespace GARRERIA.HRMBusiness.Training
 
                 if (data.Tables["DataTable"].Rows.Count > 0)
                 {
-                    DataRow dataRow = data.Tables["DataTable"].Rows[0];
-                    r["EMPLOYEE_ID"] = dataRow["EMPLOYEE_ID"];
-                    r["LECTURER_ID"] = dataRow["LECTURER_ID"];
-                    r["LECTURER_DESC"] = dataRow["LECTURER_DESC"];
-                    r["EXCHANGE_RATE_ID"] = dataRow["EXCHANGE_RATE_ID"];
+                    DataRow managerRow = data.Tables["DataTable"].Rows[0];
+                    r["EMPLOYEE_ID"] = managerRow["EMPLOYEE_ID"];
+                    r["LECTURER_ID"] = managerRow["LECTURER_ID"];
+                    r["LECTURER_DESC"] = managerRow["LECTURER_DESC"];
+                    r["EXCHANGE_RATE_ID"] = managerRow["EXCHANGE_RATE_ID"];
                     r["DURATION_R"] = 0;
                 }
             }
@@ -528,11 +528,11 @@ namespace GARRERIA.HRMBusiness.Training
 		public override void CheckBusinessRules()
 		{
 			base.CheckBusinessRules();
-			foreach (DataRow dataRow in base.DataTable.Rows)
+			foreach (DataRow courseRow in base.DataTable.Rows)
 			{
-				if (dataRow.RowState != DataRowState.Deleted)
+				if (courseRow.RowState != DataRowState.Deleted)
 				{
-					if (GARRERIA.Base.Utilities.Functions.Compare(dataRow["COURSE_NAME"].ToString().Trim(), string.Empty))
+					if (GARRERIA.Base.Utilities.Functions.Compare(courseRow["COURSE_NAME"].ToString().Trim(), string.Empty))
 					{
 						throw new GARRERIAException(null, "HR_TRAINING_COURSE.colREMARK.NotBlank", new object[] { this.TableName, "COURSE_NAME", 1 });
 					}
@@ -655,17 +655,17 @@ namespace GARRERIA.HRMBusiness.Training
             {
                 tran = buildCmdWhere();
             }
-            string[] text = new string[9];
-            text[0] = "SELECT";
-            text[1] = tran;
-            text[2] = " FROM ";
-            text[3] = this.TableNameOrig;
-            text[4] = " LEFT JOIN DM_TRAN_STATUS DTS ON DTS.STATUS_CODE = ";
-            text[5] = this.TableNameOrig;
-            text[6] = ".STATUS_TRAN LEFT JOIN HR_TRAINING_PLAN HTP ON HTP.TRAN_NO = HR_TRAINING_COURSE.TRAN_TYPE WHERE 1 = 1";
-            text[7] = query;
-            text[8] = " ";
-            return string.Concat(text);
+            string[] sqlParts = new string[9];
+            sqlParts[0] = "SELECT";
+            sqlParts[1] = tran;
+            sqlParts[2] = " FROM ";
+            sqlParts[3] = this.TableNameOrig;
+            sqlParts[4] = " LEFT JOIN DM_TRAN_STATUS DTS ON DTS.STATUS_CODE = ";
+            sqlParts[5] = this.TableNameOrig;
+            sqlParts[6] = ".STATUS_TRAN LEFT JOIN HR_TRAINING_PLAN HTP ON HTP.TRAN_NO = HR_TRAINING_COURSE.TRAN_TYPE WHERE 1 = 1";
+            sqlParts[7] = query;
+            sqlParts[8] = " ";
+            return string.Concat(sqlParts);
         }//end build line command by
 
         private string buildCmdStep(string step = "STEP_1")
@@ -965,11 +965,11 @@ namespace GARRERIA.HRMBusiness.Training
                                     string courseName = row["COURSE_NAME"].ToString();
                                     try
                                     {
-                                        string value = Pr_Employee_Salary_New.GenOtpSalry(GARRERIAMain, employeeId, value_length);
+                                        string accessCode = Pr_Employee_Salary_New.GenOtpSalry(GARRERIAMain, employeeId, value_length);
                                         string ContentGettingInTouch = GARRERIAMain.ResourceManager.GetLocalizedText("HR_TRAINING_COMPLETE.SEND_ZALO_ONLINE_MSZ", "Your access code is PARAM1 (PARAM2 characters).");
                                         if (ContentGettingInTouch.Contains("PARAM1"))
                                         {
-                                            ContentGettingInTouch = ContentGettingInTouch.Replace("PARAM1", value);
+                                            ContentGettingInTouch = ContentGettingInTouch.Replace("PARAM1", accessCode);
                                         }
                                         if (ContentGettingInTouch.Contains("PARAM2"))
                                         {
@@ -1111,9 +1111,9 @@ namespace GARRERIA.HRMBusiness.Training
                             {
                                 if (Functions.Is_Phone(phone))
                                 {
-                                    string value = Pr_Employee_Salary_New.GenOtpSalry(GARRERIAMain, employeeId, value_length);
+                                    string accessCode = Pr_Employee_Salary_New.GenOtpSalry(GARRERIAMain, employeeId, value_length);
                                     param.phone_send = phone;
-                                    zaloText.code = value;
+                                    zaloText.code = accessCode;
                                     zaloText.employee_id = row["EMPLOYEE_ID"].ToString();
                                     zaloText.employee_name = row["EMPLOYEE_NAME"].ToString();
                                     zaloText.comment = tranNo;
