@@ -65,8 +65,8 @@ namespace GARRERIA.HRMUI.ASM
 
         private void Load_Period(DateTime dtfrom, DateTime dtto)
         {
-            System.Collections.ArrayList list = ReportPeriod.LoadReportPeriod(GARRERIAMain, true);
-            cboPeriodList.Set(list);
+            System.Collections.ArrayList periods = ReportPeriod.LoadReportPeriod(GARRERIAMain, true);
+            cboPeriodList.Set(periods);
 
             // Index 0 is the fallback when no period matches both bounds below.
             cboPeriodList.ComboBox.SelectedIndex = 0;
