@@ -66,12 +66,12 @@ namespace GARRERIA.HRMUI.ASSET_V2
                         case ChangedStatus.Cancel:
                             // Puts the combo back on the warehouse whose rows are still loaded,
                             // matching on Id against balanceObject.WarehouseID.
-                            System.Collections.IEnumerator enumerator = ((System.Collections.CollectionBase)cboWarehouse.ComboBox.Properties.Items).GetEnumerator();
+                            System.Collections.IEnumerator warehouseEnumerator = ((System.Collections.CollectionBase)cboWarehouse.ComboBox.Properties.Items).GetEnumerator();
                             try
                             {
-                                while (enumerator.MoveNext())
+                                while (warehouseEnumerator.MoveNext())
                                 {
-                                    object m = enumerator.Current;
+                                    object m = warehouseEnumerator.Current;
                                     if (((ItemCombobox)(m)).Id == balanceObject.WarehouseID)
                                     {
                                         // Assigning SelectedItem raises ComboChange again.
@@ -86,7 +86,7 @@ namespace GARRERIA.HRMUI.ASSET_V2
                             }
                             finally
                             {
-                                IDisposable disposable = enumerator as IDisposable;
+                                IDisposable disposable = warehouseEnumerator as IDisposable;
                                 if (disposable != null)
                                 {
                                     disposable.Dispose();
