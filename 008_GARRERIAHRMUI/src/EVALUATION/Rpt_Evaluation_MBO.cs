@@ -129,10 +129,10 @@ namespace GARRERIA.HRMUI.EVALUATION
                 String type = String.Empty;
                 sqlCommand = "sql_Rpt_Evaluation_Mbo_Info";
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
-                string value = job_tran_id;
+                string jobTranId = job_tran_id;
                 // Only the two job transaction ids below load anything; for any other id, type
                 // stays empty and the employee selection step below fails on dsMain.Tables[type].
-                if (value == "2280")
+                if (jobTranId == "2280")
                 {
                     // Here the key is passed as the raw string while the other branch parses it
                     // with Guid.Parse first, so the two paths need the same key text to be a valid
@@ -158,7 +158,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "Pr_key", DbType.Guid, prkey);
                     GARRERIAMain.DbMain.LoadDataSet(dbCommand, dsMain, "Mbo_Evaluation_Develop_And_Training_Emp_Group_Rpt");
                 }
-                else if (value == "9968")
+                else if (jobTranId == "9968")
                 {
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, "PRO_KEY", DbType.Guid, Guid.Parse(prkey));
                     GARRERIAMain.DbMain.LoadDataSet(dbCommand, dsMain, "Mbo_KPI_Emp_Rate_Rpt");
