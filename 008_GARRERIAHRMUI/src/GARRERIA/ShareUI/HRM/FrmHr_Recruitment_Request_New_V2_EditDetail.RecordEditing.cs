@@ -49,8 +49,8 @@ namespace GARRERIA.ShareUI.HRM
         }
         public override void NewRecord()
         {
-            DataRow dataRow = recruitmentRequest.AddNew();
-            dataRow["pr_job_tran_id"] = Dm_Job_Tran.REC_JOB_UNEXPECTED;
+            DataRow requestRow = recruitmentRequest.AddNew();
+            requestRow["pr_job_tran_id"] = Dm_Job_Tran.REC_JOB_UNEXPECTED;
 
             //Load Manager
             DataSet dataSetManager = Job_Tran_Config_Employee_Step.GetManager(GARRERIAMain, Dm_Job_Tran.REC_JOB_UNEXPECTED, GARRERIAMain.UserInfo.EmployeeId);
@@ -61,16 +61,16 @@ namespace GARRERIA.ShareUI.HRM
                 DataRow cfg = dataSetManager.Tables[Job_Tran_Config_Employee.USP_NAME].Rows[0];
                 // The running number is assigned as soon as a configuration row is found, before
                 // the request is saved.
-                dataRow["hr_rec_config_id"] = AutoGenerateID();
-                dataRow["l1_dm_employee_id"] = cfg["l1_dm_employee_id"];
-                dataRow["l2_dm_employee_id"] = cfg["l2_dm_employee_id"];
-                dataRow["l3_dm_employee_id"] = cfg["l3_dm_employee_id"];
-                dataRow["l4_dm_employee_id"] = cfg["l4_dm_employee_id"];
-                dataRow["l5_dm_employee_id"] = cfg["l5_dm_employee_id"];
-                dataRow["pr_dim_id"] = cfg["pr_dim_id"];
-                dataRow["pr_job_tran_id"] = cfg["pr_job_tran_id"];
-                dataRow["pr_org_id"] = cfg["pr_org_id"];
-                dataRow["job_tran_config_employee_id"] = dataSetManager.Tables[Job_Tran_Config_Employee.USP_NAME].Rows[0]["job_tran_config_employee_id"];
+                requestRow["hr_rec_config_id"] = AutoGenerateID();
+                requestRow["l1_dm_employee_id"] = cfg["l1_dm_employee_id"];
+                requestRow["l2_dm_employee_id"] = cfg["l2_dm_employee_id"];
+                requestRow["l3_dm_employee_id"] = cfg["l3_dm_employee_id"];
+                requestRow["l4_dm_employee_id"] = cfg["l4_dm_employee_id"];
+                requestRow["l5_dm_employee_id"] = cfg["l5_dm_employee_id"];
+                requestRow["pr_dim_id"] = cfg["pr_dim_id"];
+                requestRow["pr_job_tran_id"] = cfg["pr_job_tran_id"];
+                requestRow["pr_org_id"] = cfg["pr_org_id"];
+                requestRow["job_tran_config_employee_id"] = dataSetManager.Tables[Job_Tran_Config_Employee.USP_NAME].Rows[0]["job_tran_config_employee_id"];
             }
         }
 
@@ -116,7 +116,7 @@ namespace GARRERIA.ShareUI.HRM
                 // rejected.
                 if (DataObject.DataTable.Rows[0]["job_tran_status_id"].ToString() == Job_Tran_Status.DRAFT || DataObject.DataTable.Rows[0]["job_tran_status_id"].ToString() == Job_Tran_Status.REJECT)
                 {
-                    DataRow dataRow = RequestDetail.AddNew();
+                    DataRow detailRow = RequestDetail.AddNew();
                 }
                 else
                 {
@@ -210,22 +210,22 @@ namespace GARRERIA.ShareUI.HRM
             // Does nothing when no request row is loaded. Every later step works on row 0 only.
             if (recruitmentRequest.DataTable.Rows.Count > 0)
             {
-                DataRow dataRow = recruitmentRequest.DataTable.Rows[0];
-                // SetManager fills the approval chain into dataRow. dataRow is the same object as
+                DataRow requestRow = recruitmentRequest.DataTable.Rows[0];
+                // SetManager fills the approval chain into requestRow. requestRow is the same object as
                 // Rows[0], so the assignments below copy each column onto itself.
-                recruitmentRequest.SetManager(dataRow, job_tran_id, pr_org_id);
+                recruitmentRequest.SetManager(requestRow, job_tran_id, pr_org_id);
                 
-                DataSet dataSetManager = Job_Tran_Config_Employee_Step.GetManagerStep_ByOrder(GARRERIAMain, dataRow["pr_job_tran_id"].ToString());
-                recruitmentRequest.DataTable.Rows[0]["l1_dm_employee_id"] = dataRow["l1_dm_employee_id"];
-                recruitmentRequest.DataTable.Rows[0]["pr_job_tran_id"] = dataRow["pr_job_tran_id"];
-                recruitmentRequest.DataTable.Rows[0]["pr_org_id"] = dataRow["pr_org_id"];
+                DataSet dataSetManager = Job_Tran_Config_Employee_Step.GetManagerStep_ByOrder(GARRERIAMain, requestRow["pr_job_tran_id"].ToString());
+                recruitmentRequest.DataTable.Rows[0]["l1_dm_employee_id"] = requestRow["l1_dm_employee_id"];
+                recruitmentRequest.DataTable.Rows[0]["pr_job_tran_id"] = requestRow["pr_job_tran_id"];
+                recruitmentRequest.DataTable.Rows[0]["pr_org_id"] = requestRow["pr_org_id"];
                 // A request that has not been saved is forced back to draft. A saved one keeps its
                 // current status.
-                recruitmentRequest.DataTable.Rows[0]["job_tran_status_id"] = FlagNew==true ? Job_Tran_Status.DRAFT : dataRow["job_tran_status_id"];
-                recruitmentRequest.DataTable.Rows[0]["hr_rec_config_id"] = dataRow["hr_rec_config_id"];
-                recruitmentRequest.DataTable.Rows[0]["pr_dim_id"] = dataRow["pr_dim_id"];
-                recruitmentRequest.DataTable.Rows[0]["employee_level_id"] = dataRow["employee_level_id"];
-                recruitmentRequest.DataTable.Rows[0]["employee_type_id"] = dataRow["employee_type_id"];
+                recruitmentRequest.DataTable.Rows[0]["job_tran_status_id"] = FlagNew==true ? Job_Tran_Status.DRAFT : requestRow["job_tran_status_id"];
+                recruitmentRequest.DataTable.Rows[0]["hr_rec_config_id"] = requestRow["hr_rec_config_id"];
+                recruitmentRequest.DataTable.Rows[0]["pr_dim_id"] = requestRow["pr_dim_id"];
+                recruitmentRequest.DataTable.Rows[0]["employee_level_id"] = requestRow["employee_level_id"];
+                recruitmentRequest.DataTable.Rows[0]["employee_type_id"] = requestRow["employee_type_id"];
 
                 // Each lookup table is cleared and refilled when it exists, or added as a copy
                 // when it does not. A copy is needed because a DataTable can belong to only one
@@ -280,12 +280,12 @@ namespace GARRERIA.ShareUI.HRM
                 string sqlQuery = "SELECT hr_rec_config_id FROM hr_rec_config WHERE hr_rec_config_id LIKE " + GARRERIAMain.BuildParameterName("id_prefix");
                 var command = GARRERIAMain.DbMain.GetSqlStringCommand(sqlQuery);
                 GARRERIAMain.DbMain.AddInParameter(command, "id_prefix", DbType.String, from_date.Year.ToString() + "RE" + from_date.Month.ToString("00") + "%");
-                DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(command, "ID");
-                int rowsCount = dataTable.Rows.Count;
+                DataTable existingIds = GARRERIAMain.DbMain.LoadDataTable(command, "ID");
+                int rowsCount = existingIds.Rows.Count;
 
-                bool flag = true;
+                bool searching = true;
                 string code = DateTime.Today.Year.ToString() + "RE" + DateTime.Today.Month.ToString("00");
-                while (flag)
+                while (searching)
                 {
                     // The suffix is not zero-padded, so ids for the same month can differ in
                     // length, for example "...RE039" and "...RE0310".
@@ -293,9 +293,9 @@ namespace GARRERIA.ShareUI.HRM
 
                     // Only the rows loaded above are checked for clashes. The loop ends because
                     // each pass raises the counter past one of a finite set of loaded ids.
-                    if (dataTable.Select("hr_rec_config_id ='" + requestID + "'").Count() == 0)
+                    if (existingIds.Select("hr_rec_config_id ='" + requestID + "'").Count() == 0)
                     {
-                        flag = false;
+                        searching = false;
                     }
                     else
                     {
