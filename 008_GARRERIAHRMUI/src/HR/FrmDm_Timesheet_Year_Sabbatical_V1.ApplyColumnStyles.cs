@@ -108,21 +108,21 @@ namespace GARRERIA.HRMUI.HR
                     if (col.ColumnEdit.DisplayFormat.FormatType ==
                         DevExpress.Utils.FormatType.Numeric)
                     {
-                        decimal value = 0;
+                        decimal decimalPlaces = 0;
                         // Lam_Tron_So sets the number of decimal places. A value of zero or less
                         // gives no decimals.
                         if (Convert.ToInt16(dr["Lam_Tron_So"]) > 0)
                         {
-                            value = Convert.ToInt16(dr["Lam_Tron_So"]);
+                            decimalPlaces = Convert.ToInt16(dr["Lam_Tron_So"]);
                         }
                         RepositoryItemTextEdit mRepositoryItemSpinEdit = col.ColumnEdit as RepositoryItemTextEdit;
                         // BeginInit and EndInit apply the display format, edit format and mask
                         // together.
                         mRepositoryItemSpinEdit.BeginInit();
-                        mRepositoryItemSpinEdit.DisplayFormat.FormatString = Functions.ConvertToString("f", value.ToString());
-                        mRepositoryItemSpinEdit.EditFormat.FormatString = Functions.ConvertToString("f", value.ToString());
+                        mRepositoryItemSpinEdit.DisplayFormat.FormatString = Functions.ConvertToString("f", decimalPlaces.ToString());
+                        mRepositoryItemSpinEdit.EditFormat.FormatString = Functions.ConvertToString("f", decimalPlaces.ToString());
                         mRepositoryItemSpinEdit.Mask.EditMask = Functions.ConvertToString("f",
-                            value.ToString());
+                            decimalPlaces.ToString());
                         mRepositoryItemSpinEdit.EndInit();
                     }
                 }
