@@ -88,13 +88,13 @@ namespace GARRERIA.HRMUI.HR
                         {
                             try
                             {
-                                System.Collections.ArrayList list = new System.Collections.ArrayList();
+                                System.Collections.ArrayList selectedRows = new System.Collections.ArrayList();
                                 for (int i = 0; i < grid.ViewGrid.SelectedRowsCount; i++)
                                 {
                                     // Negative handles are group rows, which have no DataRow, so
                                     // they are skipped.
                                     if (indices[i] >= 0)
-                                        list.Add(grid.ViewGrid.GetDataRow(indices[i]));
+                                        selectedRows.Add(grid.ViewGrid.GetDataRow(indices[i]));
                                 }
                                 // Rows are collected as DataRow objects before any value is
                                 // written, because writing can re-sort or re-filter the view and
@@ -102,9 +102,9 @@ namespace GARRERIA.HRMUI.HR
                                 // finally block, which always ends the update, even if a write
                                 // throws.
                                 grid.ViewGrid.BeginUpdate();
-                                for (int j = 0; j < list.Count; j++)
+                                for (int j = 0; j < selectedRows.Count; j++)
                                 {
-                                    DataRow rowItem = (DataRow)list[j];
+                                    DataRow rowItem = (DataRow)selectedRows[j];
                                     rowItem[columnName] = frm.value;
                                     rowItem.EndEdit();
                                 }
