@@ -258,18 +258,18 @@ namespace GARRERIA.HRMUI.HR
             {
                 if (ncol.Name.ToUpper().Equals("ALL"))
                 {
-                    object obj = string.Empty;
-                    obj = this.grid.ViewGrid.GetFocusedRowCellValue("TransNo");
+                    object transNo = string.Empty;
+                    transNo = this.grid.ViewGrid.GetFocusedRowCellValue("TransNo");
                     // The detail form gets the inverse of list membership: true unless the focused
                     // JobTitleID is one of the two listed values. A null JobTitleID cell throws
                     // here before the form opens.
                     bool check = new List<string>() { "City Huntsville", "Old Salem" }.Contains(this.grid.ViewGrid.GetFocusedRowCellValue("JobTitleID").ToString());
                     bool checked1 = check == true ? false : true;
-                    if (!string.IsNullOrEmpty(obj.ToString()))
+                    if (!string.IsNullOrEmpty(transNo.ToString()))
                     {
                         // The TransNo cell is cast straight to Guid, so this path requires the
                         // column to hold Guid values; any other type throws InvalidCastException.
-                        FrmHr_Recruitment_Request_New_V2_EditDetail editDetailform = new FrmHr_Recruitment_Request_New_V2_EditDetail(this.GARRERIAMain, false, (Guid)obj, false, checked1);
+                        FrmHr_Recruitment_Request_New_V2_EditDetail editDetailform = new FrmHr_Recruitment_Request_New_V2_EditDetail(this.GARRERIAMain, false, (Guid)transNo, false, checked1);
                         editDetailform.ShowDialog();
                     }
                 }
