@@ -647,12 +647,12 @@ namespace GARRERIA.HRMUI.HR
         {
             // This table must already be loaded, so every caller has to run after the first
             // LoadDataSet in Docthongtin.
-            IEnumerator enumerator = this.dsData.Tables[StringTable.Get(3119)].Rows.GetEnumerator();
+            IEnumerator rowEnumerator = this.dsData.Tables[StringTable.Get(3119)].Rows.GetEnumerator();
             try
             {
-                while (enumerator.MoveNext())
+                while (rowEnumerator.MoveNext())
                 {
-                    DataRow current = (DataRow) enumerator.Current;
+                    DataRow current = (DataRow) rowEnumerator.Current;
                     if ((int) current.RowState != IntConstants.Get(714600))
                     {
                         if (current[StringTable.Get(3162)].ToString() == key)
@@ -664,7 +664,7 @@ namespace GARRERIA.HRMUI.HR
             }
             finally
             {
-                IDisposable disposable = enumerator as IDisposable;
+                IDisposable disposable = rowEnumerator as IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
