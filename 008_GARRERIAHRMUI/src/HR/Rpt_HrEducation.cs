@@ -131,33 +131,33 @@ namespace GARRERIA.HRMUI.HR
         //Tham số truyền vào trong file .rpx
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
+            ArrayList parameterNames = new ArrayList();
             int a = 0;
-            a = list.Add("messetHRMLeft");
+            a = parameterNames.Add("messetHRMLeft");
             int b = 0;
-            b = list.Add("messetReportLeft");
+            b = parameterNames.Add("messetReportLeft");
             int c = 0;
-            c = list.Add("messetHRMText");
+            c = parameterNames.Add("messetHRMText");
 
             int d = 0;
-            d = list.Add("messetName");
+            d = parameterNames.Add("messetName");
             int e = 0;
-            e = list.Add("employee_id");
+            e = parameterNames.Add("employee_id");
             int f = 0;
-            f = list.Add("messVECTORNgay");
+            f = parameterNames.Add("messVECTORNgay");
             int g = 0;
-            g = list.Add("messVECTORThang");
+            g = parameterNames.Add("messVECTORThang");
             int h = 0;
-            h = list.Add("messVECTORNam");
+            h = parameterNames.Add("messVECTORNam");
             int i = 0;
-            i = list.Add("Mess08");
+            i = parameterNames.Add("Mess08");
             int j = 0;
-            j = list.Add("messetSign");
+            j = parameterNames.Add("messetSign");
             int k = 0;
-            k = list.Add("SYS_CURRENT_PLACE");
+            k = parameterNames.Add("SYS_CURRENT_PLACE");
             int l = 0;
-            l = list.Add("SYS_CURRENT_POSITION");
-            return list;
+            l = parameterNames.Add("SYS_CURRENT_POSITION");
+            return parameterNames;
         }
         protected override void Dispose(bool disposing)
         {
