@@ -176,15 +176,15 @@ namespace GARRERIA.HRMUI.PIT
 
         public override System.Collections.ArrayList GetPrarameterList()
         {
-            System.Collections.ArrayList list = new System.Collections.ArrayList();
+            System.Collections.ArrayList parameterNames = new System.Collections.ArrayList();
 
-            int id0 = list.Add(Constant.Letter.Parameter.PARA_LANGUAGE); //0
-            int id1 = list.Add(Constant.Letter.Parameter.PARA_DAY);      //1
-            int id2 = list.Add(Constant.Letter.Parameter.PARA_MONTH);    //2
-            int id3 = list.Add(Constant.Letter.Parameter.PARA_YEAR);     //3
-            int id4 = list.Add(Constant.Letter.Parameter.PARA_COMPANY_NAME); //4
-            int id5 = list.Add(Constant.Letter.Parameter.PARA_YEAR_TITLE);     //5
-            return list;
+            int id0 = parameterNames.Add(Constant.Letter.Parameter.PARA_LANGUAGE); //0
+            int id1 = parameterNames.Add(Constant.Letter.Parameter.PARA_DAY);      //1
+            int id2 = parameterNames.Add(Constant.Letter.Parameter.PARA_MONTH);    //2
+            int id3 = parameterNames.Add(Constant.Letter.Parameter.PARA_YEAR);     //3
+            int id4 = parameterNames.Add(Constant.Letter.Parameter.PARA_COMPANY_NAME); //4
+            int id5 = parameterNames.Add(Constant.Letter.Parameter.PARA_YEAR_TITLE);     //5
+            return parameterNames;
         }
 
         #endregion
