@@ -31,7 +31,7 @@ namespace GARRERIA.HRMUI.PR
 		{
 			waitDialog = new WaitDialogForm(StringTable.Get(60086), (string)base.GARRERIAMain.ResourceManager.GetLocalizedText("String_MessWait", StringTable.Get(388176)), new Size(250, 75));
 			Stopwatch stopwatch = new Stopwatch();
-			Hashtable hashtable = new Hashtable();
+			Hashtable columnMap = new Hashtable();
 			try
 			{
 				stopwatch.Start();
@@ -45,12 +45,12 @@ namespace GARRERIA.HRMUI.PR
 						{
 							// Hashtable.Add throws if two config rows share a Macolumn. The outer
 							// catch then reports it before any rows change.
-							hashtable.Add(configRow["Macolumn"], configRow["NameColumn"]);
+							columnMap.Add(configRow["Macolumn"], configRow["NameColumn"]);
 						}
 					}
 					Pr_Employee_Salary_Update_Day pr_Employee_Salary_Update_Day = new Pr_Employee_Salary_Update_Day(base.GARRERIAMain, IsUnicode: true);
 					DateTime month_From = lockStart;
-					ICollection keys = hashtable.Keys;
+					ICollection keys = columnMap.Keys;
 					try
 					{
 						// This loads the stored daily rows for the locked period and user. The
@@ -59,10 +59,10 @@ namespace GARRERIA.HRMUI.PR
 						// Clone copies the schema and the column set of the bound table, with no
 						// rows. Every column copied below must also exist in the view's source.
 						DataTable filteredTable = base.DataObject.DataTable.Clone();
-						DataView dataView = new DataView(salaryBusiness.DataTable);
+						DataView salaryView = new DataView(salaryBusiness.DataTable);
 						// Only lines with a non-zero TotalFee are copied. Stored rows for pairs
 						// that drop out here get deleted below.
-						dataView.RowFilter = "TotalFee<>0";
+						salaryView.RowFilter = "TotalFee<>0";
 						DataTable keyedFilteredTable = filteredTable;
 						// The key is Datetime_Work plus Pr_Sa_Lock_Code. If the filtered view
 						// holds two rows with the same pair, Rows.Add throws, the inner catch
@@ -73,16 +73,16 @@ namespace GARRERIA.HRMUI.PR
 							filteredTable.Columns["Pr_Sa_Lock_Code"]
 						};
 						keyedFilteredTable.PrimaryKey = filteredKeyColumns;
-						IEnumerator viewEnumerator = dataView.GetEnumerator();
+						IEnumerator viewEnumerator = salaryView.GetEnumerator();
 						try
 						{
 							while (viewEnumerator.MoveNext())
 							{
-								DataRowView dataRowView = (DataRowView)viewEnumerator.Current;
+								DataRowView salaryRowView = (DataRowView)viewEnumerator.Current;
 								DataRow newFilteredRow = filteredTable.NewRow();
 								foreach (DataColumn column in filteredTable.Columns)
 								{
-									newFilteredRow[column.ColumnName] = dataRowView[column.ColumnName];
+									newFilteredRow[column.ColumnName] = salaryRowView[column.ColumnName];
 								}
 								newFilteredRow.EndEdit();
 								filteredTable.Rows.Add(newFilteredRow);
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMUI.PR
 											// The hashtable keys are target column names in the
 											// daily table, and its values are source column names
 											// in the grid.
-											newDailyRow[(string)addTargetColumn] = filteredRow[hashtable[addTargetColumn].ToString()];
+											newDailyRow[(string)addTargetColumn] = filteredRow[columnMap[addTargetColumn].ToString()];
 										}
 									}
 									finally
@@ -167,7 +167,7 @@ namespace GARRERIA.HRMUI.PR
 										while (updateColumnEnumerator.MoveNext())
 										{
 											object updateTargetColumn = updateColumnEnumerator.Current;
-											dailyRow[(string)updateTargetColumn] = filteredRow[hashtable[updateTargetColumn].ToString()];
+											dailyRow[(string)updateTargetColumn] = filteredRow[columnMap[updateTargetColumn].ToString()];
 										}
 									}
 									finally
@@ -264,7 +264,7 @@ namespace GARRERIA.HRMUI.PR
 
 		private void AttachJobFile(object sender, EventArgs e)
 		{
-			string text = StringTable.Get(388543);
+			string keyPrefix = StringTable.Get(388543);
 			string[] parts = new string[5]
 			{
 				currentUserCode,
@@ -276,7 +276,7 @@ namespace GARRERIA.HRMUI.PR
 			// The attachment key joins the user code and the period start and end dates with "*".
 			// The dates are formatted as two-digit day, two-digit month and four-digit year, and
 			// the joined text goes through PopulateString.
-			string key = text + Functions.PopulateString(string.Concat(parts));
+			string key = keyPrefix + Functions.PopulateString(string.Concat(parts));
 			new FrmJob_Tran_File_Attach(base.GARRERIAMain, "7e7c18af-6849-44e1-9868-20f35f63d556", key).ShowDialog();
 		}
 
@@ -285,8 +285,8 @@ namespace GARRERIA.HRMUI.PR
 			DataRowView record = treeList.GetDataRecordByNode(treeList.FocusedNode) as DataRowView;
 			// With no focused node, or an empty employee ID, the error is shown instead of the
 			// budget form.
-			string text = record == null ? string.Empty : record["Hr_Employee_ID"].ToString();
-			if (string.IsNullOrEmpty(text))
+			string employeeId = record == null ? string.Empty : record["Hr_Employee_ID"].ToString();
+			if (string.IsNullOrEmpty(employeeId))
 			{
 				GARRERIAMessageBox.ShowErrorMessage(((string)base.GARRERIAMain.ResourceManager.GetLocalizedText("String_MessErrorUpdateSalary_Budget", StringTable.Get(388628))));
 			}
@@ -294,7 +294,7 @@ namespace GARRERIA.HRMUI.PR
 			{
 				// The budget form always opens in locked mode for the focused employee and the
 				// current period.
-				new FrmPr_Bugdet_Salary_EditList(base.GARRERIAMain, salaryDate, dayEnd, currentUserCode, mIs_lock: true, text).ShowDialog(this);
+				new FrmPr_Bugdet_Salary_EditList(base.GARRERIAMain, salaryDate, dayEnd, currentUserCode, mIs_lock: true, employeeId).ShowDialog(this);
 			}
 		}
 
