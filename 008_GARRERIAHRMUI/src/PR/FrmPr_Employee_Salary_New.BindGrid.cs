@@ -21,9 +21,9 @@ namespace GARRERIA.HRMUI.PR
             // setting shifts every value read after it.
             int NextSetting()
             {
-                int value = IntConstants.Get(settingKey);
+                int setting = IntConstants.Get(settingKey);
                 settingKey += 4;
-                return value;
+                return setting;
             }
 
             // Any non-zero setting counts as true.
