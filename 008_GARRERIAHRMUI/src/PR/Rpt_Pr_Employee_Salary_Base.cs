@@ -95,18 +95,18 @@ namespace GARRERIA.HRMUI.PR
                 dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.LoadDataSet(dbCommand, ds, "Rpt_Pr_Employee_Template");
 
-                DataTable dataTable = ds.Tables["Rpt_Pr_Employee_Template"];
+                DataTable templateTable = ds.Tables["Rpt_Pr_Employee_Template"];
                 // A primary key on pr_property_id is set on the template table. A duplicate
                 // pr_property_id in the loaded rows makes this assignment throw.
-                dataTable.PrimaryKey = new DataColumn[] { ds.Tables["Rpt_Pr_Employee_Template"].Columns["pr_property_id"] };
+                templateTable.PrimaryKey = new DataColumn[] { ds.Tables["Rpt_Pr_Employee_Template"].Columns["pr_property_id"] };
 
                 // Rows already in Modified state are skipped, so a row edited earlier keeps its
                 // values. The rows just loaded are unchanged, so this guard matters when the loop
                 // runs again on a dataset that is reused.
-                foreach (DataRow dataRow in ds.Tables[tablename].Rows)
+                foreach (DataRow salaryRow in ds.Tables[tablename].Rows)
                 {
                     //Chỉ cập nhập vào dòng dữ liệu chưa chình sửa
-                    if (dataRow.RowState != DataRowState.Modified)
+                    if (salaryRow.RowState != DataRowState.Modified)
                     {
                         // The try wraps the work for each row, so a bad date or missing column
                         // shows an error box for that row and the loop continues with the next
@@ -115,7 +115,7 @@ namespace GARRERIA.HRMUI.PR
                         {
                             foreach (DataRow empRow in ds.Tables["Rpt_Pr_Employee_Company"].Rows)
                             {
-                                if (Common.GARRERIAString.Equals(dataRow["employee_id"].ToString(), empRow["employee_id"].ToString()))
+                                if (Common.GARRERIAString.Equals(salaryRow["employee_id"].ToString(), empRow["employee_id"].ToString()))
                                 {
                                     #region ---Cập nhập lại phòng ban nếu khác với phòng ban trong quá trình lương---
                                     // Copying happens only when the salary row's day_start is
@@ -123,7 +123,7 @@ namespace GARRERIA.HRMUI.PR
                                     // dates the slip keeps its own values. The break after the
                                     // copy means at most one matching company row is applied per
                                     // salary row, the first one in table order.
-                                    if (Convert.ToDateTime(dataRow["day_start"]).CompareTo(Convert.ToDateTime(empRow["day_start"])) > 0)
+                                    if (Convert.ToDateTime(salaryRow["day_start"]).CompareTo(Convert.ToDateTime(empRow["day_start"])) > 0)
                                     {
                                         foreach (DataRow tem_empRow in ds.Tables["Rpt_Pr_Employee_Template"].Rows)
                                         {
@@ -132,11 +132,11 @@ namespace GARRERIA.HRMUI.PR
                                             // company table has a "<pr_property_id>" column. For
                                             // example, property "dept" fills dept_text from dept,
                                             // and is silently skipped if either column is missing.
-                                            if (dataRow.Table.Columns.Contains(Common.GARRERIAString.Format("{0}_text", tem_empRow["pr_property_id"].ToString())))
+                                            if (salaryRow.Table.Columns.Contains(Common.GARRERIAString.Format("{0}_text", tem_empRow["pr_property_id"].ToString())))
                                             {
                                                 if (empRow.Table.Columns.Contains(tem_empRow["pr_property_id"].ToString()))
                                                 {
-                                                    dataRow[Common.GARRERIAString.Format("{0}_text", tem_empRow["pr_property_id"].ToString())] = empRow[tem_empRow["pr_property_id"].ToString()];
+                                                    salaryRow[Common.GARRERIAString.Format("{0}_text", tem_empRow["pr_property_id"].ToString())] = empRow[tem_empRow["pr_property_id"].ToString()];
                                                 }
                                             }
                                         }
@@ -146,14 +146,14 @@ namespace GARRERIA.HRMUI.PR
                                 }
                             }
 
-                            if (Common.GARRERIAString.Comparer(dataRow["remark"].ToString(), string.Empty) != 0)
+                            if (Common.GARRERIAString.Comparer(salaryRow["remark"].ToString(), string.Empty) != 0)
                             {
                                 // The non-empty remark is appended after the message key and a
                                 // colon, and the whole string goes through the message manager to
                                 // produce the note.
-                                dataRow["note"] = GARRERIAMain.MsgManager.Localize(Common.GARRERIAString.Format("%PR_ERROR_EMPLOYEE_ID%:{0}", dataRow["remark"].ToString()));
+                                salaryRow["note"] = GARRERIAMain.MsgManager.Localize(Common.GARRERIAString.Format("%PR_ERROR_EMPLOYEE_ID%:{0}", salaryRow["remark"].ToString()));
                             }
-                            dataRow.EndEdit();
+                            salaryRow.EndEdit();
                         }
                         catch (Exception ex)
                         {
