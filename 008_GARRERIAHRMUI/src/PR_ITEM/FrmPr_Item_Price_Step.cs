@@ -115,8 +115,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
         private void InitReportPeriod(DateTime day_start, DateTime day_end)
         {
             //Init ReportPeriod
-            ArrayList list = ReportPeriod.LoadReportPeriodByMonth(GARRERIAMain);
-            badmintonMonth.Set(list);
+            ArrayList periods = ReportPeriod.LoadReportPeriodByMonth(GARRERIAMain);
+            badmintonMonth.Set(periods);
             // Falls back to the first period when none matches. The loop stops at the first entry
             // whose start and end both equal the requested dates.
             badmintonMonth.ComboBox.SelectedIndex = 0;
