@@ -156,17 +156,17 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
+            ArrayList parameterNames = new ArrayList();
 
-            int ret = list.Add(StringTable.Get(19123));
-            ret = list.Add(StringTable.Get(19148));
-            ret = list.Add(StringTable.Get(36343));
-            ret = list.Add(StringTable.Get(36352));
-            ret = list.Add(StringTable.Get(19179));
-            ret = list.Add(StringTable.Get(19206));
-            ret = list.Add(StringTable.Get(19275));
+            int ret = parameterNames.Add(StringTable.Get(19123));
+            ret = parameterNames.Add(StringTable.Get(19148));
+            ret = parameterNames.Add(StringTable.Get(36343));
+            ret = parameterNames.Add(StringTable.Get(36352));
+            ret = parameterNames.Add(StringTable.Get(19179));
+            ret = parameterNames.Add(StringTable.Get(19206));
+            ret = parameterNames.Add(StringTable.Get(19275));
 
-            return list;
+            return parameterNames;
         }
 
 
