@@ -190,8 +190,8 @@ namespace GARRERIA.HRMUI.Recruitment
 		{
 			try
 			{
-				bool flag = this._IS_Tab;
-				if (flag)
+				bool isTab = this._IS_Tab;
+				if (isTab)
 				{
 					// Commit the cell being edited first, so the required check and the save both
 					// see its value.
@@ -215,9 +215,9 @@ namespace GARRERIA.HRMUI.Recruitment
 			// End the pending edit before HasChanged, so a value still in an open cell counts as a
 			// change.
 			this.EndEdit();
-			bool flag = this.DataObject.HasChanged();
+			bool hasChanged = this.DataObject.HasChanged();
 			bool result;
-			if (flag)
+			if (hasChanged)
 			{
 				result = (IntConstants.ReadInt(385588) != 0);
 			}
@@ -247,8 +247,8 @@ namespace GARRERIA.HRMUI.Recruitment
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			bool disposeComponents = disposing && this.components != null;
+			if (disposeComponents)
 			{
 				this.components.Dispose();
 			}
