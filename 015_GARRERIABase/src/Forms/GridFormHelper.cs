@@ -134,8 +134,8 @@ namespace GARRERIA.Base.Forms
 					{
 						continue;
 					}
-					object value = row[col.FieldName];
-					if (value == null || value == DBNull.Value || value.ToString().Trim().Length == 0)
+					object cellValue = row[col.FieldName];
+					if (cellValue == null || cellValue == DBNull.Value || cellValue.ToString().Trim().Length == 0)
 					{
 						grid.ViewGrid.FocusedRowHandle = i;
 						grid.ViewGrid.FocusedColumn = col;
@@ -157,13 +157,13 @@ namespace GARRERIA.Base.Forms
 			string condition, int nrow, GridColumn ncol, string[] srcFields, string[] dstFields)
 		{
 			string key = ncol.FieldName;
-			string value = textbox.EditValue == null ? string.Empty : textbox.EditValue.ToString().Trim();
-			if (value.Length == 0)
+			string typedCode = textbox.EditValue == null ? string.Empty : textbox.EditValue.ToString().Trim();
+			if (typedCode.Length == 0)
 			{
 				gr.ViewGrid.SetRowCellValue(nrow, ncol, DBNull.Value);
 				return true;
 			}
-			DataRow chosen = LookupRow(form, tablename, fields, condition, key, value, srcFields);
+			DataRow chosen = LookupRow(form, tablename, fields, condition, key, typedCode, srcFields);
 			if (chosen == null)
 			{
 				return false;
@@ -226,14 +226,14 @@ namespace GARRERIA.Base.Forms
 			if (listType != null)
 			{
 				DataSet ds = new DataSet();
-				FrmDataList list = Activator.CreateInstance(listType, form.GARRERIAMain, ds, tablename, condition, value, false) as FrmDataList;
-				if (list != null)
+				FrmDataList listForm = Activator.CreateInstance(listType, form.GARRERIAMain, ds, tablename, condition, value, false) as FrmDataList;
+				if (listForm != null)
 				{
-					using (list)
+					using (listForm)
 					{
-						if (list.ShowDialog(form) == DialogResult.OK && list.RetRow != null)
+						if (listForm.ShowDialog(form) == DialogResult.OK && listForm.RetRow != null)
 						{
-							DataRow row = list.RetRow;
+							DataRow row = listForm.RetRow;
 							if (row.Table.Columns.Contains(key))
 							{
 								DataRow[] match = table.Select("[" + key + "] = '" + row[key].ToString().Replace("'", "''") + "'");
@@ -282,10 +282,10 @@ namespace GARRERIA.Base.Forms
 				grid.ViewGrid.ActiveFilterString = string.Empty;
 				return;
 			}
-			object value = node.GetValue(relTreeListIdField);
-			string text = value == null ? string.Empty : value.ToString().Replace("'", "''");
+			object nodeValue = node.GetValue(relTreeListIdField);
+			string nodeId = nodeValue == null ? string.Empty : nodeValue.ToString().Replace("'", "''");
 			string field = node.HasChildren && !string.IsNullOrEmpty(parentRelGridIdField) ? parentRelGridIdField : relGridIdField;
-			grid.ViewGrid.ActiveFilterString = "[" + field + "] = '" + text + "'";
+			grid.ViewGrid.ActiveFilterString = "[" + field + "] = '" + nodeId + "'";
 		}
 
 		/// <summary>Plain picker: the dictionary rows filtered by the typed text, double-click or Enter to choose.</summary>
