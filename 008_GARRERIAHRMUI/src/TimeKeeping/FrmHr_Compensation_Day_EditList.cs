@@ -266,7 +266,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (ncol.FieldName.ToUpper() == Hr_Compensation_Day.EMPLOYEE_ID_FIELD)
                 {
-                    bool flag = ProcessLookupColumn(gr, textbox, Hr_Employee.TABLE_NAME, Hr_Employee.EMPLOYEE_ID_FIELD, nrow, ncol, new string[] { Hr_Compensation_Day.DESCRIPTION_FIELD }, new string[] { Hr_Compensation_Day.DESCRIPTION_FIELD });
+                    bool rowChosen = ProcessLookupColumn(gr, textbox, Hr_Employee.TABLE_NAME, Hr_Employee.EMPLOYEE_ID_FIELD, nrow, ncol, new string[] { Hr_Compensation_Day.DESCRIPTION_FIELD }, new string[] { Hr_Compensation_Day.DESCRIPTION_FIELD });
                 }
             }
             catch (GARRERIAException garreriaException)
