@@ -208,18 +208,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
 		/// </summary>
 		private void SelectReportPeriod(DateTime day_start, DateTime day_end)
 		{
-			ArrayList arrayList = ReportPeriod.LoadReportPeriodByMonth(base.GARRERIAMain);
-			periodCombo.Set(arrayList);
+			ArrayList periods = ReportPeriod.LoadReportPeriodByMonth(base.GARRERIAMain);
+			periodCombo.Set(periods);
 			periodCombo.ComboBox.SelectedIndex = IntConstants.Get(228356);
-			int num = 0;
-			while (num < periodCombo.ComboBox.Properties.Items.Count)
+			int periodIndex = 0;
+			while (periodIndex < periodCombo.ComboBox.Properties.Items.Count)
 			{
-				if (((ReportPeriod)periodCombo.ComboBox.Properties.Items[num]).DayStart.Month == day_start.Month)
+				if (((ReportPeriod)periodCombo.ComboBox.Properties.Items[periodIndex]).DayStart.Month == day_start.Month)
 				{
-					periodCombo.ComboBox.SelectedIndex = num;
+					periodCombo.ComboBox.SelectedIndex = periodIndex;
 					return;
 				}
-				num += 1;
+				periodIndex += 1;
 			}
 		}
 
@@ -239,52 +239,52 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			employeeRationShift.Day_Start = dayStart;
 			employeeRationShift.Day_End = dayEnd;
 			((ObjectBase)employeeRationShift).LoadData();
-			DataRow dataRow = null;
+			DataRow shiftRow = null;
 			// shiftCount is reset on every load, so each enabled shift adds once per refresh and
 			// the count does not build up over repeated refreshes.
 			shiftCount = IntConstants.Get(228368);
 			// Rows.Find with a two-value array needs the table's primary key to have exactly two
 			// columns. A missing row gives null and leaves that shift's flag and count unchanged.
-			dataRow = ((ObjectBase)employeeRationShift).DataSet.Tables[StringTable.Get(313705)].Rows.Find(new object[2]
+			shiftRow = ((ObjectBase)employeeRationShift).DataSet.Tables[StringTable.Get(313705)].Rows.Find(new object[2]
 			{
 				StringTable.Get(24628),
 				StringTable.Get(651172)
 			});
 			// Convert.ToInt16 throws on DBNull or a value outside the Int16 range, and that
 			// exception reaches the constructor's catch.
-			if (dataRow != null && Convert.ToInt16(dataRow[StringTable.Get(313743)]) == IntConstants.Get(228384))
+			if (shiftRow != null && Convert.ToInt16(shiftRow[StringTable.Get(313743)]) == IntConstants.Get(228384))
 			{
 				// Flags are only ever set here, never cleared, so a shift seen as enabled in one
 				// load stays marked after a later reload that lacks it.
 				hasFirstShift = IntConstants.Get(228388) != 0;
 				shiftCount += IntConstants.Get(228392);
 			}
-			dataRow = ((ObjectBase)employeeRationShift).DataSet.Tables[StringTable.Get(313705)].Rows.Find(new object[2]
+			shiftRow = ((ObjectBase)employeeRationShift).DataSet.Tables[StringTable.Get(313705)].Rows.Find(new object[2]
 			{
 				StringTable.Get(24628),
 				StringTable.Get(651195)
 			});
-			if (dataRow != null && Convert.ToInt16(dataRow[StringTable.Get(313743)]) == IntConstants.Get(228408))
+			if (shiftRow != null && Convert.ToInt16(shiftRow[StringTable.Get(313743)]) == IntConstants.Get(228408))
 			{
 				hasSecondShift = IntConstants.Get(228412) != 0;
 				shiftCount += IntConstants.Get(228416);
 			}
-			dataRow = ((ObjectBase)employeeRationShift).DataSet.Tables[StringTable.Get(313705)].Rows.Find(new object[2]
+			shiftRow = ((ObjectBase)employeeRationShift).DataSet.Tables[StringTable.Get(313705)].Rows.Find(new object[2]
 			{
 				StringTable.Get(24628),
 				StringTable.Get(651210)
 			});
-			if (dataRow != null && Convert.ToInt16(dataRow[StringTable.Get(313743)]) == IntConstants.Get(228432))
+			if (shiftRow != null && Convert.ToInt16(shiftRow[StringTable.Get(313743)]) == IntConstants.Get(228432))
 			{
 				hasThirdShift = IntConstants.Get(228436) != 0;
 				shiftCount += IntConstants.Get(228440);
 			}
-			dataRow = ((ObjectBase)employeeRationShift).DataSet.Tables[StringTable.Get(313705)].Rows.Find(new object[2]
+			shiftRow = ((ObjectBase)employeeRationShift).DataSet.Tables[StringTable.Get(313705)].Rows.Find(new object[2]
 			{
 				StringTable.Get(24628),
 				StringTable.Get(651227)
 			});
-			if (dataRow != null && Convert.ToInt16(dataRow[StringTable.Get(313743)]) == IntConstants.Get(228456))
+			if (shiftRow != null && Convert.ToInt16(shiftRow[StringTable.Get(313743)]) == IntConstants.Get(228456))
 			{
 				hasFourthShift = IntConstants.Get(228460) != 0;
 				shiftCount += IntConstants.Get(228464);
