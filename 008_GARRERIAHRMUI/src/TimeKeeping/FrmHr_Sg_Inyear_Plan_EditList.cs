@@ -629,8 +629,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 if (grid.ViewGrid.FocusedRowHandle >= 0)
                 {
-                    System.Data.DataRow dataRow = grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle);
-                    bo.DeleteRow(dataRow);
+                    System.Data.DataRow focusedRow = grid.ViewGrid.GetDataRow(grid.ViewGrid.FocusedRowHandle);
+                    bo.DeleteRow(focusedRow);
                 }
             }
 
