@@ -507,18 +507,18 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
             this.txtEmployee_ID.UpdateInfo();
 
-            List<ItemCombobox> list = new List<ItemCombobox>();
+            List<ItemCombobox> errResultItems = new List<ItemCombobox>();
             // These codes are the values that LookUpEdit_Comebox_String_EditValueChanged switches
             // on. Adding a code here needs a matching case there, or choosing it does nothing.
-            list.Add(new ItemCombobox("A", this.GARRERIAMain.ResourceManager.GetLocalizedText("Normal", "正常")));
-            list.Add(new ItemCombobox("B", this.GARRERIAMain.ResourceManager.GetLocalizedText("Lack", "欠勤")));
-            list.Add(new ItemCombobox("W", this.GARRERIAMain.ResourceManager.GetLocalizedText("Absence", "未打卡")));
-            list.Add(new ItemCombobox("L", this.GARRERIAMain.ResourceManager.GetLocalizedText("Late", "遅刻")));
-            list.Add(new ItemCombobox("ES", this.GARRERIAMain.ResourceManager.GetLocalizedText("Left_Early", "早退")));
-            list.Add(new ItemCombobox("F", this.GARRERIAMain.ResourceManager.GetLocalizedText("Forgot_to_Clock", "打卡忘れ")));
-            list.Add(new ItemCombobox("VA", this.GARRERIAMain.ResourceManager.GetLocalizedText("Missed_Attendance_Leave_Employee", "欠勤（休暇勤怠漏れ）")));
-            list.Add(new ItemCombobox("O", this.GARRERIAMain.ResourceManager.GetLocalizedText("OT", "残業")));
-            this.ckbErrResult.Set(list, "valuemember", 0, 0);
+            errResultItems.Add(new ItemCombobox("A", this.GARRERIAMain.ResourceManager.GetLocalizedText("Normal", "正常")));
+            errResultItems.Add(new ItemCombobox("B", this.GARRERIAMain.ResourceManager.GetLocalizedText("Lack", "欠勤")));
+            errResultItems.Add(new ItemCombobox("W", this.GARRERIAMain.ResourceManager.GetLocalizedText("Absence", "未打卡")));
+            errResultItems.Add(new ItemCombobox("L", this.GARRERIAMain.ResourceManager.GetLocalizedText("Late", "遅刻")));
+            errResultItems.Add(new ItemCombobox("ES", this.GARRERIAMain.ResourceManager.GetLocalizedText("Left_Early", "早退")));
+            errResultItems.Add(new ItemCombobox("F", this.GARRERIAMain.ResourceManager.GetLocalizedText("Forgot_to_Clock", "打卡忘れ")));
+            errResultItems.Add(new ItemCombobox("VA", this.GARRERIAMain.ResourceManager.GetLocalizedText("Missed_Attendance_Leave_Employee", "欠勤（休暇勤怠漏れ）")));
+            errResultItems.Add(new ItemCombobox("O", this.GARRERIAMain.ResourceManager.GetLocalizedText("OT", "残業")));
+            this.ckbErrResult.Set(errResultItems, "valuemember", 0, 0);
         }
 
         private void RowCellStyled(object sender, DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs e)
@@ -720,7 +720,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     this.grid.ViewGrid.ClearColumnsFilter();
                     var column = this.grid.ViewGrid.Columns[DataInfo.DAYOFF_TYPE];
                     var condition = ColumnFilterType.Custom;
-                    string value = "";
+                    string filterValue = "";
                     // The condition compares ERR_RESULT with the forgot-to-clock id, which is
                     // fetched twice from the business object. The filter is attached to
                     // DAYOFF_TYPE only to host the expression.
@@ -732,7 +732,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         this.mHr_Time_Work.GetID_IS_FORGET(),
                         "'"
                     };
-                    column.FilterInfo = new ColumnFilterInfo(condition, value, string.Concat(fingerMessage));
+                    column.FilterInfo = new ColumnFilterInfo(condition, filterValue, string.Concat(fingerMessage));
                     this.grid.ViewGrid.UpdateSummary();
                     break;
                 case "VA":
