@@ -239,27 +239,27 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             }
                                             try
                                             {
-                                                DataRow dataRow = grid.ViewGrid.GetDataRow(selectedRows[i2]);
-                                                DateTime dateTime = Convert.ToDateTime(dataRow[FTSHRMFieldCollection.DAY_CHECK]);
+                                                DataRow timeWorkRow = grid.ViewGrid.GetDataRow(selectedRows[i2]);
+                                                DateTime workDay = Convert.ToDateTime(timeWorkRow[FTSHRMFieldCollection.DAY_CHECK]);
                                                 message = string.Empty;
                                                 // With a report title set, the row is calculated in
                                                 // the screen's own dataset and not saved here. The
                                                 // loop moves on at once.
                                                 if (!Functions.IsEmpty(reportTitle))
                                                 {
-                                                    success = mHr_Time_Work.GetAllDataLogTimeAndCalculate(isNew: true, dataRow, ref message);
+                                                    success = mHr_Time_Work.GetAllDataLogTimeAndCalculate(isNew: true, timeWorkRow, ref message);
                                                     continue;
                                                 }
-                                                dayTimeWork.Day_Start = dateTime;
-                                                dayTimeWork.Day_End = dateTime;
+                                                dayTimeWork.Day_Start = workDay;
+                                                dayTimeWork.Day_End = workDay;
                                                 dayTimeWork.LoadData();
                                                 // Rows.Find needs a primary key on the day's table
                                                 // ordered as (day, employee id). Find returns null
                                                 // when the employee has no row that day.
                                                 DataRow foundRow = dayTimeWork.DataTable.Rows.Find(new object[2]
                                                 {
-                                                    dateTime,
-                                                    dataRow[FTSHRMFieldCollection.HR_EMPLOYEE_ID].ToString()
+                                                    workDay,
+                                                    timeWorkRow[FTSHRMFieldCollection.HR_EMPLOYEE_ID].ToString()
                                                 });
                                                 success = dayTimeWork.GetAllDataLogTimeAndCalculate(isNew: true, foundRow, ref message);
                                                 if (success)
@@ -336,10 +336,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     Cursor = Cursors.WaitCursor;
                                     // Every day from startDate to endDate inclusive is
                                     // recalculated for this employee. For example, 1 to 31 May
-                                    // gives timeSpan.Days = 30 and 31 passes.
-                                    TimeSpan timeSpan = endDate.Subtract(startDate);
+                                    // gives periodSpan.Days = 30 and 31 passes.
+                                    TimeSpan periodSpan = endDate.Subtract(startDate);
                                     Hr_Time_Work_V3 periodTimeWork = new Hr_Time_Work_V3(base.GARRERIAMain, isChange: true);
-                                    for (int j = 0; j <= timeSpan.Days; j++)
+                                    for (int j = 0; j <= periodSpan.Days; j++)
                                     {
                                         DateTime day = startDate.AddDays(j);
                                         periodTimeWork.Day_Start = day;
@@ -670,8 +670,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(Helpers2.TextLookup.Get(30739), Helpers2.TextLookup.Get(30788)));
                                 break;
                             }
-                            GridColumn gridColumn = grid.ViewGrid.Columns[currentColumnName];
-                            FrmAdd_Value_Column frmValueColumn = new FrmAdd_Value_Column(base.GARRERIAMain, gridColumn);
+                            GridColumn targetColumn = grid.ViewGrid.Columns[currentColumnName];
+                            FrmAdd_Value_Column frmValueColumn = new FrmAdd_Value_Column(base.GARRERIAMain, targetColumn);
                             frmValueColumn.ShowDialog();
                             if (frmValueColumn.DialogResult != DialogResult.OK)
                             {
