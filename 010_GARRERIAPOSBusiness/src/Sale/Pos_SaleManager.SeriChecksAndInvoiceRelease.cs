@@ -41,8 +41,8 @@ namespace GARRERIA.POSBusiness.Sale
                 return false;
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand("SELECT COUNT(*) FROM DM_PR_DETAIL WHERE PR_DETAIL_ID = @PR_DETAIL_ID");
             ftsmain.DbMain.AddInParameter(cmd, "@PR_DETAIL_ID", DbType.String, pr_detail_id);
-            object obj = ftsmain.DbMain.ExecuteScalar(cmd);
-            return obj != null && obj != DBNull.Value && Convert.ToInt32(obj) > 0;
+            object customerCount = ftsmain.DbMain.ExecuteScalar(cmd);
+            return customerCount != null && customerCount != DBNull.Value && Convert.ToInt32(customerCount) > 0;
         }
 
         /// <summary>
