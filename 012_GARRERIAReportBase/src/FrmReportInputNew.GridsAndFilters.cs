@@ -24,23 +24,23 @@ namespace GARRERIA.ReportBase
         //Control data Grid
         private void ConfigureGridColumns()
         {
-            int num;
+            int visibleIndex;
             // Visible indexes go up in steps of two (2, 4, 6, ...), so the odd positions stay free
             // and column order follows the Columns collection.
-            num = 2;
+            visibleIndex = 2;
             foreach (GridColumn column in grid.ViewGrid.Columns)
             {
-                column.VisibleIndex = num;
-                num += 2;
+                column.VisibleIndex = visibleIndex;
+                visibleIndex += 2;
             }//End For
 
             
 
-            num = 2;
+            visibleIndex = 2;
             foreach (GridColumn column in gridPrimary.ViewGrid.Columns)
             {
-                column.VisibleIndex = num;
-                num += 2;
+                column.VisibleIndex = visibleIndex;
+                visibleIndex += 2;
             }//End For
 
             
@@ -228,16 +228,16 @@ namespace GARRERIA.ReportBase
         //Functions
         private FieldInfo FindField(string fieldName)
         {
-            int num;
-            num = 0;
-            while (num < this.fieldInfos.Count)
+            int fieldIndex;
+            fieldIndex = 0;
+            while (fieldIndex < this.fieldInfos.Count)
             {
                 // The third argument is false, so the name match is case-sensitive.
-                if (string.Compare(this.fieldInfos[num].FieldName, fieldName, false) == 0)
+                if (string.Compare(this.fieldInfos[fieldIndex].FieldName, fieldName, false) == 0)
                 {
-                    return this.fieldInfos[num];
+                    return this.fieldInfos[fieldIndex];
                 }
-                num += 1;
+                fieldIndex += 1;
             }//End While
             // A missing field name is never skipped. It always ends in an exception, so every name
             // passed in must exist in fieldInfos.
