@@ -231,10 +231,10 @@ namespace GARRERIA.ReportBase
                     ObjectInfo objRptGroup = (ObjectInfo)this.ReportListBox.Items[this.ReportListBox.SelectedIndex];
                     // Find can return null if the table was reloaded since the item was added. In
                     // that case nothing is opened.
-                    DataRow dataRow = _reportDS.Tables["Report"].Rows.Find(objRptGroup.ID);
-                    if (dataRow != null)
+                    DataRow reportRow = _reportDS.Tables["Report"].Rows.Find(objRptGroup.ID);
+                    if (reportRow != null)
                     {
-                        GARRERIAMainForm.ApplicationMainWindow.LoadReport(objRptGroup.ID, dataRow["Description"].ToString());
+                        GARRERIAMainForm.ApplicationMainWindow.LoadReport(objRptGroup.ID, reportRow["Description"].ToString());
                     }
                 }
             }
