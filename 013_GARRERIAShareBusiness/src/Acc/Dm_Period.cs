@@ -58,27 +58,27 @@ namespace GARRERIA.ShareBusiness.Acc
             // passed DataTable.
             table.PrimaryKey = new DataColumn[] { table.Columns[FieldName.PERIOD_ID] };
             DataRow row = table.Rows.Find(Period_Id);
-            int value = Int32.Parse(row[FieldName.VALUE].ToString());
+            int periodLength = Int32.Parse(row[FieldName.VALUE].ToString());
             DateTime endDate;
             if (row[FieldName.TYPE].ToString().Equals(PeriodType.DAY))
             {
-                endDate = Date.AddDays(value);
+                endDate = Date.AddDays(periodLength);
             }
             else if (row[FieldName.TYPE].ToString().Equals(PeriodType.MONTH))
             {
-                endDate = Date.AddMonths(value);
+                endDate = Date.AddMonths(periodLength);
             }
             else if (row[FieldName.TYPE].ToString().Equals(PeriodType.YEAR))
             {
-                endDate = Date.AddYears(value);
+                endDate = Date.AddYears(periodLength);
             }
             else if (row[FieldName.TYPE].ToString().Equals(PeriodType.WEEK))
             {
-                endDate = Date.AddDays(value * 7);
+                endDate = Date.AddDays(periodLength * 7);
             }
             else
             {
-                endDate = Date.AddMonths(value * 3);
+                endDate = Date.AddMonths(periodLength * 3);
             }
             // Subtracts one day so the end is inclusive. For example, 1 month from 15 Mar gives 14
             // Apr.
