@@ -82,7 +82,7 @@ namespace GARRERIA.ShareUI.Acc
 		public override void SetTextFooter()
 		{
 			string columnName = base.grid.CurrentColumnName.ToUpper();
-			string text = base.grid.CurrentCellValue.ToString();
+			string cellText = base.grid.CurrentCellValue.ToString();
 			base.grid.SetTextFooter(string.Empty);
 		}
 
