@@ -421,9 +421,9 @@ namespace GARRERIA.Base.Controls
 
 			private void ApplyFilter()
 			{
-				string text = search.Text.Trim().Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
-				string filter = text.Length == 0 ? string.Empty
-					: string.Format("(Convert([{0}], 'System.String') LIKE '{2}%' OR Convert([{1}], 'System.String') LIKE '%{2}%')", idField, nameField, text);
+				string searchText = search.Text.Trim().Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
+				string filter = searchText.Length == 0 ? string.Empty
+					: string.Format("(Convert([{0}], 'System.String') LIKE '{2}%' OR Convert([{1}], 'System.String') LIKE '%{2}%')", idField, nameField, searchText);
 				if (baseFilter != null && baseFilter.Length > 0)
 					filter = filter.Length == 0 ? baseFilter : "(" + baseFilter + ") AND " + filter;
 				view.RowFilter = filter;
