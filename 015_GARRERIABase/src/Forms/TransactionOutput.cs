@@ -150,15 +150,15 @@ namespace GARRERIA.Base.Forms
 			foreach (object item in GetPrarameterList())
 			{
 				string name = Convert.ToString(item);
-				string value = GetParameter(name);
+				string parameterValue = GetParameter(name);
 				DevExpress.XtraReports.Parameters.Parameter parameter = this.Parameters[name];
 				if (parameter != null)
 				{
-					parameter.Value = value;
+					parameter.Value = parameterValue;
 				}
 				foreach (Band band in this.Bands)
 				{
-					SetControlText(band.Controls, name, value);
+					SetControlText(band.Controls, name, parameterValue);
 				}
 			}
 		}
@@ -236,12 +236,12 @@ namespace GARRERIA.Base.Forms
 
 		protected string ReadSQLScript(string path, string key, string placeholder)
 		{
-			string text = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path));
+			string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path));
 			if (string.IsNullOrEmpty(placeholder))
 			{
-				return text.Replace("{0}", key);
+				return script.Replace("{0}", key);
 			}
-			return text.Replace("@" + placeholder, "'" + key + "'");
+			return script.Replace("@" + placeholder, "'" + key + "'");
 		}
 	}
 }
