@@ -24,8 +24,8 @@ namespace GARRERIA.Base.Systems
 			DataRow user = UserRow();
 			if (user == null || !user.Table.Columns.Contains(fieldName) || user[fieldName] == DBNull.Value)
 				return 0;
-			int value;
-			return int.TryParse(Convert.ToString(user[fieldName]).Trim(), out value) ? value : (string.Equals(Convert.ToString(user[fieldName]), bool.TrueString, StringComparison.OrdinalIgnoreCase) ? 1 : 0);
+			int code;
+			return int.TryParse(Convert.ToString(user[fieldName]).Trim(), out code) ? code : (string.Equals(Convert.ToString(user[fieldName]), bool.TrueString, StringComparison.OrdinalIgnoreCase) ? 1 : 0);
 		}
 
 		/// <summary>Whether the user may change the texts of the screens (column ALLOW_EDIT_TEXT).</summary>
