@@ -284,10 +284,10 @@ namespace GARRERIA.AccReport.Asset
                 }
             }
 
-            bool flag = false;
+            bool onlyOneVisible = false;
             if (nthu == 1)
             {
-                flag = true;
+                onlyOneVisible = true;
             }
 
             numfield = 0;
@@ -295,19 +295,19 @@ namespace GARRERIA.AccReport.Asset
             drFieldInfo = sys_reportfield.DataTable.Rows.Find("DEP_BEGINNING");
             if (drFieldInfo != null)
             {
-                UpdateField("DEP_AMOUNT", drFieldInfo, flag);
+                UpdateField("DEP_AMOUNT", drFieldInfo, onlyOneVisible);
             }
 
             drFieldInfo = sys_reportfield.DataTable.Rows.Find("VALUE_BEGINNING");
             if (drFieldInfo != null)
             {
-                UpdateField("REMAIN_VALUE", drFieldInfo, flag);
+                UpdateField("REMAIN_VALUE", drFieldInfo, onlyOneVisible);
             }
 
             drFieldInfo = sys_reportfield.DataTable.Rows.Find("DEP_INCREASE");
             if (drFieldInfo != null)
             {
-                UpdateField("DEP_INCREASE", drFieldInfo, flag);
+                UpdateField("DEP_INCREASE", drFieldInfo, onlyOneVisible);
             }
 
             sys_reportfield.DataTable.PrimaryKey = null;
