@@ -62,14 +62,14 @@ namespace GARRERIA.AccReport
                       "group by TRAN_ID, REGISTER_DATE,REGISTER_NO, ACCOUNT_ID,ACCOUNT_name,account_id_contra,account_name_contra ";
             dbcommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             GARRERIAMain.DbMain.LoadDataSet(dbcommand, DataSet, Template_Table_Tmp);
-            DataView dataView = new DataView(DataSet.Tables[Template_Table_Tmp]);
-            DataTable dtDic = dataView.ToTable(true, new string[] { "ACCOUNT_ID" });
-            DataColumn dataColumn = new DataColumn("FONT_BOLD", System.Type.GetType("System.Int16"));
-            dataColumn.DefaultValue = 0;
-            DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("TT", System.Type.GetType("System.String"));
-            dataColumn.DefaultValue = string.Empty;
-            DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
+            DataView templateView = new DataView(DataSet.Tables[Template_Table_Tmp]);
+            DataTable dtDic = templateView.ToTable(true, new string[] { "ACCOUNT_ID" });
+            DataColumn newColumn = new DataColumn("FONT_BOLD", System.Type.GetType("System.Int16"));
+            newColumn.DefaultValue = 0;
+            DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+            newColumn = new DataColumn("TT", System.Type.GetType("System.String"));
+            newColumn.DefaultValue = string.Empty;
+            DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
             #endregion
             #region 004. Lấy giá trị và tạo dòng số dư
             LedgerManager mngLedger = new LedgerManager(this.GARRERIAMain, null, null, null);
