@@ -55,14 +55,14 @@ namespace GARRERIA.AccReport.Warehouse
             colClassName = new DataColumn("SHIPPING_METHOD_ID", System.Type.GetType("System.String"));
             colClassName.DefaultValue = string.Empty;
             table.Columns.Add(colClassName);
-            DataView dataView = null;
+            DataView tmpView = null;
             foreach (DataRow row in table.Rows)
             {
-                dataView = new DataView(this.DataSet.Tables["TMP"], "PR_KEY = '" + row["PR_KEY"].ToString().Trim() + "'", "", DataViewRowState.CurrentRows);
-                if (dataView.Count > 0)
+                tmpView = new DataView(this.DataSet.Tables["TMP"], "PR_KEY = '" + row["PR_KEY"].ToString().Trim() + "'", "", DataViewRowState.CurrentRows);
+                if (tmpView.Count > 0)
                 {
-                    row["VEHICLE_ID"] = dataView[0]["VEHICLE_ID"];
-                    row["SHIPPING_METHOD_ID"] =dataView[0]["SHIPPING_METHOD_ID"];
+                    row["VEHICLE_ID"] = tmpView[0]["VEHICLE_ID"];
+                    row["SHIPPING_METHOD_ID"] =tmpView[0]["SHIPPING_METHOD_ID"];
                 }
             }
             table.AcceptChanges();
