@@ -72,28 +72,28 @@ namespace GARRERIA.POSReport.Pos
             GARRERIAMain.DbMain.AddInParameter(ts, "DAY_START", DbType.Date, ReportPeriod.DayStart);
             GARRERIAMain.DbMain.AddInParameter(ts, "DAY_END", DbType.Date, ReportPeriod.DayEnd);
             GARRERIAMain.DbMain.LoadDataSet(ts, DataSet, "N");
-            DataColumn dataColumn = null;
-            foreach (DataRow dataRow in DataSet.Tables["N"].Rows)
+            DataColumn qtyColumn = null;
+            foreach (DataRow purchaseRow in DataSet.Tables["N"].Rows)
             {
-                if (dataRow.RowState != DataRowState.Deleted)
+                if (purchaseRow.RowState != DataRowState.Deleted)
                 {
                     // One column per item and unit pair. Purchases and sales of the same pair add
                     // into the same column.
-                    string dataColumnName = "QTY_" + dataRow["ITEM_ID"].ToString() + "_" + dataRow["UNIT_ID"].ToString();
+                    string dataColumnName = "QTY_" + purchaseRow["ITEM_ID"].ToString() + "_" + purchaseRow["UNIT_ID"].ToString();
                     // The column is created on first sight of the pair, so every existing row gets
                     // the default of 0 before anything is added.
                     if (DataSet.Tables[Template_Table_Tmp].Columns.IndexOf(dataColumnName) < 0)
                     {
-                        dataColumn = new DataColumn(dataColumnName, Type.GetType("System.Decimal"));
-                        dataColumn.DefaultValue = 0;
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
+                        qtyColumn = new DataColumn(dataColumnName, Type.GetType("System.Decimal"));
+                        qtyColumn.DefaultValue = 0;
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(qtyColumn);
                     }
                     object[] key = new object[] { 
-                            dataRow["ITEM_OP_ID"],
-                            dataRow["ITEM_OP_NAME"],
-                            dataRow["OP_TYPE"],
-                            dataRow["PR_DETAIL_ID"],
-                            dataRow["PR_DETAIL_NAME"]
+                            purchaseRow["ITEM_OP_ID"],
+                            purchaseRow["ITEM_OP_NAME"],
+                            purchaseRow["OP_TYPE"],
+                            purchaseRow["PR_DETAIL_ID"],
+                            purchaseRow["PR_DETAIL_NAME"]
                     };
                     // A key absent from the grouped table is skipped silently.
                     DataRow findedRow = DataSet.Tables[Template_Table_Tmp].Rows.Find(key);
@@ -101,7 +101,7 @@ namespace GARRERIA.POSReport.Pos
                     {
                         // Adding rather than assigning is what lets the sale pass below accumulate
                         // on top of the purchase quantities.
-                        findedRow[dataColumnName] = (decimal)findedRow[dataColumnName] + (decimal)dataRow["QTY"];
+                        findedRow[dataColumnName] = (decimal)findedRow[dataColumnName] + (decimal)purchaseRow["QTY"];
                     }
                 }
             }
@@ -117,28 +117,28 @@ namespace GARRERIA.POSReport.Pos
             // The sale detail is loaded into its own table "X", so it stays separate from the
             // purchase detail in "N".
             GARRERIAMain.DbMain.LoadDataSet(ts, DataSet, "X");
-            foreach (DataRow dataRow in DataSet.Tables["X"].Rows)
+            foreach (DataRow saleRow in DataSet.Tables["X"].Rows)
             {
-                if (dataRow.RowState != DataRowState.Deleted)
+                if (saleRow.RowState != DataRowState.Deleted)
                 {
-                    string dataColumnName = "QTY_" + dataRow["ITEM_ID"].ToString() + "_" + dataRow["UNIT_ID"].ToString();
+                    string dataColumnName = "QTY_" + saleRow["ITEM_ID"].ToString() + "_" + saleRow["UNIT_ID"].ToString();
                     if (DataSet.Tables[Template_Table_Tmp].Columns.IndexOf(dataColumnName) < 0)
                     {
-                        dataColumn = new DataColumn(dataColumnName, Type.GetType("System.Decimal"));
-                        dataColumn.DefaultValue = 0;
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
+                        qtyColumn = new DataColumn(dataColumnName, Type.GetType("System.Decimal"));
+                        qtyColumn.DefaultValue = 0;
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(qtyColumn);
                     }
                     object[] key = new object[] { 
-                            dataRow["ITEM_OP_ID"],
-                            dataRow["ITEM_OP_NAME"],
-                            dataRow["OP_TYPE"],
-                            dataRow["PR_DETAIL_ID"],
-                            dataRow["PR_DETAIL_NAME"]
+                            saleRow["ITEM_OP_ID"],
+                            saleRow["ITEM_OP_NAME"],
+                            saleRow["OP_TYPE"],
+                            saleRow["PR_DETAIL_ID"],
+                            saleRow["PR_DETAIL_NAME"]
                     };
                     DataRow findedRow = DataSet.Tables[Template_Table_Tmp].Rows.Find(key);
                     if (findedRow != null)
                     {
-                        findedRow[dataColumnName] = (decimal)findedRow[dataColumnName] + (decimal)dataRow["QTY"];
+                        findedRow[dataColumnName] = (decimal)findedRow[dataColumnName] + (decimal)saleRow["QTY"];
                     }
                 }
             }
