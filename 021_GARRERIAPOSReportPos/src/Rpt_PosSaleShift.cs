@@ -27,23 +27,23 @@ namespace GARRERIA.POSReport.Pos
 							" and tran_date <= " + GARRERIA.Base.Utilities.Functions.ParseDate(ReportPeriod.DayEnd);
 			DbCommand dbquery = GARRERIAMain.DbMain.GetSqlStringCommand(sqlquery);
 			GARRERIAMain.DbMain.LoadDataSet(dbquery, DataSet, Template_Table_Tmp);
-            DataColumn dataColumn = new DataColumn("REMAIN_DAYS", System.Type.GetType("System.Int32"));
-            dataColumn.DefaultValue = 0;
-            DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-			foreach (DataRow dataRow in DataSet.Tables[Template_Table_Tmp].Rows)
+            DataColumn newColumn = new DataColumn("REMAIN_DAYS", System.Type.GetType("System.Int32"));
+            newColumn.DefaultValue = 0;
+            DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+			foreach (DataRow saleRow in DataSet.Tables[Template_Table_Tmp].Rows)
 			{
-                if (dataRow["EXPIRED_DATE"] != DBNull.Value)
-                    dataRow["REMAIN_DAYS"] = ((DateTime)dataRow["EXPIRED_DATE"]).Date.Subtract(ReportPeriod.DayEnd.Date).Days;
-				dataRow.EndEdit();
+                if (saleRow["EXPIRED_DATE"] != DBNull.Value)
+                    saleRow["REMAIN_DAYS"] = ((DateTime)saleRow["EXPIRED_DATE"]).Date.Subtract(ReportPeriod.DayEnd.Date).Days;
+				saleRow.EndEdit();
 			}
 			DataSet.Tables[Template_Table_Tmp].AcceptChanges();
 
-            dataColumn = new DataColumn("MONTH_ID", System.Type.GetType("System.String"));
-            dataColumn.DefaultValue = string.Empty;
-            DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-            foreach (DataRow dataRow in DataSet.Tables[Template_Table_Tmp].Rows)
+            newColumn = new DataColumn("MONTH_ID", System.Type.GetType("System.String"));
+            newColumn.DefaultValue = string.Empty;
+            DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+            foreach (DataRow saleRow in DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                dataRow["MONTH_ID"] = ((DateTime)dataRow["TRAN_DATE"]).Month.ToString().PadLeft(2, '0');
+                saleRow["MONTH_ID"] = ((DateTime)saleRow["TRAN_DATE"]).Month.ToString().PadLeft(2, '0');
             }
 			int pricedecimals = (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG");
             crosstablename = Sys_Report_Config.GetConfigValue("CROSS_TAB_TABLE_NAME").ToString();
@@ -56,36 +56,36 @@ namespace GARRERIA.POSReport.Pos
                 else if (crosstablename == "MONTH")
                 {
                     crosstabledata = new DataTable();
-                    dataColumn = new DataColumn("MONTH_ID", System.Type.GetType("System.String"));
-                    crosstabledata.Columns.Add(dataColumn);
-                    dataColumn = new DataColumn("MONTH_NAME", System.Type.GetType("System.String"));
-                    crosstabledata.Columns.Add(dataColumn);
+                    newColumn = new DataColumn("MONTH_ID", System.Type.GetType("System.String"));
+                    crosstabledata.Columns.Add(newColumn);
+                    newColumn = new DataColumn("MONTH_NAME", System.Type.GetType("System.String"));
+                    crosstabledata.Columns.Add(newColumn);
                     crosstabledata.PrimaryKey = new DataColumn[] { crosstabledata.Columns["MONTH_ID"] };
                     int monthCount = ReportPeriod.DayEnd.Month + (ReportPeriod.DayEnd.Year * 12);
                     monthCount -= (ReportPeriod.DayStart.Month + (ReportPeriod.DayStart.Year * 12));
                     for (int i = 0; i <= Math.Min(monthCount, 11); i++)
                     {
-                        DataRow dataRow = crosstabledata.NewRow();
-                        dataRow["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');
-                        dataRow["MONTH_NAME"] = ReportPeriod.GetMonth(GARRERIAMain, ReportPeriod.DayStart.AddMonths(i).Month) + " - " + ReportPeriod.DayStart.AddMonths(i).Year;
-                        crosstabledata.Rows.Add(dataRow);
+                        DataRow monthRow = crosstabledata.NewRow();
+                        monthRow["MONTH_ID"] = Convert.ToString(ReportPeriod.DayStart.AddMonths(i).Month).PadLeft(2, '0');
+                        monthRow["MONTH_NAME"] = ReportPeriod.GetMonth(GARRERIAMain, ReportPeriod.DayStart.AddMonths(i).Month) + " - " + ReportPeriod.DayStart.AddMonths(i).Year;
+                        crosstabledata.Rows.Add(monthRow);
                         crosstabledata.AcceptChanges();
                     } crosstable = crosstabledata.Copy();
                     crossidfield = "MONTH_ID";
-                    foreach (DataRow dataRow in crosstabledata.Rows)
+                    foreach (DataRow crossRow in crosstabledata.Rows)
                     {
-                        dataColumn = new DataColumn("AMOUNT_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',AMOUNT,0)");
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-                        dataColumn = new DataColumn("DISCOUNT_AMOUNT_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',DISCOUNT_AMOUNT,0)");
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-                        dataColumn = new DataColumn("QUANTITY_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',QUANTITY,0)");
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-                        dataColumn = new DataColumn("QUANTITY_WH_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',QUANTITY_WH,0)");
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-                        dataColumn = new DataColumn("VAT_TAX_AMOUNT_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',VAT_TAX_AMOUNT,0)");
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-                        dataColumn = new DataColumn("TOTAL_AMOUNT_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',TOTAL_AMOUNT,0)");
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
+                        newColumn = new DataColumn("AMOUNT_" + crossRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + crossRow[crossidfield].ToString() + "',AMOUNT,0)");
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+                        newColumn = new DataColumn("DISCOUNT_AMOUNT_" + crossRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + crossRow[crossidfield].ToString() + "',DISCOUNT_AMOUNT,0)");
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+                        newColumn = new DataColumn("QUANTITY_" + crossRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + crossRow[crossidfield].ToString() + "',QUANTITY,0)");
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+                        newColumn = new DataColumn("QUANTITY_WH_" + crossRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + crossRow[crossidfield].ToString() + "',QUANTITY_WH,0)");
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+                        newColumn = new DataColumn("VAT_TAX_AMOUNT_" + crossRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + crossRow[crossidfield].ToString() + "',VAT_TAX_AMOUNT,0)");
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+                        newColumn = new DataColumn("TOTAL_AMOUNT_" + crossRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + crossRow[crossidfield].ToString() + "',TOTAL_AMOUNT,0)");
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
                     }
                 }
                 else if (crosstablename == "QUARTER")
@@ -102,20 +102,20 @@ namespace GARRERIA.POSReport.Pos
                                " and tran_date <= " + GARRERIA.Base.Utilities.Functions.ParseDate(ReportPeriod.DayEnd) + " order by " + crossidfield;
                     dbquery = GARRERIAMain.DbMain.GetSqlStringCommand(sqlquery);
                     crosstabledata = GARRERIAMain.DbMain.LoadDataTable(dbquery, crosstablename);
-                    foreach (DataRow dataRow in crosstabledata.Rows)
+                    foreach (DataRow crossRow in crosstabledata.Rows)
                     {
-                        dataColumn = new DataColumn("AMOUNT_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',AMOUNT,0)");
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-                        dataColumn = new DataColumn("DISCOUNT_AMOUNT_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',DISCOUNT_AMOUNT,0)");
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-                        dataColumn = new DataColumn("QUANTITY_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',QUANTITY,0)");
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-                        dataColumn = new DataColumn("QUANTITY_WH_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',QUANTITY_WH,0)");
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-                        dataColumn = new DataColumn("VAT_TAX_AMOUNT_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',VAT_TAX_AMOUNT,0)");
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-                        dataColumn = new DataColumn("TOTAL_AMOUNT_" + dataRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + dataRow[crossidfield].ToString() + "',TOTAL_AMOUNT,0)");
-                        DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
+                        newColumn = new DataColumn("AMOUNT_" + crossRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + crossRow[crossidfield].ToString() + "',AMOUNT,0)");
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+                        newColumn = new DataColumn("DISCOUNT_AMOUNT_" + crossRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + crossRow[crossidfield].ToString() + "',DISCOUNT_AMOUNT,0)");
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+                        newColumn = new DataColumn("QUANTITY_" + crossRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + crossRow[crossidfield].ToString() + "',QUANTITY,0)");
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+                        newColumn = new DataColumn("QUANTITY_WH_" + crossRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + crossRow[crossidfield].ToString() + "',QUANTITY_WH,0)");
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+                        newColumn = new DataColumn("VAT_TAX_AMOUNT_" + crossRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + crossRow[crossidfield].ToString() + "',VAT_TAX_AMOUNT,0)");
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
+                        newColumn = new DataColumn("TOTAL_AMOUNT_" + crossRow[crossidfield], System.Type.GetType("System.Decimal"), "iif(" + crossidfield + "='" + crossRow[crossidfield].ToString() + "',TOTAL_AMOUNT,0)");
+                        DataSet.Tables[Template_Table_Tmp].Columns.Add(newColumn);
                     }
                     crosstable = GARRERIAMain.TableManager.LoadTableDefinition(crosstablename);
                 }
@@ -125,104 +125,104 @@ namespace GARRERIA.POSReport.Pos
 		public override void Prepare()
 		{
 			base.Prepare();
-			DataRow dataRow;
+			DataRow fieldRow;
 			sys_reportfield.DataTable.PrimaryKey = new DataColumn[] { sys_reportfield.DataTable.Columns["field_id"] };
 			int counter = 0;
 
 			int order = 0;
-			dataRow = sys_reportfield.DataTable.Rows.Find("QUANTITY");
-			if (dataRow != null)
+			fieldRow = sys_reportfield.DataTable.Rows.Find("QUANTITY");
+			if (fieldRow != null)
 			{
-				if ((short)dataRow["visible"] == 1)
+				if ((short)fieldRow["visible"] == 1)
 				{
-					order = (int)dataRow["field_order"];
+					order = (int)fieldRow["field_order"];
 					counter++;
 				}
 			}
-			dataRow = sys_reportfield.DataTable.Rows.Find("QUANTITY_WH");
-			if (dataRow != null)
+			fieldRow = sys_reportfield.DataTable.Rows.Find("QUANTITY_WH");
+			if (fieldRow != null)
 			{
-				if ((short)dataRow["visible"] == 1)
+				if ((short)fieldRow["visible"] == 1)
 				{
 					counter++;
 					if (order > 0)
 					{
 						order++;
-						dataRow["field_order"] = order;
+						fieldRow["field_order"] = order;
 					}
 					else
 					{
-						order = (int)dataRow["field_order"];
+						order = (int)fieldRow["field_order"];
 					}
 				}
 			}
 			
-			dataRow = sys_reportfield.DataTable.Rows.Find("AMOUNT");
-			if (dataRow != null)
+			fieldRow = sys_reportfield.DataTable.Rows.Find("AMOUNT");
+			if (fieldRow != null)
 			{
-				if ((short)dataRow["visible"] == 1)
+				if ((short)fieldRow["visible"] == 1)
 				{
 					counter++;
 					if (order > 0)
 					{
 						order++;
-						dataRow["field_order"] = order;
+						fieldRow["field_order"] = order;
 					}
 					else
 					{
-						order = (int)dataRow["field_order"];
+						order = (int)fieldRow["field_order"];
 					}
 				}
 			}
-			dataRow = sys_reportfield.DataTable.Rows.Find("DISCOUNT_AMOUNT");
-			if (dataRow != null)
+			fieldRow = sys_reportfield.DataTable.Rows.Find("DISCOUNT_AMOUNT");
+			if (fieldRow != null)
 			{
-				if ((short)dataRow["visible"] == 1)
+				if ((short)fieldRow["visible"] == 1)
 				{
 					counter++;
 					if (order > 0)
 					{
 						order++;
-						dataRow["field_order"] = order;
+						fieldRow["field_order"] = order;
 					}
 					else
 					{
-						order = (int)dataRow["field_order"];
+						order = (int)fieldRow["field_order"];
 					}
 				}
 			}
-			dataRow = sys_reportfield.DataTable.Rows.Find("VAT_TAX_AMOUNT");
-			if (dataRow != null)
+			fieldRow = sys_reportfield.DataTable.Rows.Find("VAT_TAX_AMOUNT");
+			if (fieldRow != null)
 			{
-				if ((short)dataRow["visible"] == 1)
+				if ((short)fieldRow["visible"] == 1)
 				{
 					counter++;
 					if (order > 0)
 					{
 						order++;
-						dataRow["field_order"] = order;
+						fieldRow["field_order"] = order;
 					}
 					else
 					{
-						order = (int)dataRow["field_order"];
+						order = (int)fieldRow["field_order"];
 					}
 				}
 			}
 
-			dataRow = sys_reportfield.DataTable.Rows.Find("TOTAL_AMOUNT");
-			if (dataRow != null)
+			fieldRow = sys_reportfield.DataTable.Rows.Find("TOTAL_AMOUNT");
+			if (fieldRow != null)
 			{
-				if ((short)dataRow["visible"] == 1)
+				if ((short)fieldRow["visible"] == 1)
 				{
 					counter++;
 					if (order > 0)
 					{
 						order++;
-						dataRow["field_order"] = order;
+						fieldRow["field_order"] = order;
 					}
 					else
 					{
-						order = (int)dataRow["field_order"];
+						order = (int)fieldRow["field_order"];
 					}
 				}
 			}
@@ -232,35 +232,35 @@ namespace GARRERIA.POSReport.Pos
 				onlyone = true;
 			}
 			numfield = 0;
-			dataRow = sys_reportfield.DataTable.Rows.Find("QUANTITY");
-			if (dataRow != null)
+			fieldRow = sys_reportfield.DataTable.Rows.Find("QUANTITY");
+			if (fieldRow != null)
 			{
-				UpdateField("QUANTITY", dataRow,onlyone);
+				UpdateField("QUANTITY", fieldRow,onlyone);
 			}
-			dataRow = sys_reportfield.DataTable.Rows.Find("QUANTITY_WH");
-			if (dataRow != null)
+			fieldRow = sys_reportfield.DataTable.Rows.Find("QUANTITY_WH");
+			if (fieldRow != null)
 			{
-				UpdateField("QUANTITY_WH", dataRow,onlyone);
+				UpdateField("QUANTITY_WH", fieldRow,onlyone);
 			}
-			dataRow = sys_reportfield.DataTable.Rows.Find("AMOUNT");
-			if (dataRow != null)
+			fieldRow = sys_reportfield.DataTable.Rows.Find("AMOUNT");
+			if (fieldRow != null)
 			{
-				UpdateField("AMOUNT", dataRow, onlyone);
+				UpdateField("AMOUNT", fieldRow, onlyone);
 			}
-			dataRow = sys_reportfield.DataTable.Rows.Find("DISCOUNT_AMOUNT");
-			if (dataRow != null)
+			fieldRow = sys_reportfield.DataTable.Rows.Find("DISCOUNT_AMOUNT");
+			if (fieldRow != null)
 			{
-				UpdateField("DISCOUNT_AMOUNT", dataRow, onlyone);
+				UpdateField("DISCOUNT_AMOUNT", fieldRow, onlyone);
 			}
-			dataRow = sys_reportfield.DataTable.Rows.Find("VAT_TAX_AMOUNT");
-			if (dataRow != null)
+			fieldRow = sys_reportfield.DataTable.Rows.Find("VAT_TAX_AMOUNT");
+			if (fieldRow != null)
 			{
-				UpdateField("VAT_TAX_AMOUNT", dataRow, onlyone);
+				UpdateField("VAT_TAX_AMOUNT", fieldRow, onlyone);
 			}
-			dataRow = sys_reportfield.DataTable.Rows.Find("TOTAL_AMOUNT");
-			if (dataRow != null)
+			fieldRow = sys_reportfield.DataTable.Rows.Find("TOTAL_AMOUNT");
+			if (fieldRow != null)
 			{
-				UpdateField("TOTAL_AMOUNT", dataRow, onlyone);
+				UpdateField("TOTAL_AMOUNT", fieldRow, onlyone);
 			}
 			sys_reportfield.DataTable.PrimaryKey = null;
 
@@ -298,8 +298,8 @@ namespace GARRERIA.POSReport.Pos
 			}
 			for (int i = 0; i < crosstabledata.Rows.Count; i++)
 			{
-				DataRow dataRow = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstabledata.Rows[i][crossidfield]);
-				if (dataRow != null)
+				DataRow crossFieldRow = sys_reportfield.DataTable.Rows.Find(fieldname + "_" + crosstabledata.Rows[i][crossidfield]);
+				if (crossFieldRow != null)
 				{
 					if ((short)row["visible"] == 1)
 					{
@@ -307,24 +307,24 @@ namespace GARRERIA.POSReport.Pos
 					}
 					if (onlyone)
 					{
-						dataRow["visible"] = row["visible"];
-						dataRow["field_width"] = row["field_width"];
-						dataRow["decimal_digit"] = row["decimal_digit"];
-						dataRow["is_sum"] = row["is_sum"];
-						dataRow["field_group_id"] = row["field_group_id"];
-						GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, dataRow["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
-                        dataRow["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
+						crossFieldRow["visible"] = row["visible"];
+						crossFieldRow["field_width"] = row["field_width"];
+						crossFieldRow["decimal_digit"] = row["decimal_digit"];
+						crossFieldRow["is_sum"] = row["is_sum"];
+						crossFieldRow["field_group_id"] = row["field_group_id"];
+						GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, crossFieldRow["field_id"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+                        crossFieldRow["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
 					}
 					else
 					{
-						dataRow["visible"] = row["visible"];
-						dataRow["field_width"] = row["field_width"];
-						dataRow["decimal_digit"] = row["decimal_digit"];
-						dataRow["is_sum"] = row["is_sum"];
-						dataRow["field_group_id"] = Convert.ToString(i + 2);
-						GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, dataRow["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
-						GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, dataRow["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
-                        dataRow["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
+						crossFieldRow["visible"] = row["visible"];
+						crossFieldRow["field_width"] = row["field_width"];
+						crossFieldRow["decimal_digit"] = row["decimal_digit"];
+						crossFieldRow["is_sum"] = row["is_sum"];
+						crossFieldRow["field_group_id"] = Convert.ToString(i + 2);
+						GARRERIAMain.ResourceManager.SetFieldGroupDisplayName(Report_ID, crossFieldRow["FIELD_GROUP_ID"], GARRERIAMain.TableManager.GetRowValue(crosstable, crosstablename, crosstabledata.Rows[i][crossidfield].ToString()));
+						GARRERIAMain.ResourceManager.SetFieldDisplayName(Report_ID, crossFieldRow["field_id"], GARRERIAMain.ResourceManager.GetFieldDisplayName(Report_ID, row["FIELD_ID"]));
+                        crossFieldRow["field_order"] = (int)row["field_order"] + (i + 1) * 6 + 6;
 					}
 				}
 			}
