@@ -178,7 +178,7 @@ namespace GARRERIA.HRMUI.SI
         {
             // The "USER" system variable is passed to the money columns. Convert.ToInt16 throws if
             // that value is not numeric.
-            short num = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("USER"));
+            short moneyDecimals = Convert.ToInt16(GARRERIAMain.SystemVars.GetSystemVar("USER"));
             this.grid.CreateGrid(base.DataObject.DataSet, base.DataObject.DataTable, base.DataObject.TableName);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("LAST_STT"), false, false);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("EMPLOYEE_ID"), false, false);
@@ -190,8 +190,8 @@ namespace GARRERIA.HRMUI.SI
             this.grid.SetDateColumn(base.DataObject.GetFieldInfo("UP_TO_DATE"), "", "");
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("TERM"), false, false);
             this.grid.SetCheckColumn(base.DataObject.GetFieldInfo("JOB_MANAGE_ABLE"));
-            this.grid.SetNumberColumn(base.DataObject.GetFieldInfo("BASIC_SALARY"), (int)num);
-            this.grid.SetNumberColumn(base.DataObject.GetFieldInfo("PRODUCTIVITY_SALARY"), (int)num);
+            this.grid.SetNumberColumn(base.DataObject.GetFieldInfo("BASIC_SALARY"), (int)moneyDecimals);
+            this.grid.SetNumberColumn(base.DataObject.GetFieldInfo("PRODUCTIVITY_SALARY"), (int)moneyDecimals);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("NOW_REF_DATE"), false, false);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("ENTERPRISE_CODE"), false, false);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("SALARY_LEVEL"), false, false);
@@ -206,7 +206,7 @@ namespace GARRERIA.HRMUI.SI
             this.grid.SetNumberColumn(base.DataObject.GetFieldInfo("NOW_SALARY_LEVEL"), 0);
             this.grid.SetDateColumn(base.DataObject.GetFieldInfo("REF_DATE"), "", "");
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("NOW_PRODUCTIVITY_SALARY"), false, false);
-            this.grid.SetNumberColumn(base.DataObject.GetFieldInfo("NOW_BASIC_SALARY"), (int)num);
+            this.grid.SetNumberColumn(base.DataObject.GetFieldInfo("NOW_BASIC_SALARY"), (int)moneyDecimals);
             this.grid.SetNumberColumn(base.DataObject.GetFieldInfo("NOW_TEMP_HOUR_SALARY"), 0);
             this.grid.SetNumberColumn(base.DataObject.GetFieldInfo("NOW_GROUP_LOST"), 0);
             this.grid.SetTextColumn(base.DataObject.GetFieldInfo("NOW_GROUP_LOST_REASON"), false, false);
