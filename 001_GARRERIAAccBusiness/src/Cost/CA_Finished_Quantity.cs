@@ -295,12 +295,12 @@ namespace GARRERIA.AccBusiness.Cost
 
         public decimal GetQuantity()
         {
-            decimal value = 0;
+            decimal totalQuantity = 0;
             foreach (DataRow dr in this.DataTable.Rows)
             {
-                value = value + (decimal)dr["QUANTITY"];
+                totalQuantity = totalQuantity + (decimal)dr["QUANTITY"];
             }
-            return value;
+            return totalQuantity;
         }
 
         public override void SetRole()
