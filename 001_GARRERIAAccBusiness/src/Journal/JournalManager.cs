@@ -635,10 +635,10 @@ namespace GARRERIA.AccBusiness.Journal
                 GARRERIAMain.DbMain.AddInParameter(cmd, "tran_no", DbType.String, currow["tran_no"]);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Guid, currow["pr_key"]);
 
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                object duplicatePrKey = GARRERIAMain.DbMain.ExecuteScalar(cmd);
                 // ExecuteScalar returns null when there are no rows, so any returned pr_key means
                 // a conflict exists.
-                if (obj != null && obj != DBNull.Value)
+                if (duplicatePrKey != null && duplicatePrKey != DBNull.Value)
                     throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO",
                         journal.TableName, "TRAN_NO", 0, ":" + currow["tran_no"].ToString().Trim());
             }
@@ -670,8 +670,8 @@ namespace GARRERIA.AccBusiness.Journal
                 GARRERIAMain.DbMain.AddInParameter(cmd, "tran_no", DbType.String, tranno);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Guid, currow["pr_key"]);
 
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                if (obj != null && obj != DBNull.Value)
+                object duplicatePrKey = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                if (duplicatePrKey != null && duplicatePrKey != DBNull.Value)
                     throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO",
                         journal.TableName, "TRAN_NO", 0, ":" + tranno);
             }
