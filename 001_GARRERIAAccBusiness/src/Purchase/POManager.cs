@@ -893,10 +893,10 @@ namespace GARRERIA.AccBusiness.Purchase
                 GARRERIAMain.DbMain.AddInParameter(cmd, "tran_no", DbType.String, row["tran_no"]);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Guid, row["pr_key"]);
 
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                object duplicatePrKey = GARRERIAMain.DbMain.ExecuteScalar(cmd);
 
                 // Any row found means the number is taken. DBNull and null both mean it is free.
-                if (obj != null && obj != DBNull.Value)
+                if (duplicatePrKey != null && duplicatePrKey != DBNull.Value)
                 {
                     throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", po.TableName, "TRAN_NO", 0, ":" + row["tran_no"].ToString().Trim());
                 }
@@ -925,9 +925,9 @@ namespace GARRERIA.AccBusiness.Purchase
                 GARRERIAMain.DbMain.AddInParameter(cmd, "tran_no", DbType.String, tranno);
                 GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Guid, row["pr_key"]);
 
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                object duplicatePrKey = GARRERIAMain.DbMain.ExecuteScalar(cmd);
 
-                if (obj != null && obj != DBNull.Value)
+                if (duplicatePrKey != null && duplicatePrKey != DBNull.Value)
                 {
                     throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_TRAN_NO", po.TableName, "TRAN_NO", 0, ":" + tranno);
                 }
@@ -1802,14 +1802,14 @@ namespace GARRERIA.AccBusiness.Purchase
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strsqlcommandLookUp);
             GARRERIAMain.DbMain.AddInParameter(cmd, "tran_id", DbType.String, tranid);
             GARRERIAMain.DbMain.AddInParameter(cmd, "reference_pr_key", DbType.String, po.GetValue("PR_KEY")?.ToString());
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj == DBNull.Value)
+            object transactionPrKey = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (transactionPrKey == DBNull.Value)
             {
                 return null;
             }
             else
             {
-                return obj;
+                return transactionPrKey;
             }
         }
 
