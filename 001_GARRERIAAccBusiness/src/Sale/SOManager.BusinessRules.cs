@@ -600,12 +600,12 @@ namespace GARRERIA.AccBusiness.Sale
             //copy data to temporary table, clear current data, add copied data to object
             //so can't just copy rows from one table to another since it will copy rowstate also
             List<DataTable> tableList = new List<DataTable>();
-            DataTable dataTable;
+            DataTable tableCopy;
 
             foreach (ObjectBase objectBase in ObjectList)
             {
-                dataTable = objectBase.DataTable.Copy();
-                tableList.Add(dataTable);
+                tableCopy = objectBase.DataTable.Copy();
+                tableList.Add(tableCopy);
             }
 
             ClearData();
