@@ -170,7 +170,7 @@ namespace GARRERIA.AccUI.Ledger
 		public override void SetTextFooter()
 		{
 			string fieldname = this.grid.CurrentColumnName.ToUpper();
-			string value = this.grid.CurrentCellValue.ToString();
+			string cellValue = this.grid.CurrentCellValue.ToString();
 			this.grid.SetTextFooter(String.Empty);
 		}
 
