@@ -419,10 +419,10 @@ namespace GARRERIA.AccUI.Prints
             //Chọn mẫu phát hành
             SQLQuery = " SELECT TOP 1 PRINTS_RECEIPT_DETAIL.METHOD_FORM FROM PRINTS_RECEIPT_DETAIL LEFT JOIN PRINTS_RECEIPT ON PRINTS_RECEIPT_DETAIL.FR_KEY = PRINTS_RECEIPT.PR_KEY "+
                 " WHERE PRINTS_ID = @PRINTS_ID ";
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(AddSqlParameter(GARRERIAMain.DbMain.GetSqlStringCommand(SQLQuery), "@PRINTS_ID", printsId));
-            if (obj != null && obj != DBNull.Value)
+            object methodForm = GARRERIAMain.DbMain.ExecuteScalar(AddSqlParameter(GARRERIAMain.DbMain.GetSqlStringCommand(SQLQuery), "@PRINTS_ID", printsId));
+            if (methodForm != null && methodForm != DBNull.Value)
             {
-                return obj.ToString();
+                return methodForm.ToString();
             }
             return string.Empty;
         }
@@ -675,10 +675,10 @@ namespace GARRERIA.AccUI.Prints
             SQLQuery = " SELECT MA_GDICH FROM PDF_FILE " +
                 " WHERE pr_key = @PR_KEY";
             // Returns empty when there is no row or MA_GDICH is null.
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(AddSqlParameter(GARRERIAMain.DbMain.GetSqlStringCommand(SQLQuery), "@PR_KEY", pr_key));
-            if (obj != null && obj != DBNull.Value)
+            object maGDich = GARRERIAMain.DbMain.ExecuteScalar(AddSqlParameter(GARRERIAMain.DbMain.GetSqlStringCommand(SQLQuery), "@PR_KEY", pr_key));
+            if (maGDich != null && maGDich != DBNull.Value)
             {
-                return obj.ToString();
+                return maGDich.ToString();
             }
             return string.Empty;
         }
