@@ -233,7 +233,7 @@ namespace GARRERIA.AccUI.Warehouse
             string CurrentColumn = grid.CurrentColumnName.ToUpper();
             string s = string.Empty;
 
-            string value = grid.CurrentCellValue.ToString();
+            string cellValue = grid.CurrentCellValue.ToString();
             grid.SetTextFooter(s);
         }
 
