@@ -289,7 +289,7 @@ namespace GARRERIA.Base.Business
                     // The known numbers are the semicolon-separated MOBILE_PHONE list plus PHONE,
                     // so a number already stored as PHONE is not copied into the mobile list.
                     string ss = DataObject.GetValue(0, "MOBILE_PHONE").ToString(); ;
-                    bool flag = true;
+                    bool isNewPhone = true;
 
                     // PHONE is appended only when non-empty, so no empty entry is added for it.
                     if (DataObject.GetValue(0, "PHONE").ToString() != string.Empty)
@@ -304,7 +304,7 @@ namespace GARRERIA.Base.Business
                     {
                         if (sp == phone)
                         {
-                            flag = false;
+                            isNewPhone = false;
                             break;
                         }
                     }
@@ -312,7 +312,7 @@ namespace GARRERIA.Base.Business
                     // Only an unknown number is appended, and it goes to MOBILE_PHONE. For
                     // example, MOBILE_PHONE "0901", PHONE "0283" and phone "0903" give
                     // "0901;0903".
-                    if (flag)
+                    if (isNewPhone)
                     {
                         // An empty list takes the number alone, so the value never starts with a
                         // separator.
