@@ -28,11 +28,11 @@ namespace GARRERIA.Base
         {
             // The token must be a JSON array. Elements that are not objects are skipped by both
             // passes below.
-            JArray array = JArray.Load(reader);
+            JArray jsonRows = JArray.Load(reader);
             // Get schema of data table
-            var schemaDictionary = DetermineSchema(array);
+            var schemaDictionary = DetermineSchema(jsonRows);
             // Create new data table
-            var dataTable = CreateDataTable(array, schemaDictionary);            
+            var dataTable = CreateDataTable(jsonRows, schemaDictionary);            
             return dataTable;
         }
 
@@ -48,10 +48,10 @@ namespace GARRERIA.Base
             }
             // Rows follow array order. A property missing from an object leaves that cell at the
             // column default.
-            foreach (JObject obj in array.Children<JObject>())
+            foreach (JObject jsonRow in array.Children<JObject>())
             {
-                DataRow dataRow = dataTable.NewRow();
-                foreach (JProperty cell in obj.Properties())
+                DataRow row = dataTable.NewRow();
+                foreach (JProperty cell in jsonRow.Properties())
                 {
                     // Null values are not written, so the cell keeps the column default instead of
                     // a converted null.
@@ -60,12 +60,12 @@ namespace GARRERIA.Base
                         Type type = schema[cell.Name];
                         // The value is converted to the inferred column type. A number in a column
                         // widened to string is stored as its text.
-                        dataRow[cell.Name] = type == typeof(string) && (cell.Value.Type == JTokenType.Object || cell.Value.Type == JTokenType.Array)
+                        row[cell.Name] = type == typeof(string) && (cell.Value.Type == JTokenType.Object || cell.Value.Type == JTokenType.Array)
                             ? cell.Value.ToString(Formatting.None)
                             : cell.Value.ToObject(type);
                     }                    
                 }
-                dataTable.Rows.Add(dataRow);
+                dataTable.Rows.Add(row);
             }
             return dataTable;
         }
@@ -80,9 +80,9 @@ namespace GARRERIA.Base
 
             // Column types come from every object, so a later value can still change a column's
             // type. Columns appear in the order their names are first met.
-            foreach (JObject obj in array.Children<JObject>())
+            foreach (JObject jsonRow in array.Children<JObject>())
             {
-                foreach (JProperty item in obj.Properties())
+                foreach (JProperty item in jsonRow.Properties())
                 {
                     var jtokenType = DetermineToType(item.Value.Type);
                     Type existingType;
