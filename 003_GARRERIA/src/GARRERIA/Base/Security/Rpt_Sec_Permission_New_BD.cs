@@ -130,19 +130,19 @@ namespace GARRERIA.Base.Security
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
-            list.Add(Constant.PARAM_FTSMC);
-            list.Add(Constant.PARAM_BRCODE);
-            list.Add(Constant.PARAM_COMPANY);
-            list.Add(Constant.PARAM_FTSTT);
-            list.Add(Constant.PARAM_BRNAME);
-            list.Add(Constant.PARAM_ADDRESS);
-            list.Add(Constant.PARAM_USERNAME);
-			list.Add(Constant.PARAM_TREASURER);
-			list.Add(Constant.PARAM_DATE);
-			list.Add(Constant.PARAM_DAY_START);
-			list.Add(Constant.PARAM_DAY_END);
-            return list;          
+            ArrayList parameterNames = new ArrayList();
+            parameterNames.Add(Constant.PARAM_FTSMC);
+            parameterNames.Add(Constant.PARAM_BRCODE);
+            parameterNames.Add(Constant.PARAM_COMPANY);
+            parameterNames.Add(Constant.PARAM_FTSTT);
+            parameterNames.Add(Constant.PARAM_BRNAME);
+            parameterNames.Add(Constant.PARAM_ADDRESS);
+            parameterNames.Add(Constant.PARAM_USERNAME);
+			parameterNames.Add(Constant.PARAM_TREASURER);
+			parameterNames.Add(Constant.PARAM_DATE);
+			parameterNames.Add(Constant.PARAM_DAY_START);
+			parameterNames.Add(Constant.PARAM_DAY_END);
+            return parameterNames;          
         }
 
 		#endregion
