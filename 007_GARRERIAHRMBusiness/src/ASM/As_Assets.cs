@@ -741,9 +741,9 @@ namespace GARRERIA.HRMBusiness.ASM
                 cmd = ftsmain.DbMain.GetSqlStringCommand(strSQL);
                 ftsmain.DbMain.LoadDataSet(cmd, ds, GARRERIA.HRMBusiness.TABLE.Balance_Assets);
                 Functions.GroupTable(ds, GARRERIA.HRMBusiness.TABLE.Balance_Assets, GARRERIA.HRMBusiness.TABLE.Balance_AssetsFieldList.Assets_No, GARRERIA.HRMBusiness.TABLE.Balance_AssetsFieldList.Quantity_End, "Sumvalue");
-                DataTable dataTable = ds.Tables[GARRERIA.HRMBusiness.TABLE.Balance_AssetsFieldList.Assets_No].Copy();
+                DataTable balanceTable = ds.Tables[GARRERIA.HRMBusiness.TABLE.Balance_AssetsFieldList.Assets_No].Copy();
                 Functions.ClearDataSet(ds);
-                return dataTable;
+                return balanceTable;
             }
 
             string WhereCond = string.Empty;
