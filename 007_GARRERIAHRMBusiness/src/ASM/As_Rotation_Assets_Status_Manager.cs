@@ -260,13 +260,13 @@ namespace GARRERIA.HRMBusiness.ASM
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, "@ASSET_NO", DbType.String, AssetNo);
             garreriaMain.DbMain.AddInParameter(cmd, "@Working_Day", DbType.Date, Functions.GetDateTimeServer(garreriaMain).Date);
-            object value = garreriaMain.DbMain.ExecuteScalar(cmd);
+            object tranId = garreriaMain.DbMain.ExecuteScalar(cmd);
             // ExecuteScalar returns null when no row matches and DBNull when the first column is
             // NULL. Both mean "not moved"; any other value, even from one of several rows, means
             // moved.
-            if (value != null)
+            if (tranId != null)
             {
-                if (value != DBNull.Value)
+                if (tranId != DBNull.Value)
                 {
                     return true;
                 }
@@ -294,10 +294,10 @@ namespace GARRERIA.HRMBusiness.ASM
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(cmd, "@ASSET_NO", DbType.String, AssetNo);
             garreriaMain.DbMain.AddInParameter(cmd, "@Working_Day", DbType.Date, inputDay);
-            object value = garreriaMain.DbMain.ExecuteScalar(cmd);
-            if (value != null)
+            object tranId = garreriaMain.DbMain.ExecuteScalar(cmd);
+            if (tranId != null)
             {
-                if (value != DBNull.Value)
+                if (tranId != DBNull.Value)
                 {
                     return true;
                 }
@@ -326,8 +326,8 @@ namespace GARRERIA.HRMBusiness.ASM
             garreriaMain.DbMain.AddInParameter(cmd, "@ASSET_NO", DbType.String, AssetNo);
             garreriaMain.DbMain.AddInParameter(cmd, "@Working_Day", DbType.Date, inputDay);
             garreriaMain.DbMain.AddInParameter(cmd, "@ID", DbType.Decimal, id);
-            object value = garreriaMain.DbMain.ExecuteScalar(cmd);
-            return value != null && value != DBNull.Value;
+            object tranId = garreriaMain.DbMain.ExecuteScalar(cmd);
+            return tranId != null && tranId != DBNull.Value;
         }
         /// <summary>
         /// The header object must stay at index 0, since it is loaded by its own key. Every later
@@ -397,14 +397,14 @@ namespace GARRERIA.HRMBusiness.ASM
             // The config value is passed through string interpolation, so a null value is sent as
             // an empty string rather than NULL.
             garreriaMain.DbMain.AddInParameter(cmd, "@POSITION_TYPE_NOP", DbType.String, $"{garreriaMain.SystemConfigValues.Position_Type_NOP}");
-            object value = garreriaMain.DbMain.ExecuteScalar(cmd);
-            if (value != null)
+            object existed = garreriaMain.DbMain.ExecuteScalar(cmd);
+            if (existed != null)
             {
-                if (value != DBNull.Value)
+                if (existed != DBNull.Value)
                 {
                     // The CASE always yields exactly one row holding 1 or 0. The null and DBNull
                     // branches are only defensive.
-                    return Convert.ToInt32(value) != 0;
+                    return Convert.ToInt32(existed) != 0;
                 }
                 else
                 {
@@ -452,12 +452,12 @@ namespace GARRERIA.HRMBusiness.ASM
             garreriaMain.DbMain.AddInParameter(cmd, "@WORKING_DAY", DbType.Date, now);
             garreriaMain.DbMain.AddInParameter(cmd, "@STATUS", DbType.String, As_Status_Waiting);
             garreriaMain.DbMain.AddInParameter(cmd, "@POSITION_TYPE_NOP", DbType.String, $"{garreriaMain.SystemConfigValues.Position_Type_NOP}");
-            object value = garreriaMain.DbMain.ExecuteScalar(cmd);
-            if (value != null)
+            object existed = garreriaMain.DbMain.ExecuteScalar(cmd);
+            if (existed != null)
             {
-                if (value != DBNull.Value)
+                if (existed != DBNull.Value)
                 {
-                    return Convert.ToInt32(value) != 0;
+                    return Convert.ToInt32(existed) != 0;
                 }
                 else
                 {
