@@ -147,16 +147,16 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
-            int index = list.Add("COMPANY");
+            ArrayList parameterNames = new ArrayList();
+            int index = parameterNames.Add("COMPANY");
             // ham lay so sanh voi prarameter trong reports 
-            int index02 = list.Add("REPORTTITLE");
-            int index03 = list.Add("USERFULLNAME");
-            int index07 = list.Add("ADDRESS");
-            int index05 = list.Add("PATH");
-            int index04 = list.Add("Column2");
-            int index06 = list.Add("Column23");
-            return list;
+            int index02 = parameterNames.Add("REPORTTITLE");
+            int index03 = parameterNames.Add("USERFULLNAME");
+            int index07 = parameterNames.Add("ADDRESS");
+            int index05 = parameterNames.Add("PATH");
+            int index04 = parameterNames.Add("Column2");
+            int index06 = parameterNames.Add("Column23");
+            return parameterNames;
         }
         protected override void Dispose(bool disposing)
         {
