@@ -103,18 +103,18 @@ namespace GARRERIA.HRMBusiness.Building
 
         public override DataRow AddNew()
         {
-            DataRow dataRow = base.AddNew();
+            DataRow newRow = base.AddNew();
             // GetPr_Key turns an empty table's MAX result into null, so the very first row gets
             // "SA" and every row added after any record exists gets "SHA". The check runs a query
             // on each call and counts rows other sessions have already saved.
             if (this.GetPr_Key() == null)
-                dataRow["Group_Key"] = "SA";
+                newRow["Group_Key"] = "SA";
             else
-                dataRow["Group_Key"] = "SHA";
+                newRow["Group_Key"] = "SHA";
             // Ends the edit so the Group_Key assignment is committed to the row before it goes
             // back to the caller.
-            dataRow.EndEdit();
-            return dataRow;
+            newRow.EndEdit();
+            return newRow;
         }
 
         /// <summary>
@@ -124,12 +124,12 @@ namespace GARRERIA.HRMBusiness.Building
         public object GetPr_Key()
         {
             string selectCommand = "SELECT MAX(Pr_Key) AS PrKey\r\n                                            FROM " + this.TableName + "";
-            object obj = this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(selectCommand));
+            object maxPrKey = this.GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(selectCommand));
             // MAX over zero rows yields SQL NULL, which ADO.NET hands back as DBNull.Value, not
             // null. It is mapped to null here so callers need only one test for "no records".
-            if (obj == DBNull.Value)
+            if (maxPrKey == DBNull.Value)
                 return null;
-            return obj;
+            return maxPrKey;
         }
     }
 }
