@@ -89,17 +89,17 @@ namespace GARRERIA.HRMBusiness.CUS.JALMETEC
                 if (DataSet.Tables.IndexOf("Status_Meeting") < 0)
                 {
                     List<ItemCombobox> lstData = JALMETEC_Static.GetStatus(GARRERIAMain);
-                    DataTable dataTable = new DataTable("Status_Meeting");
-                    DataColumn colId = dataTable.Columns.Add("Id");
-                    DataColumn colName = dataTable.Columns.Add("Name");
+                    DataTable statusTable = new DataTable("Status_Meeting");
+                    DataColumn colId = statusTable.Columns.Add("Id");
+                    DataColumn colName = statusTable.Columns.Add("Name");
                     foreach (ItemCombobox item in lstData)
                     {
-                        DataRow dr = dataTable.NewRow();
+                        DataRow dr = statusTable.NewRow();
                         dr["Id"] = item.Id;
                         dr["Name"] = item.Name;
-                        dataTable.Rows.Add(dr);
+                        statusTable.Rows.Add(dr);
                     }
-                    this.DataSet.Tables.Add(dataTable);
+                    this.DataSet.Tables.Add(statusTable);
                 }
             }
         }
