@@ -202,19 +202,19 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
                     // The footer joins three messages, each followed by a space and then today's
                     // day, month or year. For the 5th of March this gives msg1 + " 5 " + msg2 + "
                     // 3 " + msg3 + " " + year.
-                    string[] array = new string[11];
-                    array[0] = base.GARRERIAMain.MsgManager.Localize("201908070006");
-                    array[1] = " ";
-                    array[2] = DateTime.Today.Day.ToString();
-                    array[3] = " ";
-                    array[4] = base.GARRERIAMain.MsgManager.Localize("201908070007");
-                    array[5] = " ";
-                    array[6] = DateTime.Today.Month.ToString();
-                    array[7] = " ";
-                    array[8] = base.GARRERIAMain.MsgManager.Localize("201908070008");
-                    array[9] = " ";
-                    array[10] = DateTime.Today.Year.ToString();
-                    return System.String.Concat(array);
+                    string[] footerParts = new string[11];
+                    footerParts[0] = base.GARRERIAMain.MsgManager.Localize("201908070006");
+                    footerParts[1] = " ";
+                    footerParts[2] = DateTime.Today.Day.ToString();
+                    footerParts[3] = " ";
+                    footerParts[4] = base.GARRERIAMain.MsgManager.Localize("201908070007");
+                    footerParts[5] = " ";
+                    footerParts[6] = DateTime.Today.Month.ToString();
+                    footerParts[7] = " ";
+                    footerParts[8] = base.GARRERIAMain.MsgManager.Localize("201908070008");
+                    footerParts[9] = " ";
+                    footerParts[10] = DateTime.Today.Year.ToString();
+                    return System.String.Concat(footerParts);
             }
             return "";
         }
@@ -224,14 +224,14 @@ namespace GARRERIA.HRMBusiness.DisciplinaryTreat
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList arrayList = new ArrayList();
-            int num = arrayList.Add("OrganizationName");
-            num = arrayList.Add("DecisionNo");
-            num = arrayList.Add("Address");
-            num = arrayList.Add("OrganizationAddress");
-            num = arrayList.Add("OrganizationPhone");
-            num = arrayList.Add("Footer");
-            return arrayList;
+            ArrayList parameterNames = new ArrayList();
+            int addedIndex = parameterNames.Add("OrganizationName");
+            addedIndex = parameterNames.Add("DecisionNo");
+            addedIndex = parameterNames.Add("Address");
+            addedIndex = parameterNames.Add("OrganizationAddress");
+            addedIndex = parameterNames.Add("OrganizationPhone");
+            addedIndex = parameterNames.Add("Footer");
+            return parameterNames;
         }
         protected override void Dispose(bool disposing)
         {
