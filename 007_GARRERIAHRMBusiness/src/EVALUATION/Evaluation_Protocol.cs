@@ -296,12 +296,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         public override DataRow AddNew()
         {
             #region Add New
-            DataRow dataRow = base.AddNew();
-            dataRow[Main.ColumnName.EMPLOYEE_ID] = GARRERIAMain.UserInfo.EmployeeId;
-            dataRow[Main.ColumnName.STATUS_ID] = Job_Tran_Status.DRAFT;
+            DataRow newRow = base.AddNew();
+            newRow[Main.ColumnName.EMPLOYEE_ID] = GARRERIAMain.UserInfo.EmployeeId;
+            newRow[Main.ColumnName.STATUS_ID] = Job_Tran_Status.DRAFT;
             // With no job tran given, new rows default to the approved job tran, which puts them
             // under the date clash check on save.
-            dataRow[Main.ColumnName.JOB_TRAN_ID] = Job_Tran_Id != string.Empty ? Job_Tran_Id : Job_Tran_Status.APPROVED;
+            newRow[Main.ColumnName.JOB_TRAN_ID] = Job_Tran_Id != string.Empty ? Job_Tran_Id : Job_Tran_Status.APPROVED;
             // Defaults for the new row come from the approval chain of the current user; each
             // table is read only when present and not empty.
             DataSet JobTranconfig = Job_Tran_Config_Employee_Step.GetManager(GARRERIAMain,
@@ -310,8 +310,8 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 if (JobTranconfig.Tables[Main.TableName.HR_EMPLOYEE_INFO_INFO].Rows.Count > 0)
                 {
-                    dataRow[Main.ColumnName.EMPLOYEE_NAME] = JobTranconfig.Tables[Main.TableName.HR_EMPLOYEE_INFO_INFO].Rows[0][Main.ColumnName.EMPLOYEE_NAME];
-                    dataRow[Main.ColumnName.CREATED_BY] = CommonStringLibrary.eManualEntry;
+                    newRow[Main.ColumnName.EMPLOYEE_NAME] = JobTranconfig.Tables[Main.TableName.HR_EMPLOYEE_INFO_INFO].Rows[0][Main.ColumnName.EMPLOYEE_NAME];
+                    newRow[Main.ColumnName.CREATED_BY] = CommonStringLibrary.eManualEntry;
                 }
             }
             // This check uses > 0 rather than >= 0, so the table is used only when it is not the
@@ -320,7 +320,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 if (JobTranconfig.Tables[Main.TableName.WS_BOOKING].Rows.Count > 0)
                 {
-                    dataRow[Main.ColumnName.EVALUATION_NAME] = JobTranconfig.Tables[Main.TableName.WS_BOOKING].Rows[0][Main.ColumnName.EMPLOYEE_ID];
+                    newRow[Main.ColumnName.EVALUATION_NAME] = JobTranconfig.Tables[Main.TableName.WS_BOOKING].Rows[0][Main.ColumnName.EMPLOYEE_ID];
                 }
             }
 
@@ -328,12 +328,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             {
                 if (JobTranconfig.Tables[Main.TableName.HR_EMPLOYEE_INFO].Rows.Count > 0)
                 {
-                    dataRow[Main.ColumnName.EVALUATION_OF] = JobTranconfig.Tables[Main.TableName.HR_EMPLOYEE_INFO].Rows[0][Main.ColumnName.EMPLOYEE_ID];
+                    newRow[Main.ColumnName.EVALUATION_OF] = JobTranconfig.Tables[Main.TableName.HR_EMPLOYEE_INFO].Rows[0][Main.ColumnName.EMPLOYEE_ID];
                 }
             }
 
             #endregion
-            return dataRow;
+            return newRow;
         }
 
 
@@ -496,10 +496,10 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
             var dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
 
-            DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, Main.TableName.HR_EMPLOYEE_INFO);
-            DataTable dtEmployee = dataTable;
+            DataTable employeeTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, Main.TableName.HR_EMPLOYEE_INFO);
+            DataTable dtEmployee = employeeTable;
             // Keying by EMPLOYEE_ID makes the table reject duplicate ids from HR_EMPLOYEE_INFO.
-            dtEmployee.PrimaryKey = new[] { dataTable.Columns[Main.ColumnName.EMPLOYEE_ID] };
+            dtEmployee.PrimaryKey = new[] { employeeTable.Columns[Main.ColumnName.EMPLOYEE_ID] };
             string Email_To = String.Empty;
             string email_cc = String.Empty;
             DataRow[] drParent = Array.Empty<DataRow>();
@@ -580,12 +580,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             // returns an employee.
             if (dataSetDetail.Tables[Main.TableName.HR_EMPLOYEE_INFO].Rows.Count > 0)
             {
-                DataRow dataRow = dataSetDetail.Tables[Main.TableName.HR_EMPLOYEE_INFO].Rows[0];
-                row[Main.ColumnName.EMPLOYEE_ID] = dataRow[Main.ColumnName.EMPLOYEE_ID];
-                row[Main.ColumnName.EMPLOYEE_NAME] = dataRow[Main.ColumnName.EMPLOYEE_NAME];
-                row[Main.ColumnName.EVALUATION_NAME] = dataRow[Main.ColumnName.EVALUATION_NAME];
-                row[Main.ColumnName.EVALUATION_OF] = dataRow[Main.ColumnName.EVALUATION_OF];
-                row[Main.ColumnName.EVALUATION_SCORE] = dataRow[Main.ColumnName.EVALUATION_SCORE];
+                DataRow employeeRow = dataSetDetail.Tables[Main.TableName.HR_EMPLOYEE_INFO].Rows[0];
+                row[Main.ColumnName.EMPLOYEE_ID] = employeeRow[Main.ColumnName.EMPLOYEE_ID];
+                row[Main.ColumnName.EMPLOYEE_NAME] = employeeRow[Main.ColumnName.EMPLOYEE_NAME];
+                row[Main.ColumnName.EVALUATION_NAME] = employeeRow[Main.ColumnName.EVALUATION_NAME];
+                row[Main.ColumnName.EVALUATION_OF] = employeeRow[Main.ColumnName.EVALUATION_OF];
+                row[Main.ColumnName.EVALUATION_SCORE] = employeeRow[Main.ColumnName.EVALUATION_SCORE];
                 row[Main.ColumnName.CREATED_BY] = CommonStringLibrary.eManualEntry;
             }
         }
