@@ -187,41 +187,41 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                         {
                             foreach (DataRow dRow in nTable.Rows)
                             {
-                                DataRow dataRow = this.AddNew();
-                                dataRow["GROUP_ORG_ID"] = string.Empty;
-                                dataRow["EMPLOYEE_ID"] = dRow["EMPLOYEE_ID"];
-                                dataRow["Evaluation_Sub_Org"] = dRow["Evaluation_Sub_Org"];
-                                dataRow["CREATE_DATE"] = dRow["CREATE_DATE"];
-                                dataRow["CREATE_ORG_ID"] = dRow["CREATE_ORG_ID"];
+                                DataRow summaryRow = this.AddNew();
+                                summaryRow["GROUP_ORG_ID"] = string.Empty;
+                                summaryRow["EMPLOYEE_ID"] = dRow["EMPLOYEE_ID"];
+                                summaryRow["Evaluation_Sub_Org"] = dRow["Evaluation_Sub_Org"];
+                                summaryRow["CREATE_DATE"] = dRow["CREATE_DATE"];
+                                summaryRow["CREATE_ORG_ID"] = dRow["CREATE_ORG_ID"];
                                 // The row key joins the employee and creating organisation with a
                                 // dash, e.g. "E1" and "O2" give "E1-O2".
-                                dataRow["ROW_ID"] = string.Concat(dRow["EMPLOYEE_ID"].ToString(), "-", dRow["CREATE_ORG_ID"].ToString());
-                                dataRow["EVALUATION_ID"] = dRow["EVALUATION_ID"];
-                                dataRow["ROOT_ORG_ID"] = dRow["ROOT_ORG_ID"];
-                                dataRow["EMP_ORG_NAME"] = dRow["ORG_NAME"];
-                                dataRow["EMP_ORG_ID"] = dRow["ORG_ID"];
-                                dataRow["EVALUATION_ORG_ID"] = dRow["EVALUATION_ORG_ID"];
-                                dataRow["EVALUATION_PERIOD"] = dRow["EVALUATION_PERIOD"];
-                                dataRow["DESCRIPTION"] = dRow["DESCRIPTION"];
+                                summaryRow["ROW_ID"] = string.Concat(dRow["EMPLOYEE_ID"].ToString(), "-", dRow["CREATE_ORG_ID"].ToString());
+                                summaryRow["EVALUATION_ID"] = dRow["EVALUATION_ID"];
+                                summaryRow["ROOT_ORG_ID"] = dRow["ROOT_ORG_ID"];
+                                summaryRow["EMP_ORG_NAME"] = dRow["ORG_NAME"];
+                                summaryRow["EMP_ORG_ID"] = dRow["ORG_ID"];
+                                summaryRow["EVALUATION_ORG_ID"] = dRow["EVALUATION_ORG_ID"];
+                                summaryRow["EVALUATION_PERIOD"] = dRow["EVALUATION_PERIOD"];
+                                summaryRow["DESCRIPTION"] = dRow["DESCRIPTION"];
                                 // Both values are looked up per employee in the belonging table
                                 // loaded above, not taken from the KPI row.
-                                dataRow["ROOT_ORG_NAME"] = GetSystemTreeName(dtCreateBelongSys, dRow["EMPLOYEE_ID"].ToString());
-                                dataRow["APPROVE_ORG_ID"] = GetOrgIdApprove(dtCreateBelongSys, dRow["EMPLOYEE_ID"].ToString());
+                                summaryRow["ROOT_ORG_NAME"] = GetSystemTreeName(dtCreateBelongSys, dRow["EMPLOYEE_ID"].ToString());
+                                summaryRow["APPROVE_ORG_ID"] = GetOrgIdApprove(dtCreateBelongSys, dRow["EMPLOYEE_ID"].ToString());
                                 // These copy the values just set on ROOT_ORG_NAME and
                                 // APPROVE_ORG_ID, so they must stay after those two assignments.
-                                dataRow["ORG_NAME"] = dataRow["ROOT_ORG_NAME"];
-                                dataRow["ORG_ID"] = dataRow["APPROVE_ORG_ID"];
-                                dataRow["SCORES"] = dRow["SCORES"];
-                                dataRow["FLAG_PARENT"] = dRow["FLAG_PARENT"];
+                                summaryRow["ORG_NAME"] = summaryRow["ROOT_ORG_NAME"];
+                                summaryRow["ORG_ID"] = summaryRow["APPROVE_ORG_ID"];
+                                summaryRow["SCORES"] = dRow["SCORES"];
+                                summaryRow["FLAG_PARENT"] = dRow["FLAG_PARENT"];
                                 // Added rows are marked as plain detail rows: not a group, level
                                 // 0, not a summary.
-                                dataRow["IS_GROUP"] = 0;
-                                dataRow["LEVEL_NO"] = 0;
-                                dataRow["IS_SUMMARY"] = 0;
-                                dataRow["RATE"] = dRow["RATE"];
-                                dataRow["RESULT"] = dRow["RESULT"];
+                                summaryRow["IS_GROUP"] = 0;
+                                summaryRow["LEVEL_NO"] = 0;
+                                summaryRow["IS_SUMMARY"] = 0;
+                                summaryRow["RATE"] = dRow["RATE"];
+                                summaryRow["RESULT"] = dRow["RESULT"];
                                 // Each new row is committed before the next is added.
-                                dataRow.EndEdit();
+                                summaryRow.EndEdit();
                             }
                         }
                     }
