@@ -340,7 +340,7 @@ namespace GARRERIA.HRMBusiness.HR
         /// <returns></returns>
         public static bool Check_Contact_Type_Is_Offical(GARRERIAMain garreriaMain, string contract_id)
         {
-            object value;
+            object officialValue;
             string strSQLQuery = SQLString.Get_IsOffical_ContactType;
             // The parameter name is appended directly to the SQL text. The query therefore
             // depends on how Get_IsOffical_ContactType ends.
@@ -348,12 +348,12 @@ namespace GARRERIA.HRMBusiness.HR
 
             DbCommand cmd = garreriaMain.DbMain.GetSqlStringCommand(strSQLQuery);
             garreriaMain.DbMain.AddInParameter(cmd, "Contract_Type_ID", DbType.String, contract_id);
-            value = garreriaMain.DbMain.ExecuteScalar(cmd);
+            officialValue = garreriaMain.DbMain.ExecuteScalar(cmd);
             // A missing row or a NULL Is_Official is treated as official, and only a stored value
             // of 1 counts as official otherwise. For example, no match returns true, 0 returns
             // false, and 2 returns false.
-            if (value != null && value != DBNull.Value)
-                return Convert.ToInt32(value) == 1;
+            if (officialValue != null && officialValue != DBNull.Value)
+                return Convert.ToInt32(officialValue) == 1;
             else
                 return true;
         }
