@@ -31,7 +31,7 @@ namespace GARRERIA.HRMBusiness.HR
                     DateTime sysdate = Functions.GetDateTimeServer(garreriaMain);
                     string contractNo = string.Empty;
                     int count = 0;
-                    int value = 0;
+                    int tokenNumber = 0;
 
                     // Rows are visited through DefaultView in this sort order, so every read and
                     // write below uses DefaultView[i], not dataTable.Rows[i]. Editing a sort
@@ -107,9 +107,9 @@ namespace GARRERIA.HRMBusiness.HR
                                         // used as the number format, so "0000" with a count of 7
                                         // gives "0007". Any other number is appended literally,
                                         // e.g. "5" stays "5".
-                                        if (int.TryParse(formats[j], out value))
+                                        if (int.TryParse(formats[j], out tokenNumber))
                                         {
-                                            if (value == 0)
+                                            if (tokenNumber == 0)
                                             {
                                                 // An empty type counts like ALL, with no period in
                                                 // the counter key.
