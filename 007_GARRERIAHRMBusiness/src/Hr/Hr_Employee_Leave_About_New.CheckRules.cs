@@ -272,15 +272,15 @@ namespace GARRERIA.HRMBusiness.HR
         private bool CheckDayNotRefund(DataRow oRow)
         {
             string strLeaveReason = oRow["Leave_Reason"].ToString();
-            double num = Convert.ToDouble(oRow["Day_Not_Refund"]);
-            bool flag = true;
+            double dayNotRefund = Convert.ToDouble(oRow["Day_Not_Refund"]);
+            bool isValid = true;
             string sLeaveReasons = c6d5e227f1271679c65f775d6f8a41b0d;
             char[] separators = new char[] { ',' };
-            if (Enumerable.Contains<string>((IEnumerable<string>)sLeaveReasons.Split(separators), strLeaveReason) && c6abd927167e02e36a1da798e72b65573 != num)
+            if (Enumerable.Contains<string>((IEnumerable<string>)sLeaveReasons.Split(separators), strLeaveReason) && c6abd927167e02e36a1da798e72b65573 != dayNotRefund)
             {
-                flag = false;
+                isValid = false;
             }
-            return flag;
+            return isValid;
         }
     }
 }
