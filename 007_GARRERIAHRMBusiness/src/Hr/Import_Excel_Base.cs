@@ -147,25 +147,25 @@ namespace GARRERIA.HRMBusiness.HR
                     DataRow dr = dt.NewRow();
                     for (int iCol = worksheet.Dimension.Start.Column; iCol <= worksheet.Dimension.End.Column; iCol++)
                     {
-                        object obj = worksheet.Cells[iRow, iCol].Value;
+                        object cellValue = worksheet.Cells[iRow, iCol].Value;
 
 
 
-                        if (obj != null)
+                        if (cellValue != null)
                         {
                             try
                             {
                                 // Sheet column iCol is written to table column iCol - Start.Column. A value
                                 // that does not fit the column type throws here and is logged
                                 // instead of stopping the import.
-                                dr[iCol - worksheet.Dimension.Start.Column] = obj;
+                                dr[iCol - worksheet.Dimension.Start.Column] = cellValue;
                             }
                             catch
                             {
                                 // Each failure is appended to the earlier ones. The row is
                                 // reported as iRow - 1, followed by the column number, the
                                 // expected type without "System." and the cell text.
-                                string[] msg = new string[] { errorMessages, ",input string=", (iRow - 1).ToString(), " | not value convert= ", (iCol).ToString(), ";value= ", dt.Columns[iCol - worksheet.Dimension.Start.Column].DataType.ToString().Replace("System.", ""), "|", obj.ToString(), "-!" };
+                                string[] msg = new string[] { errorMessages, ",input string=", (iRow - 1).ToString(), " | not value convert= ", (iCol).ToString(), ";value= ", dt.Columns[iCol - worksheet.Dimension.Start.Column].DataType.ToString().Replace("System.", ""), "|", cellValue.ToString(), "-!" };
                                 errorMessages = string.Concat(msg);
                             }
                         }
