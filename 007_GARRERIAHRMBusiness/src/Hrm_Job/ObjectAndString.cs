@@ -21,14 +21,14 @@ namespace GARRERIA.HRMBusiness
 
 		internal static bool ObjectToBool(object value)
 		{
-			string text = ObjectToString(value).Trim();
-			bool flag;
-			if (bool.TryParse(text, out flag))
+			string trimmedText = ObjectToString(value).Trim();
+			bool parsedBool;
+			if (bool.TryParse(trimmedText, out parsedBool))
 			{
-				return flag;
+				return parsedBool;
 			}
 			decimal number;
-			return decimal.TryParse(text, out number) && number != decimal.Zero;
+			return decimal.TryParse(trimmedText, out number) && number != decimal.Zero;
 		}
 	}
 }
