@@ -79,10 +79,10 @@ namespace GARRERIA.HRMBusiness
 			{
 				return false;
 			}
-			bool flag;
-			if (bool.TryParse(value.ToString(), out flag))
+			bool parsedBool;
+			if (bool.TryParse(value.ToString(), out parsedBool))
 			{
-				return flag;
+				return parsedBool;
 			}
 			decimal number;
 			return decimal.TryParse(value.ToString(), out number) && number != decimal.Zero;
