@@ -206,15 +206,15 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             // has no current value, so its original version is read instead.
             if (isAll)
             {
-                string[] array = dt
+                string[] distinctIds = dt
                     .AsEnumerable()
                     .Select(row => row[column, row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Default].ToString())
                     .Distinct()
                     .ToArray();
-                if (array.Length > 0)
+                if (distinctIds.Length > 0)
                 {
                     return string.Join(GlobalBase.C_COMMA,
-                        array
+                        distinctIds
                         );
                 }
             }
@@ -223,16 +223,16 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 // Values are read from rows that are already Deleted. The default row[column]
                 // indexer reads the current version, which a deleted row does not expose, so this
                 // branch reads the original version.
-                string[] array = dt.AsEnumerable()
+                string[] distinctIds = dt.AsEnumerable()
                 .Where(x => x.RowState == DataRowState.Deleted)
                 .ToArray()
                 .Select(row => row[column, DataRowVersion.Original].ToString())
                 .Distinct()
                 .ToArray();
-                if (array.Length > 0)
+                if (distinctIds.Length > 0)
                 {
                     return string.Join(GlobalBase.C_COMMA,
-                        array
+                        distinctIds
                         );
                 }
             }
@@ -241,16 +241,16 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
                 // This is the default branch. It covers Added, Modified, Unchanged and Detached
                 // rows, and leaves out only Deleted ones.
-                string[] array = dt.AsEnumerable()
+                string[] distinctIds = dt.AsEnumerable()
                 .Where(x => x.RowState != DataRowState.Deleted)
                 .ToArray()
                 .Select(row => row[column].ToString())
                 .Distinct()
                 .ToArray();
-                if (array.Length > 0)
+                if (distinctIds.Length > 0)
                 {
                     return string.Join(GlobalBase.C_COMMA,
-                        array
+                        distinctIds
                         );
                 }
             }
