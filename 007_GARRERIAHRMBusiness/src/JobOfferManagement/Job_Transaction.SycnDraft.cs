@@ -280,12 +280,12 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             }
 
 
-            bool flag = CN.JOB_USE_MULTIREFRENCE;
+            bool useMultiReference = CN.JOB_USE_MULTIREFRENCE;
             try
             {
                 // The system variable overrides the CN default. If it is missing or cannot be
                 // converted to a boolean, the default stays in force.
-                flag = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("JOB_USE_MULTIREFRENCE"));
+                useMultiReference = Convert.ToBoolean(GARRERIAMain.SystemVars.GetSystemVar("JOB_USE_MULTIREFRENCE"));
             }
             catch(Exception ex)
             {
@@ -305,7 +305,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 {
                     if (GARRERIA.Base.Utilities.Functions.SameString(item["JOB_TRAN_ID"].ToString(), row["JOB_TRAN_ID"].ToString()))
                     {
-                        if (flag)
+                        if (useMultiReference)
                         {
                             // With multi-reference on, the first row after sorting keeps the check
                             // status, and so do any rows added but not yet saved, including
