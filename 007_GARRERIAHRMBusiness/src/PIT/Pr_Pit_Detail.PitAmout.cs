@@ -22,7 +22,7 @@ namespace GARRERIA.HRMBusiness.PIT
                 DbCommand command = null;
                 bool Isyear = false;
                 int iCount = Salary_Type_ForPit.Length;
-                object obj = new object();
+                object sumAmount = new object();
                 foreach (DataRow dr in this.DataTable.Rows)
                 {
                     // Deleted rows are skipped because reading their current field values would
@@ -144,14 +144,14 @@ namespace GARRERIA.HRMBusiness.PIT
                         GARRERIAMain.DbMain.AddInParameter(command, "Start_date", DbType.Date, mDay_Start);
                         GARRERIAMain.DbMain.AddInParameter(command, "End_date", DbType.Date, mDay_End);
                         GARRERIAMain.DbMain.AddInParameter(command, "obj_Id", DbType.AnsiString, DepartCode);
-                        obj = GARRERIAMain.DbMain.ExecuteScalar(command);
+                        sumAmount = GARRERIAMain.DbMain.ExecuteScalar(command);
                         // SUM returns NULL when no record matches, so the row total is only
                         // changed when a value comes back.
-                        if (obj != null && obj != DBNull.Value)
+                        if (sumAmount != null && sumAmount != DBNull.Value)
                         {
                             // Taxable income records are added onto the row's existing
                             // Tong_thu_nhap_tinh_thue, not assigned in its place.
-                            dr["Tong_thu_nhap_tinh_thue"] = Functions.ConvertTodecimal(dr["Tong_thu_nhap_tinh_thue"]) + Convert.ToDecimal(obj);
+                            dr["Tong_thu_nhap_tinh_thue"] = Functions.ConvertTodecimal(dr["Tong_thu_nhap_tinh_thue"]) + Convert.ToDecimal(sumAmount);
                         }
 
                         strSql = "SELECT SUM(Amount) FROM Pr_Pit_Income_Other WHERE Tran_date <= " + GARRERIAMain.BuildParameterName("End_date") + " AND Tran_date >= " + GARRERIAMain.BuildParameterName("Start_date") +
@@ -160,12 +160,12 @@ namespace GARRERIA.HRMBusiness.PIT
                         GARRERIAMain.DbMain.AddInParameter(command, "Start_date", DbType.Date, mDay_Start);
                         GARRERIAMain.DbMain.AddInParameter(command, "End_date", DbType.Date, mDay_End);
                         GARRERIAMain.DbMain.AddInParameter(command, "obj_Id", DbType.AnsiString, DepartCode);
-                        obj = GARRERIAMain.DbMain.ExecuteScalar(command);
-                        if (obj != null && obj != DBNull.Value)
+                        sumAmount = GARRERIAMain.DbMain.ExecuteScalar(command);
+                        if (sumAmount != null && sumAmount != DBNull.Value)
                         {
                             // Other income records are added to the same taxable total, with no
                             // Is_Taxable filter on that table.
-                            dr["Tong_thu_nhap_tinh_thue"] = Functions.ConvertTodecimal(dr["Tong_thu_nhap_tinh_thue"]) + Convert.ToDecimal(obj);
+                            dr["Tong_thu_nhap_tinh_thue"] = Functions.ConvertTodecimal(dr["Tong_thu_nhap_tinh_thue"]) + Convert.ToDecimal(sumAmount);
                         }
 
                         // This reuses the same query text with Is_Taxable = 0. These non-taxable
@@ -176,10 +176,10 @@ namespace GARRERIA.HRMBusiness.PIT
                         GARRERIAMain.DbMain.AddInParameter(command, "Start_date", DbType.Date, mDay_Start);
                         GARRERIAMain.DbMain.AddInParameter(command, "End_date", DbType.Date, mDay_End);
                         GARRERIAMain.DbMain.AddInParameter(command, "obj_Id", DbType.AnsiString, DepartCode);
-                        obj = GARRERIAMain.DbMain.ExecuteScalar(command);
-                        if (obj != null && obj != DBNull.Value)
+                        sumAmount = GARRERIAMain.DbMain.ExecuteScalar(command);
+                        if (sumAmount != null && sumAmount != DBNull.Value)
                         {
-                            dr["Tong_luong"] = Functions.ConvertTodecimal(dr["Tong_luong"]) + Convert.ToDecimal(obj);
+                            dr["Tong_luong"] = Functions.ConvertTodecimal(dr["Tong_luong"]) + Convert.ToDecimal(sumAmount);
                         }
 
                         // Other deductions are also added into Tong_luong, alongside the
@@ -190,10 +190,10 @@ namespace GARRERIA.HRMBusiness.PIT
                         GARRERIAMain.DbMain.AddInParameter(command, "Start_date", DbType.Date, mDay_Start);
                         GARRERIAMain.DbMain.AddInParameter(command, "End_date", DbType.Date, mDay_End);
                         GARRERIAMain.DbMain.AddInParameter(command, "obj_Id", DbType.AnsiString, DepartCode);
-                        obj = GARRERIAMain.DbMain.ExecuteScalar(command);
-                        if (obj != null && obj != DBNull.Value)
+                        sumAmount = GARRERIAMain.DbMain.ExecuteScalar(command);
+                        if (sumAmount != null && sumAmount != DBNull.Value)
                         {
-                            dr["Tong_luong"] = Functions.ConvertTodecimal(dr["Tong_luong"]) + Convert.ToDecimal(obj);
+                            dr["Tong_luong"] = Functions.ConvertTodecimal(dr["Tong_luong"]) + Convert.ToDecimal(sumAmount);
                         }
 
                         // The work-day, tax-day and Ps_qh_thue terms are added here and the three
