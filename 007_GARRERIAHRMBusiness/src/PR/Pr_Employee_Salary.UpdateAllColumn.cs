@@ -25,7 +25,7 @@ namespace GARRERIA.HRMBusiness.PR
             bool total_ccol_grouping = true;
             DataRow drInsert;
             short decimalPlaces = 0;
-            decimal value = 0;
+            decimal columnValue = 0;
             try
             {
                 // A locked sheet is never recalculated. No totals are added and no values change.
@@ -38,7 +38,7 @@ namespace GARRERIA.HRMBusiness.PR
                 caltype = string.Empty;
                 total_ccol_grouping = true;
                 drInsert = null;
-                value = 0;
+                columnValue = 0;
                 // Total rows are only appended when the total table already has rows. With an
                 // empty total table, no group totals are built.
                 if (DataSet.Tables[PR.TableName.PR_EMPLOYEE_SALARY_TOTAL].Rows.Count == 0)
@@ -138,7 +138,7 @@ namespace GARRERIA.HRMBusiness.PR
                                     // values stay as loaded.
                                     if (!key_column_view.StartsWith(PrEmployeeSalaryConfigConstant.COL_IMPORT_COLUMN_PRE) || (key_column_view.StartsWith(PrEmployeeSalaryConfigConstant.COL_IMPORT_COLUMN_PRE) && Check_Column_IsImport(key_column_view) == false))
                                     {
-                                        value = Decimal.Zero;
+                                        columnValue = Decimal.Zero;
                                         decimalPlaces = GetDecimalPlaces(key_column_view);//Số nguyên này lấy vì biết Tất cả cột đều không trafn số
 
                                         caltype = Column_Pos_Type[key_column].ToString();
@@ -151,18 +151,18 @@ namespace GARRERIA.HRMBusiness.PR
                                                 // nextOrder to nextOrder + orderbyadd is the span of
                                                 // the current group counted so far. The calculation
                                                 // type works over that span.
-                                                value = MathRoundDecimal(Convert.ToDecimal(Get_Value_By_Input_Calculatec_Type(caltype, key_column_view, nextOrder, nextOrder + orderbyadd)), decimalPlaces);
+                                                columnValue = MathRoundDecimal(Convert.ToDecimal(Get_Value_By_Input_Calculatec_Type(caltype, key_column_view, nextOrder, nextOrder + orderbyadd)), decimalPlaces);
                                                 // A result of -1 means there is no value for this
                                                 // column, so the stored value is left as it is.
-                                                if (decimal.Compare(value, decimal.MinusOne) == 0)
+                                                if (decimal.Compare(columnValue, decimal.MinusOne) == 0)
                                                 {
                                                     continue;
                                                 }
-                                                else if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][key_column_view]), value) == 0 && decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][key_column_view]), decimalPlaces), value) == 0)
+                                                else if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][key_column_view]), columnValue) == 0 && decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][key_column_view]), decimalPlaces), columnValue) == 0)
                                                 {
                                                     continue;
                                                 }
-                                                View_DataTable[i][key_column_view] = value;
+                                                View_DataTable[i][key_column_view] = columnValue;
                                                 // NON_COLUMN_0 marks the row as changed, so it will
                                                 // be saved. Every write in this method sets it next
                                                 // to the value.
@@ -173,10 +173,10 @@ namespace GARRERIA.HRMBusiness.PR
                                         // String columns are never recalculated here.
                                         if (String.Compare(DataTable.Columns[key_column_view].DataType.Name, FDataType.VarcharType.ToString()) != NumericConstant.C_STRING_IS_EQUAL)
                                         {
-                                            value = MathRoundDecimal(Convert.ToDecimal(Get_Value_By_Relate_Calculatec_Type(caltype, key_column_view, nextOrder, nextOrder + orderbyadd)), decimalPlaces);
-                                            if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][key_column_view]), value) != 0 || decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][key_column_view]), decimalPlaces), value) != 0)//Nếu sai thì mới lưu
+                                            columnValue = MathRoundDecimal(Convert.ToDecimal(Get_Value_By_Relate_Calculatec_Type(caltype, key_column_view, nextOrder, nextOrder + orderbyadd)), decimalPlaces);
+                                            if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][key_column_view]), columnValue) != 0 || decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][key_column_view]), decimalPlaces), columnValue) != 0)//Nếu sai thì mới lưu
                                             {
-                                                View_DataTable[i][key_column_view] = value;
+                                                View_DataTable[i][key_column_view] = columnValue;
                                                 View_DataTable[i][PrEmployeeSalaryColumnConstant.NON_COLUMN] = EnumSql.NON_COLUMN_0;
                                             }
                                         }
@@ -188,7 +188,7 @@ namespace GARRERIA.HRMBusiness.PR
                     // The values are reset so that no value from the position-type block carries
                     // into the temporary-column loops.
                     key_column_view = string.Empty;
-                    value = Decimal.Zero;
+                    columnValue = Decimal.Zero;
                     for (int j = 0; j < ARR_COLUMN_TMP_NOT_EXPRESSION.Count; j++)
                     {
                         // The temporary column name carries the copy prefix. Removing it gives the
@@ -204,7 +204,7 @@ namespace GARRERIA.HRMBusiness.PR
                         // By default the real column takes the temporary column's value, rounded.
                         // This value is replaced below when the row is the group's editable first
                         // row.
-                        value = MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][((string)ARR_COLUMN_TMP_NOT_EXPRESSION[j])]), decimalPlaces);
+                        columnValue = MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][((string)ARR_COLUMN_TMP_NOT_EXPRESSION[j])]), decimalPlaces);
                         if (Convert.ToBoolean(View_DataTable[i][PrEmployeeSalaryColumnConstant.IS_VALID_EDIT]))
                         {
                             if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][PrEmployeeSalaryColumnConstant.ORDER_BY]), 1) == 0)
@@ -217,10 +217,10 @@ namespace GARRERIA.HRMBusiness.PR
                                 {
                                     continue;
                                 }
-                                value = MathRoundDecimal(Convert.ToDecimal(Get_Value_By_Relate_Calculatec_Type(caltype, key_column_view, nextOrder, nextOrder + orderbyadd)), decimalPlaces);
-                                if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][key_column_view]), value) != 0 || decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][key_column_view]), decimalPlaces), value) != 0)//Nếu sai thì mới lưu
+                                columnValue = MathRoundDecimal(Convert.ToDecimal(Get_Value_By_Relate_Calculatec_Type(caltype, key_column_view, nextOrder, nextOrder + orderbyadd)), decimalPlaces);
+                                if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][key_column_view]), columnValue) != 0 || decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][key_column_view]), decimalPlaces), columnValue) != 0)//Nếu sai thì mới lưu
                                 {
-                                    View_DataTable[i][key_column_view] = value;
+                                    View_DataTable[i][key_column_view] = columnValue;
                                     View_DataTable[i][PrEmployeeSalaryColumnConstant.NON_COLUMN] = EnumSql.NON_COLUMN_0;
                                 }
                                 // The calculated value wins over the temporary copy, so the copy
@@ -229,9 +229,9 @@ namespace GARRERIA.HRMBusiness.PR
                             }
                         }
                         //Chỉ giá trị đúng mới lưu
-                        if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][key_column_view]), value) != 0 || decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][key_column_view]), decimalPlaces), value) != 0)//Nếu sai thì mới lưu
+                        if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][key_column_view]), columnValue) != 0 || decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][key_column_view]), decimalPlaces), columnValue) != 0)//Nếu sai thì mới lưu
                         {
-                            View_DataTable[i][key_column_view] = value;
+                            View_DataTable[i][key_column_view] = columnValue;
                             View_DataTable[i][PrEmployeeSalaryColumnConstant.NON_COLUMN] = EnumSql.NON_COLUMN_0;
                         }
                     }
@@ -246,7 +246,7 @@ namespace GARRERIA.HRMBusiness.PR
                         decimalPlaces = GetDecimalPlaces(key_column_view);//Số nguyên này lấy vì biết Tất cả cột đều không trafn số
                         // Temporary columns with an expression take their value from that
                         // expression, rounded to the column's decimal places.
-                        value = MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][((string)ARR_COLUMN_TMP_EXPRESSION_INDEX[j])]), decimalPlaces);
+                        columnValue = MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][((string)ARR_COLUMN_TMP_EXPRESSION_INDEX[j])]), decimalPlaces);
                         if (Convert.ToBoolean(View_DataTable[i][PrEmployeeSalaryColumnConstant.IS_VALID_EDIT]))
                         {
                             if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][PrEmployeeSalaryColumnConstant.ORDER_BY]), 1) == 0)
@@ -261,10 +261,10 @@ namespace GARRERIA.HRMBusiness.PR
                                     continue;
                                 }
 
-                                value = MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][((string)ARR_COLUMN_TMP_EXPRESSION_INDEX[j])]), decimalPlaces);
-                                if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][key_column_view]), value) != 0 || decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][key_column_view]), decimalPlaces), value) != 0)//Nếu sai thì mới lưu
+                                columnValue = MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][((string)ARR_COLUMN_TMP_EXPRESSION_INDEX[j])]), decimalPlaces);
+                                if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][key_column_view]), columnValue) != 0 || decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][key_column_view]), decimalPlaces), columnValue) != 0)//Nếu sai thì mới lưu
                                 {
-                                    View_DataTable[i][key_column_view] = value;
+                                    View_DataTable[i][key_column_view] = columnValue;
                                     View_DataTable[i][PrEmployeeSalaryColumnConstant.NON_COLUMN] = EnumSql.NON_COLUMN_0;
                                 }
                                 continue;
@@ -272,9 +272,9 @@ namespace GARRERIA.HRMBusiness.PR
 
                         }
                         //Chỉ giá trị đúng mới lưu
-                        if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][key_column_view]), value) != 0 || decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][key_column_view]), decimalPlaces), value) != 0)//Nếu sai thì mới lưu
+                        if (decimal.Compare(Convert.ToDecimal(View_DataTable[i][key_column_view]), columnValue) != 0 || decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[i][key_column_view]), decimalPlaces), columnValue) != 0)//Nếu sai thì mới lưu
                         {
-                            View_DataTable[i][key_column_view] = value;
+                            View_DataTable[i][key_column_view] = columnValue;
                             View_DataTable[i][PrEmployeeSalaryColumnConstant.NON_COLUMN] = EnumSql.NON_COLUMN_0;
                         }
                     }
@@ -319,13 +319,13 @@ namespace GARRERIA.HRMBusiness.PR
                                     /*tái xuất hiện dong ở lần kiem tra này
                                      * cần bo tra lại du lieu theo column hien tai
                                      */
-                                    value = MathRoundDecimal(Convert.ToDecimal(View_DataTable[order_by][((string)ARR_COLUMN_TMP_EXPRESSION_INDEX[i])]), decimalPlaces);
+                                    columnValue = MathRoundDecimal(Convert.ToDecimal(View_DataTable[order_by][((string)ARR_COLUMN_TMP_EXPRESSION_INDEX[i])]), decimalPlaces);
                                     // Only the rounded stored value is compared here, so values
                                     // that differ only beyond the column's decimal places are left
                                     // as they are.
-                                    if (decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[order_by][key_column_view]), decimalPlaces), value) != 0)
+                                    if (decimal.Compare(MathRoundDecimal(Convert.ToDecimal(View_DataTable[order_by][key_column_view]), decimalPlaces), columnValue) != 0)
                                     {
-                                        View_DataTable[order_by][key_column_view] = value;
+                                        View_DataTable[order_by][key_column_view] = columnValue;
                                         View_DataTable[order_by][PrEmployeeSalaryColumnConstant.NON_COLUMN] = EnumSql.NON_COLUMN_0;
                                     }
                                 }
