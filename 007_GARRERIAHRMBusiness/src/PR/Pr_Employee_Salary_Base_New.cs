@@ -508,7 +508,7 @@ namespace GARRERIA.HRMBusiness.PR
             try
             {
                 // Only the exception matters here; the returned flag is not used.
-                bool flag = CheckSysFormCalculation(this.DataTable, ref stTemp, false, false);
+                bool formulasValid = CheckSysFormCalculation(this.DataTable, ref stTemp, false, false);
             }
             catch (Exception ex2)
             {
@@ -811,10 +811,10 @@ namespace GARRERIA.HRMBusiness.PR
         {
             if (row.RowState != DataRowState.Deleted)
             {
-                int num = Convert.ToInt32(row["ALLOWANCE_V40"]);
-                if (num > 0)
+                int allowanceMonths = Convert.ToInt32(row["ALLOWANCE_V40"]);
+                if (allowanceMonths > 0)
                 {
-                    row["EXP_DATE"] = Convert.ToDateTime(row["EFF_DATE"]).AddMonths(num);
+                    row["EXP_DATE"] = Convert.ToDateTime(row["EFF_DATE"]).AddMonths(allowanceMonths);
                     row.EndEdit();
                 }
             }
