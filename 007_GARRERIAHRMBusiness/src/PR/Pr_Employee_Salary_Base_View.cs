@@ -252,7 +252,7 @@ namespace GARRERIA.HRMBusiness.PR
 				base.GARRERIAMain.BuildParameterName(Pr_Employee_Salary_Base.EFFECT_DATE),
 				" "
 			};
-			string text = string.Concat(commandText);
+			string selectSql = string.Concat(commandText);
 			// Every path appends an organization restriction. The GetOrganizationFilter result is
 			// used when IsOrganizationFilter is set, and otherwise the restriction comes from the
 			// user's OrganizationID. Condittion, when set, is added in front of that restriction.
@@ -260,9 +260,9 @@ namespace GARRERIA.HRMBusiness.PR
 			{
 				if (IsOrganizationFilter)
 				{
-					text = string.Concat(new string[5]
+					selectSql = string.Concat(new string[5]
 					{
-						text,
+						selectSql,
 						" AND ",
 						Condittion,
 						" AND ",
@@ -271,9 +271,9 @@ namespace GARRERIA.HRMBusiness.PR
 				}
 				else
 				{
-					text = string.Concat(new string[5]
+					selectSql = string.Concat(new string[5]
 					{
-						text,
+						selectSql,
 						" AND ",
 						Condittion,
 						" AND ",
@@ -283,24 +283,24 @@ namespace GARRERIA.HRMBusiness.PR
 			}
 			else if (IsOrganizationFilter)
 			{
-				text = text + " AND " + GetOrganizationFilter();
+				selectSql = selectSql + " AND " + GetOrganizationFilter();
 			}
 			else
 			{
-				text = text + " AND " + base.GARRERIAMain.IdManager.GetStringValue(TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
+				selectSql = selectSql + " AND " + base.GARRERIAMain.IdManager.GetStringValue(TableNameOrig, base.GARRERIAMain.UserInfo.OrganizationID);
 			}
 			// This repeats the TYPE_DATA match against the table column. The select-list constant
 			// above only labels the output rows.
-			text = text + " AND TYPE_DATA = '" + EscapeSqlValue(TypeData) + "'";
+			selectSql = selectSql + " AND TYPE_DATA = '" + EscapeSqlValue(TypeData) + "'";
 			// Rows come back ordered by employee.
-			text = text + " ORDER BY EMPLOYEE_ID";
+			selectSql = selectSql + " ORDER BY EMPLOYEE_ID";
 			// The existing rows are cleared first so that LoadDataSet refills the table instead of
 			// merging the new result into rows from an earlier load.
 			if (base.DataTable != null)
 			{
 				base.DataTable.Clear();
 			}
-			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(selectSql);
 			// The effect date is the only bound parameter. Its name must match the one produced by
 			// GetParameterName above, or the command fails at execution.
 			base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, Pr_Employee_Salary_Base.EFFECT_DATE, DbType.DateTime, Max_Eff_date);
@@ -324,8 +324,8 @@ namespace GARRERIA.HRMBusiness.PR
 			LoadOtherDm();
 			// WHERE 1<>1 returns no rows, so the fill brings only the table schema, giving an
 			// empty table that is ready for new rows.
-			string text = "SELECT * FROM " + TableName + " WHERE 1<>1";
-			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+			string selectSql = "SELECT * FROM " + TableName + " WHERE 1<>1";
+			DbCommand sqlStringCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(selectSql);
 			base.GARRERIAMain.DbMain.LoadDataSet(sqlStringCommand, base.DataSet, TableName);
 			base.DataTable = base.DataSet.Tables[TableName];
 			// The key is on the employee, so at most one new row per employee can be added.
@@ -479,20 +479,20 @@ namespace GARRERIA.HRMBusiness.PR
 		/// </summary>
 		public override DataRow AddNew()
 		{
-			DataRow dataRow = base.AddNew();
+			DataRow newRow = base.AddNew();
 			if (StringUtils.IsStringNullOrEmpty(_employee_id, string.Empty))
 			{
-				dataRow[Pr_Employee_Salary_Base.EMPLOYEE_ID] = _employee_id;
-				dataRow.EndEdit();
+				newRow[Pr_Employee_Salary_Base.EMPLOYEE_ID] = _employee_id;
+				newRow.EndEdit();
 			}
-			return dataRow;
+			return newRow;
 		}
 
 		public override DataRow AddNew(DataRow row)
 		{
-			DataRow obj = base.AddNew();
-			obj.EndEdit();
-			return obj;
+			DataRow newRow = base.AddNew();
+			newRow.EndEdit();
+			return newRow;
 		}
 
 		public override void CheckBusinessRules()
