@@ -299,8 +299,8 @@ namespace GARRERIA.HRMBusiness.PR
                                             // MAX covers every row in this table. For example, if
                                             // the current highest index is 7, the newly shown
                                             // column gets 8.
-                                            object obj = this.DataTable.Compute("MAX(Index_Col)", "");
-                                            childrow["Index_Col"] = Convert.ToInt32(obj) + 1;
+                                            object maxIndex = this.DataTable.Compute("MAX(Index_Col)", "");
+                                            childrow["Index_Col"] = Convert.ToInt32(maxIndex) + 1;
                                         }
                                     }
                                     else
