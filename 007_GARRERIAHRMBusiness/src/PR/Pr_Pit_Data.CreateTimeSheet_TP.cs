@@ -57,33 +57,33 @@ namespace GARRERIA.HRMBusiness.PR
                 catch
                 {
                     
-                    string[] list = new string[28];
-                    list[0] = "Select ";
-                    list[1] = this.LanguageFieldName("name");
-                    list[2] = ", employeeid, employee_full_name, em.contract_amount, em.end_tax_time, total_union_this_time, total_insurrance_this_time, standard_income, ";
-                    list[3] = "pr.taxable_income_510000017_suggest, pr.for_taxdependent1_511000015_suggest, pr.tax_mortgage_511000017, pr.for_other_taxdependent_511000016_suggest , pr.property_depreciation_511000018 , ";
-                    list[4] = "pr.training_fee_511000020 , pr.tax_mortgage_511000015 , pr.tax_financial_511000016 , pr.deduction_511000019_suggest, pr.charitable_and_humanitarian_fund_511000022, pr.male_ten_years_leave_age_511000017 , pr.soft_ware_fee_511000022 ,";
-                    list[5] = "pr.taxable_income_510000017_direct, pr.standard_deduction_direct, deductible_direct, o.branch_group_511000018_name, o.branch_group_511000018 ";
-                    list[6] = "from hr39_employee em ";
-                    list[7] = "inner join hr99_organization o on o.pk_seq = em.organizationid ";
-                    list[8] = "left join ( ";
-                    list[9] = "select employeeid, sum(total_union) as total_union_this_time, sum(total_insurrance) as total_insurrance_this_time ";
-                    list[10] = "from pr01_summary_pay_detail ";
+                    string[] sqlParts = new string[28];
+                    sqlParts[0] = "Select ";
+                    sqlParts[1] = this.LanguageFieldName("name");
+                    sqlParts[2] = ", employeeid, employee_full_name, em.contract_amount, em.end_tax_time, total_union_this_time, total_insurrance_this_time, standard_income, ";
+                    sqlParts[3] = "pr.taxable_income_510000017_suggest, pr.for_taxdependent1_511000015_suggest, pr.tax_mortgage_511000017, pr.for_other_taxdependent_511000016_suggest , pr.property_depreciation_511000018 , ";
+                    sqlParts[4] = "pr.training_fee_511000020 , pr.tax_mortgage_511000015 , pr.tax_financial_511000016 , pr.deduction_511000019_suggest, pr.charitable_and_humanitarian_fund_511000022, pr.male_ten_years_leave_age_511000017 , pr.soft_ware_fee_511000022 ,";
+                    sqlParts[5] = "pr.taxable_income_510000017_direct, pr.standard_deduction_direct, deductible_direct, o.branch_group_511000018_name, o.branch_group_511000018 ";
+                    sqlParts[6] = "from hr39_employee em ";
+                    sqlParts[7] = "inner join hr99_organization o on o.pk_seq = em.organizationid ";
+                    sqlParts[8] = "left join ( ";
+                    sqlParts[9] = "select employeeid, sum(total_union) as total_union_this_time, sum(total_insurrance) as total_insurrance_this_time ";
+                    sqlParts[10] = "from pr01_summary_pay_detail ";
                     // Only period sums whose rows are tagged 'O3M' feed total_union_this_time and
                     // total_insurrance_this_time. Because of the left join, an employee with none
                     // gets nulls, not zero.
-                    list[11] = "where pit_contract_period = 'O3M'";
-                    list[12] = " and day_start>= @DayStart and day_end <= @DayEnd ";
-                    list[13] = "group by employeeid ";
-                    list[14] = ") as pit_summary on pit_summary.employeeid = em.pk_seq ";
-                    list[15] = "left join pr_pit_employee_direct as pr on pr.employeeid = em.pk_seq  and pr.date_est = ";
-                    list[16] = "@DayStart";
+                    sqlParts[11] = "where pit_contract_period = 'O3M'";
+                    sqlParts[12] = " and day_start>= @DayStart and day_end <= @DayEnd ";
+                    sqlParts[13] = "group by employeeid ";
+                    sqlParts[14] = ") as pit_summary on pit_summary.employeeid = em.pk_seq ";
+                    sqlParts[15] = "left join pr_pit_employee_direct as pr on pr.employeeid = em.pk_seq  and pr.date_est = ";
+                    sqlParts[16] = "@DayStart";
                     // The join only matches rows that were saved earlier with col_union1 =
                     // 'PitData' for the same start date, which is the tag set on added rows
                     // further down.
-                    list[17] = " AND pr.col_union1 = 'PitData' ";
-                    list[18] = "where em.pit_contract_period = 'O3M'  ";
-                    commandText = string.Concat(list);
+                    sqlParts[17] = " AND pr.col_union1 = 'PitData' ";
+                    sqlParts[18] = "where em.pit_contract_period = 'O3M'  ";
+                    commandText = string.Concat(sqlParts);
                     if (IsOrganizationFilter)
                     {
                         // The filter text has "organization_id" removed so the condition applies
@@ -117,7 +117,7 @@ namespace GARRERIA.HRMBusiness.PR
                 // with a duplicate employeeid makes this assignment throw, which the outer catch
                 // then handles.
                 D1.PrimaryKey = new DataColumn[] { base.DataSet.Tables["pr_pit_employee_direct"].Columns["employeeid"] };
-                DataRow dataRow = null;
+                DataRow existingRow = null;
                 DataRow dataRequest = null;
                 // xác định xem có nhân viên mới không. Nếu trong datatable lấy ra không có thì là nhân viên mới
                 foreach (DataRow dataRowTableData in base.DataTable.Rows)
@@ -146,8 +146,8 @@ namespace GARRERIA.HRMBusiness.PR
                         isO3M = this.CheckContractLaborO3M(dataRowTableData["pk_seq"].ToString());
                         // Rows.Find relies on base.DataTable having a primary key that accepts the
                         // employeeid string.
-                        dataRow = base.DataTable.Rows.Find(dataRowTableData["employeeid"].ToString());
-                        if (dataRow == null) // không tồn tại nhân viên mới
+                        existingRow = base.DataTable.Rows.Find(dataRowTableData["employeeid"].ToString());
+                        if (existingRow == null) // không tồn tại nhân viên mới
                         {
                             // The new row gets the 'PitData' tag, its period and its type first.
                             // The column copy that follows then overwrites any of these with
@@ -201,16 +201,16 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 if (isO3M)
                                 {
-                                    dataRow["pit_contract_period"] = PR_PIT_CONTRACT_PERIOD.PIT_O3M;
+                                    existingRow["pit_contract_period"] = PR_PIT_CONTRACT_PERIOD.PIT_O3M;
                                 }
                                 else
                                 {
-                                    dataRow["pit_contract_period"] = PR_PIT_CONTRACT_PERIOD.PIT_U3M;
+                                    existingRow["pit_contract_period"] = PR_PIT_CONTRACT_PERIOD.PIT_U3M;
                                 }
                             }
                             catch
                             {
-                                dataRow["pit_contract_period"] = PR_PIT_CONTRACT_PERIOD.PIT_U3M;
+                                existingRow["pit_contract_period"] = PR_PIT_CONTRACT_PERIOD.PIT_U3M;
                             }
                         }
                     }
@@ -248,16 +248,16 @@ namespace GARRERIA.HRMBusiness.PR
             }
             catch
             {
-                string[] list = new string[6];
+                string[] sqlParts = new string[6];
                 // Only 'new_year' rows of the listed allowance types count. A null amount is
                 // returned as 0.
-                list[0] = "SELECT pay.employeeid, ISNULL(pay.tax_deduction_by_rate_alw,0) AS total_semi FROM pr01_summary_pay_detail_alw AS pay INNER JOIN hr39_employee hr39 ON hr39.pk_seq = pay.employeeid WHERE pay.col_union1 = 'new_year' and pay.type_alw in ('LFAMALW','DEPRE','FOODTAKENHOMEALW','MA','ALTAXRT','SUPPO') AND pay.type_data = ";
-                list[1] = GARRERIAMain.BuildParameterName("type_data");
-                list[2] = " AND pay.day_end <= ";
-                list[3] = GARRERIAMain.BuildParameterName("day_end");
-                list[4] = " AND pay.day_start >= ";
-                list[5] = GARRERIAMain.BuildParameterName("day_start");
-                commandText = string.Concat(list);
+                sqlParts[0] = "SELECT pay.employeeid, ISNULL(pay.tax_deduction_by_rate_alw,0) AS total_semi FROM pr01_summary_pay_detail_alw AS pay INNER JOIN hr39_employee hr39 ON hr39.pk_seq = pay.employeeid WHERE pay.col_union1 = 'new_year' and pay.type_alw in ('LFAMALW','DEPRE','FOODTAKENHOMEALW','MA','ALTAXRT','SUPPO') AND pay.type_data = ";
+                sqlParts[1] = GARRERIAMain.BuildParameterName("type_data");
+                sqlParts[2] = " AND pay.day_end <= ";
+                sqlParts[3] = GARRERIAMain.BuildParameterName("day_end");
+                sqlParts[4] = " AND pay.day_start >= ";
+                sqlParts[5] = GARRERIAMain.BuildParameterName("day_start");
+                commandText = string.Concat(sqlParts);
                 if (IsOrganizationFilter)
                 {
                     commandText += " " + this.GetOrganizationFilter().Replace("organization_id", "");
