@@ -23,12 +23,12 @@ namespace GARRERIA.HRMBusiness.PR
                     string TableName = Format_SQL.Tablename_PR_Salary;
                     DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(TableName);
                     ftsmain.DbMain.AddInParameter(cmd, Fix_Sql.ParInput, DbType.AnsiString, EmployeeID);
-                    object value = ftsmain.DbMain.ExecuteScalar(cmd);
-                    if (value != null)
+                    object dateOfBirth = ftsmain.DbMain.ExecuteScalar(cmd);
+                    if (dateOfBirth != null)
                     {
-                        if (!value.Equals(DBNull.Value))
+                        if (!dateOfBirth.Equals(DBNull.Value))
                         {
-                            DateTime dateField = Convert.ToDateTime(value);
+                            DateTime dateField = Convert.ToDateTime(dateOfBirth);
 
                             return dateField.ToString(Fix_Format.FormatDateInputPasswordPayslip);
                         }
@@ -47,14 +47,14 @@ namespace GARRERIA.HRMBusiness.PR
                     string TableName = Format_SQL.Tablename_PR_EmployeeInformation;
                     DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(TableName);
                     ftsmain.DbMain.AddInParameter(cmd, Fix_Sql.ParInput, DbType.AnsiString, EmployeeID);
-                    object value = ftsmain.DbMain.ExecuteScalar(cmd);
-                    if (value != null)
+                    object identityNumber = ftsmain.DbMain.ExecuteScalar(cmd);
+                    if (identityNumber != null)
                     {
-                        if (!value.Equals(DBNull.Value))
+                        if (!identityNumber.Equals(DBNull.Value))
                         {
-                            if (value.ToString().Trim().Length > 5)
+                            if (identityNumber.ToString().Trim().Length > 5)
                             {
-                                return value.ToString().Trim().Remove(0, value.ToString().Trim().Length - 5);
+                                return identityNumber.ToString().Trim().Remove(0, identityNumber.ToString().Trim().Length - 5);
                             }
                             else
                             {
@@ -94,13 +94,13 @@ namespace GARRERIA.HRMBusiness.PR
                             string TableName = Format_SQL.Tablename_Sys_User;
                             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(TableName);
                             ftsmain.DbMain.AddInParameter(cmd, Fix_Sql.ParInput, DbType.AnsiString, EmployeeID);
-                            object value = ftsmain.DbMain.ExecuteScalar(cmd);
+                            object encryptedPassword = ftsmain.DbMain.ExecuteScalar(cmd);
 
-                            if (value != null)
+                            if (encryptedPassword != null)
                             {
-                                if (!value.Equals(DBNull.Value))
+                                if (!encryptedPassword.Equals(DBNull.Value))
                                 {
-                                    return GARRERIA.Base.Utilities.Functions.Decrypt(value.ToString());
+                                    return GARRERIA.Base.Utilities.Functions.Decrypt(encryptedPassword.ToString());
                                 }
                                 else
                                 {
@@ -156,12 +156,12 @@ namespace GARRERIA.HRMBusiness.PR
                     TableName = Format_SQL.Tablename_PR_Salary;
                     cmd = ftsmain.DbMain.GetSqlStringCommand(TableName);
                     ftsmain.DbMain.AddInParameter(cmd, Fix_Sql.ParInput, DbType.AnsiString, EmployeeID);
-                    object value = ftsmain.DbMain.ExecuteScalar(cmd);
-                    if (value != null)
+                    object encryptedPassword = ftsmain.DbMain.ExecuteScalar(cmd);
+                    if (encryptedPassword != null)
                     {
-                        if (!value.Equals(DBNull.Value))
+                        if (!encryptedPassword.Equals(DBNull.Value))
                         {
-                            return GARRERIA.Base.Utilities.Functions.Decrypt(value.ToString());
+                            return GARRERIA.Base.Utilities.Functions.Decrypt(encryptedPassword.ToString());
                         }
                         else
                         {
@@ -194,13 +194,13 @@ namespace GARRERIA.HRMBusiness.PR
                     string TableName = Format_SQL.Tablename_Sys_User;
                     DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(TableName);
                     ftsmain.DbMain.AddInParameter(cmd, Fix_Sql.ParInput, DbType.AnsiString, EmployeeID);
-                    object value = ftsmain.DbMain.ExecuteScalar(cmd);
+                    object encryptedPassword = ftsmain.DbMain.ExecuteScalar(cmd);
 
-                    if (value != null)
+                    if (encryptedPassword != null)
                     {
-                        if (!value.Equals(DBNull.Value))
+                        if (!encryptedPassword.Equals(DBNull.Value))
                         {
-                            return GARRERIA.Base.Utilities.Functions.Decrypt(value.ToString());
+                            return GARRERIA.Base.Utilities.Functions.Decrypt(encryptedPassword.ToString());
                         }
                         else
                         {
@@ -234,13 +234,13 @@ namespace GARRERIA.HRMBusiness.PR
             string TableName =Format_SQL.Tablename_Sys_User;
             DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(TableName);
             ftsmain.DbMain.AddInParameter(cmd, Fix_Sql.ParInput, DbType.AnsiString, EmployeeID);
-            object value = ftsmain.DbMain.ExecuteScalar(cmd);
+            object encryptedPassword = ftsmain.DbMain.ExecuteScalar(cmd);
 
-            if (value != null)
+            if (encryptedPassword != null)
             {
-                if (!value.Equals(DBNull.Value))
+                if (!encryptedPassword.Equals(DBNull.Value))
                 {
-                    return GARRERIA.Base.Utilities.Functions.Decrypt(value.ToString());
+                    return GARRERIA.Base.Utilities.Functions.Decrypt(encryptedPassword.ToString());
                 }
                 else
                 {
