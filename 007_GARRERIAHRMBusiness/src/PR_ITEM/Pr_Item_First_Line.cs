@@ -194,10 +194,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // or PR_UNIT, which is set by AddTable with HR_ID as the key argument.
             if (this.DataTable.Rows.Count > 0)
             {
-                System.Data.DataRow dataRow = this.DataSet.Tables["PR_ITEM"].Rows.Find(row["ITEM_ID"]);
-                if (dataRow != null)
+                System.Data.DataRow itemRow = this.DataSet.Tables["PR_ITEM"].Rows.Find(row["ITEM_ID"]);
+                if (itemRow != null)
                 {
-                    row["ITEM_NAME"] = dataRow["ITEM_NAME"].ToString();
+                    row["ITEM_NAME"] = itemRow["ITEM_NAME"].ToString();
                 }
                 row.EndEdit();
             }
@@ -206,10 +206,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         {
             if (this.DataTable.Rows.Count > 0)
             {
-                System.Data.DataRow dataRow = this.DataSet.Tables["PR_UNIT"].Rows.Find(row["UNIT_ID"]);
-                if (dataRow != null)
+                System.Data.DataRow unitRow = this.DataSet.Tables["PR_UNIT"].Rows.Find(row["UNIT_ID"]);
+                if (unitRow != null)
                 {
-                    row["UNIT_NAME"] = dataRow["UNIT_NAME"].ToString();
+                    row["UNIT_NAME"] = unitRow["UNIT_NAME"].ToString();
                 }
                 row.EndEdit();
             }
@@ -220,14 +220,14 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
         /// </summary>
         public override System.Data.DataRow AddNew()
         {
-            System.Data.DataRow dataRow = base.AddNew();
-            dataRow["DAY_START"] = this.day_start;
-            dataRow["DAY_END"] = this.day_end;
-            dataRow["DATED"] = this.day_start;
-            dataRow["ITEM_ID"] = this.item_id;
-            dataRow["ORGANIZATION_ID"] = this.organization_id;
-            dataRow.EndEdit();
-            return dataRow;
+            System.Data.DataRow newRow = base.AddNew();
+            newRow["DAY_START"] = this.day_start;
+            newRow["DAY_END"] = this.day_end;
+            newRow["DATED"] = this.day_start;
+            newRow["ITEM_ID"] = this.item_id;
+            newRow["ORGANIZATION_ID"] = this.organization_id;
+            newRow.EndEdit();
+            return newRow;
         }
         /// <summary>
         /// Existing rows are cleared first, so the result holds only the rows copied from the given
@@ -291,14 +291,14 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             {
                 this.DataTable.Clear();
             }
-            System.TimeSpan timeSpan = day_end.Subtract(day_start);
+            System.TimeSpan span = day_end.Subtract(day_start);
             // TotalDays is cut to a short, so any time-of-day part in the span is dropped: 1 Jan
             // 00:00 to 3 Jan 12:00 gives 2.5, which becomes 2, and three days are made.
-            short num = (short)timeSpan.TotalDays;
-            // The loop runs from 0 to num inclusive, so both end dates get a row: 1 Jan to 3 Jan
-            // gives i = 0, 1, 2. If day_end is before day_start, num is negative and no rows are
+            short dayCount = (short)span.TotalDays;
+            // The loop runs from 0 to dayCount inclusive, so both end dates get a row: 1 Jan to 3 Jan
+            // gives i = 0, 1, 2. If day_end is before day_start, dayCount is negative and no rows are
             // made.
-            for (int i = 0; i <= num; i += 1)
+            for (int i = 0; i <= dayCount; i += 1)
             {
                 decimal heso = heso_ngaydau;
                 // Day 0 keeps the starting coefficient as given. The formula below would also give
@@ -310,25 +310,25 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
                     // tylegiam 0.1 the days get 1.0, 0.9, 0.8.
                     heso = heso_ngaydau - tylegiam * (i);
                 }
-                System.Data.DataRow dataRow = this.AddNew();
+                System.Data.DataRow newRow = this.AddNew();
 
                 // Each generated row takes the object's own period, not the day_start and day_end
                 // passed in. The arguments only set the span and the DATED value of each row.
-                dataRow["DAY_START"] = this.day_start;
-                dataRow["DAY_END"] = this.day_end;
-                dataRow["ITEM_ID"] = this.item_id;
-                dataRow["ORGANIZATION_ID"] = this.organization_id;
+                newRow["DAY_START"] = this.day_start;
+                newRow["DAY_END"] = this.day_end;
+                newRow["ITEM_ID"] = this.item_id;
+                newRow["ORGANIZATION_ID"] = this.organization_id;
                 // DATED comes from the day_start argument, so the dates follow the passed span
                 // even when it differs from the object's period.
-                dataRow["DATED"] = day_start.AddDays(i);
-                dataRow["UNIT_PRICE"] = unit_price;
-                dataRow["HESO"] = heso;
-                dataRow["AMOUNT"] = 1;
+                newRow["DATED"] = day_start.AddDays(i);
+                newRow["UNIT_PRICE"] = unit_price;
+                newRow["HESO"] = heso;
+                newRow["AMOUNT"] = 1;
                 // AMOUNT is fixed at 1, so DON_PRICE works out to UNIT_PRICE times HESO: 100 and
                 // 0.9 give 90. DON_PRICE is not in LoadFields, so the loaded table must already
                 // have that column or the assignment throws.
-                dataRow["DON_PRICE"] = (System.Convert.ToDecimal(dataRow["AMOUNT"]) * System.Convert.ToDecimal(dataRow["UNIT_PRICE"])) * System.Convert.ToDecimal(dataRow["HESO"]);
-                dataRow.EndEdit();
+                newRow["DON_PRICE"] = (System.Convert.ToDecimal(newRow["AMOUNT"]) * System.Convert.ToDecimal(newRow["UNIT_PRICE"])) * System.Convert.ToDecimal(newRow["HESO"]);
+                newRow.EndEdit();
             }
         }
 
@@ -351,10 +351,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             // ExecuteScalar gives DBNull when the query returns a null value, and the result then
             // stays 0. If no row is returned at all, the result is null rather than DBNull, so
             // ToDecimal also gives 0.
-            object obj = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
-            if (obj != System.DBNull.Value)
+            object unitPrice = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+            if (unitPrice != System.DBNull.Value)
             {
-                result = System.Convert.ToDecimal(obj);
+                result = System.Convert.ToDecimal(unitPrice);
             }
             return result;
         }
@@ -375,10 +375,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "ITEM_ID", DbType.AnsiString, item_id);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "DAY_START", DbType.DateTime, this.day_start);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "DAY_END", DbType.DateTime, this.day_end);
-            object obj = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
-            if (obj != System.DBNull.Value)
+            object unitPrice = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+            if (unitPrice != System.DBNull.Value)
             {
-                result = System.Convert.ToDecimal(obj);
+                result = System.Convert.ToDecimal(unitPrice);
             }
             return result;
         }
@@ -406,10 +406,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             ftsmain.DbMain.AddInParameter(dbCommand, "ORGANIZATION_ID", DbType.AnsiString, organization_id);
             ftsmain.DbMain.AddInParameter(dbCommand, "DAY_START", DbType.DateTime, day_start);
             ftsmain.DbMain.AddInParameter(dbCommand, "DAY_END", DbType.DateTime, day_end);
-            object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
-            if (obj != System.DBNull.Value)
+            object amountSum = ftsmain.DbMain.ExecuteScalar(dbCommand);
+            if (amountSum != System.DBNull.Value)
             {
-                result = System.Convert.ToDecimal(obj);
+                result = System.Convert.ToDecimal(amountSum);
             }
             return result;
         }
@@ -435,10 +435,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
             ftsmain.DbMain.AddInParameter(dbCommand, "ORGANIZATION_ID", DbType.AnsiString, organization_id);
             ftsmain.DbMain.AddInParameter(dbCommand, "DAY_START", DbType.DateTime, day_start);
             ftsmain.DbMain.AddInParameter(dbCommand, "DAY_END", DbType.DateTime, day_end);
-            object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
-            if (obj != System.DBNull.Value)
+            object amountSum = ftsmain.DbMain.ExecuteScalar(dbCommand);
+            if (amountSum != System.DBNull.Value)
             {
-                result = System.Convert.ToDecimal(obj);
+                result = System.Convert.ToDecimal(amountSum);
             }
             return result;
         }
