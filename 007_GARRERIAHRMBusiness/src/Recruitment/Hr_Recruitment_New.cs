@@ -205,13 +205,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
             DbCommand objCMD = GARRERIAMain.DbMain.GetSqlStringCommand(strSql);
             GARRERIAMain.DbMain.AddInParameter(objCMD, "@id", DbType.String, strSerial + "%");
             GARRERIAMain.DbMain.AddInParameter(objCMD, "@start", DbType.Int32, strSerial.Length + 1);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(objCMD);
-            if (obj != null)
+            object maxSerial = GARRERIAMain.DbMain.ExecuteScalar(objCMD);
+            if (maxSerial != null)
             {
                 try
                 {
                     // If the maximum is NULL or not numeric, the counter falls back to 1.
-                    intResult = Convert.ToInt32(obj) + 1;
+                    intResult = Convert.ToInt32(maxSerial) + 1;
                 }
                 catch (Exception)
                 {
