@@ -334,13 +334,13 @@ SELECT
             DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(dbCommand, "HR_RECRUITMENT_POSITION_ID", DbType.String, hr_recruitment_position_id);
 
-            DataTable dataTable = garreriaMain.DbMain.LoadDataTable(dbCommand, "HR_RECRUITMENT_POSITION");
+            DataTable positionTable = garreriaMain.DbMain.LoadDataTable(dbCommand, "HR_RECRUITMENT_POSITION");
 
             // A row is returned only for exactly one match that is not marked deleted (IS_DELETED
             // = 0). No match or several matches both give an empty string.
-            if (dataTable.Rows.Count == 1)
+            if (positionTable.Rows.Count == 1)
             {
-                return dataTable.Rows[0]["RECRUITMENT_STATUS"].ToString();
+                return positionTable.Rows[0]["RECRUITMENT_STATUS"].ToString();
             }
             return string.Empty;
         }
@@ -369,13 +369,13 @@ SELECT
             DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(sql);
             garreriaMain.DbMain.AddInParameter(dbCommand, "HR_RECRUITMENT_POSITION_ID", DbType.String, hr_recruitment_position_id);
 
-            DataTable dataTable = garreriaMain.DbMain.LoadDataTable(dbCommand, "HR_RECRUITMENT_POSITION");
+            DataTable positionTable = garreriaMain.DbMain.LoadDataTable(dbCommand, "HR_RECRUITMENT_POSITION");
 
-            if (dataTable.Rows.Count == 1)
+            if (positionTable.Rows.Count == 1)
             {
                 // DateTime.ToString uses the current culture's format, so callers that parse this
                 // text depend on that culture. A null START_DATE gives an empty string.
-                return dataTable.Rows[0]["START_DATE"].ToString();
+                return positionTable.Rows[0]["START_DATE"].ToString();
             }
             return string.Empty;
         }
