@@ -782,10 +782,10 @@ namespace GARRERIA.HRMBusiness.SI
                 cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(cmd, "Salary_type_id", DbType.String, salarytype);
                 ftsmain.DbMain.AddInParameter(cmd, Ins_Period_Employee.DATE_START, DbType.DateTime, effective_date);
-                object obj = ftsmain.DbMain.ExecuteScalar(cmd);
-                if (obj != null && obj != DBNull.Value)
+                object basicSalary = ftsmain.DbMain.ExecuteScalar(cmd);
+                if (basicSalary != null && basicSalary != DBNull.Value)
                 {
-                    result = Convert.ToDecimal(obj);
+                    result = Convert.ToDecimal(basicSalary);
                 }
             }
             return result;
@@ -811,10 +811,10 @@ namespace GARRERIA.HRMBusiness.SI
                     DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
                     ftsmain.DbMain.AddInParameter(cmd, "Salary_type_id", DbType.String, salarytype);
                     ftsmain.DbMain.AddInParameter(cmd, Ins_Period_Employee.DATE_START, DbType.DateTime, effective_date);
-                    object obj = ftsmain.DbMain.ExecuteScalar(cmd);
-                    if (obj != null && obj != DBNull.Value)
+                    object basicSalary = ftsmain.DbMain.ExecuteScalar(cmd);
+                    if (basicSalary != null && basicSalary != DBNull.Value)
                     {
-                        result = Convert.ToDecimal(obj);
+                        result = Convert.ToDecimal(basicSalary);
                     }
                 }
                 return result;
@@ -838,12 +838,12 @@ namespace GARRERIA.HRMBusiness.SI
             cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, Hr_Employee.EMPLOYEE_ID, DbType.String, mEmployee_id);
             ftsmain.DbMain.AddInParameter(cmd, Ins_Period_Employee.DATE_START, DbType.DateTime, effective_date);
-            object obj = ftsmain.DbMain.ExecuteScalar(cmd);
-            if (obj != null)
+            object income = ftsmain.DbMain.ExecuteScalar(cmd);
+            if (income != null)
             {
-                if (obj != DBNull.Value)
+                if (income != DBNull.Value)
                 {
-                    result = Convert.ToDecimal(obj);
+                    result = Convert.ToDecimal(income);
                 }
             }
             return result;
