@@ -184,7 +184,7 @@ namespace GARRERIA.HRMBusiness.TR
                     {
                         // A new number is taken from GetPr_key for each row that needs one, so
                         // saving two new rows uses two numbers.
-                        string num = GARRERIA.Base.Utilities.Functions.GetPr_key(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(156727), GARRERIAMain, A.cf027be657bcb16aabc59862d553fad18.c7a4c285f65396d2fcd374cf49aa4c9d6).ToString(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(156756));
+                        string serialNo = GARRERIA.Base.Utilities.Functions.GetPr_key(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(156727), GARRERIAMain, A.cf027be657bcb16aabc59862d553fad18.c7a4c285f65396d2fcd374cf49aa4c9d6).ToString(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(156756));
                         string head = string.Empty;
                         // If the SystemVars lookup or its ToString throws, head stays empty and
                         // the code is the formatted number alone.
@@ -195,7 +195,7 @@ namespace GARRERIA.HRMBusiness.TR
                         catch { }
                         // Writing the code puts an unchanged row into the Modified state, so the
                         // RowState test just below also stamps its dates.
-                        row[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(154702)] = head + num;
+                        row[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(154702)] = head + serialNo;
                     }
                     // Both dates use DateTime.Today, which has no time part, so every save on the
                     // same day writes the same value.
