@@ -128,19 +128,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     "|",
                     Environment.NewLine
                 };
-                string text = string.Concat(textToSave);
+                string notes = string.Concat(textToSave);
                 // This limits NOTES to 500 characters. The cut can land mid-entry and drop the
                 // trailing labels.
-                if (text.Length > 500)
+                if (notes.Length > 500)
                 {
-                    text = text.Substring(0, 500);
+                    notes = notes.Substring(0, 500);
                 }
                 // Every row whose PORT matches is updated. If no row matches, nothing changes and
                 // no error is raised.
                 string query = "update TM_DEVICE_SETTINGS set DEVICEMAC=@DEVICEMAC, NOTES=@NOTES where PORT=@PORT";
                 DbCommand command = garreriaPrivate.DbMain.GetSqlStringCommand(query);
                 garreriaPrivate.DbMain.AddInParameter(command, "DEVICEMAC", DbType.String, _ip);
-                garreriaPrivate.DbMain.AddInParameter(command, "NOTES", DbType.String, text);
+                garreriaPrivate.DbMain.AddInParameter(command, "NOTES", DbType.String, notes);
                 garreriaPrivate.DbMain.AddInParameter(command, "PORT", DbType.String, port);
                 int rowAffected = garreriaPrivate.DbMain.ExecuteNonQuery(command);
             }
