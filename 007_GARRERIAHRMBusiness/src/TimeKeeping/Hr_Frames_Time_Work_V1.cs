@@ -89,7 +89,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             // can then be found and merged by primary key.
             if (this.DataSet.Tables.IndexOf(TableNameCollection.HR_FRAMES) < 0)
             {
-                DataTable obj = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TableNameCollection.HR_FRAMES, Fields.ID);
+                DataTable framesTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, TableNameCollection.HR_FRAMES, Fields.ID);
                 DataTable tbt = this.DataSet.Tables[TableNameCollection.HR_FRAMES];
                 DataColumn[] pks = new DataColumn[1];
                 pks[0] = this.DataSet.Tables[TableNameCollection.HR_FRAMES].Columns[GARRERIA.Base.Security.Fields.ID];
