@@ -380,12 +380,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
                             ftsmain.DbMain.AddInParameter(cmd, "pr_organization_id", DbType.String, pr_org_strs[i]);
                             ftsmain.DbMain.AddInParameter(cmd, "work_day", DbType.Date, day_work);
-                            object value = ftsmain.DbMain.ExecuteScalar(cmd);
+                            object timeOver = ftsmain.DbMain.ExecuteScalar(cmd);
                             // The first organization on that walk with a non-null value wins, and
                             // the search stops there.
-                            if (value != null && value != DBNull.Value)
+                            if (timeOver != null && timeOver != DBNull.Value)
                             {
-                                time_over = Convert.ToDecimal(value);
+                                time_over = Convert.ToDecimal(timeOver);
                                 return;
                             }
                             continue;
@@ -489,12 +489,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // Only locks of type HR_TIME_WORK count. The user's own organization id is bound
                 // as the organization parameter.
                 this.GARRERIAMain.DbMain.AddInParameter(cmd, "type", DbType.Int16, Pr_Sa_Lock_Type.HR_TIME_WORK);
-                object value = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                if (value != null)
+                object lockValue = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                if (lockValue != null)
                 {
-                    if (value != DBNull.Value)
+                    if (lockValue != DBNull.Value)
                     {
-                        return Convert.ToBoolean(value);
+                        return Convert.ToBoolean(lockValue);
                     }
                                          
                 }
@@ -584,9 +584,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                             if (row0[emp_col].ToString().Trim().Length > 0)
                             {
                                 // Walks every day from mStart_day to mEnd_day inclusive. For
-                                // example, the 1st to the 3rd gives num.Days = 2 and three passes.
-                                TimeSpan num = mEnd_day.Subtract(mStart_day);
-                                for (int i = 0; i <= num.Days; i++)
+                                // example, the 1st to the 3rd gives dateRange.Days = 2 and three passes.
+                                TimeSpan dateRange = mEnd_day.Subtract(mStart_day);
+                                for (int i = 0; i <= dateRange.Days; i++)
                                 {
 
                                     #region ngay thang
@@ -723,8 +723,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             string list_org = Dm_HR_Organization.GetChildOrganization(this.DataSet.Tables["pr_hr_organization"], pr_organization_id);
             string sql = StringEnum.GetStringValue(SQLString.HR_PLAN_OVERTIME_TABLE_WEB);
-            TimeSpan num = end_date.Subtract(start_date);
-            for (int i = 0; i <= num.Days; i++)
+            TimeSpan dateRange = end_date.Subtract(start_date);
+            for (int i = 0; i <= dateRange.Days; i++)
             {
                 DateTime currentDate = start_date.AddDays(i);
                 // Each xday_Nx placeholder becomes a day_N column. N is the day of month, so in a
