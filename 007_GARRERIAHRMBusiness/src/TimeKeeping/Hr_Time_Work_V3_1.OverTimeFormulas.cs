@@ -165,7 +165,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 garreriaMain.DbMain.AddInParameter(command, "@UserID_Update", DbType.String, garreriaMain.UserInfo.UserID);
                 garreriaMain.DbMain.AddInParameter(command, "@Key_Key", DbType.String, key);
                 garreriaMain.DbMain.AddOutParameter(command, "@Message", DbType.String, 4000);
-                object obj = garreriaMain.DbMain.ExecuteScalar(command);
+                object procedureResult = garreriaMain.DbMain.ExecuteScalar(command);
                 // The procedure reports failure through the message output parameter; an empty
                 // message means success, and any other text is handed back to the caller.
                 msg = command.Parameters["@Message"].Value.ToString();
