@@ -143,7 +143,7 @@ namespace GARRERIA.HRMBusiness.Training
                    // An empty result still yields one editable row, seeded by AddNew with the
                    // current employee_id and Tran_No_Training_Course, so the form always has a
                    // record to bind to.
-                   DataRow dataRow= AddNew();
+                   DataRow newRow= AddNew();
                 }
             }
             else
