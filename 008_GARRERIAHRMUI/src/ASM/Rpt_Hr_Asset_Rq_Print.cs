@@ -106,12 +106,12 @@ namespace GARRERIA.HRMUI.ASM
         /// </summary>
         private static string UnquoteKey(string key)
         {
-            string value = key.Trim();
-            if (value.Length >= 2 && value[0] == '\'' && value[value.Length - 1] == '\'')
+            string unquotedKey = key.Trim();
+            if (unquotedKey.Length >= 2 && unquotedKey[0] == '\'' && unquotedKey[unquotedKey.Length - 1] == '\'')
             {
-                value = value.Substring(1, value.Length - 2).Replace("''", "'");
+                unquotedKey = unquotedKey.Substring(1, unquotedKey.Length - 2).Replace("''", "'");
             }
-            return value;
+            return unquotedKey;
         }
 
         public override void SetDataSource()
