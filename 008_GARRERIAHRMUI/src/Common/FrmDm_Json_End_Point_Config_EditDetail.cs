@@ -92,18 +92,18 @@ namespace GARRERIA.HRMUI.Common
         {
             ProcessStartInfo startInfo = new ProcessStartInfo();
             startInfo.FileName = "list_data.bat";
-            string text = memoEdit.Text;
+            string inputData = memoEdit.Text;
             // With Code "X", "XD0B" and "XD0D" become today's date as yyyy-MM-dd, and "XD0E"
             // becomes today plus SystemValue.BillingCycleMonth months. AddMonths clamps the day,
             // so the 31st plus one month can become the 30th. An empty Code replaces the bare
             // "D0B", "D0E" and "D0D".
-            text = text.Replace(textName.Text + "D0B", DateTime.Now.Date.ToString("yyyy-MM-dd"));
-            text = text.Replace(textName.Text + "D0E", DateTime.Now.Date.AddMonths(SystemValue.BillingCycleMonth).ToString("yyyy-MM-dd"));
-            text = text.Replace(textName.Text + "D0D", DateTime.Now.Date.ToString("yyyy-MM-dd"));
+            inputData = inputData.Replace(textName.Text + "D0B", DateTime.Now.Date.ToString("yyyy-MM-dd"));
+            inputData = inputData.Replace(textName.Text + "D0E", DateTime.Now.Date.AddMonths(SystemValue.BillingCycleMonth).ToString("yyyy-MM-dd"));
+            inputData = inputData.Replace(textName.Text + "D0D", DateTime.Now.Date.ToString("yyyy-MM-dd"));
             // A GUID without hyphens (32 hex characters) gives each run its own file, so repeated
             // runs do not overwrite each other.
             string filePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString().Replace("-", "") + ".txt");
-            File.WriteAllText(filePath, text, System.Text.Encoding.UTF8);
+            File.WriteAllText(filePath, inputData, System.Text.Encoding.UTF8);
             // The temp path is quoted so it stays one argument even if it holds spaces.
             startInfo.Arguments = $"\"{filePath}\" /data5.txt";
             startInfo.RedirectStandardOutput = true;
