@@ -501,20 +501,20 @@ namespace GARRERIA.HRMUI.EVALUATION
         /// </summary>
         private void CreateRpt_Info_Evaluation_KpivsPolicy3(DataTable dtConcat, DataTable dtTable)
         {
-            IEnumerator enumerator = dtTable.Rows.GetEnumerator();
+            IEnumerator rowEnumerator = dtTable.Rows.GetEnumerator();
             try
             {
-                while (enumerator.MoveNext())
+                while (rowEnumerator.MoveNext())
                 {
-                    DataRow x = (DataRow)enumerator.Current;
-                    DataRow dataRow = dtConcat.NewRow();
+                    DataRow x = (DataRow)rowEnumerator.Current;
+                    DataRow newRow = dtConcat.NewRow();
                     foreach (DataColumn dataColumn in dtConcat.Columns)
                     {
                         // Columns are copied by name, so each source row must contain every column
                         // of dtConcat.
-                        dataRow[dataColumn.ColumnName] = x[dataColumn.ColumnName];
+                        newRow[dataColumn.ColumnName] = x[dataColumn.ColumnName];
                     }
-                    dtConcat.Rows.Add(dataRow);
+                    dtConcat.Rows.Add(newRow);
 
                     EnumerableRowCollection<DataRow> enumerableRowCollection = dtbasesource.Tables[StringTable.Get(1273169)].AsEnumerable()
                         .OrderBy((DataRow y) => y[StringTable.Get(1435981)])
@@ -528,7 +528,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             }
             finally
             {
-                IDisposable disposable = enumerator as IDisposable;
+                IDisposable disposable = rowEnumerator as IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
@@ -543,12 +543,12 @@ namespace GARRERIA.HRMUI.EVALUATION
         /// </summary>
         private void CreateRpt_Info_Evaluation_KpivsPolicy2(DataRow dataRowPar, DataTable dtConcat, DataTable dtTable)
         {
-            IEnumerator enumerator = dtTable.Rows.GetEnumerator();
+            IEnumerator rowEnumerator = dtTable.Rows.GetEnumerator();
             try
             {
-                while (enumerator.MoveNext())
+                while (rowEnumerator.MoveNext())
                 {
-                    DataRow x = (DataRow)enumerator.Current;
+                    DataRow x = (DataRow)rowEnumerator.Current;
                     EnumerableRowCollection<DataRow> enumerableRowCollection = dtConcat.AsEnumerable()
                         .Where((DataRow y) => y[StringTable.Get(1378640)].ToString() == x[StringTable.Get(4761)].ToString());
                     if (enumerableRowCollection.Count() > IntConstants.Get(473016))
@@ -564,7 +564,7 @@ namespace GARRERIA.HRMUI.EVALUATION
             }
             finally
             {
-                IDisposable disposable = enumerator as IDisposable;
+                IDisposable disposable = rowEnumerator as IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
@@ -587,7 +587,7 @@ namespace GARRERIA.HRMUI.EVALUATION
         /// </summary>
         protected override string GetParameter(string paraname)
         {
-            string text = string.Empty;
+            string parameterValue = string.Empty;
             if (paraname != null)
             {
                 if (paraname == StringTable.Get(19123))
@@ -619,7 +619,7 @@ namespace GARRERIA.HRMUI.EVALUATION
                     return base.GARRERIAMain.SystemVars[StringTable.Get(19446)].ToString().Trim();
                 }
             }
-            return text;
+            return parameterValue;
         }
         /// <summary>
         /// These names must match the checks in GetParameter. A name listed here but missing there
