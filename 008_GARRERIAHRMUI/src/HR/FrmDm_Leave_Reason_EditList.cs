@@ -99,10 +99,10 @@ namespace GARRERIA.HRMUI.HR
 						// Rows.Find looks up by the table's primary key and throws if that table
 						// has none; any such exception goes to the catch below. A null result
 						// leaves the cell's default colour.
-						DataRow dataRow = base.DataObject.DataSet.Tables[Resources.StringTable.Get(59753)].Rows.Find(grid.ViewGrid.GetRowCellValue(e.RowHandle, Resources.StringTable.Get(59722)));
-						if (dataRow != null)
+						DataRow reasonRow = base.DataObject.DataSet.Tables[Resources.StringTable.Get(59753)].Rows.Find(grid.ViewGrid.GetRowCellValue(e.RowHandle, Resources.StringTable.Get(59722)));
+						if (reasonRow != null)
 						{
-							e.Appearance.BackColor = Functions.String2Color(Resources.StringCaster.Cast(dataRow[Resources.StringTable.Get(677623)]));
+							e.Appearance.BackColor = Functions.String2Color(Resources.StringCaster.Cast(reasonRow[Resources.StringTable.Get(677623)]));
 						}
 					}
 				}
