@@ -242,8 +242,8 @@ namespace GARRERIA.HRMUI.HR
         /// <param name="end">end</param>
         private void LoadReportPeriod(DateTime start, DateTime end)
         {
-            ArrayList array = ReportPeriod.LoadReportPeriod(GARRERIAMain);
-            cbMe_Report_Period.Set(array);
+            ArrayList periods = ReportPeriod.LoadReportPeriod(GARRERIAMain);
+            cbMe_Report_Period.Set(periods);
             // Index 1 is selected rather than the first entry, so the period list must hold at
             // least two items. Setting the index raises ComboChange, which fills the date editors.
             cbMe_Report_Period.ComboBox.SelectedIndex = 1;
