@@ -32,13 +32,13 @@ namespace GARRERIA.HRMUI.HR
             // The stream must be rewound after saving, or the reader would start at the end and
             // return an empty layout.
             memoryStream.Seek(0L, SeekOrigin.Begin);
-            string text = new StreamReader(memoryStream, Encoding.UTF8).ReadToEnd();
+            string layoutXml = new StreamReader(memoryStream, Encoding.UTF8).ReadToEnd();
             if (isSave)
             {
                 string commandString = "UPDATE LayoutChange SET Layout = @Layout WHERE Form = @Form AND FormName = @FormName AND Type = @Type AND Language = @Language and IsDelete <> 1";
                 try
                 {
-                    base.GARRERIAMain.DbMain.ExecuteNonQuery(CreateLayoutCommand(commandString, text));
+                    base.GARRERIAMain.DbMain.ExecuteNonQuery(CreateLayoutCommand(commandString, layoutXml));
                 }
                 catch (GARRERIAException)
                 {
@@ -52,7 +52,7 @@ namespace GARRERIA.HRMUI.HR
                 string commandString2 = "INSERT INTO LayoutChange VALUES (@Form, @FormName, @Type, '', @Language, @Layout)";
                 try
                 {
-                    base.GARRERIAMain.DbMain.ExecuteNonQuery(CreateLayoutCommand(commandString2, text));
+                    base.GARRERIAMain.DbMain.ExecuteNonQuery(CreateLayoutCommand(commandString2, layoutXml));
                 }
                 catch (GARRERIAException)
                 {
@@ -234,13 +234,13 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Rows.Find needs a primary key on Dm_Department; when nothing matches, the upper
                 // choices are left as they were.
-                DataRow dataRow = employeeManager.DataSet.Tables["Dm_Department"].Rows.Find(Convert.ToString(bankCurrencyCombo.ComboBox.EditValue));
-                if (dataRow != null)
+                DataRow departmentRow = employeeManager.DataSet.Tables["Dm_Department"].Rows.Find(Convert.ToString(bankCurrencyCombo.ComboBox.EditValue));
+                if (departmentRow != null)
                 {
                     // Setting these two choices raises their own change handlers, which rebuild
                     // the filtered lists below them.
-                    bankTypeCombo.ComboBox.EditValue = dataRow["DepartmentCode"].ToString();
-                    bankBranchCombo.ComboBox.EditValue = dataRow["PositionCode"].ToString();
+                    bankTypeCombo.ComboBox.EditValue = departmentRow["DepartmentCode"].ToString();
+                    bankBranchCombo.ComboBox.EditValue = departmentRow["PositionCode"].ToString();
                 }
             }
             catch (GARRERIAException ex)
@@ -258,19 +258,19 @@ namespace GARRERIA.HRMUI.HR
                 bankBranchCombo.Set(base.GARRERIAMain, Lookups.StringLookup.Get(136460), employeeManager.DataSet, "PositionCode", Lookups.StringLookup.Get(184860), (ComboComType)Lookups.IntLookup.Get(610540), update: false);
                 bankTypeCombo.Set(base.GARRERIAMain, Lookups.StringLookup.Get(136572), employeeManager.DataSet, "DepartmentCode", Lookups.StringLookup.Get(915537), (ComboComType)Lookups.IntLookup.Get(610548), update: false);
                 bankCurrencyCombo.Set(base.GARRERIAMain, "Dm_Department", employeeManager.DataSet, Lookups.StringLookup.Get(189320), Lookups.StringLookup.Get(915574), (ComboComType)Lookups.IntLookup.Get(610556), update: false);
-                DataRow dataRow = employeeManager.DataSet.Tables["Dm_Department"].Rows.Find(Convert.ToString(bankLookup.EditValue));
-                if (dataRow != null)
+                DataRow departmentRow = employeeManager.DataSet.Tables["Dm_Department"].Rows.Find(Convert.ToString(bankLookup.EditValue));
+                if (departmentRow != null)
                 {
-                    bankTypeCombo.ComboBox.EditValue = dataRow["DepartmentCode"].ToString();
-                    bankBranchCombo.ComboBox.EditValue = dataRow["PositionCode"].ToString();
-                    bankCurrencyCombo.ComboBox.EditValue = dataRow[Lookups.StringLookup.Get(189320)].ToString();
+                    bankTypeCombo.ComboBox.EditValue = departmentRow["DepartmentCode"].ToString();
+                    bankBranchCombo.ComboBox.EditValue = departmentRow["PositionCode"].ToString();
+                    bankCurrencyCombo.ComboBox.EditValue = departmentRow[Lookups.StringLookup.Get(189320)].ToString();
                     // Only a newly added record takes the looked-up codes into its stored row; for
                     // an existing record just the on-screen choices change.
                     if (employeeManager.Hr_Info.DataTable.Rows[0].RowState == DataRowState.Added)
                     {
-                        employeeManager.Hr_Info.DataTable.Rows[0][Lookups.StringLookup.Get(189158)] = dataRow["DepartmentCode"].ToString();
-                        employeeManager.Hr_Info.DataTable.Rows[0][Lookups.StringLookup.Get(189100)] = dataRow["PositionCode"].ToString();
-                        employeeManager.Hr_Info.DataTable.Rows[0][Lookups.StringLookup.Get(189266)] = dataRow[Lookups.StringLookup.Get(189320)].ToString();
+                        employeeManager.Hr_Info.DataTable.Rows[0][Lookups.StringLookup.Get(189158)] = departmentRow["DepartmentCode"].ToString();
+                        employeeManager.Hr_Info.DataTable.Rows[0][Lookups.StringLookup.Get(189100)] = departmentRow["PositionCode"].ToString();
+                        employeeManager.Hr_Info.DataTable.Rows[0][Lookups.StringLookup.Get(189266)] = departmentRow[Lookups.StringLookup.Get(189320)].ToString();
                     }
                 }
             }
