@@ -25,12 +25,12 @@ namespace GARRERIA.HRMUI.HR
             // Both flags are lookup values compared with zero, so any nonzero value passes true.
             FrmDm_Develop_Politics_EditList frm = new FrmDm_Develop_Politics_EditList(garreriaMain, employeeId, Hr_Politics_Status.IS_VETERAN, Lookups.IntLookup.Get(647344) != 0, Lookups.IntLookup.Get(647348) != 0, userPermissions);
 
-            string text = frm.Text;
+            string originalTitle = frm.Text;
 
             // The array length and every slot position come from lookups; each position must lie
             // inside the array Create2 returns.
             string[] parts = Resources.StringArrayFactory.Create2(Lookups.IntLookup.Get(647352));
-            parts[Lookups.IntLookup.Get(647356)] = text;
+            parts[Lookups.IntLookup.Get(647356)] = originalTitle;
             parts[Lookups.IntLookup.Get(647360)] = Lookups.StringLookup.Get(1701420);
             parts[Lookups.IntLookup.Get(647364)] = employeeId;
             parts[Lookups.IntLookup.Get(647368)] = Lookups.StringLookup.Get(26727);
@@ -39,7 +39,7 @@ namespace GARRERIA.HRMUI.HR
             frm.ShowDialog();
             // ShowDialog blocks until the list closes, so the original title comes back only
             // afterwards.
-            frm.Text = text;
+            frm.Text = originalTitle;
         }
         /// <summary>
         /// Same as ShowVeteranEdit, but for union records.
@@ -47,17 +47,17 @@ namespace GARRERIA.HRMUI.HR
         void ShowUnionEdit(object sender, EventArgs e)
         {
             FrmDm_Develop_Politics_EditList frm = new FrmDm_Develop_Politics_EditList(garreriaMain, employeeId, Hr_Politics_Status.IS_UNION, Lookups.IntLookup.Get(647376) != 0, Lookups.IntLookup.Get(647380) != 0, userPermissions);
-            string text = frm.Text;
+            string originalTitle = frm.Text;
 
             string[] parts = Resources.StringArrayFactory.Create2(Lookups.IntLookup.Get(647384));
-            parts[Lookups.IntLookup.Get(647388)] = text;
+            parts[Lookups.IntLookup.Get(647388)] = originalTitle;
             parts[Lookups.IntLookup.Get(647392)] = Lookups.StringLookup.Get(1701420);
             parts[Lookups.IntLookup.Get(647396)] = employeeId;
             parts[Lookups.IntLookup.Get(647400)] = Lookups.StringLookup.Get(26727);
             parts[Lookups.IntLookup.Get(647404)] = employeeName;
             frm.Text = Resources.StringConcatenator.Join(parts);
             frm.ShowDialog();
-            frm.Text = text;
+            frm.Text = originalTitle;
         }
     }
     public partial class FrmHr_Employee_Politics_Detail : FrmDataEditDetail_Layout
