@@ -797,13 +797,13 @@ namespace GARRERIA.HRMUI.HR
                 return mainBase.SystemVars[StringTable.Get(19446)].ToString().Trim();
             if (paraname == StringTable.Get(19252))
             {
-                string str = mainBase.MsgManager.Localize(StringTable.Get(19532))
+                string dateText = mainBase.MsgManager.Localize(StringTable.Get(19532))
                     + StringTable.Get(4915) + DateTime.Today.Day.ToString() + StringTable.Get(4915)
                     + mainBase.MsgManager.Localize(StringTable.Get(19547)) + StringTable.Get(4915)
                     + DateTime.Today.Month.ToString() + StringTable.Get(4915)
                     + mainBase.MsgManager.Localize(StringTable.Get(19566)) + StringTable.Get(4915)
                     + DateTime.Today.Year.ToString();
-                return str;
+                return dateText;
             }
             if (paraname == StringTable.Get(36318))
                 return GARRERIA.HRMBusiness.HR.Hr_Employee_Info_View.GetEmployee_Name(GARRERIAMain, mainBase.SystemVars[StringTable.Get(36402)].ToString().Trim());
@@ -815,20 +815,20 @@ namespace GARRERIA.HRMUI.HR
 
         public override System.Collections.ArrayList GetPrarameterList()
         {
-            ArrayList array = new ArrayList();
-            array.Add(StringTable.Get(19123));
-            array.Add(StringTable.Get(19148));
-            array.Add(StringTable.Get(36343));
-            array.Add(StringTable.Get(36352));
-            array.Add(StringTable.Get(19179));
-            array.Add(StringTable.Get(19206));
-            array.Add(StringTable.Get(19275));
-            array.Add(StringTable.Get(19229));
-            array.Add(StringTable.Get(19252));
-            array.Add(StringTable.Get(19322));
-            array.Add(StringTable.Get(36318));
-            array.Add(StringTable.Get(36369));
-            return array;
+            ArrayList parameterNames = new ArrayList();
+            parameterNames.Add(StringTable.Get(19123));
+            parameterNames.Add(StringTable.Get(19148));
+            parameterNames.Add(StringTable.Get(36343));
+            parameterNames.Add(StringTable.Get(36352));
+            parameterNames.Add(StringTable.Get(19179));
+            parameterNames.Add(StringTable.Get(19206));
+            parameterNames.Add(StringTable.Get(19275));
+            parameterNames.Add(StringTable.Get(19229));
+            parameterNames.Add(StringTable.Get(19252));
+            parameterNames.Add(StringTable.Get(19322));
+            parameterNames.Add(StringTable.Get(36318));
+            parameterNames.Add(StringTable.Get(36369));
+            return parameterNames;
         }
 
         protected override void Dispose(bool disposing)
