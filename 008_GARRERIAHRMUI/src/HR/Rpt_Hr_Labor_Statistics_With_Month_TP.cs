@@ -231,21 +231,21 @@ namespace GARRERIA.HRMUI.HR
         }
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
-            int count = list.Add("pCompanyName");
-            count = list.Add("pTitle");
-            count = list.Add("pAppName");
-            count = list.Add("pPreparer");
-            count = list.Add("pManager");
-            count = list.Add("pChief");
-            count = list.Add("pDirector");
-            count = list.Add("pFemale");
-            count = list.Add("pReportDate");
-            count = list.Add("pCompanyName");
-            count = list.Add("pTitle1");
-            count = list.Add("pTitle2");
-            count = list.Add("pTitle3");
-            return list;
+            ArrayList parameterNames = new ArrayList();
+            int count = parameterNames.Add("pCompanyName");
+            count = parameterNames.Add("pTitle");
+            count = parameterNames.Add("pAppName");
+            count = parameterNames.Add("pPreparer");
+            count = parameterNames.Add("pManager");
+            count = parameterNames.Add("pChief");
+            count = parameterNames.Add("pDirector");
+            count = parameterNames.Add("pFemale");
+            count = parameterNames.Add("pReportDate");
+            count = parameterNames.Add("pCompanyName");
+            count = parameterNames.Add("pTitle1");
+            count = parameterNames.Add("pTitle2");
+            count = parameterNames.Add("pTitle3");
+            return parameterNames;
         }
         protected override void Dispose(bool disposing)
         {
