@@ -502,12 +502,12 @@ namespace GARRERIA.HRMUI.PR
 
         private void btnPopup_Click(object sender, EventArgs e)
         {
-            string str = string.Empty;
+            string timekeepingFilter = string.Empty;
             // A filter is built only when a type was given. With no type, the editor gets an empty
             // filter.
             if (this.reportOptionOne != string.Empty)
-                str = Pr_Timekeeping_Type.Get_Filter_From_TimeKeeping_Type(this.GARRERIAMain, this.reportOptionOne, out string _, out string _);
-            FrmPr_Employee_Salary_Base_Edit frmEdit = new FrmPr_Employee_Salary_Base_Edit(this.GARRERIAMain, Convert.ToInt32("1") != 0, this.reportOptionOne, str, this.is_Setup_Manner);
+                timekeepingFilter = Pr_Timekeeping_Type.Get_Filter_From_TimeKeeping_Type(this.GARRERIAMain, this.reportOptionOne, out string _, out string _);
+            FrmPr_Employee_Salary_Base_Edit frmEdit = new FrmPr_Employee_Salary_Base_Edit(this.GARRERIAMain, Convert.ToInt32("1") != 0, this.reportOptionOne, timekeepingFilter, this.is_Setup_Manner);
             if (frmEdit.ShowDialog() != DialogResult.OK)
                 return;
             this.LoadData();
@@ -522,13 +522,13 @@ namespace GARRERIA.HRMUI.PR
                 // The flags passed as false and the empty id open the edit list for all employees
                 // instead of one.
                 FrmPr_Employee_Salary_Base_EditList frmEditList = new FrmPr_Employee_Salary_Base_EditList(this.GARRERIAMain, Convert.ToInt32("0") != 0, this.reportOptionOne, string.Empty, Convert.ToInt32("0") != 0, this.is_Setup_Manner);
-                string text = frmEditList.Text;
-                frmEditList.Text = text + " - [ALL]";
+                string originalTitle = frmEditList.Text;
+                frmEditList.Text = originalTitle + " - [ALL]";
                 if (frmEditList.ShowDialog() == DialogResult.OK)
                 {
                     this.LoadData();
                 }
-                frmEditList.Text = text;
+                frmEditList.Text = originalTitle;
             }
             catch (Exception ex)
             {
