@@ -58,10 +58,10 @@ namespace GARRERIA.HRMUI.PR
                 // The key order is form name in upper case, ORG, then field name, and it must
                 // match the primary key of the config table. Columns with no config row keep their
                 // designer settings and skip everything up to the visibility list check.
-                DataRow dataRow = salaryBusiness.mPr_Employee_Salary_New_Config.DataTable.Rows.Find(objArr);
-                if (dataRow != null)
+                DataRow configRow = salaryBusiness.mPr_Employee_Salary_New_Config.DataTable.Rows.Find(objArr);
+                if (configRow != null)
                 {
-                    GARRERIAGridColumnInfo Settings = Pr_Data_Config.LoadUpdateConfigGrid(dataRow);
+                    GARRERIAGridColumnInfo Settings = Pr_Data_Config.LoadUpdateConfigGrid(configRow);
                     column.VisibleIndex = Settings.VisibleIndex;
                     column.Visible = Settings.Visible;
                     column.Width = Settings.Width;
@@ -107,9 +107,9 @@ namespace GARRERIA.HRMUI.PR
                     }
                     else
                     {
-                        if (dataRow[base.GenEnum.EmployeeSalary.DESCRIPTION].ToString().Trim().Length > 0)
+                        if (configRow[base.GenEnum.EmployeeSalary.DESCRIPTION].ToString().Trim().Length > 0)
                         {
-                            ToolTip = ToolTip + base.GenEnum.EmployeeSalary.SPACE + (dataRow[base.GenEnum.EmployeeSalary.DESCRIPTION].ToString()) + base.GenEnum.EmployeeSalary.SPE;
+                            ToolTip = ToolTip + base.GenEnum.EmployeeSalary.SPACE + (configRow[base.GenEnum.EmployeeSalary.DESCRIPTION].ToString()) + base.GenEnum.EmployeeSalary.SPE;
                         }
                         if (column.UnboundExpression.ToString() != string.Empty)
                         {
@@ -122,29 +122,29 @@ namespace GARRERIA.HRMUI.PR
                             }
                             ToolTip = ToolTip + base.GenEnum.EmployeeSalary.CHINH + caption2 + base.GenEnum.EmployeeSalary.SPE;
                         }
-                        if (dataRow[base.GenEnum.EmployeeSalary.PROCEDURE_NAME].ToString().Trim().Length > 0)
+                        if (configRow[base.GenEnum.EmployeeSalary.PROCEDURE_NAME].ToString().Trim().Length > 0)
                         {
-                            ToolTip = ToolTip + base.GenEnum.EmployeeSalary.HETTHU + dataRow[base.GenEnum.EmployeeSalary.PROCEDURE_NAME].ToString();
+                            ToolTip = ToolTip + base.GenEnum.EmployeeSalary.HETTHU + configRow[base.GenEnum.EmployeeSalary.PROCEDURE_NAME].ToString();
                         }
                     }
                     column.ToolTip = ToolTip;
                     // A purely numeric value is taken as a packed ARGB integer. Any other text
                     // goes through String2Color. This runs after the required-cell colour, so a
                     // configured background replaces the Info colour.
-                    if (dataRow[base.GenEnum.EmployeeSalary.BACKGROUND_COLOR].ToString() != string.Empty)
+                    if (configRow[base.GenEnum.EmployeeSalary.BACKGROUND_COLOR].ToString() != string.Empty)
                     {
                         int colorText;
-                        if (int.TryParse(dataRow[base.GenEnum.EmployeeSalary.BACKGROUND_COLOR].ToString(), out colorText))
+                        if (int.TryParse(configRow[base.GenEnum.EmployeeSalary.BACKGROUND_COLOR].ToString(), out colorText))
                         {
                             Color forColor = Color.FromArgb(Convert.ToInt32(colorText));
                             column.AppearanceCell.BackColor = forColor;
                         }
                         else
                         {
-                            column.AppearanceCell.BackColor = GARRERIA.Base.Utilities.Functions.String2Color((string)dataRow[base.GenEnum.EmployeeSalary.BACKGROUND_COLOR]);
+                            column.AppearanceCell.BackColor = GARRERIA.Base.Utilities.Functions.String2Color((string)configRow[base.GenEnum.EmployeeSalary.BACKGROUND_COLOR]);
                         }
                     }
-                    if (Convert.ToBoolean(dataRow[base.GenEnum.IS_READ_ONLY]))
+                    if (Convert.ToBoolean(configRow[base.GenEnum.IS_READ_ONLY]))
                     {
                         if (!column.FieldName.ToUpper().StartsWith(base.GenEnum.EmployeeSalary.CELL_TIME))
                         {
@@ -171,8 +171,8 @@ namespace GARRERIA.HRMUI.PR
                             // back into the config row itself, not only applied to the grid. This
                             // clears it in the stored settings, so these columns come back
                             // editable on later loads.
-                            dataRow[base.GenEnum.IS_READ_ONLY] = IntConstants.Get(157280);
-                            dataRow.EndEdit();
+                            configRow[base.GenEnum.IS_READ_ONLY] = IntConstants.Get(157280);
+                            configRow.EndEdit();
                             column.OptionsColumn.AllowEdit = (IntConstants.Get(157284) != 0);
                         }
                     }
@@ -190,14 +190,14 @@ namespace GARRERIA.HRMUI.PR
                     // This keeps the position-type map in step with the config. An entry is set
                     // when an option other than NONE is given, and otherwise it is removed so an
                     // earlier value does not linger.
-                    if (dataRow[base.GenEnum.INDEX_COLUMN_OPTIONS].ToString() != string.Empty
-                        && dataRow[base.GenEnum.INDEX_COLUMN_OPTIONS].ToString() != Pr_Calculate_Position_Type.NONE)
+                    if (configRow[base.GenEnum.INDEX_COLUMN_OPTIONS].ToString() != string.Empty
+                        && configRow[base.GenEnum.INDEX_COLUMN_OPTIONS].ToString() != Pr_Calculate_Position_Type.NONE)
                     {
-                        salaryBusiness.UpdateColumnPosType(dataRow[base.GenEnum.EmployeeSalary.COLUMN_NAME].ToString(), dataRow[base.GenEnum.INDEX_COLUMN_OPTIONS].ToString());
+                        salaryBusiness.UpdateColumnPosType(configRow[base.GenEnum.EmployeeSalary.COLUMN_NAME].ToString(), configRow[base.GenEnum.INDEX_COLUMN_OPTIONS].ToString());
                     }
-                    else if (salaryBusiness.Column_Pos_Type.ContainsKey(dataRow[base.GenEnum.EmployeeSalary.COLUMN_NAME].ToString()))
+                    else if (salaryBusiness.Column_Pos_Type.ContainsKey(configRow[base.GenEnum.EmployeeSalary.COLUMN_NAME].ToString()))
                     {
-                        salaryBusiness.Column_Pos_Type.Remove(dataRow[base.GenEnum.EmployeeSalary.COLUMN_NAME].ToString());
+                        salaryBusiness.Column_Pos_Type.Remove(configRow[base.GenEnum.EmployeeSalary.COLUMN_NAME].ToString());
                     }
                     // Only columns whose display format type matches this constant get a
                     // digit-based mask. digitCount is reset for each column so one column's
@@ -205,9 +205,9 @@ namespace GARRERIA.HRMUI.PR
                     if ((int)column.ColumnEdit.DisplayFormat.FormatType == IntConstants.Get(157296))
                     {
                         digitCount = 0m;
-                        if (Convert.ToInt16(dataRow[base.GenEnum.MaxDigit]) > IntConstants.Get(157300))
+                        if (Convert.ToInt16(configRow[base.GenEnum.MaxDigit]) > IntConstants.Get(157300))
                         {
-                            digitCount = Convert.ToInt16(dataRow[base.GenEnum.MaxDigit]);
+                            digitCount = Convert.ToInt16(configRow[base.GenEnum.MaxDigit]);
                             // Large digit counts are reduced by a constant offset before being
                             // used in the format.
                             if (digitCount >= IntConstants.Get(157304))
@@ -252,18 +252,18 @@ namespace GARRERIA.HRMUI.PR
                     base.GenEnum.EmployeeSalary.ORG,
                     ColumnName
                 };
-                DataRow dataRow = dataRows.Find(keyArray);
-                if (dataRow != null)
+                DataRow configRow = dataRows.Find(keyArray);
+                if (configRow != null)
                 {
                     // The comparison ignores case, so a value that differs only in letter case
                     // does not rewrite the row. Columns that are filled by import are never
                     // overwritten.
-                    if (dataRow[base.GenEnum.EmployeeSalary.DESCRIPTION].ToString().ToUpper() != CellValue.ToUpper())
+                    if (configRow[base.GenEnum.EmployeeSalary.DESCRIPTION].ToString().ToUpper() != CellValue.ToUpper())
                     {
                         if (!salaryBusiness.Check_Column_IsImport(ColumnName))
                         {
-                            dataRow[base.GenEnum.EmployeeSalary.DESCRIPTION] = CellValue;
-                            dataRow.EndEdit();
+                            configRow[base.GenEnum.EmployeeSalary.DESCRIPTION] = CellValue;
+                            configRow.EndEdit();
                         }
                     }
                 }
