@@ -45,7 +45,7 @@ namespace GARRERIA.HRMUI.PR
                 {
 
                     #region Get Data
-                    string text = string.Empty;
+                    string warningMessage = string.Empty;
                     Pr_Salary_Warning objSalaryWarning = new Pr_Salary_Warning(GARRERIAMain, endDate, keyFilter, true);
                     if (objSalaryWarning.DataTable.Rows.Count > 0)
                     {
@@ -80,8 +80,8 @@ namespace GARRERIA.HRMUI.PR
                                 // The first breach starts the message, and each later one is
                                 // appended after a newline, so all breaches appear in a single
                                 // dialog.
-                                if (text.Length == 0)
-                                    text = string.Concat(new string[]
+                                if (warningMessage.Length == 0)
+                                    warningMessage = string.Concat(new string[]
                                     {
                                         strCaption, 
                                         "salary_value ",
@@ -92,9 +92,9 @@ namespace GARRERIA.HRMUI.PR
                                     });
                                 else
                                 {
-                                    text = string.Concat(new string[]
+                                    warningMessage = string.Concat(new string[]
                                     {
-                                        text,
+                                        warningMessage,
                                         "\n",
                                         strCaption, 
                                         "salary_value ",
@@ -112,8 +112,8 @@ namespace GARRERIA.HRMUI.PR
                             {
                                 item["LEVEL_WARNING"] = ResultMinimum - SalaryValue;
                                 item["RESULT_WARNING"] = 2;
-                                if (text.Length == 0)
-                                    text = string.Concat(new string[] { 
+                                if (warningMessage.Length == 0)
+                                    warningMessage = string.Concat(new string[] { 
                                         strCaption, 
                                         "salary_value ",SalaryValue.ToString("N0"),
                                         GARRERIAMain.ResourceManager.GetLocalizedText("PR_FormPr_Salary_Warning", "Message02"),
@@ -121,8 +121,8 @@ namespace GARRERIA.HRMUI.PR
                                         System.Convert.ToDecimal(item["LEVEL_WARNING"]).ToString("N0") });
                                 else
                                 {
-                                    text = string.Concat(new string[] { 
-                                        text,
+                                    warningMessage = string.Concat(new string[] { 
+                                        warningMessage,
                                         "\n",
                                         strCaption, 
                                         "salary_value ", 
@@ -136,8 +136,8 @@ namespace GARRERIA.HRMUI.PR
                     }
                     // The dialog appears only when at least one employee breaches a limit. An
                     // empty warning table shows nothing.
-                    if (text.Length > 0)
-                        GARRERIAMessageBox.ShowInfoMessage(text);
+                    if (warningMessage.Length > 0)
+                        GARRERIAMessageBox.ShowInfoMessage(warningMessage);
                     #endregion
 
 
