@@ -149,9 +149,9 @@ namespace GARRERIA.HRMUI.PR
                 string selectItem = lsv_TableList.SelectedItems[IntConstants.Get(189512)].Text.ToString();
                 lsv_ColumnList.Items.Clear();
 
-                DataView dataView = m_ds.Tables[tablename].DefaultView;
+                DataView tableView = m_ds.Tables[tablename].DefaultView;
 
-                foreach (DataRow row in dataView.ToTable(IntConstants.Get(189516) != 0, new string[] { 
+                foreach (DataRow row in tableView.ToTable(IntConstants.Get(189516) != 0, new string[] { 
                     selectItem }).Rows)
                 {
                     ListViewItem columnitem = lsv_ColumnList.Items.Add(row[selectItem].ToString());
@@ -174,8 +174,8 @@ namespace GARRERIA.HRMUI.PR
                     }
                     else
                     {
-                        string value = memo_CONDITION.Memo.EditValue.ToString().Trim();
-                        memo_CONDITION.Memo.EditValue = string.Concat(value, StringTable.Get(4915), cbo_gettable.ComboBox.EditValue.ToString(), StringTable.Get(454891), colname);
+                        string condition = memo_CONDITION.Memo.EditValue.ToString().Trim();
+                        memo_CONDITION.Memo.EditValue = string.Concat(condition, StringTable.Get(4915), cbo_gettable.ComboBox.EditValue.ToString(), StringTable.Get(454891), colname);
                     }
                     m_select = IntConstants.Get(189560) != 0;
                     m_bAddAnd = IntConstants.Get(189564) != 0;
@@ -197,9 +197,9 @@ namespace GARRERIA.HRMUI.PR
                     {
                         if (memo_CONDITION.Memo.EditValue != (object)string.Empty)
                         {
-                            string value = memo_CONDITION.Memo.EditValue.ToString().Trim();
+                            string condition = memo_CONDITION.Memo.EditValue.ToString().Trim();
 
-                            memo_CONDITION.Memo.EditValue = string.Concat(value, StringTable.Get(454894), colname_value, StringTable.Get(6511));
+                            memo_CONDITION.Memo.EditValue = string.Concat(condition, StringTable.Get(454894), colname_value, StringTable.Get(6511));
 
                             m_select = IntConstants.Get(189580) != 0;
                             m_bAddAnd = IntConstants.Get(189584) != 0;
@@ -220,9 +220,9 @@ namespace GARRERIA.HRMUI.PR
                 {
                     if (memo_CONDITION.Memo.EditValue != (object)string.Empty)
                     {
-                        string value = memo_CONDITION.Memo.EditValue.ToString().Trim();
+                        string condition = memo_CONDITION.Memo.EditValue.ToString().Trim();
 
-                        memo_CONDITION.Memo.EditValue = string.Concat(value, StringTable.Get(4915), btn.Text.ToString());
+                        memo_CONDITION.Memo.EditValue = string.Concat(condition, StringTable.Get(4915), btn.Text.ToString());
 
                         m_select = IntConstants.Get(189592) != 0;
                         m_bAddAnd = IntConstants.Get(189596) != 0;
