@@ -130,17 +130,17 @@ namespace GARRERIA.HRMUI.PR
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
+            ArrayList parameterNames = new ArrayList();
 
-            list.Add("sys_start_date");
-            list.Add("txt_employee_name");
-            list.Add("lb_position");
-            list.Add("lb_department");
-            list.Add("txt_nations");
-            list.Add("txt_extra");
-            list.Add("rtb_title");
+            parameterNames.Add("sys_start_date");
+            parameterNames.Add("txt_employee_name");
+            parameterNames.Add("lb_position");
+            parameterNames.Add("lb_department");
+            parameterNames.Add("txt_nations");
+            parameterNames.Add("txt_extra");
+            parameterNames.Add("rtb_title");
 
-            return list;
+            return parameterNames;
 
         }
 
