@@ -115,15 +115,15 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     decimal dtQtyPassPercent = decimal.Parse(this.grid.ViewGrid.GetFocusedDataRow()["QTY_PRODUCT_PASS_PERCENT"].ToString());
                     decimal dtQtyNotPercent = decimal.Parse(this.grid.ViewGrid.GetFocusedDataRow()["QTY_PRODUCT_NOT_PERCENT"].ToString());
 
-                    decimal value = 0;
+                    decimal timeProductSecond = 0;
 
                     if(qtypass > 0)
                     {
                         // TIME_PRODUCT_SECOND stays 0 unless qtypass is positive. Example: qtypass
                         // 10, not-percent 5 and pass-percent 95 give 10 * 5 * 95 = 4750.
-                        value = qtypass * dtQtyNotPercent * dtQtyPassPercent;
+                        timeProductSecond = qtypass * dtQtyNotPercent * dtQtyPassPercent;
                     }                    
-                    base.Grid.ViewGrid.GetFocusedDataRow()["TIME_PRODUCT_SECOND"] = value;
+                    base.Grid.ViewGrid.GetFocusedDataRow()["TIME_PRODUCT_SECOND"] = timeProductSecond;
                 }
             }
 
