@@ -685,7 +685,7 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             try
             {
-                object value = gr.GetValue(nrow, ncol);
+                object cellValue = gr.GetValue(nrow, ncol);
                 if (ncol.FieldName.ToUpper().Equals(StringTable.Get(3162)))
                 {
                     bool blookup = this.ProcessLookupColumnTree(gr, textbox, StringTable.Get(3119), StringTable.Get(8117), nrow, ncol, new string[] { StringTable.Get(3199) }, new string[] { StringTable.Get(3199) });
