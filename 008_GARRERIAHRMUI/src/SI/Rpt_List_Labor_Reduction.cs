@@ -53,7 +53,7 @@ namespace GARRERIA.HRMUI.SI
 
             DataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, this.tablename);
 
-            int num = 1;
+            int rowNumber = 1;
 
             // Row numbers start at 1 and advance only for rows that are not deleted, so deleted
             // rows leave no gaps in the numbering.
@@ -61,8 +61,8 @@ namespace GARRERIA.HRMUI.SI
             {
                 if (dr.RowState != DataRowState.Deleted)
                 {
-                    dr["QN11_A_SODONG"] = num.ToString();
-                    num = num + 1;
+                    dr["QN11_A_SODONG"] = rowNumber.ToString();
+                    rowNumber = rowNumber + 1;
 
                     // The comparison runs before the sex code is overwritten with its display text
                     // below; swapping the order would compare text instead of the code and no row
