@@ -108,14 +108,14 @@ namespace GARRERIA.HRMUI.Systems
 
             if (e.Data.GetDataPresent(typeof(string)))
             {
-                string value = e.Data.GetData(typeof(string)).ToString();
+                string droppedText = e.Data.GetData(typeof(string)).ToString();
 
                 // Dragged text starting with "US_" is taken as a system variable and inserted
                 // bare. Anything else is taken as a table field and wrapped in angle brackets, so
                 // "Name" becomes "<Name>".
-                if (value.StartsWith("US_"))
+                if (droppedText.StartsWith("US_"))
                 {
-                    string val = value.Replace("US_", "");
+                    string val = droppedText.Replace("US_", "");
                     // Dropped text is always appended at the end of the box, never at the caret or
                     // the drop point.
                     txtValue.Text = txtValue.Text.Insert(txtValue.Text.Length, val);
