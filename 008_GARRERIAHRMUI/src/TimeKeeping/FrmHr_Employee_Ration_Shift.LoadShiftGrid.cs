@@ -85,16 +85,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			for (int i = dayStart.Day; i <= dayEnd.Day; i++)
 			{
 				string dayName = string.Empty;
-				DateTime dateTime = new DateTime(dayStart.Year, dayStart.Month, i);
+				DateTime currentDay = new DateTime(dayStart.Year, dayStart.Month, i);
 				// Sunday resolves from the "CN" key, while Monday to Saturday resolve from "T2" to
 				// "T7".
-				if (dateTime.DayOfWeek.Equals(DayOfWeek.Sunday))
+				if (currentDay.DayOfWeek.Equals(DayOfWeek.Sunday))
 				{
 					dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText("CN", "CN");
 				}
 				else
 				{
-					switch (dateTime.DayOfWeek)
+					switch (currentDay.DayOfWeek)
 					{
 					case DayOfWeek.Monday:
 						dayName = base.GARRERIAMain.ResourceManager.GetLocalizedText("T2", "T2");
