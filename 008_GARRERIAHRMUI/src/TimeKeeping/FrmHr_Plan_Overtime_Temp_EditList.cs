@@ -74,9 +74,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			// The period is widened to the whole month of date_start: any day in a leap-year
 			// February gives the 1st to the 29th.
 			mTmp_From = new DateTime(date_start.Year, date_start.Month, 1);
-			DateTime dateTime = mTmp_From.AddMonths(1);
+			DateTime nextMonthStart = mTmp_From.AddMonths(1);
 			// AddMonths(1) then one day back gives the month's last day, whatever its length.
-			mTmp_To = dateTime.AddDays(-1.0);
+			mTmp_To = nextMonthStart.AddDays(-1.0);
 			LoadCboMonth(mTmp_From.Month);
 			ShowTextFooter = true;
 			ConfigGrid();
@@ -173,15 +173,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
 					{
 						// A DBNull PLAN makes Convert.ToDecimal throw on every repaint of the
 						// cell; the catch below reports it each time.
-						decimal num = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName));
+						decimal planTotal = Convert.ToDecimal(grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName));
 						// The first threshold is tested first, so a total above it is red even if
 						// it also exceeds the second; a total above neither keeps the default
 						// color.
-						if (num > new decimal(IntConstants.ReadInt(314064)))
+						if (planTotal > new decimal(IntConstants.ReadInt(314064)))
 						{
 							e.Appearance.BackColor = Color.Red;
 						}
-						else if (num > new decimal(IntConstants.ReadInt(314068)))
+						else if (planTotal > new decimal(IntConstants.ReadInt(314068)))
 						{
 							e.Appearance.BackColor = Color.YellowGreen;
 						}
@@ -208,21 +208,21 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
 		private void LoadCboMonth(int SelMonth)
 		{
-			ArrayList arrayList = ReportPeriod.LoadReportPeriodByMonth(base.GARRERIAMain);
-			cboMonth.Set(arrayList);
+			ArrayList periods = ReportPeriod.LoadReportPeriodByMonth(base.GARRERIAMain);
+			cboMonth.Set(periods);
 			// Default selection, kept when no tested entry matches SelMonth.
 			cboMonth.ComboBox.SelectedIndex = 0;
-			int num = 0;
-			while (num < cboMonth.ComboBox.Properties.Items.Count)
+			int periodIndex = 0;
+			while (periodIndex < cboMonth.ComboBox.Properties.Items.Count)
 			{
-				if (((ReportPeriod)cboMonth.ComboBox.Properties.Items[num]).DayStart.Month != SelMonth)
+				if (((ReportPeriod)cboMonth.ComboBox.Properties.Items[periodIndex]).DayStart.Month != SelMonth)
 				{
 					// Every entry is compared with SelMonth; if none of them starts in that month,
 					// the first entry stays selected.
-					num++;
+					periodIndex++;
 					continue;
 				}
-				cboMonth.ComboBox.SelectedIndex = num;
+				cboMonth.ComboBox.SelectedIndex = periodIndex;
 				break;
 			}
 		}
