@@ -53,17 +53,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
                     foreach (DataRow row in mHr_Shift_Plan_V2.DataSet.Tables[SQLName.HR_SHIFT_PLAN].Rows)
                     {
-                        DataRow dataRow = dtTemp1.NewRow();
-                        dataRow["ID"] = row["ID"];
-                        dataRow["WideddrsssR"] = row["WideddrsssR"];
-                        dataRow["Type"] = row["Type"].ToString();
+                        DataRow labelRow = dtTemp1.NewRow();
+                        labelRow["ID"] = row["ID"];
+                        labelRow["WideddrsssR"] = row["WideddrsssR"];
+                        labelRow["Type"] = row["Type"].ToString();
                         // REMARK is rebuilt as the shift code, then
                         // SQLName.Hr_Shift_Plan_V2_Picker.ID as a separator, then the stored
                         // remark. A null REMARK adds an empty string, because ToString on DBNull
                         // returns an empty string.
-                        dataRow["REMARK"] = row["WideddrsssR"].ToString() + SQLName.Hr_Shift_Plan_V2_Picker.ID + row["REMARK"].ToString();
-                        dataRow.EndEdit();
-                        dtTemp1.Rows.Add(dataRow);
+                        labelRow["REMARK"] = row["WideddrsssR"].ToString() + SQLName.Hr_Shift_Plan_V2_Picker.ID + row["REMARK"].ToString();
+                        labelRow.EndEdit();
+                        dtTemp1.Rows.Add(labelRow);
                     }
 
                     // Request rows are only added after all plan rows, so a plan row always wins
@@ -73,13 +73,13 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     {
                         if (dtTemp1.Rows.Find(row["ID"]) == null)
                         {
-                            DataRow dataRow = dtTemp1.NewRow();
-                            dataRow["ID"] = row["ID"];
-                            dataRow["WideddrsssR"] = row["WideddrsssR"];
-                            dataRow["Type"] = row["Type"].ToString();
-                            dataRow["REMARK"] = row["WideddrsssR"].ToString() + SQLName.Hr_Shift_Plan_V2_Picker.ID + row["REMARK"].ToString();
-                            dataRow.EndEdit();
-                            dtTemp1.Rows.Add(dataRow);
+                            DataRow labelRow = dtTemp1.NewRow();
+                            labelRow["ID"] = row["ID"];
+                            labelRow["WideddrsssR"] = row["WideddrsssR"];
+                            labelRow["Type"] = row["Type"].ToString();
+                            labelRow["REMARK"] = row["WideddrsssR"].ToString() + SQLName.Hr_Shift_Plan_V2_Picker.ID + row["REMARK"].ToString();
+                            labelRow.EndEdit();
+                            dtTemp1.Rows.Add(labelRow);
                         }
                     }
 
