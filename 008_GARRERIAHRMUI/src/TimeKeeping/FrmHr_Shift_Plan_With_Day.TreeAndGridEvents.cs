@@ -155,16 +155,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 int row = grid.ViewGrid.FocusedRowHandle;
                 int[] row_Selected = grid.ViewGrid.GetSelectedRows();
-                string obj = "";
+                string focusedValue = "";
                 var col_name = grid.CurrentColumnName;
                 bool is_edit_col = grid.ViewGrid.Columns[col_name].OptionsColumn.AllowEdit;
                 if (grid.ViewGrid.FocusedRowHandle >= 0)
                 {
                     // The focused row's Col_value must be non-empty. Without a focused data row,
-                    // obj stays empty and nothing happens.
-                    obj = grid.ViewGrid.GetFocusedRowCellValue("Col_value").ToString();
+                    // focusedValue stays empty and nothing happens.
+                    focusedValue = grid.ViewGrid.GetFocusedRowCellValue("Col_value").ToString();
                 }
-                if (obj.Equals(string.Empty))
+                if (focusedValue.Equals(string.Empty))
                 {
                     return;
                 }
