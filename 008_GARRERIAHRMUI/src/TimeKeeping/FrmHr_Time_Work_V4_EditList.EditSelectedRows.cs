@@ -118,7 +118,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         try
                         {
                             // In the add path only the hour and minute of this value are used.
-                            DateTime value = Convert.ToDateTime(frm.value_time);
+                            DateTime checkTime = Convert.ToDateTime(frm.value_time);
 
                             string value_text = frm.value_text;
 
@@ -211,7 +211,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             DateTime dayAdd = Convert.ToDateTime(view["work_date"]);
                                             // Date comes from the row's work_date. Hour and minute
                                             // come from the dialog, with seconds forced to 0.
-                                            value = new DateTime(dayAdd.Year, dayAdd.Month, dayAdd.Day, value.Hour, value.Minute, 0);
+                                            checkTime = new DateTime(dayAdd.Year, dayAdd.Month, dayAdd.Day, checkTime.Hour, checkTime.Minute, 0);
                                             // Random.Next excludes its upper bound, so the offset
                                             // runs from -num_sub to num_add - 1 minutes. With
                                             // 08:00, num_sub 5 and num_add 10, the result is 07:55
@@ -219,7 +219,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                             // num_sub is negative and -num_sub is greater than
                                             // num_add, this throws and nothing is saved.
                                             int nRandom = rd.Next(-num_sub, num_add); //random trong khoang for
-                                            DateTime newdate = value.AddMinutes(nRandom);
+                                            DateTime newdate = checkTime.AddMinutes(nRandom);
 
                                             // kiem tra thoi da cham thi khong cho them va khong trung ngay
                                             if (newdate.CompareTo(Convert.ToDateTime(view[partner_field])) != 0)
