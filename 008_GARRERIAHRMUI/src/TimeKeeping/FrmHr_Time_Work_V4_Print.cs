@@ -128,17 +128,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
 		private void ViewConfigform()
 		{
-			int num = 12;
+			int visibleIndex = 12;
 			foreach (GridColumn item in this.dgrGARRERIADataGrid1.ViewGrid.Columns)
 			{
-				item.VisibleIndex = num;
-				num += 2;
+				item.VisibleIndex = visibleIndex;
+				visibleIndex += 2;
 			}
-			num = 42;
+			visibleIndex = 42;
 			foreach (GridColumn item2 in this.dgrGARRERIADataGrid2.ViewGrid.Columns)
 			{
-				item2.VisibleIndex = num;
-				num += 2;
+				item2.VisibleIndex = visibleIndex;
+				visibleIndex += 2;
 			}
 			this.dgrGARRERIADataGrid1.ViewGrid.OptionsBehavior.Editable = false;
 			this.dgrGARRERIADataGrid1.ViewGrid.OptionsView.ShowAutoFilterRow = true;
@@ -187,11 +187,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
 		private GARRERIA.Base.Systems.FieldInfo GetMyInfo(string v_chuoi)
 		{
-			for (short num = 0; num < this.listField.Count; num += 1)
+			for (short fieldIndex = 0; fieldIndex < this.listField.Count; fieldIndex += 1)
 			{
-				if (string.Compare(this.listField[num].FieldName, v_chuoi, true) == 0)
+				if (string.Compare(this.listField[fieldIndex].FieldName, v_chuoi, true) == 0)
 				{
-					return this.listField[num];
+					return this.listField[fieldIndex];
 				}
 			}
 			throw new GARRERIAException("Mã không hợp lệ {0}", new object[1] { v_chuoi });
@@ -206,19 +206,19 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			}
 			// GetFile puts the stored layout in a local file. Its write time is taken before the
 			// dialog so that edits made in the designer can be detected afterwards.
-			string text = base.GetFile(transactionOutputObject.Pr_Key);
-			System.DateTime lastWriteTimeUtc = File.GetLastWriteTimeUtc(text);
-			DevExpress.XtraReports.UI.XtraReport rptContribe = new Rpt_Hr_Time_Work_V4(base.GARRERIAMain, text, 1, mTimeWorkTypeId, m_employee_Id, this.m_pr_key, this.mDay_Start, this.mDay_End);
+			string layoutFile = base.GetFile(transactionOutputObject.Pr_Key);
+			System.DateTime lastWriteTimeUtc = File.GetLastWriteTimeUtc(layoutFile);
+			DevExpress.XtraReports.UI.XtraReport rptContribe = new Rpt_Hr_Time_Work_V4(base.GARRERIAMain, layoutFile, 1, mTimeWorkTypeId, m_employee_Id, this.m_pr_key, this.mDay_Start, this.mDay_End);
 			GARRERIA.Base.Forms.FrmTranPrintOutput frmTranPrintOutput = new GARRERIA.Base.Forms.FrmTranPrintOutput(this.GARRERIAMain, rptContribe, true, Convert.ToInt32(this.txtNoCopy.UpDown.EditValue));
 			DialogResult dialogResult = frmTranPrintOutput.ShowDialog();
 			// The layout is saved back only when the file's write time changed while the dialog
 			// was open. An unchanged layout is not stored again.
-			if (System.DateTime.Compare(lastWriteTimeUtc, File.GetLastWriteTimeUtc(text)) != 0)
+			if (System.DateTime.Compare(lastWriteTimeUtc, File.GetLastWriteTimeUtc(layoutFile)) != 0)
 			{
-				base.StoreReportFile(transactionOutputObject.Pr_Key, text);
+				base.StoreReportFile(transactionOutputObject.Pr_Key, layoutFile);
 			}
 			// The local copy is always deleted, whether or not it was stored.
-			Functions.FileDelete(text);
+			Functions.FileDelete(layoutFile);
 		}
 
 		public override void PrintTransaction()
@@ -228,16 +228,16 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			{
 				return;
 			}
-			string text = base.GetFile(transactionOutputObject.Pr_Key);
-			System.DateTime lastWriteTimeUtc = File.GetLastWriteTimeUtc(text);
-			DevExpress.XtraReports.UI.XtraReport rptContribe = new Rpt_Hr_Time_Work_V4(base.GARRERIAMain, text, 2, mTimeWorkTypeId, m_employee_Id, this.m_pr_key, this.mDay_Start, this.mDay_End);
+			string layoutFile = base.GetFile(transactionOutputObject.Pr_Key);
+			System.DateTime lastWriteTimeUtc = File.GetLastWriteTimeUtc(layoutFile);
+			DevExpress.XtraReports.UI.XtraReport rptContribe = new Rpt_Hr_Time_Work_V4(base.GARRERIAMain, layoutFile, 2, mTimeWorkTypeId, m_employee_Id, this.m_pr_key, this.mDay_Start, this.mDay_End);
 			GARRERIA.Base.Forms.FrmTranPrintOutput frmTranPrintOutput = new GARRERIA.Base.Forms.FrmTranPrintOutput(this.GARRERIAMain, rptContribe, true, Convert.ToInt32(this.txtNoCopy.UpDown.EditValue));
 			DialogResult dialogResult = frmTranPrintOutput.ShowDialog();
-			if (System.DateTime.Compare(lastWriteTimeUtc, File.GetLastWriteTimeUtc(text)) != 0)
+			if (System.DateTime.Compare(lastWriteTimeUtc, File.GetLastWriteTimeUtc(layoutFile)) != 0)
 			{
-				base.StoreReportFile(transactionOutputObject.Pr_Key, text);
+				base.StoreReportFile(transactionOutputObject.Pr_Key, layoutFile);
 			}
-			Functions.FileDelete(text);
+			Functions.FileDelete(layoutFile);
 		}
 
 		private void LoadData()
@@ -309,17 +309,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			{
 				// Collects the Pr_Key and new Approve_Status of every row that was sent. It is
 				// written back in one call after both branches, and only when it has rows.
-				DataTable dataTable = new DataTable("tblData");
+				DataTable sentStatusTable = new DataTable("tblData");
 				DataColumn item = new DataColumn("Pr_Key", Type.GetType("System.Guid"))
 				{
 					DefaultValue = Guid.Empty
 				};
-				dataTable.Columns.Add(item);
+				sentStatusTable.Columns.Add(item);
 				item = new DataColumn("Approve_Status", Type.GetType("System.Int32"))
 				{
 					DefaultValue = 0
 				};
-				dataTable.Columns.Add(item);
+				sentStatusTable.Columns.Add(item);
 				if (sendByEmail)
 				{
 					DevExpress.Utils.WaitDialogForm waitForm = new DevExpress.Utils.WaitDialogForm(StringTable.Get(60086), base.GARRERIAMain.ResourceManager.GetLocalizedText("StringResources", "Communicating...Please wait!"), new System.Drawing.Size(350, 0));
@@ -485,11 +485,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
 										// still 0.
 										row["Approve_Status"] = Convert.ToInt32(row["Approve_Status"]) + IntConstants.Get(297064);
 										row.EndEdit();
-										DataRow sentRow = dataTable.NewRow();
+										DataRow sentRow = sentStatusTable.NewRow();
 										sentRow["Pr_Key"] = row["Pr_Key"];
 										sentRow["Approve_Status"] = row["Approve_Status"];
 										sentRow.EndEdit();
-										dataTable.Rows.Add(sentRow);
+										sentStatusTable.Rows.Add(sentRow);
 										// The employee is moved from the pending grid to the sent
 										// grid only if it was listed as pending. The sent table
 										// has no key, so repeated sends add repeated rows.
@@ -639,11 +639,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
 										// instead of the e-mail address.
 										row["Approve_Status"] = Convert.ToInt32(row["Approve_Status"]) + IntConstants.Get(297176);
 										row.EndEdit();
-										DataRow sentRow = dataTable.NewRow();
+										DataRow sentRow = sentStatusTable.NewRow();
 										sentRow["Pr_Key"] = row["Pr_Key"];
 										sentRow["Approve_Status"] = row["Approve_Status"];
 										sentRow.EndEdit();
-										dataTable.Rows.Add(sentRow);
+										sentStatusTable.Rows.Add(sentRow);
 										DataRow pendingRow = pendingRecordsTable.Rows.Find(employeeId);
 										if (pendingRow != null)
 										{
@@ -711,9 +711,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 					}
 				}
 				// The collected statuses are persisted only when at least one employee was sent.
-				if (dataTable.Rows.Count > 0)
+				if (sentStatusTable.Rows.Count > 0)
 				{
-					GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_New.UpdateColumnNumberSend(this.GARRERIAMain, dataTable);
+					GARRERIA.HRMBusiness.PR.Pr_Employee_Salary_New.UpdateColumnNumberSend(this.GARRERIAMain, sentStatusTable);
 				}
 				return true;
 			}
