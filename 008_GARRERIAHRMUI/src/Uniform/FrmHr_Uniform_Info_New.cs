@@ -88,8 +88,8 @@ namespace GARRERIA.HRMUI.Uniform
         /// </summary>
         private void loadPeriod(DateTime d1, DateTime d2)
         {
-            ArrayList array = ReportPeriod.LoadReportPeriod(GARRERIAMain);
-            cbPeriod.Set(array);
+            ArrayList periods = ReportPeriod.LoadReportPeriod(GARRERIAMain);
+            cbPeriod.Set(periods);
             cbPeriod.ComboBox.SelectedIndex = 0;
         }
         /// <summary>
