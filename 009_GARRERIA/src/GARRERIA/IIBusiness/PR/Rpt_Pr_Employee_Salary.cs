@@ -427,17 +427,17 @@ namespace GARRERIA.IIBusiness.PR
         /// </summary>
         public override ArrayList GetPrarameterList() 
         {
-            ArrayList list = new ArrayList();
+            ArrayList parameterNames = new ArrayList();
 
-            int parament = list.Add("dayEnd");
-            int parament1 = list.Add("dayStart");
-            int parament2 = list.Add("title");
-            int parament3 = list.Add("name");
-            int parament4 = list.Add("FORMTYPE");
-            list.Add("sabbatical");
-            list.Add("TitleDate");
-            int parament7 = list.Add("iQuarter");
-            return list;
+            int parament = parameterNames.Add("dayEnd");
+            int parament1 = parameterNames.Add("dayStart");
+            int parament2 = parameterNames.Add("title");
+            int parament3 = parameterNames.Add("name");
+            int parament4 = parameterNames.Add("FORMTYPE");
+            parameterNames.Add("sabbatical");
+            parameterNames.Add("TitleDate");
+            int parament7 = parameterNames.Add("iQuarter");
+            return parameterNames;
         }
     }
 }
