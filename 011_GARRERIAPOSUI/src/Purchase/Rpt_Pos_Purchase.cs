@@ -410,7 +410,7 @@ namespace GARRERIA.POSUI.Purchase
         /// </summary>
         private string GetCreditAccountList(string tran_id)
         {
-            List<string> list = new List<string>();
+            List<string> accountIds = new List<string>();
 
             foreach (DataRow r in ((Pos_Purchase_Detail)(base.ManagerBase as Pos_PurchaseManager).purchase_detail).DataTable.Rows)
             {
@@ -418,21 +418,21 @@ namespace GARRERIA.POSUI.Purchase
                 if (tran_id == TranIDType.Ntl)
                     account_id = r["ACCOUNT_ID_COGS"].ToString();
 
-                if (!list.Contains(account_id))
-                    list.Add(account_id);
+                if (!accountIds.Contains(account_id))
+                    accountIds.Add(account_id);
             }
 
-            string text = string.Empty;
+            string accountList = string.Empty;
 
-            foreach (string a in list)
-                text += a + ",";
+            foreach (string a in accountIds)
+                accountList += a + ",";
 
             // This removes the trailing comma. With no detail lines the text stays empty and is
             // returned as it is.
-            if (text != string.Empty)
-                text = text.Substring(0, text.Length - 1);
+            if (accountList != string.Empty)
+                accountList = accountList.Substring(0, accountList.Length - 1);
 
-            return text;
+            return accountList;
         }
 
         /// <summary>
@@ -441,25 +441,25 @@ namespace GARRERIA.POSUI.Purchase
         /// </summary>
         private string GetDebitAccountList()
         {
-            List<string> list = new List<string>();
+            List<string> accountIds = new List<string>();
 
             foreach (DataRow r in ((Pos_Purchase_Detail)(base.ManagerBase as Pos_PurchaseManager).purchase_detail).DataTable.Rows)
             {
                 string account_id = r["ACCOUNT_ID_COST"].ToString();
-                if (!list.Contains(account_id))
-                    list.Add(account_id);
+                if (!accountIds.Contains(account_id))
+                    accountIds.Add(account_id);
             }
 
-            string text = string.Empty;
+            string accountList = string.Empty;
 
-            foreach (string a in list)
-                text += a + ",";
+            foreach (string a in accountIds)
+                accountList += a + ",";
 
             // This removes the trailing comma left by the loop.
-            if (text != string.Empty)
-                text = text.Substring(0, text.Length - 1);
+            if (accountList != string.Empty)
+                accountList = accountList.Substring(0, accountList.Length - 1);
 
-            return text;
+            return accountList;
         }
         #endregion
     }
