@@ -386,8 +386,8 @@ namespace GARRERIA.POSUI.Sale
                     txtForm_Sms.Memo.EditValue = text_9;
                     return;
                 }
-                string text = Temp["CONTENT"].ToString();
-                txtForm_Sms.Memo.EditValue = text;
+                string templateContent = Temp["CONTENT"].ToString();
+                txtForm_Sms.Memo.EditValue = templateContent;
             }
             catch (Exception ex)
             {
