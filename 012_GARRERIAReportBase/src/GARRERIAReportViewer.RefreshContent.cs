@@ -39,15 +39,15 @@ namespace GARRERIA.ReportBase {
       this.recordCount = EmbeddedData.ReadInt(25536);
       this.placeholderValue = ObjectCache.Value;
       this.dataSource = ObjectCache.Value;
-      IEnumerator<ColumnsSizeInfo> enumerator = e.Columns.GetEnumerator();
+      IEnumerator<ColumnsSizeInfo> columnEnumerator = e.Columns.GetEnumerator();
       try {
-        while (enumerator.MoveNext()) {
-          ColumnsSizeInfo current = enumerator.Current;
+        while (columnEnumerator.MoveNext()) {
+          ColumnsSizeInfo current = columnEnumerator.Current;
           this.contentWidth += current.Width;
         }
       } finally {
-        if (enumerator != null)
-          enumerator.Dispose();
+        if (columnEnumerator != null)
+          columnEnumerator.Dispose();
       }
       // Cells are moved only when the event carries more columns than this configured minimum;
       // otherwise the existing table layout is kept, though the width totals above are still
@@ -59,28 +59,28 @@ namespace GARRERIA.ReportBase {
         // every single width change.
         mainTable.BeginInit();
         row.SuspendLayout();
-        int num = EmbeddedData.ReadInt(25552);
-        enumerator = e.Columns.GetEnumerator();
+        int cellLeft = EmbeddedData.ReadInt(25552);
+        columnEnumerator = e.Columns.GetEnumerator();
         try {
-          while (enumerator.MoveNext()) {
-            ColumnsSizeInfo current = enumerator.Current;
+          while (columnEnumerator.MoveNext()) {
+            ColumnsSizeInfo current = columnEnumerator.Current;
             if (current.Name.ToUpper() == StringPool.ReadPooledString(45602))
               this.report.Order_Width = current.Width;
             // Each cell's left edge is the running total of earlier widths, so the cells sit edge
             // to edge in the order the event lists them; the same value is written back to the
             // column info.
-            current.Left = XRTableCellCaster.Cast(row.Cells[current.Name]).Left = num;
+            current.Left = XRTableCellCaster.Cast(row.Cells[current.Name]).Left = cellLeft;
             XRTableCellCaster.Cast(row.Cells[current.Name]).Width = current.Width;
-            num += current.Width;
+            cellLeft += current.Width;
           }
         } finally {
-          if (enumerator != null)
-            enumerator.Dispose();
+          if (columnEnumerator != null)
+            columnEnumerator.Dispose();
         }
         // The table and row take the summed width so later layout steps that fit headers and
         // footers see the new total.
-        mainTable.Width = num;
-        row.Width = num;
+        mainTable.Width = cellLeft;
+        row.Width = cellLeft;
         row.ResumeLayout();
         mainTable.EndInit();
       }
