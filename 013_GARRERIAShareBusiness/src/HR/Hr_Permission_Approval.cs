@@ -87,7 +87,7 @@ namespace GARRERIA.ShareBusiness.HR
             // does not add duplicate tables.
             if (this.DataSet.Tables.IndexOf("HR_PERMISSION_APPROVAL_TYPE") < 0)
             {
-                System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_PERMISSION_APPROVAL_TYPE", "FUNCTION_TYPE");
+                System.Data.DataTable approvalTypeTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_PERMISSION_APPROVAL_TYPE", "FUNCTION_TYPE");
             }
             if (this.DataSet.Tables.IndexOf("HR_ORGANIZATION_STRUCTURE") < 0)
             {
@@ -97,11 +97,11 @@ namespace GARRERIA.ShareBusiness.HR
             }
             if (this.DataSet.Tables.IndexOf("HR_POSITION") < 0)
             {
-                System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_POSITION", "EMPLOYEE_TYPE", "POSITION_LONGNAME");
+                System.Data.DataTable positionTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_POSITION", "EMPLOYEE_TYPE", "POSITION_LONGNAME");
             }
             if (this.DataSet.Tables.IndexOf("HR_EMPLOYEE_ALL_INFO") < 0)
             {
-                System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_EMPLOYEE_ALL_INFO", "FUNCTION_TYPE");
+                System.Data.DataTable employeeTable = GARRERIAMain.TableManager.LoadTableByFilter(this.DataSet, "HR_EMPLOYEE_ALL_INFO", "FUNCTION_TYPE");
             }
             // After the AddTable call above, this branch runs only if that call left no table
             // named HR_PERMISSION_APPROVAL_TYPE in the DataSet.
@@ -115,7 +115,7 @@ namespace GARRERIA.ShareBusiness.HR
             }
             if (this.DataSet.Tables.IndexOf("HR_ORGANIZATION_TYPE") < 0)
             {
-                System.Data.DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION_TYPE", "FUNCTION_TYPE", "POSITION_LONGNAME");
+                System.Data.DataTable organizationTypeTable = GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "HR_ORGANIZATION_TYPE", "FUNCTION_TYPE", "POSITION_LONGNAME");
             }
         }
 
@@ -168,11 +168,11 @@ namespace GARRERIA.ShareBusiness.HR
             ftsmain.DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", DbType.String, emp_id);
             // ExecuteScalar returns the first column of the first row, so any matching row gives a
             // non-null result and the column's content does not matter.
-            object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
+            object match = ftsmain.DbMain.ExecuteScalar(dbCommand);
 
             // When no row matches on EMPLOYEE_ID, the same check is retried with the user's
             // employee id compared against LOGIN_NAME; either match grants the level.
-            if (obj == null || obj == DBNull.Value)
+            if (match == null || match == DBNull.Value)
             {
                 sql = "SELECT * FROM HR_PERMISSION_APPROVAL WHERE ";
                 sql += " FUNCTION_TYPE = " + ftsmain.BuildParameterName("FUNCTION_TYPE") + " AND ";
@@ -182,8 +182,8 @@ namespace GARRERIA.ShareBusiness.HR
                 ftsmain.DbMain.AddInParameter(dbCommand, "FUNCTION_TYPE", DbType.String, function_type);
                 ftsmain.DbMain.AddInParameter(dbCommand, "PERMISSION_LEVEL", DbType.String, level);
                 ftsmain.DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", DbType.String, emp_id);
-                obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
-                if (obj == null || obj == DBNull.Value)
+                match = ftsmain.DbMain.ExecuteScalar(dbCommand);
+                if (match == null || match == DBNull.Value)
                     return false;
                 else
                     return true;
@@ -262,13 +262,13 @@ namespace GARRERIA.ShareBusiness.HR
             DbCommand dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(dbCommand, "FUNCTION_TYPE", DbType.String, function_type);
             ftsmain.DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", DbType.String, emp_id);
-            object obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
+            object permissionLevel = ftsmain.DbMain.ExecuteScalar(dbCommand);
 
             // A MAX over zero matching rows yields one row holding NULL, which arrives here as
             // DBNull.Value, so the LOGIN_NAME lookup runs exactly when no EMPLOYEE_ID row exists.
-            if (obj != null && obj != DBNull.Value)
+            if (permissionLevel != null && permissionLevel != DBNull.Value)
             {
-                return obj.ToString();
+                return permissionLevel.ToString();
             }
             else
             {
@@ -278,9 +278,9 @@ namespace GARRERIA.ShareBusiness.HR
                 dbCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
                 ftsmain.DbMain.AddInParameter(dbCommand, "FUNCTION_TYPE", DbType.String, function_type);
                 ftsmain.DbMain.AddInParameter(dbCommand, "EMPLOYEE_ID", DbType.String, emp_id);
-                obj = ftsmain.DbMain.ExecuteScalar(dbCommand);
-                if (obj != null && obj != DBNull.Value)
-                    return obj.ToString();
+                permissionLevel = ftsmain.DbMain.ExecuteScalar(dbCommand);
+                if (permissionLevel != null && permissionLevel != DBNull.Value)
+                    return permissionLevel.ToString();
                 else
                     return "00";
             }
