@@ -76,10 +76,10 @@ namespace GARRERIA.ShareBusiness.POS
             string sql = "select top 1 POINT_TO_AMOUNT from DM_MEMBERSHIP_CLASS where MEMBERSHIP_CLASS_ID = " + ftsmain.BuildParameterName("MEMBERSHIP_CLASS_ID") + " and ACTIVE =1";
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "MEMBERSHIP_CLASS_ID", DbType.String, membership_class_id);
-            object obj = ftsmain.DbMain.ExecuteScalar(cmd);
+            object pointToAmount = ftsmain.DbMain.ExecuteScalar(cmd);
             // A zero rate counts as unset, so a class cannot turn point value off.
-            if (obj!=null && obj != DBNull.Value && (decimal)obj != 0)
-                return (decimal)obj;
+            if (pointToAmount!=null && pointToAmount != DBNull.Value && (decimal)pointToAmount != 0)
+                return (decimal)pointToAmount;
             // Throws if the system variable cannot be parsed as a number.
             return decimal.Parse(ftsmain.SystemVars.GetSystemVar("POINT_TO_AMOUNT").ToString(), System.Globalization.NumberStyles.Any);
         }
