@@ -301,9 +301,9 @@ namespace GARRERIA.ShareBusiness.POS
             string sql = String.Format("select sum(POINT) as POINT from MEMBERSHIP_LOG where MEMBERSHIP_ID = {0}", ftsmain.DbMain.BuildParameterName("MEMBERSHIP_ID"));
             DbCommand myCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(myCommand, "MEMBERSHIP_ID", DbType.String, membership_id);
-            object obj = ftsmain.DbMain.ExecuteScalar(myCommand);
-            if (obj != null && obj != DBNull.Value)
-                return (decimal)obj;
+            object totalPoint = ftsmain.DbMain.ExecuteScalar(myCommand);
+            if (totalPoint != null && totalPoint != DBNull.Value)
+                return (decimal)totalPoint;
             else
                 return decimal.Zero;
         }
@@ -316,9 +316,9 @@ namespace GARRERIA.ShareBusiness.POS
             string sql = String.Format("select sum(AMOUNT) as AMOUNT from MEMBERSHIP_LOG where MEMBERSHIP_ID = {0}", ftsmain.DbMain.BuildParameterName("MEMBERSHIP_ID"));
             DbCommand myCommand = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(myCommand, "MEMBERSHIP_ID", DbType.String, membership_id);
-            object obj = ftsmain.DbMain.ExecuteScalar(myCommand); 
-            if (obj != null && obj != DBNull.Value)
-                return (decimal)obj;
+            object totalAmount = ftsmain.DbMain.ExecuteScalar(myCommand); 
+            if (totalAmount != null && totalAmount != DBNull.Value)
+                return (decimal)totalAmount;
             else
                 return decimal.Zero;
         }
