@@ -111,28 +111,28 @@ namespace GARRERIA.ShareUI.Common
                 (ComboComType)NumberTable.GetInt32(48872), NumberTable.GetInt32(48876) != 0);
             ComboBoxEntry02.Set(GARRERIAMain, TableList.DATA_CORPORATION, ds, ViewColumn.DAT_CORPORATION.CORPORATIONNAME, ViewColumn.DAT_CORPORATION.CORPORATIONID, ComboComType.NameOnly,
                 NumberTable.GetInt32(48884) != 0);
-            System.Collections.ArrayList list = new System.Collections.ArrayList();
+            System.Collections.ArrayList comboItems = new System.Collections.ArrayList();
             // ArrayList.Add returns the zero-based index, so the first entry is 0 and the second
             // is 1; these indexes follow the order of the Add calls.
-            int sSalesDate = list.Add(ColumnList.OPT_WORKINGDATE.SALEDATE);
-            int sBookingDate = list.Add(ColumnList.OPT_WORKINGDATE.RESERVEDATE);
-            ComboEntry02.Set(list);
+            int sSalesDate = comboItems.Add(ColumnList.OPT_WORKINGDATE.SALEDATE);
+            int sBookingDate = comboItems.Add(ColumnList.OPT_WORKINGDATE.RESERVEDATE);
+            ComboEntry02.Set(comboItems);
 
             // A new list is made for each combo so that one combo's items do not end up in the
             // next.
-            list = new System.Collections.ArrayList();
-            int iStartDate = list.Add(ColumnList.OPT_DATEPARAM.STARTDATE);
-            int iEndDate = list.Add(ColumnList.OPT_DATEPARAM.ENDDATE);
-            ComboEntry01.Set(list);
+            comboItems = new System.Collections.ArrayList();
+            int iStartDate = comboItems.Add(ColumnList.OPT_DATEPARAM.STARTDATE);
+            int iEndDate = comboItems.Add(ColumnList.OPT_DATEPARAM.ENDDATE);
+            ComboEntry01.Set(comboItems);
 
-            list = new System.Collections.ArrayList();
-            int iFillDateNow = list.Add(ColumnList.OPT_FILLINGTYPE.CURRENTDATE);
-            int iFillLastDate = list.Add(ColumnList.OPT_FILLINGTYPE.LASTDATE);
-            int iFillEndDate = list.Add(ColumnList.OPT_FILLINGTYPE.ENDDATE);
+            comboItems = new System.Collections.ArrayList();
+            int iFillDateNow = comboItems.Add(ColumnList.OPT_FILLINGTYPE.CURRENTDATE);
+            int iFillLastDate = comboItems.Add(ColumnList.OPT_FILLINGTYPE.LASTDATE);
+            int iFillEndDate = comboItems.Add(ColumnList.OPT_FILLINGTYPE.ENDDATE);
             // Both fill-type combos get the same list instance and so show the same three entries
             // in the same order.
-            ComboEntry04.Set(list);
-            ComboEntry03.Set(list);
+            ComboEntry04.Set(comboItems);
+            ComboEntry03.Set(comboItems);
 
             // The cast (char)42 is '*', so typed characters are masked.
             CleanCodeText.Textbox.Properties.PasswordChar = ((char)42);
