@@ -93,7 +93,7 @@ namespace GARRERIA.ShareUI.Hotel
 			 string colname = grid.CurrentColumnName.ToUpper();
 			 // CurrentCellValue must not be null, since ToString is called on it directly.
 			 // Whatever the cell holds, the footer is set to an empty string.
-			 string value = grid.CurrentCellValue.ToString();
+			 string cellValue = grid.CurrentCellValue.ToString();
 			string textfooter = string.Empty;
 			grid.SetTextFooter(textfooter);
         }
