@@ -134,9 +134,9 @@ namespace GARRERIA.Base.Controls
 		{
 			get
 			{
-				object value = viewGrid.ActiveEditor != null ? viewGrid.ActiveEditor.EditValue
+				object cellValue = viewGrid.ActiveEditor != null ? viewGrid.ActiveEditor.EditValue
 					: viewGrid.FocusedColumn != null ? viewGrid.GetRowCellValue(viewGrid.FocusedRowHandle, viewGrid.FocusedColumn) : null;
-				return value ?? DBNull.Value;
+				return cellValue ?? DBNull.Value;
 			}
 		}
 
