@@ -62,9 +62,9 @@ namespace GARRERIA.TransferData
                         switch (PC.Value.GetType().ToString())
                         {
                             case "System.String[]":
-                                string[] str = (string[])PC.Value;
+                                string[] values = (string[])PC.Value;
 
-                                foreach (string st in str)
+                                foreach (string st in values)
                                 {
                                     s += st + " ";
                                 }
@@ -110,9 +110,9 @@ namespace GARRERIA.TransferData
                         switch (PC.Value.GetType().ToString())
                         {
                             case "System.String[]":
-                                string[] str = (string[])PC.Value;
+                                string[] values = (string[])PC.Value;
 
-                                foreach (string st in str)
+                                foreach (string st in values)
                                 {
                                     s += st + " ";
                                 }
@@ -241,8 +241,8 @@ namespace GARRERIA.TransferData
                         ClassInfo clsInfo = (ClassInfo)GARRERIA.Global.Classes.Registrator.Hash[row.TableName.ToUpper()];
                         if (clsInfo.TransferType == TransferType.DataRow)
                         {
-                            object obj = Functions.FromXml(Functions.UnZip(row.ObjectValue), clsInfo.Type);
-                            GARRERIA.Global.Interface.IHead head = (GARRERIA.Global.Interface.IHead)obj;
+                            object dataObject = Functions.FromXml(Functions.UnZip(row.ObjectValue), clsInfo.Type);
+                            GARRERIA.Global.Interface.IHead head = (GARRERIA.Global.Interface.IHead)dataObject;
 
                             tablename = clsInfo.TableName;
                             sqldatastate = head.DataState.ToString();
@@ -256,7 +256,7 @@ namespace GARRERIA.TransferData
                                     mDatabase.AddInParameter(Command, clsInfo.IdField, System.Data.DbType.Guid, head.IdValue);
                                 else
                                     mDatabase.AddInParameter(Command, clsInfo.IdField, System.Data.DbType.Decimal, head.IdValue);
-                                object newidvalue = Functions.GetNewIdValue(obj, clsInfo.IdField, head.IdValue);
+                                object newidvalue = Functions.GetNewIdValue(dataObject, clsInfo.IdField, head.IdValue);
                                 if (clsInfo.IdType == System.Data.DbType.String)
                                     mDatabase.AddInParameter(Command, clsInfo.IdField + "1", System.Data.DbType.String, newidvalue);
                                 else if (clsInfo.IdType == System.Data.DbType.Guid)
@@ -276,7 +276,7 @@ namespace GARRERIA.TransferData
                                     throw;
                                 }
 
-                                SyncData(ds.Tables[clsInfo.TableName], clsInfo, obj, newidvalue);
+                                SyncData(ds.Tables[clsInfo.TableName], clsInfo, dataObject, newidvalue);
                             }
                             else
                             {
@@ -292,7 +292,7 @@ namespace GARRERIA.TransferData
 
                                 foreach (IdField idfield in clsInfo.IdFieldEx)
                                 {
-                                    lstoj.Add(Functions.GetNewIdValue(obj, idfield.Field, head.IdValue));
+                                    lstoj.Add(Functions.GetNewIdValue(dataObject, idfield.Field, head.IdValue));
                                     if (idfield.Type == System.Data.DbType.String)
                                         mDatabase.AddInParameter(Command, idfield.Field, System.Data.DbType.String, lstoj[lstoj.Count - 1]);
                                     else if (idfield.Type == System.Data.DbType.Guid)
@@ -326,7 +326,7 @@ namespace GARRERIA.TransferData
                                     throw;
                                 }
 
-                                SyncData(ds.Tables[clsInfo.TableName], clsInfo, obj, lstoj);
+                                SyncData(ds.Tables[clsInfo.TableName], clsInfo, dataObject, lstoj);
                             }
 
                             if (!((bool)mSystemVars.GetSystemVar("IS_CHILD_SITE")) && mCommunicateManager.IsPulic(row.TableName))
