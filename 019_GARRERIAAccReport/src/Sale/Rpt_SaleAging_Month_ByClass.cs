@@ -116,76 +116,76 @@ namespace GARRERIA.AccReport.Sale
 
             
             #region define new column TMPSUM
-            DataColumn dataColumn;
-            dataColumn = new DataColumn("DUE_DATE", System.Type.GetType("System.DateTime"));
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("OVERDUE_AMOUNT", System.Type.GetType("System.Decimal"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("OVERDUE_AMOUNT_EXTRA", System.Type.GetType("System.Decimal"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("BEGIN_OVERDUE_AMOUNT", System.Type.GetType("System.Decimal"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("BEGIN_OVERDUE_AMOUNT_EXTRA", System.Type.GetType("System.Decimal"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("BEGIN_YEAR_OVERDUE_AMOUNT", System.Type.GetType("System.Decimal"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("BEGIN_YEAR_OVERDUE_AMOUNT_EXTRA", System.Type.GetType("System.Decimal"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
+            DataColumn tmpSumColumn;
+            tmpSumColumn = new DataColumn("DUE_DATE", System.Type.GetType("System.DateTime"));
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("OVERDUE_AMOUNT", System.Type.GetType("System.Decimal"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("OVERDUE_AMOUNT_EXTRA", System.Type.GetType("System.Decimal"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("BEGIN_OVERDUE_AMOUNT", System.Type.GetType("System.Decimal"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("BEGIN_OVERDUE_AMOUNT_EXTRA", System.Type.GetType("System.Decimal"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("BEGIN_YEAR_OVERDUE_AMOUNT", System.Type.GetType("System.Decimal"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("BEGIN_YEAR_OVERDUE_AMOUNT_EXTRA", System.Type.GetType("System.Decimal"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
             // The loop runs to count/2 inclusive, so there is always one column beyond the closed
             // pairs. This guarantees the column exists for the open-ended interval used at 287.
             // With 25 values that is C1..C13 and each matching _EXTRA.
             for (int i = 0; i <= baseline_count / 2; i++)
             {
-                dataColumn = new DataColumn("C" + (i+1).ToString(), System.Type.GetType("System.Decimal"));
-                dataColumn.DefaultValue = 0;
-                base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-                dataColumn = new DataColumn("C" + (i + 1).ToString()+"_EXTRA", System.Type.GetType("System.Decimal"));
-                dataColumn.DefaultValue = 0;
-                base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
+                tmpSumColumn = new DataColumn("C" + (i+1).ToString(), System.Type.GetType("System.Decimal"));
+                tmpSumColumn.DefaultValue = 0;
+                base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+                tmpSumColumn = new DataColumn("C" + (i + 1).ToString()+"_EXTRA", System.Type.GetType("System.Decimal"));
+                tmpSumColumn.DefaultValue = 0;
+                base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
             }
-            dataColumn = new DataColumn("CREDIT_LIMIT_ITEM", System.Type.GetType("System.Decimal"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("CREDIT_LIMIT", System.Type.GetType("System.Decimal"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("TOTAL_REMAIN_AMOUNT_SBO", System.Type.GetType("System.Decimal"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("TOTAL_REMAIN_AMOUNT_SBO_ITEM", System.Type.GetType("System.Decimal"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("IN_LIMIT_AMOUNT", System.Type.GetType("System.Decimal"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("DUE_DAYS", System.Type.GetType("System.String"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
+            tmpSumColumn = new DataColumn("CREDIT_LIMIT_ITEM", System.Type.GetType("System.Decimal"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("CREDIT_LIMIT", System.Type.GetType("System.Decimal"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("TOTAL_REMAIN_AMOUNT_SBO", System.Type.GetType("System.Decimal"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("TOTAL_REMAIN_AMOUNT_SBO_ITEM", System.Type.GetType("System.Decimal"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("IN_LIMIT_AMOUNT", System.Type.GetType("System.Decimal"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("DUE_DAYS", System.Type.GetType("System.String"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
 
-            dataColumn = new DataColumn("ORGANIZATION_NAME", System.Type.GetType("System.String"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("PR_DETAIL_CLASS_ID", System.Type.GetType("System.String"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("PR_DETAIL_CLASS_NAME", System.Type.GetType("System.String"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("DATA_TYPE", System.Type.GetType("System.String"));
-            dataColumn.DefaultValue = "A";
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("LIST_ORDER", System.Type.GetType("System.String"));
-            dataColumn.DefaultValue = string.Empty;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
-            dataColumn = new DataColumn("FONT_BOLD", System.Type.GetType("System.Int16"));
-            dataColumn.DefaultValue = 0;
-            base.DataSet.Tables["TMPSUM"].Columns.Add(dataColumn);
+            tmpSumColumn = new DataColumn("ORGANIZATION_NAME", System.Type.GetType("System.String"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("PR_DETAIL_CLASS_ID", System.Type.GetType("System.String"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("PR_DETAIL_CLASS_NAME", System.Type.GetType("System.String"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("DATA_TYPE", System.Type.GetType("System.String"));
+            tmpSumColumn.DefaultValue = "A";
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("LIST_ORDER", System.Type.GetType("System.String"));
+            tmpSumColumn.DefaultValue = string.Empty;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
+            tmpSumColumn = new DataColumn("FONT_BOLD", System.Type.GetType("System.Int16"));
+            tmpSumColumn.DefaultValue = 0;
+            base.DataSet.Tables["TMPSUM"].Columns.Add(tmpSumColumn);
 
             #endregion
 
