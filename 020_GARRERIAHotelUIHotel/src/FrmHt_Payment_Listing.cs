@@ -229,13 +229,13 @@ namespace GARRERIA.HotelUI.Hotel
                 // CurrentCellValue can be null on an empty cell; the catch then handles the
                 // exception instead of updating the footer.
                 string cname = this.grid.CurrentColumnName.ToUpper();
-                string value = this.grid.CurrentCellValue.ToString();
+                string cellValue = this.grid.CurrentCellValue.ToString();
 
                 if (cname == "PR_DETAIL_ID")
                 {
                     // Shows the customer's name from the cached DM_PR_DETAIL table for the
                     // selected customer id.
-                    this.grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", value));
+                    this.grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", cellValue));
                 }
                 else
                 {
