@@ -169,8 +169,8 @@ namespace GARRERIA.AccBusiness.Cost
                 " FROM CA_PRODUCT_COST WHERE DAY_START = " + Functions.ParseDate(mDataPeriod.DayStart) + " and DAY_END = " + Functions.ParseDate(mDataPeriod.DayEnd) + " AND JOB_ID = " + GARRERIAMain.BuildParameterName("JOB_ID") + " and " + mOrganizationFilter + " group by JOB_ID,EXPENSE_CLASS_ID";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             GARRERIAMain.DbMain.AddInParameter(cmd, "JOB_ID", DbType.String, previousjobid);
-            DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(cmd, "PreviousData");
-            foreach (DataRow dr in dataTable.Rows)
+            DataTable previousCosts = GARRERIAMain.DbMain.LoadDataTable(cmd, "PreviousData");
+            foreach (DataRow dr in previousCosts.Rows)
             {
                 DataRow cdr = this.DataTable.Rows.Find(new object[] { previousjobid, mJobId, dr["EXPENSE_CLASS_ID"] });
                 if (cdr == null)
