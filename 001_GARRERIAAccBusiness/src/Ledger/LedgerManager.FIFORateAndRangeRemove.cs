@@ -39,20 +39,20 @@ namespace GARRERIA.AccBusiness.Ledger
 						mDataLog.Clear();
 						foreach (DataRow row in datatable.Rows)
 						{
-							object obj = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
+							object deletedLedger = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
 							bool isinsert = false;
 							if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
 							{
 								isinsert = true;
-								((IHead)obj).DataState = DataState.Delete;
-								((IHead)obj).IdValue = row["PR_KEY_LEDGER"];
+								((IHead)deletedLedger).DataState = DataState.Delete;
+								((IHead)deletedLedger).IdValue = row["PR_KEY_LEDGER"];
 							}
 							if (isinsert)
 							{
 								DataRow r = mDataLog.NewRow();
 								r["TABLE_NAME"] = "LEDGER";
 								r["LOG_TIME"] = DateTime.Now;
-								r["OBJECT_VALUE"] = Functions.Zip(Functions.ToXml(obj));
+								r["OBJECT_VALUE"] = Functions.Zip(Functions.ToXml(deletedLedger));
 								r["IS_UPLOAD"] = 0;
 								r["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
 								if (mGARRERIAMain.IsChildSite)
@@ -415,20 +415,20 @@ namespace GARRERIA.AccBusiness.Ledger
 						mDataLog.Clear();
 						foreach (DataRow row in datatable.Rows)
 						{
-							object obj = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
+							object deletedLedger = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
 							bool isinsert = false;
 							if (mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
 							{
 								isinsert = true;
-								((IHead)obj).DataState = DataState.Delete;
-								((IHead)obj).IdValue = row["PR_KEY_LEDGER"];
+								((IHead)deletedLedger).DataState = DataState.Delete;
+								((IHead)deletedLedger).IdValue = row["PR_KEY_LEDGER"];
 							}
 							if (isinsert)
 							{
 								DataRow r = mDataLog.NewRow();
 								r["TABLE_NAME"] = "LEDGER";
 								r["LOG_TIME"] = DateTime.Now;
-								r["OBJECT_VALUE"] = Functions.Zip(Functions.ToXml(obj));
+								r["OBJECT_VALUE"] = Functions.Zip(Functions.ToXml(deletedLedger));
 								r["IS_UPLOAD"] = 0;
 								r["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
 								if (mGARRERIAMain.IsChildSite)
