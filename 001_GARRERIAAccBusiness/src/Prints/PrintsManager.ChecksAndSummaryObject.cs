@@ -23,8 +23,8 @@ namespace GARRERIA.AccBusiness.Prints
             GARRERIAMain.DbMain.AddInParameter(cmd, "@vat_tran_no", DbType.String, vat_tran_no ?? string.Empty);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@vat_tran_seri", DbType.String, vat_tran_seri ?? string.Empty);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@prints_id", DbType.String, prints_id ?? string.Empty);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object firstMatch = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (firstMatch != null && firstMatch != DBNull.Value)
             {
                 return true;
             }
@@ -68,8 +68,8 @@ namespace GARRERIA.AccBusiness.Prints
             GARRERIAMain.DbMain.AddInParameter(cmd, "@prints_serie", DbType.String, Prints_Serie ?? string.Empty);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@batch_no", DbType.String, vat_tran_no ?? string.Empty);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@pr_key", DbType.String, pr_key ?? string.Empty);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object firstMatch = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (firstMatch != null && firstMatch != DBNull.Value)
             {
                 return true;
             }
@@ -86,10 +86,10 @@ namespace GARRERIA.AccBusiness.Prints
             GARRERIAMain.DbMain.AddInParameter(cmd, "@prints_id", DbType.String, Print_Id ?? string.Empty);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@prints_serie", DbType.String, Prints_Serie ?? string.Empty);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@batch_no", DbType.String, vat_tran_no ?? string.Empty);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object verificationCode = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (verificationCode != null && verificationCode != DBNull.Value)
             {
-                return (Convert.ToString(obj));
+                return (Convert.ToString(verificationCode));
             }
             return string.Empty;
         }
@@ -419,10 +419,10 @@ namespace GARRERIA.AccBusiness.Prints
             string sSql = "SELECT COUNT(*) FROM " + table_name + " WHERE adjust_pr_key  = @pr_key AND (STATUS <> 'DRAFT') AND VAT_TRAN_NO <> ''";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@pr_key", DbType.String, pr_key ?? string.Empty);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object adjustCount = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (adjustCount != null && adjustCount != DBNull.Value)
             {
-                decCount = Convert.ToDecimal(obj);
+                decCount = Convert.ToDecimal(adjustCount);
             }
             // Zero adjustments gives "NEW" and any positive count gives "LIST". "ERR" is reached
             // only for a negative count.
@@ -452,8 +452,8 @@ namespace GARRERIA.AccBusiness.Prints
             GARRERIAMain.DbMain.AddInParameter(cmd, "@vat_tran_no", DbType.String, vat_tran_no ?? string.Empty);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@vat_tran_seri", DbType.String, vat_tran_seri ?? string.Empty);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@prints_id", DbType.String, prints_id ?? string.Empty);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object firstMatch = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (firstMatch != null && firstMatch != DBNull.Value)
             {
                 return true;
             }
@@ -483,8 +483,8 @@ namespace GARRERIA.AccBusiness.Prints
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@pr_key", DbType.String, pr_key ?? string.Empty);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@prints_id", DbType.String, prints_id ?? string.Empty);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != DBNull.Value)
+            object firstMatch = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (firstMatch != null && firstMatch != DBNull.Value)
             {
                 return true;
             }
