@@ -470,17 +470,17 @@ namespace GARRERIA.AccBusiness.Sale
         /// </summary>
         public void CheckOverDueCredit(string accountid, string prdetailid, string itemclassid, DateTime date)
         {
-            object[] obj;
+            object[] creditTerms;
 
             // An empty item class uses the customer-level credit terms. Otherwise the terms for
-            // that item class are used. obj[0] holds the date type and obj[1] the number of days.
+            // that item class are used. creditTerms[0] holds the date type and creditTerms[1] the number of days.
             if (itemclassid == string.Empty)
-                obj = LedgerManager.GetCreditDueDays(GARRERIAMain, prdetailid, date);
+                creditTerms = LedgerManager.GetCreditDueDays(GARRERIAMain, prdetailid, date);
             else
-                obj = LedgerManager.GetCreditDueDaysByItemClass(GARRERIAMain, prdetailid, itemclassid, date);
+                creditTerms = LedgerManager.GetCreditDueDaysByItemClass(GARRERIAMain, prdetailid, itemclassid, date);
 
-            int days = (int)obj[1];
-            string datetype = obj[0].ToString();
+            int days = (int)creditTerms[1];
+            string datetype = creditTerms[0].ToString();
 
             // A blank date type is treated as a number of days.
             if (datetype == string.Empty)
@@ -573,9 +573,9 @@ namespace GARRERIA.AccBusiness.Sale
                     GARRERIAMain.DbMain.AddInParameter(cmd, "@ITEM_ID", DbType.String, itemid);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "@TRAN_ID", DbType.String, Convert.ToString(TranId));
                     GARRERIAMain.DbMain.AddInParameter(cmd, "@PR_KEY", DbType.String, Convert.ToString(so.GetValue("PR_KEY")));
-                    object obj=GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                    if (obj != null && obj != DBNull.Value)
-                        warehouseqty -= (decimal)obj;
+                    object quantitySum=GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                    if (quantitySum != null && quantitySum != DBNull.Value)
+                        warehouseqty -= (decimal)quantitySum;
 
                     // Available stock is balance plus receipts up to the date minus other issues.
                     // For example, balance 100, receipts 30 and issues 50 give 80. An empty sum
@@ -584,18 +584,18 @@ namespace GARRERIA.AccBusiness.Sale
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "@WAREHOUSE_ID", DbType.String, warehouseid);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "@ITEM_ID", DbType.String, itemid);
-                    obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                    if (obj != null && obj != DBNull.Value)
-                        warehouseqty += (decimal)obj;
+                    quantitySum = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                    if (quantitySum != null && quantitySum != DBNull.Value)
+                        warehouseqty += (decimal)quantitySum;
 
                     SQL = "select SUM(QUANTITY) AS QUANTITY FROM WAREHOUSE WHERE ISSUE_RECEIVE='" + IssueReceive.RECEIVE + "' AND WAREHOUSE_ID=@WAREHOUSE_ID AND ITEM_ID=@ITEM_ID AND TRAN_DATE <= " + Functions.ParseDate(trandate);
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(SQL);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "@WAREHOUSE_ID", DbType.String, warehouseid);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "@ITEM_ID", DbType.String, itemid);
 
-                    obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                    if (obj != null && obj != DBNull.Value)
-                        warehouseqty += (decimal)obj;
+                    quantitySum = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                    if (quantitySum != null && quantitySum != DBNull.Value)
+                        warehouseqty += (decimal)quantitySum;
 
                     // The check fails when available stock is below soqty. With 80 available and
                     // soqty 90, the item is reported.
