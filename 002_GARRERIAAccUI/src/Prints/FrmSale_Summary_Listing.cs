@@ -639,12 +639,12 @@ namespace GARRERIA.AccUI.Prints
                     {
                         period = ((DateTime)txtDay_Start.DateTime.EditValue).ToString("dd/MM/yyy");
                     }
-                    int num = 0;
+                    int summaryCount = 0;
                     // The proposed summary number is the count of existing summaries for this
                     // period type, period and organization, plus one; for example, 2 existing
                     // gives 3.
-                    num = PrintsExport.CoutPdfSummary(GARRERIAMain, this.cboKy.ComboBox.EditValue.ToString(), period, GARRERIAMain.UserInfo.OrganizationID);
-                    this.txtTran_No.NumericTextBox.EditValue = num+1;
+                    summaryCount = PrintsExport.CoutPdfSummary(GARRERIAMain, this.cboKy.ComboBox.EditValue.ToString(), period, GARRERIAMain.UserInfo.OrganizationID);
+                    this.txtTran_No.NumericTextBox.EditValue = summaryCount+1;
                     if ((bool)GARRERIAMain.SystemVars.GetSystemVar("AUTO_DATA_LISTING"))
                     {
                         Filter();
@@ -984,15 +984,15 @@ namespace GARRERIA.AccUI.Prints
             // made, so 0 existing gives 1 and 2 existing gives 3.
             if (PrintsExport.CheckSummaryNumber(GARRERIAMain, this.cboKy.ComboBox.EditValue.ToString(), period, GARRERIAMain.UserInfo.OrganizationID, Convert.ToInt32(this.txtTran_No.NumericTextBox.EditValue)))
             {
-                Int32 num = 0;
-                num = PrintsExport.CoutPdfSummaryBS(GARRERIAMain, this.cboKy.ComboBox.EditValue.ToString(), period, GARRERIAMain.UserInfo.OrganizationID, Convert.ToInt32(this.txtTran_No.NumericTextBox.EditValue));
-                if (num == 0)
+                Int32 supplementCount = 0;
+                supplementCount = PrintsExport.CoutPdfSummaryBS(GARRERIAMain, this.cboKy.ComboBox.EditValue.ToString(), period, GARRERIAMain.UserInfo.OrganizationID, Convert.ToInt32(this.txtTran_No.NumericTextBox.EditValue));
+                if (supplementCount == 0)
                 {
                     this.txtSLan.NumericTextBox.EditValue = 1;
                 }
                 else
                 {
-                    this.txtSLan.NumericTextBox.EditValue = num + 1;
+                    this.txtSLan.NumericTextBox.EditValue = supplementCount + 1;
                 }
                 this.chkLDau.CheckBox.Checked = false;
             }
