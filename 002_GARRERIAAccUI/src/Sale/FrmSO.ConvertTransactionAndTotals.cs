@@ -424,14 +424,14 @@ namespace GARRERIA.AccUI.Sale
 				{
 					// An unknown or empty code finds no row, so the rate falls back to 0.
 					DataRow dr = somanager.GetDm("DM_VAT_TAX").Rows.Find(txtVat_Tax.txtID.EditValue);
-					object obj = 0;
+					object vatTaxRate = 0;
 					if (dr != null)
 					{
-						obj = dr["VAT_TAX_RATE"];
+						vatTaxRate = dr["VAT_TAX_RATE"];
 					}
 
 					somanager.so_detail.SetValue("VAT_TAX_ID", txtVat_Tax.txtID.EditValue);
-					somanager.so_detail.SetValue("VAT_TAX_RATE", obj);
+					somanager.so_detail.SetValue("VAT_TAX_RATE", vatTaxRate);
 					somanager.ColumnValueChanged("VAT_TAX_RATE");
 					somanager.ColumnValueChanged();
 					UpdateBottom();
@@ -456,14 +456,14 @@ namespace GARRERIA.AccUI.Sale
 				if (txtVat_Tax.IsIdChanged == true)
 				{
 					DataRow dr = somanager.GetDm("DM_VAT_TAX").Rows.Find(txtVat_Tax.txtID.EditValue);
-					object obj = 0;
+					object vatTaxRate = 0;
 					if (dr != null)
 					{
-						obj = dr["VAT_TAX_RATE"];
+						vatTaxRate = dr["VAT_TAX_RATE"];
 					}
 
 					somanager.so_detail.SetValue("VAT_TAX_ID", txtVat_Tax.txtID.EditValue);
-					somanager.so_detail.SetValue("VAT_TAX_RATE", obj);
+					somanager.so_detail.SetValue("VAT_TAX_RATE", vatTaxRate);
 					somanager.ColumnValueChanged("VAT_TAX_RATE");
 					somanager.ColumnValueChanged();
 					UpdateBottom();
