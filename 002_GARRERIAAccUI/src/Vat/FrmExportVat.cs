@@ -549,10 +549,10 @@ namespace GARRERIA.AccUI.Vat
 
             decimal total2 = 0;
             bool firstCell;
-            DataView dataView;
+            DataView groupInvoices;
 
-            dataView = new DataView(taxData, "VAT_PURCHASE_ID='1.'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
-            if(dataView.Count == 0)
+            groupInvoices = new DataView(taxData, "VAT_PURCHASE_ID='1.'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
+            if(groupInvoices.Count == 0)
             {
                 WriteEmptySectionPurchase(m_streamWriter, "", outputDynamicRow.ToString(), outputRow.ToString());
                 outputDynamicRow++;
@@ -562,15 +562,15 @@ namespace GARRERIA.AccUI.Vat
             {
                 firstCell = true;
                 m_streamWriter.WriteLine("<Section Dynamic='1' MaxRows='0'>");
-                foreach (DataRowView dataRowView in dataView)
+                foreach (DataRowView invoice in groupInvoices)
                 {
                     if (firstCell)
                     {
-                        WriteCells(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
+                        WriteCells(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
                     }
                     else
                     {
-                        WriteCells(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
+                        WriteCells(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
                     }
 
                     outputDynamicRow++;
@@ -579,8 +579,8 @@ namespace GARRERIA.AccUI.Vat
 
                     firstCell = false;
 
-                    total1 += (decimal)dataRowView.Row["AMOUNT_ITEM"];
-                    total2 += (decimal)dataRowView.Row["AMOUNT"];
+                    total1 += (decimal)invoice.Row["AMOUNT_ITEM"];
+                    total2 += (decimal)invoice.Row["AMOUNT"];
                 }
                 m_streamWriter.WriteLine("</Section>");
             }
@@ -593,8 +593,8 @@ namespace GARRERIA.AccUI.Vat
 
             outputRow += 4;
 
-            dataView = new DataView(taxData, "VAT_PURCHASE_ID='2.'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
-            if (dataView.Count == 0)
+            groupInvoices = new DataView(taxData, "VAT_PURCHASE_ID='2.'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
+            if (groupInvoices.Count == 0)
             {
                 WriteEmptySectionPurchase(m_streamWriter, "", outputDynamicRow.ToString(), outputRow.ToString());
                 outputDynamicRow++;
@@ -604,15 +604,15 @@ namespace GARRERIA.AccUI.Vat
             {
                 firstCell = true;
                 m_streamWriter.WriteLine("<Section Dynamic='1' MaxRows='0'>");
-                foreach (DataRowView dataRowView in dataView)
+                foreach (DataRowView invoice in groupInvoices)
                 {
                     if (firstCell)
                     {
-                        WriteCells(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
+                        WriteCells(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
                     }
                     else
                     {
-                        WriteCells(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
+                        WriteCells(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
                     }
 
                     outputDynamicRow++;
@@ -621,8 +621,8 @@ namespace GARRERIA.AccUI.Vat
 
                     firstCell = false;
 
-                    total1 += (decimal)dataRowView.Row["AMOUNT_ITEM"];
-                    total2 += (decimal)dataRowView.Row["AMOUNT"];
+                    total1 += (decimal)invoice.Row["AMOUNT_ITEM"];
+                    total2 += (decimal)invoice.Row["AMOUNT"];
                 }
                 m_streamWriter.WriteLine("</Section>");
             }
@@ -631,8 +631,8 @@ namespace GARRERIA.AccUI.Vat
 
             outputRow += 4;
 
-            dataView = new DataView(taxData, "VAT_PURCHASE_ID='3.'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
-            if (dataView.Count == 0)
+            groupInvoices = new DataView(taxData, "VAT_PURCHASE_ID='3.'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
+            if (groupInvoices.Count == 0)
             {
                 WriteEmptySectionPurchase(m_streamWriter, "", outputDynamicRow.ToString(), outputRow.ToString());
                 outputDynamicRow++;
@@ -642,15 +642,15 @@ namespace GARRERIA.AccUI.Vat
             {
                 firstCell = true;
                 m_streamWriter.WriteLine("<Section Dynamic='1' MaxRows='0'>");
-                foreach (DataRowView dataRowView in dataView)
+                foreach (DataRowView invoice in groupInvoices)
                 {
                     if (firstCell)
                     {
-                        WriteCells(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
+                        WriteCells(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
                     }
                     else
                     {
-                        WriteCells(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
+                        WriteCells(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
                     }
 
                     outputDynamicRow++;
@@ -661,8 +661,8 @@ namespace GARRERIA.AccUI.Vat
 
                     // The totals cover groups 1 to 4. Group 5 rows are written below but not
                     // added.
-                    total1 += (decimal)dataRowView.Row["AMOUNT_ITEM"];
-                    total2 += (decimal)dataRowView.Row["AMOUNT"];
+                    total1 += (decimal)invoice.Row["AMOUNT_ITEM"];
+                    total2 += (decimal)invoice.Row["AMOUNT"];
                 }
                 m_streamWriter.WriteLine("</Section>");
             }
@@ -671,8 +671,8 @@ namespace GARRERIA.AccUI.Vat
 
             outputRow += 4;
 
-            dataView = new DataView(taxData, "VAT_PURCHASE_ID='4.'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
-            if (dataView.Count == 0)
+            groupInvoices = new DataView(taxData, "VAT_PURCHASE_ID='4.'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
+            if (groupInvoices.Count == 0)
             {
                 WriteEmptySectionPurchase(m_streamWriter, "", outputDynamicRow.ToString(), outputRow.ToString());
                 outputDynamicRow++;
@@ -682,15 +682,15 @@ namespace GARRERIA.AccUI.Vat
             {
                 firstCell = true;
                 m_streamWriter.WriteLine("<Section Dynamic='1' MaxRows='0'>");
-                foreach (DataRowView dataRowView in dataView)
+                foreach (DataRowView invoice in groupInvoices)
                 {
                     if (firstCell)
                     {
-                        WriteCells(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
+                        WriteCells(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
                     }
                     else
                     {
-                        WriteCells(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
+                        WriteCells(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
                     }
 
                     outputDynamicRow++;
@@ -699,8 +699,8 @@ namespace GARRERIA.AccUI.Vat
 
                     firstCell = false;
 
-                    total1 += (decimal)dataRowView.Row["AMOUNT_ITEM"];
-                    total2 += (decimal)dataRowView.Row["AMOUNT"];
+                    total1 += (decimal)invoice.Row["AMOUNT_ITEM"];
+                    total2 += (decimal)invoice.Row["AMOUNT"];
                 }
                 m_streamWriter.WriteLine("</Section>");
             }
@@ -709,8 +709,8 @@ namespace GARRERIA.AccUI.Vat
 
             outputRow += 4;
 
-            dataView = new DataView(taxData, "VAT_PURCHASE_ID='5.'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
-            if (dataView.Count == 0)
+            groupInvoices = new DataView(taxData, "VAT_PURCHASE_ID='5.'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
+            if (groupInvoices.Count == 0)
             {
                 WriteEmptySectionPurchase(m_streamWriter, "", outputDynamicRow.ToString(), outputRow.ToString());
                 outputDynamicRow++;
@@ -720,15 +720,15 @@ namespace GARRERIA.AccUI.Vat
             {
                 firstCell = true;
                 m_streamWriter.WriteLine("<Section Dynamic='1' MaxRows='0'>");
-                foreach (DataRowView dataRowView in dataView)
+                foreach (DataRowView invoice in groupInvoices)
                 {
                     if (firstCell)
                     {
-                        WriteCells(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
+                        WriteCells(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
                     }
                     else
                     {
-                        WriteCells(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
+                        WriteCells(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
                     }
 
                     outputDynamicRow++;
@@ -834,8 +834,8 @@ namespace GARRERIA.AccUI.Vat
 
             total2 = 0;
 
-            DataView dataView = new DataView(taxData, "1=1", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
-            if(dataView.Count == 0)
+            DataView invoices = new DataView(taxData, "1=1", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
+            if(invoices.Count == 0)
             {
                 WriteEmptySectionPurchase(m_streamWriter, "", outputDynamicRow.ToString(), outputRow.ToString());
                 outputDynamicRow++;
@@ -845,15 +845,15 @@ namespace GARRERIA.AccUI.Vat
             {
                 firstCell = true;
                 m_streamWriter.WriteLine("<Section Dynamic='1' MaxRows='0'>");
-                foreach (DataRowView dataRowView in dataView)
+                foreach (DataRowView invoice in invoices)
                 {
                     if (firstCell)
                     {
-                        WriteCells(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
+                        WriteCells(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
                     }
                     else
                     {
-                        WriteCells(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
+                        WriteCells(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
                     }
 
                     outputDynamicRow++;
@@ -862,8 +862,8 @@ namespace GARRERIA.AccUI.Vat
 
                     firstCell = false;
 
-                    total1 += (decimal)dataRowView.Row["AMOUNT_ITEM"];
-                    total2 += (decimal)dataRowView.Row["AMOUNT"];
+                    total1 += (decimal)invoice.Row["AMOUNT_ITEM"];
+                    total2 += (decimal)invoice.Row["AMOUNT"];
                 }
                 m_streamWriter.WriteLine("</Section>");
             }
@@ -961,8 +961,8 @@ namespace GARRERIA.AccUI.Vat
 
             bool firstCell;
 
-            DataView dataView = new DataView(taxData, "VAT_TAX_ID='99'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
-            if (dataView.Count == 0)
+            DataView groupInvoices = new DataView(taxData, "VAT_TAX_ID='99'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
+            if (groupInvoices.Count == 0)
             {
                 WriteEmptySectionSale(m_streamWriter, "", outputDynamicRow.ToString(), outputRow.ToString());
                 outputDynamicRow++;
@@ -972,15 +972,15 @@ namespace GARRERIA.AccUI.Vat
             {
                 firstCell = true;
                 m_streamWriter.WriteLine("<Section Dynamic='1' MaxRows='0'>");
-                foreach (DataRowView dataRowView in dataView)
+                foreach (DataRowView invoice in groupInvoices)
                 {
                     if (firstCell)
                     {
-                        WriteCellsSale(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
+                        WriteCellsSale(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
                     }
                     else
                     {
-                        WriteCellsSale(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
+                        WriteCellsSale(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
                     }
 
                     outputDynamicRow++;
@@ -989,8 +989,8 @@ namespace GARRERIA.AccUI.Vat
 
                     firstCell = false;
 
-                    total1 += (decimal)dataRowView.Row["AMOUNT_ITEM"];
-                    total3 += (decimal)dataRowView.Row["AMOUNT"];
+                    total1 += (decimal)invoice.Row["AMOUNT_ITEM"];
+                    total3 += (decimal)invoice.Row["AMOUNT"];
                 }
                 m_streamWriter.WriteLine("</Section>");
             }
@@ -999,8 +999,8 @@ namespace GARRERIA.AccUI.Vat
 
             outputRow += 4;
 
-            dataView = new DataView(taxData, "VAT_TAX_ID='00'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
-            if (dataView.Count == 0)
+            groupInvoices = new DataView(taxData, "VAT_TAX_ID='00'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
+            if (groupInvoices.Count == 0)
             {
                 WriteEmptySectionSale(m_streamWriter, "", outputDynamicRow.ToString(), outputRow.ToString());
                 outputDynamicRow++;
@@ -1010,15 +1010,15 @@ namespace GARRERIA.AccUI.Vat
             {
                 firstCell = true;
                 m_streamWriter.WriteLine("<Section Dynamic='1' MaxRows='0'>");
-                foreach (DataRowView dataRowView in dataView)
+                foreach (DataRowView invoice in groupInvoices)
                 {
                     if (firstCell)
                     {
-                        WriteCellsSale(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
+                        WriteCellsSale(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
                     }
                     else
                     {
-                        WriteCellsSale(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
+                        WriteCellsSale(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
                     }
 
                     outputDynamicRow++;
@@ -1027,9 +1027,9 @@ namespace GARRERIA.AccUI.Vat
 
                     firstCell = false;
 
-                    total1 += (decimal)dataRowView.Row["AMOUNT_ITEM"];
-                    total2 += (decimal)dataRowView.Row["AMOUNT_ITEM"];
-                    total3 += (decimal)dataRowView.Row["AMOUNT"];
+                    total1 += (decimal)invoice.Row["AMOUNT_ITEM"];
+                    total2 += (decimal)invoice.Row["AMOUNT_ITEM"];
+                    total3 += (decimal)invoice.Row["AMOUNT"];
                 }
                 m_streamWriter.WriteLine("</Section>");
             }
@@ -1038,8 +1038,8 @@ namespace GARRERIA.AccUI.Vat
 
             outputRow += 4;
 
-            dataView = new DataView(taxData, "VAT_TAX_ID='05'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
-            if (dataView.Count == 0)
+            groupInvoices = new DataView(taxData, "VAT_TAX_ID='05'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
+            if (groupInvoices.Count == 0)
             {
                 WriteEmptySectionSale(m_streamWriter, "", outputDynamicRow.ToString(), outputRow.ToString());
                 outputDynamicRow++;
@@ -1049,15 +1049,15 @@ namespace GARRERIA.AccUI.Vat
             {
                 firstCell = true;
                 m_streamWriter.WriteLine("<Section Dynamic='1' MaxRows='0'>");
-                foreach (DataRowView dataRowView in dataView)
+                foreach (DataRowView invoice in groupInvoices)
                 {
                     if (firstCell)
                     {
-                        WriteCellsSale(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
+                        WriteCellsSale(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
                     }
                     else
                     {
-                        WriteCellsSale(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
+                        WriteCellsSale(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
                     }
 
                     outputDynamicRow++;
@@ -1066,9 +1066,9 @@ namespace GARRERIA.AccUI.Vat
 
                     firstCell = false;
 
-                    total1 += (decimal)dataRowView.Row["AMOUNT_ITEM"];
-                    total2 += (decimal)dataRowView.Row["AMOUNT_ITEM"];
-                    total3 += (decimal)dataRowView.Row["AMOUNT"];
+                    total1 += (decimal)invoice.Row["AMOUNT_ITEM"];
+                    total2 += (decimal)invoice.Row["AMOUNT_ITEM"];
+                    total3 += (decimal)invoice.Row["AMOUNT"];
                 }
                 m_streamWriter.WriteLine("</Section>");
             }
@@ -1077,8 +1077,8 @@ namespace GARRERIA.AccUI.Vat
 
             outputRow += 4;
 
-            dataView = new DataView(taxData, "VAT_TAX_ID='10'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
-            if (dataView.Count == 0)
+            groupInvoices = new DataView(taxData, "VAT_TAX_ID='10'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
+            if (groupInvoices.Count == 0)
             {
                 WriteEmptySectionSale(m_streamWriter, "", outputDynamicRow.ToString(), outputRow.ToString());
                 outputDynamicRow++;
@@ -1088,15 +1088,15 @@ namespace GARRERIA.AccUI.Vat
             {
                 firstCell = true;
                 m_streamWriter.WriteLine("<Section Dynamic='1' MaxRows='0'>");
-                foreach (DataRowView dataRowView in dataView)
+                foreach (DataRowView invoice in groupInvoices)
                 {
                     if (firstCell)
                     {
-                        WriteCellsSale(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
+                        WriteCellsSale(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
                     }
                     else
                     {
-                        WriteCellsSale(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
+                        WriteCellsSale(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
                     }
 
                     outputDynamicRow++;
@@ -1105,9 +1105,9 @@ namespace GARRERIA.AccUI.Vat
 
                     firstCell = false;
 
-                    total1 += (decimal)dataRowView.Row["AMOUNT_ITEM"];
-                    total2 += (decimal)dataRowView.Row["AMOUNT_ITEM"];
-                    total3 += (decimal)dataRowView.Row["AMOUNT"];
+                    total1 += (decimal)invoice.Row["AMOUNT_ITEM"];
+                    total2 += (decimal)invoice.Row["AMOUNT_ITEM"];
+                    total3 += (decimal)invoice.Row["AMOUNT"];
                 }
                 m_streamWriter.WriteLine("</Section>");
             }
@@ -1116,8 +1116,8 @@ namespace GARRERIA.AccUI.Vat
 
             outputRow += 4;
 
-            dataView = new DataView(taxData, "VAT_TAX_ID='YY'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
-            if (dataView.Count == 0)
+            groupInvoices = new DataView(taxData, "VAT_TAX_ID='YY'", "VAT_TRAN_DATE,VAT_TRAN_NO", DataViewRowState.CurrentRows);
+            if (groupInvoices.Count == 0)
             {
                 WriteEmptySectionSale(m_streamWriter, "", outputDynamicRow.ToString(), outputRow.ToString());
                 outputDynamicRow++;
@@ -1127,15 +1127,15 @@ namespace GARRERIA.AccUI.Vat
             {
                 firstCell = true;
                 m_streamWriter.WriteLine("<Section Dynamic='1' MaxRows='0'>");
-                foreach (DataRowView dataRowView in dataView)
+                foreach (DataRowView invoice in groupInvoices)
                 {
                     if (firstCell)
                     {
-                        WriteCellsSale(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
+                        WriteCellsSale(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "0");
                     }
                     else
                     {
-                        WriteCellsSale(m_streamWriter, dataRowView.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
+                        WriteCellsSale(m_streamWriter, invoice.Row, outputDynamicRow.ToString(), outputRow.ToString(), "1");
                     }
 
                     outputDynamicRow++;
