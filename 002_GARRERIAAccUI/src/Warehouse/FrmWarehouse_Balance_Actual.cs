@@ -239,12 +239,12 @@ namespace GARRERIA.AccUI.Warehouse
             {
                 BaseEdit baseedit = gridview.ActiveEditor;
 
-                bool flag = false;
+                bool hasLookupTag = false;
                 // Tag may be null or not a bool; the cast failure is ignored and the flag stays
                 // false so the cell is left as typed.
                 try
                 {
-                    flag = (bool)baseedit.Tag;
+                    hasLookupTag = (bool)baseedit.Tag;
                 }
                 catch (Exception) { }
                 // Acts only on a plain text editor, not a LookUpEdit, whose Tag is true, on a real
@@ -252,7 +252,7 @@ namespace GARRERIA.AccUI.Warehouse
                 if ((!((gridview.ActiveEditor as LookUpEdit) != null))
                     && (gridview.ActiveEditor as TextEdit) != null
                     && baseedit != null && baseedit.Tag != null
-                    && flag
+                    && hasLookupTag
                     && (gridview.FocusedColumn != null)
                     && (gridview.FocusedRowHandle >= 0))
                 {
