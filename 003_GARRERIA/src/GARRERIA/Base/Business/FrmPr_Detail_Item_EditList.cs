@@ -217,7 +217,7 @@ namespace GARRERIA.Base.Business
         public override void SetTextFooter()
         {
             string fieldname = grid.CurrentColumnName.ToUpper();
-            string value = grid.CurrentCellValue.ToString();
+            string cellValue = grid.CurrentCellValue.ToString();
             grid.SetTextFooter(String.Empty);
         }
         #endregion
