@@ -290,12 +290,12 @@ namespace GARRERIA.Base
                                         if (cells_name.First() is object)
                                         {
                                             row_start = cells_name.First().Start.Row;
-                                            var dataRow = table_info.NewRow();
-                                            dataRow["cell_address_column"] = cells_name.First().Start.Column;
+                                            var variableInfo = table_info.NewRow();
+                                            variableInfo["cell_address_column"] = cells_name.First().Start.Column;
                                             // The key is the full cell_address text, which is the
                                             // same string Find uses later.
-                                            dataRow["var_name"] = rowContext.Row["cell_address"].ToString();
-                                            table_info.Rows.Add(dataRow);
+                                            variableInfo["var_name"] = rowContext.Row["cell_address"].ToString();
+                                            table_info.Rows.Add(variableInfo);
                                         }
                                     }
                                 }
@@ -364,7 +364,7 @@ namespace GARRERIA.Base
                         // Bổ sung dòng hoặc cột từ DB
                         {
                             int i = 0;
-                            DataRow dataRow;
+                            DataRow groupInfo;
                             while (i < data.Rows.Count)
                             {
                                 // Headers go in the sheet's current last row, one column per
@@ -376,17 +376,17 @@ namespace GARRERIA.Base
                                 // merged group.
                                 if (data.Rows[i]["vartable"].ToString() != string.Empty)
                                 {
-                                    dataRow = table_info.Rows.Find(data.Rows[i]["vartable"]);
-                                    if (dataRow is null)
+                                    groupInfo = table_info.Rows.Find(data.Rows[i]["vartable"]);
+                                    if (groupInfo is null)
                                     {
-                                        dataRow = table_info.NewRow();
-                                        dataRow["cell_address_column"] = data.Rows[i]["vartable"];
-                                        dataRow["var_name"] = (i + 1).ToString() + ",";
-                                        table_info.Rows.Add(dataRow);
+                                        groupInfo = table_info.NewRow();
+                                        groupInfo["cell_address_column"] = data.Rows[i]["vartable"];
+                                        groupInfo["var_name"] = (i + 1).ToString() + ",";
+                                        table_info.Rows.Add(groupInfo);
                                     }
                                     else
                                     {
-                                        dataRow["var_name"] = dataRow["var_name"].ToString() + (i + 1).ToString() + ",";
+                                        groupInfo["var_name"] = groupInfo["var_name"].ToString() + (i + 1).ToString() + ",";
                                     }
                                 }
 
@@ -417,11 +417,11 @@ namespace GARRERIA.Base
                         // written here.
                         while (i1 < ds.Tables[table_name].Rows.Count)
                         {
-                            var dataTable = ds.Tables[table_name].Rows[i1];
+                            var sourceRow = ds.Tables[table_name].Rows[i1];
                             var j = 0;
                             while (j < data.Rows.Count)
                             {
-                                ws.Cells[recordStartInsert, j + 1].Value = dataTable[data.Rows[j]["VarName"].ToString()];
+                                ws.Cells[recordStartInsert, j + 1].Value = sourceRow[data.Rows[j]["VarName"].ToString()];
                                 ws.Cells[recordStartInsert, j + 1].Style.Border.BorderAround(ExcelBorderStyle.Thin);
                                 j += 1;
                             }
