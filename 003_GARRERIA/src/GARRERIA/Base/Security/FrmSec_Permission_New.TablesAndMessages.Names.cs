@@ -26,14 +26,14 @@ namespace GARRERIA.Base.Security
         /// <summary>True when the system variable holds a true value (1, True); false when it is missing.</summary>
         public static bool GetSystemVarValue(GARRERIA.Base.Systems.SystemVars systemVars, string sysVarId)
         {
-            object value = systemVars.GetSystemVar(sysVarId);
-            if (value == null || value == System.DBNull.Value)
+            object sysVarValue = systemVars.GetSystemVar(sysVarId);
+            if (sysVarValue == null || sysVarValue == System.DBNull.Value)
                 return false;
-            bool flag;
-            if (bool.TryParse(value.ToString(), out flag))
-                return flag;
+            bool isTrue;
+            if (bool.TryParse(sysVarValue.ToString(), out isTrue))
+                return isTrue;
             decimal number;
-            return decimal.TryParse(value.ToString(), out number) && number != 0;
+            return decimal.TryParse(sysVarValue.ToString(), out number) && number != 0;
         }
     }
 }
