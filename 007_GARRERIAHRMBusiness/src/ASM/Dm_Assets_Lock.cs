@@ -101,8 +101,8 @@ namespace GARRERIA.HRMBusiness.ASM
             GARRERIAMain.DbMain.AddInParameter(cmd, "@DAYEND", DbType.DateTime, dayEnd);
             GARRERIAMain.DbMain.AddInParameter(cmd, "@ORGANIZATIONID", DbType.Int32, GARRERIAMain.UserInfo.OrganizationID);
             // Any non-null, non-DBNull scalar counts as an existing lock, whatever its value.
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != null && obj != System.DBNull.Value)
+            object existingLock = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (existingLock != null && existingLock != System.DBNull.Value)
                 return true;
             else
                 return false;
