@@ -161,16 +161,16 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
-            int ikey = list.Add("COMPANY_NAME");
-            int i = list.Add("TODAY");
-            int a = list.Add("USER_FULLNAME");
-            int s = list.Add("DEPARTMENT_NAME");
-            int d = list.Add("DIVITION_NAME");
-            int f = list.Add("POSITION_NAME");
-            int g = list.Add("BRANCH_NAME");
+            ArrayList parameterNames = new ArrayList();
+            int ikey = parameterNames.Add("COMPANY_NAME");
+            int i = parameterNames.Add("TODAY");
+            int a = parameterNames.Add("USER_FULLNAME");
+            int s = parameterNames.Add("DEPARTMENT_NAME");
+            int d = parameterNames.Add("DIVITION_NAME");
+            int f = parameterNames.Add("POSITION_NAME");
+            int g = parameterNames.Add("BRANCH_NAME");
 
-            return list;
+            return parameterNames;
         }
         #endregion
 
