@@ -145,8 +145,8 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                 cmd = ((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).DbMain.GetSqlStringCommand(cmdText);
                 ((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).DbMain.AddInParameter(cmd, Job_Tran_Employee.EMPLOYEE_ID, DbType.AnsiString, employee_id);
                 // These are leave documents covering the check-in date with the configured status.
-                DataTable dataTable = ((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(cmd, Job_Tran_Employee_Leave.TABLE_NAME);
-                if (dataTable.Rows.Count > 0)
+                DataTable leaveDocuments = ((Base.Systems.GARRERIAMainBase)this.GARRERIAMain).DbMain.LoadDataTable(cmd, Job_Tran_Employee_Leave.TABLE_NAME);
+                if (leaveDocuments.Rows.Count > 0)
                 {
                     // Without a check-in row, a matching leave means no auto-approval. The
                     // overtime check is also skipped.
@@ -177,7 +177,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                         catch (Exception) { }
                         // Only the first leave row is used, both for the organization and for the
                         // DOC_ID passed to approval.
-                        string pr_organization_id = dataTable.Rows[0][Job_Tran_Employee_Leave.PR_ORGANIZATION_ID].ToString();
+                        string pr_organization_id = leaveDocuments.Rows[0][Job_Tran_Employee_Leave.PR_ORGANIZATION_ID].ToString();
                         if (!string.IsNullOrEmpty(pr_organization_id))
                         {
                             // Inside the leave's own allowed area, the check-in is approved and
@@ -197,7 +197,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                                 // Throws if CREATE_ON is DBNull or missing, because
                                 // Convert.ToDateTime does not accept DBNull.
                                 DateTime create_on = Convert.ToDateTime(row[Job_Category.CREATE_ON]);
-                                execApprove(create_on, row[Business_Partner.EMPLOYEE_ID].ToString(), dataTable.Rows[0][Job_Tran.DOC_ID].ToString());
+                                execApprove(create_on, row[Business_Partner.EMPLOYEE_ID].ToString(), leaveDocuments.Rows[0][Job_Tran.DOC_ID].ToString());
                                 return true;
                             }
                             else
@@ -212,7 +212,7 @@ namespace GARRERIA.HRMBusiness.CheckInOut
                             if (CheckPointNearest(vG_LAT, vG_LONG, string.Empty, row[Business_Partner.PR_ORGANIZATION_ID].ToString()))
                             {
                                 DateTime create_on = Convert.ToDateTime(row[Job_Category.CREATE_ON]);
-                                execApprove(create_on, row[Business_Partner.EMPLOYEE_ID].ToString(), dataTable.Rows[0][Job_Tran.DOC_ID].ToString());
+                                execApprove(create_on, row[Business_Partner.EMPLOYEE_ID].ToString(), leaveDocuments.Rows[0][Job_Tran.DOC_ID].ToString());
                                 return true;
                             }
                             else
