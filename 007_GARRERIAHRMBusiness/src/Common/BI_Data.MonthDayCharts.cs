@@ -91,7 +91,7 @@ namespace GARRERIA.HRMBusiness.Common
                 tempTable.TableName = "Draft_Daily_Compare";
             }
 
-            DataColumn value = tempTable.Columns.Add("Value", Type.GetType("System.String"));
+            DataColumn valueColumn = tempTable.Columns.Add("Value", Type.GetType("System.String"));
             DataColumn count = tempTable.Columns.Add("Count", Type.GetType("System.Int32"));
 
             tempTable.Columns["Value"].DefaultValue = string.Empty;
@@ -194,7 +194,7 @@ namespace GARRERIA.HRMBusiness.Common
                 tempTable.TableName = "Draft_Daily_Compare";
             }
 
-            DataColumn value = tempTable.Columns.Add("Value", Type.GetType("System.String"));
+            DataColumn valueColumn = tempTable.Columns.Add("Value", Type.GetType("System.String"));
             DataColumn count = tempTable.Columns.Add("Count", Type.GetType("System.Int32"));
 
             tempTable.Columns["Value"].DefaultValue = string.Empty;
