@@ -197,12 +197,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
         public override DataRow AddNew()
         {
-            DataRow dataRow = base.AddNew();
+            DataRow newRow = base.AddNew();
             // New rows start with PARENT_ID 0 rather than DBNull. EndEdit commits that default
             // before the row is returned.
-            dataRow[FieldInfo.PARENT_ID] = 0;
-            dataRow.EndEdit();
-            return dataRow;
+            newRow[FieldInfo.PARENT_ID] = 0;
+            newRow.EndEdit();
+            return newRow;
         }
 
         public override void SetRole()
@@ -223,13 +223,13 @@ namespace GARRERIA.HRMBusiness.EVALUATION
         {
             base.CheckBusinessRules();
 
-            foreach (DataRow dataRow in this.DataTable.Rows)
+            foreach (DataRow kpiRow in this.DataTable.Rows)
             {
-                if (dataRow.RowState == DataRowState.Added)
+                if (kpiRow.RowState == DataRowState.Added)
                 {
                     // Only rows added in this session are checked. Existing rows keep their ALIAS_
                     // even if it reads "CODE".
-                    switch (dataRow[FieldInfo.ALIAS_].ToString())
+                    switch (kpiRow[FieldInfo.ALIAS_].ToString())
                     {
                         case "CODE":
 
@@ -239,7 +239,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                             // gives "KPI0037" plus 12 time digits, which is 19 characters and fits
                             // the 150-character ALIAS_ column. A key above 9999 simply adds
                             // digits.
-                            dataRow[FieldInfo.ALIAS_] = Functions.GetPr_key(GARRERIATables.DM_EVALUATION_KPI, GARRERIAMain).ToString("KPI0000") + DateTime.Now.ToString("ddMMyyHHmmss");
+                            kpiRow[FieldInfo.ALIAS_] = Functions.GetPr_key(GARRERIATables.DM_EVALUATION_KPI, GARRERIAMain).ToString("KPI0000") + DateTime.Now.ToString("ddMMyyHHmmss");
                             break;
                         default:
                             break;
