@@ -187,13 +187,13 @@ namespace GARRERIA.HRMBusiness.HR
         {
             string re = string.Empty;
             string mSql = GARRERIATools.StringTools.FormatToUserConstructor("SELECT STATUS_ID FROM  {0} WHERE IS_WORKING = 0", ftsmain.SQLConstructorObject.GetTable(Business_Hrm.EmployeeStatus.FieldStatusIdKey));
-            object obj = ftsmain.DbMain.ExecuteScalar(ftsmain.DbMain.GetSqlStringCommand(mSql));
+            object statusId = ftsmain.DbMain.ExecuteScalar(ftsmain.DbMain.GetSqlStringCommand(mSql));
 
-            if (obj != null)
+            if (statusId != null)
             {
-                if (obj != DBNull.Value)
+                if (statusId != DBNull.Value)
                 {
-                    re = obj.ToString();
+                    re = statusId.ToString();
                 }
             }
             return re;
