@@ -98,7 +98,7 @@ namespace GARRERIA.HRMBusiness.HR
         public override void LoadData()
         {
             var msg = string.Empty;
-            bool flag = GetUsp_LoadDataTimesheetSabbatical(this.GARRERIAMain, this.mDay_End, this.TableName, this.DataSet, ref msg,
+            bool loaded = GetUsp_LoadDataTimesheetSabbatical(this.GARRERIAMain, this.mDay_End, this.TableName, this.DataSet, ref msg,
                                                            this.TimeWorkTypeId, this.ListEmployeeId, GARRERIA.Base.Classes.CalcuCollection.CalcuAll);
             if (msg.Length > 0)
             {
@@ -116,7 +116,7 @@ namespace GARRERIA.HRMBusiness.HR
             var msg = string.Empty;
             // Unlike LoadData, this passes CalcuAll as the load-empty flag and also refreshes the
             // static settings.
-            bool flag = GetUsp_LoadDataTimesheetSabbatical(this.GARRERIAMain, this.mDay_End, this.TableName, this.DataSet, ref msg,
+            bool loaded = GetUsp_LoadDataTimesheetSabbatical(this.GARRERIAMain, this.mDay_End, this.TableName, this.DataSet, ref msg,
                 this.TimeWorkTypeId, this.ListEmployeeId, GARRERIA.Base.Classes.CalcuCollection.CalcuAll, GARRERIA.Base.Classes.CalcuCollection.CalcuAll);
             if (msg.Length > 0)
             {
@@ -205,14 +205,14 @@ namespace GARRERIA.HRMBusiness.HR
                 dbCom.CommandType = System.Data.CommandType.Text;
                 garreriaMain.DbMain.AddInParameter(dbCom, GARRERIA.Base.Data.AYRA.ParameterNames.LISTEMPLOYEEID, DbType.String, listEmployeeId);
                 garreriaMain.DbMain.AddInParameter(dbCom, GARRERIA.Base.Data.AYRA.ParameterNames.DATEVIEW, DbType.Date, dateView);
-                System.Data.DataTable dataTable = garreriaMain.DbMain.LoadDataTable(dbCom, GARRERIA.Base.Data.AYRA.TableNames.SABBTN);
+                System.Data.DataTable sabbaticalDays = garreriaMain.DbMain.LoadDataTable(dbCom, GARRERIA.Base.Data.AYRA.TableNames.SABBTN);
                 // Keying on EmployeeID lets callers use Rows.Find per employee. This needs the
                 // procedure to return at most one row per employee.
-                dataTable.PrimaryKey = new System.Data.DataColumn[]
+                sabbaticalDays.PrimaryKey = new System.Data.DataColumn[]
 				{
-					dataTable.Columns["EmployeeID"]
+					sabbaticalDays.Columns["EmployeeID"]
 				};
-                return dataTable;
+                return sabbaticalDays;
             }
             catch (System.Exception ex)
             {
