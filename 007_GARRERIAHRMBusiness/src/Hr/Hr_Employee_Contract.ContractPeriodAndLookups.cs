@@ -200,14 +200,14 @@ namespace GARRERIA.HRMBusiness.HR
         {
             // Every distinct contract id in the loaded rows is joined into one separator-delimited
             // string, and that string is sent as a single parameter to both queries.
-            string list = string.Join(GARRERIA.HRMBusiness.DataSource.Custom.DataSource.List_Separate
+            string contractIds = string.Join(GARRERIA.HRMBusiness.DataSource.Custom.DataSource.List_Separate
                 , DataTable.AsEnumerable().Select(c1 => c1.Field<Guid>(Hr_Employee_Contract.Fields.CONTRACT_ID).ToString()).Where(c1 => !String.IsNullOrEmpty(c1)).Distinct().ToArray());
 
             string SQL_Data = GARRERIA.HRMBusiness.DataSource.Custom.DataSource.Hr_Contract_Econtract_By_Id(GARRERIAMain).Replace("{0}",
                 GARRERIAMain.GetTableName(DataSource.TableIds.Hr_Employee_Contract));
 
             System.Data.Common.DbCommand cmdl = GARRERIAMain.DbMain.GetSqlStringCommand(SQL_Data);
-            GARRERIAMain.DbMain.AddInParameter(cmdl, "@CONTRACT_ID", DbType.String, list);
+            GARRERIAMain.DbMain.AddInParameter(cmdl, "@CONTRACT_ID", DbType.String, contractIds);
             DataTable dt1 = GARRERIAMain.DbMain.LoadDataTable(cmdl, DataSource.TableNames.DataTable);
 
 
@@ -228,7 +228,7 @@ namespace GARRERIA.HRMBusiness.HR
             }
 
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-            GARRERIAMain.DbMain.AddInParameter(cmd, "@CONTRACT_ID", DbType.String, list);
+            GARRERIAMain.DbMain.AddInParameter(cmd, "@CONTRACT_ID", DbType.String, contractIds);
             DataTable dt = GARRERIAMain.DbMain.LoadDataTable(cmd, DataSource.TableNames.DataTable);
             // Find requires a key on CONTRACT_ID. Setting it throws if the query returns the same
             // contract id twice.
