@@ -10,11 +10,11 @@ namespace GARRERIA.HRMBusiness.HR
 			{
 				if (base.DataSet.Tables["Hr_Lv_Reason"].Columns.Contains("REASON_NAME"))
 				{
-					foreach (System.Data.DataRow dataRow in base.DataSet.Tables["Hr_Lv_Reason"].Rows)
+					foreach (System.Data.DataRow reasonRow in base.DataSet.Tables["Hr_Lv_Reason"].Rows)
 					{
-						if (reason_id == dataRow["REASON_ID"].ToString())
+						if (reason_id == reasonRow["REASON_ID"].ToString())
 						{
-							return dataRow["REASON_NAME"].ToString();
+							return reasonRow["REASON_NAME"].ToString();
 						}
 					}
 					return string.Empty;
@@ -22,10 +22,10 @@ namespace GARRERIA.HRMBusiness.HR
 			}
 			// The in-memory table is only consulted when it has REASON_NAME. Otherwise the
 			// database is queried, and only reasons marked for timekeeping are returned.
-			System.Data.DataTable dataTable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(string.Format("SELECT REASON_NAME FROM HR_LV_REASON WHERE REASON_ID = '{0}' and is_timkeeping = '{1}'", (reason_id ?? string.Empty).Replace("'", "''"), 1)), "Hr_Lv_Reason");
-			if (dataTable.Rows.Count > 0)
+			System.Data.DataTable reasons = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(string.Format("SELECT REASON_NAME FROM HR_LV_REASON WHERE REASON_ID = '{0}' and is_timkeeping = '{1}'", (reason_id ?? string.Empty).Replace("'", "''"), 1)), "Hr_Lv_Reason");
+			if (reasons.Rows.Count > 0)
 			{
-				return dataTable.Rows[0]["REASON_NAME"].ToString();
+				return reasons.Rows[0]["REASON_NAME"].ToString();
 			}
 			return string.Empty;
 		}
@@ -39,11 +39,11 @@ namespace GARRERIA.HRMBusiness.HR
 			{
 				if (base.DataSet.Tables["Hr_Employee"].Columns.Contains("EMAIL"))
 				{
-					foreach (System.Data.DataRow dataRow in base.DataSet.Tables["Hr_Employee"].Rows)
+					foreach (System.Data.DataRow employeeRow in base.DataSet.Tables["Hr_Employee"].Rows)
 					{
-						if (Employee_Id == dataRow["EMPLOYEE_ID"].ToString())
+						if (Employee_Id == employeeRow["EMPLOYEE_ID"].ToString())
 						{
-							return dataRow["EMAIL"].ToString();
+							return employeeRow["EMAIL"].ToString();
 						}
 					}
 					return result;
@@ -52,10 +52,10 @@ namespace GARRERIA.HRMBusiness.HR
 			// Quotes are doubled so that an id such as O'Neil stays a literal value; a null id is
 			// searched as an empty string.
 			string sqlCommand = string.Format("SELECT EMAIL FROM V_HR_EMPLOYEE_1 WHERE EMPLOYEE_ID = '{0}' and is_timkeeping = '{1}'", (Employee_Id ?? string.Empty).Replace("'", "''"), 1);
-			System.Data.DataTable dataTable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand), "Hr_Employee");
-			if (dataTable.Rows.Count > 0)
+			System.Data.DataTable employees = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand), "Hr_Employee");
+			if (employees.Rows.Count > 0)
 			{
-				return dataTable.Rows[0]["EMAIL"].ToString();
+				return employees.Rows[0]["EMAIL"].ToString();
 			}
 			return result;
 		}
