@@ -168,21 +168,21 @@ namespace GARRERIA.HRMBusiness.HR
 		/// </summary>
 		public override ArrayList GetPrarameterList()
 		{
-			ArrayList list = new ArrayList();
-			list.Add("PRINTID");
-			list.Add("TEMP_ID");
-            list.Add("UNIT_NAME");
-			list.Add("UNIT_ADDRESS");
-            list.Add("List_PR_KEY");
-            list.Add("IDENTITY_CARD_DATE");
-            list.Add("IDENTITY_CARD_NO");
-            list.Add("IDENTITY_CARD_ISSUED_BY");
-            list.Add("CITY");
-            list.Add("POSITION_NOW");
-			list.Add("UNIT_ID");
-            list.Add("EMPLOYEE_TYPE");
+			ArrayList parameterNames = new ArrayList();
+			parameterNames.Add("PRINTID");
+			parameterNames.Add("TEMP_ID");
+            parameterNames.Add("UNIT_NAME");
+			parameterNames.Add("UNIT_ADDRESS");
+            parameterNames.Add("List_PR_KEY");
+            parameterNames.Add("IDENTITY_CARD_DATE");
+            parameterNames.Add("IDENTITY_CARD_NO");
+            parameterNames.Add("IDENTITY_CARD_ISSUED_BY");
+            parameterNames.Add("CITY");
+            parameterNames.Add("POSITION_NOW");
+			parameterNames.Add("UNIT_ID");
+            parameterNames.Add("EMPLOYEE_TYPE");
             
-			return list;
+			return parameterNames;
 		}
 
         #region Dispose
