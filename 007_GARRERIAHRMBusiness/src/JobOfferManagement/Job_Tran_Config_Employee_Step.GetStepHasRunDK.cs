@@ -156,7 +156,7 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         /// </summary>
         private static DataRow InsertRowSendCans(DataRow finalRow, DataTable tableResult, DataTable tableFinal, DataRow row)
         {
-            var obj = finalRow;
+            var newRow = finalRow;
             //kh lay nguoi nhan
             string[] StepReferInvite = (row["ReferStepCode"]).ToString().Split(',');
             var emails = StepReferInvite.ToList();
@@ -171,29 +171,29 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
                 //muốn tạo thêm mới dòng, sử dụng datatable trả
                 //thêm cho datatable của mình 
 
-                obj = tableFinal.NewRow();
-                obj[TransKeys.CANDIDATE_CODE] = c9fe4290b4b6301c9da62729ceef9c9ac;
-                obj[TransKeys.CUSTOMER_CODE] = c85b3e3ae3a6a532a73f114a75d760457;
-                obj["Org_Code"] = c785f68cc2135a7229cceff3d04c77aa0;
-                obj[TransKeys.CAREER_CENTER_CODE] = ca2cd86e519d6d64c47d4c779fa8f682c;
-                obj[TransKeys.APPROVAL_TYPE_ID] = c3986228b9fc9ef76b015b51ef9e4dcda;
-                obj[TransKeys.APPROVE_USER] = "";
+                newRow = tableFinal.NewRow();
+                newRow[TransKeys.CANDIDATE_CODE] = c9fe4290b4b6301c9da62729ceef9c9ac;
+                newRow[TransKeys.CUSTOMER_CODE] = c85b3e3ae3a6a532a73f114a75d760457;
+                newRow["Org_Code"] = c785f68cc2135a7229cceff3d04c77aa0;
+                newRow[TransKeys.CAREER_CENTER_CODE] = ca2cd86e519d6d64c47d4c779fa8f682c;
+                newRow[TransKeys.APPROVAL_TYPE_ID] = c3986228b9fc9ef76b015b51ef9e4dcda;
+                newRow[TransKeys.APPROVE_USER] = "";
                 // Order_Num of the source row links each new row back to the step that referred to
                 // it.
-                obj["Tran_Refer_Order"] = row["Order_Num"];
-                obj["Step_Code"] = email;
-                obj[TransKeys.EMAIL_DATE] = DateTime.Today;
-                obj[TransKeys.CREATE_DATE] = new DateTime(2020, 5, 5);
-                obj["Is_Back"] = 0;
-                obj[TransKeys.APPLY_PRO_ID] = rowToSendEmail["Apply_Pro_ID"];
-                obj["Send_Date"] = rowToSendEmail["Send_Date"];
-                obj[TransKeys.APPROVE_USER] = rowToSendEmail[TransKeys.APPROVE_USER];
-                obj["In_Progress"] = true;
-                obj["Is_Rate"] = false;
-                obj["Status"] = "";
-                obj["Is_Tran"] = false;
-                obj["Type"] = "LNLV";
-                tableFinal.Rows.Add(obj);
+                newRow["Tran_Refer_Order"] = row["Order_Num"];
+                newRow["Step_Code"] = email;
+                newRow[TransKeys.EMAIL_DATE] = DateTime.Today;
+                newRow[TransKeys.CREATE_DATE] = new DateTime(2020, 5, 5);
+                newRow["Is_Back"] = 0;
+                newRow[TransKeys.APPLY_PRO_ID] = rowToSendEmail["Apply_Pro_ID"];
+                newRow["Send_Date"] = rowToSendEmail["Send_Date"];
+                newRow[TransKeys.APPROVE_USER] = rowToSendEmail[TransKeys.APPROVE_USER];
+                newRow["In_Progress"] = true;
+                newRow["Is_Rate"] = false;
+                newRow["Status"] = "";
+                newRow["Is_Tran"] = false;
+                newRow["Type"] = "LNLV";
+                tableFinal.Rows.Add(newRow);
 
 
             }
