@@ -18,10 +18,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
             param[2] = ",@TableName,VARCHAR(50),";
             param[3] = tableName;
             param[4] = ",";
-            string text = string.Concat(param);
-            text = string.Concat(text, "@DepartmentHierarchy,VARCHAR(max),", this.GetOrganizationFilter().Replace("HRM_Department.", string.Empty));
-            text = string.Concat(text, ",REFERENCES,VARCHAR(10),FEEDBACK");
-            System.Data.Common.DbCommand sqlStringCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+            string commandText = string.Concat(param);
+            commandText = string.Concat(commandText, "@DepartmentHierarchy,VARCHAR(max),", this.GetOrganizationFilter().Replace("HRM_Department.", string.Empty));
+            commandText = string.Concat(commandText, ",REFERENCES,VARCHAR(10),FEEDBACK");
+            System.Data.Common.DbCommand sqlStringCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(commandText);
             if (guid != string.Empty)
             {
                 this.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "@GuidData", DbType.Guid, System.Guid.Parse(guid));
@@ -54,8 +54,8 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         #region -- Load Empty --
         public override void LoadEmptyData()
         {
-            string text = "SELECT * FROM HRM_JobTransaction WHERE 0 = 1";
-            this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(text), this.DataSet, this.TableName);
+            string emptyQuery = "SELECT * FROM HRM_JobTransaction WHERE 0 = 1";
+            this.GARRERIAMain.DbMain.LoadDataSet(this.GARRERIAMain.DbMain.GetSqlStringCommand(emptyQuery), this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
             this.LoadOtherDm();
         }
