@@ -138,22 +138,22 @@ namespace GARRERIA.HRMBusiness.MES
 
 		public override void LoadData()
 		{
-			string text = StringExecute.ExecuteAlias("table_name", base.TableName, "Mes_Material_Po_Detail");
+			string sqlText = StringExecute.ExecuteAlias("table_name", base.TableName, "Mes_Material_Po_Detail");
 			// Each optional key adds its filter clause here and its parameter below under the same
 			// test, so the two blocks must stay in step or the command will reference an
 			// undeclared parameter or carry an unused one.
 			if (!UCInt.EqStr(Po_Detail_Key, string.Empty))
 			{
-				text = text.TextAppend("and d.po_detail_key = @po_detail_key");
+				sqlText = sqlText.TextAppend("and d.po_detail_key = @po_detail_key");
 			}
 			if (!UCInt.EqStr(Po_Detail_Attr_Key, string.Empty))
 			{
-				text = text.TextAppend("and da.po_detail_attr_key = @po_detail_attr_key");
+				sqlText = sqlText.TextAppend("and da.po_detail_attr_key = @po_detail_attr_key");
 			}
 			// The ordering is appended after the optional filters, so the base query must end in a
 			// position where further "and" clauses and an "order by" are valid.
-			text = text.TextAppend("order by p.po_key desc");
-			DbCommand dbCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(text);
+			sqlText = sqlText.TextAppend("order by p.po_key desc");
+			DbCommand dbCommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlText);
 			if (!UCInt.EqStr(Po_Detail_Key, string.Empty))
 			{
 				// Guid.Parse throws FormatException when the key is non-empty but not a GUID, so
