@@ -166,7 +166,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             DateTime start = Convert.ToDateTime(row["START_TIME"]);
             DateTime end = Convert.ToDateTime(row["END_TIME"]);
 
-            DataTable dataTable = dtFrkey;
+            DataTable bookings = dtFrkey;
             string filter = "FRKEY = '{0}'" +
                 (row.IsNull("OFM_MEETING_ROOM_DETAIL_ID") ? "" : " AND OFM_MEETING_ROOM_DETAIL_ID <> {1}") +
                 " AND ((START_TIME <= '{2}' AND END_TIME >= '{5}') OR" +
@@ -183,7 +183,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
             param[5] = end.ToString("yyyy-MM-dd HH:mm:ss");
             param[6] = start.ToString("yyyy-MM-dd HH:mm:ss");
             param[7] = end.ToString("yyyy-MM-dd HH:mm:ss");
-            DataRow[] overlappingRows = dataTable.Select(string.Format(filter, param));
+            DataRow[] overlappingRows = bookings.Select(string.Format(filter, param));
 
             // Any match at all counts as an overlap. The number of matches does not matter.
             if (overlappingRows.Length <= 0)
