@@ -270,11 +270,11 @@ namespace GARRERIA.HRMBusiness.PR
     {
         internal static bool CBool(string value)
         {
-            bool flag;
+            bool isTrue;
             decimal number;
-            if (bool.TryParse(value, out flag))
+            if (bool.TryParse(value, out isTrue))
             {
-                return flag;
+                return isTrue;
             }
             return decimal.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out number) && number != 0;
         }
