@@ -266,24 +266,24 @@ namespace GARRERIA.HRMBusiness.PR
             try
             {
                 string key;
-                string value;
+                string functionName;
                 string conditionCommand = string.Empty;
 
                 if (expression.IndexOf("=") >= 0)
                 {
                     key = expression.Substring(0, expression.IndexOf("=") + 1);
-                    // The value is the text between "=" and the first "(". If there is no "(", or
+                    // The function name is the text between "=" and the first "(". If there is no "(", or
                     // it comes before "=", the length is negative and Substring throws. That
                     // exception propagates to the caller.
-                    value = expression.Substring(expression.IndexOf("=") + 1, expression.IndexOf("(") - expression.IndexOf("=") - 1);
+                    functionName = expression.Substring(expression.IndexOf("=") + 1, expression.IndexOf("(") - expression.IndexOf("=") - 1);
 
-                    if ((value.StartsWith(Pr_Calculate_Position_Type.SUM + "(") && !value.EndsWith("a2")) || (value.StartsWith(Pr_Calculate_Position_Type.SUBTOTAL + "(") && !value.EndsWith("a2")))
+                    if ((functionName.StartsWith(Pr_Calculate_Position_Type.SUM + "(") && !functionName.EndsWith("a2")) || (functionName.StartsWith(Pr_Calculate_Position_Type.SUBTOTAL + "(") && !functionName.EndsWith("a2")))
                     {
-                        modified_expression = modified_expression + key + value + "([";     //"=SUM([" thay vi "=SUM("
+                        modified_expression = modified_expression + key + functionName + "([";     //"=SUM([" thay vi "=SUM("
                     }
                     else
                     {
-                        modified_expression = modified_expression + key + value + "(";
+                        modified_expression = modified_expression + key + functionName + "(";
                     }
                     // Everything after the first "(", including the closing parentheses, becomes
                     // the input for the next recursion.
