@@ -102,25 +102,25 @@ namespace GARRERIA.HRMBusiness.PR
                     if (!ValidateData(row, dm_template_detail)) continue;
                     DataRow detailRow = detail.Rows.Find(row["cmp_id"]);
                     if (detailRow == null) continue;
-                    DataRow dataRow = this.DataTable.Rows.Find(new[]
+                    DataRow salaryRow = this.DataTable.Rows.Find(new[]
                     {
                         detailRow["cmp_id"],
                         detailRow["ADate_change"],
                         detailRow["ADate_utils"]
                     });
-                    if (dataRow == null) continue;
-                    foreach (DataColumn dataColumn in excelData.Columns)
+                    if (salaryRow == null) continue;
+                    foreach (DataColumn excelColumn in excelData.Columns)
                     {
-                        if (dataColumn.ColumnName.ToUpper().StartsWith("NV5.") &&
-                            dataColumn.ColumnName.ToUpper().StartsWith("COLUMN")) continue;
-                        if (this.DataTable.Columns.IndexOf(dataColumn.ColumnName) < 0) continue;
+                        if (excelColumn.ColumnName.ToUpper().StartsWith("NV5.") &&
+                            excelColumn.ColumnName.ToUpper().StartsWith("COLUMN")) continue;
+                        if (this.DataTable.Columns.IndexOf(excelColumn.ColumnName) < 0) continue;
                         // The columns listed in not_update are identity fields and are never
                         // overwritten from the spreadsheet.
-                        if (Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(dataColumn.ColumnName, not_update)) continue;
-                        dataRow[dataColumn.ColumnName] = row[dataColumn.ColumnName];
+                        if (Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(excelColumn.ColumnName, not_update)) continue;
+                        salaryRow[excelColumn.ColumnName] = row[excelColumn.ColumnName];
                     }
 
-                    dataRow.EndEdit();
+                    salaryRow.EndEdit();
                     deleteList.Add(row);
                 }               
             }
@@ -163,36 +163,36 @@ namespace GARRERIA.HRMBusiness.PR
                                     {row["cmp_id"], cmp_id, date_change, date_utils});
                                 if (findRow != null)
                                 {
-                                    foreach (DataColumn dataColumn in excelData.Columns)
+                                    foreach (DataColumn excelColumn in excelData.Columns)
                                     {
-                                        if (dataColumn.ColumnName.ToUpper().StartsWith("NV5.") &&
-                                            dataColumn.ColumnName.ToUpper().StartsWith("COLUMN")) continue;
-                                        if (this.DataTable.Columns.IndexOf(dataColumn.ColumnName) < 0) continue;
+                                        if (excelColumn.ColumnName.ToUpper().StartsWith("NV5.") &&
+                                            excelColumn.ColumnName.ToUpper().StartsWith("COLUMN")) continue;
+                                        if (this.DataTable.Columns.IndexOf(excelColumn.ColumnName) < 0) continue;
                                         // Dates are taken from the parsed values rather than the
                                         // raw cells, so the stored value is a DateTime and not the
                                         // spreadsheet text.
-                                        if (dataColumn.ColumnName.Equals("ADate_change"))
+                                        if (excelColumn.ColumnName.Equals("ADate_change"))
                                         {
-                                            findRow[dataColumn.ColumnName] = date_change;
+                                            findRow[excelColumn.ColumnName] = date_change;
                                             continue;
                                         }
 
-                                        if (dataColumn.ColumnName.Equals("ADate_utils"))
+                                        if (excelColumn.ColumnName.Equals("ADate_utils"))
                                         {
-                                            findRow[dataColumn.ColumnName] = date_utils;
+                                            findRow[excelColumn.ColumnName] = date_utils;
                                             continue;
                                         }
 
                                         // Date_update gets the server time read once at the start.
                                         // Every row in one import therefore shares the same
                                         // timestamp.
-                                        if (dataColumn.ColumnName.Equals("Date_update"))
+                                        if (excelColumn.ColumnName.Equals("Date_update"))
                                         {
-                                            findRow[dataColumn.ColumnName] = date;
+                                            findRow[excelColumn.ColumnName] = date;
                                             continue;
                                         }
 
-                                        findRow[dataColumn.ColumnName] = row[dataColumn.ColumnName];
+                                        findRow[excelColumn.ColumnName] = row[excelColumn.ColumnName];
                                     }
 
                                     findRow.EndEdit();
@@ -202,30 +202,30 @@ namespace GARRERIA.HRMBusiness.PR
                                 else
                                 {
                                     var addRow = AddNew();
-                                    foreach (DataColumn dataColumn in excelData.Columns)
+                                    foreach (DataColumn excelColumn in excelData.Columns)
                                     {
-                                        if (dataColumn.ColumnName.ToUpper().StartsWith("NV5.") &&
-                                            dataColumn.ColumnName.ToUpper().StartsWith("COLUMN")) continue;
-                                        if (this.DataTable.Columns.IndexOf(dataColumn.ColumnName) < 0) continue;
-                                        if (dataColumn.ColumnName.Equals("ADate_change"))
+                                        if (excelColumn.ColumnName.ToUpper().StartsWith("NV5.") &&
+                                            excelColumn.ColumnName.ToUpper().StartsWith("COLUMN")) continue;
+                                        if (this.DataTable.Columns.IndexOf(excelColumn.ColumnName) < 0) continue;
+                                        if (excelColumn.ColumnName.Equals("ADate_change"))
                                         {
-                                            addRow[dataColumn.ColumnName] = date_change;
+                                            addRow[excelColumn.ColumnName] = date_change;
                                             continue;
                                         }
 
-                                        if (dataColumn.ColumnName.Equals("ADate_utils"))
+                                        if (excelColumn.ColumnName.Equals("ADate_utils"))
                                         {
-                                            addRow[dataColumn.ColumnName] = date_utils;
+                                            addRow[excelColumn.ColumnName] = date_utils;
                                             continue;
                                         }
 
-                                        if (dataColumn.ColumnName.Equals("Date_update"))
+                                        if (excelColumn.ColumnName.Equals("Date_update"))
                                         {
-                                            addRow[dataColumn.ColumnName] = date;
+                                            addRow[excelColumn.ColumnName] = date;
                                             continue;
                                         }
 
-                                        addRow[dataColumn.ColumnName] = row[dataColumn.ColumnName];
+                                        addRow[excelColumn.ColumnName] = row[excelColumn.ColumnName];
                                     }
 
                                     // Both dates are set again after the loop, so a new row gets
@@ -249,9 +249,9 @@ namespace GARRERIA.HRMBusiness.PR
 
             // Imported rows are removed only after both loops finish. Deleting inside the foreach
             // over excelData.Rows would change the collection while it is being enumerated.
-            foreach (var dataRow in deleteList)
+            foreach (var importedRow in deleteList)
             {
-                dataRow.Delete();
+                importedRow.Delete();
             }
 
             // Accepting changes turns the deletions into real removals. After this, excelData
