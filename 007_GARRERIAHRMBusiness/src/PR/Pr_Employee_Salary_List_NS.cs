@@ -269,14 +269,14 @@ namespace GARRERIA.HRMBusiness.PR
                 // This reads the table back from the DataSet by name rather than using the value
                 // CreateTable returned. The key is therefore set on whatever table the DataSet
                 // holds under that name.
-                DataTable dataTable = DataSet.Tables[DMType.Pr_Employee_Salary_List];
+                DataTable salaryList = DataSet.Tables[DMType.Pr_Employee_Salary_List];
                 // The key is the pair, not Employee_Id alone, so one employee may appear once per
                 // work start date. Rows.Find on this table must be given both values in this
                 // order, for example (id, startDate).
                 DataColumn[] cols = new DataColumn[2];
                 cols[0] = DataSet.Tables[DMType.Pr_Employee_Salary_List].Columns["Employee_Id"];
                 cols[1] = DataSet.Tables[DMType.Pr_Employee_Salary_List].Columns["Work_Start_Date"];
-                dataTable.PrimaryKey = cols;
+                salaryList.PrimaryKey = cols;
             }
         }
 	}
