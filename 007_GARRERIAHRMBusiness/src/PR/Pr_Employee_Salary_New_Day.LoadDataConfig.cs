@@ -25,18 +25,18 @@ namespace GARRERIA.HRMBusiness.PR
                         sqlCommand.CommandTimeout = garreriaMain.SQLCommandTimeout;
                         SqlParameterCollection parameters = sqlCommand.Parameters;
                         string parameterName = "@ListOrganizationId";
-                        string obj;
+                        string organizationIds;
                         // A null organization list is sent as an empty string rather than DBNull,
                         // so the procedure always receives a string.
                         if (garreriaMain.UserInfo.ListPrOrganizationID != null)
                         {
-                            obj = garreriaMain.UserInfo.ListPrOrganizationID;
+                            organizationIds = garreriaMain.UserInfo.ListPrOrganizationID;
                         }
                         else
                         {
-                            obj = string.Empty;
+                            organizationIds = string.Empty;
                         }
-                        SqlParameter sqlParameter = parameters.Add(new SqlParameter(parameterName, obj)
+                        SqlParameter sqlParameter = parameters.Add(new SqlParameter(parameterName, organizationIds)
                         {
                             SqlDbType = SqlDbType.NVarChar
                         });
@@ -65,7 +65,7 @@ namespace GARRERIA.HRMBusiness.PR
                         SqlDataAdapter sqlDataAdapter = new SqlDataAdapter(sqlCommand);
                         // Fill adds rows to an existing "data" table, so calling twice on the same
                         // DataSet without clearing appends the results.
-                        int num = sqlDataAdapter.Fill(dataSet, "data");
+                        int loadedRowCount = sqlDataAdapter.Fill(dataSet, "data");
                         return true;
                     }
                 }
@@ -106,30 +106,30 @@ namespace GARRERIA.HRMBusiness.PR
         {
             try
             {
-                int num = 0;
-                while (num < ARR_LIST_COLUMN_TMP.Length)
+                int columnIndex = 0;
+                while (columnIndex < ARR_LIST_COLUMN_TMP.Length)
                 {
-                    if (!dataTable.Columns.Contains(ARR_LIST_COLUMN_TMP[num]))
+                    if (!dataTable.Columns.Contains(ARR_LIST_COLUMN_TMP[columnIndex]))
                     {
                         // Names starting with "combo_oval_list" get a StringBuilder column
                         // defaulting to an empty string; every other missing name gets an Int32
                         // column defaulting to 0.
-                        if (ARR_LIST_COLUMN_TMP[num].StartsWith("combo_oval_list"))
+                        if (ARR_LIST_COLUMN_TMP[columnIndex].StartsWith("combo_oval_list"))
                         {
-                            DataColumn dataColumn = new DataColumn(ARR_LIST_COLUMN_TMP[num]);
-                            dataColumn.DataType = Type.GetType("System.Text.StringBuilder");
-                            dataColumn.DefaultValue = string.Empty;
-                            dataTable.Columns.Add(dataColumn);
+                            DataColumn stringBuilderColumn = new DataColumn(ARR_LIST_COLUMN_TMP[columnIndex]);
+                            stringBuilderColumn.DataType = Type.GetType("System.Text.StringBuilder");
+                            stringBuilderColumn.DefaultValue = string.Empty;
+                            dataTable.Columns.Add(stringBuilderColumn);
                         }
                         else
                         {
-                            DataColumn dataColumn2 = new DataColumn(ARR_LIST_COLUMN_TMP[num]);
+                            DataColumn dataColumn2 = new DataColumn(ARR_LIST_COLUMN_TMP[columnIndex]);
                             dataColumn2.DataType = Type.GetType("System.Int32");
                             dataColumn2.DefaultValue = 0;
                             dataTable.Columns.Add(dataColumn2);
                         }
                     }
-                    num += 1;
+                    columnIndex += 1;
                 }
             }
             catch (Exception ex)
