@@ -10,10 +10,10 @@ namespace GARRERIA.HRMBusiness.PR
     {
         public static ArrayList GetSaLockList(GARRERIAMain ftsmain)
         {
-            ArrayList list = new ArrayList();
+            ArrayList lockTypeItems = new ArrayList();
             foreach (string id in new string[] { PR_SALARY, PR_SALARY_EVA, PR_SALARY_EVA_N, PR_SALARY_YEAR, PR_PIT_DATA, PR_EXPENSE_TOTAL, HR_TIME_WORK, HR_SHIFT_PLAN, HR_INS_SA, HR_SG_INYEAR_PLAN })
-                list.Add(new ItemCombobox(id, ftsmain.ResourceManager, id, id));
-            return list;
+                lockTypeItems.Add(new ItemCombobox(id, ftsmain.ResourceManager, id, id));
+            return lockTypeItems;
         }
     }
 }
