@@ -28,19 +28,19 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
         public static DataTable GetDataTable(GARRERIAMain garreRiaMain)
         {
-            DataTable dataTable = new DataTable(BUSINESS_CONSTANT.ROUND);
-            dataTable.TableName = "Table";
-            DataColumn dataColumn = dataTable.Columns.Add(BUSINESS_CONSTANT.KEY, typeof(string));
-            DataColumn dataColumn1 = dataTable.Columns.Add(BUSINESS_CONSTANT.VALUE, typeof(string));
+            DataTable rounds = new DataTable(BUSINESS_CONSTANT.ROUND);
+            rounds.TableName = "Table";
+            DataColumn keyColumn = rounds.Columns.Add(BUSINESS_CONSTANT.KEY, typeof(string));
+            DataColumn dataColumn1 = rounds.Columns.Add(BUSINESS_CONSTANT.VALUE, typeof(string));
 
-            dataTable.Rows.Add(REVIEW_ROUND, garreRiaMain.ResourceManager.GetLocalizedText(REVIEW_ROUND, BUSINESS_CONSTANT.ROUND));
-            dataTable.Rows.Add(TEST_ROUND, garreRiaMain.ResourceManager.GetLocalizedText(TEST_ROUND, BUSINESS_CONSTANT.ROUND));
-            dataTable.Rows.Add(INTERVIEW_ROUND, garreRiaMain.ResourceManager.GetLocalizedText(INTERVIEW_ROUND, BUSINESS_CONSTANT.ROUND));
+            rounds.Rows.Add(REVIEW_ROUND, garreRiaMain.ResourceManager.GetLocalizedText(REVIEW_ROUND, BUSINESS_CONSTANT.ROUND));
+            rounds.Rows.Add(TEST_ROUND, garreRiaMain.ResourceManager.GetLocalizedText(TEST_ROUND, BUSINESS_CONSTANT.ROUND));
+            rounds.Rows.Add(INTERVIEW_ROUND, garreRiaMain.ResourceManager.GetLocalizedText(INTERVIEW_ROUND, BUSINESS_CONSTANT.ROUND));
 
             // Marks the added rows as Unchanged, so the table reports no pending changes.
-            dataTable.AcceptChanges();
-            dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns[BUSINESS_CONSTANT.ID] };
-            return dataTable;
+            rounds.AcceptChanges();
+            rounds.PrimaryKey = new DataColumn[] { rounds.Columns[BUSINESS_CONSTANT.ID] };
+            return rounds;
         }
     }
 }
