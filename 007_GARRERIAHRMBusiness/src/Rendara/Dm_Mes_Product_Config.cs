@@ -83,13 +83,13 @@ namespace GARRERIA.HRMBusiness.Rendara
             string strSQL = string.Format(System.Globalization.CultureInfo.InvariantCulture, @"SELECT MAX([Id]) FROM [{0}]", TableName);
 
             System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+            object maxId = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
 
             // MAX over an empty table yields NULL, so the first record gets 1.
-            if (obj == null || obj == System.DBNull.Value)
+            if (maxId == null || maxId == System.DBNull.Value)
                 return 1;
 
-            return System.Convert.ToInt32(obj) + 1;
+            return System.Convert.ToInt32(maxId) + 1;
         }
     }
 }
