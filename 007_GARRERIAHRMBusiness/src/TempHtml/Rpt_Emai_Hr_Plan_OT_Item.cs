@@ -101,10 +101,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
         public override string GetParameter(string paraname)
         {
             string CompName = this.GARRERIAMain.SystemVars["CompanyName"].ToString();
-            DataRow dataRow = null;
+            DataRow firstRow = null;
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
-                dataRow = mDataSet.Tables[mTableName].Rows[0];
+                firstRow = mDataSet.Tables[mTableName].Rows[0];
             }
 
             // Every value comes from the system settings, never from the loaded rows.
