@@ -151,12 +151,12 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 }
                 if (Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175000)].ToString(), Leave_Pay))
                 {
-                    DataTable dataTable = Dm_Timesheet_Year_Sabbatical.Calc_Sabbatical(System.DateTime.Today, GARRERIAMain, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(245746) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(36984)].ToString() + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(18894));
-                    if (dataTable.Rows.Count > A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36692))
+                    DataTable sabbaticalData = Dm_Timesheet_Year_Sabbatical.Calc_Sabbatical(System.DateTime.Today, GARRERIAMain, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(245746) + transferRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(36984)].ToString() + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(18894));
+                    if (sabbaticalData.Rows.Count > A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36692))
                     {
                         Leave_Sabbatical = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(450958);
                     }
-                    mDataSet.Tables.Add(dataTable.Copy());
+                    mDataSet.Tables.Add(sabbaticalData.Copy());
                 }
             }
             if (mDataSet.Tables[mTableName].Rows.Count > A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36696))
@@ -170,15 +170,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
         #region Function
         string Get_Email_Approve(string ListChecker)
         {
-            string text = string.Empty;
+            string approverEmails = string.Empty;
             if (!string.IsNullOrEmpty(ListChecker))
             {
                 string Sql = A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469261) + GARRERIA.Base.Utilities.Functions.PopulateString(ListChecker);
                 System.Data.Common.DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(Sql);
-                List<string> list = GARRERIAMain.DbMain.LoadDataTable(dbCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469391)).AsEnumerable().Select((DataRow row) => row.Field<string>(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(38149))).Distinct().ToList();
-                text = string.Join(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(6630), list);
+                List<string> emails = GARRERIAMain.DbMain.LoadDataTable(dbCommand, A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469391)).AsEnumerable().Select((DataRow row) => row.Field<string>(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(38149))).Distinct().ToList();
+                approverEmails = string.Join(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(6630), emails);
             }
-            return text;
+            return approverEmails;
         }
         #endregion 
 
@@ -217,10 +217,10 @@ namespace GARRERIA.HRMBusiness.TempHtml
             {
                 if (mDataSet.Tables[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469230)].Rows.Count > A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36736))
                 {
-                    DataRow[] array = mDataSet.Tables[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469230)].Select(string.Format(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469406), dtaRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)]));
-                    if (array.Length != 0)
+                    DataRow[] matchingRows = mDataSet.Tables[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469230)].Select(string.Format(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(469406), dtaRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(7285)]));
+                    if (matchingRows.Length != 0)
                     {
-                        dataRow2 = array[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36740)];
+                        dataRow2 = matchingRows[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(36740)];
                     }
                 }
             }
@@ -619,19 +619,19 @@ namespace GARRERIA.HRMBusiness.TempHtml
         {
             if (base.DataSet.Tables.IndexOf(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175031)) >= A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(37512) && base.DataSet.Tables[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175031)].Columns.Contains(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609860)))
             {
-                foreach (DataRow dataRow in base.DataSet.Tables[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175031)].Rows)
+                foreach (DataRow reasonRow in base.DataSet.Tables[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175031)].Rows)
                 {
-                    if (reason_id == dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175000)].ToString())
+                    if (reason_id == reasonRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175000)].ToString())
                     {
-                        return dataRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609860)].ToString();
+                        return reasonRow[A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609860)].ToString();
                     }
                 }
                 return string.Empty;
             }
-            DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(612021) + reason_id?.Replace("'", "''") + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(71643)), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175031));
-            if (dataTable.Rows.Count > A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(37516))
+            DataTable reasons = GARRERIAMain.DbMain.LoadDataTable(GARRERIAMain.DbMain.GetSqlStringCommand(A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(612021) + reason_id?.Replace("'", "''") + A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(71643)), A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(175031));
+            if (reasons.Rows.Count > A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(37516))
             {
-                return dataTable.Rows[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(37520)][A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609860)].ToString();
+                return reasons.Rows[A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(37520)][A.c3d586b2f2a690f87fde30de9e7735f43.cf60debdbad1bdeea0b0f6f50ebc79051(609860)].ToString();
             }
             return string.Empty;
         }
