@@ -95,13 +95,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string text = ProtectedStrings.Get(1747777);
-                DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(text);
+                string sqlText = ProtectedStrings.Get(1747777);
+                DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(sqlText);
                 garreriaMain.DbMain.AddInParameter(sqlStringCommand, ProtectedStrings.Get(1733386), (DbType)ProtectedNumbers.GetInt32(107152), device_commands_id);
-                object obj = garreriaMain.DbMain.ExecuteScalar(sqlStringCommand);
-                if (obj != null && obj != DBNull.Value)
+                object description = garreriaMain.DbMain.ExecuteScalar(sqlStringCommand);
+                if (description != null && description != DBNull.Value)
                 {
-                    return obj.ToString();
+                    return description.ToString();
                 }
                 return string.Empty;
             }
@@ -122,12 +122,12 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 // Parameter names are built through BuildParameterName so the placeholder matches
                 // the name given to AddInParameter below.
-                string text = string.Concat(ProtectedStrings.Get(1734276), garreriaMain.BuildParameterName(ProtectedStrings.Get(1727316)), ProtectedStrings.Get(1734337));
-                text = string.Concat(text, ProtectedStrings.Get(1734392), garreriaMain.BuildParameterName(ProtectedStrings.Get(1734433)));
-                DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(text);
+                string sqlText = string.Concat(ProtectedStrings.Get(1734276), garreriaMain.BuildParameterName(ProtectedStrings.Get(1727316)), ProtectedStrings.Get(1734337));
+                sqlText = string.Concat(sqlText, ProtectedStrings.Get(1734392), garreriaMain.BuildParameterName(ProtectedStrings.Get(1734433)));
+                DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(sqlText);
                 garreriaMain.DbMain.AddInParameter(sqlStringCommand, ProtectedStrings.Get(1727316), (DbType)ProtectedNumbers.GetInt32(107156), Stamp);
                 garreriaMain.DbMain.AddInParameter(sqlStringCommand, ProtectedStrings.Get(1734433), (DbType)ProtectedNumbers.GetInt32(107160), SerialNumber);
-                int num = garreriaMain.DbMain.ExecuteNonQuery(sqlStringCommand);
+                int affectedRows = garreriaMain.DbMain.ExecuteNonQuery(sqlStringCommand);
             }
             catch (Exception ex)
             {
@@ -143,11 +143,11 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         {
             try
             {
-                string text = ProtectedStrings.Get(1748026);
-                DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(text);
+                string sqlText = ProtectedStrings.Get(1748026);
+                DbCommand sqlStringCommand = garreriaMain.DbMain.GetSqlStringCommand(sqlText);
                 garreriaMain.DbMain.AddInParameter(sqlStringCommand, ProtectedStrings.Get(1741615), (DbType)ProtectedNumbers.GetInt32(107164), Sano);
                 garreriaMain.DbMain.AddInParameter(sqlStringCommand, ProtectedStrings.Get(1741081), (DbType)ProtectedNumbers.GetInt32(107168), Timestamp);
-                int num = garreriaMain.DbMain.ExecuteNonQuery(sqlStringCommand);
+                int affectedRows = garreriaMain.DbMain.ExecuteNonQuery(sqlStringCommand);
             }
             catch (Exception ex)
             {
