@@ -111,10 +111,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 						strLine = strLine.Trim();
 						if (strLine.ToUpper().StartsWith("LOG:"))
 						{
-							string value = strLine;
+							string logLine = strLine;
 							char[] separator = new char[1];
 							separator[0] = ':';
-							string[] infoLog = value.Split(separator);
+							string[] infoLog = logLine.Split(separator);
 							if (infoLog.Length == 4)
 							{
 								string staffId = infoLog[1];
