@@ -390,9 +390,9 @@ having	count(pr_org_id) > 1 order by pr_org_id ");
                 {
                     if (list_parent_pr_org_id.Length > 0)
                     {
-                        string list = list_parent_pr_org_id;
+                        string parentOrganizationIds = list_parent_pr_org_id;
 
-                        string[] arrOrganizationId = list.Split(Convert.ToChar(","));
+                        string[] arrOrganizationId = parentOrganizationIds.Split(Convert.ToChar(","));
                         // The loop stops before the last element of the split, so that element is
                         // never tested. For "a,b," the parts are "a", "b" and "", and only "a" and
                         // "b" are checked.
