@@ -384,17 +384,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     if (row.RowState == DataRowState.Added || row.RowState == DataRowState.Modified)
                     {
                         DataTable requestsup = CheckPermissionDate(row[PrKeys_FieldName].ToString(), row[Employee_Id_FieldName].ToString(), row[From_Date_FieldName].ToString(), row[Reason_Err_Id_FieldName].ToString(), Convert.ToDateTime(row[To_Date_FieldName]));
-                        string text = string.Empty;
+                        string errorMessage = string.Empty;
                         if (requestsup.Rows.Count > 0)
                         {
-                            text = GARRERIAMain.ResourceManager.GetLocalizedText(NameResource.Resource138145, NameResource.Resource844665);
+                            errorMessage = GARRERIAMain.ResourceManager.GetLocalizedText(NameResource.Resource138145, NameResource.Resource844665);
                             foreach (DataRow rowerr in requestsup.Rows)
                             {
-                                text = text + NameResource.Resource596020 + rowerr[Employee_Id_FieldName].ToString()
+                                errorMessage = errorMessage + NameResource.Resource596020 + rowerr[Employee_Id_FieldName].ToString()
                                     + NameResource.Resource157156 + rowerr[SalaryDepartsAllowances.Reason_Hr_Request_Sup_Group_Id_FieldName].ToString()
                                     + NameResource.Resource1194280;
                             }
-                            throw new Exception(text);
+                            throw new Exception(errorMessage);
                         }
                     }
                 }
@@ -420,7 +420,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         private DataTable CheckPermissionDate(string PrKeys, string employee_id, string ERROR_CHECKIN_OR_CHECKOUT, string CODE_TYPE, DateTime Workingday)
         {
             int hour = 4;
-            string value = string.Empty;
+            string requestTypeName = string.Empty;
             DataTable result = new DataTable();
             List<string> EMPLOYEE_ID_List = new List<string>();
             try
@@ -433,20 +433,20 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             try
             {
-                value = GARRERIAMain.SystemVars["HR_REQUEST_TIMEKEEPING_NAME_TYPES"].ToString();
-                if (string.IsNullOrEmpty(value))
+                requestTypeName = GARRERIAMain.SystemVars["HR_REQUEST_TIMEKEEPING_NAME_TYPES"].ToString();
+                if (string.IsNullOrEmpty(requestTypeName))
                 {
-                    value = NameTableAlongSQL.Employee_TableName;
+                    requestTypeName = NameTableAlongSQL.Employee_TableName;
                 }
-                if (CODE_TYPE != value)
+                if (CODE_TYPE != requestTypeName)
                 {
                     return result;
                 }
             }
             catch (Exception)
             {
-                value = NameTableAlongSQL.Employee_TableName;
-                if (CODE_TYPE != value)
+                requestTypeName = NameTableAlongSQL.Employee_TableName;
+                if (CODE_TYPE != requestTypeName)
                 {
                     return result;
                 }
@@ -462,7 +462,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             foreach (var item in duplicateKeys)
             {
                 sb = NameTablesql.Hr_Request_Err_Timekeeping_CheckPermissionDate
-                   + value
+                   + requestTypeName
                    + NameTablesql.Hr_Request_Err_Timekeeping_CheckPermissionDate_Employee_Id
                    + PrKeys
                    + NameTablesql.Hr_Request_Err_Timekeeping_CheckPermissionDate_Table
