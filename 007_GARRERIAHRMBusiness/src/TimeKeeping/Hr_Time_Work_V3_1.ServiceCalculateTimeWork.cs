@@ -36,17 +36,17 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                     return false;
                 }
 
-                DataSet dataSet = new DataSet();
-                if (!GetUsp_CalculateHrTimeWorkV3(garreriaMain, dataSet, startDate, ref msg, listEmployee))
+                DataSet timeWorkData = new DataSet();
+                if (!GetUsp_CalculateHrTimeWorkV3(garreriaMain, timeWorkData, startDate, ref msg, listEmployee))
                 {
                     return false;
                 }
 
                 // The employee table is loaded into the shared static state first, because the
                 // per-employee calculation below reads those values.
-                LoadVariablesStatic(garreriaMain, dataSet.Tables[TABLE_HR_EMPLOYEE]);
-                DataTable dtLV = dataSet.Tables[TABLE_HR_TIME_WORK]; //Bang du lieu ngay CA
-                DataView dv = new DataView(dataSet.Tables[TABLE_HR_TIME_MALE]);
+                LoadVariablesStatic(garreriaMain, timeWorkData.Tables[TABLE_HR_EMPLOYEE]);
+                DataTable dtLV = timeWorkData.Tables[TABLE_HR_TIME_WORK]; //Bang du lieu ngay CA
+                DataView dv = new DataView(timeWorkData.Tables[TABLE_HR_TIME_MALE]);
 
                 // An empty shift table means no timesheet rows were produced for the date and
                 // employees, which is reported as a calculation error.
@@ -54,14 +54,14 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 {
                     // Works the rows of the day's shift table in place, so the scripts and the
                     // save below see the computed values.
-                    ForUpdateEmloyee(dtLV, garreriaMain, dataSet, dv, startDate, ref msg);
+                    ForUpdateEmloyee(dtLV, garreriaMain, timeWorkData, dv, startDate, ref msg);
 
                     // Only the save result is checked: Run_SQL_Scripts is given no config table
                     // here, so it always returns false.
-                    bool isScript = Run_SQL_Scripts(garreriaMain, dataSet.Tables[TABLE_HR_TIME_WORK], null, startDate, startDate,
+                    bool isScript = Run_SQL_Scripts(garreriaMain, timeWorkData.Tables[TABLE_HR_TIME_WORK], null, startDate, startDate,
                         listEmployee, ref msg);
 
-                    bool isSuccess = UpdateData(garreriaMain, dataSet.Tables[TABLE_HR_TIME_WORK], ref msg);
+                    bool isSuccess = UpdateData(garreriaMain, timeWorkData.Tables[TABLE_HR_TIME_WORK], ref msg);
                     if (!isSuccess)
                     {
                         return false;
