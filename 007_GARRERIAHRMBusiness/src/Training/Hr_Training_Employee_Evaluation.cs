@@ -96,7 +96,7 @@ namespace GARRERIA.HRMBusiness.Training
             }
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, base.DataSet, this.TableName);
             base.DataTable = base.DataSet.Tables[this.TableName];
-            DataTable dataTable = base.DataTable;
+            DataTable evaluations = base.DataTable;
             // Rows are keyed by Training_No, Employee_Code and Line_No together, so one employee
             // can hold several evaluation lines per training, and Find or Rows.Contains needs all
             // three values.
@@ -104,7 +104,7 @@ namespace GARRERIA.HRMBusiness.Training
             dataColumns[0] = base.DataTable.Columns["Training_No"];
             dataColumns[1] = base.DataTable.Columns["Employee_Code"];
             dataColumns[2] = base.DataTable.Columns["Line_No"];
-            dataTable.PrimaryKey = dataColumns;
+            evaluations.PrimaryKey = dataColumns;
         }
 
         public override void LoadEmptyData()
