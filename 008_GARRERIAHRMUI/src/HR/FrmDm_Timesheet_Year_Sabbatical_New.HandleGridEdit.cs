@@ -84,11 +84,11 @@ namespace GARRERIA.HRMUI.HR
                                     grid.ViewGrid.BeginUpdate();
                                     for (int j = 0; j < DataRowSelected.Count; j++)
                                     {
-                                        DataRow dataRow = ((DataRow)DataRowSelected[j]);
-                                        dataRow[columnName] = frmAddValueColumn.value;
+                                        DataRow selectedRow = ((DataRow)DataRowSelected[j]);
+                                        selectedRow[columnName] = frmAddValueColumn.value;
                                         // EndEdit commits each row's change at once rather than
                                         // leaving it pending.
-                                        dataRow.EndEdit();
+                                        selectedRow.EndEdit();
                                     }
                                 }
                                 finally
