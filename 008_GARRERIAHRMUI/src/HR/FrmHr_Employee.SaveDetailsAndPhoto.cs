@@ -58,24 +58,24 @@ namespace GARRERIA.HRMUI.HR
                     {
                         // Single quotes are doubled before the code is spliced into the filter
                         // text; a null code leaves an empty gap in the filter.
-                        DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, global::Lookups.StringTable.Get(136572), global::Lookups.StringTable.Get(23943), global::Lookups.StringTable.Get(446064) + ethnicLookup.txtID.EditValue?.ToString().Replace("'", "''") + global::Lookups.StringTable.Get(6511));
+                        DataTable reloadedLookup = GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, global::Lookups.StringTable.Get(136572), global::Lookups.StringTable.Get(23943), global::Lookups.StringTable.Get(446064) + ethnicLookup.txtID.EditValue?.ToString().Replace("'", "''") + global::Lookups.StringTable.Get(6511));
                     }
 
                     if (((Control)sender).Name.ToUpper().Equals(global::Lookups.StringTable.Get(1594901)))
                     {
                         // Same reload as above, using the cost center code in place of the ethnic
                         // code.
-                        DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, global::Lookups.StringTable.Get(136485), global::Lookups.StringTable.Get(23943), global::Lookups.StringTable.Get(446095) + costCenterCombo.txtID.EditValue?.ToString().Replace("'", "''") + global::Lookups.StringTable.Get(6511));
+                        DataTable reloadedLookup = GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, global::Lookups.StringTable.Get(136485), global::Lookups.StringTable.Get(23943), global::Lookups.StringTable.Get(446095) + costCenterCombo.txtID.EditValue?.ToString().Replace("'", "''") + global::Lookups.StringTable.Get(6511));
                     }
 
                     if (((Control)sender).Name.ToUpper().Equals(global::Lookups.StringTable.Get(1594949)))
                     {
-                        DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, global::Lookups.StringTable.Get(136572), global::Lookups.StringTable.Get(23943), global::Lookups.StringTable.Get(446064) + lookupSupervisor.txtID.EditValue?.ToString().Replace("'", "''") + global::Lookups.StringTable.Get(6511));
+                        DataTable reloadedLookup = GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, global::Lookups.StringTable.Get(136572), global::Lookups.StringTable.Get(23943), global::Lookups.StringTable.Get(446064) + lookupSupervisor.txtID.EditValue?.ToString().Replace("'", "''") + global::Lookups.StringTable.Get(6511));
                     }
 
                     if (((Control)sender).Name.ToUpper().Equals(global::Lookups.StringTable.Get(1594984)))
                     {
-                        DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, global::Lookups.StringTable.Get(136485), global::Lookups.StringTable.Get(23943), global::Lookups.StringTable.Get(446095) + departmentCombo.txtID.EditValue?.ToString().Replace("'", "''") + global::Lookups.StringTable.Get(6511));
+                        DataTable reloadedLookup = GARRERIAMain.TableManager.LoadLocalizedTable(employeeManager.DataSet, global::Lookups.StringTable.Get(136485), global::Lookups.StringTable.Get(23943), global::Lookups.StringTable.Get(446095) + departmentCombo.txtID.EditValue?.ToString().Replace("'", "''") + global::Lookups.StringTable.Get(6511));
                     }
                 }
             }
