@@ -238,11 +238,11 @@ namespace GARRERIA.HRMUI.HR
         #region Form Event
         private void SetDatePeriod(DateTime fromdate, DateTime todate)
         {
-            ArrayList list = ReportPeriod.LoadReportPeriod(GARRERIAMain);
-            cbPeriod.Set(list);
+            ArrayList periods = ReportPeriod.LoadReportPeriod(GARRERIAMain);
+            cbPeriod.Set(periods);
             // The last period in the list is selected by default. With an empty list,
             // SelectedIndex would be set to -1.
-            cbPeriod.ComboBox.SelectedIndex = list.Count - 1;
+            cbPeriod.ComboBox.SelectedIndex = periods.Count - 1;
         }
         /// <summary>
         /// Hàm Event ComboChange
