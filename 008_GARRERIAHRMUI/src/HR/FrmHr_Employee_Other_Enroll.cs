@@ -251,13 +251,13 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                string value = StringTable.Get(126287);
+                string statusFilter = StringTable.Get(126287);
                 grid.ViewGrid.ClearColumnsFilter();
                 // A custom filter on the status column is applied on load. Any failure, such as a
                 // missing column, is ignored and the grid is left unfiltered.
                 grid.ViewGrid.Columns[StringTable.Get(25636)].FilterInfo =
-                   new ColumnFilterInfo(String.Concat(StringTable.Get(25673), value, "'"),
-                   value, value, ColumnFilterType.Custom);
+                   new ColumnFilterInfo(String.Concat(StringTable.Get(25673), statusFilter, "'"),
+                   statusFilter, statusFilter, ColumnFilterType.Custom);
                 grid.ViewGrid.UpdateSummary();
             }
             catch (Exception) { }
@@ -338,11 +338,11 @@ namespace GARRERIA.HRMUI.HR
         {
             byte[] buffer = new byte[4];
             rng.GetBytes(buffer);
-            uint value = BitConverter.ToUInt32(buffer, 0);
+            uint randomValue = BitConverter.ToUInt32(buffer, 0);
             // Maps a random 32-bit value onto [minValue, maxValue), so maxValue itself is never
             // returned. For example, with 1 and 9 the result is 1 to 8, so the digit 9 never
             // appears. It expects maxValue > minValue; equal bounds give a zero divisor.
-            return minValue + (int)(value % (uint)(maxValue - minValue));
+            return minValue + (int)(randomValue % (uint)(maxValue - minValue));
         }
 
         private void ApplyGenPassword()
