@@ -64,28 +64,28 @@ namespace GARRERIA.HRMUI.HR
                 {
                     hr_position.UpdateData();
                 }
-                string text = base.GetFile(transactionOutputObject.Pr_Key);
-                DateTime lastWriteTime = System.IO.File.GetLastWriteTimeUtc(text);
+                string reportFile = base.GetFile(transactionOutputObject.Pr_Key);
+                DateTime lastWriteTime = System.IO.File.GetLastWriteTimeUtc(reportFile);
                 XtraReport report = base.GARRERIAMain.ReportTemplate;
                 // A null _pr_key means the report is fed the whole in-memory DataTable; otherwise
                 // it is built from the single record key and employee id.
                 if (_pr_key == null)
-                    report = new Rpt_Employee_Position(base.GARRERIAMain, ((ObjectBase)hr_position).TableName, text, Resources.IntConstants.Get(656904), ((ObjectBase)hr_position).DataTable, isNow, start_date_pos);
+                    report = new Rpt_Employee_Position(base.GARRERIAMain, ((ObjectBase)hr_position).TableName, reportFile, Resources.IntConstants.Get(656904), ((ObjectBase)hr_position).DataTable, isNow, start_date_pos);
                 else
-                    report = new Rpt_Employee_Position(base.GARRERIAMain, ((ObjectBase)hr_position).TableName, text, Resources.IntConstants.Get(656908), _pr_key, employee_id, isNow, start_date_pos);
+                    report = new Rpt_Employee_Position(base.GARRERIAMain, ((ObjectBase)hr_position).TableName, reportFile, Resources.IntConstants.Get(656908), _pr_key, employee_id, isNow, start_date_pos);
                 // The copy count comes from the up-down editor and must convert to an integer.
                 FrmTranPrintOutput pf = new FrmTranPrintOutput(base.GARRERIAMain, report, Resources.IntConstants.Get(656912) != 0, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
                 DialogResult dialogResult = pf.ShowDialog();
                 // The timestamp taken before the dialog is compared after it closes; only a
                 // template edited during preview (write time changed) is stored back under the
                 // selected entry's key.
-                if (DateTime.Compare(lastWriteTime, System.IO.File.GetLastWriteTimeUtc(text)) != 0)
+                if (DateTime.Compare(lastWriteTime, System.IO.File.GetLastWriteTimeUtc(reportFile)) != 0)
                 {
-                    base.StoreReportFile(transactionOutputObject.Pr_Key, text);
+                    base.StoreReportFile(transactionOutputObject.Pr_Key, reportFile);
                 }
                 // The template file obtained from GetFile is deleted whether or not it was stored
                 // back.
-                Functions.FileDelete(text);
+                Functions.FileDelete(reportFile);
             }
         }
 
@@ -98,17 +98,17 @@ namespace GARRERIA.HRMUI.HR
                 {
                     hr_position.UpdateData();
                 }
-                string text = base.GetFile(transactionOutputObject.Pr_Key);
+                string reportFile = base.GetFile(transactionOutputObject.Pr_Key);
                 XtraReport report = base.GARRERIAMain.ReportTemplate;
                 if (_pr_key == null)
-                    report = new Rpt_Employee_Position(base.GARRERIAMain, ((ObjectBase)hr_position).TableName, text, Resources.IntConstants.Get(656916), ((ObjectBase)hr_position).DataTable, isNow, start_date_pos);
+                    report = new Rpt_Employee_Position(base.GARRERIAMain, ((ObjectBase)hr_position).TableName, reportFile, Resources.IntConstants.Get(656916), ((ObjectBase)hr_position).DataTable, isNow, start_date_pos);
                 else
-                    report = new Rpt_Employee_Position(base.GARRERIAMain, ((ObjectBase)hr_position).TableName, text, Resources.IntConstants.Get(656920), _pr_key, employee_id, isNow, start_date_pos);
+                    report = new Rpt_Employee_Position(base.GARRERIAMain, ((ObjectBase)hr_position).TableName, reportFile, Resources.IntConstants.Get(656920), _pr_key, employee_id, isNow, start_date_pos);
                 // Printing builds the output form with the copy count and closes it without
                 // showing a dialog, so no edited template can come back and nothing is stored.
                 FrmTranPrintOutput pf = new FrmTranPrintOutput(base.GARRERIAMain, report, Resources.IntConstants.Get(656924) != 0, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
                 pf.Close();
-                Functions.FileDelete(text);
+                Functions.FileDelete(reportFile);
             }
         }
 
