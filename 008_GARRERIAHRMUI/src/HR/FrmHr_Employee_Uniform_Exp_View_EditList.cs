@@ -114,19 +114,19 @@ namespace GARRERIA.HRMUI.HR
             try
             {
                 bool data_changed = IntConstants.Get(675312) != 0;
-                string text = string.Empty;
+                string employeeId = string.Empty;
                 string str2 = string.Empty;
                 string fieldName = this.grid.CurrentColumnName;
                 bool allowEdit = this.grid.ViewGrid.Columns[fieldName].OptionsColumn.AllowEdit;
                 int[] selectedRows = this.grid.ViewGrid.GetSelectedRows();
                 if (this.grid.ViewGrid.FocusedRowHandle >= IntConstants.Get(675316))
                 {
-                    text = this.grid.ViewGrid.GetFocusedRowCellValue(StringTable.Get(4996)).ToString();
+                    employeeId = this.grid.ViewGrid.GetFocusedRowCellValue(StringTable.Get(4996)).ToString();
                     str2 = this.grid.ViewGrid.GetFocusedRowCellValue(StringTable.Get(1110)).ToString();
                 }
                 // All three menu actions need the focused row's value in this column. When no row
                 // is focused, or the value is empty, the click does nothing.
-                if (text != string.Empty)
+                if (employeeId != string.Empty)
                 {
                     string name = ((ToolStripMenuItem) sender).Name;
                     if (name == StringTable.Get(658457))
@@ -181,7 +181,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else if (name == StringTable.Get(1731721))
                     {
-                        FrmHr_Employee_Uniform_EditList list = new FrmHr_Employee_Uniform_EditList(base.GARRERIAMain, text, IntConstants.Get(675344) != 0, IntConstants.Get(675348) != 0);
+                        FrmHr_Employee_Uniform_EditList list = new FrmHr_Employee_Uniform_EditList(base.GARRERIAMain, employeeId, IntConstants.Get(675344) != 0, IntConstants.Get(675348) != 0);
                         if (list.ShowDialog() == (DialogResult) IntConstants.Get(675352))
                         {
                             data_changed = IntConstants.Get(675356) != 0;
@@ -189,7 +189,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     else if (name == StringTable.Get(1607211))
                     {
-                        FrmHr_Employee_Leave_New_By_Employee employee = new FrmHr_Employee_Leave_New_By_Employee(base.GARRERIAMain, base.GARRERIAMain.DayStartOfCurrentYear, base.GARRERIAMain.DayEndOfCurrentYear, text, str2, IntConstants.Get(675360) != 0);
+                        FrmHr_Employee_Leave_New_By_Employee employee = new FrmHr_Employee_Leave_New_By_Employee(base.GARRERIAMain, base.GARRERIAMain.DayStartOfCurrentYear, base.GARRERIAMain.DayEndOfCurrentYear, employeeId, str2, IntConstants.Get(675360) != 0);
                         if (employee.ShowDialog() == (DialogResult) IntConstants.Get(675364))
                         {
                             data_changed = IntConstants.Get(675368) != 0;
@@ -281,7 +281,7 @@ namespace GARRERIA.HRMUI.HR
                 }
                 string str2 = string.Empty;
                 string str3 = string.Empty;
-                int num = IntConstants.Get(675464);
+                int processedCount = IntConstants.Get(675464);
                 string str4 = string.Empty;
                 try
                 {
@@ -300,7 +300,7 @@ namespace GARRERIA.HRMUI.HR
                             str2 = row2[StringTable.Get(4996)].ToString().Trim();
                             str4 = string.Concat(str4, StringTable.Get(6511), str2, StringTable.Get(182151));
                             str3 = row2[StringTable.Get(1110)].ToString().Trim();
-                            num += IntConstants.Get(675476);
+                            processedCount += IntConstants.Get(675476);
                             row3[StringTable.Get(4996)] = row2[StringTable.Get(4996)];
                             row3[StringTable.Get(1476981)] = row2[StringTable.Get(1731538)];
                             // Only the date part is copied, so any time of day in the source
@@ -358,7 +358,7 @@ namespace GARRERIA.HRMUI.HR
                             string[] captions = new string[IntConstants.Get(675480)];
                             captions[IntConstants.Get(675484)] = base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(1731970), StringTable.Get(1732011));
                             captions[IntConstants.Get(675488)] = StringTable.Get(198350);
-                            captions[IntConstants.Get(675492)] = num.ToString();
+                            captions[IntConstants.Get(675492)] = processedCount.ToString();
                             captions[IntConstants.Get(675496)] = StringTable.Get(8512);
                             captions[IntConstants.Get(675500)] = str2;
                             captions[IntConstants.Get(675504)] = StringTable.Get(8512);
@@ -374,7 +374,7 @@ namespace GARRERIA.HRMUI.HR
                     }
                     // str4 gains a piece for every row that was processed. A non-empty str4
                     // therefore means at least one document was built, and an empty one means
-                    // nothing was ticked. It acts as the success flag instead of num.
+                    // nothing was ticked. It acts as the success flag instead of processedCount.
                     if (str4.Length > IntConstants.Get(675512))
                     {
                         this.hr_Employee_Uniform_Exp_View.LoadData();
@@ -768,7 +768,7 @@ namespace GARRERIA.HRMUI.HR
                 column.VisibleIndex = base.GARRERIAMain.GridManager.ResolveIntWithDefault(base.Name, StringTable.Get(24628), column.FieldName, column.AbsoluteIndex);
             }
             int defaultIndex = IntConstants.Get(675236);
-            bool flag = IntConstants.Get(675240) != 0;
+            bool hasSummary = IntConstants.Get(675240) != 0;
             // Second pass: visible columns are renumbered one after another in the order they are
             // enumerated, which closes any gaps. Hidden columns keep the saved index.
             foreach (GridColumn column2 in this.grid.ViewGrid.Columns)
@@ -803,11 +803,11 @@ namespace GARRERIA.HRMUI.HR
                 if (gridInfo.IsSum)
                 {
                     this.grid.SetSummary(column2, gridInfo.SumType);
-                    flag = IntConstants.Get(675264) != 0;
+                    hasSummary = IntConstants.Get(675264) != 0;
                 }
             }
             // The footer is shown only when at least one column has a summary.
-            if (flag)
+            if (hasSummary)
             {
                 this.grid.ViewGrid.OptionsView.ShowFooter = IntConstants.Get(675268) != 0;
             }
