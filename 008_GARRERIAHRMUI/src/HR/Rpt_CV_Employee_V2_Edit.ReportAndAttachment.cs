@@ -74,12 +74,12 @@ namespace GARRERIA.HRMUI.HR{
             slqText = Lookups.StringTable.Get(65332) + GARRERIAMain.BuildParameterName(Lookups.StringTable.Get(4761));
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(slqText);
             GARRERIAMain.DbMain.AddInParameter(cmd, Lookups.StringTable.Get(4761), DbType.Decimal, Employee_Id);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            object attachment = GARRERIAMain.DbMain.ExecuteScalar(cmd);
             // Both a missing row (null) and a stored NULL (DBNull) fall through to the
             // empty-string result; callers should treat an empty path as "no attachment".
-            if (obj != null && obj != DBNull.Value)
+            if (attachment != null && attachment != DBNull.Value)
             {
-                byte[] data = (byte[])obj;
+                byte[] data = (byte[])attachment;
                 string path = Functions.GetTempFilePathWithExtension(Lookups.StringTable.Get(65466));
                 // FileMode.CreateNew throws IOException if the path already exists, so this relies
                 // on the temp path helper returning a name not yet on disk.
