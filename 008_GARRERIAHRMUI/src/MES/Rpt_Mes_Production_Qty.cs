@@ -183,20 +183,20 @@ namespace GARRERIA.HRMUI.MES
 			/// </summary>
 			public override ArrayList GetPrarameterList()
 			{
-				ArrayList array = new ArrayList();
-				array.Add(StringTable.Get(19123));
-				array.Add(StringTable.Get(19148));
-				array.Add(StringTable.Get(36343));
-				array.Add(StringTable.Get(36352));
-				array.Add(StringTable.Get(19179));
-				array.Add(StringTable.Get(19206));
-				array.Add(StringTable.Get(19275));
-				array.Add(StringTable.Get(19229));
-				array.Add(StringTable.Get(19252));
-				array.Add(StringTable.Get(19322));
-				array.Add(StringTable.Get(36318));
-				array.Add(StringTable.Get(36369));
-				return array;
+				ArrayList parameterNames = new ArrayList();
+				parameterNames.Add(StringTable.Get(19123));
+				parameterNames.Add(StringTable.Get(19148));
+				parameterNames.Add(StringTable.Get(36343));
+				parameterNames.Add(StringTable.Get(36352));
+				parameterNames.Add(StringTable.Get(19179));
+				parameterNames.Add(StringTable.Get(19206));
+				parameterNames.Add(StringTable.Get(19275));
+				parameterNames.Add(StringTable.Get(19229));
+				parameterNames.Add(StringTable.Get(19252));
+				parameterNames.Add(StringTable.Get(19322));
+				parameterNames.Add(StringTable.Get(36318));
+				parameterNames.Add(StringTable.Get(36369));
+				return parameterNames;
 			}
 
 			#region Mã do designer tạo ra
