@@ -793,14 +793,14 @@ namespace GARRERIA.HRMUI.PR
                             }
                             if (tablename != string.Empty && rows.Length != 0)
                             {
-                                ArrayList list = new ArrayList();
+                                ArrayList selectedDataRows = new ArrayList();
                                 // Negative handles are group rows and carry no DataRow, so they
                                 // are skipped.
                                 for (int i = 0; i < this.grid.ViewGrid.SelectedRowsCount; i++)
                                 {
                                     if (rows[i] >= 0)
                                     {
-                                        list.Add(this.grid.ViewGrid.GetDataRow(rows[i]));
+                                        selectedDataRows.Add(this.grid.ViewGrid.GetDataRow(rows[i]));
                                     }
                                 }
                                 FrmAdd_Value_Column_Pr frm = new FrmAdd_Value_Column_Pr(this.GARRERIAMain, ds, tablename, listtype, where);
@@ -816,9 +816,9 @@ namespace GARRERIA.HRMUI.PR
                                         try
                                         {
                                             this.grid.ViewGrid.BeginUpdate();
-                                            for (int i = 0; i < list.Count; i++)
+                                            for (int i = 0; i < selectedDataRows.Count; i++)
                                             {
-                                                DataRow dr = (DataRow)list[i];
+                                                DataRow dr = (DataRow)selectedDataRows[i];
                                                 dr[colname] = values[0].ToString();
                                                 if (namecol != string.Empty)
                                                 {
