@@ -76,7 +76,7 @@ namespace GARRERIA.HRMUI.PR
 
                 // The write time is taken before the dialog opens, so edits made inside the
                 // preview can be detected afterwards.
-                DateTime dateTime = File.GetLastWriteTimeUtc(file);
+                DateTime lastWriteTime = File.GetLastWriteTimeUtc(file);
 
                 // Khởi tạo report
                 XtraReport xtraReport;
@@ -90,7 +90,7 @@ namespace GARRERIA.HRMUI.PR
                 DialogResult result = frmTranPrintOutput.ShowDialog();
                 // The file is stored again only when its write time changed while the dialog was
                 // open.
-                if (DateTime.Compare(dateTime, File.GetLastWriteTimeUtc(file)) != 0)
+                if (DateTime.Compare(lastWriteTime, File.GetLastWriteTimeUtc(file)) != 0)
                 {
                     // Report file was updated.
                     StoreReportFile(tranOutputObject.Pr_Key, file);
@@ -150,7 +150,7 @@ namespace GARRERIA.HRMUI.PR
                 {
                     string file = GetFile(tranOutputObject.Pr_Key);
 
-                    DateTime dateTime = File.GetLastWriteTimeUtc(file);
+                    DateTime lastWriteTime = File.GetLastWriteTimeUtc(file);
 
                     // These settings are read outside the try block. A missing setting, or a value
                     // that cannot be converted, throws out of this handler while the wait form is
