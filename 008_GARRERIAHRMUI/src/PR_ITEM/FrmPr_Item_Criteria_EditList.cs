@@ -250,9 +250,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
 		void LoadCombo(DateTime Start_Date,DateTime End_Date)
 		{
-			ArrayList list =ReportPeriod.LoadReportPeriodByMonth_PR(this.GARRERIAMain,true);
-			this.cmbPeriod.Set(list);
-			this.cmbPerPeriod.Set(list);
+			ArrayList periods =ReportPeriod.LoadReportPeriodByMonth_PR(this.GARRERIAMain,true);
+			this.cmbPeriod.Set(periods);
+			this.cmbPerPeriod.Set(periods);
 			for(int i = 0; i<this.cmbPeriod.ComboBox.Properties.Items.Count;i++)
 			{
 				// Only the month of the period end is compared. The loop stops at the first match
