@@ -100,8 +100,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             // Fills the month combo with report periods and preselects the one whose end month
             // equals DayEnd's month. If none matches, the selection and both dates stay unchanged.
-            ArrayList list = ReportPeriod.LoadReportPeriodByMonth_PR(GARRERIAMain, Lookup.NumberLookup.Get(101124) != 0);
-            this.scbMonth.Set(list);
+            ArrayList periods = ReportPeriod.LoadReportPeriodByMonth_PR(GARRERIAMain, Lookup.NumberLookup.Get(101124) != 0);
+            this.scbMonth.Set(periods);
             // The scan starts at index 2, so the first two combo entries are never chosen
             // automatically and are never cast to ReportPeriod here.
             for (int i = 2; i < this.scbMonth.ComboBox.Properties.Items.Count; i++)
