@@ -329,7 +329,7 @@ this.txtSalaryAllowance.Memo.DataBindings.Add("EditValue", m_Hr_Rec_Job_Descript
         public override void SetTextFooter()
         {
             string currentColumn = grid.CurrentColumnName.ToUpper();
-            string value = grid.CurrentCellValue.ToString();
+            string cellValue = grid.CurrentCellValue.ToString();
             // The footer is always cleared, whatever cell is current.
             grid.SetTextFooter(string.Empty);
         }
