@@ -28,20 +28,20 @@ namespace GARRERIA.HRMUI.Systems
             {
                 // This reads the same column that SelectDate converts. A database null arrives as
                 // DBNull, not null, and its ToString gives an empty string.
-                object value = row[StringTable.Get(125127)];
-                string text;
-                if (value == null)
+                object dateValue = row[StringTable.Get(125127)];
+                string dateText;
+                if (dateValue == null)
                 {
-                    text = CachedStringHolder.CachedString;
+                    dateText = CachedStringHolder.CachedString;
                 }
                 else
                 {
-                    text = value.ToString();
+                    dateText = dateValue.ToString();
                 }
                 // The result compares the blank flag (1 when the text is null, empty or
                 // whitespace, otherwise 0) with a constant, so the meaning of true depends on that
                 // constant.
-                return (string.IsNullOrWhiteSpace(text) ? 1 : 0) == IntConstants.Get(748944);
+                return (string.IsNullOrWhiteSpace(dateText) ? 1 : 0) == IntConstants.Get(748944);
             }
 
             internal DateTime SelectDate(DataRow row)
