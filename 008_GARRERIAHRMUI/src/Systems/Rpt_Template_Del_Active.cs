@@ -167,20 +167,20 @@ namespace GARRERIA.HRMUI.Systems
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
-            list.Add("@La");
-            list.Add("@Country");
-            list.Add("@State");
-            list.Add("@Region");
-            list.Add("@Counties");
-            list.Add("@Date");
-            list.Add("@Time");
-            list.Add("@CompanyCode");
-            list.Add("@Date_Company");
-            list.Add("@CompanyName");
-            list.Add("@Username");
-            list.Add("@Position");
-            return list;
+            ArrayList parameterNames = new ArrayList();
+            parameterNames.Add("@La");
+            parameterNames.Add("@Country");
+            parameterNames.Add("@State");
+            parameterNames.Add("@Region");
+            parameterNames.Add("@Counties");
+            parameterNames.Add("@Date");
+            parameterNames.Add("@Time");
+            parameterNames.Add("@CompanyCode");
+            parameterNames.Add("@Date_Company");
+            parameterNames.Add("@CompanyName");
+            parameterNames.Add("@Username");
+            parameterNames.Add("@Position");
+            return parameterNames;
         }
 
         protected override void Dispose(bool disposing)
