@@ -229,9 +229,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             else
             {
-                string text = _object.Get_Reason_Short_Name(e.Column.FieldName);
-                if (!Utils.Compare(text, String.Empty))
-                    e.Column.Caption = text;
+                string reasonShortName = _object.Get_Reason_Short_Name(e.Column.FieldName);
+                if (!Utils.Compare(reasonShortName, String.Empty))
+                    e.Column.Caption = reasonShortName;
             }
         }
 
