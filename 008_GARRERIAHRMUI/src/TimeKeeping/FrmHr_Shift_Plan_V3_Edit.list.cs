@@ -28,8 +28,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			// language keeps the English DayOfWeek name.
 			if (base.GARRERIAMain.Language != StringTable.Get(323650) && base.GARRERIAMain.Language == StringTable.Get(323655))
 			{
-				string text = result.ToUpper();
-				switch (text)
+				string dayName = result.ToUpper();
+				switch (dayName)
 				{
 				case "SATURDAY":
 					// The resource key is built from the column name and the English day name; the
@@ -73,21 +73,21 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
 		private void SelectReportPeriod(DateTime pDayStart, DateTime pDayEnd)
 		{
-			ArrayList arrayList = ReportPeriod.LoadReportPeriodByMonth(base.GARRERIAMain);
-			EmployeeCombo.Set(arrayList);
+			ArrayList periods = ReportPeriod.LoadReportPeriodByMonth(base.GARRERIAMain);
+			EmployeeCombo.Set(periods);
 			// The first period stays selected when no loaded period matches both the start and the
 			// end date exactly.
 			EmployeeCombo.ComboBox.SelectedIndex = 0;
-			int num = 0;
-			while (num < EmployeeCombo.ComboBox.Properties.Items.Count)
+			int periodIndex = 0;
+			while (periodIndex < EmployeeCombo.ComboBox.Properties.Items.Count)
 			{
-				ReportPeriod reportPeriod = (ReportPeriod)EmployeeCombo.ComboBox.Properties.Items[num];
+				ReportPeriod reportPeriod = (ReportPeriod)EmployeeCombo.ComboBox.Properties.Items[periodIndex];
 				if (reportPeriod.DayStart == pDayStart && reportPeriod.DayEnd == pDayEnd)
 				{
-					EmployeeCombo.ComboBox.SelectedIndex = num;
+					EmployeeCombo.ComboBox.SelectedIndex = periodIndex;
 					break;
 				}
-				num++;
+				periodIndex++;
 			}
 		}
 
@@ -202,17 +202,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
 		private void UpdateDayColumnsEditable()
 		{
-			DateTime dateTime = dayStart;
+			DateTime currentDay = dayStart;
 			try
 			{
 				// The loop runs over the dates of the period, and the SHIFT column suffix is the
 				// day-of-month number, e.g. day 5 uses column "SHIFT5".
-				for (dateTime = dayStart; dateTime <= dayEnd; dateTime = dateTime.AddDays(1))
+				for (currentDay = dayStart; currentDay <= dayEnd; currentDay = currentDay.AddDays(1))
 				{
-					int i = dateTime.Day;
+					int i = currentDay.Day;
 					// A day locked for the period becomes read-only while the other days stay
 					// editable.
-					if (mHr_Shift_Plan_V3.Check_LockData(dateTime))
+					if (mHr_Shift_Plan_V3.Check_LockData(currentDay))
 					{
 						grid.ViewGrid.Columns["SHIFT" + i.ToString()].OptionsColumn.AllowEdit = false;
 					}
@@ -224,9 +224,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 			}
 			catch (Exception ex)
 			{
-				// dateTime holds the last day tried, so the message shows the date where the
+				// currentDay holds the last day tried, so the message shows the date where the
 				// failure occurred.
-				GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("WRN000009") + dateTime.ToShortDateString() + ex
+				GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.MsgManager.Localize("WRN000009") + currentDay.ToShortDateString() + ex
 					.ToString());
 			}
 		}
