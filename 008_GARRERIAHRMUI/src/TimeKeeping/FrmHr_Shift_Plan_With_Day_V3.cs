@@ -162,17 +162,17 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Day columns are named VALUE_DAY plus the day number, e.g. VALUE_DAY5 for day 5.
                 if (col.FieldName.IndexOf(HddFields.VALUE_DAY) == 0)
                 {
-                    int num = Convert.ToInt32(col.FieldName.Substring(HddFields.VALUE_DAY.Length));
+                    int dayNumber = Convert.ToInt32(col.FieldName.Substring(HddFields.VALUE_DAY.Length));
                     try
                     {
                         // A day the month lacks (e.g. 31 in a 30-day month) throws here, and the
                         // catch hides that column.
-                        DateTime date = new DateTime(ShiftDayInfo.Year, ShiftDayInfo.Month, num);
+                        DateTime date = new DateTime(ShiftDayInfo.Year, ShiftDayInfo.Month, dayNumber);
                         col.Caption = GetColumnCaption(Name, date);
                         col.Visible = true;
                         // The 7000 offset places the day columns after the stored columns, in day
                         // order: day 5 gets 7005.
-                        col.VisibleIndex = num + 7000;
+                        col.VisibleIndex = dayNumber + 7000;
                     }
                     catch
                     {
