@@ -85,7 +85,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
       if (this.hrTimeCheckinoutMap != null && this.hrTimeCheckinoutMap.HasChanged())
         this.hrTimeCheckinoutMap.UpdateData();
       string file = this.GetFile(selectedItem.Pr_Key);
-      DateTime dateTime = System.IO.File.GetLastWriteTimeUtc(file);
+      DateTime lastWriteTime = System.IO.File.GetLastWriteTimeUtc(file);
       XtraReport xtraReport = ReportHolder2.Report;
       if (this.hrTimeCheckinoutMap != null)
       {
@@ -100,11 +100,11 @@ namespace GARRERIA.HRMUI.TimeKeeping
       if (xtraReport != null)
       {
         FrmTranPrintOutput frmTranPrintOutput = new FrmTranPrintOutput(this.GARRERIAMain, xtraReport, IntConstants.Get(259540) != 0, Convert.ToInt32(this.txtNoCopy.UpDown.EditValue));
-        int num = (int) frmTranPrintOutput.ShowDialog();
+        int dialogResult = (int) frmTranPrintOutput.ShowDialog();
         // The template file's write time is taken before the preview opens; if the designer in the
         // preview saved changes to the file, the time differs and the edited template is stored
         // back under the selected report key.
-        if (DateTime.Compare(dateTime, System.IO.File.GetLastWriteTimeUtc(file)) != 0)
+        if (DateTime.Compare(lastWriteTime, System.IO.File.GetLastWriteTimeUtc(file)) != 0)
           this.StoreReportFile(selectedItem.Pr_Key, file);
         // The template file is a working copy for this run only, so it is deleted after preview
         // whether or not it was stored back.
