@@ -446,7 +446,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             grid.ViewGrid.BeginUpdate();
                             string ids = string.Empty;
                             // The chosen value is converted to bool once and applied to every id.
-                            bool value=Convert.ToBoolean(frmAddColumValue.value);
+                            bool isLocked=Convert.ToBoolean(frmAddColumValue.value);
                             string err;
                             for (int i = 0; i < lstUpdate.Count; i++)
                             {
@@ -459,7 +459,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                             }
 
                             err = string.Empty;
-                            if (Hr_Time_Work_V4.GetUsp_UpdateHrTimeWorkV4Lock(GARRERIAMain, ids, value, ref err) == false)
+                            if (Hr_Time_Work_V4.GetUsp_UpdateHrTimeWorkV4Lock(GARRERIAMain, ids, isLocked, ref err) == false)
                             {
                                 GARRERIAMessageBox.ShowErrorMessage(err);
                             }
