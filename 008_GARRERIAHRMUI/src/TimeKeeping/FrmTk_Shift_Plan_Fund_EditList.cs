@@ -203,7 +203,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // case still open the unit lookup.
                 if (ncol.FieldName.ToUpper().Equals("PR_ORGANIZATION_ID"))
                 {
-                    bool flag = base.ProcessLookupColumn(sendgrid, textbox, "Pr_Organization", "", nrow, ncol, new string[] { "Code", "Name", "Id", "Ord", "Pr_Organization_Id", "Code_Alt", "Name" }, new string[] { "Code", "Name", "Id", "Ord", "Pr_Organization_Id", "Code_Alt", "Name" });
+                    bool lookupProcessed = base.ProcessLookupColumn(sendgrid, textbox, "Pr_Organization", "", nrow, ncol, new string[] { "Code", "Name", "Id", "Ord", "Pr_Organization_Id", "Code_Alt", "Name" }, new string[] { "Code", "Name", "Id", "Ord", "Pr_Organization_Id", "Code_Alt", "Name" });
                 }
             }
             catch (Exception exception)
@@ -233,8 +233,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
 
         private void LoadMonthCombo(DateTime dayStart, DateTime dayEnd)
         {
-            ArrayList list = ReportPeriod.LoadReportPeriodByMonth_PR(base.GARRERIAMain, IntConstants.Get(326360) != 0);
-            this.cboMonth.Set(list);
+            ArrayList periods = ReportPeriod.LoadReportPeriodByMonth_PR(base.GARRERIAMain, IntConstants.Get(326360) != 0);
+            this.cboMonth.Set(periods);
             for (int i = 0; i < this.cboMonth.ComboBox.Properties.Items.Count; i++)
             {
                 ReportPeriod item = (ReportPeriod)this.cboMonth.ComboBox.Properties.Items[i];
@@ -376,15 +376,15 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Day_End", (DbType)IntConstants.Get(326388), this.reportPeriodDate);
                 base.GARRERIAMain.DbMain.AddInParameter(sqlStringCommand, "Pr_Organization_Ids", (DbType)IntConstants.Get(326392), base.GARRERIAMain.UserInfo.ListPrOrganizationID);
                 // An empty or null result adds nothing, but the success message is still shown.
-                DataTable dataTable = base.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, "Pr_Organization");
-                if (dataTable != null && dataTable.Rows.Count > 0)
+                DataTable organizations = base.GARRERIAMain.DbMain.LoadDataTable(sqlStringCommand, "Pr_Organization");
+                if (organizations != null && organizations.Rows.Count > 0)
                 {
-                    IEnumerator enumerator = dataTable.Rows.GetEnumerator();
+                    IEnumerator rowEnumerator = organizations.Rows.GetEnumerator();
                     try
                     {
-                        while (enumerator.MoveNext())
+                        while (rowEnumerator.MoveNext())
                         {
-                            DataRow current = (DataRow)enumerator.Current;
+                            DataRow current = (DataRow)rowEnumerator.Current;
                             DataRowCollection rows = base.DataObject.DataTable.Rows;
                             // The lookup key is unit, start date, end date and table type, in that
                             // order; it must match the primary key order of the data table, or
@@ -406,7 +406,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     }
                     finally
                     {
-                        IDisposable disposable = enumerator as IDisposable;
+                        IDisposable disposable = rowEnumerator as IDisposable;
                         if (disposable != null)
                         {
                             disposable.Dispose();
