@@ -316,20 +316,20 @@ namespace GARRERIA.HRMUI.Uniform
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
-            list.Add(StringTable.Get(19123));
-            list.Add(StringTable.Get(19148));
-            list.Add(StringTable.Get(36343));
-            list.Add(StringTable.Get(36352));
-            list.Add(StringTable.Get(19179));
-            list.Add(StringTable.Get(19206));
-            list.Add(StringTable.Get(19275));
-            list.Add(StringTable.Get(19229));
-            list.Add(StringTable.Get(19252));
-            list.Add(StringTable.Get(19322));
-            list.Add(StringTable.Get(36318));
-            list.Add(StringTable.Get(36369));
-            return list;
+            ArrayList parameterNames = new ArrayList();
+            parameterNames.Add(StringTable.Get(19123));
+            parameterNames.Add(StringTable.Get(19148));
+            parameterNames.Add(StringTable.Get(36343));
+            parameterNames.Add(StringTable.Get(36352));
+            parameterNames.Add(StringTable.Get(19179));
+            parameterNames.Add(StringTable.Get(19206));
+            parameterNames.Add(StringTable.Get(19275));
+            parameterNames.Add(StringTable.Get(19229));
+            parameterNames.Add(StringTable.Get(19252));
+            parameterNames.Add(StringTable.Get(19322));
+            parameterNames.Add(StringTable.Get(36318));
+            parameterNames.Add(StringTable.Get(36369));
+            return parameterNames;
         }
 
         /// <summary>
