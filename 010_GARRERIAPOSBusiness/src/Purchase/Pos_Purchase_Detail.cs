@@ -128,88 +128,88 @@ namespace GARRERIA.POSBusiness.Purchase
             // Base rules run first, so their errors are reported before any code check in this
             // class.
             base.CheckBusinessRules();
-            int num = 0;
-            foreach (System.Data.DataRow dataRow in this.DataTable.Rows)
+            int rowIndex = 0;
+            foreach (System.Data.DataRow detailRow in this.DataTable.Rows)
             {
                 // Deleted rows are skipped because reading their current values would throw; only
                 // live lines are validated.
-                if (dataRow.RowState != System.Data.DataRowState.Deleted)
+                if (detailRow.RowState != System.Data.DataRowState.Deleted)
                 {
                     // Each code is checked only when non-blank after trimming; an empty code is
                     // allowed, a non-empty one must exist in its lookup list or the save stops at
                     // the first failing line.
-                    if (dataRow["ITEM_OP_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_ITEM_OP").Rows.Find(dataRow["ITEM_OP_ID"]) == null)
+                    if (detailRow["ITEM_OP_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_ITEM_OP").Rows.Find(detailRow["ITEM_OP_ID"]) == null)
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_ITEM_OP_ID", this.TableName, "ITEM_OP_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_ITEM_OP_ID", this.TableName, "ITEM_OP_ID", rowIndex);
                     }
-                    if (dataRow["ITEM_STATUS_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_ITEM_STATUS").Rows.Find(dataRow["ITEM_STATUS_ID"]) == null)
+                    if (detailRow["ITEM_STATUS_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_ITEM_STATUS").Rows.Find(detailRow["ITEM_STATUS_ID"]) == null)
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_ITEM_STATUS_ID", this.TableName, "ITEM_STATUS_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_ITEM_STATUS_ID", this.TableName, "ITEM_STATUS_ID", rowIndex);
                     }
                     // Item codes are checked through IsValidID with the unloaded item list and a
                     // "1=1" filter, unlike the other codes, which are looked up by primary key
                     // with Rows.Find in lists already loaded.
-                    if (dataRow["ITEM_ID"].ToString().Trim() != string.Empty && !base.GARRERIAMain.TableManager.IsValidID(this.mPos_PurchaseManager.GetDmNoLoad("DM_ITEM"), "DM_ITEM", "1=1", dataRow["ITEM_ID"].ToString()))
+                    if (detailRow["ITEM_ID"].ToString().Trim() != string.Empty && !base.GARRERIAMain.TableManager.IsValidID(this.mPos_PurchaseManager.GetDmNoLoad("DM_ITEM"), "DM_ITEM", "1=1", detailRow["ITEM_ID"].ToString()))
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_ITEM_ID", this.TableName, "ITEM_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_ITEM_ID", this.TableName, "ITEM_ID", rowIndex);
                     }
-                    if (dataRow["PRICE_LEVEL_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("DM_PRICE_LEVEL").Rows.Find(dataRow["PRICE_LEVEL_ID"]) == null)
+                    if (detailRow["PRICE_LEVEL_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("DM_PRICE_LEVEL").Rows.Find(detailRow["PRICE_LEVEL_ID"]) == null)
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_PRICE_LEVEL_ID", this.TableName, "PRICE_LEVEL_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_PRICE_LEVEL_ID", this.TableName, "PRICE_LEVEL_ID", rowIndex);
                     }
-                    if (dataRow["WAREHOUSE_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_WAREHOUSE").Rows.Find(dataRow["WAREHOUSE_ID"]) == null)
+                    if (detailRow["WAREHOUSE_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_WAREHOUSE").Rows.Find(detailRow["WAREHOUSE_ID"]) == null)
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_WAREHOUSE_ID", this.TableName, "WAREHOUSE_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_WAREHOUSE_ID", this.TableName, "WAREHOUSE_ID", rowIndex);
                     }
-                    if (dataRow["VAT_TAX_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_VAT_TAX").Rows.Find(dataRow["VAT_TAX_ID"]) == null)
+                    if (detailRow["VAT_TAX_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_VAT_TAX").Rows.Find(detailRow["VAT_TAX_ID"]) == null)
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_VAT_TAX_ID", this.TableName, "VAT_TAX_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_VAT_TAX_ID", this.TableName, "VAT_TAX_ID", rowIndex);
                     }
-                    if (dataRow["UNIT_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_UNIT").Rows.Find(dataRow["UNIT_ID"]) == null)
+                    if (detailRow["UNIT_ID"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_UNIT").Rows.Find(detailRow["UNIT_ID"]) == null)
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_UNIT_ID", this.TableName, "UNIT_ID", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_UNIT_ID", this.TableName, "UNIT_ID", rowIndex);
                     }
                     // The extra unit and the stock unit come from the item table through the join,
                     // yet are still checked against the same unit list as the entered unit.
-                    if (dataRow["UNIT_ID_EXTRA"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_UNIT").Rows.Find(dataRow["UNIT_ID_EXTRA"]) == null)
+                    if (detailRow["UNIT_ID_EXTRA"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_UNIT").Rows.Find(detailRow["UNIT_ID_EXTRA"]) == null)
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_UNIT_ID_EXTRA", this.TableName, "UNIT_ID_EXTRA", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_UNIT_ID_EXTRA", this.TableName, "UNIT_ID_EXTRA", rowIndex);
                     }
-                    if (dataRow["UNIT_ID_WH"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_UNIT").Rows.Find(dataRow["UNIT_ID_WH"]) == null)
+                    if (detailRow["UNIT_ID_WH"].ToString().Trim() != string.Empty && this.mPos_PurchaseManager.GetDm("dm_UNIT").Rows.Find(detailRow["UNIT_ID_WH"]) == null)
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_UNIT_ID_WH", this.TableName, "UNIT_ID_WH", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_UNIT_ID_WH", this.TableName, "UNIT_ID_WH", rowIndex);
                     }
                     // Entered quantity and stock quantity must be zero together or nonzero
                     // together; a line with 5 entered and 0 in stock units fails here, and so does
                     // 0 entered with 5 in stock units.
-                    if (Convert.ToDecimal(dataRow["QUANTITY"]) != decimal.Zero && Convert.ToDecimal(dataRow["QUANTITY_WH"]) == decimal.Zero)
+                    if (Convert.ToDecimal(detailRow["QUANTITY"]) != decimal.Zero && Convert.ToDecimal(detailRow["QUANTITY_WH"]) == decimal.Zero)
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_QUANTITY_WH", this.TableName, "QUANTITY_WH", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_QUANTITY_WH", this.TableName, "QUANTITY_WH", rowIndex);
                     }
                     // Both directions report the same message key against QUANTITY_WH.
-                    if (Convert.ToDecimal(dataRow["QUANTITY"]) == decimal.Zero && Convert.ToDecimal(dataRow["QUANTITY_WH"]) != decimal.Zero)
+                    if (Convert.ToDecimal(detailRow["QUANTITY"]) == decimal.Zero && Convert.ToDecimal(detailRow["QUANTITY_WH"]) != decimal.Zero)
                     {
-                        throw new GARRERIAException(null, "MSG_INVALID_QUANTITY_WH", this.TableName, "QUANTITY_WH", num);
+                        throw new GARRERIAException(null, "MSG_INVALID_QUANTITY_WH", this.TableName, "QUANTITY_WH", rowIndex);
                     }
                 }
                 // The counter advances for deleted rows too, so the index passed with each error
                 // matches the row's position in DataTable.Rows, not its position among visible
                 // lines.
-                num++;
+                rowIndex++;
             }
         }
         public override void RemoveEmptyRows()
         {
-            foreach (System.Data.DataRow dataRow in this.DataTable.Rows)
+            foreach (System.Data.DataRow detailRow in this.DataTable.Rows)
             {
                 // A line counts as blank only when it was added in this session and has neither a
                 // description nor an item code; loaded or edited rows are never dropped here, even
                 // if empty.
-                if (dataRow.RowState == System.Data.DataRowState.Added && dataRow["DESCRIPTION"].ToString() == string.Empty && dataRow["ITEM_ID"].ToString() == string.Empty)
+                if (detailRow.RowState == System.Data.DataRowState.Added && detailRow["DESCRIPTION"].ToString() == string.Empty && detailRow["ITEM_ID"].ToString() == string.Empty)
                 {
                     // RejectChanges on a row in the Added state detaches it from the table, rather
                     // than reverting values as it would for a loaded row.
-                    dataRow.RejectChanges();
+                    detailRow.RejectChanges();
                     // Rejecting an Added row removes it from the table and invalidates the running
                     // enumeration, so the scan restarts from the top after each removal and stops;
                     // each call drops one blank line and recurses until none are left.
@@ -220,11 +220,11 @@ namespace GARRERIA.POSBusiness.Purchase
         }
         public override DataRow AddNew()
         {
-            var dataRow = base.AddNew();
+            var newRow = base.AddNew();
             // The new row is committed out of edit mode at once, so its defaults are visible to
             // readers and to the blank-line check before the user types anything.
-            dataRow.EndEdit();
-            return dataRow;
+            newRow.EndEdit();
+            return newRow;
         }
     }
 }
