@@ -124,12 +124,12 @@ namespace GARRERIA.POSUI.Sale
                 this.txtVat_Tran_Date.DateTime.EditValue = DateTime.Now;
                 // The suggested invoice number depends on the chosen form and series, so both must
                 // be set before this call.
-                DataView dataView = ((Pos_SaleManager)mFrmSale.ObjectManager).GetVatTranNo(this.cboPrints_Id.ComboBox.EditValue.ToString(), this.txtPrints_Serie.Textbox.EditValue.ToString());
+                DataView suggestedNumbers = ((Pos_SaleManager)mFrmSale.ObjectManager).GetVatTranNo(this.cboPrints_Id.ComboBox.EditValue.ToString(), this.txtPrints_Serie.Textbox.EditValue.ToString());
                 // When no number is suggested the field stays empty, and OK will then save
                 // nothing.
-                if(dataView.Count > 0)
+                if(suggestedNumbers.Count > 0)
                 {
-                    this.txtVat_Tran_No.Textbox.EditValue = dataView[0]["BATCH_NO"];
+                    this.txtVat_Tran_No.Textbox.EditValue = suggestedNumbers[0]["BATCH_NO"];
                 }
                 return;
             }
@@ -170,10 +170,10 @@ namespace GARRERIA.POSUI.Sale
                 {
                     this.txtPrints_Serie.Textbox.EditValue = string.Empty;
                 }
-                DataView dataView = ((Pos_SaleManager)mFrmSale.ObjectManager).GetVatTranNo(this.cboPrints_Id.ComboBox.EditValue.ToString(), this.txtPrints_Serie.Textbox.EditValue.ToString());
-                if (dataView.Count > 0)
+                DataView suggestedNumbers = ((Pos_SaleManager)mFrmSale.ObjectManager).GetVatTranNo(this.cboPrints_Id.ComboBox.EditValue.ToString(), this.txtPrints_Serie.Textbox.EditValue.ToString());
+                if (suggestedNumbers.Count > 0)
                 {
-                    this.txtVat_Tran_No.Textbox.EditValue = dataView[0]["BATCH_NO"];
+                    this.txtVat_Tran_No.Textbox.EditValue = suggestedNumbers[0]["BATCH_NO"];
                     return;
                 }
                 else
