@@ -623,15 +623,15 @@ namespace GARRERIA.POSUI.Sale
         /// </summary>
         private decimal SumColumn(string fieldname)
         {
-            decimal num = 0M;
+            decimal total = 0M;
             foreach (DataRow row in base.DataSet.Tables[base.DataMember].Rows)
             {
                 if ((row.Table.Columns.IndexOf(fieldname) >= 0) && (row[fieldname] != DBNull.Value))
                 {
-                    num += (decimal) row[fieldname];
+                    total += (decimal) row[fieldname];
                 }
             }
-            return num;
+            return total;
         }
 
         /// <summary>
