@@ -245,7 +245,7 @@ namespace GARRERIA.ShareBusiness.TP.Route
         public void UpdateDefaultPrDetail()
         {
             string sql;
-            object obj;
+            object prDetailId;
             DbCommand cmd;
             
             if (IsValidRow(0))
@@ -253,10 +253,10 @@ namespace GARRERIA.ShareBusiness.TP.Route
                sql= "SELECT TOP 1 PR_DETAIL_ID FROM DM_ROUTE_PR_DETAIL WHERE IS_MAIN=1 AND ROUTE_ID=@ROUTE_ID";
                cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                GARRERIAMain.DbMain.AddInParameter(cmd, "@ROUTE_ID", DbType.String, Convert.ToString(GetValue("ROUTE_ID")));
-               obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-               if (obj != null && obj != DBNull.Value)
+               prDetailId = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+               if (prDetailId != null && prDetailId != DBNull.Value)
                {
-                   SetValue("SHIPPING_PR_DETAIL_ID", obj);                   
+                   SetValue("SHIPPING_PR_DETAIL_ID", prDetailId);                   
                }  
                else{
                    // The fallback has no ORDER BY, so which linked entry is returned is up to the
@@ -264,10 +264,10 @@ namespace GARRERIA.ShareBusiness.TP.Route
                    sql = "SELECT TOP 1 PR_DETAIL_ID FROM DM_ROUTE_PR_DETAIL WHERE ROUTE_ID=@ROUTE_ID";
                    cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                    GARRERIAMain.DbMain.AddInParameter(cmd, "@ROUTE_ID", DbType.String, Convert.ToString(GetValue("ROUTE_ID")));
-                   obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                   if (obj != null && obj != DBNull.Value)
+                   prDetailId = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                   if (prDetailId != null && prDetailId != DBNull.Value)
                    {
-                       SetValue("SHIPPING_PR_DETAIL_ID", obj);
+                       SetValue("SHIPPING_PR_DETAIL_ID", prDetailId);
                    }
                }
             }
