@@ -71,32 +71,32 @@ namespace GARRERIA.ShareUI.Common
             // message refers to.
             if (this.TextEntry02.Textbox.EditValue.ToString().Trim() == string.Empty)
             {
-                bool flag = this.TextEntry02.Textbox.Focus();
+                bool focused = this.TextEntry02.Textbox.Focus();
                 throw new GARRERIAException("Mã số thuế không được rỗng. ");
             }
             if (this.TextEntry12.Textbox.EditValue.ToString().Trim() == string.Empty)
             {
-                bool flag = this.TextEntry12.Textbox.Focus();
+                bool focused = this.TextEntry12.Textbox.Focus();
                 throw new GARRERIAException("Key Map trên Order không được rỗng. ");
             }
             if (this.TextEntry03.Textbox.EditValue.ToString().Trim() == string.Empty)
             {
-                bool flag = this.TextEntry03.Textbox.Focus();
+                bool focused = this.TextEntry03.Textbox.Focus();
                 throw new GARRERIAException("Value Map trên Order không được rỗng. ");
             }
             if (this.TextEntry04.Textbox.EditValue.ToString().Trim() == string.Empty)
             {
-                bool flag = this.TextEntry04.Textbox.Focus();
+                bool focused = this.TextEntry04.Textbox.Focus();
                 throw new GARRERIAException("Key nhóm trong Report không được rỗng. ");
             }
             if (this.TextEntry05.Textbox.EditValue.ToString().Trim() == string.Empty)
             {
-                bool flag = this.TextEntry05.Textbox.Focus();
+                bool focused = this.TextEntry05.Textbox.Focus();
                 throw new GARRERIAException("Value nhóm trong Report không được rỗng. ");
             }
             if (this.TextEntry09.Textbox.EditValue.ToString().Trim() == string.Empty)
             {
-                bool flag = this.TextEntry09.Textbox.Focus();
+                bool focused = this.TextEntry09.Textbox.Focus();
                 throw new GARRERIAException("Số điện thoại không được rỗng. ");
             }
         }
