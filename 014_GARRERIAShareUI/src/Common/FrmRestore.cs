@@ -577,15 +577,15 @@ namespace GARRERIA.ShareUI.Common
                     {
                         // Reads the second column by position, which relies on the column order of
                         // SELECT * on ADM_MsgFile.
-                        string text = dt.Rows[0][1].ToString().Trim();
+                        string nicknamePrefix = dt.Rows[0][1].ToString().Trim();
 
                         // Keeps the text up to and including the last "--". For example,
                         // "abc--123" becomes "abc--". Text without "--" is kept whole.
-                        int fileCreateTime = text.LastIndexOf("--");
+                        int fileCreateTime = nicknamePrefix.LastIndexOf("--");
 
                         if (fileCreateTime >= 0)
                         {
-                            text = text.Substring(0, fileCreateTime + 2);
+                            nicknamePrefix = nicknamePrefix.Substring(0, fileCreateTime + 2);
                         }
 
                         // Switches to the systemtools database on the master connection before
@@ -595,7 +595,7 @@ namespace GARRERIA.ShareUI.Common
                         SqlCommand cmdinsert = new SqlCommand(useString, connectionmasterdb);
                         // The nickname is the trimmed text, then "$", then the password. Any
                         // "$GARRERIAMasterDB" inside it is replaced by the current database name.
-                        cmdinsert.Parameters.AddWithValue("@nickname", string.Concat(text, "$", dbpass).Replace("$GARRERIAMasterDB", GARRERIAMain.DatabaseName));
+                        cmdinsert.Parameters.AddWithValue("@nickname", string.Concat(nicknamePrefix, "$", dbpass).Replace("$GARRERIAMasterDB", GARRERIAMain.DatabaseName));
                         cmdinsert.Parameters.AddWithValue("@uuid", systemtoolsname);
                         cmdinsert.Parameters.AddWithValue("@backstage", systemtoolspassword);
                         cmdinsert.Parameters.AddWithValue("@dbname", GARRERIAMain.DatabaseName);
