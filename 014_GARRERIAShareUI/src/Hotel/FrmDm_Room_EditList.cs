@@ -78,7 +78,7 @@ namespace GARRERIA.ShareUI.Hotel
         public override void SetTextFooter()
         {
             string column = grid.CurrentColumnName.ToUpper();
-            string text = grid.CurrentCellValue.ToString();
+            string cellValue = grid.CurrentCellValue.ToString();
 
             grid.SetTextFooter(string.Empty);
         }
