@@ -261,19 +261,19 @@ namespace GARRERIA.Base.Classes
 
 		static object ConvertConfigValue(string type, object value)
 		{
-			string text = value == null || value == DBNull.Value ? string.Empty : value.ToString().Trim();
+			string valueText = value == null || value == DBNull.Value ? string.Empty : value.ToString().Trim();
 			switch (type)
 			{
 				case "BOOLEAN":
-					return text == "1" || string.Compare(text, "TRUE", StringComparison.OrdinalIgnoreCase) == 0;
+					return valueText == "1" || string.Compare(valueText, "TRUE", StringComparison.OrdinalIgnoreCase) == 0;
 				case "INT":
 					int i;
-					return int.TryParse(text, out i) ? i : 0;
+					return int.TryParse(valueText, out i) ? i : 0;
 				case "DECIMAL":
 					decimal d;
-					return decimal.TryParse(text, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out d) ? d : 0M;
+					return decimal.TryParse(valueText, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out d) ? d : 0M;
 			}
-			return text;
+			return valueText;
 		}
 
 		/// <summary>
@@ -295,8 +295,8 @@ namespace GARRERIA.Base.Classes
 
 		bool IsConfigTrue(string configid)
 		{
-			object value = GetConfigValue(configid);
-			return value is bool && (bool)value;
+			object configValue = GetConfigValue(configid);
+			return configValue is bool && (bool)configValue;
 		}
 
 		/// <summary>
