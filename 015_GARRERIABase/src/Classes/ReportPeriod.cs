@@ -138,13 +138,13 @@ namespace GARRERIA.Base.Systems
 		/// </summary>
 		public static ArrayList LoadReportPeriod(GARRERIAMain ftsmain, bool withoption)
 		{
-			ArrayList list = new ArrayList();
+			ArrayList periods = new ArrayList();
 			if (withoption)
-				list.Add(Create(ftsmain, Text(ftsmain, "REPORT_PERIOD_OPTION"), ftsmain.DayStartOfCurrentYear, 12));
-			list.AddRange(Months(ftsmain, ftsmain.DayStartOfCurrentYear));
-			list.AddRange(LoadReportPeriodByQuarter(ftsmain));
-			list.Add(Create(ftsmain, Text(ftsmain, "YEAR") + " " + ftsmain.DayStartOfCurrentYear.Year, ftsmain.DayStartOfCurrentYear, 12));
-			return list;
+				periods.Add(Create(ftsmain, Text(ftsmain, "REPORT_PERIOD_OPTION"), ftsmain.DayStartOfCurrentYear, 12));
+			periods.AddRange(Months(ftsmain, ftsmain.DayStartOfCurrentYear));
+			periods.AddRange(LoadReportPeriodByQuarter(ftsmain));
+			periods.Add(Create(ftsmain, Text(ftsmain, "YEAR") + " " + ftsmain.DayStartOfCurrentYear.Year, ftsmain.DayStartOfCurrentYear, 12));
+			return periods;
 		}
 
 		public static ArrayList LoadReportPeriodByMonth(GARRERIAMain ftsmain)
@@ -164,19 +164,19 @@ namespace GARRERIA.Base.Systems
 		public static ArrayList LoadReportPeriodByMonth(GARRERIAMain ftsmain, int yearoffset, bool withoption)
 		{
 			DateTime yearstart = ftsmain.DayStartOfCurrentYear.AddYears(yearoffset);
-			ArrayList list = new ArrayList();
+			ArrayList periods = new ArrayList();
 			if (withoption)
-				list.Add(Create(ftsmain, Text(ftsmain, "REPORT_PERIOD_OPTION"), yearstart, 12));
-			list.AddRange(Months(ftsmain, yearstart));
-			return list;
+				periods.Add(Create(ftsmain, Text(ftsmain, "REPORT_PERIOD_OPTION"), yearstart, 12));
+			periods.AddRange(Months(ftsmain, yearstart));
+			return periods;
 		}
 
 		public static ArrayList LoadReportPeriodByQuarter(GARRERIAMain ftsmain)
 		{
-			ArrayList list = new ArrayList();
+			ArrayList periods = new ArrayList();
 			for (int q = 0; q < 4; q++)
-				list.Add(Create(ftsmain, Text(ftsmain, "QUARTER") + " " + (q + 1), ftsmain.DayStartOfCurrentYear.AddMonths(q * 3), 3));
-			return list;
+				periods.Add(Create(ftsmain, Text(ftsmain, "QUARTER") + " " + (q + 1), ftsmain.DayStartOfCurrentYear.AddMonths(q * 3), 3));
+			return periods;
 		}
 
 		/// <summary>Quarter (1 to 4) of the calendar year that date falls in.</summary>
@@ -195,11 +195,11 @@ namespace GARRERIA.Base.Systems
 		/// </summary>
 		public static ArrayList LoadReportPeriodByMonth_PR(GARRERIAMain ftsmain, bool addoldmonths)
 		{
-			ArrayList list = new ArrayList();
+			ArrayList periods = new ArrayList();
 			if (addoldmonths)
-				list.AddRange(Months(ftsmain, ftsmain.DayStartOfCurrentYear.AddYears(-1)));
-			list.AddRange(Months(ftsmain, ftsmain.DayStartOfCurrentYear));
-			return list;
+				periods.AddRange(Months(ftsmain, ftsmain.DayStartOfCurrentYear.AddYears(-1)));
+			periods.AddRange(Months(ftsmain, ftsmain.DayStartOfCurrentYear));
+			return periods;
 		}
 
 		/// <summary>
@@ -208,12 +208,12 @@ namespace GARRERIA.Base.Systems
 		/// </summary>
 		public static ArrayList LoadReportPeriodByYear_PR(GARRERIAMain ftsmain, int month)
 		{
-			ArrayList list = new ArrayList();
+			ArrayList periods = new ArrayList();
 			if (month < 1 || month > 12)
 				month = ftsmain.DayStartOfCurrentYear.Month;
 			for (int year = ftsmain.DayStartOfFirstYear.Year; year <= ftsmain.DayStartOfCurrentYear.Year; year++)
-				list.Add(Create(ftsmain, Text(ftsmain, "YEAR") + " " + year, new DateTime(year, month, 1), 12));
-			return list;
+				periods.Add(Create(ftsmain, Text(ftsmain, "YEAR") + " " + year, new DateTime(year, month, 1), 12));
+			return periods;
 		}
 
 		/// <summary>
@@ -222,10 +222,10 @@ namespace GARRERIA.Base.Systems
 		/// </summary>
 		public static ArrayList LoadReportPeriod_PR(GARRERIAMain ftsmain, bool addoldmonths)
 		{
-			ArrayList list = LoadReportPeriodByMonth_PR(ftsmain, addoldmonths);
-			list.AddRange(LoadReportPeriodByQuarter(ftsmain));
-			list.Add(Create(ftsmain, Text(ftsmain, "YEAR") + " " + ftsmain.DayStartOfCurrentYear.Year, ftsmain.DayStartOfCurrentYear, 12));
-			return list;
+			ArrayList periods = LoadReportPeriodByMonth_PR(ftsmain, addoldmonths);
+			periods.AddRange(LoadReportPeriodByQuarter(ftsmain));
+			periods.Add(Create(ftsmain, Text(ftsmain, "YEAR") + " " + ftsmain.DayStartOfCurrentYear.Year, ftsmain.DayStartOfCurrentYear, 12));
+			return periods;
 		}
 
 		/// <summary>
@@ -234,7 +234,7 @@ namespace GARRERIA.Base.Systems
 		/// </summary>
 		public static ArrayList LoadReportPeriodByYear(GARRERIAMain ftsmain, int months, DateTime daystart, DateTime dayend)
 		{
-			ArrayList list = new ArrayList();
+			ArrayList periods = new ArrayList();
 			if (months <= 0)
 				months = 12;
 			for (DateTime start = daystart.Date; start <= dayend.Date; start = start.AddMonths(months))
@@ -243,9 +243,9 @@ namespace GARRERIA.Base.Systems
 				if (end > dayend.Date)
 					end = dayend.Date;
 				string name = months == 12 ? Text(ftsmain, "YEAR") + " " + start.Year : start.ToString("dd/MM/yyyy") + " - " + end.ToString("dd/MM/yyyy");
-				list.Add(new ReportPeriod(name, ftsmain.DayStartOfFirstYear, start, end, ftsmain.DayStartOfCurrentYear));
+				periods.Add(new ReportPeriod(name, ftsmain.DayStartOfFirstYear, start, end, ftsmain.DayStartOfCurrentYear));
 			}
-			return list;
+			return periods;
 		}
 
 		/// <summary>
@@ -272,13 +272,13 @@ namespace GARRERIA.Base.Systems
 		/// </summary>
 		public static ArrayList LoadReportPeriodByYearPlan(GARRERIAMain ftsmain, int count)
 		{
-			ArrayList list = new ArrayList();
+			ArrayList periods = new ArrayList();
 			for (int i = 0; i < Math.Max(count, 1); i++)
 			{
 				DateTime start = ftsmain.DayStartOfCurrentYear.AddYears(i);
-				list.Add(Create(ftsmain, Text(ftsmain, "YEAR") + " " + start.Year, start, 12));
+				periods.Add(Create(ftsmain, Text(ftsmain, "YEAR") + " " + start.Year, start, 12));
 			}
-			return list;
+			return periods;
 		}
 
 		/// <summary>
@@ -291,13 +291,13 @@ namespace GARRERIA.Base.Systems
 
 		static ArrayList Months(GARRERIAMain ftsmain, DateTime yearstart)
 		{
-			ArrayList list = new ArrayList();
+			ArrayList periods = new ArrayList();
 			for (int m = 0; m < 12; m++)
 			{
 				DateTime start = yearstart.AddMonths(m);
-				list.Add(Create(ftsmain, GetMonth(ftsmain, start.Month) + "/" + start.Year, start, 1));
+				periods.Add(Create(ftsmain, GetMonth(ftsmain, start.Month) + "/" + start.Year, start, 1));
 			}
-			return list;
+			return periods;
 		}
 
 		static ReportPeriod Create(GARRERIAMain ftsmain, string name, DateTime start, int months)
