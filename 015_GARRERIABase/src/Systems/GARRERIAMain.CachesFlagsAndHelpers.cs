@@ -483,18 +483,18 @@ namespace GARRERIA.Base.Systems
 		/// </summary>
 		internal void WaitDialogShow(string caption = "", string title = "", params object[] progress)
 		{
-			string text = caption ?? string.Empty;
+			string fullCaption = caption ?? string.Empty;
 			if (progress != null && progress.Length >= 2 && progress[0] is int && progress[1] is int && (int)progress[1] > 0)
-				text = text + " (" + progress[0] + "/" + progress[1] + ")";
+				fullCaption = fullCaption + " (" + progress[0] + "/" + progress[1] + ")";
 
 			if (_waitDialog == null || _waitDialog.IsDisposed)
 			{
-				_waitDialog = new DevExpress.Utils.WaitDialogForm(text, title ?? string.Empty);
+				_waitDialog = new DevExpress.Utils.WaitDialogForm(fullCaption, title ?? string.Empty);
 			}
 			else
 			{
 				_waitDialog.Title = title ?? string.Empty;
-				_waitDialog.SetCaption(text);
+				_waitDialog.SetCaption(fullCaption);
 			}
 		}
 
