@@ -40,11 +40,11 @@ namespace GARRERIA.Base.Utilities
                 Database db = ftsmain.DbMain;
                 DbCommand cmd = db.GetSqlStringCommand("SELECT LAST_NUM FROM SYS_KEY WHERE TABLE_NAME = @TABLE_NAME");
                 db.AddInParameter(cmd, "@TABLE_NAME", DbType.String, key);
-                object value = ExecuteScalar(db, cmd, tran);
-                number = value == null || value == DBNull.Value ? 1 : Convert.ToDecimal(value);
+                object lastNumber = ExecuteScalar(db, cmd, tran);
+                number = lastNumber == null || lastNumber == DBNull.Value ? 1 : Convert.ToDecimal(lastNumber);
             }
-            string text = fixlength && length > 0 ? number.ToString(new string('0', length)) : number.ToString("0");
-            return bycode ? tranid + text : text;
+            string formattedNumber = fixlength && length > 0 ? number.ToString(new string('0', length)) : number.ToString("0");
+            return bycode ? tranid + formattedNumber : formattedNumber;
         }
 
         public static string GetTranNo(string tranid, string organizationid, int year, GARRERIAMainBase ftsmain, DbTransaction tran,
@@ -306,11 +306,11 @@ namespace GARRERIA.Base.Utilities
                                     db.AddInParameter(sql, "@" + name.TrimStart('@'), DbType.Object, p.Value ?? DBNull.Value);
                             }
                         }
-                        object value = db.ExecuteScalar(sql);
+                        object formulaResult = db.ExecuteScalar(sql);
                         foreach (DataRow row in table.Rows)
                         {
                             if (row.RowState != DataRowState.Deleted)
-                                row[column] = value ?? DBNull.Value;
+                                row[column] = formulaResult ?? DBNull.Value;
                         }
                     }
                     else if (isRunExpression)
