@@ -45,11 +45,11 @@ namespace GARRERIA.Base.Utilities
             bool negative = value < 0;
             value = Math.Round(Math.Abs(value), Math.Max(decimals, 0), MidpointRounding.AwayFromZero);
             decimal whole = decimal.Truncate(value);
-            string text = ReadWhole(whole);
+            string words = ReadWhole(whole);
             string fraction = (value - whole).ToString(CultureInfo.InvariantCulture).TrimStart('0').TrimStart('.').TrimEnd('0');
             if (fraction.Length > 0)
-                text += " phẩy " + ReadWhole(decimal.Parse(fraction, CultureInfo.InvariantCulture));
-            return (negative ? "âm " : "") + text;
+                words += " phẩy " + ReadWhole(decimal.Parse(fraction, CultureInfo.InvariantCulture));
+            return (negative ? "âm " : "") + words;
         }
 
         /// <summary>A whole number in words, read in groups of three digits.</summary>
@@ -63,9 +63,9 @@ namespace GARRERIA.Base.Utilities
             digits = digits.PadLeft(groupCount * 3, '0');
             for (int g = 0; g < groupCount; g++)
             {
-                int value = int.Parse(digits.Substring(g * 3, 3));
+                int groupValue = int.Parse(digits.Substring(g * 3, 3));
                 int level = groupCount - 1 - g;
-                if (value == 0)
+                if (groupValue == 0)
                 {
                     // Whole billions still say "tỷ" so that "nghìn tỷ" reads right.
                     if (level % 3 == 0 && level > 0 && sb.Length > 0 && !sb.ToString().EndsWith(" tỷ"))
@@ -73,7 +73,7 @@ namespace GARRERIA.Base.Utilities
                     continue;
                 }
                 bool full = sb.Length > 0;
-                sb.Append(" ").Append(ReadGroup(value, full));
+                sb.Append(" ").Append(ReadGroup(groupValue, full));
                 sb.Append(level % 3 == 0 && level > 0 ? " tỷ" : Groups[level % 3]);
             }
             return sb.ToString().Trim();
@@ -166,20 +166,20 @@ namespace GARRERIA.Base.Utilities
         /// </summary>
         public static string NumberchangeToWords(string number, bool isCurrency, string currency)
         {
-            decimal value = decimal.Parse(number.Trim(), NumberStyles.Any, CultureInfo.InvariantCulture);
-            decimal whole = decimal.Truncate(Math.Abs(value));
-            string text = (value < 0 ? "minus " : "") + NumberToWords2((long)whole);
-            int cents = (int)Math.Round((Math.Abs(value) - whole) * 100, MidpointRounding.AwayFromZero);
+            decimal amount = decimal.Parse(number.Trim(), NumberStyles.Any, CultureInfo.InvariantCulture);
+            decimal whole = decimal.Truncate(Math.Abs(amount));
+            string words = (amount < 0 ? "minus " : "") + NumberToWords2((long)whole);
+            int cents = (int)Math.Round((Math.Abs(amount) - whole) * 100, MidpointRounding.AwayFromZero);
             if (isCurrency)
             {
                 if (!string.IsNullOrEmpty(currency))
-                    text += " " + currency;
+                    words += " " + currency;
                 if (cents > 0)
-                    text += " and " + NumberToWords2(cents) + " cents";
+                    words += " and " + NumberToWords2(cents) + " cents";
             }
             else if (cents > 0)
-                text += " point " + NumberToWords2(cents);
-            return Capitalize(text);
+                words += " point " + NumberToWords2(cents);
+            return Capitalize(words);
         }
 
         /// <summary>
