@@ -249,8 +249,8 @@ namespace GARRERIA.TransportBusiness.TP
                         this.GARRERIAMain.DbMain.AddInParameter(cmd, "order_no", DbType.String, drv["order_no"]);
                         this.GARRERIAMain.DbMain.AddInParameter(cmd, "pr_key", DbType.Guid, drv["pr_key"]);
 
-                        object obj = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
-                        if ((obj != null) && (obj != DBNull.Value))
+                        object duplicateOrder = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+                        if ((duplicateOrder != null) && (duplicateOrder != DBNull.Value))
                         {
                             throw new GARRERIAException(null, "NOT_ALLOW_DUPLICATE_ORDER_NO", tp_order.TableName, "order_no");
                         }
@@ -318,9 +318,9 @@ namespace GARRERIA.TransportBusiness.TP
             }
 
             // Recursion happens only after the loop, once the temporary column has been removed.
-            foreach (object obj in ar)
+            foreach (object fieldId in ar)
             {
-                this.ColumnValueChanged(row, obj.ToString());
+                this.ColumnValueChanged(row, fieldId.ToString());
             }
         }
 
@@ -360,9 +360,9 @@ namespace GARRERIA.TransportBusiness.TP
                 this.tp_order_detail.DataTable.Columns.Remove(dc);
             }
 
-            foreach (object obj in ar)
+            foreach (object fieldId in ar)
             {
-                this.ColumnValueChanged(obj.ToString());
+                this.ColumnValueChanged(fieldId.ToString());
             }
         }
 
