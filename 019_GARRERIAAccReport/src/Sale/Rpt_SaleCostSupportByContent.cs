@@ -17,7 +17,7 @@ namespace GARRERIA.AccReport.Sale
 
         public override void CalculateReport()
         {
-            DataView dataView;
+            DataView quantitySums;
             DataRow rowCur;
             string ITEM_OP_ID_RETURN = string.Empty;
             string ITEM_OP_ID_SALE = string.Empty;
@@ -259,15 +259,15 @@ namespace GARRERIA.AccReport.Sale
             #region Get số lượng doanh số
             foreach (DataRow rowByDataEntity in this.DataSet.Tables[Template_Table_Tmp].Rows)
             {
-                dataView = new DataView(this.DataSet.Tables["QUANTITY_SUM"], "PARENT_ORGANIZATION = '" + rowByDataEntity["PARENT_ORGANIZATION"].ToString().Trim() + "'  ", "", DataViewRowState.CurrentRows);
-                if (dataView.Count != 0)
+                quantitySums = new DataView(this.DataSet.Tables["QUANTITY_SUM"], "PARENT_ORGANIZATION = '" + rowByDataEntity["PARENT_ORGANIZATION"].ToString().Trim() + "'  ", "", DataViewRowState.CurrentRows);
+                if (quantitySums.Count != 0)
                 {
-                    rowByDataEntity["QUANTITY"] = dataView[0]["QUANTITY"];
-                    rowByDataEntity["QUANTITY_WH"] = dataView[0]["QUANTITY_WH"];
-                    rowByDataEntity["QUANTITY_EXTRA"] = dataView[0]["QUANTITY_EXTRA"];
-                    rowByDataEntity["AMOUNT"] = dataView[0]["AMOUNT"];
-                    rowByDataEntity["AMOUNT_EXTRA"] = dataView[0]["AMOUNT_EXTRA"];
-                    rowByDataEntity["AMOUNT_ORIG"] = dataView[0]["AMOUNT_ORIG"];
+                    rowByDataEntity["QUANTITY"] = quantitySums[0]["QUANTITY"];
+                    rowByDataEntity["QUANTITY_WH"] = quantitySums[0]["QUANTITY_WH"];
+                    rowByDataEntity["QUANTITY_EXTRA"] = quantitySums[0]["QUANTITY_EXTRA"];
+                    rowByDataEntity["AMOUNT"] = quantitySums[0]["AMOUNT"];
+                    rowByDataEntity["AMOUNT_EXTRA"] = quantitySums[0]["AMOUNT_EXTRA"];
+                    rowByDataEntity["AMOUNT_ORIG"] = quantitySums[0]["AMOUNT_ORIG"];
                 }
                 else
                 {
