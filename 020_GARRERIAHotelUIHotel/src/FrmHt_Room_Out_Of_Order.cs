@@ -81,7 +81,7 @@ namespace GARRERIA.HotelUI.Hotel
         {
             // The footer is cleared whichever cell is current.
             string colname = grid.CurrentColumnName.ToUpper();
-            string value = grid.CurrentCellValue.ToString();
+            string cellValue = grid.CurrentCellValue.ToString();
             grid.SetTextFooter(string.Empty);
         }
         #endregion
