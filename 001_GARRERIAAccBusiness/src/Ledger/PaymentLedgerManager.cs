@@ -328,21 +328,21 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow row1 in dtl.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
                     // Only tables marked for exchanging new rows produce a log entry per inserted
                     // row; otherwise no log rows are added, yet an insert is still issued for the
                     // empty log.
                     if (this.mGARRERIAMain.CommunicateManager.IsVisibleField("PAYMENT_LEDGER"))
                     {
-                        ((IHead)obj).DataState = DataState.New;
-                        ((IHead)obj).IdValue = row1[ci.IdField];
+                        ((IHead)logObject).DataState = DataState.New;
+                        ((IHead)logObject).IdValue = row1[ci.IdField];
                         // The whole row is copied into the replication object, so the log carries
                         // full row values, not just the key.
-                        GARRERIA.Global.Utilities.Functions.CopyObjectFromDataRow(row1, obj);
+                        GARRERIA.Global.Utilities.Functions.CopyObjectFromDataRow(row1, logObject);
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         // A child site leaves IS_DOWNLOAD empty. The parent site builds one flag
@@ -355,7 +355,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             // Convert.ToInt32 throws if NUMBER_WORKSTATION is not numeric; a value
                             // of 0 or less yields an empty flag string.
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
@@ -363,17 +363,17 @@ namespace GARRERIA.AccBusiness.Ledger
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
@@ -516,7 +516,7 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow item in dt.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
                     // Only tables marked for exchanging deletions produce log rows; a deletion log
@@ -524,15 +524,15 @@ namespace GARRERIA.AccBusiness.Ledger
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
-                        ((IHead)obj).DataState = DataState.Delete;
-                        ((IHead)obj).IdValue = item["PR_KEY_LEDGER"];
+                        ((IHead)logObject).DataState = DataState.Delete;
+                        ((IHead)logObject).IdValue = item["PR_KEY_LEDGER"];
                     }
                     if (isdelete)
                     {
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -541,23 +541,23 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
@@ -604,21 +604,21 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow item in dt.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
-                        ((IHead)obj).DataState = DataState.Delete;
-                        ((IHead)obj).IdValue = item["PR_KEY_LEDGER"];
+                        ((IHead)logObject).DataState = DataState.Delete;
+                        ((IHead)logObject).IdValue = item["PR_KEY_LEDGER"];
                     }
                     if (isdelete)
                     {
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -627,23 +627,23 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
@@ -698,21 +698,21 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow item in dt.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
-                        ((IHead)obj).DataState = DataState.Delete;
-                        ((IHead)obj).IdValue = item["PR_KEY_LEDGER"];
+                        ((IHead)logObject).DataState = DataState.Delete;
+                        ((IHead)logObject).IdValue = item["PR_KEY_LEDGER"];
                     }
                     if (isdelete)
                     {
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -721,23 +721,23 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
@@ -798,21 +798,21 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow item in dt.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
-                        ((IHead)obj).DataState = DataState.Delete;
-                        ((IHead)obj).IdValue = item["PR_KEY_LEDGER"];
+                        ((IHead)logObject).DataState = DataState.Delete;
+                        ((IHead)logObject).IdValue = item["PR_KEY_LEDGER"];
                     }
                     if (isdelete)
                     {
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -821,23 +821,23 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
@@ -892,21 +892,21 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow item in dt.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
-                        ((IHead)obj).DataState = DataState.Delete;
-                        ((IHead)obj).IdValue = item["PR_KEY_LEDGER"];
+                        ((IHead)logObject).DataState = DataState.Delete;
+                        ((IHead)logObject).IdValue = item["PR_KEY_LEDGER"];
                     }
                     if (isdelete)
                     {
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -915,23 +915,23 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
@@ -974,21 +974,21 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow item in dt.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
-                        ((IHead)obj).DataState = DataState.Delete;
-                        ((IHead)obj).IdValue = item["PR_KEY_LEDGER"];
+                        ((IHead)logObject).DataState = DataState.Delete;
+                        ((IHead)logObject).IdValue = item["PR_KEY_LEDGER"];
                     }
                     if (isdelete)
                     {
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -997,23 +997,23 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
@@ -1067,21 +1067,21 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow item in dt.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
-                        ((IHead)obj).DataState = DataState.Delete;
-                        ((IHead)obj).IdValue = item["PR_KEY_LEDGER"];
+                        ((IHead)logObject).DataState = DataState.Delete;
+                        ((IHead)logObject).IdValue = item["PR_KEY_LEDGER"];
                     }
                     if (isdelete)
                     {
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -1090,23 +1090,23 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
@@ -1154,21 +1154,21 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow item in dt.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
-                        ((IHead)obj).DataState = DataState.Delete;
-                        ((IHead)obj).IdValue = item["PR_KEY_LEDGER"];
+                        ((IHead)logObject).DataState = DataState.Delete;
+                        ((IHead)logObject).IdValue = item["PR_KEY_LEDGER"];
                     }
                     if (isdelete)
                     {
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -1177,23 +1177,23 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
@@ -1295,21 +1295,21 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow item in dt.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
-                        ((IHead)obj).DataState = DataState.Delete;
-                        ((IHead)obj).IdValue = item["PR_KEY_LEDGER"];
+                        ((IHead)logObject).DataState = DataState.Delete;
+                        ((IHead)logObject).IdValue = item["PR_KEY_LEDGER"];
                     }
                     if (isdelete)
                     {
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -1318,23 +1318,23 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
@@ -1388,21 +1388,21 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow item in dt.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
-                        ((IHead)obj).DataState = DataState.Delete;
-                        ((IHead)obj).IdValue = item["PR_KEY_LEDGER"];
+                        ((IHead)logObject).DataState = DataState.Delete;
+                        ((IHead)logObject).IdValue = item["PR_KEY_LEDGER"];
                     }
                     if (isdelete)
                     {
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -1411,23 +1411,23 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
@@ -1500,21 +1500,21 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow item in dt.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
 
                     bool isdelete = false;
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("PAYMENT_LEDGER"))
                     {
                         isdelete = true;
-                        ((IHead)obj).DataState = DataState.Delete;
-                        ((IHead)obj).IdValue = item["PR_KEY_LEDGER"];
+                        ((IHead)logObject).DataState = DataState.Delete;
+                        ((IHead)logObject).IdValue = item["PR_KEY_LEDGER"];
                     }                    
                     if (isdelete)
                     {
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -1523,23 +1523,23 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
@@ -1712,16 +1712,16 @@ namespace GARRERIA.AccBusiness.Ledger
                 foreach (DataRow row1 in dtl.Rows)
                 {
                     ClassInfo ci = (ClassInfo)(Registrator.Hash["PAYMENT_LEDGER"]);
-                    object obj = System.Activator.CreateInstance(ci.Type);
+                    object logObject = System.Activator.CreateInstance(ci.Type);
                     if (this.mGARRERIAMain.CommunicateManager.IsVisibleField("PAYMENT_LEDGER"))
                     {
-                        ((IHead)obj).DataState = DataState.New;
-                        ((IHead)obj).IdValue = row1[ci.IdField];
-                        GARRERIA.Global.Utilities.Functions.CopyObjectFromDataRow(row1, obj);
+                        ((IHead)logObject).DataState = DataState.New;
+                        ((IHead)logObject).IdValue = row1[ci.IdField];
+                        GARRERIA.Global.Utilities.Functions.CopyObjectFromDataRow(row1, logObject);
                         DataRow log = mDataLog.NewRow();
                         log["TABLE_NAME"] = "PAYMENT_LEDGER";
                         log["LOG_TIME"] = DateTime.Now;
-                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        log["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         log["IS_UPLOAD"] = 0;
                         log["USER_ID"] = mGARRERIAMain.UserInfo.UserID.ToUpper();
                         if (this.mGARRERIAMain.IsChildSite)
@@ -1730,23 +1730,23 @@ namespace GARRERIA.AccBusiness.Ledger
                         }
                         else
                         {
-                            string value = string.Empty;
+                            string downloadFlags = string.Empty;
                             int nbsite = Convert.ToInt32(mGARRERIAMain.SystemVars.GetSystemVar("NUMBER_WORKSTATION"));
                             if (mGARRERIAMain.CommunicateManager.IsNameField("PAYMENT_LEDGER"))
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "0";
+                                    downloadFlags += "0";
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < nbsite; j++)
                                 {
-                                    value += "1";
+                                    downloadFlags += "1";
                                 }
                             }
-                            log["IS_DOWNLOAD"] = value;
+                            log["IS_DOWNLOAD"] = downloadFlags;
                         }
                         log.EndEdit();
                         mDataLog.Rows.Add(log);
