@@ -279,15 +279,15 @@ namespace GARRERIA.AccBusiness.Ledger
                 {
                     // A blank LEDGER object is enough here. The log only carries its delete state
                     // and key value.
-                    object obj = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
+                    object logObject = Activator.CreateInstance(((ClassInfo)Registrator.Hash["LEDGER"]).Type);
                     bool haschange = false;
 
                     //Communicate
                     if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("LEDGER"))
                     {
                         haschange = true;
-                        ((IHead)obj).DataState = DataState.Delete;
-                        ((IHead)obj).IdValue = row["PR_KEY_LEDGER"];
+                        ((IHead)logObject).DataState = DataState.Delete;
+                        ((IHead)logObject).IdValue = row["PR_KEY_LEDGER"];
                     }
 
                     // Save
@@ -297,7 +297,7 @@ namespace GARRERIA.AccBusiness.Ledger
                         rw["TABLE_NAME"] = "LEDGER";
                         rw["LOG_TIME"] = DateTime.Now;
                         // The object is stored serialized to XML and then zipped.
-                        rw["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                        rw["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                         rw["IS_UPLOAD"] = 0;
                         rw["USER_ID"] = this.mGARRERIAMain.UserInfo.UserID.ToUpper();
 
