@@ -42,7 +42,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                             // One empty registered WAREHOUSE object is built per deleted row; only
                             // its state and key are set, so the logged XML carries just enough to
                             // replay the delete at another site.
-                            object obj = Activator.CreateInstance(((ClassInfo)Registrator.Hash["WAREHOUSE"]).Type);
+                            object logObject = Activator.CreateInstance(((ClassInfo)Registrator.Hash["WAREHOUSE"]).Type);
                             bool result = false;
                             // IsDelete is checked per row although it does not depend on the row;
                             // when it is false no log rows are added and the delete still goes
@@ -50,15 +50,15 @@ namespace GARRERIA.AccBusiness.Warehouse
                             if (this.mGARRERIAMain.CommunicateManager.IsRequiredField("WAREHOUSE"))
                             {
                                 result = true;
-                                ((IHead)obj).DataState = DataState.Deleted;
-                                ((IHead)obj).IdValue = dr["PR_KEY_WAREHOUSE"];
+                                ((IHead)logObject).DataState = DataState.Deleted;
+                                ((IHead)logObject).IdValue = dr["PR_KEY_WAREHOUSE"];
                             }
                             if (result)
                             {
                                 DataRow _drLog = this.mDataLog.NewRow();
                                 _drLog["TABLE_NAME"] = "WAREHOUSE";
                                 _drLog["LOG_TIME"] = DateTime.Now;
-                                _drLog["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(obj));
+                                _drLog["OBJECT_VALUE"] = GARRERIA.Global.Utilities.Functions.Zip(GARRERIA.Global.Utilities.Functions.ToXml(logObject));
                                 _drLog["IS_UPLOAD"] = 0;
                                 // The user id is stored upper-cased so the same user matches
                                 // across sites regardless of the case used at login.
