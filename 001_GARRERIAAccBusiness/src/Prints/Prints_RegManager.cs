@@ -145,7 +145,7 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 return;
             }
-            ArrayList list = new ArrayList();
+            ArrayList changedFields = new ArrayList();
             // Formulas store field references wrapped in dots, so matching "*.FIELD.*" finds every
             // formula that depends on the changed field.
             DataView dv = new DataView(GetDm("SYS_TRAN_CALCULATION"), "FORMULA LIKE '*." + fieldName.ToUpper().Trim() + ".*'", string.Empty, DataViewRowState.CurrentRows);
@@ -158,7 +158,7 @@ namespace GARRERIA.AccBusiness.Prints
                 {
                     continue;
                 }
-                list.Add(r["FIELD_ID"].ToString().Trim());
+                changedFields.Add(r["FIELD_ID"].ToString().Trim());
 
                 // The formula text becomes a DataColumn expression: dots are stripped and colons
                 // turn into dots, so a stored "QUANTITY.:PRICE" style token set maps to column
@@ -177,7 +177,7 @@ namespace GARRERIA.AccBusiness.Prints
             }
             // Fields just recalculated may feed other formulas, so the change cascades
             // recursively; formulas that reference each other in a loop would recurse without end.
-            foreach (object item in list)
+            foreach (object item in changedFields)
             {
                 ColumnValueChanged(row, item.ToString());
             }
@@ -190,11 +190,11 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 return;
             }
-            ArrayList list = new ArrayList();
+            ArrayList changedFields = new ArrayList();
             DataView dv = new DataView(GetDm("SYS_TRAN_CALCULATION"), "FORMULA LIKE '*." + fieldName.ToUpper().Trim() + ".*'", string.Empty, DataViewRowState.CurrentRows);
             foreach (DataRowView r in dv)
             {
-                list.Add(r["FIELD_ID"].ToString().Trim());
+                changedFields.Add(r["FIELD_ID"].ToString().Trim());
 
                 DataColumn col = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), r["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
                 mPrint_Reg_Detail.DataTable.Columns.Add(col);
@@ -213,7 +213,7 @@ namespace GARRERIA.AccBusiness.Prints
 
                 mPrint_Reg_Detail.DataTable.Columns.Remove(col);
             }       
-            foreach (object item in list)
+            foreach (object item in changedFields)
             {
                 ColumnValueChanged(item.ToString());
             }
