@@ -53,11 +53,11 @@ namespace GARRERIA.AccBusiness.Sale
                     // The formula becomes a DataColumn expression: dots are removed, a colon
                     // becomes the decimal point, and the upper-case type name is restored to
                     // System.Int32. For example ".QTY.*.PRICE.*0:5" turns into "QTY*PRICE*0.5".
-                    DataColumn dataColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
+                    DataColumn calcColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
                     // Adding the column makes ADO.NET evaluate the expression on every row. The
                     // column is always named CALCULATION, so it has to be removed before the next
                     // formula adds its own.
-                    sale_detail.DataTable.Columns.Add(dataColumn);
+                    sale_detail.DataTable.Columns.Add(calcColumn);
 
                     foreach (DataRow rowDetail in sale_detail.DataTable.Rows)
                     {
@@ -67,7 +67,7 @@ namespace GARRERIA.AccBusiness.Sale
                         rowDetail.EndEdit();
                     }
 
-                    sale_detail.DataTable.Columns.Remove(dataColumn);
+                    sale_detail.DataTable.Columns.Remove(calcColumn);
                 }
 
                 // The targets are processed after the loop, once the temporary column is gone, so
@@ -91,8 +91,8 @@ namespace GARRERIA.AccBusiness.Sale
                 foreach (DataRowView rowView in dv)
                 {
                     alColumn.Add(rowView["FIELD_ID"].ToString().Trim());
-                    DataColumn dataColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
-                    sale_detail.DataTable.Columns.Add(dataColumn);
+                    DataColumn calcColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
+                    sale_detail.DataTable.Columns.Add(calcColumn);
 
                     foreach (DataRow rowDetail in sale_detail.DataTable.Rows)
                     {
@@ -102,7 +102,7 @@ namespace GARRERIA.AccBusiness.Sale
                         rowDetail.EndEdit();
                     }
 
-                    sale_detail.DataTable.Columns.Remove(dataColumn);
+                    sale_detail.DataTable.Columns.Remove(calcColumn);
                 }
 
                 foreach (object column in alColumn)
@@ -221,7 +221,7 @@ namespace GARRERIA.AccBusiness.Sale
                 DataView dm = new DataView(this.GetDm("SYS_TRAN_CALCULATION_ORIG"),
                     "FORMULA LIKE '*" + "." + fieldName.ToUpper().Trim() + ".*'", string.Empty, DataViewRowState.CurrentRows);
 
-                ArrayList list = new ArrayList();
+                ArrayList changedFields = new ArrayList();
                 foreach (DataRowView field_calc in dm)
                 {
                     // When DISCOUNT_RATE is zero, the discount amount is not recomputed, so a
@@ -229,7 +229,7 @@ namespace GARRERIA.AccBusiness.Sale
                     // also never triggers its own dependents here.
                     if (field_calc["field_id"].ToString() == "DISCOUNT_AMOUNT_ORIG" && (decimal)row["DISCOUNT_RATE"] == decimal.Zero)
                         continue;
-                    list.Add(field_calc["FIELD_ID"].ToString().Trim());
+                    changedFields.Add(field_calc["FIELD_ID"].ToString().Trim());
 
                     // Formulas name fields as .FIELD., which the filter above relies on. Removing
                     // the dots leaves plain column names, and ':' then becomes the decimal point;
@@ -247,7 +247,7 @@ namespace GARRERIA.AccBusiness.Sale
                     row.EndEdit();
                     sale_detail.DataTable.Columns.Remove(calcColumn);
                 }
-                foreach (object fieldName1 in list)
+                foreach (object fieldName1 in changedFields)
                 {
                     ColumnValueChanged(row, (string)fieldName1);
                 }
@@ -258,12 +258,12 @@ namespace GARRERIA.AccBusiness.Sale
                 DataView dm = new DataView(this.GetDm("SYS_TRAN_CALCULATION"),
                     "FORMULA LIKE '*" + "." + fieldName.ToUpper().Trim() + ".*'", string.Empty, DataViewRowState.CurrentRows);
 
-                ArrayList list = new ArrayList();
+                ArrayList changedFields = new ArrayList();
                 foreach (DataRowView field_calc in dm)
                 {
                     if (field_calc["field_id"].ToString() == "DISCOUNT_AMOUNT" && (decimal)row["DISCOUNT_RATE"] == decimal.Zero)
                         continue;
-                    list.Add(field_calc["FIELD_ID"].ToString().Trim());
+                    changedFields.Add(field_calc["FIELD_ID"].ToString().Trim());
                     DataColumn calcColumn = new DataColumn("CALCULATION",
                         Type.GetType("System.Decimal"),
                         field_calc["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
@@ -272,7 +272,7 @@ namespace GARRERIA.AccBusiness.Sale
                     row.EndEdit();
                     sale_detail.DataTable.Columns.Remove(calcColumn);
                 }
-                foreach (object fieldName1 in list)
+                foreach (object fieldName1 in changedFields)
                 {
                     ColumnValueChanged(row, (string)fieldName1);
                 }
@@ -298,15 +298,15 @@ namespace GARRERIA.AccBusiness.Sale
                     continue;
 
                 alColumn.Add(rowView["FIELD_ID"].ToString().Trim());
-                DataColumn dataColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
-                sale_detail.DataTable.Columns.Add(dataColumn);
+                DataColumn calcColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
+                sale_detail.DataTable.Columns.Add(calcColumn);
 
                 // This reads the expression column that was just added, and EndEdit commits the
                 // value before the column is removed.
                 SetFieldValue(row, rowView["FIELD_ID"].ToString().Trim(), row["calculation"]);
                 row.EndEdit();
 
-                sale_detail.DataTable.Columns.Remove(dataColumn);
+                sale_detail.DataTable.Columns.Remove(calcColumn);
             }
 
             foreach (object column in alColumn)
@@ -329,8 +329,8 @@ namespace GARRERIA.AccBusiness.Sale
             foreach (DataRowView rowView in dv)
             {
                 alColumn.Add(rowView["FIELD_ID"].ToString().Trim());
-                DataColumn dataColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
-                sale_detail.DataTable.Columns.Add(dataColumn);
+                DataColumn calcColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
+                sale_detail.DataTable.Columns.Add(calcColumn);
 
                 foreach (DataRow rowDetail in sale_detail.DataTable.Rows)
                 {
@@ -339,7 +339,7 @@ namespace GARRERIA.AccBusiness.Sale
                     rowDetail.EndEdit();
                 }
 
-                sale_detail.DataTable.Columns.Remove(dataColumn);
+                sale_detail.DataTable.Columns.Remove(calcColumn);
             }
 
             foreach (object column in alColumn)
