@@ -463,7 +463,7 @@ namespace GARRERIA.AccUI.Prints
             try
             {
                 string colName = this.grid.CurrentColumnName.ToUpper();
-                string value = this.grid.CurrentCellValue.ToString();
+                string cellValue = this.grid.CurrentCellValue.ToString();
                 this.grid.SetTextFooter(string.Empty);
                 this.grid.Refresh();
             }
@@ -699,21 +699,21 @@ namespace GARRERIA.AccUI.Prints
                     // The record count picks both the numbering offset and the output file. Only
                     // 100, 500, 1000, 2000, 3000, 5000, 8000 and 10000 set them; any other count
                     // leaves begin and filename empty.
-                    int num = Convert.ToInt16(this.txtNumber_Record.NumericTextBox.EditValue);
+                    int recordCount = Convert.ToInt16(this.txtNumber_Record.NumericTextBox.EditValue);
                     int soluong = 50;
-                    int loop = num / soluong;
+                    int loop = recordCount / soluong;
                     string begin = string.Empty;
                     bool end = false;
 
                     foreach (DataRow dtRow in dt.Rows)
                     {
-                        // Each ticked row is exported num times, each time with a new code and
+                        // Each ticked row is exported recordCount times, each time with a new code and
                         // number.
-                        for (int j = 1; j <= num; j++)
+                        for (int j = 1; j <= recordCount; j++)
                         {
                             // end is true only on the last iteration for a row, which lets
                             // WriteFileTestHN tell that write apart from the earlier ones.
-                            if (j == num)
+                            if (j == recordCount)
                                 end = true;
                             else end = false;
                             var _voucherManager = new SaleManager(GARRERIAMain, dtRow["TRAN_ID"].ToString());
@@ -728,28 +728,28 @@ namespace GARRERIA.AccUI.Prints
                             }
 
                             // Each count starts its numbers at a different base. For example, with
-                            // num = 500, j runs 1..500 and begin runs from "103" to "602".
-                            if (num == 100) begin = (j + 1).ToString();
-                            if (num == 500) begin = (102 + j).ToString();
-                            if (num == 1000) begin = (603 + j).ToString();
-                            if (num == 2000) begin = (1604 + j).ToString();
-                            if (num == 3000) begin = (3605 + j).ToString();
-                            if (num == 5000) begin = (8606 + j).ToString();
-                            if (num == 8000) begin = (13607 + j).ToString();
-                            if (num == 10000) begin = (21608 + j).ToString();
+                            // recordCount = 500, j runs 1..500 and begin runs from "103" to "602".
+                            if (recordCount == 100) begin = (j + 1).ToString();
+                            if (recordCount == 500) begin = (102 + j).ToString();
+                            if (recordCount == 1000) begin = (603 + j).ToString();
+                            if (recordCount == 2000) begin = (1604 + j).ToString();
+                            if (recordCount == 3000) begin = (3605 + j).ToString();
+                            if (recordCount == 5000) begin = (8606 + j).ToString();
+                            if (recordCount == 8000) begin = (13607 + j).ToString();
+                            if (recordCount == 10000) begin = (21608 + j).ToString();
 
                             Export(_voucherManager, dtRow, code, begin);
                             string mdiep = PrintsExport.GenAutoTDiep(GARRERIAMain, dtRow);
                             string filename = string.Empty;
 
-                            if (num == 100) filename = @"TESTHD100";
-                            if (num == 500) filename = @"TESTHD500";
-                            if (num == 1000) filename = @"TESTHD1K";
-                            if (num == 2000) filename = @"TESTHD2K";
-                            if (num == 3000) filename = @"TESTHD3K";
-                            if (num == 5000) filename = @"TESTHD5K";
-                            if (num == 8000) filename = @"TESTHD8K";
-                            if (num == 10000) filename = @"TESTHD10K";
+                            if (recordCount == 100) filename = @"TESTHD100";
+                            if (recordCount == 500) filename = @"TESTHD500";
+                            if (recordCount == 1000) filename = @"TESTHD1K";
+                            if (recordCount == 2000) filename = @"TESTHD2K";
+                            if (recordCount == 3000) filename = @"TESTHD3K";
+                            if (recordCount == 5000) filename = @"TESTHD5K";
+                            if (recordCount == 8000) filename = @"TESTHD8K";
+                            if (recordCount == 10000) filename = @"TESTHD10K";
 
                             PrintsExport.WriteFileTestHN(mdiep, filename, end);
                         }
@@ -781,7 +781,7 @@ namespace GARRERIA.AccUI.Prints
             // yyyy-MM-dd.
             temp = pathString + @"\" + row["VAT_TRAN_NO"].ToString().Replace("/", "_") + "_" + row["PRINTS_ID"].ToString().Replace("/", "_") + "_" + row["VAT_TRAN_SERIE"].ToString().Replace("/", "_") + "_" + DateTime.Today.ToString("yyyy-MM-dd") + ".xml";
             xmlPath = row["VAT_TRAN_NO"].ToString().Replace("/", "_") + "_" + row["PRINTS_ID"].ToString().Replace("/", "_") + "_" + row["VAT_TRAN_SERIE"].ToString().Replace("/", "_") + "_" + DateTime.Today.ToString("yyyy-MM-dd") + ".xml";
-            string value = string.Empty;
+            string prKey = string.Empty;
             string reportname = string.Empty;
             if (row != null)
             {
@@ -796,23 +796,23 @@ namespace GARRERIA.AccUI.Prints
                     DbCommand command = GARRERIAMain.DbMain.GetSqlStringCommand("SELECT TOP 1 REPORT_NAME FROM DM_INVOICE_FILE WHERE PRINTS_ID = " + GARRERIAMain.BuildParameterName("PRINTS_ID") + " AND PRINTS_SERIE = " + GARRERIAMain.BuildParameterName("PRINTS_SERIE") + " AND IS_DEFAULT = 1");
                     GARRERIAMain.DbMain.AddInParameter(command, "PRINTS_ID", DbType.String, printsID);
                     GARRERIAMain.DbMain.AddInParameter(command, "PRINTS_SERIE", DbType.String, row["VAT_TRAN_SERIE"].ToString());
-                    object obj = GARRERIAMain.DbMain.ExecuteScalar(command);
-                    if (obj != null && obj != DBNull.Value)
-                        reportname = obj.ToString();
+                    object invoiceReportName = GARRERIAMain.DbMain.ExecuteScalar(command);
+                    if (invoiceReportName != null && invoiceReportName != DBNull.Value)
+                        reportname = invoiceReportName.ToString();
                     else
                         reportname = dtrowPrint["REPORT_NAME"].ToString();
                 }
                 else
                     reportname = dtrowPrint["REPORT_NAME"].ToString();
-                // value stays empty unless both the print definition and the manager are present.
+                // prKey stays empty unless both the print definition and the manager are present.
                 if (dtrowPrint != null && voucherManaer != null)
                 {
-                    value = row["PR_KEY"].ToString();
+                    prKey = row["PR_KEY"].ToString();
                 }
             }
             string pathPdf = string.Empty;
             pathPdf = pathString + @"\" + row["VAT_TRAN_NO"].ToString().Replace("/", "_") + "_" + row["PRINTS_ID"].ToString().Replace("/", "_") + "_" + row["VAT_TRAN_SERIE"].ToString().Replace("/", "_") + "_" + DateTime.Today.ToString("yyyy-MM-dd") + ".xml";
-            PrintsExport.GenSignatureAuto(GARRERIAMain, voucherManaer, temp, pathPdf, pathString, value, code, PrintsForm.VND, xmlPath, reportname, dtrowPrint, vattranno);
+            PrintsExport.GenSignatureAuto(GARRERIAMain, voucherManaer, temp, pathPdf, pathString, prKey, code, PrintsForm.VND, xmlPath, reportname, dtrowPrint, vattranno);
             PrintsExport.DeleteDirectories(pathString);
         }
 
