@@ -416,34 +416,34 @@ namespace GARRERIA.AccUI.Sale
         public override void SetTextFooter()
         {            
             string fieldName;
-            string value;
+            string cellValue;
             fieldName = Grid.CurrentColumnName.ToUpper();
-            value = Grid.CurrentCellValue.ToString();
+            cellValue = Grid.CurrentCellValue.ToString();
             switch (fieldName)
             {
                 case "ITEM_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_ITEM"), "DM_ITEM", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_ITEM"), "DM_ITEM", cellValue));
                     break;
                 case "ITEM_SOURCE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_ITEM_SOURCE"), "DM_ITEM_SOURCE", cellValue));
                     break;
                 case "ITEM_OP_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_ITEM_OP"), "DM_ITEM_OP", cellValue));
                     break;
                 case "WAREHOUSE_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_WAREHOUSE"), "DM_WAREHOUSE", cellValue));
                     break;
                 case "PR_DETAIL_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_PR_DETAIL"), "DM_PR_DETAIL", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_PR_DETAIL"), "DM_PR_DETAIL", cellValue));
                     break;
                 case "JOB_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_JOB"), "DM_JOB", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_JOB"), "DM_JOB", cellValue));
                     break;
                 case "UNIT_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_UNIT"), "DM_UNIT", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_UNIT"), "DM_UNIT", cellValue));
                     break;
                 case "PRICE_LEVEL_ID":
-                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_PRICE_LEVEL"), "DM_PRICE_LEVEL", value));
+                    Grid.SetTextFooter(GARRERIAMain.TableManager.GetRowValue(somanager.GetDm("DM_PRICE_LEVEL"), "DM_PRICE_LEVEL", cellValue));
                     break;
 
                 // Columns without a lookup clear the footer so the name from a previous cell does
