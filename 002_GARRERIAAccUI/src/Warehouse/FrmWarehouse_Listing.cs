@@ -405,8 +405,8 @@ namespace GARRERIA.AccUI.Warehouse
             // The report periods come from the system. Index 0 is the default selection, and
             // mIsFinishLoading is still false at this point, so the period's own dates are not
             // applied here.
-            ArrayList array = ReportPeriod.LoadReportPeriod(GARRERIAMain, true);
-            cboDataPeriod.Set(array);
+            ArrayList reportPeriods = ReportPeriod.LoadReportPeriod(GARRERIAMain, true);
+            cboDataPeriod.Set(reportPeriods);
             cboDataPeriod.ComboBox.SelectedIndex = 0;
 
             // The starting range is either the whole current year or the current calendar month,
@@ -759,37 +759,37 @@ namespace GARRERIA.AccUI.Warehouse
             try
             {
                 string fieldName = grid.CurrentColumnName.ToUpper();
-                string text = grid.CurrentCellValue.ToString();
+                string cellValue = grid.CurrentCellValue.ToString();
                 switch (fieldName)
                 {
                     case "ACCOUNT_ID":
                     case "ACCOUNT_ID_CONTRA":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ACCOUNT"], "DM_ACCOUNT", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ACCOUNT"], "DM_ACCOUNT", cellValue));
                         break;
                     case "ITEM_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ITEM"], "DM_ITEM", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ITEM"], "DM_ITEM", cellValue));
                         break;
                     case "ITEM_OP_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ITEM_OP"], "DM_ITEM_OP", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ITEM_OP"], "DM_ITEM_OP", cellValue));
                         break;
                     case "WAREHOUSE_ID":
                     case "WAREHOUSE_ID_ISSUE":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", cellValue));
                         break;
                     case "ITEM_CLASS_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ITEM_CLASS"], "DM_ITEM_CLASS", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_ITEM_CLASS"], "DM_ITEM_CLASS", cellValue));
                         break;
                     case "EXPENSE_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_EXPENSE"], "DM_EXPENSE", cellValue));
                         break;
                     case "JOB_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_JOB"], "DM_JOB", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_JOB"], "DM_JOB", cellValue));
                         break;
                     case "PR_DETAIL_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_PR_DETAIL"], "DM_PR_DETAIL", cellValue));
                         break;
                     case "JOB_CLASS_ID":
-                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_JOB_CLASS"], "DM_JOB_CLASS", text));
+                        grid.SetTextFooter(this.GARRERIAMain.TableManager.GetRowValue(this.DataSet.Tables["DM_JOB_CLASS"], "DM_JOB_CLASS", cellValue));
                         break;
                     default:
                         grid.SetTextFooter(string.Empty);
