@@ -648,14 +648,14 @@ namespace GARRERIA.Base.Forms
                 foreach (TreeListColumn col in this.treeList.Columns)
                 {
                     IRequire require = col.ColumnEdit as IRequire;
-                    bool flag = true;
+                    bool isRequired = true;
                     int varreqInt = 0;
-                    // Editors that do not implement IRequire are compared as required (flag true)
+                    // Editors that do not implement IRequire are compared as required (isRequired true)
                     // but saved with a require value of 0.
                     if (require != null)
                     {
                         varreqInt = require.Require == true ? 1 : 0;
-                        flag = require.Require == true ? true : false;
+                        isRequired = require.Require == true ? true : false;
                     }
 
                     string sumtype = string.Empty;
@@ -670,7 +670,7 @@ namespace GARRERIA.Base.Forms
                         info.Visible != col.Visible ||
                         info.Width != col.Width ||
                         info.Enabled != true ||
-                        info.Require != flag ||
+                        info.Require != isRequired ||
                         info.FixColumn != fix ||
                         info.IsSum != issum ||
                         info.SumType != sumtype)
