@@ -35,17 +35,17 @@ namespace GARRERIA.Base.Business
 
             internal string FormatValue(DataRow row)
             {
-                object value = row[ColumnName];
+                object cellValue = row[ColumnName];
                 // DBNull is not null, so a DBNull cell falls through to ToString rather than
                 // returning the empty string here.
-                if (value == null)
+                if (cellValue == null)
                     return "";
-                if (value is DateTime)
+                if (cellValue is DateTime)
                 {
-                    DateTime date = (DateTime)value;
+                    DateTime date = (DateTime)cellValue;
                     return date.ToString(StringTable.ReadInternedString(460049));
                 }
-                return value.ToString();
+                return cellValue.ToString();
             }
         }
     }
