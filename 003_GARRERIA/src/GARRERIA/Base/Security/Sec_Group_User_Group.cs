@@ -53,13 +53,13 @@ namespace GARRERIA.Base.Security
             if (DataSet.Tables.IndexOf("Sec_Group") < 0)
             {
                 // The filter "1=0" loads only the table's schema and no rows.
-                DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sec_Group", "*", "1=0");
+                DataTable groupTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sec_Group", "*", "1=0");
                 // A primary key on GroupID lets rows be found by key with Rows.Find.
                 DataSet.Tables["Sec_Group"].PrimaryKey = new DataColumn[] { DataSet.Tables["Sec_Group"].Columns["GroupID"] };
             }
             if (DataSet.Tables.IndexOf("Sec_User") < 0)
             {
-                DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sec_User", "*", "1=0");
+                DataTable userTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Sec_User", "*", "1=0");
                 DataSet.Tables["Sec_User"].PrimaryKey = new DataColumn[] { DataSet.Tables["Sec_User"].Columns["UserID"] };
             }
         }
@@ -74,12 +74,12 @@ namespace GARRERIA.Base.Security
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "@me00", DbType.String, listGroup);
 
-            DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "id");
-            if (dataTable != null)
+            DataTable userIdTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "id");
+            if (userIdTable != null)
             {
-                if (dataTable.Rows.Count > 0)
+                if (userIdTable.Rows.Count > 0)
                 {
-                    output = string.Join(";", dataTable.Rows.OfType<DataRow>().Select(x => x["id"].ToString().TrimEnd(';')));
+                    output = string.Join(";", userIdTable.Rows.OfType<DataRow>().Select(x => x["id"].ToString().TrimEnd(';')));
                     // The list is wrapped in semicolons, so "a;b" becomes ";a;b;", and every entry
                     // can then be matched as ";x;".
                     output = ";" + output + ";";
@@ -112,17 +112,17 @@ namespace GARRERIA.Base.Security
 
             int index = 0;
 
-            foreach (DataRow dataRow in DataTable.Rows)
+            foreach (DataRow row in DataTable.Rows)
             {
                 // Deleted rows are skipped because their current values cannot be read.
-                if (dataRow.RowState != DataRowState.Deleted)
+                if (row.RowState != DataRowState.Deleted)
                 {
                     //Kiem tra not null
-                    if (dataRow["Me05"].ToString().Trim() == string.Empty)
+                    if (row["Me05"].ToString().Trim() == string.Empty)
                     {
                         throw new GARRERIA.Base.Systems.GARRERIAException(null, "EXC_INFO_ROW_VALUEHONOTNULL_CHILD_PART1", TableName, "Me05", index);
                     }
-                    if (dataRow["mw39"].ToString().Trim() == string.Empty)
+                    if (row["mw39"].ToString().Trim() == string.Empty)
                     {
                         throw new GARRERIA.Base.Systems.GARRERIAException(null, "EXC_INFO_ROW_VALUEHONOTNULL_CHILD_PART2", TableName, "mw39", index);
                     }
