@@ -142,14 +142,14 @@ namespace GARRERIA.Base.Web
             string sSQL = String.Format(@"select " + Constants.Sys_APP_CONFIG.APP_CONFIG + @" from Sys_App_Config where " + Constants.Sys_APP_CONFIG.APP_ID + "{0}", mGARRERIAMain.BuildParameterName(Constants.Sys_APP_CONFIG.APP_ID));
             DbCommand cmd = mGARRERIAMain.DbMain.GetSqlStringCommand(sSQL);
             mGARRERIAMain.DbMain.AddInParameter(cmd, Constants.Sys_APP_CONFIG.APP_ID, DbType.String, app_id);
-            object obj = mGARRERIAMain.DbMain.ExecuteScalar(cmd);
+            object appConfig = mGARRERIAMain.DbMain.ExecuteScalar(cmd);
             // ExecuteScalar returns null when no row matches, which gives an empty string. A row
             // whose value is a database NULL gives DBNull instead, and this returns its text form.
-            if (obj != null)
+            if (appConfig != null)
             {
                 // Only pass iscrypt as false for values that were saved with iscrypt false.
                 // Otherwise the stored text and the decryption step will not match.
-                return iscrypt ? Functions.Decrypt(obj.ToString()) : obj.ToString();
+                return iscrypt ? Functions.Decrypt(appConfig.ToString()) : appConfig.ToString();
             }
             return string.Empty;
         }
