@@ -922,7 +922,7 @@ namespace GARRERIA.Base.Web
         /// </summary>
         public List<SignInfo> AutoSetField(Systems.GARRERIAMain Ftsmain, XtraReport report, byte[] pdfbyte)
         {
-            DataRow dataRow = null;
+            DataRow documentRow = null;
             DataSet ds = null;
             ds = (DataSet)report.DataSource;
 
@@ -936,14 +936,14 @@ namespace GARRERIA.Base.Web
                     if (ds.Tables[report.DataMember].Rows.Count > GlobalVariable.int_default)
                     {
                         DataTable dt_transfer = null;
-                        dataRow = ds.Tables[report.DataMember].Rows[GlobalVariable.int_default];
+                        documentRow = ds.Tables[report.DataMember].Rows[GlobalVariable.int_default];
 
                         if (ds.Tables.Contains(GlobalVariable.label_column_other))
                         {
                             dt_transfer = ds.Tables[GlobalVariable.label_column_other];
                         }
 
-                        if (dataRow != null && dt_transfer != null)
+                        if (documentRow != null && dt_transfer != null)
                         {
                             if (dt_transfer.Rows.Count > GlobalVariable.int_default)
                             {
@@ -1004,10 +1004,10 @@ namespace GARRERIA.Base.Web
 
                                                         if (signInfo.SignOf == GlobalVariable.sign_employee)
                                                         {
-                                                            if (dataRow.Table.Columns.Contains(GlobalVariable.column_employee_id))
+                                                            if (documentRow.Table.Columns.Contains(GlobalVariable.column_employee_id))
                                                             {
                                                                 signInfo.isSign = rectRow.signed == true ? GlobalVariable.bool_true : GlobalVariable.bool_default;
-                                                                signInfo.Base64 = LoadSignByte(garreriaMain, dataRow[GlobalVariable.column_employee_id].ToString());
+                                                                signInfo.Base64 = LoadSignByte(garreriaMain, documentRow[GlobalVariable.column_employee_id].ToString());
 
                                                                 listSignInfo.Add(signInfo);
 
@@ -1016,7 +1016,7 @@ namespace GARRERIA.Base.Web
                                                         }
                                                         else if (signInfo.SignOf == GlobalVariable.sign_managger)
                                                         {
-                                                            if (dataRow.Table.Columns.Contains(GlobalVariable.column_employee_id))
+                                                            if (documentRow.Table.Columns.Contains(GlobalVariable.column_employee_id))
                                                             {
                                                                 DataRow[] rowPosition = dt_transfer.Select(GlobalVariable.column_job_transfer_tran_type + "='" + GlobalVariable.job_transfer_tran_type_promote + "'");
                                                                 if (rowPosition.Length > GlobalVariable.int_default)
@@ -1040,7 +1040,7 @@ namespace GARRERIA.Base.Web
                                                         }
                                                         else
                                                         {
-                                                            if (dataRow.Table.Columns.Contains(GlobalVariable.column_employee_id))
+                                                            if (documentRow.Table.Columns.Contains(GlobalVariable.column_employee_id))
                                                             {
                                                                 DataRow[] rowPosition = dt_transfer.Select(GlobalVariable.column_job_transfer_tran_type + "='" + signInfo.SignOf + "'", GlobalVariable.label_column_seq_no + " DESC");
                                                                 if (rowPosition.Length > GlobalVariable.int_default)
@@ -1498,7 +1498,7 @@ namespace GARRERIA.Base.Web
         /// </summary>
         public void AddSignSettings(Systems.GARRERIAMain Ftsmain, XtraReport report)
         {
-            DataRow dataRow = null;
+            DataRow documentRow = null;
 
             DataSet ds = null;
             ds = (DataSet)report.DataSource;
@@ -1510,7 +1510,7 @@ namespace GARRERIA.Base.Web
                     if (ds.Tables[report.DataMember].Rows.Count > GlobalVariable.int_default)
                     {
                         DataTable dt_transfer = null;
-                        dataRow = ds.Tables[report.DataMember].Rows[GlobalVariable.int_default];
+                        documentRow = ds.Tables[report.DataMember].Rows[GlobalVariable.int_default];
 
                         if (ds.Tables.Contains(GlobalVariable.label_column_other))
                         {
@@ -1524,7 +1524,7 @@ namespace GARRERIA.Base.Web
                                 //set Employee
                                 if (Employee.index >= GlobalVariable.int_default)
                                 {
-                                    Employee.Base64 = LoadSignByte(Ftsmain, dataRow[GlobalVariable.column_employee_id].ToString());
+                                    Employee.Base64 = LoadSignByte(Ftsmain, documentRow[GlobalVariable.column_employee_id].ToString());
                                 }
 
                                 //set manager
