@@ -111,12 +111,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                 DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(StrSql);
                 this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, base.DataSet, base.TableName);
                 this.DataTable = base.DataSet.Tables[base.TableName];
-                global::System.Data.DataTable dataTable = this.DataTable;
-                global::System.Data.DataColumn[] dataColumnArray = new global::System.Data.DataColumn[1];
-                dataColumnArray[0] = this.DataTable.Columns["ASSETS_GROUP_ID"];
+                global::System.Data.DataTable groupTable = this.DataTable;
+                global::System.Data.DataColumn[] keyColumns = new global::System.Data.DataColumn[1];
+                keyColumns[0] = this.DataTable.Columns["ASSETS_GROUP_ID"];
                 // If the loaded rows hold a duplicate or null ASSETS_GROUP_ID, setting this key
                 // throws. The exception is then logged and rethrown below.
-                dataTable.PrimaryKey = dataColumnArray;
+                groupTable.PrimaryKey = keyColumns;
                 this.LoadOtherDm();
             }
             catch (Exception ex)
