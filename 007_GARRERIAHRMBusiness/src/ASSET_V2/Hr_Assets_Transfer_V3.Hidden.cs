@@ -27,8 +27,8 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 
 			internal static bool ToBool(object value)
 			{
-				bool flag;
-				return value != null && bool.TryParse(value.ToString(), out flag) && flag;
+				bool parsed;
+				return value != null && bool.TryParse(value.ToString(), out parsed) && parsed;
 			}
 		}
 	}
