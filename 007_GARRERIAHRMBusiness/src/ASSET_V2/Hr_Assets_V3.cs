@@ -256,55 +256,55 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 
         public override DataRow AddNew()
         {
-            DataRow dataRow = base.AddNew();
+            DataRow newRow = base.AddNew();
             // "AUTO" marks a code still to be assigned; it is not blank, so it is still looked up
             // in the sequence check.
-            dataRow["asset_code"] = "AUTO";
+            newRow["asset_code"] = "AUTO";
             // New assets start with work status 0.
-            dataRow["work_status"] = 0;
-            dataRow.EndEdit();
-            return dataRow;
+            newRow["work_status"] = 0;
+            newRow.EndEdit();
+            return newRow;
         }
 
         public override void CheckBusinessRules()
         {
             base.CheckBusinessRules();
-            // num counts every row, deleted ones included, so the index reported in an error
+            // rowIndex counts every row, deleted ones included, so the index reported in an error
             // matches the row's position in DataTable.Rows.
-            int num = 0;
+            int rowIndex = 0;
             if (base.DataTable.Rows.Count > 0)
             {
                 // The sequence table is read from the database once and then reused from the
                 // DataSet while both the table and the view exist.
                 if (base.DataSet.Tables.IndexOf("ASSET_CODESEQUENCE") < 0 || this.codeSequenceView == null)
                 {
-                    string text = "SELECT * FROM ASSET_CODESEQUENCE where is_current = 1";
-                    base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(text), base.DataSet, "ASSET_CODESEQUENCE");
+                    string sequenceSql = "SELECT * FROM ASSET_CODESEQUENCE where is_current = 1";
+                    base.GARRERIAMain.DbMain.LoadDataSet(base.GARRERIAMain.DbMain.GetSqlStringCommand(sequenceSql), base.DataSet, "ASSET_CODESEQUENCE");
                     this.codeSequenceView = base.DataSet.Tables["ASSET_CODESEQUENCE"].DefaultView;
                     // DataView.Find searches the sort key, so this Sort is what makes the lookup
                     // below compare asset_code against the Id column of the sequence table.
                     this.codeSequenceView.Sort = "Id";
                 }
             }
-            foreach (DataRow dataRow in base.DataTable.Rows)
+            foreach (DataRow row in base.DataTable.Rows)
             {
-                if (dataRow.RowState != DataRowState.Deleted)
+                if (row.RowState != DataRowState.Deleted)
                 {
                     // Only newly added rows with a non-blank code are checked against the current
                     // sequences; rows already saved are not re-checked, and nothing is checked
                     // when the sequence table is empty.
-                    if (dataRow.RowState == DataRowState.Added && this.codeSequenceView != null && this.codeSequenceView.Count > 0 && dataRow["asset_code"].ToString().Trim() != string.Empty && this.codeSequenceView.Find(dataRow["asset_code"].ToString()) >= 0)
+                    if (row.RowState == DataRowState.Added && this.codeSequenceView != null && this.codeSequenceView.Count > 0 && row["asset_code"].ToString().Trim() != string.Empty && this.codeSequenceView.Find(row["asset_code"].ToString()) >= 0)
                     {
-                        throw new GARRERIAException(null, "Đã tồn tại mã ngày này trên hệ thống", base.TableName, "asset_code", num);
+                        throw new GARRERIAException(null, "Đã tồn tại mã ngày này trên hệ thống", base.TableName, "asset_code", rowIndex);
                     }
                     // Name is required for every row that is not deleted, whether added, modified
                     // or unchanged.
-                    if (dataRow["asset_name"].ToString().Trim() == string.Empty)
+                    if (row["asset_name"].ToString().Trim() == string.Empty)
                     {
-                        throw new GARRERIAException(null, "Vui lòng nhập tên", base.TableName, "asset_name", num);
+                        throw new GARRERIAException(null, "Vui lòng nhập tên", base.TableName, "asset_name", rowIndex);
                     }
                 }
-                num += 1;
+                rowIndex += 1;
             }
         }
 
@@ -315,9 +315,9 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         {
             if (base.DataSet.Tables.IndexOf("ASSET_STATUS_V3") >= 0 && base.DataSet.Tables["ASSET_STATUS_V3"].Rows.Count > 0)
             {
-                foreach (DataRow dataRow in base.DataSet.Tables["ASSET_STATUS_V3"].Rows)
+                foreach (DataRow statusRow in base.DataSet.Tables["ASSET_STATUS_V3"].Rows)
                 {
-                    if (dataRow["asset_code"].ToString().ToUpper() == code.ToUpper())
+                    if (statusRow["asset_code"].ToString().ToUpper() == code.ToUpper())
                     {
                         return true;
                     }
@@ -334,11 +334,11 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
         {
             string sqlcommand = "select fdGetMaxNumKSERI()";
             DbCommand dbcommand = base.GARRERIAMain.DbMain.GetSqlStringCommand(sqlcommand);
-            object obj = null;
-            obj = base.GARRERIAMain.DbMain.ExecuteScalar(dbcommand);
-            if (obj != null && obj != DBNull.Value)
+            object maxNumKseri = null;
+            maxNumKseri = base.GARRERIAMain.DbMain.ExecuteScalar(dbcommand);
+            if (maxNumKseri != null && maxNumKseri != DBNull.Value)
             {
-                return obj.ToString();
+                return maxNumKseri.ToString();
             }
             return string.Empty;
         }
@@ -572,27 +572,27 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 
         public override void UpdateData()
         {
-            string text = string.Empty;
-            foreach (DataRow dataRow in base.DataTable.Rows)
+            string jobName = string.Empty;
+            foreach (DataRow row in base.DataTable.Rows)
             {
-                if (dataRow.RowState == DataRowState.Added || dataRow.RowState == DataRowState.Modified)
+                if (row.RowState == DataRowState.Added || row.RowState == DataRowState.Modified)
                 {
-                    if (dataRow["asset_name"].ToString().Trim().Length > 0)
+                    if (row["asset_name"].ToString().Trim().Length > 0)
                     {
                         // job_name is always derived from asset_name for added or modified rows,
                         // so a value imported into job_name is replaced; a blank name leaves
                         // job_name unchanged.
-                        text = Functions.ConvertStringVNtoEN(dataRow["asset_name"].ToString());
+                        jobName = Functions.ConvertStringVNtoEN(row["asset_name"].ToString());
                         // The value is assigned only when it differs, to avoid a needless write.
-                        if (dataRow["job_name"].ToString() != text)
+                        if (row["job_name"].ToString() != jobName)
                         {
-                            dataRow["job_name"] = text;
+                            row["job_name"] = jobName;
                         }
                     }
                     // The stamp is set before base.UpdateData so it is saved with the same update.
-                    dataRow["UPDATED_BY"] = base.GARRERIAMain.UserInfo.UserID;
-                    dataRow["UPDATED_DATE"] = DateTime.Now;
-                    dataRow.EndEdit();
+                    row["UPDATED_BY"] = base.GARRERIAMain.UserInfo.UserID;
+                    row["UPDATED_DATE"] = DateTime.Now;
+                    row.EndEdit();
                 }
             }
             base.UpdateData();
