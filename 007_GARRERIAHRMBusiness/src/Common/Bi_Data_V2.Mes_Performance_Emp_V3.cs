@@ -47,10 +47,10 @@ namespace GARRERIA.HRMBusiness.Common
             if (ds.Tables.IndexOf(TableNames.GARRERIA.TABLE_LANGUAGE) < 0)
             {
                 DataTable t5 = CurrentSystem.TableManager.CreateTable(ds, TableNames.GARRERIA.TABLE_LANGUAGE, TableNames.GARRERIA.LANG_LANGUAGE_NAME, TableNames.GARRERIA.LANG_CODE);
-                DataTable dataTable = ds.Tables[TableNames.GARRERIA.TABLE_LANGUAGE];
+                DataTable languageTable = ds.Tables[TableNames.GARRERIA.TABLE_LANGUAGE];
                 DataColumn[] dataColumns = new DataColumn[1];
                 dataColumns[0] = ds.Tables[TableNames.GARRERIA.TABLE_LANGUAGE].Columns[TableNames.GARRERIA.PER_CODE];
-                dataTable.PrimaryKey = dataColumns;
+                languageTable.PrimaryKey = dataColumns;
             }
             var tabEmpTop = new DataTable("TABPERTOP");
 
