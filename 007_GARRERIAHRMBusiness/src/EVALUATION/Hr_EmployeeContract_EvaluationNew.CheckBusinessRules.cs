@@ -22,7 +22,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             base.CheckBusinessRules();
             // The server clock is read once, so every row added in this save gets the same Date
             // value.
-            DateTime dateTime = Functions.GetDateTimeServer(GARRERIAMain);
+            DateTime serverTime = Functions.GetDateTimeServer(GARRERIAMain);
             // This is the 1-based position reported in error messages. It only advances for rows
             // that pass the outer filters, so deleted rows are not counted.
             int row = 1;
@@ -254,7 +254,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                                 // This must run before the lookup below, because the lookup reads
                                 // Date. A new row is therefore resolved against the server date,
                                 // not any client-entered date.
-                                dataRow["Date"] = dateTime;
+                                dataRow["Date"] = serverTime;
                                 dataRow["UserID"] = GARRERIAMain.UserInfo.UserID;
                             }
                             // OrgID and PositionID are resolved again when the row is new, when
