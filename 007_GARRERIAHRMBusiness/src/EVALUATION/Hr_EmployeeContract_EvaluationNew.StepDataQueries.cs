@@ -41,15 +41,15 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Start_Date", DbType.DateTime, Start_Date);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "@End_Date", DbType.DateTime, End_Date);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Contract_EvaluationType", DbType.String, Contract_EvaluationType);
-            DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, TableName);
+            DataTable stepTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, TableName);
             // Setting the key throws if two loaded rows share a PrKey or one has a null PrKey.
             // Both branches feed PrKey, so a contract key equal to an employee key breaks the
             // load.
-            dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["PrKey"] };
+            stepTable.PrimaryKey = new DataColumn[] { stepTable.Columns["PrKey"] };
             // Rows are tagged for the During step here. GetNewData tags the same shape with
             // StepBy.New, and that tag is the main difference in how callers see the two tables.
-            jtconfig.SetStepToTable(dataTable, StepBy.During);
-            return dataTable;
+            jtconfig.SetStepToTable(stepTable, StepBy.During);
+            return stepTable;
         }
         /// <summary>
         /// Loads the same column set as GetUpdateData for the new step. Employee rows are reached
@@ -77,10 +77,10 @@ namespace GARRERIA.HRMBusiness.EVALUATION
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "@End_Date", DbType.DateTime, End_Date);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, "@Contract_EvaluationType", DbType.String, Contract_EvaluationType);
 
-            DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, TableName);
-            dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["PrKey"] };
-            jtconfig.SetStepToTable(dataTable, StepBy.New);
-            return dataTable;
+            DataTable stepTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, TableName);
+            stepTable.PrimaryKey = new DataColumn[] { stepTable.Columns["PrKey"] };
+            jtconfig.SetStepToTable(stepTable, StepBy.New);
+            return stepTable;
         }
         /// <summary>
         /// Returns an extra UNION ALL block only when listPrKey is exactly the empty string. A null
