@@ -12,7 +12,7 @@ namespace GARRERIA.HRMBusiness.HR
     {
         public static DataTable Calc_Sabbatical(DateTime date_cal, GARRERIAMain garreriaMain, string condition)
         {
-            DataTable dataTable;
+            DataTable employeeTable;
             decimal sab_last_day_rate = Convert.ToDecimal(garreriaMain.SystemVars["HR_TS_SAB_LAST_DAY_RATE"]);
             decimal sab_last_day_other_rate = Convert.ToDecimal(garreriaMain.SystemVars["HR_TS_SAB_LAST_DAY_OTHER_RATE"]);
             string descriptions = garreriaMain.SystemVars["HR_TS_SAB_EXCEPTION_LIST"].ToString();
@@ -78,12 +78,12 @@ namespace GARRERIA.HRMBusiness.HR
             garreriaMain.DbMain.AddInParameter(cmd, "Trans_Timesheet_Takes.[timesheet_status_refid]", DbType.DateTime, lastDateOfYear);
             garreriaMain.DbMain.AddInParameter(cmd, "Sys_Access_Details.[access_year]", DbType.Int32, lastDateOfMonth.Year);
             garreriaMain.DbMain.AddInParameter(cmd, "Hr_Employee.[hr_status]", DbType.String, defaultStatus);
-            dataTable = garreriaMain.DbMain.LoadDataTable(cmd, "Hr_Employee");
+            employeeTable = garreriaMain.DbMain.LoadDataTable(cmd, "Hr_Employee");
             #region Calculate Available Balance
-            DataTable dt = dataTable;
-            dt.PrimaryKey = new DataColumn[] { dataTable.Columns["employee_id"] };
+            DataTable dt = employeeTable;
+            dt.PrimaryKey = new DataColumn[] { employeeTable.Columns["employee_id"] };
 
-            if (dataTable != null)
+            if (employeeTable != null)
             {
                 if (fromDate.CompareTo(lastDateOfMonth) != 0)
                 {
@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.HR
                     }
 
                     DateTime firstsDateOfJanuary = new DateTime(toDate.Year, 1, 1);
-                    foreach (DataRow dr in dataTable.Rows)
+                    foreach (DataRow dr in employeeTable.Rows)
                     {
                         if (dr.RowState == DataRowState.Deleted) continue;
                         {
@@ -286,7 +286,7 @@ namespace GARRERIA.HRMBusiness.HR
                 }
             }
             #endregion
-            return dataTable;
+            return employeeTable;
         }
     }
 }
