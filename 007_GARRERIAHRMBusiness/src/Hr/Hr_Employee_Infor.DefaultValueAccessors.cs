@@ -8,8 +8,8 @@ namespace GARRERIA.HRMBusiness.HR
         /// <summary>The value of a column of the current row (ObjectBase.GetValue), or defaultValue when it is null or DBNull (Eployee_Name).</summary>
         private object GetValue(string fieldname, string defaultValue)
         {
-            object value = GetValue(fieldname);
-            return value == null || value == System.DBNull.Value ? defaultValue : value;
+            object columnValue = GetValue(fieldname);
+            return columnValue == null || columnValue == System.DBNull.Value ? defaultValue : columnValue;
         }
 
         /// <summary>Sets a column of the current row (ObjectBase.SetValue); a null value is stored as defaultValue (Eployee_Name).</summary>
