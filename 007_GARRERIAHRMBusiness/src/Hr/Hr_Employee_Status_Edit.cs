@@ -322,11 +322,11 @@ namespace GARRERIA.HRMBusiness.HR
 
                     if (inum_pay > 1)
                     {
-                        string list = obEmployee_Status.EMPLOYEE_ID;
+                        string savedEmployeeId = obEmployee_Status.EMPLOYEE_ID;
                         obEmployee_Status.EMPLOYEE_ID = GARRERIAGlobal.IDName + GARRERIAGlobal.InDataBase +
                                                      idEmployee + GARRERIAGlobal.CloseParen;
                         obEmployee_Status.UpdateData();
-                        obEmployee_Status.EMPLOYEE_ID = list;
+                        obEmployee_Status.EMPLOYEE_ID = savedEmployeeId;
                     }
                 }
             }
@@ -402,11 +402,11 @@ namespace GARRERIA.HRMBusiness.HR
 
                     if (inum_pay > 1)
                     {
-                        string list = obEmployee_Status.EMPLOYEE_ID;
+                        string savedEmployeeId = obEmployee_Status.EMPLOYEE_ID;
                         obEmployee_Status.EMPLOYEE_ID = GARRERIAGlobal.IDName + GARRERIAGlobal.InDataBase +
                                                      idEmployee + GARRERIAGlobal.CloseParen;
                         obEmployee_Status.UpdateData();
-                        obEmployee_Status.EMPLOYEE_ID = list;
+                        obEmployee_Status.EMPLOYEE_ID = savedEmployeeId;
                     }
                 }
             }
