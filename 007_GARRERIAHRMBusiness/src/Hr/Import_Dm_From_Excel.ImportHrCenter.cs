@@ -61,29 +61,29 @@ namespace GARRERIA.HRMBusiness.HR
                                 if (!HasValue(sourceTable, row, column.ColumnName, emptyMarker))
                                     continue;
 
-                                string text = row[column.ColumnName].ToString();
+                                string cellText = row[column.ColumnName].ToString();
                                 if (column.DataType == stringType)
                                 {
-                                    newRow[column.ColumnName] = text.Trim();
+                                    newRow[column.ColumnName] = cellText.Trim();
                                 }
                                 else if (column.DataType == dateType)
                                 {
-                                    if (Import_Excel_Base.Convert_Datetime_Form_Text(text, (char)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(533484), out ce2075305a4c29e4be64b70fe9e26a39e))
+                                    if (Import_Excel_Base.Convert_Datetime_Form_Text(cellText, (char)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(533484), out ce2075305a4c29e4be64b70fe9e26a39e))
                                         newRow[column.ColumnName] = ce2075305a4c29e4be64b70fe9e26a39e;
                                 }
                                 else if (column.DataType == decimalType)
                                 {
-                                    if (Import_Excel_Base.Convert_Decimal_From_Text(text, out c9800d4b12654aaa66dd8ae3b1e4297a3))
+                                    if (Import_Excel_Base.Convert_Decimal_From_Text(cellText, out c9800d4b12654aaa66dd8ae3b1e4297a3))
                                         newRow[column.ColumnName] = c9800d4b12654aaa66dd8ae3b1e4297a3;
                                 }
                                 else if (column.DataType == intType)
                                 {
-                                    if (Import_Excel_Base.Convert_Int_From_Text(text, out cdb8f2580d6ec8cb7bc1d25fd206fd853))
+                                    if (Import_Excel_Base.Convert_Int_From_Text(cellText, out cdb8f2580d6ec8cb7bc1d25fd206fd853))
                                         newRow[column.ColumnName] = cdb8f2580d6ec8cb7bc1d25fd206fd853;
                                 }
                                 else if (column.DataType == shortType)
                                 {
-                                    if (Import_Excel_Base.Convert_Int16_From_Text(text, out c212db79137bbc2a90b81c555a919d1c8))
+                                    if (Import_Excel_Base.Convert_Int16_From_Text(cellText, out c212db79137bbc2a90b81c555a919d1c8))
                                         newRow[column.ColumnName] = c212db79137bbc2a90b81c555a919d1c8;
                                 }
                             }
@@ -118,19 +118,19 @@ namespace GARRERIA.HRMBusiness.HR
                             if (column.ColumnName == keyColumn)
                                 continue;
 
-                            string text = row[column.ColumnName].ToString();
+                            string cellText = row[column.ColumnName].ToString();
                             object current = existingRow[column.ColumnName];
                             if (column.DataType == stringType)
                             {
                                 // Writing only when the value differs keeps unchanged rows in
                                 // their original state, so the RowState test below reports just
                                 // real changes.
-                                if (current.ToString() != text.Trim())
-                                    existingRow[column.ColumnName] = text.Trim();
+                                if (current.ToString() != cellText.Trim())
+                                    existingRow[column.ColumnName] = cellText.Trim();
                             }
                             else if (column.DataType == dateType)
                             {
-                                if (Import_Excel_Base.Convert_Datetime_Form_Text(text, (char)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(533488), out ce2075305a4c29e4be64b70fe9e26a39e))
+                                if (Import_Excel_Base.Convert_Datetime_Form_Text(cellText, (char)A.cba3cd11bf8cd8870019b6e5c99d3b7e4.c1b14c6782629827060c4a0c5ad02a1bc(533488), out ce2075305a4c29e4be64b70fe9e26a39e))
                                 {
                                     // A null current value counts as different, so an empty field
                                     // is always filled from a parsed value.
@@ -140,7 +140,7 @@ namespace GARRERIA.HRMBusiness.HR
                             }
                             else if (column.DataType == decimalType)
                             {
-                                if (Import_Excel_Base.Convert_Decimal_From_Text(text, out c9800d4b12654aaa66dd8ae3b1e4297a3))
+                                if (Import_Excel_Base.Convert_Decimal_From_Text(cellText, out c9800d4b12654aaa66dd8ae3b1e4297a3))
                                 {
                                     if (current == DBNull.Value || Convert.ToDecimal(current) != c9800d4b12654aaa66dd8ae3b1e4297a3)
                                         existingRow[column.ColumnName] = c9800d4b12654aaa66dd8ae3b1e4297a3;
@@ -148,7 +148,7 @@ namespace GARRERIA.HRMBusiness.HR
                             }
                             else if (column.DataType == intType)
                             {
-                                if (Import_Excel_Base.Convert_Int_From_Text(text, out cdb8f2580d6ec8cb7bc1d25fd206fd853))
+                                if (Import_Excel_Base.Convert_Int_From_Text(cellText, out cdb8f2580d6ec8cb7bc1d25fd206fd853))
                                 {
                                     if (current == DBNull.Value || Convert.ToInt32(current) != cdb8f2580d6ec8cb7bc1d25fd206fd853)
                                         existingRow[column.ColumnName] = cdb8f2580d6ec8cb7bc1d25fd206fd853;
@@ -156,7 +156,7 @@ namespace GARRERIA.HRMBusiness.HR
                             }
                             else if (column.DataType == shortType)
                             {
-                                if (Import_Excel_Base.Convert_Int16_From_Text(text, out c212db79137bbc2a90b81c555a919d1c8))
+                                if (Import_Excel_Base.Convert_Int16_From_Text(cellText, out c212db79137bbc2a90b81c555a919d1c8))
                                 {
                                     if (current == DBNull.Value || Convert.ToInt16(current) != c212db79137bbc2a90b81c555a919d1c8)
                                         existingRow[column.ColumnName] = c212db79137bbc2a90b81c555a919d1c8;
@@ -200,8 +200,8 @@ namespace GARRERIA.HRMBusiness.HR
                 return false;
             if (row[columnName] == null || row[columnName] == DBNull.Value)
                 return false;
-            string value = row[columnName].ToString().Trim();
-            return value != "" && value != emptyMarker;
+            string cellText = row[columnName].ToString().Trim();
+            return cellText != "" && cellText != emptyMarker;
         }
 
         /// <summary>
