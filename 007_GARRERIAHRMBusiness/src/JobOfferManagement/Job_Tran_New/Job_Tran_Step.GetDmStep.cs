@@ -76,15 +76,15 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
                     // The first row is always kept unchanged and takes number 1, so the next kept
                     // step is numbered from 2.
                     DataRow dr = dataStepSum.NewRow();
-                    DataRow dataRow = dtStep.Rows[0];
-                    dr.ItemArray = dataRow.ItemArray;
+                    DataRow firstStepRow = dtStep.Rows[0];
+                    dr.ItemArray = firstStepRow.ItemArray;
 
                     SumTime_max++;
                     dataStepSum.Rows.Add(dr);
-                    SumTime = Convert.ToInt16(dataRow[StepFlowConstants.SUMTIME]);
+                    SumTime = Convert.ToInt16(firstStepRow[StepFlowConstants.SUMTIME]);
                     foreach (DataRow drr in dtStep.Rows)
                     {
-                        if (drr == dataRow)
+                        if (drr == firstStepRow)
                         {
                             continue;
                         }
@@ -194,10 +194,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
                                     // for this UTC file and whose LOGIN_CODE value matches nrow.
                                     // That row supplies the FILE_DESC used as the next expected
                                     // status.
-                                    DataRow[] dataRow = dataStatistics.Select("Flow_file_code='" +  drr[JobTranConstants.STATUS_CODE] + "'");
-                                    for (int i = 0; i < dataRow.Length; i++)
+                                    DataRow[] statusRows = dataStatistics.Select("Flow_file_code='" +  drr[JobTranConstants.STATUS_CODE] + "'");
+                                    for (int i = 0; i < statusRows.Length; i++)
                                     {
-                                        DataRow r = dataRow[i];
+                                        DataRow r = statusRows[i];
 
                                         if (!string.IsNullOrEmpty(r[HRMConstants.EMP_TRAN_COLUMNS.FILE_CODE].ToString()))
                                         {
@@ -220,10 +220,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
                                     // STEP_TYPE on the step row, so the last match wins. This
                                     // happens before the END check below, so the recorded data can
                                     // turn a step into END.
-                                    dataRow = dataStatistics.Select("Flow_file_code='" + drr[JobTranConstants.STATUS_CODE] + "'");
-                                    for (int i = 0; i < dataRow.Length; i++)
+                                    statusRows = dataStatistics.Select("Flow_file_code='" + drr[JobTranConstants.STATUS_CODE] + "'");
+                                    for (int i = 0; i < statusRows.Length; i++)
                                     {
-                                        DataRow r = dataRow[i];
+                                        DataRow r = statusRows[i];
                                         if (IsMatchUtcFile(nrow, r[HRMConstants.EMP_TRAN_COLUMNS.FILE_CODE].ToString()))
                                         {
                                             var step = GetStepType(r[HRMConstants.EMP_COLUMNS.DATE_CODE].ToString());
@@ -293,10 +293,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
                         {
                             if (dataStatistics.Rows.Count > 0 && nrow != null)
                             {
-                                DataRow[] dataRow = dataStatistics.Select("Flow_file_code='" + drr[JobTranConstants.STATUS_CODE] + "'");
-                                for (int i = 0; i < dataRow.Length; i++)
+                                DataRow[] statusRows = dataStatistics.Select("Flow_file_code='" + drr[JobTranConstants.STATUS_CODE] + "'");
+                                for (int i = 0; i < statusRows.Length; i++)
                                 {
-                                    DataRow r = dataRow[i];
+                                    DataRow r = statusRows[i];
                                     var flg1 = IsMatchUtcFile(nrow, r[HRMConstants.EMP_TRAN_COLUMNS.FILE_CODE].ToString());
                                     // data ends as the last row returned by the select, matched or
                                     // not. statusCode is taken only from the first matching row,
@@ -312,10 +312,10 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement.Job_Tran_New
                                 }
 
 
-                                dataRow = dataStatistics.Select("Flow_file_code='" + drr[JobTranConstants.STATUS_CODE]  +"'");
-                                for (int i = 0; i < dataRow.Length; i++)
+                                statusRows = dataStatistics.Select("Flow_file_code='" + drr[JobTranConstants.STATUS_CODE]  +"'");
+                                for (int i = 0; i < statusRows.Length; i++)
                                 {
-                                    DataRow r = dataRow[i];
+                                    DataRow r = statusRows[i];
                                     if (IsMatchUtcFile(nrow, r[HRMConstants.EMP_TRAN_COLUMNS.FILE_CODE].ToString()))
                                     {
                                         string step = GetStepType(r[HRMConstants.EMP_COLUMNS.DATE_CODE].ToString());
