@@ -111,9 +111,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
 
             // Every row loaded above, including the new one, is set back to CHECK, so the whole
             // history for this reference reads as awaiting a check.
-            foreach (DataRow dataRow in DataTable.Rows)
+            foreach (DataRow historyRow in DataTable.Rows)
             {
-                dataRow["JOB_TRAN_STATUS_ID"] = Job_Tran_Status.CHECK;
+                historyRow["JOB_TRAN_STATUS_ID"] = Job_Tran_Status.CHECK;
             }
 
             return newRow;
