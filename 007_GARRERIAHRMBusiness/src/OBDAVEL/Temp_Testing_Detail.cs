@@ -210,9 +210,9 @@ namespace GARRERIA.HRMBusiness.OBDAVEL
 
         public override DataRow AddNew()
         {
-            DataRow dataRow = base.AddNew();
-            dataRow["EMPLOYEE_ID"] = (object)this.Machine;
-            return dataRow;
+            DataRow newRow = base.AddNew();
+            newRow["EMPLOYEE_ID"] = (object)this.Machine;
+            return newRow;
         }
 
         /// <summary>
