@@ -38,67 +38,67 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         /// </summary>
         public static DataTable GetStatus()
         {
-            DataTable dataTable = new DataTable("Status");
+            DataTable statusTable = new DataTable("Status");
             DataColumn dataColumnStatus = new DataColumn("StatusId", System.Type.GetType("System.String"));
-            dataTable.Columns.Add(dataColumnStatus);
+            statusTable.Columns.Add(dataColumnStatus);
             dataColumnStatus = new DataColumn("StatusName", System.Type.GetType("System.String"));
-            dataTable.Columns.Add(dataColumnStatus);
+            statusTable.Columns.Add(dataColumnStatus);
 
-            DataRow dr = dataTable.NewRow();
+            DataRow dr = statusTable.NewRow();
             // The id here is "Wait_01" while the name is "Wait"; code that matches on StatusId
             // must use "Wait_01", not Dm_Ofm_Status.Wait.
             dr["StatusId"] = "Wait_01";
             dr["StatusName"] = Dm_Ofm_Status.Wait;
-            dataTable.Rows.Add(dr);
+            statusTable.Rows.Add(dr);
 
-            dr = dataTable.NewRow();
+            dr = statusTable.NewRow();
             dr["StatusId"] = "Approve";
             dr["StatusName"] = Dm_Ofm_Status.Approve;
-            dataTable.Rows.Add(dr);
+            statusTable.Rows.Add(dr);
 
-            dr = dataTable.NewRow();
+            dr = statusTable.NewRow();
             dr["StatusId"] = "Reject";
             dr["StatusName"] = Dm_Ofm_Status.Reject;
-            dataTable.Rows.Add(dr);
+            statusTable.Rows.Add(dr);
 
-            dr = dataTable.NewRow();
+            dr = statusTable.NewRow();
             dr["StatusId"] = "Process";
             dr["StatusName"] = Dm_Ofm_Status.Process;
-            dataTable.Rows.Add(dr);
+            statusTable.Rows.Add(dr);
 
-            dr = dataTable.NewRow();
+            dr = statusTable.NewRow();
             // As with Wait, the id "Complete_06" differs from the name "Complete".
             dr["StatusId"] = "Complete_06";
             dr["StatusName"] = Dm_Ofm_Status.Complete;
-            dataTable.Rows.Add(dr);
+            statusTable.Rows.Add(dr);
 
-            dr = dataTable.NewRow();
+            dr = statusTable.NewRow();
             dr["StatusId"] = "Offer";
             dr["StatusName"] = Dm_Ofm_Status.Offer;
-            dataTable.Rows.Add(dr);
+            statusTable.Rows.Add(dr);
 
-            dr = dataTable.NewRow();
+            dr = statusTable.NewRow();
             dr["StatusId"] = "Agree";
             dr["StatusName"] = Dm_Ofm_Status.Agree;
-            dataTable.Rows.Add(dr);
+            statusTable.Rows.Add(dr);
 
-            dr = dataTable.NewRow();
+            dr = statusTable.NewRow();
             dr["StatusId"] = "Disagree";
             dr["StatusName"] = Dm_Ofm_Status.Disagree;
-            dataTable.Rows.Add(dr);
+            statusTable.Rows.Add(dr);
 
-            dr = dataTable.NewRow();
+            dr = statusTable.NewRow();
             dr["StatusId"] = "Assign";
             dr["StatusName"] = Dm_Ofm_Status.Assign;
-            dataTable.Rows.Add(dr);
+            statusTable.Rows.Add(dr);
 
 
             // Marks every row Unchanged, so a later GetChanges on this table sees none of these
             // fixed rows as new.
-            dataTable.AcceptChanges();
+            statusTable.AcceptChanges();
 
-            dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["StatusId"] };
-            return dataTable;
+            statusTable.PrimaryKey = new DataColumn[] { statusTable.Columns["StatusId"] };
+            return statusTable;
         }
 
         /// <summary>
@@ -107,15 +107,15 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         /// </summary>
         public static DataTable Dm_Status()
         {
-            DataTable dataTable = new DataTable("Dm_Status");
-            DataColumn dataColumnId = dataTable.Columns.Add("Id", typeof(System.String));
-            DataColumn dataColumnName = dataTable.Columns.Add("Name", typeof(System.String));
+            DataTable statusTable = new DataTable("Dm_Status");
+            DataColumn dataColumnId = statusTable.Columns.Add("Id", typeof(System.String));
+            DataColumn dataColumnName = statusTable.Columns.Add("Name", typeof(System.String));
 
-            dataTable.Rows.Add(Dm_Ofm_Status.Public, Dm_Ofm_Status.Public);
-            dataTable.Rows.Add(Dm_Ofm_Status.Hide, Dm_Ofm_Status.Hide);
+            statusTable.Rows.Add(Dm_Ofm_Status.Public, Dm_Ofm_Status.Public);
+            statusTable.Rows.Add(Dm_Ofm_Status.Hide, Dm_Ofm_Status.Hide);
 
 
-            return dataTable;
+            return statusTable;
         }
 
         /// <summary>
@@ -124,21 +124,21 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
         /// </summary>
         public static DataTable Dm_Meeting_Type(GARRERIAMain garreriaMain)
         {
-            DataTable dataTable = new DataTable("Dm_Meeting_Type");
-            DataColumn dataColumnId = dataTable.Columns.Add("Id", typeof(System.String));
-            DataColumn dataColumnName = dataTable.Columns.Add("Name", typeof(System.String));
+            DataTable meetingTypeTable = new DataTable("Dm_Meeting_Type");
+            DataColumn dataColumnId = meetingTypeTable.Columns.Add("Id", typeof(System.String));
+            DataColumn dataColumnName = meetingTypeTable.Columns.Add("Name", typeof(System.String));
 
             // The resource key is table name + "Name" + id, e.g.
             // "Dm_Meeting_TypeNameMeeting_Room"; renaming the table or an id changes the key that
             // must exist in resources.
-            dataTable.Rows.Add(Dm_Ofm_Status.Meeting_Room, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Meeting_Room), "Cuộc họp tại phòng"));
-            dataTable.Rows.Add(Dm_Ofm_Status.Meeting_Online, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Meeting_Online), "Cuộc họp online"));
-            dataTable.Rows.Add(Dm_Ofm_Status.Personal_Work, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Personal_Work), "Công việc cá nhân"));
-            dataTable.Rows.Add(Dm_Ofm_Status.Company_Events, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Company_Events), "Sự kiện công ty"));
-            dataTable.Rows.Add(Dm_Ofm_Status.Meeting_Guest_Room, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(dataTable.TableName, "Name", Dm_Ofm_Status.Meeting_Guest_Room), "Cuộc họp tại phòng khách"));
+            meetingTypeTable.Rows.Add(Dm_Ofm_Status.Meeting_Room, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(meetingTypeTable.TableName, "Name", Dm_Ofm_Status.Meeting_Room), "Cuộc họp tại phòng"));
+            meetingTypeTable.Rows.Add(Dm_Ofm_Status.Meeting_Online, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(meetingTypeTable.TableName, "Name", Dm_Ofm_Status.Meeting_Online), "Cuộc họp online"));
+            meetingTypeTable.Rows.Add(Dm_Ofm_Status.Personal_Work, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(meetingTypeTable.TableName, "Name", Dm_Ofm_Status.Personal_Work), "Công việc cá nhân"));
+            meetingTypeTable.Rows.Add(Dm_Ofm_Status.Company_Events, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(meetingTypeTable.TableName, "Name", Dm_Ofm_Status.Company_Events), "Sự kiện công ty"));
+            meetingTypeTable.Rows.Add(Dm_Ofm_Status.Meeting_Guest_Room, garreriaMain.ResourceManager.GetLocalizedText(string.Concat(meetingTypeTable.TableName, "Name", Dm_Ofm_Status.Meeting_Guest_Room), "Cuộc họp tại phòng khách"));
 
 
-            return dataTable;
+            return meetingTypeTable;
         }
     }
 
