@@ -348,7 +348,7 @@ namespace GARRERIA.HRMBusiness.OfficeManagement
                 DbCommand dbCom = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                 GARRERIAMain.DbMain.AddInParameter(dbCom, "Pr_Key", DbType.String, ResultValue);
                 GARRERIAMain.DbMain.AddInParameter(dbCom, "PR_Meal_Cus_Code", DbType.String, row["PR_Meal_Cus_Code"].ToString());
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(dbCom);
+                object updateResult = GARRERIAMain.DbMain.ExecuteScalar(dbCom);
             }
             return ResultValue;
         }
