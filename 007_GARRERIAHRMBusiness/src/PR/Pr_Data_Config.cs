@@ -302,26 +302,26 @@ namespace GARRERIA.HRMBusiness.PR
         }
         /// <summary>
         /// Rejects the first row that is not deleted and has a blank FormName or TimeKeeping_Type.
-        /// num is the 1-based position among rows that are not deleted, so deleted rows do not
+        /// rowNumber is the 1-based position among rows that are not deleted, so deleted rows do not
         /// shift the reported row number.
         /// </summary>
         public override void CheckBusinessRules()
         {
             base.CheckBusinessRules();
-            int num = 1;
+            int rowNumber = 1;
             foreach (DataRow mRow in this.DataTable.Rows)
             {
                 if (mRow.RowState != DataRowState.Deleted)
                 {
                     if (mRow["FormName"].ToString().Trim() == "")
                     {
-                        throw new GARRERIAException(null, "msg_err_invalid_value", this.TableName, "FormName", num);
+                        throw new GARRERIAException(null, "msg_err_invalid_value", this.TableName, "FormName", rowNumber);
                     }
                     else if (mRow["TimeKeeping_Type"].ToString().Trim() == "")
                     {
-                        throw new GARRERIAException(null, "msg_err_invalid_value", this.TableName, "TimeKeeping_Type", num);
+                        throw new GARRERIAException(null, "msg_err_invalid_value", this.TableName, "TimeKeeping_Type", rowNumber);
                     }
-                    num += 1;
+                    rowNumber += 1;
                 }
             }
         }
