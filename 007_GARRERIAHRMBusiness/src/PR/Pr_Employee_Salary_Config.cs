@@ -809,7 +809,7 @@ namespace GARRERIA.HRMBusiness.PR
             decimal Formula = 0;
             string nothave = String.Empty;
             int tax = 100;
-            int value = 100;
+            int taxPlus = 100;
             int ord = 100;
             string vanphong = String.Empty;
             int GC = 0;
@@ -826,7 +826,7 @@ namespace GARRERIA.HRMBusiness.PR
                             // example "5,000,000".
                             Line = Formula.ToString("n0", System.Globalization.CultureInfo.InvariantCulture);
                             tax = Convert.ToInt32(dr["Tax_Rate"]);
-                            value = Convert.ToInt32(dr["Tax_Plus"]);
+                            taxPlus = Convert.ToInt32(dr["Tax_Plus"]);
                             ord = Convert.ToInt32(dr["Tax_Order"]);
                             GC = GC + 1;
                             // The closing form, with only the limit and the order, is used when
@@ -857,7 +857,7 @@ namespace GARRERIA.HRMBusiness.PR
                                 keys[2] = "IIF((";
                                 keys[3] = tax.ToString();
                                 keys[4] = ",";
-                                keys[5] = value.ToString();
+                                keys[5] = taxPlus.ToString();
                                 keys[6] = ",";
                                 keys[7] = Line;
                                 keys[8] = "),";
