@@ -185,7 +185,7 @@ namespace GARRERIA.HRMBusiness.PR
                 garreriaMain.DbMain.AddInParameter(dbCommand, "@UserIP", DbType.String, garreriaMain.UserInfo.Local_network);
                 garreriaMain.DbMain.AddOutParameter(dbCommand, "@Msg", DbType.String, 10000);
 
-                object obj = garreriaMain.DbMain.ExecuteScalar(dbCommand);
+                object scalarResult = garreriaMain.DbMain.ExecuteScalar(dbCommand);
 
                 // The procedure signals failure only through @Msg; an empty message means success,
                 // and the scalar result is not used.
