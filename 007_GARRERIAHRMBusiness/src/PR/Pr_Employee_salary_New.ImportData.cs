@@ -44,17 +44,17 @@ namespace GARRERIA.HRMBusiness.PR
                                 if (drFind != null)
                                 {
                                     DataRowView[] found = dv.FindRows(new object[] { drFind["employee_code"], drFind["salary_start"], drFind["salary_end"] });
-                                    DataRow dataRow = found.Length > 0 ? found[0].Row : null;
-                                    if (dataRow != null)
+                                    DataRow salaryRow = found.Length > 0 ? found[0].Row : null;
+                                    if (salaryRow != null)
                                     {
                                         foreach (DataColumn dc in excelData.Columns)
                                             if (!dc.ColumnName.ToUpper().StartsWith("F_"))
                                             {
                                                 if (DataTable.Columns.IndexOf(dc.ColumnName) >= 0)
                                                     if (!Microsoft.Practices.EnterpriseLibrary.Global.Utilities.Functions.InList(dc.ColumnName, notCopies))
-                                                        dataRow[dc.ColumnName] = dr[dc.ColumnName];
+                                                        salaryRow[dc.ColumnName] = dr[dc.ColumnName];
                                             }
-                                        dataRow.EndEdit();
+                                        salaryRow.EndEdit();
                                         deleteRows.Add(dr);
                                     }
                                 }
@@ -120,29 +120,29 @@ namespace GARRERIA.HRMBusiness.PR
                                         }
                                         else
                                         {
-                                            DataRow dataRow = AddNew();
+                                            DataRow newRow = AddNew();
                                             foreach (DataColumn dc in excelData.Columns)
                                                 if (!dc.ColumnName.ToUpper().StartsWith("F_"))
                                                 {
                                                     if (DataTable.Columns.IndexOf(dc.ColumnName) >= 0)
                                                     {
                                                         if (dc.ColumnName.Equals("salary_start"))
-                                                            dataRow[dc.ColumnName] = start;
+                                                            newRow[dc.ColumnName] = start;
                                                         else if (dc.ColumnName.Equals("salary_end"))
-                                                            dataRow[dc.ColumnName] = end;
+                                                            newRow[dc.ColumnName] = end;
                                                         else if (dc.ColumnName.Equals("salary_date"))
-                                                            dataRow[dc.ColumnName] = currentDate;
+                                                            newRow[dc.ColumnName] = currentDate;
                                                         else
-                                                            dataRow[dc.ColumnName] = dr[dc.ColumnName];
+                                                            newRow[dc.ColumnName] = dr[dc.ColumnName];
                                                     }
                                                 }
                                             // Start and end are set again after the copy loop so
                                             // they are filled even when the sheet has no
                                             // salary_start or salary_end column, in which case the
                                             // period bounds are used.
-                                            dataRow["salary_start"] = start;
-                                            dataRow["salary_end"] = end;
-                                            dataRow.EndEdit();
+                                            newRow["salary_start"] = start;
+                                            newRow["salary_end"] = end;
+                                            newRow.EndEdit();
                                             deleteRows.Add(dr);
                                         }
                                     }
