@@ -154,10 +154,10 @@ namespace GARRERIA.HRMBusiness.PR_ITEM
 								 And ProjectID=@ProjectID";
 			DbCommand dbCommand =  GARRERIAMain.DbMain.GetSqlStringCommand(sqlUpdate);
 			GARRERIAMain.DbMain.AddInParameter(dbCommand,"@ProjectID",System.Data.DbType.String,projectID);
-			object obj = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
-			if (obj !=null)
+			object linkedCount = GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+			if (linkedCount !=null)
 			{
-				return (obj==DBNull.Value)?false:System.Convert.ToInt32(obj)>0;
+				return (linkedCount==DBNull.Value)?false:System.Convert.ToInt32(linkedCount)>0;
 			}				
 			return false;
 		}
