@@ -82,19 +82,19 @@ namespace GARRERIA.HRMBusiness.Rendara
         private string GenerateNewId()
         {
             // The maximum is looked for among the longest Ids only, so "10" ranks above "9".
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(
+            object maxId = GARRERIAMain.DbMain.ExecuteScalar(GARRERIAMain.DbMain.GetSqlStringCommand(
                 "SELECT TOP 1 [Id] FROM Dm_Node_Type WHERE LEN( [Id]) = (SELECT MAX(LEN([Id])) FROM Dm_Node_Type) ORDER BY [Id] DESC"
              ));
 
-            if (obj != null)
+            if (maxId != null)
             {
-                if (obj != System.DBNull.Value)
+                if (maxId != System.DBNull.Value)
                 {
                     try
                     {
                         // A non-numeric Id makes the conversion throw, which ends in the
                         // empty-string result; e.g. "007" gives "008".
-                        return (System.Convert.ToInt32(obj) + 1).ToString().PadLeft(obj.ToString().Length, '0');
+                        return (System.Convert.ToInt32(maxId) + 1).ToString().PadLeft(maxId.ToString().Length, '0');
                     }
                     catch (System.Exception)
                     {
