@@ -148,12 +148,12 @@ namespace GARRERIA.HRMBusiness.TempHtml
             // The language is read on every call. It fails if the Language setting returns null.
             string language = this.GARRERIAMain.SystemVars.GetSystemVar("Language").ToString();
 
-            DataRow dataRow = null;
+            DataRow contractRow = null;
             // With no matching contract there is no row, and the row-based placeholders below
             // return an empty string instead of throwing.
             if (mDataSet.Tables[mTableName].Rows.Count > 0)
             {
-                dataRow = mDataSet.Tables[mTableName].Rows[0];
+                contractRow = mDataSet.Tables[mTableName].Rows[0];
             }
 
             switch (paraname)
@@ -175,38 +175,38 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "CompanyFax":
                     return this.GARRERIAMain.SystemVars.GetSystemVar("CompanyFax").ToString().Trim();
                 case "B":
-                    if (dataRow != null)
+                    if (contractRow != null)
                     {
                         string link = string.Concat(language, "");
                         return string.Format("", link, "");
                     }
                     return "";
                 case "C":
-                    if (dataRow != null)
+                    if (contractRow != null)
                     {
                         string link = string.Concat(language, "");
                         return string.Format("", link, "");
                     }
                     return "";
                 case "D":
-                    if (dataRow != null)
+                    if (contractRow != null)
                     {
                         // The row's date only picks the month. The link covers that month from its
                         // first to its last day, whatever day the date falls on.
-                        DateTime date = Convert.ToDateTime(dataRow[""]);
+                        DateTime date = Convert.ToDateTime(contractRow[""]);
                         DateTime fromDate = GARRERIA.Base.Utilities.Functions.DayStartOfMonth(date.Month, date.Year);
                         DateTime toDate = GARRERIA.Base.Utilities.Functions.DayEndOfMonth(date.Month, date.Year);
-                        string link = string.Concat(new string[] { language, "", fromDate.ToString(""), "", toDate.ToString(""), "", dataRow[""].ToString() });
+                        string link = string.Concat(new string[] { language, "", fromDate.ToString(""), "", toDate.ToString(""), "", contractRow[""].ToString() });
                         return string.Format("", link, "");
                     }
                     return "";
                 case "Print_Language":
-                    if (dataRow != null)
+                    if (contractRow != null)
                     {
-                        DateTime date = Convert.ToDateTime(dataRow[""]);
+                        DateTime date = Convert.ToDateTime(contractRow[""]);
                         DateTime fromDate = GARRERIA.Base.Utilities.Functions.DayStartOfMonth(date.Month, date.Year);
                         DateTime toDate = GARRERIA.Base.Utilities.Functions.DayEndOfMonth(date.Month, date.Year);
-                        string link = string.Concat(new string[] { language, "", fromDate.ToString(""), "", toDate.ToString(""), "", dataRow[""].ToString() });
+                        string link = string.Concat(new string[] { language, "", fromDate.ToString(""), "", toDate.ToString(""), "", contractRow[""].ToString() });
                         return string.Format("", link, "");
                     }
                     return "";
