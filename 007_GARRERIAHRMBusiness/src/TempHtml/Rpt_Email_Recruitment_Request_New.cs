@@ -104,8 +104,8 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "TeamCompanyNameVn":
                     if (rReportHeader != null)
                     {
-                        string text = string.Empty;
-                        return String.Format("<h1 id= 'ReportCompanyVn'> {0}</h1>", text);
+                        string companyName = string.Empty;
+                        return String.Format("<h1 id= 'ReportCompanyVn'> {0}</h1>", companyName);
                     }
                     else
                     {
@@ -114,12 +114,12 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 case "TeamCompanyNameVi":
                     if (rReportHeader != null)
                     {
-                        string text = string.Empty;
+                        string companyName = string.Empty;
                         if (mTableName == "Rpt_Email_Recruitment_Request_New")
                         {
-                            text = rReportHeader["log_CompanyNameVi"].ToString();
+                            companyName = rReportHeader["log_CompanyNameVi"].ToString();
                         }
-                        return String.Format("<h1 id= 'ReportCompanyEng'> {0}</h1>", text);
+                        return String.Format("<h1 id= 'ReportCompanyEng'> {0}</h1>", companyName);
                     }
                     else
                     {
