@@ -335,11 +335,11 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 // ConstantDefine.AUDIT in the same DataSet.
                 if (mDataSet.Tables[mTableName].Rows.Count > 0)
                 {
-                    DataRow dataRow = mDataSet.Tables[mTableName].Rows[0];
+                    DataRow contractRow = mDataSet.Tables[mTableName].Rows[0];
                     sql = @"SP_HR_MSG_CONTRACT_APPEDNIX_LETTER_AUDIT @audit_prkey, @audit_employee_id";
                     command = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-                    GARRERIAMain.DbMain.AddInParameter(command, "audit_prkey", DbType.String, dataRow["Hr_recruitment_prkey"].ToString());
-                    GARRERIAMain.DbMain.AddInParameter(command, "audit_employee_id", DbType.String, dataRow["Hr_employee_id"].ToString());
+                    GARRERIAMain.DbMain.AddInParameter(command, "audit_prkey", DbType.String, contractRow["Hr_recruitment_prkey"].ToString());
+                    GARRERIAMain.DbMain.AddInParameter(command, "audit_employee_id", DbType.String, contractRow["Hr_employee_id"].ToString());
                     GARRERIAMain.DbMain.LoadDataSet(command, mDataSet, ConstantDefine.AUDIT);
                 }
             }
@@ -487,7 +487,7 @@ namespace GARRERIA.HRMBusiness.TempHtml
                             GetHtml(string.Empty, TemplateId);
                             email_subject = bindTitle(DataSet, mtitle);
                             his_key = bindSource(DataSet, mContent);
-                            bool flag = new Sys_SendMail(GARRERIAMain, sender, email_subject, his_key)
+                            bool mailSent = new Sys_SendMail(GARRERIAMain, sender, email_subject, his_key)
                             {
                                 list_to = listContractApproveTo,
                                 list_cc = listContractApproveCc,
@@ -533,13 +533,13 @@ namespace GARRERIA.HRMBusiness.TempHtml
                     // Each row gets its own copy of the DataSet with the main table cut down to
                     // that one row, so template binding sees only one employee's fields. The
                     // shared DataSet is left untouched for the rows that follow and for FCM.
-                    DataSet dataSet = DataSet.Copy();
-                    dataSet.Tables[TableName].Clear();
-                    dataSet.Tables[TableName].ImportRow(row);
-                    string mContent = string.Concat(dataSet.Tables[TableName].Rows[0]["hr_work_email"], ";",
-                dataSet.Tables[TableName].Rows[0]["view_employee_email"]);
+                    DataSet rowDataSet = DataSet.Copy();
+                    rowDataSet.Tables[TableName].Clear();
+                    rowDataSet.Tables[TableName].ImportRow(row);
+                    string mContent = string.Concat(rowDataSet.Tables[TableName].Rows[0]["hr_work_email"], ";",
+                rowDataSet.Tables[TableName].Rows[0]["view_employee_email"]);
                     DataRow dr_tran = Job_Transaction.AddFakeRow(GARRERIAMain, string.Empty);
-                    GARRERIA.ShareBusiness.Zalo.Zalo_Detail zaloDetail = Job_Tran_Message.GetDetailZalo(GARRERIAMain, dr_tran, row, TemplateId, mContent, string.Empty, dataSet, null);
+                    GARRERIA.ShareBusiness.Zalo.Zalo_Detail zaloDetail = Job_Tran_Message.GetDetailZalo(GARRERIAMain, dr_tran, row, TemplateId, mContent, string.Empty, rowDataSet, null);
 
                     // PhoneNumber is null when employee not register zalo
                     if (zaloDetail.PhoneNumber == null)
@@ -611,15 +611,15 @@ namespace GARRERIA.HRMBusiness.TempHtml
                 foreach (DataRow dr in DataTable.Rows)
                 {
                     DataRow row = dr;
-                    DataSet dataSet = DataSet.Copy();
-                    dataSet.Tables[TableName].Clear();
-                    dataSet.Tables[TableName].ImportRow(row);
-                    string mContent = string.Concat(dataSet.Tables[TableName].Rows[0]["hr_work_email"], ";",
-                dataSet.Tables[TableName].Rows[0]["view_employee_email"]);
+                    DataSet rowDataSet = DataSet.Copy();
+                    rowDataSet.Tables[TableName].Clear();
+                    rowDataSet.Tables[TableName].ImportRow(row);
+                    string mContent = string.Concat(rowDataSet.Tables[TableName].Rows[0]["hr_work_email"], ";",
+                rowDataSet.Tables[TableName].Rows[0]["view_employee_email"]);
                     DataRow dr_tran = Job_Transaction.AddFakeRow(GARRERIAMain, string.Empty);
                     try
                     {
-                        Fcm_Detail fcm_data = Job_Tran_Message.GetDetailFCM(GARRERIAMain, dr_tran, row, template_id, mContent, string.Empty, dataSet, null);
+                        Fcm_Detail fcm_data = Job_Tran_Message.GetDetailFCM(GARRERIAMain, dr_tran, row, template_id, mContent, string.Empty, rowDataSet, null);
 
                         fcm.sendFcmNotify(fcm_data, jsonPath);
                     }
