@@ -56,7 +56,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				string strCaladis = "";
 				string strTempData = "";
 				int tmpLength = 0;
-				int flag = 0;
+				int templateFlag = 0;
 				bool isSucsessDesEncriptDes = false;
 				bool isGetFaceData = false;
 				isSucsessDesEncriptDes = Convert.ToBoolean(_row["Des_Encript_Des"]);
@@ -121,7 +121,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 								_newRow["employee_data"] = strEmployeeData;
 								_newRow["temp_total"] = tempTotal;
 								_newRow["privilege"] = idwPrivilege;
-								_newRow["flag"] = flag;
+								_newRow["flag"] = templateFlag;
 								_newRow["enabled"] = enabled;
 								this.DataSet.Tables[Dm_Time_Device_User_Info.TABLE_NAME].Rows.Add(_newRow);
 							}
@@ -148,9 +148,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 						// through all ten slots.
 						for (int fingerIdx = 0; fingerIdx < 10; fingerIdx += 1)
 						{
-							// flag receives the last value returned by this call for the user and
+							// templateFlag receives the last value returned by this call for the user and
 							// is written into the row.
-							if (Device.GetUserTmpExStr(device_id, enrollnumber, fingerIdx, out flag, out strCaladis, out tmpLength) == true)
+							if (Device.GetUserTmpExStr(device_id, enrollnumber, fingerIdx, out templateFlag, out strCaladis, out tmpLength) == true)
 							{
 								if (string.IsNullOrEmpty(strCaladis) == false)
 								{
@@ -180,7 +180,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 							_newRow["employee_data"] = strEmployeeData;
 							_newRow["temp_total"] = tempTotal;
 							_newRow["privilege"] = idwPrivilege;
-							_newRow["flag"] = flag;
+							_newRow["flag"] = templateFlag;
 							_newRow["enabled"] = enabled;
 							this.DataSet.Tables[Dm_Time_Device_User_Info.TABLE_NAME].Rows.Add(_newRow);
 						}
