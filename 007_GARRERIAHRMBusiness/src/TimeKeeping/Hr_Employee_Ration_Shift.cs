@@ -118,18 +118,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 if (GARRERIAMain.IsMultiOrganization && GARRERIAMain.UserInfo.OrganizationID != A.Root_Organization_Id)
                 {
                     extend_filter = string.Concat(A.Org_Filter_Prefix, GetOrganizationFilter(), A.Org_Filter_Suffix);
-                    DataTable dataTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, A.tb_Hr_Pr_Org_Shift, A.Pr_Org_Shift_Columns, GetOrganizationFilter(), extend_filter);
+                    DataTable orgShiftTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, A.tb_Hr_Pr_Org_Shift, A.Pr_Org_Shift_Columns, GetOrganizationFilter(), extend_filter);
                 }
                 else
                 {
                     string sType = A.Pr_Org_Shift_Load_Type;
-                    DataTable dataTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, A.tb_Hr_Pr_Org_Shift, A.Pr_Org_Shift_Columns, A.Default_Filter, sType);
+                    DataTable orgShiftTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, A.tb_Hr_Pr_Org_Shift, A.Pr_Org_Shift_Columns, A.Default_Filter, sType);
                 }
             }
             if (DataSet.Tables.IndexOf(A.tb_Hr_Pr_Org_Shift_Id) < 0)
             {
                 string sType = A.Pr_Org_Shift_Id_Load_Type;
-                DataTable dataTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, A.tb_Hr_Pr_Org_Shift_Id, A.Hr_Pr_Org_Shift_Id, A.Pr_Org_Shift_Id_Filter, sType);
+                DataTable orgShiftIdTable = GARRERIAMain.TableManager.LoadTableByCommand(DataSet, A.tb_Hr_Pr_Org_Shift_Id, A.Hr_Pr_Org_Shift_Id, A.Pr_Org_Shift_Id_Filter, sType);
                 // This composite key on shift id and shift code supports finds by both values
                 // together.
                 DataSet.Tables[A.tb_Hr_Pr_Org_Shift_Id].PrimaryKey = new DataColumn[] { DataSet.Tables[A.tb_Hr_Pr_Org_Shift_Id].Columns[A.Shift_Id], DataSet.Tables[A.tb_Hr_Pr_Org_Shift_Id].Columns[A.Shift_Code] };
