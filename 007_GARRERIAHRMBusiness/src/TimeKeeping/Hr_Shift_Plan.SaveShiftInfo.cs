@@ -160,10 +160,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 ftsmain.DbMain.AddInParameter(cmd, CommonProcess.SQL_TIMEKEEPING(36334), DbType.Int64, pr_organization_id);
                 ftsmain.DbMain.AddInParameter(cmd, CommonProcess.SQL_TIMEKEEPING(36984), DbType.Int64, employee_id);
                 ftsmain.DbMain.AddInParameter(cmd, CommonProcess.SQL_TIMEKEEPING(1950850), DbType.DateTime, day_work);
-                object obj = ftsmain.DbMain.ExecuteScalar(cmd);
-                if (obj != null && obj != DBNull.Value) 
+                object shiftCode = ftsmain.DbMain.ExecuteScalar(cmd);
+                if (shiftCode != null && shiftCode != DBNull.Value) 
                 {
-                    return obj.ToString();
+                    return shiftCode.ToString();
                 }
                 else 
                 {
