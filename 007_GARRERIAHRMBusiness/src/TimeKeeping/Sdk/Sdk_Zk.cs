@@ -142,8 +142,8 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                     return false;
                 }
 
-                int flag = 0;
-                if (c93ec996f4d67ad14295762db19fec6a3.GetUserTmpExStr(MachineID, EnrollNumber, FPIndex, ref flag, ref FPTemplate, ref TmpLength))//Dwonload FpTemplate ,and show the TmpLength 
+                int templateFlag = 0;
+                if (c93ec996f4d67ad14295762db19fec6a3.GetUserTmpExStr(MachineID, EnrollNumber, FPIndex, ref templateFlag, ref FPTemplate, ref TmpLength))//Dwonload FpTemplate ,and show the TmpLength 
                 {
                     msg = "Thành công";
                     return true;
@@ -313,18 +313,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                     int Flag = 0;
                     int length = 0;
                     string tmpData = "";
-                    int flag = 0;
+                    int templateFlag = 0;
                     // Tries all ten finger slots, 0 to 9. Missing fingers only increase iFail.
                     // CNT, iTmpLength and iFail are counted but never reported.
                     for (int j = 0; j < 10; j++)
                     {
-                        if (c93ec996f4d67ad14295762db19fec6a3.GetUserTmpExStr(machineID, userid, j, ref flag, ref tmpData, ref length))
+                        if (c93ec996f4d67ad14295762db19fec6a3.GetUserTmpExStr(machineID, userid, j, ref templateFlag, ref tmpData, ref length))
                         {
-                            // Each template is prefixed with a marker. If flag is 1, the marker is
+                            // Each template is prefixed with a marker. If templateFlag is 1, the marker is
                             // slot+1 (slot 0 gives "1"). Otherwise it is slot+16 (slot 2 gives
                             // "18"). Because the markers have no separator, a reader must know the
                             // marker width to split the marker from the template.
-                            if (flag == 1)
+                            if (templateFlag == 1)
                             {
                                 Flag = 1;
                                 // Flag and Length keep only the values from the last finger found,
