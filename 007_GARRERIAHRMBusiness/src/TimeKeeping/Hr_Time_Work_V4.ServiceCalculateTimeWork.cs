@@ -94,20 +94,20 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 				//xử lý riêng các cột param tính công
 				if (dataTableResult.Rows.Count > 0)
 				{
-					foreach (DataRow dataRow in dataSet.Tables[(int)TableIndex.DataTable].Rows)
+					foreach (DataRow formulaRow in dataSet.Tables[(int)TableIndex.DataTable].Rows)
 					{
-						var voucher = dataRow[Sys_Voucher_Formula_Column.Voucher].ToString();
-						var expression = dataRow[Hr_Time_Workday_Formula_Group_NRule_Column.Expression].ToString();
+						var voucher = formulaRow[Sys_Voucher_Formula_Column.Voucher].ToString();
+						var expression = formulaRow[Hr_Time_Workday_Formula_Group_NRule_Column.Expression].ToString();
 						// A null or non-numeric Priority makes Convert.ToInt32 throw. The outer
 						// catch turns that into msg and returns false.
-						var priority = Convert.ToInt32(dataRow[Hr_Time_Workday_Formula_Group_NRule_Column.Priority].ToString());
+						var priority = Convert.ToInt32(formulaRow[Hr_Time_Workday_Formula_Group_NRule_Column.Priority].ToString());
 						if (voucher.StartsWith("[PARAM_"))
 						{
-							if (!Convert.ToBoolean(dataRow[Hr_Time_Workday_Formula_Group_NRule_Column.Static]))
+							if (!Convert.ToBoolean(formulaRow[Hr_Time_Workday_Formula_Group_NRule_Column.Static]))
 							{
 								if (expression.Length > 0)
 								{
-									if (dataRow[Sys_Voucher_Formula_Column.Condition].ToString().Length == 0)
+									if (formulaRow[Sys_Voucher_Formula_Column.Condition].ToString().Length == 0)
 									{
 										if (!expression.StartsWith("[GET_"))
 										{
@@ -183,7 +183,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 							tableMonth.Columns[Hms_Time_Register_OT_Column.Employee_Key],
 							tableMonth.Columns[Hms_Time_Register_OT_Column.Dates_Work]
 						};
-						DataRow dataRow = null;
+						DataRow planRow = null;
 						foreach (var row in dataSet.Tables[(int)TableIndex.ResultSP].Rows)
 						{
 							var dataRowcollection = tableMonth.Rows;
@@ -194,111 +194,111 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
 							};
 							// Find returns null when the employee has no planned OT on that date,
 							// and the result row is then left unchanged.
-							dataRow = dataRowcollection.Find(query);
-							if (dataRow != null)
+							planRow = dataRowcollection.Find(query);
+							if (planRow != null)
 							{
 								((DataRow)row)[Hms_Time_Register_OT_Column.PlanStart] =
-									dataRow[Hms_Time_Register_OT_Column.PlanStart];
+									planRow[Hms_Time_Register_OT_Column.PlanStart];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.PlanEnd] =
-									dataRow[Hms_Time_Register_OT_Column.PlanEnd];
+									planRow[Hms_Time_Register_OT_Column.PlanEnd];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.PlanTotal] =
-									dataRow[Hms_Time_Register_OT_Column.PlanTotal];
+									planRow[Hms_Time_Register_OT_Column.PlanTotal];
 								((DataRow)row)[Hms_Time_Register_OT_Column.T1F] =
-									dataRow[Hms_Time_Register_OT_Column.T1F];
+									planRow[Hms_Time_Register_OT_Column.T1F];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.T1NF] =
-									dataRow[Hms_Time_Register_OT_Column.T1NF];
+									planRow[Hms_Time_Register_OT_Column.T1NF];
 								((DataRow)row)[Hms_Time_Register_OT_Column.T2F] =
-									dataRow[Hms_Time_Register_OT_Column.T2F];
+									planRow[Hms_Time_Register_OT_Column.T2F];
 								((DataRow)row)[Hms_Time_Register_OT_Column.T2NF] =
-									dataRow[Hms_Time_Register_OT_Column.T2NF];
+									planRow[Hms_Time_Register_OT_Column.T2NF];
 								((DataRow)row)[Hms_Time_Register_OT_Column.T3F] =
-									dataRow[Hms_Time_Register_OT_Column.T3F];
+									planRow[Hms_Time_Register_OT_Column.T3F];
 								((DataRow)row)[Hms_Time_Register_OT_Column.T3NF] =
-									dataRow[Hms_Time_Register_OT_Column.T3NF];
+									planRow[Hms_Time_Register_OT_Column.T3NF];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.T1FN] =
-									dataRow[Hms_Time_Register_OT_Column.T1FN];
+									planRow[Hms_Time_Register_OT_Column.T1FN];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.T1NFN] =
-									dataRow[Hms_Time_Register_OT_Column.T1NFN];
+									planRow[Hms_Time_Register_OT_Column.T1NFN];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.T2FN] =
-									dataRow[Hms_Time_Register_OT_Column.T2FN];
+									planRow[Hms_Time_Register_OT_Column.T2FN];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.T2NFN] =
-									dataRow[Hms_Time_Register_OT_Column.T2NFN];
+									planRow[Hms_Time_Register_OT_Column.T2NFN];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.T3FN] =
-									dataRow[Hms_Time_Register_OT_Column.T3FN];
+									planRow[Hms_Time_Register_OT_Column.T3FN];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.T3NFN] =
-									dataRow[Hms_Time_Register_OT_Column.T3NFN];
+									planRow[Hms_Time_Register_OT_Column.T3NFN];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.TTotalN] =
-									dataRow[Hms_Time_Register_OT_Column.TTotalN];
+									planRow[Hms_Time_Register_OT_Column.TTotalN];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OT] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OT];
+									planRow[Hms_Time_Register_OT_Column.Title_OT];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OTN] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OTN];
+									planRow[Hms_Time_Register_OT_Column.Title_OTN];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OT_2] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OT_2];
+									planRow[Hms_Time_Register_OT_Column.Title_OT_2];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OTN_2] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OTN_2];
+									planRow[Hms_Time_Register_OT_Column.Title_OTN_2];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OT_3] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OT_3];
+									planRow[Hms_Time_Register_OT_Column.Title_OT_3];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OTN_3] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OTN_3];
+									planRow[Hms_Time_Register_OT_Column.Title_OTN_3];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OT_4] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OT_4];
+									planRow[Hms_Time_Register_OT_Column.Title_OT_4];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OTN_4] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OTN_4];
+									planRow[Hms_Time_Register_OT_Column.Title_OTN_4];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OT_5] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OT_5];
+									planRow[Hms_Time_Register_OT_Column.Title_OT_5];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OTN_5] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OTN_5];
+									planRow[Hms_Time_Register_OT_Column.Title_OTN_5];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OT_6] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OT_6];
+									planRow[Hms_Time_Register_OT_Column.Title_OT_6];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OTN_6] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OTN_6];
+									planRow[Hms_Time_Register_OT_Column.Title_OTN_6];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OT_7] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OT_7];
+									planRow[Hms_Time_Register_OT_Column.Title_OT_7];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OTN_7] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OTN_7];
+									planRow[Hms_Time_Register_OT_Column.Title_OTN_7];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OT_8] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OT_8];
+									planRow[Hms_Time_Register_OT_Column.Title_OT_8];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OTN_8] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OTN_8];
+									planRow[Hms_Time_Register_OT_Column.Title_OTN_8];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OT_9] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OT_9];
+									planRow[Hms_Time_Register_OT_Column.Title_OT_9];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OTN_9] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OTN_9];
+									planRow[Hms_Time_Register_OT_Column.Title_OTN_9];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OT_10] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OT_10];
+									planRow[Hms_Time_Register_OT_Column.Title_OT_10];
 
 								((DataRow)row)[Hms_Time_Register_OT_Column.Title_OTN_10] =
-									dataRow[Hms_Time_Register_OT_Column.Title_OTN_10];
+									planRow[Hms_Time_Register_OT_Column.Title_OTN_10];
 
 								((DataRow)row).EndEdit();
 							}
