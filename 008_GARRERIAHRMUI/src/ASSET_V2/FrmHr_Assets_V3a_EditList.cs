@@ -407,9 +407,9 @@ namespace GARRERIA.HRMUI.ASSET_V2
 		/// </summary>
 		private void LoadPeriodicSalary(DateTime p_fromdate , DateTime p_todate)
 		{
-			ArrayList list = ReportPeriod.LoadReportPeriod(GARRERIAMain);
+			ArrayList reportPeriods = ReportPeriod.LoadReportPeriod(GARRERIAMain);
 			
-			cboPeriod.Set(list);
+			cboPeriod.Set(reportPeriods);
 			for (int i = 0; i < cboPeriod.ComboBox.Properties.Items.Count; i++)
 			{
 				ReportPeriod information = (ReportPeriod)cboPeriod.ComboBox.Properties.Items[i];
