@@ -144,20 +144,20 @@ namespace GARRERIA.HRMUI.EVALUATION
 
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
-            list.Add("Empl_Name");
-            list.Add("Org_Name");
-            list.Add("Calendar_Name");
-            list.Add("Shift");
-            list.Add("Title");
-            list.Add("Empl_Id");
-            list.Add("Org_Key");
-            list.Add("Ltitle");
-            list.Add("Lday");
-            list.Add("Note");
-            list.Add("CreateName");
-            list.Add("CreatePos");
-            return list;
+            ArrayList parameterNames = new ArrayList();
+            parameterNames.Add("Empl_Name");
+            parameterNames.Add("Org_Name");
+            parameterNames.Add("Calendar_Name");
+            parameterNames.Add("Shift");
+            parameterNames.Add("Title");
+            parameterNames.Add("Empl_Id");
+            parameterNames.Add("Org_Key");
+            parameterNames.Add("Ltitle");
+            parameterNames.Add("Lday");
+            parameterNames.Add("Note");
+            parameterNames.Add("CreateName");
+            parameterNames.Add("CreatePos");
+            return parameterNames;
         }
 
         protected override void Dispose(bool disposing)
