@@ -312,13 +312,13 @@ namespace GARRERIA.HRMUI.HR
                     {
                         // A DBNull value counts as zero.
                         object cellValue = grid.ViewGrid.GetRowCellValue(e.RowHandle, e.Column.FieldName);
-                        decimal value = cellValue is DBNull ? 0m : Convert.ToDecimal(cellValue);
-                        if (value == 0)
+                        decimal numericValue = cellValue is DBNull ? 0m : Convert.ToDecimal(cellValue);
+                        if (numericValue == 0)
                         {
                             e.Appearance.BackColor = Color.YellowGreen;
                             grid.AddListItemCellColor(e.Column.FieldName, grid.ViewGrid.GetRowCellDisplayText(e.RowHandle, e.Column.FieldName).ToString(), Color.YellowGreen);
                         }
-                        else if (value < 0)
+                        else if (numericValue < 0)
                         {
                             e.Appearance.BackColor = Color.OrangeRed;
                             grid.AddListItemCellColor(e.Column.FieldName, grid.ViewGrid.GetRowCellDisplayText(e.RowHandle, e.Column.FieldName).ToString(), Color.OrangeRed);
