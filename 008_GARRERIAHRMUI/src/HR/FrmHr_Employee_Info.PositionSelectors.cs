@@ -78,18 +78,18 @@ namespace GARRERIA.HRMUI.HR
         private void RefreshRightCombo(object sender, EventArgs e)
         {
             object editValue = ComboField20.ComboBox.EditValue;
-            string value;
+            string escapedJobType;
             if (editValue == null)
             {
-                value = null;
+                escapedJobType = null;
             }
             else
             {
                 // Single quotes are doubled so the chosen job-type value stays one quoted literal
                 // inside the row filter expression built on the next line.
-                value = editValue.ToString().Replace("'", "''");
+                escapedJobType = editValue.ToString().Replace("'", "''");
             }
-            BuildFilteredTable(DataObject.DataSet, Lookups.StringLookup.Get(915803), "Hr_Position", string.Concat(Lookups.StringLookup.Get(446064), value, Lookups.StringLookup.Get(6511)), Convert.ToString(editValue));
+            BuildFilteredTable(DataObject.DataSet, Lookups.StringLookup.Get(915803), "Hr_Position", string.Concat(Lookups.StringLookup.Get(446064), escapedJobType, Lookups.StringLookup.Get(6511)), Convert.ToString(editValue));
             // The right position selector is rebound to the filtered table, so it lists only
             // positions of the chosen job type.
             ComboField21.Set(GARRERIAMain, Lookups.StringLookup.Get(915803), DataObject.DataSet, "Position_ID", "Position_Name", ComboComType.NameOnly, true);
