@@ -72,11 +72,11 @@ namespace GARRERIA.HRMUI.HR
 				{
 					hr_Employee_Position.UpdateData();
 				}
-				string text = GetFile(transactionOutputObject.Pr_Key);
+				string templatePath = GetFile(transactionOutputObject.Pr_Key);
 				// The template's write time is taken before the preview so an edit made in the
 				// designer during the dialog can be detected afterwards; a changed timestamp is
 				// the only signal used to store the template back.
-				DateTime lastWriteTimeUtc = File.GetLastWriteTimeUtc(text);
+				DateTime lastWriteTimeUtc = File.GetLastWriteTimeUtc(templatePath);
 				// The main form's template is only a starting value; both branches below replace
 				// it.
 				XtraReport xtraReport = base.GARRERIAMain.ReportTemplate;
@@ -84,11 +84,11 @@ namespace GARRERIA.HRMUI.HR
 				// that key instead.
 				if (_pr_key == null)
 				{
-					xtraReport = new Rpt_HrPosition_tbl(base.GARRERIAMain, hr_Employee_Position.TableName, text, "hr_Employee_Position", hr_Employee_Position.DataTable);
+					xtraReport = new Rpt_HrPosition_tbl(base.GARRERIAMain, hr_Employee_Position.TableName, templatePath, "hr_Employee_Position", hr_Employee_Position.DataTable);
 				}
 				else
 				{
-					xtraReport = new Rpt_HrPosition_tbl(base.GARRERIAMain, hr_Employee_Position.TableName, text, "hr_Employee_Position", _pr_key);
+					xtraReport = new Rpt_HrPosition_tbl(base.GARRERIAMain, hr_Employee_Position.TableName, templatePath, "hr_Employee_Position", _pr_key);
 				}
 				// The copy count comes from the number box and is converted to an int; a value
 				// that cannot be converted throws here, after the data has already been saved.
@@ -96,13 +96,13 @@ namespace GARRERIA.HRMUI.HR
 				frmTranPrintOutput.ShowDialog();
 				// Stores the template only when its write time differs, so an unedited preview
 				// leaves the stored copy untouched.
-				if (DateTime.Compare(lastWriteTimeUtc, File.GetLastWriteTimeUtc(text)) != 0)
+				if (DateTime.Compare(lastWriteTimeUtc, File.GetLastWriteTimeUtc(templatePath)) != 0)
 				{
-					StoreReportFile(transactionOutputObject.Pr_Key, text);
+					StoreReportFile(transactionOutputObject.Pr_Key, templatePath);
 				}
 				// The template was written to a local file by GetFile; it is deleted after use,
 				// whether or not it was stored back.
-				Functions.FileDelete(text);
+				Functions.FileDelete(templatePath);
 			}
 		}
 
@@ -116,22 +116,22 @@ namespace GARRERIA.HRMUI.HR
 					hr_Employee_Position.UpdateData();
 				}
 				// GetFile writes a fresh local copy of the selected template for this print run.
-				string text = GetFile(transactionOutputObject.Pr_Key);
+				string templatePath = GetFile(transactionOutputObject.Pr_Key);
 				XtraReport xtraReport = base.GARRERIAMain.ReportTemplate;
 				if (_pr_key == null)
 				{
-					xtraReport = new Rpt_HrPosition_tbl(base.GARRERIAMain, hr_Employee_Position.TableName, text, "hr_Employee_Position", hr_Employee_Position.DataTable);
+					xtraReport = new Rpt_HrPosition_tbl(base.GARRERIAMain, hr_Employee_Position.TableName, templatePath, "hr_Employee_Position", hr_Employee_Position.DataTable);
 				}
 				else
 				{
-					xtraReport = new Rpt_HrPosition_tbl(base.GARRERIAMain, hr_Employee_Position.TableName, text, "hr_Employee_Position", _pr_key);
+					xtraReport = new Rpt_HrPosition_tbl(base.GARRERIAMain, hr_Employee_Position.TableName, templatePath, "hr_Employee_Position", _pr_key);
 				}
 				// The output form is shown modally and closed afterwards; unlike preview, no edited
 				// template is stored back.
 				FrmTranPrintOutput frmTranPrintOutput = new FrmTranPrintOutput(base.GARRERIAMain, xtraReport, IsNeedApprove: true, Convert.ToInt32(txtNoCopy.UpDown.EditValue));
 				frmTranPrintOutput.ShowDialog();
 				((Form)frmTranPrintOutput).Close();
-				Functions.FileDelete(text);
+				Functions.FileDelete(templatePath);
 			}
 		}
 
