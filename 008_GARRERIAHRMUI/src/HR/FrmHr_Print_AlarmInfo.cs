@@ -250,8 +250,8 @@ namespace GARRERIA.HRMUI.HR
                                                 // empty body.
                                                 long position = stream.Seek(0, SeekOrigin.Begin);
                                                 StreamReader reader = new StreamReader(stream);
-                                                string text = reader.ReadToEnd();
-                                                mailMessage.Body = text;
+                                                string htmlBody = reader.ReadToEnd();
+                                                mailMessage.Body = htmlBody;
 
                                                 // CFG_HRNHANSU_EMAILENABLE picks the route. True
                                                 // sends through Sys_SendMail, and false or an
@@ -262,7 +262,7 @@ namespace GARRERIA.HRMUI.HR
                                                     // Extra recipients chosen on the SELREBEX path are
                                                     // joined with ";" and passed as CC. When the list is
                                                     // empty an empty string is passed.
-                                                    bool _ok_ = new Sys_SendMail(base.GARRERIAMain, _mail_, _fulltemp_.ToString() + " " + vname + " " + _subject_, text) { list_cc = string.Join(";", list_cc) }.Send_MailKit();
+                                                    bool _ok_ = new Sys_SendMail(base.GARRERIAMain, _mail_, _fulltemp_.ToString() + " " + vname + " " + _subject_, htmlBody) { list_cc = string.Join(";", list_cc) }.Send_MailKit();
 
                                                     // The mail service reports failure as a false
                                                     // result, not an exception. Both outcomes still
