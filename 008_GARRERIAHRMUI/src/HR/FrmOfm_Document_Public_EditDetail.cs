@@ -212,8 +212,8 @@ namespace GARRERIA.HRMUI.HR
 
 		private string GetServerUser()
 		{
-			string text = GARRERIAMain.SystemVars[StringTable.Get(86618)].ToString();
-			return Convert.ToString(text);
+			string serverUser = GARRERIAMain.SystemVars[StringTable.Get(86618)].ToString();
+			return Convert.ToString(serverUser);
 		}
 
 		/// <summary>
@@ -222,8 +222,8 @@ namespace GARRERIA.HRMUI.HR
 		/// </summary>
 		private bool GetServerOption()
 		{
-			object value = GARRERIAMain.SystemVars[StringTable.Get(86641)];
-			return Convert.ToBoolean(value);
+			object serverOption = GARRERIAMain.SystemVars[StringTable.Get(86641)];
+			return Convert.ToBoolean(serverOption);
 		}
 
 		/// <summary>
@@ -232,8 +232,8 @@ namespace GARRERIA.HRMUI.HR
 		/// </summary>
 		private string GetServerPassword()
 		{
-			string text = GARRERIAMain.SystemVars[StringTable.Get(86686)].ToString();
-			return Functions.Decrypt(text);
+			string encryptedPassword = GARRERIAMain.SystemVars[StringTable.Get(86686)].ToString();
+			return Functions.Decrypt(encryptedPassword);
 		}
 
 		private string GetServerFolder()
@@ -429,19 +429,19 @@ namespace GARRERIA.HRMUI.HR
 		public override void CheckFormRequire(Control control)
 		{
 			base.CheckFormRequire(control);
-			IEnumerator enumerator = base.DataObject.DataTable.Rows.GetEnumerator();
+			IEnumerator rowEnumerator = base.DataObject.DataTable.Rows.GetEnumerator();
 			try
 			{
-				while (enumerator.MoveNext())
+				while (rowEnumerator.MoveNext())
 				{
-					((DataRow)enumerator.Current)[StringTable.Get(1765124)] = btnFile.Text;
+					((DataRow)rowEnumerator.Current)[StringTable.Get(1765124)] = btnFile.Text;
 				}
 			}
 			finally
 			{
 				// The enumerator is disposed only if it implements IDisposable, which keeps the
 				// loop safe when leaving through an exception.
-				IDisposable disposable = enumerator as IDisposable;
+				IDisposable disposable = rowEnumerator as IDisposable;
 				if (disposable != null)
 				{
 					disposable.Dispose();
