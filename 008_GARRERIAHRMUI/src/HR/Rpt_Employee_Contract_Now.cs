@@ -143,7 +143,7 @@ namespace GARRERIA.HRMUI.HR
         {
             string sqlCommand = "";
             DbCommand dbCommand = null;
-            object value = null;
+            object scalarResult = null;
             decimal amount = 0;
             decimal baseAmount = 0;
             sqlCommand = Lookups.StringLookup.Get(1923858)
@@ -154,10 +154,10 @@ namespace GARRERIA.HRMUI.HR
             dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(292464), DbType.String, salary_type_id);
             GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(24457), DbType.DateTime, date_effective);
-            value = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
-            if (value != null && value != DBNull.Value)
+            scalarResult = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+            if (scalarResult != null && scalarResult != DBNull.Value)
             {
-                amount = Convert.ToDecimal(value);
+                amount = Convert.ToDecimal(scalarResult);
             }
             decimal rate = 0;
             baseAmount = amount;
@@ -176,10 +176,10 @@ namespace GARRERIA.HRMUI.HR
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(4996), DbType.String, employee_id);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(292464), DbType.String, salary_type_id);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(24457), DbType.DateTime, date_effective);
-                value = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
-                if (value != null && value != DBNull.Value)
+                scalarResult = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+                if (scalarResult != null && scalarResult != DBNull.Value)
                 {
-                    rate = Convert.ToDecimal(value);
+                    rate = Convert.ToDecimal(scalarResult);
                 }
                 else
                 {
@@ -191,10 +191,10 @@ namespace GARRERIA.HRMUI.HR
                     dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(4996), DbType.String, employee_id);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(1210), DbType.DateTime, date_effective);
-                    value = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
-                    if (value != null && value != DBNull.Value)
+                    scalarResult = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+                    if (scalarResult != null && scalarResult != DBNull.Value)
                     {
-                        rate = Convert.ToDecimal(value);
+                        rate = Convert.ToDecimal(scalarResult);
                     }
                 }
             }
@@ -213,10 +213,10 @@ namespace GARRERIA.HRMUI.HR
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(4996), DbType.String, employee_id);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(292464), DbType.String, salary_type_id);
                 GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(24457), DbType.DateTime, date_effective);
-                value = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
-                if (value != null && value != DBNull.Value)
+                scalarResult = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+                if (scalarResult != null && scalarResult != DBNull.Value)
                 {
-                    baseAmount = Convert.ToDecimal(value);
+                    baseAmount = Convert.ToDecimal(scalarResult);
                 }
                 else
                 {
@@ -228,10 +228,10 @@ namespace GARRERIA.HRMUI.HR
                     dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(sqlCommand);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(4996), DbType.String, employee_id);
                     GARRERIAMain.DbMain.AddInParameter(dbCommand, Lookups.StringLookup.Get(1210), DbType.DateTime, date_effective);
-                    value = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
-                    if (value != null && value != DBNull.Value)
+                    scalarResult = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+                    if (scalarResult != null && scalarResult != DBNull.Value)
                     {
-                        baseAmount = Convert.ToDecimal(value);
+                        baseAmount = Convert.ToDecimal(scalarResult);
                     }
                 }
             }
