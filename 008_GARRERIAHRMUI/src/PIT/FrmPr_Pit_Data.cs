@@ -135,20 +135,20 @@ namespace GARRERIA.HRMUI.PIT
         /// </summary>
         private void LoadQuarterItems()
         {
-            ArrayList list = new ArrayList();
+            ArrayList quarterItems = new ArrayList();
             if (isPitFinal)
             {
-                int tmp = list.Add(Skeys.KEY_PR_PIT_DATA_THANGDAU);
-                int tmp1 = list.Add(Constants.KEY_Pr_Pit_Data_Quy1);
-                int tmp2 = list.Add(Constants.KEY_Pr_Pit_Data_Quy2);
-                int tmp3 = list.Add(Constants.KEY_Pr_Pit_Data_Quy3);
+                int tmp = quarterItems.Add(Skeys.KEY_PR_PIT_DATA_THANGDAU);
+                int tmp1 = quarterItems.Add(Constants.KEY_Pr_Pit_Data_Quy1);
+                int tmp2 = quarterItems.Add(Constants.KEY_Pr_Pit_Data_Quy2);
+                int tmp3 = quarterItems.Add(Constants.KEY_Pr_Pit_Data_Quy3);
             }
             else
             {
-                int tmp = list.Add(Constants.KEY_Pr_Pit_Data_Quy4);
+                int tmp = quarterItems.Add(Constants.KEY_Pr_Pit_Data_Quy4);
 
             }
-            this.quarterCombo.Set(list);
+            this.quarterCombo.Set(quarterItems);
             // The first item is always selected, and every branch adds at least one item, so index
             // 0 is always valid.
             this.quarterCombo.ComboBox.SelectedIndex = 0;
