@@ -97,49 +97,49 @@ namespace GARRERIA.HRMUI.PR
                 // The salary data is reloaded first, so the copies below write into freshly loaded
                 // rows rather than the grid's previous contents.
                 LoadSalaryData(false, false, "", "");
-                foreach (DataRow dataRow in salaryBusiness.mPr_Employee_Salary_Config_V1.DataTable.Rows)
+                foreach (DataRow configRow in salaryBusiness.mPr_Employee_Salary_Config_V1.DataTable.Rows)
                 {
                     // Only config rows whose FORMULA starts with "=SOURCE" or "=COPY" are looked at
                     // here; every other row is skipped.
-                    if (!dataRow["FORMULA"].ToString().StartsWith("=SOURCE") && !dataRow["FORMULA"].ToString().StartsWith("=COPY"))
+                    if (!configRow["FORMULA"].ToString().StartsWith("=SOURCE") && !configRow["FORMULA"].ToString().StartsWith("=COPY"))
                     {
                         continue;
                     }
                     // Rows need a FIELD_NAME longer than four characters and IS_READONLY equal to
                     // 0. If IS_READONLY is null, Convert.ToInt16 throws, and the outer catch
                     // reports the whole run as unsuccessful.
-                    if (dataRow["FIELD_NAME"].ToString().Length > 4 && Convert.ToInt16(dataRow["IS_READONLY"]) == 0)
+                    if (configRow["FIELD_NAME"].ToString().Length > 4 && Convert.ToInt16(configRow["IS_READONLY"]) == 0)
                     {
-                        string text = dataRow["FORMULA"].ToString().Trim()
+                        string formula = configRow["FORMULA"].ToString().Trim()
                             .Trim();
                         // FORMULA must have the form "=COPY/<column>". For example,
                         // "=COPY/BASIC" splits on '/' into ["=COPY", "BASIC"], and BASIC is copied
                         // into the column named by FIELD_NAME on every salary row.
-                        if (text.StartsWith("=COPY"))
+                        if (formula.StartsWith("=COPY"))
                         {
-                            string[] array = text.Split('/');
+                            string[] formulaParts = formula.Split('/');
                             // Anything other than exactly two parts, such as "=COPY" or
                             // "=COPY/A/B", falls through to the error message. Processing then
                             // moves on to the next config row rather than stopping.
-                            if (array.Length == 2)
+                            if (formulaParts.Length == 2)
                             {
-                                if (salaryBusiness.DataTable.Columns.Contains(array[1].Trim()))
+                                if (salaryBusiness.DataTable.Columns.Contains(formulaParts[1].Trim()))
                                 {
-                                    foreach (DataRow obj in salaryBusiness.DataTable.Rows)
+                                    foreach (DataRow salaryRow in salaryBusiness.DataTable.Rows)
                                     {
                                         // FIELD_NAME is used as the target column name. If the salary
                                         // table has no such column, the indexer throws and the
                                         // remaining config rows are not processed.
-                                        obj[dataRow["FIELD_NAME"].ToString()] = obj[array[1].Trim()];
-                                        obj.EndEdit();
+                                        salaryRow[configRow["FIELD_NAME"].ToString()] = salaryRow[formulaParts[1].Trim()];
+                                        salaryRow.EndEdit();
                                     }
                                     continue;
                                 }
-                                GARRERIAMessageBox.ShowErrorMessage(dataRow["FORMULA"].ToString() + "=COPY/" + text);
+                                GARRERIAMessageBox.ShowErrorMessage(configRow["FORMULA"].ToString() + "=COPY/" + formula);
                             }
                             else
                             {
-                                GARRERIAMessageBox.ShowErrorMessage(dataRow["FORMULA"].ToString() + "=COPY/" + text);
+                                GARRERIAMessageBox.ShowErrorMessage(configRow["FORMULA"].ToString() + "=COPY/" + formula);
                             }
                         }
                     }
@@ -187,8 +187,8 @@ namespace GARRERIA.HRMUI.PR
 
         private void ApplyColumnLayout()
         {
-            decimal num = default(decimal);
-            DataRow dataRow = null;
+            decimal decimalPlaces = default(decimal);
+            DataRow configRow = null;
             string hiddenColumns = currentRow["HIDE_COLUMNS"].ToString();
             // Non-admin users get a read-only grid, several action buttons disabled and the
             // toolbar config item hidden. This check is independent of the per-column settings
@@ -208,7 +208,7 @@ namespace GARRERIA.HRMUI.PR
                 // The config table's primary key has three parts, in this order: form name in
                 // upper case, the literal "Success", and the column's field name. Find throws if
                 // the table has no primary key or if the key has a different number of parts.
-                dataRow = salaryBusiness.mPr_Employee_Salary_Config_V1.DataTable.Rows.Find(new object[3]
+                configRow = salaryBusiness.mPr_Employee_Salary_Config_V1.DataTable.Rows.Find(new object[3]
                 {
                     Name.ToUpper(),
                     "Success",
@@ -216,16 +216,16 @@ namespace GARRERIA.HRMUI.PR
                 });
                 // Columns with no config row keep their designer settings. Only the hidden-column
                 // list below still applies to them.
-                if (dataRow != null)
+                if (configRow != null)
                 {
-                    GARRERIAGridColumnInfo garreRiaGridColumnInfo = Pr_Data_Config.LoadUpdateConfigGrid(dataRow);
+                    GARRERIAGridColumnInfo garreRiaGridColumnInfo = Pr_Data_Config.LoadUpdateConfigGrid(configRow);
                     gridColumn.VisibleIndex = garreRiaGridColumnInfo.VisibleIndex;
                     gridColumn.Visible = garreRiaGridColumnInfo.Visible;
                     gridColumn.Width = garreRiaGridColumnInfo.Width;
                     gridColumn.OptionsColumn.AllowEdit = garreRiaGridColumnInfo.Enabled;
                     gridColumn.OptionsFilter.AllowFilter = garreRiaGridColumnInfo.Filtered;
                     gridColumn.Caption = garreRiaGridColumnInfo.DisplayName;
-                    gridColumn.ToolTip = gridColumn.FieldName + " - " + gridColumn.Caption + " - " + dataRow["DESCRIPTIONS"].ToString();
+                    gridColumn.ToolTip = gridColumn.FieldName + " - " + gridColumn.Caption + " - " + configRow["DESCRIPTIONS"].ToString();
                     gridColumn.Fixed = (garreRiaGridColumnInfo.FixColumn ? FixedStyle.Left : FixedStyle.None);
                     if (garreRiaGridColumnInfo.IsSum)
                     {
@@ -244,24 +244,24 @@ namespace GARRERIA.HRMUI.PR
                     // HEADER_BACKGROUND may hold either an ARGB integer or a colour string, and it
                     // overrides the Info back colour set for required columns. Despite its name,
                     // it is applied to the cells, not the header.
-                    if (dataRow["HEADER_BACKGROUND"].ToString() != string.Empty)
+                    if (configRow["HEADER_BACKGROUND"].ToString() != string.Empty)
                     {
                         int result = 0;
-                        if (int.TryParse(dataRow["HEADER_BACKGROUND"].ToString(), out result))
+                        if (int.TryParse(configRow["HEADER_BACKGROUND"].ToString(), out result))
                         {
                             System.Drawing.Color backColor = System.Drawing.Color.FromArgb(result);
                             gridColumn.AppearanceCell.BackColor = backColor;
                         }
                         else
                         {
-                            gridColumn.AppearanceCell.BackColor = GARRERIA.Base.Utilities.Functions.String2Color(dataRow["HEADER_BACKGROUND"].ToString());
+                            gridColumn.AppearanceCell.BackColor = GARRERIA.Base.Utilities.Functions.String2Color(configRow["HEADER_BACKGROUND"].ToString());
                         }
                     }
                     // Read-only columns whose field name starts with C or T get IS_READONLY
                     // written back as 1 into the config row. All other read-only columns are
                     // appended to columnNameList, '|'-terminated, e.g. "colA|colB|". Editing is
                     // turned off in both cases.
-                    if (Convert.ToBoolean(dataRow["IS_READONLY"]))
+                    if (Convert.ToBoolean(configRow["IS_READONLY"]))
                     {
                         if (!gridColumn.FieldName.ToUpper().StartsWith("C") && !gridColumn.FieldName.ToUpper().StartsWith("T"))
                         {
@@ -277,8 +277,8 @@ namespace GARRERIA.HRMUI.PR
                         }
                         else
                         {
-                            dataRow["IS_READONLY"] = 1;
-                            dataRow.EndEdit();
+                            configRow["IS_READONLY"] = 1;
+                            configRow.EndEdit();
                             gridColumn.OptionsColumn.AllowEdit = false;
                         }
                     }
@@ -291,20 +291,20 @@ namespace GARRERIA.HRMUI.PR
                     // yields null and BeginInit throws.
                     if (gridColumn.ColumnEdit.DisplayFormat.FormatType == DevExpress.Utils.FormatType.Numeric)
                     {
-                        num = 0m;
+                        decimalPlaces = 0m;
                         // Only DECIMALS values above 3 are honoured. Anything from 0 to 3 gives
                         // "n0", so a value of 2 still shows no decimals, while 4 gives "n4".
-                        if (Convert.ToInt16(dataRow["DECIMALS"]) > 3)
+                        if (Convert.ToInt16(configRow["DECIMALS"]) > 3)
                         {
-                            num = Convert.ToInt16(dataRow["DECIMALS"]);
+                            decimalPlaces = Convert.ToInt16(configRow["DECIMALS"]);
                         }
                         RepositoryItemTextEdit repositoryItemTextEdit = gridColumn.ColumnEdit as RepositoryItemTextEdit;
                         // BeginInit and EndInit group the display, edit and mask format changes
                         // into a single update of the repository item.
                         repositoryItemTextEdit.BeginInit();
-                        repositoryItemTextEdit.DisplayFormat.FormatString = "n" + num.ToString();
-                        repositoryItemTextEdit.EditFormat.FormatString = "n" + num.ToString();
-                        repositoryItemTextEdit.Mask.EditMask = "n" + num.ToString();
+                        repositoryItemTextEdit.DisplayFormat.FormatString = "n" + decimalPlaces.ToString();
+                        repositoryItemTextEdit.EditFormat.FormatString = "n" + decimalPlaces.ToString();
+                        repositoryItemTextEdit.Mask.EditMask = "n" + decimalPlaces.ToString();
                         repositoryItemTextEdit.EndInit();
                     }
                 }
