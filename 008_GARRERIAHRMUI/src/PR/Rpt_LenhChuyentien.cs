@@ -468,39 +468,39 @@ namespace GARRERIA.HRMUI.PR
 
         private decimal SumColumn(string columnName)
         {
-            decimal num = default(decimal);
+            decimal total = default(decimal);
             if (columnName.Length > IntConstants.Get(192576))
             {
                 foreach (System.Data.DataRow row in base.DataTable.Rows)
                 {
                     try
                     {
-                        num = num + System.Convert.ToDecimal(row[columnName]);
+                        total = total + System.Convert.ToDecimal(row[columnName]);
                     }
                     catch
                     {
                     }
                 }
-                return num;
+                return total;
             }
             return 0m;
         }
 
         public override System.Collections.ArrayList GetPrarameterList()
         {
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(StringTable.Get(82242));
-            arrayList.Add(StringTable.Get(19123));
-            arrayList.Add(StringTable.Get(19148));
-            arrayList.Add(StringTable.Get(19179));
-            arrayList.Add(StringTable.Get(19206));
-            arrayList.Add(StringTable.Get(19275));
-            arrayList.Add(StringTable.Get(329943));
-            arrayList.Add(StringTable.Get(329920));
-            arrayList.Add(StringTable.Get(500532));
-            arrayList.Add(StringTable.Get(500478));
-            arrayList.Add(StringTable.Get(500505));
-            return arrayList;
+            System.Collections.ArrayList parameterNames = new System.Collections.ArrayList();
+            parameterNames.Add(StringTable.Get(82242));
+            parameterNames.Add(StringTable.Get(19123));
+            parameterNames.Add(StringTable.Get(19148));
+            parameterNames.Add(StringTable.Get(19179));
+            parameterNames.Add(StringTable.Get(19206));
+            parameterNames.Add(StringTable.Get(19275));
+            parameterNames.Add(StringTable.Get(329943));
+            parameterNames.Add(StringTable.Get(329920));
+            parameterNames.Add(StringTable.Get(500532));
+            parameterNames.Add(StringTable.Get(500478));
+            parameterNames.Add(StringTable.Get(500505));
+            return parameterNames;
         }
 
         protected override void Dispose(bool disposing)
