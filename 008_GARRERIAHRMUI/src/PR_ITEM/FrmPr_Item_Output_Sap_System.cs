@@ -170,9 +170,9 @@ namespace GARRERIA.HRMUI.PR_ITEM
 
 				// A null scalar means no row exists for this form key, which selects insert; any
 				// non-null result selects update.
-				object obj = base.GARRERIAMain.DbMain.ExecuteScalar(cmd_Data);
+				object existingConfig = base.GARRERIAMain.DbMain.ExecuteScalar(cmd_Data);
 
-				if (obj == null)
+				if (existingConfig == null)
 				{
 					//Thêm mới
 
