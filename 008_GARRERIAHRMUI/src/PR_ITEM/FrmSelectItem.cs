@@ -34,8 +34,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
         {
             InitializeComponent();
             LoadLayout(GARRERIAMain);
-            ArrayList obj = ReportPeriod.LoadReportPeriod(GARRERIAMain, true);
-            cbEndDay.Set(obj);
+            ArrayList reportPeriods = ReportPeriod.LoadReportPeriod(GARRERIAMain, true);
+            cbEndDay.Set(reportPeriods);
             cbEndDay.ComboBox.SelectedIndex = 0;
             LoadLookUpLaned();
             orageLkp(DateTime.Today, DateTime.Today);
@@ -76,8 +76,8 @@ namespace GARRERIA.HRMUI.PR_ITEM
         /// </summary>
         private void orageLkp(DateTime dtStart, DateTime dtEnd)
         {
-            ArrayList obj = ReportPeriod.LoadReportPeriodByMonth(GARRERIAMain);
-            cbEndDay.Set(obj);
+            ArrayList reportPeriods = ReportPeriod.LoadReportPeriodByMonth(GARRERIAMain);
+            cbEndDay.Set(reportPeriods);
             cbEndDay.ComboBox.SelectedIndex = 0;
             // Index 0 is selected before the loop so the combo never stays empty when no period
             // matches.
