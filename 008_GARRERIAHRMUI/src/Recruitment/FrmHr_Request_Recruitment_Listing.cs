@@ -236,9 +236,9 @@ namespace GARRERIA.HRMUI.Recruitment
                 // After the procedure name, table name and cancel-date column, the arguments run
                 // as column/value pairs. The status value is tested against
                 // RECREQNEWPOS_STATUS_ID, and the From and To dates against RECREQNEWPOS_DATE.
-                var obj = new[] {Loader.Store_Hr_Request_Recruitment_Find,TableName, Hr_Request_Recruitment.CONST_CANCEL_DATE,
+                var storeArgs = new[] {Loader.Store_Hr_Request_Recruitment_Find,TableName, Hr_Request_Recruitment.CONST_CANCEL_DATE,
                     status ,"RECREQNEWPOS_STATUS_ID", Functions.ParseDate(_dteFrom.DateTime.EditValue),"RECREQNEWPOS_DATE",Functions.ParseDate(_dteTo.DateTime.EditValue)};
-                SqlQuery = Loader.ExecStore(obj);
+                SqlQuery = Loader.ExecStore(storeArgs);
             }
 
             GARRERIAMain.DbMain.LoadDataSet(GARRERIAMain.DbMain.GetSqlStringCommand(SqlQuery), DataSet, TableName);
@@ -269,11 +269,11 @@ namespace GARRERIA.HRMUI.Recruitment
 		private void LoadDataInit()
 		{
             _cboStatus.Set(HRMBusiness.Recruitment.Hr_Request_Recruitment_Status.GetHr_Request_Recruitment_Status(GARRERIAMain));
-			ArrayList obj = ReportPeriod.LoadReportPeriod(GARRERIAMain, false);
-			_cboReportPeriod.Set(obj);
+			ArrayList reportPeriods = ReportPeriod.LoadReportPeriod(GARRERIAMain, false);
+			_cboReportPeriod.Set(reportPeriods);
 			// Selects the last period in the list. If the list is empty this gives -1, which means
 			// no selection, and the change handler then leaves the dates alone.
-			_cboReportPeriod.ComboBox.SelectedIndex = obj.Count-1;
+			_cboReportPeriod.ComboBox.SelectedIndex = reportPeriods.Count-1;
 			// When HRM_LOAD_DEFAULT_PERIOD is not true, the dates from the selected period are
 			// overwritten with the start and end of the current year.
 			if (!Functions.ParseBool(GARRERIAMain.SystemVars.GetSystemVar("HRM_LOAD_DEFAULT_PERIOD")))
