@@ -42,7 +42,7 @@ namespace GARRERIA.HRMUI.Systems
             // not bind.
             garreriaMain.DbMain.AddInParameter(commandToExecute, "@PR_KEY", DbType.String, pInputCode);
             garreriaMain.DbMain.AddInParameter(commandToExecute, "@PR_BRANCH", DbType.String, garreriaMain.UserInfo.OrganizationID);
-            DataTable dataTable = garreriaMain.DbMain.LoadDataTable(commandToExecute, "_PR_TRAN_OUTPUT_HD");
+            DataTable printRecords = garreriaMain.DbMain.LoadDataTable(commandToExecute, "_PR_TRAN_OUTPUT_HD");
             bool ViewSampleBeforePrint = false;
             try
             {
@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.Systems
             }
             // With no stored print record, the template picker still opens so the user can choose
             // one, but its result is ignored: the message is shown and no report form opens.
-            if (dataTable.Rows.Count == 0)
+            if (printRecords.Rows.Count == 0)
             {
                 FrmRpt_SI_Print _Rpt_SI_Print = new FrmRpt_SI_Print(this.garreriaMain, pInputCode);
                 DialogResult dRtnMsg = _Rpt_SI_Print.ShowDialog();
@@ -67,7 +67,7 @@ namespace GARRERIA.HRMUI.Systems
             // The casts require PR_DATA to be decimal and RP_TEMP_OUTPUT to be a 16-bit integer;
             // any other column type, including DBNull, throws InvalidCastException. Only the first
             // row is used when several match.
-            FrmTranPrint.TransactionOutputObject sourceHD = new FrmTranPrint.TransactionOutputObject((decimal)dataTable.Rows[0]["PR_DATA"], dataTable.Rows[0]["RP_FILENAME_PATH"].ToString(), (short)dataTable.Rows[0]["RP_TEMP_OUTPUT"]);
+            FrmTranPrint.TransactionOutputObject sourceHD = new FrmTranPrint.TransactionOutputObject((decimal)printRecords.Rows[0]["PR_DATA"], printRecords.Rows[0]["RP_FILENAME_PATH"].ToString(), (short)printRecords.Rows[0]["RP_TEMP_OUTPUT"]);
             // The stored template is the default; previewing replaces it only when the dialog
             // returns Yes, and any other result keeps the stored file.
             string pFileLocationTemp = this.GetFile(sourceHD.Pr_Key);
@@ -175,7 +175,7 @@ namespace GARRERIA.HRMUI.Systems
             DbCommand commandToExecute = garreriaMain.DbMain.GetSqlStringCommand(filter);
             garreriaMain.DbMain.AddInParameter(commandToExecute, "@PR_KEY", DbType.String, pInputCode);
             garreriaMain.DbMain.AddInParameter(commandToExecute, "@PR_BRANCH", DbType.String, garreriaMain.UserInfo.OrganizationID);
-            DataTable dataTable = garreriaMain.DbMain.LoadDataTable(commandToExecute, "_PR_TRAN_OUTPUT_HD");
+            DataTable printRecords = garreriaMain.DbMain.LoadDataTable(commandToExecute, "_PR_TRAN_OUTPUT_HD");
             bool ViewSampleBeforePrint = false;
             try
             {
@@ -188,11 +188,11 @@ namespace GARRERIA.HRMUI.Systems
 
             // Returning when preview is on means this path never resolves a template that the user
             // might replace in the picker.
-            if (dataTable.Rows.Count == 0 || ViewSampleBeforePrint)
+            if (printRecords.Rows.Count == 0 || ViewSampleBeforePrint)
             {
                 return;
             }
-            FrmTranPrint.TransactionOutputObject sourceHD = new FrmTranPrint.TransactionOutputObject((decimal)dataTable.Rows[0]["PR_DATA"], dataTable.Rows[0]["RP_FILENAME_PATH"].ToString(), (short)dataTable.Rows[0]["RP_TEMP_OUTPUT"]);
+            FrmTranPrint.TransactionOutputObject sourceHD = new FrmTranPrint.TransactionOutputObject((decimal)printRecords.Rows[0]["PR_DATA"], printRecords.Rows[0]["RP_FILENAME_PATH"].ToString(), (short)printRecords.Rows[0]["RP_TEMP_OUTPUT"]);
             string pFileLocationTemp = GetFile(sourceHD.Pr_Key);
             DateTime modifiedTime = File.GetLastWriteTimeUtc(pFileLocationTemp);
         }
