@@ -49,7 +49,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // month's length), and the round trip through "yyyy-MM-dd" drops the time of day.
                 // The loop below then runs for i = 0..9, covering March through December.
                 DateTime firstday = Convert.ToDateTime(dayStart.AddMonths(3 - dayStart.Month).ToString("yyyy-MM-dd"));
-                string value = ((BaseEdit)WorkGroupCombo.ComboBox).EditValue.ToString();
+                string workGroupText = ((BaseEdit)WorkGroupCombo.ComboBox).EditValue.ToString();
                 waitDialog = null;
                 waitDialog = new DevExpress.Utils.WaitDialogForm("Processing...", GARRERIAMain.ResourceManager.GetString("Base.GARRERIAMessageBox.StillWorking"), new Size(200, 50));
                 Stopwatch stopWatch = new Stopwatch();
@@ -57,7 +57,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                 // Needs at least two characters after trimming. A null EditValue throws on
                 // ToString and lands in the outer catch, after which the wait dialog is not
                 // hidden.
-                if (value.Trim().Length > 1)
+                if (workGroupText.Trim().Length > 1)
                 {
                     // Each pass builds one month: tungay is firstday plus i months, and denngay is
                     // the day before the next month's start. For example, a firstday on the 1st of
@@ -92,7 +92,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
                         cmd.CommandType = CommandType.StoredProcedure;
                         // The work-group combo text is passed as tungay, and no other parameters
                         // are added on this call.
-                        GARRERIAMain.DbMain.AddInParameter(cmd, "tungay", DbType.Date, value);
+                        GARRERIAMain.DbMain.AddInParameter(cmd, "tungay", DbType.Date, workGroupText);
                         int kq = GARRERIAMain.DbMain.ExecuteNonQuery(cmd);
                         // The dialog is hidden before the message box, so the message is not shown
                         // behind it.
