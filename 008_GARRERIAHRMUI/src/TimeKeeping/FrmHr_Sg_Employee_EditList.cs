@@ -283,8 +283,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
         #region "LOAD START DAY - END DAY"
         private void GetInitialValue(DateTime _dayStart, DateTime _dayEnd)
         {
-            System.Collections.ArrayList list = global::GARRERIA.Base.Systems.ReportPeriod.LoadReportPeriod(this.GARRERIAMain);
-            this.sg_ReportPeriod.Set(list);
+            System.Collections.ArrayList reportPeriods = global::GARRERIA.Base.Systems.ReportPeriod.LoadReportPeriod(this.GARRERIAMain);
+            this.sg_ReportPeriod.Set(reportPeriods);
             // Index 0 is out of range when no report periods are returned.
             this.sg_ReportPeriod.ComboBox.SelectedIndex = 0;
         }
