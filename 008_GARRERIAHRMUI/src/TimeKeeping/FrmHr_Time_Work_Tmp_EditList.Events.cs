@@ -305,12 +305,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
 								int[] selectedRow = ((DevExpress.XtraGrid.Views.Grid.GridView)this.grid.ViewGrid).GetSelectedRows();
 								if (Global.IsNotZero(selectedRow.Length))
 								{
-									System.Collections.ArrayList list = new System.Collections.ArrayList();
+									System.Collections.ArrayList selectedDataRows = new System.Collections.ArrayList();
 									for (int i = 0; i < ((DevExpress.XtraGrid.Views.Grid.GridView)this.grid.ViewGrid).SelectedRowsCount; i++)
 									{
 										if (selectedRow[i] >= 0)
 										{
-											int r = list.Add(((DevExpress.XtraGrid.Views.Grid.GridView)this.grid.ViewGrid).GetDataRow(selectedRow[i]));
+											int r = selectedDataRows.Add(((DevExpress.XtraGrid.Views.Grid.GridView)this.grid.ViewGrid).GetDataRow(selectedRow[i]));
 										}
 									}
 									// These four columns hold check times. They get the time-fill
@@ -331,9 +331,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 											Int32 numTimeSub = fc.num_sub;
 											if (fc.isDeleteTime)
 											{
-												for (int i = 0; i < list.Count; i++)
+												for (int i = 0; i < selectedDataRows.Count; i++)
 												{
-													DataRow row = (DataRow)list[i];
+													DataRow row = (DataRow)selectedDataRows[i];
 													// Clearing a time resets the cell to dayStart, which
 													// acts as the empty value for these columns. The
 													// cell is written only when it differs, which avoids
@@ -346,9 +346,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 												Random xx = new Random();
 												string id = string.Empty;
 												Int32 em_id = 0;
-												for (int i = 0; i < list.Count; i++)
+												for (int i = 0; i < selectedDataRows.Count; i++)
 												{
-													DataRow row = (DataRow)list[i];
+													DataRow row = (DataRow)selectedDataRows[i];
 													if (row[mHr_Time_Work.EMPLOYEE_ID_COLUMN] != null && row[mHr_Time_Work.EMPLOYEE_ID_COLUMN].ToString().Length > 0)
 													{
 														em_id = Convert.ToInt32(row[mHr_Time_Work.WORKROL_OPTION_COLUMN]);
@@ -381,9 +381,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 											// All chosen rows are recalculated after every cell
 											// has been written. Per-row errors are collected so a
 											// single message can list them all.
-											for (int i = 0; i < list.Count; i++)
+											for (int i = 0; i < selectedDataRows.Count; i++)
 											{
-												DataRow row = (DataRow)list[i];
+												DataRow row = (DataRow)selectedDataRows[i];
 												string ch_error = string.Empty;
 												hasCalcualteAndLog = mHr_Time_Work.GetAllDataLogTimeAndCalculate(true, Is_Lock, row, ref ch_error);
 												if (!string.IsNullOrEmpty(ch_error)) dr_error += string.Concat("\n", ch_error);
@@ -409,9 +409,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
 												// repainting for each row, and the finally block
 												// makes sure painting resumes even if an assignment
 												// throws.
-												for (int i = 0; i < list.Count; i++)
+												for (int i = 0; i < selectedDataRows.Count; i++)
 												{
-													DataRow row = (DataRow)list[i];
+													DataRow row = (DataRow)selectedDataRows[i];
 													row[col] = fc.value;
 												}
 											}
