@@ -55,42 +55,42 @@ namespace GARRERIA.HRMUI.TimeKeeping
                     if (frmChoose_Condition_Filter.ShowDialog() == DialogResult.OK)
                     {
                         DataTable dtSource = new DataTable("dtTemp");
-                        DataColumn dataColumn;
+                        DataColumn column;
 
-                        dataColumn = new DataColumn("HrEmployee_ID", typeof(string));
-                        dtSource.Columns.Add(dataColumn);
+                        column = new DataColumn("HrEmployee_ID", typeof(string));
+                        dtSource.Columns.Add(column);
 
-                        dataColumn = new DataColumn("HrEmployeeCode", typeof(string));
-                        dataColumn.DefaultValue = string.Empty;
-                        dtSource.Columns.Add(dataColumn);
+                        column = new DataColumn("HrEmployeeCode", typeof(string));
+                        column.DefaultValue = string.Empty;
+                        dtSource.Columns.Add(column);
 
-                        dataColumn = new DataColumn("HrEmployeeName", typeof(string));
-                        dataColumn.DefaultValue = string.Empty;
-                        dtSource.Columns.Add(dataColumn);
+                        column = new DataColumn("HrEmployeeName", typeof(string));
+                        column.DefaultValue = string.Empty;
+                        dtSource.Columns.Add(column);
 
-                        dataColumn = new DataColumn("HrDepartmentName", typeof(string));
-                        dataColumn.DefaultValue = string.Empty;
-                        dtSource.Columns.Add(dataColumn);
+                        column = new DataColumn("HrDepartmentName", typeof(string));
+                        column.DefaultValue = string.Empty;
+                        dtSource.Columns.Add(column);
 
-                        dataColumn = new DataColumn("HrPositionName", typeof(string));
-                        dataColumn.DefaultValue = string.Empty;
-                        dtSource.Columns.Add(dataColumn);
+                        column = new DataColumn("HrPositionName", typeof(string));
+                        column.DefaultValue = string.Empty;
+                        dtSource.Columns.Add(column);
 
-                        dataColumn = new DataColumn("Print_IsPersonal", typeof(bool));
+                        column = new DataColumn("Print_IsPersonal", typeof(bool));
                         // The boolean column takes 0 as its default. Every row built below sets
                         // Print_IsPersonal to false explicitly anyway.
-                        dataColumn.DefaultValue = 0;
-                        dtSource.Columns.Add(dataColumn);
+                        column.DefaultValue = 0;
+                        dtSource.Columns.Add(column);
 
-                        dataColumn = new DataColumn("Print_Date", typeof(DateTime));
+                        column = new DataColumn("Print_Date", typeof(DateTime));
                         // DateTime.Today is fixed when the column is created, so rows that do not
                         // set Print_Date get that same date.
-                        dataColumn.DefaultValue = DateTime.Today;
-                        dtSource.Columns.Add(dataColumn);
+                        column.DefaultValue = DateTime.Today;
+                        dtSource.Columns.Add(column);
 
-                        dataColumn = new DataColumn("Print_User", typeof(string));
-                        dataColumn.DefaultValue = string.Empty;
-                        dtSource.Columns.Add(dataColumn);
+                        column = new DataColumn("Print_User", typeof(string));
+                        column.DefaultValue = string.Empty;
+                        dtSource.Columns.Add(column);
 
                         string employeeList = string.Empty;
                         DataRow dr = null;
