@@ -193,13 +193,13 @@ namespace GARRERIA.HRMUI.VM
         protected override string GetParameter(string paraname)
         {
             string sCompany = ((GARRERIAMain.SystemVars["Company_Code"])).ToString();
-            DataRow dataRow = null;
-            // Header values come from the first pending row. With no pending rows dataRow stays
+            DataRow headerRow = null;
+            // Header values come from the first pending row. With no pending rows headerRow stays
             // null and every header case returns an empty string.
             DataTable detailTable = DataSet.Tables["V_HR_VM_REGISTER"];
             if (detailTable != null && detailTable.Rows.Count > 0)
             {
-                dataRow = detailTable.Rows[0];
+                headerRow = detailTable.Rows[0];
             }
             switch (paraname)
             {
@@ -261,12 +261,12 @@ namespace GARRERIA.HRMUI.VM
                 case "Header_Text":
                     {
 
-                        if (dataRow != null)
+                        if (headerRow != null)
                         {
                             // The key joins the signed-in company and the row's company, for
                             // example "A_B". The case returns a resource key name, not the header
                             // text itself.
-                            string companyKey = sCompany + "_" + dataRow["COMPANY_CODE"].ToString();
+                            string companyKey = sCompany + "_" + headerRow["COMPANY_CODE"].ToString();
                             return "Hr_Vm_Register_" + companyKey + "_Header";
                         }
                         return "";
@@ -274,27 +274,27 @@ namespace GARRERIA.HRMUI.VM
                 case "Header_Text_Attr":
                     {
 
-                        if (dataRow != null)
+                        if (headerRow != null)
                         {
-                            string companyKey = sCompany + "_" + dataRow["COMPANY_CODE"].ToString();
+                            string companyKey = sCompany + "_" + headerRow["COMPANY_CODE"].ToString();
                             return "Hr_Vm_Register_" + companyKey + "_Header_Attr";
                         }
                         return "";
                     }
                 case "Header1_Text":
                     {
-                        if (dataRow != null)
+                        if (headerRow != null)
                         {
-                            string companyKey = sCompany + "_" + dataRow["COMPANY_CODE"].ToString();
+                            string companyKey = sCompany + "_" + headerRow["COMPANY_CODE"].ToString();
                             return "Hr_Vm_Register_" + companyKey + "_Header1";
                         }
                         return "";
                     }
                 case "Header2_Text":
                     {
-                        if (dataRow != null)
+                        if (headerRow != null)
                         {
-                            string companyKey = sCompany + "_" + dataRow["COMPANY_CODE"].ToString();
+                            string companyKey = sCompany + "_" + headerRow["COMPANY_CODE"].ToString();
                             return "Hr_Vm_Register_" + companyKey + "_Header2";
                         }
                         return "";
