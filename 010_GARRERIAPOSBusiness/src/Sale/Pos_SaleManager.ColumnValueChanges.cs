@@ -52,11 +52,11 @@ namespace GARRERIA.POSBusiness.Sale
                     // The formula becomes a DataColumn expression: dots are removed, a colon
                     // becomes the decimal point, and the upper-case type name is restored to
                     // System.Int32. For example ".QTY.*.PRICE.*0:5" turns into "QTY*PRICE*0.5".
-                    DataColumn dataColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
+                    DataColumn calcColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
                     // Adding the column makes ADO.NET evaluate the expression on every row. The
                     // column is always named CALCULATION, so it has to be removed before the next
                     // formula adds its own.
-                    mPos_Sale_Detail.DataTable.Columns.Add(dataColumn);
+                    mPos_Sale_Detail.DataTable.Columns.Add(calcColumn);
 
                     foreach (DataRow rowDetail in mPos_Sale_Detail.DataTable.Rows)
                     {
@@ -66,7 +66,7 @@ namespace GARRERIA.POSBusiness.Sale
                         rowDetail.EndEdit();
                     }
 
-                    mPos_Sale_Detail.DataTable.Columns.Remove(dataColumn);
+                    mPos_Sale_Detail.DataTable.Columns.Remove(calcColumn);
                 }
 
                 // The targets are processed after the loop, once the temporary column is gone, so
@@ -90,8 +90,8 @@ namespace GARRERIA.POSBusiness.Sale
                 foreach (DataRowView rowView in dv)
                 {
                     alColumn.Add(rowView["FIELD_ID"].ToString().Trim());
-                    DataColumn dataColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
-                    mPos_Sale_Detail.DataTable.Columns.Add(dataColumn);
+                    DataColumn calcColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
+                    mPos_Sale_Detail.DataTable.Columns.Add(calcColumn);
 
                     foreach (DataRow rowDetail in mPos_Sale_Detail.DataTable.Rows)
                     {
@@ -101,7 +101,7 @@ namespace GARRERIA.POSBusiness.Sale
                         rowDetail.EndEdit();
                     }
 
-                    mPos_Sale_Detail.DataTable.Columns.Remove(dataColumn);
+                    mPos_Sale_Detail.DataTable.Columns.Remove(calcColumn);
                 }
 
                 foreach (object column in alColumn)
@@ -218,15 +218,15 @@ namespace GARRERIA.POSBusiness.Sale
                     continue;
 
                 alColumn.Add(rowView["FIELD_ID"].ToString().Trim());
-                DataColumn dataColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
-                mPos_Sale_Detail.DataTable.Columns.Add(dataColumn);
+                DataColumn calcColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
+                mPos_Sale_Detail.DataTable.Columns.Add(calcColumn);
 
                 // This reads the expression column that was just added, and EndEdit commits the
                 // value before the column is removed.
                 SetFieldValue(row, rowView["FIELD_ID"].ToString().Trim(), row["calculation"]);
                 row.EndEdit();
 
-                mPos_Sale_Detail.DataTable.Columns.Remove(dataColumn);
+                mPos_Sale_Detail.DataTable.Columns.Remove(calcColumn);
             }
 
             foreach (object column in alColumn)
@@ -249,8 +249,8 @@ namespace GARRERIA.POSBusiness.Sale
             foreach (DataRowView rowView in dv)
             {
                 alColumn.Add(rowView["FIELD_ID"].ToString().Trim());
-                DataColumn dataColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
-                mPos_Sale_Detail.DataTable.Columns.Add(dataColumn);
+                DataColumn calcColumn = new DataColumn("CALCULATION", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace(".", string.Empty).Replace(":", ".").Replace("SYSTEM.INT32", "System.Int32"));
+                mPos_Sale_Detail.DataTable.Columns.Add(calcColumn);
 
                 foreach (DataRow rowDetail in mPos_Sale_Detail.DataTable.Rows)
                 {
@@ -259,7 +259,7 @@ namespace GARRERIA.POSBusiness.Sale
                     rowDetail.EndEdit();
                 }
 
-                mPos_Sale_Detail.DataTable.Columns.Remove(dataColumn);
+                mPos_Sale_Detail.DataTable.Columns.Remove(calcColumn);
             }
 
             foreach (object column in alColumn)
