@@ -411,10 +411,10 @@ namespace GARRERIA.POSBusiness.Sale
             ftsmain.DbMain.AddInParameter(cmd, "POS_SHIFT_PR_KEY", DbType.Guid, posshiftprkey);
             ftsmain.DbMain.AddInParameter(cmd, "ITEM_ID", DbType.String, itemid);
             ftsmain.DbMain.AddInParameter(cmd, "UNIT_ID", DbType.String, unitid);
-            object value = ftsmain.DbMain.ExecuteScalar(cmd);
-            if (value != null && value != DBNull.Value)
+            object soldQuantity = ftsmain.DbMain.ExecuteScalar(cmd);
+            if (soldQuantity != null && soldQuantity != DBNull.Value)
             {
-                return Convert.ToDecimal(value);
+                return Convert.ToDecimal(soldQuantity);
             }
             return 0;
         }
