@@ -195,10 +195,10 @@ namespace GARRERIA.ReportBase
                         {
                             field["reportfield_type"] = 1;
                         }
-                        // num is the position within the selected list, not within the table, so
+                        // selectedPosition is the position within the selected list, not within the table, so
                         // sequence follows the order the user chose. For example, the third
                         // selected column gets sequence 2.
-                        int num = 0;
+                        int selectedPosition = 0;
                         foreach (ResourceRecord field2 in this.SelectedPageColumns)
                         {
                             if (field["name"].ToString() == field2.Tag)
@@ -210,7 +210,7 @@ namespace GARRERIA.ReportBase
                                 field["summary_type"] = field2.Rank;
                                 field["display_format"] = field2.Kind;
                                 field["reportfield_type"] = field2.Level;
-                                field["sequence"] = num;
+                                field["sequence"] = selectedPosition;
                                 field["sys_format"] = field2.Scale;
                                 field["width"] = field2.Index;
                                 field["width_max"] = field2.Offset;
@@ -221,7 +221,7 @@ namespace GARRERIA.ReportBase
                                 field["col_span"] = field2.Suffix;
                                 field.EndEdit();
                             }
-                            num++;
+                            selectedPosition++;
                         }
                     }
                     base.DialogResult = DialogResult.OK;
@@ -272,10 +272,10 @@ namespace GARRERIA.ReportBase
             {
                 // The calculation list opens modeless and outside the MDI parent, so the wizard
                 // stays usable while it is open.
-                FrmSys_Form_Calculation_List list = new FrmSys_Form_Calculation_List(base.GARRERIAMain, this._report.Report_ID) {
+                FrmSys_Form_Calculation_List calculationList = new FrmSys_Form_Calculation_List(base.GARRERIAMain, this._report.Report_ID) {
                     MdiParent = null
                 };
-                list.Show();
+                calculationList.Show();
             }
             catch (GARRERIAException exception)
             {
@@ -310,8 +310,8 @@ namespace GARRERIA.ReportBase
                             // A field matches the first row whose name ends with the field's name.
                             // When nothing matches, First throws; the empty catch skips that field
                             // and goes on to the rest.
-                            string text = table.Rows.Cast<DataRow>().Where<DataRow>(rfReportFieldRow => rfReportFieldRow["name"].ToString().EndsWith(rfReportField["name"].ToString())).Select<DataRow, string>(rl => rl["column_name"].ToString()).First<string>();
-                            base.GARRERIAMain.ResourceManager.SetFieldDisplayName(this._report.Report_ID, rfReportField["name"].ToString(), text);
+                            string displayName = table.Rows.Cast<DataRow>().Where<DataRow>(rfReportFieldRow => rfReportFieldRow["name"].ToString().EndsWith(rfReportField["name"].ToString())).Select<DataRow, string>(rl => rl["column_name"].ToString()).First<string>();
+                            base.GARRERIAMain.ResourceManager.SetFieldDisplayName(this._report.Report_ID, rfReportField["name"].ToString(), displayName);
                         }
                         catch
                         {
