@@ -166,10 +166,10 @@ namespace GARRERIA.ShareBusiness.Acc
                 }
                 if (DataSet.Tables.IndexOf("DM_UNIT") < 0)
                 {
-                    DataTable dataTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "LIST");
+                    DataTable unitTable = GARRERIAMain.TableManager.LoadTableByFilter(DataSet, "DM_UNIT", "LIST");
                     DataColumn[] PrimaryKeyColumns1 = new DataColumn[1];
                     PrimaryKeyColumns1[0] = DataSet.Tables["DM_UNIT"].Columns["UNIT_ID"];
-                    dataTable.PrimaryKey = PrimaryKeyColumns1;
+                    unitTable.PrimaryKey = PrimaryKeyColumns1;
                 }
                 if (DataSet.Tables.IndexOf("DM_ORDERING") < 0)
                 {
