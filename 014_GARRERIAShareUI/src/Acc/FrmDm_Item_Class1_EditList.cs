@@ -104,7 +104,7 @@ namespace GARRERIA.ShareUI.Acc
 		public override void SetTextFooter()
 		{
 			string colname = this.grid.CurrentColumnName.ToUpper();
-			string value = this.grid.CurrentCellValue.ToString();
+			string cellValue = this.grid.CurrentCellValue.ToString();
 			// The footer text is always set to empty, whatever the current column or cell.
 			this.grid.SetTextFooter("");
 		}
