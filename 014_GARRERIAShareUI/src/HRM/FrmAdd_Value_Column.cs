@@ -276,15 +276,15 @@ namespace GARRERIA.ShareUI.HRM
                 // The type name is upper-cased before it is compared with the FixValue constants.
                 // The switch in On_btnOK_Click upper-cases the same way, so both must keep
                 // matching the same constants.
-                string type = _type_name.ToUpper();
+                string typeName = _type_name.ToUpper();
                 // A type not listed here shows no input at all. OK then falls through the switch,
                 // and the dialog stays open.
-                if (type.Equals(FixValue.STRING))
+                if (typeName.Equals(FixValue.STRING))
                 {
                     this.grb_txt_string.Visible = true;
                     this.grb_txt_string.Location = point_control_1;
                 }
-                else if (type.Equals(FixValue.DECIMAL))
+                else if (typeName.Equals(FixValue.DECIMAL))
                 {
                     this.grb_txt_decimal.Visible = true;
                     this.grb_txt_decimal.Location = point_control_1;
@@ -293,19 +293,19 @@ namespace GARRERIA.ShareUI.HRM
                     this.grb_txt_decimal.SetDecimalPlace(count);
 
                 }
-                else if (type.Equals(FixValue.INT16))
+                else if (typeName.Equals(FixValue.INT16))
                 {
                     this.grb_txt_decimal.Visible = true;
                     this.grb_txt_decimal.Location = point_control_1;
                     this.grb_txt_decimal.SetDecimalPlace(0);
                 }
-                else if (type.Equals(FixValue.INT32))
+                else if (typeName.Equals(FixValue.INT32))
                 {
                     this.grb_txt_decimal.Visible = true;
                     this.grb_txt_decimal.Location = point_control_1;
                     this.grb_txt_decimal.SetDecimalPlace(0);
                 }
-                else if (type.Equals(FixValue.INT64))
+                else if (typeName.Equals(FixValue.INT64))
                 {
                     this.grb_txt_decimal.Visible = true;
                     this.grb_txt_decimal.Location = point_control_1;
