@@ -36,9 +36,9 @@ namespace GARRERIA.Base.Controls
 				return;
 			foreach (DataRow row in table.Rows)
 			{
-				string text = row[fieldName].ToString().Trim();
-				if (text.Length > 0 && !mruEdit.Properties.Items.Contains(text))
-					mruEdit.Properties.Items.Add(text);
+				string cellText = row[fieldName].ToString().Trim();
+				if (cellText.Length > 0 && !mruEdit.Properties.Items.Contains(cellText))
+					mruEdit.Properties.Items.Add(cellText);
 			}
 		}
 	}
