@@ -669,18 +669,18 @@ namespace GARRERIA.Base.Dar
 				if (!XmlEle.HasChildNodes)
 					return;
 
-				object obj = prop.GetValue(sender);
+				object propertyValue = prop.GetValue(sender);
 
-				if (obj is IList)
+				if (propertyValue is IList)
 				{
-					if (obj is Control.ControlCollection == false)
-						((IList)obj).Clear();
+					if (propertyValue is Control.ControlCollection == false)
+						((IList)propertyValue).Clear();
 
 					foreach (XmlElement eachXmlEle in XmlEle.ChildNodes)
 					{
 						if (eachXmlEle.Name == "Value")
 						{
-							((IList)obj).Add(TypeDescriptor.GetConverter(Type.GetType(eachXmlEle.Attributes["Type"].Value)).ConvertFromString(null, culture, (eachXmlEle.Attributes["Value"]).Value));
+							((IList)propertyValue).Add(TypeDescriptor.GetConverter(Type.GetType(eachXmlEle.Attributes["Type"].Value)).ConvertFromString(null, culture, (eachXmlEle.Attributes["Value"]).Value));
 						}
 						else
 						{
@@ -716,7 +716,7 @@ namespace GARRERIA.Base.Dar
 							if (newComponent != null)
 							{
 								LoadProperties(newComponent, eachXmlEle);
-								((IList)obj).Add(newComponent);
+								((IList)propertyValue).Add(newComponent);
 							}
 						}
 					}
@@ -923,35 +923,35 @@ namespace GARRERIA.Base.Dar
 
 			if (visibility == DesignerSerializationVisibility.Content)
 			{
-				object value = prop.GetValue(sender);
-				if (value == null)
+				object propertyValue = prop.GetValue(sender);
+				if (propertyValue == null)
 					return null;
 
-				if (value is IList)
+				if (propertyValue is IList)
 				{
-					if (((IList)value).Count <= 0)
+					if (((IList)propertyValue).Count <= 0)
 						return null;
 					XmlElement retEle = xmlDoc.CreateElement("Configuration");
 					XmlAttribute xmlAttr = xmlDoc.CreateAttribute("Name");
 					xmlAttr.Value = prop.Name;
 					xmlAttr = retEle.Attributes.Append(xmlAttr);
-					foreach (object obj in (IList)value)
+					foreach (object listItem in (IList)propertyValue)
 					{
-						TypeConverter converter = TypeDescriptor.GetConverter(obj.GetType());
+						TypeConverter converter = TypeDescriptor.GetConverter(listItem.GetType());
 						if (converter.CanConvertFrom(typeof(String)))
 						{
 							XmlElement childEle = xmlDoc.CreateElement("Value");
 							xmlAttr = xmlDoc.CreateAttribute("Type");
-							xmlAttr.Value = obj.GetType().AssemblyQualifiedName;
+							xmlAttr.Value = listItem.GetType().AssemblyQualifiedName;
 							xmlAttr = childEle.Attributes.Append(xmlAttr);
 							xmlAttr = xmlDoc.CreateAttribute("Value");
-							xmlAttr.Value = converter.ConvertToString(null, culture, obj);
+							xmlAttr.Value = converter.ConvertToString(null, culture, listItem);
 							xmlAttr = childEle.Attributes.Append(xmlAttr);
 							retEle.AppendChild(childEle);
 						}
 						else
 						{
-							retEle.AppendChild(SerializeObject(obj, xmlDoc, bInherited, culture));
+							retEle.AppendChild(SerializeObject(listItem, xmlDoc, bInherited, culture));
 						}
 					}
 					return retEle;
