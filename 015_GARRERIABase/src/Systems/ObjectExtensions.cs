@@ -13,8 +13,8 @@ namespace GARRERIA.Base.Systems
 			if (value == null || value == DBNull.Value) return false;
 			if (value is bool) return (bool)value;
 			if (value is IConvertible && !(value is string) && !(value is DateTime) && !(value is char)) return Convert.ToDecimal(value) != 0;
-			string text = value.ToString().Trim();
-			return text == "1" || string.Equals(text, "true", StringComparison.OrdinalIgnoreCase) || string.Equals(text, "y", StringComparison.OrdinalIgnoreCase);
+			string trimmedText = value.ToString().Trim();
+			return trimmedText == "1" || string.Equals(trimmedText, "true", StringComparison.OrdinalIgnoreCase) || string.Equals(trimmedText, "y", StringComparison.OrdinalIgnoreCase);
 		}
 	}
 }
