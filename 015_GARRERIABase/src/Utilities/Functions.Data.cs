@@ -200,17 +200,17 @@ namespace GARRERIA.Base.Utilities
             {
                 if (c.ReadOnly)
                     continue;
-                object value = ReadMember(obj, c.ColumnName);
-                if (value != null || obj.GetType().GetProperty(c.ColumnName, MemberFlags) != null || obj.GetType().GetField(c.ColumnName, MemberFlags) != null)
-                    row[c] = value ?? DBNull.Value;
+                object memberValue = ReadMember(obj, c.ColumnName);
+                if (memberValue != null || obj.GetType().GetProperty(c.ColumnName, MemberFlags) != null || obj.GetType().GetField(c.ColumnName, MemberFlags) != null)
+                    row[c] = memberValue ?? DBNull.Value;
             }
         }
 
         /// <summary>The id (member idField) the object carries; idValue when it has none.</summary>
         public static object GetNewIdValue(object obj, string idField, object idValue)
         {
-            object value = obj == null ? null : ReadMember(obj, idField);
-            return value ?? idValue;
+            object carriedId = obj == null ? null : ReadMember(obj, idField);
+            return carriedId ?? idValue;
         }
 
         public static string ToXml(object obj)
