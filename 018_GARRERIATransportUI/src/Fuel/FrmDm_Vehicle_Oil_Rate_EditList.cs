@@ -95,16 +95,16 @@ namespace GARRERIA.TransportUI.Fuel
             try
             {
                 DevExpress.XtraEditors.BaseEdit textbox = gridview.ActiveEditor;
-                bool flag = false;
+                bool tagEnabled = false;
                 try
                 {
                     // Tag may be null or not a bool, or the editor itself null. The cast then
-                    // throws, the error is dropped and flag stays false, so the check below
+                    // throws, the error is dropped and tagEnabled stays false, so the check below
                     // returns.
-                    flag = (bool)textbox.Tag;
+                    tagEnabled = (bool)textbox.Tag;
                 }
                 catch (Exception) { };
-                if (gridview.ActiveEditor is DevExpress.XtraEditors.LookUpEdit || gridview.ActiveEditor is DevExpress.XtraEditors.DateEdit || !(gridview.ActiveEditor is DevExpress.XtraEditors.TextEdit) || textbox == null || textbox.Tag == null || !flag || gridview.FocusedColumn == null || gridview.FocusedRowHandle < 0)
+                if (gridview.ActiveEditor is DevExpress.XtraEditors.LookUpEdit || gridview.ActiveEditor is DevExpress.XtraEditors.DateEdit || !(gridview.ActiveEditor is DevExpress.XtraEditors.TextEdit) || textbox == null || textbox.Tag == null || !tagEnabled || gridview.FocusedColumn == null || gridview.FocusedRowHandle < 0)
                     return;
 
                 DevExpress.XtraGrid.Columns.GridColumn theColumn = gridview.FocusedColumn;
