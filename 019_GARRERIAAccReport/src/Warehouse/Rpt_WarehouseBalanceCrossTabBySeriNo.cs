@@ -99,14 +99,14 @@ namespace GARRERIA.AccReport.Warehouse
 			{				
 				if ((short)row["ACTIVE"]==0)
 				{					
-					DataColumn dataColumn = new DataColumn("QUANTITY_" + row[crosstabidfield],System.Type.GetType("System.Decimal"),"iif(" + crosstabidfield + "='" + row[crosstabidfield] + "',QUANTITY,0)");
-					DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-					dataColumn = new DataColumn("QUANTITY_EXTRA_" + row[crosstabidfield],System.Type.GetType("System.Decimal"),"iif(" + crosstabidfield + "='" + row[crosstabidfield] + "',QUANTITY_EXTRA,0)");
-					DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-					dataColumn = new DataColumn("AMOUNT_" + row[crosstabidfield],System.Type.GetType("System.Decimal"),"iif(" + crosstabidfield + "='" + row[crosstabidfield] + "',AMOUNT,0)");
-					DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
-					dataColumn = new DataColumn("AMOUNT_EXTRA_" + row[crosstabidfield],System.Type.GetType("System.Decimal"),"iif(" + crosstabidfield + "='" + row[crosstabidfield] + "',AMOUNT_EXTRA,0)");
-					DataSet.Tables[Template_Table_Tmp].Columns.Add(dataColumn);
+					DataColumn crosstabColumn = new DataColumn("QUANTITY_" + row[crosstabidfield],System.Type.GetType("System.Decimal"),"iif(" + crosstabidfield + "='" + row[crosstabidfield] + "',QUANTITY,0)");
+					DataSet.Tables[Template_Table_Tmp].Columns.Add(crosstabColumn);
+					crosstabColumn = new DataColumn("QUANTITY_EXTRA_" + row[crosstabidfield],System.Type.GetType("System.Decimal"),"iif(" + crosstabidfield + "='" + row[crosstabidfield] + "',QUANTITY_EXTRA,0)");
+					DataSet.Tables[Template_Table_Tmp].Columns.Add(crosstabColumn);
+					crosstabColumn = new DataColumn("AMOUNT_" + row[crosstabidfield],System.Type.GetType("System.Decimal"),"iif(" + crosstabidfield + "='" + row[crosstabidfield] + "',AMOUNT,0)");
+					DataSet.Tables[Template_Table_Tmp].Columns.Add(crosstabColumn);
+					crosstabColumn = new DataColumn("AMOUNT_EXTRA_" + row[crosstabidfield],System.Type.GetType("System.Decimal"),"iif(" + crosstabidfield + "='" + row[crosstabidfield] + "',AMOUNT_EXTRA,0)");
+					DataSet.Tables[Template_Table_Tmp].Columns.Add(crosstabColumn);
 				}
 			}
 		}
