@@ -60,10 +60,10 @@ namespace GARRERIA.POSReport.Pos
             System.Data.Common.DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
             GARRERIAMain.DbMain.AddInParameter(cmd, "START_DATE", DbType.Date, ReportPeriod.DayStart);
             GARRERIAMain.DbMain.AddInParameter(cmd, "ITEM_ID", DbType.String, item_id);
-            object obj = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if (obj != DBNull.Value && obj != null)
+            object unitPrice = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if (unitPrice != DBNull.Value && unitPrice != null)
             {
-                _price = Convert.ToDecimal(obj);
+                _price = Convert.ToDecimal(unitPrice);
             }
             return _price;
         }
