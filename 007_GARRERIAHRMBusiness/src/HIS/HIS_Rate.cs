@@ -105,7 +105,7 @@ namespace GARRERIA.HRMBusiness.HIS
             {
                 // The returned table is not kept here; this relies on GetTable placing
                 // HIS_WORKTYPE in the DataSet.
-                DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HIS_WORKTYPE", "CODE", "NAME");
+                DataTable workTypeTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "HIS_WORKTYPE", "CODE", "NAME");
             }
             if (DataSet.Tables.IndexOf("HIS_EMPLOYEE") < 0)
             {
