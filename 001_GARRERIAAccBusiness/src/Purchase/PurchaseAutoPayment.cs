@@ -66,26 +66,26 @@ namespace GARRERIA.AccBusiness.Purchase
             // period only narrows which rows are processed below.
             PurchasePaymentManager.LedgerListing(this.mGARRERIAMain, this.mDataSet, this.mGARRERIAMain.DayStartOfCurrentYear, this.mGARRERIAMain.DayEndOfCurrentYear, this.mAccountId, string.Empty,mOrganizationFilter);
 
-            DataView dataView;
+            DataView paymentView;
             // Clear pass: this selects open entries plus everything dated from the period start
             // onward, with no end bound. Allocations made after the period end are therefore
             // cleared too.
             if (mPrDetailID == string.Empty)
             {
-                dataView = new DataView(this.mDataSet.Tables["PAYMENT_LISTING"],
+                paymentView = new DataView(this.mDataSet.Tables["PAYMENT_LISTING"],
                 "REMAIN_AMOUNT_ORIG > 0 or TRAN_DATE >="
                         + Functions.ParseDateFilter(this.mDataPeriod.DayStart),
                     "TRAN_DATE ASC", DataViewRowState.CurrentRows);
             }
             else {
-                dataView = new DataView(this.mDataSet.Tables["PAYMENT_LISTING"],
+                paymentView = new DataView(this.mDataSet.Tables["PAYMENT_LISTING"],
                 "(REMAIN_AMOUNT_ORIG > 0 or TRAN_DATE >="
                         + Functions.ParseDateFilter(this.mDataPeriod.DayStart)
                         + ") AND PR_DETAIL_ID='" + EscapeFilterValue(mPrDetailID) + "'",
                     "TRAN_DATE ASC", DataViewRowState.CurrentRows);
             }
 
-            foreach (DataRowView drv in dataView)
+            foreach (DataRowView drv in paymentView)
             {
                 DataRow row = drv.Row;
                 string accountId = row["account_id"].ToString();
@@ -137,7 +137,7 @@ namespace GARRERIA.AccBusiness.Purchase
                 // order.
                 if (mPrDetailID == string.Empty)
                 {
-                    dataView = new DataView(this.mDataSet.Tables["PAYMENT_LISTING"],
+                    paymentView = new DataView(this.mDataSet.Tables["PAYMENT_LISTING"],
                         "REMAIN_AMOUNT_ORIG > 0 or (TRAN_DATE >="
                         + Functions.ParseDateFilter(this.mDataPeriod.DayStart)
                         + " AND TRAN_DATE <="
@@ -145,7 +145,7 @@ namespace GARRERIA.AccBusiness.Purchase
                         "TRAN_DATE ASC", DataViewRowState.CurrentRows);
                 }
                 else {
-                    dataView = new DataView(this.mDataSet.Tables["PAYMENT_LISTING"],
+                    paymentView = new DataView(this.mDataSet.Tables["PAYMENT_LISTING"],
                     "(REMAIN_AMOUNT_ORIG > 0 or (TRAN_DATE >="
                         + Functions.ParseDateFilter(this.mDataPeriod.DayStart)
                         + " AND TRAN_DATE <="
@@ -153,7 +153,7 @@ namespace GARRERIA.AccBusiness.Purchase
                         "TRAN_DATE ASC", DataViewRowState.CurrentRows);
                 }
 
-                foreach (DataRowView drv in dataView)
+                foreach (DataRowView drv in paymentView)
                 {
                     DataRow row = drv.Row;
                     string accountId = row["account_id"].ToString();
