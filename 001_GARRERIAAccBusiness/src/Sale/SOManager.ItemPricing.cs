@@ -23,13 +23,13 @@ namespace GARRERIA.AccBusiness.Sale
             if (so_detail.IsValidRow(0))
             {
                 DataRow row = this.so_detail.DataTable.Rows[0];
-                DataRow dataRow = this.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
+                DataRow itemRow = this.GetDm("DM_ITEM").Rows.Find(row["ITEM_ID"]);
 
-                if (dataRow != null)
+                if (itemRow != null)
                 {
-                    row["DESCRIPTION"] = dataRow["ITEM_NAME"];
-                    row["UNIT_ID"] = dataRow["UNIT_ID"];
-                    row["VAT_TAX_ID"] = dataRow["VAT_TAX_ID"];
+                    row["DESCRIPTION"] = itemRow["ITEM_NAME"];
+                    row["UNIT_ID"] = itemRow["UNIT_ID"];
+                    row["VAT_TAX_ID"] = itemRow["VAT_TAX_ID"];
 
                     // VAT is cleared only when the row's price level equals FIXED_PRICE_LEVEL_ID
                     // and that setting is not empty. The empty check stops rows with no price
@@ -262,15 +262,15 @@ namespace GARRERIA.AccBusiness.Sale
         {
             if (this.so.IsValidRow(0))
             {
-                DataRow dataRow = ObjectBase.GetRowByID(GARRERIAMain, "DM_PR_DETAIL", "PR_DETAIL_ID", prdetailid);
+                DataRow customerRow = ObjectBase.GetRowByID(GARRERIAMain, "DM_PR_DETAIL", "PR_DETAIL_ID", prdetailid);
                 DataRow row = this.so.DataTable.Rows[0];
 
-                if (dataRow != null)
+                if (customerRow != null)
                 {
-                    row["PR_DETAIL_NAME"] = dataRow["PR_DETAIL_NAME"];
-                    row["ADDRESS"] = dataRow["ADDRESS"];
-                    row["CONTACT_PERSON"] = dataRow["CONTACT_PERSON"];
-                    row["TAX_FILE_NUMBER"] = dataRow["TAX_FILE_NUMBER"];
+                    row["PR_DETAIL_NAME"] = customerRow["PR_DETAIL_NAME"];
+                    row["ADDRESS"] = customerRow["ADDRESS"];
+                    row["CONTACT_PERSON"] = customerRow["CONTACT_PERSON"];
+                    row["TAX_FILE_NUMBER"] = customerRow["TAX_FILE_NUMBER"];
 
                     row.EndEdit();
                 }
