@@ -142,9 +142,9 @@ namespace GARRERIA.AccUI.Ledger
 
         public override void SetControls()
         {
-            System.Collections.ArrayList list = ReportPeriod.LoadReportPeriod(this.GARRERIAMain, false);
+            System.Collections.ArrayList periods = ReportPeriod.LoadReportPeriod(this.GARRERIAMain, false);
 
-            this.cboDataPeriod.Set(list);
+            this.cboDataPeriod.Set(periods);
             // Choosing index 0 assumes the period list is not empty. An empty list would fail
             // here, while the form is being built.
             this.cboDataPeriod.ComboBox.SelectedIndex = 0;
