@@ -397,8 +397,8 @@ namespace GARRERIA.AccUI.Systems
                 if (prBalances[3] != 0m || prBalances[4] != 0m || prBalances[5] != 0m)
                 {
                     DbCommand creditCommand = this.mDbNew.GetSqlStringCommand(insertSql);
-                    System.Guid guid = System.Guid.NewGuid();
-                    this.mDbNew.AddInParameter(creditCommand, "PR_KEY", DbType.Guid, guid);
+                    System.Guid creditKey = System.Guid.NewGuid();
+                    this.mDbNew.AddInParameter(creditCommand, "PR_KEY", DbType.Guid, creditKey);
                     this.mDbNew.AddInParameter(creditCommand, "TRAN_ID", DbType.String, TranIDType.Balance);
                     this.mDbNew.AddInParameter(creditCommand, "TRAN_DATE", DbType.Date, this.txtNewStartDate.DateTime.EditValue);
                     this.mDbNew.AddInParameter(creditCommand, "ACCOUNT_ID", DbType.String, accountid);
@@ -420,7 +420,7 @@ namespace GARRERIA.AccUI.Systems
                     this.mDbNew.ExecuteNonQuery(creditCommand);
                     if (isprdetail)
                     {
-                        this.TransferPRAccount(organizationid, accountid, currencyid, DebitCredit.CRD, guid);
+                        this.TransferPRAccount(organizationid, accountid, currencyid, DebitCredit.CRD, creditKey);
                     }
                 }
             }
@@ -572,7 +572,7 @@ namespace GARRERIA.AccUI.Systems
             Rpt_WarehouseBalanceLargeData rpt_WarehouseBalanceLargeData = new Rpt_WarehouseBalanceLargeData("RPT_WAREHOUSEBALANCE", base.GARRERIAMain);
             rpt_WarehouseBalanceLargeData.ReportPeriod = new Base.Systems.ReportPeriod(string.Empty, base.GARRERIAMain.DayStartOfFirstYear, base.GARRERIAMain.DayStartOfCurrentYear, base.GARRERIAMain.DayEndOfCurrentYear, base.GARRERIAMain.DayStartOfCurrentYear);
             rpt_WarehouseBalanceLargeData.FilterString = "1=1";
-            bool flag = false;
+            bool hasWarehouseGroup = false;
             // The stock report groups by up to five fields. WAREHOUSE_ID must be one of them, or
             // the ending quantities would merge across warehouses. If it is missing, it takes the
             // first slot in place of whatever was there.
@@ -580,10 +580,10 @@ namespace GARRERIA.AccUI.Systems
             {
                 if (rpt_WarehouseBalanceLargeData.Group_Field[i] == "WAREHOUSE_ID")
                 {
-                    flag = true;
+                    hasWarehouseGroup = true;
                 }
             }
-            if (!flag)
+            if (!hasWarehouseGroup)
             {
                 rpt_WarehouseBalanceLargeData.Group_Field[0] = "WAREHOUSE_ID";
             }
@@ -592,22 +592,22 @@ namespace GARRERIA.AccUI.Systems
             // with the same key but different report lines are therefore stored as a single
             // opening row.
             Functions.GroupTable(rpt_WarehouseBalanceLargeData.DataSet, rpt_WarehouseBalanceLargeData.Template_Table_Tmp, "MYTEMP", "ORGANIZATION_ID,ACCOUNT_ID,WAREHOUSE_ID,ITEM_ID,UNIT_PRICE", "QTY_ENDING,QTY_ENDING_EXTRA,AMOUNT_ENDING,AMOUNT_ENDING_EXTRA");
-            foreach (DataRow dataRow in rpt_WarehouseBalanceLargeData.DataSet.Tables["MYTEMP"].Rows)
+            foreach (DataRow balanceRow in rpt_WarehouseBalanceLargeData.DataSet.Tables["MYTEMP"].Rows)
             {
                 string commandText = "insert into " + this.mNewDatabaseFullName + ".WAREHOUSE_BALANCE(PR_KEY,TRAN_DATE,ORGANIZATION_ID,ACCOUNT_ID,WAREHOUSE_ID,ITEM_ID,QUANTITY,QUANTITY_EXTRA,UNIT_PRICE,AMOUNT,AMOUNT_EXTRA,USER_ID,LOT_NO,RECEIVE_DATE,MANU_DATE,EXPIRE_DATE) values(@PR_KEY,@TRAN_DATE,@ORGANIZATION_ID,@ACCOUNT_ID,@WAREHOUSE_ID,@ITEM_ID,@QUANTITY,@QUANTITY_EXTRA,@UNIT_PRICE,@AMOUNT,@AMOUNT_EXTRA,@USER_ID,@LOT_NO,@RECEIVE_DATE,@MANU_DATE,@EXPIRE_DATE)";
                 DbCommand sqlStringCommand = this.mDbNew.GetSqlStringCommand(commandText);
-                System.Guid value = System.Guid.NewGuid();
-                this.mDbNew.AddInParameter(sqlStringCommand, "PR_KEY", DbType.Guid, value);
+                System.Guid prKey = System.Guid.NewGuid();
+                this.mDbNew.AddInParameter(sqlStringCommand, "PR_KEY", DbType.Guid, prKey);
                 this.mDbNew.AddInParameter(sqlStringCommand, "TRAN_DATE", DbType.Date, this.txtNewStartDate.DateTime.EditValue);
-                this.mDbNew.AddInParameter(sqlStringCommand, "ORGANIZATION_ID", DbType.String, dataRow["ORGANIZATION_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "ACCOUNT_ID", DbType.String, dataRow["ACCOUNT_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "WAREHOUSE_ID", DbType.String, dataRow["WAREHOUSE_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "ITEM_ID", DbType.String, dataRow["ITEM_ID"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "QUANTITY", DbType.Currency, dataRow["QTY_ENDING"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "QUANTITY_EXTRA", DbType.Currency, dataRow["QTY_ENDING_EXTRA"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "UNIT_PRICE", DbType.Currency, dataRow["UNIT_PRICE"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT", DbType.Currency, dataRow["AMOUNT_ENDING"]);
-                this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT_EXTRA", DbType.Currency, dataRow["AMOUNT_ENDING_EXTRA"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "ORGANIZATION_ID", DbType.String, balanceRow["ORGANIZATION_ID"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "ACCOUNT_ID", DbType.String, balanceRow["ACCOUNT_ID"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "WAREHOUSE_ID", DbType.String, balanceRow["WAREHOUSE_ID"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "ITEM_ID", DbType.String, balanceRow["ITEM_ID"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "QUANTITY", DbType.Currency, balanceRow["QTY_ENDING"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "QUANTITY_EXTRA", DbType.Currency, balanceRow["QTY_ENDING_EXTRA"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "UNIT_PRICE", DbType.Currency, balanceRow["UNIT_PRICE"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT", DbType.Currency, balanceRow["AMOUNT_ENDING"]);
+                this.mDbNew.AddInParameter(sqlStringCommand, "AMOUNT_EXTRA", DbType.Currency, balanceRow["AMOUNT_ENDING_EXTRA"]);
                 this.mDbNew.AddInParameter(sqlStringCommand, "USER_ID", DbType.String, base.GARRERIAMain.UserInfo.UserID);
                 // Lot numbers are not carried over, and all three lot dates are set to the last
                 // day of the current year.
@@ -732,25 +732,25 @@ namespace GARRERIA.AccUI.Systems
                 saleManager = new SaleManager(base.GARRERIAMain, TranIDType.Pthuk);
             }
             saleManager.LoadRecordWithPrkey((decimal)row["PR_KEY"]);
-            DataSet dataSet = new DataSet();
-            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from LEDGER WHERE 1=0"), dataSet, "LEDGER");
-            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from SALE WHERE 1=0"), dataSet, "SALE");
-            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from SALE_DETAIL WHERE 1=0"), dataSet, "SALE_DETAIL");
+            DataSet targetDataSet = new DataSet();
+            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from LEDGER WHERE 1=0"), targetDataSet, "LEDGER");
+            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from SALE WHERE 1=0"), targetDataSet, "SALE");
+            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from SALE_DETAIL WHERE 1=0"), targetDataSet, "SALE_DETAIL");
             // Nothing is written unless the source document has a header and at least one detail
             // line.
             if (saleManager.sale.DataTable.Rows.Count > 0 && saleManager.sale_detail.DataTable.Rows.Count > 0)
             {
-                DataRow saleRow = dataSet.Tables["SALE"].NewRow();
+                DataRow saleRow = targetDataSet.Tables["SALE"].NewRow();
                 saleRow["TRAN_ID"] = TranIDType.SaleBalance;
-                dataSet.Tables["SALE"].Rows.Add(saleRow);
+                targetDataSet.Tables["SALE"].Rows.Add(saleRow);
                 // CopyRow overwrites TRAN_ID along with the other columns, so the value set before
                 // it does not survive; the final TRAN_ID is assigned below.
                 this.CopyRow(saleManager.sale.DataTable.Rows[0], saleRow);
-                DataRow saleDetailRow = dataSet.Tables["SALE_DETAIL"].NewRow();
-                dataSet.Tables["SALE_DETAIL"].Rows.Add(saleDetailRow);
+                DataRow saleDetailRow = targetDataSet.Tables["SALE_DETAIL"].NewRow();
+                targetDataSet.Tables["SALE_DETAIL"].Rows.Add(saleDetailRow);
                 this.ProcessNewRow(saleDetailRow);
-                DataRow ledgerRow = dataSet.Tables["LEDGER"].NewRow();
-                dataSet.Tables["LEDGER"].Rows.Add(ledgerRow);
+                DataRow ledgerRow = targetDataSet.Tables["LEDGER"].NewRow();
+                targetDataSet.Tables["LEDGER"].Rows.Add(ledgerRow);
                 this.ProcessNewRow(ledgerRow);
                 saleRow["TRAN_ID"] = TranIDType.Pthuk;
                 // The header, the single detail line and the ledger line are linked by fresh keys.
@@ -782,9 +782,9 @@ namespace GARRERIA.AccUI.Systems
                 ledgerRow["AMOUNT"] = row["REMAIN_AMOUNT"];
                 ledgerRow["AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
                 ledgerRow["AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, ledgerRow["CURRENCY_ID"].ToString(), ledgerRow["AMOUNT_ORIG"], ledgerRow["AMOUNT"], ledgerRow["EXCHANGE_RATE_EXTRA"]);
-                this.mDbNew.UpdateDataSet(dataSet, "SALE", this.mDbNew.CreateInsertCommand("SALE", dataSet.Tables["SALE"]), null, null, UpdateBehavior.Standard);
-                this.mDbNew.UpdateDataSet(dataSet, "SALE_DETAIL", this.mDbNew.CreateInsertCommand("SALE_DETAIL", dataSet.Tables["SALE_DETAIL"]), null, null, UpdateBehavior.Standard);
-                this.mDbNew.UpdateDataSet(dataSet, "LEDGER", this.mDbNew.CreateInsertCommand("LEDGER", dataSet.Tables["LEDGER"]), null, null, UpdateBehavior.Standard);
+                this.mDbNew.UpdateDataSet(targetDataSet, "SALE", this.mDbNew.CreateInsertCommand("SALE", targetDataSet.Tables["SALE"]), null, null, UpdateBehavior.Standard);
+                this.mDbNew.UpdateDataSet(targetDataSet, "SALE_DETAIL", this.mDbNew.CreateInsertCommand("SALE_DETAIL", targetDataSet.Tables["SALE_DETAIL"]), null, null, UpdateBehavior.Standard);
+                this.mDbNew.UpdateDataSet(targetDataSet, "LEDGER", this.mDbNew.CreateInsertCommand("LEDGER", targetDataSet.Tables["LEDGER"]), null, null, UpdateBehavior.Standard);
             }
         }
         private void TransferPurchaseDetail()
@@ -798,13 +798,13 @@ namespace GARRERIA.AccUI.Systems
             // payments (and, in base currency, minus adjustments). Because the left join repeats a
             // detail line once per payment row, the sum is taken over the joined rows.
             string commandText = "select PURCHASE.TRAN_ID,PURCHASE.PR_KEY,SUM(PURCHASE_DETAIL.AMOUNT_ORIG - PURCHASE_DETAIL.DISCOUNT_AMOUNT_ORIG + PURCHASE_DETAIL.VAT_TAX_AMOUNT_ORIG -ISNULL(PURCHASE_PAYMENT.PAYMENT_AMOUNT_EQUIVALENT,0) ) AS REMAIN_AMOUNT_ORIG,SUM(PURCHASE_DETAIL.AMOUNT - PURCHASE_DETAIL.DISCOUNT_AMOUNT + PURCHASE_DETAIL.VAT_TAX_AMOUNT -ISNULL(PURCHASE_PAYMENT.PAYMENT_AMOUNT,0)-ISNULL(PURCHASE_PAYMENT.ADJUSTED_AMOUNT,0)) AS REMAIN_AMOUNT  FROM PURCHASE INNER JOIN PURCHASE_DETAIL ON PURCHASE.PR_KEY=PURCHASE_DETAIL.FR_KEY LEFT JOIN PURCHASE_PAYMENT ON PURCHASE.PR_KEY=PURCHASE_PAYMENT.FR_KEY WHERE PURCHASE.TRAN_ID='" + TranIDType.NKhau + "' or  PURCHASE.TRAN_ID='" + TranIDType.Purchase + "' or PURCHASE.TRAN_ID='" + TranIDType.Ptk + "' GROUP BY PURCHASE.PR_KEY,PURCHASE.TRAN_ID";
-            DataTable dataTable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText), "PURCHASE_REMAIN");
-            foreach (DataRow dataRow in dataTable.Rows)
+            DataTable remainTable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText), "PURCHASE_REMAIN");
+            foreach (DataRow remainRow in remainTable.Rows)
             {
                 // Only documents with a nonzero remainder in original currency are carried over.
-                if ((decimal)dataRow["REMAIN_AMOUNT_ORIG"] != 0m)
+                if ((decimal)remainRow["REMAIN_AMOUNT_ORIG"] != 0m)
                 {
-                    this.TransferPurchaseDetail(dataRow);
+                    this.TransferPurchaseDetail(remainRow);
                 }
             }
         }
@@ -826,21 +826,21 @@ namespace GARRERIA.AccUI.Systems
             // The key is passed as decimal, so the PR_KEY column from this query must hold a
             // decimal value.
             purchaseManager.LoadRecordWithPrkey((decimal)row["PR_KEY"]);
-            DataSet dataSet = new DataSet();
-            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from LEDGER WHERE 1=0"), dataSet, "LEDGER");
-            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from PURCHASE WHERE 1=0"), dataSet, "PURCHASE");
-            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from PURCHASE_DETAIL WHERE 1=0"), dataSet, "PURCHASE_DETAIL");
+            DataSet targetDataSet = new DataSet();
+            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from LEDGER WHERE 1=0"), targetDataSet, "LEDGER");
+            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from PURCHASE WHERE 1=0"), targetDataSet, "PURCHASE");
+            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from PURCHASE_DETAIL WHERE 1=0"), targetDataSet, "PURCHASE_DETAIL");
             if (purchaseManager.purchase.DataTable.Rows.Count > 0 && purchaseManager.purchase_detail.DataTable.Rows.Count > 0)
             {
-                DataRow purchaseRow = dataSet.Tables["PURCHASE"].NewRow();
-                dataSet.Tables["PURCHASE"].Rows.Add(purchaseRow);
+                DataRow purchaseRow = targetDataSet.Tables["PURCHASE"].NewRow();
+                targetDataSet.Tables["PURCHASE"].Rows.Add(purchaseRow);
                 purchaseRow["TRAN_ID"] = TranIDType.PurchaseBalance;
                 this.CopyRow(purchaseManager.purchase.DataTable.Rows[0], purchaseRow);
-                DataRow purchaseDetailRow = dataSet.Tables["PURCHASE_DETAIL"].NewRow();
-                dataSet.Tables["PURCHASE_DETAIL"].Rows.Add(purchaseDetailRow);
+                DataRow purchaseDetailRow = targetDataSet.Tables["PURCHASE_DETAIL"].NewRow();
+                targetDataSet.Tables["PURCHASE_DETAIL"].Rows.Add(purchaseDetailRow);
                 this.ProcessNewRow(purchaseDetailRow);
-                DataRow ledgerRow = dataSet.Tables["LEDGER"].NewRow();
-                dataSet.Tables["LEDGER"].Rows.Add(ledgerRow);
+                DataRow ledgerRow = targetDataSet.Tables["LEDGER"].NewRow();
+                targetDataSet.Tables["LEDGER"].Rows.Add(ledgerRow);
                 this.ProcessNewRow(ledgerRow);
                 // The carried document is stored as TranIDType.Ptk, whatever its source type, with
                 // a single debit ledger line against ACCOUNT_ID_PR.
@@ -869,9 +869,9 @@ namespace GARRERIA.AccUI.Systems
                 ledgerRow["AMOUNT"] = row["REMAIN_AMOUNT"];
                 ledgerRow["AMOUNT_ORIG"] = row["REMAIN_AMOUNT_ORIG"];
                 ledgerRow["AMOUNT_EXTRA"] = Functions.GetAmountExtra(base.GARRERIAMain, ledgerRow["CURRENCY_ID"].ToString(), ledgerRow["AMOUNT"], ledgerRow["AMOUNT_ORIG"], ledgerRow["EXCHANGE_RATE_EXTRA"]);
-                this.mDbNew.UpdateDataSet(dataSet, "PURCHASE", this.mDbNew.CreateInsertCommand("PURCHASE", dataSet.Tables["PURCHASE"]), null, null, UpdateBehavior.Standard);
-                this.mDbNew.UpdateDataSet(dataSet, "PURCHASE_DETAIL", this.mDbNew.CreateInsertCommand("PURCHASE_DETAIL", dataSet.Tables["PURCHASE_DETAIL"]), null, null, UpdateBehavior.Standard);
-                this.mDbNew.UpdateDataSet(dataSet, "LEDGER", this.mDbNew.CreateInsertCommand("LEDGER", dataSet.Tables["LEDGER"]), null, null, UpdateBehavior.Standard);
+                this.mDbNew.UpdateDataSet(targetDataSet, "PURCHASE", this.mDbNew.CreateInsertCommand("PURCHASE", targetDataSet.Tables["PURCHASE"]), null, null, UpdateBehavior.Standard);
+                this.mDbNew.UpdateDataSet(targetDataSet, "PURCHASE_DETAIL", this.mDbNew.CreateInsertCommand("PURCHASE_DETAIL", targetDataSet.Tables["PURCHASE_DETAIL"]), null, null, UpdateBehavior.Standard);
+                this.mDbNew.UpdateDataSet(targetDataSet, "LEDGER", this.mDbNew.CreateInsertCommand("LEDGER", targetDataSet.Tables["LEDGER"]), null, null, UpdateBehavior.Standard);
             }
         }
         /// <summary>
@@ -885,11 +885,11 @@ namespace GARRERIA.AccUI.Systems
             string commandText = "select PR_KEY FROM ASSET";
             DataTable assetKeyTable = base.GARRERIAMain.DbMain.LoadDataTable(base.GARRERIAMain.DbMain.GetSqlStringCommand(commandText), "ASSET");
             AssetManager assetManager = new AssetManager(base.GARRERIAMain, TranIDType.Asset);
-            DataSet dataSet = new DataSet();
+            DataSet targetDataSet = new DataSet();
             // The target tables are loaded with 1=0 so that only their schema is read; the rows
             // added later become inserts.
-            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from ASSET WHERE 1=0"), dataSet, "ASSET");
-            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from ASSET_DETAIL WHERE 1=0"), dataSet, "ASSET_DETAIL");
+            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from ASSET WHERE 1=0"), targetDataSet, "ASSET");
+            this.mDbNew.LoadDataSet(this.mDbNew.GetSqlStringCommand("select * from ASSET_DETAIL WHERE 1=0"), targetDataSet, "ASSET_DETAIL");
             foreach (DataRow assetKeyRow in assetKeyTable.Rows)
             {
                 assetManager.LoadRecordWithPrkey(assetKeyRow["PR_KEY"]);
@@ -897,8 +897,8 @@ namespace GARRERIA.AccUI.Systems
                 // with no detail rows.
                 if (assetManager.asset.DataTable.Rows.Count > 0 && assetManager.asset_detail.DataTable.Rows.Count > 0 && assetManager.asset.DataTable.Rows[0]["liquid_date"] == System.DBNull.Value)
                 {
-                    DataRow assetRow = dataSet.Tables["ASSET"].NewRow();
-                    dataSet.Tables["ASSET"].Rows.Add(assetRow);
+                    DataRow assetRow = targetDataSet.Tables["ASSET"].NewRow();
+                    targetDataSet.Tables["ASSET"].Rows.Add(assetRow);
                     this.CopyRow(assetManager.asset.DataTable.Rows[0], assetRow);
                     assetRow["PR_KEY"] = System.Guid.NewGuid();
                     foreach (DataRow detailRow in assetManager.asset_detail.DataTable.Rows)
@@ -906,8 +906,8 @@ namespace GARRERIA.AccUI.Systems
                         // Only detail periods still open, with no END_DATE, carry over.
                         if (detailRow["END_DATE"] == System.DBNull.Value)
                         {
-                            DataRow assetDetailRow = dataSet.Tables["ASSET_DETAIL"].NewRow();
-                            dataSet.Tables["ASSET_DETAIL"].Rows.Add(assetDetailRow);
+                            DataRow assetDetailRow = targetDataSet.Tables["ASSET_DETAIL"].NewRow();
+                            targetDataSet.Tables["ASSET_DETAIL"].Rows.Add(assetDetailRow);
                             this.CopyRow(detailRow, assetDetailRow);
                             assetDetailRow["PR_KEY"] = System.Guid.NewGuid();
                             assetDetailRow["FR_KEY"] = assetRow["PR_KEY"];
@@ -933,10 +933,10 @@ namespace GARRERIA.AccUI.Systems
                     }
                     // The dataset is shared across the whole loop. After each UpdateDataSet the
                     // rows are no longer Added, so each call inserts only that asset's new rows.
-                    if (dataSet.Tables["ASSET_DETAIL"].Rows.Count > 0)
+                    if (targetDataSet.Tables["ASSET_DETAIL"].Rows.Count > 0)
                     {
-                        this.mDbNew.UpdateDataSet(dataSet, "ASSET", this.mDbNew.CreateInsertCommand("ASSET", dataSet.Tables["ASSET"]), null, null, UpdateBehavior.Standard);
-                        this.mDbNew.UpdateDataSet(dataSet, "ASSET_DETAIL", this.mDbNew.CreateInsertCommand("ASSET_DETAIL", dataSet.Tables["ASSET_DETAIL"]), null, null, UpdateBehavior.Standard);
+                        this.mDbNew.UpdateDataSet(targetDataSet, "ASSET", this.mDbNew.CreateInsertCommand("ASSET", targetDataSet.Tables["ASSET"]), null, null, UpdateBehavior.Standard);
+                        this.mDbNew.UpdateDataSet(targetDataSet, "ASSET_DETAIL", this.mDbNew.CreateInsertCommand("ASSET_DETAIL", targetDataSet.Tables["ASSET_DETAIL"]), null, null, UpdateBehavior.Standard);
                     }
                 }
             }
@@ -947,11 +947,11 @@ namespace GARRERIA.AccUI.Systems
         /// </summary>
         private void CopyRow(DataRow sourcerow, DataRow desrow)
         {
-            foreach (System.Data.DataColumn dataColumn in desrow.Table.Columns)
+            foreach (System.Data.DataColumn column in desrow.Table.Columns)
             {
-                if (sourcerow.Table.Columns.IndexOf(dataColumn.ColumnName) >= 0)
+                if (sourcerow.Table.Columns.IndexOf(column.ColumnName) >= 0)
                 {
-                    desrow[dataColumn.ColumnName] = sourcerow[dataColumn.ColumnName];
+                    desrow[column.ColumnName] = sourcerow[column.ColumnName];
                 }
             }
         }
@@ -963,31 +963,31 @@ namespace GARRERIA.AccUI.Systems
         /// </summary>
         private void ProcessNewRow(DataRow newrow)
         {
-            foreach (System.Data.DataColumn dataColumn in newrow.Table.Columns)
+            foreach (System.Data.DataColumn column in newrow.Table.Columns)
             {
-                if (dataColumn.ColumnName == "USER_ID")
+                if (column.ColumnName == "USER_ID")
                 {
-                    newrow[dataColumn.ColumnName] = base.GARRERIAMain.UserInfo.UserID;
+                    newrow[column.ColumnName] = base.GARRERIAMain.UserInfo.UserID;
                 }
-                else if (dataColumn.ColumnName == "ACTIVE")
+                else if (column.ColumnName == "ACTIVE")
                 {
-                    newrow[dataColumn.ColumnName] = 1;
+                    newrow[column.ColumnName] = 1;
                 }
-                else if (dataColumn.ColumnName == "LIST_ORDER")
+                else if (column.ColumnName == "LIST_ORDER")
                 {
-                    newrow[dataColumn.ColumnName] = 1;
+                    newrow[column.ColumnName] = 1;
                 }
-                else if (dataColumn.DataType == System.Type.GetType("System.String"))
+                else if (column.DataType == System.Type.GetType("System.String"))
                 {
-                    newrow[dataColumn.ColumnName] = string.Empty;
+                    newrow[column.ColumnName] = string.Empty;
                 }
-                else if (dataColumn.DataType == System.Type.GetType("System.DateTime"))
+                else if (column.DataType == System.Type.GetType("System.DateTime"))
                 {
-                    newrow[dataColumn.ColumnName] = base.GARRERIAMain.WorkingDay;
+                    newrow[column.ColumnName] = base.GARRERIAMain.WorkingDay;
                 }
                 else
                 {
-                    newrow[dataColumn.ColumnName] = 0;
+                    newrow[column.ColumnName] = 0;
                 }
             }
         }
