@@ -166,12 +166,12 @@ namespace GARRERIA.AccUI.Voucher
             try
             {
                 objValueControl = gridview.ActiveEditor;
-                bool flag = false;
-                // A missing or non-Boolean Tag makes the cast throw. The catch leaves flag false,
+                bool isWriteThrough = false;
+                // A missing or non-Boolean Tag makes the cast throw. The catch leaves isWriteThrough false,
                 // so the cell is skipped.
                 try
                 {
-                    flag = (bool)objValueControl.Tag;
+                    isWriteThrough = (bool)objValueControl.Tag;
                 }
                 catch (Exception exception)
                 {
@@ -180,7 +180,7 @@ namespace GARRERIA.AccUI.Voucher
                 // LookUpEdit and DateEdit derive from TextEdit, so they must be excluded
                 // explicitly. Only text editors tagged true on a data row are written through,
                 // because negative handles are not data rows.
-                if ((!(gridview.ActiveEditor is LookUpEdit) && !(gridview.ActiveEditor is DateEdit)) && (gridview.ActiveEditor is TextEdit) && (((objValueControl != null) && (objValueControl.Tag != null)) && (flag && (gridview.FocusedColumn != null))) && (gridview.FocusedRowHandle >= 0))
+                if ((!(gridview.ActiveEditor is LookUpEdit) && !(gridview.ActiveEditor is DateEdit)) && (gridview.ActiveEditor is TextEdit) && (((objValueControl != null) && (objValueControl.Tag != null)) && (isWriteThrough && (gridview.FocusedColumn != null))) && (gridview.FocusedRowHandle >= 0))
                 {
                     GridColumn focusedColumn = gridview.FocusedColumn;
                     focusedRowHandle = gridview.FocusedRowHandle;
