@@ -210,7 +210,7 @@ namespace GARRERIA.Base.Business
             string[] arrPhone = this.txtPhone.Textbox.EditValue.ToString().Trim().Split(';');
             string[] arrPhone_Mobile = this.txtPhone_Mobile.Textbox.EditValue.ToString().Trim().Split(';');
             string msg = string.Empty;
-            bool flag = true;
+            bool showDetail = true;
             // Split on an empty string still returns one empty element, so Length is never 0. The
             // Trim test is what skips an empty field.
             if (arrPhone_Mobile.Length > 0 && this.txtPhone_Mobile.Textbox.EditValue.ToString().Trim() != string.Empty)
@@ -227,7 +227,7 @@ namespace GARRERIA.Base.Business
                         // This first pass calls with false, and the sync pass after the save calls
                         // with true. The third argument is 1 for mobile numbers and 0 for the
                         // phone field. The first pass runs only for customers.
-                        Dm_Pr_Detail_Phone.AddNew_Or_Check_Phone(GARRERIAMain, false, 1, arrPhone_Mobile[i], DataObject.GetValue(0, "PR_DETAIL_ID").ToString(), Convert.ToBoolean(DataObject.GetValue(0, "ACTIVE")), ref msg, ref flag);
+                        Dm_Pr_Detail_Phone.AddNew_Or_Check_Phone(GARRERIAMain, false, 1, arrPhone_Mobile[i], DataObject.GetValue(0, "PR_DETAIL_ID").ToString(), Convert.ToBoolean(DataObject.GetValue(0, "ACTIVE")), ref msg, ref showDetail);
                         if (msg != string.Empty)
                         {
                             this.txtPhone_Mobile.Textbox.Focus();
@@ -257,7 +257,7 @@ namespace GARRERIA.Base.Business
                     }
                     if (DataObject.GetValue(0, "PR_DETAIL_TYPE_ID").ToString() == PrDetailType.CUSTOMER)
                     {
-                        Dm_Pr_Detail_Phone.AddNew_Or_Check_Phone(GARRERIAMain, false, 0, arrPhone[i], DataObject.GetValue(0, "PR_DETAIL_ID").ToString(), Convert.ToBoolean(DataObject.GetValue(0, "ACTIVE")), ref msg, ref flag);
+                        Dm_Pr_Detail_Phone.AddNew_Or_Check_Phone(GARRERIAMain, false, 0, arrPhone[i], DataObject.GetValue(0, "PR_DETAIL_ID").ToString(), Convert.ToBoolean(DataObject.GetValue(0, "ACTIVE")), ref msg, ref showDetail);
                         if (msg != string.Empty)
                         {
                             this.txtPhone.Textbox.Focus();
@@ -307,7 +307,7 @@ namespace GARRERIA.Base.Business
                         // Empty segments, as in "0901;;0902", are skipped when syncing.
                         if (arrPhone[i].Trim() != string.Empty)
                         {
-                            Dm_Pr_Detail_Phone.AddNew_Or_Check_Phone(GARRERIAMain, true, 0, arrPhone[i].Trim(), DataObject.GetValue(0, "PR_DETAIL_ID").ToString(), Convert.ToBoolean(DataObject.GetValue(0, "ACTIVE")), ref msg, ref flag);
+                            Dm_Pr_Detail_Phone.AddNew_Or_Check_Phone(GARRERIAMain, true, 0, arrPhone[i].Trim(), DataObject.GetValue(0, "PR_DETAIL_ID").ToString(), Convert.ToBoolean(DataObject.GetValue(0, "ACTIVE")), ref msg, ref showDetail);
                             if (msg != string.Empty)
                             {
                                 // From here on, errors are only shown, not thrown, because the
@@ -333,7 +333,7 @@ namespace GARRERIA.Base.Business
                     {
                         if (arrPhone_Mobile[i].Trim() != string.Empty)
                         {
-                            Dm_Pr_Detail_Phone.AddNew_Or_Check_Phone(GARRERIAMain, true, 1, arrPhone_Mobile[i].Trim(), DataObject.GetValue(0, "PR_DETAIL_ID").ToString(), Convert.ToBoolean(DataObject.GetValue(0, "ACTIVE")), ref msg, ref flag);
+                            Dm_Pr_Detail_Phone.AddNew_Or_Check_Phone(GARRERIAMain, true, 1, arrPhone_Mobile[i].Trim(), DataObject.GetValue(0, "PR_DETAIL_ID").ToString(), Convert.ToBoolean(DataObject.GetValue(0, "ACTIVE")), ref msg, ref showDetail);
                             if (msg != string.Empty)
                             {
                                 GARRERIAMessageBox.ShowErrorMessage(msg);
