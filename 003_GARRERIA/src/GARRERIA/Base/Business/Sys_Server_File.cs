@@ -98,9 +98,9 @@ namespace GARRERIA.Base.Business
             string sSql = @"Select [FILESERVICE_PASSWORD] from [dbo].[##PREFIX##SYS_USERS] where userid = @userid";
             DbCommand oCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sSql);
             GARRERIAMain.DbMain.AddInParameter(oCommand, "@userid", DbType.String, _userName);
-            object value = GARRERIAMain.DbMain.ExecuteScalar(oCommand);
+            object encryptedPassword = GARRERIAMain.DbMain.ExecuteScalar(oCommand);
             // With no matching user row the password stays empty and the login is still attempted.
-            if (value != null) _passWord = GARRERIA.Base.Utilities.Functions.Decrypt(value.ToString());
+            if (encryptedPassword != null) _passWord = GARRERIA.Base.Utilities.Functions.Decrypt(encryptedPassword.ToString());
             // The client is static and shared by every instance, so the base address from the
             // first login stays fixed even if the setting changes later; the Authorization header
             // is likewise overwritten by whichever instance logs in last.
