@@ -435,14 +435,14 @@ namespace GARRERIA.Base.Forms
         {
             // Matching rows are collected first and deleted afterwards. Calling Delete on an Added
             // row removes it from Rows, which would invalidate the running enumerator.
-            System.Collections.Generic.List<System.Data.DataRow> list = new System.Collections.Generic.List<System.Data.DataRow>();
-            IEnumerator enumerator = this.DsData.Tables["ConfigParmTab"].Rows.GetEnumerator();
+            System.Collections.Generic.List<System.Data.DataRow> rowsToDelete = new System.Collections.Generic.List<System.Data.DataRow>();
+            IEnumerator rowEnumerator = this.DsData.Tables["ConfigParmTab"].Rows.GetEnumerator();
 
             try
             {
-                while (enumerator.MoveNext())
+                while (rowEnumerator.MoveNext())
                 {
-                    System.Data.DataRow next = (System.Data.DataRow)enumerator.Current;
+                    System.Data.DataRow next = (System.Data.DataRow)rowEnumerator.Current;
 
                     // Reading a field of a row that is already deleted throws, so those rows are
                     // skipped. They are also already in the state this method produces.
@@ -450,14 +450,14 @@ namespace GARRERIA.Base.Forms
                     {
                         if (Convert.ToString(next["CodeProv"]) == PreCodeProv)
                         {
-                            list.Add(next);
+                            rowsToDelete.Add(next);
                         }
                     }
                 }
             }
             finally
             {
-                IDisposable disposable = enumerator as IDisposable;
+                IDisposable disposable = rowEnumerator as IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
@@ -466,7 +466,7 @@ namespace GARRERIA.Base.Forms
 
             // Deleting an Added row removes it outright. Deleting a loaded row only marks it, so
             // the delete command can send it to the database on save.
-            foreach (var data in list)
+            foreach (var data in rowsToDelete)
             {
                 data.Delete();
             }
@@ -477,34 +477,34 @@ namespace GARRERIA.Base.Forms
         {
             // This works the same way as DelTabList but on the ConfigParmList table: collect
             // first, then delete.
-            System.Collections.Generic.List<System.Data.DataRow> list = new System.Collections.Generic.List<System.Data.DataRow>();
-            IEnumerator enumerator = this.DsData.Tables["ConfigParmList"].Rows.GetEnumerator();
+            System.Collections.Generic.List<System.Data.DataRow> rowsToDelete = new System.Collections.Generic.List<System.Data.DataRow>();
+            IEnumerator rowEnumerator = this.DsData.Tables["ConfigParmList"].Rows.GetEnumerator();
 
             try
             {
-                while (enumerator.MoveNext())
+                while (rowEnumerator.MoveNext())
                 {
-                    System.Data.DataRow next = (System.Data.DataRow)enumerator.Current;
+                    System.Data.DataRow next = (System.Data.DataRow)rowEnumerator.Current;
 
                     if (next.RowState != System.Data.DataRowState.Deleted)
                     {
                         if (Convert.ToString(next["CodeProv"]) == PreCodeProv)
                         {
-                            list.Add(next);
+                            rowsToDelete.Add(next);
                         }
                     }
                 }
             }
             finally
             {
-                IDisposable disposable = enumerator as IDisposable;
+                IDisposable disposable = rowEnumerator as IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
                 }
             }
 
-            foreach (var data in list)
+            foreach (var data in rowsToDelete)
             {
                 data.Delete();
             }
