@@ -115,11 +115,11 @@ namespace GARRERIA.Base.Security
                 keys[0] = user.DataTable.Columns["User_Id"];
                 dt.PrimaryKey = keys;
 
-                DataRow dataRow = user.DataTable.Rows.Find(funcID);
+                DataRow userRow = user.DataTable.Rows.Find(funcID);
 
-                if (dataRow != null)
+                if (userRow != null)
                 {
-                    dataRow.Delete();
+                    userRow.Delete();
 
                     user.UpdateData();
                 }
