@@ -172,10 +172,10 @@ namespace GARRERIA.HotelBusiness.Hotel
             ftsmain.DbMain.AddInParameter(cmd, "PR_KEY_FOLIO", System.Data.DbType.Guid, pr_key_folio);
             // Today's date is the local machine's date at the time of the call.
             ftsmain.DbMain.AddInParameter(cmd, "WAKEUP_DATE", System.Data.DbType.Date, System.DateTime.Today);
-            object obj = ftsmain.DbMain.ExecuteScalar(cmd);
+            object folioKey = ftsmain.DbMain.ExecuteScalar(cmd);
             // No matching row returns null, and a null key returns DBNull; both mean no pending
             // call.
-            if (obj != null && obj != System.DBNull.Value)
+            if (folioKey != null && folioKey != System.DBNull.Value)
                 return true;
             else
                 return false;
