@@ -64,10 +64,10 @@ namespace GARRERIA.HotelReport.BookingReport
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "COUNTRY_ID", DbType.String, country_id);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_DATE_DAU", DbType.Date, ReportPeriod.DayStart);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_DATE_CUOI", DbType.Date, ReportPeriod.DayEnd);
-            object value = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            object countValue = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
             int countFolio = 0;
-            if ((value != null) && (value != DBNull.Value))
-                countFolio = Convert.ToInt32(value);
+            if ((countValue != null) && (countValue != DBNull.Value))
+                countFolio = Convert.ToInt32(countValue);
 
             strSql = "SELECT COUNT(*) as COUNT FROM HT_BOOKING WHERE COUNTRY_ID = " + GARRERIAMain.BuildParameterName("COUNTRY_ID") +
                 " AND ARRIVE_DATE >= " + GARRERIAMain.BuildParameterName("TRAN_DATE_DAU") +
@@ -78,9 +78,9 @@ namespace GARRERIA.HotelReport.BookingReport
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "COUNTRY_ID", DbType.String, country_id);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_DATE_DAU", DbType.Date, ReportPeriod.DayStart);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_DATE_CUOI", DbType.Date, ReportPeriod.DayEnd);
-            value = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if ((value != null) && (value != DBNull.Value))
-                return countFolio + Convert.ToInt32(value);
+            countValue = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if ((countValue != null) && (countValue != DBNull.Value))
+                return countFolio + Convert.ToInt32(countValue);
             return countFolio;
         }
 
@@ -101,9 +101,9 @@ namespace GARRERIA.HotelReport.BookingReport
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "COUNTRY_ID", DbType.String, country_id);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_DATE_DAU", DbType.Date, ReportPeriod.DayStart);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_DATE_CUOI", DbType.Date, ReportPeriod.DayEnd);
-            object value = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
-            if ((value != null) && (value != DBNull.Value))
-                return Convert.ToInt32(value);
+            object paxCount = this.GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            if ((paxCount != null) && (paxCount != DBNull.Value))
+                return Convert.ToInt32(paxCount);
             return 0;
         }
         #endregion
