@@ -353,16 +353,16 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         /// </summary>
         public override ArrayList GetPrarameterList()
         {
-            ArrayList list = new ArrayList();
+            ArrayList parameterNames = new ArrayList();
 
-            int pos1 = list.Add( VP_FROM_DT);
-            int pos2 = list.Add( VP_TO_DT);
-            int pos3 = list.Add( VP_CO_CBU);
-            int pos4 = list.Add( VP_LANGUAGE);
-            int pos5 = list.Add( VP_UNIT_CODE);
-            int pos6 = list.Add( "VP_DATE");
+            int pos1 = parameterNames.Add( VP_FROM_DT);
+            int pos2 = parameterNames.Add( VP_TO_DT);
+            int pos3 = parameterNames.Add( VP_CO_CBU);
+            int pos4 = parameterNames.Add( VP_LANGUAGE);
+            int pos5 = parameterNames.Add( VP_UNIT_CODE);
+            int pos6 = parameterNames.Add( "VP_DATE");
 
-            return list;
+            return parameterNames;
         }
 
         #region Component Designer generated code
