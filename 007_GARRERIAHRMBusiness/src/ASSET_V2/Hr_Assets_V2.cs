@@ -119,23 +119,23 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             {
                 if (this.DataSet.Tables.IndexOf("ASSET_MANU") < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_MANU", "ASSET_MANU", "V_ASSET_MANU");
+                    DataTable manufacturerTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_MANU", "ASSET_MANU", "V_ASSET_MANU");
                 }
                 if (this.DataSet.Tables.IndexOf("ASSET_MANU_V2") < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_MANU_V2", "ASSET_MANU", "V_ASSET_MANU");
+                    DataTable manufacturerTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_MANU_V2", "ASSET_MANU", "V_ASSET_MANU");
                 }
                 if (this.DataSet.Tables.IndexOf("DEPARTMENT") < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DEPARTMENT", "DEPARTMENT", "V_ORGSTRUCTURE_V2");
+                    DataTable departmentTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DEPARTMENT", "DEPARTMENT", "V_ORGSTRUCTURE_V2");
                 }
                 if (this.DataSet.Tables.IndexOf("DEPARTMENT_V2") < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DEPARTMENT_V2", "DEPARTMENT", "V_ORGSTRUCTURE_V2");
+                    DataTable departmentTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DEPARTMENT_V2", "DEPARTMENT", "V_ORGSTRUCTURE_V2");
                 }
                 if (this.DataSet.Tables.IndexOf("ASSET_TYPE_V2") < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_TYPE_V2", "ASSET_TYPE", "V_ASSET_TYPE");
+                    DataTable assetTypeTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_TYPE_V2", "ASSET_TYPE", "V_ASSET_TYPE");
                     return;
                 }
             }
@@ -143,7 +143,7 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
             {
                 if (this.DataSet.Tables.IndexOf("ASSET_MANU") < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_MANU", "ASSET_MANU", "V_ASSET_MANU");
+                    DataTable manufacturerTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "ASSET_MANU", "ASSET_MANU", "V_ASSET_MANU");
                 }
             }
         }
@@ -160,11 +160,11 @@ namespace GARRERIA.HRMBusiness.ASSET_V2
 
         public override DataRow AddNew()
         {
-            DataRow dataRow = base.AddNew();
-            dataRow["ASSET_ID"] = "-1";
-            dataRow["ACTIVE"] = 1;
-            dataRow.EndEdit();
-            return dataRow;
+            DataRow newRow = base.AddNew();
+            newRow["ASSET_ID"] = "-1";
+            newRow["ACTIVE"] = 1;
+            newRow.EndEdit();
+            return newRow;
         }
 
         public override void CheckBusinessRules()
