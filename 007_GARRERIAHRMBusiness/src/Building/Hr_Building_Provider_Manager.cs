@@ -256,13 +256,13 @@ namespace GARRERIA.HRMBusiness.Building
 			// Allow_Edit_Child_Org is on. Otherwise INVALID_ORG_ID is thrown.
 			if (IsOrganizationFilter && !AllowCreateOtherOrg)
 			{
-				ObjectBase obj = this.ObjectList[0];
-				if (obj.IsValidRow(0))
+				ObjectBase masterObject = this.ObjectList[0];
+				if (masterObject.IsValidRow(0))
 				{
-					if (obj.DataTable.Rows[0].RowState == DataRowState.Added)
+					if (masterObject.DataTable.Rows[0].RowState == DataRowState.Added)
 					{
 						#region Added
-						string orgid = obj.GetValue("Organization_Id").ToString();
+						string orgid = masterObject.GetValue("Organization_Id").ToString();
 						if (orgid != GARRERIAMain.UserInfo.OrganizationID)
 						{
 							if (Dm_Organization.IsDependentChild(GARRERIAMain, GetDm(TableName.Dm_Organization), orgid, GARRERIAMain.UserInfo.OrganizationID))
@@ -279,11 +279,11 @@ namespace GARRERIA.HRMBusiness.Building
 					{
 						#region Modify
 
-						string curr_org = obj.GetValue("Organization_Id").ToString();
+						string curr_org = masterObject.GetValue("Organization_Id").ToString();
 						// For an edited row both the current and the original organisation must
 						// pass. This stops a record from being moved into or out of an
 						// organisation the user may not edit.
-						string old_org = obj.DataTable.Rows[0]["Organization_Id", DataRowVersion.Original].ToString();
+						string old_org = masterObject.DataTable.Rows[0]["Organization_Id", DataRowVersion.Original].ToString();
 						if (curr_org != GARRERIAMain.UserInfo.OrganizationID)
 						{
 							if (Dm_Organization.IsDependentChild(GARRERIAMain, GetDm(TableName.Dm_Organization), curr_org, GARRERIAMain.UserInfo.OrganizationID))
@@ -313,11 +313,11 @@ namespace GARRERIA.HRMBusiness.Building
 					// An invalid row with rows still present is treated as a possible delete. The
 					// check then uses the original organisation, because the current values of a
 					// deleted row cannot be read.
-					if (obj.DataTable.Rows.Count > 0)
+					if (masterObject.DataTable.Rows.Count > 0)
 					{
-						if (obj.DataTable.Rows[0].RowState == DataRowState.Deleted)
+						if (masterObject.DataTable.Rows[0].RowState == DataRowState.Deleted)
 						{
-							string orgid = obj.DataTable.Rows[0]["Organization_Id", DataRowVersion.Original].ToString();
+							string orgid = masterObject.DataTable.Rows[0]["Organization_Id", DataRowVersion.Original].ToString();
 							if (orgid != GARRERIAMain.UserInfo.OrganizationID)
 							{
 								if (Dm_Organization.IsDependentChild(GARRERIAMain, GetDm(TableName.Dm_Organization), orgid, GARRERIAMain.UserInfo.OrganizationID))
@@ -378,10 +378,10 @@ namespace GARRERIA.HRMBusiness.Building
 						// A null or DBNull result means no other record holds the number. Any
 						// other value is a clash and raises the duplicate error with the trimmed
 						// number.
-						object value = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-						if (value != null)
+						object duplicateNumber = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+						if (duplicateNumber != null)
 						{
-							if (value != DBNull.Value)
+							if (duplicateNumber != DBNull.Value)
 							{
 								throw new GARRERIAException(null, ErrorCode.SQLERR_CHECK_DUPLICATE_NODATE,
 									hr_provider.TableName, FieldName.TRAN_NO, 0, ": " + r[FieldName.PROVIDER_RECORD_NUM].ToString().Trim());
@@ -430,10 +430,10 @@ namespace GARRERIA.HRMBusiness.Building
 						GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.PROVIDER_RECORD_NUM, DbType.AnsiString, tranno);
 						GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.PROVIDER_KEY, DbType.AnsiString, r[FieldName.PROVIDER_KEY]);
 
-						object value = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-						if (value != null)
+						object duplicateNumber = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+						if (duplicateNumber != null)
 						{
-							if (value != DBNull.Value)
+							if (duplicateNumber != DBNull.Value)
 							{
 								throw new GARRERIAException(null, ErrorCode.SQLERR_CHECK_DUPLICATE_NODATE,
 									hr_provider.TableName, FieldName.TRAN_NO, 0, ": " + tranno);
@@ -520,9 +520,9 @@ namespace GARRERIA.HRMBusiness.Building
 			GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.CLASSIFY_ID, DbType.AnsiString, (object)tranid ?? string.Empty);
 			GARRERIAMain.DbMain.AddInParameter(cmd, FieldName.PR_KEY, DbType.AnsiString, prkey?.ToString() ?? string.Empty);
 
-			object value = GARRERIAMain.DbMain.ExecuteScalar(cmd);
-			if(value == DBNull.Value) return null;
-			return value;
+			object correspondingKey = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+			if(correspondingKey == DBNull.Value) return null;
+			return correspondingKey;
 		}
 
 		public string GetCurrency()
