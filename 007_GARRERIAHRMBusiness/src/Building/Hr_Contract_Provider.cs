@@ -134,14 +134,14 @@ namespace GARRERIA.HRMBusiness.Building
         }
         public override DataRow AddNew()
         {
-            DataRow dataRow = base.AddNew();
+            DataRow newRow = base.AddNew();
             // Every new row is stamped with the transaction id current at the time AddNew is
             // called. A later SetTranId does not change rows that were already added.
-            dataRow["Tran_Id"] = _strTran_Id;
+            newRow["Tran_Id"] = _strTran_Id;
             // EndEdit closes the edit that the base AddNew may have left open, so the Tran_Id
             // value is committed into the row.
-            dataRow.EndEdit();
-            return dataRow;
+            newRow.EndEdit();
+            return newRow;
         }
         /// <summary>
         /// Changing the id here affects only rows created by later AddNew calls.
