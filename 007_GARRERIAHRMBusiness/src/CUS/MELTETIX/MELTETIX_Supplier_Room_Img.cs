@@ -142,8 +142,8 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 
                     DataTable dt = new DataTable();
                     dt.TableName = A.bz4("E44CD128ED9A24D62A092BD4FE4407DC");
-                    DataColumn value = dt.Columns.Add(A.bz4("8BB6524778715417181943E1F5E01D92"));
-                    DataColumn text = dt.Columns.Add(A.bz4("E6CAF8F44FD34AE1BA101CD89893F905"));
+                    DataColumn valueColumn = dt.Columns.Add(A.bz4("8BB6524778715417181943E1F5E01D92"));
+                    DataColumn textColumn = dt.Columns.Add(A.bz4("E6CAF8F44FD34AE1BA101CD89893F905"));
                     foreach (ItemCombobox it in item)
                     {
                         DataRow row = dt.NewRow();
@@ -162,8 +162,8 @@ namespace GARRERIA.HRMBusiness.CUS.MELTETIX
 
                     DataTable dt = new DataTable();
                     dt.TableName = A.bz4("A291DEDE5A1B67465F5D4FD81B00C9DD");
-                    DataColumn value = dt.Columns.Add(A.bz4("8BB6524778715417181943E1F5E01D92"));
-                    DataColumn text = dt.Columns.Add(A.bz4("E6CAF8F44FD34AE1BA101CD89893F905"));
+                    DataColumn valueColumn = dt.Columns.Add(A.bz4("8BB6524778715417181943E1F5E01D92"));
+                    DataColumn textColumn = dt.Columns.Add(A.bz4("E6CAF8F44FD34AE1BA101CD89893F905"));
                     foreach (ItemCombobox it in item)
                     {
                         DataRow row = dt.NewRow();
