@@ -306,24 +306,24 @@ namespace GARRERIA.HRMBusiness.Digital
 
         public override DataRow AddNew()
         {
-            DataRow dataRow = DataTable.NewRow();
-            dataRow[_Employee_Id] = GARRERIAMain.UserInfo.EmployeeId;
-            dataRow[_Description] = string.Empty;
-            dataRow[_Date] = DateTime.Today;
-            dataRow[_Job_Tran_Id] = Job_Tran_Id;
-            dataRow[_Status] = Job_Tran_Status.DRAFT;
-            dataRow[_Remark] = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.Global.Resource.Remark, GARRERIAMain.Language.ToString());
+            DataRow newRow = DataTable.NewRow();
+            newRow[_Employee_Id] = GARRERIAMain.UserInfo.EmployeeId;
+            newRow[_Description] = string.Empty;
+            newRow[_Date] = DateTime.Today;
+            newRow[_Job_Tran_Id] = Job_Tran_Id;
+            newRow[_Status] = Job_Tran_Status.DRAFT;
+            newRow[_Remark] = GARRERIAMain.ResourceManager.GetLocalizedText(GARRERIA.Global.Resource.Remark, GARRERIAMain.Language.ToString());
             // Guid.Empty acts as the default status id until a manager step or a workflow action
             // replaces it.
-            dataRow[_Job_Tran_Status_Id] = Guid.Empty;
-            dataRow[_Note] = 0;
-            dataRow[_Step_Employee_Id] = string.Empty;
-            dataRow[_Next_Equal] = string.Empty;
-            dataRow[_Plan_Di1] = string.Empty;
-            dataRow[_Pr_Org] = string.Empty;
-            dataRow[_Remark3] = string.Empty;
-            dataRow[_Remark4] = string.Empty;
-            dataRow[_EmailCC] = string.Empty;
+            newRow[_Job_Tran_Status_Id] = Guid.Empty;
+            newRow[_Note] = 0;
+            newRow[_Step_Employee_Id] = string.Empty;
+            newRow[_Next_Equal] = string.Empty;
+            newRow[_Plan_Di1] = string.Empty;
+            newRow[_Pr_Org] = string.Empty;
+            newRow[_Remark3] = string.Empty;
+            newRow[_Remark4] = string.Empty;
+            newRow[_EmailCC] = string.Empty;
             // When a manager step is found, its first row overrides the employee and the plan and
             // step columns. Note then becomes 1 instead of 0. If no row is found, the defaults
             // above stay.
@@ -333,28 +333,28 @@ namespace GARRERIA.HRMBusiness.Digital
                 if (ds.Tables[Job_Tran_Config_Employee_Step.TABLE_NAME].Rows.Count > 0)
                 {
                     DataRow row = ds.Tables[Job_Tran_Config_Employee_Step.TABLE_NAME].Rows[0];
-                    dataRow[_Employee_Id] = row[_Employee_Id];
-                    dataRow[_Next_Job_Tran_Status_Id] = row[_Next_Job_Tran_Status_Id];
-                    dataRow[_Next_Plan] = row[_Next_Plan];
-                    dataRow[_Next_Plan_Dpm1] = row[_Next_Plan_Dpm1];
-                    dataRow[_Next_Plan_Di1] = row[_Next_Plan_Di1];
-                    dataRow[_Next_Plan_Di2] = row[_Next_Plan_Di2];
-                    dataRow[_Next_Equal] = row[_Next_Equal];
-                    dataRow[_Plan_Di2] = row[_Plan_Di2];
-                    dataRow[_Plan_Di1] = row[_Plan_Di1];
-                    dataRow[_Plan_Dpm1] = row[_Plan_Dpm1];
-                    dataRow[_Job_Tran_Status_Id] = row[_Job_Tran_Status_Id];
-                    dataRow[_Note] = 1;
+                    newRow[_Employee_Id] = row[_Employee_Id];
+                    newRow[_Next_Job_Tran_Status_Id] = row[_Next_Job_Tran_Status_Id];
+                    newRow[_Next_Plan] = row[_Next_Plan];
+                    newRow[_Next_Plan_Dpm1] = row[_Next_Plan_Dpm1];
+                    newRow[_Next_Plan_Di1] = row[_Next_Plan_Di1];
+                    newRow[_Next_Plan_Di2] = row[_Next_Plan_Di2];
+                    newRow[_Next_Equal] = row[_Next_Equal];
+                    newRow[_Plan_Di2] = row[_Plan_Di2];
+                    newRow[_Plan_Di1] = row[_Plan_Di1];
+                    newRow[_Plan_Dpm1] = row[_Plan_Dpm1];
+                    newRow[_Job_Tran_Status_Id] = row[_Job_Tran_Status_Id];
+                    newRow[_Note] = 1;
                 }
             }
-            dataRow[_Create_Date] = DateTime.Now;
-            dataRow[_Last_Update] = DateTime.Now;
-            dataRow[_Created_By] = GARRERIAMain.UserInfo.UserID;
-            dataRow[_Last_Update_By] = GARRERIAMain.UserInfo.UserID;
-            dataRow[_Employee_Id2] = string.Empty;
-            dataRow[_Approve_Employee_Id] = string.Empty;
-            DataTable.Rows.Add(dataRow);
-            return dataRow;
+            newRow[_Create_Date] = DateTime.Now;
+            newRow[_Last_Update] = DateTime.Now;
+            newRow[_Created_By] = GARRERIAMain.UserInfo.UserID;
+            newRow[_Last_Update_By] = GARRERIAMain.UserInfo.UserID;
+            newRow[_Employee_Id2] = string.Empty;
+            newRow[_Approve_Employee_Id] = string.Empty;
+            DataTable.Rows.Add(newRow);
+            return newRow;
         }
         public override void CheckBusinessRules()
         {
