@@ -206,12 +206,12 @@ namespace GARRERIA.HRMBusiness.EVALUATION
 
                 // This loop copies every configuration row, as a foreach would, and disposes the
                 // enumerator when done.
-                System.Collections.IEnumerator enumerator = ds.Tables[Job_Tran_Config_Employee_Step.TableName].Rows.GetEnumerator();
+                System.Collections.IEnumerator stepEnumerator = ds.Tables[Job_Tran_Config_Employee_Step.TableName].Rows.GetEnumerator();
                 try
                 {
-                    while(enumerator.MoveNext())
+                    while(stepEnumerator.MoveNext())
                     {
-                        DataRow drJ = (System.Data.DataRow)enumerator.Current;
+                        DataRow drJ = (System.Data.DataRow)stepEnumerator.Current;
                         DataRow r2 = dt.NewRow();
                         r2[Hr_Employee.col_employee_id] = drJ[Hr_Employee.col_employee_id];
                         r2[Hr_Tran_Status.col_tran_status_id] = drJ[Hr_Tran_Status.col_tran_status_id];
@@ -222,7 +222,7 @@ namespace GARRERIA.HRMBusiness.EVALUATION
                 }
                 finally
                 {
-                    IDisposable disposable = enumerator as IDisposable;
+                    IDisposable disposable = stepEnumerator as IDisposable;
                     if(disposable != null)
                     {
                         disposable.Dispose();
