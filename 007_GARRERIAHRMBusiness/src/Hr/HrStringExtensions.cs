@@ -74,8 +74,8 @@ namespace GARRERIA.HRMBusiness.HR
 
         public static bool ConvertToBoolean(this object value)
         {
-            string text = value.ToGARRERIAStr();
-            return text == "1" || string.Equals(text, "true", System.StringComparison.OrdinalIgnoreCase);
+            string valueText = value.ToGARRERIAStr();
+            return valueText == "1" || string.Equals(valueText, "true", System.StringComparison.OrdinalIgnoreCase);
         }
 
         public static bool Between(this System.DateTime date, System.DateTime from, System.DateTime to) { return date >= from && date <= to; }
@@ -89,8 +89,8 @@ namespace GARRERIA.HRMBusiness.HR
         /// <summary>The value of the column converted to T (default for DBNull).</summary>
         public static T Value<T>(this System.Data.DataRow row, string column)
         {
-            object value = row[column];
-            return value == System.DBNull.Value ? default(T) : (T)System.Convert.ChangeType(value, typeof(T));
+            object cellValue = row[column];
+            return cellValue == System.DBNull.Value ? default(T) : (T)System.Convert.ChangeType(cellValue, typeof(T));
         }
 
         /// <summary>The first table of the set.</summary>
