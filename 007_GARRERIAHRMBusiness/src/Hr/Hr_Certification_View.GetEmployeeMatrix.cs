@@ -14,7 +14,7 @@ namespace GARRERIA.HRMBusiness.HR
         private static string Join_Empls;
         public static DataSet GetEmployeeMatrix(GARRERIAMain garreRiaMain, DataTable tbl_Pos, DateTime TimeEnd, int FR_KEY)
         {
-            DataSet dataSet = new DataSet();
+            DataSet matrixSet = new DataSet();
             string s = "sp_DGTT_EMPL";
             System.Data.Common.DbCommand cmd = garreRiaMain.DbMain.GetSqlStringCommand(s);
             garreRiaMain.DbMain.AddInParameter(cmd, "FR_KEY", DbType.Int32, (object)FR_KEY);
@@ -42,7 +42,7 @@ namespace GARRERIA.HRMBusiness.HR
             DataTable dtHoSoThamNien = garreRiaMain.DbMain.LoadDataTable(cmd, (string)null);
             // table_ is read from here on, so this call must stay before the GROUP_NAME and
             // GROUP_DOC columns are added.
-            DataTable tableColumn = Hr_Certification_View.TABLE_COLUMN(approvalTable, dataSet);
+            DataTable tableColumn = Hr_Certification_View.TABLE_COLUMN(approvalTable, matrixSet);
             DataColumn groupNameColumn = Hr_Certification_View.table_.Columns.Add("GROUP_NAME");
             DataColumn groupDocColumn = Hr_Certification_View.table_.Columns.Add("GROUP_DOC");
             Hr_Certification_View.table_.TableName = "Hr_CERTIFICATION_GET";
@@ -89,8 +89,8 @@ namespace GARRERIA.HRMBusiness.HR
                 }
             }
             // The shared static table is what gets returned, not a copy of it.
-            dataSet.Tables.Add(Hr_Certification_View.table_);
-            return dataSet;
+            matrixSet.Tables.Add(Hr_Certification_View.table_);
+            return matrixSet;
         }
     }
 }
