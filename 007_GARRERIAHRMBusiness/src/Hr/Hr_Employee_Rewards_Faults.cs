@@ -280,17 +280,17 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 for (int i = 0; i < this.DataTable.Rows.Count; i++)
                 {
-                    DataRow dataRow = DataTable.Rows[i];
+                    DataRow row = DataTable.Rows[i];
 
-                    if (IsValidRow(dataRow))
+                    if (IsValidRow(row))
                     {
-                        switch (dataRow.RowState)
+                        switch (row.RowState)
                         {
                             case DataRowState.Added:
-                                Logging.Log(garreriaMainVar, ActionType.ADD, TableName, CommonKey.FieldName_ID, dataRow[CommonKey.FieldName_ID].ToString(), CommonKey.LogFieldName_Action, ActionDetailType.INSERT, CommonKey.FieldName_REASON, dataRow[CommonKey.FieldName_REASON].ToString(), "", CommonKey.LogFieldName_UPDATE_USER, garreriaMainVar.UserInfo.UserID, CommonKey.LogFieldName_UPDATE_MACHINE, garreriaMainVar.UserInfo.ClientMachineName);
+                                Logging.Log(garreriaMainVar, ActionType.ADD, TableName, CommonKey.FieldName_ID, row[CommonKey.FieldName_ID].ToString(), CommonKey.LogFieldName_Action, ActionDetailType.INSERT, CommonKey.FieldName_REASON, row[CommonKey.FieldName_REASON].ToString(), "", CommonKey.LogFieldName_UPDATE_USER, garreriaMainVar.UserInfo.UserID, CommonKey.LogFieldName_UPDATE_MACHINE, garreriaMainVar.UserInfo.ClientMachineName);
                                 break;
                             case DataRowState.Modified:
-                                Logging.Log(garreriaMainVar, ActionType.EDIT, TableName, CommonKey.FieldName_ID, dataRow[CommonKey.FieldName_ID].ToString(), CommonKey.LogFieldName_Action, ActionDetailType.EDIT, CommonKey.FieldName_REASON, dataRow[CommonKey.FieldName_REASON].ToString(), "", CommonKey.LogFieldName_UPDATE_USER, garreriaMainVar.UserInfo.UserID, CommonKey.LogFieldName_UPDATE_MACHINE, garreriaMainVar.UserInfo.ClientMachineName);
+                                Logging.Log(garreriaMainVar, ActionType.EDIT, TableName, CommonKey.FieldName_ID, row[CommonKey.FieldName_ID].ToString(), CommonKey.LogFieldName_Action, ActionDetailType.EDIT, CommonKey.FieldName_REASON, row[CommonKey.FieldName_REASON].ToString(), "", CommonKey.LogFieldName_UPDATE_USER, garreriaMainVar.UserInfo.UserID, CommonKey.LogFieldName_UPDATE_MACHINE, garreriaMainVar.UserInfo.ClientMachineName);
                                 break;
                         }
                     }
@@ -300,7 +300,7 @@ namespace GARRERIA.HRMBusiness.HR
                         // state. Reading with DataRowVersion.Original works for deleted rows,
                         // whose current values cannot be read, but it throws for an Added row that
                         // has no original version.
-                        Logging.Log(garreriaMainVar, ActionType.DELETE, TableName, CommonKey.FieldName_ID, dataRow[CommonKey.FieldName_ID, DataRowVersion.Original].ToString(), CommonKey.LogFieldName_Action, ActionDetailType.DELETE, CommonKey.FieldName_REASON, dataRow[CommonKey.FieldName_REASON, DataRowVersion.Original].ToString(), "", CommonKey.LogFieldName_UPDATE_USER, garreriaMainVar.UserInfo.UserID, CommonKey.LogFieldName_UPDATE_MACHINE, garreriaMainVar.UserInfo.ClientMachineName);
+                        Logging.Log(garreriaMainVar, ActionType.DELETE, TableName, CommonKey.FieldName_ID, row[CommonKey.FieldName_ID, DataRowVersion.Original].ToString(), CommonKey.LogFieldName_Action, ActionDetailType.DELETE, CommonKey.FieldName_REASON, row[CommonKey.FieldName_REASON, DataRowVersion.Original].ToString(), "", CommonKey.LogFieldName_UPDATE_USER, garreriaMainVar.UserInfo.UserID, CommonKey.LogFieldName_UPDATE_MACHINE, garreriaMainVar.UserInfo.ClientMachineName);
                     }
                 }
                 // Audit entries are written before the base save, so they stay even if the save
