@@ -211,13 +211,13 @@ namespace GARRERIA.HRMBusiness.HR
                             string col_name = column.ColumnName;
                             if (!dt.Columns.Contains(col_name) || row[col_name] == null || row[col_name] == DBNull.Value)
                                 continue;
-                            string value = row[col_name].ToString().Trim();
-                            if (value.Length == 0)
+                            string cellText = row[col_name].ToString().Trim();
+                            if (cellText.Length == 0)
                                 continue;
 
                             if (column.DataType == typeof(string))
                             {
-                                newRow[col_name] = value;
+                                newRow[col_name] = cellText;
                             }
                             else if (column.DataType == typeof(DateTime))
                             {
@@ -265,10 +265,10 @@ namespace GARRERIA.HRMBusiness.HR
                         string col_name = column.ColumnName;
                         if (!dt.Columns.Contains(col_name) || row[col_name] == null || row[col_name] == DBNull.Value)
                             continue;
-                        string value = row[col_name].ToString().Trim();
+                        string cellText = row[col_name].ToString().Trim();
                         // The code is the lookup key and is never rewritten, even when override is
                         // on.
-                        if (value.Length == 0 || col_name == col_code)
+                        if (cellText.Length == 0 || col_name == col_code)
                             continue;
 
                         // An existing field that is null or DBNull is never filled from the sheet;
@@ -276,8 +276,8 @@ namespace GARRERIA.HRMBusiness.HR
                         bool has_old_value = existRow[col_name] != null && existRow[col_name] != DBNull.Value;
                         if (column.DataType == typeof(string))
                         {
-                            if (has_old_value && existRow[col_name].ToString() != value)
-                                existRow[col_name] = value;
+                            if (has_old_value && existRow[col_name].ToString() != cellText)
+                                existRow[col_name] = cellText;
                         }
                         else if (column.DataType == typeof(DateTime))
                         {
