@@ -24,22 +24,22 @@ namespace GARRERIA.HRMBusiness.HR
 
         public static System.Data.DataTable GetDataTable(Base.Systems.GARRERIAMain ftsmain)
         {
-            System.Data.DataTable dataTable = new System.Data.DataTable();
-            dataTable.TableName = "SIGN_STATUS";
-            System.Data.DataColumn ID = dataTable.Columns.Add("ID", typeof(String));
-            System.Data.DataColumn NAME = dataTable.Columns.Add("NAME", typeof(String));
+            System.Data.DataTable statusTable = new System.Data.DataTable();
+            statusTable.TableName = "SIGN_STATUS";
+            System.Data.DataColumn ID = statusTable.Columns.Add("ID", typeof(String));
+            System.Data.DataColumn NAME = statusTable.Columns.Add("NAME", typeof(String));
 
-            dataTable.Rows.Add(Wait, ftsmain.MsgManager.Localize(string.Concat("HRM_STATUS", Wait)));
-            dataTable.Rows.Add(OK, ftsmain.MsgManager.Localize(string.Concat("HRM_STATUS", OK)));
-            dataTable.Rows.Add(NotOK, ftsmain.MsgManager.Localize(string.Concat("HRM_STATUS", NotOK)));
+            statusTable.Rows.Add(Wait, ftsmain.MsgManager.Localize(string.Concat("HRM_STATUS", Wait)));
+            statusTable.Rows.Add(OK, ftsmain.MsgManager.Localize(string.Concat("HRM_STATUS", OK)));
+            statusTable.Rows.Add(NotOK, ftsmain.MsgManager.Localize(string.Concat("HRM_STATUS", NotOK)));
 
             // AcceptChanges leaves every row Unchanged, so a later update or GetChanges treats the
             // list as existing data and not as new inserts.
-            dataTable.AcceptChanges();
+            statusTable.AcceptChanges();
             // The key is set after the rows are added, so duplicate codes surface as an exception
             // here; the key lets callers look up a caption with Rows.Find(code).
-            dataTable.PrimaryKey = new System.Data.DataColumn[] { dataTable.Columns["ID"] };
-            return dataTable;
+            statusTable.PrimaryKey = new System.Data.DataColumn[] { statusTable.Columns["ID"] };
+            return statusTable;
         }
     }
 
@@ -51,19 +51,19 @@ namespace GARRERIA.HRMBusiness.HR
 
         public static System.Data.DataTable GetDataTable(Base.Systems.GARRERIAMain ftsmain)
         {
-            System.Data.DataTable dataTable = new System.Data.DataTable();
-            dataTable.TableName = "TYPE_EC";
-            System.Data.DataColumn ID = dataTable.Columns.Add("ID", typeof(String));
-            System.Data.DataColumn NAME = dataTable.Columns.Add("NAME", typeof(String));
+            System.Data.DataTable contractTypeTable = new System.Data.DataTable();
+            contractTypeTable.TableName = "TYPE_EC";
+            System.Data.DataColumn ID = contractTypeTable.Columns.Add("ID", typeof(String));
+            System.Data.DataColumn NAME = contractTypeTable.Columns.Add("NAME", typeof(String));
 
             // Captions use the prefix "HRM_TYPE_EC" joined straight to the code, for example
             // "HRM_TYPE_ECLabourContract".
-            dataTable.Rows.Add(LabourContract, ftsmain.MsgManager.Localize(string.Concat("HRM_TYPE_EC", LabourContract)));
-            dataTable.Rows.Add(AppendixContract, ftsmain.MsgManager.Localize(string.Concat("HRM_TYPE_EC", AppendixContract)));
+            contractTypeTable.Rows.Add(LabourContract, ftsmain.MsgManager.Localize(string.Concat("HRM_TYPE_EC", LabourContract)));
+            contractTypeTable.Rows.Add(AppendixContract, ftsmain.MsgManager.Localize(string.Concat("HRM_TYPE_EC", AppendixContract)));
 
-            dataTable.AcceptChanges();
-            dataTable.PrimaryKey = new System.Data.DataColumn[] { dataTable.Columns["ID"] };
-            return dataTable;
+            contractTypeTable.AcceptChanges();
+            contractTypeTable.PrimaryKey = new System.Data.DataColumn[] { contractTypeTable.Columns["ID"] };
+            return contractTypeTable;
         }
     }
 
@@ -82,20 +82,20 @@ namespace GARRERIA.HRMBusiness.HR
 
         public static System.Data.DataTable GetDataTable(Base.Systems.GARRERIAMain ftsmain)
         {
-            System.Data.DataTable dataTable = new System.Data.DataTable();
-            dataTable.TableName = "SIGN";
-            System.Data.DataColumn ID = dataTable.Columns.Add("ID", typeof(String));
-            System.Data.DataColumn NAME = dataTable.Columns.Add("NAME", typeof(String));
+            System.Data.DataTable signTable = new System.Data.DataTable();
+            signTable.TableName = "SIGN";
+            System.Data.DataColumn ID = signTable.Columns.Add("ID", typeof(String));
+            System.Data.DataColumn NAME = signTable.Columns.Add("NAME", typeof(String));
 
-            dataTable.Rows.Add(SIGN_OTP, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_OTP)));
-            dataTable.Rows.Add(SIGN_EMPLOYEE, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_EMPLOYEE)));
-            dataTable.Rows.Add(SIGN_HSM, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_HSM)));
-            dataTable.Rows.Add(SIGN_TOKEN, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_TOKEN)));
-            dataTable.Rows.Add(SIGN_2ID, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_2ID)));
+            signTable.Rows.Add(SIGN_OTP, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_OTP)));
+            signTable.Rows.Add(SIGN_EMPLOYEE, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_EMPLOYEE)));
+            signTable.Rows.Add(SIGN_HSM, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_HSM)));
+            signTable.Rows.Add(SIGN_TOKEN, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_TOKEN)));
+            signTable.Rows.Add(SIGN_2ID, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_2ID)));
 
-            dataTable.AcceptChanges();
-            dataTable.PrimaryKey = new System.Data.DataColumn[] { dataTable.Columns["ID"] };
-            return dataTable;
+            signTable.AcceptChanges();
+            signTable.PrimaryKey = new System.Data.DataColumn[] { signTable.Columns["ID"] };
+            return signTable;
         }
 
         /// <summary>
@@ -119,19 +119,19 @@ namespace GARRERIA.HRMBusiness.HR
         /// </summary>
         public static System.Data.DataTable GetDataTable2Type(Base.Systems.GARRERIAMain ftsmain)
         {
-            System.Data.DataTable dataTable = new System.Data.DataTable();
+            System.Data.DataTable signTypeTable = new System.Data.DataTable();
             // This reuses the table name "SIGN" from GetDataTable, so putting both tables into one
             // DataSet would clash on the name.
-            dataTable.TableName = "SIGN";
-            System.Data.DataColumn ID = dataTable.Columns.Add("ID", typeof(String));
-            System.Data.DataColumn NAME = dataTable.Columns.Add("NAME", typeof(String));
+            signTypeTable.TableName = "SIGN";
+            System.Data.DataColumn ID = signTypeTable.Columns.Add("ID", typeof(String));
+            System.Data.DataColumn NAME = signTypeTable.Columns.Add("NAME", typeof(String));
 
-            dataTable.Rows.Add(SIGN_HSM, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_HSM)));
-            dataTable.Rows.Add(SIGN_TOKEN, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_TOKEN)));
+            signTypeTable.Rows.Add(SIGN_HSM, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_HSM)));
+            signTypeTable.Rows.Add(SIGN_TOKEN, ftsmain.MsgManager.Localize(string.Concat("HRM_SIGN", SIGN_TOKEN)));
 
-            dataTable.AcceptChanges();
-            dataTable.PrimaryKey = new System.Data.DataColumn[] { dataTable.Columns["ID"] };
-            return dataTable;
+            signTypeTable.AcceptChanges();
+            signTypeTable.PrimaryKey = new System.Data.DataColumn[] { signTypeTable.Columns["ID"] };
+            return signTypeTable;
         }
 
 
@@ -145,7 +145,7 @@ namespace GARRERIA.HRMBusiness.HR
 
         public static string GetName(Base.Systems.GARRERIAMain ftsmain, string ID)
         {
-            string value = string.Empty;
+            string caption = string.Empty;
 
             // INITIAL and PRIMARY are looked up by their bare names rather than by a prefixed key,
             // so a resource named "HRM_SIGN_STYLEINITIAL" would never be read.
@@ -153,31 +153,31 @@ namespace GARRERIA.HRMBusiness.HR
             {
                 // The second argument is what GetString returns when the key is missing, so an
                 // untranslated INITIAL shows as "0" and PRIMARY as "1".
-                value = ftsmain.ResourceManager.GetLocalizedText("INITIAL","0");
+                caption = ftsmain.ResourceManager.GetLocalizedText("INITIAL","0");
             }
             else if (ID == PRIMARY)
             {
-                value = ftsmain.ResourceManager.GetLocalizedText("PRIMARY", "1");
+                caption = ftsmain.ResourceManager.GetLocalizedText("PRIMARY", "1");
             }
             else
-                value = ftsmain.ResourceManager.GetLocalizedText(string.Concat("HRM_SIGN_STYLE", ID), ID);
+                caption = ftsmain.ResourceManager.GetLocalizedText(string.Concat("HRM_SIGN_STYLE", ID), ID);
 
-            return value;
+            return caption;
         }
 
         public static System.Data.DataTable GetDataTable(Base.Systems.GARRERIAMain ftsmain)
         {
-            System.Data.DataTable dataTable = new System.Data.DataTable();
-            dataTable.TableName = "SIGN_STYLE";
-            System.Data.DataColumn ID = dataTable.Columns.Add("ID", typeof(String));
-            System.Data.DataColumn NAME = dataTable.Columns.Add("NAME", typeof(String));
+            System.Data.DataTable styleTable = new System.Data.DataTable();
+            styleTable.TableName = "SIGN_STYLE";
+            System.Data.DataColumn ID = styleTable.Columns.Add("ID", typeof(String));
+            System.Data.DataColumn NAME = styleTable.Columns.Add("NAME", typeof(String));
 
-            dataTable.Rows.Add(INITIAL, GetName(ftsmain,INITIAL));
-            dataTable.Rows.Add(PRIMARY, GetName(ftsmain, PRIMARY));
+            styleTable.Rows.Add(INITIAL, GetName(ftsmain,INITIAL));
+            styleTable.Rows.Add(PRIMARY, GetName(ftsmain, PRIMARY));
 
-            dataTable.AcceptChanges();
-            dataTable.PrimaryKey = new System.Data.DataColumn[] { dataTable.Columns["ID"] };
-            return dataTable;
+            styleTable.AcceptChanges();
+            styleTable.PrimaryKey = new System.Data.DataColumn[] { styleTable.Columns["ID"] };
+            return styleTable;
         }
     }
 }
