@@ -25,19 +25,19 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
             {
                 if (this.DataSet.Tables.IndexOf(Hr_Employee.DMLNV) < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Employee.DMLNV, Hr_Employee.EMPLOYEE_CODE, Hr_Employee.FULLNAME);
+                    DataTable employeeTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Employee.DMLNV, Hr_Employee.EMPLOYEE_CODE, Hr_Employee.FULLNAME);
                 }
                 if (this.DataSet.Tables.IndexOf(Project_Job.DMLNV) < 0)
                 {
                     // Only catalog rows of the PROJECT approval type are loaded into the project
                     // list.
                     string whcmd = "Type in ('" + Dm_Type_Premission_Approval.PROJECT + "')";
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Project_Job.DMLNV, Project_Job.PROJECT_JOB_CODE, Project_Job.PROJECT_JOB_NAME, whcmd);
+                    DataTable projectJobTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, Project_Job.DMLNV, Project_Job.PROJECT_JOB_CODE, Project_Job.PROJECT_JOB_NAME, whcmd);
                 }
                 if (this.DataSet.Tables.IndexOf(CorpPlus.CPlusBusiness.CPlus_Task_Assign.DMLNV) < 0)
                 {
                     string whcmd = "Type in ('" + Dm_Type_Premission_Approval.V1_TASK_ASSIGN + "')";
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, CorpPlus.CPlusBusiness.CPlus_Task_Assign.DMLNV, CorpPlus.CPlusBusiness.CPlus_Task_Assign.TASK_ASSIGN_CODE, CorpPlus.CPlusBusiness.CPlus_Task_Assign.TASK_ASSIGN_NAME, whcmd);
+                    DataTable taskAssignTable = this.GARRERIAMain.TableManager.LoadTableByCommand(this.DataSet, CorpPlus.CPlusBusiness.CPlus_Task_Assign.DMLNV, CorpPlus.CPlusBusiness.CPlus_Task_Assign.TASK_ASSIGN_CODE, CorpPlus.CPlusBusiness.CPlus_Task_Assign.TASK_ASSIGN_NAME, whcmd);
                 }
                 if (this.DataSet.Tables.IndexOf(Job_Priority_Level.DMLNV) < 0)
                 {
@@ -53,28 +53,28 @@ namespace GARRERIA.HRMBusiness.Hrm_Job
                 }
                 if (this.DataSet.Tables.IndexOf(Dm_Job.DMLNV) < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Dm_Job.DMLNV, Dm_Job.VALUE_MEMBER, Dm_Job.DISPLAY_MEMBER);
+                    DataTable jobTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Dm_Job.DMLNV, Dm_Job.VALUE_MEMBER, Dm_Job.DISPLAY_MEMBER);
                 }
                 if (this.DataSet.Tables.IndexOf(Dm_Idea_Group.DMLNV) < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Dm_Idea_Group.DMLNV, Dm_Idea_Group.VALUE_MEMBER, Dm_Idea_Group.DISPLAY_MEMBER);
+                    DataTable ideaGroupTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Dm_Idea_Group.DMLNV, Dm_Idea_Group.VALUE_MEMBER, Dm_Idea_Group.DISPLAY_MEMBER);
                 }
                 // Hr_Employee.DMLNV is already added above, so this check is false by this point
                 // and the Task_Type columns are not loaded here.
                 if (this.DataSet.Tables.IndexOf(Hr_Employee.DMLNV) < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Employee.DMLNV, Task_Type.VALUE_MEMBER, Task_Type.DISPLAY_MEMBER);
+                    DataTable taskTypeTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Employee.DMLNV, Task_Type.VALUE_MEMBER, Task_Type.DISPLAY_MEMBER);
                 }
                 if (this.DataSet.Tables.IndexOf(Hr_Job.DMLNV) < 0)
                 {
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Job.DMLNV, Hr_Job.VALUE_MEMBER, Hr_Job.DISPLAY_MEMBER);
+                    DataTable hrJobTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Hr_Job.DMLNV, Hr_Job.VALUE_MEMBER, Hr_Job.DISPLAY_MEMBER);
                 }
                 if (this.DataSet.Tables.IndexOf(Department_Group.DMLNV) < 0)
                 {
                     // The department list is filtered by the user's organizations, OR-ed with the
                     // parent-organization filter. PR_ORGANIZATION_ID is renamed to CODE there, so
                     // that filter tests this table's CODE column.
-                    DataTable dataTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Department_Group.DMLNV, Department_Group.VALUE_MEMBER, this.GetOrganizationFilter() + " OR " + this.GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "CODE"));
+                    DataTable departmentGroupTable = this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Department_Group.DMLNV, Department_Group.VALUE_MEMBER, this.GetOrganizationFilter() + " OR " + this.GetPrOrganizationFilter().Replace("PR_ORGANIZATION_ID", "CODE"));
                 }
             }
         }
