@@ -39,7 +39,7 @@ namespace GARRERIA.HRMBusiness.Ixvilia_Econtract
         public static DataTable Type_Sign(GARRERIAMain garreRiaMain)
         {
             DataTable datatable = new DataTable("type_signature_table");
-            DataColumn value = datatable.Columns.Add("value", typeof(string));
+            DataColumn valueColumn = datatable.Columns.Add("value", typeof(string));
             DataColumn txt = datatable.Columns.Add("txt", typeof(string));
             // Rows are keyed by "value", so adding the same code twice throws a
             // ConstraintException.
