@@ -96,9 +96,9 @@ namespace GARRERIA.HRMBusiness.JobOfferManagement
         private static string BuildInList(GARRERIAMain ftsmain, DbCommand cmd, string values)
         {
             List<string> names = new List<string>();
-            foreach (string value in (values ?? string.Empty).Split(','))
+            foreach (string rawId in (values ?? string.Empty).Split(','))
             {
-                string item = value.Trim();
+                string item = rawId.Trim();
                 if (item.Length == 0)
                 {
                     continue;
