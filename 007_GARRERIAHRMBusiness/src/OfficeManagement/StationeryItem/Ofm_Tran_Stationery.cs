@@ -141,14 +141,14 @@ namespace GARRERIA.HRMBusiness.OfficeManagement.StationeryItem
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "pr_key", DbType.String, string.Concat(prefix, "%"));
             // MAX over the LIKE match returns a single value, or DBNull when no key has this
             // prefix.
-            object obj = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
-            if (obj != null)
+            object maxKey = this.GARRERIAMain.DbMain.ExecuteScalar(dbCommand);
+            if (maxKey != null)
             {
                 // The part after the first '-' is read as the counter. DBNull or any text that
                 // does not parse as a number restarts the count at 1.
                 try
                 {
-                    string pr_key = obj.ToString();
+                    string pr_key = maxKey.ToString();
                     trans = Convert.ToInt32(pr_key.Split('-').ToList()[1]) + 1;
                 }
                 catch (Exception)
