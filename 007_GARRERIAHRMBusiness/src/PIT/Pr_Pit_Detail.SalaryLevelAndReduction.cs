@@ -27,7 +27,7 @@ namespace GARRERIA.HRMBusiness.PIT
         {
             // Returns the basic salary, or the poa_vas column when poa is true, of the given
             // salary type in effect on effective_date.
-            object obj = default(object);
+            object salaryValue = default(object);
             string str_sql = string.Empty;
             if (poa)
             {
@@ -69,11 +69,11 @@ namespace GARRERIA.HRMBusiness.PIT
                 {
                     if (poa)
                     {
-                        obj = DataSet.Tables["Pr_Pit"].Rows[0]["poa_vas"];
+                        salaryValue = DataSet.Tables["Pr_Pit"].Rows[0]["poa_vas"];
                     }
                     else
                     {
-                        obj = DataSet.Tables["Pr_Pit"].Rows[0]["basic_salary"];
+                        salaryValue = DataSet.Tables["Pr_Pit"].Rows[0]["basic_salary"];
                     }
                 }
                 else
@@ -93,11 +93,11 @@ namespace GARRERIA.HRMBusiness.PIT
                             {
                                 if (poa)
                                 {
-                                    obj = dr["poa_vas"];
+                                    salaryValue = dr["poa_vas"];
                                 }
                                 else
                                 {
-                                    obj = dr["basic_salary"];
+                                    salaryValue = dr["basic_salary"];
                                 }
                                 break;
                             }
@@ -106,11 +106,11 @@ namespace GARRERIA.HRMBusiness.PIT
                         {
                             if (poa)
                             {
-                                obj = dr["poa_vas"];
+                                salaryValue = dr["poa_vas"];
                             }
                             else
                             {
-                                obj = dr["basic_salary"];
+                                salaryValue = dr["basic_salary"];
                             }
                             break;
                         }
@@ -119,7 +119,7 @@ namespace GARRERIA.HRMBusiness.PIT
             }
             // Null when no entry is on or before the effective date; otherwise the raw column
             // value, which may be DBNull.
-            return obj;
+            return salaryValue;
         }
         /// <summary>
         /// Lấy số người giảm trừ
@@ -161,11 +161,11 @@ namespace GARRERIA.HRMBusiness.PIT
                 GARRERIAMain.DbMain.AddInParameter(dbCommmand, "day_end", System.Data.DbType.Date, day_end);
                 GARRERIAMain.DbMain.AddInParameter(dbCommmand, "day_start", System.Data.DbType.Date, day_start);
                 GARRERIAMain.DbMain.AddInParameter(dbCommmand, "employee_id", System.Data.DbType.StringFixedLength, employee_id);
-                DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommmand, "LoadDataTable");
-                if (dataTable != null)
+                DataTable declarationTable = GARRERIAMain.DbMain.LoadDataTable(dbCommmand, "LoadDataTable");
+                if (declarationTable != null)
                 {
                     // Zero when the table is null or no declaration matches.
-                    ret = dataTable.Rows.Count;
+                    ret = declarationTable.Rows.Count;
                 }
             }
             return ret;
