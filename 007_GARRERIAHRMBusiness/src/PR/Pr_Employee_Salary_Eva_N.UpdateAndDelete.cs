@@ -50,12 +50,12 @@ namespace GARRERIA.HRMBusiness.PR
             // most once.
             if (DataSet.Tables["Pr_Employee_Salary_Common"] == null)
             {
-                var dataTable = new DataTable("Pr_Employee_Salary_Common");
-                var fieldCodeColumn = dataTable.Columns.Add("FIELD_CODE", Type.GetType("System.String"));
-                var countShiftColumn = dataTable.Columns.Add("FIELD_COUNT_SHIFT_WORK", Type.GetType("System.Decimal"));
-                var salaryColumn = dataTable.Columns.Add("FIELD_SAL", Type.GetType("System.Decimal"));
+                var commonTable = new DataTable("Pr_Employee_Salary_Common");
+                var fieldCodeColumn = commonTable.Columns.Add("FIELD_CODE", Type.GetType("System.String"));
+                var countShiftColumn = commonTable.Columns.Add("FIELD_COUNT_SHIFT_WORK", Type.GetType("System.Decimal"));
+                var salaryColumn = commonTable.Columns.Add("FIELD_SAL", Type.GetType("System.Decimal"));
 
-                DataSet.Tables.Add(dataTable);
+                DataSet.Tables.Add(commonTable);
                 var table = DataSet.Tables["Pr_Employee_Salary_Common"];
                 table.PrimaryKey = new DataColumn[] { DataSet.Tables["Pr_Employee_Salary_Common"].Columns["FIELD_CODE"] };
             }
@@ -198,8 +198,8 @@ namespace GARRERIA.HRMBusiness.PR
                         strArr[2] = GARRERIAMain.UserInfo.ClientIP;
                         strArr[3] = "  ";
                         strArr[4] = GARRERIAMain.UserInfo.ClientMachineName;
-                        string text = string.Concat(strArr);
-                        currentRow["FIELD_CREATED_BY"] = text.Length > 100 ? text.Substring(0, 100) : text;
+                        string createdBy = string.Concat(strArr);
+                        currentRow["FIELD_CREATED_BY"] = createdBy.Length > 100 ? createdBy.Substring(0, 100) : createdBy;
                         currentRow.EndEdit();
                         break;
                 }
