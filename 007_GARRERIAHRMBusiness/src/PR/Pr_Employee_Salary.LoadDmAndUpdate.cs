@@ -143,10 +143,10 @@ namespace GARRERIA.HRMBusiness.PR
                             {
                                 while (columnEnumerator.MoveNext())
                                 {
-                                    DataColumn dataColumn = (DataColumn)columnEnumerator.Current;
+                                    DataColumn column = (DataColumn)columnEnumerator.Current;
                                     // Values are copied by column name, so every column of
                                     // TableName must also exist in DataTable.
-                                    copyRow[dataColumn.ColumnName] = sourceRow[dataColumn.ColumnName];
+                                    copyRow[column.ColumnName] = sourceRow[column.ColumnName];
                                 }
                             }
                             finally
