@@ -14,8 +14,8 @@ namespace GARRERIA.HRMBusiness.PR
         /// </summary>
         public override void LoadData()
         {
-            string text = "P3331036";
-            System.Data.Common.DbCommand sqlStringCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(text);
+            string procedureName = "P3331036";
+            System.Data.Common.DbCommand sqlStringCommand = ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.GetSqlStringCommand(procedureName);
             sqlStringCommand.CommandType = System.Data.CommandType.StoredProcedure;
             ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "@pOrganizationID", System.Data.DbType.String, ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).UserInfo.ListOrganizationID);
             ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).DbMain.AddInParameter(sqlStringCommand, "@pPrOrganizationID", System.Data.DbType.String, ((GARRERIA.Base.Systems.GARRERIAMainBase)base.GARRERIAMain).UserInfo.ListPrOrganizationID);
@@ -101,23 +101,23 @@ namespace GARRERIA.HRMBusiness.PR
                 // DataSet adds no duplicates and keeps columns the query already returned.
                 if (!base.DataTable.Columns.Contains(Pr_Employee_Salary_V1.ARR_LIST_COLUMN_TMP[i]))
                 {
-                    System.Data.DataColumn dataColumn = new System.Data.DataColumn();
-                    dataColumn.ColumnName = Pr_Employee_Salary_V1.ARR_LIST_COLUMN_TMP[i];
-                    dataColumn.DataType = System.Type.GetType("System.Decimal");
+                    System.Data.DataColumn workingColumn = new System.Data.DataColumn();
+                    workingColumn.ColumnName = Pr_Employee_Salary_V1.ARR_LIST_COLUMN_TMP[i];
+                    workingColumn.DataType = System.Type.GetType("System.Decimal");
                     // A default of 0 keeps new rows from holding DBNull in these decimal columns.
-                    dataColumn.DefaultValue = 0;
-                    base.DataTable.Columns.Add(dataColumn);
+                    workingColumn.DefaultValue = 0;
+                    base.DataTable.Columns.Add(workingColumn);
                 }
             }
             // The helper table is created once per DataSet; keying it on Employee_Code allows at
             // most one row per employee.
             if (base.DataSet.Tables["_Pr_EMPLOYEE_TOTAL_NOT_ZERO"] == null)
             {
-                System.Data.DataTable dataTable = new System.Data.DataTable("_Pr_EMPLOYEE_TOTAL_NOT_ZERO");
-                dataTable.Columns.Add("Employee_Code", System.Type.GetType("System.String"));
-                dataTable.Columns.Add("Pos_Row", System.Type.GetType("System.Boolean"));
-                dataTable.Columns.Add("Pos_Diff_Config", System.Type.GetType("System.Boolean"));
-                base.DataSet.Tables.Add(dataTable);
+                System.Data.DataTable helperTable = new System.Data.DataTable("_Pr_EMPLOYEE_TOTAL_NOT_ZERO");
+                helperTable.Columns.Add("Employee_Code", System.Type.GetType("System.String"));
+                helperTable.Columns.Add("Pos_Row", System.Type.GetType("System.Boolean"));
+                helperTable.Columns.Add("Pos_Diff_Config", System.Type.GetType("System.Boolean"));
+                base.DataSet.Tables.Add(helperTable);
                 System.Data.DataTable totalTable = base.DataSet.Tables["_Pr_EMPLOYEE_TOTAL_NOT_ZERO"];
                 System.Data.DataColumn[] totalKeyColumns = new System.Data.DataColumn[1];
                 totalKeyColumns[0] = base.DataSet.Tables["_Pr_EMPLOYEE_TOTAL_NOT_ZERO"].Columns["Employee_Code"];
