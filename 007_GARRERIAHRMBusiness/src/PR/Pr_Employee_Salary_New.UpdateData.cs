@@ -212,24 +212,24 @@ namespace GARRERIA.HRMBusiness.PR
 
                             dr.EndEdit();
 
-                            DataRow dataRow = tblCloneTable.NewRow();
-                            dataRow["LOGID"] = logIDGUID;
+                            DataRow logRow = tblCloneTable.NewRow();
+                            logRow["LOGID"] = logIDGUID;
 
-                            foreach (DataColumn dataColumn in tblCloneTable.Columns)
+                            foreach (DataColumn column in tblCloneTable.Columns)
                             {
-                                if (dataColumn.ColumnName == "LOGID")
+                                if (column.ColumnName == "LOGID")
                                 {
                                     continue;
                                 }
 
-                                if (this.DataTable.Columns.Contains(dataColumn.ColumnName))
+                                if (this.DataTable.Columns.Contains(column.ColumnName))
                                 {
-                                    dataRow[dataColumn.ColumnName] = dr[dataColumn.ColumnName];
+                                    logRow[column.ColumnName] = dr[column.ColumnName];
                                 }
                             }
 
-                            dataRow.EndEdit();
-                            tblCloneTable.Rows.Add(dataRow);
+                            logRow.EndEdit();
+                            tblCloneTable.Rows.Add(logRow);
                         }
                     }
                 }
