@@ -123,9 +123,9 @@ namespace GARRERIA.HRMBusiness.Recruitment
         public override void CheckBusinessRules()
         {
             // Every object checks its own required fields, master first.
-            foreach (ObjectBase obj in ObjectList)
+            foreach (ObjectBase dataObject in ObjectList)
             {
-                obj.CheckBusinessRules();
+                dataObject.CheckBusinessRules();
             }
         }
         #endregion
@@ -184,13 +184,13 @@ namespace GARRERIA.HRMBusiness.Recruitment
             if (mHr_Rec_Job_Description.DataTable.Rows.Count == 0)
                 return;
 
-            ArrayList list = new ArrayList();
+            ArrayList dependentColumns = new ArrayList();
             // Each formula row whose STT matches the upper-cased, trimmed field name names a
             // dependent column (COL_CODE) and its expression (COL_NAME with spaces removed).
             DataView dc = new DataView(DataSet.Tables["Tmp_Table_Q_From"], "[STT] = '" + fieldName.ToUpper().Trim() + "'", String.Empty, DataViewRowState.CurrentRows);
             foreach (DataRowView r in dc)
             {
-                list.Add(r["COL_CODE"].ToString().Trim());
+                dependentColumns.Add(r["COL_CODE"].ToString().Trim());
                 // The expression column is added, used, then removed within each pass, so the
                 // detail table keeps only its own columns afterwards. An expression that does not
                 // parse makes Columns.Add throw.
@@ -209,7 +209,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             }
             // Recalculation runs again for every dependent column, so chains of formulas cascade.
             // The formula rows must not form a cycle, or this recursion never ends.
-            foreach (object col in list)
+            foreach (object col in dependentColumns)
             {
                 ColumnValueChanged(col.ToString());
             }
@@ -222,7 +222,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
             if (mHr_Rec_Job_Description.DataTable.Rows.Count == 0)
                 return;
 
-            ArrayList list = new ArrayList();
+            ArrayList dependentColumns = new ArrayList();
             // Here the field name is matched trimmed but not upper-cased, and only the given row
             // is recalculated.
             DataView dc = new DataView(DataSet.Tables["Tmp_Table_Q_From"], "[STT] = '" + fieldName.ToString().Trim() + "'", String.Empty, DataViewRowState.CurrentRows);
@@ -232,7 +232,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
                 // makes Convert.ToDecimal throw.
                 if (r["COL_TYPE"].ToString() != "AMOUNT_TYPE" || Convert.ToDecimal(row["AMOUNT"]) != decimal.Zero)
                 {
-                    list.Add(r["COL_CODE"].ToString().Trim());
+                    dependentColumns.Add(r["COL_CODE"].ToString().Trim());
                     DataColumn tmp = new DataColumn("#" + "_" + r["COL_CODE"].ToString().Trim(), Type.GetType("System.Object"), r["COL_NAME"].ToString().Replace(" ", string.Empty));
                     mHr_Rec_Job_Description_Detail.DataTable.Columns.Add(tmp);
                     SetObjectValue(row, r["COL_CODE"].ToString().Trim(), row[tmp]);
@@ -242,7 +242,7 @@ namespace GARRERIA.HRMBusiness.Recruitment
 
 
             }
-            foreach (object col in list)
+            foreach (object col in dependentColumns)
             {
                 // Cascades to the dependents of each updated column on this row only, under the
                 // same no-cycle rule.
