@@ -84,17 +84,17 @@ namespace GARRERIA.HRMBusiness.Rendara
         {
             // The table name is taken from TableName instead of being written in, but the cast
             // still makes the query fail if any fres_code is not numeric.
-            object value = GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(string.Format(@" SELECT MAX(cast(fres_code AS int)) AS fres_code FROM {0}", this.TableName)));
-            if (value != null)
+            object maxCode = GARRERIAMain.DbMain.ExecuteScalar(this.GARRERIAMain.DbMain.GetSqlStringCommand(string.Format(@" SELECT MAX(cast(fres_code AS int)) AS fres_code FROM {0}", this.TableName)));
+            if (maxCode != null)
             {
-                if (value != DBNull.Value)
+                if (maxCode != DBNull.Value)
                 {
                     try
                     {
                         // Example: a maximum of 12 gives "13". Conversion errors are swallowed, so
                         // the caller gets an empty string.
-                        int ms = Convert.ToInt32(value) + 1;
-                        return ms.ToString().PadLeft(value.ToString().Length, '0');
+                        int ms = Convert.ToInt32(maxCode) + 1;
+                        return ms.ToString().PadLeft(maxCode.ToString().Length, '0');
                     }
                     catch (Exception)
                     {
