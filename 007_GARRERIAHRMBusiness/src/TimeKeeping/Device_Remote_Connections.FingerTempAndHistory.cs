@@ -76,10 +76,10 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 // ExecuteScalar reads only the first column of the first row of "Select *". With
                 // no matching row it returns null. If that column is NULL it returns DBNull, and
                 // the row is then treated as missing.
-                object obj = GARRERIAMain.DbMain.ExecuteScalar(cmdCheck);
-                if (obj != null)
+                object firstColumn = GARRERIAMain.DbMain.ExecuteScalar(cmdCheck);
+                if (firstColumn != null)
                 {
-                    if (obj != System.DBNull.Value)
+                    if (firstColumn != System.DBNull.Value)
                     {
                         Result = true;
                     }
