@@ -189,13 +189,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 strSql += "SELECT is_face FROM WorkPermission..HRM_Timekeeping_Devices WHERE device_id = @device_id";
                 DbCommand cmdCount = m_garreriaMain.DbMain.GetSqlStringCommand(strSql);
                 m_garreriaMain.DbMain.AddInParameter(cmdCount, "@device_id", DbType.Int32, device_id);
-                object value = null;
-                value = m_garreriaMain.DbMain.ExecuteScalar(cmdCount);
-                if (value != null)
+                object isFace = null;
+                isFace = m_garreriaMain.DbMain.ExecuteScalar(cmdCount);
+                if (isFace != null)
                 {
-                    if (value != System.DBNull.Value)
+                    if (isFace != System.DBNull.Value)
                     {
-                        blnResult = Convert.ToBoolean(value);
+                        blnResult = Convert.ToBoolean(isFace);
                     }
                 }
                 return blnResult;
@@ -218,13 +218,13 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                 strSql += "SELECT is_finger FROM WorkPermission..HRM_Timekeeping_Devices WHERE device_id = @device_id";
                 DbCommand cmdCount = m_garreriaMain.DbMain.GetSqlStringCommand(strSql);
                 m_garreriaMain.DbMain.AddInParameter(cmdCount, "@device_id", DbType.Int32, device_id);
-                object value = null;
-                value = m_garreriaMain.DbMain.ExecuteScalar(cmdCount);
-                if (value != null)
+                object isFinger = null;
+                isFinger = m_garreriaMain.DbMain.ExecuteScalar(cmdCount);
+                if (isFinger != null)
                 {
-                    if (value != System.DBNull.Value)
+                    if (isFinger != System.DBNull.Value)
                     {
-                        blnResult = Convert.ToBoolean(value);
+                        blnResult = Convert.ToBoolean(isFinger);
                     }
                 }
                 return blnResult;
