@@ -467,16 +467,16 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             List<string> enroll_values = new List<string>();
             foreach (string item in enroll_items)
             {
-                string value = item.Trim();
-                if (value.Length == 0) continue;
-                if (value.Length >= 2 && value.StartsWith("'") && value.EndsWith("'"))
+                string enrollNumber = item.Trim();
+                if (enrollNumber.Length == 0) continue;
+                if (enrollNumber.Length >= 2 && enrollNumber.StartsWith("'") && enrollNumber.EndsWith("'"))
                 {
-                    value = value.Substring(1, value.Length - 2).Replace("''", "'");
+                    enrollNumber = enrollNumber.Substring(1, enrollNumber.Length - 2).Replace("''", "'");
                 }
                 // Names are numbered by values kept, not by position in the raw list, so skipped
                 // blanks leave no gaps (@Enroll_Number0, @Enroll_Number1, ...).
                 enroll_param_names.Add("@Enroll_Number" + enroll_values.Count);
-                enroll_values.Add(value);
+                enroll_values.Add(enrollNumber);
             }
             string query = "SELECT * FROM Emp_Finger_Temp WHERE enroll_number IN (" + string.Join(",", enroll_param_names) + ") ORDER BY enroll_number" ;
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(query);
