@@ -214,7 +214,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         }
                                         if (IsNewRow)
                                         {
-                                            DataRow dataRow = AddNew();
+                                            DataRow planRow = AddNew();
                                             string TKNote1 = dtOrg.Rows[0]["TKNote"].ToString();
 
                                             char[] colon = new char[] { '#' };
@@ -249,21 +249,21 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                     break;
                                                 }
                                             }
-                                            dataRow["EmployeeId"] = Employee_IDList;
-                                            dataRow["FullName"] = dr["FullName"];
-                                            dataRow["Status"] = dr["Status"];
-                                            dataRow["DateOff"] = dr["DateOff"];
-                                            dataRow["PrOrg"] = dr["PrOrg"];
-                                            dataRow["OrgId_Parent"] = dr["PrOrg"];
-                                            dataRow["PrOrg_Name"] = dr["PrOrg_Name"];
-                                            dataRow["DateTo"] = TKDate_To;
-                                            dataRow["TKDate_From"] = TKDate_From;
-                                            dataRow["TKDate_To"] = TKDate_To;
+                                            planRow["EmployeeId"] = Employee_IDList;
+                                            planRow["FullName"] = dr["FullName"];
+                                            planRow["Status"] = dr["Status"];
+                                            planRow["DateOff"] = dr["DateOff"];
+                                            planRow["PrOrg"] = dr["PrOrg"];
+                                            planRow["OrgId_Parent"] = dr["PrOrg"];
+                                            planRow["PrOrg_Name"] = dr["PrOrg_Name"];
+                                            planRow["DateTo"] = TKDate_To;
+                                            planRow["TKDate_From"] = TKDate_From;
+                                            planRow["TKDate_To"] = TKDate_To;
                                             // Every Day1 to Day31 column gets the same shift,
                                             // including days beyond the end of a shorter month.
                                             for (int day = 1; day <= 31; day++)
-                                                dataRow["Day" + day.ToString()] = OrgOrder;
-                                            dataRow.EndEdit();
+                                                planRow["Day" + day.ToString()] = OrgOrder;
+                                            planRow.EndEdit();
                                         }
                                     }
                                 }
@@ -293,7 +293,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                 // create a duplicate key.
                                 if (DataTable.Rows.Find(new object[] { string.Empty, Org_Id_Parent, TKDate_From }) == null)
                                 {
-                                    DataRow dataRow = AddNew();
+                                    DataRow planRow = AddNew();
                                     string TKNote1 = dtOrg.Rows[0]["TKNote"].ToString();
                                     char[] colon = new char[] { '#' };
                                     string OrgOrder = TKNote1.Split(colon)[1].Trim();
@@ -321,18 +321,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                             break;
                                         }
                                     }
-                                    dataRow["EmployeeId"] = string.Empty;
-                                    dataRow["FullName"] = string.Empty;
-                                    dataRow["Status"] = string.Empty;
-                                    dataRow["PrOrg"] = Org_Id_Parent;
-                                    dataRow["OrgId_Parent"] = Org_Id_Parent;
-                                    dataRow["PrOrg_Name"] = GetPrOrg_Name(Org_Id_Parent);
-                                    dataRow["DateTo"] = TKDate_To;
-                                    dataRow["TKDate_From"] = TKDate_From;
-                                    dataRow["TKDate_To"] = TKDate_To;
+                                    planRow["EmployeeId"] = string.Empty;
+                                    planRow["FullName"] = string.Empty;
+                                    planRow["Status"] = string.Empty;
+                                    planRow["PrOrg"] = Org_Id_Parent;
+                                    planRow["OrgId_Parent"] = Org_Id_Parent;
+                                    planRow["PrOrg_Name"] = GetPrOrg_Name(Org_Id_Parent);
+                                    planRow["DateTo"] = TKDate_To;
+                                    planRow["TKDate_From"] = TKDate_From;
+                                    planRow["TKDate_To"] = TKDate_To;
                                     for (int day = 1; day <= 31; day++)
-                                        dataRow["Day" + day.ToString()] = OrgOrder;
-                                    dataRow.EndEdit();
+                                        planRow["Day" + day.ToString()] = OrgOrder;
+                                    planRow.EndEdit();
                                 }
                             }
                         }
@@ -384,7 +384,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                     }
                                                     if (IsNewRow)
                                                     {
-                                                        DataRow dataRow = AddNew();
+                                                        DataRow planRow = AddNew();
                                                         string TKNote1 = drOrg["TKNote"].ToString();
                                                         char[] colon = new char[] { '#' };
                                                         string OrgOrder = TKNote1.Split(colon)[1].Trim();
@@ -400,19 +400,19 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                                 break;
                                                             }
                                                         }
-                                                        dataRow["EmployeeId"] = Employee_IDList;
-                                                        dataRow["FullName"] = dr_1["FullName"];
-                                                        dataRow["Status"] = dr_1["Status"];
-                                                        dataRow["DateOff"] = dr_1["DateOff"];
-                                                        dataRow["PrOrg"] = str_Org_IDS[pr];
-                                                        dataRow["OrgId_Parent"] = str_Org_IDS[pr];
-                                                        dataRow["PrOrg_Name"] = dr_1["PrOrg_Name"];
-                                                        dataRow["DateTo"] = TKDate_To;
-                                                        dataRow["TKDate_From"] = TKDate_From;
-                                                        dataRow["TKDate_To"] = TKDate_To;
+                                                        planRow["EmployeeId"] = Employee_IDList;
+                                                        planRow["FullName"] = dr_1["FullName"];
+                                                        planRow["Status"] = dr_1["Status"];
+                                                        planRow["DateOff"] = dr_1["DateOff"];
+                                                        planRow["PrOrg"] = str_Org_IDS[pr];
+                                                        planRow["OrgId_Parent"] = str_Org_IDS[pr];
+                                                        planRow["PrOrg_Name"] = dr_1["PrOrg_Name"];
+                                                        planRow["DateTo"] = TKDate_To;
+                                                        planRow["TKDate_From"] = TKDate_From;
+                                                        planRow["TKDate_To"] = TKDate_To;
                                                         for (int day = 1; day <= 31; day++)
-                                                            dataRow["Day" + day.ToString()] = OrgOrder;
-                                                        dataRow.EndEdit();
+                                                            planRow["Day" + day.ToString()] = OrgOrder;
+                                                        planRow.EndEdit();
                                                     }
                                                 }
                                             }
@@ -439,7 +439,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                         }
                                         if (DataTable.Rows.Find(new object[] { string.Empty, Org_Id_Parent, TKDate_From }) == null)
                                         {
-                                            DataRow dataRow = AddNew();
+                                            DataRow planRow = AddNew();
                                             string TKNote1 = drOrg["TKNote"].ToString();
                                             char[] colon = new char[] { '#' };
                                             string OrgOrder = TKNote1.Split(colon)[1].Trim();
@@ -463,18 +463,18 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
                                                     break;
                                                 }
                                             }
-                                            dataRow["EmployeeId"] = string.Empty;
-                                            dataRow["FullName"] = string.Empty;
-                                            dataRow["Status"] = string.Empty;
-                                            dataRow["PrOrg"] = Org_Id_Parent;
-                                            dataRow["OrgId_Parent"] = Org_Id_Parent;
-                                            dataRow["PrOrg_Name"] = GetPrOrg_Name(Org_Id_Parent);
-                                            dataRow["DateTo"] = TKDate_To;
-                                            dataRow["TKDate_From"] = TKDate_From;
-                                            dataRow["TKDate_To"] = TKDate_To;
+                                            planRow["EmployeeId"] = string.Empty;
+                                            planRow["FullName"] = string.Empty;
+                                            planRow["Status"] = string.Empty;
+                                            planRow["PrOrg"] = Org_Id_Parent;
+                                            planRow["OrgId_Parent"] = Org_Id_Parent;
+                                            planRow["PrOrg_Name"] = GetPrOrg_Name(Org_Id_Parent);
+                                            planRow["DateTo"] = TKDate_To;
+                                            planRow["TKDate_From"] = TKDate_From;
+                                            planRow["TKDate_To"] = TKDate_To;
                                             for (int day = 1; day <= 31; day++)
-                                                dataRow["Day" + day.ToString()] = OrgOrder;
-                                            dataRow.EndEdit();
+                                                planRow["Day" + day.ToString()] = OrgOrder;
+                                            planRow.EndEdit();
                                         }
                                     }
                                 }
