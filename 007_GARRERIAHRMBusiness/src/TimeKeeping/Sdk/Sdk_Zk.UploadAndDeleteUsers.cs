@@ -15,7 +15,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
         /// </summary>
         public int SetAllUserFPAndFace(int machineNumber, DataTable dt, out string msg)
         {
-            int num;
+            int resultCode;
             try
             {
                 if (!Connected)
@@ -121,7 +121,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
 
                 c93ec996f4d67ad14295762db19fec6a3.EnableDevice(machineNumber, true);
                 msg = "操作完成";
-                num = 1;
+                resultCode = 1;
             }
             catch (Exception exception1)
             {
@@ -130,7 +130,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 throw;
             }
 
-            return num;
+            return resultCode;
         }
 
 
@@ -303,23 +303,23 @@ namespace GARRERIA.HRMBusiness.TimeKeeping.Sdk
                 return -1;
             }
 
-            var num = 1;
+            var resultCode = 1;
             // The device is disabled while clearing and is re-enabled after either outcome.
             c93ec996f4d67ad14295762db19fec6a3.EnableDevice(machineID, false);
             if (c93ec996f4d67ad14295762db19fec6a3.ClearData(machineID, 5))
             {
                 c93ec996f4d67ad14295762db19fec6a3.RefreshData(machineID);
-                num = 1;
+                resultCode = 1;
             }
             else
             {
                 var err = 0;
                 c93ec996f4d67ad14295762db19fec6a3.GetLastError(ref err);
-                num = err;
+                resultCode = err;
             }
 
             c93ec996f4d67ad14295762db19fec6a3.EnableDevice(machineID, true);
-            return num;
+            return resultCode;
         }
     }
 }
