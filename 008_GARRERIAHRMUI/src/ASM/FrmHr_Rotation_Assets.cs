@@ -291,16 +291,16 @@ namespace GARRERIA.HRMUI.ASM
             // share that date, which one is chosen is not fixed.
             string sql = "select Status from Hr_Rotation where Rotation_id in (SELECT TOP 1 [rotation_id] FROM [Hr_Rotation_Assets] order by Eff_dt desc)";
             DbCommand cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
-            object value = GARRERIAMain.DbMain.ExecuteScalar(cmd);
+            object rotationStatus = GARRERIAMain.DbMain.ExecuteScalar(cmd);
             // ExecuteScalar gives null when no row matches, and DBNull when Status is null. Both
             // cases leave the result false.
-            if (value != null)
+            if (rotationStatus != null)
             {
-                if (value != DBNull.Value)
+                if (rotationStatus != DBNull.Value)
                 {
                     // Convert.ToBoolean accepts bit, numeric or "True"/"False" values. Any other
                     // string throws here.
-                    ret = Convert.ToBoolean(value);
+                    ret = Convert.ToBoolean(rotationStatus);
                 }
             }
             return ret;
