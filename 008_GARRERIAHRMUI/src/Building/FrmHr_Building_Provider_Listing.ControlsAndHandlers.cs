@@ -153,10 +153,10 @@ namespace GARRERIA.HRMUI.Building
 			try
 			{
 				string column = grid.CurrentColumnName.ToUpper();
-				string value = grid.CurrentCellValue.ToString();
+				string cellValue = grid.CurrentCellValue.ToString();
 				if (column == "ORG_NAME")
 				{
-					grid.SetTextFooter(GARRERIAMain.TableManager.GetTotalText(DataSet.Tables["HR_BUILDING_PROVIDER"], "HR_BUILDING_PROVIDER", value));
+					grid.SetTextFooter(GARRERIAMain.TableManager.GetTotalText(DataSet.Tables["HR_BUILDING_PROVIDER"], "HR_BUILDING_PROVIDER", cellValue));
 				}
 				else
 				{
