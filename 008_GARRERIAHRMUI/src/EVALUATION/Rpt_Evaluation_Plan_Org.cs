@@ -575,15 +575,15 @@ namespace GARRERIA.HRMUI.EVALUATION
         /// </summary>
         public override System.Collections.ArrayList GetPrarameterList()
         {
-            System.Collections.ArrayList list = new System.Collections.ArrayList();
-            list.Add(StringTable.Get(19123));
-            list.Add(StringTable.Get(19148));
-            list.Add(StringTable.Get(36343));
-            list.Add(StringTable.Get(36352));
-            list.Add(StringTable.Get(19179));
-            list.Add(StringTable.Get(19206));
-            list.Add(StringTable.Get(19275));
-            return list;
+            System.Collections.ArrayList parameterNames = new System.Collections.ArrayList();
+            parameterNames.Add(StringTable.Get(19123));
+            parameterNames.Add(StringTable.Get(19148));
+            parameterNames.Add(StringTable.Get(36343));
+            parameterNames.Add(StringTable.Get(36352));
+            parameterNames.Add(StringTable.Get(19179));
+            parameterNames.Add(StringTable.Get(19206));
+            parameterNames.Add(StringTable.Get(19275));
+            return parameterNames;
         }
         #region Designer
         /// <summary>
