@@ -130,10 +130,10 @@ namespace GARRERIA.HRMUI.HR
                 object editValue = ((BaseEdit)CityCombo.ComboBox).EditValue;
                 // A null edit value becomes a null string, which concatenates as empty text in the
                 // filter expression.
-                string value = editValue == null ? null : editValue.ToString();
+                string editText = editValue == null ? null : editValue.ToString();
                 // A null value is passed on as empty text, so no filter is applied.
                 BuildFilteredTable(DataObject.DataSet, StringTable.Get(915510), StringTable.Get(136485),
-                    StringTable.Get(446095) + value + StringTable.Get(6511), Convert.ToString(editValue));
+                    StringTable.Get(446095) + editText + StringTable.Get(6511), Convert.ToString(editValue));
                 // The district combo is re-bound only after the filtered table has replaced the
                 // old one, so it never shows the previous selection's rows.
                 ComboField11.Set(GARRERIAMain, StringTable.Get(915510), DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), (ComboComType)IntConstants.Get(561940), IntConstants.Get(561944) != 0);
@@ -165,9 +165,9 @@ namespace GARRERIA.HRMUI.HR
         private void LoadVillageCombo(object sender, EventArgs e)
         {
             object editValue = ((BaseEdit)ComboField13.ComboBox).EditValue;
-            string value = editValue == null ? null : editValue.ToString();
+            string editText = editValue == null ? null : editValue.ToString();
             BuildFilteredTable(DataObject.DataSet, StringTable.Get(915425), StringTable.Get(136485),
-                StringTable.Get(446095) + value + StringTable.Get(6511), Convert.ToString(editValue));
+                StringTable.Get(446095) + editText + StringTable.Get(6511), Convert.ToString(editValue));
             ComboField12.Set(GARRERIAMain, StringTable.Get(915425), DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), (ComboComType)IntConstants.Get(561964), IntConstants.Get(561968) != 0);
         }
 
@@ -262,9 +262,9 @@ namespace GARRERIA.HRMUI.HR
         private void LoadNationalityDetailCombo(object sender, EventArgs e)
         {
             object editValue = ((BaseEdit)ComboField18.ComboBox).EditValue;
-            string value = editValue == null ? null : editValue.ToString();
+            string editText = editValue == null ? null : editValue.ToString();
             BuildFilteredTable(DataObject.DataSet, StringTable.Get(915731), StringTable.Get(136541),
-                StringTable.Get(446064) + value + StringTable.Get(6511), Convert.ToString(editValue));
+                StringTable.Get(446064) + editText + StringTable.Get(6511), Convert.ToString(editValue));
             ComboField19.Set(GARRERIAMain, StringTable.Get(915731), DataObject.DataSet, StringTable.Get(189320), StringTable.Get(189293), (ComboComType)IntConstants.Get(562072), IntConstants.Get(562076) != 0);
         }
         #endregion
