@@ -284,7 +284,7 @@ namespace GARRERIA.HRMUI.HR
 
             CheckFormRequire(palMain);
 
-            bool flag = true;
+            bool isHeaderKept = true;
             object id;
             bool isRowModified = false;
 
@@ -293,10 +293,10 @@ namespace GARRERIA.HRMUI.HR
                 if (DataObject.DataTable.Rows[0].RowState == DataRowState.Deleted)
                 {
                     // The current values of a deleted row cannot be read, so its key is taken from
-                    // the Original version. Setting flag to false makes the parent list drop the
+                    // the Original version. Setting isHeaderKept to false makes the parent list drop the
                     // record instead of refreshing it.
                     id = DataObject.DataTable.Rows[0][DataObject.IdField, DataRowVersion.Original];
-                    flag = false;
+                    isHeaderKept = false;
                 }
                 else
                 {
@@ -343,45 +343,45 @@ namespace GARRERIA.HRMUI.HR
 
                     foreach (var row in frmDetail.Leave_New_V1.DataTable.Rows)
                     {
-                        var dataRow = (DataRow)row;
-                        if (dataRow.RowState != DataRowState.Deleted)
+                        var detailRow = (DataRow)row;
+                        if (detailRow.RowState != DataRowState.Deleted)
                         {
-                            if (Convert.ToInt16(dataRow[Hr_Employee_Leave_New_V1.FieldIsCongLi]) == 1)
+                            if (Convert.ToInt16(detailRow[Hr_Employee_Leave_New_V1.FieldIsCongLi]) == 1)
                             {
                                 if (leaveStatus == Job_Tran_Status.APPROVED)
                                 {
-                                    if (dataRow[Hr_Employee_Leave_New_V1.FieldStatus].ToString() != Job_Tran_Status.APPROVED)
+                                    if (detailRow[Hr_Employee_Leave_New_V1.FieldStatus].ToString() != Job_Tran_Status.APPROVED)
                                     {
-                                        dataRow[Hr_Employee_Leave_New_V1.FieldStatus] = Job_Tran_Status.APPROVED;
-                                        dataRow.EndEdit();
+                                        detailRow[Hr_Employee_Leave_New_V1.FieldStatus] = Job_Tran_Status.APPROVED;
+                                        detailRow.EndEdit();
                                     }
                                 }
                                 else
                                 {
-                                    if (dataRow[Hr_Employee_Leave_New_V1.FieldStatus].ToString() != leaveStatus)
+                                    if (detailRow[Hr_Employee_Leave_New_V1.FieldStatus].ToString() != leaveStatus)
                                     {
-                                        dataRow[Hr_Employee_Leave_New_V1.FieldStatus] = leaveStatus;
-                                        dataRow.EndEdit();
+                                        detailRow[Hr_Employee_Leave_New_V1.FieldStatus] = leaveStatus;
+                                        detailRow.EndEdit();
                                     }
                                 }
 
-                                if (dataRow[Hr_Employee_Leave_New_V1.FieldLeaveID].ToString() !=
+                                if (detailRow[Hr_Employee_Leave_New_V1.FieldLeaveID].ToString() !=
                                         DataObject.DataTable.Rows[0][Hr_Employee_Leave_About_New.FieldLeaveID]
                                             .ToString())
                                 {
-                                    dataRow[Hr_Employee_Leave_New_V1.FieldLeaveID] =
+                                    detailRow[Hr_Employee_Leave_New_V1.FieldLeaveID] =
                                         DataObject.DataTable.Rows[0][Hr_Employee_Leave_About_New.FieldLeaveID]
                                             .ToString();
-                                    dataRow.EndEdit();
+                                    detailRow.EndEdit();
                                 }
                             }
                         }
 
                         // This links the detail row to the header. The cast requires the header
                         // key to be a Guid.
-                        if (dataRow.RowState != DataRowState.Deleted)
+                        if (detailRow.RowState != DataRowState.Deleted)
                         {
-                            dataRow[Hr_Employee_Leave_New_V1.FieldLeaveAboutID] = (Guid)id;
+                            detailRow[Hr_Employee_Leave_New_V1.FieldLeaveAboutID] = (Guid)id;
                         }
 
                     }
@@ -411,7 +411,7 @@ namespace GARRERIA.HRMUI.HR
             DataTable dataTableChanged = DataObject.DataTable.Copy();
             if (FrmParent != null)
             {
-                if (flag == false)
+                if (isHeaderKept == false)
                 {
                     if (FrmParent as FrmDataList != null)
                     {
@@ -547,15 +547,15 @@ namespace GARRERIA.HRMUI.HR
 
                         if (rows.Length == 0)
                         {
-                            DataRow dataRow = frmDetail.Leave_New_V1.AddNew();
+                            DataRow dayRow = frmDetail.Leave_New_V1.AddNew();
 
-                            dataRow[Hr_Employee_Leave_New_V1.FieldMonthDate] = dateFrom.AddDays(i);
+                            dayRow[Hr_Employee_Leave_New_V1.FieldMonthDate] = dateFrom.AddDays(i);
                             // New days start as full days with IsCongLi set to 1, so the save step
                             // applies the header status to them.
-                            dataRow[Hr_Employee_Leave_New_V1.FieldIsCongLi] = 1;
-                            dataRow[Hr_Employee_Leave_New_V1.FieldLeaveID] = status;
-                            dataRow[Hr_Employee_Leave_New_V1.FieldIsHalfDay] = 0;
-                            dataRow.EndEdit();
+                            dayRow[Hr_Employee_Leave_New_V1.FieldIsCongLi] = 1;
+                            dayRow[Hr_Employee_Leave_New_V1.FieldLeaveID] = status;
+                            dayRow[Hr_Employee_Leave_New_V1.FieldIsHalfDay] = 0;
+                            dayRow.EndEdit();
                         }
                         else if (rows.Length == 1)
                         {
