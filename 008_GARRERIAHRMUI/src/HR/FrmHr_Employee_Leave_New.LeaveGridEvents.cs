@@ -108,8 +108,8 @@ namespace GARRERIA.HRMUI.HR
         {
             // The count only ever goes up here, so once it reaches 2000 the hint stays hidden
             // until something else resets hintTicks.
-            int num = hintTicks;
-            hintTicks = num + 1;
+            int previousTicks = hintTicks;
+            hintTicks = previousTicks + 1;
         }
 
         private void SyncLotStatusRows()
