@@ -36,13 +36,13 @@ namespace GARRERIA.HRMUI.HR
 
                 List<string> lstDeletedID = new List<string>();
 
-                DataView dataView = this.DataObject.DataTable.DefaultView;
+                DataView employeeView = this.DataObject.DataTable.DefaultView;
                 // Rows whose status equals DLV are left out, so those employees are neither
                 // updated nor reported as missing.
-                dataView.RowFilter = string.Format("{0} <> '{1}'", Hr_EmployeeMore_Base.Status.DataTableField, Dm_Employee_Status.DLV);
+                employeeView.RowFilter = string.Format("{0} <> '{1}'", Hr_EmployeeMore_Base.Status.DataTableField, Dm_Employee_Status.DLV);
                 // The loop works on a copy of the filtered view, so changing the grid data during
                 // the loop cannot disturb the enumeration.
-                foreach (DataRow row in dataView.ToTable().Rows)
+                foreach (DataRow row in employeeView.ToTable().Rows)
                 {
                     // The lookup key is ID, Status and OnlyForIndians together, so an employee
                     // whose grid row differs from the Hr_EmployeeMore row in any of the three
