@@ -163,20 +163,20 @@ namespace GARRERIA.HRMUI.HR
         /// </summary>
         public override System.Collections.ArrayList GetPrarameterList()
         {
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-            arrayList.Add(Resources.StringTable.Get(19123));
-            arrayList.Add(Resources.StringTable.Get(19148));
-            arrayList.Add(Resources.StringTable.Get(36343));
-            arrayList.Add(Resources.StringTable.Get(36352));
-            arrayList.Add(Resources.StringTable.Get(19179));
-            arrayList.Add(Resources.StringTable.Get(19206));
-            arrayList.Add(Resources.StringTable.Get(19275));
-            arrayList.Add(Resources.StringTable.Get(19229));
-            arrayList.Add(Resources.StringTable.Get(19252));
-            arrayList.Add(Resources.StringTable.Get(19322));
-            arrayList.Add(Resources.StringTable.Get(36318));
-            arrayList.Add(Resources.StringTable.Get(36369));
-            return arrayList;
+            System.Collections.ArrayList parameterNames = new System.Collections.ArrayList();
+            parameterNames.Add(Resources.StringTable.Get(19123));
+            parameterNames.Add(Resources.StringTable.Get(19148));
+            parameterNames.Add(Resources.StringTable.Get(36343));
+            parameterNames.Add(Resources.StringTable.Get(36352));
+            parameterNames.Add(Resources.StringTable.Get(19179));
+            parameterNames.Add(Resources.StringTable.Get(19206));
+            parameterNames.Add(Resources.StringTable.Get(19275));
+            parameterNames.Add(Resources.StringTable.Get(19229));
+            parameterNames.Add(Resources.StringTable.Get(19252));
+            parameterNames.Add(Resources.StringTable.Get(19322));
+            parameterNames.Add(Resources.StringTable.Get(36318));
+            parameterNames.Add(Resources.StringTable.Get(36369));
+            return parameterNames;
         }
 
         /// <summary>
