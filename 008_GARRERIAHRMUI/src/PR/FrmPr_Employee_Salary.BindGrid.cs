@@ -198,17 +198,17 @@ namespace GARRERIA.HRMUI.PR
 			// Number columns are also made from the names in
 			// Pr_Employee_Salary.ARR_LIST_COLUMN_TMP, starting at this index rather than always at
 			// zero.
-			int num = IntConstants.Get(121600);
+			int columnIndex = IntConstants.Get(121600);
 			// The loop stops once the index reaches the array length, so an empty array adds no
 			// columns. The step added at the end of each pass must be positive, or the loop never
 			// ends.
-			while (num < Pr_Employee_Salary.ARR_LIST_COLUMN_TMP.Length)
+			while (columnIndex < Pr_Employee_Salary.ARR_LIST_COLUMN_TMP.Length)
 			{
 				// Each array entry is cut down with Substring(start, Length - k) to get the field
 				// name. The cut for GetFieldInfo and the cut for GetDecimalPlaces use separate
 				// constants and have to give the same name.
-				this.grid.SetNumberColumn(((ObjectBase)this.salaryBusiness).GetFieldInfo(Pr_Employee_Salary.ARR_LIST_COLUMN_TMP[num].Substring(IntConstants.Get(121604), Pr_Employee_Salary.ARR_LIST_COLUMN_TMP[num].Length - IntConstants.Get(121608))), (int)this.salaryBusiness.GetDecimalPlaces(Pr_Employee_Salary.ARR_LIST_COLUMN_TMP[num].Substring(IntConstants.Get(121612), Pr_Employee_Salary.ARR_LIST_COLUMN_TMP[num].Length - IntConstants.Get(121616)), IntConstants.Get(121620) != 0));
-				num += IntConstants.Get(121624);
+				this.grid.SetNumberColumn(((ObjectBase)this.salaryBusiness).GetFieldInfo(Pr_Employee_Salary.ARR_LIST_COLUMN_TMP[columnIndex].Substring(IntConstants.Get(121604), Pr_Employee_Salary.ARR_LIST_COLUMN_TMP[columnIndex].Length - IntConstants.Get(121608))), (int)this.salaryBusiness.GetDecimalPlaces(Pr_Employee_Salary.ARR_LIST_COLUMN_TMP[columnIndex].Substring(IntConstants.Get(121612), Pr_Employee_Salary.ARR_LIST_COLUMN_TMP[columnIndex].Length - IntConstants.Get(121616)), IntConstants.Get(121620) != 0));
+				columnIndex += IntConstants.Get(121624);
 			}
 			// These check columns come after the array-driven number columns.
 			this.grid.SetCheckColumn(((ObjectBase)this.salaryBusiness).GetFieldInfo(StringTable.Get(381588)));
