@@ -285,58 +285,58 @@ namespace GARRERIA.HRMUI.PR
             base.grid.SetDateColumn(this.salaryBaseNew.GetFieldInfo("Day_End"), string.Empty, string.Empty);
             base.grid.SetDateTimeColumn(this.salaryBaseNew.GetFieldInfo("Last_Change_Time"), "g");
             DataRow row = null;
-            int value = 0;
+            int allowanceValue = 0;
             foreach (DataRow row2 in base.DataObject.DataSet.Tables["Dm_Salary_Allowance_Type_View"].Rows)
             {
                 // The allowance default for a column is looked up by the current employee and the
                 // allowance type; with no matching row the column default is 0.
                 row = base.DataObject.DataSet.Tables["Dm_Salary_Allowance_Type_View"].Rows.Find(new object[] { this.salaryBaseNew.Employee_id, row2["Allowance_Type"].ToString() });
-                value = 0;
+                allowanceValue = 0;
                 if (row != null)
                 {
                     // Convert.ToInt32 rounds a fractional Allowance_Value and throws on DBNull.
-                    value = Convert.ToInt32(row["Allowance_Value"]);
+                    allowanceValue = Convert.ToInt32(row["Allowance_Value"]);
                 }
-                base.grid.SetNumberColumn(base.DataObject.GetFieldInfo(row2["Allowance_Type"].ToString()), value);
+                base.grid.SetNumberColumn(base.DataObject.GetFieldInfo(row2["Allowance_Type"].ToString()), allowanceValue);
                 // Each allowance type below also sets a second, differently named Allk_ column to
                 // the same default value.
                 if (row2["Allowance_Type"].ToString().Equals("Allk_Meal_Party"))
                 {
-                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Meal"), value);
+                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Meal"), allowanceValue);
                     continue;
                 }
                 if (row2["Allowance_Type"].ToString().Equals("Allk_Dex"))
                 {
-                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Uniform"), value);
+                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Uniform"), allowanceValue);
                     continue;
                 }
                 if (row2["Allowance_Type"].ToString().Equals("Allk_Eat_Bus"))
                 {
-                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Phone"), value);
+                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Phone"), allowanceValue);
                     continue;
                 }
                 if (row2["Allowance_Type"].ToString().Equals("Allk_Farmingsea"))
                 {
-                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Durable"), value);
+                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Durable"), allowanceValue);
                     continue;
                 }
                 if (row2["Allowance_Type"].ToString().Equals("Allk_Revenue_Enhance"))
                 {
-                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Equipment"), value);
+                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Equipment"), allowanceValue);
                     continue;
                 }
                 if (row2["Allowance_Type"].ToString().Equals("Allk_Parking"))
                 {
-                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Education"), value);
+                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Education"), allowanceValue);
                     continue;
                 }
                 if (row2["Allowance_Type"].ToString().Equals("Allk_Remuneration"))
                 {
-                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Note"), value);
+                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_Note"), allowanceValue);
                 }
                 else if (row2["Allowance_Type"].ToString().Equals("Allk_Congress"))
                 {
-                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_SelfTrans"), value);
+                    base.grid.SetNumberColumn(base.DataObject.GetFieldInfo("Allk_SelfTrans"), allowanceValue);
                     continue;
                 }
             }
@@ -506,13 +506,13 @@ namespace GARRERIA.HRMUI.PR
                         // the lookup sets the key alone.
                         if (base.DataObject.DataSet.Tables["Reference_Pr_Employee_Salary_Base_New_View"].Rows.Count > 0)
                         {
-                            string value = base.grid.ViewGrid.GetFocusedRowCellValue("Fr_Key_Group_Salary").ToString();
+                            string groupSalaryKey = base.grid.ViewGrid.GetFocusedRowCellValue("Fr_Key_Group_Salary").ToString();
                             DataRowCollection rows = base.DataObject.DataSet.Tables["Dm_Hr_Group_Salary_View"].Rows;
                             // The find key is the Effective_Date text, the parsed start date and
                             // the chosen group key, in that order; it must match the primary key
                             // order of Dm_Hr_Group_Salary_View as loaded just above, or Find finds
                             // nothing.
-                            object[] keyValues = new object[] { näm, ngàybắtđầu, value };
+                            object[] keyValues = new object[] { näm, ngàybắtđầu, groupSalaryKey };
                             DataRow drGroupTemp = rows.Find(keyValues);
                             if (drGroupTemp != null)
                             {
