@@ -29,7 +29,7 @@ namespace GARRERIA.HRMUI.PR
     {
         private void ApplyColumnSettings()
         {
-            decimal num = 0M;
+            decimal decimalPlaces = 0M;
             string str = currentRow[PR_Const.NOT_CALC_COLUMN].ToString();
             // Users who are not super users get a read-only screen, with the action buttons
             // disabled, grid editing off and the layout config hidden.
@@ -55,18 +55,18 @@ namespace GARRERIA.HRMUI.PR
                     // The tooltip is built from the field name, the caption and the config row's
                     // value.
                     string[] filter = new string[] { column.FieldName, "' AND ", column.Caption, " = '", row2[Resources.StringTable.Get(384467)].ToString() };
-                    string text = string.Concat(filter);
+                    string toolTipText = string.Concat(filter);
                     // The column's own unbound expression takes precedence over SQL_BASE in the
                     // tooltip. SQL_BASE is appended only when it is not blank.
                     if (column.UnboundExpression.ToString() != string.Empty)
                     {
-                        text = text + " AND " + column.UnboundExpression.ToString();
+                        toolTipText = toolTipText + " AND " + column.UnboundExpression.ToString();
                     }
                     else if (row2["SQL_BASE"].ToString().Trim().Length > 0)
                     {
-                         text = text + " AND " + row2["SQL_BASE"].ToString();
+                         toolTipText = toolTipText + " AND " + row2["SQL_BASE"].ToString();
                     }
-                    column.ToolTip = text;
+                    column.ToolTip = toolTipText;
                     if (row2["COL_COLOR_IN_CALC_TAB"].ToString() != string.Empty)
                     {
                         int result = 0;
@@ -126,22 +126,22 @@ namespace GARRERIA.HRMUI.PR
                     }
                     if (column.ColumnEdit.DisplayFormat.FormatType == FormatType.Numeric)
                     {
-                        num = 0M;
+                        decimalPlaces = 0M;
                         // Only a positive COL_DECIMAL is used. Zero or a negative value gives 0
                         // decimals, and a value of 2 appends "2" to the format prefix for display,
                         // edit and mask alike.
                         if (Convert.ToInt16(row2["COL_DECIMAL"]) > 0)
                         {
-                            num = Convert.ToInt16(row2["COL_DECIMAL"]);
+                            decimalPlaces = Convert.ToInt16(row2["COL_DECIMAL"]);
                         }
                         // This assumes every numeric-formatted column uses a
                         // RepositoryItemTextEdit. BeginInit/EndInit apply the three format changes
                         // together.
                         RepositoryItemTextEdit repositoryItem = column.ColumnEdit as RepositoryItemTextEdit;
                         repositoryItem.BeginInit();
-                        repositoryItem.DisplayFormat.FormatString = Resources.StringTable.Get(384623) + num.ToString();
-                        repositoryItem.EditFormat.FormatString = Resources.StringTable.Get(384623) + num.ToString();
-                        repositoryItem.Mask.EditMask = Resources.StringTable.Get(384623) + num.ToString();
+                        repositoryItem.DisplayFormat.FormatString = Resources.StringTable.Get(384623) + decimalPlaces.ToString();
+                        repositoryItem.EditFormat.FormatString = Resources.StringTable.Get(384623) + decimalPlaces.ToString();
+                        repositoryItem.Mask.EditMask = Resources.StringTable.Get(384623) + decimalPlaces.ToString();
                         repositoryItem.EndInit();
                     }
                 }
@@ -171,27 +171,27 @@ namespace GARRERIA.HRMUI.PR
                         index = ((require.Require) ? 1 : 0);
                         require2 = require.Require;
                     }
-                    string text = string.Empty;
+                    string summaryText = string.Empty;
                     string empty2 = string.Empty;
                     bool isSum = column.SummaryItem.SummaryType != SummaryItemType.None ? true : false;
                     bool fixColumn = column.Fixed == FixedStyle.Left ? true : false;
                     if (isSum)
                     {
-                        text = GARRERIAMain.GridManager.SummaryItemText(column.SummaryItem.SummaryType);
+                        summaryText = GARRERIAMain.GridManager.SummaryItemText(column.SummaryItem.SummaryType);
                     }
                     GARRERIAGridColumnInfo info = GARRERIAMain.GridManager.GetColumn(Name, "PR_FRM_EMPLOYEE_SALARY", column.FieldName);
                     // If any stored flag differs from the grid, every setting is saved from the
                     // column as it now stands.
-                    if (((((info.Enabled != column.OptionsColumn.AllowEdit) || (info.Visible != column.Visible)) || ((info.Filtered != column.OptionsFilter.AllowFilter) || (info.Require != require2))) || (((info.FixColumn != fixColumn) || (info.IsSum != isSum)) || (info.SumType != text))))
+                    if (((((info.Enabled != column.OptionsColumn.AllowEdit) || (info.Visible != column.Visible)) || ((info.Filtered != column.OptionsFilter.AllowFilter) || (info.Require != require2))) || (((info.FixColumn != fixColumn) || (info.IsSum != isSum)) || (info.SumType != summaryText))))
                     {
-                        GARRERIAMain.GridManager.UpdateGridColumn(Name, "PR_FRM_EMPLOYEE_SALARY", column.FieldName, column.OptionsColumn.AllowEdit, column.Visible, column.Width, column.VisibleIndex, index, column.OptionsFilter.AllowFilter, fixColumn, isSum, text, empty2);
+                        GARRERIAMain.GridManager.UpdateGridColumn(Name, "PR_FRM_EMPLOYEE_SALARY", column.FieldName, column.OptionsColumn.AllowEdit, column.Visible, column.Width, column.VisibleIndex, index, column.OptionsFilter.AllowFilter, fixColumn, isSum, summaryText, empty2);
                     }
                     else if ((info.VisibleIndex != column.VisibleIndex) || (info.Width != column.Width))
                     {
                         // Only position or width changed, so the stored enabled, visible, filter,
                         // fixed and sum flags are kept and only the layout values come from the
                         // grid.
-                        GARRERIAMain.GridManager.UpdateGridColumn(Name, "PR_FRM_EMPLOYEE_SALARY", column.FieldName, info.Enabled, info.Visible, column.Width, column.VisibleIndex, index, info.Filtered, info.FixColumn, info.IsSum, text, info.SumType);
+                        GARRERIAMain.GridManager.UpdateGridColumn(Name, "PR_FRM_EMPLOYEE_SALARY", column.FieldName, info.Enabled, info.Visible, column.Width, column.VisibleIndex, index, info.Filtered, info.FixColumn, info.IsSum, summaryText, info.SumType);
                     }
                 }
             }
