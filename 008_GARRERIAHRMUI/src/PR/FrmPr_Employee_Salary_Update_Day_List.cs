@@ -297,10 +297,10 @@ namespace GARRERIA.HRMUI.PR
         private void InitReportPeriod(System.DateTime day_start, System.DateTime day_end)
         {
             // Loads the period list. The boolean argument is passed through unchanged.
-            ArrayList array = ReportPeriod.LoadReportPeriod(GARRERIAMain, true);
+            ArrayList periods = ReportPeriod.LoadReportPeriod(GARRERIAMain, true);
 
             //Lưu mảng dữ liệu
-            this.cbbPeriodTimeKeeping.Set(array);
+            this.cbbPeriodTimeKeeping.Set(periods);
 
             // Steps through the periods and selects the one whose dates match the given start and
             // end dates. If none matches, nothing is selected and the form keeps the constructor
