@@ -867,10 +867,10 @@ namespace GARRERIA.HRMUI.PR_ITEM
                     hrtime.UpdateData();
                     Close();
                     FrmSys_Gridinfo_EditList frm = new FrmSys_Gridinfo_EditList(GARRERIAMain, Name);
-                    string text = frm.Text;
-                    frm.Text = text + " - " + Name;
+                    string originalTitle = frm.Text;
+                    frm.Text = originalTitle + " - " + Name;
                     frm.ShowDialog();
-                    frm.Text = text;
+                    frm.Text = originalTitle;
                 }
             }
         }
