@@ -81,27 +81,27 @@ namespace GARRERIA.HRMUI.Recruitment
                     // FileMode.Create overwrites an earlier copy at the same path, so reopening
                     // the attachment rewrites the temp file. ToFileName turns characters that are
                     // invalid in file names into underscores.
-                    string text = Path.Combine(Path.GetTempPath(), ToFileName(fileName + extension));
+                    string tempFilePath = Path.Combine(Path.GetTempPath(), ToFileName(fileName + extension));
                     // An empty result from TranslateCode means the extension is not handled, so
                     // nothing is written and the browse message is shown.
                     if (TranslateCode(extension) != string.Empty)
                     {
                         // The path is recorded before the file is written, so OnClosing also tries
                         // to delete it if the write or the open step fails.
-                        itemList.Add(text);
-                        byte[] array = mHr_Candidates_Other_New.DataTable.Rows[0]["Candidates_Other_Image"] as byte[];
+                        itemList.Add(tempFilePath);
+                        byte[] fileBytes = mHr_Candidates_Other_New.DataTable.Rows[0]["Candidates_Other_Image"] as byte[];
                         // ImageBytes is used only when the stored column is null or DBNull and
                         // ImageBytes is not empty. Otherwise the column value is written as it is.
                         if (mHr_Candidates_Other_New.DataTable.Rows[0]["Candidates_Other_Image"] == null || mHr_Candidates_Other_New.DataTable.Rows[0]["Candidates_Other_Image"] == DBNull.Value)
                         {
                             if (ImageBytes.Length != 0)
                             {
-                                array = ImageBytes;
+                                fileBytes = ImageBytes;
                             }
                         }
-                        using (FileStream fileStream = new FileStream(text, FileMode.Create))
+                        using (FileStream fileStream = new FileStream(tempFilePath, FileMode.Create))
                         {
-                            fileStream.Write(array, 0, array.Length);
+                            fileStream.Write(fileBytes, 0, fileBytes.Length);
                         }
                         // The extension includes the dot and is compared case-insensitively. JPG,
                         // PNG and GIF open in the in-app viewer. Every other type is passed to the
@@ -110,14 +110,14 @@ namespace GARRERIA.HRMUI.Recruitment
                         if (!extension.ToLower().Equals(".jpg") && !extension.ToLower().Equals(".png") && !extension.ToLower().Equals(".gif"))
                         {
                             Process process = new Process();
-                            process.StartInfo.FileName = text;
+                            process.StartInfo.FileName = tempFilePath;
                             process.StartInfo.Verb = "Open";
                             process.StartInfo.WindowStyle = ProcessWindowStyle.Maximized;
                             process.Start();
                         }
                         else
                         {
-                            FrmViewFile frmViewFile = new FrmViewFile(text, extension);
+                            FrmViewFile frmViewFile = new FrmViewFile(tempFilePath, extension);
                             DialogResult dialogResult = frmViewFile.ShowDialog(this);
                             if (frmViewFile.PicEdit != null)
                             {
@@ -266,10 +266,10 @@ namespace GARRERIA.HRMUI.Recruitment
             {
                 // DataRowCollection.Find needs a primary key on this table. When no row matches,
                 // ComboFirst keeps its current value.
-                DataRow dataRow = base.DataObject.DataSet.Tables[StringTable.Get(136541)].Rows.Find(ComboSecond.ComboBox.EditValue.ToString());
-                if (dataRow != null)
+                DataRow selectedRow = base.DataObject.DataSet.Tables[StringTable.Get(136541)].Rows.Find(ComboSecond.ComboBox.EditValue.ToString());
+                if (selectedRow != null)
                 {
-                    ComboFirst.ComboBox.EditValue = dataRow[StringTable.Get(184837)].ToString();
+                    ComboFirst.ComboBox.EditValue = selectedRow[StringTable.Get(184837)].ToString();
                     toolbar.Focus();
                 }
             }
@@ -283,10 +283,10 @@ namespace GARRERIA.HRMUI.Recruitment
         {
             try
             {
-                DataRow dataRow = base.DataObject.DataSet.Tables[StringTable.Get(136541)].Rows.Find(ComboFourth.ComboBox.EditValue.ToString());
-                if (dataRow != null)
+                DataRow selectedRow = base.DataObject.DataSet.Tables[StringTable.Get(136541)].Rows.Find(ComboFourth.ComboBox.EditValue.ToString());
+                if (selectedRow != null)
                 {
-                    ComboThird.ComboBox.EditValue = dataRow[StringTable.Get(184837)].ToString();
+                    ComboThird.ComboBox.EditValue = selectedRow[StringTable.Get(184837)].ToString();
                     toolbar.Focus();
                 }
             }
