@@ -105,21 +105,21 @@ namespace GARRERIA.HRMUI.Recruitment
 			((LookUpEdit)lookUpBox2).Properties.PopulateColumns();
 			// PopulateColumns has just built one lookup column per table column. The columns can
 			// only be looked up by name after that call, and that includes this loop.
-			IEnumerator enumerator = ((ObjectBase)mHr_Candidates_Info_New).DataSet.Tables[StringTable.Get(136485)].Columns.GetEnumerator();
+			IEnumerator columnEnumerator = ((ObjectBase)mHr_Candidates_Info_New).DataSet.Tables[StringTable.Get(136485)].Columns.GetEnumerator();
 			
 			try {
 				// Sets the same visibility on every column first. The two lines after the loop
 				// then override the value column and the language's display column, so this loop
 				// must stay before them.
-				while (enumerator.MoveNext())
+				while (columnEnumerator.MoveNext())
 				{
-					DataColumn column = (DataColumn)enumerator.Current;
+					DataColumn column = (DataColumn)columnEnumerator.Current;
 					((LookUpEdit)lookUpBox2).Properties.Columns[column.ColumnName].Visible = IntConstants.ReadInt(337848) != 0;
 				}
 			}
 			finally {
 				IDisposable disposable;
-				if ((disposable = enumerator as IDisposable) != null)
+				if ((disposable = columnEnumerator as IDisposable) != null)
 				{
 					disposable.Dispose();
 				}
@@ -143,19 +143,19 @@ namespace GARRERIA.HRMUI.Recruitment
 			((LookUpEdit)lookUpBox1).Properties.ValueMember = StringTable.Get(189320);
 			((LookUpEdit)lookUpBox1).Properties.PopulateColumns();
 			// Same column setup as lookUpBox2, applied to lookUpBox1 against the same table.
-			enumerator = ((ObjectBase)mHr_Candidates_Info_New).DataSet.Tables[StringTable.Get(136485)].Columns.GetEnumerator();
+			columnEnumerator = ((ObjectBase)mHr_Candidates_Info_New).DataSet.Tables[StringTable.Get(136485)].Columns.GetEnumerator();
 			try
 			{
-				while (enumerator.MoveNext())
+				while (columnEnumerator.MoveNext())
 				{
-					DataColumn column = (DataColumn)enumerator.Current;
+					DataColumn column = (DataColumn)columnEnumerator.Current;
 					((LookUpEdit)lookUpBox1).Properties.Columns[column.ColumnName].Visible = IntConstants.ReadInt(337880) != 0;
 				}
 			}
 			finally
 			{
 				IDisposable disposable;
-				if ((disposable = enumerator as IDisposable) != null)
+				if ((disposable = columnEnumerator as IDisposable) != null)
 				{
 					disposable.Dispose();
 				}
