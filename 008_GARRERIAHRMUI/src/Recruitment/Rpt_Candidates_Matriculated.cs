@@ -139,9 +139,9 @@ namespace GARRERIA.HRMUI.Recruitment
             List<string> safeKeys = new List<string>();
             foreach (string key in keys.Split(','))
             {
-                long value;
-                if (long.TryParse(key.Trim().Trim('\''), out value))
-                    safeKeys.Add(value.ToString());
+                long numericKey;
+                if (long.TryParse(key.Trim().Trim('\''), out numericKey))
+                    safeKeys.Add(numericKey.ToString());
             }
             return string.Join(",", safeKeys);
         }
