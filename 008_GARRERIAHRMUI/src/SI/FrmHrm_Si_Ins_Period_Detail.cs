@@ -186,8 +186,8 @@ namespace GARRERIA.HRMUI.SI
         /// </summary>
         private void LoadData(System.DateTime occurdate,System.DateTime nextoccurdate)
         {
-            System.Collections.ArrayList list = ReportPeriod.LoadReportPeriod(GARRERIAMain);
-            cbReport.Set(list);
+            System.Collections.ArrayList periods = ReportPeriod.LoadReportPeriod(GARRERIAMain);
+            cbReport.Set(periods);
             if (FlagNew == true)
             {
                 for (int i = 0; i < cbReport.ComboBox.Properties.Items.Count; i++)
