@@ -45,10 +45,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
         private GARRERIADateCom garreRiaDateCom1;
         public void SetControls()
         {
-            DateTime dateTime = DateTime.Today;
-            garreriaDateCom3.DateTime.DateTime = dateTime;
-            garreriaTextCom6.DateTime.DateTime = dateTime;
-            garreRiaDateCom1.DateTime.DateTime = dateTime;
+            DateTime today = DateTime.Today;
+            garreriaDateCom3.DateTime.DateTime = today;
+            garreriaTextCom6.DateTime.DateTime = today;
+            garreRiaDateCom1.DateTime.DateTime = today;
 
             ((RepositoryItemTextEdit)garreriaTextCom5.DateTime.Properties).Mask.EditMask = GARRERIA.HRMBusiness.TimeKeeping.TimeKeepingBO.DATEFORMAT_WITHtime;
             ((RepositoryItemTextEdit)garreriaTextCom5.DateTime.Properties).Mask.UseMaskAsDisplayFormat = true;
@@ -168,8 +168,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void GarreriaDateCom3_DateChanged(object sender, EventArgs e)
         {
-            DateTime dateTime = garreriaDateCom3.DateTime.DateTime;
-            garreriaTextCom5.DateTime.DateTime = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, 0, 0, 0);
+            DateTime timeInDay = garreriaDateCom3.DateTime.DateTime;
+            garreriaTextCom5.DateTime.DateTime = new DateTime(timeInDay.Year, timeInDay.Month, timeInDay.Day, 0, 0, 0);
         }
 
         /// <summary>
@@ -178,8 +178,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
         /// </summary>
         private void GARRERIADateCom6_DateChanged(object sender, EventArgs e)
         {
-            DateTime dateTime = garreriaTextCom6.DateTime.DateTime;
-            garreriaTextCom4.DateTime.DateTime = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, 0, 0, 0);
+            DateTime timeOutDay = garreriaTextCom6.DateTime.DateTime;
+            garreriaTextCom4.DateTime.DateTime = new DateTime(timeOutDay.Year, timeOutDay.Month, timeOutDay.Day, 0, 0, 0);
         }
 
         /// <summary>
