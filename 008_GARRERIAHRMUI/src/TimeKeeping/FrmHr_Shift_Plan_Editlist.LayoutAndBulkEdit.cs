@@ -163,12 +163,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                 // move row handles, but the DataRow references stay the same.
                                 // Negative handles are group rows and have no DataRow, so they are
                                 // skipped.
-                                ArrayList array = new ArrayList();
+                                ArrayList selectedDataRows = new ArrayList();
                                 for (int i = 0; i < grid.ViewGrid.SelectedRowsCount; i++)
                                 {
                                     if (row[i] >= 0)
                                     {
-                                        int idx = array.Add(grid.ViewGrid.GetDataRow(row[i]));
+                                        int idx = selectedDataRows.Add(grid.ViewGrid.GetDataRow(row[i]));
                                     }
                                 }
 
@@ -179,9 +179,9 @@ namespace GARRERIA.HRMUI.TimeKeeping
                                     // assignment throws, so the grid is not left frozen.
                                     grid.ViewGrid.BeginUpdate();
 
-                                    for (int i = 0; i < array.Count; i++)
+                                    for (int i = 0; i < selectedDataRows.Count; i++)
                                     {
-                                        ((DataRow)array[i])[columnName] = frmAddValue.value;
+                                        ((DataRow)selectedDataRows[i])[columnName] = frmAddValue.value;
                                     }
                                 }
                                 finally
