@@ -58,8 +58,8 @@ namespace GARRERIA.HRMUI.TimeKeeping
 							// followed by ':'; a caption without ':' gives IndexOf -1, Substring
 							// throws, and the catch below only logs it, so that header is drawn
 							// unstyled.
-							int num = e.Column.Caption.IndexOf(':');
-							int day = Convert.ToInt16(e.Column.Caption.Substring(0, num));
+							int colonIndex = e.Column.Caption.IndexOf(':');
+							int day = Convert.ToInt16(e.Column.Caption.Substring(0, colonIndex));
 							// The day is combined with the period start's year and month, so the
 							// highlighting assumes every day column belongs to dayStart's month.
 							DateTime colDatetime = new DateTime(this.dayStart.Year, this.dayStart.Month, day);
@@ -160,7 +160,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
         }
         public override void PrintRecord()
         {
-            bool flag = base.ToolBar.PrintEnable;
+            bool printEnabled = base.ToolBar.PrintEnable;
         }
 
 		public void ReleaseObject(object obj)
