@@ -107,10 +107,10 @@ namespace GARRERIA.HRMUI.TimeKeeping
             // The duplicate check runs once, when the form opens, over the data loaded by
             // LoadData; a non-empty result is shown as an error but does not stop the form from
             // opening.
-            string text = employeeFingerData.Check_Enroll_Duplicate();
-            if (text.Length > IntConstants.Get(311632))
+            string duplicateMessage = employeeFingerData.Check_Enroll_Duplicate();
+            if (duplicateMessage.Length > IntConstants.Get(311632))
             {
-                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(648308), StringTable.Get(648373)) + StringTable.Get(602356) + text);
+                GARRERIAMessageBox.ShowErrorMessage(base.GARRERIAMain.ResourceManager.GetLocalizedText(StringTable.Get(648308), StringTable.Get(648373)) + StringTable.Get(602356) + duplicateMessage);
             }
         }
 
