@@ -344,20 +344,20 @@ namespace GARRERIA.HRMUI.Training
                     if (!Employee_ID.Equals(string.Empty))
                     {
                         FrmHr_Employee_Training frm = new FrmHr_Employee_Training(GARRERIAMain, Employee_ID, false, true);
-                        string text = ((Form)frm).Text;
+                        string originalTitle = ((Form)frm).Text;
                         FrmHr_Employee_Training frm_add = frm;
-                        string[] array = new string[5];
-                        array[0] = text;
-                        array[1] = Resource.OWNERFORM;
-                        array[2] = Employee_ID;
-                        array[3] = Resource.TRAN_NO_EMPLOYEE_TRAINING_COURSE;
-                        array[4] = Employee_Name;
-                        ((Form)frm_add).Text = string.Concat(array);
+                        string[] titleParts = new string[5];
+                        titleParts[0] = originalTitle;
+                        titleParts[1] = Resource.OWNERFORM;
+                        titleParts[2] = Employee_ID;
+                        titleParts[3] = Resource.TRAN_NO_EMPLOYEE_TRAINING_COURSE;
+                        titleParts[4] = Employee_Name;
+                        ((Form)frm_add).Text = string.Concat(titleParts);
                         // The editor's title is set to the text built from the five parts only
                         // while the dialog is open. It is set back to the original text
                         // afterwards.
                         DialogResult dlr1 = ((Form)frm).ShowDialog();
-                        ((Form)frm).Text = text;
+                        ((Form)frm).Text = originalTitle;
                     }
                     return;
                 }
