@@ -351,12 +351,12 @@ namespace GARRERIA.HRMUI.TimeKeeping
             }
             // Only columns ending in "HOUR" are changed; other columns keep their current
             // AllowEdit setting.
-            IEnumerator enumerator = this.grid.ViewGrid.Columns.GetEnumerator();
+            IEnumerator columnEnumerator = this.grid.ViewGrid.Columns.GetEnumerator();
             try
             {
-                while (enumerator.MoveNext())
+                while (columnEnumerator.MoveNext())
                 {
-                    DevExpress.XtraGrid.Columns.GridColumn col = (DevExpress.XtraGrid.Columns.GridColumn)enumerator.Current;
+                    DevExpress.XtraGrid.Columns.GridColumn col = (DevExpress.XtraGrid.Columns.GridColumn)columnEnumerator.Current;
                     if (col.FieldName.EndsWith("HOUR"))
                     {
                         col.OptionsColumn.AllowEdit = boAllowEdit;
@@ -368,7 +368,7 @@ namespace GARRERIA.HRMUI.TimeKeeping
             {
                 // Disposes the enumerator when it supports IDisposable, in the same way a foreach
                 // loop would.
-                System.IDisposable disposable = enumerator as System.IDisposable;
+                System.IDisposable disposable = columnEnumerator as System.IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
