@@ -354,17 +354,17 @@ namespace GARRERIA.IIBusiness
 
         public static string GetMenuConfig(DataSet ds, string columnName)
         {
-            string value = string.Empty;
+            string configValue = string.Empty;
             if (ds.Tables[TableNames.SHARE_MFMLMENUCONFIG].Rows.Count > 0)
             {
-                value = ds.Tables[TableNames.SHARE_MFMLMENUCONFIG].Rows[0][columnName].ToString();
+                configValue = ds.Tables[TableNames.SHARE_MFMLMENUCONFIG].Rows[0][columnName].ToString();
             }
-            return value;
+            return configValue;
         }
 
         public static string GetTranOutputConfig(DataSet ds, string TemplateId, string columnName)
         {
-            string value = string.Empty;
+            string configValue = string.Empty;
             DataTable dtOutputConfig = ds.Tables["TranOutputConfig"];
             // Setting the key makes TEMPLATE_ID unique on the shared table. Setting it throws if
             // the table already holds duplicate template IDs.
@@ -372,20 +372,20 @@ namespace GARRERIA.IIBusiness
             DataRow foundRow = dtOutputConfig.Rows.Find(TemplateId);
             if (foundRow != null)
             {
-                value = foundRow[columnName].ToString();
+                configValue = foundRow[columnName].ToString();
             }
-            return value;
+            return configValue;
         }
 
         public static string GetTranOutputConfig(DataSet ds, string columnName)
         {
-            string value = string.Empty;
+            string configValue = string.Empty;
             DataTable dtOutputConfig = ds.Tables["TranOutputConfig"];
             if (dtOutputConfig.Rows.Count > 0)
             {
-                value = dtOutputConfig.Rows[0][columnName].ToString();
+                configValue = dtOutputConfig.Rows[0][columnName].ToString();
             }
-            return value;
+            return configValue;
         }
 
         public static DataTable GetTranOutputNoTran(GARRERIAMain mGARRERIAMain, String Tran_id)
