@@ -410,7 +410,7 @@ namespace GARRERIA.IIBusiness.PR
         /// </summary>
         private decimal EvaluateAggregate(string pos_type, string column_name, int index1, int index2)
         {
-            decimal value = (decimal)0.00;
+            decimal aggregateValue = (decimal)0.00;
             try
             {
                 #region Code
@@ -421,7 +421,7 @@ namespace GARRERIA.IIBusiness.PR
                         {
                             for (i = index1; i <= index2; i++)
                             {
-                                value = value + Convert.ToDecimal(view_DataTable[i][column_name]);
+                                aggregateValue = aggregateValue + Convert.ToDecimal(view_DataTable[i][column_name]);
                             }
                             break;
                         }
@@ -430,14 +430,14 @@ namespace GARRERIA.IIBusiness.PR
                             // COUNT counts rows whatever they hold: index2 - index1 + 1.
                             for (i = index1; i <= index2; i++)
                             {
-                                value = value + (decimal)1.00;
+                                aggregateValue = aggregateValue + (decimal)1.00;
                             }
                             break;
                         }
                     case "FOLLOW":
                         {
                             // FOLLOW and any unknown type return 0.
-                            value = (decimal)0.00;
+                            aggregateValue = (decimal)0.00;
                             break;
                         }
                     case "FOLLOWMAX":
@@ -448,12 +448,12 @@ namespace GARRERIA.IIBusiness.PR
                                 // negative values are handled.
                                 if (i == index1)
                                 {
-                                    value = Convert.ToDecimal(view_DataTable[i][column_name]);
+                                    aggregateValue = Convert.ToDecimal(view_DataTable[i][column_name]);
                                     continue;
                                 }
-                                if (GCONST.Less(value, Convert.ToDecimal(view_DataTable[i][column_name])))
+                                if (GCONST.Less(aggregateValue, Convert.ToDecimal(view_DataTable[i][column_name])))
                                 {
-                                    value = Convert.ToDecimal(view_DataTable[i][column_name]);
+                                    aggregateValue = Convert.ToDecimal(view_DataTable[i][column_name]);
                                 }
 
                             }
@@ -465,12 +465,12 @@ namespace GARRERIA.IIBusiness.PR
                             {
                                 if (i == index1)
                                 {
-                                    value = Convert.ToDecimal(view_DataTable[i][column_name]);
+                                    aggregateValue = Convert.ToDecimal(view_DataTable[i][column_name]);
                                     continue;
                                 }
-                                if (GCONST.More(value, Convert.ToDecimal(view_DataTable[i][column_name])))
+                                if (GCONST.More(aggregateValue, Convert.ToDecimal(view_DataTable[i][column_name])))
                                 {
-                                    value = Convert.ToDecimal(view_DataTable[i][column_name]);
+                                    aggregateValue = Convert.ToDecimal(view_DataTable[i][column_name]);
                                 }
 
                             }
@@ -482,13 +482,13 @@ namespace GARRERIA.IIBusiness.PR
                             for (i = index1; i <= index2; i++)
                             {
                                 count_tmp++;
-                                value = value + Convert.ToDecimal(view_DataTable[i][column_name]);
+                                aggregateValue = aggregateValue + Convert.ToDecimal(view_DataTable[i][column_name]);
                             }
                             // The check on count_tmp prevents a division by zero when the range is
                             // empty; the result is then 0.
                             if (count_tmp > 0)
                             {
-                                value = value / Convert.ToDecimal(count_tmp);
+                                aggregateValue = aggregateValue / Convert.ToDecimal(count_tmp);
                             }
 
                             break;
@@ -497,22 +497,22 @@ namespace GARRERIA.IIBusiness.PR
                         {
                             // FOLLOWFIRST and FOLLOWLAST read a single row directly, with no check
                             // on the range.
-                            value = Convert.ToDecimal(view_DataTable[index1][column_name]);
+                            aggregateValue = Convert.ToDecimal(view_DataTable[index1][column_name]);
                             break;
                         }
                     case "FOLLOWLAST":
                         {
-                            value = Convert.ToDecimal(view_DataTable[index2][column_name]);
+                            aggregateValue = Convert.ToDecimal(view_DataTable[index2][column_name]);
                             break;
                         }
                     default:
                         {
-                            value = (decimal)0.00;
+                            aggregateValue = (decimal)0.00;
                             break;
                         }
                 }
                 #endregion
-                return value;
+                return aggregateValue;
             }
             catch (Exception ex)
             {
