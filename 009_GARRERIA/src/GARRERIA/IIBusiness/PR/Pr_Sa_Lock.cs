@@ -538,11 +538,11 @@ namespace GARRERIA.IIBusiness.PR
                 garreriaMain.DbMain.AddInParameter(dboCommand, StringTable.Get(5253), DbType.String, garreriaMain.UserInfo.OrganizationID);
                 garreriaMain.DbMain.AddInParameter(dboCommand, StringTable.Get(82035), DbType.String, lock_type);
 
-                object obj = garreriaMain.DbMain.ExecuteScalar(dboCommand);
+                object isLocked = garreriaMain.DbMain.ExecuteScalar(dboCommand);
 
-                if (obj != null && obj != DBNull.Value)
+                if (isLocked != null && isLocked != DBNull.Value)
                 {
-                    return Convert.ToBoolean(obj);
+                    return Convert.ToBoolean(isLocked);
                 }
                 return false;
             }
@@ -571,11 +571,11 @@ namespace GARRERIA.IIBusiness.PR
                 garreriaMain.DbMain.AddInParameter(dboCommand, StringTable.Get(5253), DbType.String, garreriaMain.UserInfo.OrganizationID);
                 garreriaMain.DbMain.AddInParameter(dboCommand, StringTable.Get(82035), DbType.String, lock_type);
 
-                object obj = garreriaMain.DbMain.ExecuteScalar(dboCommand);
+                object isLocked = garreriaMain.DbMain.ExecuteScalar(dboCommand);
 
-                if (obj != null && obj != DBNull.Value)
+                if (isLocked != null && isLocked != DBNull.Value)
                 {
-                    return Convert.ToBoolean(obj);
+                    return Convert.ToBoolean(isLocked);
                 }                
                 return false;
             }
