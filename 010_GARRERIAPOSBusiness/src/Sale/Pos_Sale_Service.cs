@@ -280,18 +280,18 @@ namespace GARRERIA.POSBusiness.Sale
             {
                 // Stored as formatted text, for example "05/03/2024 - 14:07:09", and not as a date
                 // value.
-                string dateTime = string.Format("{0:dd/MM/yyyy - HH:mm:ss}", DateTime.Now);
+                string statusTimeText = string.Format("{0:dd/MM/yyyy - HH:mm:ss}", DateTime.Now);
                 if (statusId == Pos_Sale_Service_Status.PENDING)
                 {
-                    d.DataTable.Rows[0]["PSS_PENDING_DATE_TIME"] = dateTime;
+                    d.DataTable.Rows[0]["PSS_PENDING_DATE_TIME"] = statusTimeText;
                 }
                 else if (statusId == Pos_Sale_Service_Status.APPROVED)
                 {
-                    d.DataTable.Rows[0]["PSS_APPROVED_DATE_TIME"] = dateTime;
+                    d.DataTable.Rows[0]["PSS_APPROVED_DATE_TIME"] = statusTimeText;
                 }
                 else if (statusId == Pos_Sale_Service_Status.CANCEL)
                 {
-                    d.DataTable.Rows[0]["PSS_CANCEL_DATE_TIME"] = dateTime;
+                    d.DataTable.Rows[0]["PSS_CANCEL_DATE_TIME"] = statusTimeText;
                 }
                 // Ends any pending edit so the changed value is part of the save.
                 d.DataTable.Rows[0].EndEdit();
