@@ -37,10 +37,10 @@ namespace GARRERIA.ReportBase
 			get
 			{
 				LoadColumns();
-				ArrayList list = new ArrayList();
+				ArrayList selectedColumns = new ArrayList();
 				foreach (object item in lstSelected.Items)
-					list.Add(item);
-				return list;
+					selectedColumns.Add(item);
+				return selectedColumns;
 			}
 		}
 
@@ -74,8 +74,8 @@ namespace GARRERIA.ReportBase
 		{
 			if (!field.Row.Table.Columns.Contains(column) || field[column] == DBNull.Value)
 				return 0;
-			int value;
-			return int.TryParse(field[column].ToString(), out value) ? value : 0;
+			int number;
+			return int.TryParse(field[column].ToString(), out number) ? number : 0;
 		}
 
 		private void MoveSelected(DevExpress.XtraEditors.ListBoxControl from, DevExpress.XtraEditors.ListBoxControl to)
