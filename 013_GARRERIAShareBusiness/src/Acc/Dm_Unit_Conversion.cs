@@ -87,7 +87,7 @@ namespace GARRERIA.ShareBusiness.Acc
         /// </summary>
         public override void RefreshDm()
         {
-            DataTable dataTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_M_Unit", "A21b105c-1", "select * from Dm_M_Unit order by A21d105c-3");
+            DataTable unitTable = GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "Dm_M_Unit", "A21b105c-1", "select * from Dm_M_Unit order by A21d105c-3");
         }
 
         public override void SetRole()
