@@ -121,7 +121,7 @@ namespace GARRERIA.ShareUI.Acc
         public override void SetTextFooter()
         {
             string column_name = grid.CurrentColumnName.ToUpper();
-            string value = grid.CurrentCellValue.ToString();
+            string cellValue = grid.CurrentCellValue.ToString();
             string footer = string.Empty;
 
             grid.SetTextFooter(footer);
