@@ -303,7 +303,7 @@ namespace GARRERIA.ShareUI.HRM
                 if (grid.ViewGrid.FocusedRowHandle < 0)
                     return;
                 string columnName = grid.CurrentColumnName;
-                bool value = Convert.ToBoolean(grid.ViewGrid.GetFocusedRowCellValue("IsCheck"));
+                bool isChecked = Convert.ToBoolean(grid.ViewGrid.GetFocusedRowCellValue("IsCheck"));
                 
                 // The handler only acts for the tstl_chon_tu_luoi item, even if the same handler
                 // is attached to other menu items.
