@@ -65,59 +65,59 @@ namespace GARRERIA.AccReport.Prints
                         " WHERE ISSUE_RECEIVE='X' AND WAREHOUSE_ID IN " + Functions.PopulateString(warehouse_iduse) + " AND " + strWhSQL + " AND " + printssqlwhere + " AND TRAN_DATE < " + Functions.ParseDate(this.ReportPeriod.DayStart) + ")";
             DbCommand cmdString = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             GARRERIAMain.DbMain.LoadDataSet(cmdString, this.DataSet, "TMP");
-            DataTable dataTable = this.DataSet.Tables["TMP"];
+            DataTable printsTable = this.DataSet.Tables["TMP"];
             DataColumn co_seri;
             co_seri = new DataColumn("SERI_1", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_2", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_3", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_4", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_5", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_6", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_7", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_8", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_9", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_10", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_11", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_12", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_13", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_14", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_15", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_16", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_17", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_18", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_19", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_20", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             int maxBatch = 20;
-            foreach (DataRow r in dataTable.Rows)
+            foreach (DataRow r in printsTable.Rows)
                 maxBatch = Math.Max(maxBatch, (int)r["BATCH_QUANTITY"]);
             string seriColumns = "SERI_1";
             for (int k = 2; k <= maxBatch; k++)
             {
-                if (!dataTable.Columns.Contains("SERI_" + k.ToString()))
+                if (!printsTable.Columns.Contains("SERI_" + k.ToString()))
                 {
                     co_seri = new DataColumn("SERI_" + k.ToString(), System.Type.GetType("System.Int32"));
                     co_seri.DefaultValue = 0;
-                    dataTable.Columns.Add(co_seri);
+                    printsTable.Columns.Add(co_seri);
                 }
                 seriColumns = seriColumns + ",SERI_" + k.ToString();
             }
@@ -168,7 +168,7 @@ namespace GARRERIA.AccReport.Prints
             " FROM PRINTS_BALANCE1_VIEW WHERE 1=0";
             cmdString = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             GARRERIAMain.DbMain.LoadDataSet(cmdString, this.DataSet, "TMP1");
-            dataTable = this.DataSet.Tables["TMP1"];
+            printsTable = this.DataSet.Tables["TMP1"];
             foreach (DataRow seriRow in this.DataSet.Tables["TMP"].Rows)
             {
                 int lbatchno = Convert.ToInt32(seriRow["BATCH_NO"]);
@@ -179,7 +179,7 @@ namespace GARRERIA.AccReport.Prints
                 {
                     if (Convert.ToInt32(seriRow["SERI_1"])==1)
                     {
-                        DataRow newseriescthanRow = dataTable.NewRow();
+                        DataRow newseriescthanRow = printsTable.NewRow();
                         newseriescthanRow["DATA_TYPE"] = "01";
                         newseriescthanRow["PRINTS_ID"] = seriRow["PRINTS_ID"];
                         newseriescthanRow["WAREHOUSE_ID"] = seriRow["WAREHOUSE_ID"];
@@ -189,11 +189,11 @@ namespace GARRERIA.AccReport.Prints
                         newseriescthanRow["SERI_START"] = lbatchno - 1 + 1;
                         newseriescthanRow["SERI_END"] = lbatchno - 1 + 1;
                         newseriescthanRow["SERI_QUANTITY_BEGIN"] = 1;
-                        dataTable.Rows.Add(newseriescthanRow);
+                        printsTable.Rows.Add(newseriescthanRow);
                     }
                     else if (Convert.ToInt32(seriRow["SERI_1"]) != 0)
                     {
-                        DataRow newseriescthanRow = dataTable.NewRow();
+                        DataRow newseriescthanRow = printsTable.NewRow();
                         newseriescthanRow["DATA_TYPE"] = "01";
                         newseriescthanRow["PRINTS_ID"] = seriRow["PRINTS_ID"];
                         newseriescthanRow["WAREHOUSE_ID"] = seriRow["WAREHOUSE_ID"];
@@ -203,7 +203,7 @@ namespace GARRERIA.AccReport.Prints
                         newseriescthanRow["SERI_START"] = lbatchno - 1 + 1;
                         newseriescthanRow["SERI_END"] = lbatchno - 1 + 1;
                         newseriescthanRow["SERI_QUANTITY_BEGIN"] = seriRow["SERI_1"];
-                        dataTable.Rows.Add(newseriescthanRow);
+                        printsTable.Rows.Add(newseriescthanRow);
                     }
                     continue;
                 }
@@ -217,7 +217,7 @@ namespace GARRERIA.AccReport.Prints
                         seriend = z;
                         if (z == lbatchquantity)
                         {
-                            DataRow newseriescthanRow = dataTable.NewRow();
+                            DataRow newseriescthanRow = printsTable.NewRow();
                             newseriescthanRow["DATA_TYPE"] = "01";
                             newseriescthanRow["PRINTS_ID"] = seriRow["PRINTS_ID"];
                             newseriescthanRow["WAREHOUSE_ID"] = seriRow["WAREHOUSE_ID"];
@@ -227,7 +227,7 @@ namespace GARRERIA.AccReport.Prints
                             newseriescthanRow["SERI_START"] = (lbatchno - 1) * lbatchquantity + serifirst;
                             newseriescthanRow["SERI_END"] = (lbatchno - 1) * lbatchquantity + seriend;
                             newseriescthanRow["SERI_QUANTITY_BEGIN"] = (lbatchno - 1) * lbatchquantity + seriend - ((lbatchno - 1) * lbatchquantity + serifirst) + 1;
-                            dataTable.Rows.Add(newseriescthanRow);
+                            printsTable.Rows.Add(newseriescthanRow);
                         }
                     }
                     else if (Convert.ToInt32(seriRow["SERI_" + z.ToString()]) == 0)
@@ -235,7 +235,7 @@ namespace GARRERIA.AccReport.Prints
                         if (serifirst > 0)
                         {
                             seriend = z - 1;
-                            DataRow newseriescthanRow = dataTable.NewRow();
+                            DataRow newseriescthanRow = printsTable.NewRow();
                             newseriescthanRow["DATA_TYPE"] = "01";
                             newseriescthanRow["PRINTS_ID"] = seriRow["PRINTS_ID"];
                             newseriescthanRow["WAREHOUSE_ID"] = seriRow["WAREHOUSE_ID"];
@@ -245,7 +245,7 @@ namespace GARRERIA.AccReport.Prints
                             newseriescthanRow["SERI_START"] = (lbatchno - 1) * lbatchquantity + serifirst;
                             newseriescthanRow["SERI_END"] = (lbatchno - 1) * lbatchquantity + seriend;
                             newseriescthanRow["SERI_QUANTITY_BEGIN"] = (lbatchno - 1) * lbatchquantity + seriend - ((lbatchno - 1) * lbatchquantity + serifirst) + 1;
-                            dataTable.Rows.Add(newseriescthanRow);
+                            printsTable.Rows.Add(newseriescthanRow);
                             serifirst = 0;
                         }
                     }
@@ -254,7 +254,7 @@ namespace GARRERIA.AccReport.Prints
                         if (serifirst > 0)
                         {
                             seriend = z - 1;
-                            DataRow newseriescthanRow = dataTable.NewRow();
+                            DataRow newseriescthanRow = printsTable.NewRow();
                             newseriescthanRow["DATA_TYPE"] = "01";
                             newseriescthanRow["PRINTS_ID"] = seriRow["PRINTS_ID"];
                             newseriescthanRow["WAREHOUSE_ID"] = seriRow["WAREHOUSE_ID"];
@@ -264,10 +264,10 @@ namespace GARRERIA.AccReport.Prints
                             newseriescthanRow["SERI_START"] = (lbatchno - 1) * lbatchquantity + serifirst;
                             newseriescthanRow["SERI_END"] = (lbatchno - 1) * lbatchquantity + seriend;
                             newseriescthanRow["SERI_QUANTITY_BEGIN"] = (lbatchno - 1) * lbatchquantity + seriend - ((lbatchno - 1) * lbatchquantity + serifirst) + 1;
-                            dataTable.Rows.Add(newseriescthanRow);
+                            printsTable.Rows.Add(newseriescthanRow);
                             serifirst = 0;
                         }
-                        DataRow newseriescthanRow1 = dataTable.NewRow();
+                        DataRow newseriescthanRow1 = printsTable.NewRow();
                         newseriescthanRow1["DATA_TYPE"] = "01";
                         newseriescthanRow1["PRINTS_ID"] = seriRow["PRINTS_ID"];
                         newseriescthanRow1["WAREHOUSE_ID"] = seriRow["WAREHOUSE_ID"];
@@ -277,46 +277,46 @@ namespace GARRERIA.AccReport.Prints
                         newseriescthanRow1["SERI_START"] = (lbatchno - 1) * lbatchquantity + z;
                         newseriescthanRow1["SERI_END"] = (lbatchno - 1) * lbatchquantity + z;
                         newseriescthanRow1["SERI_QUANTITY_BEGIN"] = seriRow["SERI_" + z.ToString()]; 
-                        dataTable.Rows.Add(newseriescthanRow1);
+                        printsTable.Rows.Add(newseriescthanRow1);
                         serifirst = 0;
                     }
                 }
             }
-            dataTable.AcceptChanges();
-            dataTable = this.DataSet.Tables["TMP"];
-            this.DataSet.Tables.Remove(dataTable);
-            GARRERIA.Base.Utilities.Functions.ClearTable(dataTable);
+            printsTable.AcceptChanges();
+            printsTable = this.DataSet.Tables["TMP"];
+            this.DataSet.Tables.Remove(printsTable);
+            GARRERIA.Base.Utilities.Functions.ClearTable(printsTable);
 
-            dataTable = this.DataSet.Tables["TMP1"];
+            printsTable = this.DataSet.Tables["TMP1"];
             co_seri = new DataColumn("SERI_QUANTITY_IN", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             sqlString = "SELECT '01' AS DATA_TYPE,PRINTS_ID,WAREHOUSE_ID,PRINTS_SERIE,cast(BATCH_NO as int) AS BATCH_NO,BATCH_QUANTITY,SERI_START,SERI_END,SERI_QUANTITY*0 AS SERI_QUANTITY_BEGIN,SERI_QUANTITY AS SERI_QUANTITY_IN " +
             " FROM PRINTS " +
             " WHERE ISSUE_RECEIVE='N' AND WAREHOUSE_ID IN " + Functions.PopulateString(warehouse_iduse) + " AND " + strWhSQL + " AND " + printssqlwhere + " AND TRAN_DATE >= " + Functions.ParseDate(this.ReportPeriod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(this.ReportPeriod.DayEnd) +
             " ORDER BY TRAN_DATE";
             cmdString = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             GARRERIAMain.DbMain.LoadDataSet(cmdString, this.DataSet, "TMP1");
-            dataTable = this.DataSet.Tables["TMP1"];
+            printsTable = this.DataSet.Tables["TMP1"];
             
             co_seri = new DataColumn("SERI_QUANTITY_OUT_XOA", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_QUANTITY_OUT_HUY", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_QUANTITY_OUT_MAT", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_QUANTITY_OUT_SU_DUNG", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_QUANTITY_OUT", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("EXPORT_TYPE_ID", System.Type.GetType("System.String"));
-            co_seri.DefaultValue = string.Empty; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = string.Empty; printsTable.Columns.Add(co_seri);
 
             sqlString = "SELECT '02' AS DATA_TYPE,PRINTS_ID,WAREHOUSE_ID,PRINTS_SERIE,cast(BATCH_NO as int) AS BATCH_NO,BATCH_QUANTITY,SERI_START,SERI_END,SERI_QUANTITY*0 AS SERI_QUANTITY_BEGIN,SERI_QUANTITY*0 AS SERI_QUANTITY_IN, SERI_QUANTITY AS SERI_QUANTITY_OUT,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_SU_DUNG,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_XOA,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_MAT,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_HUY,EXPORT_TYPE_ID, WAREHOUSE_ID " +
             " FROM PRINTS " +
             " WHERE ISSUE_RECEIVE='X' AND WAREHOUSE_ID IN " + Functions.PopulateString(warehouse_iduse) + " AND " + strWhSQL + " AND " + printssqlwhere + " AND TRAN_DATE >= " + Functions.ParseDate(this.ReportPeriod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(this.ReportPeriod.DayEnd);
              cmdString = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             GARRERIAMain.DbMain.LoadDataSet(cmdString, this.DataSet, "TMP1");
-            dataTable = this.DataSet.Tables["TMP1"];
+            printsTable = this.DataSet.Tables["TMP1"];
             string warehouse_idalldelete;
             warehouse_idalldelete = warehouse_iddelete + "," + warehouse_idloss + "," + warehouse_idconfim;
 
@@ -327,44 +327,44 @@ namespace GARRERIA.AccReport.Prints
             " AND " + strWhSQL + " AND " + printssqlwhere + " AND TRAN_DATE >= " + Functions.ParseDate(this.ReportPeriod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(this.ReportPeriod.DayEnd);
             cmdString = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             GARRERIAMain.DbMain.LoadDataSet(cmdString, this.DataSet, "TMP1");
-            dataTable = this.DataSet.Tables["TMP1"];
+            printsTable = this.DataSet.Tables["TMP1"];
 
             sqlString = "SELECT '02' AS DATA_TYPE,PRINTS_ID,WAREHOUSE_ID,PRINTS_SERIE,cast(BATCH_NO as int) AS BATCH_NO,BATCH_QUANTITY,SERI_START,SERI_END,SERI_QUANTITY*0 AS SERI_QUANTITY_BEGIN,SERI_QUANTITY*0 AS SERI_QUANTITY_IN, SERI_QUANTITY*0 AS SERI_QUANTITY_OUT,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_SU_DUNG,SERI_QUANTITY AS SERI_QUANTITY_OUT_XOA,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_MAT,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_HUY,EXPORT_TYPE_ID, WAREHOUSE_ID " +
             " FROM PRINTS " +
             " WHERE ISSUE_RECEIVE='X' AND WAREHOUSE_ID IN " + Functions.PopulateString(warehouse_iddelete) + " AND " + strWhSQL + " AND " + printssqlwhere + " AND TRAN_DATE >= " + Functions.ParseDate(this.ReportPeriod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(this.ReportPeriod.DayEnd);
             cmdString = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             GARRERIAMain.DbMain.LoadDataSet(cmdString, this.DataSet, "TMP1");
-            dataTable = this.DataSet.Tables["TMP1"];
+            printsTable = this.DataSet.Tables["TMP1"];
             sqlString = "SELECT '02' AS DATA_TYPE,PRINTS_ID,WAREHOUSE_ID,PRINTS_SERIE,cast(BATCH_NO as int) AS BATCH_NO,BATCH_QUANTITY,SERI_START,SERI_END,SERI_QUANTITY*0 AS SERI_QUANTITY_BEGIN,SERI_QUANTITY*0 AS SERI_QUANTITY_IN, SERI_QUANTITY*0 AS SERI_QUANTITY_OUT,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_SU_DUNG,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_XOA,SERI_QUANTITY AS SERI_QUANTITY_OUT_MAT,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_HUY,EXPORT_TYPE_ID, WAREHOUSE_ID " +
             " FROM PRINTS " +
             " WHERE ISSUE_RECEIVE='X' AND WAREHOUSE_ID IN " + Functions.PopulateString(warehouse_idloss) + " AND " + strWhSQL + " AND " + printssqlwhere + " AND TRAN_DATE >= " + Functions.ParseDate(this.ReportPeriod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(this.ReportPeriod.DayEnd);
             cmdString = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             GARRERIAMain.DbMain.LoadDataSet(cmdString, this.DataSet, "TMP1");
-            dataTable = this.DataSet.Tables["TMP1"];
+            printsTable = this.DataSet.Tables["TMP1"];
             sqlString = "SELECT '02' AS DATA_TYPE,PRINTS_ID,WAREHOUSE_ID,PRINTS_SERIE,cast(BATCH_NO as int) AS BATCH_NO,BATCH_QUANTITY,SERI_START,SERI_END,SERI_QUANTITY*0 AS SERI_QUANTITY_BEGIN,SERI_QUANTITY*0 AS SERI_QUANTITY_IN, SERI_QUANTITY*0 AS SERI_QUANTITY_OUT,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_SU_DUNG,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_XOA,SERI_QUANTITY*0 AS SERI_QUANTITY_OUT_MAT,SERI_QUANTITY AS SERI_QUANTITY_OUT_HUY,EXPORT_TYPE_ID, WAREHOUSE_ID " +
             " FROM PRINTS " +
             " WHERE ISSUE_RECEIVE='X' AND WAREHOUSE_ID IN " + Functions.PopulateString(warehouse_idconfim) + " AND " + strWhSQL + " AND " + printssqlwhere + " AND TRAN_DATE >= " + Functions.ParseDate(this.ReportPeriod.DayStart) + " AND TRAN_DATE <= " + Functions.ParseDate(this.ReportPeriod.DayEnd);
             cmdString = GARRERIAMain.DbMain.GetSqlStringCommand(sqlString);
             GARRERIAMain.DbMain.LoadDataSet(cmdString, this.DataSet, "TMP1");
-            dataTable = this.DataSet.Tables["TMP1"];
+            printsTable = this.DataSet.Tables["TMP1"];
             co_seri = new DataColumn("SERI_QUANTITY_ENDING", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_OUT_XOA", System.Type.GetType("System.String"));
-            co_seri.DefaultValue = string.Empty; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = string.Empty; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_OUT_HUY", System.Type.GetType("System.String"));
-            co_seri.DefaultValue = string.Empty; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = string.Empty; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_OUT_MAT", System.Type.GetType("System.String"));
-            co_seri.DefaultValue = string.Empty; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = string.Empty; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_OUT_SU_DUNG", System.Type.GetType("System.String"));
-            co_seri.DefaultValue = string.Empty; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = string.Empty; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_OUT", System.Type.GetType("System.String"));
-            co_seri.DefaultValue = string.Empty; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = string.Empty; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_ENDING", System.Type.GetType("System.String"));
-            co_seri.DefaultValue = string.Empty; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = string.Empty; printsTable.Columns.Add(co_seri);
 
-            dataTable = this.DataSet.Tables["TMP1"].Clone();
-            dataTable.TableName=Template_Table_Tmp;
-            this.DataSet.Tables.Add(dataTable);
+            printsTable = this.DataSet.Tables["TMP1"].Clone();
+            printsTable.TableName=Template_Table_Tmp;
+            this.DataSet.Tables.Add(printsTable);
             
             DataView dtView = new DataView(this.DataSet.Tables["TMP1"], "1=1", "PRINTS_ID,WAREHOUSE_ID,PRINTS_SERIE,SERI_START,DATA_TYPE" , DataViewRowState.CurrentRows);
             DataRow newRow=null;
@@ -374,10 +374,10 @@ namespace GARRERIA.AccReport.Prints
 
                 if (newRow == null)
                 {
-                    newRow = dataTable.NewRow();
+                    newRow = printsTable.NewRow();
                     newRow.ItemArray = (object[])row.ItemArray.Clone();
                     newRow["SERI_QUANTITY_ENDING"] = (int)newRow["SERI_QUANTITY_BEGIN"] + (int)newRow["SERI_QUANTITY_IN"] - (int)newRow["SERI_QUANTITY_OUT"];
-                    dataTable.Rows.Add(newRow);
+                    printsTable.Rows.Add(newRow);
                 }
                 else if (row["DATA_TYPE"].ToString() != "02")
                 {
@@ -395,10 +395,10 @@ namespace GARRERIA.AccReport.Prints
                     }
                     else
                     {
-                        newRow = dataTable.NewRow();
+                        newRow = printsTable.NewRow();
                         newRow.ItemArray = (object[])row.ItemArray.Clone();
                         newRow["SERI_QUANTITY_ENDING"] = (int)newRow["SERI_QUANTITY_BEGIN"] + (int)newRow["SERI_QUANTITY_IN"] - (int)newRow["SERI_QUANTITY_OUT"];
-                        dataTable.Rows.Add(newRow);
+                        printsTable.Rows.Add(newRow);
                     }
                 }
                 else if (newRow["WAREHOUSE_ID"].ToString() == row["WAREHOUSE_ID"].ToString() && newRow["PRINTS_ID"].ToString() == row["PRINTS_ID"].ToString() && newRow["prints_serie"].ToString() == row["prints_serie"].ToString() && (int)newRow["SERI_START"] <= (int)row["SERI_START"] && (int)newRow["SERI_END"] >= (int)row["SERI_END"])
@@ -437,44 +437,44 @@ namespace GARRERIA.AccReport.Prints
                 }
                 else
                 {
-                    newRow = dataTable.NewRow();
+                    newRow = printsTable.NewRow();
                     newRow.ItemArray = (object[])row.ItemArray.Clone();
                     newRow["SERI_QUANTITY_ENDING"] = (int)newRow["SERI_QUANTITY_BEGIN"] + (int)newRow["SERI_QUANTITY_IN"] - (int)newRow["SERI_QUANTITY_OUT"];
-                    dataTable.Rows.Add(newRow);
+                    printsTable.Rows.Add(newRow);
                 }
             }
 
-            dataTable = this.DataSet.Tables["TMP1"];
-            this.DataSet.Tables.Remove(dataTable);
-            GARRERIA.Base.Utilities.Functions.ClearTable(dataTable);
+            printsTable = this.DataSet.Tables["TMP1"];
+            this.DataSet.Tables.Remove(printsTable);
+            GARRERIA.Base.Utilities.Functions.ClearTable(printsTable);
 
 
-            dataTable = this.DataSet.Tables[Template_Table_Tmp];
+            printsTable = this.DataSet.Tables[Template_Table_Tmp];
             co_seri = new DataColumn("PRINTS_NAME", System.Type.GetType("System.String"));
-            co_seri.DefaultValue = string.Empty; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = string.Empty; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("PRINTS_TEMPLATE", System.Type.GetType("System.String"));
-            co_seri.DefaultValue = string.Empty; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = string.Empty; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_START_BEGIN", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_END_BEGIN", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_START_IN", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_END_IN", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_START_OUT", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_END_OUT", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_START_END", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             co_seri = new DataColumn("SERI_END_END", System.Type.GetType("System.Int32"));
-            co_seri.DefaultValue = 0; dataTable.Columns.Add(co_seri);
+            co_seri.DefaultValue = 0; printsTable.Columns.Add(co_seri);
             
             
              
             DataTable tbprints = GARRERIAMain.TableManager.LoadTableDefinition("DM_PRINTS");
-            foreach (DataRow newRow1 in dataTable.Rows)
+            foreach (DataRow newRow1 in printsTable.Rows)
             {
                 if ((int)newRow1["SERI_QUANTITY_BEGIN"] != 0)
                 {
