@@ -25,8 +25,8 @@ namespace GARRERIA.Base.Systems
             Database db = AppContext.DbMain;
             DbCommand cmd = db.GetSqlStringCommand("SELECT " + GetSequenceName(tableName) + " FROM " + tableName + " WHERE " + GetKeyColumn(tableName) + " = " + db.BuildParameterName("KEY_VALUE"));
             db.AddInParameter(cmd, "KEY_VALUE", DbType.String, keyValue);
-            object value = db.ExecuteScalar(cmd);
-            return value == null || value == DBNull.Value ? string.Empty : value.ToString().Trim();
+            object nameValue = db.ExecuteScalar(cmd);
+            return nameValue == null || nameValue == DBNull.Value ? string.Empty : nameValue.ToString().Trim();
         }
 
         /// <summary>
@@ -35,9 +35,9 @@ namespace GARRERIA.Base.Systems
         /// </summary>
         internal string ParseTableName(string name)
         {
-            string text = (name ?? string.Empty).Replace("[", string.Empty).Replace("]", string.Empty).Trim();
-            int dot = text.IndexOf('.');
-            return dot >= 0 ? text.Substring(0, dot).Trim() : text;
+            string cleanName = (name ?? string.Empty).Replace("[", string.Empty).Replace("]", string.Empty).Trim();
+            int dot = cleanName.IndexOf('.');
+            return dot >= 0 ? cleanName.Substring(0, dot).Trim() : cleanName;
         }
 
         /// <summary>The text of code in the current language; code itself when it has none.</summary>
