@@ -18,8 +18,8 @@ namespace GARRERIA.Base.Utilities
 			{
 				if (key == null)
 					return string.Empty;
-				object value = key.GetValue(name);
-				return value == null ? string.Empty : value.ToString();
+				object storedValue = key.GetValue(name);
+				return storedValue == null ? string.Empty : storedValue.ToString();
 			}
 		}
 
