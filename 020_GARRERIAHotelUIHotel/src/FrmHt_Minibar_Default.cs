@@ -272,23 +272,23 @@ namespace GARRERIA.HotelUI.Hotel
             {
                 // A DBNull QUANTITY_USE makes Convert.ToDecimal throw. The exception goes to
                 // ExceptionManager, and the value is left unchanged.
-                decimal value = Convert.ToDecimal(grid.GetValue(nrow, "QUANTITY_USE"));
+                decimal quantityUsed = Convert.ToDecimal(grid.GetValue(nrow, "QUANTITY_USE"));
 
                 // Any other button column writes the same value back unchanged.
                 if (ncol.FieldName == "PLUS")
                 {
-                    value++;
+                    quantityUsed++;
                 }
                 else if (ncol.FieldName == "MINUS")
                 {
                     // Minus never goes below zero: 3 becomes 2 and 1 becomes 0, but 0.5 stays 0.5
                     // because a decrement needs at least 1.
-                    if (value >= 1)
+                    if (quantityUsed >= 1)
                     {
-                        value--;
+                        quantityUsed--;
                     }
                 }
-                grid.SetValue(nrow, "QUANTITY_USE", value);
+                grid.SetValue(nrow, "QUANTITY_USE", quantityUsed);
                 // Committed at once, so the count reaches the DataSet even though the usage mode
                 // reports no changes.
                 this.BindingContext[this.DataObject.DataSet, DataObject.TableName].EndCurrentEdit();
