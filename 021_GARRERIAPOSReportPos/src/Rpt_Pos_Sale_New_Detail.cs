@@ -53,31 +53,31 @@ namespace GARRERIA.POSReport.Pos
                             " and POS_SALE_VIEW.ITEM_CLASS_ID = '01' AND OP_TYPE = 'X'  AND CONVERSION_RATE IS NOT NULL" +
                             " AND QUANTITY_WH > 0 ORDER BY TRAN_DATE";
 			DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstr);
-            DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "TMP_POS_SALE_VIEW");
-            DataTable dataTableTemplate = dataTable.Clone();
+            DataTable saleTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "TMP_POS_SALE_VIEW");
+            DataTable dataTableTemplate = saleTable.Clone();
             dataTableTemplate.TableName = Template_Table_Tmp;
             dataTableTemplate.Clear();
-            DataColumn dataColumn = new DataColumn("COUNT_PR_DETAIL", System.Type.GetType("System.Int32"));
-            dataColumn.DefaultValue = 0;
-            dataTableTemplate.Columns.Add(dataColumn);
+            DataColumn countColumn = new DataColumn("COUNT_PR_DETAIL", System.Type.GetType("System.Int32"));
+            countColumn.DefaultValue = 0;
+            dataTableTemplate.Columns.Add(countColumn);
             dataTableTemplate.PrimaryKey = new DataColumn[] { dataTableTemplate.Columns["PR_DETAIL_ID"], dataTableTemplate.Columns["ITEM_ID"] }; 
             DataSet.Tables.Add(dataTableTemplate);
 
             DataRow rowNew=null;
             Hashtable hash = new Hashtable();
-            foreach (DataRow dataRow in dataTable.Rows)
+            foreach (DataRow saleRow in saleTable.Rows)
             {
                 rowNew = null;
-                if (dataTableTemplate.Rows.Find(new object[] { dataRow["PR_DETAIL_ID"].ToString(), dataRow["ITEM_ID"].ToString() }) == null)
+                if (dataTableTemplate.Rows.Find(new object[] { saleRow["PR_DETAIL_ID"].ToString(), saleRow["ITEM_ID"].ToString() }) == null)
                 {
                     rowNew = dataTableTemplate.NewRow();
-                    foreach (DataColumn col in dataTable.Columns)
+                    foreach (DataColumn col in saleTable.Columns)
                     {
-                        rowNew[col.ColumnName] = dataRow[col.ColumnName];
+                        rowNew[col.ColumnName] = saleRow[col.ColumnName];
                     }
-                    if (!hash.ContainsKey(dataRow["PR_DETAIL_ID"]))
+                    if (!hash.ContainsKey(saleRow["PR_DETAIL_ID"]))
                     {
-                        hash.Add(dataRow["PR_DETAIL_ID"], dataRow["PR_DETAIL_ID"]);
+                        hash.Add(saleRow["PR_DETAIL_ID"], saleRow["PR_DETAIL_ID"]);
                         rowNew["COUNT_PR_DETAIL"] = 1;
                     }
                     rowNew.EndEdit();
