@@ -36,8 +36,8 @@ namespace GARRERIA.POSReport.Pos
                             " where (tbl.TRAN_DATE < " + GARRERIA.Base.Utilities.Functions.ParseDate(ReportPeriod.DayStart) + " or tbl.TRAN_DATE > " + GARRERIA.Base.Utilities.Functions.ParseDate(ReportPeriod.DayEnd) +
                             " or tbl.TRAN_DATE  is null) and " + filtertext + " ORDER BY DM_PR_DETAIL.PR_DETAIL_ID";
             DbCommand dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(sqlstr);
-            DataTable dataTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "TMP_POS_SALE_VIEW");
-            DataTable dataTableTemplate = dataTable.Clone();
+            DataTable saleTable = GARRERIAMain.DbMain.LoadDataTable(dbCommand, "TMP_POS_SALE_VIEW");
+            DataTable dataTableTemplate = saleTable.Clone();
             dataTableTemplate.TableName = Template_Table_Tmp;
             dataTableTemplate.Clear();
             dataTableTemplate.PrimaryKey = new DataColumn[] { dataTableTemplate.Columns["PR_DETAIL_ID"] };
@@ -46,21 +46,21 @@ namespace GARRERIA.POSReport.Pos
             DataRow rowFind = null;
             DataRow rowNew = null;
             int quantity = 0;
-            foreach (DataRow dataRow in dataTable.Rows)
+            foreach (DataRow saleRow in saleTable.Rows)
             {
                 quantity = 0;
                 try
                 {  
-                    quantity = Convert.ToInt32(dataRow["QUANTITY"]);
+                    quantity = Convert.ToInt32(saleRow["QUANTITY"]);
                 }
                 catch { }
-                rowFind = dataTableTemplate.Rows.Find(dataRow["PR_DETAIL_ID"].ToString());
+                rowFind = dataTableTemplate.Rows.Find(saleRow["PR_DETAIL_ID"].ToString());
                 if (rowFind != null)
                 {
                     if (quantity > 0)
                     {
-                        if (rowFind["MAT_HANG_SO_LUONG_TEXT"].ToString() == string.Empty) rowFind["MAT_HANG_SO_LUONG_TEXT"] = dataRow["DESCRIPTION"].ToString().Trim() + " - " + quantity.ToString();
-                        else rowFind["MAT_HANG_SO_LUONG_TEXT"] = rowFind["MAT_HANG_SO_LUONG_TEXT"] + "; " + dataRow["DESCRIPTION"].ToString().Trim() + " - " + quantity.ToString();
+                        if (rowFind["MAT_HANG_SO_LUONG_TEXT"].ToString() == string.Empty) rowFind["MAT_HANG_SO_LUONG_TEXT"] = saleRow["DESCRIPTION"].ToString().Trim() + " - " + quantity.ToString();
+                        else rowFind["MAT_HANG_SO_LUONG_TEXT"] = rowFind["MAT_HANG_SO_LUONG_TEXT"] + "; " + saleRow["DESCRIPTION"].ToString().Trim() + " - " + quantity.ToString();
                         rowFind.EndEdit();
                     }
                     continue;
@@ -68,13 +68,13 @@ namespace GARRERIA.POSReport.Pos
                 else
                 {
                     rowNew = dataTableTemplate.NewRow();
-                    foreach (DataColumn col in dataTable.Columns)
+                    foreach (DataColumn col in saleTable.Columns)
                     {
-                        rowNew[col.ColumnName] = dataRow[col.ColumnName];
+                        rowNew[col.ColumnName] = saleRow[col.ColumnName];
                     }
                     if (quantity > 0)
                     {
-                        rowNew["MAT_HANG_SO_LUONG_TEXT"] = dataRow["DESCRIPTION"].ToString().Trim() + " - " + quantity.ToString();
+                        rowNew["MAT_HANG_SO_LUONG_TEXT"] = saleRow["DESCRIPTION"].ToString().Trim() + " - " + quantity.ToString();
                     }
                     rowNew.EndEdit();
                     dataTableTemplate.Rows.Add(rowNew);
