@@ -395,7 +395,7 @@ namespace GARRERIA.HRMBusiness.PR
                 }
             }
 
-            // flag is false when no bound field matched IdField; the key then comes from
+            // idFieldMatched is false when no bound field matched IdField; the key then comes from
             // GetNextKey, but only for string key types and only when a non-empty key comes back.
             if (!idFieldMatched)
             {

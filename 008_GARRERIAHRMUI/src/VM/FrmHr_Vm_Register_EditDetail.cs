@@ -285,7 +285,7 @@ namespace GARRERIA.HRMUI.VM
 					else if (objBase.DataTable.Rows[0][Hr_Vm_Register.REGISTER_STATUS].ToString() == Hr_Vm_Register_Status.CANCEL)
 					{
 						// The checkbox is cleared before saving, so the stored value is always
-						// false and the mail choice is applied only through flag.
+						// false and the mail choice is applied only through sendFeedbackMail.
 						chkForming.CheckBox.Checked = false;
 						base.UpdateRecord();
 						if (sendFeedbackMail == true) SaveRow(objBase.DataTable.Rows[0], objBase);
