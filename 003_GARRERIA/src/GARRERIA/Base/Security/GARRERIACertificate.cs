@@ -470,7 +470,7 @@ namespace GARRERIA.Base.Security
 
                 X509Certificate2 pubKeyCert = new X509Certificate2(Convert.FromBase64String(nodecert[Index].InnerText));
                 signedXml.LoadXml(xmlitem);
-                result[Index] = signedXml.CheckSignature(pubKeyCert, true);
+                result[Index] = signedXml.CheckSignature(pubKeyCert, false);
                 Index = Index + 1;
             }
             // Check the signature and return the result.
