@@ -1,8 +1,16 @@
+using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Systems;
+using GARRERIA.HRMBusiness.ASSETS_MANAGER;
+using GARRERIA.HRMBusiness.SI;
 using GARRERIA.HRMUI.SI;
 using GARRERIA.HRMUI.TimeKeeping;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace GARRERIA.Tests
@@ -10,7 +18,8 @@ namespace GARRERIA.Tests
 	/// <summary>
 	/// HRM: the amounts the social-insurance form D03-TS prints on a machine with the Vietnamese
 	/// culture, and the fingerprints of an employee's stored template, which the sensor form
-	/// (FrmConnectSensor_V2) reads on opening and writes back when it saves.
+	/// (FrmConnectSensor_V2) reads on opening and writes back when it saves, and the organization
+	/// filter of the asset list and of the salary-raise view under multi-organization mode.
 	/// </summary>
 	public class HrmTests
 	{
@@ -41,6 +50,43 @@ namespace GARRERIA.Tests
 				typeof(FrmConnectSensor_V2).GetMethod("UpdateData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
 				Assert.Equal(template, form.Finger_template);
 			}
+		}
+
+		[Fact]
+		public void UserOfAnotherOrganizationSeesOnlyItsOwnAssetsAndRaises()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(new List<string>(), () =>
+			{
+				using (SqliteConnection cnn = new SqliteConnection("Data Source=garreria.db;Version=3;"))
+				{
+					cnn.Open();
+					new SqliteCommand("create table asm_assets (ASSETS_ID varchar(20), ORGANIZATION_ID varchar(20)); insert into asm_assets values ('TS1', 'A'), ('TS2', 'B');"
+						+ "create table Hr_Employee_Up_Salary_View (EMPLOYEE_ID varchar(20), ORGANIZATION_ID varchar(20), Status varchar(40), Start_Work_Date datetime, SearchFilter int); insert into Hr_Employee_Up_Salary_View values ('NV1', 'A', 1, '2020-01-01 00:00:00', 0), ('NV2', 'B', 1, '2020-01-01 00:00:00', 0)", cnn).ExecuteNonQuery();
+				}
+				main.Run();
+			}, form => { }, "admin");
+			// A user of organization B; the objects are made without their constructors, which read
+			// tables the test database lacks, and the view's lookup tables are there already.
+			main.IsMultiOrganization = true;
+			main.UserInfo.OrganizationID = "B";
+			main.UserInfo.ListOrganizationID = string.Empty;
+			Asm_Assets assets = (Asm_Assets)FormatterServices.GetUninitializedObject(typeof(Asm_Assets));
+			assets.GARRERIAMain = main;
+			assets.DataSet = new DataSet();
+			typeof(ObjectBase).GetField("mTableName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(assets, "asm_assets");
+			assets.LoadData();
+			Assert.Equal("TS2", Assert.Single(assets.DataTable.Select())["ASSETS_ID"]);
+			Hr_Employee_Up_Salary_View raises = (Hr_Employee_Up_Salary_View)FormatterServices.GetUninitializedObject(typeof(Hr_Employee_Up_Salary_View));
+			raises.GARRERIAMain = main;
+			raises.DataSet = new DataSet();
+			typeof(ObjectBase).GetField("mTableName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(raises, "Hr_Employee_Up_Salary_View");
+			raises.Day_Start = new System.DateTime(2024, 1, 1);
+			raises.DataTable = raises.DataSet.Tables.Add("Hr_Employee_Up_Salary_View");
+			foreach (string name in "ORGANIZATION_TABLE WORK_PLACE_TABLE JOB_TITLE_TABLE EMPLOYEE_TYPE_TABLE LEAVE_MONTH_TABLE WORK_PLAN_TABLE WORK_FLOW_TABLE IDENCITY_CARD_TABLE ASSETS_USER_TABLE".Split(' '))
+				raises.DataSet.Tables.Add(name);
+			raises.LoadData();
+			Assert.Equal("NV2", Assert.Single(raises.DataTable.Select())["EMPLOYEE_ID"]);
 		}
 	}
 }

@@ -48,10 +48,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             }
             if (GARRERIAMain.IsMultiOrganization)
             {
-                // The organization filter is added only for a user of the GARRERIA organization
-                // under multi-organization mode; every other user gets no organization filter
-                // here.
-                if (GARRERIAMain.UserInfo.OrganizationID == "GARRERIA")
+                // Under multi-organization mode a user outside the GARRERIA organization sees only
+                // the assets of the organizations the filter allows.
+                if (GARRERIAMain.UserInfo.OrganizationID != "GARRERIA")
                 {
                 query += string.Format(" AND {0}", GetOrganizationFilter());
             }

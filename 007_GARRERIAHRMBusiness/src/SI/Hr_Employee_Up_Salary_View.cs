@@ -157,12 +157,11 @@ namespace GARRERIA.HRMBusiness.SI
 			strSQL = "SELECT * FROM Hr_Employee_Up_Salary_View WHERE Status <> " + GARRERIAMain.BuildParameterName("Status")
 				+ " AND Start_Work_Date <= " + GARRERIAMain.BuildParameterName("Day_Start");
 
-			// The organization filter is added only when the system is multi-organization and the
-			// user's OrganizationID is "ROOT". In every other case, all organizations are
-			// returned.
+			// The organization filter is added when the system is multi-organization and the
+			// user's OrganizationID is not "ROOT". A ROOT user gets all organizations.
 			if (GARRERIAMain.IsMultiOrganization)
 			{
-				if (GARRERIAMain.UserInfo.OrganizationID == "ROOT")
+				if (GARRERIAMain.UserInfo.OrganizationID != "ROOT")
 				{
 					strSQL = strSQL + " AND " + GetOrganizationFilter();
 				}
@@ -175,9 +174,8 @@ namespace GARRERIA.HRMBusiness.SI
 				Clear();
 			}
 			System.Data.Common.DbCommand SelectCM = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
-			// This excludes every row whose Status equals Hr_Default_Values.EMPLOYEE_STATUS. The
-			// value is sent as Int64.
-			GARRERIAMain.DbMain.AddInParameter(SelectCM, "Status", DbType.Int64, Hr_Default_Values.EMPLOYEE_STATUS);
+			// This excludes every row whose Status equals Hr_Default_Values.EMPLOYEE_STATUS.
+			GARRERIAMain.DbMain.AddInParameter(SelectCM, "Status", DbType.String, Hr_Default_Values.EMPLOYEE_STATUS);
 			GARRERIAMain.DbMain.AddInParameter(SelectCM, "Day_Start", DbType.DateTime, _Day_Start);
 
 			// The rows are filled into the table named TableName in the shared DataSet. They must
