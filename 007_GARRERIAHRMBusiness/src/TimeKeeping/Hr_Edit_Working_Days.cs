@@ -250,6 +250,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
 
             strProc = strProc + " and " + GetPrOrganizationFilter().Replace("ORGANIZATION_ID", "epct.organization_id");
+            cmd.CommandText = strProc;
 
             if (DataTable != null)
             {
