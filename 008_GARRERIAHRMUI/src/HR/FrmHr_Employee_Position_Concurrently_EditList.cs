@@ -375,8 +375,8 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                // Editing base salary or position requires its own execute right. A denial goes to
-                // the handlers below.
+                // Editing base salary or position requires its own execute right. A denial undoes
+                // the row's edit in the handler below.
                 if (e.FieldName == GARRERIADictionaryFieldNameCollection.HR_BASE_SALARY)
                 {
                     GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.HR_EMPLOYEE_POSITION_EDIT_SALARY, MIRORIAFunctionCollection.EXECU_HR_EMPLOYEE_POSITION_EDIT_SALARY, DataAction.ExecuteAction, "");
@@ -391,6 +391,7 @@ namespace GARRERIA.HRMUI.HR
             {
                 // Refreshes footer totals before the denial is reported, so they match the rows
                 // shown.
+                grid.ViewGrid.CancelUpdateCurrentRow();
                 grid.ViewGrid.UpdateSummary();
                 GARRERIAMain.ExceptionManager.ProcessException(ex);
             }

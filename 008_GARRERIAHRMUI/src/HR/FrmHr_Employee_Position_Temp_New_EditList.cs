@@ -351,8 +351,8 @@ namespace GARRERIA.HRMUI.HR
         {
             try
             {
-                // Changing a position needs the edit-position right. The catch blocks below only
-                // hand any failure from the check to the exception manager.
+                // Changing a position needs the edit-position right. A denial undoes the row's
+                // edit before it is reported.
                 if (e.FieldName.Equals("POSITION_ID"))
                 {
                     this.GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.HR_EMPLOYEE_POSITION_EDIT_POSITION, MIRORIAFunctionCollection.EXECU_HR_EMPLOYEE_POSITION_EDIT_POSITION, DataAction.ExecuteAction, "");
@@ -361,6 +361,7 @@ namespace GARRERIA.HRMUI.HR
             catch (GARRERIAException Exp)
             {
                 // Only this path refreshes the summary before reporting the exception.
+                grid.ViewGrid.CancelUpdateCurrentRow();
                 grid.ViewGrid.UpdateSummary();
                 this.GARRERIAMain.ExceptionManager.ProcessException(Exp);
             }
