@@ -37,8 +37,8 @@ namespace GARRERIA.TransferData
             
             CredentialSoapHeader objCredentialSoapHeader;
             objCredentialSoapHeader = new CredentialSoapHeader();
-            objCredentialSoapHeader.UserName = "NT";
-            objCredentialSoapHeader.PassWord = "PASSWORD_PLACEHOLDER";
+            objCredentialSoapHeader.UserName = System.Configuration.ConfigurationManager.AppSettings["SERVICE_USER"];
+            objCredentialSoapHeader.PassWord = System.Configuration.ConfigurationManager.AppSettings["SERVICE_PASSWORD"];
             objCredentialSoapHeader.Id = mWorkstationId;
             mService.CredentialSoapHeaderValue = objCredentialSoapHeader;
             mNumberRecordTransport = numberrecordtransport;
@@ -159,8 +159,8 @@ namespace GARRERIA.TransferData
                 mService.Url = mUrl;
                 CredentialSoapHeader objCredentialSoapHeade1;
                 objCredentialSoapHeade1 = new CredentialSoapHeader();
-                objCredentialSoapHeade1.UserName = "NT";
-                objCredentialSoapHeade1.PassWord = "PASSWORD_PLACEHOLDER";
+                objCredentialSoapHeade1.UserName = System.Configuration.ConfigurationManager.AppSettings["SERVICE_USER"];
+                objCredentialSoapHeade1.PassWord = System.Configuration.ConfigurationManager.AppSettings["SERVICE_PASSWORD"];
                 objCredentialSoapHeade1.Id = mWorkstationId;
                 mService.CredentialSoapHeaderValue = objCredentialSoapHeade1;
                 try

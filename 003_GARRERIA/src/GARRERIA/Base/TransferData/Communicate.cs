@@ -45,8 +45,8 @@ namespace GARRERIA.Base.TransferData
             mWorkStation_Id = (int)mFtsmain.SystemVars.GetSystemVar("WORKSTATION_ID");
 
             CredentialSoapHeader credentialSoapHeaderValue = new CredentialSoapHeader();
-            credentialSoapHeaderValue.UserName = "<SERVICE_USER>";
-            credentialSoapHeaderValue.PassWord = "<SERVICE_PASSWORD>";
+            credentialSoapHeaderValue.UserName = System.Configuration.ConfigurationManager.AppSettings["SERVICE_USER"];
+            credentialSoapHeaderValue.PassWord = System.Configuration.ConfigurationManager.AppSettings["SERVICE_PASSWORD"];
             credentialSoapHeaderValue.Id = mWorkStation_Id;
 
             mService.CredentialSoapHeaderValue = credentialSoapHeaderValue;
