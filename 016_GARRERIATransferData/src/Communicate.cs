@@ -229,6 +229,7 @@ namespace GARRERIA.TransferData
                 using (MemoryStream s = new MemoryStream(buf))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new DataInfoBinder();
                     datainfo = (DataInfo)bf.Deserialize(s);
                 }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 
 namespace GARRERIA.Global.Classes
 {
@@ -29,6 +30,23 @@ namespace GARRERIA.Global.Classes
 			TableName = tableName;
 			ObjectValue = objectValue;
 			User_Id = userId;
+		}
+	}
+
+	/// <summary>
+	/// Lets a serialized DataInfo bring back only the types a DataInfo is made of; a stream that
+	/// names any other type is refused.
+	/// </summary>
+	public sealed class DataInfoBinder : SerializationBinder
+	{
+		static readonly Type[] Types = { typeof(DataInfo), typeof(DataLog), typeof(List<DataLog>), typeof(DataLog[]) };
+
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			Type type = Type.GetType(typeName + ", " + assemblyName);
+			if (Array.IndexOf(Types, type) < 0)
+				throw new SerializationException(typeName);
+			return type;
 		}
 	}
 }

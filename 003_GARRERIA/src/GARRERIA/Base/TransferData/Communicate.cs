@@ -240,6 +240,7 @@ namespace GARRERIA.Base.TransferData
                 using (System.IO.MemoryStream ms = new System.IO.MemoryStream(buffer))
                 {
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    bf.Binder = new DataInfoBinder();
                     data = (GARRERIA.Global.Classes.DataInfo)bf.Deserialize(ms);
                 }
 
