@@ -1,16 +1,22 @@
+using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
+using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
+using GARRERIA.ShareUI.Common;
+using Microsoft.Practices.EnterpriseLibrary.Data;
 using Xunit;
 
 namespace GARRERIA.Tests
 {
 	/// <summary>
 	/// Report base: the number format the report viewer gives a cell of a column with decimals,
-	/// and the print condition the filter dialog of the report window writes back to the report.
+	/// the print condition the filter dialog of the report window writes back to the report, and
+	/// the right the dialog that imports a configuration package asks for.
 	/// </summary>
 	public class ReportTests
 	{
@@ -39,6 +45,27 @@ namespace GARRERIA.Tests
 				Assert.Equal("", report.Print_Condition);
 				Assert.Equal("", report.Print_Condition_Extra);
 			}
+		}
+
+		/// <summary>
+		/// Online, a function with no rights row is open to all; a user denied the import right is
+		/// refused by the dialog that imports a configuration package.
+		/// </summary>
+		[Fact]
+		public void ConfigImportIsRefusedToAUserDeniedTheImportRight()
+		{
+			List<string> messages = new List<string>();
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(messages, () =>
+			{
+				main.Run();
+				main.UserInfo.UserGroupID = "USER";
+				main.DbMain.WorkingMode = WorkingMode.Online8;
+				typeof(SecurityManager).GetField("hTablePermission", Private).SetValue(main.SecurityManager, new Hashtable { { "IMPORT_REPORT", new object[] { false, false, false, false, false, false } } });
+				using (FrmImportConfig form = new FrmImportConfig(main))
+					typeof(FrmImportConfig).GetMethod("cmdOK_Click", Private).Invoke(form, new object[] { null, null });
+			}, form => { }, "admin");
+			Assert.Equal(new[] { "Lỗi xảy ra trong quá trình kiểm tra chức năng !" }, messages);
 		}
 	}
 }

@@ -198,7 +198,7 @@ namespace GARRERIA.ShareUI.Common
             try
             {
                 //Kiem tra the he thong co cho phep thuc hien khong.
-                GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.EXPORT_REPORT,
+                GARRERIAMain.SecurityManager.CheckSecurity(GARRERIAFunctionCollection.IMPORT_REPORT,
                     DataAction.ExecuteAction);
                 //validate user input
                 if (this.txtFileName.Textbox.Text == string.Empty)
