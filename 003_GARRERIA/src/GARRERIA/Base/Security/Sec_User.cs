@@ -195,7 +195,7 @@ namespace GARRERIA.Base.Security
                                     {
                                         if (!row["USER_NAME"].ToString().Equals(string.Empty))
                                         {
-                                            newrow[column.ColumnName] = string.Concat("a", row["USER_NAME"].ToString(), "a");
+                                            newrow[column.ColumnName] = Functions.Encrypt(System.Web.Security.Membership.GeneratePassword(8, 2));
                                             continue;
                                         }
                                     }
