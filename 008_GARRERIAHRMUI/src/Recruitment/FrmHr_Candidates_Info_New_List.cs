@@ -580,6 +580,11 @@ namespace GARRERIA.HRMUI.Recruitment
         /// preview or when the form closes.
         /// </summary>
         string pdfDesPath = string.Empty;
+        /// <summary>
+        /// The document types, besides those of the built-in viewer, that the preview hands to the
+        /// program registered for them; a CV of any other type gets the download message.
+        /// </summary>
+        private static readonly string[] ShellOpenedTypes = { ".doc", ".docx", ".dot", ".dotx", ".rtf", ".txt", ".odt", ".xls", ".xlsx", ".xlt", ".ppt", ".pptx", ".pps", ".jpeg", ".gif", ".bmp", ".tif", ".tiff" };
         private void btn_preview_Click(object sender, EventArgs e)
         {
             if (((DevExpress.XtraGrid.Views.Grid.GridView)grid.ViewGrid).FocusedRowHandle >= 0)
@@ -639,7 +644,7 @@ namespace GARRERIA.HRMUI.Recruitment
                                 frm_view_file.PicEdit.Image.Dispose();
                             }
                         }
-                        else if (IsExecutableFileType(path))
+                        else if (IsExecutableFileType(path) || Array.IndexOf(ShellOpenedTypes, fileType.ToLower()) < 0)
                         {
                             GARRERIAMessageBox.ShowInfoMessage(GARRERIAMain.ResourceManager.GetLocalizedText(LanguageId.message, LanguageId.Hr_CV_Download_Message));
                         }
