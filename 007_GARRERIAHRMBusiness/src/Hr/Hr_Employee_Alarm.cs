@@ -214,6 +214,7 @@ namespace GARRERIA.HRMBusiness.HR
             string sql = string.Empty;
             sql = "" + GARRERIAMain.BuildParameterName("") + "" + GARRERIAMain.BuildParameterName("") + "" + GARRERIAMain.BuildParameterName("") + "";
             DbCommand cmd;
+            string orgFilter = string.Empty;
             // The organization filter applies only in multi-organization mode and when the user
             // has an organization. It is appended before the alarm clause, so that clause must
             // continue the same WHERE.
@@ -223,7 +224,8 @@ namespace GARRERIA.HRMBusiness.HR
                 {
                     string filter = this.GetOrganizationFilter();
                     filter = filter.Replace("", "");
-                    sql = sql + "" + filter;
+                    orgFilter = "" + filter;
+                    sql = sql + orgFilter;
                 }
             }
             cmd = null;
@@ -303,10 +305,10 @@ namespace GARRERIA.HRMBusiness.HR
                 }
                 else if (TYPE_ALARM == AlarmType.CERTIFICATION)
                 {
-                    // This branch rebuilds the SQL from scratch, so the organization filter added
-                    // above is dropped for certificates.
+                    // This branch rebuilds the SQL from scratch, so the organization filter is
+                    // added again between its select and its alarm clause.
                     sql = "" + GARRERIAMain.BuildParameterName("") + "" + GARRERIAMain.BuildParameterName("") + "" + GARRERIAMain.BuildParameterName("") + "";
-                    sql = sql + "" + GARRERIAMain.BuildParameterName("") + "";
+                    sql = sql + orgFilter + "" + GARRERIAMain.BuildParameterName("") + "";
                     cmd = GARRERIAMain.DbMain.GetSqlStringCommand(sql);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "", DbType.DateTime, _day_start);
                     GARRERIAMain.DbMain.AddInParameter(cmd, "", DbType.DateTime, _day_start);
