@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
@@ -8,6 +9,7 @@ using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
 using GARRERIA.HRMBusiness.ASSETS_MANAGER;
 using GARRERIA.HRMBusiness.SI;
+using GARRERIA.HRMBusiness.TimeKeeping;
 using GARRERIA.HRMUI.SI;
 using GARRERIA.HRMUI.TimeKeeping;
 using Mono.Data.Sqlite;
@@ -19,7 +21,8 @@ namespace GARRERIA.Tests
 	/// HRM: the amounts the social-insurance form D03-TS prints on a machine with the Vietnamese
 	/// culture, and the fingerprints of an employee's stored template, which the sensor form
 	/// (FrmConnectSensor_V2) reads on opening and writes back when it saves, and the organization
-	/// filter of the asset list and of the salary-raise view under multi-organization mode.
+	/// filter of the asset list and of the salary-raise view under multi-organization mode, and
+	/// the right the shift plan fund is edited with.
 	/// </summary>
 	public class HrmTests
 	{
@@ -87,6 +90,22 @@ namespace GARRERIA.Tests
 				raises.DataSet.Tables.Add(name);
 			raises.LoadData();
 			Assert.Equal("NV2", Assert.Single(raises.DataTable.Select())["EMPLOYEE_ID"]);
+		}
+
+		[Fact]
+		public void UserWithTheShiftPlanRightMayEditTheShiftPlanFund()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
+			// A user of group G1 under the new security mode, whose group may edit shift plans only.
+			main.IsCheckSecurityNew = true;
+			main.UserInfo.UserID = "NV1";
+			main.UserInfo.UserGroupID = main.UserInfo.ListUserGroupID = "G1";
+			Hashtable rights = new Hashtable { { "CRUD_HR_SHIFT_PLAN__G1", new object[] { true, true, true, true, true } } };
+			typeof(SecurityManager).GetField("hTablePermission", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main.SecurityManager, rights);
+			Tk_Shift_Plan_Fund fund = (Tk_Shift_Plan_Fund)FormatterServices.GetUninitializedObject(typeof(Tk_Shift_Plan_Fund));
+			fund.GARRERIAMain = main;
+			main.SecurityManager.CheckSecurity(fund.GARRERIAFunction, fund.mMIRORIAFunction, DataAction.EditAction, "");
 		}
 	}
 }

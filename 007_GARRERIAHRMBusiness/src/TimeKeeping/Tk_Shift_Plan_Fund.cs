@@ -170,7 +170,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
         }
         public override void SetRole()
         {
-            this.mMIRORIAFunction = Base.Security.MIRORIAFunctionCollection.CRUD_PR_ITEM_CATEGORY;
+            this.mMIRORIAFunction = Base.Security.MIRORIAFunctionCollection.CRUD_HR_SHIFT_PLAN;
         }
         public override DataRow AddNew()
         {
