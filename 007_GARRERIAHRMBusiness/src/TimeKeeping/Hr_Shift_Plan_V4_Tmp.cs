@@ -850,9 +850,9 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             {
                 if (kentSynTable.Rows.Count > 0)
                 {
-                    // Connection encryption is turned off only for this table-valued call. The
-                    // finally block always turns it back on, even when the call fails.
-                    GARRERIAMain.SetConnectionEncryption(false);
+                    // Connection encryption is switched on only for this save. The finally block
+                    // switches it off again, even when the save fails.
+                    GARRERIAMain.SetConnectionEncryption(true);
                     string kentQuer = "usp_UpdateHrShiftPlan_V4_Tmp";
                     DbCommand kent_DbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(kentQuer);
 
@@ -882,7 +882,7 @@ namespace GARRERIA.HRMBusiness.TimeKeeping
             }
             finally
             {
-                GARRERIAMain.SetConnectionEncryption(true);
+                GARRERIAMain.SetConnectionEncryption(false);
             }
         }
         /// <summary>
