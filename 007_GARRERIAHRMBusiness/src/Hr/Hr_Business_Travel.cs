@@ -1085,17 +1085,25 @@ namespace GARRERIA.HRMBusiness.HR
 
         /// <summary>
         /// Calls usp_Del_Rs_And_Reg_Leave with the list of trip ids, in the same format the caller
-        /// passes. Connection encryption is switched off before the call and is left off
-        /// afterwards.
+        /// passes. Connection encryption is switched off for the call and set back as it was
+        /// afterwards, even when the call fails.
         /// </summary>
         public void DeleteInDetailAndLeaveRs(string listPrKey)
         {
+            bool encryption = GARRERIAMain.ConnectionEncryption;
             GARRERIAMain.SetConnectionEncryption(false);
             string strSQL = "usp_Del_Rs_And_Reg_Leave";
             DbCommand dbcommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSQL);
             dbcommand.CommandType = CommandType.StoredProcedure;
             GARRERIAMain.DbMain.AddInParameter(dbcommand, "@ListtHr_Business_Travel_Id", DbType.String, listPrKey);
-            int rows_affected = this.GARRERIAMain.DbMain.ExecuteNonQuery(dbcommand);
+            try
+            {
+                int rows_affected = this.GARRERIAMain.DbMain.ExecuteNonQuery(dbcommand);
+            }
+            finally
+            {
+                GARRERIAMain.SetConnectionEncryption(encryption);
+            }
 
             // AcceptChanges here changes only the in-memory state. The DataSet is not reloaded
             // after the server-side delete.
