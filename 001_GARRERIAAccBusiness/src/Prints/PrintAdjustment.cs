@@ -204,15 +204,20 @@ namespace GARRERIA.AccBusiness.Prints
                                 string[] serilist = row["DIFF_SERI"].ToString().Split(new char[] { ',' });
                                 for (int i = 0; i < serilist.Length; i++)
                                 {
+                                    // An item may be a range in the "start-end" form that
+                                    // DataChanged takes, and then stands for each serial in it.
                                     int seri = 0;
+                                    int last = 0;
                                     try
                                     {
-                                        seri = Convert.ToInt32(serilist[i]);
+                                        string[] bounds = serilist[i].Split(new char[] { '-' });
+                                        seri = Convert.ToInt32(bounds[0]);
+                                        last = Convert.ToInt32(bounds[bounds.Length - 1]);
                                     }
                                     catch (Exception)
                                     {
                                     }
-                                    if (seri > 0)
+                                    for (; seri > 0 && seri <= last; seri++)
                                     {
                                         detail.Seri_Start = seri;
                                         detail.Seri_End = seri;
