@@ -268,11 +268,18 @@ namespace GARRERIA.AccBusiness.Prints
             }
             catch (Exception)
             {
-                // In online mode tr is null, so this Rollback throws and the exception is
-                // swallowed. The rethrow keeps the original error either way.
+                // In online mode the transaction held by DbMain is rolled back. The rethrow keeps
+                // the original error either way.
                 try
                 {
-                    tr.Rollback();
+                    if (GARRERIAMain.DbMain.WorkingMode != WorkingMode.Online)
+                    {
+                        tr.Rollback();
+                    }
+                    else
+                    {
+                        GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
+                    }
                 }
                 catch (Exception)
                 {
@@ -321,7 +328,14 @@ namespace GARRERIA.AccBusiness.Prints
             {
                 try
                 {
-                    tr.Rollback();
+                    if (GARRERIAMain.DbMain.WorkingMode != WorkingMode.Online)
+                    {
+                        tr.Rollback();
+                    }
+                    else
+                    {
+                        GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
+                    }
                 }
                 catch (Exception)
                 {
