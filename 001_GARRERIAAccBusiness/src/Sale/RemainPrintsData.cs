@@ -40,8 +40,7 @@ namespace GARRERIA.AccBusiness.Sale
 		public override void LoadFields()
 		{
             FieldCollection = new List<FieldInfo>();
-			// PRINTS_SERIE is declared as a date, not a string.
-			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PRINTS_SERIE",DbType.Date,false));			
+			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"PRINTS_SERIE",DbType.String,false));			
 
 			FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName,"RECEIPT_DATE",DbType.Date,false));	
 								
