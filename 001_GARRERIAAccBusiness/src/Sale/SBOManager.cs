@@ -1344,8 +1344,7 @@ namespace GARRERIA.AccBusiness.Sale
 			if (currency_id != GARRERIAMain.MainCurrency)
 			{
 				// Foreign order: a changed _ORIG field sets the home field at EXCHANGE_RATE and
-				// its _EXTRA at EXCHANGE_RATE_EXTRA. Except for VAT income, the _EXTRA call passes
-				// AMOUNT_ORIG as the foreign value, not the field's own _ORIG.
+				// its _EXTRA at EXCHANGE_RATE_EXTRA.
 				switch (fieldname)
 				{
 					case "UNIT_PRICE_ORIG":
@@ -1355,7 +1354,7 @@ namespace GARRERIA.AccBusiness.Sale
 						row["VAT_TAX_AMOUNT"]
 							= Functions.GetAmount(GARRERIAMain,		row["VAT_TAX_AMOUNT_ORIG"],		exchange_rate);
 						row["VAT_TAX_AMOUNT_EXTRA"]
-							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["AMOUNT_ORIG"],			row["VAT_TAX_AMOUNT"],			exchange_rate_extra);
+							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["VAT_TAX_AMOUNT_ORIG"],			row["VAT_TAX_AMOUNT"],			exchange_rate_extra);
 						break;
 					case "AMOUNT_ORIG":
 						row["AMOUNT"]
@@ -1373,37 +1372,37 @@ namespace GARRERIA.AccBusiness.Sale
 						row["DISCOUNT_AMOUNT"]
 							= Functions.GetAmount(GARRERIAMain,		row[fieldname],		exchange_rate);
 						row["DISCOUNT_AMOUNT_EXTRA"]
-							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["AMOUNT_ORIG"],		row["DISCOUNT_AMOUNT"],		exchange_rate_extra);
+							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["DISCOUNT_AMOUNT_ORIG"],		row["DISCOUNT_AMOUNT"],		exchange_rate_extra);
 						break;
 					case "EXPORT_TAX_AMOUNT_ORIG":
 						row["EXPORT_TAX_AMOUNT"]
 							= Functions.GetAmount(GARRERIAMain,		row[fieldname],		exchange_rate);
 						row["EXPORT_TAX_AMOUNT_EXTRA"]	
-							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["AMOUNT_ORIG"],		row["EXPORT_TAX_AMOUNT"],	exchange_rate_extra);
+							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["EXPORT_TAX_AMOUNT_ORIG"],		row["EXPORT_TAX_AMOUNT"],	exchange_rate_extra);
 						break;
 					case "LUX_TAX_AMOUNT_ORIG":
 						row["LUX_TAX_AMOUNT"]
 							= Functions.GetAmount(GARRERIAMain,		row[fieldname],		exchange_rate);
 						row["LUX_TAX_AMOUNT_EXTRA"]	
-							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["AMOUNT_ORIG"],		row["LUX_TAX_AMOUNT"],		exchange_rate_extra);
+							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["LUX_TAX_AMOUNT_ORIG"],		row["LUX_TAX_AMOUNT"],		exchange_rate_extra);
 						break;
 					case "EMPLOYEE_COMMISSION_ORIG":
 						row["EMPLOYEE_COMMISSION"]
 							= Functions.GetAmount(GARRERIAMain,		row[fieldname],		exchange_rate);
 						row["EMPLOYEE_COMMISSION_EXTRA"]	
-							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["AMOUNT_ORIG"],		row["EMPLOYEE_COMMISSION"],	exchange_rate_extra);
+							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["EMPLOYEE_COMMISSION_ORIG"],		row["EMPLOYEE_COMMISSION"],	exchange_rate_extra);
 						break;
 					case "COG_AMOUNT_ORIG":
 						row["COG_AMOUNT"]
 							= Functions.GetAmount(GARRERIAMain,		row[fieldname],		exchange_rate);
 						row["COG_AMOUNT_EXTRA"]	
-							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["AMOUNT_ORIG"],		row["COG_AMOUNT"],			exchange_rate_extra);
+							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["COG_AMOUNT_ORIG"],		row["COG_AMOUNT"],			exchange_rate_extra);
 						break;
 					case "TOTAL_AMOUNT_ORIG":
 						row["TOTAL_AMOUNT"]
 							= Functions.GetAmount(GARRERIAMain,		row[fieldname],		exchange_rate);
 						row["TOTAL_AMOUNT_EXTRA"]
-							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["AMOUNT_ORIG"],		row["TOTAL_AMOUNT"],			exchange_rate_extra);
+							= Functions.GetAmountExtra(GARRERIAMain, currency_id, row["TOTAL_AMOUNT_ORIG"],		row["TOTAL_AMOUNT"],			exchange_rate_extra);
 						break;
 				}
 
