@@ -440,7 +440,7 @@ namespace GARRERIA.AccBusiness.Sale
         }
 
         /// <summary>
-        /// Sums TOTAL_AMOUNT of valid lines that match the given customer and item class. The
+        /// Sums TOTAL_AMOUNT of valid lines that match the given customer and item class 1. The
         /// result is 0 when no line matches.
         /// </summary>
         private decimal GetTotalAmount(string prdetailid, string itemclassid)
@@ -452,7 +452,7 @@ namespace GARRERIA.AccBusiness.Sale
                 if (so_detail.IsValidRow(dr))
                 {
                     string itemId = dr["ITEM_ID"].ToString();
-                    string itemclasscode = GARRERIAMain.TableManager.GetRowValue(GetDm("DM_ITEM"), itemId, "ITEM_CLASS_ID").ToString();
+                    string itemclasscode = GARRERIAMain.TableManager.GetRowValue(GetDm("DM_ITEM"), itemId, "ITEM_CLASS1_ID").ToString();
 
                     if (dr["PR_DETAIL_ID"].ToString() == prdetailid && itemclassid == itemclasscode)
                     {
