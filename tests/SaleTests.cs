@@ -1,17 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.Runtime.Serialization;
 using GARRERIA.AccBusiness.Sale;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Systems;
+using Microsoft.Practices.EnterpriseLibrary.Data;
 using Xunit;
 
 namespace GARRERIA.Tests
 {
 	/// <summary>
 	/// Sales: the second-currency amount of a quotation line in the second currency
-	/// (SBOManager.SetHomeValue, run when the user edits a foreign amount).
+	/// (SBOManager.SetHomeValue, run when the user edits a foreign amount), and the online
+	/// transaction of a payment allocation (SalePaymentManager.UpdatePayment) that fails.
 	/// The objects are made without their constructors, which read tables the test database lacks.
 	/// </summary>
 	public class SaleTests
@@ -42,6 +45,31 @@ namespace GARRERIA.Tests
 			typeof(SBOManager).GetMethod("SetHomeValue", Private).Invoke(manager, new object[] { row, "VAT_TAX_AMOUNT_ORIG" });
 			Assert.Equal(250000m, row["VAT_TAX_AMOUNT"]);
 			Assert.Equal(10m, row["VAT_TAX_AMOUNT_EXTRA"]);
+		}
+
+		[Fact]
+		public void FailedPaymentUpdateRollsBackTheOnlineTransaction()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
+			SalePaymentManager manager = Make<SalePaymentManager>();
+			manager.GARRERIAMain = main;
+			manager.Sale_Payment = Make<Sale_Payment>();
+			manager.Sale_Payment.DataTable = new DataTable();
+			manager.Sale_Payment.DataTable.Columns.Add("TRAN_ID");
+			manager.Sale_Payment.DataTable.Columns.Add("PAYMENT_AMOUNT", typeof(decimal));
+			// A payment line whose amount is empty: reading it fails.
+			manager.Sale_Payment.DataTable.Rows.Add("PT", DBNull.Value);
+			main.DbMain.WorkingMode = WorkingMode.Online;
+			try
+			{
+				Assert.Throws<InvalidCastException>(() => manager.UpdatePayment());
+				Assert.Null(main.DbMain.CurrentTransaction);
+			}
+			finally
+			{
+				main.DbMain.WorkingMode = WorkingMode.Offline;
+			}
 		}
 	}
 }

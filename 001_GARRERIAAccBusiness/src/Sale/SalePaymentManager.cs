@@ -500,11 +500,18 @@ namespace GARRERIA.AccBusiness.Sale
                     }
 				}
 			}
-			catch (GARRERIAException)
+			catch (System.Exception)
 			{
 				try
 				{
-					tran.Rollback();
+                    if (this.GARRERIAMain.DbMain.WorkingMode == WorkingMode.Local)
+                    {
+					    tran.Rollback();
+                    }
+                    else
+                    {
+                        GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
+                    }
 				}
 				catch (System.Exception)
 				{ }
