@@ -662,7 +662,14 @@ namespace GARRERIA.AccBusiness.Asset
             {
                 try
                 {
-                    tran.Rollback();
+                    if (GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.LocalServer)
+                    {
+                        tran.Rollback();
+                    }
+                    else
+                    {
+                        GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
+                    }
                 }
                 catch (System.Exception)
                 { ;}
