@@ -236,9 +236,9 @@ namespace GARRERIA.AccBusiness.Contracts
             {
                 DataRow dr = DataTable.Rows[0];
                 dr["UNIT_PRICE"] = Functions.GetAmount(GARRERIAMain, dr["UNIT_PRICE_ORIG"], Convert.ToDecimal(dr["EXCHANGE_RATE"]));
-                // The original amount is rounded using the DECIMAL_EXCHANGE_RATE setting, not
-                // DECIMAL_AMOUNT_ORIG. Example: 3 × 12.345 gives 37.035 before rounding.
-                dr["AMOUNT_ORIG"] = Functions.Round((decimal)dr["QUANTITY"] * (decimal)dr["UNIT_PRICE_ORIG"], (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE"));
+                // The original amount is rounded to the DECIMAL_AMOUNT_ORIG setting. Example:
+                // 3 × 12.345 gives 37.035 before rounding and 37.04 with 2 decimals.
+                dr["AMOUNT_ORIG"] = Functions.Round((decimal)dr["QUANTITY"] * (decimal)dr["UNIT_PRICE_ORIG"], (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
                 dr["AMOUNT"] = Functions.GetAmount(GARRERIAMain, dr["AMOUNT_ORIG"], Convert.ToDecimal(dr["EXCHANGE_RATE"]));
                 dr["AMOUNT_EXTRA"] = Functions.GetAmountExtra(GARRERIAMain, dr["CURRENCY_ID"].ToString(), dr["AMOUNT_ORIG"], dr["AMOUNT"], (decimal)dr["EXCHANGE_RATE_EXTRA"]);
             }
