@@ -181,10 +181,14 @@ namespace GARRERIA.AccBusiness.Contracts
         }
         /// <summary>
         /// Rounds to the DECIMAL_AMOUNT_ORIG system setting. For example, 3 × 12.345 with 2
-        /// decimals gives 37.04. A DBNull quantity or price fails the decimal cast.
+        /// decimals gives 37.04. An empty quantity or price is set to 0 first.
         /// </summary>
         public void DataChanged(DataRow row)
         {
+            if (row["UNIT_PRICE_ORIG"] == DBNull.Value)
+                row["UNIT_PRICE_ORIG"] = 0;
+            if (row["QUANTITY"] == DBNull.Value)
+                row["QUANTITY"] = 0;
             row["AMOUNT_ORIG"] = Functions.Round((decimal)row["QUANTITY"] * (decimal)row["UNIT_PRICE_ORIG"], (int)GARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT_ORIG"));
 
             row.EndEdit();
