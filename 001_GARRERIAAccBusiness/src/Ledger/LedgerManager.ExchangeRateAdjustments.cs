@@ -414,6 +414,8 @@ namespace GARRERIA.AccBusiness.Ledger
             int EXCHANGE_RATE_DEC = (int)this.mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_EXCHANGE_RATE");
             int AMOUNT_DEC = (int)this.mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_AMOUNT");
             int PRICE_ORIG_DEC = (int)this.mGARRERIAMain.SystemVars.GetSystemVar("DECIMAL_PRICE_ORIG");
+            // The adjustment lines are posted under this id. The period's movements leave it out
+            // and a rerun clears it, so earlier runs are neither counted nor kept.
             string tran_id = this.mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTGCASH").ToString();
 
             // Unlike RateAdjustmentAPAR, this filter is not given the user's organization, and
@@ -469,7 +471,7 @@ namespace GARRERIA.AccBusiness.Ledger
                       "  AND CURRENCY_ID = " + this.mGARRERIAMain.BuildParameterName("CURRENCY_ID") + " and " + filter;
             cmd = this.mGARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.mGARRERIAMain.DbMain.AddInParameter(cmd, "ACCOUNT_ID", DbType.String, accountid);
-            this.mGARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, this.mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTG").ToString());
+            this.mGARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, tran_id);
             this.mGARRERIAMain.DbMain.AddInParameter(cmd, "CURRENCY_ID", DbType.String, currencyid);
             this.mGARRERIAMain.DbMain.LoadDataSet(cmd, m, "TMPDATA");
 
@@ -483,7 +485,7 @@ namespace GARRERIA.AccBusiness.Ledger
                   "  AND CURRENCY_ID = " + this.mGARRERIAMain.BuildParameterName("CURRENCY_ID") + " and " + filter;
             cmd = this.mGARRERIAMain.DbMain.GetSqlStringCommand(sql);
             this.mGARRERIAMain.DbMain.AddInParameter(cmd, "ACCOUNT_ID", DbType.String, accountid);
-            this.mGARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, this.mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTG").ToString());
+            this.mGARRERIAMain.DbMain.AddInParameter(cmd, "TRAN_ID", DbType.String, tran_id);
             this.mGARRERIAMain.DbMain.AddInParameter(cmd, "CURRENCY_ID", DbType.String, currencyid);
             this.mGARRERIAMain.DbMain.LoadDataSet(cmd, m, "TMPDATA1");
 
@@ -569,7 +571,7 @@ namespace GARRERIA.AccBusiness.Ledger
 
                     // Old adjustment lines are cleared in the same transaction as the new ones are
                     // written, so the booked result reflects only this run.
-                    this.RemoveAll(this.mGARRERIAMain.SystemVars.GetSystemVar("TRAN_ID_CLTG").ToString(),
+                    this.RemoveAll(tran_id,
                         dataperiod.DayEnd, accountid, transaction);
                     this.Update(transaction);
 
