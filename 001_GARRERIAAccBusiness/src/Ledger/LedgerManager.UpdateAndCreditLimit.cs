@@ -494,7 +494,8 @@ namespace GARRERIA.AccBusiness.Ledger
             if (SboCreditData.Rows.Count > 0)
             {
                 // The SBO_DETAIL limit is kept as the result unless the FIXED_DATE_NEXT_MONTH
-                // branch below replaces it with a ledger sum.
+                // branch below replaces it with a ledger sum, or the day-based test turns a 0
+                // into -1.
                 sboCreditLimit = (decimal)SboCreditData.Rows[0]["CREDIT_LIMIT"];
                 string paymenttermid = SboCreditData.Rows[0]["PAYMENT_TERM_ID"].ToString();
                 DataRow r = ObjectBase.GetRowByID(ftsmain, "DM_PAYMENT_TERM", "PAYMENT_TERM_ID", paymenttermid);
@@ -557,13 +558,13 @@ namespace GARRERIA.AccBusiness.Ledger
                     if (sboCreditLimit == 0)
                         sboCreditLimit = -1;// trả về -1 là không check
                 }
-                // This test can run only inside the FIXED_DATE_NEXT_MONTH block, where paymentType
-                // cannot equal DAY, so it never changes the result here.
-                if (paymentType == DateType.DAY && dueDays != 0)
-                {
-                    if (sboCreditLimit == 0)
-                        sboCreditLimit = -1;
-                }
+            }
+            // As in GetCreditLimit, under day-based terms with DUE_DAYS set, a CREDIT_LIMIT of 0
+            // is read as "no check" (-1).
+            if (paymentType == DateType.DAY && dueDays != 0)
+            {
+                if (sboCreditLimit == 0)
+                    sboCreditLimit = -1;
             }
 
             return sboCreditLimit;
