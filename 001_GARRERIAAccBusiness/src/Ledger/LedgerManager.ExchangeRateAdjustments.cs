@@ -189,11 +189,14 @@ namespace GARRERIA.AccBusiness.Ledger
             catch (Exception)
             {
                 // Rollback has its own try so that a failure there cannot hide the original
-                // exception. In online mode transaction is null, so this call throws and the
-                // exception is swallowed.
+                // exception. In online mode transaction is null and DbMain's transaction is
+                // rolled back.
                 try
                 {
-                    transaction.Rollback();
+                    if (this.mGARRERIAMain.DbMain.WorkingMode == WorkingMode.ADO)
+                        transaction.Rollback();
+                    else
+                        this.mGARRERIAMain.DbMain.RollbackTransaction(this.mGARRERIAMain.DbMain.CurrentTransaction);
                 }
                 catch (Exception) { }
                 // A bare throw keeps the original stack trace.
@@ -385,10 +388,14 @@ namespace GARRERIA.AccBusiness.Ledger
             catch (Exception ex)
             {
                 // Rollback is wrapped so that its own failure does not replace the exception being
-                // rethrown. In online mode transaction is null and this throw is swallowed.
+                // rethrown. In online mode transaction is null and DbMain's transaction is rolled
+                // back.
                 try
                 {
-                    transaction.Rollback();
+                    if (this.mGARRERIAMain.DbMain.WorkingMode == WorkingMode.ADO)
+                        transaction.Rollback();
+                    else
+                        this.mGARRERIAMain.DbMain.RollbackTransaction(this.mGARRERIAMain.DbMain.CurrentTransaction);
                 }
                 catch (Exception) { }
                 throw ex;
@@ -592,7 +599,10 @@ namespace GARRERIA.AccBusiness.Ledger
                 {
                     // A failing rollback is ignored so that the original exception is the one
                     // rethrown.
-                    transaction.Rollback();
+                    if (this.mGARRERIAMain.DbMain.WorkingMode == WorkingMode.ADO)
+                        transaction.Rollback();
+                    else
+                        this.mGARRERIAMain.DbMain.RollbackTransaction(this.mGARRERIAMain.DbMain.CurrentTransaction);
                 }
                 catch (Exception) { }
                 throw;
