@@ -71,5 +71,17 @@ namespace GARRERIA.Tests
 				main.DbMain.WorkingMode = WorkingMode.Offline;
 			}
 		}
+
+		[Fact]
+		public void AdjustmentDifferenceIsActualAmountLessBookAmount()
+		{
+			DataTable detail = new DataTable();
+			foreach (string name in new[] { "BOOK_UNIT_PRICE", "BOOK_AMOUNT", "ACTUAL_AMOUNT", "DIFF_AMOUNT" })
+				detail.Columns.Add(name, typeof(decimal));
+			// 10 on the books at 5 (50); the count was valued at 60.
+			DataRow row = detail.Rows.Add(5m, 50m, 60m, 0m);
+			Make<GARRERIA.AccBusiness.Warehouse.Adjustment>().CaculDiffAmount(row);
+			Assert.Equal(10m, row["DIFF_AMOUNT"]);
+		}
 	}
 }

@@ -1572,9 +1572,9 @@ namespace GARRERIA.AccBusiness.Warehouse
         {
 
             decimal book_amount = (decimal)detailrow["BOOK_AMOUNT"];
-            decimal actual_unit_price = (decimal)detailrow["BOOK_UNIT_PRICE"];
+            decimal actual_amount = (decimal)detailrow["ACTUAL_AMOUNT"];
             
-            detailrow["DIFF_AMOUNT"] = actual_unit_price - book_amount;
+            detailrow["DIFF_AMOUNT"] = actual_amount - book_amount;
         }
     }
 }
