@@ -18,5 +18,17 @@ namespace GARRERIA.Tests
 			Assert.False(check.Result);
 			Assert.True(EmailManager.CheckValidEmail("nguyen.van.an@congtyabc.com.vn"));
 		}
+
+		[Fact]
+		public void EmailSettingsCopyKeepsTheSettings()
+		{
+			GARRERIA.Global.Business.ShareBusiness.Prints.EmailObject settings = new GARRERIA.Global.Business.ShareBusiness.Prints.EmailObject();
+			settings.Host = "smtp.congtyabc.com.vn";
+			settings.Port = 587;
+			object copy = settings.Copy();
+			Assert.NotSame(settings, copy);
+			Assert.Equal("smtp.congtyabc.com.vn", ((GARRERIA.Global.Business.ShareBusiness.Prints.EmailObject)copy).Host);
+			Assert.Equal(587, ((GARRERIA.Global.Business.ShareBusiness.Prints.EmailObject)copy).Port);
+		}
 	}
 }

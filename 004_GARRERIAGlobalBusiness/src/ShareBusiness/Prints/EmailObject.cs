@@ -87,8 +87,8 @@ namespace GARRERIA.Global.Business.ShareBusiness.Prints
             set { mAttachments = value; }
         }
 		
-		public DataInputSignObject Copy() {
-			return (DataInputSignObject)this.MemberwiseClone();
+		public EmailObject Copy() {
+			return (EmailObject)this.MemberwiseClone();
 		}
 	}
 }
