@@ -122,7 +122,7 @@ namespace GARRERIA.AccBusiness.Warehouse
                 this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME",
 													"ACTIVE=1");
             if (this.DataSet.Tables.IndexOf("DM_JOB") < 0)
-                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_UNIT", "UNIT_ID,UNIT_NAME",
+                this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_JOB", "JOB_ID,JOB_NAME",
                                                     "ACTIVE=1");
 			if (this.DataSet.Tables.IndexOf("DM_ORGANIZATION") < 0)
 				this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, "DM_ORGANIZATION", "ORGANIZATION_ID,ORGANIZATION_NAME,PARENT_ORGANIZATION_ID,ORGANIZATION_TYPE",
