@@ -238,7 +238,7 @@ namespace GARRERIA.AccBusiness.Sale
                     DataView dv = new DataView(sale_base_price_cross.DataTable, "ITEM_ID='" + dr["ITEM_ID"].ToString() + "' AND UNIT_ID='" + dr["UNIT_ID"].ToString() + "' AND PR_DETAIL_ID='" + dr["PR_DETAIL_ID"].ToString() + "' AND CURRENCY_ID='" + dr["CURRENCY_ID"].ToString() + "'", string.Empty, DataViewRowState.CurrentRows);
                     if (dv.Count == 0)
                     {
-                        DataRow newrow = AddNewDetail(1);
+                        DataRow newrow = AddNewDetail(2);
                         newrow["ITEM_ID"] = dr["ITEM_ID"];
                         newrow["UNIT_ID"] = dr["UNIT_ID"];
                         newrow["ITEM_NAME"] = this.GARRERIAMain.TableManager.GetRowValueByColumn(DataSet.Tables["DM_ITEM"], "DM_ITEM", "ITEM_NAME", dr["ITEM_ID"].ToString());
@@ -279,7 +279,7 @@ namespace GARRERIA.AccBusiness.Sale
                             DataView dv = new DataView(sale_base_price_detail.DataTable, "PRICE_LEVEL_ID='" + dm["PRICE_LEVEL_ID"].ToString() + "' AND ITEM_ID='" + dr["ITEM_ID"].ToString() + "' AND UNIT_ID='" + dr["UNIT_ID"].ToString() + "' AND PR_DETAIL_ID='" + dr["PR_DETAIL_ID"].ToString() + "' AND CURRENCY_ID='" + dr["CURRENCY_ID"].ToString() + "'", string.Empty, DataViewRowState.CurrentRows);
                             if (dv.Count == 0)
                             {
-                                DataRow newrow = AddNewDetail(2);
+                                DataRow newrow = AddNewDetail(1);
                                 newrow["PRICE_LEVEL_ID"] = dm["PRICE_LEVEL_ID"];
                                 newrow["ITEM_ID"] = dr["ITEM_ID"];
                                 newrow["UNIT_ID"] = dr["UNIT_ID"];
