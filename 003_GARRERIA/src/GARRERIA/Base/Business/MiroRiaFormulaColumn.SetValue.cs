@@ -146,10 +146,10 @@ namespace GARRERIA.Base.Business
                             }
                             else if (isCheck && dataRow[colUpdate].ToString() != value.ToString())
                             {
-                                // For an added row, AcceptChanges makes the scale-only rewrite
-                                // leave the row Unchanged. A deleted row is skipped because its
+                                // For an unchanged row, AcceptChanges keeps the scale-only rewrite
+                                // from marking the row Modified. A deleted row is skipped because its
                                 // values cannot be written.
-                                if (dataRow.RowState == DataRowState.Added)
+                                if (dataRow.RowState == DataRowState.Unchanged)
                                 {
                                     dataRow[colUpdate] = value;
                                     dataRow.AcceptChanges();
