@@ -82,11 +82,11 @@ namespace GARRERIA.Base.Business
 				int count = 0;
 				for(int i = 0;i<this.DataObject.DataTable.Rows.Count;i++)
 				{
-					count++;
 					if(this.DataObject.DataTable.Rows[i][this.DataObject.IdField].Equals(IdValue))
 					{
 						break;
 					}					
+					count++;
 				}
 				bmb.Position = count;
 			}
