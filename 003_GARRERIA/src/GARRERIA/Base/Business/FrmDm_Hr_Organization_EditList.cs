@@ -46,7 +46,7 @@ namespace GARRERIA.Base.Business
 			// The parent choices come from the form's own organization table, so any listed unit
 			// can be picked as a parent.
 			Tree.SetComboMultiColumn(DataObject.GetFieldInfo("PARENTID"), DataObject.DataSet.Tables["Hr_Organization"],
-                "ORGANIZATIONNAME", "PARENTID", ComboComType.NameOnly, true);
+                "ORGANIZATIONNAME", "ORGANIZATIONCODE", ComboComType.NameOnly, true);
 			Tree.SetComboMultiColumn(DataObject.GetFieldInfo("PROVINCEID"), DataObject.DataSet.Tables["DM_PROVINCE"],
                 "FULLNAME", "PROVINCEID", ComboComType.NameOnly, true);
 			Tree.SetTextColumn(DataObject.GetFieldInfo("SORTORDER"), false);
