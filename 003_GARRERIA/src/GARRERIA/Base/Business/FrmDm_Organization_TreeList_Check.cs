@@ -74,9 +74,8 @@ namespace GARRERIA.Base.Business
             if (e.Column.Name=="SELECT")
             {
                 SetTreeSelect(Tree.FocusedNode.Nodes, Convert.ToBoolean(e.Value));
-                              
+                Tree.FocusedNode.SetValue("SELECT", e.Value);
             }
-            Tree.FocusedNode.SetValue("SELECT", e.Value);
             
 
         }
