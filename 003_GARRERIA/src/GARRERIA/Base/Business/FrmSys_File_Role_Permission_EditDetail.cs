@@ -57,13 +57,13 @@ namespace GARRERIA.Base.Business
 							((Control)textCom_Role_Code.Textbox).DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Role_Code");
 							((Control)textCom_Role_Name.Textbox).DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Role_Name");
 							((Control)textCom_Server_File_Folder.Textbox).DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Server_File_Folder");
-							((Control)checkCom_Publish.CheckBox).DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Publish");
+							((Control)checkCom_Publish.CheckBox).DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "Publish");
 							((Control)textCom_Create_Folder.Textbox).DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Create_Folder");
-							((Control)checkCom_Edit_All_File.CheckBox).DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Edit_All_File");
-							((Control)checkCom_Edit_Own_File.CheckBox).DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Edit_Own_File");
-							((Control)checkCom_Read_All_File.CheckBox).DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Read_All_File");
-							((Control)checkCom_Download.CheckBox).DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Download");
-							((Control)checkCom_Can_Approve.CheckBox).DataBindings.Add("Text", DataObject.DataSet, DataObject.TableName + "." + "Can_Approve");
+							((Control)checkCom_Edit_All_File.CheckBox).DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "Edit_All_File");
+							((Control)checkCom_Edit_Own_File.CheckBox).DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "Edit_Own_File");
+							((Control)checkCom_Read_All_File.CheckBox).DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "Read_All_File");
+							((Control)checkCom_Download.CheckBox).DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "Download");
+							((Control)checkCom_Can_Approve.CheckBox).DataBindings.Add("EditValue", DataObject.DataSet, DataObject.TableName + "." + "Can_Approve");
 		}
         
         #endregion
