@@ -107,5 +107,58 @@ namespace GARRERIA.Tests
 			fund.GARRERIAMain = main;
 			main.SecurityManager.CheckSecurity(fund.GARRERIAFunction, fund.mMIRORIAFunction, DataAction.EditAction, "");
 		}
+
+		[Fact]
+		public void AmountRewrittenToItsScaleStaysToBeInserted()
+		{
+			DataTable table = new DataTable("PR_SALARY");
+			table.Columns.Add("AMOUNT", typeof(decimal));
+			DataRow row = table.Rows.Add(1.5m);
+			// Rounded, 1.50 still equals 1.5 and differs only in its text.
+			GARRERIA.Base.Business.MiroRiaFormulaColumn.SetValue(row, "AMOUNT", 1.50m, false, 3);
+			Assert.Equal(DataRowState.Added, row.RowState);
+		}
+
+		[Fact]
+		public void EditingAUnitCodeLeavesItsTickAlone()
+		{
+			DataTable table = new DataTable("DM_ORGANIZATION");
+			table.Columns.Add("ORGANIZATION_ID");
+			table.Columns.Add("PARENT_ORGANIZATION_ID");
+			table.Columns.Add("SELECT", typeof(short));
+			table.Rows.Add("A", null, 1);
+			using (GARRERIA.Base.Business.FrmDm_Organization_TreeList_Check form = new GARRERIA.Base.Business.FrmDm_Organization_TreeList_Check())
+			{
+				form.Tree.CreateTreeList(table, "ORGANIZATION_ID", "PARENT_ORGANIZATION_ID");
+				form.Tree.SetTextColumn(new GARRERIA.Base.Systems.FieldInfo("ORGANIZATION_ID", DbType.String, false, false), true);
+				form.Tree.SetCheckColumn(new GARRERIA.Base.Systems.FieldInfo("SELECT", DbType.Int16, false, false));
+				form.Tree.BindData();
+				DevExpress.XtraTreeList.CellValueChangedEventArgs edit = new DevExpress.XtraTreeList.CellValueChangedEventArgs(form.Tree.FocusedNode, form.Tree.Columns["ORGANIZATION_ID"], "0");
+				typeof(GARRERIA.Base.Business.FrmDm_Organization_TreeList_Check).GetMethod("Tree_CellValueChanging", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form.Tree, edit });
+			}
+			Assert.Equal((short)1, table.Rows[0]["SELECT"]);
+		}
+
+		[Fact]
+		public void PermissionFormTicksTheFlagsOfItsRecord()
+		{
+			GARRERIA.Base.Business.Sys_File_Role_Permission permission = (GARRERIA.Base.Business.Sys_File_Role_Permission)FormatterServices.GetUninitializedObject(typeof(GARRERIA.Base.Business.Sys_File_Role_Permission));
+			permission.DataSet = new DataSet();
+			typeof(ObjectBase).GetField("mTableName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(permission, "Sys_File_Role_Permission");
+			DataTable table = permission.DataSet.Tables.Add("Sys_File_Role_Permission");
+			foreach (string name in "Role_Code Role_Name Server_File_Folder Create_Folder".Split(' '))
+				table.Columns.Add(name);
+			foreach (string name in "Publish Edit_All_File Edit_Own_File Read_All_File Download Can_Approve".Split(' '))
+				table.Columns.Add(name, typeof(bool));
+			table.Rows.Add("R1", "Role", "", "", true, false, false, false, true, false);
+			using (GARRERIA.Base.Business.FrmSys_File_Role_Permission_EditDetail form = new GARRERIA.Base.Business.FrmSys_File_Role_Permission_EditDetail())
+			{
+				form.DataObject = permission;
+				form.BinControls();
+				form.CreateControl();
+				GARRERIA.Base.Controls.GARRERIACheckCom publish = (GARRERIA.Base.Controls.GARRERIACheckCom)typeof(GARRERIA.Base.Business.FrmSys_File_Role_Permission_EditDetail).GetField("checkCom_Publish", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+				Assert.True(publish.CheckBox.Checked);
+			}
+		}
 	}
 }
