@@ -696,7 +696,7 @@ namespace GARRERIA.Base.Forms
                                 {
                                     sendIt = true;
                                     ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Updated;
-                                    ((IHead)item).IdValue = drow[cls.IdField, System.Data.DataRowVersion.Proposed];
+                                    ((IHead)item).IdValue = drow[cls.IdField, System.Data.DataRowVersion.Original];
                                     GARRERIA.Global.Utilities.Functions.CopyObjectFromDataRow(drow, item);
                                 }
                                 break;
@@ -800,7 +800,7 @@ namespace GARRERIA.Base.Forms
                                     {
                                         sendIt = true;
                                         ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Updated;
-                                        ((IHead)item).IdValue = drow[cls.IdField, System.Data.DataRowVersion.Proposed];
+                                        ((IHead)item).IdValue = drow[cls.IdField, System.Data.DataRowVersion.Original];
                                         GARRERIA.Global.Utilities.Functions.CopyObjectFromDataRow(drow, item);
                                     }
                                     break;
@@ -892,7 +892,7 @@ namespace GARRERIA.Base.Forms
                                     {
                                         sendIt = true;
                                         ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Updated;
-                                        ((IHead)item).IdValue = drow[cls.IdField, System.Data.DataRowVersion.Proposed];
+                                        ((IHead)item).IdValue = drow[cls.IdField, System.Data.DataRowVersion.Original];
                                         GARRERIA.Global.Utilities.Functions.CopyObjectFromDataRow(drow, item);
                                     }
                                     break;
@@ -984,7 +984,7 @@ namespace GARRERIA.Base.Forms
                                     {
                                         sendIt = true;
                                         ((IHead)item).DataState = GARRERIA.Global.Classes.DataState.Updated;
-                                        ((IHead)item).IdValue = drow[cls.IdField, System.Data.DataRowVersion.Proposed];
+                                        ((IHead)item).IdValue = drow[cls.IdField, System.Data.DataRowVersion.Original];
                                         GARRERIA.Global.Utilities.Functions.CopyObjectFromDataRow(drow, item);
                                     }
                                     break;
