@@ -161,5 +161,32 @@ namespace GARRERIA.Tests
 			Assert.False(ribbon.Pages.Cast<RibbonPage>().Single(page => page.Name == "tabItemGiathanh").Visible);
 			Assert.True(ribbon.Pages.Cast<RibbonPage>().Single(page => page.Name == "tabItemKho").Visible);
 		}
+
+		// A business object over tablename made by ObjectBase's constructor alone: the object's own
+		// constructors read the field definitions, whose query is hidden text here.
+		static T Bare<T>(GARRERIAMain main, string tablename) where T : GARRERIA.Base.Classes.ObjectBase
+		{
+			T obj = (T)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(T));
+			typeof(GARRERIA.Base.Classes.ObjectBase).GetConstructor(new[] { typeof(GARRERIAMain), typeof(System.Data.DataSet), typeof(string), typeof(string) })
+				.Invoke(obj, new object[] { main, new System.Data.DataSet(), tablename, tablename });
+			return obj;
+		}
+
+		/// <summary>
+		/// The calculations of one transaction load in the order of their id.
+		/// </summary>
+		[Fact]
+		public void TransactionCalculationsLoadInIdOrder()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			Start(new List<string>(), main.Run, form => { }, "admin");
+			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("create table sta (ID TEXT, TABLE_ID TEXT, FORMULA TEXT)"));
+			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("insert into sta values ('B', 'T1', 'A*2'), ('A', 'T1', 'A+1'), ('C', 'T2', 'A')"));
+			GARRERIA.Base.Business.Sys_Tran_Calculation calculations = Bare<GARRERIA.Base.Business.Sys_Tran_Calculation>(main, "sta");
+			calculations.Tran_Id = "T1";
+			calculations.IdField = "ID";
+			calculations.LoadData();
+			Assert.Equal(new object[] { "A", "B" }, calculations.DataSet.Tables["sta"].Rows.Cast<System.Data.DataRow>().Select(row => row["ID"]));
+		}
 	}
 }

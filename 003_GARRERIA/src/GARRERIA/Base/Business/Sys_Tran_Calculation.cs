@@ -65,7 +65,7 @@ namespace GARRERIA.Base.Business
             sqlstring = sqlstring + " where TABLE_ID = '" + (Tran_Id ?? string.Empty).Replace("'", "''") + "'";
 
             if (IdField != string.Empty)
-                sqlstring = sqlstring + "  and ";
+                sqlstring = sqlstring + " order by " + IdField;
 
             if (DataTable != null)
                 DataTable.Clear();
