@@ -173,6 +173,22 @@ namespace GARRERIA.Tests
 		}
 
 		/// <summary>
+		/// A comment loaded by its id is that one comment.
+		/// </summary>
+		[Fact]
+		public void CommentLoadsByItsId()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			Start(new List<string>(), main.Run, form => { }, "admin");
+			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("create table FX_SYS_COMMENTS (ID TEXT, COMMENT TEXT)"));
+			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("insert into FX_SYS_COMMENTS values ('1', 'first'), ('2', 'second')"));
+			GARRERIA.Base.Business.Sys_Comments comments = Bare<GARRERIA.Base.Business.Sys_Comments>(main, AD.SYS_COMMENTS);
+			comments.IdField = "ID";
+			comments.LoadDataByID("2");
+			Assert.Equal("second", comments.DataTable.Rows.Cast<System.Data.DataRow>().Single()["COMMENT"]);
+		}
+
+		/// <summary>
 		/// The calculations of one transaction load in the order of their id.
 		/// </summary>
 		[Fact]

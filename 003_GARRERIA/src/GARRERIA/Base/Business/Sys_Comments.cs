@@ -153,7 +153,7 @@ namespace GARRERIA.Base.Business
         /// <param name="idvalue"></param>
         public override void LoadDataByID(object idvalue)
         {
-            string sqlstring = "select * from FX_SYS_COMMENTS where " + GARRERIAMain.GetFieldName(IdField);
+            string sqlstring = "select * from FX_SYS_COMMENTS where " + GARRERIAMain.GetFieldName(IdField) + "=@" + IdField;
 
             if (DataTable != null)
             {
