@@ -1130,11 +1130,15 @@ namespace GARRERIA.Base.Forms
             }
             catch (System.Exception)
             {
-                // In online mode trans is null. The inner catch swallows the rollback failure in
-                // both modes so the original exception is the one rethrown.
+                // In online mode trans is null and DbMain's transaction is rolled back. The inner
+                // catch swallows the rollback failure in both modes so the original exception is
+                // the one rethrown.
                 try
                 {
-                    trans.Rollback();
+                    if (GARRERIAMain.DbMain.WorkingMode == EWorkingMode.Offline)
+                        trans.Rollback();
+                    else
+                        GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
                 }
 
                 catch (System.Exception) { }
