@@ -69,9 +69,8 @@ namespace GARRERIA.Base.TransferData
             // the same OrganizationID, setting the key throws.
             targetDataTable.PrimaryKey = new DataColumn[1] { targetDataTable.Columns["OrganizationID"] };
             DataTable targetUSrTable = ctlsysMain.DbMain.LoadDataTable(ctlsysMain.DbMain.GetSqlStringCommand("Select * from Sys_Users Where (OrganizationID = " + ctlsysMain.UserInfo.OrganizationID + ")"), "Sys_Users");
-            // Users are keyed by OrganizationID as well, so all users of the organization share
-            // one key value.
-            targetUSrTable.PrimaryKey = new DataColumn[1] { targetUSrTable.Columns["OrganizationID"] };
+            // Users are keyed by their own UserID: an organization has several users.
+            targetUSrTable.PrimaryKey = new DataColumn[1] { targetUSrTable.Columns["UserID"] };
             // This is a merge by key: a missing key adds a row and an existing key overwrites
             // every column. If the server sends several rows with the same key, the first is added
             // and each later one overwrites it, so the last row wins.
@@ -101,7 +100,7 @@ namespace GARRERIA.Base.TransferData
             // Same merge as above, applied to the users table.
             foreach (DataRow sourceRow in secondDataTable.Rows)
             {
-                DataRow targetRow = targetUSrTable.Rows.Find(sourceRow["OrganizationID"]);
+                DataRow targetRow = targetUSrTable.Rows.Find(sourceRow["UserID"]);
                 if (targetRow == null)
                 {
                     DataRow newRow = targetUSrTable.NewRow();
@@ -116,11 +115,11 @@ namespace GARRERIA.Base.TransferData
                 }
             }
             // Only Added rows get INSERT and Modified rows get UPDATE, with the WHERE clause built
-            // on OrganizationID. The delete command is null, so there are no deletes.
+            // on each table's key. The delete command is null, so there are no deletes.
             // UpdateBehavior.Continue lets the Enterprise Library keep going past a failing row
             // instead of stopping at it. The organization is saved before its users.
             ctlsysMain.DbMain.UpdateTable(targetDataTable, ctlsysMain.DbMain.CreateInsertCommand("Sys_Organizations", targetDataTable), ctlsysMain.DbMain.CreateUpdateCommand("Sys_Organizations", targetDataTable, "OrganizationID"), null, UpdateBehavior.Continue);
-            ctlsysMain.DbMain.UpdateTable(targetUSrTable, ctlsysMain.DbMain.CreateInsertCommand("Sys_Users", targetUSrTable), ctlsysMain.DbMain.CreateUpdateCommand("Sys_Users", targetUSrTable, "OrganizationID"), null, UpdateBehavior.Continue);
+            ctlsysMain.DbMain.UpdateTable(targetUSrTable, ctlsysMain.DbMain.CreateInsertCommand("Sys_Users", targetUSrTable), ctlsysMain.DbMain.CreateUpdateCommand("Sys_Users", targetUSrTable, "UserID"), null, UpdateBehavior.Continue);
         }     
 
         /// <summary>
