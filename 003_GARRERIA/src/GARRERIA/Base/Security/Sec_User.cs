@@ -284,6 +284,7 @@ namespace GARRERIA.Base.Security
       
                 string sqlGetClasstypeNew = @"Select TOP 1 CLASSTYPEID FROM SEC_CLASSTYPE WHERE TYPEID=@pTypeID ORDER By EVENTDATE DESC";
                 System.Data.Common.DbCommand dbCommand = garreriaMain.DbMain.GetSqlStringCommand(sqlGetClasstypeNew);
+                garreriaMain.DbMain.AddInParameter(dbCommand, "@pTypeID", DbType.String, Email_Tran_Type.ACTIVE_USER);
 				var iClasstypeNew = garreriaMain.DbMain.ExecuteScalar(dbCommand);
 
 				if(iClasstypeNew == null || iClasstypeNew == DBNull.Value)
