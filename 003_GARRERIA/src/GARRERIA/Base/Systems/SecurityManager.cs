@@ -499,7 +499,8 @@ namespace GARRERIA.Base.Systems
 		/// <summary>
 		/// Returns true or false instead of throwing, for example to decide whether a control is
 		/// shown. Some results differ from CheckSecurity. With no entry in Online8 it returns
-		/// false. A null GARRERIAFunction gives true. MIRORIA_NOT_PERMISSION gives false.
+		/// true, as CheckSecurity allows it. A null GARRERIAFunction gives true.
+		/// MIRORIA_NOT_PERMISSION gives false.
 		/// </summary>
 		public bool CheckSecurityInvisible(GARRERIA.Base.Security.GARRERIAFunction garreriaFunction, GARRERIA.Base.Security.MIRORIAFunction miroriaFunction, 
 			string actionId, string actionIdNew = "")
@@ -657,7 +658,7 @@ namespace GARRERIA.Base.Systems
 				}
 				else if(this.garreriaMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Online8)
 				{ 
-					return false; //Nếu LOCAL show tất cả thì =>> WEB cũng show tất
+					return true; //Nếu LOCAL show tất cả thì =>> WEB cũng show tất
 				}
 				return bResult;
 			}
