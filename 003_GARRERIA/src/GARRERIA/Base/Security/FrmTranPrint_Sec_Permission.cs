@@ -18,8 +18,8 @@ namespace GARRERIA.Base.Security
         private string listUserGroup;
         private string strListUser;
         private string username;
-        private DateTime dtFrom;
-        private DateTime dtTo;
+        private DateTime dtFrom = DateTime.Today;
+        private DateTime dtTo = DateTime.Today;
 
         private System.ComponentModel.IContainer components = null;
         private GARRERIACheckCom cbShowUser;
