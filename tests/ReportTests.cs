@@ -1,14 +1,21 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
+using GARRERIA.AccBusiness.Sale;
+using GARRERIA.AccUI.Sale;
+using GARRERIA.Base.Classes;
+using GARRERIA.Base.Controls;
 using GARRERIA.Base.Systems;
 using GARRERIA.ReportBase;
 using GARRERIA.ShareUI.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace GARRERIA.Tests
@@ -66,6 +73,48 @@ namespace GARRERIA.Tests
 					typeof(FrmImportConfig).GetMethod("cmdOK_Click", Private).Invoke(form, new object[] { null, null });
 			}, form => { }, "admin");
 			Assert.Equal(new[] { "Lỗi xảy ra trong quá trình kiểm tra chức năng !" }, messages);
+		}
+
+		/// <summary>
+		/// A meter reading dated December of an earlier year takes its multiplier and phase flag
+		/// from the meter's November reading of that year, not of the clock's year.
+		/// </summary>
+		[Fact]
+		public void MeterReadingTakesTheMultiplierOfThePreviousMonthOfItsOwnYear()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(new List<string>(), () =>
+			{
+				using (SqliteConnection cnn = new SqliteConnection("Data Source=garreria.db;Version=3;"))
+				{
+					cnn.Open();
+					// TRAN_DATE as SQL Server gives a date as text, whose year GetDataWater reads.
+					new SqliteCommand("create table ELECTRIC_INDEX_VIEW (PR_DETAIL_ID TEXT, METER_NO TEXT, MONTH INT, TRAN_DATE TEXT, HE_SO INT, IS_3PHA INT);"
+						+ "insert into ELECTRIC_INDEX_VIEW values ('KH1', 'M1', 11, 'Nov 30 2020 12:00AM', 40, 1)", cnn).ExecuteNonQuery();
+				}
+				main.Run();
+			}, form => { }, "admin");
+			Electric_IndexManager manager = (Electric_IndexManager)FormatterServices.GetUninitializedObject(typeof(Electric_IndexManager));
+			typeof(ManagerBase).GetField("mGARRERIAMain", Private).SetValue(manager, main);
+			typeof(ManagerBase).GetField("mDataSet", Private).SetValue(manager, new DataSet());
+			manager.DataSet.Tables.Add("ELECTRIC_INDEX").Columns.Add("TRAN_DATE", typeof(DateTime));
+			manager.DataSet.Tables["ELECTRIC_INDEX"].Rows.Add(new DateTime(2020, 12, 31));
+			DataTable detail = manager.DataSet.Tables.Add("ELECTRIC_INDEX_DETAIL");
+			detail.Columns.Add("METER_NO");
+			detail.Columns.Add("MULTIPLIER", typeof(int));
+			detail.Columns.Add("IS_3PHA", typeof(int));
+			detail.Rows.Add("M1", 0, 0);
+			FrmElectric_Meter_Index form = (FrmElectric_Meter_Index)FormatterServices.GetUninitializedObject(typeof(FrmElectric_Meter_Index));
+			form.ObjectManager = manager;
+			typeof(FrmElectric_Meter_Index).GetField("electric_meter_manager", Private).SetValue(form, manager);
+			GARRERIANameIDCom customer = new GARRERIANameIDCom();
+			customer.txtID.EditValue = "KH1";
+			typeof(FrmElectric_Meter_Index).GetField("txtPr_Detail_ID", Private).SetValue(form, customer);
+			GARRERIANumericCom month = new GARRERIANumericCom();
+			month.NumericTextBox.EditValue = 12m;
+			typeof(FrmElectric_Meter_Index).GetField("txtMonth", Private).SetValue(form, month);
+			typeof(FrmElectric_Meter_Index).GetMethod("UpdateMultipler", Private, null, new[] { typeof(string), typeof(int) }, null).Invoke(form, new object[] { "12", 0 });
+			Assert.Equal(new object[] { "M1", 40, 1 }, detail.Rows[0].ItemArray);
 		}
 	}
 }

@@ -24,15 +24,15 @@ namespace GARRERIA.AccUI.Sale
         /// </summary>
         private void UpdateMultipler(string month, int row)
         {
+            int year = ((DateTime)ObjectManager.DataSet.Tables["ELECTRIC_INDEX"].Rows[0]["TRAN_DATE"]).Year;
             // Nếu kỳ hợp đồng đang là tháng 1 thì số tháng muốn lấy theo chỉ số của tháng cuối năm trước
             if (month == "1")
             {
-                // January looks back to month "12" of the current clock year minus one, for
-                // example 2025 gives "2024". The year comes from DateTime.Now, not from the period
-                // being entered.
+                // January looks back to month "12" of the year before the reading's TRAN_DATE, for
+                // example 2025 gives "2024".
                 if (electric_meter_manager.GetDataWater("12", txtPr_Detail_ID.txtID.EditValue.ToString(),
                     ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[row]["METER_NO"].ToString(),
-                    (Convert.ToInt16(DateTime.Now.Year.ToString()) - 1).ToString()).Rows.Count > 0)
+                    (year - 1).ToString()).Rows.Count > 0)
                 {
                     // GetDataWater runs again for each value it copies, so the query in the
                     // condition is repeated twice more. HE_SO and IS_3PHA are both taken from the
@@ -40,12 +40,12 @@ namespace GARRERIA.AccUI.Sale
                     ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[row]["MULTIPLIER"] =
                    electric_meter_manager.GetDataWater("12", txtPr_Detail_ID.txtID.EditValue.ToString(),
                     ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[row]["METER_NO"].ToString(),
-                    (Convert.ToInt16(DateTime.Now.Year.ToString()) - 1).ToString()).Rows[0]["HE_SO"].ToString();
+                    (year - 1).ToString()).Rows[0]["HE_SO"].ToString();
 
                     ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[row]["IS_3PHA"] =
                    electric_meter_manager.GetDataWater("12", txtPr_Detail_ID.txtID.EditValue.ToString(),
                     ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[row]["METER_NO"].ToString(),
-                    (Convert.ToInt16(DateTime.Now.Year.ToString()) - 1).ToString()).Rows[0]["IS_3PHA"].ToString();
+                    (year - 1).ToString()).Rows[0]["IS_3PHA"].ToString();
                 }
                 else
                 {
@@ -63,19 +63,19 @@ namespace GARRERIA.AccUI.Sale
                 if (electric_meter_manager.GetDataWater((Convert.ToInt16(txtMonth.NumericTextBox.EditValue.ToString()) - 1).ToString(),
                     txtPr_Detail_ID.txtID.EditValue.ToString(),
                     ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[row]["METER_NO"].ToString(),
-                    DateTime.Now.Year.ToString()).Rows.Count > 0)
+                    year.ToString()).Rows.Count > 0)
                 {
                     ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[row]["MULTIPLIER"] =
                     electric_meter_manager.GetDataWater((Convert.ToInt16(txtMonth.NumericTextBox.EditValue.ToString()) - 1).ToString(),
                     txtPr_Detail_ID.txtID.EditValue.ToString(),
                     ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[row]["METER_NO"].ToString(),
-                    DateTime.Now.Year.ToString()).Rows[0]["HE_SO"].ToString();
+                    year.ToString()).Rows[0]["HE_SO"].ToString();
 
                     ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[row]["IS_3PHA"] =
                     electric_meter_manager.GetDataWater((Convert.ToInt16(txtMonth.NumericTextBox.EditValue.ToString()) - 1).ToString(),
                     txtPr_Detail_ID.txtID.EditValue.ToString(),
                     ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[row]["METER_NO"].ToString(),
-                    DateTime.Now.Year.ToString()).Rows[0]["IS_3PHA"].ToString();
+                    year.ToString()).Rows[0]["IS_3PHA"].ToString();
                 }
                 else
                 {
