@@ -116,7 +116,7 @@ namespace GARRERIA.AccUI.Sale
                 {
                     continue;
                 }
-                DataTable history = electric_meter_manager.GetDataWater(txtMonth.NumericTextBox.EditValue.ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), row["METER_NO"].ToString(), DateTime.Now.Year.ToString());
+                DataTable history = electric_meter_manager.GetDataWater(txtMonth.NumericTextBox.EditValue.ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), row["METER_NO"].ToString(), ((DateTime)ObjectManager.DataSet.Tables["ELECTRIC_INDEX"].Rows[0]["TRAN_DATE"]).Year.ToString());
                 if (history.Rows.Count > 0)
                 {
                     row["INDEX_1"] = Convert.ToDouble(history.Rows[0]["EVERAGE"].ToString());

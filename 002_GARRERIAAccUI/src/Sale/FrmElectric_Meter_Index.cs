@@ -44,19 +44,20 @@ namespace GARRERIA.AccUI.Sale
                     case "METER_NO":
                         {
                             // Looks up this meter's history for the chosen unit and month. The
-                            // year always comes from the system clock, not from TRAN_DATE. When
-                            // nothing comes back, the row keeps the indexes it already has.
-                            if (electric_meter_manager.GetDataWater(txtMonth.NumericTextBox.EditValue.ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["METER_NO"].ToString(), DateTime.Now.Year.ToString()).Rows.Count > 0)
+                            // year comes from the reading's TRAN_DATE. When nothing comes back,
+                            // the row keeps the indexes it already has.
+                            string year = ((DateTime)ObjectManager.DataSet.Tables["ELECTRIC_INDEX"].Rows[0]["TRAN_DATE"]).Year.ToString();
+                            if (electric_meter_manager.GetDataWater(txtMonth.NumericTextBox.EditValue.ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["METER_NO"].ToString(), year).Rows.Count > 0)
                             {
                                 // The history moves back one slot. The looked-up EVERAGE becomes
                                 // INDEX_1, the old INDEX_1 becomes INDEX_2, and the old INDEX_2
                                 // becomes INDEX_3.
-                                ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["INDEX_1"] = Convert.ToDouble(electric_meter_manager.GetDataWater(txtMonth.NumericTextBox.EditValue.ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["METER_NO"].ToString(), DateTime.Now.Year.ToString()).Rows[0]["EVERAGE"].ToString());
-                                ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["INDEX_2"] = Convert.ToDouble(electric_meter_manager.GetDataWater(txtMonth.NumericTextBox.EditValue.ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["METER_NO"].ToString(), DateTime.Now.Year.ToString()).Rows[0]["INDEX_1"].ToString());
-                                ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["INDEX_3"] = Convert.ToDouble(electric_meter_manager.GetDataWater(txtMonth.NumericTextBox.EditValue.ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["METER_NO"].ToString(), DateTime.Now.Year.ToString()).Rows[0]["INDEX_2"].ToString());
+                                ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["INDEX_1"] = Convert.ToDouble(electric_meter_manager.GetDataWater(txtMonth.NumericTextBox.EditValue.ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["METER_NO"].ToString(), year).Rows[0]["EVERAGE"].ToString());
+                                ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["INDEX_2"] = Convert.ToDouble(electric_meter_manager.GetDataWater(txtMonth.NumericTextBox.EditValue.ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["METER_NO"].ToString(), year).Rows[0]["INDEX_1"].ToString());
+                                ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["INDEX_3"] = Convert.ToDouble(electric_meter_manager.GetDataWater(txtMonth.NumericTextBox.EditValue.ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["METER_NO"].ToString(), year).Rows[0]["INDEX_2"].ToString());
                                 // The new reading starts from the looked-up EVERAGE, so
                                 // BEGIN_INDEX equals the new INDEX_1.
-                                ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["BEGIN_INDEX"] = Convert.ToDouble(electric_meter_manager.GetDataWater(txtMonth.NumericTextBox.EditValue.ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["METER_NO"].ToString(), DateTime.Now.Year.ToString()).Rows[0]["EVERAGE"].ToString());
+                                ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["BEGIN_INDEX"] = Convert.ToDouble(electric_meter_manager.GetDataWater(txtMonth.NumericTextBox.EditValue.ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[nRowIndex]["METER_NO"].ToString(), year).Rows[0]["EVERAGE"].ToString());
 
                             }
                             break;
@@ -356,20 +357,21 @@ namespace GARRERIA.AccUI.Sale
         }
         /// <summary>
         /// Copies HE_SO into MULTIPLIER, and copies IS_3PHA, from each meter's record for the
-        /// previous month. The year comes from the system clock.
+        /// previous month. The year comes from the reading's TRAN_DATE.
         /// </summary>
         private void UpdateMultipler(string month)
         {
+            int year = ((DateTime)ObjectManager.DataSet.Tables["ELECTRIC_INDEX"].Rows[0]["TRAN_DATE"]).Year;
             for (int i = 0; i < ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows.Count; i++)
             {
                 // January looks back to month 12 of the previous year. Every other month looks at
-                // month - 1 of the current year. The test is on the exact string "1".
+                // month - 1 of the same year. The test is on the exact string "1".
                 if (month == "1")
                 {
-                    if (electric_meter_manager.GetDataWater("12", txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["METER_NO"].ToString(), (Convert.ToInt16(DateTime.Now.Year.ToString()) - 1).ToString()).Rows.Count > 0)
+                    if (electric_meter_manager.GetDataWater("12", txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["METER_NO"].ToString(), (year - 1).ToString()).Rows.Count > 0)
                     {
-                        ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["MULTIPLIER"] = electric_meter_manager.GetDataWater("12", txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["METER_NO"].ToString(), (Convert.ToInt16(DateTime.Now.Year.ToString()) - 1).ToString()).Rows[0]["HE_SO"].ToString();
-                        ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["IS_3PHA"] = electric_meter_manager.GetDataWater("12", txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["METER_NO"].ToString(), (Convert.ToInt16(DateTime.Now.Year.ToString()) - 1).ToString()).Rows[0]["IS_3PHA"].ToString();
+                        ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["MULTIPLIER"] = electric_meter_manager.GetDataWater("12", txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["METER_NO"].ToString(), (year - 1).ToString()).Rows[0]["HE_SO"].ToString();
+                        ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["IS_3PHA"] = electric_meter_manager.GetDataWater("12", txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["METER_NO"].ToString(), (year - 1).ToString()).Rows[0]["IS_3PHA"].ToString();
                     }
                     else
                     {
@@ -383,10 +385,10 @@ namespace GARRERIA.AccUI.Sale
                 {
                     // The previous month comes from the month box itself, not from the month
                     // argument.
-                    if (electric_meter_manager.GetDataWater((Convert.ToInt16(this.txtMonth.NumericTextBox.EditValue.ToString()) - 1).ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["METER_NO"].ToString(), (Convert.ToInt16(DateTime.Now.Year.ToString())).ToString()).Rows.Count > 0)
+                    if (electric_meter_manager.GetDataWater((Convert.ToInt16(this.txtMonth.NumericTextBox.EditValue.ToString()) - 1).ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["METER_NO"].ToString(), year.ToString()).Rows.Count > 0)
                     {
-                        ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["MULTIPLIER"] = electric_meter_manager.GetDataWater((Convert.ToInt16(this.txtMonth.NumericTextBox.EditValue.ToString()) - 1).ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["METER_NO"].ToString(), (Convert.ToInt16(DateTime.Now.Year.ToString())).ToString()).Rows[0]["HE_SO"].ToString();
-                        ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["IS_3PHA"] = electric_meter_manager.GetDataWater((Convert.ToInt16(this.txtMonth.NumericTextBox.EditValue.ToString())-1).ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["METER_NO"].ToString(), (Convert.ToInt16(DateTime.Now.Year.ToString())).ToString()).Rows[0]["IS_3PHA"].ToString();
+                        ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["MULTIPLIER"] = electric_meter_manager.GetDataWater((Convert.ToInt16(this.txtMonth.NumericTextBox.EditValue.ToString()) - 1).ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["METER_NO"].ToString(), year.ToString()).Rows[0]["HE_SO"].ToString();
+                        ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["IS_3PHA"] = electric_meter_manager.GetDataWater((Convert.ToInt16(this.txtMonth.NumericTextBox.EditValue.ToString())-1).ToString(), txtPr_Detail_ID.txtID.EditValue.ToString(), ObjectManager.DataSet.Tables["ELECTRIC_INDEX_DETAIL"].Rows[i]["METER_NO"].ToString(), year.ToString()).Rows[0]["IS_3PHA"].ToString();
                     }
                     else
                     {
