@@ -452,7 +452,7 @@ namespace GARRERIA.AccUI.Prints
                             {
                                 // The warehouse unit is used when present; otherwise the sales
                                 // unit is used.
-                                hhdVu.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", row["UNIT_ID"].ToString());
+                                hhdVu.DVTinh = row["UNIT_ID"].ToString();
                             }
                             else
                             {
