@@ -412,7 +412,7 @@ namespace GARRERIA.AccUI.Prints
                         // point it already holds a name, not an id.
                         if (dr["UNIT_ID_WH"].ToString() == string.Empty)
                         {
-                            hd.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());//Unit_Id_WH
+                            hd.DVTinh = dr["UNIT_ID"].ToString();//Unit_Id_WH
                         }
                         else
                         {
