@@ -486,11 +486,11 @@ namespace GARRERIA.AccUI.Prints
                         hhdvu.THHDVu = comment;
                         
                         // The unit name comes from the warehouse unit when one is set, and from
-                        // UNIT_ID otherwise. UNIT_ID was already replaced by a name above, so that
-                        // lookup is made with a name.
+                        // UNIT_ID otherwise. UNIT_ID was already replaced by a name above, so it is
+                        // taken as it stands.
                         if (recdr["UNIT_ID_WH"].ToString() == string.Empty)
                         {
-                            hhdvu.DVTinh = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID"].ToString());
+                            hhdvu.DVTinh = recdr["UNIT_ID"].ToString();
                         }
                         else
                         {
@@ -1712,7 +1712,7 @@ namespace GARRERIA.AccUI.Prints
                             itemobj.unitCode = recdr["UNIT_ID"].ToString();
 
                             itemobj.unitCodeWh = recdr["UNIT_ID_WH"].ToString();
-                            itemobj.unitName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID"].ToString());
+                            itemobj.unitName = recdr["UNIT_ID"].ToString();
 
                             itemobj.unitPrice = (decimal)recdr["UNIT_PRICE"];
                             // The quantity shown is the warehouse quantity unless the header has a
@@ -1758,7 +1758,7 @@ namespace GARRERIA.AccUI.Prints
 
                             itemvbobj.itemName = recdr["DESCRIPTION"].ToString();
                             itemvbobj.unitCode = recdr["UNIT_ID"].ToString();
-                            itemvbobj.unitName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", recdr["UNIT_ID"].ToString());
+                            itemvbobj.unitName = recdr["UNIT_ID"].ToString();
                             itemvbobj.unitPrice = (decimal)recdr["UNIT_PRICE"];
                             itemvbobj.quantityIssue = (decimal)recdr["QUANTITY_ISSUE"];
                             itemvbobj.quantityReceipt = (decimal)recdr["QUANTITY_RECEIPT"];

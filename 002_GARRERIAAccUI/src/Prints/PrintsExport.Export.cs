@@ -1665,7 +1665,7 @@ namespace GARRERIA.AccUI.Prints
                         item.itemName = dr["DESCRIPTION"].ToString();
                         item.unitCodeWh = dr["UNIT_ID_WH"].ToString();
                         item.unitCode = dr["UNIT_ID"].ToString();
-                        item.unitName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());
+                        item.unitName = dr["UNIT_ID"].ToString();
                         item.unitPrice = (decimal)dr["UNIT_PRICE"];
                         // Without a receiving warehouse the warehouse quantity is printed; with
                         // one, the sales quantity.
@@ -1703,7 +1703,7 @@ namespace GARRERIA.AccUI.Prints
                         itemVB.itemCode = dr["ITEM_ID"].ToString();
                         itemVB.itemName = dr["DESCRIPTION"].ToString();
                         itemVB.unitCode = dr["UNIT_ID"].ToString();
-                        itemVB.unitName = GARRERIAMain.TableManager.GetRowValue(voucherManaer.GetDm("DM_UNIT"), "DM_UNIT", dr["UNIT_ID"].ToString());
+                        itemVB.unitName = dr["UNIT_ID"].ToString();
                         itemVB.unitPrice = (decimal)dr["UNIT_PRICE"];
                         itemVB.quantityIssue = (decimal)dr["QUANTITY_ISSUE"];
                         itemVB.quantityReceipt = (decimal)dr["QUANTITY_RECEIPT"];
