@@ -7,7 +7,9 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
+using GARRERIA.AccBusiness.Asset;
 using GARRERIA.AccBusiness.Sale;
+using GARRERIA.AccUI.Asset;
 using GARRERIA.AccUI.Sale;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
@@ -115,6 +117,41 @@ namespace GARRERIA.Tests
 			typeof(FrmElectric_Meter_Index).GetField("txtMonth", Private).SetValue(form, month);
 			typeof(FrmElectric_Meter_Index).GetMethod("UpdateMultipler", Private, null, new[] { typeof(string), typeof(int) }, null).Invoke(form, new object[] { "12", 0 });
 			Assert.Equal(new object[] { "M1", 40, 1 }, detail.Rows[0].ItemArray);
+		}
+
+		/// <summary>
+		/// The asset card of an asset whose detail rows are all locked prints the operation of the
+		/// first detail row.
+		/// </summary>
+		[Fact]
+		public void AssetCardWithOnlyLockedDetailRowsPrintsTheFirstRowsOperation()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(new List<string>(), () =>
+			{
+				using (SqliteConnection cnn = new SqliteConnection("Data Source=garreria.db;Version=3;"))
+				{
+					cnn.Open();
+					new SqliteCommand("create table DM_PR_DETAIL (PR_DETAIL_ID TEXT, PR_DETAIL_NAME TEXT)", cnn).ExecuteNonQuery();
+				}
+				main.Run();
+			}, form => { }, "admin");
+			Asset asset = (Asset)FormatterServices.GetUninitializedObject(typeof(Asset));
+			asset.DataTable = new DataTable("FA_ASSET");
+			asset.DataTable.Columns.Add("PR_DETAIL_ID");
+			asset.DataTable.Rows.Add("KH1");
+			Asset_Detail detail = (Asset_Detail)FormatterServices.GetUninitializedObject(typeof(Asset_Detail));
+			detail.DataTable = new DataTable("FA_ASSET_DETAIL");
+			detail.DataTable.Columns.Add("LOCKED", typeof(int));
+			detail.DataTable.Columns.Add("FA_OPERATION_ID");
+			detail.DataTable.Rows.Add(1, "TANG");
+			AssetManager manager = (AssetManager)FormatterServices.GetUninitializedObject(typeof(AssetManager));
+			typeof(ManagerBase).GetField("mObjectList", Private).SetValue(manager, new List<ObjectBase> { asset, detail });
+			typeof(ManagerBase).GetField("mDataSet", Private).SetValue(manager, new DataSet());
+			rpt_asset report = (rpt_asset)FormatterServices.GetUninitializedObject(typeof(rpt_asset));
+			report.GARRERIAMain = main;
+			report.ManagerBase = manager;
+			Assert.Equal("TANG - ", typeof(rpt_asset).GetMethod("GetParameter", Private).Invoke(report, new object[] { "FA_OPERATION_ID_NAME" }));
 		}
 	}
 }

@@ -224,7 +224,7 @@ namespace GARRERIA.AccUI.Asset
                     {
                         return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", dv[0]["FA_OPERATION_ID"].ToString());
                     }
-                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_OPERATION_ID"].ToString());
+                    return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", ((Asset_Detail)manager.ObjectList[1]).DataTable.Rows[0]["FA_OPERATION_ID"].ToString());
 
 
                 case "DEP_LENGTH":
@@ -250,7 +250,7 @@ namespace GARRERIA.AccUI.Asset
                     {
                         return dv[0]["FA_SOURCE_ID"].ToString() + " - " + GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", dv[0]["FA_SOURCE_ID"].ToString());
                     }
-                    return ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_SOURCE_ID"].ToString() + " - " + GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_SOURCE_ID"].ToString());
+                    return ((Asset_Detail)manager.ObjectList[1]).DataTable.Rows[0]["FA_SOURCE_ID"].ToString() + " - " + GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_SOURCE"], "DM_FA_SOURCE", ((Asset_Detail)manager.ObjectList[1]).DataTable.Rows[0]["FA_SOURCE_ID"].ToString());
 
                 // This prints "id - name" from the same row choice as FA_OPERATION_NAME.
                 case "FA_OPERATION_ID_NAME":
@@ -258,8 +258,8 @@ namespace GARRERIA.AccUI.Asset
                     {
                         return dv[0]["FA_OPERATION_ID"].ToString() + " - " + GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", dv[0]["FA_OPERATION_ID"].ToString());
                     }
-                    return ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_OPERATION_ID"].ToString() + " - " +
-                            GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", ((Asset)manager.ObjectList[1]).DataTable.Rows[0]["FA_OPERATION_ID"].ToString());
+                    return ((Asset_Detail)manager.ObjectList[1]).DataTable.Rows[0]["FA_OPERATION_ID"].ToString() + " - " +
+                            GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_FA_OPERATION"], "DM_FA_OPERATION", ((Asset_Detail)manager.ObjectList[1]).DataTable.Rows[0]["FA_OPERATION_ID"].ToString());
 
                 case "OBJECT_USE_ID_NAME":
                     // Unlike the other name lookups, this one passes no cached table, so it
@@ -283,7 +283,7 @@ namespace GARRERIA.AccUI.Asset
                     }
                     else
                     {
-                        END_DATE = (DateTime)((Asset)manager.ObjectList[1]).DataTable.Rows[0]["END_DATE"];
+                        END_DATE = (DateTime)((Asset_Detail)manager.ObjectList[1]).DataTable.Rows[0]["END_DATE"];
                     }
                     return END_DATE.Day.ToString() + "/" + END_DATE.Month.ToString() + "/" + END_DATE.Year.ToString();
                 // When an unlocked detail row exists and its VALUE_PREVIOUS is above zero, that
