@@ -221,14 +221,14 @@ namespace GARRERIA.AccUI.Ledger
         /// <param name="e"></param>
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            // Both date bounds are inclusive and go into the SQL text through Functions.ParseDate,
-            // while TRAN_ID is bound as a parameter. The organization filter is appended last, so
-            // it must remain a complete boolean expression for the AND.
-            string sql_where = " tran_date >= " + Functions.ParseDate((DateTime)txtDay_Start.DateTime.EditValue) + " and tran_date <= " + Functions.ParseDate((DateTime)txtDay_End.DateTime.EditValue) + " and Tran_id = " + GARRERIAMain.BuildParameterName("TRAN_ID") + " AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, null);
-            string tranId = txtTranId.ComboBox.EditValue.ToString();
-            DbCommand cmd;
             try
             {
+                // Both date bounds are inclusive and go into the SQL text through Functions.ParseDate,
+                // while TRAN_ID is bound as a parameter. The organization filter is appended last, so
+                // it must remain a complete boolean expression for the AND.
+                string sql_where = " tran_date >= " + Functions.ParseDate((DateTime)txtDay_Start.DateTime.EditValue) + " and tran_date <= " + Functions.ParseDate((DateTime)txtDay_End.DateTime.EditValue) + " and Tran_id = " + GARRERIAMain.BuildParameterName("TRAN_ID") + " AND " + Dm_Organization.GetOrganizationFilter(GARRERIAMain, null);
+                string tranId = txtTranId.ComboBox.EditValue.ToString();
+                DbCommand cmd;
 
                 TransactionOutputObject temp = ListReport.SelectedItem as TransactionOutputObject;
                 // The template is written to disk once and that same file is reused for every
