@@ -8,8 +8,10 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
 using GARRERIA.AccBusiness.Asset;
+using GARRERIA.AccBusiness.Prints;
 using GARRERIA.AccBusiness.Sale;
 using GARRERIA.AccUI.Asset;
+using GARRERIA.AccUI.Prints;
 using GARRERIA.AccUI.Sale;
 using GARRERIA.Base.Classes;
 using GARRERIA.Base.Controls;
@@ -152,6 +154,27 @@ namespace GARRERIA.Tests
 			report.GARRERIAMain = main;
 			report.ManagerBase = manager;
 			Assert.Equal("TANG - ", typeof(rpt_asset).GetMethod("GetParameter", Private).Invoke(report, new object[] { "FA_OPERATION_ID_NAME" }));
+		}
+
+		/// <summary>
+		/// The issue slip prints the job's code as JOB_ID.
+		/// </summary>
+		[Fact]
+		public void IssueSlipPrintsTheJobCode()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
+			Prints_Issue issue = (Prints_Issue)FormatterServices.GetUninitializedObject(typeof(Prints_Issue));
+			issue.DataTable = new DataTable("PRINTS_ISSUE");
+			issue.DataTable.Columns.Add("JOB_ID");
+			issue.DataTable.Rows.Add("CT01");
+			Prints_IssueManager manager = (Prints_IssueManager)FormatterServices.GetUninitializedObject(typeof(Prints_IssueManager));
+			typeof(ManagerBase).GetField("mObjectList", Private).SetValue(manager, new List<ObjectBase> { issue });
+			typeof(ManagerBase).GetField("mDataSet", Private).SetValue(manager, new DataSet());
+			Rpt_Issue report = (Rpt_Issue)FormatterServices.GetUninitializedObject(typeof(Rpt_Issue));
+			report.GARRERIAMain = main;
+			report.ManagerBase = manager;
+			Assert.Equal("CT01", typeof(Rpt_Issue).GetMethod("GetParameter", Private).Invoke(report, new object[] { "JOB_ID" }));
 		}
 	}
 }

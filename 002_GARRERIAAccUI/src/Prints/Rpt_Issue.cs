@@ -202,13 +202,12 @@ namespace GARRERIA.AccUI.Prints
                                                                   manager.ObjectList[0].DataTable.Rows[0]["EXPENSE_ID"].ToString());
 
                 case "JOB_ID":
-                    // JOB_ID returns a looked-up name here, not the raw code, while JOB_NAME
-                    // builds a message key with the EXPORT_TYPE_ prefix from the job code.
+                    return manager.ObjectList[0].DataTable.Rows[0]["JOB_ID"].ToString();
+
+                case "JOB_NAME":
                     return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_JOB"],
                                                                   "DM_JOB",
                                                                   manager.ObjectList[0].DataTable.Rows[0]["JOB_ID"].ToString());
-                case "JOB_NAME":
-                    return GARRERIAMain.MsgManager.Localize("EXPORT_TYPE_" + manager.ObjectList[0].DataTable.Rows[0]["JOB_ID"].ToString());
 			
                 case "EXPORT_TYPE_ID":
                     return manager.ObjectList[0].DataTable.Rows[0]["EXPORT_TYPE_ID"].ToString();
