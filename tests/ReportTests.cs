@@ -176,5 +176,30 @@ namespace GARRERIA.Tests
 			report.ManagerBase = manager;
 			Assert.Equal("CT01", typeof(Rpt_Issue).GetMethod("GetParameter", Private).Invoke(report, new object[] { "JOB_ID" }));
 		}
+
+		/// <summary>
+		/// An issue slip without a receiving warehouse prints no receiving organization.
+		/// </summary>
+		[Fact]
+		public void IssueSlipWithoutAReceivingWarehousePrintsNoReceivingOrganization()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
+			Prints_Issue issue = (Prints_Issue)FormatterServices.GetUninitializedObject(typeof(Prints_Issue));
+			issue.DataTable = new DataTable("PRINTS_ISSUE");
+			issue.DataTable.Columns.Add("RECEIVE_WAREHOUSE_ID");
+			issue.DataTable.Rows.Add("");
+			Prints_IssueManager manager = (Prints_IssueManager)FormatterServices.GetUninitializedObject(typeof(Prints_IssueManager));
+			typeof(ManagerBase).GetField("mObjectList", Private).SetValue(manager, new List<ObjectBase> { issue });
+			typeof(ManagerBase).GetField("mDataSet", Private).SetValue(manager, new DataSet());
+			DataTable warehouses = manager.DataSet.Tables.Add("DM_WAREHOUSE");
+			warehouses.PrimaryKey = new[] { warehouses.Columns.Add("WAREHOUSE_ID") };
+			warehouses.Columns.Add("ORGANIZATION_ID");
+			warehouses.Rows.Add("K1", "CN1");
+			Rpt_Issue report = (Rpt_Issue)FormatterServices.GetUninitializedObject(typeof(Rpt_Issue));
+			report.GARRERIAMain = main;
+			report.ManagerBase = manager;
+			Assert.Equal("", typeof(Rpt_Issue).GetMethod("GetParameter", Private).Invoke(report, new object[] { "RECEIVE_ORGANIZATION_ID" }));
+		}
 	}
 }

@@ -156,14 +156,13 @@ namespace GARRERIA.AccUI.Prints
                                                                   manager.ObjectList[0].DataTable.Rows[0]["RECEIVE_WAREHOUSE_ID"].ToString());
 
                 case "RECEIVE_ORGANIZATION_ID":
-                    // Rows.Find needs a primary key on DM_WAREHOUSE. If the receiving warehouse is
-                    // not found, Find returns null and the indexer throws.
-                    return manager.DataSet.Tables["DM_WAREHOUSE"].Rows.Find(manager.ObjectList[0].DataTable.Rows[0]["RECEIVE_WAREHOUSE_ID"])["ORGANIZATION_ID"
-                        ].ToString();
+                    // Rows.Find needs a primary key on DM_WAREHOUSE. A slip without a receiving
+                    // warehouse, or one not found there, prints nothing.
+                    return GARRERIAMain.TableManager.GetRowValueByColumn(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", "ORGANIZATION_ID", manager.ObjectList[0].DataTable.Rows[0]["RECEIVE_WAREHOUSE_ID"].ToString());
                 case "RECEIVE_ORGANIZATION_NAME":
                     return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ORGANIZATION"],
                                                                   "DM_ORGANIZATION",
-                                                                  manager.DataSet.Tables["DM_WAREHOUSE"].Rows.Find(manager.ObjectList[0].DataTable.Rows[0]["RECEIVE_WAREHOUSE_ID"])["ORGANIZATION_ID"].ToString());
+                                                                  GARRERIAMain.TableManager.GetRowValueByColumn(manager.DataSet.Tables["DM_WAREHOUSE"], "DM_WAREHOUSE", "ORGANIZATION_ID", manager.ObjectList[0].DataTable.Rows[0]["RECEIVE_WAREHOUSE_ID"].ToString()));
                 case "ORGANIZATION_NAME":
                     return GARRERIAMain.TableManager.GetRowValue(manager.DataSet.Tables["DM_ORGANIZATION"],
                                                                   "DM_ORGANIZATION",
