@@ -157,38 +157,19 @@ namespace GARRERIA.Tests
 		}
 
 		/// <summary>
-		/// The issue slip prints the job's code as JOB_ID.
+		/// The issue slip prints the job's code as JOB_ID, and no receiving organization when the
+		/// slip has no receiving warehouse.
 		/// </summary>
 		[Fact]
-		public void IssueSlipPrintsTheJobCode()
+		public void IssueSlipPrintsTheJobCodeAndNoOrganizationWithoutAReceivingWarehouse()
 		{
 			GARRERIAMain main = new GARRERIAMain();
 			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
 			Prints_Issue issue = (Prints_Issue)FormatterServices.GetUninitializedObject(typeof(Prints_Issue));
 			issue.DataTable = new DataTable("PRINTS_ISSUE");
 			issue.DataTable.Columns.Add("JOB_ID");
-			issue.DataTable.Rows.Add("CT01");
-			Prints_IssueManager manager = (Prints_IssueManager)FormatterServices.GetUninitializedObject(typeof(Prints_IssueManager));
-			typeof(ManagerBase).GetField("mObjectList", Private).SetValue(manager, new List<ObjectBase> { issue });
-			typeof(ManagerBase).GetField("mDataSet", Private).SetValue(manager, new DataSet());
-			Rpt_Issue report = (Rpt_Issue)FormatterServices.GetUninitializedObject(typeof(Rpt_Issue));
-			report.GARRERIAMain = main;
-			report.ManagerBase = manager;
-			Assert.Equal("CT01", typeof(Rpt_Issue).GetMethod("GetParameter", Private).Invoke(report, new object[] { "JOB_ID" }));
-		}
-
-		/// <summary>
-		/// An issue slip without a receiving warehouse prints no receiving organization.
-		/// </summary>
-		[Fact]
-		public void IssueSlipWithoutAReceivingWarehousePrintsNoReceivingOrganization()
-		{
-			GARRERIAMain main = new GARRERIAMain();
-			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
-			Prints_Issue issue = (Prints_Issue)FormatterServices.GetUninitializedObject(typeof(Prints_Issue));
-			issue.DataTable = new DataTable("PRINTS_ISSUE");
 			issue.DataTable.Columns.Add("RECEIVE_WAREHOUSE_ID");
-			issue.DataTable.Rows.Add("");
+			issue.DataTable.Rows.Add("CT01", "");
 			Prints_IssueManager manager = (Prints_IssueManager)FormatterServices.GetUninitializedObject(typeof(Prints_IssueManager));
 			typeof(ManagerBase).GetField("mObjectList", Private).SetValue(manager, new List<ObjectBase> { issue });
 			typeof(ManagerBase).GetField("mDataSet", Private).SetValue(manager, new DataSet());
@@ -199,7 +180,9 @@ namespace GARRERIA.Tests
 			Rpt_Issue report = (Rpt_Issue)FormatterServices.GetUninitializedObject(typeof(Rpt_Issue));
 			report.GARRERIAMain = main;
 			report.ManagerBase = manager;
-			Assert.Equal("", typeof(Rpt_Issue).GetMethod("GetParameter", Private).Invoke(report, new object[] { "RECEIVE_ORGANIZATION_ID" }));
+			MethodInfo parameter = typeof(Rpt_Issue).GetMethod("GetParameter", Private);
+			Assert.Equal("CT01", parameter.Invoke(report, new object[] { "JOB_ID" }));
+			Assert.Equal("", parameter.Invoke(report, new object[] { "RECEIVE_ORGANIZATION_ID" }));
 		}
 	}
 }
