@@ -152,10 +152,17 @@ namespace GARRERIA.HotelBusiness.Hotel
                 catch (Exception ex)
                 {
                     // Rollback errors are swallowed so that the original exception is the one
-                    // rethrown. In online mode tran is null, so this call throws and is ignored.
+                    // rethrown. In online mode tran is null and DbMain's transaction is rolled back.
                     try
                     {
-                        tran.Rollback();
+                        if (ftsmain.DbMain.WorkingMode == WorkingMode.OfflineMode)
+                        {
+                            tran.Rollback();
+                        }
+                        else
+                        {
+                            ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
+                        }
                     }
                     catch (Exception)
                     { }
@@ -228,7 +235,14 @@ namespace GARRERIA.HotelBusiness.Hotel
                 {
                     try
                     {
-                        tran.Rollback();
+                        if (ftsmain.DbMain.WorkingMode == WorkingMode.OfflineMode)
+                        {
+                            tran.Rollback();
+                        }
+                        else
+                        {
+                            ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
+                        }
                     }
                     catch (Exception)
                     { }

@@ -268,7 +268,14 @@ namespace GARRERIA.HotelBusiness.Hotel
                 // one rethrown.
                 try
                 {
-                    trans.Rollback();
+                    if (ftsmain.DbMain.WorkingMode == WorkingMode.Offline)
+                    {
+                        trans.Rollback();
+                    }
+                    else
+                    {
+                        ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
+                    }
                 }
                 catch (Exception ex2)
                 {
@@ -390,7 +397,14 @@ namespace GARRERIA.HotelBusiness.Hotel
                 {
                     try
                     {
-                        trans.Rollback();
+                        if (ftsmain.DbMain.WorkingMode == WorkingMode.Offline)
+                        {
+                            trans.Rollback();
+                        }
+                        else
+                        {
+                            ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
+                        }
                     }
                     catch (Exception ex2)
                     {
@@ -461,7 +475,14 @@ namespace GARRERIA.HotelBusiness.Hotel
                     {
                         try
                         {
-                            trans.Rollback();
+                            if (ftsmain.DbMain.WorkingMode == WorkingMode.Offline)
+                            {
+                                trans.Rollback();
+                            }
+                            else
+                            {
+                                ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
+                            }
                         }
                         catch (Exception ex2)
                         {

@@ -160,9 +160,11 @@ namespace GARRERIA.HotelBusiness.Hotel
                     try
                     {
                         // The rollback is wrapped so that a failure here cannot hide the original
-                        // exception. Online, transaction is null and this call throws, and the
-                        // empty catch swallows that.
-                        transaction.Rollback();
+                        // exception. Online, transaction is null and DbMain's transaction is
+                        // rolled back.
+                        if (this.GARRERIAMain.DbMain.WorkingMode == WorkingMode.Offline)
+                            transaction.Rollback();
+                        else this.GARRERIAMain.DbMain.RollbackTransaction(this.GARRERIAMain.DbMain.CurrentTransaction);
                     }
                     catch (Exception) { }
 

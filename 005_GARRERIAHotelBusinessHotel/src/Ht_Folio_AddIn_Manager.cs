@@ -75,11 +75,14 @@ namespace GARRERIA.HotelBusiness.Hotel
             }
             catch (GARRERIAException)
             {
-                // Rollback failures, including the null transaction in online mode, are ignored so
-                // the original error surfaces.
+                // Rollback failures are ignored so the original error surfaces. Online, DbMain's
+                // transaction is rolled back.
                 try
                 {
-                    l_transaction.Rollback();
+                    if (mGarreriaMain.DbMain.WorkingMode == WorkingMode.Offline)
+                        l_transaction.Rollback();
+                    else
+                        mGarreriaMain.DbMain.RollbackTransaction(mGarreriaMain.DbMain.CurrentTransaction);
                 }
                 catch (Exception)
                 {
@@ -92,7 +95,10 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 try
                 {
-                    l_transaction.Rollback();
+                    if (mGarreriaMain.DbMain.WorkingMode == WorkingMode.Offline)
+                        l_transaction.Rollback();
+                    else
+                        mGarreriaMain.DbMain.RollbackTransaction(mGarreriaMain.DbMain.CurrentTransaction);
                 }
                 catch (Exception)
                 {

@@ -817,7 +817,14 @@ namespace GARRERIA.HotelBusiness.Hotel
                                 RestoreOtherTranNo(sOtherTranNoTemp);
                                 try
                                 {
-                                    oTransaction.Rollback();
+                                    if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Intranet)
+                                    {
+                                        oTransaction.Rollback();
+                                    }
+                                    else
+                                    {
+                                        GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
+                                    }
                                 } catch (Exception)
                                 {
                                 }
@@ -837,7 +844,14 @@ namespace GARRERIA.HotelBusiness.Hotel
                     RestoreOtherTranNo(sOtherTranNoTemp);
                     try
                     {
-                        oTransaction.Rollback();
+                        if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Intranet)
+                        {
+                            oTransaction.Rollback();
+                        }
+                        else
+                        {
+                            GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
+                        }
                     }
                     catch (Exception)
                     {
@@ -855,7 +869,14 @@ namespace GARRERIA.HotelBusiness.Hotel
 
                     try
                     {
-                        oTransaction.Rollback();
+                        if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Intranet)
+                        {
+                            oTransaction.Rollback();
+                        }
+                        else
+                        {
+                            GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
+                        }
                     }
                     catch (Exception)
                     {
