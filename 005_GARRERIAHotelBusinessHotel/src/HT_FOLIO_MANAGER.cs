@@ -576,7 +576,10 @@ namespace GARRERIA.HotelBusiness.Hotel
 
                                 try
                                 {
-                                    tran.Rollback();
+                                    if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.OffLine)
+                                        tran.Rollback();
+                                    else
+                                        GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
                                 }
                                 catch (Exception)
                                 { }
@@ -594,7 +597,10 @@ namespace GARRERIA.HotelBusiness.Hotel
 
                     try
                     {
-                        tran.Rollback();
+                        if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.OffLine)
+                            tran.Rollback();
+                        else
+                            GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
                     }
                     catch (Exception)
                     { }
@@ -608,7 +614,10 @@ namespace GARRERIA.HotelBusiness.Hotel
                     RestoreOtherTranNo(strOldTranNoTmp);
                     try
                     {
-                        tran.Rollback();
+                        if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.OffLine)
+                            tran.Rollback();
+                        else
+                            GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
                     }
                     catch (Exception)
                     {

@@ -347,9 +347,12 @@ namespace GARRERIA.HotelBusiness.Hotel
                 {
                     try
                     {
-                        // In online mode ts is null and this call throws; the empty catch swallows
-                        // that so the original error is still rethrown.
-                        ts.Rollback();
+                        // In online mode ts is null and DbMain's transaction is rolled back; the
+                        // empty catch swallows a failure so the original error is still rethrown.
+                        if (GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Offline)
+                            ts.Rollback();
+                        else
+                            GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
                     }
                     catch (Exception)
                     {
@@ -424,7 +427,10 @@ namespace GARRERIA.HotelBusiness.Hotel
                 {
                     try
                     {
-                        ts.Rollback();
+                        if (GARRERIAMain.DbMain.WorkingMode == Microsoft.Practices.EnterpriseLibrary.Data.WorkingMode.Offline)
+                            ts.Rollback();
+                        else
+                            GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
                     }
                     catch (Exception)
                     {

@@ -128,9 +128,12 @@ namespace GARRERIA.HotelBusiness.Hotel
                     {
                         try
                         {
-                            // In online mode l_transaction is null, so this call throws and the
-                            // throw is swallowed. The original exception is still rethrown below.
-                            l_transaction.Rollback();
+                            // In online mode l_transaction is null and DbMain's transaction is
+                            // rolled back. The original exception is still rethrown below.
+                            if (ftsmain.DbMain.WorkingMode == WorkingMode.Offline)
+                                l_transaction.Rollback();
+                            else
+                                ftsmain.DbMain.RollbackTransaction(ftsmain.DbMain.CurrentTransaction);
                         }
                         catch (Exception){}
                         throw ;

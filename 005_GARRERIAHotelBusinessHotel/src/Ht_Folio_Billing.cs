@@ -1040,8 +1040,8 @@ namespace GARRERIA.HotelBusiness.Hotel
                 using (DbConnection conn = GARRERIAMain.DbMain.CreateConnection())
                 {
                     // Offline mode uses a local transaction on this connection. Online mode lets
-                    // DbMain hold the transaction, so transaction stays null there and the
-                    // Rollback in the catch throws and is swallowed.
+                    // DbMain hold the transaction, so transaction stays null there and the catch
+                    // rolls back DbMain's transaction.
                     if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Offline)
                     {
                         conn.Open();
@@ -1066,7 +1066,10 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Offline)
+                        transaction.Rollback();
+                    else
+                        GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
                 }
                 catch (Exception ex)
                 {
@@ -1078,7 +1081,10 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Offline)
+                        transaction.Rollback();
+                    else
+                        GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
                 }
                 catch (Exception ex)
                 {
@@ -1126,7 +1132,10 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Offline)
+                        transaction.Rollback();
+                    else
+                        GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
                 }
                 catch (Exception ex)
                 {
@@ -1137,7 +1146,10 @@ namespace GARRERIA.HotelBusiness.Hotel
             {
                 try
                 {
-                    transaction.Rollback();
+                    if (GARRERIAMain.DbMain.WorkingMode == WorkingMode.Offline)
+                        transaction.Rollback();
+                    else
+                        GARRERIAMain.DbMain.RollbackTransaction(GARRERIAMain.DbMain.CurrentTransaction);
                 }
                 catch (Exception ex)
                 {
