@@ -137,7 +137,6 @@ namespace GARRERIA.HotelBusiness.Hotel
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_CLASS_ID", DbType.String, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAX", DbType.Currency, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "DESCRIPTION", DbType.String, false));
-            FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "PAX", DbType.Currency, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "ROOM_ID", DbType.String, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "NUM_DAYS", DbType.Currency, false));
             FieldCollection.Add(GARRERIAMain.FieldManager.GetFieldInfo(TableName, "UNIT_PRICE", DbType.Currency, false));
