@@ -207,9 +207,8 @@ namespace GARRERIA.HotelBusiness.Hotel
             if (DataSet.Tables.IndexOf("DM_SEASON") < 0)
             {
                 // Seasons are loaded without the ACTIVE filter. AddNew reads MONTH_START,
-                // DAY_START, MONTH_END and DAY_END from this table, which the column list here
-                // does not name.
-                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME", "1=1");
+                // DAY_START, MONTH_END and DAY_END from this table.
+                GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME,MONTH_START,DAY_START,MONTH_END,DAY_END", "1=1");
             }
         }
 
@@ -222,7 +221,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PR_DETAIL", "PR_DETAIL_ID,PR_DETAIL_NAME", "ACTIVE=1");
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_COUNTRY", "COUNTRY_ID,COUNTRY_NAME", "ACTIVE=1");
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "ACTIVE=1");
-            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME", "1=1");
+            GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_SEASON", "SEASON_ID,SEASON_NAME,MONTH_START,DAY_START,MONTH_END,DAY_END", "1=1");
         }
 
         /// <summary>
