@@ -20,7 +20,8 @@ namespace GARRERIA.Tests
 	/// for the night asked. Laundry (HotelStartProcedure LAUNDARY → FrmHotel_Laundary) totals a
 	/// record with a deleted line. Booking (HotelStartProcedure HT_BOOKING → FrmHotel_Booking)
 	/// carries a new header discount to the lines left after one is deleted, and puts an arrival
-	/// in December in a season running from November to March. Objects are made without their
+	/// in December in a season running from November to March. An early check-in is charged by an
+	/// active surcharge tier of the user's organization only. Objects are made without their
 	/// constructors, which read tables the test database lacks.
 	/// </summary>
 	public class HotelTests
@@ -171,6 +172,19 @@ namespace GARRERIA.Tests
 			// The user leaves the arrival date box of the booking form (Date_Leave) after typing 15 December.
 			manager.SetSeason();
 			Assert.Equal("WINTER", manager.ht_booking.DataTable.Rows[0]["SEASON_ID"]);
+		}
+
+		[Fact]
+		public void EarlyCheckInChargesOnlyAnActiveTierOfTheUsersOrganization()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
+			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("create table HT_CHARGES_CHECK_IN_BEFORE (FROM_HOUR decimal, TO_HOUR decimal, CHARGES_PERCENT decimal, ACTIVE bit, ORGANIZATION_ID varchar(20))"));
+			System.Data.Common.DbCommand insert = main.DbMain.GetSqlStringCommand("insert into HT_CHARGES_CHECK_IN_BEFORE values (2, 4, 50, 0, @ORG), (2, 4, 30, 1, 'OTHER'), (2, 4, 20, 1, @ORG)");
+			main.DbMain.AddInParameter(insert, "ORG", DbType.String, main.UserInfo.OrganizationID);
+			main.DbMain.ExecuteNonQuery(insert);
+			// A guest checks in 2.5 hours early; the deactivated tier and another organization's tier cover those hours too.
+			Assert.Equal(20m, Ht_Charges_Check_In_Before.GetChargesPercent(main, 2.5m));
 		}
 	}
 }

@@ -63,17 +63,18 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// <summary>
         /// Returns the percent of the tier whose inclusive range holds the given hours early. For
         /// example, hours 2.5 matches a row with FROM_HOUR 2 and TO_HOUR 4. When no tier matches,
-        /// the result is 0. The ACTIVE flag and the organization are not part of the filter. If
-        /// ranges overlap, ExecuteScalar takes the first row returned, which has no fixed order.
+        /// the result is 0. Only active tiers of the user's organization count. If ranges
+        /// overlap, ExecuteScalar takes the first row returned, which has no fixed order.
         /// </summary>
         public static decimal GetChargesPercent(GARRERIAMain ftsmain, decimal before)
         {
             // The same value is bound twice because the parameter appears under two names, one for
             // each bound.
-            string sql = "select CHARGES_PERCENT from HT_CHARGES_CHECK_IN_BEFORE where FROM_HOUR <= " + ftsmain.BuildParameterName("FROM_HOUR") + " and TO_HOUR >= " + ftsmain.BuildParameterName("TO_HOUR");
+            string sql = "select CHARGES_PERCENT from HT_CHARGES_CHECK_IN_BEFORE where FROM_HOUR <= " + ftsmain.BuildParameterName("FROM_HOUR") + " and TO_HOUR >= " + ftsmain.BuildParameterName("TO_HOUR") + " and ACTIVE = 1 and ORGANIZATION_ID = " + ftsmain.BuildParameterName("ORGANIZATION_ID");
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "FROM_HOUR", System.Data.DbType.Decimal, before);
             ftsmain.DbMain.AddInParameter(cmd, "TO_HOUR", System.Data.DbType.Decimal, before);
+            ftsmain.DbMain.AddInParameter(cmd, "ORGANIZATION_ID", System.Data.DbType.String, ftsmain.UserInfo.OrganizationID);
             object val = ftsmain.DbMain.ExecuteScalar(cmd);
             // The direct cast needs the provider to return a decimal; another numeric type would
             // throw InvalidCastException.
@@ -89,10 +90,11 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public static decimal GetChargesAmount(GARRERIAMain ftsmain, decimal before)
         {
-            string sql = "select CHARGES_AMOUNT from HT_CHARGES_CHECK_IN_BEFORE where FROM_HOUR <= " + ftsmain.BuildParameterName("FROM_HOUR") + " and TO_HOUR >= " + ftsmain.BuildParameterName("TO_HOUR");
+            string sql = "select CHARGES_AMOUNT from HT_CHARGES_CHECK_IN_BEFORE where FROM_HOUR <= " + ftsmain.BuildParameterName("FROM_HOUR") + " and TO_HOUR >= " + ftsmain.BuildParameterName("TO_HOUR") + " and ACTIVE = 1 and ORGANIZATION_ID = " + ftsmain.BuildParameterName("ORGANIZATION_ID");
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "FROM_HOUR", System.Data.DbType.Decimal, before);
             ftsmain.DbMain.AddInParameter(cmd, "TO_HOUR", System.Data.DbType.Decimal, before);
+            ftsmain.DbMain.AddInParameter(cmd, "ORGANIZATION_ID", System.Data.DbType.String, ftsmain.UserInfo.OrganizationID);
             object val = ftsmain.DbMain.ExecuteScalar(cmd);
             if (val != null && val != DBNull.Value)
                 return (decimal)(val);

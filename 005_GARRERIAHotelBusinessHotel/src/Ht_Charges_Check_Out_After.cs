@@ -64,15 +64,16 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// <summary>
         /// Returns the percent of the tier whose inclusive range holds the given hours late. For
         /// example, 1.5 matches a row with FROM_HOUR 1 and TO_HOUR 3. The result is 0 when nothing
-        /// matches. ACTIVE and the organization are not filtered. With overlapping tiers, the row
-        /// picked is not fixed.
+        /// matches. Only active tiers of the user's organization count. With overlapping tiers,
+        /// the row picked is not fixed.
         /// </summary>
         public static decimal GetChargesPercent(GARRERIAMain ftsmain, decimal after)
         {
-            string sql = "select CHARGES_PERCENT from HT_CHARGES_CHECK_OUT_AFTER where FROM_HOUR <= " + ftsmain.BuildParameterName("FROM_HOUR") + " and TO_HOUR >= " + ftsmain.BuildParameterName("TO_HOUR");
+            string sql = "select CHARGES_PERCENT from HT_CHARGES_CHECK_OUT_AFTER where FROM_HOUR <= " + ftsmain.BuildParameterName("FROM_HOUR") + " and TO_HOUR >= " + ftsmain.BuildParameterName("TO_HOUR") + " and ACTIVE = 1 and ORGANIZATION_ID = " + ftsmain.BuildParameterName("ORGANIZATION_ID");
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "FROM_HOUR", System.Data.DbType.Decimal, after);
             ftsmain.DbMain.AddInParameter(cmd, "TO_HOUR", System.Data.DbType.Decimal, after);
+            ftsmain.DbMain.AddInParameter(cmd, "ORGANIZATION_ID", System.Data.DbType.String, ftsmain.UserInfo.OrganizationID);
             object val = ftsmain.DbMain.ExecuteScalar(cmd);
             // The direct cast assumes the column comes back as decimal.
             if (val != null && val != DBNull.Value)
@@ -86,10 +87,11 @@ namespace GARRERIA.HotelBusiness.Hotel
         /// </summary>
         public static decimal GetChargesAmount(GARRERIAMain ftsmain, decimal after)
         {
-            string sql = "select CHARGES_AMOUNT from HT_CHARGES_CHECK_OUT_AFTER where FROM_HOUR <= " + ftsmain.BuildParameterName("FROM_HOUR") + " and TO_HOUR >= " + ftsmain.BuildParameterName("TO_HOUR");
+            string sql = "select CHARGES_AMOUNT from HT_CHARGES_CHECK_OUT_AFTER where FROM_HOUR <= " + ftsmain.BuildParameterName("FROM_HOUR") + " and TO_HOUR >= " + ftsmain.BuildParameterName("TO_HOUR") + " and ACTIVE = 1 and ORGANIZATION_ID = " + ftsmain.BuildParameterName("ORGANIZATION_ID");
             System.Data.Common.DbCommand cmd = ftsmain.DbMain.GetSqlStringCommand(sql);
             ftsmain.DbMain.AddInParameter(cmd, "FROM_HOUR", System.Data.DbType.Decimal, after);
             ftsmain.DbMain.AddInParameter(cmd, "TO_HOUR", System.Data.DbType.Decimal, after);
+            ftsmain.DbMain.AddInParameter(cmd, "ORGANIZATION_ID", System.Data.DbType.String, ftsmain.UserInfo.OrganizationID);
             object val = ftsmain.DbMain.ExecuteScalar(cmd);
             if (val != null && val != DBNull.Value)
                 return (decimal)(val);
