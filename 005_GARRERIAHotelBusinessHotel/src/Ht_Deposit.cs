@@ -83,9 +83,7 @@ namespace GARRERIA.HotelBusiness.Hotel
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_CURRENCY", "CURRENCY_ID,CURRENCY_NAME", "1=1");
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_PAYMENT_METHOD", "PAYMENT_METHOD_ID,PAYMENT_METHOD_NAME", "PAYMENT_METHOD_ID = '" + GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_CASH").ToString() + "' OR PAYMENT_METHOD_ID = '" + GARRERIAMain.SystemVars.GetSystemVar("PAYMENT_METHOD_TRANSFER").ToString() + "'");
             GARRERIAMain.TableManager.LoadLocalizedTable(DataSet, "DM_ROOM", "ROOM_ID,ROOM_NAME", "1=1");
-            // This reload lists ROOM_ID and ROOM_NAME without PR_KEY, so the columns differ from
-            // the ones LoadOtherDm loads into the same table.
-            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "ROOM_ID,ROOM_NAME", "1=1", "SELECT HT_FOLIO.ROOM_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "' OR HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CHECKOUT + "'");
+            GARRERIAMain.TableManager.LoadTableByCommand(DataSet, "DM_PR_KEY_LINK", "PR_KEY,ROOM_NAME", "1=1", "SELECT HT_FOLIO.PR_KEY,HT_FOLIO.ROOM_ID,DM_ROOM.ROOM_NAME FROM HT_FOLIO INNER JOIN DM_ROOM ON HT_FOLIO.ROOM_ID = DM_ROOM.ROOM_ID WHERE HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CHECKIN.ToString() + "' OR HT_FOLIO.STATUS = '" + HotelEnum.FolioStatus.CHECKOUT + "'");
         }
 
         public override void SetRole()
