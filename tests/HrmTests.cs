@@ -22,7 +22,8 @@ namespace GARRERIA.Tests
 	/// culture, and the fingerprints of an employee's stored template, which the sensor form
 	/// (FrmConnectSensor_V2) reads on opening and writes back when it saves, and the organization
 	/// filter of the asset list and of the salary-raise view under multi-organization mode, and
-	/// the right the shift plan fund is edited with.
+	/// the right the shift plan fund is edited with, and the stock-take detail rows a condition
+	/// loads.
 	/// </summary>
 	public class HrmTests
 	{
@@ -159,6 +160,26 @@ namespace GARRERIA.Tests
 				GARRERIA.Base.Controls.GARRERIACheckCom publish = (GARRERIA.Base.Controls.GARRERIACheckCom)typeof(GARRERIA.Base.Business.FrmSys_File_Role_Permission_EditDetail).GetField("checkCom_Publish", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 				Assert.True(publish.CheckBox.Checked);
 			}
+		}
+
+		[Fact]
+		public void InventoryDetailsLoadOnlyTheRowsOfTheirCondition()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
+			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("create table AS_ASSET_INVENTORY_PERIOD_DETAIL (period_id int, fr_key int, asset_id int, employee_id int, confirm_employee_id int);"
+				+ "create table HR_EMPLOYEE_ALL (employee_id int, employee_code text, employee_name text, org_structure_id int);"
+				+ "create table AS_ASSET_INVENTORY_DETAIL (fr_key int, asset_id int);"
+				+ "insert into AS_ASSET_INVENTORY_PERIOD_DETAIL values (1, 1, 10, null, null), (2, 1, 20, null, null);"
+				+ "insert into AS_ASSET_INVENTORY_DETAIL values (1, 10), (1, 20)"));
+			GARRERIA.HRMBusiness.ASM.As_Asset_Inventory_period_detail period = StartTests.Bare<GARRERIA.HRMBusiness.ASM.As_Asset_Inventory_period_detail>(main, "AS_ASSET_INVENTORY_PERIOD_DETAIL");
+			period.Condittion = "asm.period_id = 2";
+			period.LoadData();
+			Assert.Equal(20L, System.Convert.ToInt64(Assert.Single(period.DataTable.Select())["asset_id"]));
+			GARRERIA.HRMBusiness.ASM.As_Asset_Inventory_Detail detail = StartTests.Bare<GARRERIA.HRMBusiness.ASM.As_Asset_Inventory_Detail>(main, "AS_ASSET_INVENTORY_DETAIL");
+			detail.Condittion = "asset_id = 10";
+			detail.LoadData();
+			Assert.Equal(10L, System.Convert.ToInt64(Assert.Single(detail.DataTable.Select())["asset_id"]));
 		}
 	}
 }

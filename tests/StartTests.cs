@@ -164,7 +164,7 @@ namespace GARRERIA.Tests
 
 		// A business object over tablename made by ObjectBase's constructor alone: the object's own
 		// constructors read the field definitions, whose query is hidden text here.
-		static T Bare<T>(GARRERIAMain main, string tablename) where T : GARRERIA.Base.Classes.ObjectBase
+		internal static T Bare<T>(GARRERIAMain main, string tablename) where T : GARRERIA.Base.Classes.ObjectBase
 		{
 			T obj = (T)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(T));
 			typeof(GARRERIA.Base.Classes.ObjectBase).GetConstructor(new[] { typeof(GARRERIAMain), typeof(System.Data.DataSet), typeof(string), typeof(string) })

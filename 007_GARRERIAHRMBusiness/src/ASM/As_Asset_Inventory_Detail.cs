@@ -51,8 +51,8 @@ namespace GARRERIA.HRMBusiness.ASM
         private string employee_id = string.Empty;
 
         /// <summary>
-        /// An empty or null value means LoadData reads every row; otherwise only rows whose fr_key
-        /// equals this value.
+        /// An empty or null value puts no fr_key filter on LoadData; otherwise only rows whose fr_key
+        /// equals this value are read.
         /// </summary>
         public string Fr_key = "";
 
@@ -152,13 +152,17 @@ namespace GARRERIA.HRMBusiness.ASM
                 strsql = strsql.Surround(@"
 					Where fr_key = @fr_key");
             }
+            if (!StringUtility.IsEmptyOrNull(Condittion))
+            {
+                strsql = strsql.Surround((StringUtility.IsEmptyOrNull(Fr_key) ? "Where " : "And ") + Condittion);
+            }
             dbc = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
             if (!StringUtility.IsEmptyOrNull(Fr_key))
             {
                 this.GARRERIAMain.DbMain.AddInParameter(dbc, "fr_key", DbType.String, Fr_key);
             }
 
-            this.DataTable.Clear();
+            if (this.DataTable != null) this.DataTable.Clear();
             this.GARRERIAMain.DbMain.LoadDataSet(dbc, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
         }

@@ -96,14 +96,18 @@ namespace GARRERIA.HRMBusiness.ASM
             DbCommand dbc = null;
 
             // The left join keeps every period detail row even when its employee has no match in
-            // HR_EMPLOYEE_ALL; the employee code, name and org structure are then null. No filter
-            // is applied, so all rows are read.
+            // HR_EMPLOYEE_ALL; the employee code, name and org structure are then null. The stored
+            // condition filters the rows; without one all rows are read.
             strsql = @"select asm.*,ea.employee_code, ea.employee_name , asm.period_id,asm.fr_key,asm.asset_id,asm.confirm_employee_id,ea.org_structure_id
 						FROM AS_ASSET_INVENTORY_PERIOD_DETAIL asm left join HR_EMPLOYEE_ALL ea on asm.employee_id = ea.employee_id
 ";
+            if (this.Condittion.Length > 0)
+            {
+                strsql = strsql + " where " + this.Condittion;
+            }
 
             // Clearing first means the table holds only this load's rows.
-            this.DataTable.Clear();
+            if (this.DataTable != null) this.DataTable.Clear();
             dbc = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
             this.GARRERIAMain.DbMain.LoadDataSet(dbc, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
