@@ -23,7 +23,7 @@ namespace GARRERIA.Tests
 	/// (FrmConnectSensor_V2) reads on opening and writes back when it saves, and the organization
 	/// filter of the asset list and of the salary-raise view under multi-organization mode, and
 	/// the right the shift plan fund is edited with, and the stock-take detail rows a condition
-	/// loads.
+	/// or an id loads.
 	/// </summary>
 	public class HrmTests
 	{
@@ -163,7 +163,7 @@ namespace GARRERIA.Tests
 		}
 
 		[Fact]
-		public void InventoryDetailsLoadOnlyTheRowsOfTheirCondition()
+		public void InventoryDetailsLoadOnlyTheRowsOfTheirConditionOrId()
 		{
 			GARRERIAMain main = new GARRERIAMain();
 			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
@@ -180,6 +180,11 @@ namespace GARRERIA.Tests
 			detail.Condittion = "asset_id = 10";
 			detail.LoadData();
 			Assert.Equal(10L, System.Convert.ToInt64(Assert.Single(detail.DataTable.Select())["asset_id"]));
+			// A fresh object loaded by its id.
+			period = StartTests.Bare<GARRERIA.HRMBusiness.ASM.As_Asset_Inventory_period_detail>(main, "AS_ASSET_INVENTORY_PERIOD_DETAIL");
+			period.IdField = "period_id";
+			period.LoadDataByID(1);
+			Assert.Equal(10L, System.Convert.ToInt64(Assert.Single(period.DataTable.Select())["asset_id"]));
 		}
 	}
 }

@@ -74,7 +74,7 @@ namespace GARRERIA.HRMBusiness.ASM
 							from AS_ASSET_INVENTORY_DETAIL
 							where 0=1";
             DbCommand dbc = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
-            this.DataTable.Clear();
+            if (this.DataTable != null) this.DataTable.Clear();
             this.GARRERIAMain.DbMain.LoadDataSet(dbc, this.DataSet, this.TableName);
             // The table is read back from the DataSet after loading so DataTable points to the
             // filled table by TableName.
@@ -94,7 +94,7 @@ namespace GARRERIA.HRMBusiness.ASM
 			string strsql = StringUtility.Format("select * from {0} where {1}=@{1}",this.TableName, this.IdField);            
 			// Clearing first means the result holds only the requested row, not rows from an
 			// earlier load.
-			this.DataTable.Clear();      
+			if (this.DataTable != null) this.DataTable.Clear();      
             DbCommand dbc = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
             this.GARRERIAMain.DbMain.AddInParameter(dbc, this.IdField, this.IdFieldType, idvalue);
             this.GARRERIAMain.DbMain.LoadDataSet(dbc, this.DataSet, this.TableName);

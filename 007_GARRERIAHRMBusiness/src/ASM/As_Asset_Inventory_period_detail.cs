@@ -48,7 +48,7 @@ namespace GARRERIA.HRMBusiness.ASM
 							FROM AS_ASSET_INVENTORY_PERIOD_DETAIL left join HR_EMPLOYEE_ALL ea on AS_ASSET_INVENTORY_PERIOD_DETAIL.employee_id = ea.employee_id
 							where 0=1";
             DbCommand dbc = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
-            this.DataTable.Clear();
+            if (this.DataTable != null) this.DataTable.Clear();
             this.GARRERIAMain.DbMain.LoadDataSet(dbc, this.DataSet, this.TableName);
             this.DataTable = this.DataSet.Tables[this.TableName];
 
@@ -62,7 +62,7 @@ namespace GARRERIA.HRMBusiness.ASM
 			// The left join keeps the detail row even when no employee matches; the employee
 			// columns are then null. The id is passed as a typed parameter named after IdField.
 			string strsql = StringUtility.Format("SELECT AS_ASSET_INVENTORY_PERIOD_DETAIL.*,ea.employee_code, ea.employee_name , AS_ASSET_INVENTORY_PERIOD_DETAIL.period_id,AS_ASSET_INVENTORY_PERIOD_DETAIL.fr_key,AS_ASSET_INVENTORY_PERIOD_DETAIL.asset_id,AS_ASSET_INVENTORY_PERIOD_DETAIL.confirm_employee_id,ea.org_structure_id FROM AS_ASSET_INVENTORY_PERIOD_DETAIL left join HR_EMPLOYEE_ALL ea on AS_ASSET_INVENTORY_PERIOD_DETAIL.employee_id = ea.employee_id where {0}=@{0}",this.IdField);            
-            this.DataTable.Clear();      
+            if (this.DataTable != null) this.DataTable.Clear();      
             DbCommand dbc = this.GARRERIAMain.DbMain.GetSqlStringCommand(strsql);
             this.GARRERIAMain.DbMain.AddInParameter(dbc, this.IdField, this.IdFieldType, idvalue);
             this.GARRERIAMain.DbMain.LoadDataSet(dbc, this.DataSet, this.TableName);
