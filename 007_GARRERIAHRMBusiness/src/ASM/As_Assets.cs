@@ -673,7 +673,7 @@ namespace GARRERIA.HRMBusiness.ASM
                     if (Convert.ToBoolean(row["Component_Block"]))
                     {
                         // Insert Asset Component
-                        Add_Assets_Component(row["Component_Class_Id"].ToString(), row[GARRERIAFieldList.Assets_No].ToString(), tran);
+                        Add_Assets_Component(row[GARRERIAFieldList.Assets_No].ToString(), row["Component_Class_Id"].ToString(), tran);
                     }
                 }
                 
