@@ -23,7 +23,7 @@ namespace GARRERIA.Tests
 	/// (FrmConnectSensor_V2) reads on opening and writes back when it saves, and the organization
 	/// filter of the asset list and of the salary-raise view under multi-organization mode, and
 	/// the right the shift plan fund is edited with, and the stock-take detail rows a condition
-	/// or an id loads.
+	/// or an id loads, and the maintenance costs of a date range and asset group.
 	/// </summary>
 	public class HrmTests
 	{
@@ -185,6 +185,24 @@ namespace GARRERIA.Tests
 			period.IdField = "period_id";
 			period.LoadDataByID(1);
 			Assert.Equal(10L, System.Convert.ToInt64(Assert.Single(period.DataTable.Select())["asset_id"]));
+		}
+
+		[Fact]
+		public void MaintenanceCostsLoadOnlyThoseOfTheDatesAndGroup()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
+			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("create table As_Assets_Maintenace_Cost (Id_Asset int, Kind_Asset int, CreatDate text, Group_Asset text);"
+				+ "create table ClassType (ID int); create table As_Assets (ID int, Code text, Name text, As_Assets_Group_Id int); create table As_Assets_Group (ID int, Name text);"
+				+ "insert into As_Assets_Maintenace_Cost values (1, 0, '2024-01-10 00:00:00', 'G1'), (2, 0, '2024-03-10 00:00:00', 'G1'), (3, 0, '2024-01-15 00:00:00', 'G2')"));
+			GARRERIA.HRMBusiness.ASM.As_Assets_Maintenace_Cost costs = StartTests.Bare<GARRERIA.HRMBusiness.ASM.As_Assets_Maintenace_Cost>(main, "As_Assets_Maintenace_Cost");
+			costs.Condittion = "1";
+			costs.start_date = new System.DateTime(2024, 1, 1);
+			costs.end_date = new System.DateTime(2024, 1, 31);
+			costs.Group_Asset = "G1";
+			costs.Type_Asset = costs.Class_Asset = string.Empty;
+			costs.LoadData();
+			Assert.Equal(1L, System.Convert.ToInt64(Assert.Single(costs.DataTable.Select())["Id_Asset"]));
 		}
 	}
 }

@@ -103,30 +103,30 @@ FROM     dbo.As_Assets_Maintenace_Cost AS a LEFT OUTER JOIN
                   dbo.ClassType AS ClassType ON ClassType.ID = a.Kind_Asset LEFT OUTER JOIN
                   dbo.As_Assets ON a.Id_Asset = dbo.As_Assets.ID LEFT OUTER JOIN
 				  dbo.As_Assets_Group On As_Assets.As_Assets_Group_Id = As_Assets_Group.ID
-";
+WHERE 1 = 1";
 
             if (this.Condittion != string.Empty)
             {
                 string[] input = new string[5];
                 input[0] = cmd;
-                input[1] = "CreatDate";
+                input[1] = " AND a.CreatDate >= ";
                 input[2] = Functions.ParseDate(this.start_date);
-                input[3] = "<=";
+                input[3] = " AND a.CreatDate <= ";
                 input[4] = Functions.ParseDate(this.end_date);
                 cmd = string.Concat(input);
             }
 
             if (this.Group_Asset != string.Empty)
             {
-                cmd = cmd + "Group_Asset" + this.GARRERIAMain.BuildParameterName("Group_Asset");
+                cmd = cmd + " AND Group_Asset = " + this.GARRERIAMain.BuildParameterName("Group_Asset");
             }
             if (this.Type_Asset != string.Empty)
             {
-                cmd = cmd + "Type_Asset" + this.GARRERIAMain.BuildParameterName("Type_Asset");
+                cmd = cmd + " AND Type_Asset = " + this.GARRERIAMain.BuildParameterName("Type_Asset");
             }
             if (this.Class_Asset != string.Empty)
             {
-                cmd = cmd + "Class_Asset" + this.GARRERIAMain.BuildParameterName("Class_Asset");
+                cmd = cmd + " AND Class_Asset = " + this.GARRERIAMain.BuildParameterName("Class_Asset");
             }
             DbCommand dbCommand = this.GARRERIAMain.DbMain.GetSqlStringCommand(cmd);
             // All three filter parameters are always bound, even when the matching filter is
