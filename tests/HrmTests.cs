@@ -203,6 +203,10 @@ namespace GARRERIA.Tests
 			costs.Type_Asset = costs.Class_Asset = string.Empty;
 			costs.LoadData();
 			Assert.Equal(1L, System.Convert.ToInt64(Assert.Single(costs.DataTable.Select())["Id_Asset"]));
+			// Loaded again for a longer range.
+			costs.end_date = new System.DateTime(2024, 3, 31);
+			costs.LoadData();
+			Assert.Equal(2, costs.DataTable.Rows.Count);
 		}
 	}
 }

@@ -135,7 +135,9 @@ WHERE 1 = 1";
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Type_Asset", DbType.String, this.Type_Asset);
             this.GARRERIAMain.DbMain.AddInParameter(dbCommand, "Class_Asset", DbType.String, this.Class_Asset);
             // Results are loaded into this object's DataSet under its TableName, the same table
-            // the field mappings in LoadFields describe.
+            // the field mappings in LoadFields describe; clearing first keeps the rows of an
+            // earlier load out of them.
+            if (this.DataTable != null) this.DataTable.Clear();
             this.GARRERIAMain.DbMain.LoadDataSet(dbCommand, base.DataSet, base.TableName);
         }
 
