@@ -22,8 +22,8 @@ namespace GARRERIA.Tests
 	/// culture, and the fingerprints of an employee's stored template, which the sensor form
 	/// (FrmConnectSensor_V2) reads on opening and writes back when it saves, and the organization
 	/// filter of the asset list and of the salary-raise view under multi-organization mode, and
-	/// the right the shift plan fund is edited with, and the stock-take detail rows a condition
-	/// or an id loads, and the maintenance costs of a date range and asset group.
+	/// the right the shift plan fund is edited with, and the stock-take detail and asset amount
+	/// rows a condition or an id loads, and the maintenance costs of a date range and asset group.
 	/// </summary>
 	public class HrmTests
 	{
@@ -163,7 +163,7 @@ namespace GARRERIA.Tests
 		}
 
 		[Fact]
-		public void InventoryDetailsLoadOnlyTheRowsOfTheirConditionOrId()
+		public void AssetStockObjectsLoadOnlyTheRowsOfTheirConditionOrId()
 		{
 			GARRERIAMain main = new GARRERIAMain();
 			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
@@ -171,7 +171,8 @@ namespace GARRERIA.Tests
 				+ "create table HR_EMPLOYEE_ALL (employee_id int, employee_code text, employee_name text, org_structure_id int);"
 				+ "create table AS_ASSET_INVENTORY_DETAIL (fr_key int, asset_id int);"
 				+ "insert into AS_ASSET_INVENTORY_PERIOD_DETAIL values (1, 1, 10, null, null), (2, 1, 20, null, null);"
-				+ "insert into AS_ASSET_INVENTORY_DETAIL values (1, 10), (1, 20)"));
+				+ "insert into AS_ASSET_INVENTORY_DETAIL values (1, 10), (1, 20);"
+				+ "create table V_AS_ASSET_INOUT_TYPE (Code text, Unit text, Type text, Quantity int, Balance int, Cost text, DateManage text); insert into V_AS_ASSET_INOUT_TYPE values ('A', 'u', 'IN', 1, 0, '', null), ('B', 'u', 'IN', 1, 0, '', null)"));
 			GARRERIA.HRMBusiness.ASM.As_Asset_Inventory_period_detail period = StartTests.Bare<GARRERIA.HRMBusiness.ASM.As_Asset_Inventory_period_detail>(main, "AS_ASSET_INVENTORY_PERIOD_DETAIL");
 			period.Condittion = "asm.period_id = 2";
 			period.LoadData();
@@ -180,6 +181,10 @@ namespace GARRERIA.Tests
 			detail.Condittion = "asset_id = 10";
 			detail.LoadData();
 			Assert.Equal(10L, System.Convert.ToInt64(Assert.Single(detail.DataTable.Select())["asset_id"]));
+			GARRERIA.HRMBusiness.ASM.As_Asset_Amount_Manage amounts = StartTests.Bare<GARRERIA.HRMBusiness.ASM.As_Asset_Amount_Manage>(main, "As_Asset_Amount_Manage");
+			amounts.Condittion = "Code = 'B'";
+			amounts.LoadData();
+			Assert.Equal("B", Assert.Single(amounts.DataTable.Select())["Code"]);
 			// A fresh object loaded by its id.
 			period = StartTests.Bare<GARRERIA.HRMBusiness.ASM.As_Asset_Inventory_period_detail>(main, "AS_ASSET_INVENTORY_PERIOD_DETAIL");
 			period.IdField = "period_id";

@@ -37,8 +37,8 @@ namespace GARRERIA.HRMBusiness.ASM
             LoadFields();
         }
         /// <summary>
-        /// The condition is stored before LoadData runs, so any base-class use of it applies to the
-        /// first load.
+        /// The condition is stored before LoadData runs, so it filters the items of the first
+        /// load.
         /// </summary>
         public As_Asset_Amount_Manage(GARRERIAMain ftsmain, string condittion) : base(ftsmain, "As_Asset_Amount_Manage")
         {
@@ -112,10 +112,15 @@ namespace GARRERIA.HRMBusiness.ASM
             DbCommand _dbCommand2 = default(DbCommand);
             _sql = "SELECT * FROM V_AS_ASSET_INOUT_TYPE";
             // Setting DateAmount before loading limits the item query to movements dated on or
-            // before it. Rows with no DateManage are always included.
+            // before it. Rows with no DateManage are always included. The stored condition
+            // filters the items further.
             if (!string.IsNullOrEmpty(DateAmount))
             {
-                _sql = _sql + " WHERE [DateManage] <= @Date OR [DateManage] IS NULL";
+                _sql = _sql + " WHERE ([DateManage] <= @Date OR [DateManage] IS NULL)";
+            }
+            if (this.Condittion.Length > 0)
+            {
+                _sql = _sql + (string.IsNullOrEmpty(DateAmount) ? " WHERE " : " AND ") + this.Condittion;
             }
             _dbCommand = GARRERIAMain.DbMain.GetSqlStringCommand(_sql);
             if (!string.IsNullOrEmpty(DateAmount))
