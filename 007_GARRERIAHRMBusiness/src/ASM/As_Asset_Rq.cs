@@ -272,6 +272,11 @@ namespace GARRERIA.HRMBusiness.ASM
                 // complete condition written against the alias c.
                 strSqlCommand = string.Concat(strSqlCommand, " AND ", condittion_popup);
             }
+            if (!string.IsNullOrEmpty(Condittion))
+            {
+                // The condition given to the constructor is raw SQL text against the alias c too.
+                strSqlCommand = string.Concat(strSqlCommand, " AND ", Condittion);
+            }
 
 
             objCommand = GARRERIAMain.DbMain.GetSqlStringCommand(strSqlCommand);
