@@ -229,10 +229,10 @@ namespace GARRERIA.HRMBusiness.ASM{
                         }
                     }
 
-                    // Only Added or Modified rows reach this point after the block above, which
-                    // means deleted rows and rows with IsDm set. Unchanged rows are not checked
-                    // again here.
-                    if (_dr.RowState != DataRowState.Unchanged)
+                    // Only rows with IsDm set reach this point after the block above, besides
+                    // deleted rows. Added or Modified ones are checked here; deleted rows, whose
+                    // columns can't be read, and unchanged rows are not.
+                    if (_dr.RowState != DataRowState.Unchanged && _dr.RowState != DataRowState.Deleted)
                     {
                        if (_dr["asset_code"].ToString().Trim() == string.Empty)
                         {
