@@ -378,7 +378,7 @@ namespace GARRERIA.HRMBusiness.ASM
 			foreach (DataRow dataRow in DataTable.Rows)
 			{
                 var row = dataRow;
-                if (row.RowState != DataRowState.Unchanged)
+                if (row.RowState != DataRowState.Unchanged && row.RowState != DataRowState.Deleted)
                 {
                     // A ROW_NAME equal to the temp data table name is a placeholder. It is
                     // replaced by the job tran table name, a comma and a key from GetPr_key,
