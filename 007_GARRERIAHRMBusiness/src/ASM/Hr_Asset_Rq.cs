@@ -100,8 +100,8 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void LoadData()
         {
             // IdField is aliased to ASSET_RQ_ID; the web filter in this method joins on that
-            // alias.
-            string sql = "SELECT " + IdField + " AS ASSET_RQ_ID,ASSET_TYPE_ID,EMPLOYEE_ID,DEPT_ID,TITLE_ID,WKT_ASSET_TYPE FROM " +
+            // alias and reads USER_ID.
+            string sql = "SELECT " + IdField + " AS ASSET_RQ_ID,ASSET_TYPE_ID,EMPLOYEE_ID,DEPT_ID,TITLE_ID,WKT_ASSET_TYPE,USER_ID FROM " +
                             TableName;
 
             // Condittion is inserted as raw SQL text before the other filters, which AddWheresql
