@@ -260,12 +260,12 @@ namespace GARRERIA.HRMBusiness.ASM
         public override void RefreshDm()
         {
             // Unlike LoadOtherDm, this reloads every lookup unconditionally.
-            DataTable dt=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.HR_DEPT, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
-            DataTable dtt=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.HR_TITLE, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
+            DataTable dt=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.HR_DEPT, Constants.DEPT_ID, Constants.DEPT_NAME);
+            DataTable dtt=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.HR_TITLE, Constants.DEPT_ID, Constants.DEPT_NAME);
             DataTable business=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.CO_BUSINESS, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
-            DataTable assettype=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.CO_ASSET_TYPE, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
-            DataTable _position=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.HR_POSITION, Constants.DEPT_ID, Constants.POSITION_NAME);
-            DataTable wkt_asset_type=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.CO_EQUIPMENT, Constants.DEPT_ID, Constants.ASSET_TYPE_NAME);
+            DataTable assettype=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.CO_ASSET_TYPE, Constants.ASSET_TYPE_CODE, Constants.ASSET_TYPE_NAME);
+            DataTable _position=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.HR_POSITION, Constants.MA_POSITION, Constants.POSITION_NAME);
+            DataTable wkt_asset_type=this.GARRERIAMain.TableManager.LoadLocalizedTable(this.DataSet, Constants.CO_EQUIPMENT, Constants.EQUIPMENT_ID, Constants.ASSET_TYPE_NAME);
         }
 
         public override void SetRole()
