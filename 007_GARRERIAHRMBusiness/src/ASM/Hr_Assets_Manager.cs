@@ -197,7 +197,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 // The column's expression is the formula text with "System." removed, so it can
                 // name the detail table's columns directly; DataTable evaluates it per row and
                 // casts the result to decimal.
-                DataColumn columnExp = new DataColumn("FormulaField", Type.GetType("System.Decimal"), rowView["target_column_type"].ToString().Replace("System.", string.Empty));
+                DataColumn columnExp = new DataColumn("FormulaField", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace("System.", string.Empty));
 
                 hr_assets_detail.DataTable.Columns.Add(columnExp);
                 
@@ -245,7 +245,7 @@ namespace GARRERIA.HRMBusiness.ASM
                 if (rowView["is_column_value_changed"].ToString() != "Y" || Convert.ToDecimal(row["org_id"]) != decimal.Zero)
                 {
                     targetColumns.Add(rowView["target_column"].ToString().Trim());
-                    DataColumn columnExp = new DataColumn("FormulaField", Type.GetType("System.Decimal"), rowView["target_column_type"].ToString().Replace("System.", string.Empty));
+                    DataColumn columnExp = new DataColumn("FormulaField", Type.GetType("System.Decimal"), rowView["formula"].ToString().Replace("System.", string.Empty));
 
                     // The expression column is added to the detail table, so the row passed in
                     // must belong to that table or reading FormulaField from it fails.
