@@ -23,7 +23,8 @@ namespace GARRERIA.Tests
 	/// (FrmConnectSensor_V2) reads on opening and writes back when it saves, and the organization
 	/// filter of the asset list and of the salary-raise view under multi-organization mode, and
 	/// the right the shift plan fund is edited with, and the stock-take detail and asset amount
-	/// rows a condition or an id loads, and the maintenance costs of a date range and asset group.
+	/// rows a condition or an id loads, and the maintenance costs of a date range and asset group,
+	/// and the asset inspection details loaded by their id or by their inspection and task.
 	/// </summary>
 	public class HrmTests
 	{
@@ -212,6 +213,21 @@ namespace GARRERIA.Tests
 			costs.end_date = new System.DateTime(2024, 3, 31);
 			costs.LoadData();
 			Assert.Equal(2, costs.DataTable.Rows.Count);
+		}
+
+		[Fact]
+		public void InspectionDetailLoadsByItsId()
+		{
+			GARRERIAMain main = new GARRERIAMain();
+			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
+			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("create table HR_TECH_INSPECT_ASSETS_DETAIL (ID TEXT, ASSETS_NO TEXT, MODIFIED_ON datetime)"));
+			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("insert into HR_TECH_INSPECT_ASSETS_DETAIL values ('1', 'TS1', null), ('2', 'TS2', null)"));
+			// Made by ObjectBase's constructor alone, without the lookup tables, whose query is hidden text.
+			Hr_Tech_Inspect_Assets_Detail detail = (Hr_Tech_Inspect_Assets_Detail)FormatterServices.GetUninitializedObject(typeof(Hr_Tech_Inspect_Assets_Detail));
+			typeof(ObjectBase).GetConstructor(new[] { typeof(GARRERIAMain), typeof(DataSet), typeof(string), typeof(bool) }).Invoke(detail, new object[] { main, new DataSet(), "HR_TECH_INSPECT_ASSETS_DETAIL", true });
+			detail.IdField = "ID";
+			detail.LoadDataByID("2");
+			Assert.Equal("TS2", Assert.Single(detail.DataTable.Select())["ASSETS_NO"]);
 		}
 	}
 }

@@ -175,13 +175,13 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         public override void LoadDataByID(object idvalue)
         {
             string[] arrParam = MiscFuncs.SplitString("@SOURCETABLE@,@CURRENT_DATE@,@TABLENAME,@ORDER_BY@,@COLNAME@,@IDVALUE@,@PRIMARY_FIELD");
-            arrParam[2] = "[SELECT * FROM @TABLENAME@ WHERE @COLNAME@ = @IDVALUE]";
-            arrParam[3] = TableName;
-            arrParam[4] = "[[MODIFIED_ON]] DESC";
-            arrParam[5] = IdField;
-            arrParam[6] = "@DATE@";
-            arrParam[7] = GARRERIAMain.BuildParameterName(IdField);
-            arrParam[0] = "Hr_Tech_Inspect_Assets_Detail";
+            arrParam[0] = "SELECT * FROM ";
+            arrParam[1] = TableName;
+            arrParam[2] = " WHERE ";
+            arrParam[3] = IdField;
+            arrParam[4] = " = ";
+            arrParam[5] = GARRERIAMain.BuildParameterName(IdField);
+            arrParam[6] = " ORDER BY MODIFIED_ON DESC";
             string strCommand = MiscFuncs.FormatString(arrParam);
 
             if (DataTable != null)
