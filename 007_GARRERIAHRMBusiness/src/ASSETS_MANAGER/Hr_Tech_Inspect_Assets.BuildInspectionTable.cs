@@ -98,9 +98,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             for (int day = 1; day <= daysInMonth - 1; day += 1)
             {
                 string column = day.ToString();
-                // Matching uses dayStart, not the loop day, and compares CheckDate as a
-                // "dd/MM/yyyy" string, so the same first match is found on every pass.
-                DataTable matches = details.AsEnumerable().Where(s => s.Field<string>("CheckDate") == dayStart.ToString("dd/MM/yyyy") && s.Field<string>("AssetReception") == assetReception).Any() ? details.AsEnumerable().Where(s => s.Field<string>("CheckDate") == dayStart.ToString("dd/MM/yyyy") && s.Field<string>("AssetReception") == assetReception).CopyToDataTable() : details.Clone();
+                // Matching uses the loop day counted from dayStart, the day of column day + 1, and
+                // compares CheckDate as a "dd/MM/yyyy" string.
+                DataTable matches = details.AsEnumerable().Where(s => s.Field<string>("CheckDate") == dayStart.AddDays(day).ToString("dd/MM/yyyy") && s.Field<string>("AssetReception") == assetReception).Any() ? details.AsEnumerable().Where(s => s.Field<string>("CheckDate") == dayStart.AddDays(day).ToString("dd/MM/yyyy") && s.Field<string>("AssetReception") == assetReception).CopyToDataTable() : details.Clone();
                 if (matches.Rows.Count > 0)
                 {
                     DataRow check = matches.Rows[0];
