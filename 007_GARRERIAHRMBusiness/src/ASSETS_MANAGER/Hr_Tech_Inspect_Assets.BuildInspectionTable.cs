@@ -93,9 +93,9 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         }
         private void FillInspectionDays(DataRow row, int daysInMonth, DataTable details, DateTime dayStart, string assetReception, int inspectionType)
         {
-            // Day runs from 1 to daysInMonth - 1 and writes to column day + 1, so columns 2 to
-            // daysInMonth get filled and column "1" never does.
-            for (int day = 1; day <= daysInMonth - 1; day += 1)
+            // Day runs from 0 to daysInMonth - 1 and writes to column day + 1, so columns 1 to
+            // daysInMonth get filled.
+            for (int day = 0; day <= daysInMonth - 1; day += 1)
             {
                 string column = day.ToString();
                 // Matching uses the loop day counted from dayStart, the day of column day + 1, and
