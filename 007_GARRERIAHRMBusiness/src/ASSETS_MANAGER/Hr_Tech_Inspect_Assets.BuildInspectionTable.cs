@@ -148,9 +148,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     // and recovery cost are added only when they are not blank.
                     string reason = $"<Br>- {check["CheckName"].ToString()}";
                     string prefix = reason;
-                    // CheckDate is parsed back through Convert.ToDateTime, so it must be in a
-                    // format the current culture can read.
-                    reason = $"{prefix}<Br>- Ngày {Convert.ToDateTime(check["CheckDate"]).ToString("dd/MM/yyyy")}";
+                    // CheckDate is already the "dd/MM/yyyy" text the day was matched on.
+                    reason = $"{prefix}<Br>- Ngày {check["CheckDate"]}";
                     if (!string.IsNullOrWhiteSpace(check["Description"].ToString()))
                     {
                         reason = $"{reason}<Br>- {"Mô tả chi tiết: " + check["Description"].ToString()}";
