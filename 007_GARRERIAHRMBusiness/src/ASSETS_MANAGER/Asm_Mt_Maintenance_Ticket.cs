@@ -109,7 +109,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
         {
             if (!string.IsNullOrEmpty(this.Employee_Id))
             {
-                return string.Format("--Employee_Id: [{0}]", new object[]
+                return string.Format("--Employee_Id: [{0}]\r\n", new object[]
                 {
                     this.Employee_Id
                 });
@@ -168,7 +168,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             });
             string query = string.Concat(new string[]
             {
-                "-- CBO-CAREER: Asm_Mt_Ticket.LoadEmpty",
+                "-- CBO-CAREER: Asm_Mt_Ticket.LoadEmpty\r\n",
                 this.GetAssignment_Searching_Base_Str(),
                 " ",
                 this.Get_SearchString_Cond(SqlCom, false),
@@ -196,7 +196,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             });
             string Output = string.Concat(new string[]
             {
-                "-- CBO-CAREER: Asm_Mt_Ticket.GetDataById",
+                "-- CBO-CAREER: Asm_Mt_Ticket.GetDataById\r\n",
                 this.GetAssignment_Searching_Base_Str(),
                 " ",
                 this.Get_SearchString_Cond(Select, false)
@@ -227,7 +227,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             });
             string Output = string.Concat(new string[]
             {
-                "-- CBO-CAREER: Asm_Mt_Ticket.GetDataById",
+                "-- CBO-CAREER: Asm_Mt_Ticket.GetDataById\r\n",
                 this.GetAssignment_Searching_Base_Str(),
                 " ",
                 this.Get_SearchString_Cond(Select, false)
@@ -456,7 +456,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
 
             string Output = string.Concat(new string[]
             {
-                "-- CBO-CAREER: Asm_Mt_Ticket.LoadData",
+                "-- CBO-CAREER: Asm_Mt_Ticket.LoadData\r\n",
                 this.GetAssignment_Searching_Base_Str(),
                 " ",
                 this.Get_SearchString_Cond(concat, false)
