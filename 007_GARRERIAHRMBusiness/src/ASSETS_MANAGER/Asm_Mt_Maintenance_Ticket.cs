@@ -420,16 +420,16 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     concat = string.Concat(new string[]
                     {
                         concat,
-                        "--Load Global List Record..",
+                        "--Load Global List Record..\r\n",
                         this.GetListPrkey_Filter(),
                         " and ",
                         "((a.FINISH_TIME >=",
                         this.GARRERIAMain.BuildParameterName("START_DATE"),
-                        "AND a.FINISH_TIME <=",
+                        " AND a.FINISH_TIME <=",
                         this.GARRERIAMain.BuildParameterName("END_DATE"),
                         ") OR (a.START_DATE_TIME >=",
                         this.GARRERIAMain.BuildParameterName("START_DATE"),
-                        "AND a.ESTIMATED_FINISH_TIME <=",
+                        " AND a.ESTIMATED_FINISH_TIME <=",
                         this.GARRERIAMain.BuildParameterName("END_DATE"),
                         "))"
                     });
@@ -559,16 +559,16 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
                     concat = string.Concat(new string[]
                     {
                         concat,
-                        "--Load Global List Record..",
+                        "--Load Global List Record..\r\n",
                         this.GetListPrkey_Filter(),
                         " and ",
                         "((a.FINISH_TIME >=",
                         this.GARRERIAMain.BuildParameterName("START_DATE"),
-                        "AND a.FINISH_TIME <=",
+                        " AND a.FINISH_TIME <=",
                         this.GARRERIAMain.BuildParameterName("END_DATE"),
                         ") OR (a.START_DATE_TIME >=",
                         this.GARRERIAMain.BuildParameterName("START_DATE"),
-                        "AND a.ESTIMATED_FINISH_TIME <=",
+                        " AND a.ESTIMATED_FINISH_TIME <=",
                         this.GARRERIAMain.BuildParameterName("END_DATE"),
                         "))"
                     });
@@ -584,8 +584,8 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "LIST_PR_KEY", DbType.String, listPrKey);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "HANDLER", DbType.String, this.Step_Employee_Id);
             this.GARRERIAMain.DbMain.AddInParameter(cmd, "STATUS", DbType.String, Job_Tran_Status.PROCESSING);
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, "START_DATE_TIME", DbType.DateTime, Start);
-            this.GARRERIAMain.DbMain.AddInParameter(cmd, "END_DATE_TIME", DbType.DateTime, End);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "START_DATE", DbType.DateTime, Start);
+            this.GARRERIAMain.DbMain.AddInParameter(cmd, "END_DATE", DbType.DateTime, End);
             if (this.DataTable != null)
             {
                 this.DataTable.Clear();
