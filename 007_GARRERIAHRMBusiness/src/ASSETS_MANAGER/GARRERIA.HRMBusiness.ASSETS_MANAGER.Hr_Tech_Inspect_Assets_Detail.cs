@@ -96,12 +96,12 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             string strCommand = string.Format("Select Hr_Tech_Inspect_Assets_Detail.*, Hr_Mapping_Ass_Location.LOCATION_NAME from {0} left join Hr_Mapping_Ass_Location on Hr_Tech_Inspect_Assets_Detail.LOCATION_CODE = Hr_Mapping_Ass_Location.LOCATION_NO{1}", this.TableName, " where 1 = 1");
             if (!MiscFuncs.IsEqual(TASK_ID, string.Empty))
             {
-                strCommand = MiscFuncs.FormatString2(strCommand, " and {0}.TASK_ID = @TASK_ID");
+                strCommand = MiscFuncs.FormatString2(strCommand, " and Hr_Tech_Inspect_Assets_Detail.TASK_ID = @TASK_ID");
             }
 
             if (!MiscFuncs.IsEqual(Fr_Key, string.Empty))
             {
-                strCommand = MiscFuncs.FormatString2(strCommand, " and ({0}.FR_KEY = @FR_KEY)");
+                strCommand = MiscFuncs.FormatString2(strCommand, " and (Hr_Tech_Inspect_Assets_Detail.FR_KEY = @FR_KEY)");
             }
             else
             {
@@ -160,7 +160,7 @@ namespace GARRERIA.HRMBusiness.ASSETS_MANAGER
             string strCommand = string.Format("Select Hr_Tech_Inspect_Assets_Detail.* from {0}{1}", this.TableName, " where 1 = 1");
             if (!string.IsNullOrEmpty(FR_KEY))
             {
-                strCommand = MiscFuncs.FormatString2(strCommand, " and ({0}.FR_KEY = @FR_KEY)");
+                strCommand = MiscFuncs.FormatString2(strCommand, " and (Hr_Tech_Inspect_Assets_Detail.FR_KEY = @FR_KEY)");
             }
             else
             {
