@@ -216,18 +216,23 @@ namespace GARRERIA.Tests
 		}
 
 		[Fact]
-		public void InspectionDetailLoadsByItsId()
+		public void InspectionDetailLoadsByItsIdAndByItsInspection()
 		{
 			GARRERIAMain main = new GARRERIAMain();
 			StartTests.Start(new List<string>(), main.Run, form => { }, "admin");
-			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("create table HR_TECH_INSPECT_ASSETS_DETAIL (ID TEXT, ASSETS_NO TEXT, MODIFIED_ON datetime)"));
-			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("insert into HR_TECH_INSPECT_ASSETS_DETAIL values ('1', 'TS1', null), ('2', 'TS2', null)"));
+			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("create table HR_TECH_INSPECT_ASSETS_DETAIL (ID TEXT, FR_KEY TEXT, TASK_ID TEXT, ASSETS_NO TEXT, LOCATION_CODE TEXT, MODIFIED_ON datetime)"));
+			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("insert into HR_TECH_INSPECT_ASSETS_DETAIL values ('1', 'K1', 'T1', 'TS1', null, null), ('2', 'K2', 'T1', 'TS2', null, null)"));
+			main.DbMain.ExecuteNonQuery(main.DbMain.GetSqlStringCommand("create table Hr_Mapping_Ass_Location (LOCATION_NO TEXT, LOCATION_NAME TEXT)"));
 			// Made by ObjectBase's constructor alone, without the lookup tables, whose query is hidden text.
 			Hr_Tech_Inspect_Assets_Detail detail = (Hr_Tech_Inspect_Assets_Detail)FormatterServices.GetUninitializedObject(typeof(Hr_Tech_Inspect_Assets_Detail));
 			typeof(ObjectBase).GetConstructor(new[] { typeof(GARRERIAMain), typeof(DataSet), typeof(string), typeof(bool) }).Invoke(detail, new object[] { main, new DataSet(), "HR_TECH_INSPECT_ASSETS_DETAIL", true });
 			detail.IdField = "ID";
 			detail.LoadDataByID("2");
 			Assert.Equal("TS2", Assert.Single(detail.DataTable.Select())["ASSETS_NO"]);
+			detail.Fr_Key = "K1";
+			detail.TASK_ID = "T1";
+			detail.LoadData();
+			Assert.Equal("TS1", Assert.Single(detail.DataTable.Select())["ASSETS_NO"]);
 		}
 	}
 }
