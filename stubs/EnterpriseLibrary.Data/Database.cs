@@ -194,8 +194,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 			}
 		}
 
-		// The program has no call that rolls back an online transaction, so a command failing in
-		// one rolls it back here.
+		// A command failing in an online transaction rolls the whole transaction back here; the
+		// program's own rollback then finds none.
 		void Abandon(SqliteTransaction transaction)
 		{
 			SqliteConnection connection = transaction.Connection;
